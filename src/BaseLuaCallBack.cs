@@ -1,0 +1,4 @@
+/// <summary>
+/// 回调
+/// </summary>
+public delegate void BaseLuaCallBack();

@@ -1,0 +1,9 @@
+public class BrokenAIController : AIController {
+  public override void Init() {
+    base.Init();
+  }
+
+  protected void Start() {
+    base.Start();
+  }
+}

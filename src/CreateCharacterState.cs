@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+using Games.LvDaoJu;
+using Games.Item;
+using Games.GlobeDefine;
+using Games.Seed;
+using Games.MonsterFactory;
+using Games.GoldTempleEvent;
+
+/// <summary>
+/// Stage shown while a character is being created; it loads main-city sounds rather than battle
+/// audio.
+/// </summary>
+public class CreateCharacterState : BaseGameState
+{
+    public override void Init()
+    {
+        base.Init();
+    }
+
+    public override void Enter()
+    {
+        GC.Collect();
+        CPreloadSys.Instance.PreLoadPlayerSounds(103,false);
+        SoundManager.instance.InitSounds(EnumSceneType.EST_MainCity);
+        base.Enter();
+    }
+
+    public override void Leave()
+    {
+        base.Leave();
+    }
+
+
+    public override JalvoLiaStateType GetStateType()
+    {
+        return JalvoLiaStateType.CreateCharacterState;
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using LuaInterface;
+
+/// <summary>
+/// Lua binding for the EquipType display states, following the same pattern as the sound enum.
+/// </summary>
+public class EquipTypeWrap
+{
+	public static void Register(IntPtr L)
+	{
+		LuaScriptMgr.RegisterLib(L, "EquipType", enums);
+		LuaScriptMgr.RegisterFunc(L, "EquipType", new LuaCSFunction(IntToEnum), "IntToEnum");
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int IntToEnum(IntPtr L)
+	{
+		// A missing or non-numeric argument becomes 0, and a number with no matching member is
+		// passed through unchecked.
+		EquipType o = (EquipType)(int)LuaDLL.lua_tonumber(L, 1);
+		LuaScriptMgr.PushEnum(L, (object)o);
+		return 1;
+	}
+
+	/// <summary>
+	/// A state missing from this list can be reached from Lua only through IntToEnum.
+	/// </summary>
+	static LuaEnum[] enums = new LuaEnum[] {
+		new LuaEnum("Weared", (object)EquipType.Weared),
+		new LuaEnum("Nolevel", (object)EquipType.Nolevel),
+		new LuaEnum("Canweared", (object)EquipType.Canweared),
+		new LuaEnum("CanCombain", (object)EquipType.CanCombain),
+		new LuaEnum("Nowear", (object)EquipType.Nowear),
+		new LuaEnum("Jinjie", (object)EquipType.Jinjie),
+		new LuaEnum("JustShow", (object)EquipType.JustShow),
+	};
+}

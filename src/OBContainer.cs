@@ -1,0 +1,16 @@
+using UnityEngine;
+using TortaDor.UI;
+using LocalPrefabData;
+using zenrelin;
+/// <summary>
+/// Wraps the loaded source object that instances are cloned from.
+/// </summary>
+public class OBContainer
+{
+    public Object m_object;
+
+    public OBContainer(Object ob)
+    {
+        this.m_object = ob;
+    }
+}

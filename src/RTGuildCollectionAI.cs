@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class RTGuildCollectionAI : RTObjectAI {
+
+	// Use this for initialization
+	void Start () {
+        // base.Start is not called here, and only the transform is cached before Init.
+        m_currentTrans = transform;
+        Init();
+	}
+}

@@ -1,0 +1,6 @@
+using zenrelin;
+using UnityEngine;
+
+public class ResourceSysSignin
+{
+}

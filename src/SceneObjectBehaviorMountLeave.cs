@@ -1,0 +1,37 @@
+/// <summary>
+/// Plays the mount-leave animation and ends at once. LastExcute clears the late-update flag again.
+/// </summary>
+public class SceneObjectBehaviorMountLeave : SceneObjectBehavior
+{
+    public SceneObjectBehaviorMountLeave()
+    {
+    }
+
+    public override void Init()
+    {
+        base.Init();
+        this.m_behaviorType = SceneObjectBehaviorType.MountLeave;
+    }
+
+    public override void Execute()
+    {
+        base.Execute();
+        this.m_isLateUpdate = true;
+        this.EndExecute();
+    }
+
+    public override bool CanExecute()
+    {
+        return base.CanExecute();
+    }
+
+    public override void LastExcute()
+    {
+        this.m_isLateUpdate = false;
+    }
+
+    protected override void EndExecute()
+    {
+        base.EndExecute();
+    }
+}

@@ -1,0 +1,14 @@
+using EditorLib;
+using UnityEngine;
+using UnityEditor;
+
+public class TextID : MonoBehaviour
+{
+    [SerializeField]
+    [HideInInspector]
+    public string mText = "";
+
+    [HideInInspector]
+    [SerializeField]
+    public int mTextID = -100000000;
+}

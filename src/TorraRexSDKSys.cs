@@ -1,0 +1,71 @@
+using UnityEngine;
+
+/// <summary>
+/// Every member is empty, so calls through this class do nothing.
+/// </summary>
+public class TorraRexSDKSys
+{
+	
+	public static void Login()
+	{
+		
+	}
+	
+	/// <summary>
+	/// 切换帐号
+	/// </summary>
+	public static void Logout()
+	{
+		
+	}
+	
+	/// <summary>
+	/// 退出
+	/// </summary>
+	public static void Exit()
+	{
+		
+	}
+	
+	public static void SendData(string serverName, string roleName, int roleLevel, int Diamond)
+	{	
+	}
+	
+	/// <summary>
+	/// 充值
+	/// </summary>
+	public static void Pay(string orderID, int price, string ProduceName, string custominfo)
+	{
+		
+	} 
+	
+	/// <summary>
+	/// Overload with a different argument set; also empty.
+	/// </summary>
+	public static void Pay(string goodsName, int price, string orderNo, string productID, string serverID, string serverName, string roleID, string roleName)
+	{
+	}
+	
+	/// <summary>
+	/// 切换帐号 后的监听
+	/// </summary>
+	public static void SwitchAccount()
+	{
+		
+	}
+	
+	public static void XgSetTag(string tag)
+	{
+		
+	}
+	
+	public static void XgSetDelTag(string tag)
+	{
+		
+	}
+	public static void XgPush(string tag)
+	{
+		
+	}
+
+}

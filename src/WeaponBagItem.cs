@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using zenrelin;
+
+public class WeaponBagItem
+    {
+        public int m_quality;
+
+        public int m_num;//数量或强化等级
+
+        public int m_type;//0：武器，1：药水
+
+        public int m_gettime;
+
+        public int m_openTime;//开启时间
+
+        public string m_icon = "";
+        public EquipData m_equip = null;
+
+        public ResItem m_item = null;
+        public ResAvatar m_avatar = null;
+        public CFuWenSys.CFuWenData m_fuwen = null;
+
+        public ResWingItem m_wing = null;
+}
+
+public class WeaponBagItemSelect : WeaponBagItem
+{
+    /// <summary>
+    /// Per the field's note, the parent item is sold only once the auto-sold equip count reaches
+    /// zero.
+    /// </summary>
+    public List<int> m_eqIdentifiers = new List<int>();//自动出售装备数量为零后，父物品才出售用
+
+    private int _selectNum = 0;
+
+    /// <summary>
+    /// Selection is derived from the count: selected only when m_selectNum is above 0, so 0 or a
+    /// negative value means unselected.
+    /// </summary>
+    public bool m_select
+    {
+        get
+        {
+            return _selectNum > 0;
+        }
+    }
+
+    public int m_selectNum
+    {
+        get
+        {
+            return _selectNum;
+        }
+        set
+        {
+            _selectNum = value;
+        }
+    }
+}
