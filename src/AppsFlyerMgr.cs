@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using TortaDor.EZLog;
 
 /// <summary>
 /// Wraps the AppsFlyer SDK. The enum member name is sent as the event name, so renaming a member

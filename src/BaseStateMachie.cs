@@ -1,5 +1,4 @@
 using UnityEngine;
-using RTAI;
 
 public interface BaseStateMachie
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using tortador;
 using zenrelin;
 using UnityEngine;
-using zenrelin.common;
-using TortaDor.EZLog;
 
 /// <summary>
 /// Samples the player's attack breakdown during fights and attaches the kept samples to the

@@ -1,4 +1,3 @@
-using dataeye;
 using UnityEngine;
 using tools;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using zenrelin;
 using tortador;
 using UnityEngine;
-using NDEvent;
 
 public class CClothesSys : ISystem
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using tortador;
-using tortador_res;
 using zenrelin;
 using ProtoBuf;
 using tools;

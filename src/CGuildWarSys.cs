@@ -4,8 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using tortador;
 using zenrelin;
-using TortaDor_NetM;
-using TMSDK.LUAExt;
 
 public class CGuildWarSys : ISystem
 {

@@ -1,9 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using TortaDorUtil;
-using TortaDorUI;
-using TortaDorAsset;
 using UnityEngine;
 
 public class CMonster : Creature

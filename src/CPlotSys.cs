@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using tortador;
 using zenrelin;
-using tortador.proto;
 
 /// <summary>
 /// Plays story dialogues per trigger type and stores the IDs of plots already seen in the server

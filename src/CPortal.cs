@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using tools;
-using TortaDor;
 
 /// <summary>
 /// Portal that, once opened, moves the player tagged "Player" to m_portalPos, plays the transfer

@@ -10,7 +10,6 @@
 using System;
 using UnityEngine;
 using zenrelin;
-using TortaDor;
 
 /// <summary>
 /// 实时PVP玩家

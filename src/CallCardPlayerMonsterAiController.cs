@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using CCardSys;
+using static CCardSys;
 using UnityEngine;
 
 /// <summary>

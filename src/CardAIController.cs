@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using CCardSys;
-using Mogo.Util;
+using static CCardSys;
 using UnityEngine;
 /// <summary>
 /// A summoned companion with a limited lifetime. It follows the hero when no enemies remain,

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using zenrelin;
 using tortador;
-using Messenger_TortaDor;
 
 /// <summary>
 /// Holds per-option experience recovery data rebuilt from the server push; Instance is set in Init,

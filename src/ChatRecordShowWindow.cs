@@ -1,6 +1,4 @@
 using UnityEngine;
-using TortaDorToolIO;
-using utils;
 
 /// <summary>
 /// Small overlay that shows which of two recording icons is lit and a progress bar sized from

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using zenrelin;
-using tortador_res_datasource;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ClientSystem;
-using ClientSystem.RTCountryWar;
-using ClientSystem.RTCountryWar.RTPlayer;
-using TortaDorSharp.Utils;
 using tortador;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using tortador;
-using tortador_common;
 
 /// <summary>
 /// 国家押镖系统

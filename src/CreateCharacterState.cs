@@ -1,11 +1,5 @@
 using System;
 using UnityEngine;
-using Games.LvDaoJu;
-using Games.Item;
-using Games.GlobeDefine;
-using Games.Seed;
-using Games.MonsterFactory;
-using Games.GoldTempleEvent;
 
 /// <summary>
 /// Stage shown while a character is being created; it loads main-city sounds rather than battle

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using tortador_protocol;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using TortaDorCore;
 using UnityEngine;
 
 public class DelayTrapAIController : AIController {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using UI.wnd.shop;
 using tortador;
 using UnityEngine;
 using Random = UnityEngine.Random;

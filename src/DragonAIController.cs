@@ -1,4 +1,3 @@
-using SimpleJson.Reflection;
 using UnityEngine;
 
 public class DragonAIController : AIController {

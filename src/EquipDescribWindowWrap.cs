@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 using UnityEngine;
 using zenrelin;
-using CCardSys;
+using static CCardSys;
 
 /// <summary>
 /// Lua binding for EquipDescribWindow. It exposes the instance methods InitWindow, ClearTempData

@@ -3,9 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using tortador;
-using tortador_cfg;
 using zenrelin;
-using jalsazo;
 using UnityEngine;
 
 public class FishWindow : WindowRoot

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using ProtoBuf;
 using LitJson;
-using TortaDorAny;
 public class FollowCamera : TortaDorMonoBehaviour
 {
     [HideInInspector]

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using EZReport;
-using TortaDor;
 using tortador;
 using zenrelin;
 

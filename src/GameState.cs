@@ -4,18 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using tools;
 using tools.MapData;
-using Ts.Core;
-using Games.LvDaoJu;
-using Games.Item;
-using Games.GlobeDefine;
-using Games.Seed;
-using Games.MonsterFactory;
-using Games.GoldTempleEvent;
-using Games.Player;
-using Games.Protect;
-using Messenger_pb;
-using Games.Skill;
-using Games.RoleTmpAttr;
 
 
 public class GameState : BaseGameState

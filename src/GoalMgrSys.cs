@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Pathfinding;
 
 /// <summary>
 /// Owns the running goals, keyed by controller type plus role id, so each controller has at most

@@ -3,7 +3,6 @@ using zenrelin;
 using System;
 using UnityEngine;
 using tortador;
-using Lego.Data;
 
 public partial class GuildSys : ISystem
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using tortador;
 using ProtoBuf;
 using zenrelin;
-using XmlSaveData;
 using System;
 using System.Linq;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using zenrelin;
-using CCardSys;
+using static CCardSys;
 
 /// <summary>
 /// Success popup that compares a card's values before and after it is promoted.

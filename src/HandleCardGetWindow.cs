@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 using tortador;
-using tortador_config;
-using tortador_databug;
 using zenrelin;
-using tortador_sword;
 
 /// <summary>
 /// 处理卡牌获取窗口

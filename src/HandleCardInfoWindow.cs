@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Collections;
 using tortador;
 using zenrelin;
-using CombatValue;
 
 public class HandleCardInfoWindow : TopBarRoot {
 	private TortaDorButtonGroup m_btnGroup;

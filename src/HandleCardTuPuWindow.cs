@@ -2,7 +2,6 @@ using zenrelin;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using TortaDor;
 using LitJson;
 using UnityEngine;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 using zenrelin;
-using csc_MiddlePack_Protocol;
 
 /// <summary>
 /// 武将界面

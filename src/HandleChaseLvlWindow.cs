@@ -1,7 +1,5 @@
 using UnityEngine;
-using tortador_cs.sys_chase_lvl;
 using System.Collections.Generic;
-using seqprotocal_condition;
 
 public class HandleChaseLvlWindow : WindowRoot
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TortaDorToolLib;
 using UnityEngine;
 using tortador;
 using zenrelin;

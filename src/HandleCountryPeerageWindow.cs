@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using tortador;
 using zenrelin;
-using tortador.ExternalCode;
 
 
 

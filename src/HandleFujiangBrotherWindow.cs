@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using tortador;
-using DataEye;
 using System.Collections.Generic;
-using tortador_common;
 using zenrelin;
 
 

@@ -1,7 +1,6 @@
 using tortador;
 using zenrelin;
 using UnityEngine;
-using UI_Common;
 
 /// <summary>
 /// Stage detail window: shows the description, drops and progress, sells up to two stacked boosts

@@ -1,5 +1,3 @@
-using Data_Pool;
-using DG.Tweening;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

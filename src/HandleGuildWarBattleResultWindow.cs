@@ -1,5 +1,4 @@
 using System;
-using Data_Pool;
 using UnityEngine.EventSystems;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using tortador;
 using zenrelin;
 using UnityEngine;
-using xc;
 
 public class HandleLotteryResultWindow : WindowRoot
 {

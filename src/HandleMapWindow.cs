@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using SceneObjectData;
+using static SceneObjectData;
 using zenrelin;
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TortaDor_System_Integer;
 
 public class HandleNavTipWindow : WindowRoot
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using zenrelin;
-using TortaDor_Tool;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Tortador;
 using tortador;
 using zenrelin;
  

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using ClientServiceConsts;
-using ClientService;
 using tortador;
 using UnityEngine;
 using zenrelin;

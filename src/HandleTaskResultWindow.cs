@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using tortador;
-using tortador_fty_transport;
 using zenrelin;
 
 public class HandleTaskResultWindow : WindowRoot

@@ -1,11 +1,7 @@
-using dataeye;
 using zenrelin;
-using TortaDor_Team_Proto;
-using TortaDorCSharp;
 using ProtoBuf;
 using System.Collections.Generic;
 using UnityEngine;
-using XProtocol;
 
 /// <summary>
 /// Lists team dungeon maps in a horizontal scroll view and opens the team window for a map the

@@ -1,11 +1,7 @@
-using dataeye;
 using zenrelin;
-using TortaDor_Team_Proto;
-using TortaDorCSharp;
 using ProtoBuf;
 using System.Collections.Generic;
 using UnityEngine;
-using XProtocol;
 
 /// <summary>
 /// Lets the player pick a reward multiplier from 1 up to the limit of their membership level,

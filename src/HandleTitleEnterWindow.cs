@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Translation;
 using UnityEngine;
 
 /// <summary>

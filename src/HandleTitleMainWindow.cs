@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using tortador;
 using UnityEngine;
-using ui;
 using zenrelin;
 
 public class HandleTitleMainWindow : WindowRoot

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using zenrelin;
 using System.Text;
-using DataEyeDll;
 
 public class HandleToolTipsWindow : WindowRoot
 {

@@ -1,5 +1,3 @@
-using ClientServiceConsts;
-using ClientService;
 using tortador;
 using UnityEngine;
 using zenrelin;

@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using DG.Tweening;
-using easyTouch;
 using tortador;
 using lorlano;
 using LitJson;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameSystem;
 using zenrelin;
-using TortaDor;
 
 /// <summary>
 /// Menu of the three daily resource challenges; the cooldown flags and labels are indexed 0 gold, 1

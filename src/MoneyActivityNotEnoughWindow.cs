@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using zenrelin;
-using TortaDor;
 
 /// <summary>
 /// Popup listing ways to get a missing currency; state picks the currency and the list comes from

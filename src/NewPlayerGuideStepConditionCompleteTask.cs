@@ -1,4 +1,3 @@
-using tabtoy;
 using UnityEngine;
 /// <summary>  
 /// 结束任务

@@ -1,5 +1,4 @@
 using UnityEngine;
-using proto;
 /// <summary>  
 /// 开门
 /// </summary>

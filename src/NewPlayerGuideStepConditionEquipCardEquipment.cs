@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using tabtoy;
 /// <summary>
 /// 装备了指定装备的指定卡牌
 /// </summary>

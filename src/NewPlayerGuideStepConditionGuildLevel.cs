@@ -1,4 +1,3 @@
-using tabtoy;
 using UnityEngine;
 /// <summary>  
 /// 公会等级不小于X

@@ -1,5 +1,4 @@
 using UnityEngine;
-using tabtoy;
 using zenrelin;
 /// <summary>  
 /// 触发怪物

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GodLesson2015;
-using GodPaymentClient;
 
 /// <summary>
 /// Show UI

@@ -1,6 +1,4 @@
 using UnityEngine;
-using TortaDor.UI;
-using LocalPrefabData;
 using zenrelin;
 /// <summary>
 /// Wraps the loaded source object that instances are cloned from.

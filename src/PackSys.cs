@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using tortador;
 using zenrelin;
 using UnityEngine;
-using tortador.tutorial;
 
 /// <summary>
 /// 소모품 및 재료

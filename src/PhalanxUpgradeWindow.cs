@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using tortador;
 using zenrelin;
-using ez_network;
 
 /// <summary>
 /// Upgrade window for the next upgradable formation slot. It handles single and ten-at-once

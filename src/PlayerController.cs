@@ -1,12 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using TortaDor.FunSystem;
 using zenrelin;
-using GarvobexLib.Enum;
 using System.Collections.Generic;
-using DayDreamDataStruct;
-using ZhuJueQingJie;
-using Zenvezo.GameInput;
 using Gamesir;
 public class PlayerController : PlayerControllerBase
 {

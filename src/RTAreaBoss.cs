@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using tortador_move_state;
 using tortador;
 using System.Collections.Generic;
 

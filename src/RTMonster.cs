@@ -1,8 +1,6 @@
 using UnityEngine;
-using com.tortador.msg;
 using zenrelin;
 using System.Collections.Generic;
-using TortaDor.OL;
 
 /// <summary>
 /// Server-synced monster whose health drops only from hits by the local player or the player's own

@@ -1,6 +1,5 @@
 using UnityEngine;
 using zenrelin;
-using TortaDor.OL;
 
 /// <summary>
 /// Base for server-driven map objects; owns click state, load control and the kill handshake with

@@ -1,8 +1,6 @@
 using UnityEngine;
 using zenrelin;
-using com.tortador.msg;
 using System;
-using TortaDor.OL;
 using tortador;
 
 public class RTAreaBossData : RTObjectData

@@ -1,5 +1,4 @@
 using UnityEngine;
-using tortador_move_state;
 
 /// <summary>
 /// Walks the monster back to bornPos0 and, once there, snaps it onto that point and hands over to

@@ -1,5 +1,4 @@
 using UnityEngine;
-using tortador_move_state;
 using System.Collections.Generic;
 
 /// <summary>

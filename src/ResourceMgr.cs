@@ -3,8 +3,6 @@ using UnityEngine;
 using System.IO;
 using System;
 using System.Text;
-using TortaDor.Event;
-using LocalPrefabData;
 using LitJson;
 using Object = UnityEngine.Object;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TortaDor;
 using zenrelin;
 
 /// <summary>

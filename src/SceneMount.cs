@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using AssetLoad;
 using zenrelin;
-using AssetLoad.cs;
-using SUIFW;
 using System;
 using Object = UnityEngine.Object;
 using Random = System.Random;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using AssetLoad;
 using System;
 using System.Collections.Generic;
 using zenrelin;

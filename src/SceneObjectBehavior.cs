@@ -1,4 +1,3 @@
-using TortaDorToolLib;
 using UnityEngine;
 
 /// <summary>

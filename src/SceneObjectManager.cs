@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using tools;
 using UnityEngine;
-using XGame;
 
 /// <summary>
 /// 场景里管理所有对象。

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic; 
 using tortador;
 using zenrelin;
-using TortaDor_Lang;
-using TortaDor_Lang.LanCompile;
 public class ScenePlayerManager : SceneObjectManager
 {
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using tsf4g_tdr_csharp;
 
 /// <summary>
 /// Scene self manager, manager current player

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using TortaDorTool;
 
 /// <summary>
 /// 场景触发器基础

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Game.UI;
-using com.welravia.service;
 
 /// <summary>
 /// Sets how far real-time shadows apply (off, self only, all players) and switches the shadow

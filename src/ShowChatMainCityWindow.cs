@@ -2,10 +2,6 @@ using System;
 using UnityEngine;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using utils;
-using TortaDorToolIO;
-using EversoulTableTool;
-using skillDetail;
 
 
 /// <summary>

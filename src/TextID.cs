@@ -1,6 +1,4 @@
-using EditorLib;
 using UnityEngine;
-using UnityEditor;
 
 public class TextID : MonoBehaviour
 {

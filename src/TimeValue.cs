@@ -1,6 +1,5 @@
 using UnityEngine;
 using System; using System.Collections; using System.Collections.Generic;
-using TortaDorCSharp;
 
 /// <summary>
 /// Holds a countdown in seconds that runs down with wall-clock time since it was last set.

@@ -1,5 +1,3 @@
-using Game;
-using DataStruct;
 using zenrelin;
 using UnityEngine;
 using System;

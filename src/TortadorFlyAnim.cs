@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GCGame;
 
 
 public class TortadorFlyAnim

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using tortador;
-using tortador.resource;
 using zenrelin;
 
 public class TreasureMapSys : ISystem

@@ -2,9 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using ProtoBuf;
-using GCSend;
-using GCReceive;
-using GameData;
 
 /// <summary>
 /// Scene trigger placed in a dungeon level. It listens for game events, checks them against its own

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using U3D_Render;
 
 /// <summary>
 /// Console for the current voice channel. It closes itself whenever the channel it shows is no

@@ -4,7 +4,6 @@ using zenrelin;
 using System.Collections.Generic;
 using UnityEngine;
 using tortador;
-using tortadorAssetSys;
 
 /// <summary>
 /// Exposes WrapSys to Lua as the "WrapSys" library. Every function here follows the Lua C function

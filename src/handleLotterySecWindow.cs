@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using TortaDor_Tools;
 using tortador;
 
 /// <summary>

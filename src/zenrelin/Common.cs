@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-using ezfY_util;
 
 namespace zenrelin
 {

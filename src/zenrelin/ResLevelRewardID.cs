@@ -2,8 +2,6 @@
 #region Designer generated code
 
 using pb = global::ProtoBuf;
-using pbc = global::ProtoBuf.Collections;
-using pbd = global::ProtoBuf.WireFormat;
 using scg = global::System.Collections.Generic;
 using zenrelin;
 
