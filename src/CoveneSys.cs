@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using tortador;
 
-public enum CoveneType
-{
-    CT_Country = 1,
-    CT_Guild,
-}
-
 /// <summary>
 /// Client side of faction and guild summons: fetches cooldowns, shows the warning to summoned
 /// players, places portal effects and moves the player to the summoner.

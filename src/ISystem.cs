@@ -2,7 +2,7 @@ using UnityEngine;
 using ProtoBuf;
 
 
-public	class ISystem : MonoBehaviour
+public	partial class ISystem : MonoBehaviour
 {
 	protected bool	m_isControlUpdate;
 	

@@ -1,4 +1,3 @@
-delegate bool ConditionDelegate();
 delegate void ProcessDelegate();
 
 /// <summary>

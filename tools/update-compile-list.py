@@ -12,7 +12,7 @@ err = re.compile(r"^(.*?\.cs)\((\d+),\d+\): error (CS\d+)")
 def write(removed):
     text = open(proj).read()
     items = "".join(f'    <Compile Remove="{p}" />\n' for p in sorted(removed))
-    block = f"{BEGIN}\n  <ItemGroup>\n{items}  </ItemGroup>\n  {END}"
+    block = f"{BEGIN}\n  <ItemGroup Condition=\"'$(AllSources)' != 'true'\">\n{items}  </ItemGroup>\n  {END}"
     if BEGIN in text:
         text = re.sub(re.escape(BEGIN) + ".*?" + re.escape(END), lambda m: block, text, flags=re.S)
     else:
