@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System;
 using lorlano;
 using tortador;
+using SCPackage = tortador.SCPackage;
 using zenrelin;
 
 /// <summary>

@@ -36,6 +36,14 @@ public class CreatureData : ActorAttribute
     public List<PSkillSys.PSkillTree> m_skill_tree_list;
     public int m_shape = 1;
 
+    // Shape tiers, in the order Creature.CreatuerShape compares them (above the third is large).
+    public const int Shape_Small = 1;
+    public const int Shape_Middle = 2;
+    public const int Shape_Large = 3;
+    public const int WorldBossModel = 4;
+    public const int PlayerModel = 5;
+    public const int SuperLarge = 6;
+
     public CreatureData()
     {
         // Marks the flag row itself as double so MaxHP-style large values in column 0 read back as

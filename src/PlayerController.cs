@@ -359,11 +359,11 @@ public class PlayerController : PlayerControllerBase
         }
     }
 
-    private void LockTarget(DayDreamDataStruct.CRTPVPPlayerData playerData, DayDreamDataStruct.PVPSkillLockType lockType = DayDreamDataStruct.PVPSkillLockType.None)
+    private void LockTarget(CRTPVPPlayerData playerData, PVPSkillLockType lockType = PVPSkillLockType.None)
     {
         // Friend and LevelLimit requests do not change the target, but the lock type and target
         // kind are still recorded below.
-        if (playerData != null && playerData.m_rtPlayer != null && lockType != PVPSkillLockType.Friend && lockType != DayDreamDataStruct.PVPSkillLockType.LevelLimit)
+        if (playerData != null && playerData.m_rtPlayer != null && lockType != PVPSkillLockType.Friend && lockType != PVPSkillLockType.LevelLimit)
         {
             //可以锁定
             TargetCreature = playerData.m_rtPlayer;
@@ -378,7 +378,7 @@ public class PlayerController : PlayerControllerBase
         }
 
         this.CountrySkillLockType = lockType;
-        this.CountrySKillTarget = DayDreamDataStruct.PVPSkillTarget.Player;
+        this.CountrySKillTarget = PVPSkillTarget.Player;
     }
 
     private void LockTarget(RTObject monster, PVPSkillLockType lockType = PVPSkillLockType.None)
@@ -388,7 +388,7 @@ public class PlayerController : PlayerControllerBase
 
 
         // Only these object types can be locked; any other type is ignored with no state change.
-        if (monster.m_rtType == DayDreamDataStruct.RTObjectMainMgr.RTObjectType.CountryWarCreature || monster.m_rtType == DayDreamDataStruct.RTObjectMainMgr.RTObjectType.Monster
+        if (monster.m_rtType == RTObjectMainMgr.RTObjectType.CountryWarCreature || monster.m_rtType == RTObjectMainMgr.RTObjectType.Monster
             || monster.m_rtType == RTObjectMainMgr.RTObjectType.BusinessCar || monster.m_rtType == RTObjectMainMgr.RTObjectType.RTAreaBoss)
         {
             TargetCreature = monster;
@@ -2490,11 +2490,11 @@ public class PlayerController : PlayerControllerBase
 
     protected override List<GameObject> ChooseTargetList()
     {
-        if (DayDreamDataStruct.RealTimePVPSys.Instance.CheckIsRTPVPState())
+        if (RealTimePVPSys.Instance.CheckIsRTPVPState())
         {
             List<Creature> playerList = TargetSelectSys.Instance.SearchEnemyPlayerList();
 
-            if (DayDreamDataStruct.RealTimePVPSys.Instance.CheckIsCountryBorder())
+            if (RealTimePVPSys.Instance.CheckIsCountryBorder())
             {
                 //add Monster
                 playerList.AddRange(RealTimeMonsterSys.Instance.GetRTMonsterCretureList());

@@ -7,6 +7,41 @@ using UnityEngine;
 
 public class SceneTriggerSys : ISystem {
     /// <summary>
+    /// Kinds of scene trigger (map data's trigger type); the binder passes 3 for ESTT_PlayInscene.
+    /// </summary>
+    public enum eSceneTriggerType
+    {
+        ESTT_Trigger = 0,
+        ESTT_Door = 1,
+        ESTT_PlayAnim = 2,
+        ESTT_PlayInscene = 3,
+        ESTT_InscenePlaying = 4,
+        ESTT_ChangeSettings = 5,
+    }
+
+    public enum HideFightUIType
+    {
+        HFUIT_None = 0,
+        HFUIT_Reverse,
+        HFUIT_Show,
+        HFUIT_Alternately,
+    }
+
+    public enum HideDoorType
+    {
+        HDT_None = 0,
+        HDT_Reverse,
+        HDT_Show,
+        HDT_Alternately,
+    }
+
+    public enum HideSceneObjectType
+    {
+        HSOT_None = 0,
+        HSOT_SceneSpecificMonster,
+    }
+
+    /// <summary>
     /// Set by Init, so it stays null until the system has been initialised and always points at the
     /// last instance that ran Init.
     /// </summary>

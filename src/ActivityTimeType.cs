@@ -1,0 +1,5 @@
+/// <summary> Activity time key passed to Lua. </summary>
+public enum ActivityTimeType
+{
+    WorldBossRankTimes = 1
+}

@@ -1,0 +1,5 @@
+/// <summary> Kind of bag item. </summary>
+public enum BagItemType
+{
+    COMMON = 0
+}

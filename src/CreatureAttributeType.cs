@@ -1,0 +1,31 @@
+/// <summary> Creature attribute. MaxHP is column 0; MaxAttributeType (also MaxNum, MAX) is the count and the row of per-attribute flags. </summary>
+public enum CreatureAttributeType
+{
+    MaxHP = 0,
+    PhysicalAttack = 1,
+    BuffDamageAdd = 2,
+    PhysicalDefense = 3,
+    MagicDefense = 4,
+    Hit = 5,
+    Dodge = 6,
+    Crit = 7,
+    BuffAttackedDamageAdd = 8,
+    PaBodyDamage = 9,
+    BuffAddHitRate = 10,
+    CardBuffDamage = 11,
+    CritRate = 12,
+    DodgeRate = 13,
+    MoveSpeed = 14,
+    ShieldValue = 15,
+    BloodReturnCoef = 16,
+    BuffTenacity = 17,
+    AttackSpeedAdd = 18,
+    MoveSpeedAdd = 19,
+    Parry = 20,
+    CurrentHP = 21,
+    CritValueRate = 22,
+    MaxAnger = 23,
+    MaxAttributeType = 24,
+    MaxNum = MaxAttributeType,
+    MAX = MaxAttributeType
+}

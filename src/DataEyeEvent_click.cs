@@ -1,0 +1,30 @@
+/// <summary> Click events reported to the DataEye analytics. </summary>
+public enum DataEyeEvent_click
+{
+    DataEye_CountryWeaponsMake = 0,
+    DataEye_CountryClothesMake = 1,
+    DataEye_CountryAccessoriesMake = 2,
+    DataEye_EquipFuWen = 3,
+    DataEye_UpFuWen = 4,
+    DataEye_ComposeFuWen = 5,
+    DataEye_Weapon = 6,
+    DataEye_Skill = 7,
+    DataEye_Fujiang = 8,
+    DataEye_baoshi = 9,
+    DataEye_zhenfa = 10,
+    DataEye_chelunzhan = 11,
+    DataEye_Map = 12,
+    DataEye_AKeyFish = 13,
+    DataEye_AwakeMountEquip = 14,
+    DataEye_RefineMountEquip = 15,
+    DataEye_RefineMountEquipOrange = 16,
+    DataEye_BattleFileGoldRelive = 17,
+    DataEye_BattleFileDiamondRelive = 18,
+    DataEye_FastUpLev = 19,
+    DataEye_GuildCollect = 20,
+    DataEye_CountryYaBiao = 21,
+    DataEye_CountryMic = 22,
+    DataEye_ShuangQiang = 23,
+    DataEye_MoBai = 24,
+    DataEye_ZaDan = 25
+}

@@ -1,0 +1,5 @@
+/// <summary> Quality select window mode. </summary>
+public enum EQualitySelectType
+{
+    STRENGTH = 0
+}

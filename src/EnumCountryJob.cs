@@ -1,0 +1,5 @@
+/// <summary> Country job. </summary>
+public enum EnumCountryJob
+{
+    EJC_None = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> Item quality. </summary>
+public enum EnumQuality
+{
+    EQ_Insignificant = 1
+}

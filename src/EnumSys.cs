@@ -1,0 +1,5 @@
+/// <summary> System ids for buy-time requests. </summary>
+public enum EnumSys
+{
+    ES_Goldtree = 1
+}

@@ -1,0 +1,36 @@
+/// <summary>
+/// Keys of UITempDataPool: data one window or system leaves for a window that opens later.
+/// </summary>
+public enum EnumUITempData
+{
+    ETD_None = 0,
+    ETD_RewardData,
+    ETD_CardSelect,
+    ETD_WatchPeople,
+    ETD_CollectionData,
+    ETD_LotteryData,
+    ETD_GetCardID,
+    ETD_CallCardID,
+    ETD_PvpInfo,
+    ETD_PlotBossID,
+    ETD_FubenReward,
+    ETD_LotteryItem,
+    ETD_KingVoteData,
+    ETD_KingCampaignItem,
+    ETD_GuildFuben,
+    ETD_FightInfo,
+    ETD_AcceptTaskItem,
+    ETD_StoreSelectItem,
+    ETD_StarUpCard,
+    ETD_RandomBagRes,
+    ETD_PlotTalkID,
+    ETD_OpenRandomBagID,
+    ETD_OpenNewFunction,
+    ETD_KingThrone,
+    ETD_KingForGuildRank,
+    ETD_CardEquipIndex,
+    ETD_CPlayerPreLv,
+    ETD_AwardAvatarTime,
+    ETD_OpenHongbaoID,
+    ETD_MainCityUI,
+}

@@ -1,0 +1,5 @@
+/// <summary> Equipment quality. </summary>
+public static class EquipQualityEnum
+{
+    public const int ELow = 0;
+}

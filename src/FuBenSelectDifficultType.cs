@@ -1,0 +1,5 @@
+/// <summary> Dungeon difficulty selection. </summary>
+public enum FuBenSelectDifficultType
+{
+    Sd = 0
+}

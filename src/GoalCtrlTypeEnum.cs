@@ -1,0 +1,5 @@
+/// <summary> Who controls a goal. </summary>
+public enum GoalCtrlTypeEnum
+{
+    PlayerCtrl = 0
+}

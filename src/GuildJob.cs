@@ -1,0 +1,5 @@
+/// <summary> Guild job. </summary>
+public enum GuildJob
+{
+    vice_master = 1
+}

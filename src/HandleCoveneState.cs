@@ -1,0 +1,5 @@
+/// <summary> State of the covene window. </summary>
+public enum HandleCoveneState
+{
+    TeamInvite = 0
+}

@@ -1,0 +1,31 @@
+/// <summary> Item type as the item table stores it. </summary>
+public enum ITEM_TYPE
+{
+    TYPE_MATERIAL = 1,
+    TYPE_FuWenStrongMaterial = 2,
+    TYPE_StrongMaterial = 3,
+    TYPE_WeaponMaterial = 4,
+    TYPE_Exp = 5,
+    TYPE_StoreGive = 6,
+    TYPE_FixBag = 7,
+    TYPE_RandomBag = 8,
+    TYPE_ChunjieHongbao = 9,
+    TYPE_ForUse = 10,
+    TYPE_WeaponDebris = 11,
+    TYPE_WeaPonSLBag = 12,
+    TYPE_TimeLimitAward = 13,
+    TYPE_AcceptTask = 14,
+    TYPE_Pet = 15,
+    TYPE_PetSkill = 16,
+    TYPE_17 = 17,
+    TYPE_TreasureMap = 18,
+    TYPE_Equip = 19,
+    TYPE_NewWeaponGetUICase = 20,
+    TYPE_Bag = 21,
+    TYPE_NewWeaponGetUIHeadCase = 22,
+    TYPE_23 = 23,
+    E_ITEM_TYPE_FUWEN = 24,
+    IT_GEM = 25,
+    IT_EQUIP = 26,
+    IT_Equip = 27
+}

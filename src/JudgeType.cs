@@ -1,0 +1,5 @@
+/// <summary> How conditions combine. </summary>
+public enum JudgeType
+{
+    MUTEXE = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> State of a level. </summary>
+public enum LevelStateType
+{
+    Start = 0
+}

@@ -1,0 +1,110 @@
+using System.Collections;
+using System.IO;
+using UnityEngine;
+using tools.MapData;
+
+/// <summary>
+/// 加载状态: the state between two others. GameRoot enters it with the state it goes to (its will
+/// state) and the scene name; it loads the scene's map file, lets the loading window show the
+/// progress, and tells GameRoot when the scene is ready, which then leaves it for the will state.
+/// The first time (at start-up) it also has GameRoot create the game states and systems.
+/// </summary>
+public class LoadingState : BaseGameState
+{
+    // Whether the scene of the will state is loaded.
+    public static bool m_loadSceneComplete = false;
+    // Whether the loading background music stops on the next load.
+    public static bool IsNeedStopBg = false;
+    // The map of the scene being entered.
+    public static ReqMap m_reqmap = null;
+
+    public const string MAP_FOLDER = "Map";
+
+    private Coroutine m_loadCoroutine = null;
+
+    public override void Init()
+    {
+        base.Init();
+    }
+
+    public override void Enter()
+    {
+        base.Enter();
+        m_loadSceneComplete = false;
+        m_progressValue = 0;
+        m_loadCoroutine = StartCoroutine(LoadScene());
+    }
+
+    public override void Leave()
+    {
+        base.Leave();
+        if (m_loadCoroutine != null)
+        {
+            StopCoroutine(m_loadCoroutine);
+            m_loadCoroutine = null;
+        }
+        IsNeedStopBg = false;
+    }
+
+    private IEnumerator LoadScene()
+    {
+        // At start-up the states and systems are made first.
+        if (!GameRoot.isLoaded)
+        {
+            GameRoot.Instance.StartLoadSys();
+            while (!GameRoot.isLoaded)
+            {
+                yield return null;
+            }
+        }
+        m_progressValue = 0.3f;
+
+        JalvoLiaStateType willState = GameRoot.Instance.GetWillStateType();
+        string sceneName = GameRoot.Instance.GetCurSceneName();
+        if (willState != JalvoLiaStateType.LoginState && !string.IsNullOrEmpty(sceneName))
+        {
+            ReqMap reqMap = GetReqMapByName(sceneName);
+            if (reqMap != null)
+            {
+                m_reqmap = reqMap;
+            }
+        }
+        m_progressValue = 0.6f;
+        yield return null;
+
+        m_loadSceneComplete = true;
+        m_progressValue = 1.0f;
+        m_loadCoroutine = null;
+        GameRoot.Instance.SetLoadSceneCompelete();
+    }
+
+    /// <summary>
+    /// The map file of a scene: the downloaded copy when there, else the shipped one; null when
+    /// neither is there.
+    /// </summary>
+    public static ReqMap GetReqMapByName(string mapName)
+    {
+        if (string.IsNullOrEmpty(mapName))
+        {
+            return null;
+        }
+        byte[] data = TortaDorTools.ReadFileStream(Path.Combine(TortaDorTools.AvailablePath ?? "", MAP_FOLDER, mapName));
+        if (data == null)
+        {
+            data = TortaDorTools.ReadFile(Path.Combine(Application.streamingAssetsPath, MAP_FOLDER, mapName));
+        }
+        if (data == null)
+        {
+            return null;
+        }
+        using (MemoryStream ms = new MemoryStream(data))
+        {
+            return ProtoBuf.Serializer.Deserialize<ReqMap>(ms);
+        }
+    }
+
+    public override JalvoLiaStateType GetStateType()
+    {
+        return JalvoLiaStateType.LoadingState;
+    }
+}

@@ -1,0 +1,5 @@
+/// <summary> Monster level tier. </summary>
+public enum MONSTER_LEVEL
+{
+    NORMAL = 0
+}

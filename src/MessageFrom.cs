@@ -1,0 +1,6 @@
+/// <summary> What changed the bag. </summary>
+public enum MessageFrom
+{
+    TypeBag = 0,
+    TypeID = 1
+}

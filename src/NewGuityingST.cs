@@ -1,0 +1,5 @@
+/// <summary> Guide step state. </summary>
+public enum NewGuityingST
+{
+    Target = 0
+}

@@ -1,0 +1,33 @@
+/// <summary> New-player guide module; ModuleN is the table module id N. </summary>
+public enum NewPlayerGuideModuleType
+{
+    None = 0,
+    Module1 = 1,
+    Module2 = 2,
+    Module3 = 3,
+    Module6 = 6,
+    Module9 = 9,
+    Module10 = 10,
+    Module26 = 26,
+    Module39 = 39,
+    Module40 = 40,
+    Module42 = 42,
+    Module44 = 44,
+    Module50 = 50,
+    Module53 = 53,
+    Module54 = 54,
+    Module55 = 55,
+    Module56 = 56,
+    Module57 = 57,
+    Module58 = 58,
+    Module60 = 60,
+    Module61 = 61,
+    Module62 = 62,
+    Module67 = 67,
+    Module68 = 68,
+    Module70 = 70,
+    Module71 = 71,
+    Module72 = 72,
+    Module73 = 73,
+    Module74 = 74
+}

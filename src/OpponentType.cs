@@ -1,0 +1,5 @@
+/// <summary> Kind of opponent. </summary>
+public enum OpponentType
+{
+    WORSHIP = 0
+}

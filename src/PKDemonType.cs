@@ -1,0 +1,5 @@
+/// <summary> Kind of demon PK. </summary>
+public enum PKDemonType
+{
+    PLUNDER = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> Profession choice. </summary>
+public enum PlayerProfessionOp
+{
+    PPO_SaoDao = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> Sex choice. </summary>
+public enum PlayerSexOp
+{
+    PSO_Female = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> Result code. </summary>
+public enum RESULTCODE
+{
+    RESULTCODE_SUCESSED = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> Red point kind. </summary>
+public enum RP_TYPE
+{
+    SCENE = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> Recharge kind. </summary>
+public enum RechargeType
+{
+    Diamond = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> Special task ids. </summary>
+public enum SpecialTaskID
+{
+    STID_VipLevel = 1
+}

@@ -1,0 +1,5 @@
+/// <summary> Kind of task reward. </summary>
+public enum TASK_REWARD
+{
+    NATIONAL_CONTRIBUTION = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> Target kind. </summary>
+public enum TargetType
+{
+    Target = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> Layer kinds. </summary>
+public static class TortaDorLayer
+{
+    public const int CAMERA_3D = 0;
+}

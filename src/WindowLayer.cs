@@ -1,0 +1,5 @@
+/// <summary> Window layer. </summary>
+public enum WindowLayer
+{
+    WL_Window = 0
+}

@@ -1,0 +1,5 @@
+/// <summary> Renderer queue kinds. </summary>
+public enum XYRendererQueues
+{
+    RQ_Default = 0
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace login
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SCLoginGetRandRsp")]
+  public partial class SCLoginGetRandRsp : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,34 @@
+namespace login
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"nubia_login")]
+  public partial class nubia_login : global::ProtoBuf.IExtensible
+  {
+    public nubia_login() {}
+
+    private string _game_id = default(string);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"game_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string game_id
+    {
+      get { return _game_id; }
+      set { _game_id = value; }
+    }
+    private string _session_id = default(string);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"session_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string session_id
+    {
+      get { return _session_id; }
+      set { _session_id = value; }
+    }
+    private string _uid = default(string);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"uid", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string uid
+    {
+      get { return _uid; }
+      set { _uid = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

@@ -1,0 +1,20 @@
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSActiveGetRewardReq")]
+  public partial class CSActiveGetRewardReq : global::ProtoBuf.IExtensible
+  {
+    public CSActiveGetRewardReq() {}
+
+    private int _id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

@@ -1,0 +1,27 @@
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSAdvSkillReq")]
+  public partial class CSAdvSkillReq : global::ProtoBuf.IExtensible
+  {
+    public CSAdvSkillReq() {}
+
+    private int _id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+    private bool _use_diamond = default(bool);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"use_diamond", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public bool use_diamond
+    {
+      get { return _use_diamond; }
+      set { _use_diamond = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

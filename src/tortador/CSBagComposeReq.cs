@@ -1,0 +1,34 @@
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSBagComposeReq")]
+  public partial class CSBagComposeReq : global::ProtoBuf.IExtensible
+  {
+    public CSBagComposeReq() {}
+
+    private int _id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+    private int _num = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int num
+    {
+      get { return _num; }
+      set { _num = value; }
+    }
+    private bool _is_diamond = default(bool);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"is_diamond", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public bool is_diamond
+    {
+      get { return _is_diamond; }
+      set { _is_diamond = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

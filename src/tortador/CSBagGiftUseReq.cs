@@ -1,0 +1,34 @@
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSBagGiftUseReq")]
+  public partial class CSBagGiftUseReq : global::ProtoBuf.IExtensible
+  {
+    public CSBagGiftUseReq() {}
+
+    private int _id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+    private int _num = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int num
+    {
+      get { return _num; }
+      set { _num = value; }
+    }
+    private int _weapon = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"weapon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int weapon
+    {
+      get { return _weapon; }
+      set { _weapon = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

@@ -1,0 +1,27 @@
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSEquipResolveReq")]
+  public partial class CSEquipResolveReq : global::ProtoBuf.IExtensible
+  {
+    public CSEquipResolveReq() {}
+
+    private int _equip_id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"equip_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int equip_id
+    {
+      get { return _equip_id; }
+      set { _equip_id = value; }
+    }
+    private int _case_id = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"case_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int case_id
+    {
+      get { return _case_id; }
+      set { _case_id = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

@@ -1,0 +1,41 @@
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSMEquipAwakeUpgradeReq")]
+  public partial class CSMEquipAwakeUpgradeReq : global::ProtoBuf.IExtensible
+  {
+    public CSMEquipAwakeUpgradeReq() {}
+
+    private int _action = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"action", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int action
+    {
+      get { return _action; }
+      set { _action = value; }
+    }
+    private int _mequip_id = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"mequip_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int mequip_id
+    {
+      get { return _mequip_id; }
+      set { _mequip_id = value; }
+    }
+    private int _case_id = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"case_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int case_id
+    {
+      get { return _case_id; }
+      set { _case_id = value; }
+    }
+    private int _is_diamond = default(int);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"is_diamond", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int is_diamond
+    {
+      get { return _is_diamond; }
+      set { _is_diamond = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

@@ -1,0 +1,33 @@
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSMEquipResloveReq")]
+  public partial class CSMEquipResloveReq : global::ProtoBuf.IExtensible
+  {
+    public CSMEquipResloveReq() {}
+
+    private int _mequip_id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"mequip_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int mequip_id
+    {
+      get { return _mequip_id; }
+      set { _mequip_id = value; }
+    }
+    private int _case_id = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"case_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int case_id
+    {
+      get { return _case_id; }
+      set { _case_id = value; }
+    }
+    private readonly global::System.Collections.Generic.List<int> _quanlitys = new global::System.Collections.Generic.List<int>();
+    [global::ProtoBuf.ProtoMember(3, Name=@"quanlitys", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public global::System.Collections.Generic.List<int> quanlitys
+    {
+      get { return _quanlitys; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

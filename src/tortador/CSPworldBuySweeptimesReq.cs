@@ -1,0 +1,20 @@
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSPworldBuySweeptimesReq")]
+  public partial class CSPworldBuySweeptimesReq : global::ProtoBuf.IExtensible
+  {
+    public CSPworldBuySweeptimesReq() {}
+
+    private int _times = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"times", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int times
+    {
+      get { return _times; }
+      set { _times = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SCAreaTeamPworldProgressUpdate")]
+  public partial class SCAreaTeamPworldProgressUpdate : global::ProtoBuf.IExtensible
+  {
+    private int _progress = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"progress", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int progress
+    {
+      get { return _progress; }
+      set { _progress = value; }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SCChanllengeChangePet")]
+  public partial class SCChanllengeChangePet : global::ProtoBuf.IExtensible
+  {
+    private long _rid = default(long);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"rid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(long))]
+    public long rid
+    {
+      get { return _rid; }
+      set { _rid = value; }
+    }
+
+    private Pet _pet = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"pet", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public Pet pet
+    {
+      get { return _pet; }
+      set { _pet = value; }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SCCountryKingAddMoneyRsp")]
+  public partial class SCCountryKingAddMoneyRsp : global::ProtoBuf.IExtensible
+  {
+    private global::System.Collections.Generic.List<KingElectItem> _infos = new global::System.Collections.Generic.List<KingElectItem>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"infos", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<KingElectItem> infos
+    {
+      get { return _infos; }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

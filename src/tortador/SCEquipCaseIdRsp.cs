@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SCEquipCaseIdRsp")]
+  public partial class SCEquipCaseIdRsp : global::ProtoBuf.IExtensible
+  {
+    private int _case_id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"case_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int case_id
+    {
+      get { return _case_id; }
+      set { _case_id = value; }
+    }
+
+    private int _baccept = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"baccept", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int baccept
+    {
+      get { return _baccept; }
+      set { _baccept = value; }
+    }
+
+    private global::System.Collections.Generic.List<AttrAdv> _refine = new global::System.Collections.Generic.List<AttrAdv>();
+    [global::ProtoBuf.ProtoMember(3, Name=@"refine", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<AttrAdv> refine
+    {
+      get { return _refine; }
+    }
+
+    private int _equip_id = default(int);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"equip_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int equip_id
+    {
+      get { return _equip_id; }
+      set { _equip_id = value; }
+    }
+
+    private int _exp = default(int);
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int exp
+    {
+      get { return _exp; }
+      set { _exp = value; }
+    }
+
+    private int _level = default(int);
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int level
+    {
+      get { return _level; }
+      set { _level = value; }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

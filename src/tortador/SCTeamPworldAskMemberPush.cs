@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace tortador
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SCTeamPworldAskMemberPush")]
+  public partial class SCTeamPworldAskMemberPush : global::ProtoBuf.IExtensible
+  {
+    private int _pworld_id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"pworld_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int pworld_id
+    {
+      get { return _pworld_id; }
+      set { _pworld_id = value; }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,44 @@
+// Stand-in of the NGUI library: UIEventListener, turns the UI messages an object receives (OnClick, OnPress,
+// OnDrag, ... sent by UICamera, by SendMessage or by a test) into delegate calls. Get(go) adds it when missing.
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+    public delegate void BoolDelegate(GameObject go, bool state);
+    public delegate void FloatDelegate(GameObject go, float delta);
+    public delegate void VectorDelegate(GameObject go, Vector2 delta);
+    public delegate void ObjectDelegate(GameObject go, GameObject obj);
+    public delegate void KeyCodeDelegate(GameObject go, KeyCode key);
+
+    public object parameter;
+
+    public VoidDelegate onSubmit;
+    public VoidDelegate onClick;
+    public VoidDelegate onDoubleClick;
+    public BoolDelegate onHover;
+    public BoolDelegate onPress;
+    public BoolDelegate onSelect;
+    public FloatDelegate onScroll;
+    public VectorDelegate onDrag;
+    public ObjectDelegate onDrop;
+    public KeyCodeDelegate onKey;
+
+    void OnSubmit() { if (onSubmit != null) onSubmit(gameObject); }
+    void OnClick() { if (onClick != null) onClick(gameObject); }
+    void OnDoubleClick() { if (onDoubleClick != null) onDoubleClick(gameObject); }
+    void OnHover(bool isOver) { if (onHover != null) onHover(gameObject, isOver); }
+    void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
+    void OnSelect(bool selected) { if (onSelect != null) onSelect(gameObject, selected); }
+    void OnScroll(float delta) { if (onScroll != null) onScroll(gameObject, delta); }
+    void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
+    void OnDrop(GameObject go) { if (onDrop != null) onDrop(gameObject, go); }
+    void OnKey(KeyCode key) { if (onKey != null) onKey(gameObject, key); }
+
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener == null) listener = go.AddComponent<UIEventListener>();
+        return listener;
+    }
+}
