@@ -175,7 +175,7 @@ public class AIController : FightLogic
 		m_isIngoreBlock = false;
 		m_isFindWayOwn = false;
 		// An empty camp defaults to the enemy camp.
-		if (m_mineCampType == FightLogic.EnumCampType.ECT_Empty)
+		if (m_mineCampType == FightLogic.EnumCampType.ECT_None)
 		{
 			m_mineCampType = FightLogic.EnumCampType.ECT_Enemy;
 		}

@@ -131,6 +131,9 @@ public enum ENUM_SDK_PLATFORM
     //iOS
     ESP_PelteVo_iOS_DSZS = 10081,
 
+    //iOS
+    ESP_LantaVex = 10082,
+
     //7K7K
     ESP_7K7K_iOS = 10083,
     
@@ -139,6 +142,17 @@ public enum ENUM_SDK_PLATFORM
 
     //定制-iOS
     ESP_JalraNix_iOS_WKZ = 10085,
+
+    //iOS HD
+    ESP_LantaVexHD = 10086,
+
+    ESP_DUOWEI_llSDK = 10087,
+    ESP_Samsung_Android = 10088,
+    ESP_HuiGuanWang = 10089,
+    ESP_YGK = 10090,
+    ESP_Android_Haowan = 10091,
+    ESP_Ios_Haowan = 10092,
+    ESP_ios_TorraRex_sign_up = 10093,
 
     //内部平台专用
     ESP_BeldeVio = 19999,
@@ -162,6 +176,14 @@ public enum ENUM_SDK_PLATFORM
     //1767敏欣计费android平台
     ESP_p1767_XinMa_Android = 11005,
 
+    //1767 SDK
+    ESP_1767SDK_IOS = 11006,
+    ESP_1767SDK_Android_YQYX = 11007,
+    ESP_1767SDK_Android_Third = 11008,
+    ESP_1767SDK_MAC = 11009,
+    ESP_1767SDK_APPSTORE = 11010,
+    ESP_1767SDK_YQYX_GOOGLEPLAY = 11011,
+
     //仅台湾使用
     ESP_MIRALIO_android   = 12001,
 
@@ -183,6 +205,11 @@ public enum ENUM_SDK_PLATFORM
 	//韩国版本的游戏商店onestore.
 	ESP_Korean_OneStore = 13005,
 
+    //韩国龙图
+    ESP_Korean_LongTu = 13006,
+    ESP_Korean_LongTu_SUBMAIN = 13007,
+    ESP_Korean_PTPT_KUN_SUBMAIN = 13008,
+
     //韩国版本的IOS版.
     ESP_Korean_ios = 13004,
 
@@ -203,6 +230,12 @@ public enum ENUM_SDK_PLATFORM
     // 越南完整平台
     ESP_vn_RalviLor_ios     = 14005,
     ESP_vn_RalviLor     = 14006,
+
+    //越南VTC ios/android
+    ESP_VTC_ios = 16001,
+    ESP_VTC_android = 16002,
+    ESP_VietNam_YiNi = 16003,
+    ESP_VietNam_ShuZi = 16004,
 
     //日本服ios平台
     ESP_Japan_IOS  = 15001,

@@ -10,7 +10,8 @@ public class BaseGameState : MonoBehaviour
     // Progress of entering the current state, 0 to 1; the loading window shows it.
     public static float m_progressValue = 0;
 
-    // Whether the state moves m_progressValue itself while entering.
+    // Set by a state whose entering is done when its Enter ends: base.Enter then completes the
+    // progress (states that finish later set m_progressValue to 1 themselves).
     protected bool m_changeProgress = false;
 
     // Whether the game type of the state has finished entering (set around Enter by GameRoot).
@@ -22,6 +23,11 @@ public class BaseGameState : MonoBehaviour
 
     public virtual void Enter()
     {
+        if (m_changeProgress)
+        {
+            m_changeProgress = false;
+            m_progressValue = 1.0f;
+        }
     }
 
     public virtual void Leave()

@@ -117,7 +117,7 @@ public class BuffData
     /// </summary>
     public bool CheckisHPModified(BuffData data)
     {
-        if (data != null && CBuffSys.Instance.IsInCondition(data.m_conditions, (int)CBuffSys.SkillConditionType.SCDT_HPModified, data.m_carrierCreature))
+        if (data != null && CBuffSys.Instance.IsInCondition(data.m_conditions, (int)CBuffSys.BuffConditionType.BCT_HPModified, data.m_carrierCreature))
             return true;
         else
             return false;
@@ -132,5 +132,6 @@ public class BuffData
     {
         ECT_FromCreature = 0,//释放者身上
         ECT_EffectCenter = 1,// fx中心点
+        ECT_Damage = 2,// 伤害点
     }
 }

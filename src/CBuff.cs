@@ -78,6 +78,18 @@ public class BuffParticle
 /// </summary>
 public class CBuff
 {
+	/// <summary>m_shapeType values past the creature shapes (CreatureData.Shape_*, 7 large when normally attacked).</summary>
+	public enum CreatureTemp
+	{
+		CreatureMonster = 8,
+	}
+
+	/// <summary>m_hitType: 0 does nothing.</summary>
+	public enum BuffHitType
+	{
+		BHT_None = 0,
+	}
+
 	public bool m_initSuccess { get; private set; }
 
 	public int m_id;

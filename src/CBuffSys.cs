@@ -5019,6 +5019,27 @@ public class CBuffSys :  ISystem
 		HPGreater = 21,
 	}
 
+	/// <summary>
+	/// The buff condition types Creature checks, named by the creature's event; the numbers are the
+	/// table's condition types (BuffConditionType) they stand for.
+	/// </summary>
+	public enum CBuffConditionType
+	{
+		CBCT_Attacking = BuffConditionType.BCT_Attack,
+		CBCT_HitMe = BuffConditionType.BCT_Attacked,
+		CBCT_AttackCrit = BuffConditionType.BCT_Critical,
+		CBCT_HitCrit = BuffConditionType.BCT_Criticaled,
+		CBCT_HitDodge = BuffConditionType.BCT_Dodge,
+		CBCT_DodgeHit = BuffConditionType.BCT_Miss,
+		CBCT_HPMinus = BuffConditionType.BCT_HPLequal,
+		CBCT_HitRate = BuffConditionType.BCT_Hit,
+		CBCT_Timer = BuffConditionType.BCT_SummonCard,
+		CBCT_Modified = BuffConditionType.BCT_HPModified,
+		CBCT_OnLine = BuffConditionType.BTC_TimeReach,
+		CBCT_CanResurrect = BuffConditionType.BCT_Resurrect,
+		CBCT_HPChange = BuffConditionType.HPReturn,
+	}
+
 	public enum BuffDamageType
 	{
 		None = 0,

@@ -2020,7 +2020,7 @@ public partial class CCardSys : ISystem
                 {
                     int itemId = resWakeUpInfo.inputItem[i].id;
                     int itemNum = resWakeUpInfo.inputItem[i].num;
-                    Item item = PackSys.CreateInstance().GetItemByID(itemId);
+                    BagItem item = PackSys.CreateInstance().GetItemByID(itemId);
                     if (item.num < itemNum)
                     {
                         enough = false;
@@ -2035,7 +2035,7 @@ public partial class CCardSys : ISystem
                     CardWakeUseItem useItem = resWakeUpInfo.wakeItem[i];
                     int itemId = useItem.id;
                     int itemNum = useItem.num;
-                    Item item = PackSys.CreateInstance().GetItemByID(itemId);
+                    BagItem item = PackSys.CreateInstance().GetItemByID(itemId);
                     if (item.num < itemNum)
                     {
                         enough = false;
@@ -2112,7 +2112,7 @@ public partial class CCardSys : ISystem
                     CardWakeUseItem useItem = resWakeUpInfo.inputItem[i];
                     int itemId = useItem.id;
                     int itemNum = useItem.num;
-                    Item item = PackSys.CreateInstance().GetItemByID(itemId);
+                    BagItem item = PackSys.CreateInstance().GetItemByID(itemId);
                     if (item.num < itemNum)
                     {
                         enough = false;
@@ -2127,7 +2127,7 @@ public partial class CCardSys : ISystem
                     CardWakeUseItem useItem = resWakeUpInfo.wakeItem[i];
                     int itemId = useItem.id;
                     int itemNum = useItem.num;
-                    Item item = PackSys.CreateInstance().GetItemByID(itemId);
+                    BagItem item = PackSys.CreateInstance().GetItemByID(itemId);
                     if (item.num < itemNum)
                     {
                         enough = false;

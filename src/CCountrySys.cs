@@ -7,6 +7,25 @@ using UnityEngine;
 
 public class CCountrySys : ISystem
 {
+    // Portals of the country maps (CountryPointEnum): back to the main city, into the border,
+    // into the monster map; and the border's map id (CountryIDEnum.Border_Id).
+    public const int CitePortId = CountryPointEnum.WanCheng_RightPortalPoint;
+    public const int BorderPortId = CountryPointEnum.WanCheng_LeftPortalPoint;
+    public const int MonsterMapPortId = CountryPointEnum.WanCheng_MonsterMapPortal;
+    public const int CountryBorderMap = CountryIDEnum.Border_Id;
+
+    /// <summary>官职 (job id, 1 the ruler; 0 no job).</summary>
+    public enum JOB
+    {
+        PRESIDENT = 1,
+    }
+
+    /// <summary>指挥官类型 (commander_type; 0 is not a commander).</summary>
+    public class eCountryOri
+    {
+        public const int NoOri = 0;
+    }
+
     //国家信息
     public CountryInfo m_countryInfo;
 

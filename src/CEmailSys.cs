@@ -45,6 +45,11 @@ public class CEmailSys : ISystem
     private List<int> m_unreadIdList = new List<int>();
     private int m_selectEmailId = 0;
 
+    void Awake()
+    {
+        Instance = this;
+    }
+
     public override void Init()
     {
         base.Init();

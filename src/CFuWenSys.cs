@@ -5,6 +5,9 @@ using tortador;
 
 public class CFuWenSys : ISystem
 {
+    public const int FUWEN = WeaponBagItem.FUWEN;
+    public const int FUWEN_DEBRIS = WeaponBagItem.FUWEN_DEBRIS;
+
     /// <summary>
     /// This is the tab order of the main window, indexed by tab and holding EquipPos values.
     /// TurnEquipPosToFuWenMainWindowTabIndex returns the index, so position 1 gives tab 2. An

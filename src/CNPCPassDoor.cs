@@ -130,7 +130,7 @@ public class CNPCPassDoor : TortaDorMonoBehaviour
 		    && !m_isSendOpenNextMove)
 		{
 			GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.NPCMoveIsReady, true);
-			if (AutoAttackSys.instance.m_currentAAT != AutoAttackSys.EAutoAttackType.EAAT_NONE)
+			if (AutoAttackSys.instance.m_currentAAT != AutoAttackSys.AutoAttackType.AAT_None)
 			{
 				GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.AutoAttackSearchDoor, true);
 			}

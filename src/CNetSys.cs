@@ -516,11 +516,11 @@ public class CNetSys : ISystem
                             stPack.body.ploginReq.uc.sid = strSID;
                         }
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_BaiDu:
+                    case (int)ENUM_SDK_PLATFORM.ESP_BD:
                         stPack.body.ploginReq.baidu = new login.baidu_login();
                         stPack.body.ploginReq.baidu.AccessToken = CSDKData.m_BDSDKData.m_StrAccToken;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_XiaoMi:
+                    case (int)ENUM_SDK_PLATFORM.ESP_MI:
                         {
                             stPack.body.ploginReq.xiaomi = new login.xiaomi_login();
                             stPack.body.ploginReq.xiaomi.uid = CSDKData.m_MiSdkData.m_strUID;
@@ -536,80 +536,80 @@ public class CNetSys : ISystem
                             stPack.body.ploginReq.oppo.ssoid = strSoid;
                         }
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_VIVO:
+                    case (int)ENUM_SDK_PLATFORM.ESP_vivo:
                         stPack.body.ploginReq.vivo = new login.vivo_login();
                         stPack.body.ploginReq.vivo.access_token = CSDKData.m_vivoSDKData.strAuthToken;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_LianXiang:
+                    case (int)ENUM_SDK_PLATFORM.ESP_lenovo:
                         stPack.body.ploginReq.lianxiang = new login.lianxiang_login();
                         stPack.body.ploginReq.lianxiang.token = CSDKData.m_lenovoSDKData.strToken;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_Huawei:
+                    case (int)ENUM_SDK_PLATFORM.ESP_huawei:
                         stPack.body.ploginReq.huawei = new login.huawei_login();
                         stPack.body.ploginReq.huawei.access_token = CSDKData.m_huaweiSDKData.strGameAuthSign;
                         stPack.body.ploginReq.huawei.player_id = CSDKData.m_huaweiSDKData.strPlayerID;
                         stPack.body.ploginReq.huawei.ts = CSDKData.m_huaweiSDKData.strTs;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_SouGou:
+                    case (int)ENUM_SDK_PLATFORM.ESP_sogou:
                         stPack.body.ploginReq.sougou = new login.sougou_login();
                         stPack.body.ploginReq.sougou.user_id = CSDKData.m_sogouSDKData.strUseID;
                         stPack.body.ploginReq.sougou.session_key = CSDKData.m_sogouSDKData.strSession;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_Qihoo:
+                    case (int)ENUM_SDK_PLATFORM.ESP_qihoo360:
                         {
                             stPack.body.ploginReq.qihoo = new login.qihoo_login();
                             string strToken = CSDKData.m_qihooSDKData.strToken;
                             stPack.body.ploginReq.qihoo.access_token = strToken;
                         }
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_Jinli:
+                    case (int)ENUM_SDK_PLATFORM.ESP_jinli:
                         stPack.body.ploginReq.jinli = new login.jinli_login();
                         stPack.body.ploginReq.jinli.playerID = CSDKData.m_jinliSDKData.strPlayerID;
                         stPack.body.ploginReq.jinli.amigoToken = CSDKData.m_jinliSDKData.strToken;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_Muzhiwan:
+                    case (int)ENUM_SDK_PLATFORM.ESP_mzw:
                         stPack.body.ploginReq.muzhiwan = new login.muzhiwan_login();
                         stPack.body.ploginReq.muzhiwan.token = CSDKData.m_mzwSDKData.strToken;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_Yingyonghui:
+                    case (int)ENUM_SDK_PLATFORM.ESP_yyh:
                         stPack.body.ploginReq.yingyonghui = new login.yingyonghui_login();
                         stPack.body.ploginReq.yingyonghui.ticket = CSDKData.m_yyhSDKData.strTicket;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_PPS:
+                    case (int)ENUM_SDK_PLATFORM.ESP_pps:
                         stPack.body.ploginReq.pps = new login.pps_login();
                         stPack.body.ploginReq.pps.uid = CSDKData.m_ppsSDKData.strUserID;
                         stPack.body.ploginReq.pps.time = CSDKData.m_ppsSDKData.strTime;
                         stPack.body.ploginReq.pps.sign = CSDKData.m_ppsSDKData.strsign;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_HTC:
+                    case (int)ENUM_SDK_PLATFORM.ESP_htc:
                         stPack.body.ploginReq.htc = new login.htc_login();
                         stPack.body.ploginReq.htc.openid = CSDKData.m_htcSDKData.strUserID;
                         stPack.body.ploginReq.htc.account = CSDKData.m_htcSDKData.strAccount;
                         stPack.body.ploginReq.htc.sign = CSDKData.m_htcSDKData.strAccountSign;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_KuGou:
+                    case (int)ENUM_SDK_PLATFORM.ESP_kugou:
                         stPack.body.ploginReq.kugou = new login.kugou_login();
                         stPack.body.ploginReq.kugou.openid = CSDKData.m_kugouSDKData.strUseName;
                         stPack.body.ploginReq.kugou.token = CSDKData.m_kugouSDKData.strToken;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_KUPAI:
+                    case (int)ENUM_SDK_PLATFORM.ESP_coolpad:
                         stPack.body.ploginReq.kupai = new login.kupai_login();
                         stPack.body.ploginReq.kupai.authcode = CSDKData.m_coolpadSDKData.strAuthCode;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_4399:
+                    case (int)ENUM_SDK_PLATFORM.ESP_m4399:
                         stPack.body.ploginReq.p4399 = new login.p4399_login();
                         stPack.body.ploginReq.p4399.openid = CSDKData.m_4399SDKData.strUID;
                         stPack.body.ploginReq.p4399.state = CSDKData.m_4399SDKData.strState;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_YOUKU:
+                    case (int)ENUM_SDK_PLATFORM.ESP_youku:
                         stPack.body.ploginReq.youku = new login.youku_login();
                         stPack.body.ploginReq.youku.sessionid = CSDKData.m_youkuSDKData.strSession;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_WanDouJia:
+                    case (int)ENUM_SDK_PLATFORM.ESP_wdj:
                         stPack.body.ploginReq.wandoujia = new login.wandoujia_login();
                         stPack.body.ploginReq.wandoujia.sid = CSDKData.m_wdjSDKData.strSid;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_AnZhi:
+                    case (int)ENUM_SDK_PLATFORM.ESP_anzhi:
                         {
                             stPack.body.ploginReq.anzhi = new login.anzhi_login();
                             string sid = CSDKData.m_anzhiSDKData.strSID;
@@ -618,27 +618,27 @@ public class CNetSys : ISystem
                             stPack.body.ploginReq.anzhi.deviceId = CSDKData.m_anzhiSDKData.deviceId;
                         }
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_MeiZu:
+                    case (int)ENUM_SDK_PLATFORM.ESP_meizu:
                         stPack.body.ploginReq.meizu = new login.meizu_login();
                         stPack.body.ploginReq.meizu.uid = CSDKData.m_meizuSDKData.strUID;
                         stPack.body.ploginReq.meizu.session_id = CSDKData.m_meizuSDKData.strSession;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_SINA:
+                    case (int)ENUM_SDK_PLATFORM.ESP_xinlang:
                         stPack.body.ploginReq.xinlang = new login.xinlang_login();
                         stPack.body.ploginReq.xinlang.suid = CSDKData.m_sinaSDKData.sUID;
                         stPack.body.ploginReq.xinlang.deviceid = CSDKData.m_sinaSDKData.sDeviceID;
                         stPack.body.ploginReq.xinlang.token = CSDKData.m_sinaSDKData.sToken;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_PPTV:
+                    case (int)ENUM_SDK_PLATFORM.ESP_pptv:
                         stPack.body.ploginReq.pptv = new login.pptv_login();
                         stPack.body.ploginReq.pptv.sessionid = CSDKData.m_pptvSDKData.session;
                         stPack.body.ploginReq.pptv.username = CSDKData.m_pptvSDKData.BindUsrName;//2.2.CP统一平台使用
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_DIANXIN:
+                    case (int)ENUM_SDK_PLATFORM.ESP_dianxin:
                         stPack.body.ploginReq.dianxin = new login.dianxin_login();
                         stPack.body.ploginReq.dianxin.code = CSDKData.m_dianxinSDKData.strcode;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_DANGLE:
+                    case (int)ENUM_SDK_PLATFORM.ESP_dangle:
                         stPack.body.ploginReq.dangle = new login.dangle_login();
                         stPack.body.ploginReq.dangle.umid = CSDKData.m_dangleSDKData.strUID;
                         stPack.body.ploginReq.dangle.token = CSDKData.m_dangleSDKData.strToken;
@@ -686,12 +686,12 @@ public class CNetSys : ISystem
                         stPack.body.ploginReq.tiger = new login.tiger_login();
                         stPack.body.ploginReq.tiger.token = CSDKData.m_KoreanSDKData.strToken;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_XingQu:
+                    case (int)ENUM_SDK_PLATFORM.ESP_SJoy:
                         stPack.body.ploginReq.xingqu = new login.xingqu_login();
                         stPack.body.ploginReq.xingqu.token = CSDKData.m_SJoySDKData.m_token;
                         stPack.body.ploginReq.xingqu.cch_id = CSDKData.m_SJoySDKData.m_cchId;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_JARTOUTIAO:
+                    case (int)ENUM_SDK_PLATFORM.ESP_JRTT:
                         stPack.body.ploginReq.jrtt = new login.jrtt_login();
                         stPack.body.ploginReq.jrtt.token = CSDKData.m_JRTTSDKData.m_accessToken;
                         stPack.body.ploginReq.jrtt.u_id = CSDKData.m_JRTTSDKData.m_JRTTUid;
@@ -701,7 +701,7 @@ public class CNetSys : ISystem
                         stPack.body.ploginReq.kaopu.openid = CSDKData.m_KaopuSDKData.m_openID;
                         stPack.body.ploginReq.kaopu.url = CSDKData.m_KaopuSDKData.m_verifyurl;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_letv:
+                    case (int)ENUM_SDK_PLATFORM.ESP_leshi:
                         stPack.body.ploginReq.leshi = new login.leshi_login();
                         stPack.body.ploginReq.leshi.token = CSDKData.m_LeTVSDKData.m_accessToker;
                         break;
@@ -710,17 +710,17 @@ public class CNetSys : ISystem
                         stPack.body.ploginReq.kaopu_pc.openid = CSDKData.m_KaopuSDKData.m_openID;
                         stPack.body.ploginReq.kaopu_pc.url = CSDKData.m_KaopuSDKData.m_verifyurl;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_quicksdk:
+                    case (int)ENUM_SDK_PLATFORM.ESP_Quick:
                         stPack.body.ploginReq.quicksdk = new login.quicksdk_login();
                         stPack.body.ploginReq.quicksdk.openid = CSDKData.m_QuickSDKData.m_quickUID;
                         stPack.body.ploginReq.quicksdk.token = CSDKData.m_QuickSDKData.m_token;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_Papa91:
+                    case (int)ENUM_SDK_PLATFORM.ESP_PAPA:
                         stPack.body.ploginReq.papa91 = new login.papa91_login();
                         stPack.body.ploginReq.papa91.uid = CSDKData.m_papaSDKData.strOpenID;
                         stPack.body.ploginReq.papa91.token = CSDKData.m_papaSDKData.strToken;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_GuoPan:
+                    case (int)ENUM_SDK_PLATFORM.ESP_GUOPAN:
                         stPack.body.ploginReq.guopan = new login.guopan_login();
                         stPack.body.ploginReq.guopan.uid = CSDKData.m_guopanSDKData.m_guopanUID;
                         stPack.body.ploginReq.guopan.token = CSDKData.m_guopanSDKData.m_guopanToken;
@@ -731,7 +731,7 @@ public class CNetSys : ISystem
                         stPack.body.ploginReq.shoumeng.openId = CSDKData.m_shoumengSDKData.m_smAccount;
                         stPack.body.ploginReq.shoumeng.token = CSDKData.m_shoumengSDKData.m_smToken;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_EWAN:
+                    case (int)ENUM_SDK_PLATFORM.ESP_EWan:
                         stPack.body.ploginReq.yiwan = new login.yiwan_login();
                         stPack.body.ploginReq.yiwan.openId = CSDKData.m_ewamSDKData.m_openId;
                         stPack.body.ploginReq.yiwan.token = CSDKData.m_ewamSDKData.m_token;
@@ -741,71 +741,71 @@ public class CNetSys : ISystem
                         stPack.body.ploginReq.torrarex = new login.torrarex_login();
                         stPack.body.ploginReq.torrarex.token = CSDKData.m_torrarexSDKData.m_token;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_ios_TorraRex:
+                    case (int)ENUM_SDK_PLATFORM.ESP_TorraRex_iOS:
                     case (int)ENUM_SDK_PLATFORM.ESP_ios_TorraRex_sign_up:
                         stPack.body.ploginReq.iostorrarex = new login.iostorrarex_login();
                         stPack.body.ploginReq.iostorrarex.token = CSDKData.m_torrarexSDKData.m_token;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_JalraNix:
+                    case (int)ENUM_SDK_PLATFORM.ESP_JalraNix_iOS:
                     case (int)ENUM_SDK_PLATFORM.ESP_Android_Haowan:
                     case (int)ENUM_SDK_PLATFORM.ESP_Ios_Haowan:
                         stPack.body.ploginReq.jalranix = new login.jalranix_login();
                         stPack.body.ploginReq.jalranix.token = CSDKData.m_jalranixSDKData.m_token;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_PelteVo_DongshengZhangsheng:
+                    case (int)ENUM_SDK_PLATFORM.ESP_PelteVo_iOS_DSZS:
                         stPack.body.ploginReq.peltevo_dongshengzhangsheng = new login.peltevo_dongshengzhangsheng_login();
                         stPack.body.ploginReq.peltevo_dongshengzhangsheng.openId = CSDKData.m_peltevoSDKData.m_userID;
                         stPack.body.ploginReq.peltevo_dongshengzhangsheng.sdkVersion = CSDKData.m_peltevoSDKData.m_sdkVersion;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_PelteVo_XiyoubaiYe:
+                    case (int)ENUM_SDK_PLATFORM.ESP_PelteVo_iOS_XYBY:
                         stPack.body.ploginReq.peltevo_xiyoubaiye = new login.peltevo_xiyoubaiye_login();
                         stPack.body.ploginReq.peltevo_xiyoubaiye.openId = CSDKData.m_peltevoSDKData.m_userID;
                         stPack.body.ploginReq.peltevo_xiyoubaiye.sdkVersion = CSDKData.m_peltevoSDKData.m_sdkVersion;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_JinMaoSDK:
+                    case (int)ENUM_SDK_PLATFORM.ESP_7K7K_iOS:
                         stPack.body.ploginReq.ios7k7k = new login.ios7k7k_login();
                         stPack.body.ploginReq.ios7k7k.uid = CSDKData.m_7k7kSDKData.m_uid;
                         stPack.body.ploginReq.ios7k7k.vkey = CSDKData.m_7k7kSDKData.m_key;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_MaHui:
+                    case (int)ENUM_SDK_PLATFORM.ESP_MaHua:
                         stPack.body.ploginReq.mahuagame = new login.mahuagame_login();
                         stPack.body.ploginReq.mahuagame.mem_id = CSDKData.m_mahuaSDKData.m_userId;
                         stPack.body.ploginReq.mahuagame.token = CSDKData.m_mahuaSDKData.m_token;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_JUGame_Ios:
+                    case (int)ENUM_SDK_PLATFORM.ESP_Ju8868:
                         stPack.body.ploginReq.jugame = new login.jugame_login();
                         stPack.body.ploginReq.jugame.sid = CSDKData.m_ju8868SDKData.m_userId;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_57KAS://57K安卓渠道
+                    case (int)ENUM_SDK_PLATFORM.ESP_57k://57K安卓渠道
                         stPack.body.ploginReq.sy57k = new login.sy57k_login();
                         stPack.body.ploginReq.sy57k.mem_id = CSDKData.m_57KSDKData.mem_id;
                         stPack.body.ploginReq.sy57k.token = CSDKData.m_57KSDKData.user_token;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_07073Ios:
+                    case (int)ENUM_SDK_PLATFORM.ESP_sy07073:
                         stPack.body.ploginReq.sy07073 = new login.sy07073_login();
                         stPack.body.ploginReq.sy07073.username = CSDKData.m_sy07073SDKData.username;
                         stPack.body.ploginReq.sy07073.token = CSDKData.m_sy07073SDKData.token;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_SamSung:
+                    case (int)ENUM_SDK_PLATFORM.ESM_samsung:
                         stPack.body.ploginReq.samsung = new login.samsung_login();
                         stPack.body.ploginReq.samsung.openId = CSDKData.m_samsungSDKData.m_userId;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_Nubia:
+                    case (int)ENUM_SDK_PLATFORM.ESM_nubia:
                         stPack.body.ploginReq.nubia = new login.nubia_login();
                         stPack.body.ploginReq.nubia.game_id = CSDKData.m_nubiaSDKData.m_gameId;
                         stPack.body.ploginReq.nubia.session_id = CSDKData.m_nubiaSDKData.m_seeeionId;
                         stPack.body.ploginReq.nubia.uid = CSDKData.m_nubiaSDKData.m_userId;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_TorrarexRaohai:
+                    case (int)ENUM_SDK_PLATFORM.ESP_TorraRexRH:
                         stPack.body.ploginReq.rhtorrarex = new login.rhtorrarex_login();
                         stPack.body.ploginReq.rhtorrarex.token = CSDKData.m_torrarexRHSDKData.m_token;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_YeShen_Android:
+                    case (int)ENUM_SDK_PLATFORM.ESP_YeShen:
                         stPack.body.ploginReq.yeshen = new login.yeshen_login();
                         stPack.body.ploginReq.yeshen.accessToken = CSDKData.m_yeshenSDKData.m_AccessToken;
                         stPack.body.ploginReq.yeshen.uid = CSDKData.m_yeshenSDKData.m_UserID;
                         break;
-                    case (int)ENUM_SDK_PLATFORM.ESP_Ralvilor_1:
+                    case (int)ENUM_SDK_PLATFORM.ESP_idn_RalviLor_ios:
                         {
                             stPack.body.ploginReq.ralvilor = new login.ralvilor_login();
                             stPack.body.ploginReq.ralvilor.openid = CSDKData.m_ralvilorSDKData.m_userId;
@@ -813,7 +813,7 @@ public class CNetSys : ISystem
                             stPack.body.ploginReq.ralvilor.sign = CSDKData.m_ralvilorSDKData.m_sign;
                             break;
                         }
-                    case (int)ENUM_SDK_PLATFORM.ESP_Ralvilor_2:
+                    case (int)ENUM_SDK_PLATFORM.ESP_idn_RalviLor:
                         {
                             stPack.body.ploginReq.ralvilor = new login.ralvilor_login();
                             stPack.body.ploginReq.ralvilor.openid = CSDKData.m_ralvilorSDKData.m_userId;
@@ -821,8 +821,8 @@ public class CNetSys : ISystem
                             stPack.body.ploginReq.ralvilor.sign = CSDKData.m_ralvilorSDKData.m_sign;
                             break;
                         }
-                    case (int)ENUM_SDK_PLATFORM.ESP_Ralvilor_3:
-                    case (int)ENUM_SDK_PLATFORM.ESP_Ralvilor_4:
+                    case (int)ENUM_SDK_PLATFORM.ESP_tl_RalviLor_ios:
+                    case (int)ENUM_SDK_PLATFORM.ESP_tl_RalviLor:
                         {
                             stPack.body.ploginReq.ralvilor = new login.ralvilor_login();
                             stPack.body.ploginReq.ralvilor.openid = CSDKData.m_ralvilorSDKData.m_userId;
@@ -830,9 +830,9 @@ public class CNetSys : ISystem
                             stPack.body.ploginReq.ralvilor.sign = CSDKData.m_ralvilorSDKData.m_sign;
                             break;
                         }
-                    case (int)ENUM_SDK_PLATFORM.ESP_Ralvilor_5:
-                    case (int)ENUM_SDK_PLATFORM.ESP_Ralvilor_6:
-                    case (int)ENUM_SDK_PLATFORM.ESP_Ralvilor_7:
+                    case (int)ENUM_SDK_PLATFORM.ESP_vn_RalviLor_ios:
+                    case (int)ENUM_SDK_PLATFORM.ESP_vn_RalviLor:
+                    case (int)ENUM_SDK_PLATFORM.ESP_idn_RalviLor_1:
                         {
                             stPack.body.ploginReq.ralvilor = new login.ralvilor_login();
                             stPack.body.ploginReq.ralvilor.openid = CSDKData.m_ralvilorSDKData.m_userId;

@@ -1,5 +1,4 @@
-/// <summary> Common status event from the voice chat service; no file names a member. </summary>
+/// <summary>Common status event from the voice chat service; no file names a member.</summary>
 public enum COMMON_STATUS_EVENT_TYPE
 {
-    COMMON_STATUS_EVENT_NONE = 0
 }

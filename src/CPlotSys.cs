@@ -17,6 +17,12 @@ public class CPlotSys : ISystem
         PTT_BossDie         //Boss死亡
     }
 
+    /// <summary>Status sent with ScenePlotOver (the plot's trigger type); PST_End is the player-in-scene plot ending.</summary>
+    public enum PlotStatusType
+    {
+        PST_End = PlotTriggerType.PTT_PlayerInscene,
+    }
+
     /// <summary>
     /// Holds at most one pending plot per trigger type. A talk plot replaces an earlier entry for
     /// its type, while a dungeon plot for an occupied type is ignored.

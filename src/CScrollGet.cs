@@ -6,17 +6,15 @@ using UnityEngine;
 /// </summary>
 public class CScrollGet
 {
-    public delegate void GetItemCallBack(Transform trans, int transIndex);
-
     public int m_index;
     public int m_count = 1;
-    public GetItemCallBack m_getItemFunc;
+    public InitBatchCallBack m_getItemFunc;
 
     public CScrollGet()
     {
     }
 
-    public CScrollGet(int index, int count = 1, GetItemCallBack getItemFunc = null)
+    public CScrollGet(int index, int count = 1, InitBatchCallBack getItemFunc = null)
     {
         m_index = index;
         m_count = count;

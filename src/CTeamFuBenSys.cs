@@ -35,6 +35,9 @@ public class CTeamFuBenSys : ISystem {
 		LiveFromDead,
 		Live,
 		DeadFromLive,
+		// TWorldMember.quited: 1 dropped (network), 2 left by hand; 0 still in.
+		QuitNetworkIssue = 1,
+		QuitByHand = 2,
 	}
 
 	public enum SyncGameState

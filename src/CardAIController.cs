@@ -35,7 +35,7 @@ public class CardAIController : AIController {
       // same monster as the new card is kept.
       if ((tempCreature.m_fightLogic.m_PVPTeamID == PVPTeam.self && this.m_PVPTeamID == PVPTeam.self) ||
           (tempCreature.m_fightLogic.m_PVPTeamID == PVPTeam.enemy && this.m_PVPTeamID == PVPTeam.enemy)) {
-        if (m_PVPTeamID == PVPTeam.self && p1 != null && CCardSys.CCardSys.Instance.GetEnableCardByID((int)p1).m_monsterID == m_monsterData.m_ID) {
+        if (m_PVPTeamID == PVPTeam.self && p1 != null && CCardSys.Instance.GetEnableCardByID((int)p1).m_monsterID == m_monsterData.m_ID) {
           return;
         }
         DestroyCardCreature();

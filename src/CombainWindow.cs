@@ -10,6 +10,9 @@ using ProtoBuf;
 /// </summary>
 public class CombainWindow : WindowRoot
 {
+    // Open state for composing from bag debris (碎片合成).
+    public const int WIN_STATE_SUIPIAN_HECHENG = (int)CombainEnum.NormalInit;
+
     // 次数
     private int m_maxNum;
     private int m_curNum;

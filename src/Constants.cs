@@ -555,6 +555,47 @@ public class Constants
 
     public static string PLAYER_MOUNT_TAG = "huanjing01";
     public static string MOUNT_TAG = "huanjing02";
+    public static string PLAYER_TAG = "Player";
+    public static string ENEMY_TAG = "Enemy";
+    public static string BOSS_TAG = "Boss";
+    public static string COLLDIERBOX_TAG = "ColliderBox";
+
+    /// <summary>
+    /// 副本星级条件 (condition ID of a fuben level, CFightInfoSys.CheckById); 5 is ECondition.EC_Combo.
+    /// </summary>
+    public class FuBenConditions
+    {
+        public const int FUBEN_HP = 1;
+        public const int FUBEN_USEFRIEND = 2;
+        public const int FUBEN_NPC_HP = 3;
+        public const int FUBEN_GETHIT = 4;
+        public const int FUBEN_USETIME = 6;
+        public const int FUBEN_GETHITBYTRAP = 7;
+        public const int FUBEN_USENOTICE = 8;
+        public const int FUBEN_KILLLEVELBOSS = 9;
+        public const int FUBEN_ACTIONTRAP = 10;
+        public const int FUBEN_USETIMES = 11;
+    }
+
+    /// <summary>
+    /// 主城准备期 types that are not in CountryPrepareType (Creature.StartCountryPrepare).
+    /// </summary>
+    public enum CountryPreparePro
+    {
+        CPT_CAVE = 7,
+        CPT_BOSS = 8,
+        CPT_BANGJUN = 102,
+        CPT_GOLD = 103,
+    }
+
+    /// <summary>
+    /// Which window asked for an equip change (EquipDescribWindow.InitWindowByEquip source).
+    /// </summary>
+    public enum EquipUpdateSrouceType
+    {
+        None = 0,
+        CardInfoWindow = 1,
+    }
 
     private static Dictionary<int, string> m_valueDic = new Dictionary<int, string>();
 

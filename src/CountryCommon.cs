@@ -281,7 +281,7 @@ public class CountryJobData
     /// <summary>
     /// 俸禄
     /// </summary>
-    public List<Item> m_salary = new List<Item>();
+    public List<zenrelin.Item> m_salary = new List<zenrelin.Item>();
 	/// <summary>
 	/// 是否拥有国家帮助权限 0 没有 1 拥有
 	/// </summary>
@@ -389,7 +389,7 @@ public class CountryPeerageData
 	/// <summary>
 	/// 每日俸禄
 	/// </summary>
-	public List<Item> m_salary = new List<Item>();
+	public List<zenrelin.Item> m_salary = new List<zenrelin.Item>();
 	/// <summary>
 	///  每日功勋
 	/// </summary>
@@ -443,12 +443,12 @@ public class CountryDonateData
 	/// <summary>
 	/// 花费金币
 	/// </summary>
-	public Item m_costItem;
+	public zenrelin.Item m_costItem;
 
 	/// <summary>
 	/// 获得奖励
 	/// </summary>
-	public List<Item> m_getItemList = new List<Item>();
+	public List<zenrelin.Item> m_getItemList = new List<zenrelin.Item>();
 
 	/// <summary>
 	/// 获得国库提升值

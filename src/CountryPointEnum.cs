@@ -41,6 +41,23 @@ public class CountryPointEnum
     /// its entries can be changed at runtime.
     /// </summary>
     public static int[] TeamFuben_BorthPoint ={8001,8002,8003,8004};
+
+    // Points CCountryBorderPVPSys picks by where the player is and where he goes. The per-country
+    // ones are offsets (country * 1000 + offset), as the Border_n points are.
+    public const int MainCityOwnCityBorthID = 1;
+    public const int MainCityOwnerCityCameraID = 2;
+    public const int MainCityMyCityBorthPoint = 1;
+    public const int MainCityOtherMapCameraPoint = 2;
+    public const int BorderMyBorthID = WanCheng_RightBorthPoint;
+    public const int BorderOtherCityCameraID = WanCheng_RightCameraPoint;
+    public const int OtherCityMyCityBorthPoint = WanCheng_LeftBorthPoint;
+    public const int OtherCityMyCityCameraPoint = WanCheng_LeftCameraPoint;
+    public const int MainCity4005 = WanCheng_MonsterMapExitBorthPoint;
+    public const int MonsterMapMyBorthID = MonsterMap_BorthPoint;
+    public const int MonsterMapMyCameraID = MonsterMap_CameraPoint;
+    public const int NanTianMenMyBorthID = NanTianMen_BorthPoint;
+    public const int NanTianMenMyCityBorthID = NanTianMen_BorthPoint;
+    public const int NanTianMenMyCityCameraID = NanTianMen_CameraPoint;
     
 
 }

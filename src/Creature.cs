@@ -92,6 +92,7 @@ public class Creature : TortaDorMonoBehaviour
         CGS_Fight_Jump = 40,        //角色在战斗中跳跃
         CGS_Statue_Fail = 41,       //紫金王座挑战失败
         CGS_Casual = 42,            //主城动作
+        CGS_ZeroVelocity = 43,      //同步：停止(只同步位置和朝向)
     };
 
     public enum EnumDefIgnoreType
@@ -3326,7 +3327,7 @@ public class Creature : TortaDorMonoBehaviour
                                 }
                             }
                         }
-                        else if (AutoAttackSys.instance != null && AutoAttackSys.instance.m_currentAAT != AutoAttackSys.AutoAttackType.AAT_Stop && !RealTimePVPSys.Instance.CheckIsCountryBorder())
+                        else if (AutoAttackSys.instance != null && AutoAttackSys.instance.m_currentAAT != AutoAttackSys.AutoAttackType.AAT_None && !RealTimePVPSys.Instance.CheckIsCountryBorder())
                         {
                             // 自动攻击下遇到方尖碑消失目标 立即设置状态 
                             if (!AutoAttackStateAttack.m_isInSkillAction)

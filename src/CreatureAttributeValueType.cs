@@ -93,4 +93,27 @@ public enum CreatureAttributeValueType
     ///  从上面全部加总获得最终获得的属性
     /// </summary>
     Total = 24,
+
+    /// <summary>
+    /// Layers CreatureData's Total formula reads (scales, then additive layers); they come after
+    /// Total, so CopyData (0 to Total) leaves them out.
+    /// </summary>
+    OriginalScale = 25,
+    EquipEffect = 26,
+    CardEffect = 27,
+    PkLabelEffect = 28,
+    Set = 29,
+    Refine = 30,
+    HolidayEffect = 31,
+    YellowEffect = 32,
+    tankfleetAttributeEffect = 33,
+    holidayactivityAttributeEffect = 34,
+    MonthCardEffect = 35,
+    Knight = 36,
+    NewZombieInvasion = 37,
+    DressEffect = 38,
+    BuildEffect = 39,
+    PieceCard = 40,
+    Talent = 41,
+    ExtraRate = 42,
 }

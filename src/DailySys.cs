@@ -578,7 +578,7 @@ public class DailySys : ISystem
             List<RewardItem> items = new List<RewardItem>();
             for (int i = 0; i < RewardData.reward.Count; ++i)
             {
-                Item item = RewardData.reward[i];
+                zenrelin.Item item = RewardData.reward[i];
                 items.Add(new RewardItem(item.id, item.num));
             }
 

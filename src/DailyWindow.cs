@@ -1035,7 +1035,7 @@ class DailyWindow : WindowRoot
         {
             // Campaign 15 in the join state shows its button only while the guild party is open or
             // can be opened; otherwise a text label replaces the button.
-            if (datastatus.m_state == DailyStateType.DST_CanJoin && GuildSys.Instance != null)//可以参与状态，小于30级不会开启，当作不可参与处理
+            if (datastatus.m_state == DailyStateType.DST_CanGoahead && GuildSys.Instance != null)//可以参与状态，小于30级不会开启，当作不可参与处理
             {
                 if (GuildSys.Instance.IsPeachPartyOpen() || GuildSys.Instance.IsCanOPenPeachParty())
                 {
@@ -1232,7 +1232,7 @@ class DailyWindow : WindowRoot
                 List<RewardItem> itemData = new List<RewardItem>();
                 for (int i = 0; i < activeReward.reward.Count; i++)
                 {
-                    Item item = activeReward.reward[i];
+                    zenrelin.Item item = activeReward.reward[i];
                     itemData.Add(new RewardItem(item.id, item.num, 0));
                 }
                 HandleRewardTipsWindow.CurRewardTipsEnum = RewardTipsEnum.none;
@@ -1279,7 +1279,7 @@ class DailyWindow : WindowRoot
         string itemAwardNames = "";
         for (int i = 0; i < info.items.Count; i++)
         {
-            Item item = info.items[i];
+            zenrelin.Item item = info.items[i];
             ResItem thisResItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(item.id);
             // Joins item names with three spaces, placing no separator before the first.
             itemAwardNames = TortaDorString.LinkString(
@@ -1353,7 +1353,7 @@ class DailyWindow : WindowRoot
             DailyStatus c;
             // The glow shows when the related daily activity can be joined now; related activity
             // 21 also shows the extra label.
-            if (data.relateAct > 0 && DailySys.Instance.m_datas[0].TryGetValue(data.relateAct, out c) && c.m_state == DailyStateType.DST_CanJoin)
+            if (data.relateAct > 0 && DailySys.Instance.m_datas[0].TryGetValue(data.relateAct, out c) && c.m_state == DailyStateType.DST_CanGoahead)
             {
                 SetActive(fxTrans, true);
                 if (data.relateAct == 21)

@@ -41,6 +41,11 @@ public class DataEyeSys : ISystem
     private int m_curLevelID = 0;
     private EnumLevelType m_curLevelType = EnumLevelType.ELT_Fuben;
 
+    void Awake()
+    {
+        Instance = this;
+    }
+
     public override void Init()
     {
         base.Init();

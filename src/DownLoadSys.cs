@@ -2,21 +2,24 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using LitJson;
 using UnityEngine;
 
 /// <summary>
-/// 资源包下载系统: a small (ipack) build ships without part of its assets; this system downloads
-/// that assets package, unpacks it into the update folder and marks it ready (ClientDataSys), and
-/// the game checks it before the places that need those assets.
+/// 资源包下载系统: a small build ships without part of its assets; this system downloads that
+/// assets package, unpacks it into the update folder and marks it ready (ClientDataSys), and the
+/// game checks it before the places that need those assets.
 ///
-/// The package is described by "assets_package.txt" in the update folder (else in the streaming
-/// assets): one file a line, "name|url|md5|length". A build without that file ships all its assets.
+/// The package is listed in Constants.DOWNLOAD_CONFIG_FILE (download_config.json) that the small
+/// build ships in its streaming assets (or an update put in the update folder):
+/// {"list":[{"name":"a.zip","md5":"...","size":123}, ...]}; each file is downloaded from
+/// Constants.DOWNLOAD_URL + name and is a zip unpacked into the update folder. A build without the
+/// list ships all its assets.
 /// </summary>
 public class DownLoadSys : ISystem
 {
     public static DownLoadSys Instance = null;
 
-    public const string PACKAGE_LIST_FILE = "assets_package.txt";
     public const string DOWNLOAD_FOLDER = "AssetsPackage";
 
     private class PackageFile
@@ -76,10 +79,10 @@ public class DownLoadSys : ISystem
 
     private static List<PackageFile> ReadPackageList()
     {
-        byte[] data = TortaDorTools.ReadFileStream(TortaDorTools.GetUpdateFileSavePath() + "/" + PACKAGE_LIST_FILE);
+        byte[] data = TortaDorTools.ReadFileStream(TortaDorTools.GetUpdateFileSavePath() + "/" + Constants.DOWNLOAD_CONFIG_FILE);
         if (data == null)
         {
-            data = TortaDorTools.ReadFile(Application.streamingAssetsPath + "/" + PACKAGE_LIST_FILE);
+            data = TortaDorTools.ReadFile(Application.streamingAssetsPath + "/" + Constants.DOWNLOAD_CONFIG_FILE);
         }
         if (data == null)
         {
@@ -87,20 +90,27 @@ public class DownLoadSys : ISystem
         }
 
         List<PackageFile> files = new List<PackageFile>();
-        string[] lines = System.Text.Encoding.UTF8.GetString(data).Split('\n');
-        for (int i = 0; i < lines.Length; ++i)
+        try
         {
-            string[] parts = lines[i].Trim().Split('|');
-            if (parts.Length < 4)
+            JsonData list = JsonMapper.ToObject(System.Text.Encoding.UTF8.GetString(data))["list"];
+            for (int i = 0; i < list.Count; ++i)
             {
-                continue;
+                JsonData item = list[i];
+                PackageFile file = new PackageFile();
+                file.m_name = item["name"].ToString();
+                file.m_url = Constants.DOWNLOAD_URL + file.m_name;
+                file.m_md5 = TortaDorTools.JsonDataContainsKey(item, "md5") ? item["md5"].ToString() : "";
+                if (TortaDorTools.JsonDataContainsKey(item, "size"))
+                {
+                    long.TryParse(item["size"].ToString(), out file.m_length);
+                }
+                files.Add(file);
             }
-            PackageFile file = new PackageFile();
-            file.m_name = parts[0];
-            file.m_url = parts[1];
-            file.m_md5 = parts[2];
-            long.TryParse(parts[3], out file.m_length);
-            files.Add(file);
+        }
+        catch (Exception e)
+        {
+            CDebug.LogError("DownLoadSys: bad " + Constants.DOWNLOAD_CONFIG_FILE + ": " + e.Message);
+            return null;
         }
         return files;
     }

@@ -3600,12 +3600,12 @@ public class DradeRaZhuangWindow : SceneBaseWindow
     {
         // The player's own normal character gets no floating label. The HUD shows the player's HP
         // instead.
-        if (pd.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Normal 
+        if (pd.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Player 
             && pd.m_rid == CAccMgr.Instance.RID)
         {
             return;
         }
-        if (pd.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Normal && m_rtpvpNameLabels.ContainsKey(pd.m_rid))
+        if (pd.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Player && m_rtpvpNameLabels.ContainsKey(pd.m_rid))
         {
             RefreshPlayerInfoInField(m_rtpvpNameLabels[pd.m_rid], pd, showHP);
         }
@@ -3644,7 +3644,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
         SetNameLabelDir(nameGB);
         FieldPlayerLabel fpl = new FieldPlayerLabel(pd, nameGB.transform);
 
-        if (pd.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Normal)
+        if (pd.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Player)
         {
             m_rtpvpNameLabels.Add(fpl.m_rtpvppd.m_rid, fpl);
         }
@@ -3659,7 +3659,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
     private void RemovePlayerInField(CRTPVPPlayerData pd)
     {
         FieldPlayerLabel fpl = null;
-        if (pd.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Normal && m_rtpvpNameLabels.ContainsKey(pd.m_rid))
+        if (pd.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Player && m_rtpvpNameLabels.ContainsKey(pd.m_rid))
         {
             fpl = m_rtpvpNameLabels[pd.m_rid];
             m_rtpvpNameLabels.Remove(pd.m_rid);
@@ -3699,7 +3699,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
         // 记录上次头像更新的位置
         fpl.m_lastUpdatePos = fpl.m_rtpvppd.m_gb.transform.position;
 
-        if (fpl.m_rtpvppd.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Normal)
+        if (fpl.m_rtpvppd.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Player)
         {
             SetPlayerHeadContent(fpl, showHP,needUpdatePos);
         }

@@ -184,7 +184,7 @@ public class DropItemsMgr : ISystem
             int ItemTotalNum = 0;   //这些怪掉落物品的总数量
             for (int i = 0; i < info.m_dropList.Count; i++)
             {
-                Item item = info.m_dropList[i];
+                zenrelin.Item item = info.m_dropList[i];
                 ItemTotalNum += item.num;
                 for (int j = 0; j < item.num; j++)
                     m_TotalDropIDList.Add(item.id);
@@ -429,7 +429,7 @@ public class DropItemsMgr : ISystem
         float scatter_interval = 0.1f;
 
         List<RateDropItem> dropList = new List<RateDropItem>();
-        List<Item> fuBen_dropList = GameRoot.GetGameSystem<CTeamFuBenSys>().GetCurLevelPassReward(pass);
+        List<zenrelin.Item> fuBen_dropList = GameRoot.GetGameSystem<CTeamFuBenSys>().GetCurLevelPassReward(pass);
         int gold_multiple = (int)GameRoot.Instance.GetLuaSystem("ActivityData").GetLuaDoubleData("GetMultipleByType",new object[] { 9 });
         for (int i = 0; i < fuBen_dropList.Count; i++)
         {

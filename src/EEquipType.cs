@@ -1,10 +1,10 @@
-/// <summary> Equipment kind (table type column). </summary>
+/// <summary> Equipment kinds. The EquipType_ kinds are weapon skill-tree ids (PSkillSys.m_weaponList; 6 is the gun behind the Weapon_Gun switch); ET_MountEquip is the item type of mount equipment. </summary>
 public enum EEquipType
 {
-    ET_MountEquip = 1,
-    EquipType_AssultRifle = 2,
-    EquipType_SniperRifle = 3,
-    EquipType_Pistol = 4,
-    EquipType_ShotGun = 5,
-    EquipType_RLauncher = 6
+    EquipType_AssultRifle = 1,
+    EquipType_SniperRifle = 2,
+    EquipType_Pistol = 3,
+    EquipType_ShotGun = 4,
+    EquipType_RLauncher = 6,
+    ET_MountEquip = 7
 }

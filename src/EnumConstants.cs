@@ -370,4 +370,54 @@ public enum EnumConstants
   TeamBuff2Id                   =501740,
   //团队buff在其他地方的id
   TeamBuff3Id                   =501741,
+  //卡牌PVP召唤冷却时间
+  EC_PVPCardColdTime            =50016,
+  //强化经验折算比例
+  EC_QH_Percent                 =90001,
+  //强化回收折算比例
+  EC_QHHC_Percent               =90002,
+  //蟠桃会开启所需道具(初级,中级,高级依次加1)
+  penny_need_item               =501029,
+  //主城准备期时长(加准备类型)
+  EC_MS_BandustBeginTime        =510000,
+  //主城山洞准备期时长
+  EC_MS_CaveBeginTime           =510200,
+  //主城BOSS领奖准备期时长
+  EC_MS_BOSS_AwardPrepareTime   =510201,
+  //世界聊天每日次数
+  DailyWorldTalkTimes           =30005,
+  //冲锋技能冷却
+  AssultCD                      =20013,
+  //装备红色精炼起始等级
+  EC_EquipUpgradeRed            =90003,
+  //新武器红点开启等级
+  EC_NewWeaponRedOpenLevel      =90004,
+  //装备觉醒所需VIP等级
+  equipJueXingVipLevel          =90005,
+  //装备进阶所需VIP等级
+  equipJinJieVipLevel           =90006,
+  //技能800011的冷却
+  EC_800011_SkillCDId           =800034,
+  //组队副本等待时间
+  EC_TeamFuben_WaitTime         =501950,
+  //公会集会开启时间
+  GuildCollectOpeningTime       =501912,
+  //公会押运信息开启等级
+  GuildYabiaoInfoOpenLevel      =220042,
+  //公会副本免费次数
+  EC_FubenOfFre                 =220043,
+  //公会副本可购买次数
+  EC_FubenByBuy                 =220044,
+  //公会副本buff最少公会人数
+  EC_FubenNearZero              =220045,
+  //公会副本buff每次增加
+  EC_FubenBufferAdd             =220046,
+  //公会副本buff上限
+  EC_FubenBufferMax             =220047,
+  //公会矿采集金钱(按矿类型依次加1)
+  EC_COMM_HARVEST_MONEY_R2      =220050,
+  //公会矿采集比例
+  EC_COMM_HARVEST_RATE          =220055,
+  //蟠桃会奖励(初级,中级,高级依次加1)
+  penny_peach_award             =501032,
 };

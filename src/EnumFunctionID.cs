@@ -97,6 +97,8 @@ public enum EnumFunctionID
     GongHuiZhan = 504,//公会战活动
     GongHuiFuBen=505,//公会副本
     GuildTerriotryMax=506,
+    CreateGuild=507,//创建公会
+    SearchGuildRecruit=508,//公会招募
     CountryPeerage=601,//爵位
 
     Download=701,

@@ -1,6 +1,5 @@
-/// <summary> Sex as stored for roles. </summary>
+/// <summary> Sex as stored for roles (1 male, 2 female). </summary>
 public enum EnumSex
 {
-    Male = 1,
     Female = 2
 }

@@ -1,4 +1,4 @@
-/// <summary> Kind of voice chat channel; the int value is sent when asking to speak. One member per channel class (HostVoiceChatChannel, GuildVoiceChatChannel, CountryVoiceChatChannel). </summary>
+/// <summary> Kind of voice chat channel, one per channel class (host, guild, country; None is voice off); the int value is sent when asking to speak. </summary>
 public enum EnumVoiceChannelType
 {
     None = 0,

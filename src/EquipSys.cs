@@ -7,6 +7,20 @@ using tortador;
 using zenrelin;
 
 public class EquipSys : ISystem {
+    public const int EQUIP_TYPE = WeaponBagItem.EQUIP;
+
+    /// <summary>Weapon set of the equip buttons; GetCurMainWeaponSet answers 0 when none is worn.</summary>
+    public class EnmueEquipBtnType
+    {
+        public const int EEBT_None = 0;
+    }
+
+    /// <summary>Open states of the equip tips window.</summary>
+    public enum EquipTipsState
+    {
+        SetSuitTips = 2,
+    }
+
     #region public
     /// <summary>
     /// Init sets this singleton. Static helpers such as GetSelfEquipSuitBuffItem read through it,

@@ -786,7 +786,7 @@ public class EquipTipsUIWindow : WindowRoot
             // named instead, if there is any.
             if (equip2 == null)
             {
-                Item adEquip = GetEquipAdDeItem(m_item.m_equip);
+                zenrelin.Item adEquip = GetEquipAdDeItem(m_item.m_equip);
                 if(adEquip != null && adEquip.id != 0 && adEquip.num != 0)
                 {
                     ResItem advEquip = EquipSys.GetEquipConfig(adEquip.id);
@@ -820,13 +820,13 @@ public class EquipTipsUIWindow : WindowRoot
     /// It returns an empty Item (id 0, num 0) when no config matches, and null when there are no
     /// advanced attributes.
     /// </summary>
-    Item GetEquipAdDeItem(EquipData equip)
+    zenrelin.Item GetEquipAdDeItem(EquipData equip)
     {
         if (equip == null || equip.m_attrAdv == null || equip.m_attrAdv.Count <= 0)
         {
             return null;
         }
-        Item item = new Item();
+        zenrelin.Item item = new zenrelin.Item();
         ResEquipInfo advEquip = null;
         for (int i = 0; i < equip.m_attrAdv.Count; ++i)
         {

@@ -1,12 +1,12 @@
-/// <summary> Display state of an equipment item in the equip windows. </summary>
+/// <summary> Display state of an item in the equip windows, in the order Lua knows them (EquipTypeWrap); Avatar marks an avatar item. </summary>
 public enum EquipType
 {
-    Avatar = 1,
-    Jinjie = 2,
-    Weared = 3,
-    Canweared = 4,
-    JustShow = 5,
-    CanCombain = 6,
-    Nowear = 7,
-    Nolevel = 8
+    Weared = 0,
+    Nolevel = 1,
+    Canweared = 2,
+    CanCombain = 3,
+    Nowear = 4,
+    Jinjie = 5,
+    JustShow = 6,
+    Avatar = 7
 }

@@ -213,7 +213,11 @@ public class FightLogic : TortaDorMonoBehaviour
         /// <summary>
         /// 敌方
         /// </summary>
-        ECT_Enemy = 2
+        ECT_Enemy = 2,
+        /// <summary>
+        /// 双方
+        /// </summary>
+        ECT_All = 3
     }
 
     public enum SkillType

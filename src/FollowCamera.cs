@@ -775,7 +775,7 @@ public class FollowCamera : TortaDorMonoBehaviour
                 }
                 break;
             case 1:
-                if (triggetType == CPlotSys.PlotTriggerType.Boss && GameTargetManager.CreateInstance ().GetBoss ().Count > 0 && GameTargetManager.CreateInstance ().GetBoss ()[0] != null) {
+                if (triggetType == CPlotSys.PlotTriggerType.PTT_BossAppear && GameTargetManager.CreateInstance ().GetBoss ().Count > 0 && GameTargetManager.CreateInstance ().GetBoss ()[0] != null) {
                     followTarget = GameTargetManager.CreateInstance ().GetBoss ()[0].gameObject;
                 } else {
                     followTarget = GetFollowTarget ();

@@ -115,8 +115,8 @@ public class GameRoot : MonoBehaviour
         return m_loadProgress;
     }
 
-    JalvoLiaStateType m_curGameState = JalvoLiaStateType.None;
-    JalvoLiaStateType m_willGameState = JalvoLiaStateType.None;
+    JalvoLiaStateType m_curGameState = JalvoLiaStateType.StateNone;
+    JalvoLiaStateType m_willGameState = JalvoLiaStateType.StateNone;
 
     bool m_isLoadSceneCompelete = false;
     public string m_sceneName = null;
@@ -800,7 +800,7 @@ public class GameRoot : MonoBehaviour
     //不检查任何状态,直接判定状态执行
     public void ChangeStateForce(JalvoLiaStateType state, bool loadingDone = false)
     {
-        if (m_curGameState != JalvoLiaStateType.None)
+        if (m_curGameState != JalvoLiaStateType.StateNone)
         {
             {
                 leaveState = GetState(m_curGameState);
@@ -883,7 +883,7 @@ public class GameRoot : MonoBehaviour
             }
         }
 
-        if (m_curGameState != JalvoLiaStateType.None)
+        if (m_curGameState != JalvoLiaStateType.StateNone)
         {
             {
                 leaveState = GetState(m_curGameState);
@@ -1221,7 +1221,7 @@ public class GameRoot : MonoBehaviour
             }
         }
 
-        if (m_curGameState != JalvoLiaStateType.None) 
+        if (m_curGameState != JalvoLiaStateType.StateNone) 
         {
             try
             {

@@ -38,6 +38,10 @@ public class GameState : BaseGameState
         Level_Wait,        //等待状态；已经取消的状态
 
         Level_InWaitArea,  //副本通关等待转场
+
+        Level_None,        //不在关卡中
+        Level_Uncalled,    //关卡未开始
+        Level_Start,       //关卡开始
     }
     /// <summary>
     /// Forwards to the active game type, so it reflects whichever instance ChoseGameType picked

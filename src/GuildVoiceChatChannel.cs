@@ -4,7 +4,7 @@ public class GuildVoiceChatChannel : VoiceChatChannel
     {
         // Office types compare by enum order, so leader and vice leader pass and every lower
         // office fails.
-        get { return GuildSys.Instance.GetGuildMyJob() <= GuildSys.eGuildOfficeType.viceLeader; }
+        get { return GuildSys.Instance.GetGuildMyJob() <= GuildTitleType.ViceLeader; }
     }
 
 	public override void Init(ChatMessageType chatType, EnumVoiceChannelType channelType, string channelName, string defaultRoomId = "")

@@ -212,7 +212,7 @@ public class HandFriendWindow : WindowRoot
                 // invite.
                 if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
                 {
-                    VTCSDKSys.MIRALIOInviteFriends();
+                    VTCSDKSys.VTCInviteFriends();
                     break;
                 }
                 CSPackageBody body1 = new CSPackageBody();

@@ -7,6 +7,13 @@ using UnityEngine;
 public class HandleEquipAdvUpWindow : WindowRoot
 
 {
+    /// <summary>Open states for an equip's quality-up (升品) and advance (进阶) result.</summary>
+    public enum EquipAdvType
+    {
+        EquipJinji = HandleEquipState.HS_EquipAdvUp,
+        EquipShengPin = HandleEquipState.HS_PropertyQualityUp,
+    }
+
 	/// <summary>
 	/// This holds the state passed to the last open. The close path and the delayed label hiding
 	/// both read it after InitWindowDetail has returned.

@@ -333,7 +333,7 @@ public class HandleMessageTopLabelWindow : WindowRoot
             (null == SceneManager.Instance || 
             SceneManager.Instance.m_curSceneType == SceneType.MainCity || 
             true == RealTimePVPSys.Instance.CheckIsCountryBorder() || 
-            (null == GameRoot.GetGameSystem<CFightInfoSys>() || GameRoot.GetGameSystem<CFightInfoSys>().getFightType() == CFightInfoSys.FightType.None)))
+            (null == GameRoot.GetGameSystem<CFightInfoSys>() || GameRoot.GetGameSystem<CFightInfoSys>().getFightType() == FightType.None)))
         {
             if (null != flowerObj)
             {
@@ -354,7 +354,7 @@ public class HandleMessageTopLabelWindow : WindowRoot
             (null == SceneManager.Instance || 
             SceneManager.Instance.m_curSceneType == SceneType.MainCity || 
             true == RealTimePVPSys.Instance.CheckIsCountryBorder() || 
-            (null == GameRoot.GetGameSystem<CFightInfoSys>() || GameRoot.GetGameSystem<CFightInfoSys>().getFightType() == CFightInfoSys.FightType.None)))
+            (null == GameRoot.GetGameSystem<CFightInfoSys>() || GameRoot.GetGameSystem<CFightInfoSys>().getFightType() == FightType.None)))
         {
             if (msgId == 218)
             {  

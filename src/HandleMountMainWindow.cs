@@ -744,7 +744,7 @@ public class HandleMountMainWindow : TopBarRoot
 			// yielding 3 of item 7 give one entry, 7 -> 6. Entries with id 0 are skipped.
 			for (int j = 0; j < equipData.m_tableData.deequip.Count; j++)
 			{
-				Item item = equipData.m_tableData.deequip[j];
+				zenrelin.Item item = equipData.m_tableData.deequip[j];
 				if (dictionary == null)
 				{
 					dictionary = new TortaDorDictionary<int, int>();

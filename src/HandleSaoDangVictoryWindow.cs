@@ -41,7 +41,7 @@ public class HandleSaoDangVictoryWindow : WindowRoot
         }
         else
         {
-            if (!GameRoot.Clear_Memory_RealTime || !zenrelin.Constants.CLEAR_MEMORY_REALTIME)
+            if (!GameRoot.Clear_Memory_RealTime || !Constants.CLEAR_MEMORY_REALTIME)
             {
                 StopAllCoroutines();
             }

@@ -41,7 +41,7 @@ public class HandleStoreWindow : TopBarRoot
 			{
 				GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_checkMainCityRedPoint, EnumFunctionID.StoreLv2, false);
 			}
-			else if (this.m_currentStoreType == StoreSys.EnumStoreType.EST_Normal)
+			else if (this.m_currentStoreType == StoreSys.EnumStoreType.EST_Lv1)
 			{
 				EventSys.Instance.AddEvent(EEventType.UI_Msg_checkMainCityRedPoint, EnumFunctionID.Store, false);
 			}
@@ -271,7 +271,7 @@ public class HandleStoreWindow : TopBarRoot
 			this.SetActive(this.GetTrans("dispearLeftTime"), false);
 		}
 		// The Normal and Lv2 stores never show the held-currency panel.
-		bool bool_isNoShowCurrency = (this.m_currentStoreType == StoreSys.EnumStoreType.EST_Normal || this.m_currentStoreType == StoreSys.EnumStoreType.EST_Lv2);
+		bool bool_isNoShowCurrency = (this.m_currentStoreType == StoreSys.EnumStoreType.EST_Lv1 || this.m_currentStoreType == StoreSys.EnumStoreType.EST_Lv2);
 		if(this.m_currentStore.m_shop.coinid.Contains(0) && this.m_currentStore.m_shop.coinid[0] != 0 && this.m_currentStore.m_shop.coinid.Contains(1) && this.m_currentStore.m_shop.coinid[1] != 0 || bool_isNoShowCurrency)
 		{
 			this.SetActive(this.GetTrans("title_left"), false);
@@ -697,11 +697,11 @@ public class HandleStoreWindow : TopBarRoot
 			this.m_currentStore.HandBuyItem(index);
 			// coinid[0] is the store's purchase currency; its balance is re-read after each buy.
 			tortador.BagItem itemByID = PackSys.CreateInstance().GetItemByID(this.m_currentStore.m_shop.coinid[0]);
-			if (this.m_currentStoreType != StoreSys.EnumStoreType.EST_Normal && this.m_currentStoreType != StoreSys.EnumStoreType.EST_Lv2)
+			if (this.m_currentStoreType != StoreSys.EnumStoreType.EST_Lv1 && this.m_currentStoreType != StoreSys.EnumStoreType.EST_Lv2)
 			{
 				this.SetLabel(this.GetTrans("label_currency_value"), GetShowNumber(itemByID.num, 1000000));
 			}
-			if (this.m_currentStoreType == StoreSys.EnumStoreType.EST_Normal)
+			if (this.m_currentStoreType == StoreSys.EnumStoreType.EST_Lv1)
 			{
 				GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_checkMainCityRedPoint, EnumFunctionID.Store, false);
 			}

@@ -248,7 +248,7 @@ public class HandleTaskWindow : TopBarRoot {
 		string receTitle 			= TextData.GetText(2207, new string[]{activeInfo.num.ToString()});
 		
 		for (int i = 0; i < activeInfo.reward.Count; i++) {
-			Item it				= activeInfo.reward[i];
+			zenrelin.Item it				= activeInfo.reward[i];
 			itemList.Add( new RewardItem(it.id, it.num,0) );
 		}
 		HandleRewardTipsWindow.CurRewardTipsEnum		= RewardTipsEnum.none;
@@ -1032,7 +1032,7 @@ public class HandleTaskWindow : TopBarRoot {
 		string titleStr				= activeInfo.num + TextData.GetText(EnumText.ET_DailyTask);
 		
 		for (int i = 0; i < activeInfo.reward.Count; i++) {
-			Item it					= activeInfo.reward[i];
+			zenrelin.Item it					= activeInfo.reward[i];
 			itemList.Add( new RewardItem(it.id, it.num,0) );
 		}
 

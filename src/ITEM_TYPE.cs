@@ -1,17 +1,17 @@
-/// <summary> Item type as the item table stores it. </summary>
+/// <summary> Item type (the type column of the item table). Weapon fragments are 5, strengthening material 7 (opens the strengthen window), price bags 11, gems 20 and equipment 80; type 90 fragments are named by number only. </summary>
 public enum ITEM_TYPE
 {
     TYPE_MATERIAL = 1,
     TYPE_FuWenStrongMaterial = 2,
-    TYPE_StrongMaterial = 3,
-    TYPE_WeaponMaterial = 4,
-    TYPE_Exp = 5,
+    TYPE_WeaponMaterial = 3,
+    TYPE_Exp = 4,
+    TYPE_WeaponDebris = 5,
     TYPE_StoreGive = 6,
-    TYPE_FixBag = 7,
+    TYPE_StrongMaterial = 7,
     TYPE_RandomBag = 8,
     TYPE_ChunjieHongbao = 9,
     TYPE_ForUse = 10,
-    TYPE_WeaponDebris = 11,
+    TYPE_FixBag = 11,
     TYPE_WeaPonSLBag = 12,
     TYPE_TimeLimitAward = 13,
     TYPE_AcceptTask = 14,
@@ -19,13 +19,13 @@ public enum ITEM_TYPE
     TYPE_PetSkill = 16,
     TYPE_17 = 17,
     TYPE_TreasureMap = 18,
-    TYPE_Equip = 19,
-    TYPE_NewWeaponGetUICase = 20,
+    TYPE_NewWeaponGetUICase = 19,
+    IT_GEM = 20,
     TYPE_Bag = 21,
     TYPE_NewWeaponGetUIHeadCase = 22,
     TYPE_23 = 23,
     E_ITEM_TYPE_FUWEN = 24,
-    IT_GEM = 25,
-    IT_EQUIP = 26,
-    IT_Equip = 27
+    TYPE_Equip = 80,
+    IT_EQUIP = TYPE_Equip,
+    IT_Equip = TYPE_Equip
 }

@@ -224,7 +224,7 @@ public class InputControllerSys : ISystem
                 }
             }
             else if (Application.platform == RuntimePlatform.Android && GameRoot.Instance.GetCurStateType() == JalvoLiaStateType.GameState
-                && GameState.GetLevelStateType() != GameState.ELevelStateType.None)
+                && GameState.GetLevelStateType() != GameState.ELevelStateType.Level_None)
             {
                 UpdateSkillCDList();
                 UpdateRage();

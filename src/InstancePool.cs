@@ -24,7 +24,8 @@ public class InstancePool
     private Dictionary<RessKey, List<PooledInstance>> m_inactiveDic = new Dictionary<RessKey, List<PooledInstance>>();
 
     /// <summary>
-    /// maxCacheNum is the most instances kept per key; 0 or less keeps any number.
+    /// maxCacheNum is the most instances kept per key (0: none are kept, each one given back is
+    /// destroyed).
     /// </summary>
     public void Init(int maxCacheNum, Func<RessKey, InstanceObject> createCB, Action<InstanceObject, bool> destroyCB,
         Action<InstanceObject> reuseCB, Action<InstanceObject> recycleCB)
@@ -89,7 +90,7 @@ public class InstancePool
             }
         }
 
-        if (forceDestroy || (m_maxCacheNum > 0 && list.Count >= m_maxCacheNum))
+        if (forceDestroy || list.Count >= m_maxCacheNum)
         {
             if (m_destroyCB != null)
             {

@@ -6,6 +6,11 @@ public class LSharpSys : ISystem
 {
     public static LSharpSys Instance = null;
 
+    void Awake()
+    {
+        Instance = this;
+    }
+
     public override void Init()
     {
         base.Init();

@@ -6,6 +6,11 @@ public class LoadingBgSys : ISystem
 {
     public static LoadingBgSys Instance = null;
 
+    void Awake()
+    {
+        Instance = this;
+    }
+
     public override void Init()
     {
         base.Init();

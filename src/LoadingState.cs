@@ -13,7 +13,7 @@ public class LoadingState : BaseGameState
 {
     // Whether the scene of the will state is loaded.
     public static bool m_loadSceneComplete = false;
-    // Whether the loading background music stops on the next load.
+    // Whether the background music stops on the next load (set when entering a copy).
     public static bool IsNeedStopBg = false;
     // The map of the scene being entered.
     public static ReqMap m_reqmap = null;
@@ -32,6 +32,12 @@ public class LoadingState : BaseGameState
         base.Enter();
         m_loadSceneComplete = false;
         m_progressValue = 0;
+        // Entering a copy plays its entry sound over silence.
+        if (IsNeedStopBg && SoundManager.instance != null)
+        {
+            SoundManager.instance.StopBGMusic();
+        }
+        IsNeedStopBg = false;
         m_loadCoroutine = StartCoroutine(LoadScene());
     }
 
@@ -43,7 +49,6 @@ public class LoadingState : BaseGameState
             StopCoroutine(m_loadCoroutine);
             m_loadCoroutine = null;
         }
-        IsNeedStopBg = false;
     }
 
     private IEnumerator LoadScene()
@@ -57,7 +62,7 @@ public class LoadingState : BaseGameState
                 yield return null;
             }
         }
-        m_progressValue = 0.3f;
+        m_progressValue = 0.2f;
 
         JalvoLiaStateType willState = GameRoot.Instance.GetWillStateType();
         string sceneName = GameRoot.Instance.GetCurSceneName();
@@ -69,11 +74,12 @@ public class LoadingState : BaseGameState
                 m_reqmap = reqMap;
             }
         }
-        m_progressValue = 0.6f;
         yield return null;
 
+        // The state entered next brings the progress to 1 when it is ready (and the loading
+        // window closes then).
+        m_progressValue = 0.5f;
         m_loadSceneComplete = true;
-        m_progressValue = 1.0f;
         m_loadCoroutine = null;
         GameRoot.Instance.SetLoadSceneCompelete();
     }

@@ -1,12 +1,26 @@
 using UnityEngine;
 
 /// <summary>
-/// 本地化系统: the language and market of this build, worked out from its SDK platform, and the
-/// checks the game makes on them (review builds, Vietnam, Taiwan...).
+/// 本地化: the language and market of this build, worked out from its SDK platform (Version), and
+/// the checks the game makes on them (review builds, Vietnam, Taiwan...). GameRoot adds no such
+/// system, so it is made on first use.
 /// </summary>
-public class LocalSys : ISystem
+public class LocalSys
 {
-    public static LocalSys Instance = null;
+    private static LocalSys ms_instance = null;
+
+    public static LocalSys Instance
+    {
+        get
+        {
+            if (ms_instance == null)
+            {
+                ms_instance = new LocalSys();
+                ms_instance.m_language = GetPlatformLanguage();
+            }
+            return ms_instance;
+        }
+    }
 
     private EnumLocalLanguage m_language = EnumLocalLanguage.zn;
 
@@ -16,26 +30,10 @@ public class LocalSys : ISystem
         set { m_language = value; }
     }
 
-    void Awake()
-    {
-        Instance = this;
-    }
-
-    public override void Init()
-    {
-        base.Init();
-        Instance = this;
-        m_language = GetPlatformLanguage();
-    }
-
     // Platform names by market: ESP_VTC_* and ESP_vn_* Vietnam, ESP_idn_* Indonesia, ESP_tl_*
     // Thailand, ESP_p1767* and ESP_MIRALIO_* Taiwan, ESP_Korean_* Korea; the rest China.
     private static string GetPlatformName()
     {
-        if (Version.Instance == null)
-        {
-            return "";
-        }
         return Version.Instance.GetCurrentSdkPlatform().ToString();
     }
 
@@ -91,7 +89,7 @@ public class LocalSys : ISystem
     /// </summary>
     public bool CheckIsPrePublish()
     {
-        return Version.Instance != null && Version.Instance.CheckIsPrePublish();
+        return Version.Instance.CheckIsPrePublish();
     }
 
     public bool CheckIsTWPrePublish()

@@ -1,6 +1,7 @@
 /// <summary>
-/// Lua系统: a system written in Lua (SystemName.lua). Init runs the file once and calls its Init;
-/// Reset and Release call the table's functions of those names.
+/// Lua系统: a system written in Lua (SystemName.lua, a table of that name). Init runs the file once
+/// and calls the table's Init; Reset and Release call its functions of those names. A function the
+/// table does not have is skipped.
 /// </summary>
 public class LuaSystemRoot : SystemBaseLua
 {
@@ -14,26 +15,18 @@ public class LuaSystemRoot : SystemBaseLua
     {
         base.Init();
         WindowBaseLua.LoadLua(m_systemName);
-        CallIfDefined("Init");
+        CallLuaFunc("Init");
     }
 
     public override void Reset()
     {
         base.Reset();
-        CallIfDefined("Reset");
+        CallLuaFunc("Reset");
     }
 
     public override void Release()
     {
         base.Release();
-        CallIfDefined("Release");
-    }
-
-    private void CallIfDefined(string funcName)
-    {
-        if (m_luaMgr.GetLuaFunction(m_systemName + "." + funcName) != null)
-        {
-            CallLuaFunc(funcName);
-        }
+        CallLuaFunc("Release");
     }
 }

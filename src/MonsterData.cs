@@ -8,6 +8,41 @@ using UnityEngine;
 /// </summary>
 public class MonsterData : CreatureData
 {
+    /// <summary>怪物ai类型 (m_aiType, the monster table ai column); numbers as in MonsterAI.MonsterAIType.</summary>
+    public enum MonsterAIType
+    {
+        MAT_MELEE = 1,
+        MAT_RANGED = 2,
+        MAT_BOSS = 3,
+        MAT_MISTERYMAN = 5,
+        MAT_CARD = 6,
+        MAT_STONE_THROWER = 7,
+        MAT_CITYGATE = 8,
+        MAT_STANDING_BARREL = 9,
+        MAT_SABOTEURS = 10,
+        MAT_DRAGON_IN_GUIYU = 11,
+        MAT_TRAP = 12,
+        MAT_WOOD = 13,
+        MAT_SCAPEGOAT = 15,
+        MAT_SEAL_TOMBSTONE = 16,
+        MAT_FUBENCITYGATE = 17,
+    }
+
+    /// <summary>怪物品质 (m_quality); numbers as in the global MonsterQuality.</summary>
+    public enum MonsterQuality
+    {
+        MQ_BOSS = 5,
+        MQ_WORLD_BOSS = 6,
+    }
+
+    /// <summary>怪物类型 (m_type); numbers as in the global MonsterType.</summary>
+    public enum MonsterType
+    {
+        MT_Monster = 0,
+        MT_HELPER = 6,
+        MT_BROKEN_BONE = 8,
+    }
+
     public class AISkill
     {
         public int m_index;

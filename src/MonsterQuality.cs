@@ -4,7 +4,6 @@
 /// </summary>
 public enum MonsterQuality
 {
-    MQ_NORMAL = 0,
     MQ_BOSS = 5,
     BigBoss = 5,
     MQ_WORLD_BOSS = 6,

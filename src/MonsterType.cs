@@ -5,7 +5,6 @@
 public static class MonsterType
 {
     public const int MT_Monster = 0;
-    public const int MT_BOSS = 1;
     public const int MT_HELPER = 6;
     public const int MT_BROKEN_BONE = 8;
 }

@@ -6,6 +6,11 @@ using System;
 
 public class MountEquipUpWindow : TopBarRoot
 {
+    // Open states (tabs): 1 觉醒, 2 进阶, 4 升品.
+    public const int WIN_STATE_AWAKE_UP = 1;
+    public const int WIN_STATE_JINJIE = 2;
+    public const int WIN_STATE_SHENG_PIN = 4;
+
     const string NumGreen = "[19d42b]";      //数值颜色
     const string NumWhite = "[f6f5ff]";
     const string DefaultDescrip = "--";

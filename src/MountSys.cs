@@ -6,6 +6,16 @@ using UnityEngine;
 
 public class MountSys : ISystem
 {
+    public const int MOUNT_EQUIP_TYPE = WeaponBagItem.MOUNT_EQUIP;
+
+    /// <summary>坐骑装备操作: the action of EquipUpDown (1 wear, 2 take off) and of MEquipAwakeUpgrade (4 sell).</summary>
+    public enum MOPERATE_TYPE
+    {
+        WEAR_EQUIP = 1,
+        UN_WEAR_EQUIP = 2,
+        MEQUIP_SELL = 4,
+    }
+
 	#region Attribs
 	private int m_equipMountID = 2001;
 	public int EquipMountID

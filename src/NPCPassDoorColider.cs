@@ -102,7 +102,7 @@ public class NPCPassDoorColider : TortaDorMonoBehaviour
   {
     GameState gameState = (GameState)GameRoot.Instance.GetState(JalvoLiaStateType.GameState);
     CBaseGameType.state currentState = gameState.getCurrentState();
-    GameTargetQuerier result = GameTargetManager.CreateInstance().Find(PointType.PT_Monster, currentState.pass, currentState.batch);
+    var result = GameTargetManager.CreateInstance().Find(PointType.PT_Monster, currentState.pass, currentState.batch);
     if (result.GetEnumerator().MoveNext() || m_peerlessTime || GameState.GetLevelStateType() == GameState.ELevelStateType.Level_Complete)
     {
       return;

@@ -6,6 +6,11 @@ public class NativeCode : ISystem
 {
     public static NativeCode Instance = null;
 
+    void Awake()
+    {
+        Instance = this;
+    }
+
     public override void Init()
     {
         base.Init();

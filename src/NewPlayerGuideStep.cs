@@ -306,7 +306,7 @@ public class NewPlayerGuideStep
 
     private NewPlayerGuideCheckResult CheckUI()
     {
-        if (m_window == TortaDorWindowEnum.none)
+        if (m_window == TortaDorWindowEnum.None)
         {
             return NewPlayerGuideCheckResult.Success;
         }

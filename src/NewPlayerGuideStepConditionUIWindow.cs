@@ -13,7 +13,7 @@ public class NewPlayerGuideStepConditionUIWindow : NewPlayerGuideStepCondition
     {
         var winEnum = GetEnumParam<TortaDorWindowEnum>(1);
         // A window of NONE places no condition on the UI.
-        if (winEnum == TortaDorWindowEnum.NONE)
+        if (winEnum == TortaDorWindowEnum.None)
             return true;
         // Mode 1 needs the current top window to match enum, script name and be open; mode 2 needs
         // the named window to exist and be closed.

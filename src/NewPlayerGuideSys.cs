@@ -8,6 +8,12 @@ using ProtoBuf;
 
 public class NewPlayerGuideSys : ISystem
 {
+    /// <summary>Guide kind, the execution's int param 0 (1 has no target).</summary>
+    public enum GuiderType
+    {
+        Click = 0,
+    }
+
 	public static NewPlayerGuideSys Instance = null;
 
 	/// <summary>

@@ -84,6 +84,8 @@ public enum NewPlayerGuideConditionType
 
 	GuildLevel = 46,
 
+	ReceiveTaskReward = 47,
+
 	UICtrl = 100,
 }
 

@@ -94,7 +94,7 @@ public class PVPAIController : PlayerController
 
     bool CheckCanAttack()
     {
-        if (GameState.GetLevelStateType() == GameState.ELevelStateType.Level_Null
+        if (GameState.GetLevelStateType() == GameState.ELevelStateType.Level_None
             || GameState.GetLevelStateType() == GameState.ELevelStateType.Level_Complete
             || GameState.GetLevelStateType() == GameState.ELevelStateType.Level_PlayerDie
             || GameState.GetLevelStateType() == GameState.ELevelStateType.Level_CountDown

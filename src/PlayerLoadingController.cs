@@ -172,7 +172,7 @@ public class PlayerLoadingController : CreatureLoadingController
         // CEFZB mode.
         TimerSys.Instance.AddFrameEvtByLeftFrame(delegate()
         {
-            if (oldPvpPlayerData.m_currentHP <= 0 && RealTimePVPSys.Instance.m_currentRTPTPType != RealTimePVPSys.RTPTPType.CEFZB)
+            if (oldPvpPlayerData.m_currentHP <= 0 && RealTimePVPSys.Instance.m_currentRTPTPType != RealTimePVPSys.EnumRTPVPType.CEFZB)
             {
                 var creature = RealTimePVPSys.Instance.m_data.GetCreatureByRid(m_playerData.m_rid);
                 if (creature == null || creature.m_animMgr == null || creature.m_animMgr.m_animator == null)

@@ -273,7 +273,7 @@ public class PlayerMonsterAIController : FightLogic
             this.m_creature.CreatureState = Creature.CreatureGameState.CGS_Idle;
             return false;
         }
-        if (GameState.GetLevelStateType() == GameState.ELevelStateType.Level_MonsterStandBy || GameState.GetLevelStateType() == GameState.ELevelStateType.Begin)
+        if (GameState.GetLevelStateType() == GameState.ELevelStateType.Level_MonsterStandBy || GameState.GetLevelStateType() == GameState.ELevelStateType.Level_Start)
         {
             this.m_creature.CreatureState = Creature.CreatureGameState.CGS_Idle;
             return false;

@@ -6,6 +6,12 @@ using tortador;
 using zenrelin;
 public class QiangHuaNewUIWindow :  TopBarRoot
 {
+    // Open states (tabs): 1 强化, 2 觉醒, 3 进阶, 4 升品.
+    public const int WIN_STATE_SHENG_JI = 1;
+    public const int WIN_STATE_JUEXING = 2;
+    public const int WIN_STATE_RONG_LIAN = 3;
+    public const int WIN_STATE_SHENG_PIN = 4;
+
 
     #region 强化
 

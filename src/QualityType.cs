@@ -1,7 +1,7 @@
-/// <summary> Item quality colours. </summary>
+/// <summary> Quality colours of items and monsters (1 white, 2 green, 3 blue, 4 purple, 5 orange); orange monsters are bosses (Constants.BOSS_MIN_QUALITY). </summary>
 public enum QualityType
 {
-    BLUE = 1,
-    PURPLE = 2,
-    ORANGE = 3
+    BLUE = 3,
+    PURPLE = 4,
+    ORANGE = 5
 }

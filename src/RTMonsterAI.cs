@@ -72,7 +72,7 @@ public class RTMonsterAI : RTObjectAI
 
     private void SetIdle()
     {
-        if (m_sceneType == RTObjectData.RTObjectSceneType.Normal)
+        if (m_sceneType == RTObjectData.RTObjectSceneType.CountryBorder)
             ChangeState(RTObjectAI.StateType.Idle);
         else
             ChangeState(RTObjectAI.StateType.TeamFubenIdle);
@@ -91,7 +91,7 @@ public class RTMonsterAI : RTObjectAI
         {
             // States not built for this scene type stay null, so asking for them later gives no
             // state and ChangeState leaves CurState null.
-            if (rtMonster.m_rtObjectData.m_rtObjectSceneType == RTObjectData.RTObjectSceneType.Normal)
+            if (rtMonster.m_rtObjectData.m_rtObjectSceneType == RTObjectData.RTObjectSceneType.CountryBorder)
             {
                 m_idleState = new RTIdleState(this);
                 m_patrolState = new RTPatrolState(this);
@@ -223,7 +223,7 @@ public class RTMonsterAI : RTObjectAI
     /// </summary>
     public override void HandleHitCollider(Transform hitTrans = null)
     {
-        if (m_sceneType == RTObjectData.RTObjectSceneType.Normal || m_sceneType == RTObjectData.RTObjectSceneType.TeamFuben)
+        if (m_sceneType == RTObjectData.RTObjectSceneType.CountryBorder || m_sceneType == RTObjectData.RTObjectSceneType.TeamFuben)
         {
             if (CurStateType != RTObjectAI.StateType.Return)
             {

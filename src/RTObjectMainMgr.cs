@@ -24,7 +24,12 @@ public class RTObjectMainMgr
 		RTAreaBoss = 7,//*常规副本BOSS
 		GiftBox = 8,//*礼物宝箱
 		GuildCollection = 9,//*工会收集物
-		Max,
+		FishGround = 10,
+		LiekongBOSS = 11,
+		ShenBin = 12,
+		YuShi = 13,
+		CountryBOSS = 14,
+		Max = 15,
 	}
 
 	private Dictionary<RTObjectType,RTBaseObjectMgr> m_MgrDic;

@@ -81,6 +81,11 @@ public class RTVoiceChatSys : ISystem
         get { return m_bgmVolume; }
     }
 
+    void Awake()
+    {
+        Instance = this;
+    }
+
     public override void Init()
     {
         base.Init();

@@ -6,6 +6,11 @@ public class ReYunDataSys : ISystem
 {
     public static ReYunDataSys Instance = null;
 
+    void Awake()
+    {
+        Instance = this;
+    }
+
     public override void Init()
     {
         base.Init();

@@ -191,7 +191,7 @@ public class RealTimeMonsterSys : ISystem
         {
             aMon = aRTMonsterData as zenrelin.ResRTMonster;
 
-            if(aMon.ID.type == 3 || aMon.ID.type == (int)RTObjectMainMgr.RTObjectType.AreaBoss)//宝箱和野外BOSS
+            if(aMon.ID.type == 3 || aMon.ID.type == (int)RTObjectMainMgr.RTObjectType.RTAreaBoss)//宝箱和野外BOSS
             {
                 // Lookup key combining the object type with the zone: type in bits 8 and up, zone
                 // in the low 8 bits. Example: type 3 in zone 11 gives 779. This only stays unique
@@ -663,11 +663,11 @@ public class RealTimeMonsterSys : ISystem
     /// </summary>
     public void CreateSingleAreaBossFromSvr(tortador.AreaBossEnterItem item)
     {
-        zenrelin.ResRTMonsterID idData = new zenrelin.ResRTMonsterID((int)RTObjectMainMgr.RTObjectType.AreaBoss, item.monster);
+        zenrelin.ResRTMonsterID idData = new zenrelin.ResRTMonsterID((int)RTObjectMainMgr.RTObjectType.RTAreaBoss, item.monster);
         var resBossItem = GetResRTMonster(idData);
         if (resBossItem != null)
         {
-            var obData = CurWorkMgr.NewRTObjectData((int)RTObjectMainMgr.RTObjectType.AreaBoss) as RTAreaBossData;
+            var obData = CurWorkMgr.NewRTObjectData((int)RTObjectMainMgr.RTObjectType.RTAreaBoss) as RTAreaBossData;
             RTObjectData.RTObjectSceneType aSceneType = RTObjectData.RTObjectSceneType.CountryBorder;
             if (resBossItem.zoneType == (int)ZoneType.TeamFubenType)
             {
@@ -731,7 +731,7 @@ public class RealTimeMonsterSys : ISystem
             {
                 for (int i = 0, max = msg.items.Count; i < max; ++i)
                 {
-                    CurWorkMgr.DestroyObject(new RTObjectID((int)RTObjectMainMgr.RTObjectType.AreaBoss, msg.items[i].monster, msg.items[i].seq));
+                    CurWorkMgr.DestroyObject(new RTObjectID((int)RTObjectMainMgr.RTObjectType.RTAreaBoss, msg.items[i].monster, msg.items[i].seq));
                 }
             }
         }
@@ -756,8 +756,8 @@ public class RealTimeMonsterSys : ISystem
                 obData.Init_TeamFuben(mapFileItem, svrInfo);
                 break;
             case 1:
-                obData = CurWorkMgr.NewRTObjectData((int)RTObjectMainMgr.RTObjectType.AreaBoss) as RTAreaBossData;
-                obData.Init(new zenrelin.ResRTMonsterID((int)RTObjectMainMgr.RTObjectType.AreaBoss, 0), svrInfo.level, RTObjectData.RTObjectSceneType.TeamFuben);
+                obData = CurWorkMgr.NewRTObjectData((int)RTObjectMainMgr.RTObjectType.RTAreaBoss) as RTAreaBossData;
+                obData.Init(new zenrelin.ResRTMonsterID((int)RTObjectMainMgr.RTObjectType.RTAreaBoss, 0), svrInfo.level, RTObjectData.RTObjectSceneType.TeamFuben);
                 obData.Init_TeamFuben(mapFileItem, svrInfo);
                 break;
         }

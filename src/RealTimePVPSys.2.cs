@@ -47,6 +47,11 @@ public class RealTimePVPSys : ISystem
 
         // 团队副本
         ERPT_TeamFuben = 3,
+
+        // 挑战精英
+        CHALLENGE = 4,
+
+        CEFZB = 5,
     }
 
     public System.Action<object> m_otherPeopleInitCallBack { get; private set; }

@@ -1,5 +1,5 @@
-/// <summary> How a system message shows (stored as int in m_type). </summary>
+/// <summary> How a system broadcast shows (its m_type: 0 offline, 1 online): 2 is a timed GM broadcast being replayed. </summary>
 public enum SYSTEM_MESSAGE_SHOWTYPE
 {
-    SMST_GM_TIMING = 0
+    SMST_GM_TIMING = 2
 }

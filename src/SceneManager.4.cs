@@ -791,7 +791,7 @@ public partial class SceneManager : ISystem
 
     void CreateSceneCollider(int level)
     {
-        for (int i = (int)EnumFunctionID.NormalFubenSystem; i < (int)EnumFunctionID.MAX; i++)
+        for (int i = (int)EnumFunctionID.FubenSystem; i < (int)EnumFunctionID.Max; i++)
         {
             //注意：两个判断相反
             if (level > OpenFunctionAdvanceSys.Instance.GetConditionLevelByID(i))
@@ -803,7 +803,7 @@ public partial class SceneManager : ISystem
 
     void CreateSceneCollider()
     {
-        for (int i = (int)EnumFunctionID.NormalFubenSystem; i < (int)EnumFunctionID.MAX; i++)
+        for (int i = (int)EnumFunctionID.FubenSystem; i < (int)EnumFunctionID.Max; i++)
         {
             if (CAccMgr.Instance.Level >= OpenFunctionAdvanceSys.Instance.GetConditionLevelByID(i))
             {

@@ -6,6 +6,9 @@ using zenrelin;
 
 public partial class SceneManager : ISystem
 {
+    // Area ids from here up are copies (副本); the country maps, border and NanTianMen lie below.
+    public const int CopyStartAreaID = 1000;
+
     public static SceneManager Instance;
 
     GameObject m_sceneRootNode;

@@ -7,6 +7,18 @@ using UnityEngine;
 
 public class SceneTriggerSys : ISystem {
     /// <summary>
+    /// When a trigger bound in the scene starts (the map item's trigger time; -1 is never on its own).
+    /// </summary>
+    public enum TriggerTime
+    {
+        TT_Init = 0,
+        TT_Now = 1,
+        TT_PlayInsceneOver = 2,
+        TT_BatchMonsterDie = 3,
+        TT_PlayedAnim = 4,
+    }
+
+    /// <summary>
     /// Kinds of scene trigger (map data's trigger type); the binder passes 3 for ESTT_PlayInscene.
     /// </summary>
     public enum eSceneTriggerType

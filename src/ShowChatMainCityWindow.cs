@@ -588,7 +588,7 @@ public class ShowChatMainCityWindow : SmallChatWindowRoot
                     // On a country border, the button is hidden while the DradeRaZhuang window is
                     // in its fight state. If that window does not exist, visibility is left
                     // unchanged.
-                    if (jxzWindow.m_windowState == DradeRaZhuangWindow.WindowState.FIGHT)
+                    if (jxzWindow.m_windowState == MainWindowState.Combat)
                     {
                         SetActive(mountBtn, false);
                     }

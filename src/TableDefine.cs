@@ -183,6 +183,8 @@ public enum CountryPrepareType
 	CPT_Fire = 2,
 	CPT_Mount = 3,
 	CPT_DigTreasure = 4,
+	CPT_Paper = 5,
+	CPT_HalfPaper = 6,
 	CPT_TransportHuaGuoShan = 100,
 	CPT_RTMonster = 101,
 }

@@ -6,6 +6,12 @@ using UnityEngine;
 
 public class TargetSelectSys : ISystem
 {
+    /// <summary>Quality of a task's mineral (param_1 of a completeType 83 task); gold is orange, 5.</summary>
+    public enum TaskMineralQuality
+    {
+        Huangjin = 5,
+    }
+
     public static TargetSelectSys Instance;
     public static bool m_isInSkillAction = false;
     private bool m_hasChargetStart = false;
@@ -446,7 +452,7 @@ public class TargetSelectSys : ISystem
                     // Normal players below the level constant, or invisible, are skipped; king
                     // statues are skipped while the own level is below its constant or the statue
                     // event is not active.
-                    if (playerData.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Normal &&
+                    if (playerData.m_playerType == CRTPVPPlayerData.EnumPlayerType.EPG_Player &&
                         (playerGroup[ii].m_creatureData.m_level < ConstantsData_501080
                         || playerData.Invisible == true))
                     {

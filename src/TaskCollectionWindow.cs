@@ -329,7 +329,7 @@ public class TaskCollectionWindow : WindowRoot
 
         // This schedule ends on the caller's event when one is given. Otherwise it ends only
         // through the timeout in UpdateSchedule.
-        if( EEventType.UNDEFINE != m_curShowData.careEvent )
+        if( EEventType.EventTypeNull != m_curShowData.careEvent )
             EventSys.Instance.AddHander(m_curShowData.careEvent, HandleScheduleStop);
     }
 
@@ -731,7 +731,7 @@ public class TaskCollectionWindow : WindowRoot
     private int m_closeTimer = -1;
     private void HandleScheduleStop(EEventType eventId, object p1, object p2)
     {
-        if( EEventType.UNDEFINE != m_curShowData.careEvent )
+        if( EEventType.EventTypeNull != m_curShowData.careEvent )
         {
             EventSys.Instance.RemoveHander( this );
             SetEventHandler();

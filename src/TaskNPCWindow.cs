@@ -755,7 +755,7 @@ public class TaskNPCWindow : WindowRoot
                 // 1000 and professions 3 and 4 add 1. For example, a base id of 5000 becomes 6001
                 // for a female of profession 3.
                 int tempId = id;
-                if (CAccMgr.Instance.Sex == (int)Creature.Gender.Female)
+                if (CAccMgr.Instance.Sex == (int)EnumSex.Female)
                 {
                     tempId += 1000;
                 }
@@ -885,7 +885,7 @@ public class TaskNPCWindow : WindowRoot
                     return;
                 }
                 int tempId = id;
-                if (CAccMgr.Instance.Sex == (int)Creature.Gender.Female)
+                if (CAccMgr.Instance.Sex == (int)EnumSex.Female)
                 {
                     tempId += 1000;
                 }

@@ -33,7 +33,7 @@ public class TaskYesFindItem
 
         items = new List<zenrelin.Item>();
         float vipadd = TaskYesFindSys.GetVipAdd(type);
-        Item item;
+        zenrelin.Item item;
         for(int i = 0; i < resRetrieve.item.Count; ++i)
         {
             item = new Item();

@@ -23,11 +23,11 @@ internal class TortaDorDelayProcess :ISystem
     {
         // Rejects an entry with no delegate or with neither an event nor a condition, returning
         // -1.
-        if(pd == null || pd.m_process == null || (pd.m_eventType == EEventType.NONE && pd.m_condition == null))
+        if(pd == null || pd.m_process == null || (pd.m_eventType == EEventType.EventTypeNull && pd.m_condition == null))
             return -1 ;
 
         m_data.Add(pd) ;
-        if(pd.m_eventType != EEventType.NONE)
+        if(pd.m_eventType != EEventType.EventTypeNull)
             EventSys.Instance.AddHander(pd.m_eventType , delegate(EEventType eventId, object param1, object param2) {
                 Process(pd) ;
             }) ;

@@ -60,6 +60,7 @@ public class TortaDorScollView
     private Vector3 m_cameraStartPos = Vector3.zero;
     private Rect m_cameraRect = new Rect(0f, 0f, 1f, 1f);
     private Rect m_maxRect = new Rect();
+    private List<Vector3> m_itemStartPos = new List<Vector3>();
     private int m_viewRows = 0;
     private int m_viewColumns = 0;
 
@@ -226,6 +227,23 @@ public class TortaDorScollView
         }
         m_cameraStartPos = new Vector3(m_boxCenter.x, m_boxCenter.y, 0f);
         m_draggableGBTrans.localPosition = m_cameraStartPos;
+        // First cell of each template flush with the box's top-left corner (its top, or left,
+        // side for a cell of no width, or height, which stays centred).
+        for (int i = 0; i < m_constructList.Count; i++)
+        {
+            Vector2 cell = m_constructList[i].m_scale;
+            float x = cell.x != 0f ? m_boxCenter.x - m_rootBoxSize.x / 2f + cell.x / 2f : m_boxCenter.x;
+            float y = cell.y != 0f ? m_boxCenter.y + m_rootBoxSize.y / 2f - cell.y / 2f : m_boxCenter.y;
+            if (m_direction == ScrollViewDirection.SVD_Vertical && cell.y == 0f)
+            {
+                y = m_boxCenter.y + m_rootBoxSize.y / 2f;
+            }
+            if (m_direction == ScrollViewDirection.SVD_Horizontal && cell.x == 0f)
+            {
+                x = m_boxCenter.x - m_rootBoxSize.x / 2f;
+            }
+            m_itemStartPos.Add(new Vector3(x, y, 0f));
+        }
 
         BoxCollider dragBox = camGB.GetComponent<BoxCollider>();
         if (dragBox == null)
@@ -391,15 +409,14 @@ public class TortaDorScollView
     }
 
     /// <summary>
-    /// Places the items: each block starts a new row (column) at the box's top-left corner side,
-    /// with its template's cell size and cells per row.
+    /// Places the items: each block starts a new row (column) from its template's start position
+    /// (getItemStartPos), after the blocks before it, with the template's cell size and cells per
+    /// row.
     /// </summary>
     private void Layout()
     {
-        float left = m_boxCenter.x - m_rootBoxSize.x / 2f;
-        float top = m_boxCenter.y + m_rootBoxSize.y / 2f;
         float offset = 0f;
-        float minX = left, maxX = left, minY = top, maxY = top;
+        float minX = float.MaxValue, maxX = float.MinValue, minY = float.MaxValue, maxY = float.MinValue;
         int i = 0;
         while (i < m_usedItems.Count)
         {
@@ -407,6 +424,7 @@ public class TortaDorScollView
             CScrollGet block = m_usedItems[i].m_block;
             CScrollConstruct construct = m_constructList[template];
             Vector2 cell = construct.m_scale;
+            Vector3 start = m_itemStartPos[template];
             int side = construct.m_sideNumbers < 1 ? 1 : construct.m_sideNumbers;
             int n = 0;
             for (; i < m_usedItems.Count && m_usedItems[i].m_block == block; i++, n++)
@@ -416,13 +434,11 @@ public class TortaDorScollView
                 Vector3 pos;
                 if (m_direction == ScrollViewDirection.SVD_Vertical)
                 {
-                    pos = new Vector3(cell.x == 0f ? m_boxCenter.x : left + cell.x * (col + 0.5f),
-                        top - offset - cell.y * (line + 0.5f), 0f);
+                    pos = new Vector3(start.x + cell.x * col, start.y - offset - cell.y * line, 0f);
                 }
                 else
                 {
-                    pos = new Vector3(left + offset + cell.x * (line + 0.5f),
-                        cell.y == 0f ? m_boxCenter.y : top - cell.y * (col + 0.5f), 0f);
+                    pos = new Vector3(start.x + offset + cell.x * line, start.y - cell.y * col, 0f);
                 }
                 m_usedItems[i].m_trans.localPosition = pos;
                 minX = Mathf.Min(minX, pos.x - cell.x / 2f);
@@ -433,7 +449,7 @@ public class TortaDorScollView
             int lines = (n + side - 1) / side;
             offset += (m_direction == ScrollViewDirection.SVD_Vertical ? cell.y : cell.x) * lines;
         }
-        m_maxRect = new Rect(minX, minY, maxX - minX, maxY - minY);
+        m_maxRect = m_usedItems.Count > 0 ? new Rect(minX, minY, maxX - minX, maxY - minY) : new Rect();
     }
 
     /// <summary>
@@ -745,11 +761,11 @@ public class TortaDorScollView
     }
 
     /// <summary>
-    /// The start position of the first item of the layout.
+    /// Where the first cell of each template sits (by template index); a window may move them.
     /// </summary>
-    public Vector3 getItemStartPos()
+    public List<Vector3> getItemStartPos()
     {
-        return m_usedItems.Count > 0 && m_usedItems[0].m_trans != null ? m_usedItems[0].m_trans.localPosition : m_cameraStartPos;
+        return m_itemStartPos;
     }
 
     public Rect GetMaxRect()

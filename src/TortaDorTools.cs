@@ -13,8 +13,9 @@ using Object = UnityEngine.Object;
 
 /// <summary>
 /// 工具: files and paths, time and text formatting, distances, components, animators, hashes.
+/// Some are also called as extension methods (go.GetOrAddComponent&lt;T&gt;(), trans.SetActive(...)).
 /// </summary>
-public class TortaDorTools
+public static class TortaDorTools
 {
     /// <summary>
     /// The axle left out of a 2D distance.
@@ -443,7 +444,7 @@ public class TortaDorTools
         {
             return false;
         }
-        return ((IDictionary<string, JsonData>)data).ContainsKey(key);
+        return data.ContainsKey(key);
     }
 
     //============================== hashes and codes ==============================
@@ -637,7 +638,7 @@ public class TortaDorTools
         return go.GetComponent<T>();
     }
 
-    public static T GetOrAddComponent<T>(GameObject go) where T : Component
+    public static T GetOrAddComponent<T>(this GameObject go) where T : Component
     {
         T comp = go.GetComponent<T>();
         if (comp == null)
@@ -652,6 +653,14 @@ public class TortaDorTools
         if (go != null && go.activeSelf != active)
         {
             go.SetActive(active);
+        }
+    }
+
+    public static void SetActive(this Transform trans, bool active)
+    {
+        if (trans != null)
+        {
+            SetActive(trans.gameObject, active);
         }
     }
 
@@ -687,7 +696,7 @@ public class TortaDorTools
     /// <summary>
     /// Stops and hides every particle system under go.
     /// </summary>
-    public static void HidePlayerPartilce(GameObject go)
+    public static void HidePlayerPartilce(this GameObject go)
     {
         if (go == null)
         {
@@ -838,7 +847,7 @@ public class TortaDorTools
     /// Gives a monster model its animator controller; parentObj, when given, keeps track of the
     /// controller loaded for it.
     /// </summary>
-    public static void InitMonsterAnimator(GameObject go, string model, PlayerAnimatorType type = PlayerAnimatorType.All, TortaDorMonoBehaviour parentObj = null)
+    public static void InitMonsterAnimator(this GameObject go, string model, PlayerAnimatorType type = PlayerAnimatorType.All, TortaDorMonoBehaviour parentObj = null)
     {
         SetAnimator(go, RessType.RT_MonsterUIController, GetMosnterAnimatorName(model, type), parentObj);
     }

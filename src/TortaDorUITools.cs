@@ -5,9 +5,10 @@ using UnityEngine;
 /// <summary>
 /// Static helpers over NGUI widgets shared by windows and systems: finding children by name,
 /// showing them, setting label text, sprites, icons, fill bars, VIP badges, quality colours, and
-/// the model stand and weapon effects of the UI player models.
+/// the model stand and weapon effects of the UI player models. GetTrans also extends Transform:
+/// trans.GetTrans("name").
 /// </summary>
-public class TortaDorUITools
+public static class TortaDorUITools
 {
     private static readonly string[] ms_qualityColor = new string[]
     {
@@ -23,7 +24,7 @@ public class TortaDorUITools
     /// The descendant of parent named name, searched depth first (inactive ones included); parent
     /// itself when it has that name. Null when parent is null or nothing matches.
     /// </summary>
-    public static Transform GetTrans(Transform parent, string name)
+    public static Transform GetTrans(this Transform parent, string name)
     {
         if (parent == null || name == null)
         {
@@ -444,7 +445,7 @@ public class TortaDorUITools
         SetActive(stand, true);
     }
 
-    public static void SetWeaponParticleScale(GameObject weapon, float scale)
+    public static void SetWeaponParticleScale(GameObject weapon, Vector3 scale)
     {
         if (weapon == null)
         {
@@ -453,7 +454,7 @@ public class TortaDorUITools
         ParticleSystem[] particles = weapon.GetComponentsInChildren<ParticleSystem>(true);
         for (int i = 0; i < particles.Length; i++)
         {
-            particles[i].transform.localScale = Vector3.one * scale;
+            particles[i].transform.localScale = scale;
         }
     }
 

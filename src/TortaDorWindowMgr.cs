@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -217,18 +218,20 @@ public class TortaDorWindowMgr : MonoBehaviour
 
     #region open / close
 
-    public void SetWindowStatus(TortaDorWindowEnum windowEnum, bool open = true, int state = 0, string luaWindowName = "")
+    public void SetWindowStatus(TortaDorWindowEnum windowEnum, bool open = true, int state = 0, string luaWindowName = "", Action cb = null)
     {
         WindowInfo info = GetInfo(windowEnum, luaWindowName, false);
         RessType ressType = info != null ? info.m_ressType : RessType.RT_Window;
-        SetWindowStatus(windowEnum, ressType, open, state, luaWindowName, null);
+        SetWindowStatus(windowEnum, ressType, open, state, luaWindowName, cb);
     }
 
     /// <summary>
-    /// Opens (loading it first if needed) or closes a window. cb runs once the window has opened.
+    /// Opens (loading it first if needed) or closes a window; cbIndex is the state the window is
+    /// opened (or closed) with. cb runs once the window has opened.
     /// </summary>
-    public void SetWindowStatus(TortaDorWindowEnum windowEnum, RessType ressType, bool open = true, int state = 0, string luaWindowName = "", Action cb = null)
+    public void SetWindowStatus(TortaDorWindowEnum windowEnum, RessType ressType, bool open = true, int cbIndex = 0, string luaWindowName = "", Action cb = null)
     {
+        int state = cbIndex;
         if (luaWindowName == null)
         {
             luaWindowName = "";
@@ -303,9 +306,20 @@ public class TortaDorWindowMgr : MonoBehaviour
         }
         if (root.m_ressStorgeType == RessStorgeType.RST_Never)
         {
-            root.CloseWindowDelayProcess();
+            // Released on the next frame, once the window's own closing code has run; a window
+            // opened again meanwhile is kept.
+            StartCoroutine(CloseWindowDelay(root));
         }
         PopupWindowManager.getinstance().OnWindowClose(root.m_currentWindowEnum);
+    }
+
+    private IEnumerator CloseWindowDelay(WindowRoot root)
+    {
+        yield return null;
+        if (root != null && !root.m_open)
+        {
+            root.CloseWindowDelayProcess();
+        }
     }
 
     public bool CheckWindowOpen(TortaDorWindowEnum windowEnum, string luaWindowName = "")
@@ -363,17 +377,24 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Puts an open window back on top of the others (as when it is brought to the front).
+    /// The topmost open window whose kind is none of ignore.
     /// </summary>
-    public WindowRoot GetCurWindowRoot(TortaDorWindowEnum windowEnum)
+    public WindowRoot GetCurWindowRoot(params TortaDorWindowEnum[] ignore)
     {
-        WindowRoot root = GetWindowRoot(windowEnum, "");
-        if (root != null && root.m_open)
+        for (int i = m_openedWindowList.Count - 1; i >= 0; i--)
         {
-            m_openedWindowList.Remove(root);
-            m_openedWindowList.Add(root);
+            WindowRoot root = m_openedWindowList[i];
+            if (root == null || !root.m_open)
+            {
+                continue;
+            }
+            if (ignore != null && System.Array.IndexOf(ignore, root.m_currentWindowEnum) >= 0)
+            {
+                continue;
+            }
+            return root;
         }
-        return GetCurWindowRoot();
+        return null;
     }
 
     /// <summary>
@@ -580,7 +601,12 @@ public class TortaDorWindowMgr : MonoBehaviour
         {
             SetWindowStatus(TortaDorWindowEnum.plot_ui_window, RessType.RT_FightWindow, true, 0, "", null);
         }
-        GetCurWindowRoot(TortaDorWindowEnum.plot_ui_window);
+        WindowRoot plot = GetWindowRoot(TortaDorWindowEnum.plot_ui_window);
+        if (plot != null && plot.m_open)
+        {
+            m_openedWindowList.Remove(plot);
+            m_openedWindowList.Add(plot);
+        }
     }
 
     /// <summary>

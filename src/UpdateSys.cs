@@ -72,7 +72,7 @@ public class UpdateSys : TortaDorMonoBehaviour
         
         InitUpdateJson();
         
-        TortaDorWindowMgr.Instance.SetWindowStatus(tortador.TortaDorWindowEnum.update_ui_window, RessType.RT_LoadingUI, true, 0);
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.update_ui_window, RessType.RT_LoadingUI, true, 0);
 
         if (Version.Instance.GetCurrentSdkPlatform() == ENUM_SDK_PLATFORM.ESP_idn_RalviLor &&
             Application.platform == RuntimePlatform.Android)
@@ -86,7 +86,7 @@ public class UpdateSys : TortaDorMonoBehaviour
 
     void InitUpdate(Action<bool> OnEndUpdate)
     {
-        TortaDorWindowMgr.Instance.InitWindowDic(tortador.TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, RessStorgeType.RST_Always);
+        TortaDorWindowMgr.Instance.InitWindowDic(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, RessStorgeType.RST_Always);
 
         m_isUpdating = true;
         m_onEndUpdate = OnEndUpdate;
@@ -116,7 +116,7 @@ public class UpdateSys : TortaDorMonoBehaviour
         {
             RalviLorSDKSys.ralvilorOpenURL(RalviLorSDKSys.URLType.ES_URL_Facebook_Fans);
         };
-        TortaDorWindowMgr.Instance.SetWindowStatus(tortador.TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, TortaDorWindowEnum.error_need_update);
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, (int)HandleErrorWindow.EnumState.error_need_update);
     }
     
     private void InitUpdateJson()
@@ -156,13 +156,13 @@ public class UpdateSys : TortaDorMonoBehaviour
                 m_needUnpack = true;
                 CABLoadSys.Instance.UnpackResources();
                 ShowUI();
-                m_unpackWin = TortaDorWindowMgr.Instance.GetWindowRoot(tortador.TortaDorWindowEnum.update_ui_window) as HandleUpdateWindow;
+                m_unpackWin = TortaDorWindowMgr.Instance.GetWindowRoot(TortaDorWindowEnum.update_ui_window) as HandleUpdateWindow;
 
                 StartCoroutine(UnpackWinCoroutine());
                 return;
             }
         }
-        m_unpackWin = TortaDorWindowMgr.Instance.GetWindowRoot(tortador.TortaDorWindowEnum.update_ui_window) as HandleUpdateWindow;
+        m_unpackWin = TortaDorWindowMgr.Instance.GetWindowRoot(TortaDorWindowEnum.update_ui_window) as HandleUpdateWindow;
         m_needUnpack = false;
         m_unpackDone = true;
     }
@@ -214,7 +214,7 @@ public class UpdateSys : TortaDorMonoBehaviour
         yield return new WaitForSeconds(Time.deltaTime);
 
         HandleErrorWindow.m_contentStr = GetUpdateTxt(7);
-        TortaDorWindowMgr.Instance.SetWindowStatus(tortador.TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, TortaDorWindowEnum.error_wait);
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, (int)HandleErrorWindow.EnumState.error_wait);
         while (m_needUnpack && Mathf.Abs(CABLoadSys.Instance.m_unpackRate - 1.0f) >= 0.1f)
         {
             yield return new WaitForSeconds(Time.deltaTime);
@@ -254,7 +254,7 @@ public class UpdateSys : TortaDorMonoBehaviour
                 m_downloadRetryTimes = 0;
                 StartCoroutine(GetVersionInfoFile());
             };
-            TortaDorWindowMgr.Instance.SetWindowStatus(tortador.TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, TortaDorWindowEnum.error_null);
+            TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, (int)HandleErrorWindow.EnumState.error_null);
         }
         else
         {
@@ -505,7 +505,7 @@ public class UpdateSys : TortaDorMonoBehaviour
             HandleErrorWindow.m_noCallBack = (p1, p2) => {
                 CheckIsNeedUpdateRes();
             };
-            TortaDorWindowMgr.Instance.SetWindowStatus(tortador.TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, TortaDorWindowEnum.error_need_update_choose);
+            TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, (int)HandleErrorWindow.EnumState.error_need_update_choose);
         }
         else
         {
@@ -520,7 +520,7 @@ public class UpdateSys : TortaDorMonoBehaviour
             HandleErrorWindow.m_okCallBack = (p1, p2) => {
                 OpenGameUpdateURL(url);
             };
-            TortaDorWindowMgr.Instance.SetWindowStatus(tortador.TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, TortaDorWindowEnum.error_need_update);
+            TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, (int)HandleErrorWindow.EnumState.error_need_update);
         }
     }
 
@@ -553,7 +553,7 @@ public class UpdateSys : TortaDorMonoBehaviour
             HandleErrorWindow.m_noCallBack = (p1, p2) => {
                 EndResUpdate();
             };
-            TortaDorWindowMgr.Instance.SetWindowStatus(tortador.TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, TortaDorWindowEnum.error_res_update_choose);
+            TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, (int)HandleErrorWindow.EnumState.error_res_update_choose);
         }
         else
         {
@@ -561,7 +561,7 @@ public class UpdateSys : TortaDorMonoBehaviour
             HandleErrorWindow.m_okCallBack = (p1, p2) => {
                 BeginResUpdate();
             };
-            TortaDorWindowMgr.Instance.SetWindowStatus(tortador.TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, TortaDorWindowEnum.error_res_update);
+            TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, (int)HandleErrorWindow.EnumState.error_res_update);
         }
     }
 
@@ -575,7 +575,7 @@ public class UpdateSys : TortaDorMonoBehaviour
     void EndResUpdate()
     {
         HandleErrorWindow.m_contentStr = GetUpdateTxt(8);
-        TortaDorWindowMgr.Instance.SetWindowStatus(tortador.TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, TortaDorWindowEnum.error_wait);
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, (int)HandleErrorWindow.EnumState.error_wait);
 
         Version.Instance.SetVersion(VersionType.Resource, m_resVersion);
         //写上更新后的大版本号
@@ -637,7 +637,7 @@ public class UpdateSys : TortaDorMonoBehaviour
             HandleErrorWindow.m_okCallBack = (p1, p2) => {
                 EndResUpdate();
             };
-            TortaDorWindowMgr.Instance.SetWindowStatus(tortador.TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, TortaDorWindowEnum.error_res_update);
+            TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, (int)HandleErrorWindow.EnumState.error_res_update);
         }
         else if ((updateResult & (int)UpdateResultCode.Restart) != 0)
         {
@@ -755,7 +755,7 @@ public class UpdateSys : TortaDorMonoBehaviour
 
     IEnumerator LZ4UnCompressFile()
     {
-        HandleUpdateWindow window = TortaDorWindowMgr.Instance.GetWindowRoot(tortador.TortaDorWindowEnum.update_ui_window) as HandleUpdateWindow;
+        HandleUpdateWindow window = TortaDorWindowMgr.Instance.GetWindowRoot(TortaDorWindowEnum.update_ui_window) as HandleUpdateWindow;
         window.SetTitle(GetUpdateTxt(1), true);
         string targetPath = GetPathForPlatform(Application.platform, AssetPathType.TargetAssetsBundlPath);
         while (m_unCompressThread.m_unzipFile.m_unzipState == CUnzipFile.UnzipState.Unzipping)
@@ -815,7 +815,7 @@ public class UpdateSys : TortaDorMonoBehaviour
         {
             case RuntimePlatform.Android:
                 {
-                    if (pathType == AssetPathType.SreamAssetsBundlePath)
+                    if (pathType == AssetPathType.InitiallyAssetsBundlePath)
                     {
                         platformPath = "jar:file://" + Application.dataPath + "!/assets/AssetsBundle/";
                     }
@@ -828,7 +828,7 @@ public class UpdateSys : TortaDorMonoBehaviour
 
             case RuntimePlatform.IPhonePlayer:
                 {
-                    if (pathType == AssetPathType.SreamAssetsBundlePath)
+                    if (pathType == AssetPathType.InitiallyAssetsBundlePath)
                     {
                         platformPath = Application.streamingAssetsPath + "/AssetsBundle/";
                     }
@@ -841,7 +841,7 @@ public class UpdateSys : TortaDorMonoBehaviour
 
             case RuntimePlatform.WindowsEditor:
                 {
-                    if (pathType == AssetPathType.SreamAssetsBundlePath)
+                    if (pathType == AssetPathType.InitiallyAssetsBundlePath)
                     {
                         platformPath = Application.persistentDataPath + "/AssetsBundle/";
                     }

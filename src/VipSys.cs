@@ -3,6 +3,11 @@ using System.Collections.Generic;
 using zenrelin;
 
 public class VipSys : ISystem {
+    public enum VipLevel
+    {
+        VL_0 = 0,
+    }
+
     public static VipSys Instance;
     private int m_vipExp;
     private int m_vipLv;

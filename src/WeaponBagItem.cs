@@ -3,6 +3,23 @@ using zenrelin;
 
 public class WeaponBagItem
     {
+        // m_type values: the item table's type where the item has one, else the tooltip kind.
+        public const int ITEM = 1;
+        public const int DEBRIS = 5;
+        public const int FUWEN = 9;
+        public const int SPECIAL = 10;
+        public const int BAG_SELECT_PRICE_GIFT = 11;
+        public const int TASK_ITEM = 14;
+        public const int PET_CALL = 15;
+        public const int TREASURE_MAP = 18;
+        public const int BAG_GIFT = 21;
+        public const int FUWEN_DEBRIS = 22;
+        public const int VIP_CARD = 25;
+        public const int EQUIP = 80;
+        public const int MOUNT_EQUIP = 81;
+        public const int AVATAR = 100;
+        public const int WING = 101;
+
         public int m_quality;
 
         public int m_num;//数量或强化等级

@@ -45,9 +45,9 @@ public class WindowRoot : TortaDorMonoBehaviour
     public static string grayTitleStr = "[8b8b8b]";
 
     /// <summary>
-    /// Number of open windows that cover the whole screen.
+    /// The open windows that cover the whole screen.
     /// </summary>
-    public static int m_fullWindowNum = 0;
+    public static List<WindowRoot> m_fullWindowNum = new List<WindowRoot>();
 
     /// <summary>
     /// While a guide step waits for a click, only this button of this window may be clicked.
@@ -132,7 +132,7 @@ public class WindowRoot : TortaDorMonoBehaviour
             if (m_isFullWindow && !m_countedFull)
             {
                 m_countedFull = true;
-                m_fullWindowNum++;
+                m_fullWindowNum.Add(this);
             }
             TortaDorWindowMgr.Instance.OnWindowOpen(this, state);
             if (has_scale)
@@ -150,7 +150,7 @@ public class WindowRoot : TortaDorMonoBehaviour
             if (m_countedFull)
             {
                 m_countedFull = false;
-                m_fullWindowNum--;
+                m_fullWindowNum.Remove(this);
             }
             ClearEventHandler();
             gameObject.SetActive(false);
@@ -463,6 +463,26 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// <summary>
     /// The descendant of this window named name (searched depth first, inactive ones included).
     /// </summary>
+    /// <summary>
+    /// With forceInit the window is searched again instead of taking the remembered child.
+    /// </summary>
+    public Transform GetTrans(string name, bool forceInit)
+    {
+        if (forceInit)
+        {
+            m_transCache.Remove(name);
+        }
+        return GetTrans(name);
+    }
+
+    /// <summary>
+    /// The descendant named name of parent.
+    /// </summary>
+    public Transform GetTrans(string name, Transform parent)
+    {
+        return GetTrans(parent, name);
+    }
+
     public Transform GetTrans(string name)
     {
         Transform cached;
@@ -882,6 +902,11 @@ public class WindowRoot : TortaDorMonoBehaviour
     public static void ShowTips(int textID)
     {
         ShowTips(TextData.GetText(textID));
+    }
+
+    public static void ShowTips(EnumText text)
+    {
+        ShowTips(TextData.GetText(text));
     }
 
     /// <summary>
@@ -1531,6 +1556,1579 @@ public class WindowRoot : TortaDorMonoBehaviour
     public void AddTimerFrameIndex(int frameSeq)
     {
         m_timerFrameIndexList.Add(frameSeq);
+    }
+
+    #endregion
+
+    #region tasks and jumps
+
+    /// <summary>
+    /// The player clicked a task to do it: a finished one is handed in (at its NPC when it has
+    /// one), an unfinished one leads to where it is done.
+    /// </summary>
+    public void OnManualTaskClick(TaskStatus task)
+    {
+        if (task == null || task.m_task == null)
+        {
+            return;
+        }
+        if (task.m_state == TaskStateType.TST_Finished)
+        {
+            if (task.m_task.commitNpc > 0)
+            {
+                TaskSys.Instance.GoToNPC(task.m_task);
+            }
+            else
+            {
+                SendCommitTaskAndShowResultWindow(task.m_task.ID, true);
+            }
+            return;
+        }
+        if (task.m_task.npcID > 0)
+        {
+            TaskSys.Instance.GoToNPC(task.m_task);
+            return;
+        }
+        GoAhead(task.m_task.completeType, task.m_task.param_1, task.m_task.param_2, false, task.m_task.ID);
+    }
+
+    /// <summary>
+    /// Hands a task in; once the server agrees the reward is recorded and, with showResult, the
+    /// reward window opens on the task's rewards. cb runs after.
+    /// </summary>
+    public void SendCommitTaskAndShowResultWindow(int taskId, bool showResult, Action cb = null)
+    {
+        CSPackageBody body = new CSPackageBody();
+        body.taskCommit = new CSTaskCommitReq();
+        body.taskCommit.id = taskId;
+        NetRequest(CS_CMD.CS_LOGIC_CMD_TASK_COMMIT, body, (SCPackage msg) =>
+        {
+            TaskSys.Instance.ReceiveAward(taskId, false);
+            zenrelin.Task task = ResourceSys.Instance.GetEntry<zenrelin.ResTaskList>(taskId) as zenrelin.Task;
+            if (showResult && task != null)
+            {
+                List<RewardItem> rewards = new List<RewardItem>();
+                for (int i = 0; i < task.reward.Count; i++)
+                {
+                    rewards.Add(new RewardItem(task.reward[i].id, task.reward[i].num, 0));
+                }
+                UITempDataPool.InsetData(EnumUITempData.ETD_RewardData, new RewardData(task.taskName, rewards));
+                TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.wancheng_ui_window, true, taskId, "");
+            }
+            if (cb != null)
+            {
+                cb();
+            }
+        });
+    }
+
+    /// <summary>
+    /// Goes where a jump entry points: recharge, the guild windows, or (with a task) the task's
+    /// building; closeOthers first goes back to the main city view.
+    /// </summary>
+    public static void GoAhead(int type, int param1, int param2, bool closeOthers = false, int taskId = 0)
+    {
+        if (closeOthers)
+        {
+            TortaDorWindowMgr.Instance.ReturnToMainCity();
+        }
+        switch (type)
+        {
+            case (int)EGoAheadType.EGA_OpenRecharge:
+                DiamondChargeWindow.OpenDiamondChargeWindow();
+                return;
+            case (int)EGoAheadType.EGA_OpenGuildCultivateUI:
+            case (int)EGoAheadType.EGA_OpenGuildUpRaceWindow:
+            case (int)EGoAheadType.EGA_OpenGuildTransferWindow:
+            case (int)EGoAheadType.EGA_OpenGuildLevelUI:
+                GuildSys.Instance.ShowGuildUI(true);
+                return;
+        }
+        zenrelin.Task task = taskId > 0 ? ResourceSys.Instance.GetEntry<zenrelin.ResTaskList>(taskId) as zenrelin.Task : null;
+        if (task != null)
+        {
+            TaskSys.Instance.GoToSys(task);
+        }
+    }
+
+    /// <summary>
+    /// The jump of a currency guide entry (a table row's skip id).
+    /// </summary>
+    public static void GoAhead(int skipID)
+    {
+        zenrelin.Currencyguide guide = ResourceSys.Instance.GetEntry<zenrelin.ResCurrencyguideList>(skipID) as zenrelin.Currencyguide;
+        if (guide != null)
+        {
+            GoAhead(guide.completeType, guide.param_1, guide.param_2);
+        }
+    }
+
+    /// <summary>
+    /// Opens the reward window on rewards.
+    /// </summary>
+    public static void ShowRewardsWindow(List<RewardItem> rewards)
+    {
+        UITempDataPool.InsetData(EnumUITempData.ETD_RewardData, new RewardData("", rewards));
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.wancheng_ui_window, true, 0, "");
+    }
+
+    public static void ShowActRewardWindow(int itemID, int num)
+    {
+        List<RewardItem> rewards = new List<RewardItem>();
+        rewards.Add(new RewardItem(itemID, num, 0));
+        ShowRewardsWindow(rewards);
+    }
+
+    #endregion
+
+    #region texts
+
+    private static readonly Dictionary<EquipWeaponType, string> ms_weaponTypeName = new Dictionary<EquipWeaponType, string>
+    {
+        { EquipWeaponType.EWT_Katana, "刀" },
+        { EquipWeaponType.EWT_Fan, "扇" },
+        { EquipWeaponType.EWT_Double, "双刃" },
+        { EquipWeaponType.EWT_Bow, "弓" },
+        { EquipWeaponType.EWT_Gloves, "拳套" },
+        { EquipWeaponType.EWT_Gun, "火枪" },
+    };
+
+    /// <summary>
+    /// The kind of an equipment: the weapon type for the weapons, else its slot.
+    /// </summary>
+    public static string GetEquipTypeText(EquipPos pos, EquipWeaponType weaponType)
+    {
+        string name;
+        if ((pos == EquipPos.MainWeapon || pos == EquipPos.SecondaryWeapon) && ms_weaponTypeName.TryGetValue(weaponType, out name))
+        {
+            return name;
+        }
+        return pos.ToString();
+    }
+
+    public static string GetItemTypeText(ITEM_TYPE type)
+    {
+        switch (type)
+        {
+            case ITEM_TYPE.TYPE_MATERIAL:
+            case ITEM_TYPE.TYPE_StrongMaterial:
+            case ITEM_TYPE.TYPE_WeaponMaterial:
+            case ITEM_TYPE.TYPE_FuWenStrongMaterial:
+                return "材料";
+            case ITEM_TYPE.TYPE_Exp:
+                return "经验";
+            case ITEM_TYPE.TYPE_FixBag:
+            case ITEM_TYPE.TYPE_RandomBag:
+            case ITEM_TYPE.TYPE_Bag:
+                return "礼包";
+            case ITEM_TYPE.TYPE_WeaponDebris:
+                return "碎片";
+            case ITEM_TYPE.TYPE_Pet:
+                return "宠物";
+            case ITEM_TYPE.IT_GEM:
+                return "宝石";
+            case ITEM_TYPE.TYPE_Equip:
+                return "装备";
+        }
+        return "道具";
+    }
+
+    /// <summary>
+    /// NGUI colour tag of a flower gift (1, 2, 3 growing in value).
+    /// </summary>
+    public static string GetColorStrByFlowerIndex(int flowerId)
+    {
+        switch (flowerId)
+        {
+            case 1: return "[4be432]";
+            case 2: return "[3fa7ff]";
+            case 3: return "[d14cff]";
+        }
+        return "[ffffff]";
+    }
+
+    #endregion
+
+    #region scene name labels
+
+    /// <summary>
+    /// True while the names over the scene characters are hidden.
+    /// </summary>
+    public bool hideNames = false;
+
+    /// <summary>
+    /// Scale of the name labels, and the height of the player's own one.
+    /// </summary>
+    public float scaleConst = 1f;
+    public float selfNameHeight = 84f;
+    public Transform playerTransform;
+    public float maleHeight = 1f;
+
+    /// <summary>
+    /// A name label made from the prefab ressName, under the window's name root.
+    /// </summary>
+    public GameObject GetLabelGameObject(RessType ressType, string ressName)
+    {
+        GameObject gb = ResourceMgr.GetInstantiateAsset(ressType, ressName, RessStorgeType.RST_Never, false, this) as GameObject;
+        if (gb == null)
+        {
+            return null;
+        }
+        Transform root = GetNameRootTrans();
+        gb.transform.parent = root != null ? root : transform;
+        gb.transform.localPosition = Vector3.zero;
+        gb.transform.localScale = Vector3.one;
+        WindowRoot.SetLayer(gb, (root != null ? root : transform).gameObject.layer);
+        return gb;
+    }
+
+    /// <summary>
+    /// Turns a 3D name label to face the main camera.
+    /// </summary>
+    public void SetNameLabelDir(GameObject label)
+    {
+        Camera main = Camera.main;
+        if (label != null && main != null)
+        {
+            label.transform.rotation = main.transform.rotation;
+        }
+    }
+
+    /// <summary>
+    /// Puts a name label over target's head (static objects once, others each update).
+    /// </summary>
+    public void SetNameLabelPos(Transform name, Transform target, bool isStatic = false, CharacterController cc = null, bool ignoreScale = false, int headOffsetY = 0)
+    {
+        if (name == null || target == null)
+        {
+            return;
+        }
+        if (cc == null)
+        {
+            cc = target.GetComponent<CharacterController>();
+        }
+        SetCharacterNameLabel(target, name, cc, hideNames, ignoreScale, headOffsetY);
+    }
+
+    /// <summary>
+    /// A player's name as shown over them: own country in white, others in red.
+    /// </summary>
+    public string GetPlayerNameText(string name, int country, long rid, int level)
+    {
+        if (rid == CAccMgr.Instance.RID || country == CAccMgr.Instance.CountryType || country <= 0)
+        {
+            return name;
+        }
+        return TortaDorString.LinkString("<color=#ff3a3a>", name, "</color>");
+    }
+
+    /// <summary>
+    /// Fills a name label: name, VIP, guild, title, job, country and HP bar (per, -1 none).
+    /// </summary>
+    public void SetNameTitle(Transform trans, string name, int country, int vip, string guildName, int titleID, int job,
+        float per, bool needUpdatePos, long rid, int type = 0, string nameNoColor = null, bool isSelf = false)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        Transform nameTrans = GetTrans(trans, "name");
+        SetTextOf(nameTrans != null ? nameTrans : trans, name);
+        Transform guildTrans = GetTrans(trans, "guild");
+        SetActive(guildTrans, !string.IsNullOrEmpty(guildName));
+        SetTextOf(guildTrans, guildName);
+        SetVipTrans(GetTrans(trans, "vip"), vip, false);
+        Transform titleTrans = GetTrans(trans, "title");
+        SetActive(titleTrans, titleID > 0);
+        if (titleID > 0)
+        {
+            SetSpriteFromSelfAtlas(titleTrans, TortaDorString.LinkString("title_", titleID));
+        }
+        Transform countryTrans = GetTrans(trans, "country");
+        SetActive(countryTrans, country > 0);
+        if (country > 0)
+        {
+            SetSpriteFromSelfAtlas(countryTrans, GetCountryIcon(country));
+        }
+        Transform hpTrans = GetTrans(trans, "hp");
+        SetActive(hpTrans, per >= 0f);
+        if (per >= 0f)
+        {
+            SetFillSprite(hpTrans, per);
+        }
+        if (isSelf)
+        {
+            Vector3 pos = trans.localPosition;
+            trans.localPosition = new Vector3(pos.x, selfNameHeight, pos.z);
+        }
+    }
+
+    private void SetTextOf(Transform trans, string text)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        TextMesh mesh = trans.GetComponent<TextMesh>();
+        if (mesh != null)
+        {
+            mesh.text = text ?? "";
+            return;
+        }
+        SetLabel(trans, text ?? "");
+    }
+
+    /// <summary>
+    /// The button that hides or shows the other players: its "show" or "hide" look.
+    /// </summary>
+    public void InitInvisibleBtn(Transform btn, bool showOther)
+    {
+        if (btn == null)
+        {
+            return;
+        }
+        SetActive(GetTrans(btn, "show"), showOther);
+        SetActive(GetTrans(btn, "hide"), !showOther);
+    }
+
+    #endregion
+
+    #region player tabs
+
+    /// <summary>
+    /// Goes from one tab of the player's windows to another (equipment, fashion, wing, ornament,
+    /// title): this window closes and the tab's window opens.
+    /// </summary>
+    public void SwitchPlayerItemWindow(PlayerWindowSwitchType type)
+    {
+        TortaDorWindowEnum target = TortaDorWindowEnum.weapon_main_ui_window;
+        switch (type)
+        {
+            case PlayerWindowSwitchType.Avatar: target = TortaDorWindowEnum.clothes_main_ui_window; break;
+            case PlayerWindowSwitchType.Wing: target = TortaDorWindowEnum.swings_main_ui_window; break;
+            case PlayerWindowSwitchType.Ornament: target = TortaDorWindowEnum.ornament_main_ui_window; break;
+            case PlayerWindowSwitchType.Title: target = TortaDorWindowEnum.title_enter_ui_window; break;
+        }
+        if (target == m_currentWindowEnum)
+        {
+            return;
+        }
+        InitWindow(false, 0);
+        TortaDorWindowMgr.Instance.SetWindowStatus(target, true, 0, "");
+    }
+
+    /// <summary>
+    /// The red points of the player window tabs (step1 equipment, step2 fashion, step5 title).
+    /// </summary>
+    public void SetPlayerWindowTabRedPoint()
+    {
+        SetActive(GetTrans(GetTrans("step1"), "redPoint"), EquipSys.Instance != null && EquipSys.Instance.CheckRoleRedPoint());
+        SetActive(GetTrans(GetTrans("step2"), "redPoint"), CClothesSys.Instance != null && CClothesSys.Instance.CheckClothesTabRedPoint());
+        SetActive(GetTrans(GetTrans("step3"), "redPoint"), CClothesSys.Instance != null && CClothesSys.Instance.CheckWingCanAdvOrLvUp());
+        SetActive(GetTrans(GetTrans("step5"), "redPoint"), CPlayerTitleSys.Instance != null && CPlayerTitleSys.Instance.CheckAllTitleRedPoint());
+    }
+
+    /// <summary>
+    /// The player's guild name for the player windows ("" without a guild).
+    /// </summary>
+    public string GetFormatGuildNameStr()
+    {
+        SCGuildInfoRsp guild = GuildSys.Instance != null ? GuildSys.Instance.getGuildInfo() : null;
+        if (guild == null || string.IsNullOrEmpty(guild.name))
+        {
+            return "";
+        }
+        return TortaDorString.LinkString("[48b4f2]<", guild.name, ">[-]");
+    }
+
+    #endregion
+
+    #region cards, effects and models
+
+    /// <summary>
+    /// Window state of a collection closed by the system (not by the player).
+    /// </summary>
+    public const int SYS_AUTO_CLOSE_STATE = -2;
+
+    /// <summary>
+    /// Opening state of the equipment tips that show the suit bonus.
+    /// </summary>
+    public const int PACKAGE_SHOW_SUIT_BUFF = 5;
+
+    /// <summary>
+    /// Name of the stand under UI models.
+    /// </summary>
+    public string liangHuaTaiStr = "lianhuatai";
+
+    /// <summary>
+    /// Sprite name of the quality frames (followed by the quality).
+    /// </summary>
+    public string m_qualityFrame = "square_quality_";
+
+    /// <summary>
+    /// Render layer taken for this window's models (-1 none).
+    /// </summary>
+    public int m_layer = -1;
+
+    public int GetLayer()
+    {
+        return m_layer;
+    }
+
+    /// <summary>
+    /// A card cell from a card's data (or a locked cell without one).
+    /// </summary>
+    public void InitCard(Transform trans, tortador.CardInfo_one cardInfo)
+    {
+        if (cardInfo == null)
+        {
+            SetActive(GetTrans(trans, "icon"), false);
+            SetActive(GetTrans(trans, "quality"), false);
+            SetActive(GetTrans(trans, "lock"), true);
+            SetActive(GetTrans(trans, "qulityPlus"), false);
+            return;
+        }
+        SetActive(GetTrans(trans, "lock"), false);
+        SetActive(GetTrans(trans, "icon"), true);
+        SetActive(GetTrans(trans, "quality"), true);
+        zenrelin.CardState cardState = ResourceSys.Instance.GetEntry<zenrelin.ResCardStateList>(cardInfo.id) as zenrelin.CardState;
+        if (cardState != null)
+        {
+            SetSprite(GetTrans(trans, "icon"), cardState.icon);
+        }
+        SetCardQulity(GetTrans(trans, "quality"), cardInfo.adv_level);
+        Vector2 adv = GetQualityByAdvLevel(cardInfo.adv_level);
+        SetActive(GetTrans(trans, "qulityPlus"), adv.y != 0f);
+        if (adv.y != 0f)
+        {
+            SetSprite(GetTrans(trans, "qulityPlus"), TortaDorString.LinkString("frame_common_plus", (int)adv.y));
+        }
+        InitToolShowCard(GetTrans(trans, "icon_frame"), new CCardSys.CCard(cardInfo), false, null, null, false);
+    }
+
+    /// <summary>
+    /// A hero cell of a card at widget depth depth (an empty cell without a card).
+    /// </summary>
+    public void InitCard(Transform trans, CCardSys.CCard card, int depth)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        SetActive(GetTrans(trans, "icon"), card != null);
+        SetActive(GetTrans(trans, "quality"), card != null);
+        if (card != null)
+        {
+            LoadIcon(GetTrans(trans, "icon"), card.m_icon);
+            SetCardQulity(GetTrans(trans, "quality"), card.m_advLevel);
+            SetActive(GetTrans(trans, "stars"), true);
+            SetLabel(GetTrans(trans, "stars"), GetCardStar(card.m_starLevel));
+        }
+        SetGameObjectDepth(trans.gameObject, depth);
+    }
+
+    /// <summary>
+    /// The hero cell of team slot slot for the card cardId (0 empty).
+    /// </summary>
+    public void InitCard(Transform trans, int cardId, int slot, int depth)
+    {
+        CCardSys.CCard card = cardId > 0 ? CCardSys.Instance.GetEnableCardByID(cardId) : null;
+        InitCard(trans, card, depth);
+        SetActive(GetTrans(trans, "empty"), card == null);
+    }
+
+    /// <summary>
+    /// A card cell whose click opens the card's tips.
+    /// </summary>
+    public void InitToolShowCard(Transform trans, CCardSys.CCard card, bool isNull = false,
+        TortaDorScollView scrollView = null, TortaDorLimitScrollView limitScrollView = null, bool isShop = false)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        if (isNull || card == null)
+        {
+            UIEventListener.Get(trans.gameObject).onClick = null;
+            return;
+        }
+        CToolTipsItem tips = new CToolTipsItem(isShop ? TipsEnum.TE_ShopCard : TipsEnum.TE_Card, card, card.m_name,
+            (int)GetQualityByAdvLevel(card.m_advLevel).x, card.m_icon, trans, scrollView, limitScrollView);
+        UIEventListener.Get(trans.gameObject).onClick = (gb) => ShowToolTips(tips);
+    }
+
+    /// <summary>
+    /// A card (or, with isPet, pet) cell of a card table row whose click opens its tips.
+    /// </summary>
+    public void InitToolShowCardItem(Transform trans, zenrelin.CardState cardState, bool isNull = false,
+        TortaDorScollView scrollView = null, TortaDorLimitScrollView limitScrollView = null, bool isPet = false)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        if (isNull || cardState == null)
+        {
+            UIEventListener.Get(trans.gameObject).onClick = null;
+            return;
+        }
+        CToolTipsItem tips = new CToolTipsItem(isPet ? TipsEnum.TE_Pet : TipsEnum.TE_ShopCard, cardState, cardState.name,
+            cardState.quality, cardState.icon, trans, scrollView, limitScrollView);
+        UIEventListener.Get(trans.gameObject).onClick = (gb) => ShowToolTips(tips);
+    }
+
+    /// <summary>
+    /// The card's kind (its job) as the sprite of trans.
+    /// </summary>
+    public void SetCardType(Transform trans, CCardSys.CCard card)
+    {
+        if (card != null)
+        {
+            SetSpriteFromSelfAtlas(trans, TortaDorString.LinkString("ico_card_type_", card.m_cardType));
+        }
+    }
+
+    /// <summary>
+    /// Puts the quality effect of an item cell (effect "fx_quality_type_quality") over trans,
+    /// scaled, at render depth; quality 0 removes it.
+    /// </summary>
+    public void AddFXForEquip(Transform trans, int type, int quality, float scale, int depth = 4)
+    {
+        SetCellFx(trans, quality > 0 ? TortaDorString.LinkString("fx_quality_", type, "_", quality) : null, scale, depth);
+    }
+
+    /// <summary>
+    /// The quality effect of equipment: from its quality, brighter with its promotion level.
+    /// </summary>
+    public void AddFXForEquipNew(Transform trans, int promotionLv, int quality, float scale, int depth)
+    {
+        SetCellFx(trans, quality >= 4 ? TortaDorString.LinkString("fx_equip_quality_", quality, promotionLv > 0 ? "_plus" : "") : null, scale, depth);
+    }
+
+    private void SetCellFx(Transform trans, string fxName, float scale, int depth)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        Transform old = trans.Find("cell_fx");
+        if (old != null)
+        {
+            Destroy(old.gameObject);
+        }
+        if (string.IsNullOrEmpty(fxName))
+        {
+            return;
+        }
+        GameObject fx = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, fxName, RessStorgeType.RST_Never, false, this) as GameObject;
+        if (fx == null)
+        {
+            return;
+        }
+        fx.name = "cell_fx";
+        fx.transform.parent = trans;
+        fx.transform.localPosition = new Vector3(0f, 0f, -depth * 0.01f);
+        fx.transform.localScale = Vector3.one * scale;
+        WindowRoot.SetLayer(fx, trans.gameObject.layer);
+    }
+
+    /// <summary>
+    /// The stand under a UI model (made once, reused): returns it.
+    /// </summary>
+    public GameObject ShowLianHuaTai(Transform model, GameObject stand, float scale)
+    {
+        if (model == null)
+        {
+            return stand;
+        }
+        if (stand == null)
+        {
+            stand = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, liangHuaTaiStr, RessStorgeType.RST_Never, false, this) as GameObject;
+            if (stand == null)
+            {
+                return null;
+            }
+            stand.name = liangHuaTaiStr;
+        }
+        stand.transform.parent = model;
+        stand.transform.localPosition = Vector3.zero;
+        stand.transform.localRotation = Quaternion.identity;
+        stand.transform.localScale = Vector3.one * scale;
+        WindowRoot.SetLayer(stand, model.gameObject.layer);
+        stand.SetActive(true);
+        return stand;
+    }
+
+    /// <summary>
+    /// Lets the player turn a card's model by dragging its stand.
+    /// </summary>
+    public CDragRotate AddCardDragRotation(Transform trans, int cardId)
+    {
+        if (trans == null)
+        {
+            return null;
+        }
+        CDragRotate rotate = TortaDorTools.GetOrAddComponent<CDragRotate>(trans.gameObject);
+        rotate.enabled = true;
+        rotate.m_target = trans.childCount > 0 ? trans.GetChild(0) : trans;
+        if (trans.GetComponent<Collider>() == null)
+        {
+            BoxCollider box = trans.gameObject.AddComponent<BoxCollider>();
+            box.size = new Vector3(300f, 400f, 0f);
+        }
+        return rotate;
+    }
+
+    /// <summary>
+    /// Sizes the particle effects under gb with size.
+    /// </summary>
+    public void AutoSizeParticle(GameObject gb, float size)
+    {
+        if (gb == null)
+        {
+            return;
+        }
+        ParticleSystem[] particles = gb.GetComponentsInChildren<ParticleSystem>(true);
+        for (int i = 0; i < particles.Length; i++)
+        {
+            particles[i].transform.localScale = Vector3.one * size;
+        }
+    }
+
+    /// <summary>
+    /// The appearing effect of a reward cell.
+    /// </summary>
+    public void showResultItemBornFx(Transform trans, float size)
+    {
+        SetCellFx(trans, "fx_item_born", size / 88f, 0);
+    }
+
+    /// <summary>
+    /// Hides the wing of the model (the window's "PlayerControl" one when none is given).
+    /// </summary>
+    public void HideWing(Transform playerControl = null)
+    {
+        Transform wing = GetTrans(playerControl != null ? playerControl : GetTrans("PlayerControl"), "wing");
+        SetActive(wing, false);
+    }
+
+    /// <summary>
+    /// The window's background camera drawn just below the window's camera, on its layer.
+    /// </summary>
+    public void SetBackGroundCameraWithWndLayer()
+    {
+        Transform bg = GetTrans("BackGroundCamera");
+        if (bg == null || m_cameraStruct == null)
+        {
+            return;
+        }
+        Camera camera = bg.GetComponent<Camera>();
+        if (camera != null)
+        {
+            TortaDorTools.SetCameraDepth(camera, m_cameraStruct.m_depth - 1);
+            camera.cullingMask = 1 << m_cameraStruct.m_layer;
+        }
+    }
+
+    /// <summary>
+    /// Fits a widget to the screen's aspect on each side (left, right, top, bottom).
+    /// </summary>
+    /// <summary>
+    /// Widens a widget (or box) for a screen wider than 1136 UI units: each side given as rigid
+    /// takes half the extra width, normal a quarter. Returns the new size, zero when nothing
+    /// changed.
+    /// </summary>
+    public Vector3 SelfAdaptScale(Transform trans, AdaptType left, AdaptType right, AdaptType top, AdaptType bottom)
+    {
+        if (trans == null)
+        {
+            return Vector3.zero;
+        }
+        float extraW = TortaDorWindowMgr.Instance.GetScreenWidth() - 1136f;
+        if (extraW <= 0f)
+        {
+            return Vector3.zero;
+        }
+        int grow = 0;
+        if (left == AdaptType.rigid) grow += (int)(extraW / 2f);
+        if (right == AdaptType.rigid) grow += (int)(extraW / 2f);
+        if (left == AdaptType.normal) grow += (int)(extraW / 4f);
+        if (right == AdaptType.normal) grow += (int)(extraW / 4f);
+        if (grow == 0)
+        {
+            return Vector3.zero;
+        }
+        UIWidget widget = trans.GetComponent<UIWidget>();
+        if (widget != null)
+        {
+            widget.width += grow;
+            return new Vector3(widget.width, widget.height, 0f);
+        }
+        BoxCollider box = trans.GetComponent<BoxCollider>();
+        if (box != null)
+        {
+            box.size = new Vector3(box.size.x + grow, box.size.y, box.size.z);
+            return box.size;
+        }
+        return Vector3.zero;
+    }
+
+    /// <summary>
+    /// "一", "二", ... for the day numbers of activity texts.
+    /// </summary>
+    public string timeNumberToChinese(int num)
+    {
+        return TortaDorTools.GetChineseNumeric(num);
+    }
+
+    /// <summary>
+    /// Waits a frame and then turns the window's camera off and on again (so it redraws in
+    /// order after models were added).
+    /// </summary>
+    public IEnumerator YieldResetCameraEnbaled()
+    {
+        yield return null;
+        if (m_cameraStruct != null && m_cameraStruct.m_camera != null)
+        {
+            m_cameraStruct.m_camera.enabled = false;
+            m_cameraStruct.m_camera.enabled = true;
+        }
+    }
+
+    /// <summary>
+    /// Name of a level difficulty.
+    /// </summary>
+    public string GetChapterHard(int difficult)
+    {
+        switch (difficult)
+        {
+            case 1: return "普通";
+            case 2: return "精英";
+            case 3: return "地狱";
+        }
+        return difficult.ToString();
+    }
+
+    /// <summary>
+    /// The attribute lines of an item ("" without attributes).
+    /// </summary>
+    public string GetItemPPLabel(zenrelin.ResItem item, PPFormatType format = PPFormatType.PPFT_breif)
+    {
+        if (item == null)
+        {
+            return "";
+        }
+        StringBuilder sb = new StringBuilder();
+        GetAttrStrBuild(ref sb, item.maxHP, item.attack, item.defense, item.magicDefense, item.hit, item.dodge, item.crit, false);
+        return sb.ToString();
+    }
+
+    public string GetItemPPLabel(zenrelin.ResItem item, int format)
+    {
+        return GetItemPPLabel(item, (PPFormatType)format);
+    }
+
+    /// <summary>
+    /// Appends the non-zero attributes, one per line ("name +value"); withZero keeps zeros too.
+    /// </summary>
+    public void GetAttrStrBuild(ref StringBuilder sb, float hp, float attack, float defense, float magicDefense,
+        float hit, float dodge, float crit, bool withZero)
+    {
+        if (sb == null)
+        {
+            sb = new StringBuilder();
+        }
+        AppendAttr(sb, "生命", hp, withZero);
+        AppendAttr(sb, "攻击", attack, withZero);
+        AppendAttr(sb, "物防", defense, withZero);
+        AppendAttr(sb, "法防", magicDefense, withZero);
+        AppendAttr(sb, "命中", hit, withZero);
+        AppendAttr(sb, "闪避", dodge, withZero);
+        AppendAttr(sb, "暴击", crit, withZero);
+    }
+
+    private static void AppendAttr(StringBuilder sb, string name, float value, bool withZero)
+    {
+        if (value == 0f && !withZero)
+        {
+            return;
+        }
+        if (sb.Length > 0)
+        {
+            sb.Append('\n');
+        }
+        sb.Append(name).Append(" +").Append((long)value);
+    }
+
+    /// <summary>
+    /// The top bar's wood entry: opens where to get wood.
+    /// </summary>
+    public void HandleAddWood(object p1 = null, object p2 = null)
+    {
+        OpenResGuideWindow(100030);
+    }
+
+    #endregion
+
+    #region more cells
+
+    /// <summary>
+    /// Opening state of the equipment tips that show only the attributes.
+    /// </summary>
+    public const int PACKAGE_SHOW_ATTR_ONLY = 4;
+
+    /// <summary>
+    /// The first reward of a battle prize in a cell (icon, quality, count, tips on click).
+    /// </summary>
+    public void SetRewardItem(Transform trans, zenrelin.ResBattlePrize prize, TortaDorScollView scrollView)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        bool has = prize != null && prize.prizeitem.Count > 0;
+        SetActive(trans, has);
+        if (!has)
+        {
+            return;
+        }
+        zenrelin.ResItem item = ResourceSys.Instance.GetEntry<zenrelin.ResItemsList>(prize.prizeitem[0].id) as zenrelin.ResItem;
+        InitToolShowItem(trans, item, item == null, scrollView, null);
+        SetLabel(GetTrans(trans, "num"), GetShowNumber(prize.prizeitem[0].num));
+    }
+
+    /// <summary>
+    /// An item id and count in a reward cell.
+    /// </summary>
+    public void SetRewardItem(Transform trans, int itemID, int num)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        zenrelin.ResItem item = ResourceSys.Instance.GetEntry<zenrelin.ResItemsList>(itemID) as zenrelin.ResItem;
+        SetActive(trans, item != null);
+        if (item == null)
+        {
+            return;
+        }
+        InitToolShowItem(trans, item, false, null, null);
+        SetLabel(GetTrans(trans, "num"), GetShowNumber(num));
+    }
+
+    /// <summary>
+    /// True when the item has a second (small) icon.
+    /// </summary>
+    public bool HasIcon1(int itemID)
+    {
+        zenrelin.ResItem item = ResourceSys.Instance.GetEntry<zenrelin.ResItemsList>(itemID) as zenrelin.ResItem;
+        return item != null && !string.IsNullOrEmpty(item.icon1);
+    }
+
+    /// <summary>
+    /// A widget's box (left, bottom, right, top) in the space of relativeTo (its parent when
+    /// null).
+    /// </summary>
+    public Vector4 GetWidgetBounds(UIWidget widget, Transform relativeTo)
+    {
+        if (widget == null)
+        {
+            return Vector4.zero;
+        }
+        Transform trans = widget.transform;
+        Vector3 pos = trans.localPosition;
+        if (relativeTo != null && trans.parent != null)
+        {
+            pos = relativeTo.InverseTransformPoint(trans.parent.TransformPoint(pos));
+        }
+        Vector2 pivot = widget.pivotOffset;
+        float left = pos.x - pivot.x * widget.width;
+        float bottom = pos.y - pivot.y * widget.height;
+        return new Vector4(left, bottom, left + widget.width, bottom + widget.height);
+    }
+
+    /// <summary>
+    /// Shows the texts rising one after another from root (its children "label0", "label1"...,
+    /// their tweens replayed); cb runs when the last one has gone.
+    /// </summary>
+    public void ShowAttLabelFly(Transform root, List<string> texts, Action cb = null)
+    {
+        if (root == null || texts == null)
+        {
+            if (cb != null) cb();
+            return;
+        }
+        SetActive(root, true);
+        for (int i = 0; i < root.childCount; i++)
+        {
+            Transform label = root.GetChild(i);
+            bool used = i < texts.Count;
+            SetActive(label, used);
+            if (used)
+            {
+                SetLabel(label, texts[i]);
+                PlayTweensInChildren(label, true);
+            }
+        }
+        if (cb != null)
+        {
+            TimerSys.Instance.AddTimerEventByLeftTime(() => cb(), 1f + 0.2f * texts.Count);
+        }
+    }
+
+    /// <summary>
+    /// Stretches a list row (its background widget) to width.
+    /// </summary>
+    public void SelfAdaptItem(Transform trans, float width)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        UIWidget widget = trans.GetComponent<UIWidget>();
+        if (widget != null)
+        {
+            widget.width = Mathf.RoundToInt(width);
+        }
+    }
+
+    /// <summary>
+    /// The texture loaded under path on a UITexture.
+    /// </summary>
+    public void SetTexture(Transform trans, string path)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        UITexture texture = trans.GetComponent<UITexture>();
+        if (texture != null)
+        {
+            texture.mainTexture = ResourceMgr.InitAsset(RessType.RT_UIItem, path) as Texture;
+        }
+    }
+
+    /// <summary>
+    /// A server row: its name, whether the player has a role there.
+    /// </summary>
+    public void InitSvrItem(Transform trans, lorlano.SCDirServer server)
+    {
+        if (trans == null || server == null)
+        {
+            return;
+        }
+        SetLabel(GetTrans(trans, "name"), server.name);
+        SetActive(GetTrans(trans, "ico_role"), server.hasRole);
+    }
+
+    /// <summary>
+    /// The text an input starts with.
+    /// </summary>
+    public void SetInputStartLabel(Transform trans, string text)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        UIInput input = trans.GetComponent<UIInput>();
+        if (input != null)
+        {
+            input.value = text ?? "";
+        }
+        else
+        {
+            SetLabel(trans, text ?? "");
+        }
+    }
+
+    /// <summary>
+    /// A click on the cell opens the equipment's tips (with its suit bonus and runes).
+    /// </summary>
+    public void InitToolClickEquip(Transform trans, EquipData equip, zenrelin.ResEquipSuitBuff suitBuff, CFuWenInfoItem fuwenItem)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        if (equip == null || equip.m_tableData == null)
+        {
+            UIEventListener.Get(trans.gameObject).onClick = null;
+            return;
+        }
+        CToolTipsItem tips = new CToolTipsItem(TipsEnum.TE_Equip, equip, equip.m_tableData.name, equip.m_tableData.quality,
+            equip.m_tableData.icon, trans, null, null, equip.m_promotionLv);
+        tips.m_fuwenItemInfo = fuwenItem;
+        if (suitBuff != null)
+        {
+            tips.m_epSuitBuffID = suitBuff.ID;
+        }
+        UIEventListener.Get(trans.gameObject).onClick = (gb) => ShowToolTips(tips);
+    }
+
+    /// <summary>
+    /// A click on the cell opens the mount equipment's tips.
+    /// </summary>
+    public void InitToolClickMountEquip(Transform trans, EquipData equip)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        if (equip == null || equip.m_tableData == null)
+        {
+            UIEventListener.Get(trans.gameObject).onClick = null;
+            return;
+        }
+        CToolTipsItem tips = new CToolTipsItem(TipsEnum.TE_Mount, equip, equip.m_tableData.name, equip.m_mountEquipQuality,
+            equip.m_tableData.icon, trans, null, null, equip.m_promotionLv);
+        UIEventListener.Get(trans.gameObject).onClick = (gb) => ShowToolTips(tips);
+    }
+
+    #endregion
+
+    #region tips texts
+
+    /// <summary>
+    /// An item's description.
+    /// </summary>
+    public string GetItemDesc(zenrelin.ResItem item)
+    {
+        return item != null && item.describe != null ? item.describe.Replace("\\n", "\n") : "";
+    }
+
+    /// <summary>
+    /// A gem's attributes, then its description.
+    /// </summary>
+    public string GetGemDesc(zenrelin.ResItem item)
+    {
+        if (item == null)
+        {
+            return "";
+        }
+        string attrs = GetItemPPLabel(item);
+        string desc = GetItemDesc(item);
+        return string.IsNullOrEmpty(attrs) ? desc : TortaDorString.LinkString(attrs, "\n", desc);
+    }
+
+    public string GetWeaponDesc(Weapon weapon)
+    {
+        if (weapon == null)
+        {
+            return "";
+        }
+        StringBuilder sb = new StringBuilder();
+        GetAttrStrBuild(ref sb, weapon.hp, weapon.attack, weapon.defense, weapon.magicDefense, weapon.hit, weapon.dodge, weapon.crit, false);
+        return sb.ToString();
+    }
+
+    /// <summary>
+    /// A wing's attributes (withZero keeps the zero ones).
+    /// </summary>
+    public string GetWingItemDesc(zenrelin.ResWingItem wing, bool withZero = false)
+    {
+        if (wing == null)
+        {
+            return "";
+        }
+        StringBuilder sb = new StringBuilder();
+        GetAttrStrBuild(ref sb, wing.hp, wing.attack, wing.defense, wing.magicDefense, wing.hit, wing.dodge, wing.crit, withZero);
+        return sb.ToString();
+    }
+
+    /// <summary>
+    /// The reward shown for a drop id in a cell.
+    /// </summary>
+    public void SetRewardItem(Transform trans, int itemID)
+    {
+        SetRewardItem(trans, itemID, 1);
+        SetActive(GetTrans(trans, "num"), false);
+    }
+
+    #endregion
+
+    #region fight window
+
+    private bool m_needUpdateHPPos = true;
+
+    /// <summary>
+    /// Asks the HP bars over the characters to be placed again on the next update.
+    /// </summary>
+    public void ResetNeedUpdateHPPos()
+    {
+        m_needUpdateHPPos = true;
+    }
+
+    /// <summary>
+    /// The wake-up effect of a card model for its wake-up level (none at 0), sized to the model.
+    /// </summary>
+    public void InitCardWakeUpEffect(Transform model, int wakeUpSort, float modelSize)
+    {
+        if (model == null)
+        {
+            return;
+        }
+        Transform old = model.Find("fx_wakeup");
+        if (old != null)
+        {
+            Destroy(old.gameObject);
+        }
+        if (wakeUpSort <= 0)
+        {
+            return;
+        }
+        GameObject fx = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, TortaDorString.LinkString("fx_wakeup_", wakeUpSort), RessStorgeType.RST_Never, false, this) as GameObject;
+        if (fx == null)
+        {
+            return;
+        }
+        fx.name = "fx_wakeup";
+        fx.transform.parent = model;
+        fx.transform.localPosition = Vector3.zero;
+        fx.transform.localScale = Vector3.one * modelSize;
+        WindowRoot.SetLayer(fx, model.gameObject.layer);
+    }
+
+    #endregion
+
+    #region UI models
+
+    /// <summary>
+    /// Shows the player's model modelName under the window's "PlayerControl" (made once; the
+    /// other models there are hidden) with the wing the player wears.
+    /// </summary>
+    public void ShowPeopleAndWing(string modelName)
+    {
+        Transform playerControl = GetTrans("PlayerControl");
+        Transform model = ShowModel(playerControl, modelName);
+        if (model == null)
+        {
+            return;
+        }
+        zenrelin.ResWingItem wing = CClothesSys.Instance != null ? CClothesSys.Instance.GetUseWingItem() : null;
+        if (wing != null && !m_hideSelfWing)
+        {
+            ShowWing(playerControl, wing, CClothesSys.Instance.GetUseWingScaleForSex(), true, -1, CAccMgr.Instance.Sex);
+        }
+        else
+        {
+            HideWing(playerControl);
+        }
+    }
+
+    /// <summary>
+    /// The model modelName under the window's "PlayerControl", without the wing.
+    /// </summary>
+    public void ShowPeopleInitPrefab(string modelName)
+    {
+        ShowModel(GetTrans("PlayerControl"), modelName);
+    }
+
+    private Transform ShowModel(Transform parent, string modelName)
+    {
+        if (parent == null || string.IsNullOrEmpty(modelName))
+        {
+            return null;
+        }
+        Transform model = parent.Find(modelName);
+        if (model == null)
+        {
+            GameObject gb = ResourceMgr.GetInstantiateAsset(RessType.RT_Hero, modelName, RessStorgeType.RST_Never, false, this) as GameObject;
+            if (gb == null)
+            {
+                return null;
+            }
+            gb.name = modelName;
+            model = gb.transform;
+            model.parent = parent;
+            model.localPosition = Vector3.zero;
+            model.localRotation = Quaternion.identity;
+            model.localScale = Vector3.one;
+        }
+        for (int i = 0; i < parent.childCount; i++)
+        {
+            Transform child = parent.GetChild(i);
+            if (child != model && child.name != "wing" && child.name != liangHuaTaiStr)
+            {
+                child.gameObject.SetActive(false);
+            }
+        }
+        model.gameObject.SetActive(true);
+        WindowRoot.SetLayer(model.gameObject, parent.gameObject.layer);
+        return model;
+    }
+
+    /// <summary>
+    /// Puts the wing model of wing on the model under playerControl, scaled (the player's own
+    /// wing when isSelf).
+    /// </summary>
+    public void ShowWing(Transform playerControl, zenrelin.ResWingItem wing, float scale, bool isSelf, int posLev = -1, int sex = -1)
+    {
+        if (playerControl == null || wing == null || string.IsNullOrEmpty(wing.wingmodel))
+        {
+            HideWing(playerControl);
+            return;
+        }
+        Transform wingTrans = GetTrans(playerControl, "wing");
+        if (wingTrans == null || wingTrans.childCount == 0 || wingTrans.GetChild(0).name != wing.wingmodel)
+        {
+            if (wingTrans != null)
+            {
+                Destroy(wingTrans.gameObject);
+            }
+            GameObject gb = ResourceMgr.GetInstantiateAsset(RessType.RT_Hero, wing.wingmodel, RessStorgeType.RST_Never, false, this) as GameObject;
+            if (gb == null)
+            {
+                return;
+            }
+            gb.name = wing.wingmodel;
+            GameObject holder = new GameObject("wing");
+            wingTrans = holder.transform;
+            wingTrans.parent = playerControl;
+            wingTrans.localPosition = Vector3.zero;
+            wingTrans.localRotation = Quaternion.identity;
+            gb.transform.parent = wingTrans;
+            gb.transform.localPosition = Vector3.zero;
+            gb.transform.localRotation = Quaternion.identity;
+            gb.transform.localScale = Vector3.one;
+        }
+        wingTrans.localScale = Vector3.one * scale;
+        WindowRoot.SetLayer(wingTrans.gameObject, playerControl.gameObject.layer);
+        wingTrans.gameObject.SetActive(true);
+    }
+
+    #endregion
+
+    #region weapons
+
+    public static string GetMountEquipTypeText(MountEquipPos pos)
+    {
+        return pos.ToString();
+    }
+
+    /// <summary>
+    /// Gives a bow (gong) weapon model the animator controller of its weapon for sex.
+    /// </summary>
+    public static void SetGongAnimatorController(string weaponName, int sex, Transform weapon)
+    {
+        if (weapon == null || string.IsNullOrEmpty(weaponName))
+        {
+            return;
+        }
+        Animator animator = weapon.GetComponentInChildren<Animator>();
+        if (animator == null)
+        {
+            return;
+        }
+        string controllerName = TortaDorString.LinkString(weaponName, "_", sex);
+        RuntimeAnimatorController controller = ResourceMgr.InitAsset(RessType.RT_WeanponController, controllerName, RessStorgeType.RST_Never) as RuntimeAnimatorController;
+        if (controller != null)
+        {
+            animator.runtimeAnimatorController = controller;
+        }
+    }
+
+    /// <summary>
+    /// Puts the weapon model modelName in the node nodeName of the model owner.
+    /// </summary>
+    public void InitWeapon(string modelName, Transform owner, string nodeName)
+    {
+        Transform node = GetTrans(owner, nodeName);
+        if (node == null || string.IsNullOrEmpty(modelName))
+        {
+            return;
+        }
+        for (int i = node.childCount - 1; i >= 0; i--)
+        {
+            Destroy(node.GetChild(i).gameObject);
+        }
+        GameObject weapon = ResourceMgr.GetInstantiateAsset(RessType.RT_Weanpon, modelName, RessStorgeType.RST_Never, false, this) as GameObject;
+        if (weapon == null)
+        {
+            return;
+        }
+        weapon.transform.parent = node;
+        weapon.transform.localPosition = Vector3.zero;
+        weapon.transform.localRotation = Quaternion.identity;
+        weapon.transform.localScale = Vector3.one;
+        WindowRoot.SetLayer(weapon, node.gameObject.layer);
+    }
+
+    #endregion
+
+    #region pets in the field
+
+    /// <summary>
+    /// The event system, for windows that keep it.
+    /// </summary>
+    protected EventSys m_eventSys;
+
+    /// <summary>
+    /// HP bars over the pets in the field, by pet.
+    /// </summary>
+    private Dictionary<PetData, Transform> m_petInfoDic = new Dictionary<PetData, Transform>();
+
+    /// <summary>
+    /// Shows (show) or hides a pet's HP bar, made the first time from "label_pet_hp".
+    /// </summary>
+    public void AddPetInfoInField(PetData pet, bool show)
+    {
+        if (pet == null)
+        {
+            return;
+        }
+        Transform bar;
+        if (!m_petInfoDic.TryGetValue(pet, out bar) || bar == null)
+        {
+            GameObject gb = GetLabelGameObject(RessType.RT_FightUIItem, "label_pet_hp");
+            if (gb == null)
+            {
+                return;
+            }
+            bar = gb.transform;
+            m_petInfoDic[pet] = bar;
+        }
+        SetActive(bar, show && pet.m_isShowHP);
+        UpdatePetInfo(pet, bar);
+    }
+
+    public void RemovePetInfoInField(PetData pet)
+    {
+        Transform bar;
+        if (pet != null && m_petInfoDic.TryGetValue(pet, out bar))
+        {
+            m_petInfoDic.Remove(pet);
+            if (bar != null)
+            {
+                Destroy(bar.gameObject);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Moves every pet's HP bar over its pet and refreshes its fill.
+    /// </summary>
+    public void UpdatePetInfoInField()
+    {
+        List<PetData> gone = new List<PetData>();
+        foreach (KeyValuePair<PetData, Transform> pair in m_petInfoDic)
+        {
+            if (pair.Value == null || pair.Key.m_gb == null)
+            {
+                gone.Add(pair.Key);
+                continue;
+            }
+            UpdatePetInfo(pair.Key, pair.Value);
+        }
+        for (int i = 0; i < gone.Count; i++)
+        {
+            RemovePetInfoInField(gone[i]);
+        }
+    }
+
+    private void UpdatePetInfo(PetData pet, Transform bar)
+    {
+        if (bar == null || pet.m_gb == null)
+        {
+            return;
+        }
+        SetNameLabelPos(bar, pet.m_gb.transform);
+        double max = pet.m_maxHP;
+        SetFillSprite(GetTrans(bar, "hp"), max > 0 ? (float)(pet.m_currentHP / max) : 0f);
+    }
+
+    #endregion
+
+    #region small lookups
+
+    public T GetComponetInChild<T>(Transform parent, string name) where T : Component
+    {
+        Transform child = GetTrans(parent, name);
+        return child != null ? child.GetComponent<T>() : null;
+    }
+
+    private static readonly Color[] ms_fuwenHoleColor = new Color[]
+    {
+        new Color(1f, 1f, 1f), new Color(0.93f, 0.27f, 0.27f), new Color(0.25f, 0.65f, 1f),
+        new Color(0.29f, 0.89f, 0.2f), new Color(0.82f, 0.3f, 1f), new Color(1f, 0.61f, 0f),
+    };
+
+    /// <summary>
+    /// The tint of a rune socket by its hole index.
+    /// </summary>
+    public Color GetFuWenColor(int holeIndex)
+    {
+        if (holeIndex < 0)
+        {
+            holeIndex = 0;
+        }
+        return ms_fuwenHoleColor[holeIndex % ms_fuwenHoleColor.Length];
+    }
+
+    #endregion
+
+    #region more tips cells
+
+    private void SetTipsClick(Transform trans, CToolTipsItem tips)
+    {
+        if (trans == null)
+        {
+            return;
+        }
+        UIEventListener.Get(trans.gameObject).onClick = tips == null ? (UIEventListener.VoidDelegate)null : (gb) => ShowToolTips(tips);
+    }
+
+    /// <summary>
+    /// A mount cell whose click opens the mount's tips.
+    /// </summary>
+    public void InitToolShowMount(Transform trans, MountItem mount)
+    {
+        if (mount == null || mount.m_mountCfg == null)
+        {
+            SetTipsClick(trans, null);
+            return;
+        }
+        SetTipsClick(trans, new CToolTipsItem(TipsEnum.TE_Mount, mount, mount.m_mountCfg.name, mount.m_mountCfg.quality, mount.m_mountCfg.icon, trans));
+    }
+
+    /// <summary>
+    /// A fashion (avatar) cell whose click opens its tips.
+    /// </summary>
+    public void InitAvatarTipsItem(Transform trans, tortador.Avatar avatar, bool isNull = false,
+        TortaDorScollView scrollView = null, TortaDorLimitScrollView limitScrollView = null)
+    {
+        zenrelin.ResAvatar res = avatar != null ? ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>((int)avatar.id) as zenrelin.ResAvatar : null;
+        if (isNull || res == null)
+        {
+            SetTipsClick(trans, null);
+            return;
+        }
+        SetTipsClick(trans, new CToolTipsItem(TipsEnum.TE_Avatar, avatar, res.name, res.quality, res.icon, trans, scrollView, limitScrollView));
+    }
+
+    /// <summary>
+    /// A fashion reward cell: icon, quality, name, count and (with showTime) its time limit in
+    /// days.
+    /// </summary>
+    public void SetAvatarDataToUI(Transform trans, zenrelin.ResAvatar avatar, int num, long time, bool showTime = false)
+    {
+        if (trans == null || avatar == null)
+        {
+            return;
+        }
+        LoadIcon(GetTrans(trans, "ico"), avatar.icon);
+        SetQulity(GetTrans(trans, "quality"), avatar.quality);
+        SetLabel(GetTrans(trans, "name"), TortaDorString.LinkString(GetQualityColorByQuality(avatar.quality), avatar.name));
+        SetLabel(GetTrans(trans, "num"), TortaDorString.LinkString("[0eef48]X", GetShowNumber(num)));
+        Transform timeTrans = GetTrans(trans, "time");
+        SetActive(timeTrans, showTime && time > 0);
+        if (showTime && time > 0)
+        {
+            SetLabel(timeTrans, TortaDorString.LinkString(time / 86400, "d"));
+        }
+    }
+
+    public void InitToolShowPet(Transform trans, CPetInfoItem pet, bool isNull = false,
+        TortaDorScollView scrollView = null, TortaDorLimitScrollView limitScrollView = null)
+    {
+        if (isNull || pet == null)
+        {
+            SetTipsClick(trans, null);
+            return;
+        }
+        SetTipsClick(trans, new CToolTipsItem(TipsEnum.TE_Pet, pet, pet.name, pet.star_num, "", trans, scrollView, limitScrollView));
+    }
+
+    public void InitToolShowCardSkill(Transform trans, zenrelin.CardSkill skill)
+    {
+        if (skill == null)
+        {
+            SetTipsClick(trans, null);
+            return;
+        }
+        SetTipsClick(trans, new CToolTipsItem(TipsEnum.TE_CardSkill, skill, skill.name, skill.quality, skill.icon, trans));
+    }
+
+    public void InitFishTaskTipsItem(Transform trans, zenrelin.FishTask task, bool isNull = false)
+    {
+        if (isNull || task == null)
+        {
+            SetTipsClick(trans, null);
+            return;
+        }
+        SetTipsClick(trans, new CToolTipsItem(TipsEnum.TE_Fish, task, task.name, task.quality, "", trans));
+    }
+
+    public void InitFishRodsTipsItem(Transform trans, CFishItem rod, bool isNull = false)
+    {
+        if (isNull || rod == null)
+        {
+            SetTipsClick(trans, null);
+            return;
+        }
+        SetTipsClick(trans, new CToolTipsItem(TipsEnum.TE_FishRod, rod, rod.m_name, rod.m_level, rod.m_icon, trans));
+    }
+
+    /// <summary>
+    /// A pet's description (its table text).
+    /// </summary>
+    public string GetPetDesc(CPetInfoItem pet)
+    {
+        if (pet == null || pet.m_res == null)
+        {
+            return "";
+        }
+        return pet.m_res.describe ?? "";
+    }
+
+    public string GetCardDesc(CCardSys.CCard card)
+    {
+        return card != null && card.m_describ != null ? card.m_describ : "";
+    }
+
+    /// <summary>
+    /// A fashion's attributes.
+    /// </summary>
+    public string GetAvatarDesc(tortador.Avatar avatar)
+    {
+        zenrelin.ResAvatar res = avatar != null ? ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>((int)avatar.id) as zenrelin.ResAvatar : null;
+        if (res == null)
+        {
+            return "";
+        }
+        StringBuilder sb = new StringBuilder();
+        GetAttrStrBuild(ref sb, res.hp, res.attack, res.defense, res.magicDefense, res.hit, res.dodge, res.crit, false);
+        return sb.ToString();
+    }
+
+    /// <summary>
+    /// The fashion attributes of another player (from their details).
+    /// </summary>
+    public string GetAvatarSysDesc(tortador.Opponent basic, tortador.DetailInfo detail, bool withZero = true)
+    {
+        if (detail == null || detail.avatar == null)
+        {
+            return "";
+        }
+        zenrelin.ResAvatar res = ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>((int)detail.avatar.id) as zenrelin.ResAvatar;
+        if (res == null)
+        {
+            return "";
+        }
+        StringBuilder sb = new StringBuilder();
+        GetAttrStrBuild(ref sb, res.hp, res.attack, res.defense, res.magicDefense, res.hit, res.dodge, res.crit, withZero);
+        return sb.ToString();
+    }
+
+    /// <summary>
+    /// The attributes of an equipment (table values).
+    /// </summary>
+    public string GetEuipDataDesc(EquipData equip)
+    {
+        if (equip == null || equip.m_tableData == null)
+        {
+            return "";
+        }
+        return GetItemPPLabel(equip.m_tableData);
     }
 
     #endregion

@@ -4,6 +4,9 @@ using ProtoBuf;
 
 namespace tortador
 {
+  /// <summary>
+  /// One item a lottery draw gave: its id and count.
+  /// </summary>
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"DrawResultItem")]
   public partial class DrawResultItem : global::ProtoBuf.IExtensible
   {

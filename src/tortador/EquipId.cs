@@ -4,6 +4,9 @@ using ProtoBuf;
 
 namespace tortador
 {
+  /// <summary>
+  /// Identifies an equipment item: its table id and its case (instance) id.
+  /// </summary>
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"EquipId")]
   public partial class EquipId : global::ProtoBuf.IExtensible
   {

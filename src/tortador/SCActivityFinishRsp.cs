@@ -50,6 +50,12 @@ namespace tortador
       get { return _rewardTimes; }
       set { _rewardTimes = value; }
     }
+    private readonly global::System.Collections.Generic.List<global::tortador.Star> _starCond = new global::System.Collections.Generic.List<global::tortador.Star>();
+    [global::ProtoBuf.ProtoMember(8, Name=@"starCond", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::tortador.Star> starCond
+    {
+      get { return _starCond; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
