@@ -62,6 +62,9 @@ public class AIController : FightLogic
 	protected float m_lastChooseMoveTime;
 
 	protected float m_nextStopBehaviourTime;
+	// 走位: when the current move toward a position began, and how long it lasts.
+	protected float m_moveToPosStartTime;
+	protected float m_moveToPosDuration = 2f;
 
 	protected float m_moveRangeRadius = 1.5f;
 

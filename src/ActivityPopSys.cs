@@ -63,7 +63,7 @@ public class ActivityPopSys : ISystem
 
     public void InitSys()
     {
-        LuaSystem luaSystem = GameRoot.Instance.GetLuaSystem("ActivityData");
+        LuaSystemRoot luaSystem = GameRoot.Instance.GetLuaSystem("ActivityData");
         luaSystem.CallLuaFunc("ReqDataCallbackEvent", new object[]
         {
             EEventType.ActivityPopSysInit
@@ -139,7 +139,7 @@ public class ActivityPopSys : ISystem
 
     private void InitData()
     {
-        LuaSystem luaSystem = GameRoot.Instance.GetLuaSystem("ActivityData");
+        LuaSystemRoot luaSystem = GameRoot.Instance.GetLuaSystem("ActivityData");
         Hashtable luaTableData = luaSystem.GetLuaTableData("Data", new object[]
         {
             5

@@ -196,7 +196,7 @@ public class AuthServer
             CNetSys.m_canSendToMainSrv = true;
             // The first callback handles an existing account. The second, error callback handles a
             // player with no character yet; only that path opens character creation.
-            GameRoot.GetGameSystem<CNetSys>().SendNetMsg(CS_CMD.CS_LOGIC_CMD_GET_ACC, null, delegate(SCPackage msg)
+            GameRoot.GetGameSystem<CNetSys>().SendNetMsg(tortador.CS_CMD.CS_LOGIC_CMD_GET_ACC, null, delegate(SCPackage msg)
             {
                 if (Version.Instance.GetCurrentSdkPlatform() == ENUM_SDK_PLATFORM.ESP_IPAY)
                 {

@@ -1,6 +1,9 @@
 using UnityEngine;
 
 public class BossAIController : AIController {
+  // A fresh random heading is chosen every m_moveStyleInterval seconds.
+  private float m_lastMoveStyleTime;
+  private float m_moveStyleInterval = 2f;
   private float PlayRangedSkillTime;
   private float PlayRangedStartTime;
 
@@ -111,7 +114,7 @@ public class BossAIController : AIController {
       // Touching the player makes the player the target, then the widened ranges decide whether to
       // attack or pick a new move style.
       if (hitTrans.tag.Equals("Player")) {
-        GameObject player = GameTargetManager.CreateInstance().GetPlayer();
+        Creature player = GameTargetManager.CreateInstance().GetPlayer();
         float playerDistance = GetDistance(m_currentTrans.position, player.transform.position);
         m_targetGB = hitTrans.gameObject;
         m_targetTrans = m_targetGB.transform;

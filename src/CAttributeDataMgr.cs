@@ -278,7 +278,7 @@ public class CAttributeDataMgr
 		for(int i = 0; i < info.shipin.Count; i++)
 		{
 			// Ids that have no entry in the weapon table are skipped before an instance is made.
-			if(resourceSys.GetEntry<ResWeaponList>(new WeaponId(info.shipin[i].id)) == null)
+			if(resourceSys.GetEntry<ResWeaponList>(new WeaponId(info.shipin[i].id, 0)) == null)
 			{
 				continue;
 			}

@@ -145,7 +145,7 @@ public class CBattleFieldData
     }
 
     /// <summary>Shows the damage popups another player's input carried.</summary>
-    public void SyncDamagePop(CSChanllengeInput input)
+    public void SyncDamagePop(SCChanllengeInput input)
     {
         if (input == null || RealTimePVPSys.Instance == null || RealTimePVPSys.Instance.m_data == null)
         {

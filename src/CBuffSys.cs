@@ -575,7 +575,7 @@ public class CBuffSys :  ISystem
 	/// Buff centred on a transform (for example an effect's position) rather than on a carrier
 	/// creature. clientKey is the key used to sync it with the server.
 	/// </summary>
-	public void AddBuffToBuffSys(int buffId, Transform currTrans, Creature fromCreature, BuffData.EnumCenterType centerType,int clientKey, bool isFxTrigger = false)
+	public void AddBuffToBuffSys(int buffId, Transform currTrans, Creature fromCreature, BuffData.EnumCenterType centerType,int clientKey = 0, bool isFxTrigger = false)
 	{
         CBuff buff = new CBuff(buffId);
         BuffData data = new BuffData(currTrans, fromCreature, buff, BuffCauseType.None, 0, centerType);
@@ -5038,6 +5038,15 @@ public class CBuffSys :  ISystem
 		CBCT_OnLine = BuffConditionType.BTC_TimeReach,
 		CBCT_CanResurrect = BuffConditionType.BCT_Resurrect,
 		CBCT_HPChange = BuffConditionType.HPReturn,
+	}
+
+	/// <summary>
+	/// Condition type of a buff that is triggered by another buff's effect (BCT_BuffEffect, the
+	/// type HandleConditionTriggerBuff tests as 1).
+	/// </summary>
+	public enum ENUM_BUFF_CONDITION_TYPE
+	{
+		ENUM_BUFF_TRIGGERED = BuffConditionType.BCT_BuffEffect,
 	}
 
 	public enum BuffDamageType

@@ -1883,7 +1883,7 @@ public partial class CCardSys : ISystem
         }
         return (int)System.Math.Ceiling(addRatio);
     }
-    public int GetOtherCardWakeUpScore(CCard card,int sort,int inputTime)
+    public int GetOtherCardWakeUpScore(CCard card,int sort,int inputTime = 0)
     {
         return BaseGetCardWakeUpScore(card, sort, inputTime);
     }

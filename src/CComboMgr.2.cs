@@ -127,7 +127,7 @@ public class CComboMgr
     /// combo also needs dis inside [x, y], no assault cooldown and a level state other than monster
     /// standby. Equal priority is a coin flip.
     /// </summary>
-    static public CCombo GetComboByWeaponAndKey(List<PSkillSys.PSkillTree> skill_tree_list,int weaponId, string key, float dis, string name = "self", bool isInAssaultCD = false)
+    static public CCombo GetComboByWeaponAndKey(List<PSkillSys.PSkillTree> skill_tree_list,int weaponId, string key, float dis = 0f, string name = "self", bool isInAssaultCD = false)
     {
         InitComboDictionary(skill_tree_list, name);
 

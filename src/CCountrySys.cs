@@ -265,7 +265,7 @@ public class CCountrySys : ISystem
     //设置7天状态
     public void OnSetCountryState(SCCountryStatus countryStatus)
     {
-        List<CountryStatus> m_Status = countryStatus.countryStatus;
+        List<tortador.CountryStatus> m_Status = countryStatus.countryStatus;
         // Server entries are stored shifted by one, so index 0 of m_countryState is never written.
         // GetRecommendCountry reads from 1. With the length of 4, more than 3 entries would run
         // past the end of the array.
@@ -456,7 +456,7 @@ public class CCountrySys : ISystem
             Dictionary<long, int> ridDic = new Dictionary<long, int>();
             for (int i = 0; i < msg.body.countryInfo.jobs.Count; i++)
             {
-                CountryJob countryJob = msg.body.countryInfo.jobs[i];
+                tortador.CountryJob countryJob = msg.body.countryInfo.jobs[i];
                 //JOB ID 取值范围是1-8
                 if (countryJob.job > 0 && countryJob.job < 9)
                 {
@@ -688,7 +688,7 @@ public class CCountrySys : ISystem
     /// commander_type：护国卫类型
     /// </summary>
     /// <param name="rid"></param>
-    public void OnChangeCommander(long rid, int change_type,int commander_type)
+    public void OnChangeCommander(long rid, int change_type,int commander_type = 0)
     {
         CSPackageBody body = new CSPackageBody();
         body.voiceCommanderPositionChange = new CSVoiceCommanderPositionChange();

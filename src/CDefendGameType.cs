@@ -39,7 +39,7 @@ public class CDefendGameType : CBaseGameType
             SetInsceneOverState();
         }
 
-        if (AutoAttackSys.instance.m_currentAAT != AutoAttackType.AAT_NULL)
+        if (AutoAttackSys.instance.m_currentAAT != AutoAttackSys.AutoAttackType.AAT_None)
         {
             EventSys.Instance.AddEventNow(EEventType.AutoAttackSearchDoor, true);
         }

@@ -509,7 +509,7 @@ public class CFightInfoSys : ISystem
 
 	bool setFubenFightFinishData(ref CSPackageBody package)
 	{
-		CPlayer player = CPlayer.GetSelf();
+		PlayerData player = CPlayer.GetSelf();
 
 		CSPackageBody package_body = new CSPackageBody();
 		CSPworldFinishReq fubenFinishReq = new CSPworldFinishReq();
@@ -609,7 +609,7 @@ public class CFightInfoSys : ISystem
 
 	bool setActivityFightFinishData(ref CSPackageBody package)
 	{
-		CPlayer player = CPlayer.GetSelf();
+		PlayerData player = CPlayer.GetSelf();
 
 		CSPackageBody package_body = new CSPackageBody();
 		CSActivityFinishReq finalReq = new CSActivityFinishReq();

@@ -36,7 +36,7 @@ public class CGuildWarAttackCityType : CBaseGameType
     protected override bool CheckHasSpecailGameOver()
     {
         base.CheckHasSpecailGameOver();
-        SceneManager.Instance.Enter(global::SceneType.GuildWar_AttackCity, true);
+        SceneManager.Instance.Enter(SceneType.GuildWar_AttackCity, true);
         this.InsceneOver();
         return true;
     }

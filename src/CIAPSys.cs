@@ -813,7 +813,7 @@ public class CIAPSys : ISystem
         }
         GameRoot.GetGameSystem<CNetSys>().SendNetMsg(CS_CMD.CS_LOGIC_CMD_DIAMOND_ORDER, body, (SCPackage msg) =>
         {
-            if (msg.head.errno == CS_ERRNO.ERRNO_SUCCESS)
+            if (msg.head.errno == CS_ERRNO.COMMON_SUCCESS)
             {
                 int p_Id = msg.body.DiamondorderRsp.p_id;
                 CDiamond diamond = GetDiamondByID(m_lastBuyIAPID);

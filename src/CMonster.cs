@@ -88,7 +88,7 @@ public class CMonster : Creature
             m_animMgr.PlayIdle();
         if (null != m_fightLogic)
         {
-            m_fightLogic.Init();
+            ((AIController)m_fightLogic).Init();
             m_fightLogic.gameObject.layer = LayerMask.NameToLayer("Enemy");
         }
 

@@ -75,7 +75,7 @@ public class CNPCPassDoor : TortaDorMonoBehaviour
 
 	void Update ()
 	{
-		GameState.state nowState = GameRoot.Instance.GetState (JalvoLiaStateType.GameState).getCurrentState ();
+		CBaseGameType.state nowState = ((GameState)GameRoot.Instance.GetState (JalvoLiaStateType.GameState)).getCurrentState ();
 		BoxCollider graphicCollider = transform.GetComponent<BoxCollider>();
 		if (m_isFristDoor)
 		{

@@ -36,7 +36,7 @@ public class CNpcPeople:Creature
         } 
         if (m_fightLogic != null)
         {
-            m_fightLogic.Init(); 
+            ((AIController)m_fightLogic).Init(); 
         }    
         if (m_currentTrans == null)
         {
@@ -74,7 +74,7 @@ public class CNpcPeople:Creature
         GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_UpdatePlayerHP, false);
 
         //战报---npc的数据
-        int monsterID = GameTargetManager.CreateInstance().GetNPC().m_creatureData.m_ID;
+        int monsterID = ((MonsterData)GameTargetManager.CreateInstance().GetNPC().m_creatureData).m_ID;
         // HP percent is truncated, e.g. 333 of 1000 HP gives 33. Cast to double first so the
         // division keeps its fraction.
         int monsterPercent = (int)((double)GameTargetManager.CreateInstance().GetNPC().m_creatureData.m_currentHP / GameTargetManager.CreateInstance().GetNPC().m_creatureData.m_maxHP * 100);

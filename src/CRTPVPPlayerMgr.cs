@@ -117,7 +117,7 @@ public class CRTPVPPlayerMgr
 		m_groupDic.Add(pd.m_group, rids);
 	}
 
-	public CRTPVPPlayerData AddSelf(int team, int index, List<BattleStatus> baLs, string zname = "", Possition pos = null)
+	public CRTPVPPlayerData AddSelf(int team, int index, List<BattleStatus> baLs = null, string zname = "", Possition pos = null)
 	{
 		CRTPVPPlayerData pd = new CRTPVPPlayerData(team, index, baLs, zname);
 		pd.m_createLoadingController.m_loadingLevel = 1100;
@@ -443,17 +443,17 @@ public class CRTPVPPlayerMgr
 		return gbs;
 	}
 
-	public List<GameObject> GetEnemyGBLs(bool includeSafeArea)
+	public List<GameObject> GetEnemyGBLs(bool includeSafeArea = false)
 	{
 		return GetEnemyGBLsByGroup(m_selfGroup, includeSafeArea, CAccMgr.Instance.Level);
 	}
 
-	public List<GameObject> GetFriendGBLs(bool includeSafeArea)
+	public List<GameObject> GetFriendGBLs(bool includeSafeArea = false)
 	{
 		return GetGBLsByGroup(m_selfGroup, includeSafeArea);
 	}
 
-	public List<GameObject> GetAllGBLs(bool includeSafeArea)
+	public List<GameObject> GetAllGBLs(bool includeSafeArea = false)
 	{
 		List<GameObject> gbs = new List<GameObject>();
 		
@@ -475,7 +475,7 @@ public class CRTPVPPlayerMgr
 		return gbs;
 	}
 
-	public List<Creature> GetAllCreatureLs(bool includeSafeArea)
+	public List<Creature> GetAllCreatureLs(bool includeSafeArea = false)
 	{
 		List<Creature> creatures = new List<Creature>();
 		
@@ -500,7 +500,7 @@ public class CRTPVPPlayerMgr
 	}
 
 	//tfb刷怪获取所有的creatures
-	public List<Creature> GetAllCreatureLsForTeamFubenMonster(bool includeSafeArea)
+	public List<Creature> GetAllCreatureLsForTeamFubenMonster(bool includeSafeArea = false)
 	{
 		List<Creature> creatures = new List<Creature>();
 		

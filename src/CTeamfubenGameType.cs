@@ -120,7 +120,7 @@ public class CTeamfubenGameType : CBaseGameType
         eventSys.AddEvent(EEventType.UI_Msg_IfStopCameraMove, true);
 
         m_insceneOver = true;
-        uint main_weapon_id = EquipSys.Instance.GetMainWeapon(WeaponSwapType.Normal).m_tableData.set;
+        int main_weapon_id = EquipSys.Instance.GetMainWeapon(WeaponSwapType.Normal).m_tableData.set;
         GameRoot.GetGameSystem<CFightInfoSys>().addUsedWeaponID(main_weapon_id);
         EventSys.Instance.AddEventNow(EEventType.UI_Msg_ShowPlayUIWindow, true);
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.play_ui_window, RessType.RT_FightWindow, true, 0);
@@ -334,7 +334,7 @@ public class CTeamfubenGameType : CBaseGameType
         m_finishload = true;
         m_ApearNext = true;
         m_FinishLoading = true;
-        CBaseGameType.m_levelLimitTime = (float)GameRoot.GetGameSystem<CTeamFuBenSys>().GetCurActivityInfo().timelimit;
+        CBaseGameType.m_levelLimitTime = (int)GameRoot.GetGameSystem<CTeamFuBenSys>().GetCurActivityInfo().timelimit;
         TimerSys.Instance.AddTimerEventByLeftTime(() => eventSys.AddEvent(EEventType.UI_Msg_LevelLimitTime, CBaseGameType.m_levelLimitTime, 0), 0.5f);
         // While paused, only the state to restore on unpause is changed. This keeps the pause in
         // place and still makes the game resume in Normal.
@@ -515,7 +515,7 @@ public class CTeamfubenGameType : CBaseGameType
         for (int i = 0; i < curObList.Count; i++)
         {
             UnityEngine.GameObject curgb = curObList[i];
-            tools.MapData.ReqMapItem curData = curgb.GetComponent<Creature>().m_creatureData;
+            CreatureData curData = curgb.GetComponent<Creature>().m_creatureData;
             CMonster curMonster = curgb.GetComponent<CMonster>();
             if (curMonster != null) {
                 curMonster.CreatureState = Creature.CreatureGameState.CGS_Death;

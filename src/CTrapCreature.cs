@@ -60,7 +60,7 @@ public class CTrapCreature : Creature {
 
         //如果陷阱陷阱有战斗逻辑 初始化
         if (m_fightLogic != null) {
-            m_fightLogic.Init();
+            ((AIController)m_fightLogic).Init();
         }
 
         if (m_currentTrans == null)

@@ -74,7 +74,7 @@ public class CardAIController : AIController {
   /// </summary>
   protected void DestroyCardCreature() {
     EventSys.Instance.AddEventNow(EEventType.UI_Msg_UpdatePVPPlayWindowCardDetail, list_index, m_PVPTeamID);
-    m_eventSys.AddEventNow(EEventType.UI_Msg_HideAddCardCallHeadIconInFight, null, null);
+    EventSys.Instance.AddEventNow(EEventType.UI_Msg_HideAddCardCallHeadIconInFight, null, null);
     if (m_creature != null) {
       m_creature.AddFx("fx_fujiangchuxian", 1f, m_currentTrans, Vector3.zero);
       m_creature.ClearCurrentBuff();

@@ -64,7 +64,7 @@ public class ChatInput : ChatInputBase
     }
 
     #region 点击事件处理
-    public void Click(string click_name, ChatMessageType message_type, int private_chat_btn_index)
+    public void Click(string click_name, ChatMessageType message_type, int private_chat_btn_index = -1)
     {
         // The command channel fixes its own input mode in SetChannelTypeShow, so the record toggle
         // is swallowed there instead of flipping between text and voice.
@@ -143,7 +143,7 @@ public class ChatInput : ChatInputBase
     {
         TortaDorUITools.SetLabel(TortaDorUITools.GetTrans(record_root, "txt"), txt);
     }
-    public bool ChatInputWidgetRelease(Transform trans, ChatMessageType message_type, int private_chat_btn_index)
+    public bool ChatInputWidgetRelease(Transform trans, ChatMessageType message_type, int private_chat_btn_index = -1)
     {
         // A release without a matching successful press, or after the ten-second auto stop cleared
         // the flag, does nothing.
@@ -183,7 +183,7 @@ public class ChatInput : ChatInputBase
     /// <summary>
     /// 聊天界面的更新
     /// </summary>
-    public void ChatInputUpdate(ChatMessageType message_type, int private_chat_btn_index)
+    public void ChatInputUpdate(ChatMessageType message_type, int private_chat_btn_index = -1)
     {
         if (chat_voice_needUpdate)
         {

@@ -278,9 +278,9 @@ public class ChatMainWindow : WindowRoot
                 {
                     // The selected index is recomputed from the stored role id because a new
                     // message can reorder the partner list.
-                    this.m_select_privateBtn_index = CChatSys.Instance.GetRoleIndexInList(m_select_privateChat_roleID);
+                    m_select_privateBtn_index = CChatSys.Instance.GetRoleIndexInList(m_select_privateChat_roleID);
                     this.InitPrivateChatBtn();
-                    if (this.m_select_privateChat_roleID == roleId)
+                    if (m_select_privateChat_roleID == roleId)
                     {
                         if (isValid == true)
                         {
@@ -695,7 +695,7 @@ public class ChatMainWindow : WindowRoot
             objName = "private_chat_btn";
         }
         // Input sees every click first, with the current channel and private partner index.
-        this.m_chatInput.Click(objName, this.m_curType, this.m_select_privateBtn_index);
+        this.m_chatInput.Click(objName, this.m_curType, m_select_privateBtn_index);
 
         CChatSys.ChatMessageItem item;
 
@@ -837,7 +837,7 @@ public class ChatMainWindow : WindowRoot
                             }
                             else
                             {
-                                tempInfo = CChatSys.Instance.getPrivateCurSelectRoleInfo(this.m_select_privateChat_roleID, select_roleindexInTheList);
+                                tempInfo = CChatSys.Instance.getPrivateCurSelectRoleInfo(m_select_privateChat_roleID, select_roleindexInTheList);
                             }
 
                         }
@@ -1054,7 +1054,7 @@ public class ChatMainWindow : WindowRoot
             }
         }
 
-        this.m_chatInput.ChatInputWidgetRelease(pressObj.m_GameObject.transform, this.m_curType, this.m_select_privateBtn_index);
+        this.m_chatInput.ChatInputWidgetRelease(pressObj.m_GameObject.transform, this.m_curType, m_select_privateBtn_index);
     }
 
     private void SetChatListTransToFalse()
@@ -1385,7 +1385,7 @@ public class ChatMainWindow : WindowRoot
 
         // Input gets a tick every frame with the current channel and private partner index,
         // regardless of scroll bar state.
-        this.m_chatInput.ChatInputUpdate(this.m_curType, this.m_select_privateBtn_index);
+        this.m_chatInput.ChatInputUpdate(this.m_curType, m_select_privateBtn_index);
         // The horn tween is cleared as soon as voice playback stops, so the icon does not keep
         // pulsing.
         if (!CChatSys.Instance.IsPlaying())
@@ -1422,7 +1422,7 @@ public class ChatMainWindow : WindowRoot
         // "_private_chat_btn" part routes clicks through HandleWidgetClick.
         trans.name = index +"_"+info.m_roleId + "_private_chat_btn" + this.m_curType.ToString();
         this.SetPrivateBtnData(trans, info);
-        SetActive(this.GetTrans(trans, "select"), (index == this.m_select_privateBtn_index));
+        SetActive(this.GetTrans(trans, "select"), (index == m_select_privateBtn_index));
 
         String txtStatus = isOnLine?TextData.GetText(4010):TextData.GetText(4011);
         SetLabel(this.GetTrans(trans, "status"), txtStatus);
@@ -1448,22 +1448,22 @@ public class ChatMainWindow : WindowRoot
         this.m_scrollViewPrivateItemTotalHeight = 0f;
         // The old highlight is cleared only when the stored index still points to an existing
         // button. The index is static and can be stale after the partner list changes.
-        if (this.m_select_privateBtn_index >= 0 && this.m_select_privateBtn_index < this.private_scroll_btn_trans.childCount)
+        if (m_select_privateBtn_index >= 0 && m_select_privateBtn_index < this.private_scroll_btn_trans.childCount)
         {
-            Transform itemTrans = this.private_scroll_btn_trans.GetChild(this.m_select_privateBtn_index);
+            Transform itemTrans = this.private_scroll_btn_trans.GetChild(m_select_privateBtn_index);
             this.SetActive(this.GetTrans(itemTrans, "select"),false);
         }
         // Button names are "<index>_<roleId>_private_chat_btn<type>", so part 0 is the list index
         // and part 1 is the role id. int.Parse throws if a name lacks that form.
         string[] strArr = btnName.Split(new char[]{'_'});
-        this.m_select_privateBtn_index = int.Parse(strArr[0]);
-        this.m_select_privateChat_roleID = int.Parse(strArr[1]);
+        m_select_privateBtn_index = int.Parse(strArr[0]);
+        m_select_privateChat_roleID = int.Parse(strArr[1]);
         // This refreshes the cached partner name before the placeholder text below is built from
         // it.
         this.setPrivateChatPara();
         this.m_chatInput.SetInputTextDefaultText(TextData.GetText(400007) + this.m_curPrivateChatRoleName + TextData.GetText(400008));
 
-        this.SetActive(this.GetTrans(this.private_scroll_btn_trans.GetChild(this.m_select_privateBtn_index), "select"), true);
+        this.SetActive(this.GetTrans(this.private_scroll_btn_trans.GetChild(m_select_privateBtn_index), "select"), true);
         this.InitPrivateChatItem();
     }
 
@@ -1503,7 +1503,7 @@ public class ChatMainWindow : WindowRoot
 
     private void InitPrivateChatItem()
     {
-        List<CChatSys.ChatMessageItem> data1 = CChatSys.Instance.GetPrivateChatListByRoleID(this.m_select_privateChat_roleID);
+        List<CChatSys.ChatMessageItem> data1 = CChatSys.Instance.GetPrivateChatListByRoleID(m_select_privateChat_roleID);
 
         for (int i = 0; i < data1.Count; i++)
         {
@@ -1518,7 +1518,7 @@ public class ChatMainWindow : WindowRoot
 
     private void ProcessShowPrivateNewMsg()
     {
-        List<CChatSys.ChatMessageItem> privateChatList = CChatSys.Instance.GetPrivateChatListByRoleID(this.m_select_privateChat_roleID);
+        List<CChatSys.ChatMessageItem> privateChatList = CChatSys.Instance.GetPrivateChatListByRoleID(m_select_privateChat_roleID);
         for (int i = 0; i < privateChatList.Count; ++i)
         {
             if (!privateChatList[i].hasShown_MainWindow)

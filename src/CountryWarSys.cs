@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -137,7 +138,7 @@ public class CountryWarSys : ISystem
 			}
 			double guardId = (double)p1;
 			// The monster id type 4 matches the one used by SetGuardHPTitle for war guards.
-			zenrelin.ResRTMonsterID monsterID = new zenrelin.ResRTMonsterID((uint)4, (int)guardId);
+			zenrelin.ResRTMonsterID monsterID = new zenrelin.ResRTMonsterID(4, (int)guardId);
 			RTObject creature = RealTimeMonsterSys.Instance.GetRTCretureByID(RTObjectMainMgr.RTObjectType.CountryWarCreature, monsterID, 0);
 			if (creature != null)
 			{
@@ -596,7 +597,7 @@ public class CountryWarSys : ISystem
 
 	public void SetGuardHPTitle(Transform btnTrans, int guardID)
 	{
-		RTObject creatureObject = RealTimeMonsterSys.Instance.GetRTCretureByID(RTObjectMainMgr.RTObjectType.CountryWarCreature, new zenrelin.ResRTMonsterID(4u, guardID), 0);
+		RTObject creatureObject = RealTimeMonsterSys.Instance.GetRTCretureByID(RTObjectMainMgr.RTObjectType.CountryWarCreature, new zenrelin.ResRTMonsterID(4, guardID), 0);
 		if (creatureObject != null && creatureObject.m_rtType == RTObjectMainMgr.RTObjectType.CountryWarCreature)
 		{
 			RTCountryWarCreature creature = creatureObject as RTCountryWarCreature;
@@ -1119,7 +1120,7 @@ public class CountryWarSys : ISystem
 		return result;
 	}
 
-	public int GetServerWarTime(bool isBegin)
+	public int GetServerWarTime(bool isBegin = false)
 	{
 		if (this.WarInfo != null)
 		{

@@ -2081,7 +2081,7 @@ public class Creature : TortaDorMonoBehaviour
     {
         if (GameState.GetGameType() == GameType.TYPE_GuildDestroy)
         {
-            float hpRatio = (float)m_creatureData.m_currentHP / m_creatureData.m_maxHP;
+            float hpRatio = (float)(m_creatureData.m_currentHP / m_creatureData.m_maxHP);
             // Door models switch only when the ratio crosses 0.7 or 0.3 downward since the last
             // call; above 0.7, door 1 is shown on every call. Example: 0.75 then 0.65 switches to
             // door 2 and shows the hit effect for 2 s.
@@ -3788,7 +3788,7 @@ public class Creature : TortaDorMonoBehaviour
         }
     }
 
-    public AttackItemCtrl AddFx(string name, float time, Transform parent, Vector3 postion, bool follow = false)
+    public AttackItemCtrl AddFx(string name, float time, Transform parent, Vector3 postion = default(Vector3), bool follow = false)
     {
         GameObject monster = ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, name, RessStorgeType.RST_Never) as GameObject;
         if (monster == null)
@@ -4129,7 +4129,7 @@ public class Creature : TortaDorMonoBehaviour
 
             if (CBuffSys.Instance.IsInCondition(buff.mConditions, (int)CBuffSys.CBuffConditionType.CBCT_Modified, this))
             {
-                float vlaue = (float)creature.m_creatureData.m_currentHP / m_creatureData.m_maxHP;
+                float vlaue = (float)(creature.m_creatureData.m_currentHP / m_creatureData.m_maxHP);
                 // Fires when HP moved at least one step from the stored value, which is then
                 // snapped to the nearest step. Example: step 0.1, stored 0.6, HP ratio 0.46 gives
                 // a diff of 0.14, and the new stored value is 0.1 × (int)(4.6 + 0.5) = 0.5.

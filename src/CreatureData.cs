@@ -121,12 +121,12 @@ public class CreatureData : ActorAttribute
 
     #region update
 
-    public double GetDoubleAttributeValue(CreatureAttributeType type, CreatureAttributeValueType valueType)
+    public double GetDoubleAttributeValue(CreatureAttributeType type, CreatureAttributeValueType valueType = CreatureAttributeValueType.Total)
     {
         return GetDoubleAttribute((int)type, (int)valueType);
     }
 
-    public float GetFloatAttributeValue(CreatureAttributeType type, CreatureAttributeValueType valueType)
+    public float GetFloatAttributeValue(CreatureAttributeType type, CreatureAttributeValueType valueType = CreatureAttributeValueType.Total)
     {
         return GetFloatAttribute((int)type, (int)valueType);
     }

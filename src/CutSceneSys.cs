@@ -2522,7 +2522,7 @@ public class CutSceneSys: ISystem
 
                 SetNextStoryboard();
                 PlayStoryboard();
-                CAccMgr.Instance.SendStep((uint)EAccountStep.AccountRegFinishStep_CutSceneEnter);
+                CAccMgr.Instance.SendStep((int)EAccountStep.AccountRegFinishStep_CutSceneEnter);
 
                 ClientDataSys.Instance.CutsceneEnterState();
             }

@@ -595,7 +595,7 @@ class DailyWindow : WindowRoot
         else if (id == 19)
         {
 
-            SceneManager.Instance.StartCrossSceneNav(SceneManager.Instance.GetSceneObjectDataType(), SceneObjectData.SceneType.CountryBorder, SceneObjectType.None, 0);
+            SceneManager.Instance.StartCrossSceneNav(SceneManager.Instance.GetSceneObjectDataType(), SceneObjectData.SceneType.CountryBorder, SceneObjectType.None, 0, null);
         }
         else if (id == 20)
         {

@@ -221,7 +221,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
     /// Static, so a jump request survives the window being recreated. It is read and cleared after
     /// the next leisure layout is built.
     /// </summary>
-    private static DradeRaAutoType m_autoType = DradeRaAutoType.None;   //当跳转到是 钓鱼点，组队副本  此次跳转统一用该布尔
+    public static DradeRaAutoType m_autoType = DradeRaAutoType.None;   //当跳转到是 钓鱼点，组队副本  此次跳转统一用该布尔
 
     // when windows open set allow multi touch , cloase false
     public override void InitWindow(bool open = true, int state = 0)

@@ -1841,7 +1841,7 @@ public class GameRoot : MonoBehaviour
         }
     }
     #region 打开窗口
-    public void OpenLoadingWindow(int state)
+    public void OpenLoadingWindow(int state = 0)
     {
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.loading_ui_window, RessType.RT_LoadingUI, true, state);
     }

@@ -134,7 +134,7 @@ public class GameStateTool
     }
 
     //初始化生物类属性
-    public void InitCreture(GameObject gb, ReqMapItem reqMapItem, MonsterData monsterData, PointType type = PointType.PT_NONE)
+    public void InitCreture(GameObject gb, ReqMapItem reqMapItem, MonsterData monsterData = null, PointType type = PointType.PT_NONE)
     {
         Creature creature = TortaDorTools.GetComponent<Creature>(gb);
         if (type == PointType.PT_NONE)
@@ -280,7 +280,7 @@ public class GameStateTool
     /// </summary>
     public void InitFriend(Creature bossCreature)
     {
-        CFriendBase curfriendBase = FriendSys.getInstance().GetCurrentFriend();
+        object curfriendBase = FriendSys.getInstance().GetCurrentFriend();
         if (curfriendBase == null)
         {
             return;
@@ -579,7 +579,7 @@ public class GameStateTool
             // The portal script goes on the object that holds the first collider found on the
             // root, not always on the root itself.
             CPortal portal = TortaDorTools.GetOrAddComponent<CPortal>(gb.GetComponent<Collider>().gameObject);
-            portal.Init(reqMapItem.m_portalData, gb, pass: reqMapItem.m_pass, level: reqMapItem.m_level, batch: reqMapItem.m_batch, is_portaltochapter: isPortalToChapterLs[i]);
+            portal.Init(reqMapItem.m_portalData, gb, pass: reqMapItem.m_pass, level: reqMapItem.m_level, batch: reqMapItem.m_batch, hastarget: isPortalToChapterLs[i]);
             if (reqMapItem.m_level == 0)
             {
                 // Only level 0 portals get the child "Cube" collider behaviour. Level 1 prefabs
@@ -1415,7 +1415,7 @@ public class GameStateTool
             // puts them.
             if (monsterData.m_type == (sbyte)MonsterData.MonsterType.MT_HELPER)
             {
-                Creature creature = TortaDorTools.GetOrAddComponent<CCardCreture>(gb);
+                CCardCreture creature = TortaDorTools.GetOrAddComponent<CCardCreture>(gb);
                 creature.Init(monsterData, PVPTeam.self);
                 gb.tag = "CardCreature";
 
@@ -1429,7 +1429,7 @@ public class GameStateTool
                 CMonster monsterCtrl = TortaDorTools.GetOrAddComponent<CMonster>(gb);
 
                 InitCreture(gb, reqMapItem, monsterData);
-                monsterCtrl.Init(monsterData, reqMapItem.m_pass, reqMapItem.m_batch, is_boss: false);
+                monsterCtrl.Init(monsterData, reqMapItem.m_pass, reqMapItem.m_batch);
 
                 // Only monsters flagged with a destroy icon update the door flag UI.
                 if (monsterData.m_destroyIcon == 1)

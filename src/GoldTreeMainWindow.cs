@@ -190,7 +190,7 @@ public class GoldTreeMainWindow : TopBarRoot
 				GetTrans("fx_yaoqianshu").GetComponent<Animator>().speed = 1;
 				GetTrans("fx_yaoqianshu").GetComponent<Animator>().Play("fx_yaoqianshu");
 				PlayUISound(EnumUISounds.ES_Buy);
-				GameObject itemResult = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, "GoldTreeShakeResultItem", RessStorgeType.RST_Never, false,this);
+				GameObject itemResult = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, "GoldTreeShakeResultItem", RessStorgeType.RST_Never, false,this);
 				Transform trans = itemResult.transform;
 				trans.name = "GoldTreeShakeResultItem" + i;
 				trans.parent = GetTrans("result_root");
@@ -265,7 +265,7 @@ public class GoldTreeMainWindow : TopBarRoot
 			getCoinTotal = GameRoot.GetGameSystem<CGoldTreeSys>().getTotalShakeMoney(shakeList, CAccMgr.Instance.Level);
 			for(int i = 1; i <= shakeList.Count ; i++)
 			{
-				GameObject itemResult = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, "GoldTreeShakeResultItem", RessStorgeType.RST_Never, false,this);
+				GameObject itemResult = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, "GoldTreeShakeResultItem", RessStorgeType.RST_Never, false,this);
 				Transform trans = itemResult.transform;
 				trans.name = "GoldTreeShakeResultItem" + i;
 				trans.parent = GetTrans("result_root");

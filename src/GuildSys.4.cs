@@ -713,10 +713,10 @@ public partial class GuildSys : ISystem
 				if (msg.body.guildOneKeyAddRsp.gid <= 0)
 				{
 					//没有符合条件的公会
-					ShowGuildTipsWindow(show: true, title: TextData.GetText(EnumText.ET_Guild357), content: TextData.GetText(EnumText.ET_Guild334), okEvent: () =>
+					ShowGuildTipsWindow(show: true, title: TextData.GetText(EnumText.ET_Guild357), content: TextData.GetText(EnumText.ET_Guild334), onConfirm: () =>
 						{
-							ShowGuildTipsWindow(show: false, priority: 1);
-						}, priority: 1);
+							ShowGuildTipsWindow(show: false, type: 1);
+						}, type: 1);
 					return;
 				}
 				TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.guild_menu_ui_window, false, 1);
@@ -755,7 +755,7 @@ public partial class GuildSys : ISystem
 			{
 				if (msg != null && msg.body != null)
 				{
-					m_cachedSaveAppliedInfo = msg.body.guildAppliedInfoRsp;
+					m_cachedSaveAppliedInfo = msg.body.guildApplyInfoRsp;
 				}
 				ShowGuildApplyWindow(guild);
 			});

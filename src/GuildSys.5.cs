@@ -181,7 +181,7 @@ public partial class GuildSys : ISystem
 	{
 		// The disband path is taken when the player's job allows Disband; any other member gets
 		// the quit confirmation.
-		if (this.CheckTitleWithOperation((GuildTitleType)this.m_data.m_selfInfo.job, GuildOperatorType.Disband))
+		if (CheckTitleWithOperation((GuildTitleType)this.m_data.m_selfInfo.job, GuildOperatorType.Disband))
 		{
 			this.ShowGuildTipsWindow(true, TextData.GetText(EnumText.ET_Guild309), TextData.GetText(EnumText.ET_Guild312), delegate
 			{

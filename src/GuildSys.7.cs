@@ -680,7 +680,7 @@ public partial class GuildSys : ISystem {
         get { return m_yabiaoData; }
     }
 
-    public void ShowYaBiaoGuildGuardWindow(bool isOpen)
+    public void ShowYaBiaoGuildGuardWindow(bool isOpen = true)
     {
         if (isOpen)
         {

@@ -46,7 +46,7 @@ public class HandFriendWindow : WindowRoot
         this.m_yeqian1 = this.GetTrans("btn_yeqian1");
         this.m_yeqian3 = this.GetTrans("btn_yeqian3");
         this.bannum = this.GetTrans("FriendNum");
-        this.m_friendItem = (GameObject) ResourceMgr.InitAsset(RessType.RT_UIItem, this.m_prefabName, RessStorgeType.RST_Never, (System.Action<UnityEngine.Object>) null);
+        this.m_friendItem = (GameObject) ResourceMgr.InitAsset(RessType.RT_UIItem, this.m_prefabName, RessStorgeType.RST_Never, null);
         GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_RefreshFriendList, (EventSysCallBack) ((eventID, p1, p2) =>
         {
             // While the flower record window is shown, list refreshes are suppressed so they do
@@ -317,7 +317,7 @@ public class HandFriendWindow : WindowRoot
         if ((UnityEngine.Object) this.m_scrollView == (UnityEngine.Object) null)
         {
             this.m_scrollView = TortaDorTools.GetOrAddComponent<TortaDorLimitScrollView>(this.GetTrans("ScrollView").gameObject);
-            this.m_scrollView.Init(this.GetTrans("ScrollView"), this.m_friendItem, (GameObject) null, (GameObject) null, (GameObject) null, new Vector2(754f, 110f), new Vector2(1f, (float) 5), LimitScrollViewDirection.SVD_Vertical, true, (ScrollViewPosition) null, 0.0f);
+            this.m_scrollView.Init(this.GetTrans("ScrollView"), this.m_friendItem, null, null, null, new Vector2(754f, 110f), new Vector2(1f, (float) 5), LimitScrollViewDirection.SVD_Vertical, true, (ScrollViewPosition) null, 0.0f);
         }
         this.m_scrollView.SetInitItemCall((InitItemCall) ((trans, index) =>
         {
@@ -399,7 +399,7 @@ public class HandFriendWindow : WindowRoot
             this.m_scrollView = TortaDorTools.GetOrAddComponent<TortaDorLimitScrollView>(this.GetTrans("ScrollView").gameObject);
             // If this tab creates the scroll view first it uses a 788x114 cell instead of the
             // friend tab's 754x110, and that size stays for both tabs.
-            this.m_scrollView.Init(this.GetTrans("ScrollView"), this.m_friendItem, (GameObject) null, (GameObject) null, (GameObject) null, (Vector2) new Vector3(788f, 114f, 0.0f), new Vector2(1f, (float) 5), LimitScrollViewDirection.SVD_Vertical, true, (ScrollViewPosition) null, 0.0f);
+            this.m_scrollView.Init(this.GetTrans("ScrollView"), this.m_friendItem, null, null, null, (Vector2) new Vector3(788f, 114f, 0.0f), new Vector2(1f, (float) 5), LimitScrollViewDirection.SVD_Vertical, true, (ScrollViewPosition) null, 0.0f);
         }
         this.m_scrollView.SetInitItemCall((InitItemCall) ((trans, index) =>
         {

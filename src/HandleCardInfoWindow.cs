@@ -1079,7 +1079,7 @@ public class HandleCardInfoWindow : TopBarRoot {
 				}
 			}
 		}
-		GameRoot.GetGameSystem<EventSys> ().AddEvent (EEventType.UI_Msg_AttackCombatValueChange, CombatValueType.AttackCombat, CombatSysType.CardSys);
+		GameRoot.GetGameSystem<EventSys> ().AddEvent (EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.AttackCombat, CombatValue.CombatSysType.CardSys);
 		m_autoEquip = false;
 	}
 
@@ -1321,7 +1321,7 @@ public class HandleCardInfoWindow : TopBarRoot {
 					// if it was already active.
 					SetActive(GetTrans("fxShengXing"), true);
 					m_playAnim = true;
-					GameRoot.GetGameSystem<EventSys> ().AddEvent (EEventType.UI_Msg_AttackCombatValueChange, CombatValueType.AttackCombat, CombatSysType.CardSys);
+					GameRoot.GetGameSystem<EventSys> ().AddEvent (EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.AttackCombat, CombatValue.CombatSysType.CardSys);
 					PlayStarAnim();
 					// Clicks stay blocked for 1.5 s while the star effect plays. After that the
 					// success window opens.
@@ -1390,7 +1390,7 @@ public class HandleCardInfoWindow : TopBarRoot {
 				PlayUISound(EnumUISounds.ES_SkillUp);
 				InitWindowDetail(false);
 			    m_playAnim = true;
-				EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange, CombatSysType.CardSys);
+				EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatSysType.CardSys);
 				EventSys.Instance.AddEvent(EEventType.CardAdvSuc, null);
 				UITempDataPool.InsetData(EnumUITempData.ETD_CardSelect, m_currentCard);
 				PlayAdvAnim();
@@ -1518,7 +1518,7 @@ public class HandleCardInfoWindow : TopBarRoot {
 				TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.cardGet_ui_window, true);
 				m_state = 0;
 				InitWindowDetail(false);
-				GameRoot.GetGameSystem<EventSys> ().AddEvent (EEventType.UI_Msg_AttackCombatValueChange, CombatValueType.AttackCombat, CombatSysType.CardSys);
+				GameRoot.GetGameSystem<EventSys> ().AddEvent (EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.AttackCombat, CombatValue.CombatSysType.CardSys);
 			},
 			delegate {
 				CCardSys.Instance.HandleNetErr();

@@ -619,7 +619,7 @@ public class HandleCountryManagement : WindowRoot
                 TortaDorUITools.SetActive(TortaDorUITools.GetTrans(transform, "appoint_dis"), false);
                 TortaDorUITools.SetActive(TortaDorUITools.GetTrans(transform, "custom_dis"), false);
             };
-            hwpw.InitWatchState((ulong)CAccMgr.Instance.RID, member.rid);
+            hwpw.InitWatchState((long)CAccMgr.Instance.RID, member.rid);
         });
     }
 

@@ -361,7 +361,7 @@ public class HandleCountryWarResultWindow: WindowRoot
         //右边竞争
         int awardType =  isSelfWin ? 1 : 2;
 
-        ResCWarAward warAward = ResourceSys.Instance.GetEntry<ResCWarAwardList>(new ResCWarAwardID(awardType, CAccMgr.Instance.Level)) as ResCWarAward;
+        ResCWarAward warAward = ResourceSys.Instance.GetEntry<ResCWarAwardList>(new ResCWarAwardID((uint)awardType, CAccMgr.Instance.Level)) as ResCWarAward;
 
         if (warAward != null)
         {

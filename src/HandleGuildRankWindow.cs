@@ -127,7 +127,7 @@ public class HandleGuildRankWindow : WindowRoot{
 
         // Rows whose guild level has no ResGuildList entry are left unfilled, because the member
         // cap comes from that entry.
-        IExtensible resGuildList = m_ressys.GetEntry<ResGuildList>(data.level);
+        ProtoBuf.IExtensible resGuildList = m_ressys.GetEntry<ResGuildList>(data.level);
         if (NullUtil.IsNull(resGuildList))
         {
             return;

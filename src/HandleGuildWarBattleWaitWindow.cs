@@ -95,7 +95,7 @@ public class HandleGuildWarBattleWaitWindow : GuildWarWaitRoot
             
             // After the battle finishes, the current round counter has already moved on, so the
             // timer is labelled with the previous round.
-            if (CGuildWarSys.Instance.GetSyncGameState() != CGuildWarSys.BattleGameState.ES_BattleFinish)
+            if (CGuildWarSys.Instance.GetSyncGameState() != CGuildWarSys.SyncGameState.None)
             {
                 SetLabel(m_titleTrans, CGuildWarSys.Instance.GetTitleStr());
                 SetLabel(m_waitTimeTrans, CGuildWarSys.Instance.GetTimerString(leftSecond, CGuildWarSys.Instance.GetCurFightRound()));

@@ -496,7 +496,7 @@ public class HandleMessageTopLabelWindow : WindowRoot
             // changes the message item itself, so running it twice adds the prefix twice.
             if (sysInfoItem.m_msgId == 2 && sysInfoItem.m_exId != 0)
             {
-                EquipConfig sysEquipConfig = EquipSys.GetEquipConfig(sysInfoItem.m_exId);
+                ResItem sysEquipConfig = EquipSys.GetEquipConfig(sysInfoItem.m_exId);
                 // Assumes m_para has at least two entries and that the equip config exists for
                 // m_exId.
                 sysInfoItem.m_para[1] = GetqulityColor(sysEquipConfig.quality) + sysInfoItem.m_para[1];

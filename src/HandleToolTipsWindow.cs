@@ -714,7 +714,7 @@ public class HandleToolTipsWindow : WindowRoot
         if (toolTipsItem.m_scrollView != null)
         {
             Transform dragt = toolTipsItem.m_scrollView.getDraggableCamera().transform;
-            if (toolTipsItem.m_scrollView.m_direction == EasyTouch.SwipeDirection.Left)
+            if (toolTipsItem.m_scrollView.m_direction == ScrollViewDirection.SVD_Horizontal)
             {
                 lp = new Vector3(lp.x - dragt.localPosition.x, lp.y - (dragt.parent.localPosition.y + dragt.localPosition.y), 0);
             }
@@ -726,7 +726,7 @@ public class HandleToolTipsWindow : WindowRoot
         else if (toolTipsItem.m_limitScrollview != null)
         {
             Transform dragt = toolTipsItem.m_limitScrollview.getDraggableCamera().transform;
-            if (toolTipsItem.m_limitScrollview.Direction == EasyTouch.SwipeDirection.Left)
+            if (toolTipsItem.m_limitScrollview.Direction == LimitScrollViewDirection.SVD_Horizontal)
             {
                 lp = new Vector3(lp.x - dragt.localPosition.x, lp.y - (dragt.parent.localPosition.y + dragt.localPosition.y), 0);
             }

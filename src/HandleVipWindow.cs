@@ -502,7 +502,7 @@ public class HandleVipWindow :TopBarRoot
             return true;
         }
 
-        EquipItem equipInfo = EquipSys.GetEquipConfig(id);
+        ResItem equipInfo = EquipSys.GetEquipConfig(id);
         if (equipInfo != null)
         {
             SetActive(trans1, true);

@@ -326,7 +326,7 @@ class HandleWeaponSelectPriceBag : WindowRoot
     /// Stores the compose flag and item statically, then opens the window; an id missing from the
     /// item table opens nothing.
     /// </summary>
-    public static void OpenWeaponSelectPriceBagWin(int id, bool needCompose)
+    public static void OpenWeaponSelectPriceBagWin(int id, bool needCompose = true)
     {
         m_needCompose = needCompose;
         m_selectItem = (zenrelin.ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResItemsList>(id);

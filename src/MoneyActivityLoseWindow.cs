@@ -265,7 +265,7 @@ public class MoneyActivityLoseWindow : WindowRoot
 		{
 			for (int i = 0; i < finishLevelData.m_npcIDList.Count; i++)
 			{
-				activityFinishReq.NPCs.Add((int)finishLevelData.m_npcIDList[i]);
+				activityFinishReq.NPCs.Add(finishLevelData.m_npcIDList[i]);
 			}
 		}
 		
@@ -288,7 +288,7 @@ public class MoneyActivityLoseWindow : WindowRoot
 
 	void sendFubenFinishFightReq()
 	{
-		CPlayer player = CPlayer.GetSelf();
+		PlayerData player = CPlayer.GetSelf();
 		
 		CFightInfoSys.CFinishLevelData finishLevelData = GameRoot.GetGameSystem<CFightInfoSys>().m_finishLevelData;
 		CSPackageBody body = new CSPackageBody();
@@ -326,7 +326,7 @@ public class MoneyActivityLoseWindow : WindowRoot
 		{
 			for (int i = 0; i < finishLevelData.m_npcIDList.Count; i++)
 			{
-				finishReq.NPCs.Add((int)finishLevelData.m_npcIDList[i]);
+				finishReq.NPCs.Add(finishLevelData.m_npcIDList[i]);
 			}
 		}
 		
@@ -360,7 +360,7 @@ public class MoneyActivityLoseWindow : WindowRoot
 			{
 				ShowLose();
 			}
-		}, (args) =>
+		}, () =>
 		              {
 			ShowLose();
 		});

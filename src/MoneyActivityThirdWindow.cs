@@ -159,8 +159,8 @@ public class MoneyActivityThirdWindow : WindowRoot
         for (int i = 1; i <= 3; i++)
         {
             SetLabel(GetTrans(GetTrans("bg_left_item0"+i), "txt_info"), m_activityInfo.m_levelCondition[i - 1].information);
-            ResItem curItem = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(m_activityInfo.m_levelCondition[i - 1].id) as ResItem;
-            SetSprite(GetTrans(GetTrans("bg_left_item0"+i), "ico_money"), curItem.icon1);
+            ResItem curResItem = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(m_activityInfo.m_levelCondition[i - 1].id) as ResItem;
+            SetSprite(GetTrans(GetTrans("bg_left_item0"+i), "ico_money"), curResItem.icon1);
             // GetShowNumber is given 1000000 as a threshold for shortening large counts.
             SetLabel(GetTrans(GetTrans("bg_left_item0"+i), "txt_num"), "×" + GetShowNumber(m_activityInfo.m_levelCondition[i - 1].num,1000000));
         }

@@ -116,7 +116,7 @@ public class MonsterData : CreatureData
         m_cardData = cardData;
         InitData(ID, level);
     }
-    public MonsterData(int ID, int level)
+    public MonsterData(int ID, int level = 1)
     {
         InitData(ID, level);
     }

@@ -265,7 +265,7 @@ public class MountEquipUpWindow : TopBarRoot
             EquipData data = m_jxEquips[i];
             if (EquipSys.CheckEquipAvailable(data))
             {
-                if (this.SelectMountEquip.m_equipID.equip_id == data.m_equipID.equip_id)
+                if (SelectMountEquip.m_equipID.equip_id == data.m_equipID.equip_id)
                 {
                     m_curJXIndex = i;
                     break;

@@ -68,7 +68,7 @@ public class NPCPassDoorColider : TortaDorMonoBehaviour
     if (obj.m_data.batch == GameTargetManager.CreateInstance().GetNPCPassDoorMaxBatch(obj.m_data.pass))//关卡最后一波怪： 设定怪物出生时间，npc跳出并关门
     {
       EventSys tEvent = GameRoot.GetGameSystem<EventSys>();
-      if (AutoAttackSys.instance.m_currentAAT != AutoAttackType.AAT_None)
+      if (AutoAttackSys.instance.m_currentAAT != AutoAttackSys.AutoAttackType.AAT_None)
       {
         tEvent.AddEvent(EEventType.AutoAttackSearchDoor, false);
       }

@@ -173,7 +173,7 @@ public class NewWeaponGetUIWindow : WindowRoot
         }
         else if(null != m_bi)
         {
-            ResItem item =  ResourceSys.Instance.GetEntry<ResItemsList>(m_bi.id) as ResItem;
+            zenrelin.ResItem item =  ResourceSys.Instance.GetEntry<zenrelin.ResItemsList>(m_bi.id) as zenrelin.ResItem;
             if(null == item) 
             {
                 // An unknown item ID leaves the previous contents on screen.
@@ -237,7 +237,7 @@ public class NewWeaponGetUIWindow : WindowRoot
         }
         else if(m_bi != null)
         {
-            ResItem item =  ResourceSys.Instance.GetEntry<ResItemsList>(m_bi.id) as ResItem;
+            zenrelin.ResItem item =  ResourceSys.Instance.GetEntry<zenrelin.ResItemsList>(m_bi.id) as zenrelin.ResItem;
             if(null == item) 
             {
                 return;

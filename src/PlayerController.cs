@@ -1326,7 +1326,7 @@ public class PlayerController : PlayerControllerBase
         {
             // The joystick, any auto-attack mode, border auto fight and path finding all take
             // priority over keyboard movement.
-            if (m_isTouching || AutoAttackSys.instance.m_currentAAT != AutoAttackType.AAT_Non || TargetSelectSys.EnableAutoFightInCountryBorder ||
+            if (m_isTouching || AutoAttackSys.instance.m_currentAAT != AutoAttackSys.AutoAttackType.AAT_None || TargetSelectSys.EnableAutoFightInCountryBorder ||
                 GoalMgrSys.IsLineRoadFind || GoalMgrSys.IsNavRoadFind)
             {
                 return;
@@ -2108,7 +2108,7 @@ public class PlayerController : PlayerControllerBase
             if (!TargetSelectSys.EnableAutoFightInCountryBorder)
                 return;
         }
-        else if (AutoAttackSys.instance.m_currentAAT == AutoAttackType.AAT_Non)
+        else if (AutoAttackSys.instance.m_currentAAT == AutoAttackSys.AutoAttackType.AAT_None)
             return;
 
         EventSys eventSys = GameRoot.GetGameSystem<EventSys>();
@@ -2439,7 +2439,7 @@ public class PlayerController : PlayerControllerBase
     protected bool CheckIsAutoFight()
     {
         // True when no auto-attack type is active or border auto fight is enabled.
-        return (AutoAttackSys.instance.m_currentAAT == AutoAttackType.AAT_Non || TargetSelectSys.EnableAutoFightInCountryBorder);
+        return (AutoAttackSys.instance.m_currentAAT == AutoAttackSys.AutoAttackType.AAT_None || TargetSelectSys.EnableAutoFightInCountryBorder);
     }
 
     protected override CCombo GetCurrentAttack(string pressKey, bool onlyCalculate = false)

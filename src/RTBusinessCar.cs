@@ -332,7 +332,7 @@ public class RTBusinessCar : RTObject
             body.escortAttack = new CSEscortAttack();
             body.escortAttack.car_id = m_carData.m_uid;
             body.escortAttack.damage = damage;
-            CNetSys.Instance.SendNetMsg(CS_CMD.CS_LOGIC_CMD_ESCORT_ATTACK, body);
+            CNetSys.Instance.SendNetMsg(CS_CMD.CS_LOGIC_CMD_ESCORT_ATTACK, body, null);
         }
     }
 }

@@ -123,16 +123,16 @@ public class RTBusinessCarMgr : RTBaseObjectMgr
 	{
 		base.Init();
 
-		m_changeZoneTime	= ConstantsData.GetValue( ( uint )ResBasicConstants.countryYabiaoChangeServerDelay );
+		m_changeZoneTime	= ConstantsData.GetValue( ( int )ResBasicConstants.countryYabiaoChangeServerDelay );
 
-		Dictionary <object, IExtensible>   table = ResourceSys.Instance.GetTable<ResCarRouteList>();
+		Dictionary <object, ProtoBuf.IExtensible>   table = ResourceSys.Instance.GetTable<ResCarRouteList>();
 
 		Dictionary<int, List<ResCarRoute>>	path_info_map	= new Dictionary<int, List<ResCarRoute>>();
 		List<ResCarRoute>					path_info_list	= null;
 
 		ResCarRoute	road_info = null;
 
-		foreach ( IExtensible ex in table.Values )
+		foreach ( ProtoBuf.IExtensible ex in table.Values )
 		{
 			road_info = ex as ResCarRoute;
 

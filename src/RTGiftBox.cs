@@ -57,7 +57,7 @@ public class RTGiftBox : RTObject
             m_fxTrans = TortaDorUITools.GetTrans(transform, "fx_fanghuowuzi");
             if (m_fxTrans == null)
             {
-                GameObject go = ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, "fx_fanghuowuzi", bCache: true) as GameObject;
+                GameObject go = ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, "fx_fanghuowuzi", RessStorgeType.RST_Always) as GameObject;
                 m_fxTrans = go.transform;
                 m_fxTrans.parent = transform;
                 m_fxTrans.localPosition = Vector3.zero;

@@ -229,7 +229,7 @@ public class RTCountryCreatureData : RTObjectData
 				base.Init (rmId, level, RTObjectSceneType.CountryBorder);
 
 				if (m_monsterData != null) {
-						m_maxHP = m_monsterData.m_maxHP;
+						m_maxHP = (long)m_monsterData.m_maxHP;
 				}
 
 				m_resCWarGuard = CountryWarSys.GetResCWarGuard (rmId.id);

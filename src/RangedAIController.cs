@@ -10,6 +10,9 @@ public class RangedAIController : AIController
     private const float MAX_ESCAPE_TIME = 1.5f;
     private const float MIN_ESCAPE_TIME = 0.7f;
     private float m_thisEscapeTime = MAX_ESCAPE_TIME;
+    // Every m_foundHeroInterval seconds the ranged monster reconsiders attacking or pausing.
+    private float m_lastFoundHeroTime;
+    private float m_foundHeroInterval = 2f;
     private int m_thisMinDistanceAttNum = MIN_DISTANCE_ATTACK_NUM;
     public bool m_isCanNotMove;
 

@@ -878,7 +878,7 @@ public class RealTimeMonsterSys : ISystem
     /// <summary>
     /// 根据任务激活矿石
     /// </summary>
-    public void ActiveRTMineralByTask(int taskID, bool isAct)
+    public void ActiveRTMineralByTask(int taskID, bool isAct = true)
     {
         var aList = GetRTGameObjectsByType(RTObjectMainMgr.RTObjectType.Mineral);
         for (int i = 0; i < aList.Count; i++)

@@ -494,7 +494,7 @@ public class RealTimePVPSys : ISystem
     /// <summary>
     /// 一条协议包含的信息量比较大，需要的时候再获取
     /// </summary>
-    public void ReqSingleChallengeWarInfo(bool force, NetMsgCallBack onSend = null)
+    public void ReqSingleChallengeWarInfo(bool force = false, NetMsgCallBack onSend = null)
     {
         // Unforced calls are throttled to SYNC_WAR_INFO_TIME. A forced call, such as the
         // connection timeout, skips the throttle and skips the cache flush too.

@@ -73,7 +73,7 @@ public class SceneBuildingManager : SceneObjectManager
 			return null;
 		}
 		
-		Vector3 localPos = tortador.Vector3Util.Vector3(reqMapItem.m_position);
+		Vector3 localPos = Vector3Util.Vector3(reqMapItem.m_position);
 		SceneBuildingData data = new SceneBuildingData(buildingRes, localPos);
 		
 		SceneObjectID sceneObjectId = new SceneObjectID();

@@ -303,7 +303,7 @@ public partial class SceneManager : ISystem {
 		if (GuildSys.Instance.getGuildInfo() != null) {
 			spd.m_guildName = GuildSys.Instance.getGuildInfo().name;
 		}
-		EquipInfo equipInfo = EquipSys.Instance.GetMainWeapon(WeaponSwapType.Normal, true);
+		EquipData equipInfo = EquipSys.Instance.GetMainWeapon(WeaponSwapType.Normal, true);
 		if (equipInfo != null)
 		{
 			spd.m_weapon = equipInfo.m_equipID.equip_id;
@@ -555,7 +555,7 @@ public partial class SceneManager : ISystem {
 		(m_sceneObjectMgrArray[(int)SceneObjectType.Player] as ScenePlayerManager).ShowOrHidePlayerBlobShadows(state);
 	}
 
-	public void ActiveCollectionByTask(int taskID, bool isAct)
+	public void ActiveCollectionByTask(int taskID, bool isAct = true)
 	{
 		SceneObjectManager m = m_sceneObjectMgrArray[(int)SceneObjectType.Collection];
 		for (int i = 0; i < m.m_objectsKey.Count; ++i)

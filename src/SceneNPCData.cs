@@ -60,7 +60,7 @@ public class SceneNPCData : SceneObjectData
         m_lodScale = rn.lodScale;
     }
 
-    public SceneNPCData(long id, string name, string model, float scale, int vipLevel, string guildName, int titleID, int hideTitle, int sceneType)
+    public SceneNPCData(long id, string name, string model, float scale, int vipLevel, string guildName, int titleID, int hideTitle, int sceneType = 0)
     {
         m_ID = id;
         m_name = name;

@@ -54,6 +54,7 @@ public class ScenePlayerData : SceneObjectData
 	public int m_prefession = 1;
 	public int m_fuwenBufID = -1;
 
+	public int m_country;
 	public int m_countryJob;
 	public int m_peerage;
 

@@ -489,7 +489,7 @@ public class ScenePlayerManager : SceneObjectManager
 			ScenePlayerData playerData = data as ScenePlayerData;
         	
         	// load hero model;
-            GameObject heroObject = (GameObject)TortaDor_Lang.LanRes.ResourceMgr.GetInstantiateAsset(RessType.RT_Hero, playerData.m_model); 
+            GameObject heroObject = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_Hero, playerData.m_model); 
         	if(heroObject == null) {
         		return;
         	}

@@ -35,7 +35,7 @@ public class StarisTriggerCollider : SceneTriggerController {
         EventSys.Instance.AddHander(EEventType.ClearAllBatchMonster, (EEventType eventId, object p1, object p2) => { HandleClearAllMonster((int)p1); });
         if (m_type == (int)ETriggerType.BoxDoor) {
             m_isCanTrigger = true;
-            if (AutoAttackSys.instance.m_currentAAT != eAutoAttackType.None) {
+            if (AutoAttackSys.instance.m_currentAAT != AutoAttackSys.AutoAttackType.AAT_None) {
                 EventSys.Instance.AddEventNow(EEventType.AutoAttackSearchDoor, true);
             }
         }

@@ -1446,7 +1446,7 @@ public class TaskSys : ISystem
         request.taskAccept.id = id;
         CNetSys.Instance.SendNetMsg(CS_CMD.CS_LOGIC_CMD_TASK_ACCEPT, request, msg =>
         {
-            if (msg.head.errno == CS_ERRNO.ERRNO_SUCCESS)
+            if (msg.head.errno == CS_ERRNO.COMMON_SUCCESS)
             {
                 if (cb != null)
                     cb();

@@ -36,7 +36,7 @@ public class TaskYesFindItem
         zenrelin.Item item;
         for(int i = 0; i < resRetrieve.item.Count; ++i)
         {
-            item = new Item();
+            item = new zenrelin.Item();
             item.id = resRetrieve.item[i].id;
             // VIP bonus is a percentage, rounded half up, e.g. num 100 with bonus 20 gives 120.
             item.num = (int)((resRetrieve.item[i].num * (100.0f + vipadd) / 100.0f + 0.5f));

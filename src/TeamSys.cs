@@ -233,7 +233,7 @@ public class TeamSys : ISystem
         }
     }
 
-    public void CreateTeam(int type, Action<bool> cb)
+    public void CreateTeam(int type = 0, Action<bool> cb = null)
     {
         // If the selected dungeon has no time left, the team is created without a purpose.
         if (RealTimeTeamFubenSys.Instance.GetTeamMapLeftTime(m_curSelectMapID) <= 0)
@@ -563,7 +563,7 @@ public class TeamSys : ISystem
     /// <summary>
     /// 离开队伍/踢出队伍
     /// </summary>
-    public void LeaveTeam(long rid, Action<bool> cb)
+    public void LeaveTeam(long rid, Action<bool> cb = null)
     {
         // A rid not in the team counts as already gone and reports success without a request.
         if(!IsPlayerInTeam(rid))

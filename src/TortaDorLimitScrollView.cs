@@ -23,7 +23,7 @@ public class TortaDorLimitScrollView : MonoBehaviour
     private InitItemCall m_initItemCall;
     private SelectItemCall m_selectItemCall;
     private UnSelectItemCall m_unSelectItemCall;
-    private ScrollDragCallBack m_dragCallBack;
+    private ScrollViewPosition m_dragCallBack;
     private Vector2 m_cellSize;
     private int m_columns = 1;
     private int m_visibleLines = 1;
@@ -70,7 +70,7 @@ public class TortaDorLimitScrollView : MonoBehaviour
 
     public void Init(Transform rootTrans, GameObject item, InitItemCall initItemCall, SelectItemCall selectItemCall,
         UnSelectItemCall unSelectItemCall, Vector2 cellSize, Vector2 rowColumn, LimitScrollViewDirection direction = LimitScrollViewDirection.SVD_Vertical,
-        bool addCollider = false, ScrollDragCallBack dragCallBack = null, float startOffset = 0f)
+        bool addCollider = false, ScrollViewPosition dragCallBack = null, float startOffset = 0f)
     {
         m_rootTrans = rootTrans != null ? rootTrans : transform;
         m_itemPrefab = item;

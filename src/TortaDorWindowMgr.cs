@@ -149,9 +149,17 @@ public class TortaDorWindowMgr : MonoBehaviour
 
     #region window table
 
+    /// <summary>
+    /// The key of a window: its kind and Lua name, the kind's name standing for an empty one.
+    /// </summary>
+    private static CWindow KeyOf(TortaDorWindowEnum windowEnum, string luaWindowName)
+    {
+        return new CWindow(windowEnum, string.IsNullOrEmpty(luaWindowName) ? windowEnum.ToString() : luaWindowName);
+    }
+
     private WindowInfo GetInfo(TortaDorWindowEnum windowEnum, string luaWindowName, bool create)
     {
-        CWindow key = new CWindow(windowEnum, luaWindowName ?? "");
+        CWindow key = KeyOf(windowEnum, luaWindowName);
         WindowInfo info;
         if (!m_windowDic.TryGetValue(key, out info) && create)
         {
@@ -515,7 +523,7 @@ public class TortaDorWindowMgr : MonoBehaviour
     /// </summary>
     public void InsertOpenWindow(TortaDorWindowEnum windowEnum, int state, string luaWindowName, bool first, RessType ressType)
     {
-        CWindow key = new CWindow(windowEnum, luaWindowName ?? "");
+        CWindow key = KeyOf(windowEnum, luaWindowName);
         for (int i = 0; i < m_recoveryList.Count; i++)
         {
             if (m_recoveryList[i].m_key.Equals(key))
@@ -561,7 +569,7 @@ public class TortaDorWindowMgr : MonoBehaviour
     /// </summary>
     public void AddOpenWinFunction(TortaDorWindowEnum windowEnum, string luaWindowName, Action func)
     {
-        m_openWinFunctionDic[new CWindow(windowEnum, luaWindowName ?? "")] = func;
+        m_openWinFunctionDic[KeyOf(windowEnum, luaWindowName)] = func;
     }
 
     /// <summary>

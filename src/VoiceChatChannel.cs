@@ -380,7 +380,7 @@ public class VoiceChatChannel
         TruelyAboardMic(true, state);
     }
 
-    public void TruelyAboardMic(bool success,bool state)
+    public void TruelyAboardMic(bool success = true,bool state = false)
     {
         if (success)
         {

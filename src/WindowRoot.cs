@@ -77,7 +77,14 @@ public class WindowRoot : TortaDorMonoBehaviour
 
     public bool m_open = false;
     public bool m_hasCreated = false;
+
+    /// <summary>
+    /// The state the window was last opened with (kept while it is closed).
+    /// </summary>
     public int m_state = 0;
+    /// <summary>
+    /// The state the window was last opened with.
+    /// </summary>
     public int m_selfOpenState = 0;
     public bool m_playOpenAnimEnd = true;
     public bool m_canSeeWindow = true;
@@ -85,8 +92,6 @@ public class WindowRoot : TortaDorMonoBehaviour
     public bool m_isPlayerPressedSound = true;
     public bool m_hideSelfWing = false;
     public zenrelin.ResEquipSuitBuffID m_curEquipSuitBuffID;
-    public Transform m_teamMapRoot;
-    public Transform m_nearTeamRoot;
 
     /// <summary>
     /// When true, opening plays a scale-in tween on the window (set false before base.CreateWindow
@@ -114,13 +119,14 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// </summary>
     public virtual void InitWindow(bool open = true, int state = 0)
     {
-        m_state = state;
         if (m_currentTrans == null)
         {
             m_currentTrans = transform;
         }
         if (open)
         {
+            m_state = state;
+            m_selfOpenState = state;
             if (!m_hasCreated)
             {
                 m_hasCreated = true;
@@ -647,8 +653,9 @@ public class WindowRoot : TortaDorMonoBehaviour
         }
     }
 
-    public void SetGray(Transform trans, bool gray = true, bool disableClick = true)
+    public void SetGray(Transform trans, bool gray = true, bool isButton = true)
     {
+        bool disableClick = isButton;
         if (trans == null)
         {
             return;
@@ -869,11 +876,19 @@ public class WindowRoot : TortaDorMonoBehaviour
     }
 
     /// <summary>
-    /// Plays a UI sound once the current sound has ended.
+    /// Plays a UI sound after delay seconds, or (no delay) once the current sound has ended.
     /// </summary>
-    public void PlayerDelayUISound(EnumUISounds sound)
+    public void PlayerDelayUISound(EnumUISounds sound, float delay = 0f)
     {
-        if (SoundManager.instance != null)
+        if (SoundManager.instance == null)
+        {
+            return;
+        }
+        if (delay > 0f)
+        {
+            SoundManager.instance.PlaySounds(sound, delay);
+        }
+        else
         {
             SoundManager.instance.PlayDelaySounds(sound);
         }
@@ -1946,14 +1961,15 @@ public class WindowRoot : TortaDorMonoBehaviour
     #region cards, effects and models
 
     /// <summary>
-    /// Window state of a collection closed by the system (not by the player).
+    /// Closing state of a window closed by the system (the manager's CLOSE_STATE), not by the
+    /// player.
     /// </summary>
-    public const int SYS_AUTO_CLOSE_STATE = -2;
+    public const int SYS_AUTO_CLOSE_STATE = CLOSE_STATE;
 
     /// <summary>
-    /// Opening state of the equipment tips that show the suit bonus.
+    /// Opening state of the equipment tips that show the suit bonus (as its openers pass it).
     /// </summary>
-    public const int PACKAGE_SHOW_SUIT_BUFF = 5;
+    public const int PACKAGE_SHOW_SUIT_BUFF = 2;
 
     /// <summary>
     /// Name of the stand under UI models.
@@ -2274,11 +2290,31 @@ public class WindowRoot : TortaDorMonoBehaviour
     }
 
     /// <summary>
-    /// "一", "二", ... for the day numbers of activity texts.
+    /// The days of an activity ("1,3,5") in Chinese numerals ("一、三、五"); 7 is the
+    /// week's last day ("日").
     /// </summary>
-    public string timeNumberToChinese(int num)
+    public string timeNumberToChinese(string days)
     {
-        return TortaDorTools.GetChineseNumeric(num);
+        if (string.IsNullOrEmpty(days))
+        {
+            return "";
+        }
+        StringBuilder sb = new StringBuilder();
+        string[] parts = days.Split(new char[] { ',', ';', '|', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        for (int i = 0; i < parts.Length; i++)
+        {
+            int day;
+            if (!int.TryParse(parts[i], out day))
+            {
+                continue;
+            }
+            if (sb.Length > 0)
+            {
+                sb.Append("、");
+            }
+            sb.Append(day == 7 ? "日" : TortaDorTools.GetChineseNumeric(day));
+        }
+        return sb.ToString();
     }
 
     /// <summary>
@@ -2373,9 +2409,9 @@ public class WindowRoot : TortaDorMonoBehaviour
     #region more cells
 
     /// <summary>
-    /// Opening state of the equipment tips that show only the attributes.
+    /// Opening state of the equipment tips that show only the attributes (as its openers pass it).
     /// </summary>
-    public const int PACKAGE_SHOW_ATTR_ONLY = 4;
+    public const int PACKAGE_SHOW_ATTR_ONLY = 1;
 
     /// <summary>
     /// The first reward of a battle prize in a cell (icon, quality, count, tips on click).
@@ -3129,6 +3165,217 @@ public class WindowRoot : TortaDorMonoBehaviour
             return "";
         }
         return GetItemPPLabel(equip.m_tableData);
+    }
+
+    #endregion
+
+    #region mounts, pets and fashion effects
+
+    /// <summary>
+    /// Shows the mount model prefab under control (the window's "mountControl" when none), made
+    /// once per mount; camera, when given, draws the control's layer.
+    /// </summary>
+    public void InitMountModule(string prefab, int mountId, Transform control = null, Camera camera = null)
+    {
+        if (control == null)
+        {
+            control = GetTrans("mountControl");
+        }
+        Transform model = ShowModelOf(control, prefab, RessType.RT_Hero, TortaDorString.LinkString("mount_", mountId));
+        if (model != null && camera != null)
+        {
+            camera.cullingMask = 1 << control.gameObject.layer;
+        }
+    }
+
+    private Transform ShowModelOf(Transform parent, string prefab, RessType ressType, string name)
+    {
+        if (parent == null || string.IsNullOrEmpty(prefab))
+        {
+            return null;
+        }
+        Transform model = parent.Find(name);
+        if (model == null)
+        {
+            GameObject gb = ResourceMgr.GetInstantiateAsset(ressType, prefab, RessStorgeType.RST_Never, false, this) as GameObject;
+            if (gb == null)
+            {
+                return null;
+            }
+            gb.name = name;
+            model = gb.transform;
+            model.parent = parent;
+            model.localPosition = Vector3.zero;
+            model.localRotation = Quaternion.identity;
+            model.localScale = Vector3.one;
+        }
+        for (int i = 0; i < parent.childCount; i++)
+        {
+            Transform child = parent.GetChild(i);
+            if (child != model && child.name != liangHuaTaiStr)
+            {
+                child.gameObject.SetActive(false);
+            }
+        }
+        model.gameObject.SetActive(true);
+        WindowRoot.SetLayer(model.gameObject, parent.gameObject.layer);
+        return model;
+    }
+
+    /// <summary>
+    /// Lets the player turn a pet's model by dragging its stand.
+    /// </summary>
+    public CDragRotate AddPetDragRotation(Transform trans, int petId, bool playSound = false)
+    {
+        return AddCardDragRotation(trans, petId);
+    }
+
+    /// <summary>
+    /// The gem effect of a fashion on a model: one from the hole level up (removed at 0).
+    /// </summary>
+    public void ShowClothesFX(Transform people, int holeLevel, int avatarId, float scale = 1f)
+    {
+        if (people == null)
+        {
+            return;
+        }
+        Transform old = people.Find("fx_clothes");
+        if (old != null)
+        {
+            Destroy(old.gameObject);
+        }
+        if (holeLevel <= 0)
+        {
+            return;
+        }
+        GameObject fx = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, TortaDorString.LinkString("fx_clothes_", holeLevel), RessStorgeType.RST_Never, false, this) as GameObject;
+        if (fx == null)
+        {
+            return;
+        }
+        fx.name = "fx_clothes";
+        fx.transform.parent = people;
+        fx.transform.localPosition = Vector3.zero;
+        fx.transform.localScale = Vector3.one * scale;
+        WindowRoot.SetLayer(fx, people.gameObject.layer);
+    }
+
+    #endregion
+
+    #region name label visibility
+
+    /// <summary>
+    /// Shows or hides the labels of the other players (as the "hide others" button asks).
+    /// </summary>
+    public void HideOrShowName(bool show, TortaDorDictionary<SceneObjectID, SceneObjectLabel> labels)
+    {
+        if (labels == null)
+        {
+            return;
+        }
+        for (int i = 0; i < labels.Count; i++)
+        {
+            SceneObjectLabel label = labels.GetValue(i);
+            if (label != null && label.m_so != null && label.m_so.SceneObjectType == SceneObjectType.Player)
+            {
+                HideOrShowName(show, label);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Shows or hides one name label (and the label that goes with it).
+    /// </summary>
+    public void HideOrShowName(bool show, SceneObjectLabel label)
+    {
+        if (label == null)
+        {
+            return;
+        }
+        SetActive(label.m_nameTrans, show);
+        SetActive(label.m_moreLabelTrans, show);
+    }
+
+    /// <summary>
+    /// The gem effect of the player's fashion on a model, for the fashion worn.
+    /// </summary>
+    public void ShowClothesFX(Transform people, int holeLevel, float scale)
+    {
+        ShowClothesFX(people, holeLevel, CClothesSys.Instance != null ? CClothesSys.Instance.getCurClothesId() : 0, scale);
+    }
+
+    #endregion
+
+    #region player models
+
+    /// <summary>
+    /// The character model of the character choice at pos under "PlayerControl", scaled by
+    /// distFactor: it rises from startY to endY while turning once, in rotationTime seconds.
+    /// </summary>
+    public void InitPlayerPrefab(string modelName, Vector3 pos, float rotationTime = 0f, float distFactor = 1f, float startY = 0f, float endY = 0f)
+    {
+        Transform model = ShowModel(GetTrans("PlayerControl"), modelName);
+        if (model == null)
+        {
+            return;
+        }
+        model.localScale = Vector3.one * distFactor;
+        model.localPosition = new Vector3(pos.x, startY != endY ? startY : pos.y, pos.z);
+        if (rotationTime > 0f)
+        {
+            if (startY != endY)
+            {
+                TweenPosition.Begin(model.gameObject, rotationTime, new Vector3(pos.x, endY, pos.z));
+            }
+            TweenRotation.Begin(model.gameObject, rotationTime, Quaternion.Euler(0f, 360f, 0f));
+        }
+    }
+
+    /// <summary>
+    /// A player's model under "PlayerControl" holding weapon (its model's second part in the
+    /// right hand), with the suit effect of suitBuff.
+    /// </summary>
+    public void InitPlayerPrefab(EquipData weapon, string modelName, Transform parent, int sex, RessStorgeType storgeType, zenrelin.ResEquipSuitBuff suitBuff)
+    {
+        Transform control = parent != null ? parent : GetTrans("PlayerControl");
+        Transform model = ShowModel(control, modelName);
+        if (model == null)
+        {
+            return;
+        }
+        if (weapon != null && weapon.m_tableData != null && weapon.m_tableData.model.Count > 1)
+        {
+            InitWeapon(weapon.m_tableData.model[1], model, "weaponNodeRight");
+        }
+        int star = suitBuff != null && suitBuff.ID != null ? suitBuff.ID.star : 0;
+        TortaDorUITools.AddSuitFxToPlayerModel(model, control, star, false);
+    }
+
+    /// <summary>
+    /// The five star slots of a pet's star level: every five levels the stars move up a kind
+    /// ("ico_star_N"); the slots past the level show the kind below, or nothing at the first.
+    /// </summary>
+    public Dictionary<int, StarShow> GetPetStarLevel(int starLevel)
+    {
+        Dictionary<int, StarShow> stars = new Dictionary<int, StarShow>();
+        int tier = starLevel > 0 ? (starLevel - 1) / 5 : 0;
+        int within = starLevel > 0 ? (starLevel - 1) % 5 + 1 : 0;
+        for (int i = 1; i <= 5; i++)
+        {
+            if (i <= within)
+            {
+                stars[i] = new StarShow(true, TortaDorString.LinkString("ico_star_", tier));
+            }
+            else if (tier > 0)
+            {
+                stars[i] = new StarShow(true, TortaDorString.LinkString("ico_star_", tier - 1));
+            }
+            else
+            {
+                stars[i] = new StarShow(false, "");
+            }
+        }
+        return stars;
     }
 
     #endregion

@@ -1709,7 +1709,7 @@ public class WrapSysWrap
 		WindowRoot arg2 = LuaScriptMgr.GetNetObject<WindowRoot>(L, 4);
 		// OBContainer is returned as a C# object for Lua to hold on to. The wrapper does not check
 		// it for null.
-		tortadorAssetSys.OBContainer o = obj.ResourceMgr_InitAssetWith2Param(arg0, arg1, arg2);
+		OBContainer o = obj.ResourceMgr_InitAssetWith2Param(arg0, arg1, arg2);
 		LuaScriptMgr.PushObject(L, o);
 		return 1;
 	}

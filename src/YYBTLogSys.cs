@@ -72,7 +72,7 @@ public class YYBTLogSys : MonoBehaviour
 	/// Posts a tutorial-step event (event_id 2). status true is sent as "1" (done), false as "2"
 	/// (not done).
 	/// </summary>
-	static public void Report2(string taskID , string taskName , bool status)
+	static public void Report2(string taskID , string taskName , bool status = true)
 	{
 		string url = "http://gamelog.3g.qq.com/game/log";
 		string appId = "";

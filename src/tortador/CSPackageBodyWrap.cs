@@ -1,4 +1,3 @@
-namespace tortador {
 	using System;
 	using LuaInterface;
 	using UnityEngine;
@@ -1094,4 +1093,3 @@ namespace tortador {
 			return 0;
 		}
 	}
-}

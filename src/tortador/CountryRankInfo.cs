@@ -21,10 +21,10 @@ namespace tortador
       set { _rank = value; }
     }
 
-    private long _rid = default(long);
+    private int _rid = default(int);
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"rid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(long))]
-    public long rid
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int rid
     {
       get { return _rid; }
       set { _rid = value; }
@@ -57,10 +57,10 @@ namespace tortador
       set { _vip = value; }
     }
 
-    private long _value = default(long);
+    private int _value = default(int);
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"value", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(long))]
-    public long value
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int value
     {
       get { return _value; }
       set { _value = value; }

@@ -30,13 +30,11 @@ namespace tortador
       set { _case_id = value; }
     }
 
-    private int _refine = default(int);
-    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"refine", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(int))]
-    public int refine
+    private global::System.Collections.Generic.List<AttrAdv> _refine = new global::System.Collections.Generic.List<AttrAdv>();
+    [global::ProtoBuf.ProtoMember(3, Name=@"refine", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<AttrAdv> refine
     {
       get { return _refine; }
-      set { _refine = value; }
     }
 
     private global::ProtoBuf.IExtension extensionObject;

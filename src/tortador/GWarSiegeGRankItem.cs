@@ -12,10 +12,10 @@ namespace tortador
   {
     public GWarSiegeGRankItem() {}
 
-    private long _gid = default(long);
+    private int _gid = default(int);
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"gid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(long))]
-    public long gid
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int gid
     {
       get { return _gid; }
       set { _gid = value; }

@@ -30,13 +30,11 @@ namespace tortador
       set { _status = value; }
     }
 
-    private int _star = default(int);
-    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"star", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(int))]
-    public int star
+    private global::System.Collections.Generic.List<Star> _star = new global::System.Collections.Generic.List<Star>();
+    [global::ProtoBuf.ProtoMember(3, Name=@"star", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<Star> star
     {
       get { return _star; }
-      set { _star = value; }
     }
 
     private int _time = default(int);

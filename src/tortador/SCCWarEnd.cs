@@ -30,9 +30,9 @@ namespace tortador
       get { return _blue_kill; }
     }
 
-    private global::System.Collections.Generic.List<CWarCountryGroup> _country = new global::System.Collections.Generic.List<CWarCountryGroup>();
+    private global::System.Collections.Generic.List<CWarEndCountry> _country = new global::System.Collections.Generic.List<CWarEndCountry>();
     [global::ProtoBuf.ProtoMember(4, Name=@"country", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<CWarCountryGroup> country
+    public global::System.Collections.Generic.List<CWarEndCountry> country
     {
       get { return _country; }
     }

@@ -30,10 +30,10 @@ namespace tortador
       set { _num = value; }
     }
 
-    private int _isbuyed = default(int);
-    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"isbuyed", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(int))]
-    public int isbuyed
+    private bool _isbuyed = default(bool);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"isbuyed", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(default(bool))]
+    public bool isbuyed
     {
       get { return _isbuyed; }
       set { _isbuyed = value; }

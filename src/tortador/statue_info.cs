@@ -12,10 +12,10 @@ namespace tortador
   {
     public statue_info() {}
 
-    private long _rid = default(long);
+    private int _rid = default(int);
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"rid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(long))]
-    public long rid
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int rid
     {
       get { return _rid; }
       set { _rid = value; }

@@ -54,6 +54,17 @@ public static class NGUITools
     }
 
     // A new empty child, on the parent's layer.
+    // Every child of t is taken off it and destroyed.
+    public static void DestroyChildren(this Transform t)
+    {
+        while (t.childCount != 0)
+        {
+            Transform child = t.GetChild(0);
+            child.parent = null;
+            Object.Destroy(child.gameObject);
+        }
+    }
+
     public static GameObject AddChild(GameObject parent)
     {
         GameObject go = new GameObject();
