@@ -65,7 +65,7 @@ public class CBuffAttrCalculate
             int num = (int)luaSystem.GetLuaDoubleData("GetCurPetID", new object[0]);
             if (num != 0)
             {
-                Dictionary<object, object> luaTableData = luaSystem.GetLuaTableData("GetOpenSkillList", new object[]
+                System.Collections.Hashtable luaTableData = luaSystem.GetLuaTableData("GetOpenSkillList", new object[]
 				{
 					num
 				});

@@ -92,13 +92,16 @@ public class HandleErrorWindow : WindowRoot
     {
         has_scale = false;
         base.CreateWindow();
-        EventSys.Instance.AddHander(EEventType.UI_Msg_RefreshErrorContent, (eventId, p1, p2) =>
+        if (EventSys.Instance != null)
         {
-            if (m_open)
+            EventSys.Instance.AddHander(EEventType.UI_Msg_RefreshErrorContent, (eventId, p1, p2) =>
             {
-                SetLabel(GetTrans("content"), GetContent());
-            }
-        });
+                if (m_open)
+                {
+                    SetLabel(GetTrans("content"), GetContent());
+                }
+            });
+        }
     }
 
     private static string GetContent()

@@ -314,11 +314,11 @@ public class ResourceSys : ISystem
     }
 
     /// <summary>
-    /// The first row whose field has this value, in a map of one field; or null.
+    /// The first row whose fields have these values (key2 only in a map of two fields); or null.
     /// </summary>
-    public IExtensible GetEntryFromMap(string mapName, object key)
+    public IExtensible GetEntryFromMap(string mapName, object key, object key2 = null)
     {
-        List<object> rowKeys = GetListFromMap(mapName, key, null);
+        List<object> rowKeys = GetListFromMap(mapName, key, key2);
         if (rowKeys == null || rowKeys.Count == 0)
         {
             return null;

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using LuaInterface;
 
@@ -50,13 +51,13 @@ public class SystemBaseLua : ISystem
     /// <summary>
     /// A Lua table as a dictionary (empty for null).
     /// </summary>
-    public static Dictionary<object, object> GetLuaTableData(LuaTable table)
+    public static Hashtable GetLuaTableData(LuaTable table)
     {
         if (table == null)
         {
-            return new Dictionary<object, object>();
+            return new Hashtable();
         }
-        return table.ToDictTable();
+        return new Hashtable(table.ToDictTable());
     }
 
     /// <summary>
@@ -95,7 +96,7 @@ public class SystemBaseLua : ISystem
         return ret is bool && (bool)ret;
     }
 
-    public Dictionary<object, object> GetLuaTableData(string funcName, params object[] args)
+    public Hashtable GetLuaTableData(string funcName, params object[] args)
     {
         return GetLuaTableData(CallLuaFirst(funcName, args) as LuaTable);
     }

@@ -167,6 +167,8 @@ namespace UnityEngine
             StartState(StringToHash(stateName), stateName, normalizedTime);
         }
 
+        public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
+
         public void Play(int stateNameHash, int layer, float normalizedTime)
         {
             string name;

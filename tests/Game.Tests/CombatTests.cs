@@ -1,11 +1,64 @@
+using System;
+using System.IO;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Combat stats: AttrData (each stat kept scrambled in an EvalueInit) adds, subtracts and scales
-/// field by field into a new object, truncating toward zero.
+/// Combat stats: equipment built from its tables (upgrade chain, tier factors, level rules) and
+/// AttrData's field-by-field sums and scaling of scrambled (EvalueInit) stats.
 /// </summary>
+[Collection("Engine")]
 public class CombatTests
 {
+    static zenrelin.ResWeapon Def(int level, int upgradeLevel, float attack)
+    {
+        zenrelin.ResWeapon w = new zenrelin.ResWeapon();
+        w.ID = new zenrelin.WeaponId(501, level);
+        w.type = (int)WeaponType.Weapon_RoleEquip;
+        w.level = level;
+        w.upgradelevel = upgradeLevel;
+        w.attack = attack;
+        return w;
+    }
+
+    static void Save<T>(string dir, T table)
+    {
+        Directory.CreateDirectory(dir);
+        using (FileStream fs = File.Create(Path.Combine(dir, typeof(T).Name + ".bytes")))
+        {
+            ProtoBuf.Serializer.Serialize(fs, table);
+        }
+    }
+
+    [Fact]
+    public void RoleEquipmentFollowsItsUpgradeChainAndScalesByItsTier()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));
+        Application.SetPaths(root);
+        zenrelin.ResWeaponList defs = new zenrelin.ResWeaponList();
+        defs.list.Add(Def(0, 10, 100f));
+        defs.list.Add(Def(10, 20, 201f));
+        zenrelin.ResWeaponStrong tier = new zenrelin.ResWeaponStrong();
+        tier.ID = new zenrelin.ResWeaponStrongId((int)WeaponType.Weapon_RoleEquip, 12);
+        tier.attack = 1.5f;
+        tier.equiplevel = 15;
+        zenrelin.ResWeaponStrongList tiers = new zenrelin.ResWeaponStrongList();
+        tiers.list.Add(tier);
+        Save(root + "/Table", defs);
+        Save(root + "/Table", tiers);
+        new GameObject("ResourceSys").AddComponent<ResourceSys>().Init();
+
+        Weapon sword = Weapon.CreateInstance(501, 12);
+
+        Assert.Equal(301, sword.attack);
+        Assert.Equal(10, sword.level);
+        Assert.Equal(15, sword.realLevel);
+        Assert.Null(Weapon.CreateInstance(501, 13));
+        Assert.Null(Weapon.CreateInstance(501, 25));
+        Assert.Null(Weapon.CreateInstance(502, 0));
+        Directory.Delete(root, true);
+    }
+
     static AttrData Stats(int hp, int attack, int defense, int crit)
     {
         AttrData d = new AttrData();

@@ -17,7 +17,7 @@ public class NetTests
 {
     // The server's side of the wire, written from the format (not from the client's code): each frame
     // is a 2-byte big-endian body length and the body; after the handshake a body is the 2-byte plain
-    // length then AES-128-CBC with zero key and IV and zero padding.
+    // length then AES-128-CBC with the session key (zero before login), zero IV and zero padding.
     static byte[] ReadN(NetworkStream s, int n)
     {
         byte[] b = new byte[n];
@@ -199,8 +199,20 @@ public class NetTests
         Assert.Equal(3, got.head.seq);
     }
 
+    class LoginConnection : CNetConnection
+    {
+        public LoginConnection() : base("login") { }
+        public override CNetConnectionMsg NewNetConnectionMsg() { return new LoginMsg(); }
+    }
+
+    class LoginMsg : CNetConnectionMsg
+    {
+        public login.SCPackage sc;
+        public override void unpack() { sc = FromBytes<login.SCPackage>(pkg); }
+    }
+
     [Fact]
-    public void RefusedConnectAndServerDropReachTheGameThread()
+    public void ConnectionFaultsReachTheGameThreadWithoutStoppingIt()
     {
         TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
         closed.Start();
@@ -213,14 +225,27 @@ public class NetTests
         Assert.False(result);
         Assert.False(refused.IsConnected());
 
-        TcpListener server = Serve(s => ReadFrame(s));
-        CNetConnection dropped = new CNetConnection("dropped");
+        TcpListener server = Serve(s =>
+        {
+            ReadFrame(s);
+            login.SCPackage rsp = new login.SCPackage();
+            rsp.head = new login.SCPackageHead();
+            rsp.head.seq = 9;
+            byte[] bad = SealFrame(new byte[] { 0xFF, 0xFF, 0xFF });
+            byte[] good = SealFrame(ToBytes(rsp));
+            s.Write(bad, 0, bad.Length);
+            s.Write(good, 0, good.Length);
+        });
+        LoginConnection dropped = new LoginConnection();
+        List<int> seqs = new List<int>();
         int disconnects = 0;
         dropped.m_fnDisconnectedCB = () => disconnects++;
-        dropped.ConnectServer(null, "127.0.0.1", Port(server), null, ok => { }, m => { }, null);
+        dropped.ConnectServer(null, "127.0.0.1", Port(server), null, ok => { }, m => seqs.Add(((LoginMsg)m).sc.head.seq), null);
         Pump(dropped, () => disconnects > 0);
         server.Stop();
         dropped.Update();
+
+        Assert.Equal(new[] { 9 }, seqs);
         Assert.Equal(1, disconnects);
         Assert.False(dropped.IsConnected());
     }

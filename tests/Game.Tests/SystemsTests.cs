@@ -73,6 +73,25 @@ public class SystemsTests
         Assert.Equal(18 * 3600, timer.UtcNeedSeconds());
     }
 
+    [Fact]
+    public void DailyResetEventComesAtFiveServerTimeAndOnlyOnce()
+    {
+        TimerSys timer = NewTimer();
+        EventSys events = new GameObject("EventSys").AddComponent<EventSys>();
+        events.Init();
+        int resets = 0;
+        events.AddHander(EEventType.SysResetEvt5AM, (id, p1, p2) => resets++);
+        timer.UTCZone = 8 * 3600;
+        // 04:59:59 at UTC+8.
+        timer.UpdateCurrentDataTime((int)new DateTimeOffset(2025, 12, 31, 20, 59, 59, TimeSpan.Zero).ToUnixTimeSeconds());
+        timer.Add5AMEvent();
+
+        for (int i = 0; i < 15; i++) { Frames(timer, 1); events.SysUpdate(); }
+        Assert.Equal(0, resets);
+        for (int i = 0; i < 60; i++) { Frames(timer, 1); events.SysUpdate(); }
+        Assert.Equal(1, resets);
+    }
+
     class Listener
     {
         public List<object> got = new List<object>();
