@@ -2,7 +2,6 @@
 // It points the app's folders at a folder of the run, creates the object `_GameRoot` with its
 // `GameRoot` component and runs the engine stand-in's frame loop for the frames given.
 //   dotnet run --project start -- <frames> [data folder]
-using System;
 using System.IO;
 using UnityEngine;
 
@@ -14,15 +13,8 @@ public static class Program
         string root = args.Length > 1 ? args[1] : Path.Combine(Directory.GetCurrentDirectory(), "run-data");
         Application.SetPaths(Path.GetFullPath(root));
 
-        // GameRoot is looked up by name: while it is not yet in the build, say so instead of failing to compile.
-        Type gameRoot = Type.GetType("GameRoot, Game");
-        if (gameRoot == null)
-        {
-            Console.Error.WriteLine("GameRoot is not in the build yet (see README: files left out of the build).");
-            return 1;
-        }
-        var go = new GameObject("_GameRoot");
-        go.AddComponent(gameRoot);
+        var go = new GameObject(GameRoot.cRootName);
+        go.AddComponent<GameRoot>();
         EngineLoop.Run(frames);
         return 0;
     }

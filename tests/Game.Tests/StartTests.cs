@@ -1,0 +1,33 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The start job as start/Program.cs runs it: the app's folders point at a folder of the run, the
+/// `_GameRoot` object gets its GameRoot and the engine runs frames. The pre-release config file
+/// there sets the server address; the start path creates the systems the game runs on.
+/// </summary>
+[Collection("Engine")]
+public class StartTests
+{
+    [Fact]
+    public void GameRootReadsItsConfigAndStartsTheSystems()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "tests-" + System.Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(root);
+        File.WriteAllText(Path.Combine(root, "pre_config.cf"), "pre;|;127.0.0.1;127.0.0.1");
+        Application.SetPaths(root);
+
+        GameRoot game = new GameObject(GameRoot.cRootName).AddComponent<GameRoot>();
+        EngineLoop.Run(30);
+
+        Assert.Same(game, GameRoot.Instance);
+        Assert.True(GameRoot.UsePre);
+        Assert.Equal("127.0.0.1", Constants.SVR_IP);
+        Assert.NotNull(GameRoot.GetGameSystem<ResourceSys>());
+        Assert.NotNull(GameRoot.GetGameSystem<EventSys>());
+        Assert.NotNull(GameRoot.GetGameSystem<TimerSys>());
+        Assert.NotNull(GameRoot.GetGameSystem<CNetSys>());
+        Directory.Delete(root, true);
+    }
+}
