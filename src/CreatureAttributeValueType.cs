@@ -95,25 +95,28 @@ public enum CreatureAttributeValueType
     Total = 24,
 
     /// <summary>
-    /// Layers CreatureData's Total formula reads (scales, then additive layers); they come after
-    /// Total, so CopyData (0 to Total) leaves them out.
+    /// The names CreatureData's Total formula reads. Its sixteen additive names are the sixteen
+    /// additive layers above that the game writes (all but Debug, BuffEffect, Result, the scales,
+    /// the buff sums and CountryAdd, which nothing writes), so each stands for one of them; the
+    /// order does not matter to a sum. The base scale and
+    /// the extra rate are layers of their own after Total, so CopyData (0 to Total) leaves them out.
     /// </summary>
+    EquipEffect = CardWeaponAttribute,
+    CardEffect = CardAdvanceAttribute,
+    PkLabelEffect = CardWakeUpAttribute,
+    Set = WeaponValue,
+    Refine = Constellation,
+    HolidayEffect = Equip,
+    YellowEffect = Avatar,
+    tankfleetAttributeEffect = Wing,
+    holidayactivityAttributeEffect = GemAdd,
+    MonthCardEffect = CardBroAdd,
+    Knight = PhalanxAdd,
+    NewZombieInvasion = PetAdd,
+    DressEffect = FuWenAdd,
+    BuildEffect = TitleAdd,
+    PieceCard = PeerageAdd,
+    Talent = MountAdd,
     OriginalScale = 25,
-    EquipEffect = 26,
-    CardEffect = 27,
-    PkLabelEffect = 28,
-    Set = 29,
-    Refine = 30,
-    HolidayEffect = 31,
-    YellowEffect = 32,
-    tankfleetAttributeEffect = 33,
-    holidayactivityAttributeEffect = 34,
-    MonthCardEffect = 35,
-    Knight = 36,
-    NewZombieInvasion = 37,
-    DressEffect = 38,
-    BuildEffect = 39,
-    PieceCard = 40,
-    Talent = 41,
-    ExtraRate = 42,
+    ExtraRate = 26,
 }

@@ -5,7 +5,8 @@ using Xunit;
 
 /// <summary>
 /// Combat stats: equipment built from its tables (upgrade chain, tier factors, level rules) and
-/// AttrData's field-by-field sums and scaling of scrambled (EvalueInit) stats.
+/// AttrData's field-by-field sums and scaling of scrambled (EvalueInit) stats, and a creature's
+/// layered Total (scaled base plus layers) kept in double for hit points and float for the rest.
 /// </summary>
 [Collection("Engine")]
 public class CombatTests
@@ -82,5 +83,25 @@ public class CombatTests
         Assert.Equal(new[] { 500, -52, 20, -12 }, new[] { halved.m_maxHP, halved.m_attack, halved.m_defense, halved.m_crit });
         Assert.Equal(15, body.m_attack);
         Assert.Equal(25, sword.m_crit);
+    }
+
+    [Fact]
+    public void CreatureTotalIsScaledBaseAndLayersKeptInDoubleOnlyForHitPoints()
+    {
+        CreatureData fighter = new CreatureData();
+
+        fighter.SetValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.Original, 100);
+        fighter.SetValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.OriginalScale, 0.2);
+        // Layers as the game writes them (equipment, mount) all reach the total.
+        fighter.SetValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.Equip, 20);
+        fighter.SetValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.MountAdd, 10);
+        fighter.SetValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.ExtraRate, 0.1);
+        fighter.SetValue(CreatureAttributeType.MaxHP, CreatureAttributeValueType.Original, 123456789.5);
+        fighter.SetValue(CreatureAttributeType.Crit, CreatureAttributeValueType.Original, 123456789.5);
+        fighter.AddAttrValue(CreatureAttributeType.MaxHP, CreatureAttributeValueType.TotalScale, 1);
+
+        Assert.Equal(165f, fighter.m_physicalAttack, 3);
+        Assert.Equal(246913579.0, fighter.m_maxHP);
+        Assert.Equal(123456792f, fighter.m_crit);
     }
 }

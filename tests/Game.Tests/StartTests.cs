@@ -28,6 +28,9 @@ public class StartTests
         Assert.NotNull(GameRoot.GetGameSystem<EventSys>());
         Assert.NotNull(GameRoot.GetGameSystem<TimerSys>());
         Assert.NotNull(GameRoot.GetGameSystem<CNetSys>());
+        // The singleton leaves with its object, so later tests see no game running.
+        Object.Destroy(game.gameObject);
+        EngineLoop.Step();
         Directory.Delete(root, true);
     }
 }
