@@ -235,10 +235,10 @@ public class CRTPVPGameType : CBaseGameType
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.main_chat_ui_window, true, 3);
         // The resurgence window is queued for preload and initialised through the lua window once
         // it has loaded.
-        CPreloadSys.Instance.AddRTWindowItem(TortaDorWindowEnum.country_resurgence_ui_window.ToString(), RessType.RT_FightWindow, delegate()
+        CPreloadSys.Instance.AddRTWindowItem("country_resurgence_ui_window", RessType.RT_FightWindow, delegate()
         {
             TortaDorWindowMgr.Instance.InitWindowDic( TortaDorWindowEnum.luaWindow , RessType.RT_FightWindow , RessStorgeType.RST_Never
-                                                  ,TortaDorWindowEnum.country_resurgence_ui_window.ToString());
+                                                  ,"country_resurgence_ui_window");
         });
         //创建关卡怪物和玩家逻辑
         RealTimeMonsterSys.Instance.PlayerInSceneNow = true;

@@ -314,7 +314,6 @@ public enum TortaDorWindowEnum
     dazaojilu_ui_window,//打造记录
     dazaochenggong_ui_window,//打造成功
     quanqugaikuang_ui_window,//伊始界面
-    country_resurgence_ui_window,//国战复活(lua窗口)
   /// <summary>
   /// WindowEnumCount equals the number of members before it and can size a per-window array. Keep
   /// it last.
