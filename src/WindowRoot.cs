@@ -2699,28 +2699,37 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// </summary>
     public void InitCardWakeUpEffect(Transform model, int wakeUpSort, float modelSize)
     {
+        ReplaceModelFx(model, "fx_wakeup", wakeUpSort, modelSize);
+    }
+
+    /// <summary>
+    /// Replaces the effect child fxName of a model with the effect fxName_level (none at level 0),
+    /// at the model's origin, scaled and on the model's layer.
+    /// </summary>
+    private void ReplaceModelFx(Transform model, string fxName, int level, float scale)
+    {
         if (model == null)
         {
             return;
         }
-        Transform old = model.Find("fx_wakeup");
+        Transform old = model.Find(fxName);
         if (old != null)
         {
             Destroy(old.gameObject);
         }
-        if (wakeUpSort <= 0)
+        if (level <= 0)
         {
             return;
         }
-        GameObject fx = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, TortaDorString.LinkString("fx_wakeup_", wakeUpSort), RessStorgeType.RST_Never, false, this) as GameObject;
+        GameObject fx = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, TortaDorString.LinkString(fxName, "_", level), RessStorgeType.RST_Never, false, this) as GameObject;
         if (fx == null)
         {
             return;
         }
-        fx.name = "fx_wakeup";
+        fx.name = fxName;
         fx.transform.parent = model;
         fx.transform.localPosition = Vector3.zero;
-        fx.transform.localScale = Vector3.one * modelSize;
+        fx.transform.localScale = Vector3.one * scale;
         WindowRoot.SetLayer(fx, model.gameObject.layer);
     }
 
@@ -3235,29 +3244,7 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// </summary>
     public void ShowClothesFX(Transform people, int holeLevel, int avatarId, float scale = 1f)
     {
-        if (people == null)
-        {
-            return;
-        }
-        Transform old = people.Find("fx_clothes");
-        if (old != null)
-        {
-            Destroy(old.gameObject);
-        }
-        if (holeLevel <= 0)
-        {
-            return;
-        }
-        GameObject fx = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, TortaDorString.LinkString("fx_clothes_", holeLevel), RessStorgeType.RST_Never, false, this) as GameObject;
-        if (fx == null)
-        {
-            return;
-        }
-        fx.name = "fx_clothes";
-        fx.transform.parent = people;
-        fx.transform.localPosition = Vector3.zero;
-        fx.transform.localScale = Vector3.one * scale;
-        WindowRoot.SetLayer(fx, people.gameObject.layer);
+        ReplaceModelFx(people, "fx_clothes", holeLevel, scale);
     }
 
     #endregion

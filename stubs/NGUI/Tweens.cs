@@ -25,11 +25,7 @@ public class TweenPosition : UITweener
         TweenPosition comp = UITweener.Begin<TweenPosition>(go, duration);
         comp.from = comp.value;
         comp.to = pos;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
+        comp.EndAtOnceIfInstant();
         return comp;
     }
 
@@ -39,11 +35,7 @@ public class TweenPosition : UITweener
         comp.worldSpace = worldSpace;
         comp.from = comp.value;
         comp.to = pos;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
+        comp.EndAtOnceIfInstant();
         return comp;
     }
 }
@@ -88,11 +80,7 @@ public class TweenAlpha : UITweener
         TweenAlpha comp = UITweener.Begin<TweenAlpha>(go, duration);
         comp.from = comp.value;
         comp.to = alpha;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
+        comp.EndAtOnceIfInstant();
         return comp;
     }
 }
@@ -115,11 +103,7 @@ public class TweenScale : UITweener
         TweenScale comp = UITweener.Begin<TweenScale>(go, duration);
         comp.from = comp.value;
         comp.to = scale;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
+        comp.EndAtOnceIfInstant();
         return comp;
     }
 }
@@ -151,11 +135,7 @@ public class TweenRotation : UITweener
         TweenRotation comp = UITweener.Begin<TweenRotation>(go, duration);
         comp.from = comp.value.eulerAngles;
         comp.to = rot.eulerAngles;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
+        comp.EndAtOnceIfInstant();
         return comp;
     }
 }
@@ -192,11 +172,7 @@ public class TweenWidth : UITweener
         TweenWidth comp = UITweener.Begin<TweenWidth>(widget.gameObject, duration);
         comp.from = widget.width;
         comp.to = width;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
+        comp.EndAtOnceIfInstant();
         return comp;
     }
 }
@@ -233,11 +209,7 @@ public class TweenHeight : UITweener
         TweenHeight comp = UITweener.Begin<TweenHeight>(widget.gameObject, duration);
         comp.from = widget.height;
         comp.to = height;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
+        comp.EndAtOnceIfInstant();
         return comp;
     }
 }
@@ -281,11 +253,7 @@ public class TweenColor : UITweener
         TweenColor comp = UITweener.Begin<TweenColor>(go, duration);
         comp.from = comp.value;
         comp.to = color;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
+        comp.EndAtOnceIfInstant();
         return comp;
     }
 }
@@ -333,11 +301,7 @@ public class TweenTransform : UITweener
         TweenTransform comp = UITweener.Begin<TweenTransform>(go, duration);
         comp.from = from;
         comp.to = to;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
+        comp.EndAtOnceIfInstant();
         return comp;
     }
 }

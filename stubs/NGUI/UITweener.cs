@@ -277,6 +277,16 @@ public abstract class UITweener : MonoBehaviour
         comp.enabled = true;
         return comp;
     }
+
+    // A tween begun with no duration takes its end value at once (call after from/to are set).
+    protected void EndAtOnceIfInstant()
+    {
+        if (duration <= 0f)
+        {
+            Sample(1f, true);
+            enabled = false;
+        }
+    }
 }
 
 // Stand-in of the NGUI library: the direction of a tween or of a played animation.
