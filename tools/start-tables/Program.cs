@@ -1,63 +1,75 @@
 // Writes the data the start path reads, where the game reads it: <folder>/Table/<TypeName>.bytes,
 // each the protobuf-net serialization of a zenrelin ...List, and <folder>/Map/<scene>, a ReqMap.
-// Only the tables and rows the start path reads, with the plainest values that let it go on.
+// The rows come from plain JSON files beside this one, so that each part of the game keeps its own:
+//   rows/<ListType>.json or rows/<ListType>.<part>.json   an array of rows (objects of the list's row type);
+//                                                        the files of one list are joined in name order
+//   rows/Map/<scene>.json                                one ReqMap object
+// Only the tables and rows that the jobs read, with the plainest values that let them go on.
 // Not part of Game.slnx. From the repo root:
 //   dotnet run --project tools/start-tables -- [data folder]      (default run-data)
 using System;
+using System.Collections;
 using System.IO;
+using System.Linq;
+using System.Text.Json;
+using System.Text.Json.Serialization;
 using ProtoBuf;
 using tools.MapData;
-using zenrelin;
 
 public static class Program
 {
-    static string s_dir;
+    static readonly JsonSerializerOptions s_json = new JsonSerializerOptions
+    {
+        IncludeFields = true,
+        PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate,
+        ReadCommentHandling = JsonCommentHandling.Skip,
+        AllowTrailingCommas = true,
+        Converters = { new JsonStringEnumConverter() },
+    };
 
     public static int Main(string[] args)
     {
         string root = args.Length > 0 ? args[0] : "run-data";
-        s_dir = Path.Combine(root, "Table");
-        Directory.CreateDirectory(s_dir);
+        string rows = Path.Combine(AppContext.BaseDirectory, "rows");
+        if (!Directory.Exists(rows))
+        {
+            rows = Path.Combine("tools", "start-tables", "rows");
+        }
 
-        // EquipSys.InitEquipMakeMenus parses these as comma-separated menu levels.
-        var texts = new ResTextList();
-        Text(texts, 2000559, "20,30,40,50,60,70,80");
-        Text(texts, 2000560, "50");
-        Text(texts, 2004022, "30,40,50,60,70,80");
-        Write(texts);
+        var game = typeof(ReqMap).Assembly;
+        foreach (var group in Directory.GetFiles(rows, "*.json").OrderBy(f => f, StringComparer.Ordinal)
+                     .GroupBy(f => Path.GetFileName(f).Split('.')[0]))
+        {
+            Type listType = game.GetType("zenrelin." + group.Key) ?? throw new Exception("no table type zenrelin." + group.Key);
+            object table = Activator.CreateInstance(listType);
+            IList list = (IList)listType.GetProperty("list").GetValue(table);
+            Type rowType = list.GetType().GetGenericArguments()[0];
+            foreach (string file in group)
+            {
+                var part = (IList)JsonSerializer.Deserialize(File.ReadAllText(file), typeof(System.Collections.Generic.List<>).MakeGenericType(rowType), s_json);
+                foreach (object row in part) list.Add(row);
+            }
+            WriteFile(Path.Combine(root, "Table", group.Key + ".bytes"), listType, table);
+        }
 
-        // Read at start-up with no row needed.
-        Write(new ResConstantList());
-        Write(new ResComposeList());
-        Write(new ResMountEquipeComposeList());
-        Write(new ResPlayerSkillLevelUpList());
-        Write(new ResComBoList());
-        Write(new ResCharacterCreateList());
-
-        // The first start plays the cut scene: GameRoot enters GameState with the scene "yinzi",
-        // whose map LoadingState reads from <folder>/Map/.
-        var yinzi = new ReqMap();
-        yinzi.m_GameType = (int)GameType.TYPE_CutScene;
-        WriteFile(Path.Combine(root, "Map", "yinzi"), yinzi);
+        string maps = Path.Combine(rows, "Map");
+        if (Directory.Exists(maps))
+        {
+            foreach (string file in Directory.GetFiles(maps, "*.json"))
+            {
+                var map = JsonSerializer.Deserialize<ReqMap>(File.ReadAllText(file), s_json);
+                WriteFile(Path.Combine(root, "Map", Path.GetFileNameWithoutExtension(file)), typeof(ReqMap), map);
+            }
+        }
         return 0;
     }
 
-    static void Text(ResTextList table, int id, string text)
-    {
-        table.list.Add(new ResText { ID = id, text = text, constantText = "" });
-    }
-
-    static void Write<T>(T table)
-    {
-        WriteFile(Path.Combine(s_dir, typeof(T).Name + ".bytes"), table);
-    }
-
-    static void WriteFile<T>(string path, T obj)
+    static void WriteFile(string path, Type type, object obj)
     {
         Directory.CreateDirectory(Path.GetDirectoryName(path));
         using (FileStream fs = File.Create(path))
         {
-            Serializer.Serialize(fs, obj);
+            Serializer.NonGeneric.Serialize(fs, obj);
         }
         Console.WriteLine(path);
     }
