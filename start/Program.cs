@@ -1,21 +1,250 @@
-// The start: the host's part of running the game, as the engine does when it loads the first scene.
-// It points the app's folders at a folder of the run, creates the object `_GameRoot` with its
-// `GameRoot` component and runs the engine stand-in's frame loop for the frames given.
-//   dotnet run --project start -- <frames> [data folder]
+// The start: the host's part of running the game, as the engine does when it loads the first scene, and the device
+// (screen and touch). It points the app's folders at the data folder, creates the object `_GameRoot` with its
+// `GameRoot` component, then reads device commands, one a line, from the command file (else standard input) and
+// runs frames between them; it exits at the end of the commands.
+//   dotnet run --project start -- [data folder] [command file]
+//   dotnet run --project start -- <frames> [data folder]        (only runs that many frames)
+// Commands ('#' starts a comment line):
+//   frames N              run N frames
+//   click NAME            touch the active object named NAME (depth-first over the scene), or
+//   click WINDOW/NAME     the one under the open window WINDOW: OnPress(true), a frame, OnPress(false) and OnClick
+//                         to its behaviours, as NGUI's camera sends them (UIButtonMessage, UIButton, UIEventListener,
+//                         UIToggle act on them), then a frame
+//   type NAME TEXT        put TEXT into the UIInput of NAME (or WINDOW/NAME): its value (onChange), then its
+//                         submit (onSubmit, OnSubmit), then a frame
+//   key KEY               the key (KeyCode name) down for the next frame, and that frame
+//   screen                print the open windows: "[window] NAME", then below it, in tree order, "  label NAME: TEXT"
+//                         for each active label, "  input NAME: VALUE" for each active text field and
+//                         "  button NAME" for each active clickable (UIButton, UIButtonMessage, UIEventListener or
+//                         UIToggle, enabled; a toggle adds " (on)" or " (off)"); objects of a window nested in
+//                         another are listed under the nested one
+// Each command is echoed first as "> command"; a command that finds nothing prints "! ..." and the run goes on.
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using UnityEngine;
 
 public static class Program
 {
     public static int Main(string[] args)
     {
-        int frames = args.Length > 0 ? int.Parse(args[0]) : 300;
-        string root = args.Length > 1 ? args[1] : Path.Combine(Directory.GetCurrentDirectory(), "run-data");
-        Application.SetPaths(Path.GetFullPath(root));
+        Console.OutputEncoding = Encoding.UTF8;
+        int frames;
+        if (args.Length > 0 && int.TryParse(args[0], out frames))
+        {
+            Begin(args.Length > 1 ? args[1] : null);
+            EngineLoop.Run(frames);
+            Environment.Exit(0);
+        }
+        Begin(args.Length > 0 ? args[0] : null);
+        TextReader input = args.Length > 1 ? new StreamReader(args[1], Encoding.UTF8) : Console.In;
+        string line;
+        while (!EngineLoop.QuitRequested && (line = input.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line[0] == '#') continue;
+            Console.Out.WriteLine("> " + line);
+            Run(line);
+            Console.Out.Flush();
+        }
+        // Network threads of the game must not keep the process alive.
+        Environment.Exit(0);
+        return 0;
+    }
 
+    static void Begin(string root)
+    {
+        if (root == null) root = Path.Combine(Directory.GetCurrentDirectory(), "run-data");
+        Application.SetPaths(Path.GetFullPath(root));
         var go = new GameObject(GameRoot.cRootName);
         go.AddComponent<GameRoot>();
-        EngineLoop.Run(frames);
-        return 0;
+    }
+
+    static void Run(string line)
+    {
+        string[] parts = line.Split(new char[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        string arg = parts.Length > 1 ? parts[1].Trim() : "";
+        switch (parts[0])
+        {
+            case "frames":
+                int n;
+                if (!int.TryParse(arg, out n)) Say("frames needs a number");
+                else EngineLoop.Run(n);
+                break;
+            case "click":
+                Click(arg);
+                break;
+            case "type":
+                string[] nameText = arg.Split(new char[] { ' ' }, 2);
+                TypeText(nameText[0], nameText.Length > 1 ? nameText[1] : "");
+                break;
+            case "key":
+                KeyCode key;
+                if (!Enum.TryParse(arg, out key)) Say("no key " + arg);
+                else
+                {
+                    Input.PressKey(key);
+                    EngineLoop.Step();
+                }
+                break;
+            case "screen":
+                Screen();
+                break;
+            default:
+                Say("unknown command " + parts[0]);
+                break;
+        }
+    }
+
+    static void Say(string text)
+    {
+        Console.Out.WriteLine("! " + text);
+    }
+
+    // ---------- finding ----------
+
+    static List<GameObject> Roots()
+    {
+        List<GameObject> roots = new List<GameObject>();
+        foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+        {
+            if (t.parent == null) roots.Add(t.gameObject);
+        }
+        return roots;
+    }
+
+    static GameObject FindActive(GameObject go, string name)
+    {
+        if (!go.activeInHierarchy) return null;
+        if (go.name == name) return go;
+        foreach (Transform child in go.transform)
+        {
+            GameObject found = FindActive(child.gameObject, name);
+            if (found != null) return found;
+        }
+        return null;
+    }
+
+    static List<WindowRoot> OpenWindows()
+    {
+        return new List<WindowRoot>(UnityEngine.Object.FindObjectsOfType<WindowRoot>());
+    }
+
+    // NAME: the first active object of that name, depth-first over the scene; WINDOW/NAME: the first under the
+    // open window WINDOW.
+    static GameObject Find(string path)
+    {
+        int slash = path.IndexOf('/');
+        if (slash < 0)
+        {
+            foreach (GameObject root in Roots())
+            {
+                GameObject found = FindActive(root, path);
+                if (found != null) return found;
+            }
+            Say("no active object " + path);
+            return null;
+        }
+        string window = path.Substring(0, slash);
+        string name = path.Substring(slash + 1);
+        foreach (WindowRoot w in OpenWindows())
+        {
+            if (w.gameObject.name != window) continue;
+            GameObject found = FindActive(w.gameObject, name);
+            if (found != null) return found;
+            Say("no active object " + name + " in window " + window);
+            return null;
+        }
+        Say("no open window " + window);
+        return null;
+    }
+
+    // ---------- touch ----------
+
+    static void Click(string path)
+    {
+        GameObject go = Find(path);
+        if (go == null) return;
+        SendTouch(go, "OnPress", true);
+        EngineLoop.Step();
+        if (go != null && go.activeInHierarchy)
+        {
+            SendTouch(go, "OnPress", false);
+            SendTouch(go, "OnClick", null);
+        }
+        EngineLoop.Step();
+    }
+
+    // Sends one of NGUI's touch events to the object, with UICamera's current camera and hovered object set.
+    static void SendTouch(GameObject go, string message, object value)
+    {
+        UICamera cam = UICamera.list.Count > 0 ? UICamera.list[0] : null;
+        UICamera.current = cam;
+        UICamera.currentCamera = cam != null ? cam.cachedCamera : null;
+        UICamera.hoveredObject = go;
+        try
+        {
+            go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+        }
+        finally
+        {
+            UICamera.current = null;
+            UICamera.currentCamera = null;
+        }
+    }
+
+    static void TypeText(string path, string text)
+    {
+        GameObject go = Find(path);
+        if (go == null) return;
+        UIInput field = go.GetComponent<UIInput>();
+        if (field == null)
+        {
+            Say(path + " is no text field");
+            return;
+        }
+        field.value = text;
+        field.Submit();
+        go.SendMessage("OnSubmit", SendMessageOptions.DontRequireReceiver);
+        EngineLoop.Step();
+    }
+
+    // ---------- screen ----------
+
+    static void Screen()
+    {
+        foreach (WindowRoot w in OpenWindows())
+        {
+            Console.Out.WriteLine("[window] " + w.gameObject.name);
+            foreach (Transform child in w.transform) List(child.gameObject);
+        }
+    }
+
+    static void List(GameObject go)
+    {
+        if (!go.activeInHierarchy || go.GetComponent<WindowRoot>() != null) return;
+        UILabel label = go.GetComponent<UILabel>();
+        if (label != null && label.enabled) Console.Out.WriteLine("  label " + go.name + ": " + OneLine(label.text));
+        UIInput field = go.GetComponent<UIInput>();
+        if (field != null && field.enabled) Console.Out.WriteLine("  input " + go.name + ": " + OneLine(field.value));
+        UIToggle toggle = go.GetComponent<UIToggle>();
+        if (toggle != null && toggle.enabled) Console.Out.WriteLine("  button " + go.name + (toggle.value ? " (on)" : " (off)"));
+        else if (IsClickable(go)) Console.Out.WriteLine("  button " + go.name);
+        foreach (Transform child in go.transform) List(child.gameObject);
+    }
+
+    static bool IsClickable(GameObject go)
+    {
+        foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
+        {
+            if (b.enabled && (b is UIButton || b is UIButtonMessage || b is UIEventListener)) return true;
+        }
+        return false;
+    }
+
+    static string OneLine(string text)
+    {
+        return (text ?? "").Replace("\\", "\\\\").Replace("\n", "\\n");
     }
 }

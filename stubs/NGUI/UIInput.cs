@@ -17,7 +17,7 @@ public class UIInput : MonoBehaviour
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    protected string mValue = "";
+    [SerializeField] protected string mValue = "";
     protected string mDefaultText = "";
     bool mDefaultTextKept;
 

@@ -20,18 +20,18 @@ public class UILabel : UIWidget
         ResizeHeight,
     }
 
-    string mText = "";
-    string mProcessedText = "";
-    int mFontSize = 16;
-    FontStyle mFontStyle = FontStyle.Normal;
-    NGUIText.Alignment mAlignment = NGUIText.Alignment.Automatic;
-    bool mEncoding = true;
-    int mMaxLineCount = 0;
-    Effect mEffectStyle = Effect.None;
-    Color mEffectColor = Color.black;
-    Overflow mOverflow = Overflow.ShrinkContent;
-    int mSpacingX = 0;
-    int mSpacingY = 0;
+    [SerializeField] string mText = "";
+    [SerializeField] string mProcessedText = "";
+    [SerializeField] int mFontSize = 16;
+    [SerializeField] FontStyle mFontStyle = FontStyle.Normal;
+    [SerializeField] NGUIText.Alignment mAlignment = NGUIText.Alignment.Automatic;
+    [SerializeField] bool mEncoding = true;
+    [SerializeField] int mMaxLineCount = 0;
+    [SerializeField] Effect mEffectStyle = Effect.None;
+    [SerializeField] Color mEffectColor = Color.black;
+    [SerializeField] Overflow mOverflow = Overflow.ShrinkContent;
+    [SerializeField] int mSpacingX = 0;
+    [SerializeField] int mSpacingY = 0;
 
     public bool applyGradient = false;
     // The dynamic font the label uses. Typed as UnityEngine.Object: the Unity stand-in has no Font class.

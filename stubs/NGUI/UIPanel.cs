@@ -4,10 +4,10 @@ using UnityEngine;
 
 public class UIPanel : UIRect
 {
-    float mAlpha = 1f;
-    int mDepth = 0;
-    Vector2 mClipOffset = Vector2.zero;
-    Vector4 mClipRange = Vector4.zero;
+    [SerializeField] float mAlpha = 1f;
+    [SerializeField] int mDepth = 0;
+    [SerializeField] Vector2 mClipOffset = Vector2.zero;
+    [SerializeField] Vector4 mClipRange = Vector4.zero;
 
     public override float alpha
     {

@@ -15,7 +15,7 @@ public class UIPopupList : MonoBehaviour
     public Vector2 padding = new Vector2(4f, 4f);
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    string mSelectedItem;
+    [SerializeField] string mSelectedItem;
     GameObject mChild;
 
     public bool isOpen { get { return mChild != null; } }

@@ -11,7 +11,7 @@ public class UIProgressBar : MonoBehaviour
     public int numberOfSteps = 0;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    protected float mValue = 1f;
+    [SerializeField] protected float mValue = 1f;
 
     public float value
     {
@@ -44,7 +44,7 @@ public class UISlider : UIProgressBar
 
 public class UIScrollBar : UISlider
 {
-    protected float mSize = 1f;
+    [SerializeField] protected float mSize = 1f;
 
     // The share of the whole that the visible part covers (the thumb's length), 0..1.
     public float barSize

@@ -4,10 +4,10 @@ using UnityEngine;
 
 public class UISprite : UIWidget
 {
-    UIAtlas mAtlas;
-    string mSpriteName;
-    float mFillAmount = 1f;
-    bool mInvert = false;
+    [SerializeField] UIAtlas mAtlas;
+    [SerializeField] string mSpriteName;
+    [SerializeField] float mFillAmount = 1f;
+    [SerializeField] bool mInvert = false;
 
     public UIAtlas atlas
     {

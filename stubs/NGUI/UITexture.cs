@@ -3,8 +3,8 @@ using UnityEngine;
 
 public class UITexture : UIWidget
 {
-    Texture mTexture;
-    Material mMat;
+    [SerializeField] Texture mTexture;
+    [SerializeField] Material mMat;
 
     public Texture mainTexture
     {

@@ -17,11 +17,11 @@ public class UIWidget : UIRect
         BottomRight,
     }
 
-    protected Color mColor = Color.white;
-    protected Pivot mPivot = Pivot.Center;
-    protected int mWidth = 100;
-    protected int mHeight = 100;
-    protected int mDepth = 0;
+    [SerializeField] protected Color mColor = Color.white;
+    [SerializeField] protected Pivot mPivot = Pivot.Center;
+    [SerializeField] protected int mWidth = 100;
+    [SerializeField] protected int mHeight = 100;
+    [SerializeField] protected int mDepth = 0;
 
     public int minWidth { get { return 2; } }
     public int minHeight { get { return 2; } }

@@ -78,7 +78,27 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
 
-        public static bool isLoadingLevel { get { return false; } }
+        // The scene loaded last (Application.LoadLevel / LoadLevelAsync); every scene is the blank placeholder scene.
+        public static string loadedLevelName { get; internal set; } = "";
+
+        public static bool isLoadingLevel { get { return EngineLoop.LevelPending; } }
+
+        // Replaces the scene's objects (all but those under DontDestroyOnLoad) by the placeholder scene: now when
+        // called between frames, else at the end of the current frame.
+        public static void LoadLevel(string name)
+        {
+            EngineLoop.LoadLevel(name, null);
+        }
+
+        // The same, at the start of the next frame; the operation is done (progress 1) from then on.
+        public static AsyncOperation LoadLevelAsync(string name)
+        {
+            AsyncOperation op = new AsyncOperation();
+            op.isDone = false;
+            op.progress = 0f;
+            EngineLoop.LoadLevel(name, op);
+            return op;
+        }
 
         public static void OpenURL(string url)
         {

@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine: assets (materials, shaders, textures, meshes) and their loading (Resources, AssetBundle).
-// No Unity file format is read: Resources.Load answers only what the host or a test registered.
+// No Unity file format is read: Resources.Load answers what the host or a test registered, else the view file
+// <dataPath>/Resources/<path>.view (see ViewFile), read once and kept as a prefab.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,6 +14,12 @@ namespace UnityEngine
         readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
         readonly Dictionary<string, Vector4> m_Vectors = new Dictionary<string, Vector4>();
         readonly Dictionary<string, Texture> m_Textures = new Dictionary<string, Texture>();
+
+        public Material(Shader shader)
+        {
+            this.shader = shader;
+            if (shader != null) name = shader.name;
+        }
 
         public Material(Material source)
         {
@@ -235,8 +242,13 @@ namespace UnityEngine
         public static Object Load(string path)
         {
             Object o;
-            if (path != null && s_Assets.TryGetValue(path, out o) && o != null) return o;
-            return null;
+            if (path == null) return null;
+            if (s_Assets.TryGetValue(path, out o) && o != null) return o;
+            string file = Path.Combine(Application.dataPath, "Resources", path + ".view");
+            if (!File.Exists(file)) return null;
+            GameObject prefab = ViewFile.Read(file);
+            Register(path, prefab);
+            return prefab;
         }
 
         public static Object Load(string path, Type systemTypeInstance)

@@ -50,10 +50,12 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
+        public float progress { get; internal set; }
 
         public AsyncOperation()
         {
             isDone = true;
+            progress = 1f;
         }
     }
 }

@@ -54,9 +54,11 @@ namespace UnityEngine
         public static void Step()
         {
             Time.Advance();
+            Input.NextFrame();
             s_Phase = PhaseUpdate;
             try
             {
+                if (s_LevelPending && s_LevelOp != null) SwitchLevel();
                 s_Behaviours.RemoveAll(b => b.m_Gone);
                 MonoBehaviour[] all = s_Behaviours.ToArray();
 
@@ -95,6 +97,7 @@ namespace UnityEngine
                 s_Phase = PhaseEndOfFrame;
                 RunCoroutines(true);
                 FlushDestroyQueue();
+                if (s_LevelPending && s_LevelOp == null) SwitchLevel();
             }
             finally
             {
@@ -120,6 +123,50 @@ namespace UnityEngine
         static bool IsInScene(GameObject go)
         {
             return !go.m_Transform.root.m_GameObject.m_IsAsset;
+        }
+
+        // ---------- levels ----------
+
+        static bool s_LevelPending;
+        static string s_LevelName;
+        static AsyncOperation s_LevelOp;
+
+        internal static bool LevelPending { get { return s_LevelPending; } }
+
+        // The level named is loaded now (LoadLevel between frames), at the end of this frame (LoadLevel in a frame)
+        // or at the start of the next frame (LoadLevelAsync, op given). A later call replaces a pending one.
+        internal static void LoadLevel(string name, AsyncOperation op)
+        {
+            if (s_LevelOp != null && s_LevelOp != op)
+            {
+                s_LevelOp.isDone = true;
+            }
+            s_LevelPending = true;
+            s_LevelName = name;
+            s_LevelOp = op;
+            if (op == null && s_Phase == PhaseOutside) SwitchLevel();
+        }
+
+        // Every scene is the placeholder scene: <dataPath>/Scenes/placeholder.view.
+        static void SwitchLevel()
+        {
+            AsyncOperation op = s_LevelOp;
+            s_LevelPending = false;
+            s_LevelOp = null;
+            foreach (GameObject root in s_Roots.ToArray())
+            {
+                if (!root.m_DontDestroyOnLoad && !root.m_Destroyed) DestroyNow(root);
+            }
+            string file = System.IO.Path.Combine(Application.dataPath, "Scenes", "placeholder.view");
+            GameObject scene = ViewFile.Read(file);
+            GameObject copy = (GameObject)Clone(scene, null, false, null, null);
+            copy.name = scene.name;
+            Application.loadedLevelName = s_LevelName;
+            if (op != null)
+            {
+                op.progress = 1f;
+                op.isDone = true;
+            }
         }
 
         // ---------- scene roots ----------

@@ -1,5 +1,5 @@
 // Stand-in of the Unity engine: the static services (random, screen, input, player prefs, device info, render settings).
-// No device: no key, touch or mouse input; the screen has a fixed size the host can change.
+// No device: no touch or mouse input; keys only as the host presses them; the screen has a fixed size the host can change.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -85,15 +85,33 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
+    // No keyboard: a key the host presses (PressKey, the device's `key` command) is down and held for the next
+    // frame and up the frame after.
     public static class Input
     {
+        static readonly HashSet<KeyCode> s_Pressed = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> s_Up = new HashSet<KeyCode>();
+
         public static Vector3 mousePosition { get { return Vector3.zero; } }
         public static int touchCount { get { return 0; } }
 
+        public static void PressKey(KeyCode key) { s_Pressed.Add(key); }
+
+        // Called by the frame loop at the start of each frame.
+        internal static void NextFrame()
+        {
+            s_Up.Clear();
+            s_Up.UnionWith(s_Down);
+            s_Down.Clear();
+            s_Down.UnionWith(s_Pressed);
+            s_Pressed.Clear();
+        }
+
         public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
-        public static bool GetKey(KeyCode key) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKeyUp(KeyCode key) { return false; }
+        public static bool GetKey(KeyCode key) { return s_Down.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
+        public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
     }

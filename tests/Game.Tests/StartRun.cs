@@ -1,0 +1,121 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+
+/// <summary>
+/// Runs the built start (start/) as its own process, the way a player runs the game: on a temp copy of
+/// run-data, with device commands from a file, and gives back what it printed. StartProgram starts another
+/// built program of the solution (the game-server stand-in) the same way.
+/// </summary>
+public static class StartRun
+{
+    /// <summary>The repository's folder (the one holding run-data and Game.slnx).</summary>
+    public static string RepoRoot
+    {
+        get
+        {
+            for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+            {
+                if (File.Exists(Path.Combine(d.FullName, "Game.slnx")) && Directory.Exists(Path.Combine(d.FullName, "run-data"))) return d.FullName;
+            }
+            throw new DirectoryNotFoundException("no Game.slnx above " + AppContext.BaseDirectory);
+        }
+    }
+
+    /// <summary>A fresh temp folder holding a copy of run-data.</summary>
+    public static string CopyData()
+    {
+        string to = Path.Combine(Path.GetTempPath(), "run-" + Guid.NewGuid().ToString("N"));
+        Copy(new DirectoryInfo(Path.Combine(RepoRoot, "run-data")), to);
+        return to;
+    }
+
+    static void Copy(DirectoryInfo from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (FileInfo f in from.GetFiles()) f.CopyTo(Path.Combine(to, f.Name));
+        foreach (DirectoryInfo d in from.GetDirectories()) Copy(d, Path.Combine(to, d.Name));
+    }
+
+    /// <summary>
+    /// Runs the start on the data folder (a new copy of run-data when null) with the commands (one a line) and
+    /// returns its output (standard output, then standard error).
+    /// </summary>
+    public static string Run(string commands, string dataFolder = null, int timeoutSeconds = 180)
+    {
+        if (dataFolder == null) dataFolder = CopyData();
+        string file = Path.Combine(dataFolder, "commands.txt");
+        File.WriteAllText(file, commands, new UTF8Encoding(false));
+        using (Process p = StartProgram("start", Quote(dataFolder) + " " + Quote(file)))
+        {
+            return Finish(p, timeoutSeconds);
+        }
+    }
+
+    /// <summary>
+    /// Starts the built program of the solution's project (e.g. "start", "GameServer") with the arguments; its
+    /// output is collected; Stop (or Finish) ends it.
+    /// </summary>
+    public static Process StartProgram(string project, string args)
+    {
+        // Built programs lie side by side: artifacts/bin/<project>/<configuration>/<project>.dll.
+        DirectoryInfo own = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+        string dll = Path.Combine(own.Parent.Parent.FullName, project, own.Name, project + ".dll");
+        if (!File.Exists(dll)) throw new FileNotFoundException("not built: " + dll);
+        ProcessStartInfo info = new ProcessStartInfo("dotnet", Quote(dll) + " " + args);
+        info.WorkingDirectory = RepoRoot;
+        info.UseShellExecute = false;
+        info.RedirectStandardInput = true;
+        info.RedirectStandardOutput = true;
+        info.RedirectStandardError = true;
+        info.StandardOutputEncoding = Encoding.UTF8;
+        info.StandardErrorEncoding = Encoding.UTF8;
+        Process p = new Process();
+        p.StartInfo = info;
+        StringBuilder output = new StringBuilder();
+        StringBuilder errors = new StringBuilder();
+        p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
+        p.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (errors) errors.AppendLine(e.Data); };
+        p.Start();
+        p.BeginOutputReadLine();
+        p.BeginErrorReadLine();
+        s_Outputs[p] = new StringBuilder[] { output, errors };
+        return p;
+    }
+
+    static readonly System.Collections.Generic.Dictionary<Process, StringBuilder[]> s_Outputs = new System.Collections.Generic.Dictionary<Process, StringBuilder[]>();
+
+    /// <summary>Waits for the program to end by itself; fails with its output when it has not after the timeout.</summary>
+    public static string Finish(Process p, int timeoutSeconds)
+    {
+        bool ended = p.WaitForExit(timeoutSeconds * 1000);
+        if (!ended) p.Kill(true);
+        p.WaitForExit();
+        string text = Output(p);
+        if (!ended) throw new TimeoutException(p.StartInfo.Arguments + " ran past " + timeoutSeconds + "s:\n" + text);
+        return text;
+    }
+
+    /// <summary>Ends a program started with StartProgram and returns its output.</summary>
+    public static string Stop(Process p)
+    {
+        if (!p.HasExited) p.Kill(true);
+        p.WaitForExit();
+        string text = Output(p);
+        p.Dispose();
+        return text;
+    }
+
+    static string Output(Process p)
+    {
+        StringBuilder[] both = s_Outputs[p];
+        s_Outputs.Remove(p);
+        lock (both[0]) lock (both[1]) return both[0].ToString() + both[1].ToString();
+    }
+
+    static string Quote(string s)
+    {
+        return "\"" + s + "\"";
+    }
+}
