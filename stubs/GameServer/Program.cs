@@ -1,0 +1,35 @@
+// Stand-in of the game's servers: a program of its own on 127.0.0.1 with the login server (5060),
+// the dir server (7011, the server list), the router (7021) and the logic server (7031) that the dir
+// reply names. It keeps accounts and roles in memory while it runs and answers each request from
+// them (Handlers/, one file a feature).
+//   dotnet run --project stubs/GameServer
+using System;
+using System.Threading;
+
+namespace GameServer
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            World world = new World();
+            Dispatcher d = new Dispatcher(world);
+            d.RegisterAll();
+
+            new Endpoint("login", World.LoginPort, world, d.LoginMessage).Start();
+            new Endpoint("dir", World.DirPort, world, d.DirMessage).Start();
+            new Endpoint("router", World.RouterPort, world, d.LogicMessage).Start();
+            new Endpoint("logic", World.LogicPort, world, d.LogicMessage, conn =>
+            {
+                if (conn.Account != null)
+                {
+                    world.DropLogicConn(conn.Account.Uid, conn);
+                }
+            }).Start();
+            Log.Line("ready: login " + World.Host + ":" + World.LoginPort + ", dir " + World.DirPort +
+                ", router " + World.RouterPort + ", logic " + World.LogicPort);
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+    }
+}
