@@ -94,6 +94,11 @@ public class CFightInfoSys : ISystem
 	{
 		Instance = GameRoot.GetGameSystem<CFightInfoSys>();
 		GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_LevelEndNetMsgSend, (EEventType eventId, object p1, object p2) => { sendFinishFightReq(); });
+		// A floating message (WindowRoot.ShowTips) is shown by the tips window, which reads m_tipsMsg.
+		GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.Msg_ShowTips, (EEventType eventId, object p1, object p2) => {
+			setTipsMsg((string)p1);
+			TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.tips_ui_window, RessType.RT_CommonWindow, true);
+		});
 		base.Init();
 
 		// Pre-fills one entry per fight type so that lookups and the reset loop never hit a

@@ -230,9 +230,11 @@ public class RTVoiceChatSys : ISystem
             m_curState = EnumChatState.Entering;
             m_curVoiceChannelInfo.SetData((int)channel.VoiceChannelType);
             RefreshMainView();
+            UpdateVoiceChatChannel(true);
             channel.EnterChannel(delegate(YouMeCallEvent evt, YouMeErrorCode code)
             {
-                if (code == YouMeErrorCode.YOUME_SUCCESS && evt == YouMeCallEvent.YOUME_CALL_CONNECTED)
+                bool entered = code == YouMeErrorCode.YOUME_SUCCESS && evt == YouMeCallEvent.YOUME_CALL_CONNECTED;
+                if (entered)
                 {
                     m_curState = EnumChatState.Entered;
                     SpeakerState = true;
@@ -243,6 +245,8 @@ public class RTVoiceChatSys : ISystem
                     m_curChannel = GetChannelByType(ChatMessageType.Silent);
                 }
                 RefreshMainView();
+                // A failed entry puts the player back in the silent channel.
+                UpdateVoiceChatChannel(!entered);
             });
         });
     }
@@ -292,6 +296,7 @@ public class RTVoiceChatSys : ISystem
             m_curState = EnumChatState.Entered;
             SpeakerState = true;
             RefreshMainView();
+            UpdateVoiceChatChannel(false);
         }
         else if (evt == YouMeCallEvent.YOUME_CALL_TERMINATED || evt == YouMeCallEvent.YOUME_CALL_FAILED)
         {
@@ -300,6 +305,7 @@ public class RTVoiceChatSys : ISystem
                 m_curState = EnumChatState.NonChannel;
             }
             RefreshMainView();
+            UpdateVoiceChatChannel(false);
         }
     }
 
@@ -317,6 +323,15 @@ public class RTVoiceChatSys : ISystem
     public void RefreshMainView()
     {
         EventSys.Instance.AddEvent(EEventType.UI_Msg_RefreshMainWindow);
+    }
+
+    /// <summary>
+    /// Tells the main window's voice panel: channelChanged when the current channel is another
+    /// one (the channel list is set up again), else only the channel's state changed.
+    /// </summary>
+    private void UpdateVoiceChatChannel(bool channelChanged)
+    {
+        EventSys.Instance.AddEvent(EEventType.UI_Msg_UpdateVoiceChatChannel, channelChanged);
     }
 
     public void PauseVoiceChat()
@@ -353,6 +368,8 @@ public class RTVoiceChatSys : ISystem
         }
         m_curVoiceChannelInfo.SetHostData(msg.body.voiceInfo.anchor.name, msg.body.voiceInfo.anchor.rid);
         RefreshMainView();
+        // The host panel shows the new host's name and photo.
+        EventSys.Instance.AddEvent(EEventType.UI_Msg_UpdateHostPhoto);
     }
 
     public bool IsHost()
@@ -502,6 +519,7 @@ public class RTVoiceChatSys : ISystem
                 m_curVoiceChannelInfo.speak_type = msg.body.voiceChangeSpeakMode.speak_type;
             }
             RefreshMainView();
+            EventSys.Instance.AddEvent(EEventType.UI_Msg_ChangeVoiceChatMode, m_curVoiceChannelInfo.speak_type);
         });
     }
 

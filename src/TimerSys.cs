@@ -54,13 +54,17 @@ public class TimerSys : ISystem
     // Server clock: the server time last received and the realtimeSinceStartup it came at.
     private double m_serverTime;
     private float m_serverTimeRecvAt;
-    // Server time of the login (InitLocalTime).
-    private int m_loginServerTime;
+    // Seconds between two logic heartbeats, as the PVP one (RealTimePVPSys.PVP_HEARTBEAT_TIME):
+    // well within the CNetConnection.HEARTBEAT_TIMEOUT after which a silent connection counts as lost.
+    public const float HEARTBEAT_TIME = 10.0f;
+    // realtimeSinceStartup of the last heartbeat sent or answered.
+    private float m_lastHBTime;
 
     // Seconds east of UTC of the server's zone (the server sends -UTCZone).
     public int UTCZone = 0;
 
-    // Whether the logic heartbeat may be sent; cleared after a reconnect.
+    // Whether the logic heartbeat may be sent: set once the login's server time arrives
+    // (InitLocalTime), cleared on a reset and while a reconnect logs in again.
     public bool m_canSendHB = false;
 
     // realtimeSinceStartup of the player's last move or touch.
@@ -81,6 +85,10 @@ public class TimerSys : ISystem
         m_serverTime = (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
         m_serverTimeRecvAt = Time.realtimeSinceStartup;
         m_lastOperateTime = Time.realtimeSinceStartup;
+        if (EventSys.Instance != null)
+        {
+            EventSys.Instance.AddHander(EEventType.TimeNetReq, OnTimeNetReq);
+        }
     }
 
     public override void Reset()
@@ -107,6 +115,41 @@ public class TimerSys : ISystem
 
         UpdateTimerEvent();
         UpdateFrameEvent();
+        UpdateHeartBeat();
+    }
+
+    /// <summary>
+    /// Sends the logic heartbeat every HEARTBEAT_TIME seconds while it may be sent.
+    /// </summary>
+    private void UpdateHeartBeat()
+    {
+        if (!m_canSendHB || CNetSys.Instance == null || Time.realtimeSinceStartup - m_lastHBTime < HEARTBEAT_TIME)
+        {
+            return;
+        }
+        m_lastHBTime = Time.realtimeSinceStartup;
+        tortador.CSPackageBody body = new tortador.CSPackageBody();
+        body.heartbeat = GetTimeHeart();
+        // Not kept for a replay: the next one follows anyway.
+        CNetSys.Instance.SendNetMsg(tortador.CS_CMD.CS_LOGIC_CMD_HEARTBEAT, body, delegate(tortador.SCPackage msg)
+        {
+            m_lastHBTime = Time.realtimeSinceStartup;
+        }, null, true);
+    }
+
+    /// <summary>
+    /// A request the server refused for a wrong client time (COMMON_SERVER_TIME_ERROR, raised by
+    /// CNetSys with the request's fail callback): the request fails, and the time is reported as
+    /// unlawful (TimeUnlegalEvt).
+    /// </summary>
+    private void OnTimeNetReq(EEventType eventId, object p1, object p2)
+    {
+        NetMsgSpecialFailCallBack failCallBack = p2 as NetMsgSpecialFailCallBack;
+        if (failCallBack != null)
+        {
+            failCallBack(p1 as tortador.SCPackage);
+        }
+        EventSys.Instance.AddEvent(EEventType.TimeUnlegalEvt, p1);
     }
 
     private void UpdateTimerEvent()
@@ -225,11 +268,13 @@ public class TimerSys : ISystem
     }
 
     /// <summary>
-    /// Keeps the server time of the login.
+    /// The login's server time has arrived (CAccMgr.InitInfo, also after a reconnect): the
+    /// logic heartbeat starts, its first one HEARTBEAT_TIME seconds from now.
     /// </summary>
     public void InitLocalTime(int serverTime)
     {
-        m_loginServerTime = serverTime;
+        m_lastHBTime = Time.realtimeSinceStartup;
+        m_canSendHB = true;
     }
 
     /// <summary>

@@ -212,6 +212,31 @@ public class TortaDorScollView
             m_rootBoxSize = new Vector2(box.size.x, box.size.y);
             m_boxCenter = box.center;
         }
+        FitCameraToBox();
+        UIDragCamera drag = camGB.GetComponent<UIDragCamera>();
+        if (drag == null)
+        {
+            drag = camGB.AddComponent<UIDragCamera>();
+        }
+        drag.draggableCamera = m_draggableCamera;
+        if (box != null)
+        {
+            Object.Destroy(box);
+        }
+        // Each view of a window gets its own depth band so the cameras don't draw each other's items.
+        if (m_rootTrans.localPosition.z > -3000f)
+        {
+            m_rootTrans.localPosition += new Vector3(0f, 0f, -3000f - 500f * m_scrollViewId);
+        }
+    }
+
+    /// <summary>
+    /// Fits the camera's view, its start, the first cells and the drag area to the box
+    /// (m_rootBoxSize around m_boxCenter).
+    /// </summary>
+    private void FitCameraToBox()
+    {
+        GameObject camGB = m_draggableGBTrans.gameObject;
         int screenHeight = TortaDorWindowMgr.Instance.GetScreenHeight();
         float screenWidth = TortaDorWindowMgr.Instance.GetScreenWidth();
         Vector3 pos = m_rootTrans.position * screenHeight / 2f;
@@ -227,6 +252,7 @@ public class TortaDorScollView
         }
         m_cameraStartPos = new Vector3(m_boxCenter.x, m_boxCenter.y, 0f);
         m_draggableGBTrans.localPosition = m_cameraStartPos;
+        m_itemStartPos.Clear();
         // First cell of each template flush with the box's top-left corner (its top, or left,
         // side for a cell of no width, or height, which stays centred).
         for (int i = 0; i < m_constructList.Count; i++)
@@ -252,21 +278,6 @@ public class TortaDorScollView
         }
         dragBox.center = new Vector3(0f, 0f, 1f);
         dragBox.size = new Vector3(m_rootBoxSize.x, m_rootBoxSize.y, 0f);
-        UIDragCamera drag = camGB.GetComponent<UIDragCamera>();
-        if (drag == null)
-        {
-            drag = camGB.AddComponent<UIDragCamera>();
-        }
-        drag.draggableCamera = m_draggableCamera;
-        if (box != null)
-        {
-            Object.Destroy(box);
-        }
-        // Each view of a window gets its own depth band so the cameras don't draw each other's items.
-        if (m_rootTrans.localPosition.z > -3000f)
-        {
-            m_rootTrans.localPosition += new Vector3(0f, 0f, -3000f - 500f * m_scrollViewId);
-        }
     }
 
     #region building items
@@ -724,12 +735,31 @@ public class TortaDorScollView
     }
 
     /// <summary>
-    /// How many rows and columns of items the box shows.
+    /// Makes the box show row x column cells of the first item template, and gives the view the
+    /// draggable camera of such a numbered row (TortaDorDraggableCamraNumRow), whose touch the
+    /// window can switch off.
     /// </summary>
     public void InitCameraRowAndColumn(int row, int column)
     {
         m_viewRows = row;
         m_viewColumns = column;
+        if (m_constructList.Count > 0 && m_viewRows > 0 && m_viewColumns > 0)
+        {
+            Vector2 cell = m_constructList[0].m_scale;
+            m_rootBoxSize = new Vector2(cell.x * m_viewColumns, cell.y * m_viewRows);
+            FitCameraToBox();
+        }
+        TortaDorDraggableCamraNumRow numRow = m_draggableCamera as TortaDorDraggableCamraNumRow;
+        if (numRow == null)
+        {
+            GameObject camGB = m_draggableGBTrans.gameObject;
+            numRow = camGB.AddComponent<TortaDorDraggableCamraNumRow>();
+            numRow.rootForBounds = m_draggableCamera.rootForBounds;
+            numRow.scale = m_draggableCamera.scale;
+            Object.Destroy(m_draggableCamera);
+            m_draggableCamera = numRow;
+            camGB.GetComponent<UIDragCamera>().draggableCamera = numRow;
+        }
     }
 
     public void ResetCmaeraRect()

@@ -106,6 +106,8 @@ public class TortaDorWindowMgr : MonoBehaviour
 
     private Dictionary<CWindow, WindowInfo> m_windowDic = new Dictionary<CWindow, WindowInfo>();
     private List<WindowRoot> m_openedWindowList = new List<WindowRoot>();
+    // Open windows whose cameras are off because a window above hides those below it.
+    private List<WindowRoot> m_hiddenWindowList = new List<WindowRoot>();
     private List<OpenedWindow> m_recoveryList = new List<OpenedWindow>();
     private Dictionary<CWindow, Action> m_openWinFunctionDic = new Dictionary<CWindow, Action>();
     private Dictionary<int, Transform> m_usedLayerDic = new Dictionary<int, Transform>();
@@ -280,15 +282,21 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Called by WindowRoot.InitWindow when a window opens: it becomes the current window.
+    /// Called by WindowRoot.InitWindow when a window opens: it becomes the current window, and
+    /// OpenNewWin tells the listeners its kind and Lua name.
     /// </summary>
     public void OnWindowOpen(WindowRoot root, int state)
     {
         m_openedWindowList.Remove(root);
         m_openedWindowList.Add(root);
+        RefreshHiddenWindows();
         if (WindowStateListener != null)
         {
             WindowStateListener(root.m_currentWindowEnum, true, state);
+        }
+        if (EventSys.Instance != null)
+        {
+            EventSys.Instance.AddEventNow(EEventType.OpenNewWin, root.m_currentWindowEnum, root.m_luaWindowName);
         }
     }
 
@@ -300,9 +308,14 @@ public class TortaDorWindowMgr : MonoBehaviour
     {
         bool wasTop = m_openedWindowList.Count > 0 && m_openedWindowList[m_openedWindowList.Count - 1] == root;
         m_openedWindowList.Remove(root);
+        RefreshHiddenWindows();
         if (WindowStateListener != null)
         {
             WindowStateListener(root.m_currentWindowEnum, false, state);
+        }
+        if (EventSys.Instance != null)
+        {
+            EventSys.Instance.AddEventNow(EEventType.CloseWin, root.m_currentWindowEnum, root.m_luaWindowName);
         }
         if (wasTop)
         {
@@ -744,6 +757,87 @@ public class TortaDorWindowMgr : MonoBehaviour
         SetCameraDepth(cameraStruct, depth < 0 ? GetTopDepth(root) + DEPTH_STEP : depth);
         TortaDorTools.SetLayerRecursive(root.transform, layer);
         return cameraStruct;
+    }
+
+    /// <summary>
+    /// Hides the open windows under the topmost open window that hides those below it (its
+    /// InitCamera's hideBelow): their cameras neither draw nor take input. A window hidden so
+    /// gets its cameras back once no such window is above it.
+    /// </summary>
+    private void RefreshHiddenWindows()
+    {
+        List<WindowRoot> hide = new List<WindowRoot>();
+        bool below = false;
+        for (int i = m_openedWindowList.Count - 1; i >= 0; i--)
+        {
+            WindowRoot root = m_openedWindowList[i];
+            if (root == null || !root.m_open)
+            {
+                continue;
+            }
+            if (below)
+            {
+                hide.Add(root);
+            }
+            else if (root.m_hideBelow)
+            {
+                below = true;
+            }
+        }
+        for (int i = m_hiddenWindowList.Count - 1; i >= 0; i--)
+        {
+            WindowRoot root = m_hiddenWindowList[i];
+            if (root != null && hide.Contains(root))
+            {
+                continue;
+            }
+            m_hiddenWindowList.RemoveAt(i);
+            if (root != null && root.m_cameraStruct != null && root.m_cameraStruct.m_camera != null)
+            {
+                root.m_cameraStruct.m_camera.enabled = true;
+                if (root.m_cameraStruct.m_uicamera != null)
+                {
+                    root.m_cameraStruct.m_uicamera.enabled = true;
+                }
+            }
+        }
+        for (int i = 0; i < hide.Count; i++)
+        {
+            WindowRoot root = hide[i];
+            if (m_hiddenWindowList.Contains(root) || root.m_cameraStruct == null || root.m_cameraStruct.m_camera == null
+                || !root.m_cameraStruct.m_camera.enabled)
+            {
+                continue;
+            }
+            root.m_cameraStruct.m_camera.enabled = false;
+            if (root.m_cameraStruct.m_uicamera != null)
+            {
+                root.m_cameraStruct.m_uicamera.enabled = false;
+            }
+            m_hiddenWindowList.Add(root);
+        }
+    }
+
+    /// <summary>
+    /// Depth of a modal window's camera: in the top band, above every open window there, so full
+    /// windows (which stack below the band) never cover it.
+    /// </summary>
+    public int GetModalDepth(WindowRoot except)
+    {
+        int depth = (int)WindowCamDepth.WINDOW_TOP;
+        for (int i = 0; i < m_openedWindowList.Count; i++)
+        {
+            WindowRoot root = m_openedWindowList[i];
+            if (root == null || root == except || !root.m_open || root.m_cameraStruct == null)
+            {
+                continue;
+            }
+            if (root.m_cameraStruct.m_depth + DEPTH_STEP > depth)
+            {
+                depth = root.m_cameraStruct.m_depth + DEPTH_STEP;
+            }
+        }
+        return depth;
     }
 
     public void SetCameraDepth(UICameraStruct cameraStruct, int depth)

@@ -108,6 +108,10 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// True when this window's camera hides the windows and the scene under it.
     /// </summary>
     protected bool m_isFullWindow = false;
+    /// <summary>
+    /// True when the windows under this one are hidden while it is open (InitCamera's hideBelow).
+    /// </summary>
+    public bool m_hideBelow = false;
     private bool m_countedFull = false;
     private float m_secondTime = 0f;
     private Dictionary<string, Transform> m_transCache = new Dictionary<string, Transform>();
@@ -161,6 +165,8 @@ public class WindowRoot : TortaDorMonoBehaviour
             ClearEventHandler();
             gameObject.SetActive(false);
             TortaDorWindowMgr.Instance.OnWindowClose(this, state);
+            // No close animation plays, so the closing has ended here.
+            PlayCloseAnimEnd();
         }
     }
 
@@ -408,8 +414,9 @@ public class WindowRoot : TortaDorMonoBehaviour
     }
 
     /// <summary>
-    /// isFullWindow covers the screen, hideBelow also stops the windows under it from taking
-    /// input, isModal keeps its camera on top of full windows.
+    /// isFullWindow covers the screen, hideBelow also hides the windows under it (their cameras
+    /// neither draw nor take input while it is open), isModal keeps its camera on top of full
+    /// windows.
     /// </summary>
     protected void InitCamera(bool open, bool isFullWindow, bool hideBelow, bool isModal = false, int depth = -1)
     {
@@ -418,6 +425,11 @@ public class WindowRoot : TortaDorMonoBehaviour
             return;
         }
         m_isFullWindow = isFullWindow;
+        m_hideBelow = hideBelow;
+        if (isModal && depth < 0)
+        {
+            depth = TortaDorWindowMgr.Instance.GetModalDepth(this);
+        }
         if (m_cameraStruct == null || m_cameraStruct.m_camera == null)
         {
             m_cameraStruct = TortaDorWindowMgr.Instance.CreateWindowCamera(this, depth);
@@ -426,6 +438,7 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             TortaDorWindowMgr.Instance.SetCameraDepth(m_cameraStruct, depth);
         }
+        m_layer = m_cameraStruct.m_layer;
         m_cameraStruct.m_camera.enabled = true;
         if (m_cameraStruct.m_uicamera != null)
         {
@@ -439,6 +452,7 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             TortaDorWindowMgr.Instance.RemoveCamera(m_cameraStruct.m_layer);
             m_cameraStruct = null;
+            m_layer = -1;
         }
     }
 
@@ -1982,7 +1996,8 @@ public class WindowRoot : TortaDorMonoBehaviour
     public string m_qualityFrame = "square_quality_";
 
     /// <summary>
-    /// Render layer taken for this window's models (-1 none).
+    /// Render layer of the window and its UI camera, set by InitCamera (-1 before it and after
+    /// the camera is released).
     /// </summary>
     public int m_layer = -1;
 

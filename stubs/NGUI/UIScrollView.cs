@@ -201,7 +201,7 @@ public class UIDraggableCamera : MonoBehaviour
         ConstrainToBounds(true);
     }
 
-    public void Press(bool isPressed)
+    public virtual void Press(bool isPressed)
     {
         if (isPressed) mDragStarted = false;
         mPressed = isPressed;
@@ -218,7 +218,7 @@ public class UIDraggableCamera : MonoBehaviour
     }
 
     // Moves the camera against the drag (scaled), keeping momentum for after the release.
-    public void Drag(Vector2 delta)
+    public virtual void Drag(Vector2 delta)
     {
         if (smoothDragStart && !mDragStarted)
         {
