@@ -54,10 +54,10 @@ public static class StartRun
     }
 
     /// <summary>
-    /// Starts the built program of the solution's project (e.g. "start", "GameServer") with the arguments; its
-    /// output is collected; Stop (or Finish) ends it.
+    /// Starts the built program of the solution's project (e.g. "start", "GameServer") with the arguments and,
+    /// when readyText is given, waits until its output shows it; its output is collected; Stop (or Finish) ends it.
     /// </summary>
-    public static Process StartProgram(string project, string args)
+    public static Process StartProgram(string project, string args, string readyText = null, int timeoutSeconds = 60)
     {
         // Built programs lie side by side: artifacts/bin/<project>/<configuration>/<project>.dll.
         DirectoryInfo own = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
@@ -81,6 +81,19 @@ public static class StartRun
         p.BeginOutputReadLine();
         p.BeginErrorReadLine();
         s_Outputs[p] = new StringBuilder[] { output, errors };
+        Stopwatch waited = Stopwatch.StartNew();
+        while (readyText != null)
+        {
+            lock (output)
+            {
+                if (output.ToString().Contains(readyText)) break;
+            }
+            if (p.HasExited || waited.Elapsed.TotalSeconds > timeoutSeconds)
+            {
+                throw new TimeoutException(project + " did not show \"" + readyText + "\":\n" + Stop(p));
+            }
+            System.Threading.Thread.Sleep(50);
+        }
         return p;
     }
 
