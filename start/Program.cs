@@ -7,17 +7,18 @@
 // Commands ('#' starts a comment line):
 //   frames N              run N frames
 //   click NAME            touch the active object named NAME (depth-first over the scene), or
-//   click WINDOW/NAME     the one under the open window WINDOW: OnPress(true), a frame, OnPress(false) and OnClick
-//                         to its behaviours, as NGUI's camera sends them (UIButtonMessage, UIButton, UIEventListener,
-//                         UIToggle act on them), then a frame
+//   click WINDOW/NAME     the one under the open window WINDOW: OnPress(true), 0.1 s of frames, OnPress(false) and
+//                         OnClick to its behaviours, as NGUI's camera sends them (UIButtonMessage, UIButton,
+//                         UIEventListener, UIToggle, UIPopupList act on them), then 0.2 s of frames
 //   type NAME TEXT        put TEXT into the UIInput of NAME (or WINDOW/NAME): its value (onChange), then its
 //                         submit (onSubmit, OnSubmit), then a frame
 //   key KEY               the key (KeyCode name) down for the next frame, and that frame
-//   screen                print the open windows: "[window] NAME", then below it, in tree order, "  label NAME: TEXT"
+//   screen                print the open windows: "[window] NAME" (" (hidden)" added when no enabled camera draws
+//                         its layer, as under a full-screen window), then below it, in tree order, "  label NAME: TEXT"
 //                         for each active label, "  input NAME: VALUE" for each active text field and
-//                         "  button NAME" for each active clickable (UIButton, UIButtonMessage, UIEventListener or
-//                         UIToggle, enabled; a toggle adds " (on)" or " (off)"); objects of a window nested in
-//                         another are listed under the nested one
+//                         "  button NAME" for each active clickable (UIButton, UIButtonMessage, UIEventListener,
+//                         UIPopupList or UIToggle, enabled; a toggle adds " (on)" or " (off)"); objects of a window
+//                         nested in another are listed under the nested one
 // Each command is echoed first as "> command"; a command that finds nothing prints "! ..." and the run goes on.
 using System;
 using System.Collections.Generic;
@@ -167,19 +168,39 @@ public static class Program
         GameObject go = Find(path);
         if (go == null) return;
         SendTouch(go, "OnPress", true);
-        EngineLoop.Step();
+        RunFor(TapSeconds);
         if (go != null && go.activeInHierarchy)
         {
             SendTouch(go, "OnPress", false);
             SendTouch(go, "OnClick", null);
         }
-        EngineLoop.Step();
+        RunFor(AfterTapSeconds);
+    }
+
+    // A tap as a finger makes it: held a tenth of a second, and the next one no sooner than a fifth after it
+    // (the windows refuse clicks closer than that).
+    const float TapSeconds = 0.1f;
+    const float AfterTapSeconds = 0.2f;
+
+    static void RunFor(float seconds)
+    {
+        int n = Math.Max(1, (int)Math.Ceiling(seconds / Time.frameStep - 0.001));
+        EngineLoop.Run(n);
     }
 
     // Sends one of NGUI's touch events to the object, with UICamera's current camera and hovered object set.
     static void SendTouch(GameObject go, string message, object value)
     {
-        UICamera cam = UICamera.list.Count > 0 ? UICamera.list[0] : null;
+        // The UI camera that takes touches on the object's layer.
+        UICamera cam = null;
+        foreach (UICamera c in UICamera.list)
+        {
+            if (c != null && c.enabled && (c.eventReceiverMask & (1 << go.layer)) != 0)
+            {
+                cam = c;
+                break;
+            }
+        }
         UICamera.current = cam;
         UICamera.currentCamera = cam != null ? cam.cachedCamera : null;
         UICamera.hoveredObject = go;
@@ -216,9 +237,19 @@ public static class Program
     {
         foreach (WindowRoot w in OpenWindows())
         {
-            Console.Out.WriteLine("[window] " + w.gameObject.name);
+            Console.Out.WriteLine("[window] " + w.gameObject.name + (Drawn(w.gameObject) ? "" : " (hidden)"));
             foreach (Transform child in w.transform) List(child.gameObject);
         }
+    }
+
+    // Whether an enabled camera draws the object's layer.
+    static bool Drawn(GameObject go)
+    {
+        foreach (Camera c in Camera.allCameras)
+        {
+            if ((c.cullingMask & (1 << go.layer)) != 0) return true;
+        }
+        return false;
     }
 
     static void List(GameObject go)
@@ -238,7 +269,7 @@ public static class Program
     {
         foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
         {
-            if (b.enabled && (b is UIButton || b is UIButtonMessage || b is UIEventListener)) return true;
+            if (b.enabled && (b is UIButton || b is UIButtonMessage || b is UIEventListener || b is UIPopupList)) return true;
         }
         return false;
     }

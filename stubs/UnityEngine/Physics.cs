@@ -42,6 +42,9 @@ namespace UnityEngine
         int m_Mask;
 
         public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
+        public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
+
+        public int value { get { return m_Mask; } set { m_Mask = value; } }
 
         // The project's layer names are not known here: a name asked for the first time gets the next free user layer (8..31).
         public static int NameToLayer(string layerName)
