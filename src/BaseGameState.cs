@@ -21,6 +21,11 @@ public class BaseGameState : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// The state's entering is done: states call this at the end of their entering (GameState once
+    /// its scene is built, the main city once its data and UI are in), and EnterStateFinish tells
+    /// the systems which state it is.
+    /// </summary>
     public virtual void Enter()
     {
         if (m_changeProgress)
@@ -28,6 +33,7 @@ public class BaseGameState : MonoBehaviour
             m_changeProgress = false;
             m_progressValue = 1.0f;
         }
+        EventSys.Instance.AddEventNow(EEventType.EnterStateFinish, GetStateType());
     }
 
     public virtual void Leave()

@@ -1,9 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// The loading screen (loading_ui_window). m_inLoadingDone turns true once the screen is up, so a
-/// scene change can start behind it; m_loadingOver turns true when the screen closes at the end of
-/// the loading, and false again while it is shown.
+/// The loading screen (loading_ui_window). It shows the progress of the state being entered
+/// (BaseGameState.m_progressValue) and closes when it reaches 1: that is the end of the loading.
+/// m_inLoadingDone turns true once the screen is up, so a scene change can start behind it;
+/// m_loadingOver turns true when the screen closes at the end of the loading (LoadingStateFinish
+/// is raised then), and false again while it is shown.
 /// </summary>
 public class HandleLoadingWindow : WindowRoot
 {
@@ -24,6 +26,7 @@ public class HandleLoadingWindow : WindowRoot
         {
             m_inLoadingDone = false;
             m_loadingOver = true;
+            EventSys.Instance.AddEventNow(EEventType.LoadingStateFinish, GameRoot.Instance.GetCurStateType());
         }
     }
 
@@ -31,6 +34,20 @@ public class HandleLoadingWindow : WindowRoot
     {
         has_scale = false;
         base.CreateWindow();
+    }
+
+    protected override void LateUpdate()
+    {
+        base.LateUpdate();
+        if (!m_open)
+        {
+            return;
+        }
+        SetProgress(BaseGameState.m_progressValue);
+        if (BaseGameState.m_progressValue >= 1f)
+        {
+            TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.loading_ui_window, false);
+        }
     }
 
     /// <summary>

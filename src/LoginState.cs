@@ -12,10 +12,10 @@ public class LoginState : BaseGameState
 
     public override void Enter()
     {
-        base.Enter();
         GameRoot.Instance.SetFPS(GameRoot.ms_uiFPS);
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.login_ui_window, true);
         m_progressValue = 1.0f;
+        base.Enter();
     }
 
     public override void Leave()

@@ -197,7 +197,7 @@ public partial class SceneManager : ISystem
         SceneSelfManager sceneSelfManager = new SceneSelfManager();
         // Managers are stored at the index of their SceneObjectType; only the six types accepted
         // by CheckIsManager are filled, and every loop over the array skips the other slots.
-        m_sceneObjectMgrArray[(int)SceneObjectType.Player] = sceneSelfManager;
+        m_sceneObjectMgrArray[(int)SceneObjectType.Self] = sceneSelfManager;
         ScenePlayerManager scenePlayerManager = new ScenePlayerManager();
         m_sceneObjectMgrArray[(int)SceneObjectType.OtherPlayer] = scenePlayerManager;
         SceneNPCManager sceneNPCManager = new SceneNPCManager();
@@ -373,8 +373,8 @@ public partial class SceneManager : ISystem
         bool result = true;
         switch (index)
         {
+            case (int)SceneObjectType.Self:
             case (int)SceneObjectType.Player:
-            case (int)SceneObjectType.OtherPlayer:
             case (int)SceneObjectType.NPC:
             case (int)SceneObjectType.Building:
             case (int)SceneObjectType.Collection:
@@ -598,7 +598,7 @@ public partial class SceneManager : ISystem
         // self manager reports it reached, then is cleared to zero.
         if (m_curSceneType == SceneType.MainCity && DradeRaState.TeamFubenPosition != Vector3.zero)
         {
-            if (((SceneSelfManager)m_sceneObjectMgrArray[(int)SceneObjectType.Player]).ToPointPosition(DradeRaState.TeamFubenPosition))
+            if (((SceneSelfManager)m_sceneObjectMgrArray[(int)SceneObjectType.Self]).ToPointPosition(DradeRaState.TeamFubenPosition))
             {
                 DradeRaState.TeamFubenPosition = Vector3.zero;
             }
