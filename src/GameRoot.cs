@@ -764,6 +764,7 @@ public class GameRoot : MonoBehaviour
         AddLuaSystem("tortadorLuaTool", systemGB.transform);
         AddLuaSystem("baseObject", systemGB.transform);
         AddLuaSystem("PetSys", systemGB.transform);
+        AddLuaSystem("PetSys_skill", systemGB.transform);
 
         AddLuaSystem("ActivityData", systemGB.transform);
         AddLuaSystem("checkinData", systemGB.transform);

@@ -49,15 +49,26 @@ public class SystemBaseLua : ISystem
     }
 
     /// <summary>
-    /// A Lua table as a dictionary (empty for null).
+    /// A Lua table as a dictionary (empty for null), as the callers read it: keys as strings
+    /// (1 as "1"), numbers as double, and tables within as dictionaries the same way.
     /// </summary>
     public static Hashtable GetLuaTableData(LuaTable table)
     {
+        Hashtable result = new Hashtable();
         if (table == null)
         {
-            return new Hashtable();
+            return result;
         }
-        return new Hashtable(table.ToDictTable());
+        foreach (KeyValuePair<object, object> pair in table.ToDictTable())
+        {
+            object value = pair.Value;
+            if (value is LuaTable)
+            {
+                value = GetLuaTableData((LuaTable)value);
+            }
+            result[System.Convert.ToString(pair.Key, System.Globalization.CultureInfo.InvariantCulture)] = value;
+        }
+        return result;
     }
 
     /// <summary>

@@ -17,10 +17,10 @@ using LuaInterface;
 using LuaFunction = LuaInterface.LuaFunction;
 
 // Global namespace, as the Wrap files name it without a using.
-public class LuaScriptMgr
+public partial class LuaScriptMgr
 {
 	const string Bootstrap = @"
-local gc, tostr, eq = ...
+local gc, tostr, eq, rget, rset = ...
 local rawequal, rawget, rawset, error, select, type, tostring, setmetatable, gmatch =
 rawequal, rawget, rawset, error, select, type, tostring, setmetatable, string.gmatch
 local sentinel = {}
@@ -31,8 +31,8 @@ end
 local function wrap(cf)
 return function(...) return ret(cf(...)) end
 end
-gc, tostr, eq = wrap(gc), wrap(tostr), wrap(eq)
-local function objectmt() return { __csobj = true, __gc = gc, __tostring = tostr, __eq = eq } end
+gc, tostr, eq, rget, rset = wrap(gc), wrap(tostr), wrap(eq), wrap(rget), wrap(rset)
+local function objectmt() return { __csobj = true, __gc = gc, __tostring = tostr, __eq = eq, __index = rget, __newindex = rset } end
 local classes = {}
 local function newclass(name, lib, base)
 local cls = { lib = lib, getters = {}, setters = {}, base = base }
@@ -45,6 +45,7 @@ local function index(self, k)
 		if f ~= nil then return f end
 		c = classes[c.base]
 	end
+	if type(self) == 'userdata' then return rget(self, k) end
 	return nil
 end
 local function newindex(self, k, v)
@@ -56,6 +57,7 @@ local function newindex(self, k, v)
 		c = classes[c.base]
 	end
 	if type(self) == 'table' then rawset(self, k, v) return end
+	if type(self) == 'userdata' then rset(self, k, v) return end
 	error('field or property ' .. tostring(k) .. ' does not exist', 2)
 end
 local mt = objectmt()
@@ -119,7 +121,9 @@ function(t, k) return t[k] end, function(t, k, v) t[k] = v end
 		state.PushCFunction(Trampoline(ObjectGc));
 		state.PushCFunction(Trampoline(ObjectToString));
 		state.PushCFunction(Trampoline(ObjectEquals));
-		if (state.PCall(3, 10, 0) != LuaStatus.OK)
+		state.PushCFunction(Trampoline(ReflectGet));
+		state.PushCFunction(Trampoline(ReflectSet));
+		if (state.PCall(5, 10, 0) != LuaStatus.OK)
 			throw new LuaException(state.ToString(-1, false));
 		setRef = state.Ref(LuaRegistry.Index);
 		getRef = state.Ref(LuaRegistry.Index);
@@ -132,6 +136,7 @@ function(t, k) return t[k] end, function(t, k, v) t[k] = v end
 		wrapRef = state.Ref(LuaRegistry.Index);
 		sentinelRef = state.Ref(LuaRegistry.Index);
 
+		RegisterImportType();
 		Bind();
 	}
 
