@@ -1,0 +1,105 @@
+-- main_ui_window: the main city's HUD. It shows the role (name, level, VIP, money, diamonds), the fighting
+-- pet and the check-in counts, asks the server for the Lua systems' data when it is made, and its buttons
+-- open the Lua windows (activities, pets, mall, new PvP, super VIP) and sign today's check-in.
+-- The C# main window forwards its clicks here too (SceneBaseWindow.HandleWidgetClick); those it does not know
+-- are left to it.
+main_ui_window = main_ui_window or {}
+local T = tortadorLuaTool
+local M = main_ui_window
+
+M.m_win = nil
+M.m_rtBtn = ""
+
+local function Label(name, text)
+    if M.m_win == nil then return end
+    local trans = M.m_win:GetTrans(name)
+    if trans ~= nil then
+        M.m_win:SetLabel(trans, tostring(text))
+    end
+end
+
+function M.CreateWindow(win)
+    M.m_win = win
+    checkinData.ReqInfo(function() M.Refresh() end)
+    ActivityData.ReqData(nil)
+    newPvpDataSys.ReqInfo(nil)
+end
+
+function M.InitWindow(open, state)
+    if open then
+        M.Refresh()
+    end
+end
+
+-- Writes the role's and the Lua systems' data into the HUD's labels.
+function M.Refresh()
+    local acc = T.Acc()
+    local W = T.Wrap()
+    Label("lbl_name", acc.Name or "")
+    Label("lbl_level", "Lv." .. acc.Level)
+    Label("lbl_vip", "VIP" .. W:VipSys_GetVipLv())
+    Label("lbl_money", W:PackSys_GetMoney())
+    Label("lbl_diamond", W:PackSys_GetDiamond())
+    local petID = PetSys.m_fightIds[1]
+    local pet = petID and PetSys.m_pets[petID]
+    if pet then
+        Label("lbl_pet", pet.name .. " Lv." .. pet.level .. " ATK " .. pet.attributes.attack.curr)
+    else
+        Label("lbl_pet", "-")
+    end
+    Label("lbl_checkin", checkinData.GetSignTotalCount() .. "/" .. checkinData.GetCurSignSeries())
+end
+
+function M.UpdatePerSecond()
+    M.Refresh()
+end
+
+function M.OnFocus(focus)
+    if focus then
+        M.Refresh()
+    end
+end
+
+function M.HandleWidgetClick(go)
+    local name = go.name
+    if name == "btn_activity" then
+        T.OpenLuaWindow("activity_base_ui_window", 0)
+    elseif name == "btn_pet" then
+        OpenPetUIWindow()
+    elseif name == "btn_pvp" then
+        T.OpenLuaWindow("new_pvp_selectmain_ui_window", 0)
+    elseif name == "btn_vip" then
+        T.OpenLuaWindow("superVIP_ui_window", 0)
+    elseif name == "btn_zhuanpan" then
+        T.OpenLuaWindow("zhuanpan_ui_window", 0)
+    elseif name == "btn_checkin" then
+        checkinData.Sign(function(data, err)
+            if data == nil then
+                T.Tips(luanet.import_type("TextData").GetText(EnumText.ET_SignIn_HasSign))
+            end
+            M.Refresh()
+        end)
+    end
+end
+
+-- The right-top bar: the system button name was touched, so its group (sysBtns) shows.
+function M.SwitchRTBtnByName(name)
+    M.m_rtBtn = name
+    if M.m_win == nil then return end
+    local group = M.m_win:GetTrans("sysBtns")
+    if group ~= nil then
+        M.m_win:SetActive(group, true)
+    end
+end
+
+-- The guild button of the right-top bar (the C# main window hands it on).
+function M.GuildRTBtnClicked()
+    M.SwitchRTBtnByName("btn_guild")
+end
+
+function M.ClearEventHandler()
+end
+
+function M.ClearMemory()
+    M.m_win = nil
+end

@@ -1,0 +1,49 @@
+-- new_pvp_play_ui_window: the new PvP battle's panel: the time fought, and at the battle's end (RTBattle_Result,
+-- newPvpDataSys) the player's kills, deaths and new rank score; leaving goes back.
+new_pvp_play_ui_window = new_pvp_play_ui_window or {}
+local T = tortadorLuaTool
+local W = new_pvp_play_ui_window
+W.m_seconds = 0
+
+local function Label(name, text)
+    W.m_win:SetLabel(W.m_win:GetTrans(name), tostring(text))
+end
+
+function W.CreateWindow(win)
+    W.m_win = win
+end
+
+function W.InitWindow(open, state)
+    if not open then return end
+    W.m_seconds = 0
+    W.m_win:SetActive(W.m_win:GetTrans("result"), false)
+    Label("lbl_time", "00:00")
+end
+
+function W.UpdatePerSecond()
+    W.m_seconds = W.m_seconds + 1
+    Label("lbl_time", string.format("%02d:%02d", W.m_seconds // 60, W.m_seconds % 60))
+end
+
+function W.ShowResult(result)
+    local rid = T.Acc().RID
+    W.m_win:SetActive(W.m_win:GetTrans("result"), true)
+    for _, m in ipairs(result and result.members or {}) do
+        if m.rid == rid then
+            Label("lbl_kill", m.kill)
+            Label("lbl_dead", m.dead)
+            Label("lbl_score", m.new_rank_score)
+        end
+    end
+    Label("lbl_win", result and result.winner or 0)
+end
+
+function W.HandleWidgetClick(go)
+    if go.name == "btn_exit" then
+        T.Wrap():CBattlePVPSys_ExitGame()
+    end
+end
+
+function W.ClearMemory()
+    W.m_win = nil
+end
