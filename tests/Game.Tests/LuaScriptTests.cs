@@ -8,14 +8,17 @@ using Xunit;
 /// The game's Lua scripts (run-data/StreamingAssets/Lua) as the game runs them: the Lua systems start with the
 /// game's other systems, and their rules answer the C# callers.
 /// </summary>
-[Collection("Engine")]
-public class LuaScriptTests : IDisposable
+/// <summary>
+/// One game for the Lua tests (the tables load once a process): started on a copy of run-data, the rest of its
+/// systems started as the cut scene starts them.
+/// </summary>
+public class LuaGame : IDisposable
 {
-    readonly string m_root;
-    readonly GameRoot m_game;
+    public readonly string m_root;
+    public readonly GameRoot m_game;
+    public static readonly string[] Names = { "tortadorLuaTool", "baseObject", "PetSys", "PetSys_skill", "ActivityData", "checkinData", "newPvpDataSys", "newPvp1v1Sys", "MallSys" };
 
-    // A copy of run-data, the game started on it, and the rest of the systems started as the cut scene starts them.
-    public LuaScriptTests()
+    public LuaGame()
     {
         m_root = Path.Combine(Path.GetTempPath(), "lua-" + Guid.NewGuid().ToString("N"));
         CopyDir(Path.Combine(RepoRoot(), "run-data"), m_root);
@@ -35,14 +38,13 @@ public class LuaScriptTests : IDisposable
         if (!m_game.m_initSysDone)
         {
             GameRoot.GetGameSystem<WrapSys>().Init();
+            GameRoot.GetGameSystem<CPlayerTitleSys>().Init();
             foreach (string name in Names)
             {
                 m_game.GetLuaSystem(name).Init();
             }
         }
     }
-
-    static readonly string[] Names = { "tortadorLuaTool", "baseObject", "PetSys", "PetSys_skill", "ActivityData", "checkinData", "newPvpDataSys", "newPvp1v1Sys", "MallSys" };
 
     public void Dispose()
     {
@@ -73,6 +75,22 @@ public class LuaScriptTests : IDisposable
             CopyDir(d, Path.Combine(to, Path.GetFileName(d)));
         }
     }
+}
+
+/// <summary>
+/// The game's Lua scripts (run-data/StreamingAssets/Lua) as the game runs them: the Lua systems start with the
+/// game's other systems, and their rules answer the C# callers.
+/// </summary>
+[Collection("Engine")]
+public class LuaScriptTests : IClassFixture<LuaGame>
+{
+    readonly GameRoot m_game;
+    static readonly string[] Names = LuaGame.Names;
+
+    public LuaScriptTests(LuaGame game)
+    {
+        m_game = game.m_game;
+    }
 
     [Fact]
     public void TheLuaSystemsStartWithTheGame()
@@ -86,5 +104,83 @@ public class LuaScriptTests : IDisposable
         Assert.Equal(0.0, WindowBaseLua.m_luaMgr.CallLuaFunction("PetSys.GetCurShowPetID")[0]);
         Assert.True(SystemBaseLua.GetLuaBoolStatic("newPvp1v1Sys.isShowInviteWindow"));
         Assert.False(SystemBaseLua.GetLuaBoolStatic("newPvpDataSys.IsInPvpRoom"));
+    }
+
+    // A Lua push from the server (CLIENT_NOTIFY, a Lua command and a Lua-literal body) as the logic connection
+    // hands a received package to CNetSys.
+    static void Push(string cmd, string body)
+    {
+        tortador.SCPackage msg = new tortador.SCPackage();
+        msg.head = new tortador.SCPackageHead();
+        msg.head.cmd = tortador.CS_CMD.CS_LOGIC_CMD_CLIENT_NOTIFY;
+        msg.body = new tortador.SCPackageBody();
+        msg.body.clientLuaRsp = new tortador.SCClientLuaRsp();
+        msg.body.clientLuaRsp.cmd = cmd;
+        msg.body.clientLuaRsp.body = body;
+        typeof(CNetSys).GetMethod("LogicRecvPack", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(CNetSys.Instance, new object[] { msg });
+    }
+
+    [Fact]
+    public void TheCheckInCountsOfTheServerReachTheTitleSystem()
+    {
+        Push("checkin_update", "{total=5,series=2,max_series=4,today=true}");
+
+        zenrelin.ResChengHao still = new zenrelin.ResChengHao { typeId = (int)CPlayerTitleSys.TitleType.CheckStill, param_1 = 7, degree = 7 };
+        zenrelin.ResChengHao total = new zenrelin.ResChengHao { typeId = (int)CPlayerTitleSys.TitleType.SignInTotalNum, param_1 = 5, degree = 5 };
+        CPlayerTitleSys titles = GameRoot.GetGameSystem<CPlayerTitleSys>();
+        // Seven days in a row are not reached yet: the current run shows, and the title is not to be had.
+        Assert.Equal(2, titles.GetFinishNum(new CPlayerTitleSys.CTitleData(still)));
+        Assert.False(titles.CheckTitleDataCanActivate(new CPlayerTitleSys.CTitleData(still)));
+        Assert.Equal(5, titles.GetFinishNum(new CPlayerTitleSys.CTitleData(total)));
+        Assert.True(titles.CheckTitleDataCanActivate(new CPlayerTitleSys.CTitleData(total)));
+    }
+
+    [Fact]
+    public void TheFightingPetReachesTheCSharpPetSystemAsItReadsIt()
+    {
+        Push("pet_update", "{pets={{id=7901,name=\"Cub\",type=\"physical\",level=3,star=1,"
+            + "attributes={attack={min=100,curr=130},HP={min=1000,curr=1300},defense={min=50,curr=65},magicDefense={min=40,curr=54}},"
+            + "inborn_skills={79001},random_skills={}}},fight={7901}}");
+
+        Hashtable list = m_game.GetLuaSystem("PetSys").GetLuaTableData("GetFightPetInfoList");
+        Hashtable pet = (Hashtable)list["1"];
+        Assert.Equal(7901.0, pet["m_id"]);
+        Hashtable net = (Hashtable)pet["m_netInfo"];
+        Assert.Equal(3.0, net["level"]);
+        Assert.Equal(130.0, ((Hashtable)((Hashtable)net["attributes"])["attack"])["curr"]);
+        Assert.Equal(79001.0, ((Hashtable)net["inborn_skills"])["1"]);
+        Assert.Equal(7901.0, WindowBaseLua.m_luaMgr.CallLuaFunction("PetSys.GetCurShowPetID")[0]);
+        // attack 130 * 2 + HP 1300 / 5 + 65 + 54
+        Assert.Equal(639.0, m_game.GetLuaSystem("PetSys").GetLuaDoubleData("GetAllPetScore"));
+    }
+
+    [Fact]
+    public void TheMallPricesAnItemFromItsRowsAndRefusesABuyBeyondTheDiamonds()
+    {
+        LuaSystemRoot mall = m_game.GetLuaSystem("MallSys");
+        Assert.Equal(300.0, mall.GetLuaDoubleData("GetMallPriceByItemId", 790001));
+        Assert.Equal(0.0, mall.GetLuaDoubleData("GetMallPriceByItemId", 1));
+        // The role has no diamonds: nothing is sent.
+        Assert.Equal(0, PackSys.CreateInstance().GetDiamond());
+        Assert.False(mall.GetLuaBoolData("BuyItemByItemId", 790001, 1));
+    }
+
+    [Fact]
+    public void TheActivitiesOfTheServerGiveTheirMultiples()
+    {
+        Assert.Equal(1.0, m_game.GetLuaSystem("ActivityData").GetLuaDoubleData("GetMultipleByType", 9));
+        Push("activity_update", "{activities={{id=1,kind=1,name=\"Gold Rush\",multiple_type=9,multiple=2,rewards={},picked={}}}}");
+        Assert.Equal(2.0, m_game.GetLuaSystem("ActivityData").GetLuaDoubleData("GetMultipleByType", 9));
+        Assert.Equal(1.0, m_game.GetLuaSystem("ActivityData").GetLuaDoubleData("GetMultipleByType", 8));
+    }
+
+    [Fact]
+    public void TheOneOnOneStageFollowsTheElo()
+    {
+        LuaSystemRoot one = m_game.GetLuaSystem("newPvp1v1Sys");
+        Assert.Equal(1.0, one.GetLuaDoubleData("GetStageLevelByELO", 1199));
+        Assert.Equal(2.0, one.GetLuaDoubleData("GetStageLevelByELO", 1200.0));
+        Assert.Equal("Gold", one.GetLuaStringData("GetStageStringByELO", 1450));
     }
 }

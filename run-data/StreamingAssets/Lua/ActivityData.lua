@@ -46,7 +46,9 @@ function ActivityData.Data(kind)
     for _, id in ipairs(ActivityData.m_ids) do
         local act = ActivityData.m_list[id]
         if act.kind == kind then
-            t[id] = { context = { content = act.content or {}, picked = act.picked_map or {} }, name = act.name }
+            local picked = {}
+            for _, i in ipairs(act.picked or {}) do picked[i] = true end
+            t[id] = { context = { content = act.content or {}, picked = picked }, name = act.name }
         end
     end
     return t
