@@ -101,6 +101,13 @@ public class LuaScriptTests : IClassFixture<LuaGame>
             Assert.NotNull(sys);
             Assert.NotNull(WindowBaseLua.m_luaMgr.GetLuaTable(name));
         }
+        // Every window's script runs where WindowBaseLua finds it, and defines its table.
+        foreach (string file in Directory.GetFiles(Path.Combine(Application.streamingAssetsPath, "Lua"), "*.lua"))
+        {
+            string name = Path.GetFileNameWithoutExtension(file);
+            WindowBaseLua.LoadLua(name);
+            Assert.NotNull(WindowBaseLua.m_luaMgr.GetLuaTable(name));
+        }
         Assert.Equal(0.0, WindowBaseLua.m_luaMgr.CallLuaFunction("PetSys.GetCurShowPetID")[0]);
         Assert.True(SystemBaseLua.GetLuaBoolStatic("newPvp1v1Sys.isShowInviteWindow"));
         Assert.False(SystemBaseLua.GetLuaBoolStatic("newPvpDataSys.IsInPvpRoom"));

@@ -1,11 +1,11 @@
 // Stand-in of the game's servers: the logic server's Lua commands (CS_LOGIC_CMD_CLIENT_LUA, a command and a body
 // written as a Lua literal; the reply is SCClientLuaRsp with a Lua-literal body, or its err). It keeps each
-// role's pets, check-in days, picked activity rewards, PvP score and room, and the diamonds its mall takes, and
-// answers from them: pets (pet_info, pet_call, pet_fight, pet_feed, pet_wash), check-in (checkin_info,
-// checkin_sign), activities (activity_list, activity_pick), new PvP (pvp_info, pvp_room_enter, pvp_room_leave)
-// and the mall (mall_buy). Its catalogue (pets, activities, mall prices) is the server's own copy of the rows the
-// client ships (tools/start-tables/rows/*.lua.json). Nothing here adds diamonds: a purchase needs the diamonds the
-// role has.
+// role's pets, check-in days, picked activity rewards, wheel spins, PvP score and room, and the diamonds its
+// mall takes, and answers from them: pets (pet_info, pet_call, pet_fight, pet_feed, pet_wash), check-in
+// (checkin_info, checkin_sign), activities (activity_list, activity_pick), new PvP (pvp_info, pvp_room_enter,
+// pvp_room_leave), the wheel (zhuanpan_info, zhuanpan_spin) and the mall (mall_buy). Its catalogue (pets,
+// activities, wheel, mall prices) is the server's own copy of the rows the client ships
+// (tools/start-tables/rows/*.lua.json). Nothing here adds diamonds: a purchase needs the diamonds the role has.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -50,6 +50,12 @@ namespace GameServer
             new Activity { Id = 3, Kind = 3, Name = "Charge Days", Need = 3, Rewards = new[] { new[] { 790002, 1 } } },
         };
 
+        // The wheel's slots: {item id, count}; one spin a day.
+        static readonly int[][] Wheel =
+        {
+            new[] { 790010, 5 }, new[] { 790010, 10 }, new[] { 790001, 1 }, new[] { 790010, 20 }, new[] { 790002, 1 }, new[] { 790010, 2 },
+        };
+
         // mall id -> {item id, price in diamonds}
         static readonly Dictionary<int, int[]> Mall = new Dictionary<int, int[]>
         {
@@ -79,6 +85,8 @@ namespace GameServer
             public int Elo = 1000;
             public bool InRoom;
             public int Diamond;
+            public int SpinDay = -1;
+            public int Spins;
             public Dictionary<int, int> Bought = new Dictionary<int, int>();
         }
 
@@ -97,6 +105,8 @@ namespace GameServer
             d.OnLua("pvp_room_enter", call => { S(call).InRoom = true; Answer(call, PvpReply(call)); });
             d.OnLua("pvp_room_leave", call => { S(call).InRoom = false; Answer(call, PvpReply(call)); });
             d.OnLua("mall_buy", MallBuy);
+            d.OnLua("zhuanpan_info", call => Answer(call, WheelReply(S(call))));
+            d.OnLua("zhuanpan_spin", WheelSpin);
         }
 
         static State S(Call call)
@@ -358,6 +368,46 @@ namespace GameServer
                 { "in_room", s.InRoom },
                 { "one", new Dictionary<string, object> { { "rank", rank }, { "elo", s.Elo }, { "records", new List<object>() }, { "matching", false } } },
             };
+        }
+
+        // ---------------------------------------------------------------- the wheel
+
+        static readonly Random s_random = new Random();
+
+        static Dictionary<string, object> WheelReply(State s)
+        {
+            List<object> slots = new List<object>();
+            foreach (int[] w in Wheel)
+            {
+                slots.Add(new Dictionary<string, object> { { "item_id", w[0] }, { "num", w[1] } });
+            }
+            int spins = s.SpinDay == Today() ? s.Spins : 1;
+            return new Dictionary<string, object> { { "slots", slots }, { "spins", spins } };
+        }
+
+        /// <summary>A spin draws one slot; each day gives one spin.</summary>
+        static void WheelSpin(Call call)
+        {
+            State s = S(call);
+            if (s.SpinDay != Today())
+            {
+                s.SpinDay = Today();
+                s.Spins = 1;
+            }
+            if (s.Spins < 1)
+            {
+                Refuse(call, tortador.CS_ERRNO.ERRNO_CMD_REPEATED);
+                return;
+            }
+            s.Spins--;
+            int won;
+            lock (s_random)
+            {
+                won = s_random.Next(Wheel.Length);
+            }
+            Dictionary<string, object> reply = WheelReply(s);
+            reply.Add("won", won + 1);
+            Answer(call, reply);
         }
 
         // ---------------------------------------------------------------- the mall
