@@ -5,8 +5,9 @@ using tools.MapData;
 
 /// <summary>
 /// 加载状态: the state between two others. GameRoot enters it with the state it goes to (its will
-/// state) and the scene name; it loads the scene's map file, lets the loading window show the
-/// progress, and tells GameRoot when the scene is ready, which then leaves it for the will state.
+/// state) and the scene name; it loads the scene's map file and the scene (through the engine),
+/// lets the loading window show the progress, and tells GameRoot when the scene is ready, which
+/// then leaves it for the will state.
 /// The first time (at start-up) it also has GameRoot create the game states and systems.
 /// </summary>
 public class LoadingState : BaseGameState
@@ -75,6 +76,18 @@ public class LoadingState : BaseGameState
             }
         }
         yield return null;
+
+        // The scene itself, through the engine, as on a device; the map above says what stands in
+        // it. The login state has no scene of its own and stays in the one it is in.
+        if (willState != JalvoLiaStateType.LoginState && !string.IsNullOrEmpty(sceneName))
+        {
+            AsyncOperation op = Application.LoadLevelAsync(sceneName);
+            while (!op.isDone)
+            {
+                m_progressValue = 0.2f + 0.3f * op.progress;
+                yield return null;
+            }
+        }
 
         // The state entered next brings the progress to 1 when it is ready (and the loading
         // window closes then).

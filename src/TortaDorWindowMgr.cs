@@ -77,7 +77,7 @@ public class TortaDorWindowMgr : MonoBehaviour
 
     /// <summary>
     /// The manager of the UI root. Created with its root the first time it is asked for, when no
-    /// UI root carries one yet.
+    /// UI root carries one yet; the root and its windows outlive scene loads.
     /// </summary>
     public static TortaDorWindowMgr Instance
     {
@@ -86,6 +86,7 @@ public class TortaDorWindowMgr : MonoBehaviour
             if (ms_instance == null)
             {
                 GameObject root = new GameObject("UI Root");
+                DontDestroyOnLoad(root);
                 ms_instance = root.AddComponent<TortaDorWindowMgr>();
                 ms_instance.InitWinMgr();
             }

@@ -17,6 +17,9 @@ public class DeviceTests
         File.WriteAllText(Path.Combine(views, "loading_ui_window.view"),
             "loading_ui_window HandleLoadingWindow\n  progress UISprite\n  Tip UILabel text=\"Loading, \\\"please\\\" wait\"\n  Sound UIToggle startsActive=true\n");
 
+        // A map of no game type: the level waits for the game's systems, so the loading window stays up.
+        File.WriteAllBytes(Path.Combine(data, "Map", "yinzi"), new byte[0]);
+
         string output = StartRun.Run("frames 30\nscreen\nclick loading_ui_window/Sound\nclick nothing\nscreen\n", data);
 
         int first = output.IndexOf("> screen");
