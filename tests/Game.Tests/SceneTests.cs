@@ -37,6 +37,8 @@ public class SceneTests
         Assert.Same(player, scene.GetSceneObject(new SceneObjectID(42, SceneObjectIDType.Player)));
         Assert.Same(npc, scene.GetSceneObject(new SceneObjectID(42, SceneObjectIDType.OtherNPC)));
         Assert.Null(scene.GetSceneObject(new SceneObjectID(43, SceneObjectIDType.Player)));
+        // The other players' manager sits in the one slot that SceneManager's readers of players use.
+        Assert.Same(player, scene.GetScenePlayerByRid(42));
         int seen = 0;
         scene.ForeachSceneObjectByValue(so => seen++);
         Assert.Equal(2, seen);
