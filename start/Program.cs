@@ -7,9 +7,10 @@
 // Commands ('#' starts a comment line):
 //   frames N              run N frames
 //   click NAME            touch the active object named NAME (depth-first over the scene), or
-//   click WINDOW/NAME     the one under the open window WINDOW: OnPress(true), 0.1 s of frames, OnPress(false) and
-//                         OnClick to its behaviours, as NGUI's camera sends them (UIButtonMessage, UIButton,
-//                         UIEventListener, UIToggle, UIPopupList act on them), then 0.2 s of frames
+//   click WINDOW/NAME     the one under the open window WINDOW (WINDOW/A/NAME: under the first A of the window, and
+//                         so on): OnPress(true), 0.1 s of frames, OnPress(false) and OnClick to its behaviours, as
+//                         NGUI's camera sends them (UIButtonMessage, UIButton, UIEventListener, UIToggle and
+//                         UIPopupList act on them), then 0.2 s of frames
 //   type NAME TEXT        put TEXT into the UIInput of NAME (or WINDOW/NAME): its value (onChange), then its
 //                         submit (onSubmit, OnSubmit), then a frame
 //   key KEY               the key (KeyCode name) down for the next frame, and that frame
@@ -133,11 +134,11 @@ public static class Program
     }
 
     // NAME: the first active object of that name, depth-first over the scene; WINDOW/NAME: the first under the
-    // open window WINDOW.
+    // open window WINDOW; WINDOW/A/NAME: the first NAME under the first A under the window.
     static GameObject Find(string path)
     {
-        int slash = path.IndexOf('/');
-        if (slash < 0)
+        string[] names = path.Split('/');
+        if (names.Length == 1)
         {
             foreach (GameObject root in Roots())
             {
@@ -147,17 +148,28 @@ public static class Program
             Say("no active object " + path);
             return null;
         }
-        string window = path.Substring(0, slash);
-        string name = path.Substring(slash + 1);
         foreach (WindowRoot w in OpenWindows())
         {
-            if (w.gameObject.name != window) continue;
-            GameObject found = FindActive(w.gameObject, name);
-            if (found != null) return found;
-            Say("no active object " + name + " in window " + window);
-            return null;
+            if (w.gameObject.name != names[0]) continue;
+            GameObject at = w.gameObject;
+            for (int i = 1; i < names.Length; i++)
+            {
+                GameObject found = null;
+                foreach (Transform child in at.transform)
+                {
+                    found = FindActive(child.gameObject, names[i]);
+                    if (found != null) break;
+                }
+                if (found == null)
+                {
+                    Say("no active object " + names[i] + " under " + string.Join("/", names, 0, i));
+                    return null;
+                }
+                at = found;
+            }
+            return at;
         }
-        Say("no open window " + window);
+        Say("no open window " + names[0]);
         return null;
     }
 
