@@ -1,6 +1,7 @@
 // Stand-in of the Unity engine: the prefab and scene files that Resources.Load and Application.LoadLevel read.
 // Unity's own asset format is not read; a prefab is a plain text "view" file, one object a line:
 //   Name [ComponentType ...] [member=value ...]
+// (a name with spaces is double-quoted, like a value).
 // The tree goes by indentation (two spaces a level), '#' starts a comment line. A ComponentType is a type's short
 // name, looked up across the loaded assemblies and added in order with AddComponent. `active=false`, `tag=X` and
 // `layer=N` set the GameObject's; any other member=value sets the public field or property of that name on the
@@ -80,7 +81,14 @@ namespace UnityEngine
                         Type type = EngineLoop.FindType(tok);
                         if (type == null) throw Fail(file, line, "unknown component type '" + tok + "'");
                         Component c = go.GetComponent(type);
-                        if (c == null || c.GetType() != type) c = go.AddComponent(type);
+                        try
+                        {
+                            if (c == null || c.GetType() != type) c = go.AddComponent(type);
+                        }
+                        catch (Exception e)
+                        {
+                            throw Fail(file, line, "cannot add " + tok + ": " + (e.InnerException ?? e).Message);
+                        }
                         listed.Add(c);
                         continue;
                     }
@@ -191,8 +199,15 @@ namespace UnityEngine
                 bool isRef = typeof(GameObject).IsAssignableFrom(memberType) || typeof(Component).IsAssignableFrom(memberType);
                 if (isRef && !resolveRefs) return false;
                 object v = Convert(memberType, s, root, file);
-                if (f != null) f.SetValue(c, v);
-                else p.SetValue(c, v);
+                try
+                {
+                    if (f != null) f.SetValue(c, v);
+                    else p.SetValue(c, v);
+                }
+                catch (TargetInvocationException e)
+                {
+                    throw Fail(file, s.line, s.member + "=" + s.value + ": " + (e.InnerException ?? e).Message);
+                }
                 return true;
             }
             throw Fail(file, s.line, "no component of '" + go.name + "' has a public member '" + s.member + "'");
