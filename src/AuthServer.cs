@@ -196,54 +196,7 @@ public class AuthServer
             CNetSys.m_canSendToMainSrv = true;
             // The first callback handles an existing account. The second, error callback handles a
             // player with no character yet; only that path opens character creation.
-            GameRoot.GetGameSystem<CNetSys>().SendNetMsg(tortador.CS_CMD.CS_LOGIC_CMD_GET_ACC, null, delegate(SCPackage msg)
-            {
-                if (Version.Instance.GetCurrentSdkPlatform() == ENUM_SDK_PLATFORM.ESP_IPAY)
-                {
-                    IAppPaySDKSys.SetLoginSuccessBusiness(CAccMgr.Instance.RID.ToString());
-                }
-
-				CAccMgr.Instance.SendStep(1);
-
-                // SendStep(1) and the payment-SDK call run before this check, so they still happen
-                // when the reply has no account data.
-                if (msg == null || msg.body == null || msg.body.accInfoRsp == null)
-                {
-                    return;
-                }
-
-                TortaDorTools.LogCampTime("LoginSvr");
-
-                CAccMgr accMgr = GameRoot.GetGameSystem<CAccMgr>();
-                accMgr.InitInfo(msg.body.accInfoRsp);
-                accMgr.m_onlineTimes = msg.body.accInfoRsp.online_times;
-
-                EventSys.Instance.AddEventNow(EEventType.DataEyeLogin, null, null);
-
-
-                TianTuoSDKSys.LoginGame();
-                // PlayerLoginToSvrSuc is raised only after the reported-event data has come back;
-                // its handler releases the login systems and loads the main city.
-                DataEyeSys.Instance.UpdateReportedEvtDataFromSvr(delegate
-                {
-                    GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.PlayerLoginToSvrSuc);
-                    TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.wait_ui_window, false);
-                    TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.reconnect_ui_window, false);
-                }
-                 );
-
-                CSvrConfigSys.Instance.InitData(msg);
-
-                if (Version.Instance.IsSoutheastAsia())
-                {
-                    RalviLorSDKSys.ralvilorPlatform(0);
-
-                    RalviLorSDKSys.HandlemuchEnoughDays(msg.body.accInfoRsp.login_num);
-                }
-
-
-
-            }, true, delegate(SCPackage msg)
+            GameRoot.GetGameSystem<CNetSys>().SendNetMsg(tortador.CS_CMD.CS_LOGIC_CMD_GET_ACC, null, OnAccInfo, true, delegate(SCPackage msg)
             {
                 if (Version.Instance.GetCurrentSdkPlatform() == ENUM_SDK_PLATFORM.ESP_IPAY)
                 {
@@ -284,6 +237,56 @@ public class AuthServer
         );
     }
 
+
+    /// <summary>
+    /// The account's role has come (GET_ACC, or NEW_USER once the role is made): the account data is
+    /// taken in and the main city is entered.
+    /// </summary>
+    public void OnAccInfo(SCPackage msg)
+    {
+        if (Version.Instance.GetCurrentSdkPlatform() == ENUM_SDK_PLATFORM.ESP_IPAY)
+        {
+            IAppPaySDKSys.SetLoginSuccessBusiness(CAccMgr.Instance.RID.ToString());
+        }
+
+        CAccMgr.Instance.SendStep(1);
+
+        // SendStep(1) and the payment-SDK call run before this check, so they still happen
+        // when the reply has no account data.
+        if (msg == null || msg.body == null || msg.body.accInfoRsp == null)
+        {
+            return;
+        }
+
+        TortaDorTools.LogCampTime("LoginSvr");
+
+        CAccMgr accMgr = GameRoot.GetGameSystem<CAccMgr>();
+        accMgr.InitInfo(msg.body.accInfoRsp);
+        accMgr.m_onlineTimes = msg.body.accInfoRsp.online_times;
+
+        EventSys.Instance.AddEventNow(EEventType.DataEyeLogin, null, null);
+
+
+        TianTuoSDKSys.LoginGame();
+        // PlayerLoginToSvrSuc is raised only after the reported-event data has come back;
+        // its handler releases the login systems and loads the main city.
+        DataEyeSys.Instance.UpdateReportedEvtDataFromSvr(delegate
+        {
+            GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.PlayerLoginToSvrSuc);
+            TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.wait_ui_window, false);
+            TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.reconnect_ui_window, false);
+        }
+         );
+
+        CSvrConfigSys.Instance.InitData(msg);
+
+        if (Version.Instance.IsSoutheastAsia())
+        {
+            RalviLorSDKSys.ralvilorPlatform(0);
+
+            RalviLorSDKSys.HandlemuchEnoughDays(msg.body.accInfoRsp.login_num);
+        }
+    }
 
     void NetCallBack(SCPackage msg)
     {

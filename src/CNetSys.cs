@@ -1143,7 +1143,9 @@ public class CNetSys : ISystem
         Instance = this;
         // The page size set in the field is replaced at init by the constants table value.
         m_serverPageCount = (int)ConstantsData.GetValue(802024);
-        if (Constants.RELEASE)
+        // A pre config (pre_config.cf, read by GameRoot.PrintConfig) names the server to use, in a
+        // test build too; only without one does a test build offer its list of test servers.
+        if (Constants.RELEASE || GameRoot.UsePre)
         {
             SetReleaseSvr();
         }

@@ -104,6 +104,7 @@ namespace GameServer
         public void LoginMessage(Conn conn, byte[] plain)
         {
             login.CSPackage req = Wire.Read<login.CSPackage>(plain);
+            Log.Line(conn.Endpoint + ": " + req.head.cmd + " seq " + req.head.seq);
             LoginHandler h;
             login.SCPackage rsp;
             if (m_login.TryGetValue(req.head.cmd, out h))
@@ -125,6 +126,7 @@ namespace GameServer
         public void DirMessage(Conn conn, byte[] plain)
         {
             lorlano.CSPackage req = Wire.Read<lorlano.CSPackage>(plain);
+            Log.Line(conn.Endpoint + ": " + req.head.cmd + " seq " + req.head.seq);
             DirHandler h;
             lorlano.SCPackage rsp;
             if (m_dir.TryGetValue(req.head.cmd, out h))
@@ -151,6 +153,7 @@ namespace GameServer
             {
                 key += "-" + req.body.clientLuaReq.cmd;
             }
+            Log.Line(conn.Endpoint + ": " + key + " seq " + req.head.seq);
             Call call = new Call { World = World, Conn = conn, Req = req };
             LogicHandler h;
             if (m_logic.TryGetValue(key, out h))

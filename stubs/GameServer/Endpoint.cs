@@ -113,6 +113,7 @@ namespace GameServer
                     conn.Account = acc;
                     conn.Key = acc.Key;
                 }
+                Log.Line(Name + ": connected" + (conn.Account != null ? " uid " + conn.Account.Uid : ""));
                 while (true)
                 {
                     byte[] body = Wire.ReadFrame(stream);

@@ -15,6 +15,8 @@ namespace GameServer
             World world = new World();
             Dispatcher d = new Dispatcher(world);
             d.RegisterAll();
+            // The message classes' serializers are built once here, not on the first request.
+            Wire.Read<tortador.CSPackage>(Wire.Write(new tortador.SCPackage { body = new tortador.SCPackageBody() }));
 
             new Endpoint("login", World.LoginPort, world, d.LoginMessage).Start();
             new Endpoint("dir", World.DirPort, world, d.DirMessage).Start();
