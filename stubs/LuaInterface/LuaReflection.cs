@@ -47,6 +47,31 @@ public partial class LuaScriptMgr
 		return 1;
 	}
 
+	// The member of that name declared nearest to t (a member hidden with `new` gives way to the one hiding it).
+	static PropertyInfo FindProperty(Type t, string name)
+	{
+		for (Type c = t; c != null; c = c.BaseType)
+		{
+			foreach (PropertyInfo p in c.GetProperties(MemberFlags | BindingFlags.DeclaredOnly))
+			{
+				if (p.Name == name && p.GetIndexParameters().Length == 0)
+					return p;
+			}
+		}
+		return null;
+	}
+
+	static FieldInfo FindField(Type t, string name)
+	{
+		for (Type c = t; c != null; c = c.BaseType)
+		{
+			FieldInfo f = c.GetField(name, MemberFlags | BindingFlags.DeclaredOnly);
+			if (f != null)
+				return f;
+		}
+		return null;
+	}
+
 	static int ReflectGet(IntPtr L)
 	{
 		Lua s = Lua.FromIntPtr(L);
@@ -70,13 +95,13 @@ public partial class LuaScriptMgr
 			return 1;
 		}
 		string name = s.ToString(2, false);
-		PropertyInfo p = t.GetProperty(name, MemberFlags);
-		if (p != null && p.GetIndexParameters().Length == 0 && p.CanRead)
+		PropertyInfo p = FindProperty(t, name);
+		if (p != null && p.CanRead)
 		{
 			mgr.PushVar(s, p.GetValue(o));
 			return 1;
 		}
-		FieldInfo f = t.GetField(name, MemberFlags);
+		FieldInfo f = FindField(t, name);
 		if (f != null)
 		{
 			mgr.PushVar(s, f.GetValue(o));
@@ -111,8 +136,8 @@ public partial class LuaScriptMgr
 			t = sc.type;
 			o = null;
 		}
-		PropertyInfo p = t.GetProperty(name, MemberFlags);
-		FieldInfo f = p == null ? t.GetField(name, MemberFlags) : null;
+		PropertyInfo p = FindProperty(t, name);
+		FieldInfo f = p == null ? FindField(t, name) : null;
 		Type target = p != null ? p.PropertyType : f != null ? f.FieldType : null;
 		if (target == null || (p != null && !p.CanWrite))
 			throw new LuaException("field or property " + name + " does not exist");
