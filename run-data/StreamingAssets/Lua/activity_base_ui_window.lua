@@ -80,9 +80,6 @@ function W.HandleWidgetClick(go)
     local pick = string.match(name, "^btn_pick_(%d+)$")
     if pick then
         ActivityData.SendPick(W.m_sel, tonumber(pick), function(data, err)
-            if data == nil then
-                T.Tips(luanet.import_type("TextData").GetText(EnumText.ET_SignIn_HasSign))
-            end
             W.Refresh()
         end)
     end

@@ -23,6 +23,7 @@ end
 function W.InitWindow(open, state)
     if not open then return end
     W.m_won = 0
+    W.Refresh()
     T.Send("zhuanpan_info", {}, function(data)
         if data then W.m_data = data end
         if W.m_win then W.Refresh() end
