@@ -28,21 +28,11 @@ public class LuaGame : IDisposable
         m_game.m_loadThrad.Run();
         m_game.InitCutSceneOhterSys(true);
         // The tables load on their own thread; the systems start once they are in.
-        DateTime end = DateTime.Now.AddSeconds(3);
+        DateTime end = DateTime.Now.AddSeconds(30);
         while (!m_game.m_initSysDone && DateTime.Now < end)
         {
             EngineLoop.Step();
             System.Threading.Thread.Sleep(1);
-        }
-        // TEMP until the country tables land: start the Lua systems by hand
-        if (!m_game.m_initSysDone)
-        {
-            GameRoot.GetGameSystem<WrapSys>().Init();
-            GameRoot.GetGameSystem<CPlayerTitleSys>().Init();
-            foreach (string name in Names)
-            {
-                m_game.GetLuaSystem(name).Init();
-            }
         }
     }
 
@@ -95,6 +85,7 @@ public class LuaScriptTests : IClassFixture<LuaGame>
     [Fact]
     public void TheLuaSystemsStartWithTheGame()
     {
+        Assert.True(m_game.m_initSysDone);
         foreach (string name in Names)
         {
             LuaSystemRoot sys = m_game.GetLuaSystem(name);
