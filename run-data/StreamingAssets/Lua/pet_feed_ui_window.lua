@@ -1,11 +1,13 @@
 -- pet_feed_ui_window: the pet shown (PetSys.GetCurShowPetID): its name, level, star, attributes and score,
 -- whether it fights; the arrows page through the player's pets, the fight button sends it to fight and the
--- feed button feeds it (the server raises its level by one as long as the player has the feed item).
+-- feed button feeds it (the server raises its level by one, up to the player's level); the feed item is bought
+-- in the mall.
 pet_feed_ui_window = pet_feed_ui_window or {}
 local T = tortadorLuaTool
 local W = pet_feed_ui_window
 
 W.m_win = nil
+W.FEED_ITEM = 790010
 
 local function Label(name, text)
     local trans = W.m_win:GetTrans(name)
@@ -76,6 +78,8 @@ function W.HandleWidgetClick(go)
         PetSys.SendPetFightReq(PetSys.GetCurShowPetID(), function() W.Refresh() end)
     elseif name == "btn_feed" then
         PetSys.SendPetFeedReq(PetSys.GetCurShowPetID(), function() W.Refresh() end)
+    elseif name == "btn_buy_feed" then
+        MallSys.ShowBuyItemWindow(W.FEED_ITEM)
     elseif name == "btn_wash" then
         T.OpenLuaWindow("pet_wash_skill_ui_window", 0)
     end
