@@ -16,6 +16,9 @@ public class WindowBaseLua : WindowRoot
 
     private static HashSet<string> ms_loadedFiles = new HashSet<string>();
 
+    // The Lua state ms_loadedFiles were run in (the table loader makes the game's state anew).
+    private static LuaScriptMgr ms_loadedIn;
+
     /// <summary>
     /// Name of the script table (and file) of this window.
     /// </summary>
@@ -27,17 +30,23 @@ public class WindowBaseLua : WindowRoot
     private WindowRoot m_ownerWindow;
 
     /// <summary>
-    /// Runs a Lua file once: fileName.lua from the update folder, else from the streaming assets.
+    /// Runs a Lua file once in the game's Lua state: fileName.lua from the update folder, else from the
+    /// streaming assets.
     /// </summary>
     public static void LoadLua(string fileName)
     {
-        if (string.IsNullOrEmpty(fileName) || ms_loadedFiles.Contains(fileName))
-        {
-            return;
-        }
         if (m_luaMgr == null)
         {
             m_luaMgr = new LuaScriptMgr();
+        }
+        if (ms_loadedIn != m_luaMgr)
+        {
+            ms_loadedIn = m_luaMgr;
+            ms_loadedFiles.Clear();
+        }
+        if (string.IsNullOrEmpty(fileName) || ms_loadedFiles.Contains(fileName))
+        {
+            return;
         }
         string file = fileName.EndsWith(".lua") ? fileName : fileName + ".lua";
         string[] paths = new string[]
