@@ -575,6 +575,9 @@ function(t, k) return t[k] end, function(t, k, v) t[k] = v end
 		Lua s = Lua.FromIntPtr(L);
 		if (s.IsNil(index))
 			return null;
+		// A Lua function where a delegate is wanted becomes that delegate, as uLua's translator makes it.
+		if (s.Type(index) == LuaType.Function && typeof(Delegate).IsAssignableFrom(t))
+			return MakeDelegate(t, (LuaFunction)GetVarObject(L, index));
 		object o = GetLuaObject(L, index);
 		if (o == null)
 			throw new LuaException(string.Format("bad argument #{0} ({1} expected, got {2})", index, t.Name, s.TypeName(index)));
