@@ -1,0 +1,272 @@
+// Stand-in of the game's servers: the logic server's bag. It keeps each role's items (id -> count, coins
+// being item 100000 and diamonds 100030) and answers from them: the bag's contents (BAG_DATA_REQ), selling
+// items for coins (BAG_SELL_REQ, BAG_BATCH_SELL_REQ), using a gift bag (BAG_GIFT_USE: the bag goes, its
+// contents come) and combining items by a compose rule (BAG_COMPOSE: its costs go, the product comes). Each
+// change is pushed to the client as CS_LOGIC_CMD_BAG_CHANGE_PUSH with the items' new counts, before the
+// reply. The catalogue (prices, gift contents, compose rules, the bag a new role starts with) is the
+// server's own copy of the rows the client ships (tools/start-tables/rows/*.bag.json).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class BagFeature : IFeature
+    {
+        public const int Coin = 100000;
+        public const int Diamond = 100030;
+
+        // ---------------------------------------------------------------- the server's catalogue
+
+        // item id -> sell price in coins
+        static readonly Dictionary<int, int> Prices = new Dictionary<int, int>
+        {
+            { 200001, 10 },   // Iron Ore
+            { 200101, 5 },    // Blade Shard
+            { 200102, 100 },  // Blade Core
+            { 300001, 0 },    // Small Gift
+        };
+
+        // gift bag id -> its contents {item id, count}
+        static readonly Dictionary<int, int[][]> Gifts = new Dictionary<int, int[][]>
+        {
+            { 300001, new[] { new[] { 200001, 2 }, new[] { Coin, 100 } } },
+        };
+
+        // product id -> its costs {item id, count}, coins last
+        static readonly Dictionary<int, int[][]> Composes = new Dictionary<int, int[][]>
+        {
+            { 200102, new[] { new[] { 200101, 3 }, new[] { Coin, 50 } } },
+        };
+
+        // The bag a new role starts with.
+        static readonly int[][] Start =
+        {
+            new[] { Coin, 1000 }, new[] { 200001, 5 }, new[] { 200101, 7 }, new[] { 300001, 1 },
+        };
+
+        // ---------------------------------------------------------------- a role's bag
+
+        public class State
+        {
+            public Dictionary<int, int> Items;
+        }
+
+        /// <summary>The role's items, filled with the starting bag on first use.</summary>
+        public static Dictionary<int, int> Items(Role role)
+        {
+            State s = role.Feature<State>();
+            lock (s)
+            {
+                if (s.Items == null)
+                {
+                    s.Items = new Dictionary<int, int>();
+                    foreach (int[] it in Start)
+                    {
+                        s.Items[it[0]] = it[1];
+                    }
+                }
+                return s.Items;
+            }
+        }
+
+        public static int Count(Role role, int id)
+        {
+            int n;
+            Items(role).TryGetValue(id, out n);
+            return n;
+        }
+
+        /// <summary>Adds (or, negative, takes) count of item id; an item at 0 leaves the bag.</summary>
+        public static void Add(Role role, int id, int count, List<tortador.BagItem> changed)
+        {
+            Dictionary<int, int> items = Items(role);
+            int n = Count(role, id) + count;
+            if (n <= 0)
+            {
+                items.Remove(id);
+                n = 0;
+            }
+            else
+            {
+                items[id] = n;
+            }
+            changed.RemoveAll(b => b.id == id);
+            changed.Add(new tortador.BagItem { id = id, num = n });
+        }
+
+        /// <summary>Pushes the new counts of the changed items to the caller.</summary>
+        public static void PushChange(Call call, List<tortador.BagItem> changed)
+        {
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.bagChangePush = new tortador.SCBagChangePush();
+            body.bagChangePush.items.AddRange(changed);
+            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, body);
+        }
+
+        // ---------------------------------------------------------------- requests
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_BAG_DATA_REQ, BagData);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_BAG_SELL_REQ, Sell);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_BAG_BATCH_SELL_REQ, BatchSell);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_BAG_GIFT_USE, GiftUse);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_BAG_COMPOSE, Compose);
+        }
+
+        static void BagData(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_USER_OFFLINE);
+                return;
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.bagDataRsp = new tortador.SCBagDataRsp();
+            lock (call.Role.Feature<State>())
+            {
+                foreach (KeyValuePair<int, int> it in Items(call.Role))
+                {
+                    body.bagDataRsp.items.Add(new tortador.BagItem { id = it.Key, num = it.Value });
+                }
+            }
+            call.Reply(body);
+        }
+
+        /// <summary>Sells num of an item the role has, for its price in coins each.</summary>
+        static void Sell(Call call)
+        {
+            tortador.CSBagSellReq req = call.Body != null ? call.Body.bagSellReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_NOT_EXIST);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.CS_ERRNO err = SellOne(call.Role, req.id, req.num, changed);
+            if (err != tortador.CS_ERRNO.COMMON_SUCCESS)
+            {
+                call.Fail(err);
+                return;
+            }
+            Log.Line("bag: " + call.Role.Name + " sold " + req.num + " of " + req.id + ", coins " + Count(call.Role, Coin));
+            PushChange(call, changed);
+            call.Reply();
+        }
+
+        static tortador.CS_ERRNO SellOne(Role role, int id, int num, List<tortador.BagItem> changed)
+        {
+            lock (role.Feature<State>())
+            {
+                int price;
+                if (!Prices.TryGetValue(id, out price) || Count(role, id) <= 0)
+                {
+                    return tortador.CS_ERRNO.ERRNO_ITEM_NOT_EXIST;
+                }
+                if (num <= 0 || Count(role, id) < num)
+                {
+                    return tortador.CS_ERRNO.ERRNO_ITEM_LESS;
+                }
+                Add(role, id, -num, changed);
+                Add(role, Coin, price * num, changed);
+                return tortador.CS_ERRNO.COMMON_SUCCESS;
+            }
+        }
+
+        static void BatchSell(Call call)
+        {
+            tortador.CSBagBatchSellReq req = call.Body != null ? call.Body.bagBatchSellReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_NOT_EXIST);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            foreach (tortador.BagItem it in req.items)
+            {
+                tortador.CS_ERRNO err = SellOne(call.Role, it.id, it.num, changed);
+                if (err != tortador.CS_ERRNO.COMMON_SUCCESS)
+                {
+                    if (changed.Count > 0)
+                    {
+                        PushChange(call, changed);
+                    }
+                    call.Fail(err);
+                    return;
+                }
+            }
+            PushChange(call, changed);
+            call.Reply();
+        }
+
+        /// <summary>Uses num gift bags the role has: they leave the bag and their contents come in.</summary>
+        static void GiftUse(Call call)
+        {
+            tortador.CSBagGiftUseReq req = call.Body != null ? call.Body.bagGiftUseReq : null;
+            int[][] contents;
+            if (call.Role == null || req == null || !Gifts.TryGetValue(req.id, out contents))
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GIFT_BAG_NOT_EXIST);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.bagGiftUseRsp = new tortador.SCBagGiftUseRsp();
+            lock (call.Role.Feature<State>())
+            {
+                if (req.num <= 0 || Count(call.Role, req.id) < req.num)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    return;
+                }
+                Add(call.Role, req.id, -req.num, changed);
+                foreach (int[] it in contents)
+                {
+                    Add(call.Role, it[0], it[1] * req.num, changed);
+                    body.bagGiftUseRsp.items.Add(new tortador.CSItem { id = it[0], num = it[1] * req.num });
+                }
+            }
+            Log.Line("bag: " + call.Role.Name + " used " + req.num + " of gift " + req.id);
+            PushChange(call, changed);
+            call.Reply(body);
+        }
+
+        /// <summary>Makes num of a product from its compose rule; refused unless every cost is had num times.</summary>
+        static void Compose(Call call)
+        {
+            tortador.CSBagComposeReq req = call.Body != null ? call.Body.bagComposeReq : null;
+            int[][] costs;
+            if (call.Role == null || req == null || !Composes.TryGetValue(req.id, out costs))
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_EQUIP_CANNT_COMPOSE);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (call.Role.Feature<State>())
+            {
+                if (req.num <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    return;
+                }
+                foreach (int[] c in costs)
+                {
+                    if (Count(call.Role, c[0]) < c[1] * req.num)
+                    {
+                        Log.Line("bag: " + call.Role.Name + " cannot combine " + req.num + " of " + req.id + ": " + Count(call.Role, c[0]) + " of " + c[0] + " for " + c[1] * req.num);
+                        call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                        return;
+                    }
+                }
+                foreach (int[] c in costs)
+                {
+                    Add(call.Role, c[0], -c[1] * req.num, changed);
+                }
+                Add(call.Role, req.id, req.num, changed);
+            }
+            Log.Line("bag: " + call.Role.Name + " combined " + req.num + " of " + req.id);
+            PushChange(call, changed);
+            call.Reply();
+        }
+    }
+}
