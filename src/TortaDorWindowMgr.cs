@@ -86,6 +86,8 @@ public class TortaDorWindowMgr : MonoBehaviour
             if (ms_instance == null)
             {
                 GameObject root = new GameObject("UI Root");
+                // The windows outlive the scenes, as the cached resources' root does (ResourceMgr).
+                DontDestroyOnLoad(root);
                 ms_instance = root.AddComponent<TortaDorWindowMgr>();
                 ms_instance.InitWinMgr();
             }
