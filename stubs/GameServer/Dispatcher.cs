@@ -80,9 +80,20 @@ namespace GameServer
             }
         }
 
+        private Dictionary<string, LogicHandler> m_fallback = new Dictionary<string, LogicHandler>();
+
         public void On(tortador.CS_CMD cmd, LogicHandler h)
         {
             m_logic.Add(cmd.ToString(), h);
+        }
+
+        /// <summary>
+        /// An answer used only while no feature registers cmd with On: the city entry's pulls of the
+        /// features this stand-in does not keep yet, answered as for a role that has nothing there.
+        /// </summary>
+        public void Fallback(tortador.CS_CMD cmd, LogicHandler h)
+        {
+            m_fallback[cmd.ToString()] = h;
         }
 
         /// <summary>A Lua request (CS_LOGIC_CMD_CLIENT_LUA) by its inner command.</summary>
@@ -156,7 +167,7 @@ namespace GameServer
             Log.Line(conn.Endpoint + ": " + key + " seq " + req.head.seq);
             Call call = new Call { World = World, Conn = conn, Req = req };
             LogicHandler h;
-            if (m_logic.TryGetValue(key, out h))
+            if (m_logic.TryGetValue(key, out h) || m_fallback.TryGetValue(key, out h))
             {
                 h(call);
                 if (!call.Replied)

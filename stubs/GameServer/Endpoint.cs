@@ -64,10 +64,33 @@ namespace GameServer
             m_onClose = onClose;
         }
 
-        public void Start()
+        /// <summary>Listens on the port; false when it is taken (another server stand-in runs).</summary>
+        public bool Listen()
         {
             m_listener = new TcpListener(IPAddress.Parse(World.Host), Port);
-            m_listener.Start();
+            try
+            {
+                m_listener.Start();
+                return true;
+            }
+            catch (SocketException)
+            {
+                m_listener = null;
+                return false;
+            }
+        }
+
+        public void Stop()
+        {
+            if (m_listener != null)
+            {
+                m_listener.Stop();
+                m_listener = null;
+            }
+        }
+
+        public void Start()
+        {
             Thread t = new Thread(AcceptLoop);
             t.IsBackground = true;
             t.Start();

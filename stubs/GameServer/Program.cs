@@ -18,16 +18,32 @@ namespace GameServer
             // The message classes' serializers are built once here, not on the first request.
             Wire.Read<tortador.CSPackage>(Wire.Write(new tortador.SCPackage { body = new tortador.SCPackageBody() }));
 
-            new Endpoint("login", World.LoginPort, world, d.LoginMessage).Start();
-            new Endpoint("dir", World.DirPort, world, d.DirMessage).Start();
-            new Endpoint("router", World.RouterPort, world, d.LogicMessage).Start();
-            new Endpoint("logic", World.LogicPort, world, d.LogicMessage, conn =>
+            Endpoint[] endpoints =
             {
-                if (conn.Account != null)
+                new Endpoint("login", World.LoginPort, world, d.LoginMessage),
+                new Endpoint("dir", World.DirPort, world, d.DirMessage),
+                new Endpoint("router", World.RouterPort, world, d.LogicMessage),
+                new Endpoint("logic", World.LogicPort, world, d.LogicMessage, conn =>
                 {
-                    world.DropLogicConn(conn.Account.Uid, conn);
+                    if (conn.Account != null)
+                    {
+                        world.DropLogicConn(conn.Account.Uid, conn);
+                    }
+                }),
+            };
+            // The ports are the game's own; while another copy of this stand-in holds them, wait for it.
+            bool waiting = false;
+            while (!Array.TrueForAll(endpoints, e => e.Listen()))
+            {
+                Array.ForEach(endpoints, e => e.Stop());
+                if (!waiting)
+                {
+                    waiting = true;
+                    Log.Line("ports taken, waiting for them");
                 }
-            }).Start();
+                Thread.Sleep(500);
+            }
+            Array.ForEach(endpoints, e => e.Start());
             Log.Line("ready: login " + World.Host + ":" + World.LoginPort + ", dir " + World.DirPort +
                 ", router " + World.RouterPort + ", logic " + World.LogicPort);
             Thread.Sleep(Timeout.Infinite);

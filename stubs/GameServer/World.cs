@@ -29,6 +29,9 @@ namespace GameServer
         public int Level = 1;
         public long Exp;
         public int LoginNum;
+        public float X, Y, Z;    // where the role stands in the city; zero until it has moved
+        // The client's own saved values on the server (CLIENT_STORE_SET/GET), by type.
+        public Dictionary<int, string> Store = new Dictionary<int, string>();
         public int CreateTime;
 
         private Dictionary<Type, object> m_features = new Dictionary<Type, object>();

@@ -58,6 +58,7 @@ namespace GameServer
             info.exp = (int)r.Exp;
             info.zid = r.Sid;
             info.model = r.Model;
+            info.position = new tortador.Possition { x = r.X, y = r.Y, z = r.Z };
             info.timezone = 0;
             info.open_date = r.CreateTime;
             info.rtime = r.CreateTime;
