@@ -106,8 +106,10 @@ public class TortaDorWindowMgr : MonoBehaviour
 
     private Dictionary<CWindow, WindowInfo> m_windowDic = new Dictionary<CWindow, WindowInfo>();
     private List<WindowRoot> m_openedWindowList = new List<WindowRoot>();
-    // Open windows whose cameras are off because a window above hides those below it.
+    // Open windows whose cameras are off because a window above hides those below it, and
+    // those whose UI cameras are off because a modal window is above them.
     private List<WindowRoot> m_hiddenWindowList = new List<WindowRoot>();
+    private List<WindowRoot> m_blockedWindowList = new List<WindowRoot>();
     private List<OpenedWindow> m_recoveryList = new List<OpenedWindow>();
     private Dictionary<CWindow, Action> m_openWinFunctionDic = new Dictionary<CWindow, Action>();
     private Dictionary<int, Transform> m_usedLayerDic = new Dictionary<int, Transform>();
@@ -760,14 +762,17 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides the open windows under the topmost open window that hides those below it (its
-    /// InitCamera's hideBelow): their cameras neither draw nor take input. A window hidden so
-    /// gets its cameras back once no such window is above it.
+    /// The windows under the topmost open window that hides those below it (InitCamera's
+    /// hideBelow) are not drawn: their cameras are off. The windows under the topmost modal one
+    /// (isModal) take no input: their UI cameras are off. A window gets its cameras back once no
+    /// such window is above it.
     /// </summary>
     private void RefreshHiddenWindows()
     {
         List<WindowRoot> hide = new List<WindowRoot>();
-        bool below = false;
+        List<WindowRoot> block = new List<WindowRoot>();
+        bool belowHiding = false;
+        bool belowModal = false;
         for (int i = m_openedWindowList.Count - 1; i >= 0; i--)
         {
             WindowRoot root = m_openedWindowList[i];
@@ -775,69 +780,61 @@ public class TortaDorWindowMgr : MonoBehaviour
             {
                 continue;
             }
-            if (below)
+            if (belowHiding)
             {
                 hide.Add(root);
             }
-            else if (root.m_hideBelow)
+            if (belowModal)
             {
-                below = true;
+                block.Add(root);
             }
+            belowHiding |= root.m_hideBelow;
+            belowModal |= root.m_isModal;
         }
-        for (int i = m_hiddenWindowList.Count - 1; i >= 0; i--)
-        {
-            WindowRoot root = m_hiddenWindowList[i];
-            if (root != null && hide.Contains(root))
-            {
-                continue;
-            }
-            m_hiddenWindowList.RemoveAt(i);
-            if (root != null && root.m_cameraStruct != null && root.m_cameraStruct.m_camera != null)
-            {
-                root.m_cameraStruct.m_camera.enabled = true;
-                if (root.m_cameraStruct.m_uicamera != null)
-                {
-                    root.m_cameraStruct.m_uicamera.enabled = true;
-                }
-            }
-        }
-        for (int i = 0; i < hide.Count; i++)
-        {
-            WindowRoot root = hide[i];
-            if (m_hiddenWindowList.Contains(root) || root.m_cameraStruct == null || root.m_cameraStruct.m_camera == null
-                || !root.m_cameraStruct.m_camera.enabled)
-            {
-                continue;
-            }
-            root.m_cameraStruct.m_camera.enabled = false;
-            if (root.m_cameraStruct.m_uicamera != null)
-            {
-                root.m_cameraStruct.m_uicamera.enabled = false;
-            }
-            m_hiddenWindowList.Add(root);
-        }
+        SwitchCameras(m_hiddenWindowList, hide, false);
+        SwitchCameras(m_blockedWindowList, block, true);
     }
 
     /// <summary>
-    /// Depth of a modal window's camera: in the top band, above every open window there, so full
-    /// windows (which stack below the band) never cover it.
+    /// Turns off the camera (or only the UI camera, uiOnly) of the windows in off that are not in
+    /// switchedOff yet, and back on for those in switchedOff no longer in off. A camera already
+    /// off (its window keeps it off itself) is left to its window.
     /// </summary>
-    public int GetModalDepth(WindowRoot except)
+    private static void SwitchCameras(List<WindowRoot> switchedOff, List<WindowRoot> off, bool uiOnly)
     {
-        int depth = (int)WindowCamDepth.WINDOW_TOP;
-        for (int i = 0; i < m_openedWindowList.Count; i++)
+        for (int i = switchedOff.Count - 1; i >= 0; i--)
         {
-            WindowRoot root = m_openedWindowList[i];
-            if (root == null || root == except || !root.m_open || root.m_cameraStruct == null)
+            WindowRoot root = switchedOff[i];
+            if (root != null && off.Contains(root))
             {
                 continue;
             }
-            if (root.m_cameraStruct.m_depth + DEPTH_STEP > depth)
+            switchedOff.RemoveAt(i);
+            SetCameraOn(root, uiOnly, true);
+        }
+        for (int i = 0; i < off.Count; i++)
+        {
+            WindowRoot root = off[i];
+            if (!switchedOff.Contains(root) && SetCameraOn(root, uiOnly, false))
             {
-                depth = root.m_cameraStruct.m_depth + DEPTH_STEP;
+                switchedOff.Add(root);
             }
         }
-        return depth;
+    }
+
+    private static bool SetCameraOn(WindowRoot root, bool uiOnly, bool on)
+    {
+        if (root == null || root.m_cameraStruct == null)
+        {
+            return false;
+        }
+        Behaviour camera = uiOnly ? (Behaviour)root.m_cameraStruct.m_uicamera : root.m_cameraStruct.m_camera;
+        if (camera == null || (!on && !camera.enabled))
+        {
+            return false;
+        }
+        camera.enabled = on;
+        return true;
     }
 
     public void SetCameraDepth(UICameraStruct cameraStruct, int depth)

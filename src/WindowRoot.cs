@@ -109,9 +109,11 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// </summary>
     protected bool m_isFullWindow = false;
     /// <summary>
-    /// True when the windows under this one are hidden while it is open (InitCamera's hideBelow).
+    /// While this window is open, the windows under it are hidden (InitCamera's hideBelow), or
+    /// take no input (isModal).
     /// </summary>
     public bool m_hideBelow = false;
+    public bool m_isModal = false;
     private bool m_countedFull = false;
     private float m_secondTime = 0f;
     private Dictionary<string, Transform> m_transCache = new Dictionary<string, Transform>();
@@ -414,9 +416,9 @@ public class WindowRoot : TortaDorMonoBehaviour
     }
 
     /// <summary>
-    /// isFullWindow covers the screen, hideBelow also hides the windows under it (their cameras
-    /// neither draw nor take input while it is open), isModal keeps its camera on top of full
-    /// windows.
+    /// isFullWindow covers the screen; while the window is open, hideBelow hides the windows under
+    /// it (their cameras draw nothing, so they take no input either) and isModal stops them taking
+    /// input (their UI cameras are off).
     /// </summary>
     protected void InitCamera(bool open, bool isFullWindow, bool hideBelow, bool isModal = false, int depth = -1)
     {
@@ -426,10 +428,7 @@ public class WindowRoot : TortaDorMonoBehaviour
         }
         m_isFullWindow = isFullWindow;
         m_hideBelow = hideBelow;
-        if (isModal && depth < 0)
-        {
-            depth = TortaDorWindowMgr.Instance.GetModalDepth(this);
-        }
+        m_isModal = isModal;
         if (m_cameraStruct == null || m_cameraStruct.m_camera == null)
         {
             m_cameraStruct = TortaDorWindowMgr.Instance.CreateWindowCamera(this, depth);

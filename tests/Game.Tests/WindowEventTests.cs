@@ -4,21 +4,21 @@ using Xunit;
 
 /// <summary>
 /// The window events and hooks the windows and systems wait for: a window opening or closing
-/// tells its kind and Lua name (OpenNewWin, CloseWin) and hides the windows under it when it asks
-/// to; a request the server refuses for a wrong client time fails and reports the time; a
-/// numbered row list takes no drag while its window switches touch off.
+/// tells its kind and Lua name (OpenNewWin, CloseWin) and hides the windows under it, or stops
+/// their input, when it asks to; a request the server refuses for a wrong client time fails and
+/// reports the time; a numbered row list takes no drag while its window switches touch off.
 /// </summary>
 [Collection("Engine")]
 public class WindowEventTests
 {
     /// <summary>
-    /// A window kind that hides the windows under it, as the store and pack windows ask.
+    /// A full window that hides the windows under it and is modal, as the pack and task windows ask.
     /// </summary>
     class HidingWindow : WindowRoot
     {
         public override void InitWindow(bool open = true, int state = 0)
         {
-            InitCamera(open, true, true);
+            InitCamera(open, true, true, true);
             base.InitWindow(open, state);
         }
     }
@@ -31,7 +31,7 @@ public class WindowEventTests
     }
 
     [Fact]
-    public void WindowsTellTheirKindOnOpenAndCloseAndAHidingOneHidesThoseBelow()
+    public void WindowsTellTheirKindOnOpenAndCloseAndAHidingModalOneHidesAndBlocksThoseBelow()
     {
         EventSys events = new GameObject("EventSys").AddComponent<EventSys>();
         events.Init();
