@@ -64,7 +64,7 @@ public class WindowEventTests
         EngineLoop.Step();
         EngineLoop.Step();
         events.Release();
-        Object.Destroy(events.gameObject);
+        UnityEngine.Object.Destroy(events.gameObject);
     }
 
     [Fact]
@@ -89,8 +89,8 @@ public class WindowEventTests
         events.SysUpdate();
         Assert.Same(msg, reported);
         events.Release();
-        Object.Destroy(timer.gameObject);
-        Object.Destroy(events.gameObject);
+        UnityEngine.Object.Destroy(timer.gameObject);
+        UnityEngine.Object.Destroy(events.gameObject);
     }
 
     [Fact]
@@ -120,6 +120,6 @@ public class WindowEventTests
         camera.gameObject.SendMessage("OnDrag", new Vector2(-50f, 0f));
         camera.gameObject.SendMessage("OnDrag", new Vector2(-50f, 0f));
         Assert.Equal(start.x + 50f, camera.transform.localPosition.x, 3);
-        Object.Destroy(root);
+        UnityEngine.Object.Destroy(root);
     }
 }
