@@ -762,34 +762,39 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// The windows under the topmost open window that hides those below it (InitCamera's
-    /// hideBelow) are not drawn: their cameras are off. The windows under the topmost modal one
-    /// (isModal) take no input: their UI cameras are off. A window gets its cameras back once no
-    /// such window is above it.
+    /// The open windows under an open window that hides those below it (InitCamera's hideBelow),
+    /// i.e. whose cameras draw below its camera, are not drawn: their cameras are off. Those under
+    /// an open modal window (isModal) take no input: their UI cameras are off. A window gets its
+    /// cameras back once no such window is above it.
     /// </summary>
     private void RefreshHiddenWindows()
     {
         List<WindowRoot> hide = new List<WindowRoot>();
         List<WindowRoot> block = new List<WindowRoot>();
-        bool belowHiding = false;
-        bool belowModal = false;
-        for (int i = m_openedWindowList.Count - 1; i >= 0; i--)
+        for (int i = 0; i < m_openedWindowList.Count; i++)
         {
             WindowRoot root = m_openedWindowList[i];
-            if (root == null || !root.m_open)
+            if (root == null || !root.m_open || root.m_cameraStruct == null)
             {
                 continue;
             }
-            if (belowHiding)
+            for (int j = 0; j < m_openedWindowList.Count; j++)
             {
-                hide.Add(root);
+                WindowRoot above = m_openedWindowList[j];
+                if (above == null || above == root || !above.m_open || above.m_cameraStruct == null
+                    || above.m_cameraStruct.m_depth <= root.m_cameraStruct.m_depth)
+                {
+                    continue;
+                }
+                if (above.m_hideBelow && !hide.Contains(root))
+                {
+                    hide.Add(root);
+                }
+                if (above.m_isModal && !block.Contains(root))
+                {
+                    block.Add(root);
+                }
             }
-            if (belowModal)
-            {
-                block.Add(root);
-            }
-            belowHiding |= root.m_hideBelow;
-            belowModal |= root.m_isModal;
         }
         SwitchCameras(m_hiddenWindowList, hide, false);
         SwitchCameras(m_blockedWindowList, block, true);

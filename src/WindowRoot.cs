@@ -416,9 +416,9 @@ public class WindowRoot : TortaDorMonoBehaviour
     }
 
     /// <summary>
-    /// isFullWindow covers the screen; while the window is open, hideBelow hides the windows under
-    /// it (their cameras draw nothing, so they take no input either) and isModal stops them taking
-    /// input (their UI cameras are off).
+    /// isFullWindow covers the screen; while the window is open, hideBelow hides the windows drawn
+    /// under it (their cameras draw nothing, so they take no input either) and isModal stops them
+    /// taking input (their UI cameras are off).
     /// </summary>
     protected void InitCamera(bool open, bool isFullWindow, bool hideBelow, bool isModal = false, int depth = -1)
     {

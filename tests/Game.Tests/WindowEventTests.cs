@@ -39,11 +39,15 @@ public class WindowEventTests
         events.AddHander(EEventType.OpenNewWin, (id, p1, p2) => told.Add("open " + (TortaDorWindowEnum)p1 + " '" + (string)p2 + "'"));
         events.AddHander(EEventType.CloseWin, (id, p1, p2) => told.Add("close " + (TortaDorWindowEnum)p1 + " '" + (string)p2 + "'"));
         Loaded<HandleNavTipWindow>("nav_tip_window");
+        Loaded<HandleTimeErrorWindow>("error_time_ui_window");
         Loaded<HidingWindow>("store_ui_window");
         TortaDorWindowMgr mgr = TortaDorWindowMgr.Instance;
 
         mgr.SetWindowStatus(TortaDorWindowEnum.nav_tip_window, zenrelin.RessType.RT_Window, true);
         WindowRoot nav = mgr.GetWindowRoot(TortaDorWindowEnum.nav_tip_window);
+        // A message box drawn in the top band, over every window opened after it.
+        mgr.SetWindowStatus(TortaDorWindowEnum.error_time_ui_window, zenrelin.RessType.RT_Window, true);
+        WindowRoot box = mgr.GetWindowRoot(TortaDorWindowEnum.error_time_ui_window);
         // The window's layer is its camera's: the camera on that layer is the window's own.
         Assert.Equal(nav.m_cameraStruct.m_layer, nav.GetLayer());
         Assert.Equal(nav.GetLayer(), nav.m_cameraStruct.m_camera.gameObject.layer);
@@ -54,13 +58,16 @@ public class WindowEventTests
         Assert.False(nav.m_cameraStruct.m_camera.enabled);
         Assert.False(nav.m_cameraStruct.m_uicamera.enabled);
         Assert.True(store.m_cameraStruct.m_camera.enabled);
+        Assert.True(box.m_cameraStruct.m_camera.enabled && box.m_cameraStruct.m_uicamera.enabled);
 
         mgr.SetWindowStatus(TortaDorWindowEnum.store_ui_window, false);
         Assert.True(nav.m_cameraStruct.m_camera.enabled);
         Assert.True(nav.m_cameraStruct.m_uicamera.enabled);
         mgr.SetWindowStatus(TortaDorWindowEnum.nav_tip_window, false);
+        mgr.SetWindowStatus(TortaDorWindowEnum.error_time_ui_window, false);
 
-        Assert.Equal(new[] { "open nav_tip_window ''", "open store_ui_window ''", "close store_ui_window ''", "close nav_tip_window ''" }, told);
+        Assert.Equal(new[] { "open nav_tip_window ''", "open error_time_ui_window ''", "open store_ui_window ''",
+            "close store_ui_window ''", "close nav_tip_window ''", "close error_time_ui_window ''" }, told);
         EngineLoop.Step();
         EngineLoop.Step();
         events.Release();
