@@ -293,19 +293,44 @@ public class DownLoadSys : ISystem
     }
 
     /// <summary>
-    /// Asks whether the download reward has been taken. The protocol files have no request for it,
-    /// so it stays as it is.
+    /// Asks whether the download reward has been taken (IsGetReward). The protocol has no command
+    /// of its own for the reward, so it goes as a Lua command of the logic server, as the friend
+    /// invite does (HandFriendWindow): the reply's body is {["got"]=true} once it was taken.
     /// </summary>
     public void PullDownloadRewardInfo()
     {
+        CNetSys.Instance.SendNetMsg(tortador.CS_CMD.CS_LOGIC_CMD_CLIENT_LUA, LuaReq(LUA_CMD_REWARD_INFO), delegate(tortador.SCPackage msg)
+        {
+            tortador.SCClientLuaRsp rsp = msg.body.clientLuaRsp;
+            IsGetReward = rsp != null && rsp.err == 0 && rsp.body == REWARD_GOT;
+        });
     }
 
     /// <summary>
-    /// Asks for the download reward. The protocol files have no request for it, so nothing is sent.
+    /// Takes the download reward; Dradera_Msg_OnGetDownloadReward tells the windows: without a
+    /// parameter when it was given now, with the server's error when it was not (taken before).
     /// </summary>
     public void SendGetDowndloadAwardReq()
     {
-        CDebug.LogError("DownLoadSys: the protocol has no download reward request");
+        CNetSys.Instance.SendNetMsg(tortador.CS_CMD.CS_LOGIC_CMD_CLIENT_LUA, LuaReq(LUA_CMD_GET_REWARD), delegate(tortador.SCPackage msg)
+        {
+            tortador.SCClientLuaRsp rsp = msg.body.clientLuaRsp;
+            IsGetReward = true;
+            EventSys.Instance.AddEvent(EEventType.Dradera_Msg_OnGetDownloadReward, rsp != null && rsp.err != 0 ? (object)rsp.err : null);
+        });
+    }
+
+    private const string LUA_CMD_REWARD_INFO = "download_reward_info";
+    private const string LUA_CMD_GET_REWARD = "download_reward";
+    private const string REWARD_GOT = "{[\"got\"]=true}";
+
+    private static tortador.CSPackageBody LuaReq(string cmd)
+    {
+        tortador.CSPackageBody body = new tortador.CSPackageBody();
+        body.clientLuaReq = new tortador.CSClientLuaReq();
+        body.clientLuaReq.cmd = cmd;
+        body.clientLuaReq.body = "{}";
+        return body;
     }
 
     public override void SysUpdate()
