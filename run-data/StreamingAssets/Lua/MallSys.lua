@@ -1,6 +1,6 @@
 -- MallSys: the mall. Its rows (ResMallList) name the items sold and their discount; the price is the item's
--- price (ResItemsList) less the discount, in diamonds. Buying asks the server, which takes the diamonds the
--- player has (and refuses when they are too few); the client refuses at once when the bag shows too few.
+-- price (ResItemsList) less the discount, in diamonds. Buying asks the server, which takes the diamonds from the
+-- player's bag (and refuses when they are too few); the client refuses at once when the bag shows too few.
 MallSys = MallSys or {}
 local T = tortadorLuaTool
 
@@ -54,11 +54,8 @@ function MallSys.BuyItemByItemId(itemID, num, cb)
         if cb then cb(false) end
         return false
     end
+    -- the server takes the diamonds and pushes the bag's new counts
     T.Send("mall_buy", { mall_id = row.ID, item_id = itemID, num = num }, function(data, err)
-        if data then
-            -- the server took the diamonds: the bag shows what is left
-            T.Wrap():PackSys_SubDiamond(cost)
-        end
         if cb then cb(data ~= nil, data, err) end
     end)
     return true

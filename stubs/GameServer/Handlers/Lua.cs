@@ -1,11 +1,12 @@
 // Stand-in of the game's servers: the logic server's Lua commands (CS_LOGIC_CMD_CLIENT_LUA, a command and a body
 // written as a Lua literal; the reply is SCClientLuaRsp with a Lua-literal body, or its err). It keeps each
-// role's pets, check-in days, picked activity rewards, wheel spins, PvP score and room, and the diamonds its
-// mall takes, and answers from them: pets (pet_info, pet_call, pet_fight, pet_feed, pet_wash), check-in
+// role's pets, check-in days, picked activity rewards, wheel spins, PvP score and room, and takes and gives
+// items through the role's bag (BagFeature, pushing the changed counts), and answers from them: pets (pet_info, pet_call, pet_fight, pet_feed, pet_wash), check-in
 // (checkin_info, checkin_sign), activities (activity_list, activity_pick), new PvP (pvp_info, pvp_room_enter,
 // pvp_room_leave), the wheel (zhuanpan_info, zhuanpan_spin) and the mall (mall_buy). Its catalogue (pets,
 // activities, wheel, mall prices) is the server's own copy of the rows the client ships
-// (tools/start-tables/rows/*.lua.json). Nothing here adds diamonds: a purchase needs the diamonds the role has.
+// (tools/start-tables/rows/*.lua.json). Nothing here adds diamonds: a purchase needs the diamonds the role has;
+// calling a pet takes its call-up item, feeding one takes a feed item.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -84,10 +85,8 @@ namespace GameServer
             public int PvpScore;
             public int Elo = 1000;
             public bool InRoom;
-            public int Diamond;
             public int SpinDay = -1;
             public int Spins;
-            public Dictionary<int, int> Bought = new Dictionary<int, int>();
         }
 
         public void Register(Dispatcher d)
@@ -113,6 +112,41 @@ namespace GameServer
         {
             return call.Role.Feature<State>();
         }
+
+        /// <summary>
+        /// Takes the items in take and gives those in give through the role's bag, when it holds all of take;
+        /// pushes the changed counts. False (and nothing changed) when an item is short.
+        /// </summary>
+        static bool Trade(Call call, int[][] take, int[][] give)
+        {
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (call.Role.Feature<BagFeature.State>())
+            {
+                foreach (int[] t in take)
+                {
+                    if (BagFeature.Count(call.Role, t[0]) < t[1])
+                    {
+                        return false;
+                    }
+                }
+                foreach (int[] t in take)
+                {
+                    BagFeature.Add(call.Role, t[0], -t[1], changed);
+                }
+                foreach (int[] g in give)
+                {
+                    BagFeature.Add(call.Role, g[0], g[1], changed);
+                }
+            }
+            if (changed.Count > 0)
+            {
+                BagFeature.PushChange(call, changed);
+            }
+            return true;
+        }
+
+        static readonly int[][] None = new int[0][];
+        public const int FeedItem = 790010;
 
         // ---------------------------------------------------------------- pets
 
@@ -154,7 +188,7 @@ namespace GameServer
             return new Dictionary<string, object> { { "pets", pets }, { "fight", fight } };
         }
 
-        /// <summary>The call-up item calls its pet: the role gets it (once) and it fights.</summary>
+        /// <summary>The call-up item (taken from the bag) calls its pet: the role gets it (once) and it fights.</summary>
         static void PetCall(Call call)
         {
             State s = S(call);
@@ -163,6 +197,11 @@ namespace GameServer
             if (kind == null)
             {
                 Refuse(call, tortador.CS_ERRNO.ERRNO_ITEM_COND_UNMATCH);
+                return;
+            }
+            if (!Trade(call, new[] { new[] { item, 1 } }, None))
+            {
+                Refuse(call, tortador.CS_ERRNO.ERRNO_ITEM_LESS);
                 return;
             }
             if (!s.Pets.ContainsKey(kind.Id))
@@ -195,7 +234,7 @@ namespace GameServer
             Answer(call, PetsReply(S(call)));
         }
 
-        /// <summary>Feeding raises the pet a level, up to the role's level.</summary>
+        /// <summary>Feeding (one feed item from the bag) raises the pet a level, up to the role's level.</summary>
         static void PetFeed(Call call)
         {
             Pet p = OwnPet(call);
@@ -206,6 +245,11 @@ namespace GameServer
             if (p.Level >= call.Role.Level)
             {
                 Refuse(call, tortador.CS_ERRNO.ERRNO_LEVEL_LESS);
+                return;
+            }
+            if (!Trade(call, new[] { new[] { FeedItem, 1 } }, None))
+            {
+                Refuse(call, tortador.CS_ERRNO.ERRNO_ITEM_LESS);
                 return;
             }
             p.Level++;
@@ -318,7 +362,10 @@ namespace GameServer
             return new Dictionary<string, object> { { "activities", list } };
         }
 
-        /// <summary>Picks reward index (from 1) of an activity once; a charge activity's only when charged enough.</summary>
+        /// <summary>
+        /// Picks reward index (from 1) of an activity once, into the bag; a charge activity's only when charged
+        /// enough.
+        /// </summary>
         static void ActivityPick(Call call)
         {
             State s = S(call);
@@ -342,6 +389,7 @@ namespace GameServer
                 return;
             }
             picked.Add(index);
+            Trade(call, None, new[] { a.Rewards[index - 1] });
             Dictionary<string, object> reply = ActivityInfo(s, a);
             reply.Add("reward", new Dictionary<string, object> { { "item_id", a.Rewards[index - 1][0] }, { "num", a.Rewards[index - 1][1] } });
             Answer(call, reply);
@@ -385,7 +433,7 @@ namespace GameServer
             return new Dictionary<string, object> { { "slots", slots }, { "spins", spins } };
         }
 
-        /// <summary>A spin draws one slot; each day gives one spin.</summary>
+        /// <summary>A spin draws one slot, whose items go to the bag; each day gives one spin.</summary>
         static void WheelSpin(Call call)
         {
             State s = S(call);
@@ -405,6 +453,7 @@ namespace GameServer
             {
                 won = s_random.Next(Wheel.Length);
             }
+            Trade(call, None, new[] { Wheel[won] });
             Dictionary<string, object> reply = WheelReply(s);
             reply.Add("won", won + 1);
             Answer(call, reply);
@@ -412,10 +461,9 @@ namespace GameServer
 
         // ---------------------------------------------------------------- the mall
 
-        /// <summary>Buys count of a mall row for its price in diamonds, from the diamonds the role has.</summary>
+        /// <summary>Buys count of a mall row for its price in diamonds, from the diamonds in the role's bag.</summary>
         static void MallBuy(Call call)
         {
-            State s = S(call);
             Dictionary<string, object> req = Body(call);
             int[] row;
             int num = Int(req, "num");
@@ -425,16 +473,12 @@ namespace GameServer
                 return;
             }
             int cost = row[1] * num;
-            if (s.Diamond < cost)
+            if (!Trade(call, new[] { new[] { BagFeature.Diamond, cost } }, new[] { new[] { row[0], num } }))
             {
                 Refuse(call, tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
                 return;
             }
-            s.Diamond -= cost;
-            int had;
-            s.Bought.TryGetValue(row[0], out had);
-            s.Bought[row[0]] = had + num;
-            Answer(call, new Dictionary<string, object> { { "item_id", row[0] }, { "num", num }, { "diamond", s.Diamond } });
+            Answer(call, new Dictionary<string, object> { { "item_id", row[0] }, { "num", num }, { "diamond", BagFeature.Count(call.Role, BagFeature.Diamond) } });
         }
 
         // ---------------------------------------------------------------- the Lua bodies
