@@ -217,6 +217,11 @@ public class TortaDorLimitScrollView : MonoBehaviour
             }
             SetDragCamera(trans);
             UIEventListener.Get(gb).onClick = OnItemClick;
+            // A copy's buttons report to the window, as the window's own buttons do (WindowRoot.CreateWindow).
+            foreach (UIButtonMessage button in gb.GetComponentsInChildren<UIButtonMessage>(true))
+            {
+                if (button.target == null && m_windowRootTrans != null) button.target = m_windowRootTrans.gameObject;
+            }
             m_items.Add(trans);
         }
         if (reposition)

@@ -19,19 +19,19 @@ namespace GameServer
                 body.skillnewRsp = new tortador.SCSkillNewRsp();
                 call.Reply(body);
             });
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_BAG_DATA_REQ, call =>
-            {
-                tortador.SCPackageBody body = new tortador.SCPackageBody();
-                body.bagDataRsp = new tortador.SCBagDataRsp();
-                call.Reply(body);
-            });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CHAT_INFO, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
                 body.chatInfo = new tortador.SCChatInfoRsp();
                 call.Reply(body);
             });
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_INFO, call => call.Reply(new tortador.SCPackageBody()));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_INFO, call =>
+            {
+                // The role's worn equipment: none yet (EquipSys then fills every slot empty).
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.equipInfoRsp = new tortador.SCEquipInfoRsp();
+                call.Reply(body);
+            });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_DIAMOND_UIINFO, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
