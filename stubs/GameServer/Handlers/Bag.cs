@@ -244,14 +244,9 @@ namespace GameServer
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
             lock (call.Role.Feature<State>())
             {
-                if (req.num <= 0)
-                {
-                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
-                    return;
-                }
                 foreach (int[] c in costs)
                 {
-                    if (Count(call.Role, c[0]) < c[1] * req.num)
+                    if (req.num <= 0 || Count(call.Role, c[0]) < c[1] * req.num)
                     {
                         Log.Line("bag: " + call.Role.Name + " cannot combine " + req.num + " of " + req.id + ": " + Count(call.Role, c[0]) + " of " + c[0] + " for " + c[1] * req.num);
                         call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
