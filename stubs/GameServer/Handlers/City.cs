@@ -19,12 +19,6 @@ namespace GameServer
                 body.skillnewRsp = new tortador.SCSkillNewRsp();
                 call.Reply(body);
             });
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_BAG_DATA_REQ, call =>
-            {
-                tortador.SCPackageBody body = new tortador.SCPackageBody();
-                body.bagDataRsp = new tortador.SCBagDataRsp();
-                call.Reply(body);
-            });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CHAT_INFO, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
@@ -111,6 +105,8 @@ namespace GameServer
             body.worldbossInfoRsp = new tortador.SCWorldBossInfoRsp();
             body.sysForbidRsp = new tortador.SCSysForbidRsp();
             body.activityGetCDtimeRsp = new tortador.SCActivityGetCDtimeRsp();
+            // The role's worn equipment: none yet (EquipSys then fills every slot empty).
+            body.equipInfoRsp = new tortador.SCEquipInfoRsp();
             body.clientstoreGetRsp = ClientStore(call.Role, 2);
             call.Reply(body);
         }
