@@ -63,7 +63,7 @@ public class UIButtonMessage : MonoBehaviour
             }
             TweenScale.Begin(gameObject, scaleDuration, isPressed ? Vector3.Scale(mScale, pressedScale) : mScale);
         }
-        GameObject go = target != null ? target : gameObject;
+        GameObject go = Target();
         go.SendMessage(isPressed ? PressedFunctionName : ReleasedFunctionName, new PressObject(gameObject, isPressed), SendMessageOptions.DontRequireReceiver);
         if ((isPressed && trigger == Trigger.OnPress) || (!isPressed && trigger == Trigger.OnRelease)) Send();
     }
@@ -81,10 +81,10 @@ public class UIButtonMessage : MonoBehaviour
     void Send()
     {
         if (string.IsNullOrEmpty(functionName)) return;
-        if (target == null) target = gameObject;
+        GameObject to = Target();
         if (includeChildren)
         {
-            Transform[] transforms = target.GetComponentsInChildren<Transform>();
+            Transform[] transforms = to.GetComponentsInChildren<Transform>();
             for (int i = 0; i < transforms.Length; ++i)
             {
                 transforms[i].gameObject.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
@@ -92,8 +92,23 @@ public class UIButtonMessage : MonoBehaviour
         }
         else
         {
-            target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+            to.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
         }
+    }
+
+    // The target; without one, the nearest object (this one or above it) that handles functionName: a button of a
+    // row that a window made from another prefab reaches the window it was put under.
+    GameObject Target()
+    {
+        if (target != null) return target;
+        for (Transform t = transform; t != null; t = t.parent)
+        {
+            foreach (MonoBehaviour b in t.GetComponents<MonoBehaviour>())
+            {
+                if (b != null && System.Array.Exists(b.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic), m => m.Name == functionName)) return t.gameObject;
+            }
+        }
+        return gameObject;
     }
 }
 
