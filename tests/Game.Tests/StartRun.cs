@@ -97,6 +97,59 @@ public static class StartRun
         return p;
     }
 
+    /// <summary>
+    /// Starts the start on the data folder (a new copy of run-data when null) taking its device commands from standard
+    /// input, so that several starts can run at once with their commands interleaved (Send, WaitFor); Finish ends it.
+    /// </summary>
+    public static Process Begin(string dataFolder = null)
+    {
+        if (dataFolder == null) dataFolder = CopyData();
+        return StartProgram("start", Quote(dataFolder));
+    }
+
+    /// <summary>Gives a start begun with Begin more commands (one a line); null closes its input, so it ends.</summary>
+    public static void Send(Process p, string commands)
+    {
+        if (commands == null)
+        {
+            p.StandardInput.Close();
+            return;
+        }
+        p.StandardInput.Write(commands.Replace("\r", "").TrimEnd('\n') + "\n");
+        p.StandardInput.Flush();
+    }
+
+    /// <summary>
+    /// Waits until the program's standard output, from position `from` on, holds text; returns the position after it.
+    /// Fails with the output so far when it has not come within the timeout.
+    /// </summary>
+    public static int WaitFor(Process p, string text, int from = 0, int timeoutSeconds = 60)
+    {
+        StringBuilder output = s_Outputs[p][0];
+        Stopwatch waited = Stopwatch.StartNew();
+        while (true)
+        {
+            lock (output)
+            {
+                string all = output.ToString();
+                int at = from < all.Length ? all.IndexOf(text, from, StringComparison.Ordinal) : -1;
+                if (at >= 0) return at + text.Length;
+            }
+            if (p.HasExited || waited.Elapsed.TotalSeconds > timeoutSeconds)
+            {
+                throw new TimeoutException("no \"" + text + "\" from " + p.StartInfo.Arguments + ":\n" + Peek(p));
+            }
+            System.Threading.Thread.Sleep(50);
+        }
+    }
+
+    /// <summary>What the program has printed so far (standard output).</summary>
+    public static string Peek(Process p)
+    {
+        StringBuilder output = s_Outputs[p][0];
+        lock (output) return output.ToString();
+    }
+
     static readonly System.Collections.Generic.Dictionary<Process, StringBuilder[]> s_Outputs = new System.Collections.Generic.Dictionary<Process, StringBuilder[]>();
 
     /// <summary>Waits for the program to end by itself; fails with its output when it has not after the timeout.</summary>
