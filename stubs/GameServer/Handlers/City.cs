@@ -19,12 +19,6 @@ namespace GameServer
                 body.skillnewRsp = new tortador.SCSkillNewRsp();
                 call.Reply(body);
             });
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CHAT_INFO, call =>
-            {
-                tortador.SCPackageBody body = new tortador.SCPackageBody();
-                body.chatInfo = new tortador.SCChatInfoRsp();
-                call.Reply(body);
-            });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_INFO, Info);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_DIAMOND_UIINFO, call =>
             {
