@@ -181,4 +181,72 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         Assert.Equal(2.0, one.GetLuaDoubleData("GetStageLevelByELO", 1200.0));
         Assert.Equal("Gold", one.GetLuaStringData("GetStageStringByELO", 1450));
     }
+    // ---------------------------------------------------------------- the job, from the start
+
+    // From the start on a copy of run-data, with the server stand-in running: the cut scene skipped, logged in
+    // as a new player, the role made, in the main city; then the commands.
+    static string RunInTheCity(string commands)
+    {
+        System.Diagnostics.Process server = StartRun.StartProgram("GameServer", "", "ready");
+        try
+        {
+            return StartRun.Run("frames 3\nframes 200\nkey Space\nframes 60\n"
+                + "type login_ui_window/UserName lua" + Guid.NewGuid().ToString("N").Substring(0, 8) + "\nclick login_ui_window/loginBtn\nframes 60\n"
+                + "click login_ui_window/btn_enter\nframes 120\n"
+                + "type hero_creat_ui_window/input_name Lua" + Guid.NewGuid().ToString("N").Substring(0, 6) + "\nclick hero_creat_ui_window/btn_enter\nframes 400\n"
+                + commands, null, 240).Replace("\r", "");
+        }
+        finally
+        {
+            StartRun.Stop(server);
+        }
+    }
+
+    // The text of the last `screen` after marker, up to the next command.
+    static string Screen(string output, int from)
+    {
+        int at = output.IndexOf("> screen", from);
+        Assert.True(at >= 0, output);
+        int end = output.IndexOf("\n> ", at + 1);
+        return end < 0 ? output.Substring(at) : output.Substring(at, end - at);
+    }
+
+    [Fact(Skip = "the login and creation windows' views are not on main yet")]
+    public void InTheMainCityTheHudSignsInPicksAnActivityRewardAndTheMallRefusesTooFewDiamonds()
+    {
+        string output = RunInTheCity(
+            "screen\n"
+            + "click main_ui_window/btn_checkin\nframes 30\nscreen\n"
+            + "click main_ui_window/btn_checkin\nframes 30\nscreen\n"
+            + "click main_ui_window/btn_activity\nframes 30\nclick activity_base_ui_window/btn_pick_1\nframes 30\nscreen\n"
+            + "click activity_base_ui_window/btn_pick_1\nframes 30\nclick activity_base_ui_window/btn_close\n"
+            + "click main_ui_window/btn_pet\nframes 10\nclick pet_feed_ui_window/btn_buy_feed\nframes 10\nscreen\n"
+            + "click shopping_purchase_window/btn_buy\nframes 30\nscreen\n");
+
+        string city = Screen(output, 0);
+        // The HUD opens with the city and shows the role.
+        Assert.Contains("[window] main_ui_window", city);
+        Assert.Contains("  label lbl_level: Lv.1", city);
+        Assert.Contains("  label lbl_checkin: 0/0", city);
+        // Signing in: the server marks today; a second sign the same day is refused.
+        string signed = Screen(output, output.IndexOf("click main_ui_window/btn_checkin"));
+        Assert.Contains("  label lbl_checkin: 1/1", signed);
+        string again = Screen(output, output.LastIndexOf("click main_ui_window/btn_checkin"));
+        Assert.Contains("  label lbl_checkin: 1/1", again);
+        Assert.Contains("Already signed in today", again);
+        // The activity window lists the server's activities; the first reward is picked.
+        string acts = Screen(output, output.IndexOf("click main_ui_window/btn_activity"));
+        Assert.Contains("  label act_1: Gold Rush", acts);
+        Assert.Contains("  label act_2: Fishing Days", acts);
+        Assert.Contains("  label lbl_reward_1: Cub Whistle x1 (picked)", acts);
+        Assert.DoesNotContain("  button btn_pick_1", acts);
+        // The mall prices the feed from its rows; with no diamonds the purchase is refused.
+        string buy = Screen(output, output.IndexOf("click pet_feed_ui_window/btn_buy_feed"));
+        Assert.Contains("[window] shopping_purchase_window", buy);
+        Assert.Contains("  label lbl_item_name: Pet Biscuit", buy);
+        Assert.Contains("  label lbl_price: 20", buy);
+        string refused = Screen(output, output.IndexOf("click shopping_purchase_window/btn_buy"));
+        Assert.Contains("[window] shopping_purchase_window", refused);
+        Assert.Contains("Not enough diamonds", refused);
+    }
 }
