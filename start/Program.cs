@@ -5,7 +5,8 @@
 //   dotnet run --project start -- [data folder] [command file]
 //   dotnet run --project start -- <frames> [data folder]        (only runs that many frames)
 // Commands ('#' starts a comment line):
-//   frames N              run N frames
+//   frames N              run N frames (a frame lasts at least 1/120 s of real time, so the game's threads and the
+//                         servers keep pace; the game's clock steps 1/30 s a frame)
 //   click NAME            touch the active object named NAME (depth-first over the scene), or
 //   click WINDOW/NAME     the one under the open window WINDOW (WINDOW/A/NAME: under the first A of the window, and
 //                         so on): OnPress(true), 0.1 s of frames, OnPress(false) and OnClick to its behaviours, as
@@ -36,7 +37,7 @@ public static class Program
         if (args.Length > 0 && int.TryParse(args[0], out frames))
         {
             Begin(args.Length > 1 ? args[1] : null);
-            EngineLoop.Run(frames);
+            Frames(frames);
             Environment.Exit(0);
         }
         Begin(args.Length > 0 ? args[0] : null);
@@ -72,7 +73,7 @@ public static class Program
             case "frames":
                 int n;
                 if (!int.TryParse(arg, out n)) Say("frames needs a number");
-                else EngineLoop.Run(n);
+                else Frames(n);
                 break;
             case "click":
                 Click(arg);
@@ -87,7 +88,7 @@ public static class Program
                 else
                 {
                     Input.PressKey(key);
-                    EngineLoop.Step();
+                    Frames(1);
                 }
                 break;
             case "screen":
@@ -96,6 +97,21 @@ public static class Program
             default:
                 Say("unknown command " + parts[0]);
                 break;
+        }
+    }
+
+    // A frame lasts at least this much real time (the game's clock steps 1/30 s a frame): the game's own threads
+    // (table loading) and the servers it talks to keep pace with the frames as on a device, four times as fast.
+    const double MinFrameSeconds = 1.0 / 120.0;
+
+    static void Frames(int n)
+    {
+        for (int i = 0; i < n && !EngineLoop.QuitRequested; i++)
+        {
+            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+            EngineLoop.Step();
+            double wait = MinFrameSeconds - clock.Elapsed.TotalSeconds;
+            if (wait > 0) System.Threading.Thread.Sleep(TimeSpan.FromSeconds(wait));
         }
     }
 
@@ -197,7 +213,7 @@ public static class Program
     static void RunFor(float seconds)
     {
         int n = Math.Max(1, (int)Math.Ceiling(seconds / Time.frameStep - 0.001));
-        EngineLoop.Run(n);
+        Frames(n);
     }
 
     // Sends one of NGUI's touch events to the object, with UICamera's current camera and hovered object set.
@@ -240,7 +256,7 @@ public static class Program
         field.value = text;
         field.Submit();
         go.SendMessage("OnSubmit", SendMessageOptions.DontRequireReceiver);
-        EngineLoop.Step();
+        Frames(1);
     }
 
     // ---------- screen ----------
