@@ -77,7 +77,7 @@ public class TortaDorWindowMgr : MonoBehaviour
 
     /// <summary>
     /// The manager of the UI root. Created with its root the first time it is asked for, when no
-    /// UI root carries one yet.
+    /// UI root carries one yet; the root and its windows outlive scene loads.
     /// </summary>
     public static TortaDorWindowMgr Instance
     {
@@ -86,6 +86,7 @@ public class TortaDorWindowMgr : MonoBehaviour
             if (ms_instance == null)
             {
                 GameObject root = new GameObject("UI Root");
+                DontDestroyOnLoad(root);
                 ms_instance = root.AddComponent<TortaDorWindowMgr>();
                 ms_instance.InitWinMgr();
             }
@@ -106,6 +107,10 @@ public class TortaDorWindowMgr : MonoBehaviour
 
     private Dictionary<CWindow, WindowInfo> m_windowDic = new Dictionary<CWindow, WindowInfo>();
     private List<WindowRoot> m_openedWindowList = new List<WindowRoot>();
+    // Open windows whose cameras are off because a window above hides those below it, and
+    // those whose UI cameras are off because a modal window is above them.
+    private List<WindowRoot> m_hiddenWindowList = new List<WindowRoot>();
+    private List<WindowRoot> m_blockedWindowList = new List<WindowRoot>();
     private List<OpenedWindow> m_recoveryList = new List<OpenedWindow>();
     private Dictionary<CWindow, Action> m_openWinFunctionDic = new Dictionary<CWindow, Action>();
     private Dictionary<int, Transform> m_usedLayerDic = new Dictionary<int, Transform>();
@@ -280,15 +285,21 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Called by WindowRoot.InitWindow when a window opens: it becomes the current window.
+    /// Called by WindowRoot.InitWindow when a window opens: it becomes the current window, and
+    /// OpenNewWin tells the listeners its kind and Lua name.
     /// </summary>
     public void OnWindowOpen(WindowRoot root, int state)
     {
         m_openedWindowList.Remove(root);
         m_openedWindowList.Add(root);
+        RefreshHiddenWindows();
         if (WindowStateListener != null)
         {
             WindowStateListener(root.m_currentWindowEnum, true, state);
+        }
+        if (EventSys.Instance != null)
+        {
+            EventSys.Instance.AddEventNow(EEventType.OpenNewWin, root.m_currentWindowEnum, root.m_luaWindowName);
         }
     }
 
@@ -300,9 +311,14 @@ public class TortaDorWindowMgr : MonoBehaviour
     {
         bool wasTop = m_openedWindowList.Count > 0 && m_openedWindowList[m_openedWindowList.Count - 1] == root;
         m_openedWindowList.Remove(root);
+        RefreshHiddenWindows();
         if (WindowStateListener != null)
         {
             WindowStateListener(root.m_currentWindowEnum, false, state);
+        }
+        if (EventSys.Instance != null)
+        {
+            EventSys.Instance.AddEventNow(EEventType.CloseWin, root.m_currentWindowEnum, root.m_luaWindowName);
         }
         if (wasTop)
         {
@@ -744,6 +760,87 @@ public class TortaDorWindowMgr : MonoBehaviour
         SetCameraDepth(cameraStruct, depth < 0 ? GetTopDepth(root) + DEPTH_STEP : depth);
         TortaDorTools.SetLayerRecursive(root.transform, layer);
         return cameraStruct;
+    }
+
+    /// <summary>
+    /// The open windows under an open window that hides those below it (InitCamera's hideBelow),
+    /// i.e. whose cameras draw below its camera, are not drawn: their cameras are off. Those under
+    /// an open modal window (isModal) take no input: their UI cameras are off. A window gets its
+    /// cameras back once no such window is above it.
+    /// </summary>
+    private void RefreshHiddenWindows()
+    {
+        List<WindowRoot> hide = new List<WindowRoot>();
+        List<WindowRoot> block = new List<WindowRoot>();
+        for (int i = 0; i < m_openedWindowList.Count; i++)
+        {
+            WindowRoot root = m_openedWindowList[i];
+            if (root == null || !root.m_open || root.m_cameraStruct == null)
+            {
+                continue;
+            }
+            for (int j = 0; j < m_openedWindowList.Count; j++)
+            {
+                WindowRoot above = m_openedWindowList[j];
+                if (above == null || above == root || !above.m_open || above.m_cameraStruct == null
+                    || above.m_cameraStruct.m_depth <= root.m_cameraStruct.m_depth)
+                {
+                    continue;
+                }
+                if (above.m_hideBelow && !hide.Contains(root))
+                {
+                    hide.Add(root);
+                }
+                if (above.m_isModal && !block.Contains(root))
+                {
+                    block.Add(root);
+                }
+            }
+        }
+        SwitchCameras(m_hiddenWindowList, hide, false);
+        SwitchCameras(m_blockedWindowList, block, true);
+    }
+
+    /// <summary>
+    /// Turns off the camera (or only the UI camera, uiOnly) of the windows in off that are not in
+    /// switchedOff yet, and back on for those in switchedOff no longer in off. A camera already
+    /// off (its window keeps it off itself) is left to its window.
+    /// </summary>
+    private static void SwitchCameras(List<WindowRoot> switchedOff, List<WindowRoot> off, bool uiOnly)
+    {
+        for (int i = switchedOff.Count - 1; i >= 0; i--)
+        {
+            WindowRoot root = switchedOff[i];
+            if (root != null && off.Contains(root))
+            {
+                continue;
+            }
+            switchedOff.RemoveAt(i);
+            SetCameraOn(root, uiOnly, true);
+        }
+        for (int i = 0; i < off.Count; i++)
+        {
+            WindowRoot root = off[i];
+            if (!switchedOff.Contains(root) && SetCameraOn(root, uiOnly, false))
+            {
+                switchedOff.Add(root);
+            }
+        }
+    }
+
+    private static bool SetCameraOn(WindowRoot root, bool uiOnly, bool on)
+    {
+        if (root == null || root.m_cameraStruct == null)
+        {
+            return false;
+        }
+        Behaviour camera = uiOnly ? (Behaviour)root.m_cameraStruct.m_uicamera : root.m_cameraStruct.m_camera;
+        if (camera == null || (!on && !camera.enabled))
+        {
+            return false;
+        }
+        camera.enabled = on;
+        return true;
     }
 
     public void SetCameraDepth(UICameraStruct cameraStruct, int depth)

@@ -108,6 +108,12 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// True when this window's camera hides the windows and the scene under it.
     /// </summary>
     protected bool m_isFullWindow = false;
+    /// <summary>
+    /// While this window is open, the windows under it are hidden (InitCamera's hideBelow), or
+    /// take no input (isModal).
+    /// </summary>
+    public bool m_hideBelow = false;
+    public bool m_isModal = false;
     private bool m_countedFull = false;
     private float m_secondTime = 0f;
     private Dictionary<string, Transform> m_transCache = new Dictionary<string, Transform>();
@@ -161,6 +167,8 @@ public class WindowRoot : TortaDorMonoBehaviour
             ClearEventHandler();
             gameObject.SetActive(false);
             TortaDorWindowMgr.Instance.OnWindowClose(this, state);
+            // No close animation plays, so the closing has ended here.
+            PlayCloseAnimEnd();
         }
     }
 
@@ -408,8 +416,9 @@ public class WindowRoot : TortaDorMonoBehaviour
     }
 
     /// <summary>
-    /// isFullWindow covers the screen, hideBelow also stops the windows under it from taking
-    /// input, isModal keeps its camera on top of full windows.
+    /// isFullWindow covers the screen; while the window is open, hideBelow hides the windows drawn
+    /// under it (their cameras draw nothing, so they take no input either) and isModal stops them
+    /// taking input (their UI cameras are off).
     /// </summary>
     protected void InitCamera(bool open, bool isFullWindow, bool hideBelow, bool isModal = false, int depth = -1)
     {
@@ -418,6 +427,8 @@ public class WindowRoot : TortaDorMonoBehaviour
             return;
         }
         m_isFullWindow = isFullWindow;
+        m_hideBelow = hideBelow;
+        m_isModal = isModal;
         if (m_cameraStruct == null || m_cameraStruct.m_camera == null)
         {
             m_cameraStruct = TortaDorWindowMgr.Instance.CreateWindowCamera(this, depth);
@@ -426,6 +437,7 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             TortaDorWindowMgr.Instance.SetCameraDepth(m_cameraStruct, depth);
         }
+        m_layer = m_cameraStruct.m_layer;
         m_cameraStruct.m_camera.enabled = true;
         if (m_cameraStruct.m_uicamera != null)
         {
@@ -439,6 +451,7 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             TortaDorWindowMgr.Instance.RemoveCamera(m_cameraStruct.m_layer);
             m_cameraStruct = null;
+            m_layer = -1;
         }
     }
 
@@ -1982,7 +1995,8 @@ public class WindowRoot : TortaDorMonoBehaviour
     public string m_qualityFrame = "square_quality_";
 
     /// <summary>
-    /// Render layer taken for this window's models (-1 none).
+    /// Render layer of the window and its UI camera, set by InitCamera (-1 before it and after
+    /// the camera is released).
     /// </summary>
     public int m_layer = -1;
 
