@@ -1,8 +1,9 @@
-// Stand-in of the game's servers: entering the main city. The city view (ENTER_VIEW) and the role's
-// data that MainCityState/SceneBaseState ask for on entry: the character (CWS_INFO), bag, chat,
-// player info, charge info, yesterday's tasks, skills and fish data. This stand-in's role holds no
-// items, mails, skills or chat yet, so each reply carries its message with nothing in it; a
-// feature that keeps such state answers its own command in its own Handlers file.
+// Stand-in of the game's servers: entering the main city. The city view (ENTER_VIEW), the player's
+// info (INFO: the role's country, and each system's part; a feature adds its part with
+// Dispatcher.AddTo), the client's saved values (CLIENT_STORE_GET/SET), and, until a feature answers
+// them itself (Dispatcher.On), the other requests MainCityState/SceneBaseState send on entry: the
+// character (CWS_INFO), charge info, yesterday's tasks, skills, fish data and the pulls of the
+// features this stand-in keeps nothing of yet, each answered as for a role that has none of it.
 namespace GameServer
 {
     public class CityFeature : IFeature
@@ -10,7 +11,7 @@ namespace GameServer
         public void Register(Dispatcher d)
         {
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ENTER_VIEW, EnterView);
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWS_INFO, call =>
+            d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_CWS_INFO, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
                 body.cardData_one_Rsp = new tortador.SCCardData_one_Rsp();
@@ -19,32 +20,20 @@ namespace GameServer
                 body.skillnewRsp = new tortador.SCSkillNewRsp();
                 call.Reply(body);
             });
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_BAG_DATA_REQ, call =>
-            {
-                tortador.SCPackageBody body = new tortador.SCPackageBody();
-                body.bagDataRsp = new tortador.SCBagDataRsp();
-                call.Reply(body);
-            });
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CHAT_INFO, call =>
-            {
-                tortador.SCPackageBody body = new tortador.SCPackageBody();
-                body.chatInfo = new tortador.SCChatInfoRsp();
-                call.Reply(body);
-            });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_INFO, Info);
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_DIAMOND_UIINFO, call =>
+            d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_DIAMOND_UIINFO, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
                 body.DiamondUIinfoRsp = new tortador.SCDiamondUIinfoRsp();
                 call.Reply(body);
             });
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_YES_FIN_TIMES, call =>
+            d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_TASK_YES_FIN_TIMES, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
                 body.yesTaskFinishedTimes = new tortador.SCTaskFinishedTimes();
                 call.Reply(body);
             });
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_SYN, call =>
+            d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_SYN, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
                 body.SkillDataRsp = new tortador.SCSkillDataRsp();
@@ -76,7 +65,7 @@ namespace GameServer
             {
                 d.Fallback(cmd, call => call.Reply());
             }
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FISH_DATA, call =>
+            d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_FISH_DATA, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
                 body.fishDataRsp = new tortador.SCFishDataRsp();
