@@ -100,6 +100,8 @@ namespace GameServer
             body.worldbossInfoRsp = new tortador.SCWorldBossInfoRsp();
             body.sysForbidRsp = new tortador.SCSysForbidRsp();
             body.activityGetCDtimeRsp = new tortador.SCActivityGetCDtimeRsp();
+            // The role's worn equipment: none yet (EquipSys then fills every slot empty).
+            body.equipInfoRsp = new tortador.SCEquipInfoRsp();
             body.clientstoreGetRsp = ClientStore(call.Role, 2);
             call.Reply(body);
         }
