@@ -124,7 +124,9 @@ public class BagTests
             EventSys.Instance.AddEvent(EEventType.PlayerLoginToSvr);
             Assert.True(Pump(() => CAccMgr.Instance.m_firstLogin));
             EventSys.Instance.AddEvent(EEventType.CreateCharacter, "Ann", 1);
-            Assert.True(Pump(() => game.GetCurStateType() == JalvoLiaStateType.MainCityState && Count(Coin) > 0 && EquipSys.Instance.GetEquipedEquip((int)EquipPos.MainWeapon) != null));
+            Assert.True(Pump(() => game.GetCurStateType() == JalvoLiaStateType.MainCityState), "state " + game.GetCurStateType());
+            Assert.True(Pump(() => Count(Coin) > 0), "no coins");
+            Assert.True(Pump(() => EquipSys.Instance.GetEquipedEquip((int)EquipPos.MainWeapon) != null), "no equipment");
 
             // The bag (as the main window's beibao button opens it) lists what the server holds: the gift first,
             // then by quality and id; coins show on the top bar.
