@@ -140,7 +140,11 @@ public class CDownLoadUpdateFile
 			
 			_webResponse = _webRequest.GetResponse() as HttpWebResponse;
 			_reqStream = _webRequest.GetResponse().GetResponseStream();
-			_reqStream.ReadTimeout = 10000;
+			// .NET's response stream has no read timeout of its own (setting one throws); the request's timeout covers it.
+			if (_reqStream.CanTimeout)
+			{
+				_reqStream.ReadTimeout = 10000;
+			}
 			byte[] btContent = new byte[1024*1024];		//每次下载1M的数据
 			int intSize = 0;
 			intSize = _reqStream.Read(btContent, 0, 1024*1024);

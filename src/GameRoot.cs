@@ -389,7 +389,9 @@ public class GameRoot : MonoBehaviour
         state.Init();
         m_gameStateList.Add(state);
 
-        StartCoroutine(StartCutScene());
+        // The resource update runs first (it needs the client data); what it downloads is read by everything after it.
+        IniCommonNeedSys();
+        gameObject.AddComponent<UpdateSys>().Init(needRestart => StartCoroutine(StartCutScene()));
     }
 
     void InitCutSceneNeedSys()
@@ -579,7 +581,9 @@ public class GameRoot : MonoBehaviour
 
     IEnumerator StartCutScene()
     {
-        IniCommonNeedSys();
+        // The update's last box ("entering the game") and its window give way to the start's own windows.
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, false);
+        TortaDorWindowMgr.Instance.DestoryUpdateUI();
         needIntoCutScene = false;
         if (ClientDataSys.Instance.m_data.cutSceneRecords == null)
         {

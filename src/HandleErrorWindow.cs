@@ -125,8 +125,12 @@ public class HandleErrorWindow : WindowRoot
         SetLabel(GetTrans("time"), ms_timeStr);
         SetActive(GetTrans("cancelBtn"), twoBtn);
         SetActive(GetTrans("okBtn"), state != (int)EnumState.error_wait);
-        SetLabel(GetTrans(GetTrans("okBtn"), "label"), TextData.GetText(m_yesTextID > 0 ? m_yesTextID : (int)EnumText.ET_ErrSure));
-        SetLabel(GetTrans(GetTrans("cancelBtn"), "label"), TextData.GetText(m_noTextID > 0 ? m_noTextID : (int)EnumText.ET_ErrCancel));
+        // The update's boxes open before the tables are read (no ResourceSys yet): their buttons keep the view's text.
+        if (GameRoot.GetGameSystem<ResourceSys>() != null)
+        {
+            SetLabel(GetTrans(GetTrans("okBtn"), "label"), TextData.GetText(m_yesTextID > 0 ? m_yesTextID : (int)EnumText.ET_ErrSure));
+            SetLabel(GetTrans(GetTrans("cancelBtn"), "label"), TextData.GetText(m_noTextID > 0 ? m_noTextID : (int)EnumText.ET_ErrCancel));
+        }
         SetClickable(GetTrans("bg_blk"), m_canClickCollider);
     }
 

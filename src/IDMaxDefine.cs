@@ -3,10 +3,10 @@
 /// </summary>
 public class IDMaxDefine
 {
-    /// <summary>Text ids of the update window.</summary>
+    /// <summary>Text ids of the update window (ResUpdateTxtList ids UpdateSys leaves free).</summary>
     public static class SYSTEM_MAX_ENUM
     {
-        public const int UPDATE_PROGRESS = 2;
-        public const int UPDATE_UPZIP = 3;
+        public const int UPDATE_PROGRESS = 4;
+        public const int UPDATE_UPZIP = 11;
     }
 }

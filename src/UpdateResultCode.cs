@@ -1,9 +1,9 @@
-/// <summary> Result of an update run. </summary>
+/// <summary> Result of an update run: flags (UpdateSys tests them with &amp;); Nothing is no flag. </summary>
 public enum UpdateResultCode
 {
-    Failed = 0,
-    NotEnoughSpace = 1,
-    Restart = 2,
-    Success = 3,
-    Nothing = 4
+    Nothing = 0,
+    Success = 1,
+    Failed = 2,
+    NotEnoughSpace = 4,
+    Restart = 8
 }

@@ -28,6 +28,7 @@ namespace GameServer
                     world.DropLogicConn(conn.Account.Uid, conn);
                 }
             }).Start();
+            Http.Start(args);
             Log.Line("ready: login " + World.Host + ":" + World.LoginPort + ", dir " + World.DirPort +
                 ", router " + World.RouterPort + ", logic " + World.LogicPort);
             Thread.Sleep(Timeout.Infinite);
