@@ -4,21 +4,21 @@ using Xunit;
 
 /// <summary>
 /// The window events and hooks the windows and systems wait for: a window opening or closing
-/// tells its kind and Lua name (OpenNewWin, CloseWin) and hides the windows under it when it asks
-/// to; a request the server refuses for a wrong client time fails and reports the time; a
-/// numbered row list takes no drag while its window switches touch off.
+/// tells its kind and Lua name (OpenNewWin, CloseWin) and hides the windows under it, or stops
+/// their input, when it asks to; a request the server refuses for a wrong client time fails and
+/// reports the time; a numbered row list takes no drag while its window switches touch off.
 /// </summary>
 [Collection("Engine")]
 public class WindowEventTests
 {
     /// <summary>
-    /// A window kind that hides the windows under it, as the store and pack windows ask.
+    /// A full window that hides the windows under it and is modal, as the pack and task windows ask.
     /// </summary>
     class HidingWindow : WindowRoot
     {
         public override void InitWindow(bool open = true, int state = 0)
         {
-            InitCamera(open, true, true);
+            InitCamera(open, true, true, true);
             base.InitWindow(open, state);
         }
     }
@@ -31,7 +31,7 @@ public class WindowEventTests
     }
 
     [Fact]
-    public void WindowsTellTheirKindOnOpenAndCloseAndAHidingOneHidesThoseBelow()
+    public void WindowsTellTheirKindOnOpenAndCloseAndAHidingModalOneHidesAndBlocksThoseBelow()
     {
         EventSys events = new GameObject("EventSys").AddComponent<EventSys>();
         events.Init();
@@ -39,11 +39,15 @@ public class WindowEventTests
         events.AddHander(EEventType.OpenNewWin, (id, p1, p2) => told.Add("open " + (TortaDorWindowEnum)p1 + " '" + (string)p2 + "'"));
         events.AddHander(EEventType.CloseWin, (id, p1, p2) => told.Add("close " + (TortaDorWindowEnum)p1 + " '" + (string)p2 + "'"));
         Loaded<HandleNavTipWindow>("nav_tip_window");
+        Loaded<HandleTimeErrorWindow>("error_time_ui_window");
         Loaded<HidingWindow>("store_ui_window");
         TortaDorWindowMgr mgr = TortaDorWindowMgr.Instance;
 
         mgr.SetWindowStatus(TortaDorWindowEnum.nav_tip_window, zenrelin.RessType.RT_Window, true);
         WindowRoot nav = mgr.GetWindowRoot(TortaDorWindowEnum.nav_tip_window);
+        // A message box drawn in the top band, over every window opened after it.
+        mgr.SetWindowStatus(TortaDorWindowEnum.error_time_ui_window, zenrelin.RessType.RT_Window, true);
+        WindowRoot box = mgr.GetWindowRoot(TortaDorWindowEnum.error_time_ui_window);
         // The window's layer is its camera's: the camera on that layer is the window's own.
         Assert.Equal(nav.m_cameraStruct.m_layer, nav.GetLayer());
         Assert.Equal(nav.GetLayer(), nav.m_cameraStruct.m_camera.gameObject.layer);
@@ -54,17 +58,20 @@ public class WindowEventTests
         Assert.False(nav.m_cameraStruct.m_camera.enabled);
         Assert.False(nav.m_cameraStruct.m_uicamera.enabled);
         Assert.True(store.m_cameraStruct.m_camera.enabled);
+        Assert.True(box.m_cameraStruct.m_camera.enabled && box.m_cameraStruct.m_uicamera.enabled);
 
         mgr.SetWindowStatus(TortaDorWindowEnum.store_ui_window, false);
         Assert.True(nav.m_cameraStruct.m_camera.enabled);
         Assert.True(nav.m_cameraStruct.m_uicamera.enabled);
         mgr.SetWindowStatus(TortaDorWindowEnum.nav_tip_window, false);
+        mgr.SetWindowStatus(TortaDorWindowEnum.error_time_ui_window, false);
 
-        Assert.Equal(new[] { "open nav_tip_window ''", "open store_ui_window ''", "close store_ui_window ''", "close nav_tip_window ''" }, told);
+        Assert.Equal(new[] { "open nav_tip_window ''", "open error_time_ui_window ''", "open store_ui_window ''",
+            "close store_ui_window ''", "close nav_tip_window ''", "close error_time_ui_window ''" }, told);
         EngineLoop.Step();
         EngineLoop.Step();
         events.Release();
-        Object.Destroy(events.gameObject);
+        UnityEngine.Object.Destroy(events.gameObject);
     }
 
     [Fact]
@@ -89,8 +96,8 @@ public class WindowEventTests
         events.SysUpdate();
         Assert.Same(msg, reported);
         events.Release();
-        Object.Destroy(timer.gameObject);
-        Object.Destroy(events.gameObject);
+        UnityEngine.Object.Destroy(timer.gameObject);
+        UnityEngine.Object.Destroy(events.gameObject);
     }
 
     [Fact]
@@ -120,6 +127,6 @@ public class WindowEventTests
         camera.gameObject.SendMessage("OnDrag", new Vector2(-50f, 0f));
         camera.gameObject.SendMessage("OnDrag", new Vector2(-50f, 0f));
         Assert.Equal(start.x + 50f, camera.transform.localPosition.x, 3);
-        Object.Destroy(root);
+        UnityEngine.Object.Destroy(root);
     }
 }
