@@ -12,8 +12,8 @@ public class SceneTests
     [Fact]
     public void SceneObjectsAddedToTheirManagersAreFoundByIdAndGoneWhenDestroyed()
     {
-        string root = Path.Combine(Path.GetTempPath(), "tests-" + System.Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(root);
+        // The game's data (the start reads the update's window and texts from it).
+        string root = StartRun.CopyData();
         File.WriteAllText(Path.Combine(root, "pre_config.cf"), "pre;|;127.0.0.1;127.0.0.1");
         Application.SetPaths(root);
         // The game's systems (resources, events) as GameRoot starts them.

@@ -13,8 +13,8 @@ public class StartTests
     [Fact]
     public void GameRootReadsItsConfigAndStartsTheSystems()
     {
-        string root = Path.Combine(Path.GetTempPath(), "tests-" + System.Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(root);
+        // The game's data (the start reads the update's window and texts from it).
+        string root = StartRun.CopyData();
         File.WriteAllText(Path.Combine(root, "pre_config.cf"), "pre;|;127.0.0.1;127.0.0.1");
         Application.SetPaths(root);
 

@@ -21,7 +21,7 @@ public class UpdateTests
     public void ANewerVersionIsDownloadedUnzippedAndReadTheSameGoesStraightOnABrokenOneIsReported()
     {
         string http = Path.Combine(Path.GetTempPath(), "http-" + Guid.NewGuid().ToString("N"));
-        Process server = StartRun.StartProgram("GameServer", "--http \"" + http + "\"", "ready:");
+        Process server = StartRun.StartProgram("GameServer", "--http \"" + http + "\"", "ready:", 170);
         try
         {
             // A table package of resources 2.0.1: the monster table the cut scene reads, which run-data lacks.
