@@ -44,6 +44,7 @@ namespace GameServer
                 Thread.Sleep(500);
             }
             Array.ForEach(endpoints, e => e.Start());
+            Http.Start(args);
             Log.Line("ready: login " + World.Host + ":" + World.LoginPort + ", dir " + World.DirPort +
                 ", router " + World.RouterPort + ", logic " + World.LogicPort);
             Thread.Sleep(Timeout.Infinite);
