@@ -1,7 +1,9 @@
 // Stand-in of the game's servers: the dispatcher. Each feature's handlers live in a file of their own
 // under Handlers/ as a class implementing IFeature; its Register names the commands it answers. The
 // dispatcher finds every IFeature of this program at start, so a new feature adds its file and
-// nothing else. A request nobody handles is answered with COMMON_DISPATCHER_NO_SUCH_CMD.
+// nothing else. A request nobody handles is answered with COMMON_DISPATCHER_NO_SUCH_CMD. Fallback
+// answers hold only until a feature registers the command with On; AddTo lets a feature put its part
+// into another feature's reply (e.g. the player's INFO at login).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -32,9 +34,16 @@ namespace GameServer
         public Role Role { get { return Conn.Role; } set { Conn.Role = value; } }
         public tortador.CSPackageBody Body { get { return Req.body; } }
 
+        public Dispatcher Dispatcher;
+
         public void Reply(tortador.SCPackageBody body = null, tortador.CS_ERRNO errno = tortador.CS_ERRNO.COMMON_SUCCESS)
         {
             Replied = true;
+            body = body ?? new tortador.SCPackageBody();
+            if (errno == tortador.CS_ERRNO.COMMON_SUCCESS && Dispatcher != null)
+            {
+                Dispatcher.AddParts(this, body);
+            }
             tortador.SCPackage rsp = new tortador.SCPackage();
             rsp.head = new tortador.SCPackageHead();
             rsp.head.cmd = Req.head.cmd;
@@ -94,6 +103,35 @@ namespace GameServer
         public void Fallback(tortador.CS_CMD cmd, LogicHandler h)
         {
             m_fallback[cmd.ToString()] = h;
+        }
+
+        private Dictionary<tortador.CS_CMD, List<Action<Call, tortador.SCPackageBody>>> m_parts = new Dictionary<tortador.CS_CMD, List<Action<Call, tortador.SCPackageBody>>>();
+
+        /// <summary>
+        /// A feature's part of another handler's successful reply to cmd (e.g. its data in the
+        /// player's INFO at login), set on the body before it is sent.
+        /// </summary>
+        public void AddTo(tortador.CS_CMD cmd, Action<Call, tortador.SCPackageBody> part)
+        {
+            List<Action<Call, tortador.SCPackageBody>> list;
+            if (!m_parts.TryGetValue(cmd, out list))
+            {
+                list = new List<Action<Call, tortador.SCPackageBody>>();
+                m_parts.Add(cmd, list);
+            }
+            list.Add(part);
+        }
+
+        public void AddParts(Call call, tortador.SCPackageBody body)
+        {
+            List<Action<Call, tortador.SCPackageBody>> list;
+            if (m_parts.TryGetValue(call.Req.head.cmd, out list))
+            {
+                foreach (Action<Call, tortador.SCPackageBody> part in list)
+                {
+                    part(call, body);
+                }
+            }
         }
 
         /// <summary>A Lua request (CS_LOGIC_CMD_CLIENT_LUA) by its inner command.</summary>
@@ -165,7 +203,7 @@ namespace GameServer
                 key += "-" + req.body.clientLuaReq.cmd;
             }
             Log.Line(conn.Endpoint + ": " + key + " seq " + req.head.seq);
-            Call call = new Call { World = World, Conn = conn, Req = req };
+            Call call = new Call { World = World, Conn = conn, Req = req, Dispatcher = this };
             LogicHandler h;
             if (m_logic.TryGetValue(key, out h) || m_fallback.TryGetValue(key, out h))
             {
