@@ -211,7 +211,7 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         return end < 0 ? output.Substring(at) : output.Substring(at, end - at);
     }
 
-    [Fact(Skip = "the login and creation windows' views are not on main yet")]
+    [Fact(Skip = "the creation window's view (hero_creat_ui_window) is not on main yet")]
     public void InTheMainCityTheHudSignsInPicksAnActivityRewardAndTheMallRefusesTooFewDiamonds()
     {
         string output = RunInTheCity(
