@@ -28,6 +28,9 @@ public class LoginChainTests
 
     static GameRoot StartGame(string data)
     {
+        // A start is a process of its own: the load thread's once-a-process loading runs again
+        // after other tests' games in this process.
+        typeof(CLoadThread).GetField("m_hasInit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         Application.SetPaths(data);
         GameRoot game = new GameObject(GameRoot.cRootName).AddComponent<GameRoot>();
         Assert.True(Pump(() => game.GetCurStateType() == JalvoLiaStateType.LoginState && LoginAuth() != null));
