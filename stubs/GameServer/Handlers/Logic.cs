@@ -68,7 +68,12 @@ namespace GameServer
 
         static tortador.SCCountryStatus CountryStatus()
         {
+            // The three countries, none at war (the creation window's country choice reads one a country).
             tortador.SCCountryStatus s = new tortador.SCCountryStatus();
+            for (int id = 1; id <= 3; id++)
+            {
+                s.countryStatus.Add(new tortador.CountryStatus { id = id, status = 0 });
+            }
             return s;
         }
 
