@@ -161,9 +161,16 @@ public class SceneBaseWindow : TopBarRoot
     private float addNum;
     protected override void CreateWindow()
     {
+        // The window's own top bar and the base set-up (its buttons wired to this window).
+        TopBarCreateWindow();
         //初始化摇控杆
         InitJoyStick();
 
+        // The main window's Lua part (main_ui_window) is linked here, before its first use.
+        if (m_windowBaseLua == null)
+        {
+            InitLua();
+        }
         m_windowBaseLua.CreateWindow();
         m_playerRedPoint1 = GetTrans(GetTrans("menuBtn_player"), "ico_new");
         m_playerRedPoint2 = GetTrans(GetTrans("beibao"), "ico_new");
