@@ -68,7 +68,7 @@ namespace GameServer
 
         static tortador.SCCountryStatus CountryStatus()
         {
-            // The three countries, none at war (the creation window's country choice reads one a country).
+            // The three countries, none at war (the creation window's country choice reads each one's state).
             tortador.SCCountryStatus s = new tortador.SCCountryStatus();
             for (int id = 1; id <= 3; id++)
             {
