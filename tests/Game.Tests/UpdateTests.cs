@@ -71,6 +71,15 @@ public class UpdateTests
         }
     }
 
+    [Fact]
+    public void VersionsCompareByTheirNumbersPartByPart()
+    {
+        // The update takes a package only when its version is above the build's resources: 2.0.10 is newer than 2.0.9.
+        Assert.True(Version.GetVersion("2.0.10") > Version.GetVersion("2.0.9"));
+        Assert.True(Version.GetVersion("2.1") > Version.GetVersion("2.0.99"));
+        Assert.Equal(Version.GetVersion("2.0.0"), Version.GetVersion("2.0"));
+    }
+
     /// <summary>
     /// Starts the game on data and plays it as a player waiting on the network does: frames with pauses until
     /// the version check is answered, the screen, the touch (if any) and its frames with pauses, the screen, then
