@@ -2,34 +2,30 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// The device of the start: the window the start opens is read from its view file, `screen` shows it, a click
-/// reaches it as NGUI's camera delivers one, and a command that finds nothing says so and the run goes on.
+/// The device of the start: the login window the start opens (its view read by Resources.Load) is on the screen
+/// with its input and buttons, typing reaches its name field, a touch of its login button reaches the window's
+/// HandleWidgetClick through the button's UIButtonMessage (the login opens the wait window), and a command that
+/// finds nothing says so while the run goes on.
 /// </summary>
 [Collection("Engine")]
 public class DeviceTests
 {
     [Fact]
-    public void TheStartShowsItsWindowAndTakesClicks()
+    public void TheStartShowsTheLoginWindowAndTakesTypingAndTouches()
     {
         string data = StartRun.CopyData();
-        string views = Path.Combine(data, "Data", "Resources", "Prefab", "LoadingUI");
-        Directory.CreateDirectory(views);
-        File.WriteAllText(Path.Combine(views, "loading_ui_window.view"),
-            "loading_ui_window HandleLoadingWindow\n  progress UISprite\n  Tip UILabel text=\"Loading, \\\"please\\\" wait\"\n  Sound UIToggle startsActive=true\n");
 
-        // A map of no game type: the level waits for the game's systems, so the loading window stays up.
-        File.WriteAllBytes(Path.Combine(data, "Map", "yinzi"), new byte[0]);
+        string output = StartRun.Run("frames 3\nframes 200\nkey Space\nframes 30\nscreen\ntype UserName alice\n" +
+            "click login_ui_window/loginBtn\nscreen\nclick nothing\n", data).Replace("\r", "");
 
-        string output = StartRun.Run("frames 30\nscreen\nclick loading_ui_window/Sound\nclick nothing\nscreen\n", data);
-
-        int first = output.IndexOf("> screen");
-        int last = output.LastIndexOf("> screen");
-        Assert.True(first >= 0 && last > first, output);
-        string before = output.Substring(first, last - first);
-        string after = output.Substring(last);
-        Assert.Contains("[window] loading_ui_window\n  label Tip: Loading, \"please\" wait\n  button Sound (on)\n", before.Replace("\r", ""));
-        Assert.Contains("! no active object nothing", before);
-        Assert.Contains("  button Sound (off)", after);
+        string[] screens = output.Split("> screen\n");
+        Assert.True(screens.Length == 3, output);
+        Assert.Contains("[window] login_ui_window\n", screens[1]);
+        Assert.Contains("  input UserName: \n  button loginBtn\n", screens[1]);
+        Assert.Contains("  input UserName: alice\n", screens[2]);
+        // The login asks the login server; the wait window is up until it answers.
+        Assert.True(screens[2].Contains("[window] wait_ui_window") || screens[2].Contains("  button btn_enter"), output);
+        Assert.Contains("! no active object nothing", screens[2]);
         Directory.Delete(data, true);
     }
 }
