@@ -114,7 +114,11 @@ public class SceneBaseWindow : TopBarRoot
             CleanWindowDetial();
         }
 
-        m_windowBaseLua.InitWindow(open, state);
+        // The Lua part (main_ui_window) is linked by Lua through InitLua; until then there is none.
+        if (m_windowBaseLua != null)
+        {
+            m_windowBaseLua.InitWindow(open, state);
+        }
 
 
 	}
@@ -164,7 +168,10 @@ public class SceneBaseWindow : TopBarRoot
         //初始化摇控杆
         InitJoyStick();
 
-        m_windowBaseLua.CreateWindow();
+        if (m_windowBaseLua != null)
+        {
+            m_windowBaseLua.CreateWindow();
+        }
         m_playerRedPoint1 = GetTrans(GetTrans("menuBtn_player"), "ico_new");
         m_playerRedPoint2 = GetTrans(GetTrans("beibao"), "ico_new");
         m_skillRedPoint = GetTrans(GetTrans("menuBtn_skill"), "ico_new");
