@@ -140,11 +140,13 @@ public class ChatTests
             Assert.True(Pump(() => tip != null), "no tip");
             Assert.Equal("The message is empty", tip);
 
-            // A typed world message goes to the server and comes back as its push, in both chats.
+            // A typed world message goes to the server and comes back as its push, in both chats (the small chat
+            // writes its spaces unbreakable).
             Type("chat_ui_window", "msg_input", "hello world");
             Click("chat_ui_window", "btn_send");
             Assert.True(Pump(() => Labels("chat_ui_window").Contains("Ann[f6f5ff]: hello world")), Labels("chat_ui_window"));
-            Assert.Matches(@"txt_content: .*\[Ann\[fabb25\]\]:\[f9f8ec\]hello world", Labels("main_chat_ui_window"));
+            string small = Labels("main_chat_ui_window");
+            Assert.True(System.Text.RegularExpressions.Regex.IsMatch(small, @"\ntxt_content: .*\[Ann\[fabb25\]\]:\[f9f8ec\]hello.world"), small);
             Assert.Equal("", Find("chat_ui_window", "msg_input").GetComponent<UIInput>().value);
 
             GameRoot.GetGameSystem<CNetSys>().DisConnect();
