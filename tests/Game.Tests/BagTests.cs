@@ -1,193 +1,93 @@
 using System;
 using System.Diagnostics;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The bag against the game-server stand-in (its own process): a new role enters the main city, whose bag data
-/// (SCBagDataRsp) lists a gift, fragments and ore with their counts; the bag opens (the main window's beibao
-/// button opens weapon_main_ui_window); the ore's tips open and two are sold for coins; the gift bag is opened
-/// and its contents arrive (SCBagChangePush); the fragments are combined twice over, and combining with too few
-/// left is refused. The start runs in this process on a copy of run-data whose cut scene a first start has
-/// skipped; logging in raises the events the login window's buttons raise (as LoginChainTests), and every
-/// touch in the bag is delivered to the touched object as the device's click delivers it.
+/// The bag against the game-server stand-in (its own process), played by touch in the start (its own process):
+/// a new account logs in, creates the role Ann and enters the main city, whose bag data (SCBagDataRsp) lists a
+/// gift, fragments and ore with their counts; the main window's beibao button opens the bag
+/// (weapon_main_ui_window); the ore's tips open and two are sold for coins; the gift bag is opened and its
+/// contents arrive (SCBagChangePush); the fragments are combined twice over, and combining with too few left is
+/// refused. The results are read from the start's screen output and the server's log.
 /// </summary>
 [Collection("Engine")]
 public class BagTests
 {
-    static bool Pump(Func<bool> done, double seconds = 20)
+    const string Commands =
+        "frames 3\nframes 200\nkey Space\nframes 30\n" +
+        "type UserName bagger\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
+        "click item2\ntype input_name Ann\nclick btn_enter\nframes 600\nscreen\n" +
+        "click beibao\nframes 30\nscreen\n" +
+        "click weapon_main_ui_window/packItem_2\nframes 30\nscreen\n" +
+        "click equip_tips_ui_window/salebtn\nframes 30\nclick SaleItem__ui_window/btn_plus\nframes 30\nscreen\n" +
+        "click SaleItem__ui_window/btn_sell\nframes 200\n" +
+        "click weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
+        "click pricebag_ui_window/okbtn\nframes 200\n" +
+        "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/composebtn\nframes 30\nscreen\n" +
+        "click Combain_ui_window/btn_plus\nframes 30\nclick Combain_ui_window/Btn\nframes 200\nscreen\n" +
+        "click Combain_ui_window/Btn\nframes 200\nscreen\n";
+
+    /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
+    static string Window(string screen, string name)
     {
-        DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (!done() && DateTime.Now < end)
-        {
-            EngineLoop.Step();
-            System.Threading.Thread.Sleep(2);
-        }
-        return done();
+        int at = screen.IndexOf("[window] " + name + "\n", StringComparison.Ordinal);
+        if (at < 0) return "";
+        int end = screen.IndexOf("\n[window] ", at + 1, StringComparison.Ordinal);
+        return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
     }
 
-    static void Frames(double seconds)
+    /// <summary>The bag's three first slots with their counts, and the coins on its top bar.</summary>
+    static void Bag(string screen, int first, int second, int third, int coins)
     {
-        EngineLoop.Run(Math.Max(1, (int)Math.Ceiling(seconds / Time.frameStep)));
+        string bag = Window(screen, "weapon_main_ui_window");
+        Assert.Contains("  button packItem_0\n  label num: " + first + "\n  button packItem_1\n  label num: " + second + "\n" +
+            (third > 0 ? "  button packItem_2\n  label num: " + third + "\n" : "  button back_btn\n"), bag);
+        Assert.Contains("  button icon\n  label num_label: " + coins + "\n", bag);
     }
-
-    static GameObject FindActive(GameObject go, string name)
-    {
-        if (!go.activeInHierarchy) return null;
-        if (go.name == name) return go;
-        foreach (Transform child in go.transform)
-        {
-            GameObject found = FindActive(child.gameObject, name);
-            if (found != null) return found;
-        }
-        return null;
-    }
-
-    /// <summary>The active object NAME under the open window WINDOW.</summary>
-    static GameObject Find(string window, string name)
-    {
-        foreach (WindowRoot w in UnityEngine.Object.FindObjectsOfType<WindowRoot>())
-        {
-            if (w.gameObject.name != window) continue;
-            GameObject found = FindActive(w.gameObject, name);
-            if (found != null) return found;
-        }
-        return null;
-    }
-
-    static string Label(string window, string name)
-    {
-        GameObject go = Find(window, name);
-        Assert.True(go != null, "no " + window + "/" + name);
-        return go.GetComponent<UILabel>().text;
-    }
-
-    static void Send(GameObject go, string message, object value)
-    {
-        foreach (UICamera c in UICamera.list)
-        {
-            if (c != null && c.enabled && (c.eventReceiverMask & (1 << go.layer)) != 0)
-            {
-                UICamera.current = c;
-                UICamera.currentCamera = c.cachedCamera;
-                break;
-            }
-        }
-        UICamera.hoveredObject = go;
-        go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
-        UICamera.current = null;
-        UICamera.currentCamera = null;
-    }
-
-    /// <summary>A tap on WINDOW/NAME: pressed a tenth of a second, released, clicked, and a fifth more.</summary>
-    static void Click(string window, string name)
-    {
-        GameObject go = Find(window, name);
-        Assert.True(go != null, "no " + window + "/" + name + " to touch");
-        Send(go, "OnPress", true);
-        Frames(0.1);
-        Send(go, "OnPress", false);
-        Send(go, "OnClick", null);
-        Frames(0.2);
-    }
-
-    static int Count(int id)
-    {
-        return PackSys.CreateInstance().GetItemByID(id).num;
-    }
-
-    static bool Open(string window)
-    {
-        foreach (WindowRoot w in UnityEngine.Object.FindObjectsOfType<WindowRoot>())
-        {
-            if (w.gameObject.name == window && w.m_open) return true;
-        }
-        return false;
-    }
-
-    const int Coin = 100000, Ore = 200001, Shard = 200101, Core = 200102, Gift = 300001;
 
     [Fact]
     public void TheBagListsSellsOpensAGiftAndCombinesButNotWithTooFew()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready");
-        string log = "";
+        string output;
+        string log;
         try
         {
-            string data = StartRun.CopyData();
-            StartRun.Run("frames 3\nframes 200\nkey Space\nframes 30\n", data);
-            Application.SetPaths(data);
-            GameRoot game = new GameObject(GameRoot.cRootName).AddComponent<GameRoot>();
-            Assert.True(Pump(() => game.GetCurStateType() == JalvoLiaStateType.LoginState && GameRoot.GetGameSystem<LoginAuthSys>() != null && GameRoot.GetGameSystem<LoginAuthSys>().asMgr != null));
-            EventSys.Instance.AddEvent(EEventType.PlayerLogin, "bagger", "");
-            Assert.True(Pump(() => GameRoot.GetGameSystem<LoginAuthSys>().asMgr.m_selServer != null));
-            EventSys.Instance.AddEvent(EEventType.PlayerLoginToSvr);
-            Assert.True(Pump(() => CAccMgr.Instance.m_firstLogin));
-            EventSys.Instance.AddEvent(EEventType.CreateCharacter, "Ann", 1);
-            Assert.True(Pump(() => game.GetCurStateType() == JalvoLiaStateType.MainCityState), "state " + game.GetCurStateType());
-            Assert.True(Pump(() => Count(Coin) > 0), "no coins");
-            Assert.True(Pump(() => EquipSys.Instance.GetEquipedEquip((int)EquipPos.MainWeapon) != null), "no equipment");
-
-            // The bag (as the main window's beibao button opens it) lists what the server holds: the gift first,
-            // then by quality and id; coins show on the top bar.
-            TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.weapon_main_ui_window, true);
-            Frames(1);
-            GameObject gift = Find("weapon_main_ui_window", "packItem_0");
-            GameObject shards = Find("weapon_main_ui_window", "packItem_1");
-            GameObject ore = Find("weapon_main_ui_window", "packItem_2");
-            Assert.Equal("1", FindActive(gift, "num").GetComponent<UILabel>().text);
-            Assert.Equal("7", FindActive(shards, "num").GetComponent<UILabel>().text);
-            Assert.Equal("5", FindActive(ore, "num").GetComponent<UILabel>().text);
-            Assert.Equal("1000", FindActive(Find("weapon_main_ui_window", "gold"), "num_label").GetComponent<UILabel>().text);
-
-            // The ore's tips, then two sold at 10 coins each.
-            Click("weapon_main_ui_window", "packItem_2");
-            Assert.Contains("Iron Ore", Label("equip_tips_ui_window", "label_name"));
-            Click("equip_tips_ui_window", "salebtn");
-            Click("SaleItem__ui_window", "btn_plus");
-            Assert.Equal("2/5", Label("SaleItem__ui_window", "label_value_center"));
-            Click("SaleItem__ui_window", "btn_sell");
-            Assert.True(Pump(() => Count(Ore) == 3));
-            Assert.Equal(1020, Count(Coin));
-            Frames(0.5);
-            Assert.Equal("1020", FindActive(Find("weapon_main_ui_window", "gold"), "num_label").GetComponent<UILabel>().text);
-
-            // The gift bag: its window lists its contents, and opening it brings 2 ore and 100 coins.
-            Click("weapon_main_ui_window", "packItem_0");
-            Assert.Equal("Small Gift", Label("pricebag_ui_window", "title2"));
-            Click("pricebag_ui_window", "okbtn");
-            Assert.True(Pump(() => Count(Gift) == 0));
-            Assert.Equal(5, Count(Ore));
-            Assert.Equal(1120, Count(Coin));
-            Frames(0.5);
-
-            // The fragments (now first): 7 make two Blade Cores at 3 each; with 1 left none can be made, and the
-            // server refuses the combine.
-            Click("weapon_main_ui_window", "packItem_0");
-            Click("equip_tips_ui_window", "composebtn");
-            Assert.Equal("1/2", Label("Combain_ui_window", "label_value_center"));
-            Click("Combain_ui_window", "btn_plus");
-            Click("Combain_ui_window", "Btn");
-            Assert.True(Pump(() => Count(Core) == 2));
-            Assert.Equal(1, Count(Shard));
-            Assert.Equal(1020, Count(Coin));
-            Frames(0.5);
-            Assert.Equal("0/0", Label("Combain_ui_window", "label_value_center"));
-            HandleErrorWindow.m_contentID = 0;
-            Click("Combain_ui_window", "Btn");
-            Assert.True(Pump(() => HandleErrorWindow.m_contentID != 0));
-            Assert.Equal((int)tortador.CS_ERRNO.ERRNO_ITEM_LESS, HandleErrorWindow.m_contentID);
-            Assert.Equal(1, Count(Shard));
-            Assert.Equal(2, Count(Core));
-
-            GameRoot.GetGameSystem<CNetSys>().DisConnect();
-            UnityEngine.Object.Destroy(game.gameObject);
-            EngineLoop.Step();
+            output = StartRun.Run(Commands, StartRun.CopyData());
         }
         finally
         {
             log = StartRun.Stop(server);
         }
+        string[] screens = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(screens.Length == 9, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.Contains("  label playerNameLabel: Ann\n", Window(screens[1], "juxianzhuang_ui_window"));
+
+        // The bag lists what the server holds: the gift first, then by quality and id (shards, ore); coins on top.
+        Bag(screens[2], 1, 7, 5, 1000);
+
+        // The ore's tips, then two sold at 10 coins each.
+        Assert.Contains("  label label_name: [ffffff]Iron Ore\n", Window(screens[3], "equip_tips_ui_window"));
+        Assert.Contains("  label label_value_center: 2/5\n", Window(screens[4], "SaleItem__ui_window"));
+        Assert.Contains("  label label_value_below: 20\n", Window(screens[4], "SaleItem__ui_window"));
+        Bag(screens[5], 1, 7, 3, 1020);
+
+        // The gift bag: its window lists its contents (2 ore, 100 coins), and opening it brings them.
+        string gift = Window(screens[5], "pricebag_ui_window");
+        Assert.Contains("  label title2: Small Gift\n", gift);
+        Assert.Contains("  label name: [ffffff]Iron Ore\n  label num: [4be432]X2\n", gift);
+        Assert.Contains("  label name: [ffffff]Coins\n  label num: [4be432]X100\n", gift);
+        Bag(screens[6], 7, 5, 0, 1120);
+
+        // The fragments (now first): 7 make two Blade Cores at 3 each (100 coins each); with 1 left none can be
+        // made, and the server refuses the combine.
+        Assert.Contains("  label label_value_center: 1/2\n", Window(screens[6], "Combain_ui_window"));
+        Bag(screens[7], 2, 1, 5, 1020);
+        Assert.Contains("  label label_value_center: 0/0\n", Window(screens[7], "Combain_ui_window"));
+        Assert.Equal("", Window(screens[7], "error_ui_window"));
+        Assert.Contains("  label content: Not enough items\n", Window(screens[8], "error_ui_window"));
+        Bag(screens[8], 2, 1, 5, 1020);
+
         Assert.Contains("bag: Ann sold 2 of 200001, coins 1020", log);
         Assert.Contains("bag: Ann used 1 of gift 300001", log);
         Assert.Contains("bag: Ann combined 2 of 200102", log);
