@@ -1,164 +1,67 @@
 using System;
 using System.Diagnostics;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Chat against the game-server stand-in (its own process): a new role enters the main city, opens the chat from
-/// the small chat's button, has an empty message refused, and sends a world message (CSChatWorldReq) that comes back
-/// from the server as the world push and shows in its chat window and in the small chat. The start runs in this
-/// process on a copy of run-data whose cut scene a first start has skipped; logging in raises the events the login
-/// window's buttons raise (as LoginChainTests), and every touch is delivered to the touched object as the device's
-/// click delivers it.
+/// Chat between two players against the game-server stand-in: the server and two starts run as their own
+/// processes at once; each start logs a new account in and creates its role by device commands, as a player does.
+/// Role A opens the chat from the small chat's button, has an empty message refused (nothing reaches the server),
+/// and sends a world message that the server pushes to both roles: it shows in A's chat and in B's small chat.
 /// </summary>
 [Collection("Engine")]
 public class ChatTests
 {
-    static bool Pump(Func<bool> done, double seconds = 20)
+    static string Login(string account, string role)
     {
-        DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (!done() && DateTime.Now < end)
-        {
-            EngineLoop.Step();
-            System.Threading.Thread.Sleep(2);
-        }
-        return done();
+        return "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName " + account + "\nclick loginBtn\nframes 200\n"
+            + "click btn_enter\nframes 300\nclick item2\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
     }
 
-    static void Frames(double seconds)
+    /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
+    static string Screen(Process p, string commands)
     {
-        EngineLoop.Run(Math.Max(1, (int)Math.Ceiling(seconds / Time.frameStep)));
-    }
-
-    static GameObject FindActive(GameObject go, string name)
-    {
-        if (!go.activeInHierarchy) return null;
-        if (go.name == name) return go;
-        foreach (Transform child in go.transform)
-        {
-            GameObject found = FindActive(child.gameObject, name);
-            if (found != null) return found;
-        }
-        return null;
-    }
-
-    /// <summary>The active object NAME under the open window WINDOW.</summary>
-    static GameObject Find(string window, string name)
-    {
-        foreach (WindowRoot w in UnityEngine.Object.FindObjectsOfType<WindowRoot>())
-        {
-            if (w.gameObject.name != window || !w.m_open) continue;
-            GameObject found = FindActive(w.gameObject, name);
-            if (found != null) return found;
-        }
-        return null;
-    }
-
-    /// <summary>The text of every active label under the open window, one a line.</summary>
-    static string Labels(string window)
-    {
-        string text = "";
-        foreach (UILabel l in Find(window, window).GetComponentsInChildren<UILabel>())
-        {
-            if (l.gameObject.activeInHierarchy) text += l.gameObject.name + ": " + l.text + "\n";
-        }
-        return text;
-    }
-
-    static void Send(GameObject go, string message, object value)
-    {
-        foreach (UICamera c in UICamera.list)
-        {
-            if (c != null && c.enabled && (c.eventReceiverMask & (1 << go.layer)) != 0)
-            {
-                UICamera.current = c;
-                UICamera.currentCamera = c.cachedCamera;
-                break;
-            }
-        }
-        UICamera.hoveredObject = go;
-        go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
-        UICamera.current = null;
-        UICamera.currentCamera = null;
-    }
-
-    /// <summary>A tap on WINDOW/NAME: pressed a tenth of a second, released, clicked, and a fifth more.</summary>
-    static void Click(string window, string name)
-    {
-        GameObject go = Find(window, name);
-        Assert.True(go != null, "no " + window + "/" + name + " to touch");
-        Send(go, "OnPress", true);
-        Frames(0.1);
-        Send(go, "OnPress", false);
-        Send(go, "OnClick", null);
-        Frames(0.2);
-    }
-
-    /// <summary>Text typed into the field WINDOW/NAME: its value, then its submit, then a frame.</summary>
-    static void Type(string window, string name, string text)
-    {
-        GameObject go = Find(window, name);
-        Assert.True(go != null, "no " + window + "/" + name + " to type in");
-        UIInput field = go.GetComponent<UIInput>();
-        field.value = text;
-        field.Submit();
-        go.SendMessage("OnSubmit", SendMessageOptions.DontRequireReceiver);
-        EngineLoop.Step();
+        int from = StartRun.Peek(p).Length;
+        StartRun.Send(p, commands + "\nscreen\nframes 1");
+        int at = StartRun.WaitFor(p, "> screen\n", from);
+        int end = StartRun.WaitFor(p, "> frames 1\n", at);
+        return StartRun.Peek(p).Substring(at, end - at);
     }
 
     [Fact]
-    public void AWorldMessageComesBackFromTheServerAndAnEmptyOneIsRefused()
+    public void AWorldMessageReachesBothRolesAndAnEmptyOneIsRefused()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
         string log = "";
         try
         {
-            string data = StartRun.CopyData();
-            StartRun.Run("frames 3\nframes 200\nkey Space\nframes 30\n", data);
-            Application.SetPaths(data);
-            GameRoot game = new GameObject(GameRoot.cRootName).AddComponent<GameRoot>();
-            Assert.True(Pump(() => game.GetCurStateType() == JalvoLiaStateType.LoginState && GameRoot.GetGameSystem<LoginAuthSys>() != null && GameRoot.GetGameSystem<LoginAuthSys>().asMgr != null));
-            EventSys.Instance.AddEvent(EEventType.PlayerLogin, "chatter", "");
-            Assert.True(Pump(() => GameRoot.GetGameSystem<LoginAuthSys>().asMgr.m_selServer != null));
-            EventSys.Instance.AddEvent(EEventType.PlayerLoginToSvr);
-            Assert.True(Pump(() => CAccMgr.Instance.m_firstLogin));
-            EventSys.Instance.AddEvent(EEventType.CreateCharacter, "Ann", 1);
-            Assert.True(Pump(() => game.GetCurStateType() == JalvoLiaStateType.MainCityState), "state " + game.GetCurStateType());
-            Assert.True(Pump(() => Find("main_chat_ui_window", "btn_more") != null), "no small chat");
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            StartRun.Send(a, Login("chatann", "Ann"));
+            StartRun.Send(b, Login("chatbob", "Bob"));
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
 
-            // The small chat's button opens the chat window on the world channel.
-            Click("main_chat_ui_window", "btn_more");
-            Frames(0.2);
-            Assert.NotNull(Find("chat_ui_window", "ico_select"));
-            Assert.Equal("btn_world", Find("chat_ui_window", "ico_select").transform.parent.name);
+            // The small chat's button opens the chat window; sending with nothing typed shows the tip.
+            string screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick btn_send\nframes 30");
+            Assert.Contains("[window] chat_ui_window", screen);
+            Assert.Contains("label txt_info: The message is empty", screen);
+            Assert.DoesNotContain("CHAT_WORLD", StartRun.Peek(server));
 
-            // An empty message is refused with its tip before anything is sent.
-            string tip = null;
-            EventSys.Instance.AddHander(EEventType.Msg_ShowTips, (id, p1, p2) => tip = (string)p1);
-            Type("chat_ui_window", "msg_input", "");
-            Click("chat_ui_window", "btn_send");
-            Assert.True(Pump(() => tip != null), "no tip");
-            Assert.Equal("The message is empty", tip);
-
-            // A typed world message goes to the server and comes back as its push, in both chats (the small chat
-            // writes its spaces unbreakable).
-            Type("chat_ui_window", "msg_input", "hello world");
-            Click("chat_ui_window", "btn_send");
-            Assert.True(Pump(() => Labels("chat_ui_window").Contains("Ann[f6f5ff]: hello world")), Labels("chat_ui_window"));
-            string small = Labels("main_chat_ui_window");
-            Assert.True(System.Text.RegularExpressions.Regex.IsMatch(small, @"\ntxt_content: .*\[Ann\[fabb25\]\]:\[f9f8ec\]hello.world"), small);
-            Assert.Equal("", Find("chat_ui_window", "msg_input").GetComponent<UIInput>().value);
-
-            GameRoot.GetGameSystem<CNetSys>().DisConnect();
-            UnityEngine.Object.Destroy(game.gameObject);
-            EngineLoop.Step();
+            // A typed world message goes to the server, which pushes it to both roles.
+            screen = Screen(a, "type msg_input hello world\nclick btn_send\nframes 100");
+            Assert.Contains("[f6f5ff]: hello world", screen);
+            Assert.Contains("input msg_input: \n", screen);
+            StartRun.WaitFor(server, "chat: world from Ann \"hello world\" to 2 roles");
+            screen = Screen(b, "frames 30");
+            Assert.Matches(@"txt_content: .*\[Ann\[fabb25\]\]:\[f9f8ec\]hello.world", screen);
         }
         finally
         {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
         }
-        Assert.Contains("chat: world from Ann \"hello world\" to 1 roles", log);
-        Assert.DoesNotContain("chat: world from Ann \"\"", log);
         Assert.Equal(1, log.Split("CS_LOGIC_CMD_CHAT_WORLD ").Length - 1);
     }
 }
