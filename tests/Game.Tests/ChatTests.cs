@@ -5,8 +5,9 @@ using Xunit;
 /// <summary>
 /// Chat between two players against the game-server stand-in: the server and two starts run as their own
 /// processes at once; each start logs a new account in and creates its role by device commands, as a player does.
-/// Role A opens the chat from the small chat's button, has an empty message refused (nothing reaches the server),
-/// and sends a world message that the server pushes to both roles: it shows in A's chat and in B's small chat.
+/// B sends a world message; role A opens the chat from the small chat's button, has an empty message refused (its
+/// tip; nothing reaches the server), sends a world message that the server pushes to both roles (A's chat, B's small
+/// chat), then opens B's role card from B's name in the world list and sends B a private message, pushed to B alone.
 /// </summary>
 [Collection("Engine")]
 public class ChatTests
@@ -28,7 +29,7 @@ public class ChatTests
     }
 
     [Fact]
-    public void AWorldMessageReachesBothRolesAndAnEmptyOneIsRefused()
+    public void WorldMessagesReachBothRolesAPrivateOneOnlyItsReceiverAndAnEmptyOneIsRefused()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
@@ -42,11 +43,15 @@ public class ChatTests
             StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
 
+            // B says hello in the world channel first, so that A's world list holds B's name.
+            string screen = Screen(b, "click main_chat_ui_window/btn_more\nframes 30\ntype msg_input hi all\nclick btn_send\nframes 60");
+            Assert.Contains("[f6f5ff]: hi all", screen);
+
             // The small chat's button opens the chat window; sending with nothing typed shows the tip.
-            string screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick btn_send\nframes 30");
+            screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick btn_send\nframes 30");
             Assert.Contains("[window] chat_ui_window", screen);
             Assert.Contains("label txt_info: The message is empty", screen);
-            Assert.DoesNotContain("CHAT_WORLD", StartRun.Peek(server));
+            Assert.Equal(1, StartRun.Peek(server).Split("CS_LOGIC_CMD_CHAT_WORLD ").Length - 1);
 
             // A typed world message goes to the server, which pushes it to both roles.
             screen = Screen(a, "type msg_input hello world\nclick btn_send\nframes 100");
@@ -55,6 +60,18 @@ public class ChatTests
             StartRun.WaitFor(server, "chat: world from Ann \"hello world\" to 2 roles");
             screen = Screen(b, "frames 30");
             Assert.Matches(@"txt_content: .*\[Ann\[fabb25\]\]:\[f9f8ec\]hello.world", screen);
+
+            // B's name in A's world list opens B's role card, whose private chat button opens the private channel
+            // to B; a message sent there goes to B alone, and A shows its own copy.
+            screen = Screen(a, "click chat_ui_window/btn_sender_name\nframes 30");
+            Assert.Matches(@"\[window\] watch_people_ui_window\n(  .*\n)*  label txt_name: .*Bob", screen);
+            screen = Screen(a, "click watch_people_ui_window/btn_private_chat\nframes 30\ntype msg_input psst\nclick btn_send\nframes 60");
+            Assert.Contains("label txt_content: To Bob:", screen);
+            Assert.Contains("[19d42b]psst", screen);
+            StartRun.WaitFor(server, "chat: private from Ann to Bob \"psst\"\n");
+            screen = Screen(b, "frames 30");
+            Assert.Contains("[fabb25]Ann[d1ddec] : [19d42b]psst", screen);
+            Assert.Contains("[Private][fabb25][Ann[fabb25]]:[0eef48]psst", screen);
         }
         finally
         {
@@ -62,6 +79,7 @@ public class ChatTests
             if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
         }
-        Assert.Equal(1, log.Split("CS_LOGIC_CMD_CHAT_WORLD ").Length - 1);
+        Assert.Equal(2, log.Split("CS_LOGIC_CMD_CHAT_WORLD ").Length - 1);
+        Assert.Equal(1, log.Split("CS_LOGIC_CMD_CHAT_PRIVATE ").Length - 1);
     }
 }
