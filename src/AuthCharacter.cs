@@ -6,7 +6,7 @@ using zenrelin;
 /// <summary>
 /// Character-creation data: one CharacterData per row of the character-create table, found by
 /// profession, and the character currently chosen in the creation window. The last initialised
-/// component is the shared Instance. In creation mode it answers the creation window: a random name
+/// component is the shared Instance; it stays so after Release, as the city reads it (EquipSys.GetMainWeapon). In creation mode it answers the creation window: a random name
 /// (RandChrName) and the new role (CreateCharacter, sent as CS_LOGIC_CMD_NEW_USER).
 /// </summary>
 public class AuthCharacter : MonoBehaviour
@@ -69,10 +69,6 @@ public class AuthCharacter : MonoBehaviour
         }
         m_characterDic.Clear();
         CharacterData = null;
-        if (Instance == this)
-        {
-            Instance = null;
-        }
     }
 
     /// <summary>The character of the profession, or null when the table has none.</summary>

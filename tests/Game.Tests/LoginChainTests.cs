@@ -1,92 +1,69 @@
 using System;
 using System.Diagnostics;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The login chain against the game-server stand-in (its own process): a new guest account signs in
-/// at the login server and gets the server list, enters the chosen server through the router and
-/// the logic server, is asked for a role, has an empty name refused, creates its role and enters the
-/// main city. (The second start of the same account straight into the main city needs a process of
-/// its own, i.e. the device commands over the login window's view.) The start runs in this process on a copy of run-data whose cut scene a first start (StartRun)
-/// has skipped; the steps raise the events the login window's buttons raise (loginBtn: PlayerLogin,
-/// btn_enter: PlayerLoginToSvr, the creation window's btn_enter: CreateCharacter).
+/// The login chain as a player runs it: the game-server stand-in and the start are processes of their own,
+/// the start takes device commands. A first start skips the cut scene, signs in a new guest, picks the
+/// server from the server list, enters it, has an empty name refused, creates the role "Carol" and enters
+/// the main city; a second start on the same data folder goes straight back into the main city with it.
 /// </summary>
 [Collection("Engine")]
 public class LoginChainTests
 {
-    static bool Pump(Func<bool> done, double seconds = 20)
-    {
-        DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (!done() && DateTime.Now < end)
-        {
-            EngineLoop.Step();
-            System.Threading.Thread.Sleep(2);
-        }
-        return done();
-    }
+    const string FirstStart =
+        "frames 3\nframes 200\nkey Space\nframes 30\n" +
+        "type UserName carol\nclick loginBtn\nframes 200\nscreen\n" +
+        "click btn_change\nframes 100\nclick ServerListItem_1\nframes 50\n" +
+        "click btn_enter\nframes 300\nclick btn_enter\nframes 100\nscreen\n" +
+        "click okBtn\nclick item2\ntype input_name Carol\nclick btn_enter\nframes 600\nscreen\n";
 
-    static GameRoot StartGame(string data)
-    {
-        // A start is a process of its own: the load thread's once-a-process loading runs again
-        // after other tests' games in this process.
-        typeof(CLoadThread).GetField("m_hasInit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
-        Application.SetPaths(data);
-        GameRoot game = new GameObject(GameRoot.cRootName).AddComponent<GameRoot>();
-        Assert.True(Pump(() => game.GetCurStateType() == JalvoLiaStateType.LoginState && LoginAuth() != null));
-        return game;
-    }
+    const string SecondStart = "frames 30\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\nscreen\n";
 
-    static AuthServer LoginAuth()
+    /// <summary>The text the n-th `screen` command printed (n from 0).</summary>
+    static string Screen(string output, int n)
     {
-        LoginAuthSys sys = GameRoot.GetGameSystem<LoginAuthSys>();
-        return sys != null ? sys.asMgr : null;
-    }
-
-    static void Quit(GameRoot game)
-    {
-        GameRoot.GetGameSystem<CNetSys>().DisConnect();
-        UnityEngine.Object.Destroy(game.gameObject);
-        EngineLoop.Step();
+        string[] parts = output.Split("> screen\n");
+        Assert.True(parts.Length > n + 1, "no screen " + n + " in:\n" + output);
+        string part = parts[n + 1];
+        int end = part.IndexOf("\n> ", StringComparison.Ordinal);
+        return end >= 0 ? part.Substring(0, end) : part;
     }
 
     [Fact]
-    public void NewGuestLogsInCreatesItsRoleAndEntersTheMainCity()
+    public void NewGuestCreatesItsRoleAndComesBackIntoTheMainCity()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
-        string log = "";
+        string first, second, log;
         try
         {
             string data = StartRun.CopyData();
-            StartRun.Run("frames 3\nframes 200\nkey Space\nframes 30\n", data);
-
-            GameRoot game = StartGame(data);
-            EventSys.Instance.AddEvent(EEventType.PlayerLogin, "alice", "");
-            Assert.True(Pump(() => LoginAuth().m_selServer != null));
-            Assert.Equal("S1", LoginAuth().m_selServer.name);
-            Assert.False(LoginAuth().m_selServer.hasRole);
-
-            EventSys.Instance.AddEvent(EEventType.PlayerLoginToSvr);
-            Assert.True(Pump(() => CAccMgr.Instance.m_firstLogin));
-
-            HandleErrorWindow.m_contentID = 0;
-            EventSys.Instance.AddEvent(EEventType.CreateCharacter, "", 1);
-            Assert.True(Pump(() => HandleErrorWindow.m_contentID != 0));
-            Assert.Equal((int)tortador.CS_ERRNO.ERRNO_NAME_INVALID, HandleErrorWindow.m_contentID);
-            Assert.Equal(JalvoLiaStateType.LoginState, game.GetCurStateType());
-
-            EventSys.Instance.AddEvent(EEventType.CreateCharacter, "Bob", 1);
-            Assert.True(Pump(() => game.GetCurStateType() == JalvoLiaStateType.MainCityState));
-            Assert.Equal("Bob", CAccMgr.Instance.Name);
-            Assert.Equal(1, CAccMgr.Instance.Level);
-            Quit(game);
+            first = StartRun.Run(FirstStart, data);
+            second = StartRun.Run(SecondStart, data);
         }
         finally
         {
             log = StartRun.Stop(server);
         }
+
+        Assert.Contains("label name: S1", Screen(first, 0));
+
+        string refused = Screen(first, 1);
+        Assert.Contains("[window] error_ui_window", refused);
+        Assert.Contains("label content: [NO LABEL]" + (int)tortador.CS_ERRNO.ERRNO_NAME_INVALID, refused);
+        Assert.Contains("[window] hero_creat_ui_window", refused);
+
+        foreach (string city in new string[] { Screen(first, 2), Screen(second, 0) })
+        {
+            Assert.Contains("[window] juxianzhuang_ui_window", city);
+            Assert.Contains("label playerNameLabel: Carol", city);
+            Assert.Contains("label lv_label_main: 1", city);
+            Assert.DoesNotContain("hero_creat_ui_window", city);
+        }
+        Assert.DoesNotContain("at EquipSys.GetMainWeapon", first + second);
+
         Assert.Contains("logic: uid 10001 on zone 1 no role", log);
-        Assert.Contains("new role Bob", log);
-        Assert.Contains("CS_LOGIC_CMD_ENTER_VIEW", log);
+        Assert.Single(log.Split('\n'), line => line.Contains("new role Carol"));
+        Assert.Equal(2, log.Split("logic: CS_LOGIC_CMD_ENTER_VIEW").Length - 1);
     }
 }
