@@ -14,9 +14,9 @@ public class ChatTests
     static string Login(string account, string role)
     {
         return "frames 200\nkey Space\nframes 60\n" +
-            "type login_user_input " + account + "\nclick loginBtn\nframes 60\n" +
+            "type UserName " + account + "\nclick loginBtn\nframes 60\n" +
             "click btn_enter\nframes 120\n" +
-            "type name_input " + role + "\nclick btn_enter\nframes 300\n";
+            "type input_name " + role + "\nclick btn_enter\nframes 300\n";
     }
 
     // Sends the commands and waits until their last screen (or, without one, the last command) has been printed;

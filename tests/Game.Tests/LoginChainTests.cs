@@ -13,12 +13,12 @@ public class LoginChainTests
 {
     const string FirstStart =
         "frames 3\nframes 200\nkey Space\nframes 30\n" +
-        "type UserName carol\nclick loginBtn\nframes 200\nscreen\n" +
-        "click btn_change\nframes 100\nclick ServerListItem_1\nframes 50\n" +
-        "click btn_enter\nframes 300\nclick btn_enter\nframes 100\nscreen\n" +
-        "click okBtn\nclick item2\ntype input_name Carol\nclick btn_enter\nframes 600\nscreen\n";
+        "type UserName carol\nclick loginBtn\nframes 100\nscreen\n" +
+        "click btn_change\nframes 50\nclick ServerListItem_1\nframes 20\n" +
+        "click btn_enter\nframes 150\nclick btn_enter\nframes 50\nscreen\n" +
+        "click okBtn\nclick item2\ntype input_name Carol\nclick btn_enter\nframes 300\nscreen\n";
 
-    const string SecondStart = "frames 30\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\nscreen\n";
+    const string SecondStart = "frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 300\nscreen\n";
 
     /// <summary>The text the n-th `screen` command printed (n from 0).</summary>
     static string Screen(string output, int n)
