@@ -117,8 +117,9 @@ public class BagTests
             string data = StartRun.CopyData();
             StartRun.Run("frames 3\nframes 200\nkey Space\nframes 30\n", data);
             Application.SetPaths(data);
-            // A start is a process of its own: its once-a-process loading (states, tables) runs again after other tests' games.
+            // A start is a process of its own: its once-a-process loading (states, tables, assets) runs again after other tests' games.
             GameRoot.isLoaded = false;
+            ResourceMgr.m_ressDic.Clear();
             typeof(CLoadThread).GetField("m_hasInit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             GameRoot game = new GameObject(GameRoot.cRootName).AddComponent<GameRoot>();
             Assert.True(Pump(() => game.GetCurStateType() == JalvoLiaStateType.LoginState && GameRoot.GetGameSystem<LoginAuthSys>() != null && GameRoot.GetGameSystem<LoginAuthSys>().asMgr != null));
