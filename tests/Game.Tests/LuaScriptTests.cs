@@ -183,26 +183,7 @@ public class LuaScriptTests : IClassFixture<LuaGame>
     }
     // ---------------------------------------------------------------- the job, from the start
 
-    // From the start on a copy of run-data, with the server stand-in running: the cut scene skipped, logged in
-    // as a new player, the role made, in the main city; then the commands.
-    static string RunInTheCity(string commands)
-    {
-        System.Diagnostics.Process server = StartRun.StartProgram("GameServer", "", "ready");
-        try
-        {
-            return StartRun.Run("frames 3\nframes 200\nkey Space\nframes 60\n"
-                + "type login_ui_window/UserName lua" + Guid.NewGuid().ToString("N").Substring(0, 8) + "\nclick login_ui_window/loginBtn\nframes 60\n"
-                + "click login_ui_window/btn_enter\nframes 120\n"
-                + "type hero_creat_ui_window/input_name Lua" + Guid.NewGuid().ToString("N").Substring(0, 6) + "\nclick hero_creat_ui_window/btn_enter\nframes 400\n"
-                + commands, null, 240).Replace("\r", "");
-        }
-        finally
-        {
-            StartRun.Stop(server);
-        }
-    }
-
-    // The text of the last `screen` after marker, up to the next command.
+    // The text of the first `screen` after from, up to the next command.
     static string Screen(string output, int from)
     {
         int at = output.IndexOf("> screen", from);
@@ -211,17 +192,31 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         return end < 0 ? output.Substring(at) : output.Substring(at, end - at);
     }
 
-    [Fact(Skip = "the creation window's view (hero_creat_ui_window) is not on main yet")]
+    // From the start on a copy of run-data, with the server stand-in as its own process: the cut scene skipped,
+    // logged in as a new player, the role made, in the main city, the HUD (main_ui_window) open; then by touch the
+    // HUD signs in twice, the activity window picks a reward, and the pet window's feed purchase goes to the mall.
+    [Fact]
     public void InTheMainCityTheHudSignsInPicksAnActivityRewardAndTheMallRefusesTooFewDiamonds()
     {
-        string output = RunInTheCity(
-            "screen\n"
-            + "click main_ui_window/btn_checkin\nframes 30\nscreen\n"
-            + "click main_ui_window/btn_checkin\nframes 30\nscreen\n"
-            + "click main_ui_window/btn_activity\nframes 30\nclick activity_base_ui_window/btn_pick_1\nframes 30\nscreen\n"
-            + "click activity_base_ui_window/btn_pick_1\nframes 30\nclick activity_base_ui_window/btn_close\n"
-            + "click main_ui_window/btn_pet\nframes 10\nclick pet_feed_ui_window/btn_buy_feed\nframes 10\nscreen\n"
-            + "click shopping_purchase_window/btn_buy\nframes 30\nscreen\n");
+        System.Diagnostics.Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output;
+        string log;
+        try
+        {
+            output = StartRun.Run("frames 3\nframes 200\nkey Space\nframes 30\n"
+                + "type UserName lua" + Guid.NewGuid().ToString("N").Substring(0, 8) + "\nclick loginBtn\nframes 200\n"
+                + "click btn_enter\nframes 300\nclick item2\ntype input_name Lua\nclick btn_enter\nframes 600\nscreen\n"
+                + "click main_ui_window/btn_checkin\nframes 30\nscreen\n"
+                + "click main_ui_window/btn_checkin\nframes 30\nscreen\n"
+                + "click main_ui_window/btn_activity\nframes 30\nclick activity_base_ui_window/btn_pick_1\nframes 30\nscreen\n"
+                + "click activity_base_ui_window/btn_close\n"
+                + "click main_ui_window/btn_pet\nframes 10\nclick pet_feed_ui_window/btn_buy_feed\nframes 10\nscreen\n"
+                + "click shopping_purchase_window/btn_buy\nframes 30\nscreen\n").Replace("\r", "");
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
 
         string city = Screen(output, 0);
         // The HUD opens with the city and shows the role.
@@ -233,20 +228,24 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         Assert.Contains("  label lbl_checkin: 1/1", signed);
         string again = Screen(output, output.LastIndexOf("click main_ui_window/btn_checkin"));
         Assert.Contains("  label lbl_checkin: 1/1", again);
-        Assert.Contains("Already signed in today", again);
+        Assert.Contains("  label txt_info: Already signed in today", again);
         // The activity window lists the server's activities; the first reward is picked.
         string acts = Screen(output, output.IndexOf("click main_ui_window/btn_activity"));
         Assert.Contains("  label act_1: Gold Rush", acts);
         Assert.Contains("  label act_2: Fishing Days", acts);
         Assert.Contains("  label lbl_reward_1: Cub Whistle x1 (picked)", acts);
         Assert.DoesNotContain("  button btn_pick_1", acts);
-        // The mall prices the feed from its rows; with no diamonds the purchase is refused.
+        // The mall prices the feed from its rows; with no diamonds the purchase is refused, and nothing is sent.
         string buy = Screen(output, output.IndexOf("click pet_feed_ui_window/btn_buy_feed"));
         Assert.Contains("[window] shopping_purchase_window", buy);
         Assert.Contains("  label lbl_item_name: Pet Biscuit", buy);
         Assert.Contains("  label lbl_price: 20", buy);
         string refused = Screen(output, output.IndexOf("click shopping_purchase_window/btn_buy"));
         Assert.Contains("[window] shopping_purchase_window", refused);
-        Assert.Contains("Not enough diamonds", refused);
+        Assert.Contains("  label txt_info: Not enough diamonds", refused);
+
+        Assert.Equal(2, log.Split("CS_LOGIC_CMD_CLIENT_LUA-checkin_sign").Length - 1);
+        Assert.Equal(1, log.Split("CS_LOGIC_CMD_CLIENT_LUA-activity_pick").Length - 1);
+        Assert.DoesNotContain("CS_LOGIC_CMD_CLIENT_LUA-mall_buy", log);
     }
 }

@@ -19,6 +19,8 @@ local function Label(name, text)
 end
 
 function M.CreateWindow(win)
+    -- The C# main city window forwards its making here too; the HUD is the Lua window of its own.
+    if win.m_currentWindowEnum ~= TortaDorWindowEnum.luaWindow then return end
     M.m_win = win
     checkinData.ReqInfo(function() M.Refresh() end)
     ActivityData.ReqData(nil)
