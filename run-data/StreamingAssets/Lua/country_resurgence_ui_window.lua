@@ -5,10 +5,6 @@ country_resurgence_ui_window = country_resurgence_ui_window or {}
 local T = tortadorLuaTool
 local W = country_resurgence_ui_window
 
-local function Label(name, text)
-    W.m_win:SetLabel(W.m_win:GetTrans(name), tostring(text))
-end
-
 function W.CreateWindow(win)
     W.m_win = win
 end
@@ -21,9 +17,9 @@ end
 
 function W.Refresh()
     local Wr = T.Wrap()
-    Label("lbl_money_num", Wr:CountryBattleSys_MoneyAliveNum())
-    Label("lbl_diamond_num", Wr:CountryBattleSys_DiamondAliveNum())
-    Label("lbl_free_time", math.max(W.m_left, 0))
+    T.Label(W.m_win, "lbl_money_num", Wr:CountryBattleSys_MoneyAliveNum())
+    T.Label(W.m_win, "lbl_diamond_num", Wr:CountryBattleSys_DiamondAliveNum())
+    T.Label(W.m_win, "lbl_free_time", math.max(W.m_left, 0))
     W.m_win:SetActive(W.m_win:GetTrans("btn_free"), W.m_left <= 0)
     W.m_win:SetActive(W.m_win:GetTrans("stealth"), Wr:CountryBattleSys_IsStrongAliveTime())
 end

@@ -5,10 +5,6 @@ local T = tortadorLuaTool
 local W = new_pvp_play_ui_window
 W.m_seconds = 0
 
-local function Label(name, text)
-    W.m_win:SetLabel(W.m_win:GetTrans(name), tostring(text))
-end
-
 function W.CreateWindow(win)
     W.m_win = win
 end
@@ -17,12 +13,12 @@ function W.InitWindow(open, state)
     if not open then return end
     W.m_seconds = 0
     W.m_win:SetActive(W.m_win:GetTrans("result"), false)
-    Label("lbl_time", "00:00")
+    T.Label(W.m_win, "lbl_time", "00:00")
 end
 
 function W.UpdatePerSecond()
     W.m_seconds = W.m_seconds + 1
-    Label("lbl_time", string.format("%02d:%02d", W.m_seconds // 60, W.m_seconds % 60))
+    T.Label(W.m_win, "lbl_time", string.format("%02d:%02d", W.m_seconds // 60, W.m_seconds % 60))
 end
 
 function W.ShowResult(result)
@@ -30,12 +26,12 @@ function W.ShowResult(result)
     W.m_win:SetActive(W.m_win:GetTrans("result"), true)
     for _, m in ipairs(result and result.members or {}) do
         if m.rid == rid then
-            Label("lbl_kill", m.kill)
-            Label("lbl_dead", m.dead)
-            Label("lbl_score", m.new_rank_score)
+            T.Label(W.m_win, "lbl_kill", m.kill)
+            T.Label(W.m_win, "lbl_dead", m.dead)
+            T.Label(W.m_win, "lbl_score", m.new_rank_score)
         end
     end
-    Label("lbl_win", result and result.winner or 0)
+    T.Label(W.m_win, "lbl_win", result and result.winner or 0)
 end
 
 function W.HandleWidgetClick(go)

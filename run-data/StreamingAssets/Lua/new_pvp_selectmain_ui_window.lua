@@ -4,10 +4,6 @@ new_pvp_selectmain_ui_window = new_pvp_selectmain_ui_window or {}
 local T = tortadorLuaTool
 local W = new_pvp_selectmain_ui_window
 
-local function Label(name, text)
-    W.m_win:SetLabel(W.m_win:GetTrans(name), tostring(text))
-end
-
 function W.CreateWindow(win)
     W.m_win = win
 end
@@ -19,9 +15,9 @@ function W.InitWindow(open, state)
 end
 
 function W.Refresh()
-    Label("lbl_rank", newPvpDataSys.GetCurBasicInfo().rank)
-    Label("lbl_1v1_rank", newPvp1v1Sys.GetMyPvp1v1Rank())
-    Label("lbl_1v1_stage", newPvp1v1Sys.GetMyPvp1v1StageStr())
+    T.Label(W.m_win, "lbl_rank", newPvpDataSys.GetCurBasicInfo().rank)
+    T.Label(W.m_win, "lbl_1v1_rank", newPvp1v1Sys.GetMyPvp1v1Rank())
+    T.Label(W.m_win, "lbl_1v1_stage", newPvp1v1Sys.GetMyPvp1v1StageStr())
 end
 
 function W.HandleWidgetClick(go)

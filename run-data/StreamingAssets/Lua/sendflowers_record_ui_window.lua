@@ -5,10 +5,6 @@ local T = tortadorLuaTool
 local W = sendflowers_record_ui_window
 W.ROWS = 5
 
-local function Label(name, text)
-    W.m_win:SetLabel(W.m_win:GetTrans(name), tostring(text))
-end
-
 function W.CreateWindow(win)
     W.m_win = win
 end
@@ -23,7 +19,7 @@ function W.InitWindow(open, state)
         W.m_win:SetActive(W.m_win:GetTrans("record_" .. i), r ~= nil)
         if r then
             local flower = T.Entry("ResSendFlowersList", r.flower_id)
-            Label("record_" .. i, r.name .. " +" .. (flower and flower.CharmValue or 0))
+            T.Label(W.m_win, "record_" .. i, r.name .. " +" .. (flower and flower.CharmValue or 0))
         end
     end
 end

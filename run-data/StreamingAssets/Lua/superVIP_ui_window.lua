@@ -10,16 +10,12 @@ local function Input(name)
     return input and input.value or ""
 end
 
-local function Label(name, text)
-    W.m_win:SetLabel(W.m_win:GetTrans(name), tostring(text))
-end
-
 function W.CreateWindow(win)
     W.m_win = win
 end
 
 function W.InitWindow(open, state)
-    if open then Label("lbl_state", "") end
+    if open then T.Label(W.m_win, "lbl_state", "") end
 end
 
 function W.HandleWidgetClick(go)
@@ -33,7 +29,7 @@ function W.HandleWidgetClick(go)
             return
         end
         Wr:LuaSystemRoot_SendSVipAndQQInfo(qq, tel, function(msg)
-            Label("lbl_state", "sent")
+            T.Label(W.m_win, "lbl_state", "sent")
         end, nil)
     elseif name == "btn_verify" then
         local code = Input("input_code")
@@ -41,7 +37,7 @@ function W.HandleWidgetClick(go)
             return
         end
         Wr:LuaSystemRoot_SendSVipVerify(code, function(msg)
-            Label("lbl_state", "verified")
+            T.Label(W.m_win, "lbl_state", "verified")
             Wr:LuaSystemRoot_ShowSuperVipAwardItemResult()
         end, nil)
     end

@@ -4,10 +4,6 @@ teamMap_result_ui_window = teamMap_result_ui_window or {}
 local T = tortadorLuaTool
 local W = teamMap_result_ui_window
 
-local function Label(name, text)
-    W.m_win:SetLabel(W.m_win:GetTrans(name), tostring(text))
-end
-
 function W.CreateWindow(win)
     W.m_win = win
 end
@@ -16,14 +12,14 @@ function W.InitWindow(open, state)
     if not open then return end
     local chunk = load(T.Wrap():TeamSys_GetTeamMapResult(), "teamMapResult", "t", {})
     local r = chunk and chunk() or {}
-    Label("lbl_time", r.passTime or "")
-    Label("lbl_exp", r.exp or 0)
-    Label("lbl_gold", r.gold or 0)
+    T.Label(W.m_win, "lbl_time", r.passTime or "")
+    T.Label(W.m_win, "lbl_exp", r.exp or 0)
+    T.Label(W.m_win, "lbl_gold", r.gold or 0)
     local n = 0
     for _, item in ipairs(r.rewards or {}) do n = n + item.num end
     for _, item in ipairs(r.addReward or {}) do n = n + item.num end
-    Label("lbl_items", n)
-    Label("lbl_mates", #(r.teammates or {}))
+    T.Label(W.m_win, "lbl_items", n)
+    T.Label(W.m_win, "lbl_mates", #(r.teammates or {}))
 end
 
 function W.HandleWidgetClick(go)

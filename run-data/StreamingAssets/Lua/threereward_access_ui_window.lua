@@ -4,10 +4,6 @@ threereward_access_ui_window = threereward_access_ui_window or {}
 local T = tortadorLuaTool
 local W = threereward_access_ui_window
 
-local function Label(name, text)
-    W.m_win:SetLabel(W.m_win:GetTrans(name), tostring(text))
-end
-
 local function Loop()
     return T.Wrap():TaskSys_GetInstance():GetWeekLoopMain()
 end
@@ -20,9 +16,9 @@ function W.InitWindow(open, state)
     if not open then return end
     local loop = Loop()
     local task = loop.m_task
-    Label("lbl_task", task and task.taskName or "")
-    Label("lbl_star", loop.m_star)
-    Label("lbl_progress", loop.m_progress)
+    T.Label(W.m_win, "lbl_task", task and task.taskName or "")
+    T.Label(W.m_win, "lbl_star", loop.m_star)
+    T.Label(W.m_win, "lbl_progress", loop.m_progress)
 end
 
 function W.HandleWidgetClick(go)

@@ -100,6 +100,11 @@ function T.Text(id, ...)
     return T.Wrap():TextData_GetText(id, ...)
 end
 
+-- Sets the text of the label named name below a Lua window.
+function T.Label(win, name, text)
+    win:SetLabel(win:GetTrans(name), tostring(text))
+end
+
 function T.Tips(msg)
     luanet.import_type("WindowRoot").ShowTips(msg)
 end

@@ -7,10 +7,6 @@ W.SLOTS = 6
 W.m_data = { slots = {}, spins = 0 }
 W.m_won = 0
 
-local function Label(name, text)
-    W.m_win:SetLabel(W.m_win:GetTrans(name), tostring(text))
-end
-
 local function ItemName(id)
     local item = T.Entry("ResItemsList", id)
     return item and item.name or tostring(id)
@@ -35,10 +31,10 @@ function W.Refresh()
         local slot = W.m_data.slots[i]
         W.m_win:SetActive(W.m_win:GetTrans("slot_" .. i), slot ~= nil)
         if slot then
-            Label("slot_" .. i, ItemName(slot.item_id) .. " x" .. slot.num .. (i == W.m_won and " *" or ""))
+            T.Label(W.m_win, "slot_" .. i, ItemName(slot.item_id) .. " x" .. slot.num .. (i == W.m_won and " *" or ""))
         end
     end
-    Label("lbl_spins", W.m_data.spins)
+    T.Label(W.m_win, "lbl_spins", W.m_data.spins)
 end
 
 function W.HandleWidgetClick(go)
