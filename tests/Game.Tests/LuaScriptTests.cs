@@ -20,8 +20,7 @@ public class LuaGame : IDisposable
 
     public LuaGame()
     {
-        m_root = Path.Combine(Path.GetTempPath(), "lua-" + Guid.NewGuid().ToString("N"));
-        CopyDir(Path.Combine(RepoRoot(), "run-data"), m_root);
+        m_root = StartRun.CopyData();
         Application.SetPaths(m_root);
         m_game = new GameObject(GameRoot.cRootName).AddComponent<GameRoot>();
         EngineLoop.Run(5);
@@ -41,29 +40,6 @@ public class LuaGame : IDisposable
         UnityEngine.Object.Destroy(m_game.gameObject);
         EngineLoop.Step();
         Directory.Delete(m_root, true);
-    }
-
-    static string RepoRoot()
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "Game.slnx")))
-        {
-            dir = Path.GetDirectoryName(dir);
-        }
-        return dir;
-    }
-
-    static void CopyDir(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string f in Directory.GetFiles(from))
-        {
-            File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
-        }
-        foreach (string d in Directory.GetDirectories(from))
-        {
-            CopyDir(d, Path.Combine(to, Path.GetFileName(d)));
-        }
     }
 }
 
