@@ -147,7 +147,7 @@ namespace UnityEngine
             if (op == null && s_Phase == PhaseOutside) SwitchLevel();
         }
 
-        // Every scene is the placeholder scene: <dataPath>/Scenes/placeholder.view.
+        // Every scene is the placeholder scene: <dataPath>/Scenes/placeholder.view, plus the level's own view if any.
         static void SwitchLevel()
         {
             AsyncOperation op = s_LevelOp;
@@ -161,6 +161,13 @@ namespace UnityEngine
             GameObject scene = ViewFile.Read(file);
             GameObject copy = (GameObject)Clone(scene, null, false, null, null);
             copy.name = scene.name;
+            // A level's own objects that the game's code looks up (a cut scene's markers): <dataPath>/Scenes/<name>.view.
+            string own = System.IO.Path.Combine(Application.dataPath, "Scenes", s_LevelName + ".view");
+            if (System.IO.File.Exists(own))
+            {
+                GameObject level = ViewFile.Read(own);
+                ((GameObject)Clone(level, null, false, null, null)).name = level.name;
+            }
             Application.loadedLevelName = s_LevelName;
             if (op != null)
             {
