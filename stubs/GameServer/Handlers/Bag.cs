@@ -101,7 +101,14 @@ namespace GameServer
             body.bagChangePush = new tortador.SCBagChangePush();
             body.bagChangePush.items.AddRange(changed);
             call.Push(tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, body);
+            if (Changed != null)
+            {
+                Changed(call);
+            }
         }
+
+        /// <summary>Raised after each pushed change of a role's bag (e.g. tasks whose goal is to hold items).</summary>
+        public static event Action<Call> Changed;
 
         // ---------------------------------------------------------------- requests
 

@@ -1,0 +1,544 @@
+// Stand-in of the game's servers: the logic server's tasks, the daily activity tasks and the find-back of
+// yesterday's missed activities. It keeps each role's tasks and answers from them:
+// - the tasks in the player's INFO at login and on TASK_INFO (SCTaskInfoRsp: the finished ones not yet handed
+//   in, the accepted ones with their progress, the activity chests taken today);
+// - a goal is reached when the role holds the items it names (its progress followed on every bag change and
+//   pushed as TASK_CHANGE, or TASK_FINISH once reached), or, for the daily tasks, by logging in and handing in
+//   main tasks on the day;
+// - TASK_COMMIT hands a task in: refused with ERRNO_TASK_NO_FINISH while its goal is not reached, else its
+//   reward reaches the role (items through the bag, pushed as BAG_CHANGE; experience pushed as
+//   ROLE_LEVEL_CHANGE) and the task it opens is pushed (TASK_CHANGE) before the reply;
+// - TASK_ACTIVE_REWARD gives an activity chest once the day's activity reaches its threshold;
+// - the daily state belongs to a day that begins at the daily reset (5:00 of the server's clock): a new day
+//   starts the daily tasks, their counts and the chests over;
+// - TASK_YES_FIN_TIMES lists the activities of the role's previous day with how often they were done (this
+//   stand-in keeps none of those activities, so a role that existed then missed them all), and
+//   TASK_EXP_RETRIEVE gives back the missed experience: free at the free share, or in full for diamonds
+//   (refused with ERRNO_DIAMOND_LESS when the role has too few).
+// The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json. The server's clock is the
+// machine's, plus the hours written in the file named by the environment variable GAMESERVER_CLOCK_FILE
+// (read at each request), so that a run can cross the daily reset.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace GameServer
+{
+    public class TaskFeature : IFeature
+    {
+        // ---------------------------------------------------------------- the server's catalogue
+
+        // Goals (the rows' completeType): hold Times of item Param; log in on the day; hand in Times main tasks
+        // on the day.
+        public const int GoalHoldItem = 20;
+        public const int GoalLogin = 21;
+        public const int GoalCommitMain = 22;
+
+        class Def
+        {
+            public int Id;
+            public int Type;          // 4 a main task, 2 a daily activity task
+            public int Goal;
+            public int Param;
+            public int Times;
+            public int Active;        // activity points it gives when handed in (daily tasks)
+            public int Exp;
+            public int[][] Items;     // {item id, count}
+            public int Next;          // the task it opens when handed in
+        }
+
+        static readonly Def[] Defs =
+        {
+            new Def { Id = 1001, Type = 4, Goal = GoalHoldItem, Param = 200001, Times = 7, Exp = 300, Items = new[] { new[] { BagFeature.Coin, 200 } }, Next = 1002 },
+            new Def { Id = 1002, Type = 4, Goal = GoalHoldItem, Param = 200102, Times = 1, Exp = 500, Items = new[] { new[] { BagFeature.Coin, 100 } } },
+            new Def { Id = 2001, Type = 2, Goal = GoalLogin, Times = 1, Active = 20, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
+            new Def { Id = 2002, Type = 2, Goal = GoalCommitMain, Times = 1, Active = 30, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
+        };
+
+        // The first main task a new role has.
+        const int FirstTask = 1001;
+
+        // Activity chests 1..5: {activity needed, item id, count}.
+        static readonly int[][] Chests =
+        {
+            new[] { 20, BagFeature.Coin, 100 }, new[] { 50, BagFeature.Coin, 200 }, new[] { 80, BagFeature.Coin, 300 },
+            new[] { 100, BagFeature.Coin, 400 }, new[] { 120, BagFeature.Coin, 500 },
+        };
+
+        // Find-back: activity type -> {attempts a day, diamonds an attempt, experience an attempt}.
+        static readonly Dictionary<int, int[]> FindBack = new Dictionary<int, int[]>
+        {
+            { 1, new[] { 3, 10, 200 } },   // Experiment
+            { 7, new[] { 2, 20, 300 } },   // TeamPworld
+        };
+        // The share of the experience a free find-back gives, and a paid one, in percent.
+        const int FreePercent = 50;
+        const int CostPercent = 100;
+
+        const int ResetHour = 5;
+
+        static Def Find(int id)
+        {
+            foreach (Def d in Defs)
+            {
+                if (d.Id == id)
+                {
+                    return d;
+                }
+            }
+            return null;
+        }
+
+        // ---------------------------------------------------------------- the clock
+
+        /// <summary>The server's time: the machine's plus the hours of the clock file, if any.</summary>
+        public static DateTimeOffset Now()
+        {
+            DateTimeOffset now = DateTimeOffset.UtcNow;
+            string file = Environment.GetEnvironmentVariable("GAMESERVER_CLOCK_FILE");
+            if (!string.IsNullOrEmpty(file) && File.Exists(file))
+            {
+                double hours;
+                if (double.TryParse(File.ReadAllText(file).Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out hours))
+                {
+                    now = now.AddHours(hours);
+                }
+            }
+            return now;
+        }
+
+        /// <summary>The number of the day a moment belongs to; a day begins at the daily reset.</summary>
+        static int DayOf(DateTimeOffset t)
+        {
+            return (int)Math.Floor((t.ToUnixTimeSeconds() - ResetHour * 3600) / 86400.0);
+        }
+
+        // ---------------------------------------------------------------- a role's tasks
+
+        public class State
+        {
+            public bool Started;
+            public List<int> Accepted = new List<int>();          // main tasks taken, not handed in
+            public HashSet<int> Done = new HashSet<int>();        // main tasks handed in
+            public int Day = int.MinValue;                        // the day the daily part below belongs to
+            public int Logins;                                    // logins on that day
+            public int MainCommits;                               // main tasks handed in on that day
+            public HashSet<int> DailyDone = new HashSet<int>();   // daily tasks handed in on that day
+            public HashSet<int> Chests = new HashSet<int>();      // activity chests taken on that day
+            public int CreatedDay;                                // the day the role began
+            public HashSet<int> Retrieved = new HashSet<int>();   // find-back types taken for the previous day
+            public int RetrievedFor = int.MinValue;               // the previous day they belong to
+        }
+
+        /// <summary>The role's tasks, with the first main task on first use and the daily part of today.</summary>
+        static State S(Role role)
+        {
+            State s = role.Feature<State>();
+            lock (s)
+            {
+                if (!s.Started)
+                {
+                    s.Started = true;
+                    s.Accepted.Add(FirstTask);
+                    s.CreatedDay = DayOf(DateTimeOffset.FromUnixTimeSeconds(role.CreateTime));
+                }
+                int today = DayOf(Now());
+                if (s.Day != today)
+                {
+                    s.Day = today;
+                    s.Logins = 0;
+                    s.MainCommits = 0;
+                    s.DailyDone.Clear();
+                    s.Chests.Clear();
+                }
+                if (s.RetrievedFor != today - 1)
+                {
+                    s.RetrievedFor = today - 1;
+                    s.Retrieved.Clear();
+                }
+            }
+            return s;
+        }
+
+        /// <summary>How far the role is with a task's goal now.</summary>
+        static int Progress(Role role, State s, Def d)
+        {
+            switch (d.Goal)
+            {
+                case GoalHoldItem:
+                    return Math.Min(BagFeature.Count(role, d.Param), d.Times);
+                case GoalLogin:
+                    return Math.Min(s.Logins, d.Times);
+                case GoalCommitMain:
+                    return Math.Min(s.MainCommits, d.Times);
+            }
+            return 0;
+        }
+
+        /// <summary>The tasks the role has now: main tasks taken, and the daily tasks not yet handed in today.</summary>
+        static List<Def> Current(State s)
+        {
+            List<Def> list = new List<Def>();
+            foreach (int id in s.Accepted)
+            {
+                list.Add(Find(id));
+            }
+            foreach (Def d in Defs)
+            {
+                if (d.Type == 2 && !s.DailyDone.Contains(d.Id))
+                {
+                    list.Add(d);
+                }
+            }
+            return list;
+        }
+
+        static tortador.SCTaskInfoRsp Info(Role role)
+        {
+            State s = S(role);
+            tortador.SCTaskInfoRsp rsp = new tortador.SCTaskInfoRsp();
+            lock (s)
+            {
+                foreach (Def d in Current(s))
+                {
+                    int p = Progress(role, s, d);
+                    if (p >= d.Times)
+                    {
+                        rsp.finished.Add(d.Id);
+                    }
+                    else
+                    {
+                        rsp.accepted.Add(new tortador.TaskStat { id = d.Id, progress = p });
+                    }
+                }
+                rsp.activeAward.AddRange(s.Chests);
+            }
+            return rsp;
+        }
+
+        // The progress last told to each connection's role, so that only changes are pushed.
+        class Told
+        {
+            public Dictionary<int, int> Progress = new Dictionary<int, int>();
+        }
+
+        /// <summary>
+        /// Pushes the tasks whose progress differs from what the client was last told: TASK_FINISH for those
+        /// now reached, TASK_CHANGE for the others (a new task, or progress made or lost).
+        /// </summary>
+        static void PushChanges(Call call)
+        {
+            Role role = call.Role;
+            State s = S(role);
+            Told told = role.Feature<Told>();
+            tortador.SCTaskChangeRsp change = new tortador.SCTaskChangeRsp();
+            tortador.SCTaskFinishRsp finish = new tortador.SCTaskFinishRsp();
+            lock (s)
+            {
+                foreach (Def d in Current(s))
+                {
+                    int p = Progress(role, s, d);
+                    int old;
+                    if (told.Progress.TryGetValue(d.Id, out old) && old == p)
+                    {
+                        continue;
+                    }
+                    told.Progress[d.Id] = p;
+                    if (p >= d.Times)
+                    {
+                        finish.ids.Add(d.Id);
+                    }
+                    else
+                    {
+                        change.tasks.Add(new tortador.TaskStat { id = d.Id, progress = p });
+                    }
+                }
+            }
+            if (change.tasks.Count > 0)
+            {
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.taskChange = change;
+                call.Push(tortador.CS_CMD.CS_LOGIC_CMD_TASK_CHANGE, body);
+            }
+            if (finish.ids.Count > 0)
+            {
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.taskFinish = finish;
+                call.Push(tortador.CS_CMD.CS_LOGIC_CMD_TASK_FINISH, body);
+            }
+        }
+
+        /// <summary>What the client was told with the whole list: the progress of each task in it.</summary>
+        static void RememberTold(Role role)
+        {
+            State s = S(role);
+            Told told = role.Feature<Told>();
+            lock (s)
+            {
+                told.Progress.Clear();
+                foreach (Def d in Current(s))
+                {
+                    told.Progress[d.Id] = Progress(role, s, d);
+                }
+            }
+        }
+
+        /// <summary>Adds experience to the role and pushes its new experience and level.</summary>
+        static void AddExp(Call call, int exp)
+        {
+            Role role = call.Role;
+            lock (role)
+            {
+                role.Exp += exp;
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.roleLevelChange = new tortador.SCRoleLevelChange();
+            body.roleLevelChange.exp = (int)role.Exp;
+            body.roleLevelChange.level = role.Level;
+            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ROLE_LEVEL_CHANGE, body);
+        }
+
+        // ---------------------------------------------------------------- requests
+
+        public void Register(Dispatcher d)
+        {
+            // The player's INFO at the city's entry: a login of the day, and the role's tasks.
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) =>
+            {
+                if (call.Role == null)
+                {
+                    return;
+                }
+                State s = S(call.Role);
+                lock (s)
+                {
+                    s.Logins++;
+                }
+                body.taskInfo = Info(call.Role);
+                RememberTold(call.Role);
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_INFO, call =>
+            {
+                if (call.Role == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
+                    return;
+                }
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.taskInfo = Info(call.Role);
+                RememberTold(call.Role);
+                call.Reply(body);
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_COMMIT, Commit);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACTIVE_REWARD, ActiveReward);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_YES_FIN_TIMES, call =>
+            {
+                if (call.Role == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
+                    return;
+                }
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.yesTaskFinishedTimes = Yesterday(call.Role);
+                call.Reply(body);
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_EXP_RETRIEVE, Retrieve);
+            // Holding items is a goal: every change of the bag may move a task.
+            BagFeature.Changed += call =>
+            {
+                if (call.Role != null)
+                {
+                    PushChanges(call);
+                }
+            };
+        }
+
+        static void Commit(Call call)
+        {
+            tortador.CSTaskCommitReq req = call.Body != null ? call.Body.taskCommit : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            Role role = call.Role;
+            State s = S(role);
+            Def d = Find(req.id);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                if (d == null || !Current(s).Contains(d))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                    return;
+                }
+                int p = Progress(role, s, d);
+                if (p < d.Times)
+                {
+                    Log.Line("task: " + role.Name + " cannot hand in " + d.Id + ": " + p + "/" + d.Times);
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_FINISH);
+                    return;
+                }
+                if (d.Type == 2)
+                {
+                    s.DailyDone.Add(d.Id);
+                }
+                else
+                {
+                    s.Accepted.Remove(d.Id);
+                    s.Done.Add(d.Id);
+                    s.MainCommits++;
+                    if (d.Next > 0 && !s.Done.Contains(d.Next) && !s.Accepted.Contains(d.Next))
+                    {
+                        s.Accepted.Add(d.Next);
+                    }
+                }
+                role.Feature<Told>().Progress.Remove(d.Id);
+                lock (role.Feature<BagFeature.State>())
+                {
+                    foreach (int[] it in d.Items)
+                    {
+                        BagFeature.Add(role, it[0], it[1], changed);
+                    }
+                }
+            }
+            Log.Line("task: " + role.Name + " handed in " + d.Id + ", coins " + BagFeature.Count(role, BagFeature.Coin) + ", exp " + (role.Exp + d.Exp));
+            if (changed.Count > 0)
+            {
+                BagFeature.PushChange(call, changed);
+            }
+            AddExp(call, d.Exp);
+            PushChanges(call);
+            call.Reply();
+        }
+
+        /// <summary>The day's activity: the points of the daily tasks handed in today.</summary>
+        static int Activity(State s)
+        {
+            int sum = 0;
+            foreach (int id in s.DailyDone)
+            {
+                sum += Find(id).Active;
+            }
+            return sum;
+        }
+
+        static void ActiveReward(Call call)
+        {
+            tortador.CSTaskActiveRewardReq req = call.Body != null ? call.Body.taskActiveReward : null;
+            if (call.Role == null || req == null || req.id < 1 || req.id > Chests.Length)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            State s = S(call.Role);
+            int[] chest = Chests[req.id - 1];
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                if (s.Chests.Contains(req.id))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_REWARD_ALREADY_PICK);
+                    return;
+                }
+                if (Activity(s) < chest[0])
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ACTIVE_LESS);
+                    return;
+                }
+                s.Chests.Add(req.id);
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    BagFeature.Add(call.Role, chest[1], chest[2], changed);
+                }
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+
+        // ---------------------------------------------------------------- find-back
+
+        /// <summary>
+        /// The previous day's activities and how often the role did them; a role that did not exist then
+        /// has none to find back. Types already found back count as done.
+        /// </summary>
+        static tortador.SCTaskFinishedTimes Yesterday(Role role)
+        {
+            State s = S(role);
+            tortador.SCTaskFinishedTimes rsp = new tortador.SCTaskFinishedTimes();
+            rsp.level = role.Level;
+            lock (s)
+            {
+                if (s.CreatedDay < s.Day)
+                {
+                    foreach (KeyValuePair<int, int[]> f in FindBack)
+                    {
+                        rsp.items.Add(new tortador.taskFinishTimesItem { type = f.Key, times = s.Retrieved.Contains(f.Key) ? f.Value[0] : 0 });
+                    }
+                }
+            }
+            return rsp;
+        }
+
+        static void Retrieve(Call call)
+        {
+            tortador.CSRetrieveExpReq req = call.Body != null ? call.Body.retrieveExpReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
+                return;
+            }
+            Role role = call.Role;
+            State s = S(role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int exp = 0;
+            lock (s)
+            {
+                int cost = 0;
+                List<int> types = new List<int>();
+                foreach (tortador.taskFinishTimesItem it in Yesterday(role).items)
+                {
+                    if ((req.is_all || it.type == req.type) && !s.Retrieved.Contains(it.type))
+                    {
+                        int[] f = FindBack[it.type];
+                        int missed = f[0] - it.times;
+                        types.Add(it.type);
+                        cost += missed * f[1];
+                        exp += missed * f[2] * (req.is_free ? FreePercent : CostPercent) / 100;
+                    }
+                }
+                if (types.Count == 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_REWARD_ALREADY_PICK);
+                    return;
+                }
+                if (!req.is_free)
+                {
+                    lock (role.Feature<BagFeature.State>())
+                    {
+                        if (BagFeature.Count(role, BagFeature.Diamond) < cost)
+                        {
+                            Log.Line("task: " + role.Name + " cannot find back for " + cost + " diamonds");
+                            call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                            return;
+                        }
+                        BagFeature.Add(role, BagFeature.Diamond, -cost, changed);
+                    }
+                }
+                foreach (int t in types)
+                {
+                    s.Retrieved.Add(t);
+                }
+            }
+            Log.Line("task: " + role.Name + " found back " + exp + " exp");
+            if (changed.Count > 0)
+            {
+                BagFeature.PushChange(call, changed);
+            }
+            AddExp(call, exp);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.yesTaskFinishedTimes = Yesterday(role);
+            call.Reply(body);
+        }
+    }
+}
