@@ -74,6 +74,10 @@ function M.HandleWidgetClick(go)
         T.OpenLuaWindow("superVIP_ui_window", 0)
     elseif name == "btn_zhuanpan" then
         T.OpenLuaWindow("zhuanpan_ui_window", 0)
+    elseif name == "btn_guild" then
+        T.Wrap():GuildSys_ShowGuildUI()
+    elseif name == "btn_country" then
+        T.Wrap():CountrySys_ShowMainUIWindow()
     elseif name == "btn_checkin" then
         checkinData.Sign(function(data, err)
             if data == nil then

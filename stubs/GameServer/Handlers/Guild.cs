@@ -1,0 +1,496 @@
+// Stand-in of the game's servers: guilds. It keeps each zone's guilds (name, level, leader, notice, members
+// with their jobs, applicants, log) and answers: the role's own guild (GUILD_MINE_INFO, also pushed to a role
+// when it is accepted), the guild list (GUILD_LIST), a guild's preview (GUILD_PREVIEW), the saved-guild option
+// of the create window (GUILD_CREATE_OPTION: none kept), creating a guild (GUILD_CREATE: a name of its own, not
+// empty, no spaces, for 500 coins or 100 diamonds taken from the bag; a role already in a guild is refused),
+// applying (GUILD_APPLY_INFO, GUILD_APPLY: kept until the leader or vice leader accepts it, pushed to them as
+// GUILD_APPLICANT_PUSH), the guild's info, members, applicants and log (GUILD_INFO, GUILD_MEMBERS,
+// GUILD_APPLICANTS, GUILD_READ_LOG), accepting an applicant (GUILD_ACCEPT: the new member is pushed to the
+// online members as GUILD_NEWER_PUSH and the guild to the applicant as GUILD_MINE_INFO), renaming (GUILD_RENAME,
+// the leader only, for a rename card or the diamonds of its price; pushed to the online members as
+// GUILD_RENAME_PUSH), and the guild activities' pulls that a level-1 guild has none of (the peach party's
+// status and its eaten peaches, the exp-valid list).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class GuildFeature : IFeature
+    {
+        // The costs of tools/start-tables/rows/ResConstantList.guild.json (220002, 220003) and the member limit
+        // of ResGuildList.guild.json's level 1.
+        public const int CreateGold = 500;
+        public const int CreateDiamond = 100;
+        const int MemberLimit = 20;
+        // Renaming takes a rename card (item 100270, HandleGuildReNameWindow) or the diamonds of constant 501536,
+        // which ResConstantList ships no row of: the client reads 0 (ConstantsData.GetValue).
+        const int RenameCard = 100270;
+        const int RenameDiamond = 0;
+        const int Leader = 1, Member = 4;
+        // GuildLogType: a new member (newer).
+        const int LogNewer = 3;
+
+        public class Guild
+        {
+            public int Id;
+            public int Sid;
+            public string Name;
+            public int Level = 1;
+            public long Exp;
+            public string Notice = "";
+            public int Audit = 1;
+            public List<Role> Members = new List<Role>();
+            public Dictionary<long, int> Jobs = new Dictionary<long, int>();
+            public List<tortador.GuildApplicant> Applicants = new List<tortador.GuildApplicant>();
+            public List<tortador.GuildLog> Logs = new List<tortador.GuildLog>();
+
+            public Role LeaderRole
+            {
+                get { return Members.Find(r => Jobs[r.Rid] == Leader); }
+            }
+        }
+
+        public class State
+        {
+            public Guild Guild;
+        }
+
+        static readonly List<Guild> s_guilds = new List<Guild>();
+        static int s_nextId = 1;
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_MINE_INFO, MineInfo);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_LIST, List);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PREVIEW, Preview);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_CREATE_OPTION, call =>
+            {
+                call.Reply(new tortador.SCPackageBody { guildShowCreateOptionRsp = new tortador.SCGuildShowCreateOptionRsp() });
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_CREATE, Create);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_APPLY_INFO, call =>
+            {
+                call.Reply(new tortador.SCPackageBody { guildApplyInfoRsp = new tortador.SCGuildApplyInfoRsp() });
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_APPLY, Apply);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_INFO, Info);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_MEMBERS, Members);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_APPLICANTS, Applicants);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_READ_LOG, ReadLog);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ACCEPT, Accept);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_RENAME, Rename);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PANTAOHUI_STATUS, call =>
+            {
+                call.Reply(new tortador.SCPackageBody { guildPantaohuiStatusRsp = new tortador.SCGuildPanTaoHuiStatusRsp() });
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PANTAO_EAT_TIMES, call =>
+            {
+                call.Reply(new tortador.SCPackageBody { eatPantaoTimes = new tortador.SCEatPantaoTimesPush() });
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ADD_EXP_VALID, call =>
+            {
+                call.Reply(new tortador.SCPackageBody { guildAddexpvalidRsp = new tortador.SCGuildAddexpvalidRsp() });
+            });
+        }
+
+        /// <summary>The role's guild, or null.</summary>
+        public static Guild Of(Role role)
+        {
+            lock (s_guilds)
+            {
+                return role.Feature<State>().Guild;
+            }
+        }
+
+        static tortador.SCGuildMineInfoRsp Mine(Role role)
+        {
+            tortador.SCGuildMineInfoRsp rsp = new tortador.SCGuildMineInfoRsp();
+            Guild g = role.Feature<State>().Guild;
+            if (g != null)
+            {
+                rsp.gid = g.Id;
+                rsp.info = new tortador.GuildMineInfo { job = g.Jobs[role.Rid] };
+            }
+            return rsp;
+        }
+
+        static void MineInfo(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_USER_OFFLINE);
+                return;
+            }
+            lock (s_guilds)
+            {
+                call.Reply(new tortador.SCPackageBody { guildMineInfoRsp = Mine(call.Role) });
+            }
+        }
+
+        static tortador.GuildListItem Item(Guild g)
+        {
+            Role leader = g.LeaderRole;
+            return new tortador.GuildListItem
+            {
+                id = g.Id, name = g.Name, level = g.Level, member_num = g.Members.Count,
+                leader = (int)leader.Rid, leader_name = leader.Name, leader_avatar = leader.Model, leader_level = leader.Level,
+            };
+        }
+
+        static void List(Call call)
+        {
+            tortador.CSGuildListReq req = call.Body != null ? call.Body.guildListReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.SCGuildListRsp rsp = new tortador.SCGuildListRsp();
+            lock (s_guilds)
+            {
+                List<Guild> zone = s_guilds.FindAll(g => g.Sid == call.Role.Sid);
+                rsp.g_num = zone.Count;
+                for (int i = Math.Max(req.off, 0); i < zone.Count && i < req.off + req.num; i++)
+                {
+                    rsp.items.Add(Item(zone[i]));
+                }
+            }
+            call.Reply(new tortador.SCPackageBody { guildListRsp = rsp });
+        }
+
+        static Guild Find(int sid, int gid)
+        {
+            return s_guilds.Find(g => g.Sid == sid && g.Id == gid);
+        }
+
+        static void Preview(Call call)
+        {
+            tortador.CSGuildPreviewReq req = call.Body != null ? call.Body.guildPreviewReq : null;
+            lock (s_guilds)
+            {
+                Guild g = call.Role != null && req != null ? Find(call.Role.Sid, req.gid) : null;
+                if (g == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                tortador.SCGuildPreviewRsp rsp = new tortador.SCGuildPreviewRsp
+                {
+                    rank = Rank(g), level = g.Level, name = g.Name, member_num = g.Members.Count, exp = (int)g.Exp, notice = g.Notice,
+                };
+                foreach (Role r in g.Members)
+                {
+                    rsp.members.Add(new tortador.GuildPreviewMember { rid = (int)r.Rid, name = r.Name, level = r.Level, job = g.Jobs[r.Rid], avatar = r.Model });
+                }
+                call.Reply(new tortador.SCPackageBody { guildPreviewRsp = rsp });
+            }
+        }
+
+        /// <summary>A guild's place in its zone's list (1-based, by founding).</summary>
+        static int Rank(Guild g)
+        {
+            return s_guilds.FindAll(x => x.Sid == g.Sid).IndexOf(g) + 1;
+        }
+
+        static void Create(Call call)
+        {
+            tortador.CSGuildCreateReq req = call.Body != null ? call.Body.guildCreateReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            string name = req.name ?? "";
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            Guild g;
+            lock (s_guilds)
+            {
+                if (call.Role.Feature<State>().Guild != null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_GUILD);
+                    return;
+                }
+                if (name.Length == 0 || name.Contains(" "))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_NAME_INVALID);
+                    return;
+                }
+                if (s_guilds.Exists(x => x.Sid == call.Role.Sid && x.Name == name))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_NAME_DUPLICATION);
+                    return;
+                }
+                int item = req.cost == 2 ? BagFeature.Diamond : BagFeature.Coin;
+                int cost = req.cost == 2 ? CreateDiamond : CreateGold;
+                if (BagFeature.Count(call.Role, item) < cost)
+                {
+                    call.Fail(req.cost == 2 ? tortador.CS_ERRNO.ERRNO_DIAMOND_LESS : tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, item, -cost, changed);
+                g = new Guild { Id = s_nextId++, Sid = call.Role.Sid, Name = name };
+                g.Members.Add(call.Role);
+                g.Jobs[call.Role.Rid] = Leader;
+                s_guilds.Add(g);
+                call.Role.Feature<State>().Guild = g;
+            }
+            BagFeature.PushChange(call, changed);
+            Log.Line("guild: " + call.Role.Name + " founds \"" + name + "\" (" + g.Id + ")");
+            call.Reply();
+        }
+
+        static void Apply(Call call)
+        {
+            tortador.CSGuildApplyReq req = call.Body != null ? call.Body.guildApplyReq : null;
+            List<Conn> officers;
+            tortador.GuildApplicant a;
+            lock (s_guilds)
+            {
+                Guild g = call.Role != null && req != null ? Find(call.Role.Sid, req.gid) : null;
+                if (g == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                if (call.Role.Feature<State>().Guild != null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_GUILD);
+                    return;
+                }
+                if (g.Applicants.Exists(x => x.rid == call.Role.Rid))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_APPLY_AGAIN);
+                    return;
+                }
+                a = new tortador.GuildApplicant
+                {
+                    rid = (int)call.Role.Rid, name = call.Role.Name, level = call.Role.Level, avatar = call.Role.Model,
+                    atime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                };
+                g.Applicants.Add(a);
+                officers = Online(call.World, g, r => g.Jobs[r.Rid] <= 2);
+                Log.Line("guild: " + call.Role.Name + " applies to \"" + g.Name + "\"");
+            }
+            // gid 0: the application waits for the guild's answer.
+            call.Reply(new tortador.SCPackageBody { guildApplyRsp = new tortador.SCGuildApplyRsp() });
+            foreach (Conn c in officers)
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_APPLICANT_PUSH,
+                    new tortador.SCPackageBody { guildApplicantPush = new tortador.SCGuildApplicantPush { applicant = a } });
+            }
+        }
+
+        /// <summary>The online connections of a guild's members that match.</summary>
+        static List<Conn> Online(World world, Guild g, Predicate<Role> match)
+        {
+            List<Conn> conns = new List<Conn>();
+            foreach (Role r in g.Members)
+            {
+                Conn c = world.LogicConn(r.Uid);
+                if (c != null && c.Role == r && match(r))
+                {
+                    conns.Add(c);
+                }
+            }
+            return conns;
+        }
+
+        /// <summary>The caller's guild, or a failed reply (and null) when it has none.</summary>
+        static Guild Own(Call call)
+        {
+            Guild g = call.Role != null ? call.Role.Feature<State>().Guild : null;
+            if (g == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+            }
+            return g;
+        }
+
+        static void Info(Call call)
+        {
+            lock (s_guilds)
+            {
+                Guild g = Own(call);
+                if (g == null)
+                {
+                    return;
+                }
+                Role leader = g.LeaderRole;
+                call.Reply(new tortador.SCPackageBody
+                {
+                    guildInfoRsp = new tortador.SCGuildInfoRsp
+                    {
+                        id = g.Id, name = g.Name, level = g.Level, exp = g.Exp, rank = Rank(g), member_num = g.Members.Count,
+                        notice = g.Notice, audit = g.Audit, leader = leader.Rid, leader_name = leader.Name,
+                        leader_avatar = leader.Model, leader_level = leader.Level,
+                    },
+                });
+            }
+        }
+
+        static tortador.GuildMember MemberOf(Guild g, Role r)
+        {
+            return new tortador.GuildMember { rid = (int)r.Rid, name = r.Name, level = r.Level, avatar = r.Model, job = g.Jobs[r.Rid] };
+        }
+
+        static void Members(Call call)
+        {
+            lock (s_guilds)
+            {
+                Guild g = Own(call);
+                if (g == null)
+                {
+                    return;
+                }
+                tortador.SCGuildMembersRsp rsp = new tortador.SCGuildMembersRsp();
+                foreach (Role r in g.Members)
+                {
+                    rsp.members.Add(MemberOf(g, r));
+                }
+                call.Reply(new tortador.SCPackageBody { guildMembersRsp = rsp });
+            }
+        }
+
+        static void Applicants(Call call)
+        {
+            lock (s_guilds)
+            {
+                Guild g = Own(call);
+                if (g == null)
+                {
+                    return;
+                }
+                tortador.SCGuildApplicantsRsp rsp = new tortador.SCGuildApplicantsRsp();
+                rsp.applicants.AddRange(g.Applicants);
+                call.Reply(new tortador.SCPackageBody { guildApplicantsRsp = rsp });
+            }
+        }
+
+        static void ReadLog(Call call)
+        {
+            lock (s_guilds)
+            {
+                Guild g = Own(call);
+                if (g == null)
+                {
+                    return;
+                }
+                tortador.SCGuildReadLogRsp rsp = new tortador.SCGuildReadLogRsp();
+                rsp.logs.AddRange(g.Logs);
+                call.Reply(new tortador.SCPackageBody { guildReadLogRsp = rsp });
+            }
+        }
+
+        static void Accept(Call call)
+        {
+            tortador.CSGuildAcceptReq req = call.Body != null ? call.Body.guildAcceptReq : null;
+            List<Conn> members;
+            Conn newcomer;
+            tortador.GuildMember m;
+            lock (s_guilds)
+            {
+                Guild g = Own(call);
+                if (g == null)
+                {
+                    return;
+                }
+                if (req == null || g.Jobs[call.Role.Rid] > 2)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
+                    return;
+                }
+                tortador.GuildApplicant a = g.Applicants.Find(x => x.rid == req.rid);
+                Role r = a != null ? call.World.RolesOf(g.Sid).Find(x => x.Rid == req.rid) : null;
+                if (r == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ROLE_NOT_EXIST);
+                    return;
+                }
+                g.Applicants.Remove(a);
+                if (r.Feature<State>().Guild != null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_ALREADY_MEMBER);
+                    return;
+                }
+                if (g.Members.Count >= MemberLimit)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_MEMBER_FLOAT);
+                    return;
+                }
+                members = Online(call.World, g, x => true);
+                g.Members.Add(r);
+                g.Jobs[r.Rid] = Member;
+                g.Logs.Add(new tortador.GuildLog { op = LogNewer, name_1 = r.Name, time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+                r.Feature<State>().Guild = g;
+                m = MemberOf(g, r);
+                newcomer = call.World.LogicConn(r.Uid);
+                if (newcomer != null && newcomer.Role != r)
+                {
+                    newcomer = null;
+                }
+                Log.Line("guild: " + call.Role.Name + " accepts " + r.Name + " into \"" + g.Name + "\"");
+                call.Reply();
+                foreach (Conn c in members)
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_NEWER_PUSH,
+                        new tortador.SCPackageBody { guildNewerPush = new tortador.SCGuildNewerPush { newer = m } });
+                }
+                if (newcomer != null)
+                {
+                    Dispatcher.Push(newcomer, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_MINE_INFO,
+                        new tortador.SCPackageBody { guildMineInfoRsp = Mine(r) });
+                }
+            }
+        }
+
+        static void Rename(Call call)
+        {
+            tortador.CSGuildRenameReq req = call.Body != null ? call.Body.guildRenameReq : null;
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_guilds)
+            {
+                Guild g = Own(call);
+                if (g == null)
+                {
+                    return;
+                }
+                string name = req != null ? req.name ?? "" : "";
+                if (g.Jobs[call.Role.Rid] != Leader)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
+                    return;
+                }
+                int item = req.isItem ? RenameCard : BagFeature.Diamond;
+                int cost = req.isItem ? 1 : RenameDiamond;
+                if (BagFeature.Count(call.Role, item) < cost)
+                {
+                    call.Fail(req.isItem ? tortador.CS_ERRNO.ERRNO_ITEM_LESS : tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                if (name.Length == 0 || name.Contains(" "))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_NAME_INVALID);
+                    return;
+                }
+                if (s_guilds.Exists(x => x.Sid == g.Sid && x.Name == name))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_NAME_DUPLICATION);
+                    return;
+                }
+                Log.Line("guild: \"" + g.Name + "\" renamed \"" + name + "\" by " + call.Role.Name);
+                g.Name = name;
+                if (cost > 0)
+                {
+                    BagFeature.Add(call.Role, item, -cost, changed);
+                    BagFeature.PushChange(call, changed);
+                }
+                call.Reply();
+                foreach (Conn c in Online(call.World, g, x => true))
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_RENAME_PUSH,
+                        new tortador.SCPackageBody { guildRenamePushRsp = new tortador.SCGuildRenamePushRsp { newname = name } });
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// Guilds between two players against the game-server stand-in: the server and two starts run as their own
+/// processes at once; each start logs a new account in and creates its role by device commands. From the main
+/// city's guild button, role A founds a guild in the create window (an empty name and diamonds it lacks are
+/// refused before anything reaches the server; coins found it); role B finds it in the guild list, views it,
+/// has a guild of the same name refused by the server, applies, and A accepts B from the check tab, so both
+/// show B among the members; A renames the guild and B's window shows the new name.
+/// </summary>
+[Collection("Engine")]
+public class GuildTests
+{
+    static string Login(string account, string role)
+    {
+        return "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName " + account + "\nclick loginBtn\nframes 200\n"
+            + "click btn_enter\nframes 300\nclick item2\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
+    }
+
+    /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
+    static string Screen(Process p, string commands)
+    {
+        int from = StartRun.Peek(p).Length;
+        StartRun.Send(p, commands + "\nscreen\nframes 1");
+        int at = StartRun.WaitFor(p, "> screen\n", from);
+        int end = StartRun.WaitFor(p, "> frames 1\n", at);
+        return StartRun.Peek(p).Substring(at, end - at);
+    }
+
+    static int Count(string log, string text)
+    {
+        return log.Split(text).Length - 1;
+    }
+
+    [Fact]
+    public void ARoleFoundsAGuildTheOtherAppliesIsAcceptedAndTheGuildIsRenamed()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            StartRun.Send(a, Login("guildann", "Ann"));
+            StartRun.Send(b, Login("guildbob", "Bob"));
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+
+            // A's guild button opens the (empty) guild list, whose createBtn opens the create window at its prices.
+            string screen = Screen(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30");
+            Assert.Contains("[window] guild_main_ui_window", screen);
+            Assert.Matches(@"\[window\] guild_create_ui_window\n(  .*\n)*  button btn_gold\n  label num: 500\n  button btn_diamond\n  label num: 100\n", screen);
+
+            // No name: refused with its tip. Diamonds A lacks: refused too. Nothing reaches the server.
+            screen = Screen(a, "click guild_create_ui_window/btn_gold\nframes 10");
+            Assert.Contains("label txt_info: The guild name is empty or too long", screen);
+            Screen(a, "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_diamond\nframes 30");
+            Assert.Equal(0, Count(StartRun.Peek(server), "CS_LOGIC_CMD_GUILD_CREATE "));
+
+            // Coins found it: the guild's own window with A as its leader, 500 of A's 1000 coins taken.
+            screen = Screen(a, "click guild_create_ui_window/btn_gold\nframes 60");
+            StartRun.WaitFor(server, "guild: Ann founds \"Lions\"");
+            Assert.Contains("label txt_info: Guild founded", screen);
+            Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n  label label0: 1\n", screen);
+            Assert.Contains("label name_label: [f9f8ec]Ann\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Leader", screen);
+            Assert.Contains("label lbl_money: 500", screen);
+
+            // B's guild list holds it; its view shows its leader.
+            screen = Screen(b, "click main_ui_window/btn_guild\nframes 60");
+            Assert.Contains("label name: Lions\n  label grade: 1\n  label num: 1/20\n  label id: 000001\n  label hero_label: Ann", screen);
+            screen = Screen(b, "click guild_main_ui_window/btn_view\nframes 30");
+            Assert.Matches(@"\[window\] guild_lookup_ui_window\n(  .*\n)*  label label_name: Lions\n  label label_num: 1/20\n", screen);
+            Assert.Contains("label name: Ann", screen);
+
+            // A second guild of that name is the server's to refuse.
+            screen = Screen(b, "click guild_lookup_ui_window/close\nframes 10\nclick guild_main_ui_window/createBtn\nframes 30\n"
+                + "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 30");
+            Assert.Contains("label content: The guild name is taken", screen);
+            Screen(b, "click error_ui_window/okBtn\nframes 10");
+            Assert.Equal(2, Count(StartRun.Peek(server), "CS_LOGIC_CMD_GUILD_CREATE "));
+            Assert.Equal(1, Count(StartRun.Peek(server), "guild: Ann founds"));
+
+            // B applies; the application waits for the guild and reaches A's check tab.
+            screen = Screen(b, "click guild_main_ui_window/btn_apply\nframes 30");
+            Assert.Contains("label label: Application sent\n  label content: You applied to join Lions", screen);
+            StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
+            screen = Screen(a, "frames 30\nclick guild_menu_ui_window/menu/check\nframes 30");
+            Assert.Contains("label note: [19d42b]1[d1ddec] applicants wait", screen);
+            Assert.Contains("label name_label: [f9f8ec]Bob", screen);
+
+            // A accepts B: both show B among the members (B's list gives way to the guild's window).
+            screen = Screen(a, "click guild_menu_ui_window/btn_pass\nframes 30\nclick guild_menu_ui_window/menu/member\nframes 30");
+            StartRun.WaitFor(server, "guild: Ann accepts Bob into \"Lions\"");
+            Assert.Contains("label label: 2/20", screen);
+            Assert.Contains("label name_label: [f9f8ec]Bob\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Member", screen);
+            screen = Screen(b, "frames 30");
+            Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n", screen);
+            Assert.Contains("label exit: [u]Leave[/u]", screen);
+            Assert.Contains("label name_label: [f9f8ec]Ann", screen);
+            Assert.Contains("label name_label: [f9f8ec]Bob", screen);
+
+            // A renames the guild (no name typed: refused; then confirmed in the message box); B's window follows.
+            screen = Screen(a, "click guild_menu_ui_window/societyrename\nframes 30\nclick guild_rename_ui_window/surebtn1\nframes 10");
+            Assert.Contains("[window] guild_rename_ui_window", screen);
+            Assert.Equal(0, Count(StartRun.Peek(server), "CS_LOGIC_CMD_GUILD_RENAME "));
+            screen = Screen(a, "type guild_rename_ui_window/input_name Tigers\nclick guild_rename_ui_window/surebtn1\nframes 30\n"
+                + "click error_ui_window/okBtn\nframes 60");
+            StartRun.WaitFor(server, "guild: \"Lions\" renamed \"Tigers\" by Ann");
+            Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Tigers\n", screen);
+            Assert.DoesNotContain("[window] guild_rename_ui_window", screen);
+            screen = Screen(b, "frames 30");
+            Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Tigers\n", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            StartRun.Stop(server);
+        }
+    }
+}
