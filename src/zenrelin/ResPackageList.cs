@@ -16,9 +16,10 @@ namespace zenrelin
       [global::ProtoBuf.ProtoEnum(Name=@"PT_PriceBag", Value=11)]
       PT_PriceBag = 11,
 
-      /// <summary>A price bag that can be opened only for a time after it was got.</summary>
-      [global::ProtoBuf.ProtoEnum(Name=@"PT_LevelTimeLimit", Value=12)]
-      PT_LevelTimeLimit = 12,
+      /// <summary>A price bag that can be opened only for a time after it was got (item kind 19: the award
+      /// packs, told apart by their get time, which the pack window opens in the price-bag window).</summary>
+      [global::ProtoBuf.ProtoEnum(Name=@"PT_LevelTimeLimit", Value=19)]
+      PT_LevelTimeLimit = 19,
     }
 
     private global::ProtoBuf.IExtension extensionObject;

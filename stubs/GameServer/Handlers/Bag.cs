@@ -265,3 +265,113 @@ namespace GameServer
         }
     }
 }
+
+namespace GameServer
+{
+    /// <summary>
+    /// The logic server's award packs (part of the bag): the packs it offers (their contents and how long a
+    /// copy can be opened after it was got) and the copies each role owns, told apart by their get time. Its
+    /// part of the login INFO (packInfoRsp) lists both; opening a copy (PACKAGE_OPEN, id and get time) takes
+    /// it (SC_LOGIC_CMD_PACKAGE_PUSH, cmd 2 with num 0) and brings its contents into the bag (BAG_CHANGE_PUSH),
+    /// before the reply. A copy not owned is refused. A role coming back (its second login) gets one Starter Pack.
+    /// The catalogue matches tools/start-tables/rows/*.equip.json (the pack's ResAwarditemList row).
+    /// </summary>
+    public class PackFeature : IFeature
+    {
+        // pack id -> {timeout in seconds (-1: never), contents {item id, count}...}
+        static readonly Dictionary<int, int[][]> Packs = new Dictionary<int, int[][]>
+        {
+            { 700001, new[] { new[] { 7 * 24 * 3600 }, new[] { 200001, 3 }, new[] { BagFeature.Coin, 200 } } },
+        };
+
+        static readonly Dictionary<int, string> Titles = new Dictionary<int, string> { { 700001, "Starter Pack" } };
+
+        public class State
+        {
+            public List<tortador.getPackInfo> Owned = new List<tortador.getPackInfo>();
+            public bool WelcomeBack;
+        }
+
+        /// <summary>The copies the role owns; on its second login it gets the Starter Pack, got now.</summary>
+        static List<tortador.getPackInfo> Owned(Role role)
+        {
+            State s = role.Feature<State>();
+            if (!s.WelcomeBack && role.LoginNum >= 2)
+            {
+                s.WelcomeBack = true;
+                s.Owned.Add(new tortador.getPackInfo { id = 700001, gettime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), opentime = 0, num = 1 });
+            }
+            return s.Owned;
+        }
+
+        public void Register(Dispatcher d)
+        {
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) => body.packInfoRsp = Info(call.Role));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PACKAGE_OPEN, Open);
+        }
+
+        static tortador.SCpackInfoRsp Info(Role role)
+        {
+            tortador.SCpackInfoRsp rsp = new tortador.SCpackInfoRsp();
+            foreach (KeyValuePair<int, int[][]> p in Packs)
+            {
+                tortador.packInfo info = new tortador.packInfo
+                {
+                    id = p.Key, timeout = p.Value[0][0], icon = "gift", maintitle = Titles[p.Key], subtitle = "",
+                    cost = new tortador.BagItem { id = BagFeature.Diamond, num = 0 },
+                };
+                for (int i = 1; i < p.Value.Length; i++)
+                {
+                    info.item.Add(new tortador.BagItem { id = p.Value[i][0], num = p.Value[i][1] });
+                }
+                rsp.packs.Add(info);
+            }
+            if (role != null)
+            {
+                lock (role.Feature<State>())
+                {
+                    rsp.mypacks.AddRange(Owned(role));
+                }
+            }
+            return rsp;
+        }
+
+        /// <summary>Opens the owned copy of the pack got at the given time: it goes, its contents come.</summary>
+        static void Open(Call call)
+        {
+            tortador.CSpackOpenReq req = call.Body != null ? call.Body.packOpenReq : null;
+            int[][] pack;
+            if (call.Role == null || req == null || req.pack == null || !Packs.TryGetValue(req.pack.id, out pack))
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GIFT_BAG_NOT_EXIST);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.getPackInfo copy;
+            lock (call.Role.Feature<State>())
+            {
+                copy = Owned(call.Role).Find(p => p.id == req.pack.id && p.gettime == req.pack.gettime);
+                if (copy == null)
+                {
+                    Log.Line("pack: " + call.Role.Name + " owns no " + req.pack.id + " got at " + req.pack.gettime);
+                    call.Fail(tortador.CS_ERRNO.ERROR_GIFT_BAG_NOT_EXIST);
+                    return;
+                }
+                Owned(call.Role).Remove(copy);
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    for (int i = 1; i < pack.Length; i++)
+                    {
+                        BagFeature.Add(call.Role, pack[i][0], pack[i][1], changed);
+                    }
+                }
+            }
+            Log.Line("pack: " + call.Role.Name + " opened " + copy.id + " got at " + copy.gettime + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+            tortador.SCPackageBody push = new tortador.SCPackageBody();
+            push.packPush = new tortador.SCpackPush { cmd = 2, pack = new tortador.getPackInfo { id = copy.id, gettime = copy.gettime, opentime = copy.opentime, num = 0 } };
+            call.Push(tortador.CS_CMD.SC_LOGIC_CMD_PACKAGE_PUSH, push);
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+    }
+}
