@@ -1,0 +1,185 @@
+// Stand-in of the game's servers: the logic server's store. It keeps each role's goods of each store (the
+// server's own copy of the shop rows the client ships, tools/start-tables/rows/*.store.json: item, count,
+// price in a currency, bought or not) and answers from them: a store's goods (SHOP_PAYUPDATA, a paid refresh
+// costing its refresh price) and buying one of them (SHOP_BUYITEM: its price in the store's currency leaves
+// the bag, the goods come in, pushed as BAG_CHANGE before the reply; refused when the money is short or the
+// goods are bought already). Money moves through BagFeature; nothing here grants money.
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class StoreFeature : IFeature
+    {
+        // ---------------------------------------------------------------- the server's catalogue
+
+        /// <summary>One of a store's goods: item, count, price in the currency.</summary>
+        public class Goods
+        {
+            public int ItemID;
+            public int Num;
+            public int Price;
+            public int Currency;
+        }
+
+        /// <summary>A store's level (its shop row's level) and goods, by shop id.</summary>
+        public class Shop
+        {
+            public int Level;
+            public int RefreshCurrency;
+            public int RefreshPrice;
+            public Goods[] Goods;
+        }
+
+        // The shop rows of ResShopList.store.json: price = the item's value x count x the shop's changecons.
+        static readonly Dictionary<int, Shop> Shops = new Dictionary<int, Shop>
+        {
+            // The escort leader's store (StoreSys.Shop_Est_Yabiao_ID, the main city's ico_store), in coins.
+            {
+                108, new Shop
+                {
+                    Level = 1, RefreshCurrency = BagFeature.Diamond, RefreshPrice = 20,
+                    Goods = new[]
+                    {
+                        new Goods { ItemID = 200201, Num = 5, Price = 20 * 5, Currency = BagFeature.Coin },     // Healing Herb
+                        new Goods { ItemID = 200202, Num = 1, Price = 5000, Currency = BagFeature.Coin },       // Jade Seal
+                    }
+                }
+            },
+        };
+
+        // ---------------------------------------------------------------- a role's stores
+
+        public class State
+        {
+            // shop id -> which of its goods are bought (by 1-based index)
+            public Dictionary<int, HashSet<int>> Bought = new Dictionary<int, HashSet<int>>();
+            public Dictionary<int, int> Refreshes = new Dictionary<int, int>();
+        }
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_SHOP_PAYUPDATA, PayUpdate);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_SHOP_BUYITEM, BuyItem);
+        }
+
+        /// <summary>The unix time of the next full hour: when the stores would refresh.</summary>
+        static int NextRefresh()
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            return (int)(now - now % 3600 + 3600);
+        }
+
+        /// <summary>The shop as the client reads it (shopinfo), with the role's bought goods marked.</summary>
+        static tortador.shopinfo Info(int shopID, Shop shop, State s)
+        {
+            tortador.shopinfo info = new tortador.shopinfo();
+            info.shopid = shopID;
+            info.level = shop.Level;
+            info.next_update_time = NextRefresh();
+            HashSet<int> bought;
+            s.Bought.TryGetValue(shopID, out bought);
+            int refreshes;
+            s.Refreshes.TryGetValue(shopID, out refreshes);
+            info.pay_update_count = refreshes;
+            for (int i = 0; i < shop.Goods.Length; i++)
+            {
+                info.items.Add(new tortador.shopiteminfo
+                {
+                    itemid = shop.Goods[i].ItemID,
+                    num = shop.Goods[i].Num,
+                    isbuyed = bought != null && bought.Contains(i + 1),
+                    cost_index = 1,
+                });
+            }
+            return info;
+        }
+
+        /// <summary>
+        /// A store's goods; a paid refresh (ispay_update) takes the refresh price and puts every good on sale
+        /// again, refused when the role has too little of the refresh currency.
+        /// </summary>
+        static void PayUpdate(Call call)
+        {
+            tortador.CSShopPayUpdateReq req = call.Body != null ? call.Body.ShopPayUpdateReq : null;
+            Shop shop;
+            if (call.Role == null || req == null || !Shops.TryGetValue(req.shopid, out shop))
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_NOT_EXIST);
+                return;
+            }
+            State s = call.Role.Feature<State>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.ShopPayUpdateRsp = new tortador.SCShopPayUpdateRsp();
+            lock (s)
+            {
+                if (req.ispay_update)
+                {
+                    if (BagFeature.Count(call.Role, shop.RefreshCurrency) < shop.RefreshPrice)
+                    {
+                        call.Fail(shop.RefreshCurrency == BagFeature.Diamond ? tortador.CS_ERRNO.ERRNO_DIAMOND_LESS : tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                        return;
+                    }
+                    BagFeature.Add(call.Role, shop.RefreshCurrency, -shop.RefreshPrice, changed);
+                    s.Bought.Remove(req.shopid);
+                    int n;
+                    s.Refreshes.TryGetValue(req.shopid, out n);
+                    s.Refreshes[req.shopid] = n + 1;
+                }
+                body.ShopPayUpdateRsp.shop = Info(req.shopid, shop, s);
+            }
+            Log.Line("store: " + call.Role.Name + " shop " + req.shopid + (req.ispay_update ? " refreshed" : " listed") + ", " + shop.Goods.Length + " goods");
+            if (changed.Count > 0)
+            {
+                BagFeature.PushChange(call, changed);
+            }
+            call.Reply(body);
+        }
+
+        /// <summary>
+        /// Buys the goods at index of a store: refused unless they are the item named, not bought yet, and the
+        /// role has their price; then the price leaves the bag and the goods come in.
+        /// </summary>
+        static void BuyItem(Call call)
+        {
+            tortador.CSShopBuyItemReq req = call.Body != null ? call.Body.ShopBuyItemReq : null;
+            Shop shop;
+            if (call.Role == null || req == null || !Shops.TryGetValue(req.shopid, out shop)
+                || req.index < 1 || req.index > shop.Goods.Length || shop.Goods[req.index - 1].ItemID != req.itemid)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_NOT_EXIST);
+                return;
+            }
+            Goods goods = shop.Goods[req.index - 1];
+            State s = call.Role.Feature<State>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                HashSet<int> bought;
+                if (!s.Bought.TryGetValue(req.shopid, out bought))
+                {
+                    bought = new HashSet<int>();
+                    s.Bought.Add(req.shopid, bought);
+                }
+                if (bought.Contains(req.index))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_BUYTIMES_LIMIT);
+                    return;
+                }
+                if (BagFeature.Count(call.Role, goods.Currency) < goods.Price)
+                {
+                    Log.Line("store: " + call.Role.Name + " cannot buy " + goods.ItemID + ": " + BagFeature.Count(call.Role, goods.Currency) + " of " + goods.Price);
+                    call.Fail(goods.Currency == BagFeature.Diamond ? tortador.CS_ERRNO.ERRNO_DIAMOND_LESS : tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, goods.Currency, -goods.Price, changed);
+                BagFeature.Add(call.Role, goods.ItemID, goods.Num, changed);
+                bought.Add(req.index);
+            }
+            Log.Line("store: " + call.Role.Name + " bought " + goods.Num + " of " + goods.ItemID + " for " + goods.Price + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// The store, lottery, VIP and charge against the game-server stand-in (its own process), played by touch in the
+/// start (its own process) after the login chain; the results are read from the start's screen output and the
+/// server's log.
+/// </summary>
+[Collection("Engine")]
+public class StoreTests
+{
+    const string Login =
+        "frames 3\nframes 200\nkey Space\nframes 30\n" +
+        "type UserName {0}\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
+        "click item2\ntype input_name {1}\nclick btn_enter\nframes 600\n";
+
+    /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
+    static string Window(string screen, string name)
+    {
+        int at = screen.IndexOf("[window] " + name + "\n", StringComparison.Ordinal);
+        if (at < 0) return "";
+        int end = screen.IndexOf("\n[window] ", at + 1, StringComparison.Ordinal);
+        return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
+    }
+
+    /// <summary>Runs the login chain of a new account, then the commands, with the server; gives the screens and the server's log.</summary>
+    static string[] Play(string account, string role, string commands, int screens, out string log)
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output;
+        try
+        {
+            output = StartRun.Run(string.Format(Login, account, role) + commands, StartRun.CopyData());
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] parts = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(parts.Length == screens + 1, "screens: " + (parts.Length - 1) + "\n" + output);
+        return parts;
+    }
+
+    /// <summary>
+    /// The main city's ico_store opens the escort store (shop 108) with the goods the server lists
+    /// (CSShopPayUpdateReq) from the shop rows; the herbs are bought (CSShopBuyItemReq): the coins fall from
+    /// 1000 to 900 and the herbs reach the bag; the jade seal at 5000 coins is more than the role has, so the
+    /// buy window opens the not-enough window for coins and nothing is sent.
+    /// </summary>
+    [Fact]
+    public void TheStoreSellsGoodsForCoinsAndSendsTooFewToTheNotEnoughWindow()
+    {
+        string log;
+        string[] s = Play("shopper", "Sam",
+            "click ico_store\nframes 60\nscreen\n" +
+            "click 1_storeItem\nframes 30\nscreen\n" +
+            "click itemBuy_ui_window/BuyBtn\nframes 100\nscreen\n" +
+            "click 2_storeItem\nframes 30\nclick itemBuy_ui_window/BuyBtn\nframes 60\nscreen\n" +
+            "click money_notenough_ui_window/bg_blk\nframes 10\nclick itemBuy_ui_window/btnClose\nframes 10\n" +
+            "click store_ui_window/back_btn/back_btn\nframes 30\nclick beibao\nframes 30\n" +
+            "click weapon_main_ui_window/packItem_2\nframes 30\nscreen\n", 5, out log);
+
+        string store = Window(s[1], "store_ui_window");
+        Assert.Contains("  label storename: Escort Store\n", store);
+        Assert.Contains("  label label_currency_value: 1000\n", store);
+        Assert.Contains("  button 1_storeItem\n  label name: Healing Herb\n  label num: 5\n  label price: [ffffff]100[-]\n", store);
+        Assert.Contains("  button 2_storeItem\n  label name: Jade Seal\n  label price: [ff3a3a]5000[-]\n", store);
+
+        string buy = Window(s[2], "itemBuy_ui_window");
+        Assert.Contains("  label name: Healing Herb\n", buy);
+        Assert.Contains("  label price: [ffffff]100[-]\n  label price_label: Count: 5\n", buy);
+
+        Assert.Equal("", Window(s[3], "itemBuy_ui_window"));
+        Assert.Contains("  label label_currency_value: 900\n", Window(s[3], "store_ui_window"));
+
+        string notEnough = Window(s[4], "money_notenough_ui_window");
+        Assert.Contains("  label head: Not enough coins\n", notEnough);
+        Assert.Contains("  button 0_money_notenough_item\n  label label: Shake the gold tree\n", notEnough);
+        Assert.Contains("  label label_currency_value: 900\n", Window(s[4], "store_ui_window"));
+
+        Assert.Contains("  label label_name: [ffffff]Healing Herb\n", Window(s[5], "equip_tips_ui_window"));
+        Assert.Contains("  button packItem_2\n  label num: 5\n", Window(s[5], "weapon_main_ui_window"));
+        Assert.Contains("  label num_label: 900\n", Window(s[5], "weapon_main_ui_window"));
+
+        Assert.Contains("store: Sam shop 108 listed, 2 goods", log);
+        Assert.Contains("store: Sam bought 5 of 200201 for 100, coins 900", log);
+        Assert.DoesNotContain("of 200202", log);
+    }
+}
