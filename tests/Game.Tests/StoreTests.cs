@@ -87,4 +87,40 @@ public class StoreTests
         Assert.Contains("store: Sam bought 5 of 200201 for 100, coins 900", log);
         Assert.DoesNotContain("of 200202", log);
     }
+
+    /// <summary>
+    /// The top bar's add_gold_btn opens the charge window (its packs from the diamond rows, the VIP progress);
+    /// buying a pack on the editor platform sends the GM command buy_diamond, which the server refuses: an error
+    /// window, the diamonds still 0. The charge window's btn_checkout opens the VIP window: the role's VIP
+    /// level 0 with its points, and the rights of VIP 1, paged to VIP 2.
+    /// </summary>
+    [Fact]
+    public void AChargeEndsUnpaidAndTheVipWindowShowsTheLevelAndItsRights()
+    {
+        string log;
+        string[] s = Play("payer", "Pat",
+            "click juxianzhuang_ui_window/add_gold_btn\nframes 60\nscreen\n" +
+            "click charge__ui_window/DiamondItem0/btn_buy\nframes 100\nscreen\n" +
+            "click error_ui_window/okBtn\nframes 30\nclick charge__ui_window/btn_checkout\nframes 60\nscreen\n" +
+            "click vip_ui_window/nextBtn\nframes 30\nscreen\n", 4, out log);
+
+        string charge = Window(s[1], "charge__ui_window");
+        Assert.Contains("  label label_grade: 0\n  label label_sign: Charge 100 more for VIP 1\n  label label_progress: 0/100\n", charge);
+        Assert.Contains("  label Label: 60\n  label btn_buy: 6.0 yuan\n  button btn_buy\n  label Label: 300\n  label btn_buy: 30.0 yuan\n", charge);
+
+        Assert.Contains("  label content: The payment was not made\n", Window(s[2], "error_ui_window"));
+        Assert.Contains("  label num_label: 1000\n  button icon\n  label num_label: 0\n", Window(s[2], "charge__ui_window"));
+        Assert.Contains("gm: Pat buy_diamond 2 refused, diamonds 0", log);
+
+        string vip = Window(s[3], "vip_ui_window");
+        Assert.Contains("  label label_viplevel: VIP level v0\n  label label_vipPrice: Charge 100 more for VIP 1\n  label num: 0/100\n", vip);
+        Assert.Contains("  label label_title: VIP 1 rights\n", vip);
+        Assert.Contains(": 1.The wanderer's store opens\n", vip);
+        Assert.Contains(": 2.Buy stamina 4 times a day\n", vip);
+        vip = Window(s[4], "vip_ui_window");
+        Assert.Contains("  label label_title: VIP 2 rights\n", vip);
+        Assert.Contains(": 1.Buy stamina 6 times a day\n", vip);
+        Assert.Contains(": 2.All rights of VIP 1\n", vip);
+        Assert.Contains("  label label_viplevel: VIP level v0\n", vip);
+    }
 }

@@ -4,6 +4,10 @@
 // costing its refresh price) and buying one of them (SHOP_BUYITEM: its price in the store's currency leaves
 // the bag, the goods come in, pushed as BAG_CHANGE before the reply; refused when the money is short or the
 // goods are bought already). Money moves through BagFeature; nothing here grants money.
+// The diamond charge: the login's client switch says payment is on (GET_ACC, NEW_USER), a charge may be
+// tried (PLAYER_CAN_BUY), and the GM command the editor platform sends in place of a payment (GM_EXECUTE
+// buy_diamond) is refused (ERRNO_PAY_ORDER_ERROR): no diamond comes without a payment, and no GM command is
+// served.
 using System;
 using System.Collections.Generic;
 
@@ -61,6 +65,28 @@ namespace GameServer
         {
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SHOP_PAYUPDATA, PayUpdate);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SHOP_BUYITEM, BuyItem);
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_GET_ACC, ClientSwitch);
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_NEW_USER, ClientSwitch);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PLAYER_CAN_BUY, call => call.Reply());
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GM_EXECUTE, Gm);
+        }
+
+        /// <summary>The server's switches in the login reply: payment is on (a charge is tried, and paid only by a payment).</summary>
+        static void ClientSwitch(Call call, tortador.SCPackageBody body)
+        {
+            body.clientSwitch = new tortador.SCClientSwitch();
+            body.clientSwitch.hasPay = true;
+            body.clientSwitch.notify_url = "";
+        }
+
+        /// <summary>GM commands are refused: buy_diamond (the editor platform's charge) grants nothing.</summary>
+        static void Gm(Call call)
+        {
+            tortador.CSGMExecute req = call.Body != null ? call.Body.gmExecute : null;
+            string cmd = req != null ? req.cmd : "";
+            Log.Line("gm: " + (call.Role != null ? call.Role.Name : "?") + " " + cmd + " " + (req != null ? req.args : "") + " refused"
+                + (call.Role != null ? ", diamonds " + BagFeature.Count(call.Role, BagFeature.Diamond) : ""));
+            call.Fail(tortador.CS_ERRNO.ERRNO_PAY_ORDER_ERROR);
         }
 
         /// <summary>The unix time of the next full hour: when the stores would refresh.</summary>
