@@ -617,13 +617,19 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens the plot window and puts it on top.
+    /// Loads the plot window ahead of its first talk, closed (opening it needs a talk to show), so
+    /// that its object can be set up; an open one is put on top.
     /// </summary>
     public void OpenPlotWindow()
     {
-        if (!CheckWindowOpen(TortaDorWindowEnum.plot_ui_window))
+        WindowInfo info = GetInfo(TortaDorWindowEnum.plot_ui_window, "", true);
+        if (info.m_root == null)
         {
-            SetWindowStatus(TortaDorWindowEnum.plot_ui_window, RessType.RT_FightWindow, true, 0, "", null);
+            info.m_ressType = RessType.RT_FightWindow;
+            if (LoadWindow(info) != null)
+            {
+                info.m_root.gameObject.SetActive(false);
+            }
         }
         WindowRoot plot = GetWindowRoot(TortaDorWindowEnum.plot_ui_window);
         if (plot != null && plot.m_open)

@@ -15,6 +15,8 @@
 //   type NAME TEXT        put TEXT into the UIInput of NAME (or WINDOW/NAME): its value (onChange), then its
 //                         submit (onSubmit, OnSubmit), then a frame
 //   key KEY               the key (KeyCode name) down for the next frame, and that frame
+//   stick X Y NAME        hold the on-screen joystick NAME (an EasyJoystick, e.g. "Move Joystick"; the rest of the
+//                         line) deflected by X, Y (-1..1 each; 0 0 lets it go), then a frame
 //   screen                print the open windows: "[window] NAME" (" (hidden)" added when no enabled camera draws
 //                         its layer, as under a full-screen window), then below it, in tree order, "  label NAME: TEXT"
 //                         for each active label, "  input NAME: VALUE" for each active text field and
@@ -90,6 +92,9 @@ public static class Program
                     Input.PressKey(key);
                     Frames(1);
                 }
+                break;
+            case "stick":
+                Stick(arg);
                 break;
             case "screen":
                 Screen();
@@ -256,6 +261,31 @@ public static class Program
         field.value = text;
         field.Submit();
         go.SendMessage("OnSubmit", SendMessageOptions.DontRequireReceiver);
+        Frames(1);
+    }
+
+    // ---------- joystick ----------
+
+    // "X Y NAME": the deflection of the active joystick NAME, as a thumb holds it; 0 0 lifts the thumb.
+    static void Stick(string arg)
+    {
+        string[] parts = arg.Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        float x, y;
+        if (parts.Length < 3 || !float.TryParse(parts[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
+            || !float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y))
+        {
+            Say("stick needs X Y NAME");
+            return;
+        }
+        GameObject go = Find(parts[2]);
+        if (go == null) return;
+        EasyJoystick stick = go.GetComponent<EasyJoystick>();
+        if (stick == null)
+        {
+            Say(parts[2] + " is no joystick");
+            return;
+        }
+        stick.JoystickTouch = new Vector2(x, y);
         Frames(1);
     }
 

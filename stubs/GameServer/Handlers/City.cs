@@ -1,9 +1,13 @@
-// Stand-in of the game's servers: entering the main city. The city view (ENTER_VIEW), the player's
+// Stand-in of the game's servers: entering the main city. The city view (ENTER_VIEW: the roles already
+// there, each of them told of the newcomer by ENTER_NOTIFY; MOVE: where a role stands, sent on to the
+// others; LEAVE_VIEW), the player's
 // info (INFO: the role's country, and each system's part; a feature adds its part with
 // Dispatcher.AddTo), the client's saved values (CLIENT_STORE_GET/SET), and, until a feature answers
 // them itself (Dispatcher.On), the other requests MainCityState/SceneBaseState send on entry: the
 // character (CWS_INFO), charge info, yesterday's tasks, skills, fish data and the pulls of the
 // features this stand-in keeps nothing of yet, each answered as for a role that has none of it.
+using System.Collections.Generic;
+
 namespace GameServer
 {
     public class CityFeature : IFeature
@@ -11,6 +15,10 @@ namespace GameServer
         public void Register(Dispatcher d)
         {
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ENTER_VIEW, EnterView);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_MOVE, Move);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_LEAVE_VIEW, LeaveView);
+            // The buffs the role shows to others in the city: nothing else here reads them.
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_VIEW_BUFF, call => call.Reply());
             d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_CWS_INFO, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
@@ -65,6 +73,13 @@ namespace GameServer
             {
                 d.Fallback(cmd, call => call.Reply());
             }
+            // The arena's and charm's top three (their statues in the city): none yet.
+            d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_ARENA_TOPTHREE_INFO, call =>
+            {
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.arenaTopthreeInfoRsp = new tortador.SCArenaTopthreeInfoRsp();
+                call.Reply(body);
+            });
             d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_FISH_DATA, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
@@ -118,7 +133,61 @@ namespace GameServer
             return rsp;
         }
 
-        /// <summary>The city view: the other roles of the zone now in the city (none are kept moving yet).</summary>
+        /// <summary>The roles now in the city view, by zone and rid (entered, not left, connection still theirs).</summary>
+        static readonly Dictionary<long, Role> s_inView = new Dictionary<long, Role>();
+
+        /// <summary>The connections of the other roles in the city view of the role's zone.</summary>
+        static List<Conn> Others(World world, Role role)
+        {
+            List<Conn> conns = new List<Conn>();
+            lock (s_inView)
+            {
+                foreach (Role r in s_inView.Values)
+                {
+                    Conn c = world.LogicConn(r.Uid);
+                    if (r != role && r.Sid == role.Sid && c != null && c.Role == r)
+                    {
+                        conns.Add(c);
+                    }
+                }
+            }
+            return conns;
+        }
+
+        /// <summary>
+        /// The costume a role wears while it has put on no other: its profession's starter costume, the one the
+        /// client itself wears then (CClothesSys.ChooseDefaultClothes), so that others see the same model.
+        /// </summary>
+        static int StarterCostume(int profession)
+        {
+            switch (profession)
+            {
+                case 2: return 2101;
+                case 3: return 1102;
+                case 4: return 2102;
+                default: return 1101;
+            }
+        }
+
+        /// <summary>How another client sees the role: name, level and where it stands (whole units, as the city takes them).</summary>
+        static tortador.SCActivityViewEnterNotify Seen(Role r)
+        {
+            tortador.SCActivityViewEnterNotify n = new tortador.SCActivityViewEnterNotify();
+            n.rid = r.Rid;
+            n.name = r.Name;
+            n.level = r.Level;
+            n.avatar = StarterCostume(r.Model);
+            n.country = r.Country;
+            n.x = (int)r.X;
+            n.y = (int)r.Y;
+            n.z = (int)r.Z;
+            return n;
+        }
+
+        /// <summary>
+        /// The city view: the other roles of the zone now in the city; each of them is told of the
+        /// newcomer (ENTER_NOTIFY).
+        /// </summary>
         static void EnterView(Call call)
         {
             if (call.Role == null)
@@ -126,9 +195,67 @@ namespace GameServer
                 call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
                 return;
             }
+            List<Conn> others = Others(call.World, call.Role);
+            lock (s_inView)
+            {
+                s_inView[call.Role.Rid] = call.Role;
+            }
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.viewEnterRsp = new tortador.SCActivityViewEnter();
+            foreach (Conn c in others)
+            {
+                body.viewEnterRsp.list.Add(Seen(c.Role));
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_ENTER_NOTIFY, new tortador.SCPackageBody { viewEnterNotifyRsp = Seen(call.Role) });
+            }
+            Log.Line("city: " + call.Role.Name + " enters, sees " + others.Count + " roles");
             call.Reply(body);
+        }
+
+        /// <summary>
+        /// A move in the city (hundredths of a unit): kept as where the role stands, and sent on to the
+        /// other roles in the view; the mover's own answer carries the move as taken.
+        /// </summary>
+        static void Move(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
+                return;
+            }
+            tortador.CSActivityViewMove req = call.Body.viewMoveReq;
+            call.Role.X = req.x / 100f;
+            call.Role.Y = req.y / 100f;
+            call.Role.Z = req.z / 100f;
+            tortador.SCActivityViewMove move = new tortador.SCActivityViewMove { rid = call.Role.Rid, x = req.x, y = req.y, z = req.z };
+            List<Conn> others = Others(call.World, call.Role);
+            foreach (Conn c in others)
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_MOVE, new tortador.SCPackageBody { viewMoveRsp = move });
+            }
+            Log.Line("city: " + call.Role.Name + " moves to (" + req.x + "," + req.y + "," + req.z + "), sent to " + others.Count + " roles");
+            call.Reply(new tortador.SCPackageBody { viewMoveRsp = move });
+        }
+
+        /// <summary>Leaving the city view: the other roles there are told (LEAVE_VIEW).</summary>
+        static void LeaveView(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
+                return;
+            }
+            List<Conn> others = Others(call.World, call.Role);
+            lock (s_inView)
+            {
+                s_inView.Remove(call.Role.Rid);
+            }
+            tortador.SCActivityViewLeave leave = new tortador.SCActivityViewLeave { rid = call.Role.Rid };
+            foreach (Conn c in others)
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_LEAVE_VIEW, new tortador.SCPackageBody { viewLeaveRsp = leave });
+            }
+            Log.Line("city: " + call.Role.Name + " leaves");
+            call.Reply(new tortador.SCPackageBody { viewLeaveRsp = leave });
         }
     }
 }

@@ -1,0 +1,65 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// The main city against the game-server stand-in, with two starts at once, each logging a new account in and
+/// creating its role by device commands: role A enters the city and stands there with its own character (its name
+/// label over it); role B enters after it, and A is told (SCActivityViewEnterNotify), so B's name label shows in A's
+/// city; B walks with the move joystick, its moves reach the server (CSActivityViewMove) and are sent on to A.
+/// </summary>
+[Collection("Engine")]
+public class CityTests
+{
+    static string Login(string account, string role)
+    {
+        return "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName " + account + "\nclick loginBtn\nframes 200\n"
+            + "click btn_enter\nframes 300\nclick item2\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
+    }
+
+    /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
+    static string Screen(Process p, string commands)
+    {
+        int from = StartRun.Peek(p).Length;
+        StartRun.Send(p, commands + "\nscreen\nframes 1");
+        int at = StartRun.WaitFor(p, "> screen\n", from);
+        int end = StartRun.WaitFor(p, "> frames 1\n", at);
+        return StartRun.Peek(p).Substring(at, end - at);
+    }
+
+    [Fact]
+    public void ARoleSeesAnotherEnterTheCityAndItsJoystickMovesReachTheServerAndThem()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        string log = "";
+        try
+        {
+            a = StartRun.Begin();
+            StartRun.Send(a, Login("cityann", "Ann"));
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.WaitFor(server, "city: Ann enters, sees 0 roles");
+
+            // A's own character stands in the city, its name over it.
+            string screen = Screen(a, "frames 10");
+            Assert.Contains("  label name: Ann\n", screen);
+
+            // B comes in: the server lists A to B and tells A of B, whose name label then shows in A's city.
+            b = StartRun.Begin();
+            StartRun.Send(b, Login("citybob", "Bob"));
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.WaitFor(server, "city: Bob enters, sees 1 roles");
+
+            // B pushes the move joystick up for two seconds: its position goes to the server, which sends it on to A.
+            Screen(b, "stick 0 1 Move Joystick\nframes 70\nstick 0 0 Move Joystick\nframes 10");
+            StartRun.WaitFor(server, "city: Bob moves to");
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            log = StartRun.Stop(server);
+        }
+        Assert.Matches(@"city: Bob moves to \(-?\d+,-?\d+,-?\d+\), sent to 1 roles", log);
+    }
+}
