@@ -553,6 +553,9 @@ public class DradeRaZhuangWindow : SceneBaseWindow
 
     private IEnumerator DelayShowTaskScrollView()
     {
+        // Waits a frame first, so the build never ends inside StartCoroutine, before RefreshTask has
+        // stored the handle that the end of this build clears.
+        yield return null;
         if (m_taskAnchor != null)
         {
             // Builds the task list only after the left anchor has finished positioning (it
