@@ -10,6 +10,7 @@ using Xunit;
 /// button and touching it in the city's list hands nothing in; the bag's gift brings the ore, the server pushes the
 /// goal reached (TASK_FINISH), and the card's btn_receive hands it in (CSTaskCommitReq): the reward window shows its
 /// coins and experience, the coins reach the role, and the next task shows in the window and the city's list.
+/// The daily tasks and the find-back cross the daily reset: the server's clock is moved a day on between two starts.
 /// </summary>
 [Collection("Engine")]
 public class TaskTests
@@ -83,5 +84,73 @@ public class TaskTests
         // Back in the city, its list shows the next task.
         Assert.Contains("  button taskitem1002\n  label label_content: [fabb25][fabb25][Main] The Forge\n" +
             "  label task_label: [e0f1ff]Combine a Blade Core\n", Window(screens[6], "juxianzhuang_ui_window"));
+    }
+
+    /// <summary>
+    /// Day one: the window's daily tab lists the day's activity tasks with their counts (logged in 1/1, a main task
+    /// handed in 0/1) and the activity; the login task is handed in; the daily window's find-back has nothing for
+    /// a role made today. Next day (the server's clock a day on, a second start): the daily tasks start over, and
+    /// the find-back lists the previous day's missed activities; finding them back in full is refused for want of
+    /// diamonds, free gives half the experience.
+    /// </summary>
+    [Fact]
+    public void TheDailyTasksStartOverAtTheDailyResetAndYesterdayIsFoundBack()
+    {
+        const string Daily = "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\nscreen\n";
+        const string FindBack = "click task_ui_window/btn_close\nframes 30\nclick ico_actenter\nframes 60\n" +
+            "click daily_ui_window/tab4/btn\nframes 30\nscreen\n";
+        string clock = Path.GetTempFileName();
+        File.WriteAllText(clock, "0");
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string first, second, log;
+        try
+        {
+            string data = StartRun.CopyData();
+            first = StartRun.Run(Login + Daily +
+                "click task_ui_window/btn_receive\nframes 100\nscreen\nclick wancheng_ui_window/bgBtn\nframes 10\n" + FindBack, data);
+            File.WriteAllText(clock, "24");
+            second = StartRun.Run("frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 600\n" + Daily + FindBack +
+                "click daily_ui_window/btnCostAll\nframes 60\nscreen\nclick money_notenough_ui_window/bg_blk\nframes 10\n" +
+                "click daily_ui_window/btnFreeAll\nframes 60\nscreen\n", data);
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            File.Delete(clock);
+        }
+        string[] day1 = first.Replace("\r", "").Split("> screen\n");
+        string[] day2 = second.Replace("\r", "").Split("> screen\n");
+        Assert.True(day1.Length == 5 && day2.Length == 5, first + second);
+
+        const string Login1 = "  label label_name: [ffffff]Log in today.  [0eef48]1/1\n  label label_task: [cedfe7]Activity +20\n" +
+            "  label reward_value_0: ×50\n  label reward_value_1: ×100\n  label reward_value_2: \n";
+        const string Commit0 = "  label label_name: [ffffff]Hand in a main task today.  [f82b2b]0[ffffff]/1\n";
+        string tab = Window(day1[2], "task_ui_window");
+        Assert.Contains(Login1 + "  button btn_receive\n" + Commit0, tab);
+        Assert.Contains("  label total_value: 20\n  label num: 20\n", tab);
+
+        // Handed in: its reward, and it stays listed as done for the day, without its button.
+        Assert.Contains("  label txt: [ffffff]50\n  label name: Coins\n  label txt: [ffffff]100\n  label name: Experience\n",
+            Window(day1[3], "wancheng_ui_window"));
+        tab = Window(day1[3], "task_ui_window");
+        Assert.Contains(Commit0, tab);
+        Assert.Contains(Login1 + "  label total_value: 20\n", tab);
+        Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day1[4], "daily_ui_window"));
+
+        // The next day: the login task is to be handed in again, and yesterday's activities can be found back.
+        Assert.Contains(Login1 + "  button btn_receive\n" + Commit0, Window(day2[1], "task_ui_window"));
+        string back = Window(day2[2], "daily_ui_window");
+        Assert.Contains("  label num: 70\n  label labelName: Trials\n  label labelItem: [ffffff]Experiencex200\n  label labelCount: 3/3\n", back);
+        Assert.Contains("  label labelName: Team Dungeon\n  label labelItem: [ffffff]Experiencex300\n  label labelCount: 2/2\n", back);
+
+        // In full for 70 diamonds the role has not: refused, the list stays; free: half the experience, the list empties.
+        Assert.NotEqual("", Window(day2[3], "money_notenough_ui_window"));
+        Assert.Contains("  label labelCount: 3/3\n", Window(day2[3], "daily_ui_window"));
+        Assert.Contains("  label txt: [ffffff]600\n  label name: Experience\n", Window(day2[4], "wancheng_ui_window"));
+        Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day2[4], "daily_ui_window"));
+        Assert.Contains("task: Tia cannot find back for 70 diamonds", log);
+        Assert.Contains("task: Tia found back 600 exp", log);
     }
 }
