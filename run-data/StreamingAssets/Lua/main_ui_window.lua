@@ -74,6 +74,8 @@ function M.HandleWidgetClick(go)
         T.OpenLuaWindow("superVIP_ui_window", 0)
     elseif name == "btn_zhuanpan" then
         T.OpenLuaWindow("zhuanpan_ui_window", 0)
+    elseif name == "btn_friend_window" then
+        T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.Friend_ui_window, true, 0, "")
     elseif name == "btn_checkin" then
         checkinData.Sign(function(data, err)
             if data == nil then

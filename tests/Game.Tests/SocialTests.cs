@@ -1,0 +1,122 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// The social jobs between two players against the game-server stand-in: the server and two starts run as their
+/// own processes at once; each start logs a new account in and creates its role by device commands, as a player
+/// does, and plays the job by touch from the main city.
+/// </summary>
+[Collection("Engine")]
+public class SocialTests
+{
+    static string Login(string account, string role)
+    {
+        return "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName " + account + "\nclick loginBtn\nframes 200\n"
+            + "click btn_enter\nframes 300\nclick item2\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
+    }
+
+    /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
+    static string Screen(Process p, string commands)
+    {
+        int from = StartRun.Peek(p).Length;
+        StartRun.Send(p, commands + "\nscreen\nframes 1");
+        int at = StartRun.WaitFor(p, "> screen\n", from);
+        int end = StartRun.WaitFor(p, "> frames 1\n", at);
+        return StartRun.Peek(p).Substring(at, end - at);
+    }
+
+    /// <summary>The lines of one open window in a screen (its heading to the next heading).</summary>
+    static string Window(string screen, string name)
+    {
+        int at = screen.IndexOf("[window] " + name + "\n", StringComparison.Ordinal);
+        if (at < 0)
+        {
+            return "";
+        }
+        int end = screen.IndexOf("[window] ", at + 9, StringComparison.Ordinal);
+        return end < 0 ? screen.Substring(at) : screen.Substring(at, end - at);
+    }
+
+    /// <summary>
+    /// Friends and flowers: A looks a name up in the add-friend window (an unknown one is refused), invites B,
+    /// B sees the invitation and accepts it, and both friend lists show the other; A gives B a flower from its
+    /// row, which shows in B's flower record with B's charm; A deletes B, who leaves both lists.
+    /// </summary>
+    [Fact]
+    public void FriendsInviteAcceptGiveFlowersAndDelete()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            StartRun.Send(a, Login("socann", "Ann"));
+            StartRun.Send(b, Login("socbob", "Bob"));
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+
+            // The HUD's friend button opens the friend window; its add button the add-friend window, whose
+            // second tab searches by name: a name no role has is refused.
+            string screen = Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30");
+            Assert.Contains("label TipsLabel: No friends yet", Window(screen, "Friend_ui_window"));
+            screen = Screen(a, "click Friend_ui_window/AddFriend/btn_add\nframes 30\nclick FriendAdd_ui_window/btn_yeqian2\nframes 10\n"
+                + "type input_cmd Nobody\nclick FriendAdd_ui_window/Search\nframes 30");
+            Assert.Contains("label txt_info: No role has that name", screen);
+            Assert.DoesNotContain("[window] friend_sec_ui_window", screen);
+            StartRun.WaitFor(server, "friends: no role named \"Nobody\"");
+
+            // B's name finds B; its invite button sends the invitation, pushed to B.
+            screen = Screen(a, "click error_ui_window/okBtn\ntype input_cmd Bob\nclick FriendAdd_ui_window/Search\nframes 30");
+            Assert.Contains("label name_label: [48b4f2]Bob", Window(screen, "friend_sec_ui_window"));
+            screen = Screen(a, "click friend_sec_ui_window/confirm_btn\nframes 30");
+            Assert.Contains("label txt_info: Invitation sent", screen);
+            StartRun.WaitFor(server, "friends: Ann invites Bob\n");
+
+            // B sees the invitation in its add-friend window and accepts it: both become friends.
+            screen = Screen(b, "frames 10\nclick main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\n"
+                + "frames 30\nclick FriendAdd_ui_window/btn_yeqian2\nframes 30");
+            Assert.Matches(@"button FriendAddItem0\n  label name: \[d1ddec\]Ann\n", Window(screen, "FriendAdd_ui_window"));
+            screen = Screen(b, "click FriendAdd_ui_window/AddFriend\nframes 60");
+            StartRun.WaitFor(server, "friends: Bob and Ann are friends\n");
+            Assert.Contains("label content: Ann is now your friend", screen);
+            Assert.Contains("label FriendNum: [26d4df]1/20", Window(screen, "Friend_ui_window"));
+            Assert.Contains("label name: [f6f5ff]Ann[0eadef] LV.1", Window(screen, "Friend_ui_window"));
+            screen = Screen(a, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk");
+            Assert.Contains("label FriendNum: [26d4df]1/20", Window(screen, "Friend_ui_window"));
+            Assert.Contains("label name: [f6f5ff]Bob[0eadef] LV.1", Window(screen, "Friend_ui_window"));
+
+            // A gives B a flower from B's row: the flower window, the confirmation, then its price is paid.
+            screen = Screen(a, "click Friend_ui_window/flower\nframes 30\nclick sendflowers_ui_window/btn_choose1\nframes 30");
+            Assert.Contains("label head: Pay 10 to give Bob charm +1?", screen);
+            screen = Screen(a, "click sendflowers_sec_ui_window/confirm_btn\nframes 30");
+            Assert.Contains("label content: You gave Bob charm +1", screen);
+            Assert.Contains("label txt_floInfo: Charm: 1", Window(screen, "sendflowers_ui_window"));
+            StartRun.WaitFor(server, "flowers: Ann gives flower 1 to Bob (charm 1)\n");
+
+            // B's flower tab shows the flower and B's charm.
+            screen = Screen(b, "click FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 30\nclick Friend_ui_window/btn_yeqian2\nframes 30");
+            string record = Window(screen, "sendflowers_record_ui_window");
+            Assert.Contains("label txt_charm: 1\n", record);
+            Assert.Contains("label txt_sender_name: [f6f5ff]Ann ", record);
+            Assert.Contains("label txt_flower_info: gave you [4be432]Flower", record);
+
+            // A deletes B in the list's delete mode; B's list loses A too.
+            screen = Screen(a, "click sendflowers_ui_window/btn_close\nclick Friend_ui_window/DelFriend/btn_del\nframes 10\n"
+                + "click Friend_ui_window/del_btn\nframes 30");
+            Assert.Contains("label txt_info: Bob is no longer your friend", screen);
+            Assert.Contains("label TipsLabel: No friends yet", Window(screen, "Friend_ui_window"));
+            StartRun.WaitFor(server, "friends: Ann deletes Bob\n");
+            screen = Screen(b, "frames 10\nclick sendflowers_record_ui_window/btn_yeqian1\nframes 30");
+            Assert.Contains("label FriendNum: [26d4df]0/20", Window(screen, "Friend_ui_window"));
+            Assert.Contains("label TipsLabel: No friends yet", Window(screen, "Friend_ui_window"));
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            StartRun.Stop(server);
+        }
+    }
+}
