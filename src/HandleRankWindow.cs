@@ -1005,6 +1005,9 @@ public class HandleRankWindow : TopBarRoot
 
     void SwitchCategory(Transform trans, int key_index, int index)
     {
+        // The scroll view calls this as it lays each category button out, before the buttons are
+        // named and grouped; a category is switched only once the group exists.
+        if (m_btnGroup == null) return;
         // Switching category resets the selection to the first row.
         m_currentSelectIndex = index;
         selectedRankNumber = 0;
@@ -1089,6 +1092,8 @@ public class HandleRankWindow : TopBarRoot
         // The button is found by its name "<state>_rankBtnGroupItem" and marked without a
         // callback. The list then fills from cached data.
         m_btnGroup.ClickButton(GetTrans(state.ToString() + "_" + m_btnGroupScrollItemName), false);
+        // The list reads the rank kind of m_curType, so it follows the state the window opened with.
+        getRankEnum();
         InitRankItem(state);
     }
 

@@ -10,10 +10,19 @@ using Xunit;
 [Collection("Engine")]
 public class SocialTests
 {
-    static string Login(string account, string role)
+    /// <summary>
+    /// Logs a new account in and creates its role by device commands; the creation window is waited for (its
+    /// server round trips take longer on a busy machine) before its choices are touched.
+    /// </summary>
+    static void Login(Process p, string account, string role)
     {
-        return "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName " + account + "\nclick loginBtn\nframes 200\n"
-            + "click btn_enter\nframes 300\nclick item2\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
+        StartRun.Send(p, "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName " + account + "\nclick loginBtn\nframes 200\n"
+            + "click btn_enter\nframes 300");
+        for (int i = 0; i < 30 && !Screen(p, "frames 1").Contains("[window] hero_creat_ui_window"); i++)
+        {
+            StartRun.Send(p, "frames 60");
+        }
+        StartRun.Send(p, "click item2\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen");
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
@@ -52,8 +61,8 @@ public class SocialTests
         {
             a = StartRun.Begin();
             b = StartRun.Begin();
-            StartRun.Send(a, Login("socann", "Ann"));
-            StartRun.Send(b, Login("socbob", "Bob"));
+            Login(a, "socann", "Ann");
+            Login(b, "socbob", "Bob");
             StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
 
@@ -111,6 +120,40 @@ public class SocialTests
             screen = Screen(b, "frames 10\nclick sendflowers_record_ui_window/btn_yeqian1\nframes 30");
             Assert.Contains("label FriendNum: [26d4df]0/20", Window(screen, "Friend_ui_window"));
             Assert.Contains("label TipsLabel: No friends yet", Window(screen, "Friend_ui_window"));
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            StartRun.Stop(server);
+        }
+    }
+
+    /// <summary>
+    /// Ranks: the HUD's rank button opens the rank window on the level rank, listing the zone's roles by their
+    /// level as the server keeps it (roles of one level in the order they were made), with the player's place.
+    /// </summary>
+    [Fact]
+    public void TheRankWindowListsTheRolesByLevel()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        try
+        {
+            // B's role is made first.
+            b = StartRun.Begin();
+            Login(b, "rankbob", "Bob");
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            a = StartRun.Begin();
+            Login(a, "rankann", "Ann");
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+
+            string rank = Window(Screen(a, "click main_ui_window/btn_rank\nframes 30"), "rank_ui_window");
+            Assert.Contains("label title_kind: Level rank", rank);
+            Assert.Matches(@"button 0_\d+_rankItem1\n  label label_name: \[fe6d2d\]Bob\n  label label_level: \[fe6d2d\]1 Lv\n", rank);
+            Assert.Matches(@"button 1_\d+_rankItem1\n  label label_name: \[d335d1\]Ann\n  label label_level: \[d335d1\]1 Lv\n", rank);
+            Assert.Contains("label my_rank_num: 2\n", rank);
+            StartRun.WaitFor(server, "rank 1 page 1: 1.Bob(1), 2.Ann(1)\n");
         }
         finally
         {

@@ -104,6 +104,15 @@ namespace GameServer
             return info;
         }
 
+        /// <summary>The charm a role's flowers gave it (the charm rank's value).</summary>
+        public static int CharmOf(Role r)
+        {
+            lock (s_lock)
+            {
+                return Of(r).Charm;
+            }
+        }
+
         static void Info(Call call, tortador.SCPackageBody body)
         {
             if (call.Role == null)
