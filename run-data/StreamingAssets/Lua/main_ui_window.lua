@@ -79,6 +79,10 @@ function M.HandleWidgetClick(go)
         T.Wrap():GuildSys_ShowGuildUI()
     elseif name == "btn_country" then
         T.Wrap():CountrySys_ShowMainUIWindow()
+    elseif name == "btn_friend_window" then
+        T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.Friend_ui_window, true, 0, "")
+    elseif name == "btn_rank" then
+        T.Wrap():RankSys_OpenRankWindow(1) -- tortador.RankEnum.TYPE_LEVEL
     elseif name == "btn_checkin" then
         checkinData.Sign(function(data, err)
             if data == nil then
