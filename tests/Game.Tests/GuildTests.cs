@@ -8,15 +8,17 @@ using Xunit;
 /// city's guild button, role A founds a guild in the create window (an empty name and diamonds it lacks are
 /// refused before anything reaches the server; coins found it); role B finds it in the guild list, views it,
 /// has a guild of the same name refused by the server, applies, and A accepts B from the check tab, so both
-/// show B among the members; A renames the guild and B's window shows the new name.
+/// show B among the members; A renames the guild and B's window shows the new name. From the main city's
+/// country button, a role sees its country with the server's treasury and buildings, donates (the treasury rises;
+/// a donation beyond its coins is refused), activates a peerage with the feats and picks its salary once.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
 {
-    static string Login(string account, string role)
+    static string Login(string account, string role, string profession = "item2")
     {
         return "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName " + account + "\nclick loginBtn\nframes 200\n"
-            + "click btn_enter\nframes 300\nclick item2\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
+            + "click btn_enter\nframes 300\nclick " + profession + "\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
@@ -117,6 +119,63 @@ public class GuildTests
         {
             if (a != null) StartRun.Stop(a);
             if (b != null) StartRun.Stop(b);
+            StartRun.Stop(server);
+        }
+    }
+
+    [Fact]
+    public void TheCountryShowsItsTreasuryAndBuildingsADonationRaisesItAndThePeerageSalaryIsPickedOnce()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null;
+        try
+        {
+            a = StartRun.Begin();
+            StartRun.Send(a, Login("countryann", "Ann", "item1"));
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+
+            // The country button: the role's country, its power and treasury from the server, its offices vacant.
+            string screen = Screen(a, "click main_ui_window/btn_country\nframes 60");
+            Assert.Matches(@"\[window\] country_ui_window\n  label country_name: (Jinling|Chiyan|Qingqiu)\n(  .*\n)*  label label: 1000\n  label label: 10000\n", screen);
+            Assert.Contains("label name: [f82b2b]Vacant", screen);
+
+            // Its buildings: the main palace's prosperity, and the three countries' in all.
+            screen = Screen(a, "click country_ui_window/tab2\nframes 30\nclick country_ui_window/build_1\nframes 30");
+            Assert.Contains("label labelTodayPro: 500", screen);
+            screen = Screen(a, "click zhudian_ui_window/btnAllInfo\nframes 30");
+            Assert.Matches(@"\[window\] quanqugaikuang_ui_window\n  label labelAllPro: 1500\n", screen);
+
+            // A donation of 100 coins adds 100 to the treasury, on the donation window and (pushed) the country's.
+            Screen(a, "click quanqugaikuang_ui_window/btnOk\nframes 10\nclick zhudian_ui_window/btn_close\nframes 10\n"
+                + "click country_ui_window/tab1\nframes 10\nclick country_ui_window/donate\nframes 30");
+            screen = Screen(a, "click country_donate_ui_window/donate_1/donateBtn\nframes 30");
+            StartRun.WaitFor(server, "country: Ann donates 100 coins, treasury 10100, feats 20");
+            Assert.Contains("label lbl_money: 900", screen);
+            Assert.Matches(@"\[window\] country_ui_window\n(  .*\n)*  label label: 10100\n", screen);
+            Assert.Contains("label num: [4be432]10100", screen);
+
+            // One of 2000 coins is more than Ann has: refused, nothing reaches the server.
+            screen = Screen(a, "click country_donate_ui_window/donate_2/donateBtn\nframes 30");
+            Assert.Equal(1, Count(StartRun.Peek(server), "CS_LOGIC_CMD_COUNTRY_DONATE "));
+            Assert.Contains("label lbl_money: 900", screen);
+
+            // The donation's feats activate the first peerage, whose salary (200 coins) is picked once.
+            screen = Screen(a, "click country_donate_ui_window/backBtn\nframes 30\nclick country_ui_window/peerage\nframes 60");
+            Assert.Contains("label label: Activate", screen);
+            Assert.Contains("label salary: Pick salary", screen);
+            screen = Screen(a, "click country_peerage_ui_window/levelup\nframes 30\nclick country_peerage_ui_window/salary\nframes 30");
+            StartRun.WaitFor(server, "country: Ann takes peerage 1");
+            StartRun.WaitFor(server, "country: Ann picks the salary of peerage 1, 200 coins");
+            Assert.Contains("label lbl_money: 1100", screen);
+            Assert.Contains("label num: 20/500", screen);
+            screen = Screen(a, "click country_peerage_ui_window/salary\nframes 30");
+            Assert.Contains("label salary: Salary picked", screen);
+            Assert.Contains("label lbl_money: 1100", screen);
+            Assert.Equal(1, Count(StartRun.Peek(server), "CS_LOGIC_CMD_COUNTRY_PICK_SALARY "));
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
             StartRun.Stop(server);
         }
     }
