@@ -62,8 +62,9 @@ public class GuildTests
             Assert.Equal(0, Count(StartRun.Peek(server), "CS_LOGIC_CMD_GUILD_CREATE "));
 
             // Coins found it: the guild's own window with A as its leader, 500 of A's 1000 coins taken.
-            screen = Screen(a, "click guild_create_ui_window/btn_gold\nframes 60");
+            StartRun.Send(a, "click guild_create_ui_window/btn_gold");
             StartRun.WaitFor(server, "guild: Ann founds \"Lions\"");
+            screen = Screen(a, "frames 60");
             Assert.Contains("label txt_info: Guild founded", screen);
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n  label label0: 1\n", screen);
             Assert.Contains("label name_label: [f9f8ec]Ann\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Leader", screen);
@@ -85,16 +86,18 @@ public class GuildTests
             Assert.Equal(1, Count(StartRun.Peek(server), "guild: Ann founds"));
 
             // B applies; the application waits for the guild and reaches A's check tab.
-            screen = Screen(b, "click guild_main_ui_window/btn_apply\nframes 30");
-            Assert.Contains("label label: Application sent\n  label content: You applied to join Lions", screen);
+            StartRun.Send(b, "click guild_main_ui_window/btn_apply");
             StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
+            screen = Screen(b, "frames 30");
+            Assert.Contains("label label: Application sent\n  label content: You applied to join Lions", screen);
             screen = Screen(a, "frames 30\nclick guild_menu_ui_window/menu/check\nframes 30");
             Assert.Contains("label note: [19d42b]1[d1ddec] applicants wait", screen);
             Assert.Contains("label name_label: [f9f8ec]Bob", screen);
 
             // A accepts B: both show B among the members (B's list gives way to the guild's window).
-            screen = Screen(a, "click guild_menu_ui_window/btn_pass\nframes 30\nclick guild_menu_ui_window/menu/member\nframes 30");
+            StartRun.Send(a, "click guild_menu_ui_window/btn_pass");
             StartRun.WaitFor(server, "guild: Ann accepts Bob into \"Lions\"");
+            screen = Screen(a, "frames 30\nclick guild_menu_ui_window/menu/member\nframes 30");
             Assert.Contains("label label: 2/20", screen);
             Assert.Contains("label name_label: [f9f8ec]Bob\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Member", screen);
             screen = Screen(b, "frames 30");
@@ -107,9 +110,10 @@ public class GuildTests
             screen = Screen(a, "click guild_menu_ui_window/societyrename\nframes 30\nclick guild_rename_ui_window/surebtn1\nframes 10");
             Assert.Contains("[window] guild_rename_ui_window", screen);
             Assert.Equal(0, Count(StartRun.Peek(server), "CS_LOGIC_CMD_GUILD_RENAME "));
-            screen = Screen(a, "type guild_rename_ui_window/input_name Tigers\nclick guild_rename_ui_window/surebtn1\nframes 30\n"
-                + "click error_ui_window/okBtn\nframes 60");
+            StartRun.Send(a, "type guild_rename_ui_window/input_name Tigers\nclick guild_rename_ui_window/surebtn1\nframes 30\n"
+                + "click error_ui_window/okBtn");
             StartRun.WaitFor(server, "guild: \"Lions\" renamed \"Tigers\" by Ann");
+            screen = Screen(a, "frames 60");
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Tigers\n", screen);
             Assert.DoesNotContain("[window] guild_rename_ui_window", screen);
             screen = Screen(b, "frames 30");
@@ -148,8 +152,9 @@ public class GuildTests
             // A donation of 100 coins adds 100 to the treasury, on the donation window and (pushed) the country's.
             Screen(a, "click quanqugaikuang_ui_window/btnOk\nframes 10\nclick zhudian_ui_window/btn_close\nframes 10\n"
                 + "click country_ui_window/tab1\nframes 10\nclick country_ui_window/donate\nframes 30");
-            screen = Screen(a, "click country_donate_ui_window/donate_1/donateBtn\nframes 30");
+            StartRun.Send(a, "click country_donate_ui_window/donate_1/donateBtn");
             StartRun.WaitFor(server, "country: Ann donates 100 coins, treasury 10100, feats 20");
+            screen = Screen(a, "frames 30");
             Assert.Contains("label lbl_money: 900", screen);
             Assert.Matches(@"\[window\] country_ui_window\n(  .*\n)*  label label: 10100\n", screen);
             Assert.Contains("label num: [4be432]10100", screen);
@@ -163,9 +168,11 @@ public class GuildTests
             screen = Screen(a, "click country_donate_ui_window/backBtn\nframes 30\nclick country_ui_window/peerage\nframes 60");
             Assert.Contains("label label: Activate", screen);
             Assert.Contains("label salary: Pick salary", screen);
-            screen = Screen(a, "click country_peerage_ui_window/levelup\nframes 30\nclick country_peerage_ui_window/salary\nframes 30");
+            StartRun.Send(a, "click country_peerage_ui_window/levelup");
             StartRun.WaitFor(server, "country: Ann takes peerage 1");
+            StartRun.Send(a, "frames 30\nclick country_peerage_ui_window/salary");
             StartRun.WaitFor(server, "country: Ann picks the salary of peerage 1, 200 coins");
+            screen = Screen(a, "frames 30");
             Assert.Contains("label lbl_money: 1100", screen);
             Assert.Contains("label num: 20/500", screen);
             screen = Screen(a, "click country_peerage_ui_window/salary\nframes 30");
