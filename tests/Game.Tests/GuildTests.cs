@@ -100,6 +100,8 @@ public class GuildTests
             screen = Screen(a, "frames 30\nclick guild_menu_ui_window/menu/member\nframes 30");
             Assert.Contains("label label: 2/20", screen);
             Assert.Contains("label name_label: [f9f8ec]Bob\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Member", screen);
+            screen = Screen(a, "click guild_menu_ui_window/menu/log\nframes 30");
+            Assert.Contains("label content: [48b4f2]Bob[d1ddec] joined the guild", screen);
             screen = Screen(b, "frames 30");
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n", screen);
             Assert.Contains("label exit: [u]Leave[/u]", screen);

@@ -6,10 +6,10 @@
 // applying (GUILD_APPLY_INFO, GUILD_APPLY: kept until the leader or vice leader accepts it, pushed to them as
 // GUILD_APPLICANT_PUSH), the guild's info, members, applicants and log (GUILD_INFO, GUILD_MEMBERS,
 // GUILD_APPLICANTS, GUILD_READ_LOG), accepting an applicant (GUILD_ACCEPT: the new member is pushed to the
-// online members as GUILD_NEWER_PUSH and the guild to the applicant as GUILD_MINE_INFO), renaming (GUILD_RENAME,
-// the leader only, for a rename card or the diamonds of its price; pushed to the online members as
-// GUILD_RENAME_PUSH), and the guild activities' pulls that a level-1 guild has none of (the peach party's
-// status and its eaten peaches, the exp-valid list).
+// online members as GUILD_NEWER_PUSH with its log line as GUILD_LOG_PUSH, and the guild to the applicant as
+// GUILD_MINE_INFO), renaming (GUILD_RENAME, the leader only, for a rename card or the diamonds of its price;
+// pushed to the online members as GUILD_RENAME_PUSH), and the guild activities' pulls that a level-1 guild has
+// none of (the peach party's status and its eaten peaches, the exp-valid list).
 using System;
 using System.Collections.Generic;
 
@@ -420,7 +420,9 @@ namespace GameServer
                 members = Online(call.World, g, x => true);
                 g.Members.Add(r);
                 g.Jobs[r.Rid] = Member;
-                g.Logs.Add(new tortador.GuildLog { op = LogNewer, name_1 = r.Name, time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+                // The log is kept newest first, as the client reads it.
+                tortador.GuildLog log = new tortador.GuildLog { op = LogNewer, name_1 = r.Name, time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                g.Logs.Insert(0, log);
                 r.Feature<State>().Guild = g;
                 m = MemberOf(g, r);
                 newcomer = call.World.LogicConn(r.Uid);
@@ -434,6 +436,8 @@ namespace GameServer
                 {
                     Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_NEWER_PUSH,
                         new tortador.SCPackageBody { guildNewerPush = new tortador.SCGuildNewerPush { newer = m } });
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_LOG_PUSH,
+                        new tortador.SCPackageBody { guildLogPush = new tortador.SCGuildLogPush { item = log } });
                 }
                 if (newcomer != null)
                 {
