@@ -549,7 +549,9 @@ public class QiangHuaNewUIWindow :  TopBarRoot
     bool m_isPressHappen = false;//为了区分长按后释放也会导致触发单击 而做的标记
     protected override void HandleWidgetPressed(UIButtonMessage.PressObject pressObj)
     {
-        if (!CheckBtnCanClick(pressObj.m_GameObject))
+        // A press is not a click: it does not count against the click interval (as in
+        // SmallChatWindowRoot), or the click that ends every tap on a cell would be refused.
+        if (!CheckBtnCanClick(pressObj.m_GameObject, false))
         {
             return;
         }

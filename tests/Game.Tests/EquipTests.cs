@@ -56,7 +56,7 @@ public class EquipTests
     {
         // A role logging in again gets the server's timed Starter Pack: the bag lists it first, its window
         // shows the time left and the contents; opening it (CSpackOpenReq with its get time) takes it from the
-        // bag and brings 3 ore and 200 coins.
+        // bag and brings 2 strengthening stones and 200 coins.
         string log;
         string[] screens = Play("packer",
             "click beibao\nframes 30\nscreen\n" +
@@ -70,13 +70,59 @@ public class EquipTests
         string pack = Window(screens[2], "pricebag_ui_window");
         Assert.Contains("  label title2: Starter Pack\n", pack);
         Assert.Contains("  label title3: 6天23小时\n", pack);
-        Assert.Contains("  label name: [ffffff]Iron Ore\n  label num: [4be432]X3\n", pack);
+        Assert.Contains("  label name: [4be432]Strengthening Stone\n  label num: [4be432]X2\n", pack);
         Assert.Contains("  label name: [ffffff]Coins\n  label num: [4be432]X200\n", pack);
 
         bag = Window(screens[3], "weapon_main_ui_window");
         Assert.Equal("", Window(screens[3], "pricebag_ui_window"));
-        Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 7\n  button packItem_2\n  label num: 8\n  button back_btn\n", bag);
+        Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 2\n  button packItem_2\n  label num: 7\n" +
+            "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
         Assert.Contains("  label num_label: 1200\n", bag);
         Assert.Matches("pack: Ann opened 700001 got at \\d+, coins 1200", log);
+    }
+
+    [Fact]
+    public void AWornHelmIsStrengthenedWithStonesAndRefusedWithTooFewCoins()
+    {
+        // A returning role opens its Starter Pack (2 strengthening stones, coins to 1200); its worn Iron Helm's
+        // tips open the strengthen window; one stone fed (100 experience, 500 coins) raises the helm to +1 and
+        // its stats by the upgrade table's 1.1; the second stone would cost 1000 coins, more than the 700 left,
+        // and the server refuses it: the helm stays +1 and the coins stay.
+        string log;
+        string[] screens = Play("smith",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nclick pricebag_ui_window/okbtn\nframes 100\n" +
+            "click weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/upgradebtn\nframes 30\nscreen\n" +
+            "click qianghua_new_ui_window/item_0\nframes 30\nscreen\n" +
+            "click qianghua_new_ui_window/btn_qianghua\nframes 100\nscreen\n" +
+            "click qianghua_new_ui_window/item_0\nframes 30\nclick qianghua_new_ui_window/btn_qianghua\nframes 100\nscreen\n", 4, out log, true);
+        string win = Window(screens[1], "qianghua_new_ui_window");
+        Assert.Contains("  label name: [4be432]Iron Helm\n", win);
+        Assert.Contains("  label txt_upgrade_level: [19d42b]Experience: 0/100\n", win);
+        Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 200\\n[f6f5ff]Defense: 50\\n[f6f5ff]Score :  100\\n\n", win);
+        Assert.Contains("  button item_0\n  label select_num: 2\n", win);
+        Assert.Contains("  label num_label: 1200\n", win);
+
+        // One stone chosen: the preview of +1 and its cost.
+        win = Window(screens[2], "qianghua_new_ui_window");
+        Assert.Contains("  label name: [4be432]Iron Helm+1\n", win);
+        Assert.Contains("  label attr1add: [19d42b]220\\n[19d42b]55\\n[19d42b]110\\n\n", win);
+        Assert.Contains("  label cost_money: [48b4f2]500\n", win);
+        Assert.Contains("  label select_num: 1/2\n", win);
+
+        // Strengthened: +1, its stats up, one stone and 500 coins gone.
+        win = Window(screens[3], "qianghua_new_ui_window");
+        Assert.Contains("  label name: [4be432]Iron Helm+1\n", win);
+        Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 220\\n[f6f5ff]Defense: 55\\n[f6f5ff]Score :  110\\n\n", win);
+        Assert.Contains("  button item_0\n  label select_num: 1\n", win);
+        Assert.Contains("  label num_label: 700\n", win);
+        Assert.Contains("equip: Ann strengthened 800001 to level 1 for 500 coins, coins 700", log);
+
+        // The second stone costs 1000 (shown red): refused, nothing changes.
+        win = Window(screens[4], "qianghua_new_ui_window");
+        Assert.Contains("  label cost_money: [f51414]1000\n", win);
+        Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 220\\n[f6f5ff]Defense: 55\\n[f6f5ff]Score :  110\\n\n", win);
+        Assert.Contains("  label num_label: 700\n", win);
+        Assert.Contains("equip: Ann cannot strengthen 800001: 1000 coins, has 700", log);
+        Assert.DoesNotContain("to level 2", log);
     }
 }

@@ -1,13 +1,159 @@
-// Stand-in of the game's servers: the role's equipment. A role has none worn or stored yet; its part of the
-// player's info at login (INFO) is the empty equipment message, from which EquipSys fills every slot empty
-// (the bag window reads the worn slots).
+// Stand-in of the game's servers: the role's equipment. A role wears an Iron Helm (slot 1) from its start; its
+// part of the player's info at login (INFO) is the equipment message with the worn pieces, from which EquipSys
+// fills the other slots empty. Strengthening (EQUIP_STRENGTH) feeds strengthening stones to a worn piece: their
+// experience raises its level by the upgrade table, for coins in proportion to the experience each level takes
+// (the client's EquipSys.CalcStrengthMoney); stones or coins short are refused (ERRNO_ITEM_LESS, ERRNO_GOLD_LESS).
+// The stones and coins go through the bag (pushed as BAG_CHANGE) before the reply (the new level and experience).
+// The catalogue is the server's copy of the rows the client ships (tools/start-tables/rows/*.equip.json).
+using System;
+using System.Collections.Generic;
+
 namespace GameServer
 {
     public class EquipFeature : IFeature
     {
+        public const int Helm = 800001;
+
+        // equipment id -> its cost factor (costc)
+        static readonly Dictionary<int, float> Costc = new Dictionary<int, float> { { Helm, 1f } };
+
+        // strengthening material id -> the experience one gives (its attr[0])
+        static readonly Dictionary<int, int> Stones = new Dictionary<int, int> { { 200201, 100 } };
+
+        // strength level -> {experience to the next level, coins for it}; the last level has no next
+        static readonly int[][] Upgrade = { new[] { 100, 500 }, new[] { 100, 1000 }, new[] { 200, 2000 }, new[] { 200, 3000 } };
+
+        public class State
+        {
+            public List<tortador.Equip> Worn;
+        }
+
+        /// <summary>The pieces the role wears, the Iron Helm on first use.</summary>
+        static List<tortador.Equip> Worn(Role role)
+        {
+            State s = role.Feature<State>();
+            if (s.Worn == null)
+            {
+                s.Worn = new List<tortador.Equip>();
+                s.Worn.Add(new tortador.Equip { equip_id = Helm, pos = 1, strength_level = 0, exp = 0 });
+            }
+            return s.Worn;
+        }
+
         public void Register(Dispatcher d)
         {
-            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) => body.equipInfoRsp = new tortador.SCEquipInfoRsp());
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) => body.equipInfoRsp = Info(call.Role));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_DATA, call =>
+            {
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.equipInfoRsp = Info(call.Role);
+                call.Reply(body);
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_STRENGTH, Strength);
+            // A refusal for too few coins (ERRNO_GOLD_LESS) makes the client ask the money tree's shakes left to
+            // offer it: until the money tree has a feature of its own, a role with none left.
+            d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_SHAKEMONEY_UIINFO, call =>
+            {
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.UIinfoRsp = new tortador.SCUIinfoRsp();
+                call.Reply(body);
+            });
+        }
+
+        static tortador.SCEquipInfoRsp Info(Role role)
+        {
+            tortador.SCEquipInfoRsp rsp = new tortador.SCEquipInfoRsp();
+            if (role != null)
+            {
+                lock (role.Feature<State>())
+                {
+                    rsp.equips.AddRange(Worn(role));
+                }
+            }
+            return rsp;
+        }
+
+        /// <summary>Experience the piece needs from its level to the next (0 at the top level).</summary>
+        static int Need(int level, float costc)
+        {
+            return level + 1 < Upgrade.Length ? (int)(Upgrade[level][0] * costc + 0.5f) : 0;
+        }
+
+        /// <summary>The coins exp experience costs on the piece, level by level (EquipSys.CalcStrengthMoney).</summary>
+        static int Money(int exp, tortador.Equip e, float costc)
+        {
+            float cost = 0;
+            int lev = e.strength_level;
+            int have = e.exp;
+            while (exp > 0 && Need(lev, costc) > 0)
+            {
+                int need = Need(lev, costc);
+                int part = Math.Min(exp, need - have);
+                cost += (float)part / need * Upgrade[lev][1];
+                exp -= part;
+                have = 0;
+                lev++;
+            }
+            return (int)(cost * costc + 0.5f);
+        }
+
+        static void Strength(Call call)
+        {
+            tortador.CSEquipStrengthReq req = call.Body != null ? call.Body.equipStrengthReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.Equip e;
+            lock (call.Role.Feature<State>())
+            {
+                e = req.case_id == 0 ? Worn(call.Role).Find(w => w.equip_id == req.equip_id) : null;
+                float costc;
+                if (e == null || !Costc.TryGetValue(e.equip_id, out costc))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    int exp = 0;
+                    foreach (tortador.BagItem it in req.items)
+                    {
+                        int one;
+                        if (!Stones.TryGetValue(it.id, out one) || it.num <= 0 || BagFeature.Count(call.Role, it.id) < it.num)
+                        {
+                            call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                            return;
+                        }
+                        exp += one * it.num;
+                    }
+                    int money = Money(exp, e, costc);
+                    if (BagFeature.Count(call.Role, BagFeature.Coin) < money)
+                    {
+                        Log.Line("equip: " + call.Role.Name + " cannot strengthen " + e.equip_id + ": " + money + " coins, has " + BagFeature.Count(call.Role, BagFeature.Coin));
+                        call.Fail(tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                        return;
+                    }
+                    foreach (tortador.BagItem it in req.items)
+                    {
+                        BagFeature.Add(call.Role, it.id, -it.num, changed);
+                    }
+                    BagFeature.Add(call.Role, BagFeature.Coin, -money, changed);
+                    e.exp += exp;
+                    while (Need(e.strength_level, costc) > 0 && e.exp >= Need(e.strength_level, costc))
+                    {
+                        e.exp -= Need(e.strength_level, costc);
+                        e.strength_level++;
+                    }
+                    Log.Line("equip: " + call.Role.Name + " strengthened " + e.equip_id + " to level " + e.strength_level + " for " + money + " coins, coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+                }
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.equipStrengthRsp = new tortador.SCEquipStrengthRsp { level = e.strength_level, exp = e.exp, case_id = 0 };
+            call.Reply(body);
         }
     }
 }
