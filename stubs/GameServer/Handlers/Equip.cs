@@ -18,7 +18,7 @@ namespace GameServer
         static readonly Dictionary<int, float> Costc = new Dictionary<int, float> { { Helm, 1f } };
 
         // strengthening material id -> the experience one gives (its attr[0])
-        static readonly Dictionary<int, int> Stones = new Dictionary<int, int> { { 200201, 100 } };
+        static readonly Dictionary<int, int> Stones = new Dictionary<int, int> { { 200301, 100 } };
 
         // strength level -> {experience to the next level, coins for it}; the last level has no next
         static readonly int[][] Upgrade = { new[] { 100, 500 }, new[] { 100, 1000 }, new[] { 200, 2000 }, new[] { 200, 3000 } };
