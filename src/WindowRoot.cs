@@ -2411,11 +2411,14 @@ public class WindowRoot : TortaDorMonoBehaviour
     }
 
     /// <summary>
-    /// The top bar's wood entry: opens where to get wood.
+    /// The top bar's stamina entry (add_wood_btn): opens the stamina buy window, or its no-more-buys state
+    /// once today's buys are used (as the dungeon windows' own HandleAddWood do).
     /// </summary>
     public void HandleAddWood(object p1 = null, object p2 = null)
     {
-        OpenResGuideWindow(100030);
+        BuyDiamondWindow.InitWindowType(PhysicalPower.CreateInstance().getbyTime() >= PhysicalPower.CreateInstance().getMaxByTime()
+            ? DiamondPopUpWindowType.TYPE_CantBuy : DiamondPopUpWindowType.TYPE_CanBuy);
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.BuyDiamond_ui_window, true);
     }
 
     #endregion

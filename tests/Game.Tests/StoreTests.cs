@@ -123,4 +123,32 @@ public class StoreTests
         Assert.Contains(": 2.All rights of VIP 1\n", vip);
         Assert.Contains("  label label_viplevel: VIP level v0\n", vip);
     }
+
+    /// <summary>
+    /// The top bar's add_wood_btn opens the stamina buy (BuyDiamond_ui_window): the first buy of the day is free
+    /// and brings 60 stamina (CSPworldBuyPower; the top bar goes from 50 to 110); the second costs 20 diamonds,
+    /// which the role has not, so the buy window sends it to the charge window and nothing is bought.
+    /// </summary>
+    [Fact]
+    public void StaminaIsBoughtOnceFreeThenNeedsDiamonds()
+    {
+        string log;
+        string[] s = Play("runner", "Ray",
+            "click juxianzhuang_ui_window/add_wood_btn\nframes 30\nscreen\n" +
+            "click BuyDiamond_ui_window/Buy/Btn\nframes 60\nscreen\n" +
+            "click BuyDiamond_ui_window/Buy/Btn\nframes 60\nscreen\n", 3, out log);
+
+        Assert.Contains("  label num_label: 50 / 100\n", Window(s[1], "juxianzhuang_ui_window"));
+        string buy = Window(s[1], "BuyDiamond_ui_window");
+        Assert.Contains("  label DescribeLabel: Buy 60 stamina for 0 diamonds?\n  label CantBuy: Bought 0/2 today (more at VIP 1)\n", buy);
+
+        Assert.Contains("  label txt_info: Stamina bought\n", Window(s[2], "tips_ui_window"));
+        Assert.Contains("  label num_label: [0eef48]110[-] / 100\n", Window(s[2], "juxianzhuang_ui_window"));
+        Assert.Contains("  label DescribeLabel: Buy 60 stamina for 20 diamonds?\n  label CantBuy: Bought 1/2 today (more at VIP 1)\n", Window(s[2], "BuyDiamond_ui_window"));
+
+        Assert.Contains("  label label_progress: 0/100\n", Window(s[3], "charge__ui_window"));
+        Assert.Contains("  label num_label: [0eef48]110[-] / 100\n", Window(s[3], "juxianzhuang_ui_window"));
+        Assert.Contains("power: Ray bought 60 for 0 diamonds, stamina 110, 1 bought today", log);
+        Assert.DoesNotContain("2 bought today", log);
+    }
 }

@@ -8,6 +8,10 @@
 // tried (PLAYER_CAN_BUY), and the GM command the editor platform sends in place of a payment (GM_EXECUTE
 // buy_diamond) is refused (ERRNO_PAY_ORDER_ERROR): no diamond comes without a payment, and no GM command is
 // served.
+// Stamina: each role's stamina (item 100010, kept here, not in the bag) and the buys of the day, in the login
+// INFO (pworldDataRsp.power); a buy (PWORLD_BUY_POWER) costs the day's next price in diamonds (the first free)
+// and brings 60 stamina, pushed as BAG_CHANGE; refused past the VIP level's buys of the day or with too few
+// diamonds.
 using System;
 using System.Collections.Generic;
 
@@ -61,8 +65,89 @@ namespace GameServer
             public Dictionary<int, int> Refreshes = new Dictionary<int, int>();
         }
 
+        // Stamina: the role's start, its cap, what a buy brings; the price of the n-th buy of the day
+        // (ResBuytimesList sys 3), the last repeating; the VIP levels' points and buys a day (ResVIPList).
+        public const int Stamina = 100010;
+        public const int VipPoints = 100050;
+        const int StaminaStart = 50, StaminaMax = 100, StaminaBuy = 60;
+        static readonly int[] BuyPrices = { 0, 20, 20 };
+        static readonly int[] VipPointNeed = { 0, 100, 500 };
+        static readonly int[] VipBuys = { 2, 4, 6 };
+
+        public class Power
+        {
+            public int Num = StaminaStart;
+            public int Bought;
+        }
+
+        static int VipLevel(Role role)
+        {
+            int points = BagFeature.Count(role, VipPoints);
+            int lv = 0;
+            while (lv + 1 < VipPointNeed.Length && VipPointNeed[lv + 1] <= points)
+            {
+                lv++;
+            }
+            return lv;
+        }
+
+        /// <summary>The role's stamina in the login INFO.</summary>
+        static void PowerInfo(Call call, tortador.SCPackageBody body)
+        {
+            if (call.Role == null || body.pworldDataRsp == null)
+            {
+                return;
+            }
+            Power p = call.Role.Feature<Power>();
+            lock (p)
+            {
+                body.pworldDataRsp.power = new tortador.Power { num = p.Num, maxNum = StaminaMax, times = p.Bought, fall_times = 0 };
+            }
+        }
+
+        /// <summary>Buys stamina: refused past the day's buys of the VIP level or without the price in diamonds.</summary>
+        static void BuyPower(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_USER_OFFLINE);
+                return;
+            }
+            Power p = call.Role.Feature<Power>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int price;
+            lock (p)
+            {
+                if (p.Bought >= VipBuys[VipLevel(call.Role)])
+                {
+                    Log.Line("power: " + call.Role.Name + " cannot buy, " + p.Bought + " bought today");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                    return;
+                }
+                price = BuyPrices[Math.Min(p.Bought, BuyPrices.Length - 1)];
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < price)
+                {
+                    Log.Line("power: " + call.Role.Name + " cannot buy for " + price + " diamonds");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                if (price > 0)
+                {
+                    BagFeature.Add(call.Role, BagFeature.Diamond, -price, changed);
+                }
+                p.Bought++;
+                p.Num += StaminaBuy;
+                changed.Add(new tortador.BagItem { id = Stamina, num = p.Num });
+            }
+            Log.Line("power: " + call.Role.Name + " bought " + StaminaBuy + " for " + price + " diamonds, stamina " + p.Num + ", " + p.Bought + " bought today");
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+
         public void Register(Dispatcher d)
         {
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, PowerInfo);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_BUY_POWER, BuyPower);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SHOP_PAYUPDATA, PayUpdate);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SHOP_BUYITEM, BuyItem);
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_GET_ACC, ClientSwitch);
