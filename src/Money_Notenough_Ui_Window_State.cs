@@ -1,5 +1,5 @@
-/// <summary> State of the money-not-enough window. </summary>
+/// <summary> State of the money-not-enough window: the item id of what is short (the window reads its state as one). </summary>
 public enum Money_Notenough_Ui_Window_State
 {
-    SS_DIAMONOTENOUGH = 0
+    SS_DIAMONOTENOUGH = 100030
 }

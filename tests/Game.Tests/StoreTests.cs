@@ -151,4 +151,40 @@ public class StoreTests
         Assert.Contains("power: Ray bought 60 for 0 diamonds, stamina 110, 1 bought today", log);
         Assert.DoesNotContain("2 bought today", log);
     }
+
+    /// <summary>
+    /// The top bar's add_coin_btn opens the gold tree: 2 free shakes today (VIP 0); each shake (CSRequestShakeReq)
+    /// brings its gold (100, then 120) to the coins; with none left the shake buttons are gone and no third
+    /// shake reaches the server.
+    /// </summary>
+    [Fact]
+    public void TheGoldTreeIsShakenForGoldUntilTheDaysShakesAreUsed()
+    {
+        string log;
+        string[] s = Play("shaker", "Sue",
+            "click juxianzhuang_ui_window/add_coin_btn\nframes 30\nscreen\n" +
+            "click yaoqianshu_ui_window/btn_one\nframes 90\nscreen\n" +
+            "click yaoqianshu_ui_window/btn_one\nframes 90\nscreen\n" +
+            "click yaoqianshu_ui_window/btn_one\nframes 30\nscreen\n", 4, out log);
+
+        string tree = Window(s[1], "yaoqianshu_ui_window");
+        Assert.Contains("  label txt_times: 2/2\n  label txt_diamond_num: Free\n  label txt_gold_num: 100\n  button btn_one\n", tree);
+        Assert.Contains("  label num_label: 1000\n", tree);
+
+        tree = Window(s[2], "yaoqianshu_ui_window");
+        Assert.Contains("  label txt_times: 1/2\n  label txt_diamond_num: Free\n  label txt_gold_num: 120\n  button btn_one\n  label label_num: 100\n", tree);
+        Assert.Contains("  label num_label: 1100\n", tree);
+
+        tree = Window(s[3], "yaoqianshu_ui_window");
+        Assert.Contains("  label txt_times: 0/2\n", tree);
+        Assert.Contains("  label label_num: 120\n", tree);
+        Assert.DoesNotContain("button btn_one", tree);
+        Assert.Contains("  label num_label: 1220\n", tree);
+
+        Assert.Contains("! no active object btn_one under yaoqianshu_ui_window", s[3]);
+        Assert.Contains("  label num_label: 1220\n", Window(s[4], "yaoqianshu_ui_window"));
+        Assert.Contains("goldtree: Sue shook 1 for 100 coins, coins 1100, 1 shaken today", log);
+        Assert.Contains("goldtree: Sue shook 1 for 120 coins, coins 1220, 2 shaken today", log);
+        Assert.DoesNotContain("3 shaken today", log);
+    }
 }
