@@ -187,4 +187,33 @@ public class StoreTests
         Assert.Contains("goldtree: Sue shook 1 for 120 coins, coins 1220, 2 shaken today", log);
         Assert.DoesNotContain("3 shaken today", log);
     }
+
+    /// <summary>
+    /// The main city's ico_baozang opens the treasure pavilion: one free gold draw today. The gold draw
+    /// (CSDrawDoReq) shows its item in the result window (a Spirit Bead, free, the coins still 1000); the next
+    /// gold draw costs 100 coins and shows two Healing Herbs, the coins at 900.
+    /// </summary>
+    [Fact]
+    public void AGoldDrawShowsItsItemFirstFreeThenForCoins()
+    {
+        string log;
+        string[] s = Play("drawer", "Dee",
+            "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold\nframes 30\nscreen\n" +
+            "click lottery_sec_ui_window/draw_one\nframes 200\nscreen\n" +
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\nframes 200\nscreen\n", 3, out log);
+
+        Assert.Contains("  label goldFreeSec: Free draws 1/1\n", Window(s[1], "lottery_ui_window"));
+        Assert.Contains("  label oneFreeSec: Free draws 1/1\n  label label: One draw\n  label cost_value_one: Free\n", Window(s[1], "lottery_sec_ui_window"));
+
+        string result = Window(s[2], "lotteryResult_ui_window");
+        Assert.Contains("  label label_tips: You drew:\n  label num: 1000\n  button item\n  label name: [4be432]Spirit Bead\n  button btn_again\n", result);
+
+        result = Window(s[3], "lotteryResult_ui_window");
+        Assert.Contains("  label num: 900\n  button item\n  label name: [ffffff]Healing Herb\n  label num: 2\n", result);
+        Assert.Contains("  label oneFreeSec: No free draws left today\n  label label: One draw\n  label cost_value_one: 100\n", Window(s[3], "lottery_sec_ui_window"));
+        Assert.Contains("  label num_label: 900\n", Window(s[3], "lottery_sec_ui_window"));
+
+        Assert.Contains("draw: Dee drew 1 of type 1 for free, first 1 of 200211, coins 1000", log);
+        Assert.Contains("draw: Dee drew 1 of type 1 for 100 coins, first 2 of 200201, coins 900", log);
+    }
 }

@@ -12,6 +12,10 @@
 // INFO (pworldDataRsp.power); a buy (PWORLD_BUY_POWER) costs the day's next price in diamonds (the first free)
 // and brings 60 stamina, pushed as BAG_CHANGE; refused past the VIP level's buys of the day or with too few
 // diamonds.
+// The treasure pavilion (lottery): each role's free gold draws of the day and when the next is free, in the
+// login INFO and DRAW_INFO (with the soul box's card of the week); a draw (DRAW_DO) is free when one is due,
+// else costs its price (gold draws in coins, the others in diamonds; ten draws at 9 tenths), and brings the
+// next items of the draw pool to the bag, pushed as BAG_CHANGE before the reply.
 using System;
 using System.Collections.Generic;
 
@@ -144,8 +148,105 @@ namespace GameServer
             call.Reply();
         }
 
+        // The pavilion: free gold draws a day and their cooldown, the prices (ResConstantList.store.json), the soul
+        // box's card of the week (ResCardStateList.store.json), and the pool a draw takes its items from in turn.
+        const int FreeGoldDraws = 1, FreeGoldCooldown = 600, GoldDrawPrice = 100, DiamondDrawPrice = 280, SoulCardOfWeek = 30106;
+        static readonly int[][] DrawPool = { new[] { 200211, 1 }, new[] { 200201, 2 }, new[] { 200001, 3 } };
+
+        public class Draws
+        {
+            public int FreeUsed;
+            public int NextFree;
+            public int Drawn;
+        }
+
+        static int Now()
+        {
+            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
+        /// <summary>The role's draws as the client reads them (drawInfo, casketInfo).</summary>
+        static void DrawInfo(Call call, tortador.SCPackageBody body)
+        {
+            if (call.Role == null)
+            {
+                return;
+            }
+            Draws d = call.Role.Feature<Draws>();
+            lock (d)
+            {
+                body.drawInfo = new tortador.SCDrawInfoRsp
+                {
+                    goldFreeSec = d.NextFree, goldFreeTimes = d.FreeUsed, diamondFreeSec = Now() + 86400, cardOdd = 0,
+                };
+            }
+            body.casketInfo = new tortador.SCCasketInfoRsp { weekId = SoulCardOfWeek };
+        }
+
+        /// <summary>A draw: free when a free gold draw is due, else its price; its items come from the pool in turn.</summary>
+        static void DrawDo(Call call)
+        {
+            tortador.CSDrawDoReq req = call.Body != null ? call.Body.drawDo : null;
+            if (call.Role == null || req == null || req.type < 1 || req.type > 5)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_NOT_EXIST);
+                return;
+            }
+            Draws d = call.Role.Feature<Draws>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.drawDo = new tortador.SCDrawDoRsp();
+            int count = req.isBatch == 1 ? 10 : 1;
+            string paid;
+            lock (d)
+            {
+                bool free = req.type == 1 && req.isFree == 1 && req.isBatch == 0;
+                if (free)
+                {
+                    if (d.FreeUsed >= FreeGoldDraws || Now() < d.NextFree)
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_DRAW_NO_FREE_TIMES);
+                        return;
+                    }
+                    d.FreeUsed++;
+                    d.NextFree = Now() + FreeGoldCooldown;
+                    paid = "free";
+                }
+                else
+                {
+                    int currency = req.type == 1 ? BagFeature.Coin : BagFeature.Diamond;
+                    int price = (req.type == 1 ? GoldDrawPrice : DiamondDrawPrice) * count;
+                    if (count > 1)
+                    {
+                        price = (int)(price * 0.9f + 0.5f);
+                    }
+                    if (BagFeature.Count(call.Role, currency) < price)
+                    {
+                        Log.Line("draw: " + call.Role.Name + " cannot draw type " + req.type + " for " + price);
+                        call.Fail(currency == BagFeature.Diamond ? tortador.CS_ERRNO.ERRNO_DIAMOND_LESS : tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                        return;
+                    }
+                    BagFeature.Add(call.Role, currency, -price, changed);
+                    paid = price + (currency == BagFeature.Coin ? " coins" : " diamonds");
+                }
+                for (int i = 0; i < count; i++)
+                {
+                    int[] it = DrawPool[d.Drawn % DrawPool.Length];
+                    d.Drawn++;
+                    BagFeature.Add(call.Role, it[0], it[1], changed);
+                    body.drawDo.items.Add(new tortador.DrawResultItem { id = it[0], num = it[1] });
+                }
+            }
+            Log.Line("draw: " + call.Role.Name + " drew " + count + " of type " + req.type + " for " + paid + ", first " + body.drawDo.items[0].num + " of " + body.drawDo.items[0].id + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+            BagFeature.PushChange(call, changed);
+            call.Reply(body);
+        }
+
         public void Register(Dispatcher d)
         {
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, DrawInfo);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_DRAW_INFO, call => { tortador.SCPackageBody body = new tortador.SCPackageBody(); DrawInfo(call, body); call.Reply(body); });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_DRAW_DO, DrawDo);
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, PowerInfo);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_BUY_POWER, BuyPower);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SHOP_PAYUPDATA, PayUpdate);
