@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// 主城状态: after login, asks the server for the player's data (SceneBaseState), hands the
-/// character data to the loading thread, and builds the main city UI once all of it has come.
+/// character data to the loading thread, and works out the combat values and builds the main city
+/// UI once all of it has come.
 /// </summary>
 public class MainCityState : SceneBaseState
 {
@@ -52,6 +53,7 @@ public class MainCityState : SceneBaseState
 
         if (!m_hasInitUI && (m_initDataSwitch & ALL_DATA_SWITCH) == ALL_DATA_SWITCH)
         {
+            CombatValue.InitCombatValue();
             InitUI();
         }
     }

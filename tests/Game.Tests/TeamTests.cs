@@ -3,16 +3,47 @@ using System.Diagnostics;
 using Xunit;
 
 /// <summary>
-/// Teams between two players against the game-server stand-in: the server and two starts run as their own
-/// processes at once, each logging a new account in and creating its role by device commands.
+/// Teams and the arena against the game-server stand-in: the server and the starts run as their own processes,
+/// each start logging an account in (and a new one creating its role) by device commands.
 /// </summary>
 [Collection("Engine")]
 public class TeamTests
 {
-    static string Login(string account, string role)
+    /// <summary>
+    /// Logs the account in by touch (creating its role when new), waiting on the screen for each step (the login
+    /// window's server, the creation window, the main city) rather than counting frames.
+    /// </summary>
+    static void LogIn(Process p, string account, string role = null)
     {
-        return "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName " + account + "\nclick loginBtn\nframes 200\n"
-            + "click btn_enter\nframes 300\nclick item2\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
+        Until(p, role != null ? "frames 3\nframes 200\nkey Space" : "frames 3", "button loginBtn");
+        Until(p, "type UserName " + account + "\nclick loginBtn", "label name: S1");
+        // On a first start the server is entered once the game's load thread has read the tables.
+        if (role != null && !StartRun.Peek(p).Contains("[Time] Thread Load Table"))
+        {
+            Until(p, "frames 1", "[Time] Thread Load Table");
+        }
+        if (role != null)
+        {
+            Until(p, "click btn_enter", "[window] hero_creat_ui_window");
+            Until(p, "click item2\ntype input_name " + role + "\nclick btn_enter", "label playerNameLabel: " + role);
+        }
+        else
+        {
+            Until(p, "click btn_enter", "label playerNameLabel: ");
+        }
+    }
+
+    /// <summary>Sends the commands, then runs frames until the output from then on (log or screen) shows text.</summary>
+    static string Until(Process p, string commands, string text)
+    {
+        int from = StartRun.Peek(p).Length;
+        string screen = Screen(p, commands + "\nframes 30");
+        for (int i = 0; i < 60 && !StartRun.Peek(p).Substring(from).Contains(text); i++)
+        {
+            screen = Screen(p, "frames 30");
+        }
+        Assert.Contains(text, StartRun.Peek(p).Substring(from));
+        return screen;
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
@@ -42,10 +73,8 @@ public class TeamTests
         {
             a = StartRun.Begin();
             b = StartRun.Begin();
-            StartRun.Send(a, Login("teamann", "Ann"));
-            StartRun.Send(b, Login("teambob", "Bob"));
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            LogIn(a, "teamann", "Ann");
+            LogIn(b, "teambob", "Bob");
 
             string screen = Screen(a, "click teamBtn\nframes 30");
             Assert.Contains("label labeltxt: Not in a team", screen);
@@ -87,5 +116,60 @@ public class TeamTests
             log = StartRun.Stop(server);
         }
         Assert.Equal(4, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
+    }
+
+    /// <summary>
+    /// The arena lists Bob's opponent from the server's roles (Ann, ranked first, Bob second, five tries); each
+    /// challenge is taken by the server (a try less) and leaves the city for the fight; with the day's five tries
+    /// used the window shows 0/5 and refuses the next challenge without asking the server.
+    /// </summary>
+    [Fact]
+    public void TheArenaListsTheServersRolesAndRefusesAChallengeWithNoTriesLeft()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process p = null;
+        string log = "";
+        try
+        {
+            p = StartRun.Begin();
+            LogIn(p, "arenaann", "Ann");
+            StartRun.Stop(p);
+            p = null;
+
+            string bob = StartRun.CopyData();
+            p = StartRun.Begin(bob);
+            LogIn(p, "arenabob", "Bob");
+            string screen = Screen(p, "click main_ui_window/btn_arena\nframes 60");
+            Assert.Matches(@"\[window\] pvp_main_ui_window\n  button helpBtn\n(  .*\n)*  label cur_value: 2\n  label times_value: 5/5\n"
+                + @"  label name: Ann\n  label level_value: 1\n  label ranking_value: 1\n", screen);
+
+            for (int tries = 4; tries >= 0; tries--)
+            {
+                if (tries < 4)
+                {
+                    p = StartRun.Begin(bob);
+                    LogIn(p, "arenabob");
+                    Screen(p, "click main_ui_window/btn_arena\nframes 60");
+                }
+                screen = Screen(p, "click pvp_main_ui_window/duel_btn_0\nframes 60");
+                StartRun.WaitFor(server, "arena: Bob (rank 2) challenges Ann (rank 1), " + tries + " tries left");
+                Assert.Contains("[window] loading_ui_window", screen);
+                StartRun.Stop(p);
+                p = null;
+            }
+
+            p = StartRun.Begin(bob);
+            LogIn(p, "arenabob");
+            screen = Screen(p, "click main_ui_window/btn_arena\nframes 60");
+            Assert.Contains("label times_value: 0/5", screen);
+            screen = Screen(p, "click pvp_main_ui_window/duel_btn_0\nframes 30");
+            Assert.Matches(@"\[window\] error_ui_window\n(  .*\n)*  label content: No challenges left today\n", screen);
+        }
+        finally
+        {
+            if (p != null) StartRun.Stop(p);
+            log = StartRun.Stop(server);
+        }
+        Assert.Equal(5, log.Split("CS_LOGIC_CMD_ARENA_START ").Length - 1);
     }
 }

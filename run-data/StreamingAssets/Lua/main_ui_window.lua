@@ -1,6 +1,6 @@
 -- main_ui_window: the main city's HUD. It shows the role (name, level, VIP, money, diamonds), the fighting
 -- pet and the check-in counts, asks the server for the Lua systems' data when it is made, and its buttons
--- open the Lua windows (activities, pets, mall, new PvP, super VIP) and sign today's check-in.
+-- open the Lua windows (activities, pets, mall, new PvP, super VIP) and the arena, and sign today's check-in.
 -- The C# main window forwards its clicks here too (SceneBaseWindow.HandleWidgetClick); those it does not know
 -- are left to it.
 main_ui_window = main_ui_window or {}
@@ -72,6 +72,8 @@ function M.HandleWidgetClick(go)
         T.OpenLuaWindow("new_pvp_selectmain_ui_window", 0)
     elseif name == "btn_vip" then
         T.OpenLuaWindow("superVIP_ui_window", 0)
+    elseif name == "btn_arena" then
+        T.Wrap():JingJiChang()
     elseif name == "btn_zhuanpan" then
         T.OpenLuaWindow("zhuanpan_ui_window", 0)
     elseif name == "btn_checkin" then
