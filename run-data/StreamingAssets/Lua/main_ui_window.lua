@@ -1,8 +1,7 @@
 -- main_ui_window: the main city's HUD. It shows the role (name, level, VIP, money, diamonds), the fighting
 -- pet and the check-in counts, asks the server for the Lua systems' data when it is made, and its buttons
--- open the Lua windows (activities, pets, mall, new PvP, super VIP) and the task window, and sign today's
--- check-in.
--- open the Lua windows (activities, pets, mall, new PvP, super VIP) and the arena, and sign today's check-in.
+-- open the Lua windows (activities, pets, mall, new PvP, super VIP), the task window, the guild, country,
+-- friend, rank and arena windows, and sign today's check-in.
 -- The C# main window forwards its clicks here too (SceneBaseWindow.HandleWidgetClick); those it does not know
 -- are left to it.
 main_ui_window = main_ui_window or {}
