@@ -5,8 +5,9 @@ using Xunit;
 /// <summary>
 /// The main city against the game-server stand-in, with two starts at once, each logging a new account in and
 /// creating its role by device commands: role A enters the city and stands there with its own character (its name
-/// label over it); role B enters after it, and A is told (SCActivityViewEnterNotify), so B's name label shows in A's
-/// city; B walks with the move joystick, its moves reach the server (CSActivityViewMove) and are sent on to A.
+/// label over it); role B enters after it: the server lists A to B (SCActivityViewEnter) and tells A of B
+/// (SCActivityViewEnterNotify), so each sees the other's character (its name label, red for another country); B walks
+/// with the move joystick (device command stick), its moves reach the server (CSActivityViewMove) and are sent on to A.
 /// </summary>
 [Collection("Engine")]
 public class CityTests
@@ -25,6 +26,23 @@ public class CityTests
         int at = StartRun.WaitFor(p, "> screen\n", from);
         int end = StartRun.WaitFor(p, "> frames 1\n", at);
         return StartRun.Peek(p).Substring(at, end - at);
+    }
+
+    /// <summary>Another player's name label (red when of another country).</summary>
+    static string NameLabel(string name)
+    {
+        return @"  label name: (<color=#ff3a3a>)?" + name + @"(</color>)?\n";
+    }
+
+    /// <summary>The screen after 30 frames, again until it matches pattern (at most ten times).</summary>
+    static string ScreenUntil(Process p, string pattern)
+    {
+        string screen = "";
+        for (int i = 0; i < 10 && !System.Text.RegularExpressions.Regex.IsMatch(screen, pattern); i++)
+        {
+            screen = Screen(p, "frames 30");
+        }
+        return screen;
     }
 
     [Fact]
@@ -49,6 +67,8 @@ public class CityTests
             StartRun.Send(b, Login("citybob", "Bob"));
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
             StartRun.WaitFor(server, "city: Bob enters, sees 1 roles");
+            Assert.Matches(NameLabel("Bob"), ScreenUntil(a, NameLabel("Bob")));
+            Assert.Matches(NameLabel("Ann"), ScreenUntil(b, NameLabel("Ann")));
 
             // B pushes the move joystick up for two seconds: its position goes to the server, which sends it on to A.
             Screen(b, "stick 0 1 Move Joystick\nframes 70\nstick 0 0 Move Joystick\nframes 10");
