@@ -251,6 +251,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
             {
                 m_UICtrl.RefreshBuffIcon();
             }
+            EventSys.Instance.AddEvent(EEventType.OpenedMainCity3DWindow);
         }
         else
         {

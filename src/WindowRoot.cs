@@ -301,6 +301,10 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             PlayUISound(EnumUISounds.ES_NormalClick);
         }
+        if (gb != null)
+        {
+            TriggerNewPlayerGuideBtn(gb.name);
+        }
     }
 
     /// <summary>
@@ -1519,13 +1523,14 @@ public class WindowRoot : TortaDorMonoBehaviour
     }
 
     /// <summary>
-    /// Tells the new player guide that the button btnName was pressed.
+    /// Tells the new player guide that the button btnName of this window was pressed (the button, the
+    /// window's name and its Lua name, as a step's ClickButton condition compares them).
     /// </summary>
     public void TriggerNewPlayerGuideBtn(string btnName)
     {
         if (NewPlayerGuideSys.Instance != null)
         {
-            NewPlayerGuideSys.Instance.Trigger(NewPlayerGuideConditionType.ClickButton, btnName);
+            NewPlayerGuideSys.Instance.Trigger(NewPlayerGuideConditionType.ClickButton, btnName, m_currentWindowEnum.ToString(), m_luaWindowName ?? "");
         }
     }
 

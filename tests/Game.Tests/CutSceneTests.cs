@@ -1,9 +1,12 @@
+using System.Diagnostics;
 using System.IO;
 using Xunit;
 
 /// <summary>
 /// The cut scene: on a first start it builds its storyboards from its level's objects and plays them by their
 /// timings in its window; the window's skip button ends it as a player's touch does, into the login window.
+/// The new-player guide, against the game-server stand-in: a new role's bag guide starts in the main city, each
+/// step waits for the touch it names, its progress is saved through the server and a second start resumes it.
 /// </summary>
 [Collection("Engine")]
 public class CutSceneTests
@@ -27,6 +30,61 @@ public class CutSceneTests
         Assert.Contains("[window] login_ui_window", screens[2]);
         Assert.True(File.Exists(Path.Combine(data, "cd")), "the cut scene is recorded as seen");
         Assert.DoesNotContain("Exception", run);
+        Directory.Delete(data, true);
+    }
+
+    const string NewRole =
+        "frames 3\nframes 60\nclick skipBtn\nframes 30\n" +
+        "type UserName guider\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
+        "click item2\ntype input_name Gus\nclick btn_enter\nframes 600\nscreen\n";
+
+    [Fact]
+    public void TheGuideWaitsForTheTouchesItNamesAndASecondStartResumesAtTheSavedStep()
+    {
+        string data = StartRun.CopyData();
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string first;
+        string second;
+        string log;
+        try
+        {
+            // Step 1 waits in the main city for the bag; step 2 shows the equipment tab, where the items tab
+            // does not move it on; its own touch brings step 3 (the items tab).
+            first = StartRun.Run(NewRole +
+                "click beibao\nframes 30\nscreen\n" +
+                "click weapon_main_ui_window/tab3_btn\nframes 30\nscreen\n" +
+                "click weapon_main_ui_window/tab2_btn\nframes 30\nscreen\n", data).Replace("\r", "");
+            // The next start resumes at step 3: the bag opens without the guide, the equipment tab brings it
+            // back and the items tab ends the guide.
+            second = StartRun.Run("frames 30\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\n" +
+                "click beibao\nframes 30\nscreen\n" +
+                "click weapon_main_ui_window/tab2_btn\nframes 30\nscreen\n" +
+                "click weapon_main_ui_window/tab3_btn\nframes 30\nscreen\n", data).Replace("\r", "");
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+
+        string[] a = first.Split("> screen\n");
+        Assert.True(a.Length == 5, first);
+        Assert.Contains("[window] juxianzhuang_ui_window", a[1]);
+        Assert.DoesNotContain("[window] guide_ui_window", a[1]);
+        Assert.Contains("[window] weapon_main_ui_window", a[2]);
+        Assert.Contains("[window] guide_ui_window", a[2]);
+        Assert.Contains("[window] guide_ui_window", a[3]);
+        Assert.Contains("[window] guide_ui_window", a[4]);
+
+        string[] b = second.Split("> screen\n");
+        Assert.True(b.Length == 4, second);
+        Assert.Contains("[window] weapon_main_ui_window", b[1]);
+        Assert.DoesNotContain("[window] guide_ui_window", b[1]);
+        Assert.Contains("[window] guide_ui_window", b[2]);
+        Assert.DoesNotContain("[window] guide_ui_window", b[3]);
+
+        // Saved at each step's start (1, 2, 3; 3 again on the second start) and at the end.
+        Assert.Equal(5, log.Split("CS_LOGIC_CMD_CLIENT_STORE_SET").Length - 1);
+        Assert.DoesNotContain("[Exception]", first + second);
         Directory.Delete(data, true);
     }
 }

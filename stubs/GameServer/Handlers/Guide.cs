@@ -1,0 +1,39 @@
+// Stand-in of the game's servers: the new-player guide's step rewards (CS_LOGIC_CMD_GUIDE_REWARD, sent when a
+// guide step that carries a reward runs). Each role's rewarded steps (module, step) are kept; a step is
+// rewarded once, asked again the reply carries ERRNO_GUIDE_ALREADY_REWARDED. The rewards' contents are the
+// game server's own configuration, which this stand-in does not have: it grants nothing. The guide's
+// progress itself is the client's saved value (CLIENT_STORE_SET/GET, type 2, in City.cs).
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class GuideFeature : IFeature
+    {
+        class State
+        {
+            public HashSet<string> Rewarded = new HashSet<string>();
+        }
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUIDE_REWARD, Reward);
+        }
+
+        static void Reward(Call call)
+        {
+            tortador.CSGuideRewardReq req = call.Body.guideRewardReq;
+            State s = call.Role.Feature<State>();
+            string key = req.module + "," + req.id;
+            lock (s)
+            {
+                if (!s.Rewarded.Add(key))
+                {
+                    call.Reply(null, tortador.CS_ERRNO.ERRNO_GUIDE_ALREADY_REWARDED);
+                    return;
+                }
+            }
+            Log.Line("guide: role " + call.Role.Name + " rewarded for guide " + key + " (step " + req.step + ")");
+            call.Reply();
+        }
+    }
+}
