@@ -11,6 +11,7 @@ using Xunit;
 /// goal reached (TASK_FINISH), and the card's btn_receive hands it in (CSTaskCommitReq): the reward window shows its
 /// coins and experience, the coins reach the role, and the next task shows in the window and the city's list.
 /// The daily tasks and the find-back cross the daily reset: the server's clock is moved a day on between two starts.
+/// The level chase: a role behind the zone's highest level buys part of the experience up to it.
 /// </summary>
 [Collection("Engine")]
 public class TaskTests
@@ -79,7 +80,7 @@ public class TaskTests
             Window(screens[5], "wancheng_ui_window"));
         Assert.Contains("  label lbl_money: 1300\n", Window(screens[5], "main_ui_window"));
         Assert.Contains("  label label_name: [ffffff]The Forge  [f82b2b]0[ffffff]/1\n", Window(screens[5], "task_ui_window"));
-        Assert.Contains("task: Tia handed in 1001, coins 1300, exp 300", log);
+        Assert.Contains("task: Tia handed in 1001, coins 1300, exp +300", log);
 
         // Back in the city, its list shows the next task.
         Assert.Contains("  button taskitem1002\n  label label_content: [fabb25][fabb25][Main] The Forge\n" +
@@ -152,5 +153,48 @@ public class TaskTests
         Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day2[4], "daily_ui_window"));
         Assert.Contains("task: Tia cannot find back for 70 diamonds", log);
         Assert.Contains("task: Tia found back 600 exp", log);
+    }
+
+    /// <summary>
+    /// One role reaches level 2 by a daily task's experience; a new role of the zone (level 1) then sees the main
+    /// city's chase button, whose window shows the level it chases to and what each way gives and costs; the
+    /// coins' way gives its experience for its coins, once a day.
+    /// </summary>
+    [Fact]
+    public void ARoleBehindTheZonesHighestLevelChasesItForCoins()
+    {
+        string Login2(string user, string role) => Login.Replace("tasker", user).Replace("Tia", role);
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string first, second, log;
+        try
+        {
+            first = StartRun.Run(Login2("leader", "Lia") + "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\n" +
+                "click task_ui_window/btn_receive\nframes 100\nscreen\n", StartRun.CopyData());
+            second = StartRun.Run(Login2("chaser", "Cai") + "click chaseLvl_btn\nframes 30\nscreen\n" +
+                "click exp_find_ui_window/find1/btn\nframes 100\nscreen\n", StartRun.CopyData());
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] lia = first.Replace("\r", "").Split("> screen\n");
+        string[] cai = second.Replace("\r", "").Split("> screen\n");
+        Assert.True(lia.Length == 3 && cai.Length == 4, first + second);
+        Assert.Contains("  label lbl_level: Lv.2\n", Window(lia[2], "main_ui_window"));
+        Assert.Contains("  button chaseLvl_btn\n", Window(cai[1], "juxianzhuang_ui_window"));
+
+        // Level 1 to 2 needs 100 experience: the coins' way gives half for 100 coins, the diamonds' ways all and more.
+        string chase = Window(cai[2], "exp_find_ui_window");
+        Assert.Contains("  label tips_label: Chase to level 2\n  label label: For coins\n  label time: Left today: [4be432]1[ffffff]\n" +
+            "  label label2: Experience +50\n  label consume: 100\n", chase);
+        Assert.Contains("  label label: For diamonds\n  label time: Left today: [4be432]1[ffffff]\n  label label2: Experience +100\n" +
+            "  label consume: 20\n", chase);
+        Assert.Contains("  label label2: Experience +150\n  label consume: 50\n", chase);
+
+        // Chased: the experience in the reward window, the coins paid, no time left today for that way.
+        Assert.Contains("  label txt: [ffffff]50\n", Window(cai[3], "wancheng_ui_window"));
+        Assert.Contains("  label lbl_money: 900\n", Window(cai[3], "main_ui_window"));
+        Assert.Contains("  label label: For coins\n  label time: Left today: [f82b2b]0[ffffff]\n", Window(cai[3], "exp_find_ui_window"));
+        Assert.Contains("task: Cai chased 50 exp for 100 of 100000", log);
     }
 }

@@ -14,7 +14,11 @@
 // - TASK_YES_FIN_TIMES lists the activities of the role's previous day with how often they were done (this
 //   stand-in keeps none of those activities, so a role that existed then missed them all), and
 //   TASK_EXP_RETRIEVE gives back the missed experience: free at the free share, or in full for diamonds
-//   (refused with ERRNO_DIAMOND_LESS when the role has too few).
+//   (refused with ERRNO_DIAMOND_LESS when the role has too few);
+// - experience raises the role's level by the experience each level needs (rows/ResPlayerList.tasks.json);
+// - the level chase: the INFO tells a role the zone's highest level (find_exp), and FIND_EXP_FIND buys a share
+//   of the experience from the role's level at the day's start up to it, once a day a way, for its coins or
+//   diamonds (rows/ResExpFindlist.tasks.json; refused with ERRNO_GOLD_LESS / ERRNO_DIAMOND_LESS).
 // The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json. The server's clock is the
 // machine's, plus the hours written in the file named by the environment variable GAMESERVER_CLOCK_FILE
 // (read at each request), so that a run can cross the daily reset.
@@ -77,6 +81,17 @@ namespace GameServer
 
         const int ResetHour = 5;
 
+        // The experience each level needs to reach the next (index: the level); the last level is the highest.
+        static readonly int[] LevelExp = { 0, 100, 1000, 2000, 3000, 4000, 5000 };
+
+        // The level chase's ways: {cost item, cost, experience share in percent, times a day, seconds between}.
+        static readonly Dictionary<int, int[]> Chase = new Dictionary<int, int[]>
+        {
+            { 1, new[] { BagFeature.Coin, 100, 50, 1, 0 } },
+            { 2, new[] { BagFeature.Diamond, 20, 100, 1, 0 } },
+            { 3, new[] { BagFeature.Diamond, 50, 150, 1, 0 } },
+        };
+
         static Def Find(int id)
         {
             foreach (Def d in Defs)
@@ -128,6 +143,9 @@ namespace GameServer
             public int CreatedDay;                                // the day the role began
             public HashSet<int> Retrieved = new HashSet<int>();   // find-back types taken for the previous day
             public int RetrievedFor = int.MinValue;               // the previous day they belong to
+            public int DayLevel;                                  // the role's level at the day's start
+            public int YesterdayLevel;                            // and at the previous day's start
+            public Dictionary<int, int> Chased = new Dictionary<int, int>();   // level chase ways used that day
         }
 
         /// <summary>The role's tasks, with the first main task on first use and the daily part of today.</summary>
@@ -145,11 +163,14 @@ namespace GameServer
                 int today = DayOf(Now());
                 if (s.Day != today)
                 {
+                    s.YesterdayLevel = s.Day == today - 1 ? s.DayLevel : role.Level;
                     s.Day = today;
                     s.Logins = 0;
                     s.MainCommits = 0;
                     s.DailyDone.Clear();
                     s.Chests.Clear();
+                    s.DayLevel = role.Level;
+                    s.Chased.Clear();
                 }
                 if (s.RetrievedFor != today - 1)
                 {
@@ -290,6 +311,11 @@ namespace GameServer
             lock (role)
             {
                 role.Exp += exp;
+                while (role.Level < LevelExp.Length - 1 && role.Exp >= LevelExp[role.Level])
+                {
+                    role.Exp -= LevelExp[role.Level];
+                    role.Level++;
+                }
             }
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.roleLevelChange = new tortador.SCRoleLevelChange();
@@ -316,6 +342,7 @@ namespace GameServer
                 }
                 body.taskInfo = Info(call.Role);
                 RememberTold(call.Role);
+                body.find_exp = ChaseInfo(call);
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_INFO, call =>
             {
@@ -343,6 +370,7 @@ namespace GameServer
                 call.Reply(body);
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_EXP_RETRIEVE, Retrieve);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FIND_EXP_FIND, ChaseFind);
             // Holding items is a goal: every change of the bag may move a task.
             BagFeature.Changed += call =>
             {
@@ -402,7 +430,7 @@ namespace GameServer
                     }
                 }
             }
-            Log.Line("task: " + role.Name + " handed in " + d.Id + ", coins " + BagFeature.Count(role, BagFeature.Coin) + ", exp " + (role.Exp + d.Exp));
+            Log.Line("task: " + role.Name + " handed in " + d.Id + ", coins " + BagFeature.Count(role, BagFeature.Coin) + ", exp +" + d.Exp);
             if (changed.Count > 0)
             {
                 BagFeature.PushChange(call, changed);
@@ -459,16 +487,16 @@ namespace GameServer
         // ---------------------------------------------------------------- find-back
 
         /// <summary>
-        /// The previous day's activities and how often the role did them; a role that did not exist then
-        /// has none to find back. Types already found back count as done.
+        /// The previous day's activities and how often the role did them, with its level then; a role that
+        /// did not exist then has none to find back. Types already found back count as done.
         /// </summary>
         static tortador.SCTaskFinishedTimes Yesterday(Role role)
         {
             State s = S(role);
             tortador.SCTaskFinishedTimes rsp = new tortador.SCTaskFinishedTimes();
-            rsp.level = role.Level;
             lock (s)
             {
+                rsp.level = s.YesterdayLevel;
                 if (s.CreatedDay < s.Day)
                 {
                     foreach (KeyValuePair<int, int[]> f in FindBack)
@@ -539,6 +567,85 @@ namespace GameServer
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.yesTaskFinishedTimes = Yesterday(role);
             call.Reply(body);
+        }
+            // ---------------------------------------------------------------- the level chase
+
+        /// <summary>The highest level among the roles of the caller's zone.</summary>
+        static int WorldLevel(Call call)
+        {
+            int top = call.Role.Level;
+            foreach (Role r in call.World.RolesOf(call.Role.Sid))
+            {
+                top = Math.Max(top, r.Level);
+            }
+            return top;
+        }
+
+        /// <summary>The experience from the role's level at the day's start up to the zone's highest level.</summary>
+        static long ChaseExp(State s, int world)
+        {
+            long sum = 0;
+            for (int l = s.DayLevel; l < world; l++)
+            {
+                sum += LevelExp[l];
+            }
+            return sum;
+        }
+
+        static tortador.SCFindExpInfo ChaseInfo(Call call)
+        {
+            State s = S(call.Role);
+            tortador.SCFindExpInfo info = new tortador.SCFindExpInfo();
+            lock (s)
+            {
+                info.fall_out_level = WorldLevel(call);
+                info.day_level = s.DayLevel;
+                foreach (KeyValuePair<int, int> used in s.Chased)
+                {
+                    info.times.Add(new tortador.FindExpTimes { type = used.Key, times = used.Value });
+                }
+            }
+            return info;
+        }
+
+        static void ChaseFind(Call call)
+        {
+            tortador.CSFindExpFind req = call.Body != null ? call.Body.findExpFind : null;
+            int[] way;
+            if (call.Role == null || req == null || !Chase.TryGetValue(req.type, out way))
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            Role role = call.Role;
+            State s = S(role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int exp;
+            lock (s)
+            {
+                int used;
+                s.Chased.TryGetValue(req.type, out used);
+                exp = (int)(ChaseExp(s, WorldLevel(call)) * way[2] / 100);
+                if (used >= way[3] || exp <= 0 || role.Level >= WorldLevel(call))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_REWARD_ALREADY_PICK);
+                    return;
+                }
+                lock (role.Feature<BagFeature.State>())
+                {
+                    if (BagFeature.Count(role, way[0]) < way[1])
+                    {
+                        call.Fail(way[0] == BagFeature.Coin ? tortador.CS_ERRNO.ERRNO_GOLD_LESS : tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                        return;
+                    }
+                    BagFeature.Add(role, way[0], -way[1], changed);
+                }
+                s.Chased[req.type] = used + 1;
+            }
+            Log.Line("task: " + role.Name + " chased " + exp + " exp for " + way[1] + " of " + way[0]);
+            BagFeature.PushChange(call, changed);
+            AddExp(call, exp);
+            call.Reply();
         }
     }
 }
