@@ -2,6 +2,7 @@
 -- pet and the check-in counts, asks the server for the Lua systems' data when it is made, and its buttons
 -- open the Lua windows (activities, pets, mall, new PvP, super VIP) and the task window, and sign today's
 -- check-in.
+-- open the Lua windows (activities, pets, mall, new PvP, super VIP) and the arena, and sign today's check-in.
 -- The C# main window forwards its clicks here too (SceneBaseWindow.HandleWidgetClick); those it does not know
 -- are left to it.
 main_ui_window = main_ui_window or {}
@@ -73,12 +74,18 @@ function M.HandleWidgetClick(go)
         T.OpenLuaWindow("new_pvp_selectmain_ui_window", 0)
     elseif name == "btn_vip" then
         T.OpenLuaWindow("superVIP_ui_window", 0)
+    elseif name == "btn_arena" then
+        T.Wrap():JingJiChang()
     elseif name == "btn_zhuanpan" then
         T.OpenLuaWindow("zhuanpan_ui_window", 0)
     elseif name == "btn_guild" then
         T.Wrap():GuildSys_ShowGuildUI()
     elseif name == "btn_country" then
         T.Wrap():CountrySys_ShowMainUIWindow()
+    elseif name == "btn_friend_window" then
+        T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.Friend_ui_window, true, 0, "")
+    elseif name == "btn_rank" then
+        T.Wrap():RankSys_OpenRankWindow(1) -- tortador.RankEnum.TYPE_LEVEL
     elseif name == "btn_checkin" then
         checkinData.Sign(function(data, err)
             if data == nil then

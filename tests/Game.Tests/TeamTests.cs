@@ -1,0 +1,175 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// Teams and the arena against the game-server stand-in: the server and the starts run as their own processes,
+/// each start logging an account in (and a new one creating its role) by device commands.
+/// </summary>
+[Collection("Engine")]
+public class TeamTests
+{
+    /// <summary>
+    /// Logs the account in by touch (creating its role when new), waiting on the screen for each step (the login
+    /// window's server, the creation window, the main city) rather than counting frames.
+    /// </summary>
+    static void LogIn(Process p, string account, string role = null)
+    {
+        Until(p, role != null ? "frames 3\nframes 200\nkey Space" : "frames 3", "button loginBtn");
+        Until(p, "type UserName " + account + "\nclick loginBtn", "label name: S1");
+        // On a first start the server is entered once the game's load thread has read the tables.
+        if (role != null && !StartRun.Peek(p).Contains("[Time] Thread Load Table"))
+        {
+            Until(p, "frames 1", "[Time] Thread Load Table");
+        }
+        if (role != null)
+        {
+            Until(p, "click btn_enter", "[window] hero_creat_ui_window");
+            Until(p, "click item2\ntype input_name " + role + "\nclick btn_enter", "label playerNameLabel: " + role);
+        }
+        else
+        {
+            Until(p, "click btn_enter", "label playerNameLabel: ");
+        }
+    }
+
+    /// <summary>Sends the commands, then runs frames until the output from then on (log or screen) shows text.</summary>
+    static string Until(Process p, string commands, string text)
+    {
+        int from = StartRun.Peek(p).Length;
+        string screen = Screen(p, commands + "\nframes 30");
+        for (int i = 0; i < 60 && !StartRun.Peek(p).Substring(from).Contains(text); i++)
+        {
+            screen = Screen(p, "frames 30");
+        }
+        Assert.Contains(text, StartRun.Peek(p).Substring(from));
+        return screen;
+    }
+
+    /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
+    static string Screen(Process p, string commands)
+    {
+        int from = StartRun.Peek(p).Length;
+        StartRun.Send(p, commands + "\nscreen\nframes 1");
+        int at = StartRun.WaitFor(p, "> screen\n", from);
+        int end = StartRun.WaitFor(p, "> frames 1\n", at);
+        return StartRun.Peek(p).Substring(at, end - at);
+    }
+
+    /// <summary>
+    /// A opens the team panel from the main city's task panel (teamBtn), which opens the team window; creating a
+    /// team there pushes its details (A alone, the leader); the players-nearby tab lists B from the server, and
+    /// inviting B pushes the invite to B, whose client (auto-join, as a player without a team starts) agrees:
+    /// B gets the team's details and A the joiner, and both main-city panels show Ann and Bob. B then leaves
+    /// from its team window, and A is told and shows itself alone.
+    /// </summary>
+    [Fact]
+    public void ATeamIsMadeTheOtherInvitedJoinsAndLeaves()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        string log = "";
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            LogIn(a, "teamann", "Ann");
+            LogIn(b, "teambob", "Bob");
+
+            string screen = Screen(a, "click teamBtn\nframes 30");
+            Assert.Contains("label labeltxt: Not in a team", screen);
+            Assert.Matches(@"\[window\] troops_ui_window\n(  .*\n)*  button create_btn", screen);
+
+            screen = Screen(a, "click troops_ui_window/create_btn\nframes 60");
+            StartRun.WaitFor(server, "team: Ann made team ");
+            Assert.Contains("label txt_info: You made a team", screen);
+            Assert.Matches(@"\[window\] troops_ui_window\n(  .*\n)*  label label_name: Ann\n(  .*\n)*  button leave_btn", screen);
+
+            screen = Screen(a, "click troops_ui_window/near_player_btn\nframes 60");
+            Assert.Matches(@"\[window\] troops_ui_window\n(  .*\n)*  label name: Bob\n(  .*\n)*  label team: No team\n(  .*\n)*  button invite_player_btn", screen);
+
+            // The invite reaches B while B's game runs its frames; B's client agrees on its own.
+            StartRun.Send(a, "click troops_ui_window/invite_player_btn");
+            StartRun.WaitFor(server, "team: Ann invites Bob to team ");
+            screen = Screen(b, "frames 120");
+            StartRun.WaitFor(server, "team: Bob joined team 1 (2 members)");
+            Assert.Contains("label txt_info: You joined the team", screen);
+            Assert.Matches(@"label name: Ann\n  label state: \n  label Lv: Lv.1\n  label name: Bob\n", screen);
+
+            screen = Screen(a, "frames 30\nclick troops_ui_window/my_team_btn\nframes 30");
+            Assert.Contains("label txt_info: Bob joined the team", screen);
+            Assert.Matches(@"\[window\] troops_ui_window\n(  .*\n)*  label label_name: Ann\n(  .*\n)*  label label_name: Bob\n", screen);
+
+            // B leaves from its team window (teamSelect on its panel opens it); A is told and is alone again.
+            screen = Screen(b, "click teamSelect\nframes 30\nclick troops_ui_window/leave_btn\nframes 60");
+            Assert.Contains("label txt_info: You left the team", screen);
+            Assert.Contains("label labeltxt: Not in a team", screen);
+            StartRun.WaitFor(server, "team: Bob left team 1 (1 members)");
+            screen = Screen(a, "frames 30");
+            Assert.Contains("label txt_info: Bob left the team", screen);
+            Assert.DoesNotContain("label label_name: Bob", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            log = StartRun.Stop(server);
+        }
+        Assert.Equal(4, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
+    }
+
+    /// <summary>
+    /// The arena lists Bob's opponent from the server's roles (Ann, ranked first, Bob second, five tries); each
+    /// challenge is taken by the server (a try less) and leaves the city for the fight; with the day's five tries
+    /// used the window shows 0/5 and refuses the next challenge without asking the server.
+    /// </summary>
+    [Fact]
+    public void TheArenaListsTheServersRolesAndRefusesAChallengeWithNoTriesLeft()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process p = null;
+        string log = "";
+        try
+        {
+            p = StartRun.Begin();
+            LogIn(p, "arenaann", "Ann");
+            StartRun.Stop(p);
+            p = null;
+
+            string bob = StartRun.CopyData();
+            p = StartRun.Begin(bob);
+            LogIn(p, "arenabob", "Bob");
+            string screen = Screen(p, "click main_ui_window/btn_arena\nframes 60");
+            Assert.Matches(@"\[window\] pvp_main_ui_window\n  button helpBtn\n(  .*\n)*  label cur_value: 2\n  label times_value: 5/5\n"
+                + @"  label name: Ann\n  label level_value: 1\n  label ranking_value: 1\n", screen);
+
+            for (int tries = 4; tries >= 0; tries--)
+            {
+                if (tries < 4)
+                {
+                    p = StartRun.Begin(bob);
+                    LogIn(p, "arenabob");
+                    Screen(p, "click main_ui_window/btn_arena\nframes 60");
+                }
+                screen = Screen(p, "click pvp_main_ui_window/duel_btn_0\nframes 60");
+                StartRun.WaitFor(server, "arena: Bob (rank 2) challenges Ann (rank 1), " + tries + " tries left");
+                Assert.Contains("[window] loading_ui_window", screen);
+                StartRun.Stop(p);
+                p = null;
+            }
+
+            p = StartRun.Begin(bob);
+            LogIn(p, "arenabob");
+            screen = Screen(p, "click main_ui_window/btn_arena\nframes 60");
+            Assert.Contains("label times_value: 0/5", screen);
+            screen = Screen(p, "click pvp_main_ui_window/duel_btn_0\nframes 30");
+            Assert.Matches(@"\[window\] error_ui_window\n(  .*\n)*  label content: No challenges left today\n", screen);
+        }
+        finally
+        {
+            if (p != null) StartRun.Stop(p);
+            log = StartRun.Stop(server);
+        }
+        Assert.Equal(5, log.Split("CS_LOGIC_CMD_ARENA_START ").Length - 1);
+    }
+}
