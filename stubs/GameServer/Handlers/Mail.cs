@@ -1,0 +1,126 @@
+// Stand-in of the game's servers: mail. It keeps each role's mailbox and answers: the mails in the player's
+// info at login (INFO; the client takes mail only there), a country mail (COUNTRY_SEND_MAIL: its title and text
+// go to every other role of the sender's country, refused with ERRNO_ROLE_NOT_EXIST when the country has no
+// other role to receive it) and mails read (MAIL_READED: each marked read, and its attachments moved into the
+// bag, whose changed counts are pushed). A country mail is the text ResEmailList 1 ({0} the sender, {1} the
+// title, {2} the text; tools/start-tables/rows/ResEmailList.social.json).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class MailFeature : IFeature
+    {
+        public const int CountryMailText = 1;
+        const int CountryMailType = 1;
+
+        public class State
+        {
+            public List<tortador.MailInfo> Mails = new List<tortador.MailInfo>();
+        }
+
+        static readonly object s_lock = new object();
+        static int s_nextId = 1;
+
+        public void Register(Dispatcher d)
+        {
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, Info);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_SEND_MAIL, CountryMail);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_MAIL_READED, Read);
+        }
+
+        static void Info(Call call, tortador.SCPackageBody body)
+        {
+            if (call.Role == null)
+            {
+                return;
+            }
+            tortador.SCMailInfoRsp rsp = new tortador.SCMailInfoRsp();
+            lock (s_lock)
+            {
+                rsp.mails.AddRange(call.Role.Feature<State>().Mails);
+            }
+            body.MailInfoRsp = rsp;
+        }
+
+        static void CountryMail(Call call)
+        {
+            tortador.CSCountrySendMail req = call.Body != null ? call.Body.countrySendMail : null;
+            if (call.Role == null || req == null || string.IsNullOrEmpty(req.context))
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<Role> to = call.World.RolesOf(call.Role.Sid).FindAll(r => r != call.Role && r.Country == call.Role.Country);
+            if (to.Count == 0)
+            {
+                Log.Line("mail: country mail from " + call.Role.Name + " has no receiver");
+                call.Fail(tortador.CS_ERRNO.ERRNO_ROLE_NOT_EXIST);
+                return;
+            }
+            lock (s_lock)
+            {
+                foreach (Role r in to)
+                {
+                    tortador.MailInfo mail = new tortador.MailInfo();
+                    mail.mail_id = s_nextId++;
+                    mail.datesec = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    mail.textid = CountryMailText;
+                    mail.type = CountryMailType;
+                    mail.sender = call.Role.Rid;
+                    mail.str_list.Add(call.Role.Name);
+                    mail.str_list.Add(req.title ?? "");
+                    mail.str_list.Add(req.context);
+                    r.Feature<State>().Mails.Add(mail);
+                }
+            }
+            Log.Line("mail: country mail from " + call.Role.Name + " \"" + req.title + "\" to " + to.Count + " roles");
+            call.Reply();
+        }
+
+        static void Read(Call call)
+        {
+            tortador.CSMailReadedReq req = call.Body != null ? call.Body.MailReadedReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<int> ids = new List<int>();
+            if (req.mail_id != 0)
+            {
+                ids.Add(req.mail_id);
+            }
+            foreach (tortador.mailNode n in req.mails)
+            {
+                if (!ids.Contains(n.id))
+                {
+                    ids.Add(n.id);
+                }
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_lock)
+            {
+                foreach (tortador.MailInfo mail in call.Role.Feature<State>().Mails)
+                {
+                    if (!ids.Contains(mail.mail_id) || mail.isreaded != 0)
+                    {
+                        continue;
+                    }
+                    mail.isreaded = 1;
+                    mail.readtime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    foreach (tortador.mailitems item in mail.rewarditems)
+                    {
+                        BagFeature.Add(call.Role, item.id, item.num, changed);
+                    }
+                    Log.Line("mail: " + call.Role.Name + " reads mail " + mail.mail_id + (mail.rewarditems.Count > 0 ? " and takes " + mail.rewarditems.Count + " attachments" : ""));
+                }
+            }
+            if (changed.Count > 0)
+            {
+                BagFeature.PushChange(call, changed);
+            }
+            call.Reply();
+        }
+    }
+}
