@@ -4,9 +4,10 @@
 // refused with FRIENDS_NO_ROLE when no role has that name), an invitation (FRIENDS_ADD, pushed to the invited
 // role as FRIENDS_INVITE), the answer to invitations (FRIENDS_RESPOND: on acceptance both roles become
 // friends, each pushed FRIENDS_ADDED with the other), a deletion (FRIENDS_DEL, the other pushed
-// FRIENDS_DELETED), the flower data of a role (SENDFLOWERS_OPP_RECEIVE) and a flower sent (SENDFLOWERS_SEND:
-// its price taken from the sender's bag, the flower's reward given for the day's first five roles, the
-// receiver's charm raised and pushed SENDFLOWERS_RECEIVE_PUSH). Its flowers match
+// FRIENDS_DELETED), a role put on the black list (FRIENDS_BLACK: no longer a friend of either, answered with
+// its info) or taken off it (FRIENDS_UNBLACK), the flower data of a role (SENDFLOWERS_OPP_RECEIVE) and a
+// flower sent (SENDFLOWERS_SEND: its price taken from the sender's bag, the flower's reward given for the
+// day's first five roles, the receiver's charm raised and pushed SENDFLOWERS_RECEIVE_PUSH). Its flowers match
 // tools/start-tables/rows/ResSendFlowersList.social.json.
 using System;
 using System.Collections.Generic;
@@ -34,6 +35,7 @@ namespace GameServer
         {
             public List<long> Friends = new List<long>();
             public List<long> Invitors = new List<long>();
+            public List<long> Black = new List<long>();
             public List<tortador.FlowerRecvInfo> Flowers = new List<tortador.FlowerRecvInfo>();
             public int Charm;
             public int Day;
@@ -52,6 +54,8 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_ADD, Add);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_RESPOND, Respond);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_DEL, Delete);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_BLACK, Black);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_UNBLACK, Unblack);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SENDFLOWERS_OPP_RECEIVE, FlowersOf);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SENDFLOWERS_SEND, SendFlower);
         }
@@ -138,6 +142,14 @@ namespace GameServer
                     if (f != null)
                     {
                         friends.invitors.Add(InfoOf(call.World, f));
+                    }
+                }
+                foreach (long rid in s.Black)
+                {
+                    Role f = RoleOf(call.World, call.Role.Sid, rid);
+                    if (f != null)
+                    {
+                        friends.blacklist.Add(InfoOf(call.World, f));
                     }
                 }
                 flowers.recv_flowers.AddRange(s.Flowers);
@@ -282,6 +294,50 @@ namespace GameServer
             Log.Line("friends: " + call.Role.Name + " deletes " + other.Name);
             PushTo(call.World, other, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_DELETED,
                 new tortador.SCPackageBody { friendsDeleted = new tortador.SCFriendsDeleted { rid = call.Role.Rid } });
+        }
+
+        static void Black(Call call)
+        {
+            int rid = call.Body != null && call.Body.friendsBlack != null ? call.Body.friendsBlack.rid : 0;
+            Role other = call.Role == null ? null : RoleOf(call.World, call.Role.Sid, rid);
+            if (other == null || other == call.Role)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_FRIENDS_NO_ROLE);
+                return;
+            }
+            bool wasFriend;
+            lock (s_lock)
+            {
+                State s = Of(call.Role);
+                wasFriend = s.Friends.Remove(rid);
+                Of(other).Friends.Remove(call.Role.Rid);
+                s.Invitors.Remove(rid);
+                if (!s.Black.Contains(rid))
+                {
+                    s.Black.Add(rid);
+                }
+            }
+            call.Reply(new tortador.SCPackageBody { friendsBlacked = new tortador.SCFriendsBlacked { info = InfoOf(call.World, other) } });
+            Log.Line("friends: " + call.Role.Name + " blacks " + other.Name);
+            if (wasFriend)
+            {
+                PushTo(call.World, other, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_DELETED,
+                    new tortador.SCPackageBody { friendsDeleted = new tortador.SCFriendsDeleted { rid = call.Role.Rid } });
+            }
+        }
+
+        static void Unblack(Call call)
+        {
+            int rid = call.Body != null && call.Body.friendsUnblack != null ? call.Body.friendsUnblack.rid : 0;
+            lock (s_lock)
+            {
+                if (call.Role == null || !Of(call.Role).Black.Remove(rid))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_FRIENDS_NOT_EXIST);
+                    return;
+                }
+            }
+            call.Reply();
         }
 
         /// <summary>A role's flower data as the send window shows it: who it is, its charm and the flowers it was given.</summary>
