@@ -1,0 +1,128 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// The equipment part's jobs against the game-server stand-in (its own process), each played by touch in the
+/// start (its own process) from the login chain on; the results are read from the start's screen output and
+/// the server's log.
+/// </summary>
+[Collection("Engine")]
+public class EquipTests
+{
+    /// <summary>A new account logs in and creates the role Ann; the main city opens.</summary>
+    static string Login(string account)
+    {
+        return "frames 3\nframes 200\nkey Space\nframes 30\n" +
+            "type UserName " + account + "\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
+            "click item2\ntype input_name Ann\nclick btn_enter\nframes 600\n";
+    }
+
+    /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
+    static string Window(string screen, string name)
+    {
+        int at = screen.IndexOf("[window] " + name + "\n", StringComparison.Ordinal);
+        if (at < 0) return "";
+        int end = screen.IndexOf("\n[window] ", at + 1, StringComparison.Ordinal);
+        return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
+    }
+
+    /// <summary>
+    /// Runs the commands after the login chain with the server (after a second start's login when again is
+    /// set: the first start only creates the role); gives the screens and the server's log.
+    /// </summary>
+    static string[] Play(string account, string commands, int screens, out string log, bool again = false)
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output;
+        try
+        {
+            string data = StartRun.CopyData();
+            output = again
+                ? StartRun.Run(Login(account), data) + StartRun.Run("frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 300\n" + commands, data)
+                : StartRun.Run(Login(account) + commands, data);
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] parts = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(parts.Length == screens + 1, "screens: " + (parts.Length - 1) + "\n" + output);
+        return parts;
+    }
+
+    [Fact]
+    public void AnAwardPackIsOpenedFromTheBagAndItsContentsArrive()
+    {
+        // A role logging in again gets the server's timed Starter Pack: the bag lists it first, its window
+        // shows the time left and the contents; opening it (CSpackOpenReq with its get time) takes it from the
+        // bag and brings 2 strengthening stones and 200 coins.
+        string log;
+        string[] screens = Play("packer",
+            "click beibao\nframes 30\nscreen\n" +
+            "click weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
+            "click pricebag_ui_window/okbtn\nframes 100\nscreen\n", 3, out log, true);
+        string bag = Window(screens[1], "weapon_main_ui_window");
+        Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 1\n  button packItem_2\n  label num: 7\n" +
+            "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
+        Assert.Contains("  label num_label: 1000\n", bag);
+
+        string pack = Window(screens[2], "pricebag_ui_window");
+        Assert.Contains("  label title2: Starter Pack\n", pack);
+        Assert.Contains("  label title3: 6天23小时\n", pack);
+        Assert.Contains("  label name: [4be432]Strengthening Stone\n  label num: [4be432]X2\n", pack);
+        Assert.Contains("  label name: [ffffff]Coins\n  label num: [4be432]X200\n", pack);
+
+        bag = Window(screens[3], "weapon_main_ui_window");
+        Assert.Equal("", Window(screens[3], "pricebag_ui_window"));
+        Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 2\n  button packItem_2\n  label num: 7\n" +
+            "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
+        Assert.Contains("  label num_label: 1200\n", bag);
+        Assert.Matches("pack: Ann opened 700001 got at \\d+, coins 1200", log);
+    }
+
+    [Fact]
+    public void AWornHelmIsStrengthenedWithStonesAndRefusedWithTooFewCoins()
+    {
+        // A returning role opens its Starter Pack (2 strengthening stones, coins to 1200); its worn Iron Helm's
+        // tips open the strengthen window; one stone fed (100 experience, 500 coins) raises the helm to +1 and
+        // its stats by the upgrade table's 1.1; the second stone would cost 1000 coins, more than the 700 left,
+        // and the server refuses it: the helm stays +1 and the coins stay.
+        string log;
+        string[] screens = Play("smith",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nclick pricebag_ui_window/okbtn\nframes 100\n" +
+            "click weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/upgradebtn\nframes 30\nscreen\n" +
+            "click qianghua_new_ui_window/item_0\nframes 30\nscreen\n" +
+            "click qianghua_new_ui_window/btn_qianghua\nframes 100\nscreen\n" +
+            "click qianghua_new_ui_window/item_0\nframes 30\nclick qianghua_new_ui_window/btn_qianghua\nframes 100\nscreen\n", 4, out log, true);
+        string win = Window(screens[1], "qianghua_new_ui_window");
+        Assert.Contains("  label name: [4be432]Iron Helm\n", win);
+        Assert.Contains("  label txt_upgrade_level: [19d42b]Experience: 0/100\n", win);
+        Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 200\\n[f6f5ff]Defense: 50\\n[f6f5ff]Score :  100\\n\n", win);
+        Assert.Contains("  button item_0\n  label select_num: 2\n", win);
+        Assert.Contains("  label num_label: 1200\n", win);
+
+        // One stone chosen: the preview of +1 and its cost.
+        win = Window(screens[2], "qianghua_new_ui_window");
+        Assert.Contains("  label name: [4be432]Iron Helm+1\n", win);
+        Assert.Contains("  label attr1add: [19d42b]220\\n[19d42b]55\\n[19d42b]110\\n\n", win);
+        Assert.Contains("  label cost_money: [48b4f2]500\n", win);
+        Assert.Contains("  label select_num: 1/2\n", win);
+
+        // Strengthened: +1, its stats up, one stone and 500 coins gone.
+        win = Window(screens[3], "qianghua_new_ui_window");
+        Assert.Contains("  label name: [4be432]Iron Helm+1\n", win);
+        Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 220\\n[f6f5ff]Defense: 55\\n[f6f5ff]Score :  110\\n\n", win);
+        Assert.Contains("  button item_0\n  label select_num: 1\n", win);
+        Assert.Contains("  label num_label: 700\n", win);
+        Assert.Contains("equip: Ann strengthened 800001 to level 1 for 500 coins, coins 700", log);
+
+        // The second stone costs 1000 (shown red): refused, nothing changes.
+        win = Window(screens[4], "qianghua_new_ui_window");
+        Assert.Contains("  label cost_money: [f51414]1000\n", win);
+        Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 220\\n[f6f5ff]Defense: 55\\n[f6f5ff]Score :  110\\n\n", win);
+        Assert.Contains("  label num_label: 700\n", win);
+        Assert.Contains("equip: Ann cannot strengthen 800001: 1000 coins, has 700", log);
+        Assert.DoesNotContain("to level 2", log);
+    }
+}
