@@ -419,7 +419,7 @@ public partial class GuildSys : ISystem
 	{
 		if (this.CheckHasSendMailTimeByGuildTitle((GuildTitleType)this.m_data.m_selfInfo.job))
 		{
-			TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.Email_write_ui_window, true, 1, "");
+			TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.Email_write_ui_window, true, (int)MailWriteType.GuildMail, "");
 		}
 		else
 		{

@@ -558,7 +558,7 @@ public class HandleCountryUIWindow : WindowRoot
 	{
 		if(CCountrySys.Instance.CheckHasSendMailTimeByRID(CAccMgr.Instance.RID))
 		{
-			TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.Email_write_ui_window, true, 0,"");
+			TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.Email_write_ui_window, true, (int)MailWriteType.CountryMail,"");
 		}
 		else
 		{

@@ -162,4 +162,70 @@ public class SocialTests
             StartRun.Stop(server);
         }
     }
+
+    /// <summary>
+    /// Mail: a guild's leader writes a guild mail from the guild window; with no other member it is refused;
+    /// once B is a member it is sent, and B finds it in its mailbox at its next login (the mail comes with the
+    /// player's info), opens it and reads it.
+    /// </summary>
+    [Fact]
+    public void AGuildMailReachesTheOtherMemberAtItsNextLogin()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        string bData = StartRun.CopyData();
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin(bData);
+            Login(a, "mailann", "Ann");
+            Login(b, "mailbob", "Bob");
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+
+            // A founds a guild; its mail to the guild has no one to receive it yet.
+            StartRun.Send(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
+                + "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold");
+            StartRun.WaitFor(server, "guild: Ann founds \"Lions\"");
+            const string write = "click guild_menu_ui_window/write_mail\nframes 30\ntype Email_write_ui_window/ThemeInput Hello\n"
+                + "type Email_write_ui_window/ContentInput Meet at noon\nclick Email_write_ui_window/btn_send\nframes 30";
+            string screen = Screen(a, "frames 60\n" + write);
+            Assert.Contains("label content: No role to receive it", screen);
+            StartRun.WaitFor(server, "mail: guild mail from Ann has no receiver\n");
+
+            // B joins the guild; A's mail now goes to B.
+            Screen(b, "click main_ui_window/btn_guild\nframes 60");
+            StartRun.Send(b, "click guild_main_ui_window/btn_apply");
+            StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
+            Screen(a, "click error_ui_window/okBtn\nclick Email_write_ui_window/btn_cancel\nframes 30\nclick guild_menu_ui_window/menu/check\nframes 30");
+            StartRun.Send(a, "click guild_menu_ui_window/btn_pass");
+            StartRun.WaitFor(server, "guild: Ann accepts Bob into \"Lions\"");
+            screen = Screen(a, "frames 30\n" + write);
+            Assert.Contains("label txt_info: Mail sent", screen);
+            StartRun.WaitFor(server, "mail: guild mail from Ann \"Hello\" to Bob\n");
+
+            // B's next start: the small chat's mail button shows, the mailbox holds A's mail, which B reads.
+            StartRun.Stop(b);
+            b = StartRun.Begin(bData);
+            StartRun.Send(b, "frames 3\nframes 200\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\nscreen");
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            screen = Screen(b, "click main_chat_ui_window/btn_emailwarn\nframes 30");
+            string box = Window(screen, "Email_ui_window");
+            Assert.Contains("button EmailItem_1\n  label txt_send_name: Ann\n  label txt_title_name: Hello\n", box);
+            screen = Screen(b, "click Email_ui_window/EmailItem_1\nframes 30");
+            string mail = Window(screen, "Email_notice_ui_window");
+            Assert.Contains("label txt_title_name: Hello\n", mail);
+            Assert.Contains("label txt_content: Meet at noon\n", mail);
+            screen = Screen(b, "click Email_notice_ui_window/btn_yes\nframes 30");
+            StartRun.WaitFor(server, "mail: Bob reads mail 1\n");
+            Assert.DoesNotContain("[window] Email_notice_ui_window", screen);
+            Assert.DoesNotContain("button btn_emailwarn", Window(screen, "main_chat_ui_window"));
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            StartRun.Stop(server);
+        }
+    }
 }

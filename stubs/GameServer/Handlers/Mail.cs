@@ -1,8 +1,9 @@
 // Stand-in of the game's servers: mail. It keeps each role's mailbox and answers: the mails in the player's
 // info at login (INFO; the client takes mail only there), a country mail (COUNTRY_SEND_MAIL: its title and text
 // go to every other role of the sender's country, refused with ERRNO_ROLE_NOT_EXIST when the country has no
-// other role to receive it) and mails read (MAIL_READED: each marked read, and its attachments moved into the
-// bag, whose changed counts are pushed). A country mail is the text ResEmailList 1 ({0} the sender, {1} the
+// other role to receive it), a guild mail (GUILD_SEND_MAIL: the same to every other member of the sender's
+// guild, GuildFeature; refused alike when the guild has no other member) and mails read (MAIL_READED: each marked read, and its attachments moved into the
+// bag, whose changed counts are pushed). A country or guild mail is the text ResEmailList 1 ({0} the sender, {1} the
 // title, {2} the text; tools/start-tables/rows/ResEmailList.social.json).
 using System;
 using System.Collections.Generic;
@@ -13,6 +14,7 @@ namespace GameServer
     {
         public const int CountryMailText = 1;
         const int CountryMailType = 1;
+        const int GuildMailType = 2;
 
         public class State
         {
@@ -26,6 +28,7 @@ namespace GameServer
         {
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, Info);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_SEND_MAIL, CountryMail);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SEND_MAIL, GuildMail);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_MAIL_READED, Read);
         }
 
@@ -46,15 +49,33 @@ namespace GameServer
         static void CountryMail(Call call)
         {
             tortador.CSCountrySendMail req = call.Body != null ? call.Body.countrySendMail : null;
-            if (call.Role == null || req == null || string.IsNullOrEmpty(req.context))
+            List<Role> to = call.Role == null ? null : call.World.RolesOf(call.Role.Sid).FindAll(r => r != call.Role && r.Country == call.Role.Country);
+            Send(call, "country", CountryMailType, req != null ? req.title : null, req != null ? req.context : null, to);
+        }
+
+        static void GuildMail(Call call)
+        {
+            tortador.CSGuildSendMail req = call.Body != null ? call.Body.guildSendMail : null;
+            GuildFeature.Guild g = call.Role == null ? null : GuildFeature.Of(call.Role);
+            List<Role> to = new List<Role>();
+            if (g != null)
+            {
+                to = g.Members.FindAll(r => r != call.Role);
+            }
+            Send(call, "guild", GuildMailType, req != null ? req.title : null, req != null ? req.context : null, to);
+        }
+
+        /// <summary>A mail from the caller with its title and text to each role of to; refused when to is empty.</summary>
+        static void Send(Call call, string kind, int type, string title, string context, List<Role> to)
+        {
+            if (call.Role == null || string.IsNullOrEmpty(context))
             {
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
                 return;
             }
-            List<Role> to = call.World.RolesOf(call.Role.Sid).FindAll(r => r != call.Role && r.Country == call.Role.Country);
-            if (to.Count == 0)
+            if (to == null || to.Count == 0)
             {
-                Log.Line("mail: country mail from " + call.Role.Name + " has no receiver");
+                Log.Line("mail: " + kind + " mail from " + call.Role.Name + " has no receiver");
                 call.Fail(tortador.CS_ERRNO.ERRNO_ROLE_NOT_EXIST);
                 return;
             }
@@ -66,15 +87,15 @@ namespace GameServer
                     mail.mail_id = s_nextId++;
                     mail.datesec = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                     mail.textid = CountryMailText;
-                    mail.type = CountryMailType;
+                    mail.type = type;
                     mail.sender = call.Role.Rid;
                     mail.str_list.Add(call.Role.Name);
-                    mail.str_list.Add(req.title ?? "");
-                    mail.str_list.Add(req.context);
+                    mail.str_list.Add(title ?? "");
+                    mail.str_list.Add(context);
                     r.Feature<State>().Mails.Add(mail);
                 }
             }
-            Log.Line("mail: country mail from " + call.Role.Name + " \"" + req.title + "\" to " + to.Count + " roles");
+            Log.Line("mail: " + kind + " mail from " + call.Role.Name + " \"" + title + "\" to " + string.Join(", ", to.ConvertAll(r => r.Name)));
             call.Reply();
         }
 
