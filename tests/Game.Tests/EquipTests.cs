@@ -125,4 +125,32 @@ public class EquipTests
         Assert.Contains("equip: Ann cannot strengthen 800001: 1000 coins, has 700", log);
         Assert.DoesNotContain("to level 2", log);
     }
+
+    [Fact]
+    public void AWornHelmIsAwakenedIntoItsNextFormForItsOre()
+    {
+        // The Iron Helm's tips open the awaken tab: the helm and its next form (Steel Helm), its stage and its
+        // material (3 Iron Ore of the 5 the role has); awakening (CSEquipAwakeReq) takes the ore and makes it a
+        // Steel Helm with the higher stats, fully awakened.
+        string log;
+        string[] screens = Play("waker",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/awakebtn\nframes 30\nscreen\n" +
+            "click qianghua_new_ui_window/btn_awake\nframes 100\nscreen\n", 2, out log);
+        string win = Window(screens[1], "qianghua_new_ui_window");
+        Assert.Contains("  label name: [4be432]Iron Helm\n  label label_star: ★★\n  label name: [3fa7ff]Steel Helm\n", win);
+        Assert.Contains("  label stage_label: 1 star, stage 0\n", win);
+        Assert.Contains("  button icon_equip0\n  label label_star: \n  label txt_num: [d1ddec]5/3\n  label name: [ffffff]Iron Ore\n", win);
+        Assert.Contains("  button btn_awake\n", win);
+
+        win = Window(screens[2], "qianghua_new_ui_window");
+        Assert.Contains("  label name: [3fa7ff]Steel Helm\n  label label_star: ★★\n  label name: [3fa7ff]Steel Helm\n", win);
+        Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 300\\n[f6f5ff]Defense: 80\\n[f6f5ff]Score :  160\\n\n", win);
+        Assert.Contains("  label stage_label: Fully awakened\n", win);
+        Assert.Contains("  button btn_awake_complete\n", win);
+        // The bag: the ore down from 5 to 2, the helm's slot with two stars.
+        string bag = Window(screens[2], "weapon_main_ui_window");
+        Assert.Contains("  button equip1\n  label label_star: ★★\n", bag);
+        Assert.Contains("  button packItem_2\n  label num: 2\n  button back_btn\n", bag);
+        Assert.Contains("equip: Ann awakened to 800002 stage 0", log);
+    }
 }

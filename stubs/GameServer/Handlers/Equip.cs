@@ -4,6 +4,8 @@
 // experience raises its level by the upgrade table, for coins in proportion to the experience each level takes
 // (the client's EquipSys.CalcStrengthMoney); stones or coins short are refused (ERRNO_ITEM_LESS, ERRNO_GOLD_LESS).
 // The stones and coins go through the bag (pushed as BAG_CHANGE) before the reply (the new level and experience).
+// Awakening (EQUIP_AWAKE) takes a worn piece's awakening materials from the bag for one stage; at its last stage
+// the piece becomes its next form (the Iron Helm a Steel Helm); materials short are refused (ERRNO_ITEM_LESS).
 // The catalogue is the server's copy of the rows the client ships (tools/start-tables/rows/*.equip.json).
 using System;
 using System.Collections.Generic;
@@ -15,10 +17,16 @@ namespace GameServer
         public const int Helm = 800001;
 
         // equipment id -> its cost factor (costc)
-        static readonly Dictionary<int, float> Costc = new Dictionary<int, float> { { Helm, 1f } };
+        static readonly Dictionary<int, float> Costc = new Dictionary<int, float> { { Helm, 1f }, { 800002, 1.2f } };
 
         // strengthening material id -> the experience one gives (its attr[0])
         static readonly Dictionary<int, int> Stones = new Dictionary<int, int> { { 200301, 100 } };
+
+        // equipment id -> {its next form, its stages, then its materials {item id, count}...}
+        static readonly Dictionary<int, int[][]> Awake = new Dictionary<int, int[][]>
+        {
+            { Helm, new[] { new[] { 800002, 1 }, new[] { 200001, 3 } } },
+        };
 
         // strength level -> {experience to the next level, coins for it}; the last level has no next
         static readonly int[][] Upgrade = { new[] { 100, 500 }, new[] { 100, 1000 }, new[] { 200, 2000 }, new[] { 200, 3000 } };
@@ -50,6 +58,7 @@ namespace GameServer
                 call.Reply(body);
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_STRENGTH, Strength);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_AWAKE, AwakeOne);
             // A refusal for too few coins (ERRNO_GOLD_LESS) makes the client ask the money tree's shakes left to
             // offer it: until the money tree has a feature of its own, a role with none left.
             d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_SHAKEMONEY_UIINFO, call =>
@@ -153,6 +162,56 @@ namespace GameServer
             BagFeature.PushChange(call, changed);
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.equipStrengthRsp = new tortador.SCEquipStrengthRsp { level = e.strength_level, exp = e.exp, case_id = 0 };
+            call.Reply(body);
+        }
+
+        /// <summary>One awakening stage of a worn piece for its materials; the last stage gives its next form.</summary>
+        static void AwakeOne(Call call)
+        {
+            tortador.CSEquipAwakeReq req = call.Body != null ? call.Body.equipAwakeReq : null;
+            if (call.Role == null || req == null || req.id == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.Equip e;
+            lock (call.Role.Feature<State>())
+            {
+                e = req.id.case_id == 0 ? Worn(call.Role).Find(w => w.equip_id == req.id.equip_id) : null;
+                int[][] awake;
+                if (e == null || !Awake.TryGetValue(e.equip_id, out awake))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    for (int i = 1; i < awake.Length; i++)
+                    {
+                        if (BagFeature.Count(call.Role, awake[i][0]) < awake[i][1])
+                        {
+                            Log.Line("equip: " + call.Role.Name + " cannot awaken " + e.equip_id + ": " + BagFeature.Count(call.Role, awake[i][0]) + " of " + awake[i][0]);
+                            call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                            return;
+                        }
+                    }
+                    for (int i = 1; i < awake.Length; i++)
+                    {
+                        BagFeature.Add(call.Role, awake[i][0], -awake[i][1], changed);
+                    }
+                }
+                e.awake++;
+                if (e.awake >= awake[0][1])
+                {
+                    e.equip_id = awake[0][0];
+                    e.awake = 0;
+                }
+                Log.Line("equip: " + call.Role.Name + " awakened to " + e.equip_id + " stage " + e.awake);
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.equipAwakeRsp = new tortador.SCEquipAwakeRsp { equip_id = e.equip_id, awake = e.awake, case_id = 0 };
             call.Reply(body);
         }
     }
