@@ -75,6 +75,8 @@ public class EquipTests
 
         bag = Window(screens[3], "weapon_main_ui_window");
         Assert.Equal("", Window(screens[3], "pricebag_ui_window"));
+        Assert.Contains("  label txt: [ffffff]2\n  label name: Strengthening Stone\n  label txt: [ffffff]200\n  label name: Coins\n",
+            Window(screens[3], "wancheng_ui_window"));
         Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 2\n  button packItem_2\n  label num: 7\n" +
             "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
         Assert.Contains("  label num_label: 1200\n", bag);
@@ -117,7 +119,10 @@ public class EquipTests
         Assert.Contains("  label num_label: 700\n", win);
         Assert.Contains("equip: Ann strengthened 800001 to level 1 for 500 coins, coins 700", log);
 
-        // The second stone costs 1000 (shown red): refused, nothing changes.
+        // The second stone costs 1000 (shown red): refused (the coins' window offers ways to get more), nothing
+        // changes.
+        Assert.Contains("  label head: Not enough coins\n", Window(screens[4], "money_notenough_ui_window"));
+        Assert.Equal("", Window(screens[3], "money_notenough_ui_window"));
         win = Window(screens[4], "qianghua_new_ui_window");
         Assert.Contains("  label cost_money: [f51414]1000\n", win);
         Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 220\\n[f6f5ff]Defense: 55\\n[f6f5ff]Score :  110\\n\n", win);
