@@ -123,4 +123,97 @@ public class StoreTests
         Assert.Contains(": 2.All rights of VIP 1\n", vip);
         Assert.Contains("  label label_viplevel: VIP level v0\n", vip);
     }
+
+    /// <summary>
+    /// The top bar's add_wood_btn opens the stamina buy (BuyDiamond_ui_window): the first buy of the day is free
+    /// and brings 60 stamina (CSPworldBuyPower; the top bar goes from 50 to 110); the second costs 20 diamonds,
+    /// which the role has not, so the buy window sends it to the charge window and nothing is bought.
+    /// </summary>
+    [Fact]
+    public void StaminaIsBoughtOnceFreeThenNeedsDiamonds()
+    {
+        string log;
+        string[] s = Play("runner", "Ray",
+            "click juxianzhuang_ui_window/add_wood_btn\nframes 30\nscreen\n" +
+            "click BuyDiamond_ui_window/Buy/Btn\nframes 60\nscreen\n" +
+            "click BuyDiamond_ui_window/Buy/Btn\nframes 60\nscreen\n", 3, out log);
+
+        Assert.Contains("  label num_label: 50 / 100\n", Window(s[1], "juxianzhuang_ui_window"));
+        string buy = Window(s[1], "BuyDiamond_ui_window");
+        Assert.Contains("  label DescribeLabel: Buy 60 stamina for 0 diamonds?\n  label CantBuy: Bought 0/2 today (more at VIP 1)\n", buy);
+
+        Assert.Contains("  label txt_info: Stamina bought\n", Window(s[2], "tips_ui_window"));
+        Assert.Contains("  label num_label: [0eef48]110[-] / 100\n", Window(s[2], "juxianzhuang_ui_window"));
+        Assert.Contains("  label DescribeLabel: Buy 60 stamina for 20 diamonds?\n  label CantBuy: Bought 1/2 today (more at VIP 1)\n", Window(s[2], "BuyDiamond_ui_window"));
+
+        Assert.Contains("  label label_progress: 0/100\n", Window(s[3], "charge__ui_window"));
+        Assert.Contains("  label num_label: [0eef48]110[-] / 100\n", Window(s[3], "juxianzhuang_ui_window"));
+        Assert.Contains("power: Ray bought 60 for 0 diamonds, stamina 110, 1 bought today", log);
+        Assert.DoesNotContain("2 bought today", log);
+    }
+
+    /// <summary>
+    /// The top bar's add_coin_btn opens the gold tree: 2 free shakes today (VIP 0); each shake (CSRequestShakeReq)
+    /// brings its gold (100, then 120) to the coins; with none left the shake buttons are gone and no third
+    /// shake reaches the server.
+    /// </summary>
+    [Fact]
+    public void TheGoldTreeIsShakenForGoldUntilTheDaysShakesAreUsed()
+    {
+        string log;
+        string[] s = Play("shaker", "Sue",
+            "click juxianzhuang_ui_window/add_coin_btn\nframes 30\nscreen\n" +
+            "click yaoqianshu_ui_window/btn_one\nframes 90\nscreen\n" +
+            "click yaoqianshu_ui_window/btn_one\nframes 90\nscreen\n" +
+            "click yaoqianshu_ui_window/btn_one\nframes 30\nscreen\n", 4, out log);
+
+        string tree = Window(s[1], "yaoqianshu_ui_window");
+        Assert.Contains("  label txt_times: 2/2\n  label txt_diamond_num: Free\n  label txt_gold_num: 100\n  button btn_one\n", tree);
+        Assert.Contains("  label num_label: 1000\n", tree);
+
+        tree = Window(s[2], "yaoqianshu_ui_window");
+        Assert.Contains("  label txt_times: 1/2\n  label txt_diamond_num: Free\n  label txt_gold_num: 120\n  button btn_one\n  label label_num: 100\n", tree);
+        Assert.Contains("  label num_label: 1100\n", tree);
+
+        tree = Window(s[3], "yaoqianshu_ui_window");
+        Assert.Contains("  label txt_times: 0/2\n", tree);
+        Assert.Contains("  label label_num: 120\n", tree);
+        Assert.DoesNotContain("button btn_one", tree);
+        Assert.Contains("  label num_label: 1220\n", tree);
+
+        Assert.Contains("! no active object btn_one under yaoqianshu_ui_window", s[3]);
+        Assert.Contains("  label num_label: 1220\n", Window(s[4], "yaoqianshu_ui_window"));
+        Assert.Contains("goldtree: Sue shook 1 for 100 coins, coins 1100, 1 shaken today", log);
+        Assert.Contains("goldtree: Sue shook 1 for 120 coins, coins 1220, 2 shaken today", log);
+        Assert.DoesNotContain("3 shaken today", log);
+    }
+
+    /// <summary>
+    /// The main city's ico_baozang opens the treasure pavilion: one free gold draw today. The gold draw
+    /// (CSDrawDoReq) shows its item in the result window (a Spirit Bead, free, the coins still 1000); the next
+    /// gold draw costs 100 coins and shows two Healing Herbs, the coins at 900.
+    /// </summary>
+    [Fact]
+    public void AGoldDrawShowsItsItemFirstFreeThenForCoins()
+    {
+        string log;
+        string[] s = Play("drawer", "Dee",
+            "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold\nframes 30\nscreen\n" +
+            "click lottery_sec_ui_window/draw_one\nframes 200\nscreen\n" +
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\nframes 200\nscreen\n", 3, out log);
+
+        Assert.Contains("  label goldFreeSec: Free draws 1/1\n", Window(s[1], "lottery_ui_window"));
+        Assert.Contains("  label oneFreeSec: Free draws 1/1\n  label label: One draw\n  label cost_value_one: Free\n", Window(s[1], "lottery_sec_ui_window"));
+
+        string result = Window(s[2], "lotteryResult_ui_window");
+        Assert.Contains("  label label_tips: You drew:\n  label num: 1000\n  button item\n  label name: [4be432]Spirit Bead\n  button btn_again\n", result);
+
+        result = Window(s[3], "lotteryResult_ui_window");
+        Assert.Contains("  label num: 900\n  button item\n  label name: [ffffff]Healing Herb\n  label num: 2\n", result);
+        Assert.Contains("  label oneFreeSec: No free draws left today\n  label label: One draw\n  label cost_value_one: 100\n", Window(s[3], "lottery_sec_ui_window"));
+        Assert.Contains("  label num_label: 900\n", Window(s[3], "lottery_sec_ui_window"));
+
+        Assert.Contains("draw: Dee drew 1 of type 1 for free, first 1 of 200211, coins 1000", log);
+        Assert.Contains("draw: Dee drew 1 of type 1 for 100 coins, first 2 of 200201, coins 900", log);
+    }
 }
