@@ -288,7 +288,7 @@ namespace GameServer
         // pack id -> {timeout in seconds (-1: never), contents {item id, count}...}
         static readonly Dictionary<int, int[][]> Packs = new Dictionary<int, int[][]>
         {
-            { 700001, new[] { new[] { 7 * 24 * 3600 }, new[] { 200301, 2 }, new[] { BagFeature.Coin, 200 } } },
+            { 700001, new[] { new[] { 7 * 24 * 3600 }, new[] { 209001, 2 }, new[] { BagFeature.Coin, 200 } } },
         };
 
         static readonly Dictionary<int, string> Titles = new Dictionary<int, string> { { 700001, "Starter Pack" } };

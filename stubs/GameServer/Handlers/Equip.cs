@@ -20,7 +20,7 @@ namespace GameServer
         static readonly Dictionary<int, float> Costc = new Dictionary<int, float> { { Helm, 1f }, { 800002, 1.2f } };
 
         // strengthening material id -> the experience one gives (its attr[0])
-        static readonly Dictionary<int, int> Stones = new Dictionary<int, int> { { 200301, 100 } };
+        static readonly Dictionary<int, int> Stones = new Dictionary<int, int> { { 209001, 100 } };
 
         // equipment id -> {its next form, its stages, then its materials {item id, count}...}
         static readonly Dictionary<int, int[][]> Awake = new Dictionary<int, int[][]>
