@@ -119,7 +119,8 @@ public class TeamTests
     }
 
     /// <summary>
-    /// The arena lists Bob's opponent from the server's roles (Ann, ranked first, Bob second, five tries); each
+    /// The arena lists Bob's opponent from the server's roles (Ann, ranked first, Bob second, five tries), its rules
+    /// his rank and reward bracket, its records none yet; each
     /// challenge is taken by the server (a try less) and leaves the city for the fight; with the day's five tries
     /// used the window shows 0/5 and refuses the next challenge without asking the server.
     /// </summary>
@@ -141,7 +142,13 @@ public class TeamTests
             LogIn(p, "arenabob", "Bob");
             string screen = Screen(p, "click main_ui_window/btn_arena\nframes 60");
             Assert.Matches(@"\[window\] pvp_main_ui_window\n  button helpBtn\n(  .*\n)*  label cur_value: 2\n  label times_value: 5/5\n"
-                + @"  label name: Ann\n  label level_value: 1\n  label ranking_value: 1\n", screen);
+                + @"(  .*\n)*  label num: x300\n  label name: Ann\n  label level_value: 1\n  label ranking_value: 1\n", screen);
+            // The rules show the rank and its reward bracket; the records are empty before any fight.
+            screen = Screen(p, "click pvp_main_ui_window/helpBtn\nframes 30");
+            Assert.Matches(@"\[window\] pvp_rule_ui_window\n(  .*\n)*  label label_top: Your rank: 2\n  label label_top1: Daily reward of ranks 1 to 10\n  label num: 2\n", screen);
+            screen = Screen(p, "click pvp_rule_ui_window/btn_close\nframes 30\nclick pvp_main_ui_window/record\nframes 30");
+            Assert.Matches(@"\[window\] pvp_record_ui_window\n(  .*\n)*  label txt_no_record: No battles yet\n", screen);
+            Screen(p, "click pvp_record_ui_window/btn_close\nframes 30");
 
             for (int tries = 4; tries >= 0; tries--)
             {
