@@ -358,7 +358,8 @@ namespace UnityEngine
         }
     }
 
-    // Nothing is heard: a source "plays" its clip for the clip's length (or until stopped when looping).
+    // Nothing is heard: a source "plays" its clip for the clip's length (or until stopped when looping); the log
+    // shows each play and each stop of a playing source ("audio: play NAME", "audio: stop NAME").
     public class AudioSource : Behaviour
     {
         bool m_Playing;
@@ -381,6 +382,7 @@ namespace UnityEngine
 
         public void Play()
         {
+            Debug.Log("audio: play " + (clip != null ? clip.name : "(no clip)") + (loop ? " (loop)" : ""));
             m_Playing = true;
             m_PausedAt = -1f;
             m_PlayStart = Time.time;
@@ -388,6 +390,7 @@ namespace UnityEngine
 
         public void Stop()
         {
+            if (isPlaying) Debug.Log("audio: stop " + clip.name);
             m_Playing = false;
             m_PausedAt = -1f;
         }

@@ -116,7 +116,8 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button) { return false; }
     }
 
-    // Kept in memory and written to <persistentDataPath>/PlayerPrefs.txt on Save, read back on first use.
+    // Kept in memory and written to <persistentDataPath>/PlayerPrefs.txt on Save and on each change (as a device
+    // keeps them when the app is closed without quitting), read back on first use.
     public static class PlayerPrefs
     {
         static Dictionary<string, object> s_Values;
@@ -152,9 +153,9 @@ namespace UnityEngine
             }
         }
 
-        public static void SetInt(string key, int value) { Values[key] = value; }
-        public static void SetFloat(string key, float value) { Values[key] = value; }
-        public static void SetString(string key, string value) { Values[key] = value; }
+        public static void SetInt(string key, int value) { Values[key] = value; Save(); }
+        public static void SetFloat(string key, float value) { Values[key] = value; Save(); }
+        public static void SetString(string key, string value) { Values[key] = value; Save(); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
