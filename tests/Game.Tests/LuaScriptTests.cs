@@ -170,9 +170,9 @@ public class LuaScriptTests : IClassFixture<LuaGame>
 
     // From the start on a copy of run-data, with the server stand-in as its own process: the cut scene skipped,
     // logged in as a new player, the role made, in the main city, the HUD (main_ui_window) open; then by touch the
-    // HUD signs in twice, the activity window picks a reward, and the pet window's feed purchase goes to the mall.
+    // HUD signs in twice, the activity window picks a reward, the reward's whistle from the bag calls a pet to fight, and the pet window's feed purchase goes to the mall.
     [Fact]
-    public void InTheMainCityTheHudSignsInPicksAnActivityRewardAndTheMallRefusesTooFewDiamonds()
+    public void InTheMainCityTheHudSignsInPicksAnActivityRewardCallsAPetAndTheMallRefusesTooFewDiamonds()
     {
         System.Diagnostics.Process server = StartRun.StartProgram("GameServer", "", "ready");
         string output;
@@ -186,6 +186,8 @@ public class LuaScriptTests : IClassFixture<LuaGame>
                 + "click main_ui_window/btn_checkin\nframes 30\nscreen\n"
                 + "click main_ui_window/btn_activity\nframes 30\nclick activity_base_ui_window/btn_pick_1\nframes 30\nscreen\n"
                 + "click activity_base_ui_window/btn_close\n"
+                + "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nscreen\n"
+                + "click equip_tips_ui_window/usebtn\nframes 30\nclick weapon_main_ui_window/back_btn\nframes 10\nscreen\n"
                 + "click main_ui_window/btn_pet\nframes 10\nclick pet_feed_ui_window/btn_buy_feed\nframes 10\nscreen\n"
                 + "click shopping_purchase_window/btn_buy\nframes 30\nscreen\n").Replace("\r", "");
         }
@@ -211,6 +213,13 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         Assert.Contains("  label act_2: Fishing Days", acts);
         Assert.Contains("  label lbl_reward_1: Cub Whistle x1 (picked)", acts);
         Assert.DoesNotContain("  button btn_pick_1", acts);
+        // The whistle picked is used from the bag: the pet it calls fights, and the HUD shows its level and attack
+        // as PetSys.GetFightPetInfo hands them to the C# pet system.
+        string whistle = Screen(output, output.IndexOf("click weapon_main_ui_window/packItem_0"));
+        Assert.Contains("  label label_name: [3fa7ff]Cub Whistle", whistle);
+        Assert.Contains("  label lbl_pet: -", acts);
+        string called = Screen(output, output.IndexOf("click equip_tips_ui_window/usebtn"));
+        Assert.Contains("  label lbl_pet: Cub Lv.1 ATK 100", called);
         // The mall prices the feed from its rows; with no diamonds the purchase is refused, and nothing is sent.
         string buy = Screen(output, output.IndexOf("click pet_feed_ui_window/btn_buy_feed"));
         Assert.Contains("[window] shopping_purchase_window", buy);
@@ -222,6 +231,7 @@ public class LuaScriptTests : IClassFixture<LuaGame>
 
         Assert.Equal(2, log.Split("CS_LOGIC_CMD_CLIENT_LUA-checkin_sign").Length - 1);
         Assert.Equal(1, log.Split("CS_LOGIC_CMD_CLIENT_LUA-activity_pick").Length - 1);
+        Assert.Equal(1, log.Split("CS_LOGIC_CMD_CLIENT_LUA-pet_call").Length - 1);
         Assert.DoesNotContain("CS_LOGIC_CMD_CLIENT_LUA-mall_buy", log);
     }
 }

@@ -43,9 +43,11 @@ function M.Refresh()
     Label("lbl_vip", "VIP" .. W:VipSys_GetVipLv())
     Label("lbl_money", W:PackSys_GetMoney())
     Label("lbl_diamond", W:PackSys_GetDiamond())
+    -- the fighting pet as PetSys.GetFightPetInfo hands it to the C# pet system
     local petID = PetSys.m_fightIds[1]
-    local pet = petID and PetSys.m_pets[petID]
-    if pet then
+    local info = petID and PetSys.GetFightPetInfo(petID)
+    if info then
+        local pet = info.m_netInfo
         Label("lbl_pet", pet.name .. " Lv." .. pet.level .. " ATK " .. pet.attributes.attack.curr)
     else
         Label("lbl_pet", "-")
