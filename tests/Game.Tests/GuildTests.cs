@@ -58,7 +58,9 @@ public class GuildTests
             // No name: refused with its tip. Diamonds A lacks: refused too. Nothing reaches the server.
             screen = Screen(a, "click guild_create_ui_window/btn_gold\nframes 10");
             Assert.Contains("label txt_info: The guild name is empty or too long", screen);
-            Screen(a, "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_diamond\nframes 30");
+            screen = Screen(a, "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_diamond\nframes 30");
+            Assert.Contains("[window] money_notenough_ui_window", screen);
+            Screen(a, "click money_notenough_ui_window/bg_blk\nframes 10");
             Assert.Equal(0, Count(StartRun.Peek(server), "CS_LOGIC_CMD_GUILD_CREATE "));
 
             // Coins found it: the guild's own window with A as its leader, 500 of A's 1000 coins taken.
