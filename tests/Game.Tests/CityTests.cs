@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>
 /// The main city against the game-server stand-in, with two starts at once, each logging a new account in and
 /// creating its role by device commands: role A enters the city and stands there with its own character (its name
-/// label over it); role B enters after it: the server lists A to B (SCActivityViewEnter) and tells A of B
+/// label over it), beside the city's NPC; role B enters after it: the server lists A to B (SCActivityViewEnter) and tells A of B
 /// (SCActivityViewEnterNotify), so each sees the other's character (its name label, red for another country); B walks
 /// with the move joystick (device command stick), its moves reach the server (CSActivityViewMove) and are sent on to A.
 /// </summary>
@@ -61,6 +61,8 @@ public class CityTests
             // A's own character stands in the city, its name over it.
             string screen = Screen(a, "frames 10");
             Assert.Contains("  label name: Ann\n", screen);
+            // The city's NPC (its table row) stands there too, its name in the NPCs' colour.
+            Assert.Contains("  label name: <color=#48b4f2>Elder</color>\n", screen);
 
             // B comes in: the server lists A to B and tells A of B, whose name label then shows in A's city.
             b = StartRun.Begin();
