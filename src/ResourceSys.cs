@@ -115,6 +115,19 @@ public class ResourceSys : ISystem
     }
 
     /// <summary>
+    /// For Lua (WrapSys.ResourceSys_ForeachTable_Lua): calls the Lua function cb with each row of table T, its
+    /// key and the row as its row type T1.
+    /// </summary>
+    public void ForeachTable_Lua<T, T1>(object cb) where T : IExtensible
+    {
+        LuaInterface.LuaFunction func = (LuaInterface.LuaFunction)cb;
+        foreach (KeyValuePair<object, IExtensible> row in GetTable<T>())
+        {
+            func.Call(row.Key, (T1)(object)row.Value);
+        }
+    }
+
+    /// <summary>
     /// Drops table T; the next GetTable reads it again.
     /// </summary>
     public void RemoveTable<T>() where T : IExtensible

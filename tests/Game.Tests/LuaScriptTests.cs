@@ -157,6 +157,32 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         Assert.Equal(2.0, one.GetLuaDoubleData("GetStageLevelByELO", 1200.0));
         Assert.Equal("Gold", one.GetLuaStringData("GetStageStringByELO", 1450));
     }
+    [Fact]
+    public void ATableIsWalkedRowByRowForLua()
+    {
+        // WrapSys.ResourceSys_ForeachTable_Lua hands each row of the table (as its row type) to a Lua function.
+        object[] r = WindowBaseLua.m_luaMgr.DoString("local names = {} "
+            + "WrapSys.Instance:ResourceSys_ForeachTable_Lua(\"zenrelin.ResPetList\", \"zenrelin.ResPet\", "
+            + "function(id, row) names[#names + 1] = id .. \"=\" .. row.name end) "
+            + "table.sort(names) return table.concat(names, \",\")");
+        Assert.Equal("7901=Cub,7902=Owl", r[0]);
+    }
+
+    [Fact]
+    public void TheReviveWindowShowsOutsideTheCountryBattle()
+    {
+        // No revive yet: the next one is not a strong one (every fifth is), and the window shows the counts.
+        Assert.False(WrapSys.Instance.CountryBattleSys_IsStrongAliveTime());
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.luaWindow, zenrelin.RessType.RT_FightWindow, true, 0, "country_resurgence_ui_window");
+        EngineLoop.Run(5);
+        GameObject win = GameObject.Find("country_resurgence_ui_window");
+        Assert.NotNull(win);
+        Assert.Equal("0", win.transform.Find("lbl_free_time").GetComponent<UILabel>().text);
+        Assert.False(win.transform.Find("stealth").gameObject.activeSelf);
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.luaWindow, zenrelin.RessType.RT_FightWindow, false, 0, "country_resurgence_ui_window");
+        EngineLoop.Run(2);
+    }
+
     // ---------------------------------------------------------------- the job, from the start
 
     // The text of the first `screen` after from, up to the next command.
@@ -170,7 +196,8 @@ public class LuaScriptTests : IClassFixture<LuaGame>
 
     // From the start on a copy of run-data, with the server stand-in as its own process: the cut scene skipped,
     // logged in as a new player, the role made, in the main city, the HUD (main_ui_window) open; then by touch the
-    // HUD signs in twice, the activity window picks a reward, the reward's whistle from the bag calls a pet to fight, and the pet window's feed purchase goes to the mall.
+    // HUD signs in twice, the activity window picks a reward, the reward's whistle from the bag calls a pet to fight,
+    // the pet window's feed purchase goes to the mall, and the friend window's invite is answered.
     [Fact]
     public void InTheMainCityTheHudSignsInPicksAnActivityRewardCallsAPetAndTheMallRefusesTooFewDiamonds()
     {
@@ -189,7 +216,8 @@ public class LuaScriptTests : IClassFixture<LuaGame>
                 + "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nscreen\n"
                 + "click equip_tips_ui_window/usebtn\nframes 30\nclick weapon_main_ui_window/back_btn\nframes 10\nscreen\n"
                 + "click main_ui_window/btn_pet\nframes 10\nclick pet_feed_ui_window/btn_buy_feed\nframes 10\nscreen\n"
-                + "click shopping_purchase_window/btn_buy\nframes 30\nscreen\n").Replace("\r", "");
+                + "click shopping_purchase_window/btn_buy\nframes 30\nscreen\n"
+                + "click main_ui_window/btn_friend_window\nframes 30\nclick Friend_ui_window/label_btn\nframes 30\n").Replace("\r", "");
         }
         finally
         {
@@ -233,5 +261,7 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         Assert.Equal(1, log.Split("CS_LOGIC_CMD_CLIENT_LUA-activity_pick").Length - 1);
         Assert.Equal(1, log.Split("CS_LOGIC_CMD_CLIENT_LUA-pet_call").Length - 1);
         Assert.DoesNotContain("CS_LOGIC_CMD_CLIENT_LUA-mall_buy", log);
+        // The friend window's invite (off a phone: a Lua command) is answered from the role's count.
+        Assert.Contains("lua: Lua invited friends, 1 in all", log);
     }
 }

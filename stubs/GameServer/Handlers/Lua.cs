@@ -1,9 +1,9 @@
 // Stand-in of the game's servers: the logic server's Lua commands (CS_LOGIC_CMD_CLIENT_LUA, a command and a body
 // written as a Lua literal; the reply is SCClientLuaRsp with a Lua-literal body, or its err). It keeps each
-// role's pets, check-in days, picked activity rewards, wheel spins, PvP score and room, and takes and gives
+// role's pets, check-in days, picked activity rewards, wheel spins, PvP score and room, invited friends, and takes and gives
 // items through the role's bag (BagFeature, pushing the changed counts), and answers from them: pets (pet_info, pet_call, pet_fight, pet_feed, pet_wash), check-in
 // (checkin_info, checkin_sign), activities (activity_list, activity_pick), new PvP (pvp_info, pvp_room_enter,
-// pvp_room_leave), the wheel (zhuanpan_info, zhuanpan_spin) and the mall (mall_buy). Its catalogue (pets,
+// pvp_room_leave), the wheel (zhuanpan_info, zhuanpan_spin), the mall (mall_buy) and friend invites (invite_fk). Its catalogue (pets,
 // activities, wheel, mall prices) is the server's own copy of the rows the client ships
 // (tools/start-tables/rows/*.lua.json). Nothing here adds diamonds: a purchase needs the diamonds the role has;
 // calling a pet takes its call-up item, feeding one takes a feed item.
@@ -87,6 +87,7 @@ namespace GameServer
             public bool InRoom;
             public int SpinDay = -1;
             public int Spins;
+            public int Invited;
         }
 
         public void Register(Dispatcher d)
@@ -106,6 +107,14 @@ namespace GameServer
             d.OnLua("mall_buy", MallBuy);
             d.OnLua("zhuanpan_info", call => Answer(call, WheelReply(S(call))));
             d.OnLua("zhuanpan_spin", WheelSpin);
+            // friends invited (the friend window's invite, the SDK's invite result): the role's invited count grows
+            d.OnLua("invite_fk", call =>
+            {
+                State s = S(call);
+                s.Invited += Int(Body(call), "count");
+                Log.Line("lua: " + call.Role.Name + " invited friends, " + s.Invited + " in all");
+                Answer(call, new Dictionary<string, object> { { "count", s.Invited } });
+            });
         }
 
         static State S(Call call)
@@ -503,8 +512,9 @@ namespace GameServer
             call.Reply(b);
         }
 
-        // The request's body: a flat Lua table of ["name"]=number/string/boolean.
-        static readonly Regex Field = new Regex("\\[\"(\\w+)\"\\]=(-?[0-9.]+|\"(?:[^\"\\\\]|\\\\.)*\"|true|false)");
+        // The request's body: a flat Lua table of ["name"]=number/string/boolean (the scripts' literals) or name=...
+        // (the C# callers', e.g. "{count=1}").
+        static readonly Regex Field = new Regex("(?:\\[\"(\\w+)\"\\]|(?<![\\w\"])([A-Za-z_]\\w*))=(-?[0-9.]+|\"(?:[^\"\\\\]|\\\\.)*\"|true|false)");
 
         static Dictionary<string, object> Body(Call call)
         {
@@ -512,18 +522,19 @@ namespace GameServer
             string text = call.Body.clientLuaReq.body ?? "";
             foreach (Match m in Field.Matches(text))
             {
-                string v = m.Groups[2].Value;
+                string v = m.Groups[3].Value;
+                string name = m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value;
                 if (v.StartsWith("\""))
                 {
-                    body[m.Groups[1].Value] = Regex.Unescape(v.Substring(1, v.Length - 2));
+                    body[name] = Regex.Unescape(v.Substring(1, v.Length - 2));
                 }
                 else if (v == "true" || v == "false")
                 {
-                    body[m.Groups[1].Value] = v == "true";
+                    body[name] = v == "true";
                 }
                 else
                 {
-                    body[m.Groups[1].Value] = double.Parse(v, CultureInfo.InvariantCulture);
+                    body[name] = double.Parse(v, CultureInfo.InvariantCulture);
                 }
             }
             return body;
