@@ -165,6 +165,7 @@ public class HandlePVPRuleWindow : WindowRoot
 		// The scroll view is built once and reused; later opens only refresh it through
 		// GetScrollView, which calls SetRTRankingData for each row.
 		if (m_rtPvpIntroScrollView == null) {
+			m_rtPvpInfoGB = (GameObject)ResourceMgr.InitAsset (RessType.RT_UIItem, m_rtPvpInfoName, RessStorgeType.RST_Never, null);
 			m_rtPvpIntroScrollView = new TortaDorScollView (GetTrans (m_rootTrans, "scroll_view_root"), m_rtPvpInfoGB, m_rtPvpscale, ScrollViewDirection.SVD_Vertical, 1, new ItemShowCallBack (SetRTRankingData));
 		}
 
@@ -309,6 +310,7 @@ public class HandlePVPRuleWindow : WindowRoot
         m_rootTrans = GetTrans("CSpvp1v1_Root");
         if (m_CSpvp1v1ScrollView == null)
         {
+            m_pvp1v1InfoGB = (GameObject)ResourceMgr.InitAsset(RessType.RT_UIItem, m_pvp1v1InfoName, RessStorgeType.RST_Never, null);
             m_CSpvp1v1ScrollView = new TortaDorScollView(GetTrans(m_rootTrans, "scroll_view_root"), m_pvp1v1InfoGB, m_rtPvpscale, ScrollViewDirection.SVD_Vertical, 1, new ItemShowCallBack(SetCSPVPRule_1v1));
         }
         m_CSpvp1v1ScrollView.GetScrollView(1, true, 0);

@@ -197,7 +197,8 @@ public class LuaScriptTests : IClassFixture<LuaGame>
     // From the start on a copy of run-data, with the server stand-in as its own process: the cut scene skipped,
     // logged in as a new player, the role made, in the main city, the HUD (main_ui_window) open; then by touch the
     // HUD signs in twice, the activity window picks a reward, the reward's whistle from the bag calls a pet to fight,
-    // the pet window's feed purchase goes to the mall, and the friend window's invite is answered.
+    // the pet window's feed purchase goes to the mall, the PvP rule window shows the rank and stage, and the friend
+    // window's invite is answered.
     [Fact]
     public void InTheMainCityTheHudSignsInPicksAnActivityRewardCallsAPetAndTheMallRefusesTooFewDiamonds()
     {
@@ -217,6 +218,9 @@ public class LuaScriptTests : IClassFixture<LuaGame>
                 + "click equip_tips_ui_window/usebtn\nframes 30\nclick weapon_main_ui_window/back_btn\nframes 10\nscreen\n"
                 + "click main_ui_window/btn_pet\nframes 10\nclick pet_feed_ui_window/btn_buy_feed\nframes 10\nscreen\n"
                 + "click shopping_purchase_window/btn_buy\nframes 30\nscreen\n"
+                + "click main_ui_window/btn_pvp\nframes 30\nclick new_pvp_selectmain_ui_window/btn_rule\nframes 30\nscreen\n"
+                + "click pvp_rule_ui_window/btn_close\nframes 10\nclick new_pvp_selectmain_ui_window/btn_rule_1v1\nframes 30\nscreen\n"
+                + "click pvp_rule_ui_window/btn_close\nclick new_pvp_selectmain_ui_window/btn_close\nframes 10\n"
                 + "click main_ui_window/btn_friend_window\nframes 30\nclick Friend_ui_window/label_btn\nframes 30\n").Replace("\r", "");
         }
         finally
@@ -256,6 +260,14 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         string refused = Screen(output, output.IndexOf("click shopping_purchase_window/btn_buy"));
         Assert.Contains("[window] shopping_purchase_window", refused);
         Assert.Contains("  label txt_info: Not enough diamonds", refused);
+
+        // The new PvP's rule window: the team page shows the server's rank, the one-on-one page the stage.
+        string team = Screen(output, output.IndexOf("click new_pvp_selectmain_ui_window/btn_rule\n"));
+        Assert.Contains("[window] pvp_rule_ui_window", team);
+        Assert.Contains("  label label_top: Rank 1 (No. 1)", team);
+        string one = Screen(output, output.IndexOf("click new_pvp_selectmain_ui_window/btn_rule_1v1"));
+        Assert.Contains("  label label_top: Rank 1 (No. 1)", one);
+        Assert.Contains("  label label_middle: Stage Bronze: the Bronze reward", one);
 
         Assert.Equal(2, log.Split("CS_LOGIC_CMD_CLIENT_LUA-checkin_sign").Length - 1);
         Assert.Equal(1, log.Split("CS_LOGIC_CMD_CLIENT_LUA-activity_pick").Length - 1);
