@@ -197,8 +197,8 @@ public class LuaScriptTests : IClassFixture<LuaGame>
     // From the start on a copy of run-data, with the server stand-in as its own process: the cut scene skipped,
     // logged in as a new player, the role made, in the main city, the HUD (main_ui_window) open; then by touch the
     // HUD signs in twice, the activity window picks a reward, the reward's whistle from the bag calls a pet to fight,
-    // the pet window's feed purchase goes to the mall, the PvP rule window shows the rank and stage, and the friend
-    // window's invite is answered.
+    // the pet window's feed purchase goes to the mall, the PvP rule window shows the rank and stage, the friend
+    // window's invite is answered, and the title window shows the check-in days.
     [Fact]
     public void InTheMainCityTheHudSignsInPicksAnActivityRewardCallsAPetAndTheMallRefusesTooFewDiamonds()
     {
@@ -221,7 +221,9 @@ public class LuaScriptTests : IClassFixture<LuaGame>
                 + "click main_ui_window/btn_pvp\nframes 30\nclick new_pvp_selectmain_ui_window/btn_rule\nframes 30\nscreen\n"
                 + "click pvp_rule_ui_window/btn_close\nframes 10\nclick new_pvp_selectmain_ui_window/btn_rule_1v1\nframes 30\nscreen\n"
                 + "click pvp_rule_ui_window/btn_close\nclick new_pvp_selectmain_ui_window/btn_close\nframes 10\n"
-                + "click main_ui_window/btn_friend_window\nframes 30\nclick Friend_ui_window/label_btn\nframes 30\n").Replace("\r", "");
+                + "click main_ui_window/btn_friend_window\nframes 30\nclick Friend_ui_window/label_btn\nframes 30\n"
+                + "click Friend_ui_window/btn_hide\nframes 10\nclick beibao\nframes 30\nclick weapon_main_ui_window/step5\nframes 30\n"
+                + "click title_enter_ui_window/btn_enter\nframes 30\nscreen\n").Replace("\r", "");
         }
         finally
         {
@@ -268,6 +270,11 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         string one = Screen(output, output.IndexOf("click new_pvp_selectmain_ui_window/btn_rule_1v1"));
         Assert.Contains("  label label_top: Rank 1 (No. 1)", one);
         Assert.Contains("  label label_middle: Stage Bronze: the Bronze reward", one);
+
+        // The check-in counts reach the title window (bag, title tab, title list): one day in a row of seven.
+        string titles = Screen(output, output.IndexOf("click title_enter_ui_window/btn_enter"));
+        Assert.Contains("[window] title_main_ui_window", titles);
+        Assert.Contains("  label label: Sign in 7 days in a row([ff0e0e]1[f6b202]/7[ffffff])", titles);
 
         Assert.Equal(2, log.Split("CS_LOGIC_CMD_CLIENT_LUA-checkin_sign").Length - 1);
         Assert.Equal(1, log.Split("CS_LOGIC_CMD_CLIENT_LUA-activity_pick").Length - 1);
