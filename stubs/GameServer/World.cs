@@ -221,5 +221,19 @@ namespace GameServer
                 return c;
             }
         }
+
+        /// <summary>The logic connection on which role r plays now, or null (offline, or its account plays
+        /// another role).</summary>
+        public Conn OnlineConn(Role r)
+        {
+            Conn c = LogicConn(r.Uid);
+            return c != null && c.Role == r ? c : null;
+        }
+
+        /// <summary>The role rid of zone sid, or null.</summary>
+        public Role RoleOf(int sid, long rid)
+        {
+            return RolesOf(sid).Find(r => r.Rid == rid);
+        }
     }
 }

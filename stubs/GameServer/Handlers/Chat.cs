@@ -97,18 +97,13 @@ namespace GameServer
                 {
                     continue;
                 }
-                Conn c = world.LogicConn(r.Uid);
-                if (c != null && c.Role == r)
+                Conn c = world.OnlineConn(r);
+                if (c != null)
                 {
                     conns.Add(c);
                 }
             }
             return conns;
-        }
-
-        static Role RoleOf(World world, int sid, long rid)
-        {
-            return world.RolesOf(sid).Find(r => r.Rid == rid);
         }
 
         static void Info(Call call)
@@ -176,7 +171,7 @@ namespace GameServer
             List<Conn> to;
             if (req.target == 11)
             {
-                if (RoleOf(call.World, call.Role.Sid, req.torid) == null)
+                if (call.World.RoleOf(call.Role.Sid, req.torid) == null)
                 {
                     call.Fail(tortador.CS_ERRNO.ERRNO_ROLE_NOT_EXIST);
                     return;
@@ -205,7 +200,7 @@ namespace GameServer
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
                 return;
             }
-            Role target = RoleOf(call.World, call.Role.Sid, req.rid);
+            Role target = call.World.RoleOf(call.Role.Sid, req.rid);
             if (target == null)
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_ROLE_NOT_EXIST);

@@ -144,8 +144,8 @@ namespace GameServer
             {
                 foreach (Role r in s_inView.Values)
                 {
-                    Conn c = world.LogicConn(r.Uid);
-                    if (r != role && r.Sid == role.Sid && c != null && c.Role == r)
+                    Conn c = world.OnlineConn(r);
+                    if (r != role && r.Sid == role.Sid && c != null)
                     {
                         conns.Add(c);
                     }

@@ -215,8 +215,8 @@ namespace GameServer
             // The country's online roles get its new treasury (each its own part too).
             foreach (Role r in call.World.RolesOf(call.Role.Sid))
             {
-                Conn c = call.World.LogicConn(r.Uid);
-                if (r.Country == call.Role.Country && c != null && c.Role == r)
+                Conn c = call.World.OnlineConn(r);
+                if (r.Country == call.Role.Country && c != null)
                 {
                     tortador.SCCountryInfo info = new tortador.SCCountryInfo { country = r.Country };
                     Fill(r, info);

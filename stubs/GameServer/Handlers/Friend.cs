@@ -74,20 +74,9 @@ namespace GameServer
             return s;
         }
 
-        static Role RoleOf(World world, int sid, long rid)
-        {
-            return world.RolesOf(sid).Find(r => r.Rid == rid);
-        }
-
-        static Conn OnlineConn(World world, Role r)
-        {
-            Conn c = world.LogicConn(r.Uid);
-            return c != null && c.Role == r ? c : null;
-        }
-
         static void PushTo(World world, Role r, tortador.CS_CMD cmd, tortador.SCPackageBody body)
         {
-            Conn c = OnlineConn(world, r);
+            Conn c = world.OnlineConn(r);
             if (c != null)
             {
                 Dispatcher.Push(c, cmd, body);
@@ -104,7 +93,7 @@ namespace GameServer
             info.avatar = r.Model;
             info.country = r.Country;
             info.gname = "";
-            info.is_online = OnlineConn(world, r) != null ? 1 : 0;
+            info.is_online = world.OnlineConn(r) != null ? 1 : 0;
             return info;
         }
 
@@ -130,7 +119,7 @@ namespace GameServer
                 State s = Of(call.Role);
                 foreach (long rid in s.Friends)
                 {
-                    Role f = RoleOf(call.World, call.Role.Sid, rid);
+                    Role f = call.World.RoleOf(call.Role.Sid, rid);
                     if (f != null)
                     {
                         friends.friends.Add(InfoOf(call.World, f));
@@ -138,7 +127,7 @@ namespace GameServer
                 }
                 foreach (long rid in s.Invitors)
                 {
-                    Role f = RoleOf(call.World, call.Role.Sid, rid);
+                    Role f = call.World.RoleOf(call.Role.Sid, rid);
                     if (f != null)
                     {
                         friends.invitors.Add(InfoOf(call.World, f));
@@ -146,7 +135,7 @@ namespace GameServer
                 }
                 foreach (long rid in s.Black)
                 {
-                    Role f = RoleOf(call.World, call.Role.Sid, rid);
+                    Role f = call.World.RoleOf(call.Role.Sid, rid);
                     if (f != null)
                     {
                         friends.blacklist.Add(InfoOf(call.World, f));
@@ -203,7 +192,7 @@ namespace GameServer
         static void Add(Call call)
         {
             int rid = call.Body != null && call.Body.friendsAdd != null ? call.Body.friendsAdd.rid : 0;
-            Role target = call.Role == null ? null : RoleOf(call.World, call.Role.Sid, rid);
+            Role target = call.Role == null ? null : call.World.RoleOf(call.Role.Sid, rid);
             if (target == null)
             {
                 call.Fail(tortador.CS_ERRNO.ERROR_FRIENDS_NO_ROLE);
@@ -254,7 +243,7 @@ namespace GameServer
                     {
                         continue;
                     }
-                    Role inviter = RoleOf(call.World, call.Role.Sid, rid);
+                    Role inviter = call.World.RoleOf(call.Role.Sid, rid);
                     if (req.respond != 1 || inviter == null || s.Friends.Contains(rid))
                     {
                         continue;
@@ -280,7 +269,7 @@ namespace GameServer
         static void Delete(Call call)
         {
             int rid = call.Body != null && call.Body.friendsDel != null ? call.Body.friendsDel.rid : 0;
-            Role other = call.Role == null ? null : RoleOf(call.World, call.Role.Sid, rid);
+            Role other = call.Role == null ? null : call.World.RoleOf(call.Role.Sid, rid);
             lock (s_lock)
             {
                 if (other == null || !Of(call.Role).Friends.Remove(rid))
@@ -299,7 +288,7 @@ namespace GameServer
         static void Black(Call call)
         {
             int rid = call.Body != null && call.Body.friendsBlack != null ? call.Body.friendsBlack.rid : 0;
-            Role other = call.Role == null ? null : RoleOf(call.World, call.Role.Sid, rid);
+            Role other = call.Role == null ? null : call.World.RoleOf(call.Role.Sid, rid);
             if (other == null || other == call.Role)
             {
                 call.Fail(tortador.CS_ERRNO.ERROR_FRIENDS_NO_ROLE);
@@ -344,7 +333,7 @@ namespace GameServer
         static void FlowersOf(Call call)
         {
             int rid = call.Body != null && call.Body.sendflowersOppreceiveReq != null ? (int)call.Body.sendflowersOppreceiveReq.rid : 0;
-            Role target = call.Role == null ? null : RoleOf(call.World, call.Role.Sid, rid);
+            Role target = call.Role == null ? null : call.World.RoleOf(call.Role.Sid, rid);
             if (target == null)
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_ROLE_NOT_EXIST);
@@ -369,7 +358,7 @@ namespace GameServer
         static void SendFlower(Call call)
         {
             tortador.CSSendflowersSendReq req = call.Body != null ? call.Body.sendflowersSendReq : null;
-            Role target = call.Role == null || req == null ? null : RoleOf(call.World, call.Role.Sid, req.sender_rid);
+            Role target = call.Role == null || req == null ? null : call.World.RoleOf(call.Role.Sid, req.sender_rid);
             Flower flower = req == null ? null : Array.Find(s_flowers, f => f.Id == req.flower_id);
             if (target == null || flower == null)
             {

@@ -286,8 +286,8 @@ namespace GameServer
             List<Conn> conns = new List<Conn>();
             foreach (Role r in g.Members)
             {
-                Conn c = world.LogicConn(r.Uid);
-                if (c != null && c.Role == r && match(r))
+                Conn c = world.OnlineConn(r);
+                if (c != null && match(r))
                 {
                     conns.Add(c);
                 }
@@ -425,11 +425,7 @@ namespace GameServer
                 g.Logs.Insert(0, log);
                 r.Feature<State>().Guild = g;
                 m = MemberOf(g, r);
-                newcomer = call.World.LogicConn(r.Uid);
-                if (newcomer != null && newcomer.Role != r)
-                {
-                    newcomer = null;
-                }
+                newcomer = call.World.OnlineConn(r);
                 Log.Line("guild: " + call.Role.Name + " accepts " + r.Name + " into \"" + g.Name + "\"");
                 call.Reply();
                 foreach (Conn c in members)

@@ -66,11 +66,10 @@ namespace GameServer
 
         static tortador.TeamMember Member(World world, Role r)
         {
-            Conn c = world.LogicConn(r.Uid);
             return new tortador.TeamMember
             {
                 rid = r.Rid, name = r.Name, level = r.Level, zid = r.Sid, avatar = r.Model,
-                online = c != null && c.Role == r ? 0 : 1,
+                online = world.OnlineConn(r) != null ? 0 : 1,
             };
         }
 
@@ -96,27 +95,16 @@ namespace GameServer
             return body;
         }
 
-        static Conn Online(World world, Role r)
-        {
-            Conn c = world.LogicConn(r.Uid);
-            return c != null && c.Role == r ? c : null;
-        }
-
         static void PushTo(World world, IEnumerable<Role> roles, tortador.CS_CMD cmd, tortador.SCPackageBody body)
         {
             foreach (Role r in roles)
             {
-                Conn c = Online(world, r);
+                Conn c = world.OnlineConn(r);
                 if (c != null)
                 {
                     Dispatcher.Push(c, cmd, body);
                 }
             }
-        }
-
-        static Role RoleOf(World world, int sid, long rid)
-        {
-            return world.RolesOf(sid).Find(r => r.Rid == rid);
         }
 
         static void Detail(Call call)
@@ -231,8 +219,8 @@ namespace GameServer
                     call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NO_TEAM);
                     return;
                 }
-                to = RoleOf(call.World, call.Role.Sid, req.target_id);
-                if (to == null || Online(call.World, to) == null)
+                to = call.World.RoleOf(call.Role.Sid, req.target_id);
+                if (to == null || call.World.OnlineConn(to) == null)
                 {
                     call.Fail(tortador.CS_ERRNO.ERRNO_ROLE_NOT_EXIST);
                     return;
@@ -277,7 +265,7 @@ namespace GameServer
             }
             else if (t.Leader == call.Role.Rid)
             {
-                joiner = RoleOf(call.World, call.Role.Sid, req.target_id);
+                joiner = call.World.RoleOf(call.Role.Sid, req.target_id);
                 if (joiner == null)
                 {
                     call.Fail(tortador.CS_ERRNO.ERRNO_ROLE_NOT_EXIST);
@@ -378,7 +366,7 @@ namespace GameServer
             {
                 foreach (Role r in call.World.RolesOf(call.Role.Sid))
                 {
-                    if (Online(call.World, r) == null)
+                    if (call.World.OnlineConn(r) == null)
                     {
                         continue;
                     }
