@@ -230,6 +230,12 @@ namespace GameServer
             return c != null && c.Role == r ? c : null;
         }
 
+        /// <summary>Today, as days since 1970 (UTC): the day that the features' daily counts belong to.</summary>
+        public static int Today()
+        {
+            return (int)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() / 86400);
+        }
+
         /// <summary>The role rid of zone sid, or null.</summary>
         public Role RoleOf(int sid, long rid)
         {

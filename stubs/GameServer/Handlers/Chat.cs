@@ -35,7 +35,7 @@ namespace GameServer
         static State Of(Role r)
         {
             State s = r.Feature<State>();
-            int day = (int)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() / 86400);
+            int day = GameServer.World.Today();
             if (s.Day != day)
             {
                 s.Day = day;

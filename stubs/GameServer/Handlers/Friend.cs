@@ -63,7 +63,7 @@ namespace GameServer
         static State Of(Role r)
         {
             State s = r.Feature<State>();
-            int day = (int)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() / 86400);
+            int day = World.Today();
             if (s.Day != day)
             {
                 s.Day = day;

@@ -282,14 +282,9 @@ namespace GameServer
 
         // ---------------------------------------------------------------- check-in
 
-        static int Today()
-        {
-            return (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
-        }
-
         static Dictionary<string, object> CheckinReply(State s)
         {
-            int today = Today();
+            int today = World.Today();
             int max = 0, run = 0, last = int.MinValue;
             foreach (int day in s.SignedDays)
             {
@@ -315,7 +310,7 @@ namespace GameServer
         static void CheckinSign(Call call)
         {
             State s = S(call);
-            if (!s.SignedDays.Add(Today()))
+            if (!s.SignedDays.Add(World.Today()))
             {
                 Refuse(call, tortador.CS_ERRNO.ERRNO_CMD_REPEATED);
                 return;
@@ -438,7 +433,7 @@ namespace GameServer
             {
                 slots.Add(new Dictionary<string, object> { { "item_id", w[0] }, { "num", w[1] } });
             }
-            int spins = s.SpinDay == Today() ? s.Spins : 1;
+            int spins = s.SpinDay == World.Today() ? s.Spins : 1;
             return new Dictionary<string, object> { { "slots", slots }, { "spins", spins } };
         }
 
@@ -446,9 +441,9 @@ namespace GameServer
         static void WheelSpin(Call call)
         {
             State s = S(call);
-            if (s.SpinDay != Today())
+            if (s.SpinDay != World.Today())
             {
-                s.SpinDay = Today();
+                s.SpinDay = World.Today();
                 s.Spins = 1;
             }
             if (s.Spins < 1)
