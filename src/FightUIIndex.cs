@@ -1,6 +1,7 @@
-/// <summary> Fight UI variant. </summary>
+/// <summary> Fight UI variant: the play window's state (HandlePlayWindow.InitWindow: 0 the common layout, as the
+/// other fights open it; 1 the world boss's, which hides the extra controls). </summary>
 public enum FightUIIndex
 {
-    FUI_worldboss = 0,
-    FUI_common = 1
+    FUI_common = 0,
+    FUI_worldboss = 1
 }

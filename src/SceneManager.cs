@@ -217,6 +217,7 @@ public partial class SceneManager : ISystem
             m_sceneObjectMgrArray[i].Init();
         }
         // One data list per managed object type, indexed like m_sceneObjectMgrArray.
+        m_sceneDataArray[(int)SceneObjectType.Self] = new List<SceneObjectData>();
         m_sceneDataArray[(int)SceneObjectType.Player] = new List<SceneObjectData>();
         m_sceneDataArray[(int)SceneObjectType.OtherPlayer] = new List<SceneObjectData>();
         m_sceneDataArray[(int)SceneObjectType.NPC] = new List<SceneObjectData>();

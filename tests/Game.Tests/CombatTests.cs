@@ -104,4 +104,62 @@ public class CombatTests
         Assert.Equal(246913579.0, fighter.m_maxHP);
         Assert.Equal(123456792f, fighter.m_crit);
     }
+
+    /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
+    static string Window(string screen, string name)
+    {
+        int at = screen.IndexOf("[window] " + name + "\n", StringComparison.Ordinal);
+        if (at < 0) return "";
+        int end = screen.IndexOf("\n[window] ", at + 1, StringComparison.Ordinal);
+        return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
+    }
+
+    // A new role enters the main city, then the dungeon list (teamfuben_btn), the first level and its fight.
+    const string ToTheFight =
+        "frames 3\nframes 200\nkey Space\nframes 30\n" +
+        "type UserName fighter\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
+        "click item2\ntype input_name Kai\nclick btn_enter\nframes 600\n" +
+        "click teamfuben_btn\nframes 30\nscreen\n" +
+        "click fuben_ui_window/Level1/btn\nframes 30\nscreen\n" +
+        "click fuben_level_ui_window/btn_level_up\nframes 300\nscreen\n";
+
+    /// <summary>
+    /// Dungeons by touch: the main city's teamfuben_btn opens the dungeon list with the chapter from the tables;
+    /// its first level opens the level window (stamina cost, star conditions); the fight button starts the level
+    /// (CSPworldStartReq: the server takes 6 stamina) and its map loads into the fight window with the sword's
+    /// skill buttons; a skill button casts its skill, whose cooldown then shows on the button.
+    /// </summary>
+    [Fact]
+    public void ADungeonIsEnteredByTouchAndItsSkillButtonCasts()
+    {
+        System.Diagnostics.Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output;
+        string log;
+        try
+        {
+            output = StartRun.Run(ToTheFight + "click play_ui_window/skill1Btn\nframes 60\nscreen\n", StartRun.CopyData());
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] screens = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(screens.Length == 5, "screens: " + (screens.Length - 1) + "\n" + output);
+
+        string list = Window(screens[1], "fuben_ui_window");
+        Assert.Contains("  label txt_title: Bamboo Woods\n", list);
+        string level = Window(screens[2], "fuben_level_ui_window");
+        Assert.Contains("  label txt_level_title: Woods Edge\n", level);
+        Assert.Contains("  label txt_title: Clear within 120 s\n", level);
+        Assert.Contains("  button btn_level_up\n", level);
+
+        Assert.Contains("dungeon: Kai starts 10101", log);
+        string fight = Window(screens[3], "play_ui_window");
+        Assert.Contains("  label heroname: Kai\n", fight);
+        Assert.Contains("  button attackBtn\n  button skill1Btn\n  button skill2Btn\n  button skill3Btn\n", fight);
+        Assert.Contains("  label num_label: 44 / 100\n", Window(screens[3], "juxianzhuang_ui_window"));
+
+        // Skill 1 (Whirlwind, 5 s cooldown) was cast: its cover counts the seconds left.
+        Assert.Contains("  button skill1Btn\n  label label: 4\n", Window(screens[4], "play_ui_window"));
+    }
 }

@@ -1,0 +1,289 @@
+// Stand-in of the game's servers: the dungeons (pworld). Each role's levels: cleared or not, the stars of its
+// conditions, the fights of the day. Its part of the login INFO (pworldDataRsp.pworld) and PWORLD_DATA list them
+// by chapter. A start (PWORLD_START) takes the level's stamina (StoreFeature.Power, pushed as BAG_CHANGE item
+// 100010) and a fight of the day, refused with too little stamina (ERRNO_POWER_LESS) or no fights left
+// (ERRNO_PWORLD_CHALLENGETIMES_LIMIT); it answers the fight's random seeds. A finish (PWORLD_FINISH, status 1 a
+// win) clears the level with the stars its conditions give (won; within 120 s; keeping 50% of the HP, from the
+// time and HP the client reports; the best of each kept) and grants the level's coins and items into the bag
+// (pushed before the reply, which lists them and names the experience), the first win also three sweep tickets
+// (item 100080). A sweep (PWORLD_SWEEP) of a level cleared with three stars grants the same for each time, for
+// the stamina, a sweep ticket and a fight of the day each time; too little stamina is refused (ERRNO_POWER_LESS),
+// too few tickets too (ERRNO_ITEM_LESS). The catalogue is the server's copy of the client's rows
+// (tools/start-tables/rows/ResMapList.combat.json, ResChapterList.combat.json).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class DungeonFeature : IFeature
+    {
+        public class Level
+        {
+            public int Chapter;
+            public int Consume;
+            public int Times;
+            public int Coins;
+            public int Exp;
+            public int[][] Items;
+        }
+
+        // level id -> its chapter, stamina, fights a day, coins, experience and items {id, count} of a win
+        static readonly Dictionary<int, Level> Levels = new Dictionary<int, Level>
+        {
+            { 10101, new Level { Chapter = 101, Consume = 6, Times = 5, Coins = 50, Exp = 20, Items = new[] { new[] { 200001, 1 } } } },
+            { 10102, new Level { Chapter = 101, Consume = 6, Times = 5, Coins = 80, Exp = 30, Items = new[] { new[] { 200001, 2 } } } },
+        };
+
+        public class State
+        {
+            // level id -> the stars of its three conditions (1 met), once cleared
+            public Dictionary<int, int[]> Cleared = new Dictionary<int, int[]>();
+            // level id -> fights today
+            public Dictionary<int, int> Fights = new Dictionary<int, int>();
+            public int Day = -1;
+            public int Fighting;
+        }
+
+        static State Of(Role role)
+        {
+            State s = role.Feature<State>();
+            int today = World.Today();
+            if (s.Day != today)
+            {
+                s.Day = today;
+                s.Fights.Clear();
+            }
+            return s;
+        }
+
+        public void Register(Dispatcher d)
+        {
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) =>
+            {
+                if (call.Role != null && body.pworldDataRsp != null)
+                {
+                    Fill(call.Role, body.pworldDataRsp);
+                }
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_DATA, call =>
+            {
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.pworldDataRsp = new tortador.SCPworldDataRsp();
+                Fill(call.Role, body.pworldDataRsp);
+                call.Reply(body);
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_START, Start);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_FINISH, Finish);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_SWEEP, Sweep);
+        }
+
+        /// <summary>The role's levels by chapter, each with its state (cleared), stars and fights of the day.</summary>
+        static void Fill(Role role, tortador.SCPworldDataRsp rsp)
+        {
+            State s = Of(role);
+            lock (s)
+            {
+                Dictionary<int, tortador.PworldData> chapters = new Dictionary<int, tortador.PworldData>();
+                foreach (KeyValuePair<int, Level> l in Levels)
+                {
+                    tortador.PworldData chapter;
+                    if (!chapters.TryGetValue(l.Value.Chapter, out chapter))
+                    {
+                        chapter = new tortador.PworldData { chapterID = l.Value.Chapter };
+                        chapters[l.Value.Chapter] = chapter;
+                        rsp.pworld.Add(chapter);
+                    }
+                    int[] stars;
+                    s.Cleared.TryGetValue(l.Key, out stars);
+                    int fights;
+                    s.Fights.TryGetValue(l.Key, out fights);
+                    tortador.Map map = new tortador.Map { mapID = l.Key, status = stars != null ? 1 : 0, time = fights };
+                    for (int i = 0; i < 3; i++)
+                    {
+                        map.star.Add(new tortador.Star { status = stars != null ? stars[i] : 0 });
+                    }
+                    chapter.maps.Add(map);
+                }
+            }
+        }
+
+        /// <summary>Takes count stamina; false (nothing taken) when the role has less.</summary>
+        static bool TakeStamina(Role role, int count, List<tortador.BagItem> changed)
+        {
+            StoreFeature.Power p = role.Feature<StoreFeature.Power>();
+            lock (p)
+            {
+                if (p.Num < count)
+                {
+                    return false;
+                }
+                p.Num -= count;
+                changed.Add(new tortador.BagItem { id = StoreFeature.Stamina, num = p.Num });
+                return true;
+            }
+        }
+
+        static void Start(Call call)
+        {
+            int id = call.Body.pworldStartReq.mapID;
+            Level level;
+            if (call.Role == null || !Levels.TryGetValue(id, out level))
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_DIFFICULT_MAP_LIMIT);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                int fights;
+                s.Fights.TryGetValue(id, out fights);
+                if (fights >= level.Times)
+                {
+                    Log.Line("dungeon: " + call.Role.Name + " has no fights left in " + id);
+                    call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_CHALLENGETIMES_LIMIT);
+                    return;
+                }
+                if (!TakeStamina(call.Role, level.Consume, changed))
+                {
+                    Log.Line("dungeon: " + call.Role.Name + " has too little stamina for " + id);
+                    call.Fail(tortador.CS_ERRNO.ERRNO_POWER_LESS);
+                    return;
+                }
+                s.Fights[id] = fights + 1;
+                s.Fighting = id;
+            }
+            Log.Line("dungeon: " + call.Role.Name + " starts " + id);
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.pworldStartRsp = new tortador.SCPworldStartRsp();
+            body.pworldStartRsp.friendInfo = new tortador.ExpeditionOpponent();
+            body.pworldStartRsp.mysticInfo = new tortador.MysticInfo();
+            Random r = new Random(id);
+            for (int i = 0; i < 10; i++)
+            {
+                body.pworldStartRsp.random.Add(r.Next(1, 10000));
+            }
+            call.Reply(body);
+        }
+    
+        // The level's star conditions (ResMapList.combat.json): won; won within this many seconds; won keeping this
+        // percent of the HP.
+        const int StarTime = 120, StarHp = 50, Tickets = 3;
+
+        /// <summary>The coins and items of one win of level into the bag, listed in items.</summary>
+        static void Grant(Call call, Level level, List<tortador.CSItem> items, List<tortador.BagItem> changed)
+        {
+            BagFeature.Add(call.Role, BagFeature.Coin, level.Coins, changed);
+            items.Add(new tortador.CSItem { id = BagFeature.Coin, num = level.Coins });
+            foreach (int[] it in level.Items)
+            {
+                BagFeature.Add(call.Role, it[0], it[1], changed);
+                items.Add(new tortador.CSItem { id = it[0], num = it[1] });
+            }
+        }
+
+        static void Finish(Call call)
+        {
+            tortador.CSPworldFinishReq req = call.Body.pworldFinishReq;
+            Level level;
+            State s = Of(call.Role);
+            if (!Levels.TryGetValue(req.mapID, out level) || s.Fighting != req.mapID)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_DIFFICULT_MAP_LIMIT);
+                return;
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.pworldFinishRsp = new tortador.SCPworldFinishRsp { mapID = req.mapID, status = req.status == 1 ? 0 : 1 };
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                s.Fighting = 0;
+                if (req.status == 1)
+                {
+                    int[] stars = new[] { 1, req.used_time <= StarTime ? 1 : 0, req.hp >= StarHp ? 1 : 0 };
+                    int[] had;
+                    bool first = !s.Cleared.TryGetValue(req.mapID, out had);
+                    for (int i = 0; i < 3; i++)
+                    {
+                        body.pworldFinishRsp.starCond.Add(new tortador.starReward { typeID = i + 1, status = stars[i] });
+                        if (!first)
+                        {
+                            stars[i] = Math.Max(stars[i], had[i]);
+                        }
+                    }
+                    s.Cleared[req.mapID] = stars;
+                    Grant(call, level, body.pworldFinishRsp.dropItems, changed);
+                    if (first)
+                    {
+                        // the first win brings sweep tickets
+                        BagFeature.Add(call.Role, 100080, Tickets, changed);
+                        body.pworldFinishRsp.additionalItems.Add(new tortador.CSItem { id = 100080, num = Tickets });
+                    }
+                    body.pworldFinishRsp.exp = level.Exp;
+                    Log.Line("dungeon: " + call.Role.Name + " won " + req.mapID + " in " + req.used_time + " s with " + req.hp +
+                        "% HP, stars " + string.Join("", stars) + ", " + level.Coins + " coins");
+                }
+                else
+                {
+                    Log.Line("dungeon: " + call.Role.Name + " lost " + req.mapID);
+                }
+            }
+            if (changed.Count > 0)
+            {
+                BagFeature.PushChange(call, changed);
+            }
+            call.Reply(body);
+        }
+
+        static void Sweep(Call call)
+        {
+            tortador.CSPworldSweepReq req = call.Body.pworldSweepReq;
+            Level level;
+            State s = Of(call.Role);
+            int[] stars;
+            if (!Levels.TryGetValue(req.mapID, out level) || !s.Cleared.TryGetValue(req.mapID, out stars) || stars[0] + stars[1] + stars[2] < 3)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_NOT_THREE_STAR);
+                return;
+            }
+            int times = Math.Max(1, req.sweepTimes);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.pworldSweepRsp = new tortador.SCPworldSweepRsp { rewardTimes = 1 };
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                int fights;
+                s.Fights.TryGetValue(req.mapID, out fights);
+                if (fights + times > level.Times)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_CHALLENGETIMES_LIMIT);
+                    return;
+                }
+                int tickets = times;
+                if (BagFeature.Count(call.Role, 100080) < tickets)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    return;
+                }
+                if (!TakeStamina(call.Role, level.Consume * times, changed))
+                {
+                    Log.Line("dungeon: " + call.Role.Name + " has too little stamina to sweep " + req.mapID + " " + times + " times");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_POWER_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, 100080, -tickets, changed);
+                s.Fights[req.mapID] = fights + times;
+                for (int i = 0; i < times; i++)
+                {
+                    tortador.Sweep one = new tortador.Sweep { exp = level.Exp };
+                    Grant(call, level, one.dropItems, changed);
+                    body.pworldSweepRsp.items.Add(one);
+                }
+            }
+            Log.Line("dungeon: " + call.Role.Name + " swept " + req.mapID + " " + times + " times");
+            BagFeature.PushChange(call, changed);
+            call.Reply(body);
+        }
+    }
+}

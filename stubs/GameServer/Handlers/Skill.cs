@@ -1,0 +1,104 @@
+// Stand-in of the game's servers: the role's skills. A role starts with the skills of its Wooden Sword (weapon set
+// 1: 10001 on the attack button, 10011, 10021 and 10031 on the skill buttons) at level 1; they reach the client in
+// the character data (CWS_INFO) and the skill sync (SKILL_SYN) as SkillDataRsp. A level-up (SKILL_LEVUP) raises a
+// skill one level for the coins of the client's table (tools/start-tables/rows/ResPlayerSkillLevelUpList.combat.json:
+// 200 coins times the next level, up to the role's level and at most level 10); too few coins are refused
+// (ERRNO_GOLD_LESS), the last level (ERRNO_SKILL_LEVEL_FULL) and a level above the role's
+// (ERRNO_SKILL_ACROSS_LEVEL) too. The coins go through the bag (pushed as BAG_CHANGE) before the reply. The skill
+// points (SKILL_UPDATAUI) are the VIP level's allowance, which this stand-in does not spend.
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class SkillFeature : IFeature
+    {
+        const int MaxLevel = 10, CoinsPerLevel = 200, Points = 10;
+
+        public class State
+        {
+            // skill id -> level
+            public Dictionary<int, int> Levels;
+        }
+
+        static Dictionary<int, int> Levels(Role role)
+        {
+            State s = role.Feature<State>();
+            if (s.Levels == null)
+            {
+                s.Levels = new Dictionary<int, int> { { 10001, 1 }, { 10011, 1 }, { 10021, 1 }, { 10031, 1 } };
+            }
+            return s.Levels;
+        }
+
+        static tortador.SCSkillDataRsp Data(Role role)
+        {
+            tortador.SCSkillDataRsp rsp = new tortador.SCSkillDataRsp();
+            if (role != null)
+            {
+                lock (role.Feature<State>())
+                {
+                    foreach (KeyValuePair<int, int> s in Levels(role))
+                    {
+                        rsp.skill_data_Rsp.Add(new tortador.SkillInfo { id = s.Key, lev = s.Value, adv = 0 });
+                    }
+                }
+            }
+            return rsp;
+        }
+
+        public void Register(Dispatcher d)
+        {
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_CWS_INFO, (call, body) => body.SkillDataRsp = Data(call.Role));
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_SYN, (call, body) => body.SkillDataRsp = Data(call.Role));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_UPDATAUI, call =>
+            {
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.SkillUpdataUIRsp = new tortador.SCSkillUpdataUIRsp { skillpoint = Points, nextaddsecs = 0 };
+                call.Reply(body);
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_LEVUP, LevelUp);
+        }
+
+        static void LevelUp(Call call)
+        {
+            int id = call.Body.LevUpSkillRep.id;
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int next;
+            lock (call.Role.Feature<State>())
+            {
+                int level;
+                if (!Levels(call.Role).TryGetValue(id, out level))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_SKILL_HAS_STUDY);
+                    return;
+                }
+                next = level + 1;
+                if (next > MaxLevel)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_SKILL_LEVEL_FULL);
+                    return;
+                }
+                if (next > call.Role.Level)
+                {
+                    Log.Line("skill: " + call.Role.Name + " is below level " + next + " for skill " + id);
+                    call.Fail(tortador.CS_ERRNO.ERRNO_SKILL_ACROSS_LEVEL);
+                    return;
+                }
+                int price = CoinsPerLevel * next;
+                if (BagFeature.Count(call.Role, BagFeature.Coin) < price)
+                {
+                    Log.Line("skill: " + call.Role.Name + " cannot pay " + price + " coins for skill " + id);
+                    call.Fail(tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, BagFeature.Coin, -price, changed);
+                Levels(call.Role)[id] = next;
+                Log.Line("skill: " + call.Role.Name + " raised skill " + id + " to level " + next + " for " + price + " coins");
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.SkillLevUpRsp = new tortador.SCLevupSkillRsp { id = id, lev = next };
+            call.Reply(body);
+        }
+    }
+}
