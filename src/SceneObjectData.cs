@@ -6,25 +6,25 @@ using UnityEngine;
 /// </summary>
 public class SceneObjectData
 {
-    /// <summary> Scene an NPC, building or collection point belongs to (table column scenetype); SceneManager.GetSceneObjectDataType maps the current scene onto it. </summary>
+    /// <summary> Scene an NPC, building or collection point belongs to (table column scenetype); SceneManager.GetSceneObjectDataType maps the current scene onto it. The table's numbers are those the scenes build their objects by (SceneManager: 0 main city, 1 guild territory, 2 border, 3 own capital, 4 enemy capital, 7 own monster map, 8 enemy monster map, 9 NanTianMen); the rest no table names. </summary>
     public enum SceneType
     {
-        None = 0,
-        CountryTargetWangCheng = 1,
+        None = -1,
+        MainCity = 0,
+        GuildTerritory = 1,
         CountryBorder = 2,
-        CountryMainCamp = 3,
-        CountryElseCamp = 4,
-        MainCity = 5,
-        MonsterMainCamp = 6,
-        MonsterElseCamp = 7,
-        CountryWangCheng = 8,
-        CountryEnemyWangCheng = 9,
-        GuildTerritory = 10,
-        CountryNanTianMen = 11,
-        CountryMonsterMap = 12,
-        CountryEnumyMonsterMap = 13,
-        WorldBoss = 14,
-        TeamFubenMap = 15
+        CountryWangCheng = 3,
+        CountryEnemyWangCheng = 4,
+        CountryMonsterMap = 7,
+        CountryEnumyMonsterMap = 8,
+        CountryNanTianMen = 9,
+        CountryTargetWangCheng = 10,
+        CountryMainCamp = 11,
+        CountryElseCamp = 12,
+        MonsterMainCamp = 13,
+        MonsterElseCamp = 14,
+        WorldBoss = 15,
+        TeamFubenMap = 16
     }
 
     /// <summary>Id of the object: the table id, or the role id for players and mounts.</summary>

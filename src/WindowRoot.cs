@@ -845,7 +845,7 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// </summary>
     public bool CheckBtnCanClick(GameObject gb, bool checkInterval = true)
     {
-        if (gb == null || !m_open)
+        if (gb == null)
         {
             return false;
         }

@@ -230,10 +230,38 @@ namespace GameServer
             return c != null && c.Role == r ? c : null;
         }
 
-        /// <summary>Today, as days since 1970 (UTC): the day that the features' daily counts belong to.</summary>
+        /// <summary>The hour (UTC) of the server's daily reset: a day begins then.</summary>
+        public const int ResetHour = 5;
+
+        /// <summary>
+        /// The server's time: the machine's, plus the hours written in the file named by the environment variable
+        /// GAMESERVER_CLOCK_FILE (read at each call), so that a run can cross the daily reset.
+        /// </summary>
+        public static DateTimeOffset Now()
+        {
+            DateTimeOffset now = DateTimeOffset.UtcNow;
+            string file = Environment.GetEnvironmentVariable("GAMESERVER_CLOCK_FILE");
+            if (!string.IsNullOrEmpty(file) && System.IO.File.Exists(file))
+            {
+                double hours;
+                if (double.TryParse(System.IO.File.ReadAllText(file).Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out hours))
+                {
+                    now = now.AddHours(hours);
+                }
+            }
+            return now;
+        }
+
+        /// <summary>The number of the day a moment belongs to; a day begins at the daily reset.</summary>
+        public static int DayOf(DateTimeOffset t)
+        {
+            return (int)Math.Floor((t.ToUnixTimeSeconds() - ResetHour * 3600) / 86400.0);
+        }
+
+        /// <summary>Today on the server's clock: the day that the features' daily counts belong to.</summary>
         public static int Today()
         {
-            return (int)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() / 86400);
+            return DayOf(Now());
         }
 
         /// <summary>The role rid of zone sid, or null.</summary>

@@ -4,13 +4,15 @@
 //   in, the accepted ones with their progress, the activity chests taken today);
 // - a goal is reached when the role holds the items it names (its progress followed on every bag change and
 //   pushed as TASK_CHANGE, or TASK_FINISH once reached), or, for the daily tasks, by logging in and handing in
-//   main tasks on the day;
+//   main tasks on the day, or, for a talk, once the task is taken (the talk at its commit NPC hands it in);
+// - branch tasks are offered at their NPC (canAccept; pushed with progress -1 once the task before them is
+//   handed in) and taken with TASK_ACCEPT (refused with ERRNO_TASK_NO_TASK when not offered);
 // - TASK_COMMIT hands a task in: refused with ERRNO_TASK_NO_FINISH while its goal is not reached, else its
 //   reward reaches the role (items through the bag, pushed as BAG_CHANGE; experience pushed as
 //   ROLE_LEVEL_CHANGE) and the task it opens is pushed (TASK_CHANGE) before the reply;
 // - TASK_ACTIVE_REWARD gives an activity chest once the day's activity reaches its threshold;
-// - the daily state belongs to a day that begins at the daily reset (5:00 of the server's clock): a new day
-//   starts the daily tasks, their counts and the chests over;
+// - the daily state belongs to the server's day (World.Today: it begins at the daily reset, 5:00 of the
+//   server's clock): a new day starts the daily tasks, their counts and the chests over;
 // - TASK_YES_FIN_TIMES lists the activities of the role's previous day with how often they were done (this
 //   stand-in keeps none of those activities, so a role that existed then missed them all), and
 //   TASK_EXP_RETRIEVE gives back the missed experience: free at the free share, or in full for diamonds
@@ -19,12 +21,11 @@
 // - the level chase: the INFO tells a role the zone's highest level (find_exp), and FIND_EXP_FIND buys a share
 //   of the experience from the role's level at the day's start up to it, once a day a way, for its coins or
 //   diamonds (rows/ResExpFindlist.tasks.json; refused with ERRNO_GOLD_LESS / ERRNO_DIAMOND_LESS).
-// The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json. The server's clock is the
-// machine's, plus the hours written in the file named by the environment variable GAMESERVER_CLOCK_FILE
-// (read at each request), so that a run can cross the daily reset.
+// The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json and *.npc.json. The server's
+// clock (World.Now) is the machine's, plus the hours written in the file named by the environment variable
+// GAMESERVER_CLOCK_FILE (read at each request), so that a run can cross the daily reset.
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 namespace GameServer
 {
@@ -37,11 +38,14 @@ namespace GameServer
         public const int GoalHoldItem = 20;
         public const int GoalLogin = 21;
         public const int GoalCommitMain = 22;
+        // Talk to the task's commit NPC: reached once the task is taken; the talk at that NPC hands it in.
+        public const int GoalTalk = 23;
 
         class Def
         {
             public int Id;
-            public int Type;          // 4 a main task, 2 a daily activity task
+            public int Type;          // 4 a main task, 2 a daily activity task, 1 a branch task taken at its NPC
+            public int Pre;           // a branch task is offered once this one is handed in (0: from the start)
             public int Goal;
             public int Param;
             public int Times;
@@ -57,6 +61,8 @@ namespace GameServer
             new Def { Id = 1002, Type = 4, Goal = GoalHoldItem, Param = 200102, Times = 1, Exp = 500, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 2001, Type = 2, Goal = GoalLogin, Times = 1, Active = 20, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
             new Def { Id = 2002, Type = 2, Goal = GoalCommitMain, Times = 1, Active = 30, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
+            new Def { Id = 3001, Type = 1, Goal = GoalTalk, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
+            new Def { Id = 3002, Type = 1, Pre = 3001, Goal = GoalTalk, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
         };
 
         // The first main task a new role has.
@@ -79,8 +85,6 @@ namespace GameServer
         const int FreePercent = 50;
         const int CostPercent = 100;
 
-        const int ResetHour = 5;
-
         // The experience each level needs to reach the next (index: the level); the last level is the highest.
         static readonly int[] LevelExp = { 0, 100, 1000, 2000, 3000, 4000, 5000 };
 
@@ -102,30 +106,6 @@ namespace GameServer
                 }
             }
             return null;
-        }
-
-        // ---------------------------------------------------------------- the clock
-
-        /// <summary>The server's time: the machine's plus the hours of the clock file, if any.</summary>
-        public static DateTimeOffset Now()
-        {
-            DateTimeOffset now = DateTimeOffset.UtcNow;
-            string file = Environment.GetEnvironmentVariable("GAMESERVER_CLOCK_FILE");
-            if (!string.IsNullOrEmpty(file) && File.Exists(file))
-            {
-                double hours;
-                if (double.TryParse(File.ReadAllText(file).Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out hours))
-                {
-                    now = now.AddHours(hours);
-                }
-            }
-            return now;
-        }
-
-        /// <summary>The number of the day a moment belongs to; a day begins at the daily reset.</summary>
-        static int DayOf(DateTimeOffset t)
-        {
-            return (int)Math.Floor((t.ToUnixTimeSeconds() - ResetHour * 3600) / 86400.0);
         }
 
         // ---------------------------------------------------------------- a role's tasks
@@ -158,9 +138,9 @@ namespace GameServer
                 {
                     s.Started = true;
                     s.Accepted.Add(FirstTask);
-                    s.CreatedDay = DayOf(DateTimeOffset.FromUnixTimeSeconds(role.CreateTime));
+                    s.CreatedDay = World.DayOf(DateTimeOffset.FromUnixTimeSeconds(role.CreateTime));
                 }
-                int today = DayOf(Now());
+                int today = World.Today();
                 if (s.Day != today)
                 {
                     s.YesterdayLevel = s.Day == today - 1 ? s.DayLevel : role.Level;
@@ -181,9 +161,13 @@ namespace GameServer
             return s;
         }
 
-        /// <summary>How far the role is with a task's goal now.</summary>
+        /// <summary>How far the role is with a task's goal now; -1 for a branch task offered, not taken.</summary>
         static int Progress(Role role, State s, Def d)
         {
+            if (d.Type == 1 && !s.Accepted.Contains(d.Id))
+            {
+                return -1;
+            }
             switch (d.Goal)
             {
                 case GoalHoldItem:
@@ -192,11 +176,16 @@ namespace GameServer
                     return Math.Min(s.Logins, d.Times);
                 case GoalCommitMain:
                     return Math.Min(s.MainCommits, d.Times);
+                case GoalTalk:
+                    return d.Times;
             }
             return 0;
         }
 
-        /// <summary>The tasks the role has now: main tasks taken, and the daily tasks not yet handed in today.</summary>
+        /// <summary>
+        /// The tasks the role has now: tasks taken, the daily tasks not yet handed in today, and the branch tasks
+        /// offered (not taken, not handed in, their previous task handed in).
+        /// </summary>
         static List<Def> Current(State s)
         {
             List<Def> list = new List<Def>();
@@ -207,6 +196,10 @@ namespace GameServer
             foreach (Def d in Defs)
             {
                 if (d.Type == 2 && !s.DailyDone.Contains(d.Id))
+                {
+                    list.Add(d);
+                }
+                else if (d.Type == 1 && !s.Accepted.Contains(d.Id) && !s.Done.Contains(d.Id) && (d.Pre == 0 || s.Done.Contains(d.Pre)))
                 {
                     list.Add(d);
                 }
@@ -223,7 +216,11 @@ namespace GameServer
                 foreach (Def d in Current(s))
                 {
                     int p = Progress(role, s, d);
-                    if (p >= d.Times)
+                    if (p < 0)
+                    {
+                        rsp.canAccept.Add(d.Id);
+                    }
+                    else if (p >= d.Times)
                     {
                         rsp.finished.Add(d.Id);
                     }
@@ -357,6 +354,7 @@ namespace GameServer
                 call.Reply(body);
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_COMMIT, Commit);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACCEPT, Accept);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACTIVE_REWARD, ActiveReward);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_YES_FIN_TIMES, call =>
             {
@@ -379,6 +377,31 @@ namespace GameServer
                     PushChanges(call);
                 }
             };
+        }
+
+        /// <summary>Takes a branch task the role is offered; its progress (or its goal reached) is pushed before the reply.</summary>
+        static void Accept(Call call)
+        {
+            tortador.CSTaskAcceptReq req = call.Body != null ? call.Body.taskAccept : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            State s = S(call.Role);
+            Def d = Find(req.id);
+            lock (s)
+            {
+                if (d == null || d.Type != 1 || !Current(s).Contains(d) || s.Accepted.Contains(d.Id))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                    return;
+                }
+                s.Accepted.Add(d.Id);
+            }
+            Log.Line("task: " + call.Role.Name + " took " + d.Id);
+            PushChanges(call);
+            call.Reply();
         }
 
         static void Commit(Call call)
@@ -415,7 +438,10 @@ namespace GameServer
                 {
                     s.Accepted.Remove(d.Id);
                     s.Done.Add(d.Id);
-                    s.MainCommits++;
+                    if (d.Type == 4)
+                    {
+                        s.MainCommits++;
+                    }
                     if (d.Next > 0 && !s.Done.Contains(d.Next) && !s.Accepted.Contains(d.Next))
                     {
                         s.Accepted.Add(d.Next);

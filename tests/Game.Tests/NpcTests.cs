@@ -1,0 +1,83 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// The main city's NPCs against the game-server stand-in (its own process), played by touch in the start (its own
+/// process). Touching an NPC walks the player to it and opens its window (task_npc_ui_window): an NPC with nothing
+/// for the player says its words; the Smith offers a branch task (the server's canAccept), taken with btn_main
+/// (CSTaskAcceptReq); its goal is to talk to the Guard, where btn_commit hands it in (CSTaskCommitReq): the reward
+/// window shows the coins and experience, the coins reach the role, and the Guard's next task shows at once.
+/// </summary>
+[Collection("Engine")]
+public class NpcTests
+{
+    const string Login =
+        "frames 3\nframes 200\nkey Space\nframes 30\n" +
+        "type UserName npcer\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
+        "click item2\ntype input_name Nia\nclick btn_enter\nframes 600\n";
+
+    /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
+    static string Window(string screen, string name)
+    {
+        int at = screen.IndexOf("[window] " + name + "\n", StringComparison.Ordinal);
+        if (at < 0) return "";
+        int end = screen.IndexOf("\n[window] ", at + 1, StringComparison.Ordinal);
+        return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
+    }
+
+    static string[] Play(string commands, out string log)
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output;
+        try
+        {
+            output = StartRun.Run(commands, StartRun.CopyData());
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        return output.Replace("\r", "").Split("> screen\n");
+    }
+
+    [Fact]
+    public void ATaskIsTakenAtItsNpcHandedInByTalkingToAnotherAndTheNextShows()
+    {
+        string log;
+        string[] screens = Play(Login +
+            "click Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_leave\nframes 30\n" +
+            "click Dradera3D_ui_window/2\nframes 90\nscreen\nclick task_npc_ui_window/btn_main\nframes 30\n" +
+            "click Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
+            "click wancheng_ui_window/bgBtn\nframes 60\nscreen\n", out log);
+        Assert.True(screens.Length == 6, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+
+        // The Guard has nothing for a new role yet: his words and the leave button.
+        Assert.Contains("  label task_name: [f5f5f5]Guard\n  label task_info: [ffffff]The gate is quiet today.\n  button btn_leave\n",
+            Window(screens[1], "task_npc_ui_window"));
+
+        // The Smith offers his task: its words, its reward, the accept button.
+        Assert.Contains("  label task_name: [f5f5f5]A Word for the Guard\n  label task_info: [ffffff]Tell the Guard his new blade is ready.\n" +
+            "  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n  button btn_main\n" +
+            "  label txt: [f9f8ec]Accept\n", Window(screens[2], "task_npc_ui_window"));
+
+        // Taken: the city's list shows it reached; at the Guard it is handed in.
+        Assert.Contains("  button taskitem3001\n  label label_content: [fabb25][fabb25][Main] A Word for the Guard\n" +
+            "  label task_label: [0eef48]Talk to the Guard\n", Window(screens[3], "juxianzhuang_ui_window"));
+        Assert.Contains("  label task_name: [f5f5f5]A Word for the Guard\n  label task_info: [ffffff]Ready already? Good news from the Smith.\n" +
+            "  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n  button btn_commit\n" +
+            "  label txt: [f9f8ec]Hand in\n", Window(screens[3], "task_npc_ui_window"));
+        Assert.Contains("task: Nia took 3001", log);
+
+        // The reward window and the coins on the top bar.
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n",
+            Window(screens[4], "wancheng_ui_window"));
+        Assert.Contains("  label lbl_money: 1100\n", Window(screens[4], "main_ui_window"));
+        Assert.Contains("task: Nia handed in 3001, coins 1100, exp +50", log);
+
+        // The Guard's own task shows at once; the handed-in one leaves the city's list.
+        Assert.Contains("  label task_name: [f5f5f5]The Guard's Errand\n  label task_info: [ffffff]Tell the Smith I thank him.\n",
+            Window(screens[5], "task_npc_ui_window"));
+        Assert.DoesNotContain("taskitem3001", Window(screens[5], "juxianzhuang_ui_window"));
+    }
+}
