@@ -8,6 +8,8 @@ using Xunit;
 /// for the player says its words; the Smith offers a branch task (the server's canAccept), taken with btn_main
 /// (CSTaskAcceptReq); its goal is to talk to the Guard, where btn_commit hands it in (CSTaskCommitReq): the reward
 /// window shows the coins and experience, the coins reach the role, and the Guard's next task shows at once.
+/// The task's experience levels the role (the server by ResPlayerList): the level-up tip (tip_lvlup_ui_window)
+/// shows, and on closing it the function that opens at the new level (OpenFunctionAdvanceSys) shows its unlock tip.
 /// </summary>
 [Collection("Engine")]
 public class NpcTests
@@ -49,8 +51,9 @@ public class NpcTests
             "click Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_leave\nframes 30\n" +
             "click Dradera3D_ui_window/2\nframes 90\nscreen\nclick task_npc_ui_window/btn_main\nframes 30\n" +
             "click Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
+            "click tip_lvlup_ui_window/Btn\nframes 30\nscreen\nclick tip_unlock_ui_window/btn_ok\nframes 30\n" +
             "click wancheng_ui_window/bgBtn\nframes 60\nscreen\n", out log);
-        Assert.True(screens.Length == 6, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The Guard has nothing for a new role yet: his words and the leave button.
         Assert.Contains("  label task_name: [f5f5f5]Guard\n  label task_info: [ffffff]The gate is quiet today.\n  button btn_leave\n",
@@ -58,26 +61,33 @@ public class NpcTests
 
         // The Smith offers his task: its words, its reward, the accept button.
         Assert.Contains("  label task_name: [f5f5f5]A Word for the Guard\n  label task_info: [ffffff]Tell the Guard his new blade is ready.\n" +
-            "  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n  button btn_main\n" +
+            "  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]100\n  label name: Experience\n  button btn_main\n" +
             "  label txt: [f9f8ec]Accept\n", Window(screens[2], "task_npc_ui_window"));
 
         // Taken: the city's list shows it reached; at the Guard it is handed in.
         Assert.Contains("  button taskitem3001\n  label label_content: [fabb25][fabb25][Main] A Word for the Guard\n" +
             "  label task_label: [0eef48]Talk to the Guard\n", Window(screens[3], "juxianzhuang_ui_window"));
         Assert.Contains("  label task_name: [f5f5f5]A Word for the Guard\n  label task_info: [ffffff]Ready already? Good news from the Smith.\n" +
-            "  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n  button btn_commit\n" +
+            "  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]100\n  label name: Experience\n  button btn_commit\n" +
             "  label txt: [f9f8ec]Hand in\n", Window(screens[3], "task_npc_ui_window"));
         Assert.Contains("task: Nia took 3001", log);
 
-        // The reward window and the coins on the top bar.
-        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n",
+        // The reward window, the coins on the top bar, and the new level with its tip (stamina 50 of a cap one higher).
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]100\n  label name: Experience\n",
             Window(screens[4], "wancheng_ui_window"));
-        Assert.Contains("  label lbl_money: 1100\n", Window(screens[4], "main_ui_window"));
-        Assert.Contains("task: Nia handed in 3001, coins 1100, exp +50", log);
+        Assert.Contains("  label lbl_level: Lv.2\n  label lbl_vip: VIP0\n  label lbl_money: 1100\n", Window(screens[4], "main_ui_window"));
+        Assert.Contains("task: Nia handed in 3001, coins 1100, exp +100", log);
+        Assert.Contains("  label label: 2\n  label old_Num: 50\n  label new_Num: 50\n  label old_Num: 100\n  label new_Num: 101\n  button Btn\n",
+            Window(screens[4], "tip_lvlup_ui_window"));
+
+        // Closed, the function of level 2 shows it opened.
+        Assert.Equal("", Window(screens[5], "tip_lvlup_ui_window"));
+        Assert.Contains("  label skill_name: [d1ddec]Fishing\n  label content: Cast a line at the city's pond.\n  label btn_ok: OK\n",
+            Window(screens[5], "tip_unlock_ui_window"));
 
         // The Guard's own task shows at once; the handed-in one leaves the city's list.
         Assert.Contains("  label task_name: [f5f5f5]The Guard's Errand\n  label task_info: [ffffff]Tell the Smith I thank him.\n",
-            Window(screens[5], "task_npc_ui_window"));
-        Assert.DoesNotContain("taskitem3001", Window(screens[5], "juxianzhuang_ui_window"));
+            Window(screens[6], "task_npc_ui_window"));
+        Assert.DoesNotContain("taskitem3001", Window(screens[6], "juxianzhuang_ui_window"));
     }
 }

@@ -61,7 +61,7 @@ namespace GameServer
             new Def { Id = 1002, Type = 4, Goal = GoalHoldItem, Param = 200102, Times = 1, Exp = 500, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 2001, Type = 2, Goal = GoalLogin, Times = 1, Active = 20, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
             new Def { Id = 2002, Type = 2, Goal = GoalCommitMain, Times = 1, Active = 30, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
-            new Def { Id = 3001, Type = 1, Goal = GoalTalk, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
+            new Def { Id = 3001, Type = 1, Goal = GoalTalk, Times = 1, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3002, Type = 1, Pre = 3001, Goal = GoalTalk, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
         };
 
