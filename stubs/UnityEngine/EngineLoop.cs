@@ -74,6 +74,7 @@ namespace UnityEngine
                 {
                     if (mb.m_Started && IsRunnable(mb)) CallLifecycle(mb, "FixedUpdate");
                 }
+                Triggers.Step();
 
                 foreach (MonoBehaviour mb in all)
                 {

@@ -52,6 +52,14 @@ namespace UnityEngine
         }
 
         public Vector3 size { get { return m_Extents * 2f; } }
+        public Vector3 center { get { return m_Center; } }
+
+        public bool Intersects(Bounds b)
+        {
+            Vector3 d = m_Center - b.m_Center;
+            return Math.Abs(d.x) <= m_Extents.x + b.m_Extents.x && Math.Abs(d.y) <= m_Extents.y + b.m_Extents.y
+                && Math.Abs(d.z) <= m_Extents.z + b.m_Extents.z;
+        }
 
         // The world box around a box of the given half extents turned and placed by the matrix.
         internal static Bounds Around(Matrix4x4 m, Vector3 localCenter, Vector3 localExtents)
