@@ -22,11 +22,12 @@ public static class TortaDorUITools
 
     /// <summary>
     /// The descendant of parent named name, searched depth first (inactive ones included); parent
-    /// itself when it has that name. Null when parent is null or nothing matches.
+    /// itself when it has that name. Null when parent is null, the name is empty (no object is named so) or
+    /// nothing matches.
     /// </summary>
     public static Transform GetTrans(this Transform parent, string name)
     {
-        if (parent == null || name == null)
+        if (parent == null || string.IsNullOrEmpty(name))
         {
             return null;
         }
