@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -166,7 +167,7 @@ public class SocialTests
     /// <summary>
     /// Mail: a guild's leader writes a guild mail from the guild window; with no other member it is refused;
     /// once B is a member it is sent, and B finds it in its mailbox at its next login (the mail comes with the
-    /// player's info), opens it and reads it.
+    /// player's info), opens it and reads it; then B takes the attachments of the server's welcome mail into its bag.
     /// </summary>
     [Fact]
     public void AGuildMailReachesTheOtherMemberAtItsNextLogin()
@@ -204,22 +205,40 @@ public class SocialTests
             Assert.Contains("label txt_info: Mail sent", screen);
             StartRun.WaitFor(server, "mail: guild mail from Ann \"Hello\" to Bob\n");
 
-            // B's next start: the small chat's mail button shows, the mailbox holds A's mail, which B reads.
+            // B's next start: the small chat's mail button shows, the mailbox holds A's mail (mail 3, after the two
+            // welcome mails) above the server's welcome mail; B reads A's mail.
             StartRun.Stop(b);
             b = StartRun.Begin(bData);
             StartRun.Send(b, "frames 3\nframes 200\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\nscreen");
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
             screen = Screen(b, "click main_chat_ui_window/btn_emailwarn\nframes 30");
             string box = Window(screen, "Email_ui_window");
-            Assert.Contains("button EmailItem_1\n  label txt_send_name: Ann\n  label txt_title_name: Hello\n", box);
-            screen = Screen(b, "click Email_ui_window/EmailItem_1\nframes 30");
+            Assert.Contains("button EmailItem_3\n  label txt_send_name: Ann\n  label txt_title_name: Hello\n", box);
+            Match welcome = Regex.Match(box, @"button (EmailItem_\d)\n  label txt_send_name: The Zone\n  label txt_title_name: Welcome\n");
+            Assert.True(welcome.Success, box);
+            screen = Screen(b, "click Email_ui_window/EmailItem_3\nframes 30");
             string mail = Window(screen, "Email_notice_ui_window");
             Assert.Contains("label txt_title_name: Hello\n", mail);
             Assert.Contains("label txt_content: Meet at noon\n", mail);
             screen = Screen(b, "click Email_notice_ui_window/btn_yes\nframes 30");
-            StartRun.WaitFor(server, "mail: Bob reads mail 1\n");
+            StartRun.WaitFor(server, "mail: Bob reads mail 3\n");
             Assert.DoesNotContain("[window] Email_notice_ui_window", screen);
+            Assert.Contains("button btn_emailwarn", Window(screen, "main_chat_ui_window"));
+
+            // The welcome mail's attachments are taken into the bag: the reward window lists them, the coins
+            // on the top bar grow by 200, the mail button goes with the last unread mail, and the bag holds 5 + 3 Iron Ore.
+            screen = Screen(b, "click Email_ui_window/" + welcome.Groups[1].Value + "\nframes 30");
+            mail = Window(screen, "Email_notice_ui_window");
+            Assert.Contains("button drop_item1\n  label txt_num: X200\n  button drop_item2\n  label txt_num: X3\n", mail);
+            Assert.Contains("label label_yes: Take\n", mail);
+            screen = Screen(b, "click Email_notice_ui_window/btn_yes\nframes 60");
+            StartRun.WaitFor(server, "mail: Bob reads mail " + welcome.Groups[1].Value.Substring(10) + " and takes 2 attachments\n");
+            string reward = Window(screen, "wancheng_ui_window");
+            Assert.Contains("label txt: [ffffff]200\n  label name: Coins\n  label txt: [ffffff]3\n  label name: Iron Ore\n", reward);
+            Assert.Contains("label num_label: 1200\n", Window(screen, "juxianzhuang_ui_window"));
             Assert.DoesNotContain("button btn_emailwarn", Window(screen, "main_chat_ui_window"));
+            screen = Screen(b, "click wancheng_ui_window/bgBtn\nclick Email_ui_window/btn_close\nframes 30\nclick beibao\nframes 30");
+            Assert.Matches(@"button packItem_\d\n  label num: 8\n", Window(screen, "weapon_main_ui_window"));
         }
         finally
         {

@@ -4,7 +4,8 @@
 // other role to receive it), a guild mail (GUILD_SEND_MAIL: the same to every other member of the sender's
 // guild, GuildFeature; refused alike when the guild has no other member) and mails read (MAIL_READED: each marked read, and its attachments moved into the
 // bag, whose changed counts are pushed). A country or guild mail is the text ResEmailList 1 ({0} the sender, {1} the
-// title, {2} the text; tools/start-tables/rows/ResEmailList.social.json).
+// title, {2} the text; tools/start-tables/rows/ResEmailList.social.json). A new role finds one mail from the
+// server in its mailbox: the welcome mail (ResEmailList 2, no sender) with coins and Iron Ore attached.
 using System;
 using System.Collections.Generic;
 
@@ -15,10 +16,33 @@ namespace GameServer
         public const int CountryMailText = 1;
         const int CountryMailType = 1;
         const int GuildMailType = 2;
+        const int WelcomeMailText = 2;
+        // The welcome mail's attachments {item id, count}.
+        static readonly int[][] WelcomeItems = { new[] { BagFeature.Coin, 200 }, new[] { 200001, 3 } };
 
         public class State
         {
-            public List<tortador.MailInfo> Mails = new List<tortador.MailInfo>();
+            public List<tortador.MailInfo> Mails;
+        }
+
+        /// <summary>The role's mailbox (under s_lock), holding the welcome mail on first use.</summary>
+        static List<tortador.MailInfo> Box(Role role)
+        {
+            State s = role.Feature<State>();
+            if (s.Mails == null)
+            {
+                s.Mails = new List<tortador.MailInfo>();
+                tortador.MailInfo mail = new tortador.MailInfo();
+                mail.mail_id = s_nextId++;
+                mail.datesec = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                mail.textid = WelcomeMailText;
+                foreach (int[] it in WelcomeItems)
+                {
+                    mail.rewarditems.Add(new tortador.mailitems { id = it[0], num = it[1] });
+                }
+                s.Mails.Add(mail);
+            }
+            return s.Mails;
         }
 
         static readonly object s_lock = new object();
@@ -41,7 +65,7 @@ namespace GameServer
             tortador.SCMailInfoRsp rsp = new tortador.SCMailInfoRsp();
             lock (s_lock)
             {
-                rsp.mails.AddRange(call.Role.Feature<State>().Mails);
+                rsp.mails.AddRange(Box(call.Role));
             }
             body.MailInfoRsp = rsp;
         }
@@ -92,7 +116,7 @@ namespace GameServer
                     mail.str_list.Add(call.Role.Name);
                     mail.str_list.Add(title ?? "");
                     mail.str_list.Add(context);
-                    r.Feature<State>().Mails.Add(mail);
+                    Box(r).Add(mail);
                 }
             }
             Log.Line("mail: " + kind + " mail from " + call.Role.Name + " \"" + title + "\" to " + string.Join(", ", to.ConvertAll(r => r.Name)));
@@ -122,7 +146,7 @@ namespace GameServer
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
             lock (s_lock)
             {
-                foreach (tortador.MailInfo mail in call.Role.Feature<State>().Mails)
+                foreach (tortador.MailInfo mail in Box(call.Role))
                 {
                     if (!ids.Contains(mail.mail_id) || mail.isreaded != 0)
                     {
