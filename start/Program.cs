@@ -17,6 +17,9 @@
 //   key KEY               the key (KeyCode name) down for the next frame, and that frame
 //   stick X Y NAME        hold the on-screen joystick NAME (an EasyJoystick, e.g. "Move Joystick"; the rest of the
 //                         line) deflected by X, Y (-1..1 each; 0 0 lets it go), then a frame
+//   press NAME            put a finger down on NAME (paths as for click) and keep it there: OnPress(true) as
+//   release NAME          NGUI's camera sends it, then a frame; release lifts it: OnPress(false) and OnClick, then
+//                         a frame (a press and hold, e.g. recording a voice message, is press, frames, release)
 //   screen                print the open windows: "[window] NAME" (" (hidden)" added when no enabled camera draws
 //                         its layer, as under a full-screen window), then below it, in tree order, "  label NAME: TEXT"
 //                         for each active label, "  input NAME: VALUE" for each active text field and
@@ -98,6 +101,14 @@ public static class Program
                 break;
             case "screen":
                 Screen();
+                break;
+            case "press":
+            case "release":
+                GameObject held = Find(arg);
+                if (held == null) break;
+                SendTouch(held, "OnPress", parts[0] == "press");
+                if (parts[0] == "release") SendTouch(held, "OnClick", null);
+                Frames(1);
                 break;
             default:
                 Say("unknown command " + parts[0]);

@@ -228,15 +228,69 @@ namespace UnityEngine
         public static void DrawSphere(Vector3 center, float radius) { }
     }
 
-    // No microphone here: no devices, nothing recorded.
+    // The device's one microphone ("Microphone"): while it records it hears a steady tone (440 Hz at half
+    // amplitude), written into the clip that Start returned as the game's clock runs; a recording that does not
+    // loop stops when its clip is full. GetPosition is the sample the next one goes to.
     public static class Microphone
     {
-        public static string[] devices { get { return new string[0]; } }
+        const string Device = "Microphone";
+        static AudioClip s_Clip;
+        static bool s_Loop;
+        static int s_Length;
+        static int s_Frequency;
+        static float s_Start;
+        static long s_Written;
 
-        public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency) { return null; }
-        public static void End(string deviceName) { }
-        public static bool IsRecording(string deviceName) { return false; }
-        public static int GetPosition(string deviceName) { return 0; }
+        public static string[] devices { get { return new string[] { Device }; } }
+
+        public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
+        {
+            if (deviceName != Device || lengthSec <= 0 || frequency <= 0) return null;
+            s_Clip = AudioClip.Create(Device, lengthSec * frequency, 1, frequency, false, false);
+            s_Loop = loop;
+            s_Length = lengthSec * frequency;
+            s_Frequency = frequency;
+            s_Start = Time.time;
+            s_Written = 0;
+            return s_Clip;
+        }
+
+        public static void End(string deviceName)
+        {
+            Capture();
+            s_Clip = null;
+        }
+
+        public static bool IsRecording(string deviceName)
+        {
+            Capture();
+            return s_Clip != null;
+        }
+
+        public static int GetPosition(string deviceName)
+        {
+            Capture();
+            return s_Clip == null ? 0 : (int)(s_Written % s_Length);
+        }
+
+        // Writes the tone's samples heard since the last call.
+        static void Capture()
+        {
+            if (s_Clip == null) return;
+            long now = (long)((Time.time - s_Start) * s_Frequency);
+            if (!s_Loop && now >= s_Length) now = s_Length;
+            if (now > s_Written)
+            {
+                float[] part = new float[Math.Min(now - s_Written, s_Length)];
+                for (int i = 0; i < part.Length; i++)
+                {
+                    part[i] = 0.5f * (float)Math.Sin(2 * Math.PI * 440 * (s_Written + i) / s_Frequency);
+                }
+                s_Clip.SetData(part, (int)(s_Written % s_Length));
+                s_Written = now;
+            }
+            if (!s_Loop && s_Written >= s_Length) s_Clip = null;
+        }
     }
 
     // Not on Android: the Java side is absent, calls do nothing and getters answer the default.

@@ -82,4 +82,56 @@ public class ChatTests
         Assert.Equal(2, log.Split("CS_LOGIC_CMD_CHAT_WORLD ").Length - 1);
         Assert.Equal(1, log.Split("CS_LOGIC_CMD_CHAT_PRIVATE ").Length - 1);
     }
+
+    /// <summary>
+    /// Voice: A switches the chat window's input to voice and holds its talk button (press, frames, release, as a
+    /// finger does): the record window shows while it records the device's microphone, and on release the
+    /// message (the NSpeex-encoded, gzipped samples) goes to the server, which pushes it to both roles; B's
+    /// client decodes it and plays it by itself. Then A joins its country's voice channel from the main city's
+    /// channel list (the server's channel room), and in a voice channel a recording is refused with a tip.
+    /// </summary>
+    [Fact]
+    public void AVoiceMessageHeldAndLiftedPlaysAtTheOtherRoleAndAVoiceChannelIsJoined()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            StartRun.Send(a, Login("voiceann", "Ann"));
+            StartRun.Send(b, Login("voicebob", "Bob"));
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+
+            string screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_record\nframes 5\n"
+                + "press chat_ui_window/btn_normal\nframes 60");
+            Assert.Contains("[window] chat_record_ui_window", screen);
+            Assert.Contains("label txt: Lift to send", screen);
+            int from = StartRun.Peek(b).Length;
+            screen = Screen(a, "release chat_ui_window/btn_normal\nframes 100");
+            Assert.DoesNotContain("[window] chat_record_ui_window", screen);
+            Assert.Matches(@"button record\n  label txt: [1-9]s\n", screen);
+            StartRun.WaitFor(server, "chat: world from Ann voice ");
+            Assert.Matches(@"chat: world from Ann voice [1-9]s \([1-9]\d* bytes\) to 2 roles", StartRun.Peek(server));
+            StartRun.Send(b, "frames 60");
+            StartRun.WaitFor(b, "audio: play playRecordClip", from);
+
+            // The main city's channel list: the country channel is entered through the server's room.
+            screen = Screen(a, "click chat_ui_window/btn_hide\nframes 30\nclick juxianzhuang_ui_window/hostBtn\nframes 5\n"
+                + "click voiceChannel_2\nframes 30");
+            StartRun.WaitFor(server, "voice: Ann enters channel 3 (");
+            Assert.Contains("label curChannel: 国家频道", screen);
+            screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_record\nframes 5\n"
+                + "press chat_ui_window/btn_normal\nframes 10");
+            Assert.Contains("label txt_info: Leave the voice channel to record", screen);
+            Assert.DoesNotContain("[window] chat_record_ui_window", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            StartRun.Stop(server);
+        }
+    }
 }

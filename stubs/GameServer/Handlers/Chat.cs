@@ -82,6 +82,12 @@ namespace GameServer
             return m;
         }
 
+        /// <summary>A message for the log: its text in quotes, or a voice message's seconds and bytes.</summary>
+        static string Said(tortador.ChatMessage m)
+        {
+            return m.type == 2 ? "voice " + m.voice_time + "s (" + m.voice.Length + " bytes)" : "\"" + m.msg + "\"";
+        }
+
         static bool Empty(int type, string msg, byte[] voice)
         {
             return type == 2 ? (voice == null || voice.Length == 0) : string.IsNullOrEmpty(msg);
@@ -148,7 +154,7 @@ namespace GameServer
                 voice_time = m.voice_time, voice_length = m.voice_length,
             };
             List<Conn> to = Online(call.World, call.Role.Sid);
-            Log.Line("chat: world from " + call.Role.Name + " \"" + m.msg + "\" to " + to.Count + " roles");
+            Log.Line("chat: world from " + call.Role.Name + " " + Said(m) + " to " + to.Count + " roles");
             foreach (Conn c in to)
             {
                 Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_CHAT_WORLD_PUSH, new tortador.SCPackageBody { chatWorld = push });
@@ -185,7 +191,7 @@ namespace GameServer
             tortador.ChatMessage m = Message(call.Role, req.target, req.type, req.msg, req.voice, req.voice_time, req.voice_length);
             call.Reply();
             tortador.CS_CMD cmd = req.type == 10 ? tortador.CS_CMD.SC_LOGIC_CMD_CHAT_TALK_PUSH_NEW : tortador.CS_CMD.SC_LOGIC_CMD_CHAT_TALK_PUSH;
-            Log.Line("chat: talk (target " + req.target + ") from " + call.Role.Name + " \"" + m.msg + "\" to " + to.Count + " roles");
+            Log.Line("chat: talk (target " + req.target + ") from " + call.Role.Name + " " + Said(m) + " to " + to.Count + " roles");
             foreach (Conn c in to)
             {
                 Dispatcher.Push(c, cmd, new tortador.SCPackageBody { chatTalkPush = new tortador.SCChatTalkPush { msg = m } });
