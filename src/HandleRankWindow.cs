@@ -1005,9 +1005,6 @@ public class HandleRankWindow : TopBarRoot
 
     void SwitchCategory(Transform trans, int key_index, int index)
     {
-        // The scroll view calls this as it lays each category button out, before the buttons are
-        // named and grouped; a category is switched only once the group exists.
-        if (m_btnGroup == null) return;
         // Switching category resets the selection to the first row.
         m_currentSelectIndex = index;
         selectedRankNumber = 0;

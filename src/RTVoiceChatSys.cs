@@ -419,11 +419,12 @@ public class RTVoiceChatSys : ISystem
     }
 
     /// <summary>
-    /// Volume (0 to 100) of the channel's background music.
+    /// Volume (0 to 100) of the channel's background music, which the voice SDK mixes in.
     /// </summary>
     public void SetBGMVolume(int volume)
     {
         m_bgmVolume = Mathf.Clamp(volume, 0, 100);
+        YouMeVoiceAPI.GetInstance().SetBackgroundMusicVolume(m_bgmVolume);
     }
 
     //============================== server ==============================

@@ -7,7 +7,9 @@ using UnityEngine;
 /// left) of that box, m_sideNumbers to a row (a column for a horizontal view). GetScrollView builds
 /// every item of the blocks given (CScrollGet) and fills each through its callback; Clear hides
 /// them for reuse and ClearAndDestoryFromMemory destroys them. The camera draws one depth above the
-/// window's camera and only the window's layer.
+/// window's camera and only the window's layer. The ItemShowCallBack given with a single item template
+/// is the view's current-item callback: called for the item the view comes to rest on (the first
+/// item a frame after a layout from the start, or the item a jump lands on), not for each item laid out.
 /// </summary>
 public class TortaDorScollView
 {
@@ -124,7 +126,7 @@ public class TortaDorScollView
     private List<CScrollConstruct> Single(GameObject item, Vector2 scale, int sideNumbers)
     {
         List<CScrollConstruct> list = new List<CScrollConstruct>();
-        list.Add(new CScrollConstruct(item, scale, sideNumbers, m_itemShowFunc));
+        list.Add(new CScrollConstruct(item, scale, sideNumbers, null));
         return list;
     }
 
@@ -203,6 +205,7 @@ public class TortaDorScollView
         {
             m_draggableCamera = camGB.AddComponent<TortaDorDraggableCamera>();
         }
+        ListenToJumps();
         m_draggableCamera.rootForBounds = m_itemParentTrans;
         m_draggableCamera.scale = m_direction == ScrollViewDirection.SVD_Vertical ? new Vector2(0f, 1f) : new Vector2(1f, 0f);
 
@@ -327,6 +330,7 @@ public class TortaDorScollView
         if (resetPos)
         {
             ResetCameraPos();
+            RestOnFirstLater();
         }
         m_hasShowd = true;
         Dictionary<int, List<Transform>> items = new Dictionary<int, List<Transform>>();
@@ -378,11 +382,62 @@ public class TortaDorScollView
         }
         else
         {
-            ItemShowCallBack show = m_constructList[info.m_template].m_itemShowFunc ?? m_itemShowFunc;
+            ItemShowCallBack show = m_constructList[info.m_template].m_itemShowFunc;
             if (show != null)
             {
                 show(info.m_trans, m_constructList.Count > 1 ? info.m_template : m_showKeyIndex, info.m_indexInBlock);
             }
+        }
+    }
+
+    /// <summary>
+    /// The current-item callback for item: the view rests on it.
+    /// </summary>
+    private void RestOn(GameObject item)
+    {
+        if (m_itemShowFunc == null || item == null)
+        {
+            return;
+        }
+        for (int i = 0; i < m_usedItems.Count; i++)
+        {
+            ItemInfo info = m_usedItems[i];
+            if (info.m_trans != null && info.m_trans.gameObject == item)
+            {
+                m_itemShowFunc(info.m_trans, m_constructList.Count > 1 ? info.m_template : m_showKeyIndex, info.m_indexInBlock);
+                return;
+            }
+        }
+    }
+
+    /// <summary>
+    /// After a layout from the start the view rests on its first item, a frame later, unless a jump
+    /// has begun by then.
+    /// </summary>
+    private void RestOnFirstLater()
+    {
+        if (m_itemShowFunc == null || m_usedItems.Count == 0)
+        {
+            return;
+        }
+        TortaDorDraggableCamera jumper = m_draggableCamera as TortaDorDraggableCamera;
+        int jumps = jumper != null ? jumper.m_jumps : 0;
+        Transform first = m_usedItems[0].m_trans;
+        TimerSys.Instance.AddFrameEvtByLeftFrame(delegate()
+        {
+            if ((jumper == null || jumper.m_jumps == jumps) && first != null && first.gameObject.activeInHierarchy)
+            {
+                RestOn(first.gameObject);
+            }
+        }, 1);
+    }
+
+    private void ListenToJumps()
+    {
+        TortaDorDraggableCamera jumper = m_draggableCamera as TortaDorDraggableCamera;
+        if (jumper != null)
+        {
+            jumper.onLanded = RestOn;
         }
     }
 
@@ -473,6 +528,7 @@ public class TortaDorScollView
         if (resetPos)
         {
             ResetCameraPos();
+            RestOnFirstLater();
         }
     }
 
@@ -732,6 +788,12 @@ public class TortaDorScollView
         }
         StopScroll();
         m_draggableGBTrans.localPosition = pos;
+        TortaDorDraggableCamera jumper = m_draggableCamera as TortaDorDraggableCamera;
+        if (jumper != null)
+        {
+            jumper.m_jumps++;
+        }
+        RestOn(item);
     }
 
     /// <summary>
@@ -758,6 +820,7 @@ public class TortaDorScollView
             numRow.scale = m_draggableCamera.scale;
             Object.Destroy(m_draggableCamera);
             m_draggableCamera = numRow;
+            ListenToJumps();
             camGB.GetComponent<UIDragCamera>().draggableCamera = numRow;
         }
     }

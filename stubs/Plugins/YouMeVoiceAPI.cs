@@ -1,5 +1,5 @@
 // Stand-in of the YouMe voice chat SDK (namespace YouMe): keeps its own state (initialised, the room joined, the
-// user, microphone and speaker mute) and answers joins and leaves through the callback the game registers with
+// user, microphone and speaker mute, the background music's volume) and answers joins and leaves through the callback the game registers with
 // SetCallback, on the next frame as the SDK does. No audio is recorded or played; the room has no other members.
 using System;
 using System.Collections.Generic;
@@ -46,6 +46,7 @@ namespace YouMe
         string m_RoomId;
         bool m_MicMute = true;
         bool m_SpeakerMute;
+        int m_BgmVolume = 100;
 
         public static YouMeVoiceAPI GetInstance()
         {
@@ -75,6 +76,9 @@ namespace YouMe
         public bool GetMicrophoneMute() { return m_MicMute; }
         public void SetSpeakerMute(bool mute) { m_SpeakerMute = mute; }
         public bool GetSpeakerMute() { return m_SpeakerMute; }
+        // Volume (0 to 100) of the background music mixed into what the user sends.
+        public void SetBackgroundMusicVolume(int volume) { m_BgmVolume = Math.Max(0, Math.Min(100, volume)); }
+        public int GetBackgroundMusicVolume() { return m_BgmVolume; }
 
         // Starts joining the room; the result comes through the call-event callback (CONNECTED) on the next frame.
         // Needs Init first; only one room at a time: joining while in a room is refused with WRONG_STATE.
