@@ -115,6 +115,8 @@ public class HandleErrorWindow : WindowRoot
 
     private void InitWindowDetail(int state)
     {
+        // Openers may set the callbacks after opening the box (HandleCountryWarBeginWindow.DeclareWar): the
+        // buttons take them at click time too (TakeCallBacks).
         m_curOkCallBack = m_okCallBack;
         m_curNoCallBack = m_noCallBack;
         bool twoBtn = state == (int)EnumState.TWO_BTN_STATE || state == (int)EnumState.error_res_update_choose
@@ -159,6 +161,7 @@ public class HandleErrorWindow : WindowRoot
             return;
         }
         base.HandleWidgetClick(gb);
+        TakeCallBacks();
         switch (gb.name)
         {
             case "okBtn":
@@ -174,6 +177,21 @@ public class HandleErrorWindow : WindowRoot
                     Close(m_curNoCallBack);
                 }
                 break;
+        }
+    }
+
+    /// <summary>
+    /// The callbacks set since the box opened replace those it opened with.
+    /// </summary>
+    private void TakeCallBacks()
+    {
+        if (m_okCallBack != null)
+        {
+            m_curOkCallBack = m_okCallBack;
+        }
+        if (m_noCallBack != null)
+        {
+            m_curNoCallBack = m_noCallBack;
         }
     }
 

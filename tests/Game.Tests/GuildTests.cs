@@ -11,6 +11,9 @@ using Xunit;
 /// show B among the members; A renames the guild and B's window shows the new name. From the main city's
 /// country button, a role sees its country with the server's treasury and buildings, donates (the treasury rises;
 /// a donation beyond its coins is refused), activates a peerage with the feats and picks its salary once.
+/// The throne, in two starts of one country: the first guild's founder is crowned; the other founder, a guild
+/// leader too, enrols in the king's campaign from the country's king button; the king declares war on another
+/// country from the war information, and the war's state reaches both (a second declaration is refused).
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -19,6 +22,16 @@ public class GuildTests
     {
         return "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName " + account + "\nclick loginBtn\nframes 200\n"
             + "click btn_enter\nframes 300\nclick " + profession + "\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
+    }
+
+    /// <summary>Logs a new role into country 3 (Qingqiu, the creation window's first
+    /// icon) and founds a guild of the name with coins.</summary>
+    static string LoginAndFound(string account, string role, string guild)
+    {
+        return Login(account, role).Replace("click item2\n", "click item2\nclick Country_ico1\n")
+            + "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
+            + "type guild_create_ui_window/input " + guild + "\nclick guild_create_ui_window/btn_gold\nframes 60\n"
+            + "click guild_menu_ui_window/closebtn\nframes 10\n";
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
@@ -187,6 +200,64 @@ public class GuildTests
         finally
         {
             if (a != null) StartRun.Stop(a);
+            StartRun.Stop(server);
+        }
+    }
+
+    [Fact]
+    public void TheFirstGuildsFounderIsKingAnotherLeaderEnrolsInTheCampaignAndTheKingDeclaresWar()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            StartRun.Send(a, LoginAndFound("kingann", "Ann", "Lions"));
+            StartRun.WaitFor(server, "country: Ann is crowned king of country 3", 0, 120);
+            StartRun.Send(b, LoginAndFound("kingbob", "Bob", "Tigers"));
+            StartRun.WaitFor(b, "> click guild_menu_ui_window/closebtn", 0, 120);
+            Assert.Equal(1, Count(StartRun.Peek(server), "is crowned king"));
+
+            // Ann holds the throne in both starts' country windows (B learnt it at login).
+            string screen = Screen(a, "click main_ui_window/btn_country\nframes 60");
+            Assert.Contains("label label: King\n  label title: \n  label name: Ann", screen);
+            screen = Screen(b, "click main_ui_window/btn_country\nframes 60");
+            Assert.Contains("label name: Ann", screen);
+
+            // Bob, a guild leader, enrols against the king in the campaign window.
+            screen = Screen(b, "click country_ui_window/king\nframes 60");
+            Assert.Matches(@"\[window\] king_campaign_ui_window\n  label label: Qingqiu\n  label name: Ann\n(  .*\n)*  label label_bangpai_2: Lions\n", screen);
+            StartRun.Send(b, "click king_campaign_ui_window/btn_campaign\nframes 10\nclick error_ui_window/okBtn");
+            StartRun.WaitFor(server, "country: Bob of \"Tigers\" enrols against king Ann");
+            screen = Screen(b, "frames 30");
+            Assert.Contains("label txt_info: You enrolled in the campaign", screen);
+            Assert.Contains("label rank: 1\n  label name: Bob\n  label bangpai: Tigers\n  label money: 0", screen);
+            Assert.Contains("label add: Add funds", screen);
+
+            // Bob may not declare war; Ann, the king, declares it on the country the window offers first.
+            screen = Screen(b, "click king_campaign_ui_window/btn_close\nframes 10\nclick country_ui_window/information\nframes 30\n"
+                + "click country_information_ui_window/xuanzhan\nframes 10");
+            Assert.Contains("label txt_info: Only the king declares war", screen);
+            Assert.Contains("label labelWarTime: No war declared", screen);
+            screen = Screen(a, "click country_ui_window/information\nframes 30\nclick country_information_ui_window/xuanzhan\nframes 30");
+            Assert.Matches(@"\[window\] country_xinxi_ui_window\n  label name: Chiyan\n  label num: 1000\n  label num: 10000\n", screen);
+            StartRun.Send(a, "click country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");
+            StartRun.WaitFor(server, "country: Ann declares war on country 2, treasury 8000");
+            screen = Screen(a, "frames 30");
+            Assert.DoesNotContain("[window] country_xinxi_ui_window", screen);
+            Assert.Matches(@"\[window\] country_information_ui_window\n  label label: 1000\n  label label: 8000\n  label name: Qingqiu\n  label labelMy: Mine\n  label name: Chiyan\n", screen);
+            screen = Screen(b, "frames 30");
+            Assert.Matches(@"\[window\] country_information_ui_window\n(  .*\n)*  label name: Qingqiu\n  label labelMy: Mine\n  label name: Chiyan\n", screen);
+
+            // A second declaration while the war is pending is the server's to refuse.
+            StartRun.Send(a, "click country_information_ui_window/xuanzhan1\nframes 30\nclick country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");
+            StartRun.WaitFor(server, "country: Ann's declaration refused, a war is pending");
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
             StartRun.Stop(server);
         }
     }

@@ -9,6 +9,14 @@
 // 1: once a day and peerage, for a role with a peerage; a job salary is refused, for no role holds an
 // office); until a feature keeps ranks, a rank (RANK_SHOWINFO) is empty. The donations and peerages match
 // tools/start-tables/rows/*.guild.json.
+// The throne: a country with no king crowns the leader of the first guild founded in it (the client shows the
+// guild rank for a kingless country), pushed to its online roles as COUNTRY_INFO with the king among the jobs.
+// The zone's election ends 12 hours after the server starts: leaders of the country's other guilds enrol in its
+// first 8 hours (COUNTRY_KING_ELECT_ENROLL, the king and a role already enrolled refused), and the candidates show
+// with the king (COUNTRY_KING_ELECT_INFO). War: the king declares war on another country (CWAR_DECLARE, once
+// while a war is pending, for the treasury cost of ResConstantList.guild.json's 501307 when the treasury holds
+// 501306); the war, starting at the second full hour after, is pushed to both countries' online roles
+// (CWAR_DECLARE_PUSH) and answers CWAR_INFO; a country's view (COUNTRY_VIEW) shows its power, treasury and king.
 using System;
 using System.Collections.Generic;
 
@@ -33,6 +41,12 @@ namespace GameServer
         const int FeatsADay = 100;
         // The feat item of the donation rows.
         const int FeatItem = 100115;
+        // ResCountryJobList.guild.json: the king's job; ResConstantList.guild.json: the treasury a declaration
+        // needs (501306) and takes (501307).
+        const int King = 1;
+        const int DeclareNeed = 2000, DeclareCost = 2000;
+        // The election's end: 12 hours after the server starts; candidates enrol until 4 hours before it.
+        static readonly int s_electEnd = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 12 * 3600;
 
         public class Country
         {
@@ -40,6 +54,12 @@ namespace GameServer
             public int Power = 1000;
             public int Prosperity = 500;
             public string Notice = "";
+            public Role King;
+            // The candidates in the order they enrolled, with the funds each gave.
+            public List<Role> Candidates = new List<Role>();
+            public Dictionary<long, int> Funds = new Dictionary<long, int>();
+            // The war this country declared or was declared on, or null.
+            public tortador.SCCWarInfo War;
         }
 
         public class State
@@ -83,6 +103,11 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_DONATE, Donate);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_UPGRADE_PEERAGE, UpgradePeerage);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_PICK_SALARY, PickSalary);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_KING_ELECT_INFO, ElectInfo);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_KING_ELECT_ENROLL, Enroll);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_VIEW, View);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_INFO, WarInfo);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_DECLARE, Declare);
             // The ranks (the peerage window asks for the countries' book rank) until a feature keeps them: empty.
             d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_RANK_SHOWINFO, call =>
             {
@@ -135,6 +160,209 @@ namespace GameServer
                 {
                     feat = s.Feat, dayFeat = s.DayFeat, donate = s.Donates, peerage = s.Peerage, peerage_salary = s.PeerageSalary,
                 };
+                info.electTimeout = s_electEnd;
+                if (c.King != null)
+                {
+                    info.jobs.Add(new tortador.CountryJob { job = King, rid = c.King.Rid, name = c.King.Name });
+                }
+            }
+        }
+
+        /// <summary>Pushes each online role of the country its country's info.</summary>
+        static void PushInfo(World world, int sid, int country)
+        {
+            foreach (Role r in world.RolesOf(sid))
+            {
+                Conn c = world.OnlineConn(r);
+                if (r.Country == country && c != null)
+                {
+                    tortador.SCCountryInfo info = new tortador.SCCountryInfo { country = r.Country };
+                    Fill(r, info);
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_INFO, new tortador.SCPackageBody { countryInfo = info });
+                }
+            }
+        }
+
+        /// <summary>A guild was founded: its leader takes the throne of a country that has no king.</summary>
+        public static void GuildFounded(World world, Role leader)
+        {
+            lock (s_countries)
+            {
+                Country c = Of(leader.Sid, leader.Country);
+                if (c.King != null)
+                {
+                    return;
+                }
+                c.King = leader;
+                Log.Line("country: " + leader.Name + " is crowned king of country " + leader.Country);
+            }
+            PushInfo(world, leader.Sid, leader.Country);
+        }
+
+        static List<tortador.KingElectItem> Candidates(Country c)
+        {
+            List<Role> ranked = new List<Role>(c.Candidates);
+            // More funds first; the earlier candidate first among equals.
+            ranked.Sort((a, b) => c.Funds[b.Rid] != c.Funds[a.Rid] ? c.Funds[b.Rid] - c.Funds[a.Rid] : c.Candidates.IndexOf(a) - c.Candidates.IndexOf(b));
+            List<tortador.KingElectItem> items = new List<tortador.KingElectItem>();
+            foreach (Role r in ranked)
+            {
+                GuildFeature.Guild g = GuildFeature.Of(r);
+                items.Add(new tortador.KingElectItem
+                {
+                    rid = r.Rid, rank = items.Count + 1, money = c.Funds[r.Rid], guildName = g != null ? g.Name : "",
+                    guildLeaderName = r.Name, avatar = r.Model,
+                });
+            }
+            return items;
+        }
+
+        static void ElectInfo(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_USER_OFFLINE);
+                return;
+            }
+            tortador.SCCountryKingElectInfoRsp rsp = new tortador.SCCountryKingElectInfoRsp();
+            lock (s_countries)
+            {
+                Country c = Of(call.Role.Sid, call.Role.Country);
+                if (c.King != null)
+                {
+                    GuildFeature.Guild g = GuildFeature.Of(c.King);
+                    rsp.kingName = c.King.Name;
+                    rsp.kingLevel = c.King.Level;
+                    rsp.kingGuildName = g != null ? g.Name : "";
+                }
+                rsp.infos.AddRange(Candidates(c));
+            }
+            call.Reply(new tortador.SCPackageBody { countryKingElectInfoRsp = rsp });
+        }
+
+        static void Enroll(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_USER_OFFLINE);
+                return;
+            }
+            GuildFeature.Guild g = GuildFeature.Of(call.Role);
+            tortador.SCCountryKingElectEnrollRsp rsp = new tortador.SCCountryKingElectEnrollRsp();
+            int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            lock (s_countries)
+            {
+                Country c = Of(call.Role.Sid, call.Role.Country);
+                if (c.King == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_NO_KING);
+                    return;
+                }
+                if (c.King == call.Role || c.Candidates.Contains(call.Role))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_HAS_BEEN_KING);
+                    return;
+                }
+                if (g == null || g.LeaderRole != call.Role || now >= s_electEnd - 4 * 3600)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                c.Candidates.Add(call.Role);
+                c.Funds[call.Role.Rid] = 0;
+                rsp.infos.AddRange(Candidates(c));
+                Log.Line("country: " + call.Role.Name + " of \"" + g.Name + "\" enrols against king " + c.King.Name);
+            }
+            call.Reply(new tortador.SCPackageBody { countryKingElectEnrollRsp = rsp });
+        }
+
+        static void View(Call call)
+        {
+            tortador.CSCountryView req = call.Body != null ? call.Body.countryView : null;
+            if (call.Role == null || req == null || req.country < 1 || req.country > 3)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.SCCountryView rsp = new tortador.SCCountryView();
+            lock (s_countries)
+            {
+                Country c = Of(call.Role.Sid, req.country);
+                rsp.power = c.Power;
+                rsp.tresury = c.Treasury;
+                if (c.King != null)
+                {
+                    rsp.king = new tortador.CountryViewKing { rid = c.King.Rid };
+                }
+            }
+            call.Reply(new tortador.SCPackageBody { countryView = rsp });
+        }
+
+        static void WarInfo(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_USER_OFFLINE);
+                return;
+            }
+            tortador.SCCWarInfo war;
+            lock (s_countries)
+            {
+                war = Of(call.Role.Sid, call.Role.Country).War;
+            }
+            call.Reply(new tortador.SCPackageBody { cwarInfo = war ?? new tortador.SCCWarInfo() });
+        }
+
+        static void Declare(Call call)
+        {
+            tortador.CSCWarDeclare req = call.Body != null ? call.Body.cwarDeclare : null;
+            if (call.Role == null || req == null || req.target < 1 || req.target > 3 || req.target == call.Role.Country)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.SCCWarInfo war;
+            lock (s_countries)
+            {
+                Country c = Of(call.Role.Sid, call.Role.Country);
+                Country target = Of(call.Role.Sid, req.target);
+                if (c.King != call.Role)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_CWAR_DECLARE_PRIVILEGE);
+                    return;
+                }
+                if (c.War != null || target.War != null)
+                {
+                    Log.Line("country: " + call.Role.Name + "'s declaration refused, a war is pending");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_CWAR_ALREADY_DECLARE);
+                    return;
+                }
+                if (c.Treasury < DeclareNeed)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_TREASURY_LESS);
+                    return;
+                }
+                c.Treasury -= DeclareCost;
+                long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                war = new tortador.SCCWarInfo
+                {
+                    declare = call.Role.Country, bedeclare = req.target, status = 1, gm_war_time = (int)((now / 3600 + 2) * 3600),
+                };
+                war.groups.Add(new tortador.CWarCountryGroup { country = call.Role.Country, group = 1 });
+                war.groups.Add(new tortador.CWarCountryGroup { country = req.target, group = 2 });
+                c.War = war;
+                target.War = war;
+                Log.Line("country: " + call.Role.Name + " declares war on country " + req.target + ", treasury " + c.Treasury);
+            }
+            call.Reply();
+            PushInfo(call.World, call.Role.Sid, call.Role.Country);
+            foreach (Role r in call.World.RolesOf(call.Role.Sid))
+            {
+                Conn conn = call.World.OnlineConn(r);
+                if ((r.Country == war.declare || r.Country == war.bedeclare) && conn != null)
+                {
+                    Dispatcher.Push(conn, tortador.CS_CMD.SC_LOGIC_CMD_CWAR_DECLARE_PUSH, new tortador.SCPackageBody { cwarInfo = war });
+                }
             }
         }
 

@@ -9,7 +9,8 @@
 // online members as GUILD_NEWER_PUSH with its log line as GUILD_LOG_PUSH, and the guild to the applicant as
 // GUILD_MINE_INFO), renaming (GUILD_RENAME, the leader only, for a rename card or the diamonds of its price;
 // pushed to the online members as GUILD_RENAME_PUSH), and the guild activities' pulls that a level-1 guild has
-// none of (the peach party's status and its eaten peaches, the exp-valid list).
+// none of (the peach party's status and its eaten peaches, the exp-valid list). A founding may crown its leader
+// (CountryFeature.GuildFounded).
 using System;
 using System.Collections.Generic;
 
@@ -237,6 +238,8 @@ namespace GameServer
             BagFeature.PushChange(call, changed);
             Log.Line("guild: " + call.Role.Name + " founds \"" + name + "\" (" + g.Id + ")");
             call.Reply();
+            // A kingless country crowns its first guild's leader (CountryFeature).
+            CountryFeature.GuildFounded(call.World, call.Role);
         }
 
         static void Apply(Call call)
