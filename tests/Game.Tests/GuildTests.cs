@@ -24,12 +24,16 @@ public class GuildTests
             + "click btn_enter\nframes 300\nclick " + profession + "\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
     }
 
-    /// <summary>Logs a new role into country 3 (Qingqiu, the creation window's first
-    /// icon) and founds a guild of the name with coins.</summary>
-    static string LoginAndFound(string account, string role, string guild)
+    /// <summary>Logs a new role into country 3 (Qingqiu, the creation window's first icon).</summary>
+    static string LoginQingqiu(string account, string role)
     {
-        return Login(account, role).Replace("click item2\n", "click item2\nclick Country_ico1\n")
-            + "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
+        return Login(account, role).Replace("click item2\n", "click item2\nclick Country_ico1\n");
+    }
+
+    /// <summary>Founds a guild of the name with coins from the main city, then closes the guild's window.</summary>
+    static string Found(string guild)
+    {
+        return "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
             + "type guild_create_ui_window/input " + guild + "\nclick guild_create_ui_window/btn_gold\nframes 60\n"
             + "click guild_menu_ui_window/closebtn\nframes 10\n";
     }
@@ -213,13 +217,15 @@ public class GuildTests
         {
             a = StartRun.Begin();
             b = StartRun.Begin();
-            StartRun.Send(a, LoginAndFound("kingann", "Ann", "Lions"));
+            StartRun.Send(a, LoginQingqiu("kingann", "Ann") + Found("Lions"));
+            StartRun.Send(b, LoginQingqiu("kingbob", "Bob"));
             StartRun.WaitFor(server, "country: Ann is crowned king of country 3", 0, 120);
-            StartRun.Send(b, LoginAndFound("kingbob", "Bob", "Tigers"));
-            StartRun.WaitFor(b, "> click guild_menu_ui_window/closebtn", 0, 120);
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.Send(b, Found("Tigers"));
+            StartRun.WaitFor(server, "guild: Bob founds \"Tigers\"");
             Assert.Equal(1, Count(StartRun.Peek(server), "is crowned king"));
 
-            // Ann holds the throne in both starts' country windows (B learnt it at login).
+            // Ann holds the throne in both starts' country windows (pushed to B, online in the country).
             string screen = Screen(a, "click main_ui_window/btn_country\nframes 60");
             Assert.Contains("label label: King\n  label title: \n  label name: Ann", screen);
             screen = Screen(b, "click main_ui_window/btn_country\nframes 60");
