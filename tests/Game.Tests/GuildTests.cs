@@ -241,6 +241,15 @@ public class GuildTests
             Assert.Contains("label rank: 1\n  label name: Bob\n  label bangpai: Tigers\n  label money: 0", screen);
             Assert.Contains("label add: Add funds", screen);
 
+            // The king sees Bob in the list; the king may not enrol himself: the server refuses.
+            screen = Screen(a, "click country_ui_window/king\nframes 60");
+            Assert.Contains("label rank: 1\n  label name: Bob\n  label bangpai: Tigers", screen);
+            StartRun.Send(a, "click king_campaign_ui_window/btn_campaign\nframes 10\nclick error_ui_window/okBtn");
+            StartRun.WaitFor(server, "country: Ann's enrolment refused, king or candidate already");
+            screen = Screen(a, "frames 30");
+            Assert.Contains("label content: The king and the candidates may not enrol", screen);
+            Screen(a, "click error_ui_window/okBtn\nclick king_campaign_ui_window/btn_close\nframes 10");
+
             // Bob may not declare war; Ann, the king, declares it on the country the window offers first.
             screen = Screen(b, "click king_campaign_ui_window/btn_close\nframes 10\nclick country_ui_window/information\nframes 30\n"
                 + "click country_information_ui_window/xuanzhan\nframes 10");

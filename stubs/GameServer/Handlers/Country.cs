@@ -260,6 +260,7 @@ namespace GameServer
                 }
                 if (c.King == call.Role || c.Candidates.Contains(call.Role))
                 {
+                    Log.Line("country: " + call.Role.Name + "'s enrolment refused, king or candidate already");
                     call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_HAS_BEEN_KING);
                     return;
                 }
