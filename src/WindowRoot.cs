@@ -2867,9 +2867,29 @@ public class WindowRoot : TortaDorMonoBehaviour
 
     #region weapons
 
+    /// <summary>
+    /// The name of a mount equipment's slot, written after its quality in the tips and the making list
+    /// (as GetEquipTypeText names the weapon kinds); no slot gives no name.
+    /// </summary>
     public static string GetMountEquipTypeText(MountEquipPos pos)
     {
-        return pos.ToString();
+        switch (pos)
+        {
+            case MountEquipPos.Saddle:
+                return "马鞍";
+            case MountEquipPos.Reins:
+                return "缰绳";
+            case MountEquipPos.Stirrups:
+                return "马镫";
+            case MountEquipPos.Horseshoes:
+                return "马蹄铁";
+            case MountEquipPos.Barding:
+                return "马铠";
+            case MountEquipPos.Bells:
+                return "马铃";
+            default:
+                return "";
+        }
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ namespace GameServer
         }
 
         /// <summary>The pieces the role wears, the Iron Helm on first use.</summary>
-        static List<tortador.Equip> Worn(Role role)
+        public static List<tortador.Equip> Worn(Role role)
         {
             State s = role.Feature<State>();
             if (s.Worn == null)

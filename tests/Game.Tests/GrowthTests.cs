@@ -1,0 +1,96 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// The growth part's jobs (titles, portrait, mounts, ...) against the game-server stand-in (its own process),
+/// each played by touch in the start (its own process) from the login chain on; the results are read from the
+/// start's screen output and the server's log.
+/// </summary>
+[Collection("Engine")]
+public class GrowthTests
+{
+    /// <summary>A new account logs in and creates the role Ann; the main city opens.</summary>
+    static string Login(string account)
+    {
+        return "frames 3\nframes 200\nkey Space\nframes 30\n" +
+            "type UserName " + account + "\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
+            "click item2\ntype input_name Ann\nclick btn_enter\nframes 600\n";
+    }
+
+    /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
+    static string Window(string screen, string name)
+    {
+        int at = screen.IndexOf("[window] " + name + "\n", StringComparison.Ordinal);
+        if (at < 0) return "";
+        int end = screen.IndexOf("\n[window] ", at + 1, StringComparison.Ordinal);
+        return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
+    }
+
+    /// <summary>Runs the commands after the login chain with the server; gives the screens and the server's log.</summary>
+    static string[] Play(string account, string commands, int screens, out string log)
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output;
+        try
+        {
+            output = StartRun.Run(Login(account) + commands, StartRun.CopyData());
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] parts = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(parts.Length == screens + 1, "screens: " + (parts.Length - 1) + "\n" + output);
+        return parts;
+    }
+
+    [Fact]
+    public void ATitleIsActivatedByItsEquipmentAndWornAndThePortraitShowsTheRole()
+    {
+        // The Iron Helm is awakened into a Steel Helm; then the bag's title tab opens the title list: the
+        // Awakened title (own a Steel Helm) comes first with an Activate button; activating it (TITLE_ACTIVE,
+        // checked by the server on the role's equipment) owns it, wearing it (TITLE_SET) marks it worn. The
+        // Bladesmith title needs 10 Blade Shards of the 7 held: shown short in red, with no Activate button.
+        // The head opens the portrait.
+        string log;
+        string[] screens = Play("titler",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/awakebtn\nframes 30\n" +
+            "click qianghua_new_ui_window/btn_awake\nframes 100\n" +
+            "click weapon_main_ui_window/step5\nframes 30\nclick title_enter_ui_window/btn_enter\nframes 30\nscreen\n" +
+            "click title_main_ui_window/btn_activate\nframes 30\nscreen\n" +
+            "click title_main_ui_window/btn_equip\nframes 30\nscreen\n" +
+            "click title_main_ui_window/titleItem_5\nframes 10\nscreen\n" +
+            "click ico_head\nframes 10\nscreen\n",
+            5, out log);
+        string win = Window(screens[1], "title_main_ui_window");
+        Assert.Contains("  label label: [ffffff]([05d300]0[ffffff]/6)\n", win);
+        Assert.Contains("  label label: Own a Steel Helm\n  label name_tip: Steel Helm\n", win);
+        Assert.Contains("  button btn_activate\n", win);
+
+        win = Window(screens[2], "title_main_ui_window");
+        Assert.Contains("  label label: [ffffff]([05d300]1[ffffff]/6)\n", win);
+        Assert.DoesNotContain("btn_activate", win);
+        Assert.Contains("  button btn_equip\n", win);
+        Assert.Contains("  label value: 30\n", Window(screens[2], "title_enter_ui_window"));
+        Assert.Contains("title: Ann activated 301", log);
+
+        win = Window(screens[3], "title_main_ui_window");
+        Assert.DoesNotContain("btn_equip", win);
+        Assert.Contains("  label txt_equiped: Worn\n", win);
+        Assert.Contains("  label label_cur: Worn\n", win);
+        Assert.Contains("title: Ann wears 301", log);
+
+        // Too few shards: the need in red, nothing to activate; the server was asked nothing for it.
+        win = Window(screens[4], "title_main_ui_window");
+        Assert.Contains("  label label: Hold 10 Blade Shards\n", win);
+        Assert.Contains("  label name: [f6b202]Blade Shard\n  label num: [ff0e0e]7[f6b202]/10\n", win);
+        Assert.DoesNotContain("btn_activate", win);
+        Assert.DoesNotContain("activate 302", log);
+        Assert.DoesNotContain("activated 302", log);
+
+        win = Window(screens[5], "myid_ui_window");
+        Assert.Contains("  label lv_label: 1\n  label playerNameLabel: Ann\n", win);
+        Assert.Contains("  label value: S1\n  label value: Not in a guild\n", win);
+    }
+}
