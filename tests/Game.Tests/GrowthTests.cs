@@ -46,23 +46,28 @@ public class GrowthTests
     }
 
     [Fact]
-    public void ATitleIsActivatedByItsEquipmentAndWornAndThePortraitShowsTheRole()
+    public void ATitleIsActivatedAndWornTheCostumeSoulIsStrengthenedAndThePortraitShowsTheRole()
     {
         // The Iron Helm is awakened into a Steel Helm; then the bag's title tab opens the title list: the
         // Awakened title (own a Steel Helm) comes first with an Activate button; activating it (TITLE_ACTIVE,
         // checked by the server on the role's equipment) owns it, wearing it (TITLE_SET) marks it worn. The
         // Bladesmith title needs 10 Blade Shards of the 7 held: shown short in red, with no Activate button.
-        // The head opens the portrait.
+        // The title window's fashion tab opens the fashion window, whose costume soul is strengthened once and
+        // refused for too few coins the second time; the head opens the portrait.
         string log;
-        string[] screens = Play("titler",
+        string[] screens = Play("grower",
             "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/awakebtn\nframes 30\n" +
             "click qianghua_new_ui_window/btn_awake\nframes 100\n" +
             "click weapon_main_ui_window/step5\nframes 30\nclick title_enter_ui_window/btn_enter\nframes 30\nscreen\n" +
             "click title_main_ui_window/btn_activate\nframes 30\nscreen\n" +
             "click title_main_ui_window/btn_equip\nframes 30\nscreen\n" +
             "click title_main_ui_window/titleItem_5\nframes 10\nscreen\n" +
+            "click title_main_ui_window/btn_back\nframes 10\nclick title_enter_ui_window/step2\nframes 30\nscreen\n" +
+            "click clothes_main_ui_window/btn_strong_index\nframes 30\nscreen\n" +
+            "click clothes_main_ui_window/btn_strong\nframes 60\nscreen\n" +
+            "click clothes_main_ui_window/btn_strong\nframes 30\nscreen\n" +
             "click ico_head\nframes 10\nscreen\n",
-            5, out log);
+            9, out log);
         string win = Window(screens[1], "title_main_ui_window");
         Assert.Contains("  label label: [ffffff]([05d300]0[ffffff]/6)\n", win);
         Assert.Contains("  label label: Own a Steel Helm\n  label name_tip: Steel Helm\n", win);
@@ -89,7 +94,35 @@ public class GrowthTests
         Assert.DoesNotContain("activate 302", log);
         Assert.DoesNotContain("activated 302", log);
 
-        win = Window(screens[5], "myid_ui_window");
+        // The fashion tab: the profession's starter costume worn, the costumes' combat value (the soul at
+        // level 1: its score 50 by the level's 1000/1000).
+        win = Window(screens[5], "clothes_main_ui_window");
+        Assert.Contains("  label name: Ann Lv.1\n  label value: 50\n  label name: Longnv\n", win);
+        Assert.Contains("  button 0_clothesShowItem\n  label name: Longnv\n  label clothes_wear: Worn\n", win);
+
+        // The soul's strengthen tab: level 1, its factor 100 % and the next 120 %, for 300 coins and 2 Iron Ore.
+        win = Window(screens[6], "clothes_main_ui_window");
+        Assert.Contains("  label lv: LV.1\n", win);
+        Assert.Contains("  label num: [f6f5ff]100%\n", win);
+        Assert.Contains("  label num: [0de244]120%\n", win);
+        Assert.Contains("  label num: 300\n  button money2\n  label name: [cedfe7]Iron Ore\n  label num: [0de244]2[26d4df]/2\n", win);
+
+        // Strengthened (AVATAR_STRENGTH): level 2, the coins and ore gone, the combat value up; the next
+        // level's 800 coins shown red.
+        win = Window(screens[7], "clothes_main_ui_window");
+        Assert.Contains("  label value: 60\n", win);
+        Assert.Contains("  label lv: LV.2\n", win);
+        Assert.Contains("  label num: [f51414]800\n  button money2\n  label name: [cedfe7]Iron Ore\n  label num: [f51414]0[26d4df]/2\n", win);
+        Assert.Contains("  label num_label: 700\n", win);
+        Assert.Contains("avatar: Ann strengthened to 2, coins 700", log);
+
+        // Too few coins: the window offers the gold tree and asks the server nothing; the level stays.
+        Assert.Equal("", Window(screens[7], "yaoqianshu_ui_window"));
+        Assert.Contains("[window] yaoqianshu_ui_window\n", screens[8]);
+        Assert.Contains("  label lv: LV.2\n", Window(screens[8], "clothes_main_ui_window"));
+        Assert.DoesNotContain("strengthened to 3", log);
+
+        win = Window(screens[9], "myid_ui_window");
         Assert.Contains("  label lv_label: 1\n  label playerNameLabel: Ann\n", win);
         Assert.Contains("  label value: S1\n  label value: Not in a guild\n", win);
     }

@@ -1,10 +1,16 @@
-// Stand-in of the game's servers: the role's titles. Its part of the player's info at login (INFO) is the
+// Stand-in of the game's servers: the role's titles and clothes.
+// Titles: its part of the player's info at login (INFO) is the
 // title message: the titles activated (with their get time) and the one worn. Activating a title
 // (TITLE_ACTIVE) checks its condition on the role's state: a title of holding items needs them in the bag
 // (ERRNO_ITEM_LESS when short), one of owning an equipment needs it worn (COMMON_ERROR otherwise); wearing one (TITLE_SET) needs it activated (COMMON_ERROR otherwise); hiding
 // (TITLE_HIDE) keeps the role's choice. The catalogue is the server's copy of the title rows the client
 // ships (tools/start-tables/rows/ResChengHaoList.growth.json: typeId 1 param_2 of item param_1 held, typeId 2
 // equipment param_1 owned).
+// Clothes: the INFO part is the avatar message (the costume worn, 0 for the profession's starter one, and the
+// costume soul's level, pos_lev, 1 for a new role). Strengthening it (AVATAR_STRENGTH) takes the next level's
+// costs from the bag (coins short ERRNO_GOLD_LESS, materials short ERRNO_ITEM_LESS; with use_diamond the
+// materials short are paid in diamonds at the items' value) and replies the new level; the catalogue is the
+// server's copy of tools/start-tables/rows/ResAvatarUpgradeList.growth.json.
 using System;
 using System.Collections.Generic;
 
@@ -19,11 +25,22 @@ namespace GameServer
             { 302, new[] { 1, 200101, 10 } },
         };
 
+        // costume soul level -> its costs {item id, count} from the level below
+        static readonly Dictionary<int, int[][]> AvatarLevels = new Dictionary<int, int[][]>
+        {
+            { 2, new[] { new[] { BagFeature.Coin, 300 }, new[] { 200001, 2 } } },
+            { 3, new[] { new[] { BagFeature.Coin, 800 }, new[] { 200001, 2 } } },
+        };
+
+        // item id -> its value in diamonds (a material short bought with diamonds)
+        static readonly Dictionary<int, int> Values = new Dictionary<int, int> { { 200001, 10 } };
+
         public class State
         {
             public Dictionary<int, int> Actived = new Dictionary<int, int>();
             public int Current;
             public int Hide;
+            public int AvatarLevel = 1;
         }
 
         public void Register(Dispatcher d)
@@ -35,6 +52,19 @@ namespace GameServer
                 body.titleInfoRsp = TitleInfo(call.Role);
                 call.Reply(body);
             });
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) =>
+            {
+                body.avatarGetRsp = new tortador.SCAvatarGetRsp();
+                if (call.Role != null)
+                {
+                    State s = call.Role.Feature<State>();
+                    lock (s)
+                    {
+                        body.avatarGetRsp.pos_lev = s.AvatarLevel;
+                    }
+                }
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_AVATAR_STRENGTH, AvatarStrength);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TITLE_ACTIVE, TitleActive);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TITLE_SET, TitleSet);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TITLE_HIDE, call =>
@@ -147,6 +177,74 @@ namespace GameServer
             }
             Log.Line("title: " + call.Role.Name + " wears " + req.id);
             call.Reply();
+        }
+
+        /// <summary>The costume soul one level up for the next level's costs.</summary>
+        static void AvatarStrength(Call call)
+        {
+            tortador.CSAvatarStrengthReq req = call.Body != null ? call.Body.avatarStrengthReq : null;
+            if (call.Role == null || req == null || req.avatar_type != 1)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            State s = call.Role.Feature<State>();
+            int level;
+            lock (s)
+            {
+                int[][] costs;
+                if (!AvatarLevels.TryGetValue(s.AvatarLevel + 1, out costs))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    int diamonds = 0;
+                    foreach (int[] c in costs)
+                    {
+                        int has = BagFeature.Count(call.Role, c[0]);
+                        if (has >= c[1])
+                        {
+                            continue;
+                        }
+                        if (c[0] == BagFeature.Coin)
+                        {
+                            Log.Line("avatar: " + call.Role.Name + " cannot strengthen to " + (s.AvatarLevel + 1) + ": " + c[1] + " coins, has " + has);
+                            call.Fail(tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                            return;
+                        }
+                        if (!req.use_diamond)
+                        {
+                            Log.Line("avatar: " + call.Role.Name + " cannot strengthen to " + (s.AvatarLevel + 1) + ": " + has + " of " + c[0] + ", needs " + c[1]);
+                            call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                            return;
+                        }
+                        diamonds += (c[1] - has) * Values[c[0]];
+                    }
+                    if (BagFeature.Count(call.Role, BagFeature.Diamond) < diamonds)
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                        return;
+                    }
+                    foreach (int[] c in costs)
+                    {
+                        BagFeature.Add(call.Role, c[0], -Math.Min(c[1], BagFeature.Count(call.Role, c[0])), changed);
+                    }
+                    if (diamonds > 0)
+                    {
+                        BagFeature.Add(call.Role, BagFeature.Diamond, -diamonds, changed);
+                    }
+                    s.AvatarLevel++;
+                    level = s.AvatarLevel;
+                    Log.Line("avatar: " + call.Role.Name + " strengthened to " + level + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+                }
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.avatarStrengthRsp = new tortador.SCAvatarStrengthRsp { avatar_type = 1, avatar_pos_lev = level };
+            call.Reply(body);
         }
     }
 }
