@@ -38,6 +38,8 @@ namespace GameServer
 
         /// <summary>The pieces the role wears, the Iron Helm and the Wooden Sword on first use.</summary>
         static List<tortador.Equip> Worn(Role role)
+        /// <summary>The pieces the role wears, the Iron Helm on first use.</summary>
+        public static List<tortador.Equip> Worn(Role role)
         {
             State s = role.Feature<State>();
             if (s.Worn == null)
