@@ -13,8 +13,9 @@ using UnityEngine;
 /// The package is listed in Constants.DOWNLOAD_CONFIG_FILE (download_config.json) that the small
 /// build ships in its streaming assets (or an update put in the update folder):
 /// {"list":[{"name":"a.zip","md5":"...","size":123}, ...]}; each file is downloaded from
-/// Constants.DOWNLOAD_URL + name and is a zip unpacked into the update folder. A build without the
-/// list ships all its assets.
+/// Constants.DOWNLOAD_URL + name (its address is the game's setting ResClientImportValueList ID 28,
+/// Constants.InitValue) and is a zip unpacked into the update folder. A build without the list ships
+/// all its assets.
 /// </summary>
 public class DownLoadSys : ISystem
 {

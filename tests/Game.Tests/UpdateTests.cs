@@ -71,6 +71,82 @@ public class UpdateTests
         }
     }
 
+    /// <summary>
+    /// The background download of a small build (its download_config.json lists the assets package): the download
+    /// address is the game's setting ResClientImportValueList 28 (StreamingAssets/TableData), which points at the
+    /// server stand-in's HTTP part. In the main city, download_btn offers the download (download_ui_window: 0 %,
+    /// the reward's items); stopbtn fetches the package and unpacks it into the data folder. The portrait window's
+    /// check (btn_checkAssets) asks first (downloadtip_ui_window); a package damaged since is found bad, so the
+    /// download is offered again and fetched anew. Then awardbtn takes the reward (the server adds it to the bag;
+    /// wancheng_ui_window shows it) and the main city's download_btn goes.
+    /// </summary>
+    [Fact]
+    public void TheBackgroundDownloadFetchesTheAssetsPackageFromTheGamesAddressAndItsRewardReachesTheBag()
+    {
+        string http = Path.Combine(Path.GetTempPath(), "http-" + Guid.NewGuid().ToString("N"));
+        string folder = Path.Combine(http, "DownLoad", "android", "2.0.0");
+        Directory.CreateDirectory(folder);
+        byte[] package = Zip("Extra/notes.txt", Encoding.UTF8.GetBytes("from the package"));
+        File.WriteAllBytes(Path.Combine(folder, "AssetPackage.zip"), package);
+        string data = StartRun.CopyData();
+        File.WriteAllText(Path.Combine(data, "StreamingAssets", "download_config.json"),
+            "{\"list\":[{\"name\":\"AssetPackage.zip\",\"md5\":\"" + Convert.ToHexString(MD5.HashData(package)).ToLowerInvariant() +
+            "\",\"size\":" + package.Length + "}]}");
+
+        Process server = StartRun.StartProgram("GameServer", "--http \"" + http + "\"", "ready:", 170);
+        Process p = null;
+        string log = "";
+        try
+        {
+            p = StartRun.Begin(data);
+            string offer = Screen(p,
+                "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName loader\nclick loginBtn\nframes 200\n" +
+                "click btn_enter\nframes 300\nclick item2\ntype input_name Lou\nclick btn_enter\nframes 600\n" +
+                "click download_btn\nframes 30");
+            string done = Screen(p, "click download_ui_window/stopbtn\nframes 150");
+            string ask = Screen(p, "click download_ui_window/closebtn\nframes 10\nclick ico_head\nframes 30\nclick myid_ui_window/btn_checkAssets\nframes 30");
+            File.WriteAllText(Path.Combine(data, "AssetsPackage", "AssetPackage.zip"), "damaged");
+            string again = Screen(p, "click downloadtip_ui_window/YesBtn\nframes 60\nclick myid_ui_window/btn_close\nframes 10\nclick download_btn\nframes 30");
+            string anew = Screen(p, "click download_ui_window/stopbtn\nframes 150");
+            string reward = Screen(p, "click download_ui_window/awardbtn\nframes 60");
+            StartRun.Send(p, null);
+            StartRun.Finish(p, 60);
+
+            Assert.Contains("  label download: Downloaded 0.00%\n  button quality0\n  label num: 5000\n  button quality1\n  label num: 2\n", offer);
+            Assert.Contains("  label btn_title: Download\n", offer);
+            Assert.Contains("  label download_complete: Download complete\n", done);
+            Assert.Contains("  label btn_title: Downloaded\n", done);
+            Assert.Equal("from the package", File.ReadAllText(Path.Combine(data, "Extra", "notes.txt")));
+            Assert.Contains("  label topContent: Check the downloaded resources now?\n  button YesBtn\n", ask);
+            Assert.Contains("  label btn_title: Download\n", again);
+            Assert.DoesNotContain("download_complete", again);
+            Assert.Contains("  label download_complete: Download complete\n", anew);
+            Assert.Contains("  label txt: [ffffff]5000\n  label name: Coins\n  label txt: [ffffff]2\n  label name: Spirit Bead\n", reward);
+            Assert.Contains("  button download_btn\n", anew);
+            Assert.DoesNotContain("  button download_btn\n", reward);
+            Assert.Equal(package, File.ReadAllBytes(Path.Combine(data, "AssetsPackage", "AssetPackage.zip")));
+        }
+        finally
+        {
+            if (p != null && !p.HasExited) StartRun.Stop(p);
+            log = StartRun.Stop(server);
+            if (Directory.Exists(http)) Directory.Delete(http, true);
+        }
+        Assert.Contains("http 200 /DownLoad/android/2.0.0/AssetPackage.zip", log);
+        Assert.Contains("download: role Lou takes the download reward, coins 6000", log);
+        Directory.Delete(data, true);
+    }
+
+    /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
+    static string Screen(Process p, string commands)
+    {
+        int from = StartRun.Peek(p).Length;
+        StartRun.Send(p, commands + "\nscreen\nframes 1");
+        int at = StartRun.WaitFor(p, "> screen\n", from, 120);
+        int end = StartRun.WaitFor(p, "> frames 1\n", at);
+        return StartRun.Peek(p).Substring(at, end - at).Replace("\r", "");
+    }
+
     [Fact]
     public void VersionsCompareByTheirNumbersPartByPart()
     {

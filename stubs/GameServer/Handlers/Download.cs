@@ -1,11 +1,18 @@
 // Stand-in of the game's servers: the logic server's download reward (the reward for downloading the
 // assets package), asked as Lua commands (CS_LOGIC_CMD_CLIENT_LUA): download_reward_info answers whether
 // the role has taken it ({["got"]=true} or {["got"]=false}), download_reward takes it once; taken again,
-// its reply carries ERRNO_CMD_REPEAT.
+// its reply carries ERRNO_CMD_REPEAT. Taking it brings its items to the bag (pushed as BAG_CHANGE before the
+// reply): the server's copy of the client's rows ResConstantList.activity.json 341000 on (5000 coins, 2 Spirit
+// Beads).
+using System.Collections.Generic;
+
 namespace GameServer
 {
     public class DownloadFeature : IFeature
     {
+        // The reward's items: {item id, count}.
+        static readonly int[][] Reward = { new[] { BagFeature.Coin, 5000 }, new[] { 200211, 2 } };
+
         class State
         {
             public bool Got;
@@ -26,7 +33,13 @@ namespace GameServer
                 return;
             }
             s.Got = true;
-            Log.Line("download: role " + call.Role.Name + " takes the download reward");
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            foreach (int[] item in Reward)
+            {
+                BagFeature.Add(call.Role, item[0], item[1], changed);
+            }
+            Log.Line("download: role " + call.Role.Name + " takes the download reward, coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+            BagFeature.PushChange(call, changed);
             Reply(call, "{}", 0);
         }
 
