@@ -4,6 +4,14 @@
 // here always 1), pushed as BAG_CHANGE before the reply; refused past the day's shakes
 // (ERRNO_SHAKEMONEY_OVERTIMES) or with too few diamonds. The catalogue is the server's copy of the rows the
 // client ships (tools/start-tables/rows/ResBuytimesList.store.json sys 2, ResVIPList.store.json goldentimes).
+// The money activities (the gold, experience and equipment challenges): each role's runs of the day by type,
+// given in the login INFO and by ACTIVITY_GET_CD_TIME (the runs left; no cooldown); a sweep (ACTIVITY_SWEEP) of an
+// activity the role's level reaches runs all the day's runs left at once: paid with sweep tickets (item 40067, a
+// run each), else with diamonds (the price a run), it brings the activity's drop for each run (BAG_CHANGE before
+// the reply); refused with no runs left (ERRNO_TIMES_LIMIT), below the level (ERRNO_LEVEL_LESS) or with too few
+// diamonds. The catalogue is the server's copy of ResActivityList.activity.json and ResConstantList.activity.json
+// (80004 runs a day, 80048 the price). The daily window's activity counts (DAY_ACTIVE_INFO) give the money
+// activities' runs used today (campaign 1 of ResCampaignList.activity.json).
 using System;
 using System.Collections.Generic;
 
@@ -32,10 +40,143 @@ namespace GameServer
             return VipShakes[lv];
         }
 
+        // The money activities: id -> {type, level limit, drop item, drop count}; runs a day; diamonds a swept run.
+        static readonly Dictionary<int, int[]> MoneyActivities = new Dictionary<int, int[]>
+        {
+            { 10101, new[] { 1, 1, BagFeature.Coin, 300 } },
+            { 10201, new[] { 2, 1, 200201, 2 } },
+            { 10701, new[] { 7, 1, 200001, 1 } },
+        };
+        static readonly int[] MoneyTypes = { 1, 2, 7 };
+        const int RunsADay = 2;
+        const int SweepPrice = 0;
+        public const int SweepTicket = 40067;
+        const int MoneyCampaign = 1;
+
+        public class MoneyRuns
+        {
+            public int Day;
+            public Dictionary<int, int> Used = new Dictionary<int, int>();
+
+            /// <summary>The runs of type used today (the count starts over each day).</summary>
+            public int UsedToday(int type)
+            {
+                if (Day != World.Today())
+                {
+                    Day = World.Today();
+                    Used.Clear();
+                }
+                int n;
+                Used.TryGetValue(type, out n);
+                return n;
+            }
+        }
+
         public void Register(Dispatcher d)
         {
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SHAKEMONEY_UIINFO, ShakeInfo);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SHAKEMONEY_SHAKE, Shake);
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) => body.activityGetCDtimeRsp = RunsLeft(call.Role));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVITY_GET_CD_TIME, call =>
+            {
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.activityGetCDtimeRsp = RunsLeft(call.Role);
+                call.Reply(body);
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVITY_SWEEP, Sweep);
+            // The daily window's count of the money activities (campaign 1, ResCampaignList.activity.json): the
+            // runs used today, all three together.
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, call =>
+            {
+                int used = 0;
+                MoneyRuns runs = call.Role.Feature<MoneyRuns>();
+                lock (runs)
+                {
+                    foreach (int type in MoneyTypes)
+                    {
+                        used += runs.UsedToday(type);
+                    }
+                }
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.activeTimesRsp = new tortador.SCActiveTimesRsp();
+                body.activeTimesRsp.activeTimes.Add(new tortador.activeTimesItem { active_id = MoneyCampaign, times = used });
+                call.Reply(body);
+            });
+        }
+
+        /// <summary>The runs left today of each money activity (no cooldowns).</summary>
+        static tortador.SCActivityGetCDtimeRsp RunsLeft(Role role)
+        {
+            tortador.SCActivityGetCDtimeRsp rsp = new tortador.SCActivityGetCDtimeRsp();
+            MoneyRuns runs = role.Feature<MoneyRuns>();
+            lock (runs)
+            {
+                foreach (int type in MoneyTypes)
+                {
+                    rsp.CDTimes.Add(new tortador.ActivityCD { type = type, times = RunsADay - runs.UsedToday(type) });
+                }
+            }
+            return rsp;
+        }
+
+        /// <summary>Sweeps all the day's runs left of the activity mapID: paid in tickets, else diamonds; its drop for each run.</summary>
+        static void Sweep(Call call)
+        {
+            tortador.CSActivitySweepReq req = call.Body != null ? call.Body.activitySweepReq : null;
+            int[] act;
+            if (call.Role == null || req == null || !MoneyActivities.TryGetValue(req.mapID, out act) || act[0] != req.type)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                return;
+            }
+            if (call.Role.Level < act[1])
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_LEVEL_LESS);
+                return;
+            }
+            MoneyRuns runs = call.Role.Feature<MoneyRuns>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int count;
+            string paid;
+            lock (runs)
+            {
+                count = RunsADay - runs.UsedToday(act[0]);
+                if (count <= 0)
+                {
+                    Log.Line("sweep: " + call.Role.Name + " has no runs of " + req.mapID + " left");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                    return;
+                }
+                int tickets = BagFeature.Count(call.Role, SweepTicket);
+                if (tickets > 0)
+                {
+                    count = Math.Min(count, tickets);
+                    BagFeature.Add(call.Role, SweepTicket, -count, changed);
+                    paid = count + " tickets";
+                }
+                else
+                {
+                    if (BagFeature.Count(call.Role, BagFeature.Diamond) < count * SweepPrice)
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                        return;
+                    }
+                    if (SweepPrice > 0)
+                    {
+                        BagFeature.Add(call.Role, BagFeature.Diamond, -count * SweepPrice, changed);
+                    }
+                    paid = count * SweepPrice + " diamonds";
+                }
+                runs.Used[act[0]] = runs.UsedToday(act[0]) + count;
+                BagFeature.Add(call.Role, act[2], act[3] * count, changed);
+            }
+            Log.Line("sweep: " + call.Role.Name + " swept " + count + " runs of " + req.mapID + " for " + paid + ", " + act[3] * count + " of " + act[2] + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.activitySweepRsp = new tortador.SCActivitySweepRsp();
+            body.activitySweepRsp.rewardTimes = 1;
+            body.activitySweepRsp.items.Add(new tortador.CSItem { id = act[2], num = act[3] * count });
+            call.Reply(body);
         }
 
         static void ShakeInfo(Call call)
