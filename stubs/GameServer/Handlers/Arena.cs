@@ -89,14 +89,24 @@ namespace GameServer
 
         static tortador.Opponent Opponent(Role r, int rank)
         {
-            return new tortador.Opponent { rid = (int)r.Rid, name = r.Name, level = r.Level, rank = rank, avtar = r.Model, guildName = "" };
+            return new tortador.Opponent { rid = (int)r.Rid, name = r.Name, level = r.Level, rank = rank, avtar = CityFeature.StarterCostume(r.Model), guildName = "" };
         }
 
         static tortador.DetailInfo Detail(Role r)
         {
             tortador.DetailInfo d = new tortador.DetailInfo();
-            d.avatar = new tortador.Avatar { id = r.Model };
+            d.avatar = new tortador.Avatar { id = CityFeature.StarterCostume(r.Model) };
             d.wing = new tortador.WingInfo();
+            // What the client reads of a role that has none of them yet (CAttributeDataMgr.AddDetailInfo).
+            d.artifactInfo = new tortador.ArtifactInfo();
+            d.gemInfo = new tortador.SCGemInfoRsp();
+            d.fetterInfo = new tortador.SCFetterInfoRsp();
+            d.phalanxData = new tortador.SCPhalanxDataRsp();
+            d.ranks = new tortador.CheckRank();
+            d.titleInfo = new tortador.SCTitleInfoRsp();
+            d.battleInfo = new tortador.OpponentBattle();
+            d.countryInfo = new tortador.OpponentCountry();
+            d.pet = new tortador.PetTeamInfo();
             d.online = true;
             return d;
         }
@@ -172,7 +182,7 @@ namespace GameServer
         {
             return new tortador.Record
             {
-                type = type, status = status, oldrank = oldRank, newrank = newRank, avtar = other.Model,
+                type = type, status = status, oldrank = oldRank, newrank = newRank, avtar = CityFeature.StarterCostume(other.Model),
                 opponentLevel = other.Level, time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
             };
         }
