@@ -3,8 +3,9 @@ using UnityEngine;
 /// <summary>
 /// The common message box. Callers fill the static fields (text, button texts, callbacks,
 /// countdown) and open error_ui_window with a state: 1 shows OK and Cancel, any other state only
-/// OK. OK runs m_okCallBack, Cancel (or the end of a countdown) runs m_noCallBack; either closes the
-/// box. Every closing resets the fields, so each opener sets them again.
+/// OK. OK runs m_okCallBack, Cancel (or the end of a countdown) runs m_noCallBack, as they stand
+/// then (openers may set them after opening, as CSoloPvpSys does); either closes the box. Every
+/// closing resets the fields, so each opener sets them again.
 /// </summary>
 public class HandleErrorWindow : WindowRoot
 {
@@ -40,9 +41,6 @@ public class HandleErrorWindow : WindowRoot
     public static bool m_isOpen = false;
     public static bool m_canClickCollider = false;
     private static string ms_timeStr = "";
-
-    private CallBack m_curOkCallBack;
-    private CallBack m_curNoCallBack;
 
     /// <summary>
     /// A line shown under the text (a time limit), for the next opening only.
@@ -115,8 +113,6 @@ public class HandleErrorWindow : WindowRoot
 
     private void InitWindowDetail(int state)
     {
-        m_curOkCallBack = m_okCallBack;
-        m_curNoCallBack = m_noCallBack;
         bool twoBtn = state == (int)EnumState.TWO_BTN_STATE || state == (int)EnumState.error_res_update_choose
             || state == (int)EnumState.error_need_update_choose;
         SetLabel(GetTrans("title"), string.IsNullOrEmpty(m_titleStr) ? "" : m_titleStr);
@@ -148,7 +144,7 @@ public class HandleErrorWindow : WindowRoot
         }
         if (m_countdown == 0)
         {
-            Close(m_curNoCallBack);
+            Close(m_noCallBack);
         }
     }
 
@@ -162,16 +158,16 @@ public class HandleErrorWindow : WindowRoot
         switch (gb.name)
         {
             case "okBtn":
-                Close(m_curOkCallBack);
+                Close(m_okCallBack);
                 break;
             case "cancelBtn":
             case "closeBtn":
-                Close(m_curNoCallBack);
+                Close(m_noCallBack);
                 break;
             case "bg_blk":
                 if (m_canClickCollider)
                 {
-                    Close(m_curNoCallBack);
+                    Close(m_noCallBack);
                 }
                 break;
         }

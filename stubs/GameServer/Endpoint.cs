@@ -50,6 +50,10 @@ namespace GameServer
     {
         public readonly string Name;
         public readonly int Port;
+        // Whether a connection's messages are sealed with its account's session key once its token is known. The
+        // client sets that key on its dir, router and logic connections only (CNetSys): its PvP connection keeps
+        // the zero key, so the area server's endpoint turns this off.
+        public bool SessionKey = true;
         private readonly World m_world;
         private readonly Action<Conn, byte[]> m_onMessage;
         private readonly Action<Conn> m_onClose;
@@ -134,7 +138,10 @@ namespace GameServer
                         return;
                     }
                     conn.Account = acc;
-                    conn.Key = acc.Key;
+                    if (SessionKey)
+                    {
+                        conn.Key = acc.Key;
+                    }
                 }
                 Log.Line(Name + ": connected" + (conn.Account != null ? " uid " + conn.Account.Uid : ""));
                 while (true)

@@ -30,6 +30,8 @@ namespace GameServer
                         world.DropLogicConn(conn.Account.Uid, conn);
                     }
                 }),
+                // The area/PvP server of the real-time fights (RealTimePVPSys): the address a challenge's answer names.
+                new Endpoint("area", World.AreaPort, world, d.LogicMessage) { SessionKey = false },
             };
             // The ports are the game's own; while another copy of this stand-in holds them, wait for it.
             bool waiting = false;
@@ -46,7 +48,7 @@ namespace GameServer
             Array.ForEach(endpoints, e => e.Start());
             Http.Start(args);
             Log.Line("ready: login " + World.Host + ":" + World.LoginPort + ", dir " + World.DirPort +
-                ", router " + World.RouterPort + ", logic " + World.LogicPort);
+                ", router " + World.RouterPort + ", logic " + World.LogicPort + ", area " + World.AreaPort);
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }

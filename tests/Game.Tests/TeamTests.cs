@@ -13,7 +13,7 @@ public class TeamTests
     /// Logs the account in by touch (creating its role when new), waiting on the screen for each step (the login
     /// window's server, the creation window, the main city) rather than counting frames.
     /// </summary>
-    static void LogIn(Process p, string account, string role = null)
+    internal static void LogIn(Process p, string account, string role = null)
     {
         Until(p, role != null ? "frames 3\nframes 200\nkey Space" : "frames 3", "button loginBtn");
         Until(p, "type UserName " + account + "\nclick loginBtn", "label name: S1");
@@ -34,7 +34,7 @@ public class TeamTests
     }
 
     /// <summary>Sends the commands, then runs frames until the output from then on (log or screen) shows text.</summary>
-    static string Until(Process p, string commands, string text)
+    internal static string Until(Process p, string commands, string text)
     {
         int from = StartRun.Peek(p).Length;
         string screen = Screen(p, commands + "\nframes 30");
@@ -47,7 +47,7 @@ public class TeamTests
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
-    static string Screen(Process p, string commands)
+    internal static string Screen(Process p, string commands)
     {
         int from = StartRun.Peek(p).Length;
         StartRun.Send(p, commands + "\nscreen\nframes 1");

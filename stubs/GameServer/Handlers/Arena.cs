@@ -87,12 +87,12 @@ namespace GameServer
             return ranks;
         }
 
-        static tortador.Opponent Opponent(Role r, int rank)
+        internal static tortador.Opponent Opponent(Role r, int rank)
         {
             return new tortador.Opponent { rid = (int)r.Rid, name = r.Name, level = r.Level, rank = rank, avtar = CityFeature.StarterCostume(r.Model), guildName = "" };
         }
 
-        static tortador.DetailInfo Detail(Role r)
+        internal static tortador.DetailInfo Detail(Role r)
         {
             tortador.DetailInfo d = new tortador.DetailInfo();
             d.avatar = new tortador.Avatar { id = CityFeature.StarterCostume(r.Model) };

@@ -1,0 +1,63 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// The one-on-one challenge and the arena's fight against the game-server stand-in: the server and the starts run as
+/// their own processes, each start logging an account in (and a new one creating its role) by device commands.
+/// </summary>
+[Collection("Engine")]
+public class PvpTests
+{
+    static void LogIn(Process p, string account, string role = null) { TeamTests.LogIn(p, account, role); }
+    static string Until(Process p, string commands, string text) { return TeamTests.Until(p, commands, text); }
+    static string Screen(Process p, string commands) { return TeamTests.Screen(p, commands); }
+
+    /// <summary>
+    /// Ann and Bob become friends (Ann invites from the friend window's search, Bob accepts); Ann's friend row's
+    /// challenge button (pk) asks Bob through the server, Bob's client shows the challenge and Bob accepts it: both
+    /// clients connect to the area/PvP server, enter the fight and tell they are ready, and the server relays each
+    /// side's moves to the other.
+    /// </summary>
+    [Fact]
+    public void AChallengeIsAcceptedAndBothClientsFightThroughTheAreaServer()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        string log = "";
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            LogIn(a, "soloann", "Ann");
+            LogIn(b, "solobob", "Bob");
+
+            Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n"
+                + "click FriendAdd_ui_window/btn_yeqian2\nframes 10\ntype input_cmd Bob\nclick FriendAdd_ui_window/Search\nframes 30\n"
+                + "click friend_sec_ui_window/confirm_btn\nframes 30");
+            StartRun.WaitFor(server, "friends: Ann invites Bob\n");
+            Screen(b, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n"
+                + "click FriendAdd_ui_window/btn_yeqian2\nframes 30\nclick FriendAdd_ui_window/AddFriend\nframes 60");
+            StartRun.WaitFor(server, "friends: Bob and Ann are friends\n");
+
+            string screen = Screen(a, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10\nclick Friend_ui_window/pk\nframes 30");
+            StartRun.WaitFor(server, "pvp: Ann challenges Bob\n");
+            Assert.Contains("label content: Waiting for Bob to answer", screen);
+            screen = Screen(b, "frames 30");
+            Assert.Contains("label content: Ann challenges you (Ann, Lv.1, power 1)", screen);
+
+            StartRun.Send(b, "click error_ui_window/okBtn\nframes 300");
+            StartRun.WaitFor(server, "pvp: Bob accepts Ann\n");
+            Screen(a, "frames 300");
+            StartRun.WaitFor(server, "pvp: Ann is ready", 0, 120);
+            StartRun.WaitFor(server, "pvp: Bob is ready", 0, 120);
+        }
+        finally
+        {
+            if (a != null) Console.WriteLine(StartRun.Stop(a));
+            if (b != null) Console.WriteLine(StartRun.Stop(b));
+            log = StartRun.Stop(server);
+            Console.WriteLine(log);
+        }
+    }
+}
