@@ -4,8 +4,8 @@ using UnityEngine;
 /// The common message box. Callers fill the static fields (text, button texts, callbacks,
 /// countdown) and open error_ui_window with a state: 1 shows OK and Cancel, any other state only
 /// OK. OK runs m_okCallBack, Cancel (or the end of a countdown) runs m_noCallBack, as they stand
-/// then (openers may set them after opening, as CSoloPvpSys does); either closes the box. Every
-/// closing resets the fields, so each opener sets them again.
+/// then (openers may set them after opening, as CSoloPvpSys and HandleCountryWarBeginWindow.DeclareWar
+/// do); either closes the box. Every closing resets the fields, so each opener sets them again.
 /// </summary>
 public class HandleErrorWindow : WindowRoot
 {
@@ -113,10 +113,6 @@ public class HandleErrorWindow : WindowRoot
 
     private void InitWindowDetail(int state)
     {
-        // Openers may set the callbacks after opening the box (HandleCountryWarBeginWindow.DeclareWar): the
-        // buttons take them at click time too (TakeCallBacks).
-        m_curOkCallBack = m_okCallBack;
-        m_curNoCallBack = m_noCallBack;
         bool twoBtn = state == (int)EnumState.TWO_BTN_STATE || state == (int)EnumState.error_res_update_choose
             || state == (int)EnumState.error_need_update_choose;
         SetLabel(GetTrans("title"), string.IsNullOrEmpty(m_titleStr) ? "" : m_titleStr);
@@ -159,7 +155,6 @@ public class HandleErrorWindow : WindowRoot
             return;
         }
         base.HandleWidgetClick(gb);
-        TakeCallBacks();
         switch (gb.name)
         {
             case "okBtn":
@@ -175,21 +170,6 @@ public class HandleErrorWindow : WindowRoot
                     Close(m_noCallBack);
                 }
                 break;
-        }
-    }
-
-    /// <summary>
-    /// The callbacks set since the box opened replace those it opened with.
-    /// </summary>
-    private void TakeCallBacks()
-    {
-        if (m_okCallBack != null)
-        {
-            m_curOkCallBack = m_okCallBack;
-        }
-        if (m_noCallBack != null)
-        {
-            m_curNoCallBack = m_noCallBack;
         }
     }
 

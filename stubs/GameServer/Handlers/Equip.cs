@@ -37,8 +37,6 @@ namespace GameServer
         }
 
         /// <summary>The pieces the role wears, the Iron Helm and the Wooden Sword on first use.</summary>
-        static List<tortador.Equip> Worn(Role role)
-        /// <summary>The pieces the role wears, the Iron Helm on first use.</summary>
         public static List<tortador.Equip> Worn(Role role)
         {
             State s = role.Feature<State>();
@@ -47,7 +45,7 @@ namespace GameServer
                 s.Worn = new List<tortador.Equip>();
                 s.Worn.Add(new tortador.Equip { equip_id = Helm, pos = 1, strength_level = 0, exp = 0 });
                 // combat part: the Wooden Sword in the main weapon slot (9), whose weapon set's skills the fights cast
-                s.Worn.Add(new tortador.Equip { equip_id = 810001, pos = 9, strength_level = 0, exp = 0 });
+                s.Worn.Add(new tortador.Equip { equip_id = 820001, pos = 9, strength_level = 0, exp = 0 });
             }
             return s.Worn;
         }
