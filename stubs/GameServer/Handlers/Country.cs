@@ -46,7 +46,7 @@ namespace GameServer
         const int King = 1;
         const int DeclareNeed = 2000, DeclareCost = 2000;
         // The election's end: 12 hours after the server starts; candidates enrol until 4 hours before it.
-        static readonly int s_electEnd = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 12 * 3600;
+        static readonly int s_electEnd = (int)World.Now().ToUnixTimeSeconds() + 12 * 3600;
 
         public class Country
         {
@@ -249,7 +249,7 @@ namespace GameServer
             }
             GuildFeature.Guild g = GuildFeature.Of(call.Role);
             tortador.SCCountryKingElectEnrollRsp rsp = new tortador.SCCountryKingElectEnrollRsp();
-            int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            int now = (int)World.Now().ToUnixTimeSeconds();
             lock (s_countries)
             {
                 Country c = Of(call.Role.Sid, call.Role.Country);
@@ -344,7 +344,7 @@ namespace GameServer
                     return;
                 }
                 c.Treasury -= DeclareCost;
-                long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                long now = World.Now().ToUnixTimeSeconds();
                 war = new tortador.SCCWarInfo
                 {
                     declare = call.Role.Country, bedeclare = req.target, status = 1, gm_war_time = (int)((now / 3600 + 2) * 3600),
