@@ -9,7 +9,8 @@ using UnityEngine;
 /// them for reuse and ClearAndDestoryFromMemory destroys them. The camera draws one depth above the
 /// window's camera and only the window's layer. The ItemShowCallBack given with a single item template
 /// is the view's current-item callback: called for the item the view comes to rest on (the first
-/// item a frame after a layout from the start, or the item a jump lands on), not for each item laid out.
+/// item a frame after a layout from the start, or the item a jump lands on), not for each item laid out;
+/// given with a bar and the collider choice, it fills each item laid out, as a template's own does.
 /// </summary>
 public class TortaDorScollView
 {
@@ -106,8 +107,7 @@ public class TortaDorScollView
     public TortaDorScollView(Transform rootTrans, GameObject item, Vector2 scale, ScrollViewDirection direction,
         int sideNumbers, ItemShowCallBack itemShowFunc, Transform barTrans, bool addCollider = false, int layerGetType = 0)
     {
-        m_itemShowFunc = itemShowFunc;
-        Setup(rootTrans, Single(item, scale, sideNumbers), direction, barTrans, addCollider);
+        Setup(rootTrans, Single(item, scale, sideNumbers, itemShowFunc), direction, barTrans, addCollider);
         if (layerGetType > 0)
         {
             m_layerGetType = layerGetType;
@@ -123,10 +123,10 @@ public class TortaDorScollView
         return new TortaDorScollView(rootTrans, constructList, direction, barTrans, addCollider);
     }
 
-    private List<CScrollConstruct> Single(GameObject item, Vector2 scale, int sideNumbers)
+    private List<CScrollConstruct> Single(GameObject item, Vector2 scale, int sideNumbers, ItemShowCallBack itemFunc = null)
     {
         List<CScrollConstruct> list = new List<CScrollConstruct>();
-        list.Add(new CScrollConstruct(item, scale, sideNumbers, null));
+        list.Add(new CScrollConstruct(item, scale, sideNumbers, itemFunc));
         return list;
     }
 
