@@ -2602,6 +2602,8 @@ public class DradeRaZhuangWindow : SceneBaseWindow
             UpdatePlayerInfoInField();
             UpdateRTObjectInfoInField();
             UpdatePlayerHeadLabelInfoInField();
+            // every bar has been placed again
+            m_needUpdateHPPos = false;
             UpdateForAutoMedicine();
         }
         UpdatePetInfoInField();
@@ -3768,7 +3770,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
                     continue;
                 FieldPlayerLabel fpl = m_rtpvpNameLabels[m_rtpvpNameLabels.GetKey(i)];
                 if (fpl.m_nameTrans != null && fpl.m_rtpvppd != null &&
-                    fpl.m_rtpvppd.m_gb != null && fpl.m_cc != null && fpl.m_lastUpdatePos != fpl.m_rtpvppd.m_gb.transform.position)
+                    fpl.m_rtpvppd.m_gb != null && fpl.m_cc != null && (m_needUpdateHPPos || fpl.m_lastUpdatePos != fpl.m_rtpvppd.m_gb.transform.position))
                 {
                     Transform tParent = fpl.m_rtpvppd.m_gb.transform;
                     if (fpl.m_rtpvppd.m_rtPlayer != null && fpl.m_rtpvppd.m_rtPlayer.MountSo != null)
@@ -3946,7 +3948,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
                 continue;
             FieldMonsterLabel fml = m_rtMonsterNameLabels[m_rtMonsterNameLabels.GetKey(i)];
             if (fml != null && fml.m_rtMonsterData != null && fml.m_rtMonsterData.m_gb != null 
-                && fml.m_lastUpdatePos != fml.m_rtMonsterData.m_gb.transform.position)
+                && (m_needUpdateHPPos || fml.m_lastUpdatePos != fml.m_rtMonsterData.m_gb.transform.position))
             {
                 SetNameLabelPos(fml.m_nameTrans, fml.m_rtMonsterData.m_gb.transform, false, fml.m_cc);
                 // 记录上次头像更新的位置
@@ -4049,7 +4051,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
                 FieldMonsterLabel fml = m_rtpvpHeadNameLabels.GetValue(i);
                 if (fml.m_nameTrans != null && fml.m_rtMonsterData != null
                     && fml.m_rtMonsterData.m_gb != null && fml.m_cc != null
-                    && fml.m_lastUpdatePos != fml.m_rtMonsterData.m_gb.transform.position)
+                    && (m_needUpdateHPPos || fml.m_lastUpdatePos != fml.m_rtMonsterData.m_gb.transform.position))
                 {
                     SetNameLabelPos(fml.m_nameTrans, fml.m_rtMonsterData.m_gb.transform, false, fml.m_cc);
                     // 记录上次头像更新的位置

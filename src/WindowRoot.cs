@@ -2706,7 +2706,11 @@ public class WindowRoot : TortaDorMonoBehaviour
 
     #region fight window
 
-    private bool m_needUpdateHPPos = true;
+    /// <summary>
+    /// Read by the per-frame placing of the HP bars over the characters (DradeRaZhuangWindow.Update): while
+    /// set, every bar is placed again, moved or not, and the pass clears it.
+    /// </summary>
+    protected bool m_needUpdateHPPos = true;
 
     /// <summary>
     /// Asks the HP bars over the characters to be placed again on the next update.

@@ -124,42 +124,72 @@ public class CombatTests
         "click fuben_level_ui_window/btn_level_up\nframes 300\nscreen\n";
 
     /// <summary>
-    /// Dungeons by touch: the main city's teamfuben_btn opens the dungeon list with the chapter from the tables;
-    /// its first level opens the level window (stamina cost, star conditions); the fight button starts the level
-    /// (CSPworldStartReq: the server takes 6 stamina) and its map loads into the fight window with the sword's
-    /// skill buttons; a skill button casts its skill, whose cooldown then shows on the button.
+    /// Dungeons, combat and sweep by touch, in one run: the main city's teamfuben_btn opens the dungeon list with
+    /// the chapter from the tables; its first level opens the level window (stamina cost, star conditions); the
+    /// fight button starts the level (CSPworldStartReq: the server takes 6 stamina) and its map loads with the two
+    /// bandits of its spawn points and the fight window with the sword's skill buttons. Skill 1 (a circle around
+    /// the player) hits both bandits for the damage the game's formula gives (their damage numbers show), its
+    /// cooldown shows on its button, and they die: the level is won, the server settles it (CSPworldFinishReq:
+    /// three stars, coins, items, sweep tickets) and the end window shows the stars and rewards; back in the city
+    /// the coins are in the bag. The cleared level is swept once (CSPworldSweepReq: its rewards in the sweep
+    /// window); ten sweeps want more stamina than the role has and are refused with the not-enough window.
     /// </summary>
     [Fact]
-    public void ADungeonIsEnteredByTouchAndItsSkillButtonCasts()
+    public void ADungeonIsFoughtWithSkillsWonSettledAndSwept()
     {
         System.Diagnostics.Process server = StartRun.StartProgram("GameServer", "", "ready");
         string output;
         string log;
         try
         {
-            output = StartRun.Run(ToTheFight + "click play_ui_window/skill1Btn\nframes 60\nscreen\n", StartRun.CopyData());
+            output = StartRun.Run(ToTheFight +
+                "click play_ui_window/skill1Btn\nframes 60\nscreen\nframes 150\nscreen\nframes 300\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
+                "click fuben_level_ui_window/btn_saodang\nframes 100\nscreen\n" +
+                "click fuben_saodang_ui_window/btn_close\nframes 30\nclick fuben_level_ui_window/btn_saodang_ten\nframes 30\nscreen\n",
+                StartRun.CopyData());
         }
         finally
         {
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 5, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 8, "screens: " + (screens.Length - 1) + "\n" + output);
 
-        string list = Window(screens[1], "fuben_ui_window");
-        Assert.Contains("  label txt_title: Bamboo Woods\n", list);
+        // The list, the level and the fight window.
+        Assert.Contains("  label txt_title: Bamboo Woods\n", Window(screens[1], "fuben_ui_window"));
         string level = Window(screens[2], "fuben_level_ui_window");
         Assert.Contains("  label txt_level_title: Woods Edge\n", level);
         Assert.Contains("  label txt_title: Clear within 120 s\n", level);
-        Assert.Contains("  button btn_level_up\n", level);
-
         Assert.Contains("dungeon: Kai starts 10101", log);
         string fight = Window(screens[3], "play_ui_window");
         Assert.Contains("  label heroname: Kai\n", fight);
         Assert.Contains("  button attackBtn\n  button skill1Btn\n  button skill2Btn\n  button skill3Btn\n", fight);
         Assert.Contains("  label num_label: 44 / 100\n", Window(screens[3], "juxianzhuang_ui_window"));
 
-        // Skill 1 (Whirlwind, 5 s cooldown) was cast: its cover counts the seconds left.
-        Assert.Contains("  button skill1Btn\n  label label: 4\n", Window(screens[4], "play_ui_window"));
+        // Skill 1 hit both bandits (a damage number each) and waits out its 5 s cooldown.
+        fight = Window(screens[4], "play_ui_window");
+        Assert.Equal(2, fight.Split("  label Normal_label: 1362\n").Length - 1 + fight.Split("  label Crit_label: 3406\n").Length - 1);
+        Assert.Contains("  button skill1Btn\n  label label: 4\n", fight);
+
+        // Both died: won with three stars; the end window shows the conditions met and their rewards.
+        Assert.Contains("dungeon: Kai won 10101", log);
+        Assert.Contains("stars 111, 50 coins", log);
+        string end = Window(screens[5], "LevelEnd_ui_window");
+        Assert.Contains("  label text: [00FF00]Clear the level\n  label num: [48b4f2]x10\n", end);
+        Assert.Contains("  label text: [00FF00]Keep 50% of your HP\n  label num: [48b4f2]x10\n", end);
+
+        // Back in the city: 1000 + 50 for the level + 30 for the stars; the sweep takes 6 more stamina and
+        // brings the level's 50 coins and its ore.
+        string sweep = Window(screens[6], "fuben_saodang_ui_window");
+        Assert.Contains("  label txt_gold_value: 50\n", sweep);
+        Assert.Contains("  button drop1\n  label txt_num: 1\n", sweep);
+        Assert.Contains("dungeon: Kai swept 10101 1 times", log);
+        Assert.Contains("  label num_label: 1130\n", Window(screens[7], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 38 / 100\n", Window(screens[7], "juxianzhuang_ui_window"));
+
+        // Ten sweeps would take 60 stamina: refused with the not-enough window, nothing sent.
+        Assert.Contains("[window] money_notenough_ui_window\n", screens[7]);
+        Assert.DoesNotContain("swept 10101 10 times", log);
     }
 }

@@ -4,9 +4,9 @@
 // 100010) and a fight of the day, refused with too little stamina (ERRNO_POWER_LESS) or no fights left
 // (ERRNO_PWORLD_CHALLENGETIMES_LIMIT); it answers the fight's random seeds. A finish (PWORLD_FINISH, status 1 a
 // win) clears the level with the stars its conditions give (won; within 120 s; keeping 50% of the HP, from the
-// time and HP the client reports; the best of each kept) and grants the level's coins and items into the bag
-// (pushed before the reply, which lists them and names the experience), the first win also three sweep tickets
-// (item 100080). A sweep (PWORLD_SWEEP) of a level cleared with three stars grants the same for each time, for
+// time and HP the client reports; the best of each kept, a star's 10 coins on its first reaching) and grants the
+// level's coins and items into the bag (pushed before the reply, which lists them and names the experience), the
+// first win also three sweep tickets (item 100080). A sweep (PWORLD_SWEEP) of a level cleared with three stars grants the same for each time, for
 // the stamina, a sweep ticket and a fight of the day each time; too little stamina is refused (ERRNO_POWER_LESS),
 // too few tickets too (ERRNO_ITEM_LESS). The catalogue is the server's copy of the client's rows
 // (tools/start-tables/rows/ResMapList.combat.json, ResChapterList.combat.json).
@@ -75,6 +75,8 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_START, Start);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_FINISH, Finish);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_SWEEP, Sweep);
+            // The fight window's pause (and its end): nothing the server keeps changes.
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_PAUSE, call => call.Reply());
         }
 
         /// <summary>The role's levels by chapter, each with its state (cleared), stars and fights of the day.</summary>
@@ -169,7 +171,7 @@ namespace GameServer
     
         // The level's star conditions (ResMapList.combat.json): won; won within this many seconds; won keeping this
         // percent of the HP.
-        const int StarTime = 120, StarHp = 50, Tickets = 3;
+        const int StarTime = 120, StarHp = 50, StarCoins = 10, Tickets = 3;
 
         /// <summary>The coins and items of one win of level into the bag, listed in items.</summary>
         static void Grant(Call call, Level level, List<tortador.CSItem> items, List<tortador.BagItem> changed)
@@ -206,10 +208,18 @@ namespace GameServer
                     bool first = !s.Cleared.TryGetValue(req.mapID, out had);
                     for (int i = 0; i < 3; i++)
                     {
-                        body.pworldFinishRsp.starCond.Add(new tortador.starReward { typeID = i + 1, status = stars[i] });
-                        if (!first)
+                        // curr: met in this fight; status: 1 reached now (its reward granted), 2 reached before, 3 not
+                        bool before = !first && had[i] == 1;
+                        int status = stars[i] == 1 ? (before ? 2 : 1) : (before ? 2 : 3);
+                        tortador.CSItem reward = new tortador.CSItem { id = BagFeature.Coin, num = StarCoins };
+                        body.pworldFinishRsp.starCond.Add(new tortador.starReward { typeID = i + 1, curr = stars[i], status = status, items = reward });
+                        if (status == 1)
                         {
-                            stars[i] = Math.Max(stars[i], had[i]);
+                            BagFeature.Add(call.Role, BagFeature.Coin, StarCoins, changed);
+                        }
+                        if (before)
+                        {
+                            stars[i] = 1;
                         }
                     }
                     s.Cleared[req.mapID] = stars;
