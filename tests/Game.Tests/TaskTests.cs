@@ -89,16 +89,17 @@ public class TaskTests
 
     /// <summary>
     /// Day one: the window's daily tab lists the day's activity tasks with their counts (logged in 1/1, a main task
-    /// handed in 0/1) and the activity; the login task is handed in; the daily window's find-back has nothing for
-    /// a role made today. Next day (the server's clock a day on, a second start): the daily tasks start over, and
-    /// the find-back lists the previous day's missed activities; finding them back in full is refused for want of
-    /// diamonds, free gives half the experience.
+    /// handed in 0/1) and the activity; the login task is handed in; the daily window lists the day's activities
+    /// with their times (the daily tasks 1 of 2, from the server's DAY_ACTIVE_INFO); its find-back has nothing for
+    /// a role made today. Next day (the server's clock a day on, a second start): the daily tasks and the daily
+    /// window's counts start over, and the find-back lists the previous day's missed activities; finding them back
+    /// in full is refused for want of diamonds, free gives half the experience.
     /// </summary>
     [Fact]
     public void TheDailyTasksStartOverAtTheDailyResetAndYesterdayIsFoundBack()
     {
         const string Daily = "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\nscreen\n";
-        const string FindBack = "click task_ui_window/btn_close\nframes 30\nclick ico_actenter\nframes 60\n" +
+        const string FindBack = "click task_ui_window/btn_close\nframes 30\nclick ico_actenter\nframes 60\nscreen\n" +
             "click daily_ui_window/tab4/btn\nframes 30\nscreen\n";
         string clock = Path.GetTempFileName();
         File.WriteAllText(clock, "0");
@@ -123,7 +124,7 @@ public class TaskTests
         }
         string[] day1 = first.Replace("\r", "").Split("> screen\n");
         string[] day2 = second.Replace("\r", "").Split("> screen\n");
-        Assert.True(day1.Length == 5 && day2.Length == 5, first + second);
+        Assert.True(day1.Length == 6 && day2.Length == 6, first + second);
 
         const string Login1 = "  label label_name: [ffffff]Log in today.  [0eef48]1/1\n  label label_task: [cedfe7]Activity +20\n" +
             "  label reward_value_0: ×50\n  label reward_value_1: ×100\n  label reward_value_2: \n";
@@ -138,19 +139,25 @@ public class TaskTests
         tab = Window(day1[3], "task_ui_window");
         Assert.Contains(Commit0, tab);
         Assert.Contains(Login1 + "  label total_value: 20\n", tab);
-        Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day1[4], "daily_ui_window"));
+        const string Activities = "  label label: Experience\n  label num: Today 0/3\n  label huoyuedu: +10\n  label label: Trials\n" +
+            "  button btn_goahead\n  label label: Go\n  label label: Experience\n  label num: Today 0/2\n  label huoyuedu: +10\n" +
+            "  label label: Team Dungeon\n  button btn_goahead\n  label label: Go\n  label label: Coins, experience\n";
+        Assert.Contains(Activities + "  label num: Today 1/2\n  label huoyuedu: +0\n  label label: Daily Tasks\n", Window(day1[4], "daily_ui_window"));
+        Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day1[5], "daily_ui_window"));
 
-        // The next day: the login task is to be handed in again, and yesterday's activities can be found back.
+        // The next day: the login task is to be handed in again, the daily window's counts start over, and
+        // yesterday's activities can be found back.
         Assert.Contains(Login1 + "  button btn_receive\n" + Commit0, Window(day2[1], "task_ui_window"));
-        string back = Window(day2[2], "daily_ui_window");
+        Assert.Contains(Activities + "  label num: Today 0/2\n  label huoyuedu: +0\n  label label: Daily Tasks\n", Window(day2[2], "daily_ui_window"));
+        string back = Window(day2[3], "daily_ui_window");
         Assert.Contains("  label num: 70\n  label labelName: Trials\n  label labelItem: [ffffff]Experiencex200\n  label labelCount: 3/3\n", back);
         Assert.Contains("  label labelName: Team Dungeon\n  label labelItem: [ffffff]Experiencex300\n  label labelCount: 2/2\n", back);
 
         // In full for 70 diamonds the role has not: refused, the list stays; free: half the experience, the list empties.
-        Assert.NotEqual("", Window(day2[3], "money_notenough_ui_window"));
-        Assert.Contains("  label labelCount: 3/3\n", Window(day2[3], "daily_ui_window"));
-        Assert.Contains("  label txt: [ffffff]600\n  label name: Experience\n", Window(day2[4], "wancheng_ui_window"));
-        Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day2[4], "daily_ui_window"));
+        Assert.NotEqual("", Window(day2[4], "money_notenough_ui_window"));
+        Assert.Contains("  label labelCount: 3/3\n", Window(day2[4], "daily_ui_window"));
+        Assert.Contains("  label txt: [ffffff]600\n  label name: Experience\n", Window(day2[5], "wancheng_ui_window"));
+        Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day2[5], "daily_ui_window"));
         Assert.Contains("task: Tia cannot find back for 70 diamonds", log);
         Assert.Contains("task: Tia found back 600 exp", log);
     }

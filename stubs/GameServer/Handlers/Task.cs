@@ -11,6 +11,9 @@
 //   reward reaches the role (items through the bag, pushed as BAG_CHANGE; experience pushed as
 //   ROLE_LEVEL_CHANGE) and the task it opens is pushed (TASK_CHANGE) before the reply;
 // - TASK_ACTIVE_REWARD gives an activity chest once the day's activity reaches its threshold;
+// - DAY_ACTIVE_INFO lists the daily window's activities with the times done today (the daily tasks handed in;
+//   the trials and team dungeon, fights this stand-in keeps none of, none), and a daily task handed in pushes
+//   its activity's new count (ACTIVE_TIMES_CHANGE);
 // - the daily state belongs to the server's day (World.Today: it begins at the daily reset, 5:00 of the
 //   server's clock): a new day starts the daily tasks, their counts and the chests over;
 // - TASK_YES_FIN_TIMES lists the activities of the role's previous day with how often they were done (this
@@ -81,6 +84,12 @@ namespace GameServer
             { 1, new[] { 3, 10, 200 } },   // Experiment
             { 7, new[] { 2, 20, 300 } },   // TeamPworld
         };
+        // The daily window's activities (rows/ResCampaignList.*.json) and the times the role did them today:
+        // the trials (2) and the team dungeon (6), fights this stand-in keeps none of, and the daily tasks (44),
+        // the daily tasks handed in today.
+        static readonly int[] Campaigns = { 2, 6 };
+        const int DailyTasksCampaign = 44;
+
         // The share of the experience a free find-back gives, and a paid one, in percent.
         const int FreePercent = 50;
         const int CostPercent = 100;
@@ -355,6 +364,17 @@ namespace GameServer
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_COMMIT, Commit);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACCEPT, Accept);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, call =>
+            {
+                if (call.Role == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
+                    return;
+                }
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.activeTimesRsp = ActiveTimes(S(call.Role));
+                call.Reply(body);
+            });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACTIVE_REWARD, ActiveReward);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_YES_FIN_TIMES, call =>
             {
@@ -377,6 +397,21 @@ namespace GameServer
                     PushChanges(call);
                 }
             };
+        }
+
+        /// <summary>The daily window's activities with the times the role did them today.</summary>
+        static tortador.SCActiveTimesRsp ActiveTimes(State s)
+        {
+            tortador.SCActiveTimesRsp rsp = new tortador.SCActiveTimesRsp();
+            lock (s)
+            {
+                foreach (int id in Campaigns)
+                {
+                    rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = id, times = 0 });
+                }
+                rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = DailyTasksCampaign, times = s.DailyDone.Count });
+            }
+            return rsp;
         }
 
         /// <summary>Takes a branch task the role is offered; its progress (or its goal reached) is pushed before the reply.</summary>
@@ -463,6 +498,17 @@ namespace GameServer
             }
             AddExp(call, d.Exp);
             PushChanges(call);
+            if (d.Type == 2)
+            {
+                // The daily tasks' activity counts one more today.
+                tortador.SCPackageBody active = new tortador.SCPackageBody();
+                active.activeTimesRsp = new tortador.SCActiveTimesRsp();
+                lock (s)
+                {
+                    active.activeTimesRsp.activeTimes.Add(new tortador.activeTimesItem { active_id = DailyTasksCampaign, times = s.DailyDone.Count });
+                }
+                call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVE_TIMES_CHANGE, active);
+            }
             call.Reply();
         }
 
