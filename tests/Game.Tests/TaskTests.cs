@@ -139,16 +139,17 @@ public class TaskTests
         tab = Window(day1[3], "task_ui_window");
         Assert.Contains(Commit0, tab);
         Assert.Contains(Login1 + "  label total_value: 20\n", tab);
-        const string Activities = "  label label: Experience\n  label num: Today 0/3\n  label huoyuedu: +10\n  label label: Trials\n" +
-            "  button btn_goahead\n  label label: Go\n  label label: Experience\n  label num: Today 0/2\n  label huoyuedu: +10\n" +
-            "  label label: Team Dungeon\n  button btn_goahead\n  label label: Go\n  label label: Coins, experience\n";
-        Assert.Contains(Activities + "  label num: Today 1/2\n  label huoyuedu: +0\n  label label: Daily Tasks\n", Window(day1[4], "daily_ui_window"));
+        const string Trials = "  label label: Trials\n  label label: Experience\n  label num: Today 0/3\n  label huoyuedu: +10\n";
+        const string DailyTasks = "  label label: Daily Tasks\n  label label: Coins, experience\n  label num: Today ";
+        string daily = Window(day1[4], "daily_ui_window");
+        Assert.Contains(Trials, daily);
+        Assert.Contains(DailyTasks + "1/2\n", daily);
         Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day1[5], "daily_ui_window"));
 
         // The next day: the login task is to be handed in again, the daily window's counts start over, and
         // yesterday's activities can be found back.
         Assert.Contains(Login1 + "  button btn_receive\n" + Commit0, Window(day2[1], "task_ui_window"));
-        Assert.Contains(Activities + "  label num: Today 0/2\n  label huoyuedu: +0\n  label label: Daily Tasks\n", Window(day2[2], "daily_ui_window"));
+        Assert.Contains(DailyTasks + "0/2\n", Window(day2[2], "daily_ui_window"));
         string back = Window(day2[3], "daily_ui_window");
         Assert.Contains("  label num: 70\n  label labelName: Trials\n  label labelItem: [ffffff]Experiencex200\n  label labelCount: 3/3\n", back);
         Assert.Contains("  label labelName: Team Dungeon\n  label labelItem: [ffffff]Experiencex300\n  label labelCount: 2/2\n", back);

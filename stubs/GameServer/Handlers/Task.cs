@@ -11,9 +11,9 @@
 //   reward reaches the role (items through the bag, pushed as BAG_CHANGE; experience pushed as
 //   ROLE_LEVEL_CHANGE) and the task it opens is pushed (TASK_CHANGE) before the reply;
 // - TASK_ACTIVE_REWARD gives an activity chest once the day's activity reaches its threshold;
-// - DAY_ACTIVE_INFO lists the daily window's activities with the times done today (the daily tasks handed in;
-//   the trials and team dungeon, fights this stand-in keeps none of, none), and a daily task handed in pushes
-//   its activity's new count (ACTIVE_TIMES_CHANGE);
+// - its part of DAY_ACTIVE_INFO (the daily window's activities; Activity.cs answers it) gives the times done
+//   today of the daily tasks (handed in) and of the trials and team dungeon (fights this stand-in keeps none
+//   of, none), and a daily task handed in pushes its activity's new count (ACTIVE_TIMES_CHANGE);
 // - the daily state belongs to the server's day (World.Today: it begins at the daily reset, 5:00 of the
 //   server's clock): a new day starts the daily tasks, their counts and the chests over;
 // - TASK_YES_FIN_TIMES lists the activities of the role's previous day with how often they were done (this
@@ -364,16 +364,18 @@ namespace GameServer
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_COMMIT, Commit);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACCEPT, Accept);
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, call =>
+            // The daily window's activities: the tasks' part of the answer (Activity.cs answers it).
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, (call, body) =>
             {
                 if (call.Role == null)
                 {
-                    call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
                     return;
                 }
-                tortador.SCPackageBody body = new tortador.SCPackageBody();
-                body.activeTimesRsp = ActiveTimes(S(call.Role));
-                call.Reply(body);
+                if (body.activeTimesRsp == null)
+                {
+                    body.activeTimesRsp = new tortador.SCActiveTimesRsp();
+                }
+                body.activeTimesRsp.activeTimes.AddRange(ActiveTimes(S(call.Role)).activeTimes);
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACTIVE_REWARD, ActiveReward);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_YES_FIN_TIMES, call =>
