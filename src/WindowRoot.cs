@@ -1533,7 +1533,7 @@ public class WindowRoot : TortaDorMonoBehaviour
             NewPlayerGuideSys.Instance.Trigger(NewPlayerGuideConditionType.ClickButton, btnName, m_currentWindowEnum.ToString(), m_luaWindowName ?? "");
         }
         // In the cut scene the touch also reaches its storyboards, which wait for a button by name (or any).
-        if (CutSceneSys.Instance.CheckIsInCutScene())
+        if (CutSceneSys.Instance != null && CutSceneSys.Instance.CheckIsInCutScene())
         {
             EventSys.Instance.AddEvent(EEventType.CutSceneTrigger, CutSceneTriggerType.ClickUI, new CutSceneTriggerData_ClickUI(btnName));
         }
