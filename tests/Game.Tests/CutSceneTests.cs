@@ -4,7 +4,9 @@ using Xunit;
 
 /// <summary>
 /// The cut scene: on a first start it builds its storyboards from its level's objects and plays them by their
-/// timings in its window; the window's skip button ends it as a player's touch does, into the login window.
+/// timings in its window; the window's skip button ends it as a player's touch does, into the login window. Its
+/// fight (storyboard 3) is played by touch: the hero walks through the level's trigger boxes, the waves and the
+/// giant fall to the game's combat, each guide waits for the button it shows.
 /// The new-player guide, against the game-server stand-in: a new role's bag guide starts in the main city, each
 /// step waits for the touch it names, its progress is saved through the server and a second start resumes it.
 /// </summary>
@@ -29,6 +31,45 @@ public class CutSceneTests
         Assert.Contains("OnFinishCutScene", screens[1]);
         Assert.Contains("[window] login_ui_window", screens[2]);
         Assert.True(File.Exists(Path.Combine(data, "cd")), "the cut scene is recorded as seen");
+        Assert.DoesNotContain("Exception", run);
+        Directory.Delete(data, true);
+    }
+
+    [Fact]
+    public void TheFirstStartsFightIsPlayedByTouchThroughItsTriggerBoxesToTheGiantsDeath()
+    {
+        string data = StartRun.CopyData();
+
+        // The fight of storyboard 3: the newbie picture closed, the hero walks (+z) through the trigger boxes, the
+        // waves fall to the game's own combat, each guide waits for its button; the giant's death plays storyboard 4.
+        const string walk = "stick 0 1 Move Joystick\nframes {0}\nstick 0 0 Move Joystick\n";
+        string run = StartRun.Run("frames 3\nframes 220\nscreen\nclick newbie_pic_ui_window/bg\n" +
+            string.Format(walk, 12) + "frames 50\n" + string.Format(walk, 47) + "frames 5\nscreen\nclick skill1Btn\nframes 50\n" +
+            string.Format(walk, 42) + "frames 5\nscreen\nclick defenseBtn\nframes 20\n" +
+            string.Format(walk, 20) + "frames 5\nscreen\nclick skill3Btn\nframes 50\n" +
+            string.Format(walk, 20) + "click attackBtn\nclick attackBtn\nclick attackBtn\nclick attackBtn\nframes 60\nscreen\n" +
+            "click skipBtn\nframes 30\nscreen\n", data).Replace("\r", "");
+
+        string[] screens = run.Split("> screen\n");
+        Assert.True(screens.Length == 7, run);
+        // Combat on: the play window and the newbie picture.
+        Assert.Contains("[window] play_ui_window", screens[1]);
+        Assert.Contains("[window] newbie_pic_ui_window", screens[1]);
+        // Box dian5: the guide points at the first skill, now shown.
+        Assert.Contains("[window] guide_ui_window", screens[2]);
+        Assert.Contains("  button skill1Btn\n", screens[2]);
+        Assert.DoesNotContain("  button defenseBtn\n", screens[2]);
+        // Its touch releases the second wave; past it, box fanguon shows defend and its guide.
+        Assert.Contains("  button defenseBtn\n", screens[3]);
+        Assert.Contains("[window] guide_ui_window", screens[3]);
+        Assert.DoesNotContain("  button skill3Btn\n", screens[3]);
+        // Box dian7: the third wave and skills 2 and 3 with their guide.
+        Assert.Contains("  button skill3Btn\n", screens[4]);
+        Assert.Contains("[window] guide_ui_window", screens[4]);
+        // At box dian4 the giant joins and falls: storyboard 4 plays in the cut scene's window, the fight is over.
+        Assert.StartsWith("[window] cutscene_ui_window\n", screens[5]);
+        Assert.DoesNotContain("[window] play_ui_window", screens[5]);
+        Assert.Contains("[window] login_ui_window", screens[6]);
         Assert.DoesNotContain("Exception", run);
         Directory.Delete(data, true);
     }
