@@ -1,7 +1,7 @@
-/// <summary> Kind of statue worship: king, arena or charm. </summary>
+/// <summary> Kind of statue worship, the numbers the window compares and the server's rank type: arena (1, the arena scene), charm (2) and king (3, both the charm scene). </summary>
 public enum WorshipType
 {
-    KING_WORSHIP = 0,
-    MEILI_WORSHIP = 1,
-    ARENA_WORSHIP = 2
+    ARENA_WORSHIP = 1,
+    MEILI_WORSHIP = 2,
+    KING_WORSHIP = 3
 }

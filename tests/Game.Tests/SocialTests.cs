@@ -133,9 +133,11 @@ public class SocialTests
     /// <summary>
     /// Ranks: the HUD's rank button opens the rank window on the level rank, listing the zone's roles by their
     /// level as the server keeps it (roles of one level in the order they were made), with the player's place.
+    /// Worship: the Statue Keeper's window shows the arena's top three; worshipping the first brings the reward
+    /// once, and a second worship the same day is refused.
     /// </summary>
     [Fact]
-    public void TheRankWindowListsTheRolesByLevel()
+    public void TheRankWindowListsTheRolesByLevelAndTheFirstIsWorshippedOnceADay()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
@@ -155,6 +157,21 @@ public class SocialTests
             Assert.Matches(@"button 1_\d+_rankItem1\n  label label_name: \[d335d1\]Ann\n  label label_level: \[d335d1\]1 Lv\n", rank);
             Assert.Contains("label my_rank_num: 2\n", rank);
             StartRun.WaitFor(server, "rank 1 page 1: 1.Bob(1), 2.Ann(1)\n");
+
+            // The Statue Keeper's worship of the arena's top three (Bob first, made first): the first worship of
+            // the day brings its 100 coins and Bob's popularity; a second the same day is refused.
+            string worship = Window(Screen(a, "click rank_ui_window/back_btn\nframes 30\nclick Dradera3D_ui_window/5\nframes 90"), "worship_ui_window");
+            Assert.Contains("label name: [fe6d2d]Bob\n", worship);
+            Assert.Contains("label name: [d335d1]Ann\n", worship);
+            Assert.Contains("button worshipBtn1\n  label btn_title1: Free\n", worship);
+            string screen = Screen(a, "click worship_ui_window/worshipBtn1\nframes 60");
+            StartRun.WaitFor(server, "worship: Ann worships Bob (rank type 1, popularity 10), 100 coins\n");
+            Assert.Contains("label lbl_money: 1100\n", screen);
+            Assert.Contains("label name: [fe6d2d]Bob\n  label guild: \n  label num_renqi: 10\n  label num_mobai: 1\n", Window(screen, "worship_ui_window"));
+            screen = Screen(a, "click worship_ui_window/worshipBtn1\nframes 60");
+            StartRun.WaitFor(server, "worship: Ann has worshipped today, refused\n");
+            Assert.Contains("label content: No worships left today", Window(screen, "error_ui_window"));
+            Assert.Contains("label lbl_money: 1100\n", screen);
         }
         finally
         {

@@ -57,6 +57,16 @@ namespace GameServer
             return s;
         }
 
+        /// <summary>The zone's first n roles of the arena ranking, best first (the arena's worship statues).</summary>
+        public static List<Role> Top(World world, int sid, int n)
+        {
+            lock (s_ranks)
+            {
+                List<Role> ranks = Ranking(world, sid);
+                return ranks.GetRange(0, Math.Min(n, ranks.Count));
+            }
+        }
+
         /// <summary>The zone's ranking, every role of the zone in it (newcomers at the end, in the order made).</summary>
         static List<Role> Ranking(World world, int sid)
         {

@@ -158,7 +158,7 @@ namespace GameServer
         /// The costume a role wears while it has put on no other: its profession's starter costume, the one the
         /// client itself wears then (CClothesSys.ChooseDefaultClothes), so that others see the same model.
         /// </summary>
-        static int StarterCostume(int profession)
+        public static int StarterCostume(int profession)
         {
             switch (profession)
             {
