@@ -71,4 +71,74 @@ public class ActivityTests
         Assert.Contains("sweep: Wes swept 2 runs of 10101 for 0 diamonds, 600 of 100000, coins 1600", log);
         Assert.DoesNotContain("no runs of", log);
     }
+
+    /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
+    static string Screen(Process p, string commands)
+    {
+        int from = StartRun.Peek(p).Length;
+        StartRun.Send(p, commands + "\nscreen\nframes 1");
+        int at = StartRun.WaitFor(p, "> screen\n", from, 120);
+        int end = StartRun.WaitFor(p, "> frames 1\n", at);
+        return StartRun.Peek(p).Substring(at, end - at).Replace("\r", "");
+    }
+
+    /// <summary>Runs frames (with a screen after each step) until the screen shows text; gives that screen.</summary>
+    static string Until(Process p, string text, int steps)
+    {
+        string screen = "";
+        for (int i = 0; i < steps && !screen.Contains(text); i++)
+        {
+            screen = Screen(p, "frames 30");
+        }
+        Assert.True(screen.Contains(text), "no \"" + text + "\":\n" + screen);
+        return screen;
+    }
+
+    /// <summary>
+    /// The daily window's fishing walks the role to the fishing spot and opens the fishing window: the day's
+    /// target (3 Carps) and 10 bait (FISH_DATA). play casts (FISH_START takes a bait) and the round's bait icons
+    /// pass the strike point untouched; its end (FISH_FINISH, no good strikes) lands a Carp: the catch window
+    /// shows it with its coins, three times 100 in the running "Fishing Days", and the target at 1/3; back on the
+    /// menu the bait is 9 and the target 1/3, and the coins reached the bag.
+    /// </summary>
+    [Fact]
+    public void ARoundOfFishingTakesABaitAndLandsACarpTowardsTheDaysTarget()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        Process p = null;
+        string log;
+        try
+        {
+            p = StartRun.Begin();
+            string daily = Screen(p, string.Format(Login, "angler", "Ned") + "click ico_actenter\nframes 60");
+            StartRun.Send(p, "click daily_ui_window/item17/btn_goahead");
+            string menu = Until(p, "[window] fishing_ui_window\n", 30);
+            string round = Screen(p, "click fishing_ui_window/play\nframes 30");
+            string caught = Until(p, "label fish_Grod_des_label: Carp\n", 20);
+            string back = Screen(p, "click fishing_ui_window/last_btn\nframes 30");
+            StartRun.Send(p, null);
+            StartRun.Finish(p, 60);
+
+            Assert.Contains("  label label: Fishing\n", Window(daily, "daily_ui_window"));
+            menu = Window(menu, "fishing_ui_window");
+            Assert.Contains("  label note: Bait 10/10\n", menu);
+            Assert.Contains("  label fish_label0: Carp0/3\n", menu);
+            Assert.Contains("  button play\n", menu);
+            Assert.Contains("  button btn_pointing\n", Window(round, "fishing_ui_window"));
+            caught = Window(caught, "fishing_ui_window");
+            Assert.Contains("  label label: You caught\n  label fish_Grod_des_label: Carp\n", caught);
+            Assert.Contains("  label get_diamond: x300\n", caught);
+            Assert.Contains("  label fishtask_label: Target Carp [f51414]1[19d42b]/3\n", caught);
+            Assert.Contains("  label note: Bait 9/10\n", Window(back, "fishing_ui_window"));
+            Assert.Contains("  label fish_label0: Carp1/3\n", Window(back, "fishing_ui_window"));
+            Assert.Contains("  label num_label: 1300\n", Window(back, "juxianzhuang_ui_window"));
+        }
+        finally
+        {
+            if (p != null && !p.HasExited) StartRun.Stop(p);
+            log = StartRun.Stop(server);
+        }
+        Assert.Contains("fish: Ned casts, 9 bait left", log);
+        Assert.Contains("fish: Ned lands a Carp (0 good, 0 perfect) for 300 coins, 1 caught today", log);
+    }
 }

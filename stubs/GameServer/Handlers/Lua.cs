@@ -586,5 +586,20 @@ namespace GameServer
                     break;
             }
         }
+
+        // activity part: the multiple the running activities give rewards of type (1 when none runs), as the
+        // client's ActivityData.GetMultipleByType reads them (Fish.cs: a catch's coins).
+        public static int MultipleOf(int type)
+        {
+            int m = 1;
+            foreach (Activity a in Activities)
+            {
+                if (a.MultipleType == type && a.Multiple > m)
+                {
+                    m = a.Multiple;
+                }
+            }
+            return m;
+        }
     }
 }

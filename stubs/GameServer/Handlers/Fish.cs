@@ -1,0 +1,155 @@
+// Stand-in of the game's servers: the logic server's fishing. Each role has the day's bait (10 a day), its rods
+// (the bamboo rod, 1) and the day's target (catch 3 Carps for the reward of bonus 1); FISH_DATA gives them. A round
+// (FISH_START) takes a bait, refused with none left (ERRNO_TIMES_LIMIT); its end (FISH_FINISH, with the good and
+// perfect strikes) lands a Carp: its coins with 10 % more a good strike and 20 % more a perfect one (and 5 % a rod
+// step), times the running activities' multiple of fishing (Lua.cs, "Fishing Days"), pushed as BAG_CHANGE before
+// the reply, and FISH_DATA pushed with the target's count; with the target met, FISH_GET_REWARD takes its reward
+// once. The catalogue is the server's copy of the client's rows ResFishTaskList.activity.json,
+// ResFishbonusList.activity.json and ResConstantList.activity.json (240014, 240015).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class FishFeature : IFeature
+    {
+        const int BaitADay = 10;
+        const int Carp = 10001;
+        const int CarpCoins = 100;
+        const int TargetNum = 3;
+        const int TargetBonus = 1;
+        // The running activities' multiple of fishing's rewards (their multiple_type 8, FishWindow.InitTips).
+        const int FishMultipleType = 8;
+        // The target's reward: {item id, count}.
+        static readonly int[][] TargetReward = { new[] { BagFeature.Coin, 500 }, new[] { 200211, 1 } };
+
+        public class State
+        {
+            public int Day = -1;
+            public int Bait;
+            public int Caught;
+            public bool RewardTaken;
+            public bool InRound;
+            public int Rod = 1;
+
+            /// <summary>Starts the day over (bait, target) on a new day.</summary>
+            public void Today()
+            {
+                if (Day != World.Today())
+                {
+                    Day = World.Today();
+                    Bait = BaitADay;
+                    Caught = 0;
+                    RewardTaken = false;
+                }
+            }
+        }
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FISH_DATA, call =>
+            {
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.fishDataRsp = Data(call.Role);
+                call.Reply(body);
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FISH_START, Start);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FISH_FINISH, Finish);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FISH_GET_REWARD, TakeReward);
+        }
+
+        static tortador.SCFishDataRsp Data(Role role)
+        {
+            State s = role.Feature<State>();
+            tortador.SCFishDataRsp rsp = new tortador.SCFishDataRsp();
+            lock (s)
+            {
+                s.Today();
+                rsp.target = new tortador.FishTarget { ID = Carp, rewardID = TargetBonus, num = TargetNum, status = 0 };
+                rsp.surplus_times = s.Bait;
+                rsp.curr_rod = s.Rod;
+                rsp.rodIDs.Add(1);
+                rsp.items.Add(new tortador.CSItem { id = Carp, num = Math.Min(s.Caught, TargetNum) });
+                if (s.Caught >= TargetNum && !s.RewardTaken)
+                {
+                    foreach (int[] item in TargetReward)
+                    {
+                        rsp.rewardItems.Add(new tortador.CSItem { id = item[0], num = item[1] });
+                    }
+                }
+            }
+            return rsp;
+        }
+
+        static void Start(Call call)
+        {
+            State s = call.Role.Feature<State>();
+            lock (s)
+            {
+                s.Today();
+                if (s.Bait <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                    return;
+                }
+                s.Bait--;
+                s.InRound = true;
+                Log.Line("fish: " + call.Role.Name + " casts, " + s.Bait + " bait left");
+            }
+            call.Reply();
+        }
+
+        static void Finish(Call call)
+        {
+            tortador.CSFishFinishReq req = call.Body != null ? call.Body.fishFinishReq : null;
+            State s = call.Role.Feature<State>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int coins;
+            lock (s)
+            {
+                if (req == null || !s.InRound)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                    return;
+                }
+                s.InRound = false;
+                s.Caught++;
+                coins = (int)(CarpCoins * (1 + 0.2 * req.perfect + 0.1 * req.pretty + 0.05 * (s.Rod - 1)) * LuaFeature.MultipleOf(FishMultipleType));
+                BagFeature.Add(call.Role, BagFeature.Coin, coins, changed);
+                Log.Line("fish: " + call.Role.Name + " lands a Carp (" + req.pretty + " good, " + req.perfect + " perfect) for " + coins + " coins, " + s.Caught + " caught today");
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody data = new tortador.SCPackageBody();
+            data.fishDataRsp = Data(call.Role);
+            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_FISH_DATA, data);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.fishFinishRsp = new tortador.SCFishFinishRsp { fishID = Carp };
+            call.Reply(body);
+        }
+
+        static void TakeReward(Call call)
+        {
+            State s = call.Role.Feature<State>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                s.Today();
+                if (s.Caught < TargetNum || s.RewardTaken)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_CMD_REPEAT);
+                    return;
+                }
+                s.RewardTaken = true;
+                foreach (int[] item in TargetReward)
+                {
+                    BagFeature.Add(call.Role, item[0], item[1], changed);
+                }
+            }
+            Log.Line("fish: " + call.Role.Name + " takes the target's reward");
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.fishGetrewardRsp = new tortador.SCFishGetrewardRsp { rewardID = TargetBonus };
+            call.Reply(body);
+        }
+    }
+}
