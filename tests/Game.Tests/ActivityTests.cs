@@ -82,6 +82,13 @@ public class ActivityTests
         return StartRun.Peek(p).Substring(at, end - at).Replace("\r", "");
     }
 
+    /// <summary>The coins the HUD shows on a screen.</summary>
+    static int Money(string screen)
+    {
+        int at = screen.IndexOf("  label lbl_money: ", StringComparison.Ordinal) + "  label lbl_money: ".Length;
+        return int.Parse(screen.Substring(at, screen.IndexOf('\n', at) - at));
+    }
+
     /// <summary>Runs frames (with a screen after each step) until the screen shows text; gives that screen.</summary>
     static string Until(Process p, string text, int steps)
     {
@@ -95,11 +102,12 @@ public class ActivityTests
     }
 
     /// <summary>
-    /// The daily window's fishing walks the role to the fishing spot and opens the fishing window: the day's
-    /// target (3 Carps) and 10 bait (FISH_DATA). play casts (FISH_START takes a bait) and the round's bait icons
-    /// pass the strike point untouched; its end (FISH_FINISH, no good strikes) lands a Carp: the catch window
-    /// shows it with its coins, three times 100 in the running "Fishing Days", and the target at 1/3; back on the
-    /// menu the bait is 9 and the target 1/3, and the coins reached the bag.
+    /// The daily window's fishing (open from level 2, reached by the day's login task) walks the role to the
+    /// fishing spot and opens the fishing window: the day's target (3 Carps) and 10 bait (FISH_DATA). play casts
+    /// (FISH_START takes a bait) and the round's bait icons pass the strike point untouched; its end (FISH_FINISH,
+    /// no good strikes) lands a Carp: the catch window shows it with its coins, three times 100 in the running
+    /// "Fishing Days", and the target at 1/3; back on the menu the bait is 9 and the target 1/3, and the coins
+    /// reached the bag.
     /// </summary>
     [Fact]
     public void ARoundOfFishingTakesABaitAndLandsACarpTowardsTheDaysTarget()
@@ -110,7 +118,10 @@ public class ActivityTests
         try
         {
             p = StartRun.Begin();
-            string daily = Screen(p, string.Format(Login, "angler", "Ned") + "click ico_actenter\nframes 60");
+            // Fishing opens at level 2: the day's login task is handed in for the experience first.
+            string daily = Screen(p, string.Format(Login, "angler", "Ned") +
+                "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\nclick task_ui_window/btn_receive\nframes 100\n" +
+                "click task_ui_window/btn_close\nframes 30\nclick ico_actenter\nframes 60");
             StartRun.Send(p, "click daily_ui_window/item17/btn_goahead");
             string menu = Until(p, "[window] fishing_ui_window\n", 30);
             string round = Screen(p, "click fishing_ui_window/play\nframes 30");
@@ -120,10 +131,9 @@ public class ActivityTests
             StartRun.Finish(p, 60);
 
             Assert.Contains("  label label: Fishing\n", Window(daily, "daily_ui_window"));
-            menu = Window(menu, "fishing_ui_window");
-            Assert.Contains("  label note: Bait 10/10\n", menu);
-            Assert.Contains("  label fish_label0: Carp0/3\n", menu);
-            Assert.Contains("  button play\n", menu);
+            Assert.Contains("  label note: Bait 10/10\n", Window(menu, "fishing_ui_window"));
+            Assert.Contains("  label fish_label0: Carp0/3\n", Window(menu, "fishing_ui_window"));
+            Assert.Contains("  button play\n", Window(menu, "fishing_ui_window"));
             Assert.Contains("  button btn_pointing\n", Window(round, "fishing_ui_window"));
             caught = Window(caught, "fishing_ui_window");
             Assert.Contains("  label label: You caught\n  label fish_Grod_des_label: Carp\n", caught);
@@ -131,7 +141,7 @@ public class ActivityTests
             Assert.Contains("  label fishtask_label: Target Carp [f51414]1[19d42b]/3\n", caught);
             Assert.Contains("  label note: Bait 9/10\n", Window(back, "fishing_ui_window"));
             Assert.Contains("  label fish_label0: Carp1/3\n", Window(back, "fishing_ui_window"));
-            Assert.Contains("  label num_label: 1300\n", Window(back, "juxianzhuang_ui_window"));
+            Assert.Contains("  label lbl_money: " + (Money(menu) + 300) + "\n", back);
         }
         finally
         {
