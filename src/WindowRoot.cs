@@ -1532,8 +1532,9 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             NewPlayerGuideSys.Instance.Trigger(NewPlayerGuideConditionType.ClickButton, btnName, m_currentWindowEnum.ToString(), m_luaWindowName ?? "");
         }
-        // In the cut scene the touch also reaches its storyboards, which wait for a button by name (or any).
-        if (CutSceneSys.Instance.CheckIsInCutScene())
+        // In the cut scene the touch also reaches its storyboards, which wait for a button by name (or any); before
+        // the systems start (the update's message box) there is no cut scene.
+        if (CutSceneSys.Instance != null && CutSceneSys.Instance.CheckIsInCutScene())
         {
             EventSys.Instance.AddEvent(EEventType.CutSceneTrigger, CutSceneTriggerType.ClickUI, new CutSceneTriggerData_ClickUI(btnName));
         }

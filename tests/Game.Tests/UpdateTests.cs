@@ -24,16 +24,16 @@ public class UpdateTests
         Process server = StartRun.StartProgram("GameServer", "--http \"" + http + "\"", "ready:", 170);
         try
         {
-            // A table package of resources 2.0.1: the monster table the cut scene reads, which run-data lacks.
+            // A table package of resources 2.0.1: the boss HP table the start reads, which run-data lacks.
             byte[] table;
             using (MemoryStream ms = new MemoryStream())
             {
-                zenrelin.ResMonsterList rows = new zenrelin.ResMonsterList();
-                rows.list.Add(new zenrelin.ResMonster { ID = 7 });
+                zenrelin.ResBossHPList rows = new zenrelin.ResBossHPList();
+                rows.list.Add(new zenrelin.ResBossHP { ID = 7 });
                 ProtoBuf.Serializer.Serialize(ms, rows);
                 table = ms.ToArray();
             }
-            byte[] package = Zip("ResMonsterList.bytes", table);
+            byte[] package = Zip("ResBossHPList.bytes", table);
             Publish(http, "2.0.1", package);
 
             string data = StartRun.CopyData();
@@ -41,13 +41,13 @@ public class UpdateTests
 
             string updated = Drive(data, "click okBtn");
             Assert.Contains("label content: Resources 2.0.1 are out (0.01MB). The game updates them now.", updated);
-            Assert.True(File.Exists(Path.Combine(data, "Table", "ResMonsterList.bytes")), updated);
-            Assert.Equal(table, File.ReadAllBytes(Path.Combine(data, "Table", "ResMonsterList.bytes")));
+            Assert.True(File.Exists(Path.Combine(data, "Table", "ResBossHPList.bytes")), updated);
+            Assert.Equal(table, File.ReadAllBytes(Path.Combine(data, "Table", "ResBossHPList.bytes")));
             Assert.Contains("\"2.0.1\"", File.ReadAllText(Path.Combine(data, "version.txt")));
             // The start goes on into the cut scene, which reads the unzipped table.
             Assert.Contains("StartLoadSys", updated);
             Assert.Contains("game enter", updated);
-            Assert.DoesNotContain("no table file ResMonsterList.bytes", updated);
+            Assert.DoesNotContain("no table file ResBossHPList.bytes", updated);
             Assert.DoesNotContain("[Exception]", updated);
 
             // The same version again: nothing to download, straight on.
