@@ -188,8 +188,8 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads the window's object and readies its WindowRoot; null when the loader has no such
-    /// object or the object carries no window.
+    /// Loads the window's object and readies its WindowRoot (its widgets made, InitDic); null when
+    /// the loader has no such object or the object carries no window.
     /// </summary>
     private WindowRoot LoadWindow(WindowInfo info)
     {
@@ -224,6 +224,9 @@ public class TortaDorWindowMgr : MonoBehaviour
         root.m_ressStorgeType = info.m_storgeType;
         root.m_currentTrans = trans;
         info.m_root = root;
+        // The window makes its widgets as it is loaded (WindowRoot.InitDic; windows such as HandleRTPvpWindow
+        // register their event handlers there).
+        root.InitDic();
         return root;
     }
 

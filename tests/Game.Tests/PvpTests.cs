@@ -46,18 +46,28 @@ public class PvpTests
             screen = Screen(b, "frames 30");
             Assert.Contains("label content: Ann challenges you (Ann, Lv.1, power 1)", screen);
 
-            StartRun.Send(b, "click error_ui_window/okBtn\nframes 300");
+            // Bob accepts: both clients connect to the area server and load the fight's scene; Bob, there first,
+            // waits for Ann, and once she is ready both count down to the fight, their moves relayed to the other.
+            screen = Screen(b, "click error_ui_window/okBtn\nframes 200");
             StartRun.WaitFor(server, "pvp: Bob accepts Ann\n");
-            Screen(a, "frames 300");
-            StartRun.WaitFor(server, "pvp: Ann is ready", 0, 120);
-            StartRun.WaitFor(server, "pvp: Bob is ready", 0, 120);
+            StartRun.WaitFor(server, "pvp: Bob is ready\n");
+            Assert.Matches(@"\[window\] rtpvp_ui_window\n  label waitRoot: Waiting for the other side: \d+ s\n", screen);
+            Screen(a, "frames 200");
+            StartRun.WaitFor(server, "pvp: Ann is ready, the fight begins\n");
+            screen = Screen(b, "frames 30");
+            Assert.Matches(@"\[window\] rtpvp_ui_window\n  label countTime: [0-3]\n", screen);
+            Screen(a, "frames 150");
+            Screen(b, "frames 150");
+            StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Ann relayed\n");
+            StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Bob relayed\n");
         }
         finally
         {
-            if (a != null) Console.WriteLine(StartRun.Stop(a));
-            if (b != null) Console.WriteLine(StartRun.Stop(b));
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
-            Console.WriteLine(log);
         }
+        // Each side told the area server once that it is ready.
+        Assert.Equal(2, log.Split("area: CS_CHANLLENGE_READY ").Length - 1);
     }
 }
