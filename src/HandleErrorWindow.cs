@@ -4,8 +4,8 @@ using UnityEngine;
 /// The common message box. Callers fill the static fields (text, button texts, callbacks,
 /// countdown) and open error_ui_window with a state: 1 shows OK and Cancel, any other state only
 /// OK. OK runs m_okCallBack, Cancel (or the end of a countdown) runs m_noCallBack, as they stand
-/// then (openers may set them after opening, as CSoloPvpSys does); either closes the box. Every
-/// closing resets the fields, so each opener sets them again.
+/// then (openers may set them after opening, as CSoloPvpSys and HandleCountryWarBeginWindow.DeclareWar
+/// do); either closes the box. Every closing resets the fields, so each opener sets them again.
 /// </summary>
 public class HandleErrorWindow : WindowRoot
 {
