@@ -70,4 +70,37 @@ public class PvpTests
         // Each side told the area server once that it is ready.
         Assert.Equal(2, log.Split("area: CS_CHANLLENGE_READY ").Length - 1);
     }
+
+    /// <summary>
+    /// Bob, ranked below Ann, challenges her in the arena: the fight window shows both, the two fighters fight on
+    /// their own (the arena's AI) until Ann's copy falls; the result window shows the win, its prize and Ann's rank
+    /// as Bob's new one, the server swaps the ranks, and back in the city the arena shows Bob first.
+    /// </summary>
+    [Fact]
+    public void AnArenaChallengeFightsTheOpponentsCopyAndTakesItsRank()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process p = null;
+        try
+        {
+            p = StartRun.Begin();
+            LogIn(p, "fightann", "Ann");
+            StartRun.Stop(p);
+            p = StartRun.Begin();
+            LogIn(p, "fightbob", "Bob");
+            Screen(p, "click main_ui_window/btn_arena\nframes 60");
+            string screen = Screen(p, "click pvp_main_ui_window/duel_btn_0\nframes 150");
+            Assert.Matches(@"\[window\] pvp_play_ui_window\n  label self_name: Bob\n  label self_level: 1\n  label enemy_name: Ann\n", screen);
+            screen = Until(p, "frames 60", "label win_desc: You beat Ann");
+            StartRun.WaitFor(server, "arena: Bob won against Ann, now rank 1\n");
+            Assert.Matches(@"\[window\] pvp_result_ui_window\n  label win_desc: You beat Ann\n(  .*\n)*  label win_item_0: 220\n  label win_rank: 1\n", screen);
+            screen = Screen(p, "click pvp_result_ui_window/Exit_btn\nframes 200\nclick main_ui_window/btn_arena\nframes 60");
+            Assert.Matches(@"\[window\] pvp_main_ui_window\n(  .*\n)*  label cur_value: 1\n  label times_value: 4/5\n(  .*\n)*  label name: Ann\n  label level_value: 1\n  label ranking_value: 2\n", screen);
+        }
+        finally
+        {
+            if (p != null) StartRun.Stop(p);
+            StartRun.Stop(server);
+        }
+    }
 }

@@ -121,7 +121,7 @@ public class TeamTests
     /// <summary>
     /// The arena lists Bob's opponent from the server's roles (Ann, ranked first, Bob second, five tries), its rules
     /// his rank and reward bracket, its records none yet; each
-    /// challenge is taken by the server (a try less) and leaves the city for the fight; with the day's five tries
+    /// challenge is taken by the server (a try less) and leaves the city for the fight (its window); with the day's five tries
     /// used the window shows 0/5 and refuses the next challenge without asking the server.
     /// </summary>
     [Fact]
@@ -160,7 +160,7 @@ public class TeamTests
                 }
                 screen = Screen(p, "click pvp_main_ui_window/duel_btn_0\nframes 60");
                 StartRun.WaitFor(server, "arena: Bob (rank 2) challenges Ann (rank 1), " + tries + " tries left");
-                Assert.Contains("[window] loading_ui_window", screen);
+                Assert.Contains("[window] pvp_play_ui_window", screen);
                 StartRun.Stop(p);
                 p = null;
             }

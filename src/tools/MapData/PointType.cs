@@ -46,8 +46,10 @@ namespace tools.MapData
         PT_CountryBorder_Gollection = 39,
         PT_Country_NPC_Point = 40,
         PT_Country_Camera = 41,
-        Self = 42,
-        Monster = 43,
+        // The arena's two fighters (PVPState): its own is the player as every reader of the player finds it
+        // (GameTargetManager.GetPlayer, CPlayer's PvP result by side), its opponent a monster.
+        Self = PT_Player,
+        Monster = PT_Monster,
         PT_Camera = 44,
         TOP = 45
     }

@@ -223,7 +223,11 @@ namespace GameServer
                     if (theirs < s.BestRank)
                     {
                         s.BestRank = theirs;
-                        best = new tortador.SCArenaBestRankChangePush { currRank = theirs, bestRank = theirs };
+                        // The award of a new best rank (its diamonds): none, as the reward brackets' upprize is 0.
+                        best = new tortador.SCArenaBestRankChangePush
+                        {
+                            currRank = theirs, bestRank = theirs, item = new tortador.CSItem { id = Diamond, num = 0 },
+                        };
                     }
                 }
                 else
