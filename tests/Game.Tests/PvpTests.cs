@@ -46,18 +46,61 @@ public class PvpTests
             screen = Screen(b, "frames 30");
             Assert.Contains("label content: Ann challenges you (Ann, Lv.1, power 1)", screen);
 
-            StartRun.Send(b, "click error_ui_window/okBtn\nframes 300");
+            // Bob accepts: both clients connect to the area server and load the fight's scene; Bob, there first,
+            // waits for Ann, and once she is ready both count down to the fight, their moves relayed to the other.
+            screen = Screen(b, "click error_ui_window/okBtn\nframes 200");
             StartRun.WaitFor(server, "pvp: Bob accepts Ann\n");
-            Screen(a, "frames 300");
-            StartRun.WaitFor(server, "pvp: Ann is ready", 0, 120);
-            StartRun.WaitFor(server, "pvp: Bob is ready", 0, 120);
+            StartRun.WaitFor(server, "pvp: Bob is ready\n");
+            Assert.Matches(@"\[window\] rtpvp_ui_window\n  label waitRoot: Waiting for the other side: \d+ s\n", screen);
+            Screen(a, "frames 200");
+            StartRun.WaitFor(server, "pvp: Ann is ready, the fight begins\n");
+            screen = Screen(b, "frames 30");
+            Assert.Matches(@"\[window\] rtpvp_ui_window\n  label countTime: [0-3]\n", screen);
+            Screen(a, "frames 150");
+            Screen(b, "frames 150");
+            StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Ann relayed\n");
+            StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Bob relayed\n");
         }
         finally
         {
-            if (a != null) Console.WriteLine(StartRun.Stop(a));
-            if (b != null) Console.WriteLine(StartRun.Stop(b));
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
-            Console.WriteLine(log);
+        }
+        // Each side told the area server once that it is ready.
+        Assert.Equal(2, log.Split("area: CS_CHANLLENGE_READY ").Length - 1);
+    }
+
+    /// <summary>
+    /// Bob, ranked below Ann, challenges her in the arena: the fight window shows both, the two fighters fight on
+    /// their own (the arena's AI) until Ann's copy falls; the result window shows the win, its prize and Ann's rank
+    /// as Bob's new one, the server swaps the ranks, and back in the city the arena shows Bob first.
+    /// </summary>
+    [Fact]
+    public void AnArenaChallengeFightsTheOpponentsCopyAndTakesItsRank()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process p = null;
+        try
+        {
+            p = StartRun.Begin();
+            LogIn(p, "fightann", "Ann");
+            StartRun.Stop(p);
+            p = StartRun.Begin();
+            LogIn(p, "fightbob", "Bob");
+            Screen(p, "click main_ui_window/btn_arena\nframes 60");
+            string screen = Screen(p, "click pvp_main_ui_window/duel_btn_0\nframes 150");
+            Assert.Matches(@"\[window\] pvp_play_ui_window\n  label self_name: Bob\n  label self_level: 1\n  label enemy_name: Ann\n", screen);
+            screen = Until(p, "frames 60", "label win_desc: You beat Ann");
+            StartRun.WaitFor(server, "arena: Bob won against Ann, now rank 1\n");
+            Assert.Matches(@"\[window\] pvp_result_ui_window\n  label win_desc: You beat Ann\n(  .*\n)*  label win_item_0: 220\n  label win_rank: 1\n", screen);
+            screen = Screen(p, "click pvp_result_ui_window/Exit_btn\nframes 200\nclick main_ui_window/btn_arena\nframes 60");
+            Assert.Matches(@"\[window\] pvp_main_ui_window\n(  .*\n)*  label cur_value: 1\n  label times_value: 4/5\n(  .*\n)*  label name: Ann\n  label level_value: 1\n  label ranking_value: 2\n", screen);
+        }
+        finally
+        {
+            if (p != null) StartRun.Stop(p);
+            StartRun.Stop(server);
         }
     }
 }
