@@ -126,4 +126,43 @@ public class GrowthTests
         Assert.Contains("  label lv_label: 1\n  label playerNameLabel: Ann\n", win);
         Assert.Contains("  label value: S1\n  label value: Not in a guild\n", win);
     }
+
+    [Fact]
+    public void TheWingIsStrengthenedStarByStarUntilItsMaterialRunsShort()
+    {
+        // The bag's wing tab (step3) shows the Down Wings at star 1 (0/30 experience) with the next star's
+        // Blade Shards (7 held, 3 needed). Each strengthen (AVATAR_STRENGTH, avatar_type 2) takes 3 shards for
+        // 15 experience: the first fills half the bar, the second raises the star (life and attack up, the
+        // combat value 20 -> 30); the third, with 1 shard left, is refused by the window without asking the server.
+        string log;
+        string[] screens = Play("winger",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/step3\nframes 30\nscreen\n" +
+            "click swings_main_ui_window/btn_strong\nframes 40\nscreen\n" +
+            "click swings_main_ui_window/btn_strong\nframes 40\nscreen\n" +
+            "click swings_main_ui_window/btn_strong\nframes 10\nscreen\n",
+            4, out log);
+        string win = Window(screens[1], "swings_main_ui_window");
+        Assert.Contains("  label value: 20\n", win);
+        Assert.Contains("  label txt_wing_name: [ffffff]Down Wings\n  label txt_order: 1\n  label star_num: fs\n", win);
+        Assert.Contains("  label before: Life:  100\n  label after: [0eef48]150\n", win);
+        Assert.Contains("  label num: [19d42b]7[48b4f2]/3\n  label value: 0/30\n", win);
+        Assert.Contains("  label btn_title: Strengthen\n", win);
+
+        win = Window(screens[2], "swings_main_ui_window");
+        Assert.Contains("  label num: [19d42b]4[48b4f2]/3\n  label value: 15/30\n", win);
+        Assert.Contains("wing: Ann at level 1 order 0 exp 15, 4 of 200101 left", log);
+
+        win = Window(screens[3], "swings_main_ui_window");
+        Assert.Contains("  label value: 30\n", win);
+        Assert.Contains("  label star_num: fsfs\n", win);
+        Assert.Contains("  label before: Life:  150\n  label after: [0eef48]200\n", win);
+        Assert.Contains("  label num: [f51414]1[48b4f2]/3\n  label value: 0/40\n", win);
+        Assert.Contains("wing: Ann at level 2 order 0 exp 0, 1 of 200101 left", log);
+
+        // Too few shards: the tip, the star stays, the server was asked nothing more.
+        Assert.Contains("  label txt_info: Not enough materials\n", Window(screens[4], "tips_ui_window"));
+        Assert.Contains("  label star_num: fsfs\n", Window(screens[4], "swings_main_ui_window"));
+        Assert.DoesNotContain("wing: Ann cannot", log);
+        Assert.Equal(2, log.Split("wing: Ann at").Length - 1);
+    }
 }

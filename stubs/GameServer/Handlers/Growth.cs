@@ -11,6 +11,13 @@
 // costs from the bag (coins short ERRNO_GOLD_LESS, materials short ERRNO_ITEM_LESS; with use_diamond the
 // materials short are paid in diamonds at the items' value) and replies the new level; the catalogue is the
 // server's copy of tools/start-tables/rows/ResAvatarUpgradeList.growth.json.
+// Wings: the INFO part's wing level (1 for a new role), order and experience. Strengthening the wing
+// (AVATAR_STRENGTH with avatar_type 2) takes the next wing row's material (ERRNO_ITEM_LESS when short, unless
+// use_diamond pays the shortfall at the item's value) and adds its experience (WingExpPerItem an item); the
+// experience reaching the row's need raises the level. The next row is the client's (CClothesSys.GetNextWingItem):
+// the order's advance at this level, else the next level of this order, else of order 0; an advance row raises
+// the order. one_key repeats the star up to 10 times while the materials last. The catalogue is the server's copy
+// of tools/start-tables/rows/ResWingList.growth2.json.
 using System;
 using System.Collections.Generic;
 
@@ -35,8 +42,21 @@ namespace GameServer
         // item id -> its value in diamonds (a material short bought with diamonds)
         static readonly Dictionary<int, int> Values = new Dictionary<int, int> { { 200001, 10 } };
 
+        // wing {level, order} -> {material item, its count, experience needed}
+        static readonly Dictionary<(int, int), int[]> Wings = new Dictionary<(int, int), int[]>
+        {
+            { (1, 0), new[] { 200101, 3, 30 } }, { (2, 0), new[] { 200101, 3, 30 } }, { (3, 0), new[] { 200101, 3, 40 } },
+            { (10, 0), new[] { 200101, 5, 60 } }, { (10, 1), new[] { 200101, 10, 0 } }, { (20, 0), new[] { 200101, 5, 80 } },
+            { (20, 2), new[] { 200101, 10, 0 } }, { (30, 0), new[] { 200101, 5, 100 } },
+        };
+
+        const int WingExpPerItem = 5;
+
         public class State
         {
+            public int WingLevel = 1;
+            public int WingOrder;
+            public int WingExp;
             public Dictionary<int, int> Actived = new Dictionary<int, int>();
             public int Current;
             public int Hide;
@@ -61,6 +81,9 @@ namespace GameServer
                     lock (s)
                     {
                         body.avatarGetRsp.pos_lev = s.AvatarLevel;
+                        body.avatarGetRsp.wing_lev = s.WingLevel;
+                        body.avatarGetRsp.wing_adv = s.WingOrder;
+                        body.avatarGetRsp.wing_exp = s.WingExp;
                     }
                 }
             });
@@ -183,6 +206,11 @@ namespace GameServer
         static void AvatarStrength(Call call)
         {
             tortador.CSAvatarStrengthReq req = call.Body != null ? call.Body.avatarStrengthReq : null;
+            if (call.Role != null && req != null && req.avatar_type == 2)
+            {
+                WingStrength(call, req);
+                return;
+            }
             if (call.Role == null || req == null || req.avatar_type != 1)
             {
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
@@ -244,6 +272,82 @@ namespace GameServer
             BagFeature.PushChange(call, changed);
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.avatarStrengthRsp = new tortador.SCAvatarStrengthRsp { avatar_type = 1, avatar_pos_lev = level };
+            call.Reply(body);
+        }
+
+        /// <summary>The wing's next row for its level and order (CClothesSys.GetNextWingItem).</summary>
+        static (int, int)? NextWing(int level, int order)
+        {
+            if (Wings.ContainsKey((level, order + 1))) return (level, order + 1);
+            if (Wings.ContainsKey((level + 1, order))) return (level + 1, order);
+            if (Wings.ContainsKey((level + 1, 0))) return (level + 1, 0);
+            return null;
+        }
+
+        /// <summary>The wing a star (or ten with one_key) or an order up for the next row's material.</summary>
+        static void WingStrength(Call call, tortador.CSAvatarStrengthReq req)
+        {
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCAvatarStrengthRsp rsp = new tortador.SCAvatarStrengthRsp { avatar_type = 2, explst = new tortador.AvatarExpList() };
+            State s = call.Role.Feature<State>();
+            lock (s)
+            {
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    for (int step = 0; step < (req.one_key ? 10 : 1); step++)
+                    {
+                        (int, int)? next = NextWing(s.WingLevel, s.WingOrder);
+                        if (next == null)
+                        {
+                            if (step == 0)
+                            {
+                                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                                return;
+                            }
+                            break;
+                        }
+                        int[] row = Wings[next.Value];
+                        int has = BagFeature.Count(call.Role, row[0]);
+                        int diamonds = req.use_diamond && has < row[1] ? (row[1] - has) * Values.GetValueOrDefault(row[0]) : 0;
+                        if ((has < row[1] && !req.use_diamond) || BagFeature.Count(call.Role, BagFeature.Diamond) < diamonds)
+                        {
+                            if (step == 0)
+                            {
+                                Log.Line("wing: " + call.Role.Name + " cannot strengthen: " + has + " of " + row[0] + ", needs " + row[1]);
+                                call.Fail(diamonds > 0 ? tortador.CS_ERRNO.ERRNO_DIAMOND_LESS : tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                                return;
+                            }
+                            break;
+                        }
+                        BagFeature.Add(call.Role, row[0], -Math.Min(row[1], has), changed);
+                        if (diamonds > 0)
+                        {
+                            BagFeature.Add(call.Role, BagFeature.Diamond, -diamonds, changed);
+                        }
+                        if (next.Value.Item2 > s.WingOrder)
+                        {
+                            s.WingOrder = next.Value.Item2;
+                            s.WingExp = 0;
+                            break;
+                        }
+                        int exp = row[1] * WingExpPerItem;
+                        rsp.explst.exps.Add(new tortador.wing_Expinfo { exp = exp, baoji = 1 });
+                        s.WingExp += exp;
+                        if (s.WingExp >= row[2])
+                        {
+                            s.WingExp -= row[2];
+                            s.WingLevel = next.Value.Item1;
+                        }
+                    }
+                    rsp.wing_lev = s.WingLevel;
+                    rsp.wing_adv = s.WingOrder;
+                    rsp.wing_exp = s.WingExp;
+                    Log.Line("wing: " + call.Role.Name + " at level " + s.WingLevel + " order " + s.WingOrder + " exp " + s.WingExp + ", " + BagFeature.Count(call.Role, 200101) + " of 200101 left");
+                }
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.avatarStrengthRsp = rsp;
             call.Reply(body);
         }
     }
