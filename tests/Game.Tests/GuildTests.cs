@@ -276,4 +276,40 @@ public class GuildTests
             StartRun.Stop(server);
         }
     }
+    [Fact]
+    public void TheGuildWindowLeadsIntoTheGuildTerritoryAndItsButtonBackToTheCity()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null;
+        try
+        {
+            a = StartRun.Begin();
+            StartRun.Send(a, Login("landann", "Ann"));
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.Send(a, Found("Lions"));
+            StartRun.WaitFor(server, "guild: Ann founds \"Lions\"");
+
+            // The guild window's territory button loads the territory: the scene window shows its group (the
+            // button back to the city) and none of the city's NPCs.
+            int from = StartRun.Peek(server).Length;
+            string screen = Screen(a, "frames 30\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/icon_go\nframes 120");
+            Assert.Contains("city: Ann enters", StartRun.Peek(server).Substring(from));
+            Assert.DoesNotContain("[window] guild_menu_ui_window", screen);
+            Assert.Matches(@"\[window\] juxianzhuang_ui_window\n(  .*\n)*  button retun_maincity\n", screen);
+            Assert.DoesNotContain("Elder", screen);
+
+            // Its button leads back to the main city, with the city's NPCs.
+            from = StartRun.Peek(server).Length;
+            screen = Screen(a, "click juxianzhuang_ui_window/retun_maincity\nframes 120");
+            Assert.Contains("city: Ann leaves", StartRun.Peek(server).Substring(from));
+            Assert.Contains("city: Ann enters", StartRun.Peek(server).Substring(from));
+            Assert.DoesNotContain("button retun_maincity", screen);
+            Assert.Contains("label name: <color=#48b4f2>Elder</color>", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            StartRun.Stop(server);
+        }
+    }
 }
