@@ -1532,11 +1532,8 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             NewPlayerGuideSys.Instance.Trigger(NewPlayerGuideConditionType.ClickButton, btnName, m_currentWindowEnum.ToString(), m_luaWindowName ?? "");
         }
-        // In the cut scene the touch also reaches its storyboards, which wait for a button by name (or any).
         // In the cut scene the touch also reaches its storyboards, which wait for a button by name (or any); before
-        // the systems are set up (a login touched early on a later start) there is no cut scene.
-        // In the cut scene the touch also reaches its storyboards, which wait for a button by name (or any); before
-        // the systems start (the update's message box) there is no cut scene.
+        // the systems are set up (a login touched early on a later start, the update's message box) there is no cut scene.
         if (CutSceneSys.Instance != null && CutSceneSys.Instance.CheckIsInCutScene())
         {
             EventSys.Instance.AddEvent(EEventType.CutSceneTrigger, CutSceneTriggerType.ClickUI, new CutSceneTriggerData_ClickUI(btnName));
