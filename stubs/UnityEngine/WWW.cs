@@ -1,5 +1,7 @@
 // Stand-in of the Unity engine: WWW, a web or file request a coroutine can wait for.
 // file:// URLs are read at once; http(s) URLs are fetched for real in the background (isDone once answered).
+// The stand-in device's network holds this machine only: a URL to any other host (the log and report services
+// the code names) fails at once with an error, as on a device without a route there.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,6 +38,12 @@ namespace UnityEngine
             }
             else if (url != null && (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase)))
             {
+                Uri uri;
+                if (!Uri.TryCreate(url, UriKind.Absolute, out uri) || !(uri.IsLoopback || uri.Host == "127.0.0.1"))
+                {
+                    Finish(null, "No route to host: " + (uri != null ? uri.Host : url));
+                    return;
+                }
                 Task.Run(() => Fetch(url, postData, headers));
             }
             else
