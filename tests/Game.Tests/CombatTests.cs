@@ -131,7 +131,8 @@ public class CombatTests
     /// the player) hits both bandits for the damage the game's formula gives (their damage numbers show), its
     /// cooldown shows on its button, and they die: the level is won, the server settles it (CSPworldFinishReq:
     /// three stars, coins, items, sweep tickets) and the end window shows the stars and rewards; back in the city
-    /// the coins are in the bag. The cleared level is swept once (CSPworldSweepReq: its rewards in the sweep
+    /// the coins are in the bag. Fought again on auto (Autobtn), the player wins it on its own. The cleared level
+    /// is swept once (CSPworldSweepReq: its rewards in the sweep
     /// window); ten sweeps want more stamina than the role has and are refused with the not-enough window.
     /// </summary>
     [Fact]
@@ -144,6 +145,8 @@ public class CombatTests
         {
             output = StartRun.Run(ToTheFight +
                 "click play_ui_window/skill1Btn\nframes 60\nscreen\nframes 150\nscreen\nframes 300\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
+                "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/Autobtn\nframes 500\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_saodang\nframes 100\nscreen\n" +
                 "click fuben_saodang_ui_window/btn_close\nframes 30\nclick fuben_level_ui_window/btn_saodang_ten\nframes 30\nscreen\n",
@@ -179,14 +182,18 @@ public class CombatTests
         Assert.Contains("  label text: [00FF00]Clear the level\n  label num: [48b4f2]x10\n", end);
         Assert.Contains("  label text: [00FF00]Keep 50% of your HP\n  label num: [48b4f2]x10\n", end);
 
-        // Back in the city: 1000 + 50 for the level + 30 for the stars; the sweep takes 6 more stamina and
-        // brings the level's 50 coins and its ore.
+        // The level again, on auto (Autobtn): the player fights on its own and wins it without a touch.
+        Assert.Contains("  button Autobtn\n", Window(screens[3], "play_ui_window"));
+        Assert.Equal(2, log.Split("dungeon: Kai won 10101").Length - 1);
+
+        // Back in the city: 1000 + 50 for the level + 30 for the stars (once) + 50 for the second win; the sweep
+        // takes 6 more stamina and brings the level's 50 coins and its ore.
         string sweep = Window(screens[6], "fuben_saodang_ui_window");
         Assert.Contains("  label txt_gold_value: 50\n", sweep);
         Assert.Contains("  button drop1\n  label txt_num: 1\n", sweep);
         Assert.Contains("dungeon: Kai swept 10101 1 times", log);
-        Assert.Contains("  label num_label: 1130\n", Window(screens[7], "juxianzhuang_ui_window"));
-        Assert.Contains("  label num_label: 38 / 100\n", Window(screens[7], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 1180\n", Window(screens[7], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 32 / 100\n", Window(screens[7], "juxianzhuang_ui_window"));
 
         // Ten sweeps would take 60 stamina: refused with the not-enough window, nothing sent.
         Assert.Contains("[window] money_notenough_ui_window\n", screens[7]);
