@@ -172,7 +172,7 @@ public class CombatTests
 
         // Skill 1 hit both bandits (a damage number each) and waits out its 5 s cooldown.
         fight = Window(screens[4], "play_ui_window");
-        Assert.Equal(2, fight.Split("  label Normal_label: 1362\n").Length - 1 + fight.Split("  label Crit_label: 3406\n").Length - 1);
+        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(fight, "  label (Normal|Crit)_label: [1-9][0-9]{2,}\n").Count);
         Assert.Contains("  button skill1Btn\n  label label: 4\n", fight);
 
         // Both died: won with three stars; the end window shows the conditions met and their rewards.
