@@ -194,6 +194,8 @@ public class WingMainWindow : TopBarRoot
     private void InitData()
     {
         m_useWingScrollIndex = CClothesSys.Instance.GetUseWingIndex();
+        // The local hide choice starts from the server's, which closing the window compares it with.
+        m_hideSelfWing = CClothesSys.Instance.m_wingHide;
     }
 
     private void ShowHideWingBtn()

@@ -134,15 +134,20 @@ public class GrowthTests
         // Blade Shards (7 held, 3 needed). Each strengthen (AVATAR_STRENGTH, avatar_type 2) takes 3 shards for
         // 15 experience: the first fills half the bar, the second raises the star (life and attack up, the
         // combat value 20 -> 30); the third, with 1 shard left, is refused by the window without asking the server.
+        // Hiding the wing and closing the window sends the choice (AVATAR_WING_HIDE); opened again, the window
+        // starts from it (the worn order's mark gone).
         string log;
         string[] screens = Play("winger",
             "click beibao\nframes 30\nclick weapon_main_ui_window/step3\nframes 30\nscreen\n" +
             "click swings_main_ui_window/btn_strong\nframes 40\nscreen\n" +
             "click swings_main_ui_window/btn_strong\nframes 40\nscreen\n" +
-            "click swings_main_ui_window/btn_strong\nframes 10\nscreen\n",
-            4, out log);
+            "click swings_main_ui_window/btn_strong\nframes 10\nscreen\n" +
+            "click swings_main_ui_window/hideWing\nframes 5\nclick swings_main_ui_window/back_btn/back_btn\nframes 10\n" +
+            "click beibao\nframes 30\nclick weapon_main_ui_window/step3\nframes 30\nscreen\n",
+            5, out log);
         string win = Window(screens[1], "swings_main_ui_window");
         Assert.Contains("  label value: 20\n", win);
+        Assert.Contains("  button 0_swing_item\n  label txt_avaliable: \n", win);
         Assert.Contains("  label txt_wing_name: [ffffff]Down Wings\n  label txt_order: 1\n  label star_num: fs\n", win);
         Assert.Contains("  label before: Life:  100\n  label after: [0eef48]150\n", win);
         Assert.Contains("  label num: [19d42b]7[48b4f2]/3\n  label value: 0/30\n", win);
@@ -164,5 +169,10 @@ public class GrowthTests
         Assert.Contains("  label star_num: fsfs\n", Window(screens[4], "swings_main_ui_window"));
         Assert.DoesNotContain("wing: Ann cannot", log);
         Assert.Equal(2, log.Split("wing: Ann at").Length - 1);
+
+        Assert.Contains("wing: Ann hides the wing", log);
+        win = Window(screens[5], "swings_main_ui_window");
+        Assert.Contains("  label star_num: fsfs\n", win);
+        Assert.DoesNotContain("txt_avaliable", win);
     }
 }

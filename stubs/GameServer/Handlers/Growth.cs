@@ -17,7 +17,8 @@
 // experience reaching the row's need raises the level. The next row is the client's (CClothesSys.GetNextWingItem):
 // the order's advance at this level, else the next level of this order, else of order 0; an advance row raises
 // the order. one_key repeats the star up to 10 times while the materials last. The catalogue is the server's copy
-// of tools/start-tables/rows/ResWingList.growth2.json.
+// of tools/start-tables/rows/ResWingList.growth2.json. Hiding the wing (AVATAR_WING_HIDE) and wearing a lower
+// order's wing (AVATAR_WING_USE, its level) keep the role's choice, given back in the INFO part.
 using System;
 using System.Collections.Generic;
 
@@ -57,6 +58,8 @@ namespace GameServer
             public int WingLevel = 1;
             public int WingOrder;
             public int WingExp;
+            public bool WingHide;
+            public int WingUse;
             public Dictionary<int, int> Actived = new Dictionary<int, int>();
             public int Current;
             public int Hide;
@@ -84,10 +87,50 @@ namespace GameServer
                         body.avatarGetRsp.wing_lev = s.WingLevel;
                         body.avatarGetRsp.wing_adv = s.WingOrder;
                         body.avatarGetRsp.wing_exp = s.WingExp;
+                        body.avatarGetRsp.wing_hide = s.WingHide;
+                        body.avatarGetRsp.wing_use = s.WingUse;
                     }
                 }
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_AVATAR_STRENGTH, AvatarStrength);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_AVATAR_WING_HIDE, call =>
+            {
+                tortador.CSAvatarWingHideReq req = call.Body != null ? call.Body.avatarWingHideReq : null;
+                if (call.Role == null || req == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                State s = call.Role.Feature<State>();
+                lock (s)
+                {
+                    s.WingHide = req.hide;
+                }
+                Log.Line("wing: " + call.Role.Name + (req.hide ? " hides" : " shows") + " the wing");
+                call.Reply();
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_AVATAR_WING_USE, call =>
+            {
+                tortador.CSAvatarWingUseReq req = call.Body != null ? call.Body.avatarWingUseReq : null;
+                if (call.Role == null || req == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                State s = call.Role.Feature<State>();
+                lock (s)
+                {
+                    if (req.use > s.WingLevel)
+                    {
+                        Log.Line("wing: " + call.Role.Name + " cannot wear the wing of level " + req.use);
+                        call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                        return;
+                    }
+                    s.WingUse = req.use;
+                }
+                Log.Line("wing: " + call.Role.Name + " wears the wing of level " + req.use);
+                call.Reply();
+            });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TITLE_ACTIVE, TitleActive);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TITLE_SET, TitleSet);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TITLE_HIDE, call =>
