@@ -45,7 +45,7 @@ public class ActivityTests
     /// The daily window (ico_actenter) lists the money activities with the runs used today (DAY_ACTIVE_INFO);
     /// its go button opens the money activities' window (the runs left from ACTIVITY_GET_CD_TIME). The gold
     /// trial's sweep (saoDang) offers its 2 runs left at no cost; sweeping (CSActivitySweepReq) brings 2 runs'
-    /// coins (600: 1000 to 1600) and the result window; with no runs left, a second sweep is refused by the window
+    /// coins (200: 1000 to 1200) and the result window; with no runs left, a second sweep is refused by the window
     /// itself and never reaches the server.
     /// </summary>
     [Fact]
@@ -61,14 +61,14 @@ public class ActivityTests
         Assert.Contains("  label label: Money Trials\n  label label: Coins, herbs and ore\n  label num: Runs 0/6\n", Window(s[1], "daily_ui_window"));
 
         Assert.Contains("  button btn_gold\n  label label_title_left: Gold Trial\n  label tipDesc: [d1ddec]Defeat the gold bearers for coins\n", Window(s[2], "money_main_ui_window"));
-        Assert.Contains("  label txt_saodang_type: Gold Trial LV.1\n  button mapList\n  label txt_saodang_times: 2 times\n  label txt_saodang_cost: X0\n", Window(s[2], "money_saodang_ui_window"));
+        Assert.Contains("  label txt_saodang_type: Gold Rush LV.1\n  button mapList\n  label txt_saodang_times: 2 times\n  label txt_saodang_cost: X0\n", Window(s[2], "money_saodang_ui_window"));
 
-        Assert.Contains("  label num: x600\n", Window(s[3], "saodang_victory_ui_window"));
-        Assert.Contains("  label num_label: 1600\n", Window(s[3], "money_main_ui_window"));
+        Assert.Contains("  label num: x200\n", Window(s[3], "saodang_victory_ui_window"));
+        Assert.Contains("  label num_label: 1200\n", Window(s[3], "money_main_ui_window"));
 
         Assert.Equal("", Window(s[4], "money_saodang_ui_window"));
         Assert.Contains("  label content: No runs left today\n", Window(s[4], "err_tips_ui_window"));
-        Assert.Contains("sweep: Wes swept 2 runs of 10101 for 0 diamonds, 600 of 100000, coins 1600", log);
+        Assert.Contains("sweep: Wes swept 2 runs of 1001 for 0 diamonds, 200 of 100000, coins 1200", log);
         Assert.DoesNotContain("no runs of", log);
     }
 

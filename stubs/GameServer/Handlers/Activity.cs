@@ -9,7 +9,8 @@
 // activity the role's level reaches runs all the day's runs left at once: paid with sweep tickets (item 40067, a
 // run each), else with diamonds (the price a run), it brings the activity's drop for each run (BAG_CHANGE before
 // the reply); refused with no runs left (ERRNO_TIMES_LIMIT), below the level (ERRNO_LEVEL_LESS) or with too few
-// diamonds. The catalogue is the server's copy of ResActivityList.activity.json and ResConstantList.activity.json
+// diamonds. The catalogue is the server's copy of ResActivityList.activity.json (and .combat.json's gold one) and
+// ResConstantList.activity.json
 // (80004 runs a day, 80048 the price). The daily window's activity counts (DAY_ACTIVE_INFO) give the money
 // activities' runs used today (campaign 1 of ResCampaignList.activity.json).
 using System;
@@ -43,7 +44,7 @@ namespace GameServer
         // The money activities: id -> {type, level limit, drop item, drop count}; runs a day; diamonds a swept run.
         static readonly Dictionary<int, int[]> MoneyActivities = new Dictionary<int, int[]>
         {
-            { 10101, new[] { 1, 1, BagFeature.Coin, 300 } },
+            { 1001, new[] { 1, 1, BagFeature.Coin, 100 } },
             { 10201, new[] { 2, 1, 200201, 2 } },
             { 10701, new[] { 7, 1, 200001, 1 } },
         };
