@@ -82,11 +82,12 @@ public class ActivityTests
         return StartRun.Peek(p).Substring(at, end - at).Replace("\r", "");
     }
 
-    /// <summary>The coins the HUD shows on a screen.</summary>
+    /// <summary>The coins the main city's top bar shows on a screen (its first count).</summary>
     static int Money(string screen)
     {
-        int at = screen.IndexOf("  label lbl_money: ", StringComparison.Ordinal) + "  label lbl_money: ".Length;
-        return int.Parse(screen.Substring(at, screen.IndexOf('\n', at) - at));
+        string bar = Window(screen, "juxianzhuang_ui_window");
+        int at = bar.IndexOf("  label num_label: ", StringComparison.Ordinal) + "  label num_label: ".Length;
+        return int.Parse(bar.Substring(at, bar.IndexOf('\n', at) - at));
     }
 
     /// <summary>Runs frames (with a screen after each step) until the screen shows text; gives that screen.</summary>
@@ -141,7 +142,7 @@ public class ActivityTests
             Assert.Contains("  label fishtask_label: Target Carp [f51414]1[19d42b]/3\n", caught);
             Assert.Contains("  label note: Bait 9/10\n", Window(back, "fishing_ui_window"));
             Assert.Contains("  label fish_label0: Carp1/3\n", Window(back, "fishing_ui_window"));
-            Assert.Contains("  label lbl_money: " + (Money(menu) + 300) + "\n", back);
+            Assert.Equal(Money(menu) + 300, Money(back));
         }
         finally
         {
