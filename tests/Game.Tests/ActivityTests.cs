@@ -45,7 +45,7 @@ public class ActivityTests
     /// The daily window (ico_actenter) lists the money activities with the runs used today (DAY_ACTIVE_INFO);
     /// its go button opens the money activities' window (the runs left from ACTIVITY_GET_CD_TIME). The gold
     /// trial's sweep (saoDang) offers its 2 runs left at no cost; sweeping (CSActivitySweepReq) brings 2 runs'
-    /// coins (600: 1000 to 1600) and the result window; with no runs left, a second sweep is refused by the window
+    /// coins (200: 1000 to 1200) and the result window; with no runs left, a second sweep is refused by the window
     /// itself and never reaches the server.
     /// </summary>
     [Fact]
@@ -61,14 +61,14 @@ public class ActivityTests
         Assert.Contains("  label label: Money Trials\n  label label: Coins, herbs and ore\n  label num: Runs 0/6\n", Window(s[1], "daily_ui_window"));
 
         Assert.Contains("  button btn_gold\n  label label_title_left: Gold Trial\n  label tipDesc: [d1ddec]Defeat the gold bearers for coins\n", Window(s[2], "money_main_ui_window"));
-        Assert.Contains("  label txt_saodang_type: Gold Trial LV.1\n  button mapList\n  label txt_saodang_times: 2 times\n  label txt_saodang_cost: X0\n", Window(s[2], "money_saodang_ui_window"));
+        Assert.Contains("  label txt_saodang_type: Gold Rush LV.1\n  button mapList\n  label txt_saodang_times: 2 times\n  label txt_saodang_cost: X0\n", Window(s[2], "money_saodang_ui_window"));
 
-        Assert.Contains("  label num: x600\n", Window(s[3], "saodang_victory_ui_window"));
-        Assert.Contains("  label num_label: 1600\n", Window(s[3], "money_main_ui_window"));
+        Assert.Contains("  label num: x200\n", Window(s[3], "saodang_victory_ui_window"));
+        Assert.Contains("  label num_label: 1200\n", Window(s[3], "money_main_ui_window"));
 
         Assert.Equal("", Window(s[4], "money_saodang_ui_window"));
         Assert.Contains("  label content: No runs left today\n", Window(s[4], "err_tips_ui_window"));
-        Assert.Contains("sweep: Wes swept 2 runs of 10101 for 0 diamonds, 600 of 100000, coins 1600", log);
+        Assert.Contains("sweep: Wes swept 2 runs of 1001 for 0 diamonds, 200 of 100000, coins 1200", log);
         Assert.DoesNotContain("no runs of", log);
     }
 
@@ -82,11 +82,12 @@ public class ActivityTests
         return StartRun.Peek(p).Substring(at, end - at).Replace("\r", "");
     }
 
-    /// <summary>The coins the HUD shows on a screen.</summary>
+    /// <summary>The coins the main city's top bar shows on a screen (its first count).</summary>
     static int Money(string screen)
     {
-        int at = screen.IndexOf("  label lbl_money: ", StringComparison.Ordinal) + "  label lbl_money: ".Length;
-        return int.Parse(screen.Substring(at, screen.IndexOf('\n', at) - at));
+        string bar = Window(screen, "juxianzhuang_ui_window");
+        int at = bar.IndexOf("  label num_label: ", StringComparison.Ordinal) + "  label num_label: ".Length;
+        return int.Parse(bar.Substring(at, bar.IndexOf('\n', at) - at));
     }
 
     /// <summary>Runs frames (with a screen after each step) until the screen shows text; gives that screen.</summary>
@@ -141,7 +142,7 @@ public class ActivityTests
             Assert.Contains("  label fishtask_label: Target Carp [f51414]1[19d42b]/3\n", caught);
             Assert.Contains("  label note: Bait 9/10\n", Window(back, "fishing_ui_window"));
             Assert.Contains("  label fish_label0: Carp1/3\n", Window(back, "fishing_ui_window"));
-            Assert.Contains("  label lbl_money: " + (Money(menu) + 300) + "\n", back);
+            Assert.Equal(Money(menu) + 300, Money(back));
         }
         finally
         {
