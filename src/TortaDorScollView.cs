@@ -8,8 +8,9 @@ using UnityEngine;
 /// every item of the blocks given (CScrollGet) and fills each through its callback; Clear hides
 /// them for reuse and ClearAndDestoryFromMemory destroys them. The camera draws one depth above the
 /// window's camera and only the window's layer. The ItemShowCallBack given with a single item template
-/// is the view's current-item callback: called for the item the view comes to rest on (the first
-/// item a frame after a layout from the start, or the item a jump lands on), not for each item laid out.
+/// and no scroll bar is the view's current-item callback: called for the item the view comes to rest on
+/// (the first item a frame after a layout from the start, or the item a jump lands on), not for each item
+/// laid out; given with a scroll bar it fills each row as it is laid out.
 /// </summary>
 public class TortaDorScollView
 {
@@ -92,6 +93,9 @@ public class TortaDorScollView
         Setup(rootTrans, Single(item, scale, sideNumbers), direction, barTrans, false);
     }
 
+    /// <summary>
+    /// A strip of items one of which is current: itemShowFunc is called for the item the view rests on.
+    /// </summary>
     public TortaDorScollView(Transform rootTrans, GameObject item, Vector2 scale, ScrollViewDirection direction,
         int sideNumbers, ItemShowCallBack itemShowFunc, int layerGetType = 0)
     {
@@ -103,11 +107,13 @@ public class TortaDorScollView
         }
     }
 
+    /// <summary>
+    /// A list of rows with its scroll bar: itemShowFunc fills each item as it is laid out.
+    /// </summary>
     public TortaDorScollView(Transform rootTrans, GameObject item, Vector2 scale, ScrollViewDirection direction,
         int sideNumbers, ItemShowCallBack itemShowFunc, Transform barTrans, bool addCollider = false, int layerGetType = 0)
     {
-        m_itemShowFunc = itemShowFunc;
-        Setup(rootTrans, Single(item, scale, sideNumbers), direction, barTrans, addCollider);
+        Setup(rootTrans, Single(item, scale, sideNumbers, itemShowFunc), direction, barTrans, addCollider);
         if (layerGetType > 0)
         {
             m_layerGetType = layerGetType;
@@ -123,10 +129,10 @@ public class TortaDorScollView
         return new TortaDorScollView(rootTrans, constructList, direction, barTrans, addCollider);
     }
 
-    private List<CScrollConstruct> Single(GameObject item, Vector2 scale, int sideNumbers)
+    private List<CScrollConstruct> Single(GameObject item, Vector2 scale, int sideNumbers, ItemShowCallBack itemShowFunc = null)
     {
         List<CScrollConstruct> list = new List<CScrollConstruct>();
-        list.Add(new CScrollConstruct(item, scale, sideNumbers, null));
+        list.Add(new CScrollConstruct(item, scale, sideNumbers, itemShowFunc));
         return list;
     }
 
