@@ -8,9 +8,9 @@ using UnityEngine;
 /// every item of the blocks given (CScrollGet) and fills each through its callback; Clear hides
 /// them for reuse and ClearAndDestoryFromMemory destroys them. The camera draws one depth above the
 /// window's camera and only the window's layer. The ItemShowCallBack given with a single item template
-/// and no scroll bar is the view's current-item callback: called for the item the view comes to rest on
-/// (the first item a frame after a layout from the start, or the item a jump lands on), not for each item
-/// laid out; given with a scroll bar it fills each row as it is laid out.
+/// is the view's current-item callback: called for the item the view comes to rest on (the first
+/// item a frame after a layout from the start, or the item a jump lands on), not for each item laid out;
+/// given with a bar and the collider choice, it fills each item laid out, as a template's own does.
 /// </summary>
 public class TortaDorScollView
 {
@@ -93,9 +93,6 @@ public class TortaDorScollView
         Setup(rootTrans, Single(item, scale, sideNumbers), direction, barTrans, false);
     }
 
-    /// <summary>
-    /// A strip of items one of which is current: itemShowFunc is called for the item the view rests on.
-    /// </summary>
     public TortaDorScollView(Transform rootTrans, GameObject item, Vector2 scale, ScrollViewDirection direction,
         int sideNumbers, ItemShowCallBack itemShowFunc, int layerGetType = 0)
     {
@@ -107,9 +104,6 @@ public class TortaDorScollView
         }
     }
 
-    /// <summary>
-    /// A list of rows with its scroll bar: itemShowFunc fills each item as it is laid out.
-    /// </summary>
     public TortaDorScollView(Transform rootTrans, GameObject item, Vector2 scale, ScrollViewDirection direction,
         int sideNumbers, ItemShowCallBack itemShowFunc, Transform barTrans, bool addCollider = false, int layerGetType = 0)
     {
@@ -129,10 +123,10 @@ public class TortaDorScollView
         return new TortaDorScollView(rootTrans, constructList, direction, barTrans, addCollider);
     }
 
-    private List<CScrollConstruct> Single(GameObject item, Vector2 scale, int sideNumbers, ItemShowCallBack itemShowFunc = null)
+    private List<CScrollConstruct> Single(GameObject item, Vector2 scale, int sideNumbers, ItemShowCallBack itemFunc = null)
     {
         List<CScrollConstruct> list = new List<CScrollConstruct>();
-        list.Add(new CScrollConstruct(item, scale, sideNumbers, itemShowFunc));
+        list.Add(new CScrollConstruct(item, scale, sideNumbers, itemFunc));
         return list;
     }
 

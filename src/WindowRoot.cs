@@ -1533,7 +1533,7 @@ public class WindowRoot : TortaDorMonoBehaviour
             NewPlayerGuideSys.Instance.Trigger(NewPlayerGuideConditionType.ClickButton, btnName, m_currentWindowEnum.ToString(), m_luaWindowName ?? "");
         }
         // In the cut scene the touch also reaches its storyboards, which wait for a button by name (or any); before
-        // the systems are set up (a login touched early on a later start) there is no cut scene.
+        // the systems are set up (a login touched early on a later start, the update's message box) there is no cut scene.
         if (CutSceneSys.Instance != null && CutSceneSys.Instance.CheckIsInCutScene())
         {
             EventSys.Instance.AddEvent(EEventType.CutSceneTrigger, CutSceneTriggerType.ClickUI, new CutSceneTriggerData_ClickUI(btnName));
@@ -2712,7 +2712,11 @@ public class WindowRoot : TortaDorMonoBehaviour
 
     #region fight window
 
-    private bool m_needUpdateHPPos = true;
+    /// <summary>
+    /// Read by the per-frame placing of the HP bars over the characters (DradeRaZhuangWindow.Update): while
+    /// set, every bar is placed again, moved or not, and the pass clears it.
+    /// </summary>
+    protected bool m_needUpdateHPPos = true;
 
     /// <summary>
     /// Asks the HP bars over the characters to be placed again on the next update.
