@@ -277,7 +277,7 @@ public class GuildTests
         }
     }
     [Fact]
-    public void TheGuildWindowLeadsIntoTheGuildTerritoryAndItsButtonBackToTheCity()
+    public void TheGuildTerritoryIsEnteredAndLeftADonationRaisesTheGuildToLevelTwoWhichOpensItsDungeon()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null;
@@ -289,22 +289,50 @@ public class GuildTests
             StartRun.Send(a, Found("Lions"));
             StartRun.WaitFor(server, "guild: Ann founds \"Lions\"");
 
+            // At guild level 1 the activities hold only the donation's go button: the dungeon's is locked.
+            string screen = Screen(a, "frames 20\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_1/goahead\nframes 10");
+            Assert.Contains("label label0: 1\n", screen);
+            Assert.Equal(1, Count(screen, "button goahead"));
+            Assert.Contains("! no active object goahead under guild_menu_ui_window/menu_1", StartRun.Peek(a));
+
             // The guild window's territory button loads the territory: the scene window shows its group (the
-            // button back to the city) and none of the city's NPCs.
+            // button back to the city) and none of the city's NPCs; that button leads back to the city's NPCs.
             int from = StartRun.Peek(server).Length;
-            string screen = Screen(a, "frames 30\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/icon_go\nframes 120");
+            screen = Screen(a, "click guild_menu_ui_window/icon_go\nframes 100");
             Assert.Contains("city: Ann enters", StartRun.Peek(server).Substring(from));
             Assert.DoesNotContain("[window] guild_menu_ui_window", screen);
             Assert.Matches(@"\[window\] juxianzhuang_ui_window\n(  .*\n)*  button retun_maincity\n", screen);
             Assert.DoesNotContain("Elder", screen);
-
-            // Its button leads back to the main city, with the city's NPCs.
             from = StartRun.Peek(server).Length;
-            screen = Screen(a, "click juxianzhuang_ui_window/retun_maincity\nframes 120");
+            screen = Screen(a, "click juxianzhuang_ui_window/retun_maincity\nframes 100");
             Assert.Contains("city: Ann leaves", StartRun.Peek(server).Substring(from));
-            Assert.Contains("city: Ann enters", StartRun.Peek(server).Substring(from));
             Assert.DoesNotContain("button retun_maincity", screen);
             Assert.Contains("label name: <color=#48b4f2>Elder</color>", screen);
+
+            // A donation of 100 coins gives the guild the 1000 exp of its level 1: it rises to level 2.
+            screen = Screen(a, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_3/goahead\nframes 20");
+            Assert.Contains("[window] country_donate_ui_window", screen);
+            Assert.Contains("label label: Level1\n  label num: 0/1000\n", screen);
+            StartRun.Send(a, "click country_donate_ui_window/donate_1/donateBtn");
+            StartRun.WaitFor(server, "guild: Ann donates 100 of item 100000 to \"Lions\", level 2, exp 0");
+            screen = Screen(a, "frames 30");
+            Assert.Contains("label label: Level2\n  label num: 0/2000\n", screen);
+            Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n  label label0: 2\n", screen);
+
+            // Now the dungeon's go button leads into the territory, and there it opens the dungeon with its data.
+            screen = Screen(a, "click wancheng_ui_window/bgBtn\nclick country_donate_ui_window/backBtn\nframes 10\n"
+                + "click guild_menu_ui_window/menu/activity\nframes 20");
+            Assert.Equal(5, Count(screen, "button goahead"));
+            from = StartRun.Peek(server).Length;
+            screen = Screen(a, "click guild_menu_ui_window/menu_1/goahead\nframes 100");
+            Assert.Contains("city: Ann enters", StartRun.Peek(server).Substring(from));
+            Assert.Contains("button retun_maincity", screen);
+            from = StartRun.Peek(server).Length;
+            screen = Screen(a, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_1/goahead\nframes 30");
+            Assert.Contains("CS_LOGIC_CMD_GUILD_PWORLD_DATA", StartRun.Peek(server).Substring(from));
         }
         finally
         {

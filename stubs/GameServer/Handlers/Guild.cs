@@ -8,7 +8,9 @@
 // GUILD_APPLICANTS, GUILD_READ_LOG), accepting an applicant (GUILD_ACCEPT: the new member is pushed to the
 // online members as GUILD_NEWER_PUSH with its log line as GUILD_LOG_PUSH, and the guild to the applicant as
 // GUILD_MINE_INFO), renaming (GUILD_RENAME, the leader only, for a rename card or the diamonds of its price;
-// pushed to the online members as GUILD_RENAME_PUSH), and the guild activities' pulls that a level-1 guild has
+// pushed to the online members as GUILD_RENAME_PUSH), donations (GUILD_DONATE: the guild's exp and level, pushed
+// to the online members as GUILD_LEVEL_PUSH), the treasure tower's and the dungeon's data (GUILD_DICE_DATA,
+// GUILD_PWORLD_DATA: nothing played yet), and the guild activities' pulls that a level-1 guild has
 // none of (the peach party's status and its eaten peaches, the exp-valid list). A founding may crown its leader
 // (CountryFeature.GuildFounded).
 using System;
@@ -80,6 +82,17 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_READ_LOG, ReadLog);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ACCEPT, Accept);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_RENAME, Rename);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DONATE, Donate);
+            // A guild of level 2 pulls its treasure tower and its dungeon: the tower's first grid with the day's
+            // dice, the dungeon with no city taken and the day's free fights (no fight of either is kept here yet).
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_DATA, call => call.Reply(new tortador.SCPackageBody
+            {
+                guildDiceDataRsp = new tortador.SCGuildDiceDataRsp { layer = 1, currGrid = 1, surplus_times = DiceADay },
+            }));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PWORLD_DATA, call => call.Reply(new tortador.SCPackageBody
+            {
+                guildPworldDataRsp = new tortador.SCGuildPworldDataRsp { surplus_times = PworldFightsADay },
+            }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PANTAOHUI_STATUS, call =>
             {
                 call.Reply(new tortador.SCPackageBody { guildPantaohuiStatusRsp = new tortador.SCGuildPanTaoHuiStatusRsp() });
@@ -280,6 +293,59 @@ namespace GameServer
             {
                 Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_APPLICANT_PUSH,
                     new tortador.SCPackageBody { guildApplicantPush = new tortador.SCGuildApplicantPush { applicant = a } });
+            }
+        }
+
+        // tools/start-tables/rows/ResGuildDonateList.guild2.json: id -> cost item, its count, the guild exp it adds;
+        // ResGuildList.guild.json: the exp each level needs to the next.
+        static readonly Dictionary<int, int[]> Donations = new Dictionary<int, int[]>
+        {
+            { 1, new[] { BagFeature.Coin, 100, 1000 } },
+            { 2, new[] { BagFeature.Diamond, 50, 2000 } },
+        };
+        static readonly int[] LevelExp = { 0, 1000, 2000 };
+        // ResConstantList.guild2.json: the treasure tower's dice a day (220009), the dungeon's free fights (220043).
+        const int DiceADay = 3, PworldFightsADay = 3;
+
+        /// <summary>
+        /// A donation to the role's guild (GUILD_DONATE): its cost taken from the bag, its exp added to the guild,
+        /// which rises a level for each level's exp it gathers; the guild's level and exp are pushed to the online
+        /// members (GUILD_LEVEL_PUSH).
+        /// </summary>
+        static void Donate(Call call)
+        {
+            tortador.CSGuildDonate req = call.Body != null ? call.Body.guildDonate : null;
+            Guild g = call.Role != null ? Of(call.Role) : null;
+            int[] row;
+            if (g == null || req == null || !Donations.TryGetValue(req.id, out row))
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCGuildLevelPush push;
+            lock (s_guilds)
+            {
+                if (BagFeature.Count(call.Role, row[0]) < row[1])
+                {
+                    call.Fail(row[0] == BagFeature.Coin ? tortador.CS_ERRNO.ERRNO_GOLD_LESS : tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, row[0], -row[1], changed);
+                g.Exp += row[2];
+                while (g.Level < LevelExp.Length - 1 && g.Exp >= LevelExp[g.Level])
+                {
+                    g.Exp -= LevelExp[g.Level];
+                    g.Level++;
+                }
+                push = new tortador.SCGuildLevelPush { level = g.Level, exp = (int)g.Exp };
+                Log.Line("guild: " + call.Role.Name + " donates " + row[1] + " of item " + row[0] + " to \"" + g.Name + "\", level " + g.Level + ", exp " + g.Exp);
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+            foreach (Conn c in Online(call.World, g, r => true))
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_LEVEL_PUSH, new tortador.SCPackageBody { guildLevelPush = push });
             }
         }
 
