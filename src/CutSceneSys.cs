@@ -259,8 +259,8 @@ public class CutSceneSys: ISystem
     }
 
     /// <summary>
-    /// Clears all per-run state and closes the cut scene's windows, its own and the play window that its
-    /// fight opened (the login state comes next).
+    /// Clears all per-run state and closes the cut scene's windows, its own and the play and newbie picture
+    /// windows that its fight opened (the login state comes next).
     /// m_data is set to null and rebuilt by InitCutSceneData.
     /// m_doS3Action_1, peerlessEnd, m_openedPlayUI and m_isInitLoadThread are not cleared here.
     /// </summary>
@@ -268,6 +268,7 @@ public class CutSceneSys: ISystem
     {
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.cutscene_ui_window, false);
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.play_ui_window, false);
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.newbie_pic_ui_window, false);
         m_canAddRage = false;
         m_showPeerless = false;
         m_showAttack = false;

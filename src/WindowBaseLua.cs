@@ -150,6 +150,14 @@ public class WindowBaseLua : WindowRoot
     }
 
     /// <summary>
+    /// A Lua window makes itself on its first opening (InitWindow: its camera, then the script's CreateWindow),
+    /// not as it is loaded: the base's making would mark it made without the script's.
+    /// </summary>
+    public override void InitDic()
+    {
+    }
+
+    /// <summary>
     /// Runs the script's CreateWindow (after the base set-up for a window of its own).
     /// </summary>
     public new void CreateWindow()
