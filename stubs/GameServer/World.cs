@@ -148,7 +148,7 @@ namespace GameServer
                     Name = name,
                     Model = model,
                     Country = country,
-                    CreateTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                    CreateTime = (int)Now().ToUnixTimeSeconds(),
                 };
                 acc.Roles[sid] = role;
                 return role;

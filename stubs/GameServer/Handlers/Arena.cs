@@ -193,7 +193,7 @@ namespace GameServer
             return new tortador.Record
             {
                 type = type, status = status, oldrank = oldRank, newrank = newRank, avtar = CityFeature.StarterCostume(other.Model),
-                opponentLevel = other.Level, time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                opponentLevel = other.Level, time = (int)World.Now().ToUnixTimeSeconds(),
             };
         }
 

@@ -306,7 +306,7 @@ namespace GameServer
             if (!s.WelcomeBack && role.LoginNum >= 2)
             {
                 s.WelcomeBack = true;
-                s.Owned.Add(new tortador.getPackInfo { id = 700001, gettime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), opentime = 0, num = 1 });
+                s.Owned.Add(new tortador.getPackInfo { id = 700001, gettime = (int)World.Now().ToUnixTimeSeconds(), opentime = 0, num = 1 });
             }
             return s.Owned;
         }

@@ -405,7 +405,7 @@ namespace GameServer
                 given = new tortador.FlowerRecvInfo
                 {
                     name = call.Role.Name, rid = (int)call.Role.Rid, flower_id = flower.Id, avatar = call.Role.Model,
-                    time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                    time = (int)World.Now().ToUnixTimeSeconds(),
                 };
                 t.Flowers.Add(given);
             }

@@ -179,7 +179,7 @@ namespace GameServer
                 return;
             }
             State s = call.Role.Feature<State>();
-            int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            int now = (int)World.Now().ToUnixTimeSeconds();
             lock (s)
             {
                 if (cond[0] == 1)

@@ -281,7 +281,7 @@ namespace GameServer
                 a = new tortador.GuildApplicant
                 {
                     rid = (int)call.Role.Rid, name = call.Role.Name, level = call.Role.Level, avatar = call.Role.Model,
-                    atime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                    atime = World.Now().ToUnixTimeSeconds(),
                 };
                 g.Applicants.Add(a);
                 officers = Online(call.World, g, r => g.Jobs[r.Rid] <= 2);
@@ -490,7 +490,7 @@ namespace GameServer
                 g.Members.Add(r);
                 g.Jobs[r.Rid] = Member;
                 // The log is kept newest first, as the client reads it.
-                tortador.GuildLog log = new tortador.GuildLog { op = LogNewer, name_1 = r.Name, time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+                tortador.GuildLog log = new tortador.GuildLog { op = LogNewer, name_1 = r.Name, time = (int)World.Now().ToUnixTimeSeconds() };
                 g.Logs.Insert(0, log);
                 r.Feature<State>().Guild = g;
                 m = MemberOf(g, r);

@@ -62,7 +62,7 @@ namespace GameServer
             info.timezone = 0;
             info.open_date = r.CreateTime;
             info.rtime = r.CreateTime;
-            info.smtime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            info.smtime = (int)World.Now().ToUnixTimeSeconds();
             return info;
         }
 

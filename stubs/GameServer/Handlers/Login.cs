@@ -27,7 +27,7 @@ namespace GameServer
             Account acc = world.Login(id);
             login.SCLoginTockenRsp t = new login.SCLoginTockenRsp();
             t.uid = (uint)acc.Uid;
-            t.ts = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            t.ts = (uint)World.Now().ToUnixTimeSeconds();
             t.ver = 1;
             t.tokenIdx = 0;
             t.token = acc.Token;
@@ -49,7 +49,7 @@ namespace GameServer
             rsp.head = new lorlano.SCPackageHead();
             rsp.body = new lorlano.SCPackageBody();
             lorlano.SCDirGetRsp get = new lorlano.SCDirGetRsp();
-            get.now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            get.now = (int)World.Now().ToUnixTimeSeconds();
             get.total = world.Zones.Count;
             lorlano.CSDirGetReq q = req.body != null ? req.body.get : null;
             List<Zone> zones = new List<Zone>();

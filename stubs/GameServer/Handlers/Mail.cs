@@ -34,7 +34,7 @@ namespace GameServer
                 s.Mails = new List<tortador.MailInfo>();
                 tortador.MailInfo mail = new tortador.MailInfo();
                 mail.mail_id = s_nextId++;
-                mail.datesec = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                mail.datesec = World.Now().ToUnixTimeSeconds();
                 mail.textid = WelcomeMailText;
                 foreach (int[] it in WelcomeItems)
                 {
@@ -109,7 +109,7 @@ namespace GameServer
                 {
                     tortador.MailInfo mail = new tortador.MailInfo();
                     mail.mail_id = s_nextId++;
-                    mail.datesec = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    mail.datesec = World.Now().ToUnixTimeSeconds();
                     mail.textid = CountryMailText;
                     mail.type = type;
                     mail.sender = call.Role.Rid;
@@ -153,7 +153,7 @@ namespace GameServer
                         continue;
                     }
                     mail.isreaded = 1;
-                    mail.readtime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    mail.readtime = World.Now().ToUnixTimeSeconds();
                     foreach (tortador.mailitems item in mail.rewarditems)
                     {
                         BagFeature.Add(call.Role, item.id, item.num, changed);

@@ -162,7 +162,7 @@ namespace GameServer
 
         static int Now()
         {
-            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            return (int)World.Now().ToUnixTimeSeconds();
         }
 
         /// <summary>The role's draws as the client reads them (drawInfo, casketInfo).</summary>
@@ -278,7 +278,7 @@ namespace GameServer
         /// <summary>The unix time of the next full hour: when the stores would refresh.</summary>
         static int NextRefresh()
         {
-            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            long now = World.Now().ToUnixTimeSeconds();
             return (int)(now - now % 3600 + 3600);
         }
 
