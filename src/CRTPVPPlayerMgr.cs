@@ -707,7 +707,7 @@ public class CRTPVPPlayerMgr
 
 	public void InitRTPVPPlayer(long rid)
 	{
-
+		UpdatePlayerModel(rid, 15);
 	}
 
 	public MapData.ReqMapItem GetMapItem(int index)

@@ -384,6 +384,7 @@ public class CSoloPvpSys : ISystem
         // opponent always takes the other pair.
         RealTimePVPSys.Instance.m_data.AddSelf(seftInviter ? 1 : 2, seftInviter ? 1001 : 2001);
         RealTimePVPSys.Instance.m_data.AddPlayer(bi, di, seftInviter ? 2 : 1, seftInviter ? 2001 : 1001, 0, null, bi.name);
+        RealTimePVPSys.Instance.InitOtherPlayer(bi.rid);
         SoundManager.instance.PlayDelayCommonSounds(EnumCommonSounds.ES_Copy_Enter_1, 1.0f);
         LoadingState.IsNeedStopBg = true;
         EventSys.Instance.AddEvent (EEventType.ChangeGameState,JalvoLiaStateType.GameState,RealTimePVPSys.Instance.m_data.GetMapNameByType (RealTimePVPSys.EnumRTPVPType.ERPT_Solo));

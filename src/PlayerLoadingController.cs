@@ -117,6 +117,12 @@ public class PlayerLoadingController : CreatureLoadingController
         {
             MultiPlayerPVPBaseSys.Instance.RemoveAutoAttackObj(m_playerData, m_instanceObject.m_GameObject);
         }
+        else if (RealTimePVPSys.Instance.CheckIsSolo())
+        {
+            // A one-on-one fight has no multi-player system: the other fighter is the one to attack.
+            CAutoFocusTarget.m_monsterTarget.Add(m_instanceObject.m_GameObject);
+            m_instanceObject.m_GameObject.tag = "Enemy";
+        }
         //这里的类型转换属于一定会安全的部分
         var oldPvpPlayerData = m_playerData.m_playerData as RTPVPPlayerData;
         if (oldPvpPlayerData == null)

@@ -573,6 +573,21 @@ public class RealTimePVPSys : ISystem
         }, OnReqChallengeReadyFail);
     }
 
+    /// <summary>
+    /// Shows another fighter: once this side is ready at once, before that when it is (OnReqChallengeSuc).
+    /// </summary>
+    public void InitOtherPlayer(long rid)
+    {
+        if (m_seftReady)
+        {
+            m_data.InitRTPVPPlayer(rid);
+        }
+        else if (!m_preInitOptherLs.Contains(rid))
+        {
+            m_preInitOptherLs.Add(rid);
+        }
+    }
+
     private void OnReqChallengeSuc(SCPackage msg)
     {
         // Set before flushing m_preInitOptherLs so anything checking readiness during

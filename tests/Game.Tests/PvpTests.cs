@@ -17,7 +17,8 @@ public class PvpTests
     /// Ann and Bob become friends (Ann invites from the friend window's search, Bob accepts); Ann's friend row's
     /// challenge button (pk) asks Bob through the server, Bob's client shows the challenge and Bob accepts it: both
     /// clients connect to the area/PvP server, enter the fight and tell they are ready, and the server relays each
-    /// side's moves to the other.
+    /// side's moves to the other. Ann's attacks hit Bob until the server settles the fight: Bob's client shows the
+    /// lost duel, Ann's the won one.
     /// </summary>
     [Fact]
     public void AChallengeIsAcceptedAndBothClientsFightThroughTheAreaServer()
@@ -60,6 +61,19 @@ public class PvpTests
             Screen(b, "frames 150");
             StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Ann relayed\n");
             StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Bob relayed\n");
+
+            // Ann strikes (the attack key, as the editor reads it): her hits reach Bob's role, the area server
+            // takes them from Bob's hp and, at 0, settles the fight: Bob's client shows its lose window, Ann's
+            // plays Bob's fall and then shows its end window.
+            for (int i = 0; i < 12 && !StartRun.Peek(server).Contains("pvp: Ann beat Bob (fell)\n"); i++)
+            {
+                Screen(a, "key J\nframes 15");
+            }
+            StartRun.WaitFor(server, "pvp: Ann beat Bob (fell)\n");
+            screen = Until(b, "frames 10", "label loseLabel: You lost the duel to Ann");
+            Assert.Contains("[window] lose_ui_window", screen);
+            screen = Until(a, "frames 60", "label winLabel: You won the duel");
+            Assert.Contains("[window] LevelEnd_ui_window", screen);
         }
         finally
         {
@@ -67,8 +81,9 @@ public class PvpTests
             if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
         }
-        // Each side told the area server once that it is ready.
+        // Each side told the area server once that it is ready; Ann's hits were taken from Bob's hp.
         Assert.Equal(2, log.Split("area: CS_CHANLLENGE_READY ").Length - 1);
+        Assert.Matches(@"pvp: Ann hits Bob, \d+ hp left\n", log);
     }
 
     /// <summary>

@@ -4,10 +4,17 @@
 // (PVP_CHANLLENGE_REPLY) either refuses (the challenger is told by PVP_CHANLLENGE_REJECTED) or accepts: then both
 // are put in a room of two, the accepter gets the challenger's details and the area server's address, the
 // challenger the same of the accepter (PVP_CHANLLENGE_ACCEPTED). On the area server the room's two connections
-// tell they are ready (CHANLLENGE_READY: answered whether both are, the other told by SC_CHANLLENGE_READY) and
-// their moves, skill moves and inputs are relayed to the other (CHANLLENGE_MOVE, SKILL_MOVE, INPUT, each as its
-// _PUSH); one quitting (CHANLLENGE_QUIT) ends the room and the other is told (CHANLLENGE_QUIT_PUSH). The area
-// connection's heartbeat (AREA_CMD_HEARTBEAT) is answered.
+// tell they are ready with their hp (CHANLLENGE_READY: answered whether both are, the other told by
+// SC_CHANLLENGE_READY) and their moves, skill moves, inputs, buffs and buff changes are relayed to the other
+// (CHANLLENGE_MOVE, SKILL_MOVE, INPUT, BUFF, BUFF_CHANGE_ATTR, each as its _PUSH). The server keeps each side's hp:
+// the damage a side reports on the other (CHANLLENGE_NORMAL_ATTACK_DAMAGE) is taken from it and pushed to the
+// other (NORMAL_ATTACK_DAMAGE_PUSH); when it falls to 0 the fight is settled instead, the striker the winner (reason
+// 2, a death, which the loser's client plays from the result), and when the fight's time (FightSeconds after both are ready, as row 805003, plus the 4 s count-down)
+// has run out at a request of the room, the side with the larger share of its hp left wins (reason 3, a tie the
+// challenged's); both are told (CS_CHANLLENGE_RESULT: the winner with the reason, the loser with 3, which opens its
+// lose window) and the room ends. One quitting (CHANLLENGE_QUIT) ends the
+// room and the other is told (CHANLLENGE_QUIT_PUSH). The area connection's heartbeat (AREA_CMD_HEARTBEAT) is
+// answered.
 using System.Collections.Generic;
 
 namespace GameServer
@@ -20,6 +27,12 @@ namespace GameServer
             public Role Accepter;
             public Conn[] Area = new Conn[2];
             public bool[] Ready = new bool[2];
+            // Each side's hp as it told when ready, and what is left of it.
+            public long[] StartHp = new long[2];
+            public long[] Hp = new long[2];
+            // When the fight's time runs out (set once both are ready); a settled room is over.
+            public System.DateTimeOffset Ends = System.DateTimeOffset.MaxValue;
+            public bool Over;
 
             public int Side(ulong uid)
             {
@@ -37,6 +50,11 @@ namespace GameServer
         // The rooms of the fights, by each member's account.
         static readonly Dictionary<ulong, Room> s_rooms = new Dictionary<ulong, Room>();
 
+        /// <summary>The fight's seconds (the client's row 805003, CSoloPvpSys.GetSingleChallengeTime).</summary>
+        public static int FightSeconds = 90;
+        /// <summary>The client's count-down from both ready to the fight (HandleRTPvpWindow: 3, 2, 1, 0).</summary>
+        const int CountDownSeconds = 4;
+
         public void Register(Dispatcher d)
         {
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PVP_CHANLLENGE, Challenge);
@@ -45,9 +63,18 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_CHANLLENGE_MOVE, call => Relay(call, tortador.CS_CMD.CS_CHANLLENGE_MOVE_PUSH));
             d.On(tortador.CS_CMD.CS_CHANLLENGE_SKILL_MOVE, call => Relay(call, tortador.CS_CMD.CS_CHANLLENGE_SKILL_MOVE_PUSH));
             d.On(tortador.CS_CMD.CS_CHANLLENGE_INPUT, call => Relay(call, tortador.CS_CMD.CS_CHANLLENGE_INPUT_PUSH));
+            d.On(tortador.CS_CMD.CS_CHANLLENGE_BUFF, call => Relay(call, tortador.CS_CMD.CS_CHANLLENGE_BUFF_PUSH));
+            d.On(tortador.CS_CMD.CS_CHANLLENGE_BUFF_CHANGE_ATTR, call => Relay(call, tortador.CS_CMD.CS_CHANLLENGE_BUFF_CHANGE_ATTR_PUSH));
+            d.On(tortador.CS_CMD.CS_CHANLLENGE_NORMAL_ATTACK_DAMAGE, Damage);
             d.On(tortador.CS_CMD.CS_CHANLLENGE_QUIT, Quit);
-            // The area connection's heartbeat (RealTimePVPSys): answered as it comes.
-            d.On(tortador.CS_CMD.CS_AREA_CMD_HEARTBEAT, call => call.Reply());
+            // The area connection's heartbeat (RealTimePVPSys): answered as it comes; a fight whose time has run out
+            // is settled.
+            d.On(tortador.CS_CMD.CS_AREA_CMD_HEARTBEAT, call =>
+            {
+                int side;
+                RoomOf(call, out side);
+                call.Reply();
+            });
         }
 
         static void Challenge(Call call)
@@ -153,7 +180,107 @@ namespace GameServer
                 side = room.Side(call.Account.Uid);
                 room.Area[side] = call.Conn;
             }
+            if (World.Now() >= room.Ends)
+            {
+                // The time ran out: the larger share of its hp left wins, a tie goes to the challenged.
+                long[] hp, start;
+                lock (s_rooms)
+                {
+                    hp = (long[])room.Hp.Clone();
+                    start = room.StartHp;
+                }
+                bool inviterWins = hp[0] * System.Math.Max(start[1], 1) > hp[1] * System.Math.Max(start[0], 1);
+                Settle(room, inviterWins ? 0 : 1, 3);
+                return null;
+            }
             return room;
+        }
+
+        /// <summary>
+        /// Ends the room's fight once: both sides are told the winner and the reason (2 the loser died, 3 the time
+        /// ran out), and the room is gone.
+        /// </summary>
+        static void Settle(Room room, int winner, int reason)
+        {
+            Conn[] area;
+            lock (s_rooms)
+            {
+                if (room.Over)
+                {
+                    return;
+                }
+                room.Over = true;
+                s_rooms.Remove(room.Inviter.Uid);
+                s_rooms.Remove(room.Accepter.Uid);
+                area = (Conn[])room.Area.Clone();
+            }
+            Log.Line("pvp: " + room.Of(winner).Name + " beat " + room.Of(1 - winner).Name + " (" + (reason == 2 ? "fell" : "time ran out") + ")");
+            for (int side = 0; side < 2; side++)
+            {
+                if (area[side] != null)
+                {
+                    // The loser is told it lost (3, its lose window), the winner why it won (2: it plays the other's
+                    // fall before its end window).
+                    tortador.SCPackageBody push = new tortador.SCPackageBody();
+                    push.chanllengeResult = new tortador.SCChanllengeResult { winner = room.Of(winner).Rid, reason = side == winner ? reason : 3 };
+                    Dispatcher.Push(area[side], tortador.CS_CMD.CS_CHANLLENGE_RESULT, push);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The damage one side did to the other since its last report: taken from the other's hp and pushed to it
+        /// (with the hp left); at 0 the striker wins.
+        /// </summary>
+        static void Damage(Call call)
+        {
+            int side;
+            Room room = RoomOf(call, out side);
+            tortador.CSChanllengeNormalAttackDamage req = call.Body != null ? call.Body.chanllengeNormalAttackDamage : null;
+            if (room == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            int other = 1 - side;
+            Role target = room.Of(other);
+            tortador.SCPackageBody push = new tortador.SCPackageBody();
+            push.chanllengeNormalAttackDamage = new tortador.SCChanllengeNormalAttackDamage { rid = room.Of(side).Rid, skill = req.skill };
+            long left;
+            Conn conn;
+            lock (s_rooms)
+            {
+                foreach (tortador.DamageInfo di in req.damages)
+                {
+                    if (di.targetRid != target.Rid || di.hpChanged <= 0)
+                    {
+                        continue;
+                    }
+                    room.Hp[other] = System.Math.Max(0, room.Hp[other] - di.hpChanged);
+                    push.chanllengeNormalAttackDamage.damages.Add(new tortador.DamageInfo
+                    {
+                        targetRid = di.targetRid, hpChanged = di.hpChanged, curHP = room.Hp[other], isCrit = di.isCrit,
+                    });
+                }
+                left = room.Hp[other];
+                conn = room.Area[other];
+            }
+            call.Reply();
+            if (push.chanllengeNormalAttackDamage.damages.Count == 0)
+            {
+                return;
+            }
+            Log.Line("pvp: " + room.Of(side).Name + " hits " + target.Name + ", " + left + " hp left");
+            if (left <= 0)
+            {
+                // The fatal blow is told by the result: the loser's client plays its own death from it.
+                Settle(room, side, 2);
+                return;
+            }
+            if (conn != null)
+            {
+                Dispatcher.Push(conn, tortador.CS_CMD.CS_CHANLLENGE_NORMAL_ATTACK_DAMAGE_PUSH, push);
+            }
         }
 
         static void Ready(Call call)
@@ -170,7 +297,14 @@ namespace GameServer
             lock (s_rooms)
             {
                 room.Ready[side] = true;
+                long hp = call.Body != null && call.Body.chanllengeReady != null ? call.Body.chanllengeReady.hp : 0;
+                room.StartHp[side] = hp;
+                room.Hp[side] = hp;
                 both = room.Ready[0] && room.Ready[1];
+                if (both)
+                {
+                    room.Ends = World.Now().AddSeconds(FightSeconds + CountDownSeconds);
+                }
                 other = room.Area[1 - side];
             }
             Log.Line("pvp: " + room.Of(side).Name + " is ready" + (both ? ", the fight begins" : ""));
@@ -220,6 +354,16 @@ namespace GameServer
                 };
                 push.chanllengeInput.damagePotInfo.AddRange(i.damagePotInfo);
             }
+            else if (call.Body.chanllengeBuff != null)
+            {
+                push.chanllengeBuff = new tortador.SCChanllengeBuff { rid = rid, add = call.Body.chanllengeBuff.add };
+                push.chanllengeBuff.buff.AddRange(call.Body.chanllengeBuff.buff);
+            }
+            else if (call.Body.chanllengeBuffChangedAttr != null)
+            {
+                push.chanllengeBuffChangedAttr = new tortador.SCChanllengeBuffChangedAttr { rid = rid };
+                push.chanllengeBuffChangedAttr.attrs.AddRange(call.Body.chanllengeBuffChangedAttr.attrs);
+            }
             else
             {
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
@@ -230,7 +374,8 @@ namespace GameServer
             {
                 Dispatcher.Push(other, pushCmd, push);
             }
-            call.Reply();
+            // The buffs are answered as they were sent (the client reads their control times back).
+            call.Reply(push.chanllengeBuff != null ? new tortador.SCPackageBody { chanllengeBuff = push.chanllengeBuff } : null);
         }
 
         static void Quit(Call call)
