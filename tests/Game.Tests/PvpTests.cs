@@ -15,7 +15,8 @@ public class PvpTests
 
     /// <summary>
     /// Ann and Bob become friends (Ann invites from the friend window's search, Bob accepts); Ann's friend row's
-    /// challenge button (pk) asks Bob through the server, Bob's client shows the challenge and Bob accepts it: both
+    /// challenge button (pk) asks Bob through the server, Bob's client shows the challenge; Bob refuses and Ann is
+    /// told, Ann asks again and Bob accepts: both
     /// clients connect to the area/PvP server, enter the fight and tell they are ready, and the server relays each
     /// side's moves to the other. Ann's attacks hit Bob until the server settles the fight: Bob's client shows the
     /// lost duel, Ann's the won one.
@@ -41,8 +42,17 @@ public class PvpTests
                 + "click FriendAdd_ui_window/btn_yeqian2\nframes 30\nclick FriendAdd_ui_window/AddFriend\nframes 60");
             StartRun.WaitFor(server, "friends: Bob and Ann are friends\n");
 
-            string screen = Screen(a, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10\nclick Friend_ui_window/pk\nframes 30");
+            // Bob first refuses: Ann is told.
+            Screen(a, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10\nclick Friend_ui_window/pk\nframes 30");
             StartRun.WaitFor(server, "pvp: Ann challenges Bob\n");
+            Screen(b, "frames 30\nclick error_ui_window/cancelBtn\nframes 10");
+            StartRun.WaitFor(server, "pvp: Bob refuses Ann (2)\n");
+            string screen = Screen(a, "frames 30");
+            Assert.Contains("label content: Bob refused the challenge", screen);
+
+            screen = Screen(a, "click error_ui_window/okBtn\nframes 10\nclick main_ui_window/left/btn_friend_window\nframes 30\n"
+                + "click Friend_ui_window/pk\nframes 30");
+            StartRun.WaitFor(server, "pvp: Ann challenges Bob\n", StartRun.WaitFor(server, "pvp: Bob refuses Ann (2)\n"));
             Assert.Contains("label content: Waiting for Bob to answer", screen);
             screen = Screen(b, "frames 30");
             Assert.Contains("label content: Ann challenges you (Ann, Lv.1, power 1)", screen);
