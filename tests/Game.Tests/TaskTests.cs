@@ -10,6 +10,9 @@ using Xunit;
 /// button and touching it in the city's list hands nothing in; the bag's gift brings the ore, the server pushes the
 /// goal reached (TASK_FINISH), and the card's btn_receive hands it in (CSTaskCommitReq): the reward window shows its
 /// coins and experience, the coins reach the role, and the next task shows in the window and the city's list.
+/// That next task is a plot talk (completeType 62): touching it in the city's list walks to the Sage, whose plot
+/// plays in the plot window, paged by touch; its end is reported (TASK_TALKED), the task is reached, and touching it
+/// again hands it in at the Sage; the task after it shows.
 /// The daily tasks and the find-back cross the daily reset: the server's clock is moved a day on between two starts.
 /// The level chase: a role behind the zone's highest level buys part of the experience up to it.
 /// </summary>
@@ -56,8 +59,11 @@ public class TaskTests
             "click weapon_main_ui_window/back_btn/back_btn\nframes 100\nscreen\n" +
             "click btn_task\nframes 30\nscreen\n" +
             "click task_ui_window/btn_receive\nframes 100\nscreen\n" +
-            "click wancheng_ui_window/bgBtn\nframes 10\nclick task_ui_window/btn_close\nframes 60\nscreen\n", out log);
-        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+            "click wancheng_ui_window/bgBtn\nframes 10\nclick task_ui_window/btn_close\nframes 60\nscreen\n" +
+            "click tip_lvlup_ui_window/Btn\nframes 30\nclick tip_unlock_ui_window/btn_ok\nframes 30\n" +
+            "click taskitem1003\nframes 150\nscreen\n" + Page + Page + "click plot_ui_window/dialog_bg\nframes 60\nscreen\n" +
+            "click taskitem1003\nframes 60\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
+        Assert.True(screens.Length == 13, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The server's list: the first main task, 5 of 7 ore held, in the city's list and in the window, where
         // its card has no hand-in button; touching it in the city's list hands nothing in.
@@ -79,13 +85,36 @@ public class TaskTests
         Assert.Contains("  label txt: [ffffff]200\n  label name: Coins\n  label txt: [ffffff]300\n  label name: Experience\n",
             Window(screens[5], "wancheng_ui_window"));
         Assert.Contains("  label lbl_money: 1300\n", Window(screens[5], "main_ui_window"));
-        Assert.Contains("  label label_name: [ffffff]The Forge  [f82b2b]0[ffffff]/1\n", Window(screens[5], "task_ui_window"));
+        Assert.Contains("  label label_name: [ffffff]The Sage's Tale  [f82b2b]0[ffffff]/1\n", Window(screens[5], "task_ui_window"));
         Assert.Contains("task: Tia handed in 1001, coins 1300, exp +300", log);
 
-        // Back in the city, its list shows the next task.
+        // Back in the city, its list shows the next task: a talk with the Sage.
+        Assert.Contains("  button taskitem1003\n  label label_content: [fabb25][fabb25][Main] The Sage's Tale\n" +
+            "  label task_label: [e0f1ff]Talk to the Sage\n", Window(screens[6], "juxianzhuang_ui_window"));
+
+        // Touched, the player walks to the Sage and his plot plays, a line a touch: his, the hero's, his.
+        Assert.Contains("  label label_name: Sage\n  label label_dialog: Sit, Tia. Hear the city's tale.\n", Window(screens[7], "plot_ui_window"));
+        Assert.Contains("  button dialog0\n  label label_name: Tia\n  label label_dialog: Who built the walls?\n", Window(screens[8], "plot_ui_window"));
+        Assert.Contains("  label label_name: Sage\n  label label_dialog: The Smith's grandfather.\n", Window(screens[9], "plot_ui_window"));
+        Assert.DoesNotContain("TASK_TALKED", log.Substring(0, log.IndexOf("task: Tia handed in 1001", StringComparison.Ordinal)));
+
+        // Played to its end: the window closes, the talk reaches the server and the task its goal.
+        Assert.Equal("", Window(screens[10], "plot_ui_window"));
+        Assert.Contains("  label task_label: [0eef48]Talk to the Sage\n", Window(screens[10], "juxianzhuang_ui_window"));
+        Assert.Contains("task: Tia talked 1", log);
+
+        // Touched again: handed in at the Sage, its reward, and the task after it.
+        Assert.Contains("  label task_name: [f5f5f5]The Sage's Tale\n  label task_info: [ffffff]Remember what you heard.\n",
+            Window(screens[11], "task_npc_ui_window"));
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n", Window(screens[12], "wancheng_ui_window"));
+        Assert.Contains("task: Tia handed in 1003, coins 1400, exp +100", log);
         Assert.Contains("  button taskitem1002\n  label label_content: [fabb25][fabb25][Main] The Forge\n" +
-            "  label task_label: [e0f1ff]Combine a Blade Core\n", Window(screens[6], "juxianzhuang_ui_window"));
+            "  label task_label: [e0f1ff]Combine a Blade Core\n", Window(screens[12], "juxianzhuang_ui_window"));
     }
+
+    /// <summary>A touch on the plot window: the first ends a line's typing or turns the page, a second (ignored while
+    /// the next speaker comes in) turns it; then the next line is typed out.</summary>
+    const string Page = "click plot_ui_window/dialog_bg\nclick plot_ui_window/dialog_bg\nframes 100\nscreen\n";
 
     /// <summary>
     /// Day one: the window's daily tab lists the day's activity tasks with their counts (logged in 1/1, a main task

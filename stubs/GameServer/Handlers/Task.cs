@@ -4,7 +4,8 @@
 //   in, the accepted ones with their progress, the activity chests taken today);
 // - a goal is reached when the role holds the items it names (its progress followed on every bag change and
 //   pushed as TASK_CHANGE, or TASK_FINISH once reached), or, for the daily tasks, by logging in and handing in
-//   main tasks on the day, or, for a talk, once the task is taken (the talk at its commit NPC hands it in);
+//   main tasks on the day, or, for a talk, once the task is taken (the talk at its commit NPC hands it in),
+//   or, for a plot talk, once the client reports its plot played (TASK_TALKED with the plot's id);
 // - branch tasks are offered at their NPC (canAccept; pushed with progress -1 once the task before them is
 //   handed in) and taken with TASK_ACCEPT (refused with ERRNO_TASK_NO_TASK when not offered);
 // - TASK_COMMIT hands a task in: refused with ERRNO_TASK_NO_FINISH while its goal is not reached, else its
@@ -43,6 +44,8 @@ namespace GameServer
         public const int GoalCommitMain = 22;
         // Talk to the task's commit NPC: reached once the task is taken; the talk at that NPC hands it in.
         public const int GoalTalk = 23;
+        // A plot talk at the task's NPC (the client's completeType 62): reached once TASK_TALKED reports plot Param.
+        public const int GoalPlotTalk = 62;
 
         class Def
         {
@@ -60,7 +63,8 @@ namespace GameServer
 
         static readonly Def[] Defs =
         {
-            new Def { Id = 1001, Type = 4, Goal = GoalHoldItem, Param = 200001, Times = 7, Exp = 300, Items = new[] { new[] { BagFeature.Coin, 200 } }, Next = 1002 },
+            new Def { Id = 1001, Type = 4, Goal = GoalHoldItem, Param = 200001, Times = 7, Exp = 300, Items = new[] { new[] { BagFeature.Coin, 200 } }, Next = 1003 },
+            new Def { Id = 1003, Type = 4, Goal = GoalPlotTalk, Param = 1, Times = 1, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 100 } }, Next = 1002 },
             new Def { Id = 1002, Type = 4, Goal = GoalHoldItem, Param = 200102, Times = 1, Exp = 500, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 2001, Type = 2, Goal = GoalLogin, Times = 1, Active = 20, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
             new Def { Id = 2002, Type = 2, Goal = GoalCommitMain, Times = 1, Active = 30, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
@@ -124,6 +128,7 @@ namespace GameServer
             public bool Started;
             public List<int> Accepted = new List<int>();          // main tasks taken, not handed in
             public HashSet<int> Done = new HashSet<int>();        // main tasks handed in
+            public HashSet<int> Talked = new HashSet<int>();      // plots the client reported played
             public int Day = int.MinValue;                        // the day the daily part below belongs to
             public int Logins;                                    // logins on that day
             public int MainCommits;                               // main tasks handed in on that day
@@ -187,6 +192,8 @@ namespace GameServer
                     return Math.Min(s.MainCommits, d.Times);
                 case GoalTalk:
                     return d.Times;
+                case GoalPlotTalk:
+                    return s.Talked.Contains(d.Param) ? d.Times : 0;
             }
             return 0;
         }
@@ -364,6 +371,7 @@ namespace GameServer
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_COMMIT, Commit);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACCEPT, Accept);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_TALKED, Talked);
             // The daily window's activities: the tasks' part of the answer (Activity.cs answers it).
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, (call, body) =>
             {
@@ -437,6 +445,25 @@ namespace GameServer
                 s.Accepted.Add(d.Id);
             }
             Log.Line("task: " + call.Role.Name + " took " + d.Id);
+            PushChanges(call);
+            call.Reply();
+        }
+
+        /// <summary>A plot talk played: the tasks it is the goal of are reached (pushed before the reply).</summary>
+        static void Talked(Call call)
+        {
+            tortador.CSTaskTalkedReq req = call.Body != null ? call.Body.taskTalked : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            State s = S(call.Role);
+            lock (s)
+            {
+                s.Talked.Add(req.talk_id);
+            }
+            Log.Line("task: " + call.Role.Name + " talked " + req.talk_id);
             PushChanges(call);
             call.Reply();
         }
