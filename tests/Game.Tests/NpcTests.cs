@@ -10,6 +10,7 @@ using Xunit;
 /// window shows the coins and experience, the coins reach the role, and the Guard's next task shows at once.
 /// The task's experience levels the role (the server by ResPlayerList): the level-up tip (tip_lvlup_ui_window)
 /// shows, and on closing it the function that opens at the new level (OpenFunctionAdvanceSys) shows its unlock tip.
+/// The Sage offers a collect task: his old chest, touched once the task is taken, is searched through the server.
 /// </summary>
 [Collection("Engine")]
 public class NpcTests
@@ -89,5 +90,43 @@ public class NpcTests
         Assert.Contains("  label task_name: [f5f5f5]The Guard's Errand\n  label task_info: [ffffff]Tell the Smith I thank him.\n",
             Window(screens[6], "task_npc_ui_window"));
         Assert.DoesNotContain("taskitem3001", Window(screens[6], "juxianzhuang_ui_window"));
+    }
+
+    /// <summary>
+    /// A collect goal (completeType 80): the Sage's old chest, a collection point of the main city, does nothing to a
+    /// touch until his task is taken (CSTaskAcceptReq); then a touch walks the player to it and TaskCollectionSys asks
+    /// the server what it holds (CS_LOGIC_CMD_COLLECTION): the collection window turns its wheel and shows the find, the
+    /// server counts the collection and the task is reached; touched in the city's list it is handed in at the Sage.
+    /// </summary>
+    [Fact]
+    public void ACollectTaskIsDoneByTouchingItsCollectionPointAndHandedIn()
+    {
+        string log;
+        string[] screens = Play(Login +
+            "click Dradera3D_ui_window/11\nframes 60\nclick Dradera3D_ui_window/7\nframes 90\nscreen\n" +
+            "click task_npc_ui_window/btn_main\nframes 30\nclick Dradera3D_ui_window/11\nframes 40\nscreen\nframes 40\nscreen\n" +
+            "click taskitem3003\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
+        Assert.True(screens.Length == 6, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+
+        // The chest touched before the task is taken asks nothing; the Sage offers the task.
+        Assert.Contains("  label task_name: [f5f5f5]The Old Chest\n  label task_info: [ffffff]My old chest holds a map. Fetch it for me.\n",
+            Window(screens[1], "task_npc_ui_window"));
+        Assert.True(log.IndexOf("CS_LOGIC_CMD_COLLECTION", StringComparison.Ordinal) > log.IndexOf("task: Nia took 3003", StringComparison.Ordinal), log);
+
+        // Taken, the chest is searched: the wheel turns, the server counts it and the task is reached.
+        Assert.Contains("  label title: Searching the old chest\n", Window(screens[2], "task_collection_ui_window"));
+        Assert.Contains("  button taskitem3003\n  label label_content: [fabb25][fabb25][Main] The Old Chest\n" +
+            "  label task_label: [0eef48]Search the old chest\n", Window(screens[2], "juxianzhuang_ui_window"));
+        Assert.Contains("  label title: An old map of the city!\n", Window(screens[3], "task_collection_ui_window"));
+        Assert.Contains("task: Nia collected type 4", log);
+
+        // Touched in the city's list: at the Sage it is handed in, its reward shows.
+        Assert.Equal("", Window(screens[4], "task_collection_ui_window"));
+        Assert.Contains("  label task_name: [f5f5f5]The Old Chest\n  label task_info: [ffffff]My map! Thank you.\n",
+            Window(screens[4], "task_npc_ui_window"));
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n",
+            Window(screens[5], "wancheng_ui_window"));
+        Assert.Contains("task: Nia handed in 3003, coins 1100, exp +50", log);
+        Assert.DoesNotContain("taskitem3003", Window(screens[5], "juxianzhuang_ui_window"));
     }
 }

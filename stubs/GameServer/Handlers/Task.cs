@@ -5,7 +5,9 @@
 // - a goal is reached when the role holds the items it names (its progress followed on every bag change and
 //   pushed as TASK_CHANGE, or TASK_FINISH once reached), or, for the daily tasks, by logging in and handing in
 //   main tasks on the day, or, for a talk, once the task is taken (the talk at its commit NPC hands it in),
-//   or, for a plot talk, once the client reports its plot played (TASK_TALKED with the plot's id);
+//   or, for a plot talk, once the client reports its plot played (TASK_TALKED with the plot's id), or, for
+//   a collection, by the collections of its type made while it is taken (COLLECTION: the quality found,
+//   refused with ERRNO_TASK_NO_TASK when no task taken wants that type);
 // - branch tasks are offered at their NPC (canAccept; pushed with progress -1 once the task before them is
 //   handed in) and taken with TASK_ACCEPT (refused with ERRNO_TASK_NO_TASK when not offered);
 // - TASK_COMMIT hands a task in: refused with ERRNO_TASK_NO_FINISH while its goal is not reached, else its
@@ -46,6 +48,10 @@ namespace GameServer
         public const int GoalTalk = 23;
         // A plot talk at the task's NPC (the client's completeType 62): reached once TASK_TALKED reports plot Param.
         public const int GoalPlotTalk = 62;
+        // Collect Times things of collection type Param (the client's completeType 80) while the task is taken.
+        public const int GoalCollect = 80;
+        // The quality a collection finds (the lowest; the client's wheel stops on it).
+        const int CollectQuality = 1;
 
         class Def
         {
@@ -69,6 +75,7 @@ namespace GameServer
             new Def { Id = 2001, Type = 2, Goal = GoalLogin, Times = 1, Active = 20, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
             new Def { Id = 2002, Type = 2, Goal = GoalCommitMain, Times = 1, Active = 30, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
             new Def { Id = 3001, Type = 1, Goal = GoalTalk, Times = 1, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 100 } } },
+            new Def { Id = 3003, Type = 1, Goal = GoalCollect, Param = 4, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3002, Type = 1, Pre = 3001, Goal = GoalTalk, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
         };
 
@@ -129,6 +136,7 @@ namespace GameServer
             public List<int> Accepted = new List<int>();          // main tasks taken, not handed in
             public HashSet<int> Done = new HashSet<int>();        // main tasks handed in
             public HashSet<int> Talked = new HashSet<int>();      // plots the client reported played
+            public Dictionary<int, int> Collected = new Dictionary<int, int>();   // collections made for each task taken
             public int Day = int.MinValue;                        // the day the daily part below belongs to
             public int Logins;                                    // logins on that day
             public int MainCommits;                               // main tasks handed in on that day
@@ -194,6 +202,10 @@ namespace GameServer
                     return d.Times;
                 case GoalPlotTalk:
                     return s.Talked.Contains(d.Param) ? d.Times : 0;
+                case GoalCollect:
+                    int n;
+                    s.Collected.TryGetValue(d.Id, out n);
+                    return Math.Min(n, d.Times);
             }
             return 0;
         }
@@ -372,6 +384,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_COMMIT, Commit);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACCEPT, Accept);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_TALKED, Talked);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_COLLECTION, Collect);
             // The daily window's activities: the tasks' part of the answer (Activity.cs answers it).
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, (call, body) =>
             {
@@ -466,6 +479,46 @@ namespace GameServer
             Log.Line("task: " + call.Role.Name + " talked " + req.talk_id);
             PushChanges(call);
             call.Reply();
+        }
+
+        /// <summary>
+        /// A collection of the request's type: it counts for the tasks taken that collect that type (their progress
+        /// pushed before the reply), and the reply gives the quality found.
+        /// </summary>
+        static void Collect(Call call)
+        {
+            tortador.CSCollectionReq req = call.Body != null ? call.Body.collectionReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            State s = S(call.Role);
+            bool counted = false;
+            lock (s)
+            {
+                foreach (int id in s.Accepted)
+                {
+                    Def d = Find(id);
+                    if (d.Goal == GoalCollect && d.Param == req.type && Progress(call.Role, s, d) < d.Times)
+                    {
+                        int n;
+                        s.Collected.TryGetValue(id, out n);
+                        s.Collected[id] = n + 1;
+                        counted = true;
+                    }
+                }
+            }
+            if (!counted)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            Log.Line("task: " + call.Role.Name + " collected type " + req.type);
+            PushChanges(call);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.collectionRsp = new tortador.SCCollectionRsp { val = CollectQuality };
+            call.Reply(body);
         }
 
         static void Commit(Call call)
