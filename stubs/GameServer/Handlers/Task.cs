@@ -7,7 +7,9 @@
 //   main tasks on the day, or, for a talk, once the task is taken (the talk at its commit NPC hands it in),
 //   or, for a plot talk, once the client reports its plot played (TASK_TALKED with the plot's id), or, for
 //   a collection, by the collections of its type made while it is taken (COLLECTION: the quality found,
-//   refused with ERRNO_TASK_NO_TASK when no task taken wants that type);
+//   refused with ERRNO_TASK_NO_TASK when no task taken wants that type), or, for a kill, by the monsters of
+//   its kind a dungeon's finish reports killed while it is taken (PWORLD_FINISH's killMonsterIDs; Dungeon.cs
+//   answers it, this feature adds its part: the progress pushed before that reply);
 // - branch tasks are offered at their NPC (canAccept; pushed with progress -1 once the task before them is
 //   handed in) and taken with TASK_ACCEPT (refused with ERRNO_TASK_NO_TASK when not offered);
 // - TASK_COMMIT hands a task in: refused with ERRNO_TASK_NO_FINISH while its goal is not reached, else its
@@ -50,6 +52,8 @@ namespace GameServer
         public const int GoalPlotTalk = 62;
         // Collect Times things of collection type Param (the client's completeType 80) while the task is taken.
         public const int GoalCollect = 80;
+        // Kill Times monsters Param in the dungeons while the task is taken (the client's rows: completeType 24).
+        public const int GoalKill = 24;
         // The quality a collection finds (the lowest; the client's wheel stops on it).
         const int CollectQuality = 1;
 
@@ -76,6 +80,7 @@ namespace GameServer
             new Def { Id = 2002, Type = 2, Goal = GoalCommitMain, Times = 1, Active = 30, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 50 } } },
             new Def { Id = 3001, Type = 1, Goal = GoalTalk, Times = 1, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3003, Type = 1, Goal = GoalCollect, Param = 4, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
+            new Def { Id = 3004, Type = 1, Pre = 3003, Goal = GoalKill, Param = 30001, Times = 2, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3002, Type = 1, Pre = 3001, Goal = GoalTalk, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
         };
 
@@ -136,7 +141,7 @@ namespace GameServer
             public List<int> Accepted = new List<int>();          // main tasks taken, not handed in
             public HashSet<int> Done = new HashSet<int>();        // main tasks handed in
             public HashSet<int> Talked = new HashSet<int>();      // plots the client reported played
-            public Dictionary<int, int> Collected = new Dictionary<int, int>();   // collections made for each task taken
+            public Dictionary<int, int> Collected = new Dictionary<int, int>();   // collections or kills made for each task taken
             public int Day = int.MinValue;                        // the day the daily part below belongs to
             public int Logins;                                    // logins on that day
             public int MainCommits;                               // main tasks handed in on that day
@@ -203,6 +208,7 @@ namespace GameServer
                 case GoalPlotTalk:
                     return s.Talked.Contains(d.Param) ? d.Times : 0;
                 case GoalCollect:
+                case GoalKill:
                     int n;
                     s.Collected.TryGetValue(d.Id, out n);
                     return Math.Min(n, d.Times);
@@ -385,6 +391,15 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACCEPT, Accept);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_TALKED, Talked);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COLLECTION, Collect);
+            // A dungeon's finish (Dungeon.cs answers it): the monsters it killed count for the kill tasks taken.
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_FINISH, (call, body) =>
+            {
+                tortador.CSPworldFinishReq req = call.Body != null ? call.Body.pworldFinishReq : null;
+                if (call.Role != null && req != null)
+                {
+                    Killed(call, req.killMonsterIDs);
+                }
+            });
             // The daily window's activities: the tasks' part of the answer (Activity.cs answers it).
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, (call, body) =>
             {
@@ -519,6 +534,39 @@ namespace GameServer
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.collectionRsp = new tortador.SCCollectionRsp { val = CollectQuality };
             call.Reply(body);
+        }
+
+        /// <summary>Monsters killed: each counts for the kill tasks taken that want its kind (their progress pushed).</summary>
+        static void Killed(Call call, List<int> monsters)
+        {
+            State s = S(call.Role);
+            int counted = 0;
+            lock (s)
+            {
+                foreach (int id in s.Accepted)
+                {
+                    Def d = Find(id);
+                    if (d.Goal != GoalKill)
+                    {
+                        continue;
+                    }
+                    foreach (int m in monsters)
+                    {
+                        if (m == d.Param && Progress(call.Role, s, d) < d.Times)
+                        {
+                            int n;
+                            s.Collected.TryGetValue(id, out n);
+                            s.Collected[id] = n + 1;
+                            counted++;
+                        }
+                    }
+                }
+            }
+            if (counted > 0)
+            {
+                Log.Line("task: " + call.Role.Name + " killed " + counted + " for tasks");
+                PushChanges(call);
+            }
         }
 
         static void Commit(Call call)
