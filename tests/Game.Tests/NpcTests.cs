@@ -98,7 +98,7 @@ public class NpcTests
     /// touch until his task is taken (CSTaskAcceptReq); then a touch walks the player to it and TaskCollectionSys asks
     /// the server what it holds (CS_LOGIC_CMD_COLLECTION): the collection window turns its wheel and shows the find, the
     /// server counts the collection and the task is reached; touched in the city's list it is handed in at the Sage.
-    /// His next task is a kill goal: taken, the bandits of the first dungeon level (teamfuben_btn, fb_1_1) killed in
+    /// His next task is a kill goal: taken, touched unfinished in the list it finds nothing to hand in at the Sage; the bandits of the first dungeon level (teamfuben_btn, fb_1_1) killed in
     /// its fight count for it (the dungeon's finish reports them, CSPworldFinishReq.killMonsterIDs), and back in the
     /// city it is handed in at the Sage.
     /// </summary>
@@ -111,10 +111,10 @@ public class NpcTests
             "click task_npc_ui_window/btn_main\nframes 30\nclick Dradera3D_ui_window/11\nframes 40\nscreen\nframes 40\nscreen\n" +
             "click taskitem3003\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
             "click wancheng_ui_window/bgBtn\nframes 10\nscreen\nclick task_npc_ui_window/btn_main\nframes 30\nscreen\n" +
-            "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\nframes 300\n" +
+            "click taskitem3004\nframes 60\nscreen\nclick task_npc_ui_window/btn_leave\nframes 30\nclick teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\nframes 300\n" +
             "click play_ui_window/skill1Btn\nframes 210\nscreen\nframes 300\n" +
             "click taskitem3004\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
-        Assert.True(screens.Length == 11, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+        Assert.True(screens.Length == 12, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The chest touched before the task is taken asks nothing; the Sage offers the task.
         Assert.Contains("  label task_name: [f5f5f5]The Old Chest\n  label task_info: [ffffff]My old chest holds a map. Fetch it for me.\n",
@@ -143,16 +143,21 @@ public class NpcTests
         Assert.Contains("  button taskitem3004\n  label label_content: [fabb25][fabb25][Main] Bandits in the Woods\n" +
             "  label task_label: [e0f1ff]Defeat bandits(0/2)\n", Window(screens[7], "juxianzhuang_ui_window"));
 
+        // Unfinished, touched in the list: the walk to the Sage finds nothing to hand in, only his words.
+        string sage = Window(screens[8], "task_npc_ui_window");
+        Assert.Contains("  label task_name: [f5f5f5]Sage\n  label task_info: [ffffff]Old stones remember.\n  button btn_leave\n", sage);
+        Assert.DoesNotContain("btn_commit", sage);
+
         // The level's two bandits killed: the finish reports them, the server counts them and the task is reached.
         Assert.Contains("dungeon: Nia won 10101", log);
         Assert.Contains("task: Nia killed 2 for tasks", log);
-        Assert.Contains("  label task_label: [0eef48]Defeat bandits(2/2)\n", Window(screens[8], "juxianzhuang_ui_window"));
+        Assert.Contains("  label task_label: [0eef48]Defeat bandits(2/2)\n", Window(screens[9], "juxianzhuang_ui_window"));
 
         // Back in the city, touched in the list: handed in at the Sage.
         Assert.Contains("  label task_name: [f5f5f5]Bandits in the Woods\n  label task_info: [ffffff]The road is safe again.\n",
-            Window(screens[9], "task_npc_ui_window"));
+            Window(screens[10], "task_npc_ui_window"));
         Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n",
-            Window(screens[10], "wancheng_ui_window"));
+            Window(screens[11], "wancheng_ui_window"));
         Assert.Contains("task: Nia handed in 3004, coins 1280, exp +50", log);
     }
 }
