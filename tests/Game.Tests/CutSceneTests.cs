@@ -6,7 +6,8 @@ using Xunit;
 /// The cut scene: on a first start it builds its storyboards from its level's objects and plays them by their
 /// timings in its window; the window's skip button ends it as a player's touch does, into the login window. Its
 /// fight (storyboard 3) is played by touch: the hero walks through the level's trigger boxes, the waves and the
-/// giant fall to the game's combat, each guide waits for the button it shows.
+/// giant fall to the game's combat, each guide waits for the button it shows; the dragon fight's weapon change and
+/// peerless skill lead through the last storyboards to the cut scene's own end, into the login window.
 /// The new-player guide, against the game-server stand-in: a new role's bag guide starts in the main city, each
 /// step waits for the touch it names, its progress is saved through the server and a second start resumes it.
 /// </summary>
@@ -36,22 +37,25 @@ public class CutSceneTests
     }
 
     [Fact]
-    public void TheFirstStartsFightIsPlayedByTouchThroughItsTriggerBoxesToTheGiantsDeath()
+    public void TheFirstStartsFightIsPlayedByTouchThroughTheGiantAndTheDragonToItsEndIntoLogin()
     {
         string data = StartRun.CopyData();
 
         // The fight of storyboard 3: the newbie picture closed, the hero walks (+z) through the trigger boxes, the
         // waves fall to the game's own combat, each guide waits for its button; the giant's death plays storyboard 4.
+        // Storyboard 7 fights the dragon: the weapon change, the rage guide (any touch) and the peerless skill, whose
+        // end plays storyboards 8 to 15; the last one ends the cut scene by itself into the login window.
         const string walk = "stick 0 1 Move Joystick\nframes {0}\nstick 0 0 Move Joystick\n";
         string run = StartRun.Run("frames 3\nframes 220\nscreen\nclick newbie_pic_ui_window/bg\n" +
             string.Format(walk, 12) + "frames 50\n" + string.Format(walk, 47) + "frames 5\nscreen\nclick skill1Btn\nframes 50\n" +
             string.Format(walk, 42) + "frames 5\nscreen\nclick defenseBtn\nframes 20\n" +
             string.Format(walk, 20) + "frames 5\nscreen\nclick skill3Btn\nframes 50\n" +
             string.Format(walk, 20) + "click attackBtn\nclick attackBtn\nclick attackBtn\nclick attackBtn\nframes 60\nscreen\n" +
-            "click skipBtn\nframes 30\nscreen\n", data).Replace("\r", "");
+            "frames 100\nscreen\nclick changeWeaponBtn\nframes 40\nclick newplayerguidemaskbtn\nframes 10\nscreen\n" +
+            "click peerlessBtn\nframes 100\nscreen\nframes 420\nscreen\n", data).Replace("\r", "");
 
         string[] screens = run.Split("> screen\n");
-        Assert.True(screens.Length == 7, run);
+        Assert.True(screens.Length == 10, run);
         // Combat on: the play window and the newbie picture.
         Assert.Contains("[window] play_ui_window", screens[1]);
         Assert.Contains("[window] newbie_pic_ui_window", screens[1]);
@@ -69,7 +73,20 @@ public class CutSceneTests
         // At box dian4 the giant joins and falls: storyboard 4 plays in the cut scene's window, the fight is over.
         Assert.StartsWith("[window] cutscene_ui_window\n", screens[5]);
         Assert.DoesNotContain("[window] play_ui_window", screens[5]);
-        Assert.Contains("[window] login_ui_window", screens[6]);
+        // Storyboard 7: the dragon fight in the play window, its weapon change guide.
+        Assert.Contains("[window] play_ui_window", screens[6]);
+        Assert.Contains("  button changeWeaponBtn\n", screens[6]);
+        Assert.Contains("[window] guide_ui_window", screens[6]);
+        // The weapon changed (its button gone), the peerless guide waits.
+        Assert.DoesNotContain("  button changeWeaponBtn\n", screens[7]);
+        Assert.Contains("[window] guide_ui_window", screens[7]);
+        // The peerless skill's end plays storyboard 8 in the cut scene's window.
+        Assert.StartsWith("[window] cutscene_ui_window\n", screens[8]);
+        Assert.DoesNotContain("[window] play_ui_window", screens[8]);
+        // Storyboard 15 ends the cut scene (not a skip) into the login window, the cut scene recorded as seen.
+        Assert.Contains("OnFinishCutScene\n[Error] CutSceneBackGround", screens[8]);
+        Assert.Contains("[window] login_ui_window", screens[9]);
+        Assert.True(File.Exists(Path.Combine(data, "cd")), "the cut scene is recorded as seen");
         Assert.DoesNotContain("Exception", run);
         Directory.Delete(data, true);
     }
