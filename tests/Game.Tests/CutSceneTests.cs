@@ -52,7 +52,7 @@ public class CutSceneTests
             string.Format(walk, 20) + "frames 5\nscreen\nclick skill3Btn\nframes 50\n" +
             string.Format(walk, 20) + "click attackBtn\nclick attackBtn\nclick attackBtn\nclick attackBtn\nframes 60\nscreen\n" +
             "frames 100\nscreen\nclick changeWeaponBtn\nframes 40\nclick newplayerguidemaskbtn\nframes 10\nscreen\n" +
-            "click peerlessBtn\nframes 100\nscreen\nframes 420\nscreen\n", data).Replace("\r", "");
+            "click peerlessBtn\nframes 100\nscreen\nframes 440\nscreen\n", data).Replace("\r", "");
 
         string[] screens = run.Split("> screen\n");
         Assert.True(screens.Length == 10, run);
