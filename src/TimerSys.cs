@@ -69,6 +69,10 @@ public class TimerSys : ISystem
 
     // realtimeSinceStartup of the player's last move or touch.
     private float m_lastOperateTime;
+    // Seconds without a move or touch after which the main city drops to the UI frame rate.
+    public const float FPS_WATCH_IDLE_TIME = 30.0f;
+    // Whether the main city runs at the UI frame rate for want of a move or touch.
+    private bool m_fpsLowered = false;
 
     private int m_5AMEventSeq = -1;
 
@@ -116,6 +120,27 @@ public class TimerSys : ISystem
         UpdateTimerEvent();
         UpdateFrameEvent();
         UpdateHeartBeat();
+        UpdateFpsWatch();
+    }
+
+    /// <summary>
+    /// The main city, idle for FPS_WATCH_IDLE_TIME, runs at the UI frame rate until the next move or
+    /// touch (ChangeFpsWatchState) brings back the game's.
+    /// </summary>
+    private void UpdateFpsWatch()
+    {
+        if (GameRoot.Instance == null || GameRoot.Instance.GetCurStateType() != JalvoLiaStateType.MainCityState)
+        {
+            // Other states set their own frame rate.
+            m_fpsLowered = false;
+            return;
+        }
+        if (m_fpsLowered || Time.realtimeSinceStartup - m_lastOperateTime < FPS_WATCH_IDLE_TIME)
+        {
+            return;
+        }
+        m_fpsLowered = true;
+        GameRoot.Instance.SetFPS(GameRoot.ms_uiFPS);
     }
 
     /// <summary>
@@ -423,5 +448,10 @@ public class TimerSys : ISystem
     public void ChangeFpsWatchState()
     {
         m_lastOperateTime = Time.realtimeSinceStartup;
+        if (m_fpsLowered)
+        {
+            m_fpsLowered = false;
+            GameRoot.Instance.SetFPS(GameRoot.ms_gameFPS);
+        }
     }
 }
