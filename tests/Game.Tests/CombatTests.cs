@@ -134,6 +134,10 @@ public class CombatTests
     /// the coins are in the bag. Fought again on auto (Autobtn), the player wins it on its own. The cleared level
     /// is swept once (CSPworldSweepReq: its rewards in the sweep
     /// window); ten sweeps want more stamina than the role has and are refused with the not-enough window.
+    /// Then the skills: the main city's skill button opens the weapon page (the sword's series unlocked, three more
+    /// locked), the sword's card its skill page; the attack (Slash) is raised twice (CSLevupSkillReq: the server
+    /// takes 400 and 600 coins and a skill point each); level 4 wants a higher role level and is refused with a tip;
+    /// the next skill's level 2 costs 400 coins, more than the 180 left: refused, the not-enough window opens.
     /// </summary>
     [Fact]
     public void ADungeonIsFoughtWithSkillsWonSettledAndSwept()
@@ -149,7 +153,12 @@ public class CombatTests
                 "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/Autobtn\nframes 500\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_saodang\nframes 100\nscreen\n" +
-                "click fuben_saodang_ui_window/btn_close\nframes 30\nclick fuben_level_ui_window/btn_saodang_ten\nframes 30\nscreen\n",
+                "click fuben_saodang_ui_window/btn_close\nframes 30\nclick fuben_level_ui_window/btn_saodang_ten\nframes 30\nscreen\n" +
+                "click money_notenough_ui_window/bg_blk\nframes 5\nclick fuben_level_ui_window/btn_back\nframes 5\n" +
+                "click menuBtn_skill\nframes 30\nscreen\nclick first_skill_ui_window/weapon_card0\nframes 30\n" +
+                "click second_skill_ui_window/levelup_btn\nframes 5\nclick second_skill_ui_window/levelup_btn\nframes 5\nscreen\n" +
+                "click second_skill_ui_window/levelup_btn\nframes 5\nclick second_skill_ui_window/botBtn\nframes 30\n" +
+                "click second_skill_ui_window/levelup_btn\nframes 5\nscreen\n",
                 StartRun.CopyData());
         }
         finally
@@ -157,7 +166,7 @@ public class CombatTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 8, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 11, "screens: " + (screens.Length - 1) + "\n" + output);
 
         // The list, the level and the fight window.
         Assert.Contains("  label txt_title: Bamboo Woods\n", Window(screens[1], "fuben_ui_window"));
@@ -198,5 +207,27 @@ public class CombatTests
         // Ten sweeps would take 60 stamina: refused with the not-enough window, nothing sent.
         Assert.Contains("[window] money_notenough_ui_window\n", screens[7]);
         Assert.DoesNotContain("swept 10101 10 times", log);
+
+        // The skill window's weapon page: the sword's card opens its skills, the other series are locked.
+        string weapons = Window(screens[8], "first_skill_ui_window");
+        Assert.Contains("  button weapon_card0\n  label note: Melee\n  label label_hardness: Easy\n  label button_name: Skills\n", weapons);
+        Assert.Contains("  button btn_unlock1\n  label unlock_info: Unlocked by a Spear\n", weapons);
+
+        // Raised twice: Slash at level 3, 1180 - 400 - 600 coins left, two skill points spent; the next level
+        // wants role level 2.
+        string skills = Window(screens[9], "second_skill_ui_window");
+        Assert.Contains("  label label_title: Slash Lv.3\n", skills);
+        Assert.Contains("  label remain_point_value: [26d4df]8/10", skills);
+        Assert.Contains("  label red_label: Needs role level 2\n", skills);
+        Assert.Contains("  label num_label: 180\n", skills);
+        Assert.Contains("skill: Kai raised skill 10001 to level 2 for 400 coins", log);
+        Assert.Contains("skill: Kai raised skill 10001 to level 3 for 600 coins", log);
+
+        // Level 4 refused for the role's level (the tip), Whirlwind's 400 coins for the coins (the not-enough
+        // window): neither reached the server.
+        Assert.Contains("  label txt_info: Your level is too low for the next skill level\n", Window(screens[10], "tips_ui_window"));
+        Assert.Contains("  label label_title: Whirlwind Lv.1\n", Window(screens[10], "second_skill_ui_window"));
+        Assert.Contains("  label head: Not enough coins\n", Window(screens[10], "money_notenough_ui_window"));
+        Assert.Equal(2, log.Split("skill: Kai raised").Length - 1);
     }
 }

@@ -97,6 +97,9 @@ function M.HandleWidgetClick(go)
     elseif name == "btn_task" then
         -- The task window (C#), on the tab it last showed.
         T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.task_ui_window, true, 0, "")
+    elseif name == "menuBtn_skill" then
+        -- The skill window on its weapon page (the main city's skill button).
+        T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.first_skill_ui_window, true, 0, "")
     end
 end
 

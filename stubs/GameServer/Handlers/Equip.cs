@@ -79,6 +79,8 @@ namespace GameServer
                 lock (role.Feature<State>())
                 {
                     rsp.equips.AddRange(Worn(role));
+                    // combat part: the weapon series the role has unlocked, the Wooden Sword's (1)
+                    rsp.active_weapon.Add(1);
                 }
             }
             return rsp;

@@ -1,11 +1,14 @@
 // Stand-in of the game's servers: the role's skills. A role starts with the skills of its Wooden Sword (weapon set
 // 1: 10001 on the attack button, 10011, 10021 and 10031 on the skill buttons) at level 1; they reach the client in
-// the character data (CWS_INFO) and the skill sync (SKILL_SYN) as SkillDataRsp. A level-up (SKILL_LEVUP) raises a
-// skill one level for the coins of the client's table (tools/start-tables/rows/ResPlayerSkillLevelUpList.combat.json:
-// 200 coins times the next level, up to the role's level and at most level 10); too few coins are refused
-// (ERRNO_GOLD_LESS), the last level (ERRNO_SKILL_LEVEL_FULL) and a level above the role's
-// (ERRNO_SKILL_ACROSS_LEVEL) too. The coins go through the bag (pushed as BAG_CHANGE) before the reply. The skill
-// points (SKILL_UPDATAUI) are the VIP level's allowance, which this stand-in does not spend.
+// the character data (CWS_INFO) and the skill sync (SKILL_SYN) as SkillDataRsp. A level-up (SKILL_LEVUP, the id
+// with its last digit cleared) raises a
+// skill one level for the skill point and coins of the client's table
+// (tools/start-tables/rows/ResPlayerSkillLevelUpList.combat.json: 200 coins times the next level, a level needing
+// the role two levels below it, at least 1, and at most level 10); too few coins are refused (ERRNO_GOLD_LESS), no
+// skill point left (ERRNO_SKILL_LACKPOINT), the last level (ERRNO_SKILL_LEVEL_FULL) and a level the role is too
+// low for (ERRNO_SKILL_ACROSS_LEVEL) too. The coins go through the bag (pushed as BAG_CHANGE) before the reply. The
+// skill points (SKILL_UPDATAUI) start at the VIP level's allowance of 10; each level spends one.
+using System;
 using System.Collections.Generic;
 
 namespace GameServer
@@ -18,6 +21,8 @@ namespace GameServer
         {
             // skill id -> level
             public Dictionary<int, int> Levels;
+            // skill points left
+            public int Points = SkillFeature.Points;
         }
 
         static Dictionary<int, int> Levels(Role role)
@@ -53,19 +58,39 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_UPDATAUI, call =>
             {
                 tortador.SCPackageBody body = new tortador.SCPackageBody();
-                body.SkillUpdataUIRsp = new tortador.SCSkillUpdataUIRsp { skillpoint = Points, nextaddsecs = 0 };
+                int left;
+                lock (call.Role.Feature<State>())
+                {
+                    left = call.Role.Feature<State>().Points;
+                }
+                body.SkillUpdataUIRsp = new tortador.SCSkillUpdataUIRsp { skillpoint = left, nextaddsecs = 0 };
                 call.Reply(body);
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_LEVUP, LevelUp);
         }
 
+        /// <summary>The role level a skill's level needs (the table's: two below it, at least 1).</summary>
+        static int NeedLevel(int skillLevel)
+        {
+            return Math.Max(1, skillLevel - 2);
+        }
+
         static void LevelUp(Call call)
         {
-            int id = call.Body.LevUpSkillRep.id;
+            // The client sends the skill's id with its last digit (the rank) cleared: 10001 comes as 10000.
+            int sent = call.Body.LevUpSkillRep.id;
+            int id = 0;
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
             int next;
             lock (call.Role.Feature<State>())
             {
+                foreach (int known in Levels(call.Role).Keys)
+                {
+                    if (known - known % 10 == sent - sent % 10)
+                    {
+                        id = known;
+                    }
+                }
                 int level;
                 if (!Levels(call.Role).TryGetValue(id, out level))
                 {
@@ -78,10 +103,15 @@ namespace GameServer
                     call.Fail(tortador.CS_ERRNO.ERRNO_SKILL_LEVEL_FULL);
                     return;
                 }
-                if (next > call.Role.Level)
+                if (NeedLevel(next) > call.Role.Level)
                 {
-                    Log.Line("skill: " + call.Role.Name + " is below level " + next + " for skill " + id);
+                    Log.Line("skill: " + call.Role.Name + " is below level " + NeedLevel(next) + " for skill " + id + " level " + next);
                     call.Fail(tortador.CS_ERRNO.ERRNO_SKILL_ACROSS_LEVEL);
+                    return;
+                }
+                if (call.Role.Feature<State>().Points < 1)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_SKILL_LACKPOINT);
                     return;
                 }
                 int price = CoinsPerLevel * next;
@@ -93,6 +123,7 @@ namespace GameServer
                 }
                 BagFeature.Add(call.Role, BagFeature.Coin, -price, changed);
                 Levels(call.Role)[id] = next;
+                call.Role.Feature<State>().Points--;
                 Log.Line("skill: " + call.Role.Name + " raised skill " + id + " to level " + next + " for " + price + " coins");
             }
             BagFeature.PushChange(call, changed);
