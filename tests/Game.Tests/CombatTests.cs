@@ -129,10 +129,11 @@ public class CombatTests
     /// fight button starts the level (CSPworldStartReq: the server takes 6 stamina) and its map loads with the two
     /// bandits of its spawn points and the fight window with the sword's skill buttons. Skill 1 (a circle around
     /// the player) hits both bandits for the damage the game's formula gives (their damage numbers show), its
-    /// cooldown shows on its button, and they die: the level is won, the server settles it (CSPworldFinishReq:
+    /// cooldown shows on its button, and they die, each dropping an Iron Ore that is picked up: the level is won, the
+    /// server settles it (CSPworldFinishReq:
     /// three stars, coins, items, sweep tickets) and the end window shows the stars and rewards; back in the city
     /// the coins are in the bag. Fought again on auto (Autobtn), the player wins it on its own. The cleared level
-    /// is swept once (CSPworldSweepReq: its rewards in the sweep
+    /// is swept once (CSPworldSweepReq: its rewards, the bandits' two ores, in the sweep
     /// window); ten sweeps want more stamina than the role has and are refused with the not-enough window.
     /// Then the skills: the main city's skill button opens the weapon page (the sword's series unlocked, three more
     /// locked), the sword's card its skill page; the attack (Slash) is raised twice (CSLevupSkillReq: the server
@@ -183,6 +184,8 @@ public class CombatTests
         fight = Window(screens[4], "play_ui_window");
         Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(fight, "  label (Normal|Crit)_label: [1-9][0-9]{2,}\n").Count);
         Assert.Contains("  button skill1Btn\n  label label: 4\n", fight);
+        // Each bandit dropped its Iron Ore where it died (its drop table), and it was picked up: the pick-up note.
+        Assert.Contains("  label name: [ffffff]Iron Orex1\n", fight);
 
         // Both died: won with three stars; the end window shows the conditions met and their rewards.
         Assert.Contains("dungeon: Kai won 10101", log);
@@ -196,10 +199,10 @@ public class CombatTests
         Assert.Equal(2, log.Split("dungeon: Kai won 10101").Length - 1);
 
         // Back in the city: 1000 + 50 for the level + 30 for the stars (once) + 50 for the second win; the sweep
-        // takes 6 more stamina and brings the level's 50 coins and its ore.
+        // takes 6 more stamina and brings the level's 50 coins and its two ores.
         string sweep = Window(screens[6], "fuben_saodang_ui_window");
         Assert.Contains("  label txt_gold_value: 50\n", sweep);
-        Assert.Contains("  button drop1\n  label txt_num: 1\n", sweep);
+        Assert.Contains("  button drop1\n  label txt_num: 2\n", sweep);
         Assert.Contains("dungeon: Kai swept 10101 1 times", log);
         Assert.Contains("  label num_label: 1180\n", Window(screens[7], "juxianzhuang_ui_window"));
         Assert.Contains("  label num_label: 32 / 100\n", Window(screens[7], "juxianzhuang_ui_window"));
