@@ -14,6 +14,8 @@ using Xunit;
 /// The throne, in two starts of one country: the first guild's founder is crowned; the other founder, a guild
 /// leader too, enrols in the king's campaign from the country's king button; the king declares war on another
 /// country from the war information, and the war's state reaches both (a second declaration is refused).
+/// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
+/// first city is fought to its boss's death, settled by the server, and ranked.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -277,7 +279,7 @@ public class GuildTests
         }
     }
     [Fact]
-    public void TheGuildTerritoryIsEnteredAndLeftADonationRaisesTheGuildToLevelTwoWhichOpensItsDungeon()
+    public void TheGuildTerritoryIsEnteredAndLeftADonationRaisesTheGuildToLevelTwoWhoseDungeonIsFoughtAndRanked()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null;
@@ -333,6 +335,33 @@ public class GuildTests
             screen = Screen(a, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
                 + "click guild_menu_ui_window/menu_1/goahead\nframes 30");
             Assert.Contains("CS_LOGIC_CMD_GUILD_PWORLD_DATA", StartRun.Peek(server).Substring(from));
+            Assert.Contains("[window] guild_fuben_ui_window\n  button Level1\n  label order_laber: 1\n  label name: Wolf Den\n", screen);
+
+            // Its first chapter opens the city: its boss untouched, the day's three fights; the fight button starts
+            // it (CSGuildPworldStartReq) and the boss's level loads; the fight on auto kills the boss, the server
+            // takes its HP off the guild's boss (GUILD_PWORLD_FINISH) and the end window shows the city taken and
+            // the rewards: the guild's exp for the four quarters and its medals for the city, the fighter's guild
+            // exp and coins.
+            screen = Screen(a, "click guild_fuben_ui_window/Level1\nframes 40");
+            Assert.Matches(@"\[window\] guild_fuben_specific_ui_window\n  label city_title: Chapter 1\n  label name: Wolf Den\n  label strip_label: 0.00%\n", screen);
+            Assert.Contains("label times_label: 3\n", screen);
+            StartRun.Send(a, "click guild_fuben_specific_ui_window/rollBtn\nframes 300\nclick play_ui_window/Autobtn\nframes 260");
+            StartRun.WaitFor(server, "guild: Ann of \"Lions\" starts dungeon level 101, fight 1 of 3");
+            StartRun.WaitFor(server, "guild: Ann deals 800 to the boss of level 101, 0 left, 100% done, 30 coins, guild exp 60", 0, 120);
+            screen = Screen(a, "frames 100");
+            Assert.Matches(@"\[window\] guild_fuben_result_ui_window\n  label txt_jinduValue: \[0eef48\]100%\n  label txt_jinduValue1: \[f82b2b\]\+100%\n"
+                + @"  button guild_drop_item0\n  label txt_num: 40\n  button guild_drop_item1\n  label txt_num: 5\n  label txt_num: x20\n"
+                + @"  button player_drop_item0\n  label txt_num: \[d1ddec\]30\n  button btn_return\n", screen);
+            Assert.Contains("label lbl_money: 430", screen);
+
+            // Its count-down leads back to the territory; the city again: taken, the fight counted, and the
+            // members' damage ranking (GUILD_PWORLD_RANK) with Ann first for the whole boss.
+            screen = Screen(a, "frames 200\nclick guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/Level1\nframes 30");
+            Assert.DoesNotContain("[window] guild_fuben_result_ui_window", screen);
+            Assert.Contains("button retun_maincity", screen);
+            Assert.Contains("label strip_label: 100.00%\n", screen);
+            Assert.Contains("label rank: [fe6d2d]1.\n  label name: [fe6d2d]Ann\n  label damage: [fe6d2d]100.00%\n", screen);
+            Assert.Contains("label times_label: 2\n", screen);
         }
         finally
         {

@@ -9,8 +9,8 @@
 // online members as GUILD_NEWER_PUSH with its log line as GUILD_LOG_PUSH, and the guild to the applicant as
 // GUILD_MINE_INFO), renaming (GUILD_RENAME, the leader only, for a rename card or the diamonds of its price;
 // pushed to the online members as GUILD_RENAME_PUSH), donations (GUILD_DONATE: the guild's exp and level, pushed
-// to the online members as GUILD_LEVEL_PUSH), the treasure tower's and the dungeon's data (GUILD_DICE_DATA,
-// GUILD_PWORLD_DATA: nothing played yet), and the guild activities' pulls that a level-1 guild has
+// to the online members as GUILD_LEVEL_PUSH), the treasure tower's data (GUILD_DICE_DATA; the
+// dungeon is GuildPworld.cs's), and the guild activities' pulls that a level-1 guild has
 // none of (the peach party's status and its eaten peaches, the exp-valid list). A founding may crown its leader
 // (CountryFeature.GuildFounded).
 using System;
@@ -83,15 +83,11 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ACCEPT, Accept);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_RENAME, Rename);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DONATE, Donate);
-            // A guild of level 2 pulls its treasure tower and its dungeon: the tower's first grid with the day's
-            // dice, the dungeon with no city taken and the day's free fights (no fight of either is kept here yet).
+            // A guild of level 2 pulls its treasure tower: its first grid with the day's dice (no throw is kept
+            // here yet). Its dungeon is GuildPworldFeature's.
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_DATA, call => call.Reply(new tortador.SCPackageBody
             {
                 guildDiceDataRsp = new tortador.SCGuildDiceDataRsp { layer = 1, currGrid = 1, surplus_times = DiceADay },
-            }));
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PWORLD_DATA, call => call.Reply(new tortador.SCPackageBody
-            {
-                guildPworldDataRsp = new tortador.SCGuildPworldDataRsp { surplus_times = PworldFightsADay },
             }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PANTAOHUI_STATUS, call =>
             {
@@ -305,7 +301,7 @@ namespace GameServer
         };
         static readonly int[] LevelExp = { 0, 1000, 2000 };
         // ResConstantList.guild2.json: the treasure tower's dice a day (220009), the dungeon's free fights (220043).
-        const int DiceADay = 3, PworldFightsADay = 3;
+        const int DiceADay = 3;
 
         /// <summary>
         /// A donation to the role's guild (GUILD_DONATE): its cost taken from the bag, its exp added to the guild,
@@ -332,12 +328,7 @@ namespace GameServer
                     return;
                 }
                 BagFeature.Add(call.Role, row[0], -row[1], changed);
-                g.Exp += row[2];
-                while (g.Level < LevelExp.Length - 1 && g.Exp >= LevelExp[g.Level])
-                {
-                    g.Exp -= LevelExp[g.Level];
-                    g.Level++;
-                }
+                GainExp(g, row[2]);
                 push = new tortador.SCGuildLevelPush { level = g.Level, exp = (int)g.Exp };
                 Log.Line("guild: " + call.Role.Name + " donates " + row[1] + " of item " + row[0] + " to \"" + g.Name + "\", level " + g.Level + ", exp " + g.Exp);
             }
@@ -349,8 +340,22 @@ namespace GameServer
             }
         }
 
+        /// <summary>Adds exp to the guild, which rises a level for each level's exp it gathers.</summary>
+        public static void GainExp(Guild g, long exp)
+        {
+            lock (s_guilds)
+            {
+                g.Exp += exp;
+                while (g.Level < LevelExp.Length - 1 && g.Exp >= LevelExp[g.Level])
+                {
+                    g.Exp -= LevelExp[g.Level];
+                    g.Level++;
+                }
+            }
+        }
+
         /// <summary>The online connections of a guild's members that match.</summary>
-        static List<Conn> Online(World world, Guild g, Predicate<Role> match)
+        public static List<Conn> Online(World world, Guild g, Predicate<Role> match)
         {
             List<Conn> conns = new List<Conn>();
             foreach (Role r in g.Members)
