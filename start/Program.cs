@@ -160,9 +160,16 @@ public static class Program
         return null;
     }
 
+    // Each window object once: the main city's window carries its Lua part (SceneBaseWindow.InitLua's
+    // WindowBaseLua), a second WindowRoot, on its own object.
     static List<WindowRoot> OpenWindows()
     {
-        return new List<WindowRoot>(UnityEngine.Object.FindObjectsOfType<WindowRoot>());
+        List<WindowRoot> windows = new List<WindowRoot>();
+        foreach (WindowRoot w in UnityEngine.Object.FindObjectsOfType<WindowRoot>())
+        {
+            if (!windows.Exists(x => x.gameObject == w.gameObject)) windows.Add(w);
+        }
+        return windows;
     }
 
     // NAME: the first active object of that name, depth-first over the scene; WINDOW/NAME: the first under the

@@ -305,6 +305,7 @@ public class GuildTests
             Assert.Contains("city: Ann enters", StartRun.Peek(server).Substring(from));
             Assert.DoesNotContain("[window] guild_menu_ui_window", screen);
             Assert.Matches(@"\[window\] juxianzhuang_ui_window\n(  .*\n)*  button retun_maincity\n", screen);
+            Assert.Equal(1, Count(screen, "[window] juxianzhuang_ui_window\n"));
             Assert.DoesNotContain("Elder", screen);
             from = StartRun.Peek(server).Length;
             screen = Screen(a, "click juxianzhuang_ui_window/retun_maincity\nframes 100");
