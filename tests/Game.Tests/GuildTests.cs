@@ -15,7 +15,7 @@ using Xunit;
 /// leader too, enrols in the king's campaign from the country's king button; the king declares war on another
 /// country from the war information, and the war's state reaches both (a second declaration is refused).
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
-/// first city is fought to its boss's death, settled by the server, and ranked.
+/// first city is fought to its boss's death, settled by the server, ranked, and its first-clear reward taken.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -363,6 +363,12 @@ public class GuildTests
             Assert.Contains("label strip_label: 100.00%\n", screen);
             Assert.Contains("label rank: [fe6d2d]1.\n  label name: [fe6d2d]Ann\n  label damage: [fe6d2d]100.00%\n", screen);
             Assert.Contains("label times_label: 2\n", screen);
+
+            // The city taken, its first-clear reward (get) is Ann's once: 100 coins into the bag.
+            StartRun.Send(a, "click guild_fuben_specific_ui_window/get\nframes 30");
+            StartRun.WaitFor(server, "guild: Ann takes the first-clear reward of dungeon level 101");
+            screen = Screen(a, "click wancheng_ui_window/bgBtn\nframes 10");
+            Assert.Contains("label lbl_money: 530", screen);
         }
         finally
         {

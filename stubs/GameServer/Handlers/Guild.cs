@@ -29,7 +29,7 @@ namespace GameServer
         // which ResConstantList ships no row of: the client reads 0 (ConstantsData.GetValue).
         const int RenameCard = 100270;
         const int RenameDiamond = 0;
-        const int Leader = 1, Member = 4;
+        public const int Leader = 1, ViceLeader = 2, Member = 4;
         // GuildLogType: a new member (newer).
         const int LogNewer = 3;
 
@@ -337,6 +337,15 @@ namespace GameServer
             foreach (Conn c in Online(call.World, g, r => true))
             {
                 Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_LEVEL_PUSH, new tortador.SCPackageBody { guildLevelPush = push });
+            }
+        }
+
+        /// <summary>The role's job in the guild.</summary>
+        public static int JobOf(Guild g, Role r)
+        {
+            lock (s_guilds)
+            {
+                return g.Jobs[r.Rid];
             }
         }
 

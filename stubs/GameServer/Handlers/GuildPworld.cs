@@ -6,7 +6,8 @@
 // as GUILD_PWORLD_START_PUSH), its end (GUILD_PWORLD_FINISH: the damage taken off the guild's boss, the progress
 // of level and city, the fighter's rewards: coins into the bag, guild exp to the guild, and the guild's for each
 // quarter of the boss's HP; pushed to the other online members as GUILD_PWORLD_SCHEDULE_PUSH) and the members'
-// damage ranking of a city (GUILD_PWORLD_RANK).
+// damage ranking of a city (GUILD_PWORLD_RANK) and, once the guild took a city, each member's first-clear reward
+// (GUILD_PWORLD_GET_FIRST_REWARD: the level's firstReward into the bag, once).
 using System;
 using System.Collections.Generic;
 
@@ -22,11 +23,13 @@ namespace GameServer
             public int Id, City, OpenLevel;
             public long Hp;
             public int Coins, GuildExp, QuarterExp;
+            public int[][] FirstReward;
         }
 
         static readonly Level[] Levels =
         {
-            new Level { Id = 101, City = 1, OpenLevel = 2, Hp = 800, Coins = 30, GuildExp = 20, QuarterExp = 10 },
+            new Level { Id = 101, City = 1, OpenLevel = 2, Hp = 800, Coins = 30, GuildExp = 20, QuarterExp = 10,
+                FirstReward = new[] { new[] { BagFeature.Coin, 100 } } },
         };
         // ResConstantList.guild2.json: the free fights a day (220043).
         const int FightsADay = 3;
@@ -39,11 +42,12 @@ namespace GameServer
             public Dictionary<int, Dictionary<Role, int[]>> Damage = new Dictionary<int, Dictionary<Role, int[]>>();
         }
 
-        /// <summary>A role's fights of a day.</summary>
+        /// <summary>A role's fights of a day, and the levels whose first-clear reward it took.</summary>
         public class Fights
         {
             public int Day;
             public int Done;
+            public HashSet<int> FirstTaken = new HashSet<int>();
         }
 
         static readonly Dictionary<GuildFeature.Guild, Dungeon> s_dungeons = new Dictionary<GuildFeature.Guild, Dungeon>();
@@ -54,6 +58,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PWORLD_START, Start);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PWORLD_FINISH, Finish);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PWORLD_RANK, Rank);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PWORLD_GET_FIRST_REWARD, FirstReward);
         }
 
         static Dungeon Of(GuildFeature.Guild g)
@@ -108,7 +113,7 @@ namespace GameServer
                     if (left <= 0)
                     {
                         rsp.captured_cityIDs.Add(l.City);
-                        rsp.passMaps.Add(new tortador.PassMaps { mapID = l.Id });
+                        rsp.passMaps.Add(new tortador.PassMaps { mapID = l.Id, received = f.FirstTaken.Contains(l.Id) });
                         continue;
                     }
                     tortador.AttackCity city = new tortador.AttackCity { cityID = l.City, city_schedule = Schedule(l, left) };
@@ -277,6 +282,32 @@ namespace GameServer
                 }
             }
             call.Reply(new tortador.SCPackageBody { guildPworldRankRsp = rsp });
+        }
+    
+        static void FirstReward(Call call)
+        {
+            tortador.CSGuildPworldFirstRewardReq req = call.Body != null ? call.Body.guildPworldFirstRewardReq : null;
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            Level l = req != null ? Array.Find(Levels, x => x.Id == req.mapID) : null;
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_dungeons)
+            {
+                long left;
+                Fights f = call.Role != null ? call.Role.Feature<Fights>() : null;
+                if (g == null || l == null || !Of(g).BossHp.TryGetValue(l.Id, out left) || left > 0 || f.FirstTaken.Contains(l.Id))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                f.FirstTaken.Add(l.Id);
+                foreach (int[] item in l.FirstReward)
+                {
+                    BagFeature.Add(call.Role, item[0], item[1], changed);
+                }
+                Log.Line("guild: " + call.Role.Name + " takes the first-clear reward of dungeon level " + l.Id);
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply();
         }
     }
 }
