@@ -29,7 +29,7 @@ namespace GameServer
         static readonly Level[] Levels =
         {
             new Level { Id = 101, City = 1, OpenLevel = 2, Hp = 800, Coins = 30, GuildExp = 20, QuarterExp = 10,
-                FirstReward = new[] { new[] { BagFeature.Coin, 100 } } },
+                FirstReward = new[] { new[] { 810002, 1 }, new[] { BagFeature.Coin, 100 } } },
         };
         // ResConstantList.guild2.json: the free fights a day (220043).
         const int FightsADay = 3;
