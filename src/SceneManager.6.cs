@@ -637,7 +637,9 @@ public partial class SceneManager : ISystem {
 			m_sysAreas[reqMapItem.m_id].Add(Vector3Util.Vector3(reqMapItem.m_position));
 		}
 
-		SceneObject sceneObj = m_sceneObjectMgrArray[(int)SceneObjectType.CountryPortal].CreateCountryBorderPortal(reqMapItem, m_sceneObjectRoots[SceneObjectType.Building].transform, go);
+		// The portal is a building (its id type Building, under the buildings' root, found again by
+		// HostGoToBuilding through the building manager), so the building manager makes it.
+		SceneObject sceneObj = m_sceneObjectMgrArray[(int)SceneObjectType.Building].CreateCountryBorderPortal(reqMapItem, m_sceneObjectRoots[SceneObjectType.Building].transform, go);
 		GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.BuildingEnterScene, sceneObj);
 	}
 

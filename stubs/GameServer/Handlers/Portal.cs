@@ -1,0 +1,95 @@
+// Stand-in of the game's servers: the country's real-time areas that the portals lead to (CCountryBorderPVPSys).
+// A role asks the logic server where an area is (AREA_ADDR: the area/PvP endpoint of this stand-in), connects to
+// it and enters the area (AREA_CMD_ENTER, on the area connection): the reply lists the roles already in it (their
+// model, position and HP as they entered), and the area keeps the role until it enters another area. Areas 1-3 are
+// the countries' capitals, 101 the border. Leaving for the main city is the area's quit (Pvp.cs answers it).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class PortalFeature : IFeature
+    {
+        /// <summary>Each area's roles by uid, with where each stands.</summary>
+        static readonly Dictionary<int, Dictionary<ulong, tortador.UnitDetailInfo>> s_areas = new Dictionary<int, Dictionary<ulong, tortador.UnitDetailInfo>>();
+        static readonly Dictionary<ulong, int> s_areaOf = new Dictionary<ulong, int>();
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_AREA_ADDR, Addr);
+            d.On(tortador.CS_CMD.CS_AREA_CMD_ENTER, Enter);
+        }
+
+        static Role RoleOfAccount(Call call)
+        {
+            if (call.Role != null)
+            {
+                return call.Role;
+            }
+            Conn logic = call.Account != null ? call.World.LogicConn(call.Account.Uid) : null;
+            return logic != null ? logic.Role : null;
+        }
+
+        static void Addr(Call call)
+        {
+            tortador.CSAreaAddr req = call.Body != null ? call.Body.areaAddr : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            Log.Line("portal: " + call.Role.Name + " asks the way to area " + req.area_id);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.areaAddr = new tortador.SCAreaAddr { ip = World.Host, port = World.AreaPort };
+            call.Reply(body);
+        }
+
+        static void Enter(Call call)
+        {
+            tortador.CSAreaEnter req = call.Body != null ? call.Body.areaEnter : null;
+            Role role = RoleOfAccount(call);
+            if (role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.battleEnter = new tortador.SCBattleEnter();
+            lock (s_areas)
+            {
+                Leave(role.Uid);
+                Dictionary<ulong, tortador.UnitDetailInfo> area;
+                if (!s_areas.TryGetValue(req.aid, out area))
+                {
+                    area = new Dictionary<ulong, tortador.UnitDetailInfo>();
+                    s_areas[req.aid] = area;
+                }
+                body.battleEnter.units.AddRange(area.Values);
+                area[role.Uid] = new tortador.UnitDetailInfo
+                {
+                    rid = role.Rid, pos = req.pos, hp = req.cur_hp, max_hp = req.cur_hp, areaInfo = req.areaInfo,
+                    model = new tortador.SCActivityViewEnterNotify
+                    {
+                        rid = role.Rid, name = role.Name, level = role.Level, country = role.Country,
+                        avatar = CityFeature.StarterCostume(role.Model),
+                    },
+                };
+                s_areaOf[role.Uid] = req.aid;
+            }
+            Log.Line("portal: " + role.Name + " enters area " + req.aid + " at " + (req.pos != null ? req.pos.x + "," + req.pos.y + "," + req.pos.z : "?"));
+            body.areaEnter = new tortador.SCAreaEnter();
+            call.Reply(body);
+        }
+
+        /// <summary>Takes the role out of the area it is in (the caller holds the lock).</summary>
+        static void Leave(ulong uid)
+        {
+            int aid;
+            if (s_areaOf.TryGetValue(uid, out aid))
+            {
+                s_areas[aid].Remove(uid);
+                s_areaOf.Remove(uid);
+            }
+        }
+    }
+}
