@@ -8,7 +8,10 @@ using Xunit;
 /// the transfer window, whose first button takes the role to its country's capital (the area's address from the
 /// logic server, the area entered on the area server, the capital's map loaded with the fight window and the
 /// capital's own Courier); there his window's button takes the role back to the main city (the area left, the
-/// city's view entered again, its NPCs back).
+/// city's view entered again, its NPCs back). The escort: the main city's Escort Master opens the escort window
+/// with the role's car from the server (its quality, the next departure, the reward, the insurance's price, no
+/// guard guild); a quality refresh without the diamonds is refused by the server (the money window follows), and
+/// the insurance is refused by the client while the escort's task is not offered to the role.
 /// </summary>
 [Collection("Engine")]
 public class CountryTests
@@ -76,5 +79,34 @@ public class CountryTests
         Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[4]);
         Assert.DoesNotContain("  button skill1Btn\n", screens[4]);
         Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1\n  button 6\n", screens[4]);
+    }
+
+    [Fact]
+    public void TheEscortWindowShowsTheRolesCarAndARefreshWithoutDiamondsIsRefused()
+    {
+        string log;
+        string[] screens = Play("escortann",
+            "click Dradera3D_ui_window/7\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
+            "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n", out log);
+        Assert.True(screens.Length == 4, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+
+        // The role's car from the server: quality 1 (the White Cart), the day's departure, 300 coins at that quality,
+        // the refresh's and the insurance's prices in diamonds, no guild guarding.
+        Assert.Equal("[window] yabiao_ui_window\n  button closebtn\n  label num: 20:00\n  label horse_name: White Cart\n"
+            + "  label label: Diamonds:\n  label num: 20\n  button btn_refresh\n  label label_desc: Insured cargo is paid in full if robbed\n"
+            + "  button reward_item1\n  label num: 300\n  label num: 50\n  button btn_insurance\n  label time: No guild guards it\n"
+            + "  button btn_guard\n  button btn_start\n", Window(screens[1], "yabiao_ui_window"));
+        Assert.Contains("logic: CS_LOGIC_CMD_ESCORT_INFO ", log);
+
+        // A refresh for 20 diamonds the role lacks: the server refuses it, the money window offers the recharge, the
+        // car stays white.
+        Assert.Contains("escort: Ann's refresh refused, too few diamonds\n", log);
+        Assert.DoesNotContain("refreshes the car", log);
+        Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screens[2]);
+        Assert.Contains("label horse_name: White Cart\n", Window(screens[2], "yabiao_ui_window"));
+
+        // The insurance: the escort's task is not offered to the role, so the client refuses before asking.
+        Assert.Contains("label txt_info: The escort is not open to you", screens[3]);
+        Assert.DoesNotContain("CS_LOGIC_CMD_ESCORT_BUY_INSURANCE", log);
     }
 }
