@@ -1099,7 +1099,7 @@ public class PhalanxSys : ISystem
         if(oldValue != m_combatValue)
         {
             EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange
-                , CombatValue.CombatSysType.PhalanxSys);
+                , CombatValue.CombatValueType.AttackCombat, CombatValue.CombatSysType.PhalanxSys);
         }
     }
 

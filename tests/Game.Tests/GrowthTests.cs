@@ -175,4 +175,46 @@ public class GrowthTests
         Assert.Contains("  label star_num: fsfs\n", win);
         Assert.DoesNotContain("txt_avaliable", win);
     }
+
+    [Fact]
+    public void AFormationPlaceIsUpgradedUntilTheCoinsRunShort()
+    {
+        // The HUD's btn_phalanx opens the formation: three empty places (+10 % each) at the places' level 3, no
+        // combat value. upgradeBtn1 opens the place upgrade (300 coins an upgrade, 50 of 100 experience): two
+        // upgrades raise place 1 to level 2 (+15 %), a third goes to place 2; with 100 coins left the window
+        // refuses the fourth (the not-enough window, nothing asked).
+        string log;
+        string[] screens = Play("phalanxer",
+            "click main_ui_window/btn_phalanx\nframes 20\nscreen\n" +
+            "click phalanx_ui_window/upgradeBtn1\nframes 20\nscreen\n" +
+            "click phalanx_upgrade_ui_window/btn1\nframes 60\nclick phalanx_upgrade_ui_window/btn1\nframes 60\n" +
+            "click phalanx_upgrade_ui_window/btn1\nframes 60\nscreen\n" +
+            "click phalanx_upgrade_ui_window/btn1\nframes 20\nscreen\n",
+            4, out log);
+        string win = Window(screens[1], "phalanx_ui_window");
+        Assert.Contains("  label label1: Crane Wing\n  label num: [0eef48]3\n  label label2: Places' level\n  label txt_add_power: 0\n", win);
+        Assert.Contains("  button item1\n  label label: \n  label num: +10%\n  button item2\n  label label: \n  label num: +10%\n", win);
+        Assert.Contains("  label label1: No suit formed\n", win);
+
+        win = Window(screens[2], "phalanx_upgrade_ui_window");
+        Assert.Contains("  label phalanx_name: Crane Wing (places' level 3)\n", win);
+        Assert.Contains("  label num: +10%\n  label label: \n  label num: +15%\n  label value: Experience 0.00%\n  label label: 1000\n", win);
+        Assert.Contains("  label label_btn_title: [f6f5ff]300\n", win);
+
+        // Upgraded (PHALANX_SPACE_UP): the coins went, place 1 is at level 2 and the next is place 2.
+        Assert.Contains("phalanx: Ann upgraded place 1 to level 1 exp 50, coins 700", log);
+        Assert.Contains("phalanx: Ann upgraded place 1 to level 2 exp 0, coins 400", log);
+        Assert.Contains("phalanx: Ann upgraded place 2 to level 1 exp 50, coins 100", log);
+        win = Window(screens[3], "phalanx_ui_window");
+        Assert.Contains("  label num: [0eef48]4\n", win);
+        Assert.Contains("  button item1\n  label label: \n  label num: +15%\n", win);
+        Assert.Contains("  label num: 100\n", win);
+        Assert.Contains("  label label_btn_title: [f82b2b]300\n", Window(screens[3], "phalanx_upgrade_ui_window"));
+
+        // Too few coins: the not-enough window, the server asked nothing more.
+        Assert.Equal("", Window(screens[3], "money_notenough_ui_window"));
+        Assert.Contains("[window] money_notenough_ui_window\n", screens[4]);
+        Assert.Equal(3, log.Split("phalanx: Ann upgraded").Length - 1);
+        Assert.DoesNotContain("cannot upgrade", log);
+    }
 }

@@ -1,7 +1,7 @@
 -- main_ui_window: the main city's HUD. It shows the role (name, level, VIP, money, diamonds), the fighting
 -- pet and the check-in counts, asks the server for the Lua systems' data when it is made, and its buttons
 -- open the Lua windows (activities, pets, mall, new PvP, super VIP), the task window, the guild, country,
--- friend, rank and arena windows, and sign today's check-in.
+-- friend, rank and arena windows, the formation, and sign today's check-in.
 -- The C# main window forwards its clicks here too (SceneBaseWindow.HandleWidgetClick); those it does not know
 -- are left to it.
 main_ui_window = main_ui_window or {}
@@ -97,6 +97,9 @@ function M.HandleWidgetClick(go)
     elseif name == "btn_task" then
         -- The task window (C#), on the tab it last showed.
         T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.task_ui_window, true, 0, "")
+    elseif name == "btn_phalanx" then
+        -- The formation window (C#), which asks for the formation's data on its first opening.
+        T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.phalanx_ui_window, true, 0, "")
     end
 end
 
