@@ -1,7 +1,7 @@
 -- main_ui_window: the main city's HUD. It shows the role (name, level, VIP, money, diamonds), the fighting
 -- pet and the check-in counts, asks the server for the Lua systems' data when it is made, and its buttons
 -- open the Lua windows (activities, pets, mall, new PvP, super VIP), the task window, the guild, country,
--- friend, rank and arena windows, the formation, and sign today's check-in.
+-- friend, rank and arena windows, the formation and the mounts, and sign today's check-in.
 -- The C# main window forwards its clicks here too (SceneBaseWindow.HandleWidgetClick); those it does not know
 -- are left to it.
 main_ui_window = main_ui_window or {}
@@ -100,6 +100,9 @@ function M.HandleWidgetClick(go)
     elseif name == "btn_phalanx" then
         -- The formation window (C#), which asks for the formation's data on its first opening.
         T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.phalanx_ui_window, true, 0, "")
+    elseif name == "btn_mount" then
+        -- The mount window (C#), on the mount list.
+        T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.zuoqi_main_ui_window, true, 0, "")
     end
 end
 
