@@ -42,33 +42,65 @@ public class ActivityTests
     }
 
     /// <summary>
-    /// The daily window (ico_actenter) lists the money activities with the runs used today (DAY_ACTIVE_INFO);
-    /// its go button opens the money activities' window (the runs left from ACTIVITY_GET_CD_TIME). The gold
-    /// trial's sweep (saoDang) offers its 2 runs left at no cost; sweeping (CSActivitySweepReq) brings 2 runs'
-    /// coins (200: 1000 to 1200) and the result window; with no runs left, a second sweep is refused by the window
-    /// itself and never reaches the server.
+    /// A money activity played, then swept. The daily window's money activities (ico_actenter) open their window
+    /// (the runs left from ACTIVITY_GET_CD_TIME); the gold trial (btn_gold) lists its levels, the first one
+    /// (beauty_item0) shows its star conditions and stamina; btn_fight starts it (CSActivityStartReq: 6 stamina)
+    /// and its scene (a gold level, CActivityGoldGameType) loads with two bandits and the fight window. Skill 1
+    /// kills both: the run is won and finished (CSActivityFinishReq: the three stars' 20 coins each and the drop's
+    /// 100) and the victory window shows the stars, the 160 coins and the VIP bonus (VIP 99 for +20%, from the
+    /// constants; the role's VIP 0 is too low). Back in the city the daily window counts the run; the sweep
+    /// (saoDang, CSActivitySweepReq) offers the one run left at no cost and brings its 100 coins and the result
+    /// window; with no runs left a second sweep is refused by the window itself and never reaches the server.
     /// </summary>
     [Fact]
-    public void AMoneyActivityIsSweptForItsRunsLeftThenHasNoneLeft()
+    public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeft()
     {
         string log;
-        string[] s = Play("sweeper", "Wes",
-            "click ico_actenter\nframes 60\nscreen\n" +
+        string[] s = Play("goldie", "Gil",
+            "click ico_actenter\nframes 60\nclick daily_ui_window/item1/btn_goahead\nframes 60\n" +
+            "click money_main_ui_window/btn_gold\nframes 30\nclick money_second_ui_window/beauty_item0\nframes 30\nscreen\n" +
+            "click money_third_ui_window/btn_fight\nframes 200\nscreen\n" +
+            "click play_ui_window/skill1Btn\nframes 300\nscreen\n" +
+            "click money_victory_ui_window/Exit_btn\nframes 300\nclick ico_actenter\nframes 60\nscreen\n" +
             "click daily_ui_window/item1/btn_goahead\nframes 60\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n" +
             "click money_saodang_ui_window/ok_btn\nframes 90\nscreen\n" +
-            "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n", 4, out log);
+            "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n", 7, out log);
 
-        Assert.Contains("  label label: Money Trials\n  label label: Coins, herbs and ore\n  label num: Runs 0/6\n", Window(s[1], "daily_ui_window"));
+        // The menu, the gold trial's levels and its first level.
+        Assert.Contains("  button btn_gold\n  label label_title_left: Gold Trial\n  label tipDesc: [d1ddec]Defeat the gold bearers for coins\n", Window(s[1], "money_main_ui_window"));
+        Assert.Contains("  button beauty_item0\n  label label_name: [d1ddec]Gold Rush\n", Window(s[1], "money_second_ui_window"));
+        Assert.Contains("  label txt_remain_time: Runs left [48b4f2]2/2\n", Window(s[1], "money_second_ui_window"));
+        string level = Window(s[1], "money_third_ui_window");
+        Assert.Contains("  label txt_title: Gold Rush\n  label txt_info: Clear the trial\n  label txt_num: ×20\n  label txt_info: Clear within 120 s\n", level);
+        Assert.Contains("  label txt_power_consum: Stamina\n  label txt_num: 6\n  button btn_fight\n", level);
 
-        Assert.Contains("  button btn_gold\n  label label_title_left: Gold Trial\n  label tipDesc: [d1ddec]Defeat the gold bearers for coins\n", Window(s[2], "money_main_ui_window"));
-        Assert.Contains("  label txt_saodang_type: Gold Rush LV.1\n  button mapList\n  label txt_saodang_times: 2 times\n  label txt_saodang_cost: X0\n", Window(s[2], "money_saodang_ui_window"));
+        // The fight: its scene's window with the level's name; the stamina taken.
+        string fight = Window(s[2], "play_ui_window");
+        Assert.Contains("  label heroname: Gil\n", fight);
+        Assert.Contains("  label label: Gold Rush\n", fight);
+        Assert.Contains("  button skill1Btn\n", fight);
+        Assert.Contains("  label num_label: 44 / 100\n", Window(s[2], "money_main_ui_window"));
+        Assert.Contains("activity: Gil starts 10101", log);
 
-        Assert.Contains("  label num: x200\n", Window(s[3], "saodang_victory_ui_window"));
-        Assert.Contains("  label num_label: 1200\n", Window(s[3], "money_main_ui_window"));
+        // Won: the three stars met, the coins and the VIP bonus the role lacks.
+        Assert.Contains("activity: Gil won 10101", log);
+        Assert.Contains("stars 111, coins 1160, 1 runs left", log);
+        string won = Window(s[3], "money_victory_ui_window");
+        Assert.Contains("  label Label: 160\n", won);
+        Assert.Contains("  label text: [19d42b]Clear the trial\n  label num: x20\n  label text: [19d42b]Clear within 120 s\n", won);
+        Assert.Contains("  label ico: V99\n  label num: [ffea7c]+20%[f82b2b] (VIP level too low)\n", won);
+        Assert.Contains("  button Exit_btn\n  label label: Back to the city\n", won);
+        Assert.Contains("  label num_label: 1160\n", Window(s[3], "money_main_ui_window"));
 
-        Assert.Equal("", Window(s[4], "money_saodang_ui_window"));
-        Assert.Contains("  label content: No runs left today\n", Window(s[4], "err_tips_ui_window"));
-        Assert.Contains("sweep: Wes swept 2 runs of 1001 for 0 diamonds, 200 of 100000, coins 1200", log);
+        // The run counted in the daily window; the sweep of the one left.
+        Assert.Contains("  label label: Money Trials\n  label label: Coins, herbs and ore\n  label num: Runs 1/6\n", Window(s[4], "daily_ui_window"));
+        Assert.Contains("  label txt_saodang_type: Gold Rush LV.1\n  button mapList\n  label txt_saodang_times: 1 times\n  label txt_saodang_cost: X0\n", Window(s[5], "money_saodang_ui_window"));
+        Assert.Contains("  label num: x100\n", Window(s[6], "saodang_victory_ui_window"));
+        Assert.Contains("  label num_label: 1260\n", Window(s[6], "money_main_ui_window"));
+
+        Assert.Equal("", Window(s[7], "money_saodang_ui_window"));
+        Assert.Contains("  label content: No runs left today\n", Window(s[7], "err_tips_ui_window"));
+        Assert.Contains("sweep: Gil swept 1 runs of 10101 for 0 diamonds, 100 of 100000, coins 1260", log);
         Assert.DoesNotContain("no runs of", log);
     }
 

@@ -9,10 +9,14 @@
 // activity the role's level reaches runs all the day's runs left at once: paid with sweep tickets (item 40067, a
 // run each), else with diamonds (the price a run), it brings the activity's drop for each run (BAG_CHANGE before
 // the reply); refused with no runs left (ERRNO_TIMES_LIMIT), below the level (ERRNO_LEVEL_LESS) or with too few
-// diamonds. The catalogue is the server's copy of ResActivityList.activity.json (and .combat.json's gold one) and
-// ResConstantList.activity.json
+// diamonds. A run is played: its start (ACTIVITY_START) wants a run left and takes the activity's stamina
+// (StoreFeature.Power, BAG_CHANGE item 100010) and answers the fight's seeds; its finish (ACTIVITY_FINISH) uses the
+// run and, for a win, grants the activity's drop and 20 coins for each star condition met (won; within 120 s; with
+// 50% of the HP), listed in the reply (status 0 the answer's success). The catalogue is the server's copy of
+// ResActivityList.activity.json (and .combat.json's gold one) and ResConstantList.activity.json
 // (80004 runs a day, 80048 the price). The daily window's activity counts (DAY_ACTIVE_INFO) give the money
-// activities' runs used today (campaign 1 of ResCampaignList.activity.json).
+// activities' runs used today (campaign 1 of ResCampaignList.activity.json), pushed again (ACTIVE_TIMES_CHANGE)
+// after each finish and sweep.
 using System;
 using System.Collections.Generic;
 
@@ -41,13 +45,17 @@ namespace GameServer
             return VipShakes[lv];
         }
 
-        // The money activities: id -> {type, level limit, drop item, drop count}; runs a day; diamonds a swept run.
+        // The money activities: id -> {type, level limit, drop item, drop count, stamina a run}; runs a day; diamonds a
+        // swept run.
         static readonly Dictionary<int, int[]> MoneyActivities = new Dictionary<int, int[]>
         {
-            { 1001, new[] { 1, 1, BagFeature.Coin, 100 } },
-            { 10201, new[] { 2, 1, 200201, 2 } },
-            { 10701, new[] { 7, 1, 200001, 1 } },
+            { 10101, new[] { 1, 1, BagFeature.Coin, 100, 6 } },
+            { 10201, new[] { 2, 1, 200201, 2, 0 } },
+            { 10701, new[] { 7, 1, 200001, 1, 0 } },
         };
+        // A run's star conditions (the rows' condition): won; won within StarTime seconds; won keeping StarHp percent
+        // of the HP; each met brings StarCoins.
+        const int StarTime = 120, StarHp = 50, StarCoins = 20;
         static readonly int[] MoneyTypes = { 1, 2, 7 };
         const int RunsADay = 2;
         const int SweepPrice = 0;
@@ -57,6 +65,7 @@ namespace GameServer
         public class MoneyRuns
         {
             public int Day;
+            public int Fighting;
             public Dictionary<int, int> Used = new Dictionary<int, int>();
 
             /// <summary>The runs of type used today (the count starts over each day).</summary>
@@ -85,24 +94,29 @@ namespace GameServer
                 call.Reply(body);
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVITY_SWEEP, Sweep);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVITY_START, StartRun);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVITY_FINISH, FinishRun);
             // The daily window's count of the money activities (campaign 1, ResCampaignList.activity.json): the
             // runs used today, all three together.
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, call =>
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, call => call.Reply(ActiveTimes(call.Role)));
+        }
+
+        /// <summary>The daily window's count of the money activities: the runs used today, all three together.</summary>
+        static tortador.SCPackageBody ActiveTimes(Role role)
+        {
+            int used = 0;
+            MoneyRuns runs = role.Feature<MoneyRuns>();
+            lock (runs)
             {
-                int used = 0;
-                MoneyRuns runs = call.Role.Feature<MoneyRuns>();
-                lock (runs)
+                foreach (int type in MoneyTypes)
                 {
-                    foreach (int type in MoneyTypes)
-                    {
-                        used += runs.UsedToday(type);
-                    }
+                    used += runs.UsedToday(type);
                 }
-                tortador.SCPackageBody body = new tortador.SCPackageBody();
-                body.activeTimesRsp = new tortador.SCActiveTimesRsp();
-                body.activeTimesRsp.activeTimes.Add(new tortador.activeTimesItem { active_id = MoneyCampaign, times = used });
-                call.Reply(body);
-            });
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.activeTimesRsp = new tortador.SCActiveTimesRsp();
+            body.activeTimesRsp.activeTimes.Add(new tortador.activeTimesItem { active_id = MoneyCampaign, times = used });
+            return body;
         }
 
         /// <summary>The runs left today of each money activity (no cooldowns).</summary>
@@ -173,10 +187,110 @@ namespace GameServer
             }
             Log.Line("sweep: " + call.Role.Name + " swept " + count + " runs of " + req.mapID + " for " + paid + ", " + act[3] * count + " of " + act[2] + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
             BagFeature.PushChange(call, changed);
+            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVE_TIMES_CHANGE, ActiveTimes(call.Role));
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.activitySweepRsp = new tortador.SCActivitySweepRsp();
             body.activitySweepRsp.rewardTimes = 1;
             body.activitySweepRsp.items.Add(new tortador.CSItem { id = act[2], num = act[3] * count });
+            call.Reply(body);
+        }
+
+        /// <summary>Starts a run of the activity mapID: a run left today, the level and its stamina; answers the fight's seeds.</summary>
+        static void StartRun(Call call)
+        {
+            tortador.CSActivityStartReq req = call.Body != null ? call.Body.activityStartReq : null;
+            int[] act;
+            if (call.Role == null || req == null || !MoneyActivities.TryGetValue(req.mapID, out act))
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                return;
+            }
+            if (call.Role.Level < act[1])
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_LEVEL_LESS);
+                return;
+            }
+            MoneyRuns runs = call.Role.Feature<MoneyRuns>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (runs)
+            {
+                if (RunsADay - runs.UsedToday(act[0]) <= 0)
+                {
+                    Log.Line("activity: " + call.Role.Name + " has no runs of " + req.mapID + " left");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                    return;
+                }
+                StoreFeature.Power p = call.Role.Feature<StoreFeature.Power>();
+                lock (p)
+                {
+                    if (p.Num < act[4])
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_POWER_LESS);
+                        return;
+                    }
+                    p.Num -= act[4];
+                    changed.Add(new tortador.BagItem { id = StoreFeature.Stamina, num = p.Num });
+                }
+                runs.Fighting = req.mapID;
+            }
+            Log.Line("activity: " + call.Role.Name + " starts " + req.mapID);
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.activityStartRsp = new tortador.SCActivityStartRsp();
+            Random r = new Random(req.mapID);
+            for (int i = 0; i < 10; i++)
+            {
+                body.activityStartRsp.random.Add(r.Next(1, 10000));
+            }
+            call.Reply(body);
+        }
+
+        /// <summary>
+        /// Finishes the run started: it uses one of the day's runs; a win (status 1) brings the activity's drop and
+        /// the coins of the star conditions met (pushed before the reply, which lists them; status 0 the answer's
+        /// success).
+        /// </summary>
+        static void FinishRun(Call call)
+        {
+            tortador.CSActivityFinishReq req = call.Body != null ? call.Body.activityFinishReq : null;
+            int[] act;
+            MoneyRuns runs = call.Role != null ? call.Role.Feature<MoneyRuns>() : null;
+            if (runs == null || req == null || !MoneyActivities.TryGetValue(req.mapID, out act) || runs.Fighting != req.mapID)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                return;
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.activityFinishRsp = new tortador.SCActivityFinishRsp { mapID = req.mapID, status = 0, rewardTimes = 1 };
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            string stars = "";
+            lock (runs)
+            {
+                runs.Fighting = 0;
+                runs.Used[act[0]] = runs.UsedToday(act[0]) + 1;
+                if (req.status == 1)
+                {
+                    int[] met = { 1, req.used_time <= StarTime ? 1 : 0, req.hp >= StarHp ? 1 : 0 };
+                    for (int i = 0; i < met.Length; i++)
+                    {
+                        body.activityFinishRsp.starCond.Add(new tortador.Star { typeID = i + 1, status = met[i], items = new tortador.CSItem { id = BagFeature.Coin, num = StarCoins } });
+                        if (met[i] == 1)
+                        {
+                            BagFeature.Add(call.Role, BagFeature.Coin, StarCoins, changed);
+                        }
+                        stars += met[i];
+                    }
+                    BagFeature.Add(call.Role, act[2], act[3], changed);
+                    body.activityFinishRsp.currdropItems.Add(new tortador.CSItem { id = act[2], num = act[3] });
+                }
+            }
+            Log.Line("activity: " + call.Role.Name + (req.status == 1 ? " won " : " lost ") + req.mapID + " in " + req.used_time + " s with " + req.hp +
+                "% HP, stars " + stars + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin) + ", " + (RunsADay - runs.UsedToday(act[0])) + " runs left");
+            if (changed.Count > 0)
+            {
+                BagFeature.PushChange(call, changed);
+            }
+            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVE_TIMES_CHANGE, ActiveTimes(call.Role));
             call.Reply(body);
         }
 
