@@ -1,4 +1,4 @@
-/// <summary> Item type (the type column of the item table). Weapon fragments are 5, strengthening material 7 (opens the strengthen window), price bags 11, timed award packs 19 (told apart by their get time), gems 20 and equipment 80; type 90 fragments are named by number only. </summary>
+/// <summary> Item type (the type column of the item table). Weapon fragments are 5, strengthening material 7 (opens the strengthen window), price bags 11, timed award packs 19 (told apart by their get time), gems 20, treasure maps 26 (TreasureMapSys.IsTreasureMap) and equipment 80; type 90 fragments are named by number only. </summary>
 public enum ITEM_TYPE
 {
     TYPE_MATERIAL = 1,
@@ -18,7 +18,7 @@ public enum ITEM_TYPE
     TYPE_Pet = 15,
     TYPE_PetSkill = 16,
     TYPE_17 = 17,
-    TYPE_TreasureMap = 18,
+    TYPE_TreasureMap = 26,
     TYPE_TimeLimitAward = 19,
     IT_GEM = 20,
     TYPE_Bag = 21,

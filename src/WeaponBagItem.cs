@@ -11,7 +11,7 @@ public class WeaponBagItem
         public const int BAG_SELECT_PRICE_GIFT = 11;
         public const int TASK_ITEM = 14;
         public const int PET_CALL = 15;
-        public const int TREASURE_MAP = 18;
+        public const int TREASURE_MAP = 26;
         public const int BAG_GIFT = 21;
         public const int FUWEN_DEBRIS = 22;
         public const int VIP_CARD = 25;

@@ -51,6 +51,7 @@ public class ActivityTests
     /// constants; the role's VIP 0 is too low). Back in the city the daily window counts the run; the sweep
     /// (saoDang, CSActivitySweepReq) offers the one run left at no cost and brings its 100 coins and the result
     /// window; with no runs left a second sweep is refused by the window itself and never reaches the server.
+    /// The first win's treasure map (a type 26 item) is in the bag; its tips' hunt opens the hunt window.
     /// </summary>
     [Fact]
     public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeft()
@@ -64,7 +65,9 @@ public class ActivityTests
             "click money_victory_ui_window/Exit_btn\nframes 300\nclick ico_actenter\nframes 60\nscreen\n" +
             "click daily_ui_window/item1/btn_goahead\nframes 60\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n" +
             "click money_saodang_ui_window/ok_btn\nframes 90\nscreen\n" +
-            "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n", 7, out log);
+            "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n" +
+            "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
+            "click equip_tips_ui_window/xunbao\nframes 30\nscreen\n", 9, out log);
 
         // The menu, the gold trial's levels and its first level.
         Assert.Contains("  button btn_gold\n  label label_title_left: Gold Trial\n  label tipDesc: [d1ddec]Defeat the gold bearers for coins\n", Window(s[1], "money_main_ui_window"));
@@ -102,6 +105,15 @@ public class ActivityTests
         Assert.Contains("  label content: No runs left today\n", Window(s[7], "err_tips_ui_window"));
         Assert.Contains("sweep: Gil swept 1 runs of 10101 for 0 diamonds, 100 of 100000, coins 1260", log);
         Assert.DoesNotContain("no runs of", log);
+
+        // The first win's treasure map: in the bag, its tips offer the hunt (xunbao), which asks the server for its
+        // spot (GET_TREASURE_MAP_INFO) and opens the hunt window with the map and the maps left.
+        string tips = Window(s[8], "equip_tips_ui_window");
+        Assert.Contains("  label label_name: [3fa7ff]Treasure Map\n", tips);
+        Assert.Contains("  button xunbao\n", tips);
+        Assert.Equal("", Window(s[9], "equip_tips_ui_window"));
+        Assert.Contains("[window] new_wabao_ui_window\n  label name: [3fa7ff]Treasure Map\n  button item\n  label num: 1\n  button btn2\n", s[9]);
+        Assert.Contains("logic: CS_LOGIC_CMD_GET_TREASURE_MAP_INFO", log);
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>

@@ -16,7 +16,10 @@
 // ResActivityList.activity.json (and .combat.json's gold one) and ResConstantList.activity.json
 // (80004 runs a day, 80048 the price). The daily window's activity counts (DAY_ACTIVE_INFO) give the money
 // activities' runs used today (campaign 1 of ResCampaignList.activity.json), pushed again (ACTIVE_TIMES_CHANGE)
-// after each finish and sweep.
+// after each finish and sweep. The first win of each money activity also brings a treasure map (item 110110,
+// ResItemsList.activity.json): GET_TREASURE_MAP_INFO gives its spot (the main city, a few steps from its born
+// point) to a role holding one; a dig there (DIGTREASURE, within 2 steps) uses the map up and brings its goods
+// (event 10, pushed as BAG_CHANGE before the reply).
 using System;
 using System.Collections.Generic;
 
@@ -56,6 +59,13 @@ namespace GameServer
         // A run's star conditions (the rows' condition): won; won within StarTime seconds; won keeping StarHp percent
         // of the HP; each met brings StarCoins.
         const int StarTime = 120, StarHp = 50, StarCoins = 20;
+        // The first win of each money activity also brings a treasure map (ResItemsList.activity.json, type 26).
+        public const int TreasureMap = 110110;
+        // A treasure map's spot: the main city (scene 115, MapEnum.HuaGuoShan), a few steps from its born point; a
+        // dig there (within DigReach) takes the map and finds the event DigItems (10) with its goods.
+        const int TreasureScene = 115, DigItems = 10, DigReach = 2;
+        static readonly int[] TreasureSpotAt = { 3, 0, 3 };
+        static readonly int[][] TreasureGoods = { new[] { BagFeature.Coin, 500 }, new[] { 200001, 2 } };
         static readonly int[] MoneyTypes = { 1, 2, 7 };
         const int RunsADay = 2;
         const int SweepPrice = 0;
@@ -66,6 +76,7 @@ namespace GameServer
         {
             public int Day;
             public int Fighting;
+            public HashSet<int> Won = new HashSet<int>();
             public Dictionary<int, int> Used = new Dictionary<int, int>();
 
             /// <summary>The runs of type used today (the count starts over each day).</summary>
@@ -96,6 +107,8 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVITY_SWEEP, Sweep);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVITY_START, StartRun);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVITY_FINISH, FinishRun);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GET_TREASURE_MAP_INFO, TreasureSpot);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_DIGTREASURE, Dig);
             // The daily window's count of the money activities (campaign 1, ResCampaignList.activity.json): the
             // runs used today, all three together.
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, call => call.Reply(ActiveTimes(call.Role)));
@@ -282,6 +295,11 @@ namespace GameServer
                     }
                     BagFeature.Add(call.Role, act[2], act[3], changed);
                     body.activityFinishRsp.currdropItems.Add(new tortador.CSItem { id = act[2], num = act[3] });
+                    if (runs.Won.Add(req.mapID))
+                    {
+                        BagFeature.Add(call.Role, TreasureMap, 1, changed);
+                        body.activityFinishRsp.additionalItems.Add(new tortador.CSItem { id = TreasureMap, num = 1 });
+                    }
                 }
             }
             Log.Line("activity: " + call.Role.Name + (req.status == 1 ? " won " : " lost ") + req.mapID + " in " + req.used_time + " s with " + req.hp +
@@ -291,6 +309,58 @@ namespace GameServer
                 BagFeature.PushChange(call, changed);
             }
             call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVE_TIMES_CHANGE, ActiveTimes(call.Role));
+            call.Reply(body);
+        }
+
+        /// <summary>A treasure map's spot (GET_TREASURE_MAP_INFO) for a map the role holds.</summary>
+        static void TreasureSpot(Call call)
+        {
+            tortador.CSGetTreasureMapInfoReq req = call.Body != null ? call.Body.getTreasureMapInfoReq : null;
+            if (call.Role == null || req == null || req.id != TreasureMap || BagFeature.Count(call.Role, TreasureMap) <= 0)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                return;
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.getTreasureMapInfoRsp = new tortador.SCGetTreasureMapInfoRsp();
+            body.getTreasureMapInfoRsp.info = new tortador.TreasurePossition { scene = TreasureScene, x = TreasureSpotAt[0], y = TreasureSpotAt[1], z = TreasureSpotAt[2] };
+            call.Reply(body);
+        }
+
+        /// <summary>Digs with a treasure map at the role's spot: the map is used up and its goods go to the bag.</summary>
+        static void Dig(Call call)
+        {
+            tortador.CSDigTreasureReq req = call.Body != null ? call.Body.digTreasureReq : null;
+            if (call.Role == null || req == null || req.id != TreasureMap || req.treasure_pos == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                return;
+            }
+            if (Math.Abs(req.treasure_pos.x - TreasureSpotAt[0]) > DigReach || Math.Abs(req.treasure_pos.z - TreasureSpotAt[2]) > DigReach)
+            {
+                Log.Line("treasure: " + call.Role.Name + " digs at " + req.treasure_pos.x + "," + req.treasure_pos.z + ", away from the spot");
+                call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.digTreasureRsp = new tortador.SCDigTreasureRsp { EventType = DigItems };
+            lock (call.Role)
+            {
+                if (BagFeature.Count(call.Role, TreasureMap) <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, TreasureMap, -1, changed);
+                foreach (int[] g in TreasureGoods)
+                {
+                    BagFeature.Add(call.Role, g[0], g[1], changed);
+                    body.digTreasureRsp.goods.Add(new tortador.TreasureGoods { id = g[0], num = g[1] });
+                }
+            }
+            Log.Line("treasure: " + call.Role.Name + " digs up " + TreasureGoods.Length + " goods, coins " + BagFeature.Count(call.Role, BagFeature.Coin) + ", maps left " + BagFeature.Count(call.Role, TreasureMap));
+            BagFeature.PushChange(call, changed);
             call.Reply(body);
         }
 
