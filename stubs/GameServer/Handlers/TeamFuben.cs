@@ -1,0 +1,384 @@
+// Stand-in of the game's servers: team dungeon rooms (CTeamFuBenSys, TeamFubenMainWindow, TeamFubenWindow). It
+// keeps the rooms of the zone (id, dungeon level, leader, at most one more member, reward multiple, the member's
+// ready flag, waiting or fighting) and each role's runs of the day (at most RunsPerDay, ResConstantList 250002),
+// and answers: the rooms of a dungeon level with the role's runs and its own room (TWORLD_ROOM_LIST), making a
+// room (CREATE), joining a room by id or the first open one (JOIN; the leader gets JOIN_PUSH), the member's
+// ready flag (READY; pushed to the leader), leaving (LEAVE; the other is told by LEAVE_PUSH, a leaver's room
+// closes), the leader's kick (KICK) and the leader's start (START: the dungeon's monster libraries in the reply
+// and in START_PUSH to the member; the run is counted for both). Making or joining with a room, or with no runs
+// left, joining a full, fighting or gone room, readying as no member, and starting as no leader or with a member
+// not ready are refused.
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class TeamFubenFeature : IFeature
+    {
+        /// <summary>Runs of the team dungeon a day (ResConstantList 250002, TeamFubenMainWindow's limit).</summary>
+        public const int RunsPerDay = 2;
+
+        /// <summary>Members of a room at most (TeamFubenMainWindow shows "n/2").</summary>
+        public const int RoomSize = 2;
+
+        class Room
+        {
+            public int Rid;
+            public int Wid;
+            public Role Leader;
+            public Role Member;
+            public int RewardTimes = 1;
+            public bool Ready;
+            public int Status = 1;      // 1 waiting, 2 fighting (TeamFubenMainWindow: status 2 shows "fighting")
+        }
+
+        class State
+        {
+            public int Rid;
+            public int Day = -1;
+            public int Runs;
+        }
+
+        static readonly Dictionary<int, Room> s_rooms = new Dictionary<int, Room>();
+        static int s_nextRid = 1;
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_ROOM_LIST, List);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_CREATE, Create);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_JOIN, Join);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_READY, Ready);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LEAVE, Leave);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_KICK, Kick);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_START, Start);
+        }
+
+        /// <summary>The role's runs today (the count starts again each day).</summary>
+        static State StateOf(Role r)
+        {
+            State s = r.Feature<State>();
+            int today = World.Today();
+            if (s.Day != today)
+            {
+                s.Day = today;
+                s.Runs = 0;
+            }
+            return s;
+        }
+
+        static Room RoomOf(Role r)
+        {
+            Room room;
+            s_rooms.TryGetValue(r.Feature<State>().Rid, out room);
+            return room;
+        }
+
+        static tortador.TWorldRoomMember Member(Role r)
+        {
+            return new tortador.TWorldRoomMember
+            {
+                rid = (int)r.Rid, name = r.Name, avatar = r.Model, level = r.Level, zid = r.Sid, country = r.Country,
+            };
+        }
+
+        /// <summary>The room as the given role sees it: the others are the members other than itself.</summary>
+        static tortador.SCTWorldRoomJoin JoinInfo(Room room, Role self)
+        {
+            tortador.SCTWorldRoomJoin j = new tortador.SCTWorldRoomJoin
+            {
+                rid = room.Rid, leader = (int)room.Leader.Rid, reward_times = room.RewardTimes, wid = room.Wid,
+            };
+            foreach (Role m in new[] { room.Leader, room.Member })
+            {
+                if (m != null && m != self)
+                {
+                    j.others.Add(Member(m));
+                }
+            }
+            return j;
+        }
+
+        static void PushTo(World world, Role r, tortador.CS_CMD cmd, tortador.SCPackageBody body)
+        {
+            Conn c = r != null ? world.OnlineConn(r) : null;
+            if (c != null)
+            {
+                Dispatcher.Push(c, cmd, body);
+            }
+        }
+
+        static void List(Call call)
+        {
+            tortador.CSTWorldRoomList req = call.Body != null ? call.Body.tworldRoomListReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                tortador.SCTWorldRoomList rsp = new tortador.SCTWorldRoomList { times = StateOf(call.Role).Runs };
+                foreach (Room room in s_rooms.Values)
+                {
+                    if (room.Wid == req.world_id && room.Leader.Sid == call.Role.Sid)
+                    {
+                        rsp.rooms.Add(new tortador.TWorldRoom
+                        {
+                            rid = room.Rid, leader = (int)room.Leader.Rid, name = room.Leader.Name,
+                            avatar = room.Leader.Model, level = room.Leader.Level, zid = room.Leader.Sid,
+                            member_num = room.Member != null ? 2 : 1, reward_times = room.RewardTimes,
+                            status = room.Status,
+                        });
+                    }
+                }
+                Room mine = RoomOf(call.Role);
+                if (mine != null)
+                {
+                    rsp.myroom = JoinInfo(mine, call.Role);
+                }
+                call.Reply(new tortador.SCPackageBody { tworldRoomListRsp = rsp });
+            }
+        }
+
+        static void Create(Call call)
+        {
+            tortador.CSTWorldRoomCreate req = call.Body != null ? call.Body.tworldRoomCreateReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                if (RoomOf(call.Role) != null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_HAVE_TEAM);
+                    return;
+                }
+                if (StateOf(call.Role).Runs >= RunsPerDay)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NO_TIMES);
+                    return;
+                }
+                Room room = new Room
+                {
+                    Rid = s_nextRid++, Wid = req.world_id, Leader = call.Role, RewardTimes = Math.Max(1, req.reward_times),
+                };
+                s_rooms.Add(room.Rid, room);
+                call.Role.Feature<State>().Rid = room.Rid;
+                Log.Line("teamfuben: " + call.Role.Name + " made room " + room.Rid + " (level " + room.Wid + ")");
+                call.Reply(new tortador.SCPackageBody { tworldRoomCreateRsp = new tortador.SCTWorldRoomCreate { rid = room.Rid } });
+            }
+        }
+
+        static void Join(Call call)
+        {
+            tortador.CSTWorldRoomJoin req = call.Body != null ? call.Body.tworldRoomJoinReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                if (RoomOf(call.Role) != null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_HAVE_TEAM);
+                    return;
+                }
+                if (StateOf(call.Role).Runs >= RunsPerDay)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NO_TIMES);
+                    return;
+                }
+                Room room = null;
+                if (req.rid != 0)
+                {
+                    if (!s_rooms.TryGetValue(req.rid, out room))
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NO_TEAM);
+                        return;
+                    }
+                    if (room.Status == 2)
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_TEAM_STARTED);
+                        return;
+                    }
+                    if (room.Member != null)
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_TEAM_FULL);
+                        return;
+                    }
+                }
+                else
+                {
+                    // The quick join: the first waiting room of the level with a place free.
+                    foreach (Room r in s_rooms.Values)
+                    {
+                        if (r.Wid == req.wid && r.Status == 1 && r.Member == null && r.Leader.Sid == call.Role.Sid)
+                        {
+                            room = r;
+                            break;
+                        }
+                    }
+                    if (room == null)
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NO_SUIT_TEAM);
+                        return;
+                    }
+                }
+                room.Member = call.Role;
+                room.Ready = false;
+                call.Role.Feature<State>().Rid = room.Rid;
+                Log.Line("teamfuben: " + call.Role.Name + " joined room " + room.Rid + " of " + room.Leader.Name);
+                call.Reply(new tortador.SCPackageBody { tworldRoomJoinRsp = JoinInfo(room, call.Role) });
+                PushTo(call.World, room.Leader, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_JOIN_PUSH, new tortador.SCPackageBody
+                {
+                    tworldRoomJoinPush = new tortador.SCTWorldRoomJoinPush { member = Member(call.Role) },
+                });
+            }
+        }
+
+        static void Ready(Call call)
+        {
+            tortador.CSTWorldRoomReady req = call.Body != null ? call.Body.tworldRoomReadyReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                Room room = RoomOf(call.Role);
+                if (room == null || room.Member != call.Role)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_MEMBER);
+                    return;
+                }
+                room.Ready = req.is_ready == 1;
+                Log.Line("teamfuben: " + call.Role.Name + (room.Ready ? " is ready" : " is not ready") + " in room " + room.Rid);
+                call.Reply();
+                PushTo(call.World, room.Leader, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_READY_PUSH, new tortador.SCPackageBody
+                {
+                    tworldRoomReadyPush = new tortador.SCTWorldRoomReadyPush { rid = (int)call.Role.Rid, is_ready = req.is_ready },
+                });
+            }
+        }
+
+        /// <summary>Takes the role out of its room: a leader's room closes (its member told), a member's leader is told.</summary>
+        static void TakeOut(World world, Room room, Role who, int why)
+        {
+            Role other = who == room.Leader ? room.Member : room.Leader;
+            who.Feature<State>().Rid = 0;
+            if (who == room.Leader)
+            {
+                s_rooms.Remove(room.Rid);
+                if (room.Member != null)
+                {
+                    room.Member.Feature<State>().Rid = 0;
+                }
+            }
+            else
+            {
+                room.Member = null;
+                room.Ready = false;
+            }
+            PushTo(world, other, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LEAVE_PUSH, new tortador.SCPackageBody
+            {
+                tworldRoomLeavePush = new tortador.SCTWorldRoomLeavePush { rid = (int)who.Rid, why = why },
+            });
+        }
+
+        static void Leave(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                Room room = RoomOf(call.Role);
+                if (room == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NO_TEAM);
+                    return;
+                }
+                Log.Line("teamfuben: " + call.Role.Name + " left room " + room.Rid);
+                TakeOut(call.World, room, call.Role, 0);
+                call.Reply();
+            }
+        }
+
+        static void Kick(Call call)
+        {
+            tortador.CSTWorldRoomKick req = call.Body != null ? call.Body.tworldRoomKickReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                Room room = RoomOf(call.Role);
+                if (room == null || room.Leader != call.Role)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_LEADER);
+                    return;
+                }
+                if (room.Member == null || room.Member.Rid != req.rid)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_MEMBER);
+                    return;
+                }
+                Log.Line("teamfuben: " + call.Role.Name + " kicked " + room.Member.Name + " from room " + room.Rid);
+                Role member = room.Member;
+                member.Feature<State>().Rid = 0;
+                room.Member = null;
+                room.Ready = false;
+                PushTo(call.World, member, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LEAVE_PUSH, new tortador.SCPackageBody
+                {
+                    tworldRoomLeavePush = new tortador.SCTWorldRoomLeavePush { rid = (int)member.Rid, why = 1 },
+                });
+                call.Reply();
+            }
+        }
+
+        static void Start(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                Room room = RoomOf(call.Role);
+                if (room == null || room.Leader != call.Role)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_LEADER);
+                    return;
+                }
+                if (room.Member != null && !room.Ready)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_ALL_READY);
+                    return;
+                }
+                room.Status = 2;
+                StateOf(room.Leader).Runs++;
+                if (room.Member != null)
+                {
+                    StateOf(room.Member).Runs++;
+                }
+                Log.Line("teamfuben: room " + room.Rid + " of " + room.Leader.Name + " starts" + (room.Member != null ? " with " + room.Member.Name : " alone"));
+                // The dungeon's monster libraries (a pass each): one library of the level.
+                tortador.SCTWorldStart rsp = new tortador.SCTWorldStart();
+                rsp.monsterLibID.Add(room.Wid);
+                call.Reply(new tortador.SCPackageBody { tworldStartRsp = rsp });
+                tortador.SCTWorldStartPush push = new tortador.SCTWorldStartPush();
+                push.monsterLibID.Add(room.Wid);
+                PushTo(call.World, room.Member, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_START_PUSH, new tortador.SCPackageBody { tworldStartPush = push });
+            }
+        }
+    }
+}
