@@ -86,7 +86,7 @@ public class CountryTests
     {
         string log;
         string[] screens = Play("escortann",
-            "click Dradera3D_ui_window/7\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
+            "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
             "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n", out log);
         Assert.True(screens.Length == 4, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
