@@ -65,6 +65,9 @@ public class LoadingState : BaseGameState
         }
         m_progressValue = 0.2f;
 
+        // The state GameRoot left for this loading (its leaveState) leaves now, before its scene goes.
+        GameRoot.Instance.LeaveLastState();
+
         JalvoLiaStateType willState = GameRoot.Instance.GetWillStateType();
         string sceneName = GameRoot.Instance.GetCurSceneName();
         if (willState != JalvoLiaStateType.LoginState && !string.IsNullOrEmpty(sceneName))

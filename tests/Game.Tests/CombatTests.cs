@@ -128,7 +128,8 @@ public class CombatTests
     /// the chapter from the tables; its first level opens the level window (stamina cost, star conditions); the
     /// fight button starts the level (CSPworldStartReq: the server takes 6 stamina) and its map loads with the two
     /// bandits of its spawn points and the fight window with the sword's skill buttons. Skill 1 (a circle around
-    /// the player) hits both bandits for the damage the game's formula gives (their damage numbers show), its
+    /// the player) gives the player its buff (Battle Fury, its text shows) and hits both bandits for the damage the
+    /// game's formula gives (their damage numbers show), its
     /// cooldown shows on its button, and they die, each dropping an Iron Ore that is picked up: the level is won, the
     /// server settles it (CSPworldFinishReq:
     /// three stars, coins, items, sweep tickets) and the end window shows the stars and rewards; back in the city
@@ -149,7 +150,7 @@ public class CombatTests
         try
         {
             output = StartRun.Run(ToTheFight +
-                "click play_ui_window/skill1Btn\nframes 60\nscreen\nframes 150\nscreen\nframes 300\n" +
+                "click play_ui_window/skill1Btn\nframes 10\nscreen\nframes 50\nscreen\nframes 150\nscreen\nframes 300\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/Autobtn\nframes 500\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
@@ -167,7 +168,7 @@ public class CombatTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 11, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 12, "screens: " + (screens.Length - 1) + "\n" + output);
 
         // The list, the level and the fight window.
         Assert.Contains("  label txt_title: Bamboo Woods\n", Window(screens[1], "fuben_ui_window"));
@@ -180,8 +181,10 @@ public class CombatTests
         Assert.Contains("  button attackBtn\n  button skill1Btn\n  button skill2Btn\n  button skill3Btn\n", fight);
         Assert.Contains("  label num_label: 44 / 100\n", Window(screens[3], "juxianzhuang_ui_window"));
 
-        // Skill 1 hit both bandits (a damage number each) and waits out its 5 s cooldown.
-        fight = Window(screens[4], "play_ui_window");
+        // Skill 1 gave its caster its buff (Battle Fury: its text in the fight window), hit both bandits (a damage
+        // number each) and waits out its 5 s cooldown.
+        Assert.Contains("  label label: Battle Fury: attack up\n", Window(screens[4], "play_ui_window"));
+        fight = Window(screens[5], "play_ui_window");
         Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(fight, "  label (Normal|Crit)_label: [1-9][0-9]{2,}\n").Count);
         Assert.Contains("  button skill1Btn\n  label label: 4\n", fight);
         // Each bandit dropped its Iron Ore where it died (its drop table), and it was picked up: the pick-up note.
@@ -190,7 +193,7 @@ public class CombatTests
         // Both died: won with three stars; the end window shows the conditions met and their rewards.
         Assert.Contains("dungeon: Kai won 10101", log);
         Assert.Contains("stars 111, 50 coins", log);
-        string end = Window(screens[5], "LevelEnd_ui_window");
+        string end = Window(screens[6], "LevelEnd_ui_window");
         Assert.Contains("  label text: [00FF00]Clear the level\n  label num: [48b4f2]x10\n", end);
         Assert.Contains("  label text: [00FF00]Keep 50% of your HP\n  label num: [48b4f2]x10\n", end);
 
@@ -200,25 +203,25 @@ public class CombatTests
 
         // Back in the city: 1000 + 50 for the level + 30 for the stars (once) + 50 for the second win; the sweep
         // takes 6 more stamina and brings the level's 50 coins and its two ores.
-        string sweep = Window(screens[6], "fuben_saodang_ui_window");
+        string sweep = Window(screens[7], "fuben_saodang_ui_window");
         Assert.Contains("  label txt_gold_value: 50\n", sweep);
         Assert.Contains("  button drop1\n  label txt_num: 2\n", sweep);
         Assert.Contains("dungeon: Kai swept 10101 1 times", log);
-        Assert.Contains("  label num_label: 1180\n", Window(screens[7], "juxianzhuang_ui_window"));
-        Assert.Contains("  label num_label: 32 / 100\n", Window(screens[7], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 1180\n", Window(screens[8], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 32 / 100\n", Window(screens[8], "juxianzhuang_ui_window"));
 
         // Ten sweeps would take 60 stamina: refused with the not-enough window, nothing sent.
-        Assert.Contains("[window] money_notenough_ui_window\n", screens[7]);
+        Assert.Contains("[window] money_notenough_ui_window\n", screens[8]);
         Assert.DoesNotContain("swept 10101 10 times", log);
 
         // The skill window's weapon page: the sword's card opens its skills, the other series are locked.
-        string weapons = Window(screens[8], "first_skill_ui_window");
+        string weapons = Window(screens[9], "first_skill_ui_window");
         Assert.Contains("  button weapon_card0\n  label note: Melee\n  label label_hardness: Easy\n  label button_name: Skills\n", weapons);
         Assert.Contains("  button btn_unlock1\n  label unlock_info: Unlocked by a Spear\n", weapons);
 
         // Raised twice: Slash at level 3, 1180 - 400 - 600 coins left, two skill points spent; the next level
         // wants role level 2.
-        string skills = Window(screens[9], "second_skill_ui_window");
+        string skills = Window(screens[10], "second_skill_ui_window");
         Assert.Contains("  label label_title: Slash Lv.3\n", skills);
         Assert.Contains("  label remain_point_value: [26d4df]8/10", skills);
         Assert.Contains("  label red_label: Needs role level 2\n", skills);
@@ -228,9 +231,9 @@ public class CombatTests
 
         // Level 4 refused for the role's level (the tip), Whirlwind's 400 coins for the coins (the not-enough
         // window): neither reached the server.
-        Assert.Contains("  label txt_info: Your level is too low for the next skill level\n", Window(screens[10], "tips_ui_window"));
-        Assert.Contains("  label label_title: Whirlwind Lv.1\n", Window(screens[10], "second_skill_ui_window"));
-        Assert.Contains("  label head: Not enough coins\n", Window(screens[10], "money_notenough_ui_window"));
+        Assert.Contains("  label txt_info: Your level is too low for the next skill level\n", Window(screens[11], "tips_ui_window"));
+        Assert.Contains("  label label_title: Whirlwind Lv.1\n", Window(screens[11], "second_skill_ui_window"));
+        Assert.Contains("  label head: Not enough coins\n", Window(screens[11], "money_notenough_ui_window"));
         Assert.Equal(2, log.Split("skill: Kai raised").Length - 1);
     }
 }
