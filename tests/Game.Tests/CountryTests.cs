@@ -1,0 +1,112 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// The country's scenes against the game-server stand-in (its own process), played by touch in the start (its own
+/// process), a new role of country 3 (Qingqiu) each run. The portal: the main city's Courier (a transfer NPC) opens
+/// the transfer window, whose first button takes the role to its country's capital (the area's address from the
+/// logic server, the area entered on the area server, the capital's map loaded with the fight window and the
+/// capital's own Courier); there his window's button takes the role back to the main city (the area left, the
+/// city's view entered again, its NPCs back). The escort: the main city's Escort Master opens the escort window
+/// with the role's car from the server (its quality, the next departure, the reward, the insurance's price, no
+/// guard guild); a quality refresh without the diamonds is refused by the server (the money window follows), and
+/// the insurance is refused by the client while the escort's task is not offered to the role.
+/// </summary>
+[Collection("Engine")]
+public class CountryTests
+{
+    const string Login =
+        "frames 3\nframes 200\nkey Space\nframes 30\n" +
+        "type UserName ACCOUNT\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
+        "click item2\nclick Country_ico1\ntype input_name Ann\nclick btn_enter\nframes 600\n";
+
+    /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
+    static string Window(string screen, string name)
+    {
+        int at = screen.IndexOf("[window] " + name + "\n", StringComparison.Ordinal);
+        if (at < 0) return "";
+        int end = screen.IndexOf("\n[window] ", at + 1, StringComparison.Ordinal);
+        return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
+    }
+
+    static string[] Play(string account, string commands, out string log)
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output;
+        try
+        {
+            output = StartRun.Run(Login.Replace("ACCOUNT", account) + commands, StartRun.CopyData());
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        return output.Replace("\r", "").Split("> screen\n");
+    }
+
+    [Fact]
+    public void ThePortalTakesTheRoleToItsCapitalAndBackToTheMainCity()
+    {
+        string log;
+        string[] screens = Play("portalann",
+            "click Dradera3D_ui_window/6\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
+            "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n", out log);
+        Assert.True(screens.Length == 5, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+
+        // The main city's Courier: the transfer window's main-city section.
+        Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
+            + "  label label: The road to the capital is open.\n  button btn_go1\n", Window(screens[1], "transfer_npc_ui_window"));
+
+        // Its button: the capital of country 3 (area 3) asked for and entered; the city's view left; the capital's
+        // fight window and its Courier, none of the city's NPCs.
+        Assert.Contains("portal: Ann asks the way to area 3\n", log);
+        Assert.Contains("portal: Ann enters area 3 at 0,0,0\n", log);
+        int inCapital = log.IndexOf("portal: Ann enters area 3", StringComparison.Ordinal);
+        Assert.True(log.IndexOf("city: Ann leaves", inCapital, StringComparison.Ordinal) > 0, log);
+        Assert.DoesNotContain("[window] transfer_npc_ui_window", screens[2]);
+        Assert.Contains("  button skill1Btn\n", Window(screens[2], "juxianzhuang_ui_window"));
+        Assert.Contains("label name: <color=#48b4f2>Courier</color>", screens[2]);
+        Assert.DoesNotContain("Elder", screens[2]);
+        Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1063\n", screens[2]);
+
+        // The capital's Courier: the capital's section, whose button leads back to the main city.
+        Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
+            + "  label label: The main city is a step away.\n  button btn_go3\n", Window(screens[3], "transfer_npc_ui_window"));
+        int back = log.IndexOf("area: CS_CHANLLENGE_QUIT", inCapital, StringComparison.Ordinal);
+        Assert.True(back > 0, log);
+        Assert.True(log.IndexOf("city: Ann enters", back, StringComparison.Ordinal) > 0, log);
+        Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[4]);
+        Assert.DoesNotContain("  button skill1Btn\n", screens[4]);
+        Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1\n  button 6\n", screens[4]);
+    }
+
+    [Fact]
+    public void TheEscortWindowShowsTheRolesCarAndARefreshWithoutDiamondsIsRefused()
+    {
+        string log;
+        string[] screens = Play("escortann",
+            "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
+            "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n", out log);
+        Assert.True(screens.Length == 4, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+
+        // The role's car from the server: quality 1 (the White Cart), the day's departure, 300 coins at that quality,
+        // the refresh's and the insurance's prices in diamonds, no guild guarding.
+        Assert.Equal("[window] yabiao_ui_window\n  button closebtn\n  label num: 20:00\n  label horse_name: White Cart\n"
+            + "  label label: Diamonds:\n  label num: 20\n  button btn_refresh\n  label label_desc: Insured cargo is paid in full if robbed\n"
+            + "  button reward_item1\n  label num: 300\n  label num: 50\n  button btn_insurance\n  label time: No guild guards it\n"
+            + "  button btn_guard\n  button btn_start\n", Window(screens[1], "yabiao_ui_window"));
+        Assert.Contains("logic: CS_LOGIC_CMD_ESCORT_INFO ", log);
+
+        // A refresh for 20 diamonds the role lacks: the server refuses it, the money window offers the recharge, the
+        // car stays white.
+        Assert.Contains("escort: Ann's refresh refused, too few diamonds\n", log);
+        Assert.DoesNotContain("refreshes the car", log);
+        Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screens[2]);
+        Assert.Contains("label horse_name: White Cart\n", Window(screens[2], "yabiao_ui_window"));
+
+        // The insurance: the escort's task is not offered to the role, so the client refuses before asking.
+        Assert.Contains("label txt_info: The escort is not open to you", screens[3]);
+        Assert.DoesNotContain("CS_LOGIC_CMD_ESCORT_BUY_INSURANCE", log);
+    }
+}
