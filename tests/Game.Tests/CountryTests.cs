@@ -11,7 +11,9 @@ using Xunit;
 /// city's view entered again, its NPCs back). The escort: the main city's Escort Master opens the escort window
 /// with the role's car from the server (its quality, the next departure, the reward, the insurance's price, no
 /// guard guild); a quality refresh without the diamonds is refused by the server (the money window follows), and
-/// the insurance is refused by the client while the escort's task is not offered to the role.
+/// the insurance is refused by the client while the escort's task is not offered to the role. The throne: the first
+/// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
+/// online roles (pushed) and, once, to one of the country logging in afterwards.
 /// </summary>
 [Collection("Engine")]
 public class CountryTests
@@ -108,5 +110,56 @@ public class CountryTests
         // The insurance: the escort's task is not offered to the role, so the client refuses before asking.
         Assert.Contains("label txt_info: The escort is not open to you", screens[3]);
         Assert.DoesNotContain("CS_LOGIC_CMD_ESCORT_BUY_INSURANCE", log);
+    }
+
+    /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
+    static string Screen(Process p, string commands)
+    {
+        int from = StartRun.Peek(p).Length;
+        StartRun.Send(p, commands + "\nscreen\nframes 1");
+        int at = StartRun.WaitFor(p, "> screen\n", from);
+        int end = StartRun.WaitFor(p, "> frames 1\n", at);
+        return StartRun.Peek(p).Substring(at, end - at);
+    }
+
+    [Fact]
+    public void TheCrowningWindowShowsTheNewKingToTheCountry()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null, c = null;
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            StartRun.Send(a, Login.Replace("ACCOUNT", "throneann") + "screen\n");
+            StartRun.Send(b, Login.Replace("ACCOUNT", "thronebob").Replace("input_name Ann", "input_name Bob") + "screen\n");
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            Assert.DoesNotContain("[window] king_superior_ui_window", Screen(b, "frames 1"));
+
+            // Ann founds the first guild of Qingqiu: crowned; Bob, online in Qingqiu, is shown the new king.
+            StartRun.Send(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
+                + "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60");
+            StartRun.WaitFor(server, "country: Ann is crowned king of country 3");
+            StartRun.WaitFor(server, "country: Bob is told of the crowning");
+            string screen = Screen(b, "frames 30");
+            Assert.Contains("[window] king_superior_ui_window\n  button bg\n  label label: Ann is crowned king of Qingqiu\n  button closebtn\n", screen);
+            screen = Screen(b, "click king_superior_ui_window/closebtn\nframes 10");
+            Assert.DoesNotContain("[window] king_superior_ui_window", screen);
+
+            // Cid of Qingqiu logs in after it: the crowning he missed shows once he is in the city.
+            c = StartRun.Begin();
+            StartRun.Send(c, Login.Replace("ACCOUNT", "thronecid").Replace("input_name Ann", "input_name Cid") + "screen\n");
+            StartRun.WaitFor(c, "label playerNameLabel: Cid", 0, 120);
+            screen = Screen(c, "frames 60");
+            Assert.Contains("[window] king_superior_ui_window\n  button bg\n  label label: Ann is crowned king of Qingqiu\n", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            if (c != null) StartRun.Stop(c);
+            StartRun.Stop(server);
+        }
     }
 }

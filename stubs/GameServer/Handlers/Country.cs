@@ -10,7 +10,9 @@
 // office); until a feature keeps ranks, a rank (RANK_SHOWINFO) is empty. The donations and peerages match
 // tools/start-tables/rows/*.guild.json.
 // The throne: a country with no king crowns the leader of the first guild founded in it (the client shows the
-// guild rank for a kingless country), pushed to its online roles as COUNTRY_INFO with the king among the jobs.
+// guild rank for a kingless country), pushed to its online roles as COUNTRY_INFO with the king among the jobs, and
+// its crowning (COUNTRY_KING_THRONE: the king's and the country's name) to those roles; a role of the country who has
+// not seen the crowning is told at its next login (its INFO's receive_king_throne false, once).
 // The zone's election ends 12 hours after the server starts: leaders of the country's other guilds enrol in its
 // first 8 hours (COUNTRY_KING_ELECT_ENROLL, the king and a role already enrolled refused), and the candidates show
 // with the king (COUNTRY_KING_ELECT_INFO). War: the king declares war on another country (CWAR_DECLARE, once
@@ -55,6 +57,8 @@ namespace GameServer
             public int Prosperity = 500;
             public string Notice = "";
             public Role King;
+            // How many kings the country has crowned: a role has seen the crowning when its SeenReign is this.
+            public int Reign;
             // The candidates in the order they enrolled, with the funds each gave.
             public List<Role> Candidates = new List<Role>();
             public Dictionary<long, int> Funds = new Dictionary<long, int>();
@@ -70,7 +74,11 @@ namespace GameServer
             public int Peerage;
             public bool PeerageSalary;
             public int Day;
+            public int SeenReign;
         }
+
+        // The countries' names (rows/ResTextList: CountryJinLing, CountryChiYan, CountryQingQiu) by country.
+        static readonly string[] Names = { "", "Jinling", "Chiyan", "Qingqiu" };
 
         static readonly Dictionary<string, Country> s_countries = new Dictionary<string, Country>();
 
@@ -81,6 +89,14 @@ namespace GameServer
                 if (call.Role != null && body.countryInfo != null)
                 {
                     Fill(call.Role, body.countryInfo);
+                    lock (s_countries)
+                    {
+                        // The login tells the crowning the role has not seen, once.
+                        Country c = Of(call.Role.Sid, call.Role.Country);
+                        State s = Mine(call.Role);
+                        body.countryInfo.user.receive_king_throne = s.SeenReign == c.Reign;
+                        s.SeenReign = c.Reign;
+                    }
                 }
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_INFO, call =>
@@ -194,9 +210,27 @@ namespace GameServer
                     return;
                 }
                 c.King = leader;
+                c.Reign++;
                 Log.Line("country: " + leader.Name + " is crowned king of country " + leader.Country);
             }
             PushInfo(world, leader.Sid, leader.Country);
+            // The crowning, to the country's online roles (who have then seen it).
+            foreach (Role r in world.RolesOf(leader.Sid))
+            {
+                Conn conn = world.OnlineConn(r);
+                if (r.Country == leader.Country && conn != null)
+                {
+                    lock (s_countries)
+                    {
+                        Mine(r).SeenReign = Of(leader.Sid, leader.Country).Reign;
+                    }
+                    Log.Line("country: " + r.Name + " is told of the crowning");
+                    Dispatcher.Push(conn, tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_KING_THRONE, new tortador.SCPackageBody
+                    {
+                        countryKingThroneRsp = new tortador.SCCountryKingThroneRsp { kingName = leader.Name, countryName = Names[leader.Country] },
+                    });
+                }
+            }
         }
 
         static List<tortador.KingElectItem> Candidates(Country c)
