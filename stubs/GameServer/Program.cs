@@ -31,7 +31,7 @@ namespace GameServer
                     }
                 }),
                 // The area/PvP server of the real-time fights (RealTimePVPSys): the address a challenge's answer names.
-                new Endpoint("area", World.AreaPort, world, d.LogicMessage) { SessionKey = false },
+                new Endpoint("area", World.AreaPort, world, d.LogicMessage, PortalFeature.Closed) { SessionKey = false },
             };
             // The ports are the game's own; while another copy of this stand-in holds them, wait for it.
             bool waiting = false;

@@ -78,6 +78,7 @@ public class CountryTests
         int back = log.IndexOf("area: CS_CHANLLENGE_QUIT", inCapital, StringComparison.Ordinal);
         Assert.True(back > 0, log);
         Assert.True(log.IndexOf("city: Ann enters", back, StringComparison.Ordinal) > 0, log);
+        Assert.True(log.IndexOf("portal: uid ", back, StringComparison.Ordinal) > 0 && log.Contains(" leaves area 3\n"), log);
         Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[4]);
         Assert.DoesNotContain("  button skill1Btn\n", screens[4]);
         Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1\n  button 6\n", screens[4]);

@@ -1,8 +1,9 @@
 // Stand-in of the game's servers: the country's real-time areas that the portals lead to (CCountryBorderPVPSys).
 // A role asks the logic server where an area is (AREA_ADDR: the area/PvP endpoint of this stand-in), connects to
 // it and enters the area (AREA_CMD_ENTER, on the area connection): the reply lists the roles already in it (their
-// model, position and HP as they entered), and the area keeps the role until it enters another area. Areas 1-3 are
-// the countries' capitals, 101 the border. Leaving for the main city is the area's quit (Pvp.cs answers it).
+// model, position and HP as they entered), and the area keeps the role until it enters another area or its area
+// connection closes (the client closes it on its way back to the main city, after the area's quit, which Pvp.cs
+// answers). Areas 1-3 are the countries' capitals, 101 the border.
 using System;
 using System.Collections.Generic;
 
@@ -13,6 +14,8 @@ namespace GameServer
         /// <summary>Each area's roles by uid, with where each stands.</summary>
         static readonly Dictionary<int, Dictionary<ulong, tortador.UnitDetailInfo>> s_areas = new Dictionary<int, Dictionary<ulong, tortador.UnitDetailInfo>>();
         static readonly Dictionary<ulong, int> s_areaOf = new Dictionary<ulong, int>();
+        // The area connection each role entered its area on.
+        static readonly Dictionary<ulong, Conn> s_connOf = new Dictionary<ulong, Conn>();
 
         public void Register(Dispatcher d)
         {
@@ -75,10 +78,32 @@ namespace GameServer
                     },
                 };
                 s_areaOf[role.Uid] = req.aid;
+                s_connOf[role.Uid] = call.Conn;
             }
             Log.Line("portal: " + role.Name + " enters area " + req.aid + " at " + (req.pos != null ? req.pos.x + "," + req.pos.y + "," + req.pos.z : "?"));
             body.areaEnter = new tortador.SCAreaEnter();
             call.Reply(body);
+        }
+
+        /// <summary>An area connection closed: its role leaves its area.</summary>
+        public static void Closed(Conn conn)
+        {
+            lock (s_areas)
+            {
+                ulong uid = 0;
+                foreach (KeyValuePair<ulong, Conn> e in s_connOf)
+                {
+                    if (e.Value == conn)
+                    {
+                        uid = e.Key;
+                    }
+                }
+                if (uid != 0)
+                {
+                    Log.Line("portal: uid " + uid + " leaves area " + s_areaOf[uid]);
+                    Leave(uid);
+                }
+            }
         }
 
         /// <summary>Takes the role out of the area it is in (the caller holds the lock).</summary>
@@ -89,6 +114,7 @@ namespace GameServer
             {
                 s_areas[aid].Remove(uid);
                 s_areaOf.Remove(uid);
+                s_connOf.Remove(uid);
             }
         }
     }
