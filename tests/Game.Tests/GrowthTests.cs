@@ -177,20 +177,32 @@ public class GrowthTests
     }
 
     [Fact]
-    public void AFormationPlaceIsUpgradedUntilTheCoinsRunShort()
+    public void AFormationPlaceIsUpgradedUntilTheCoinsRunShortAndAMountIsActivatedAndMadeAFavourite()
     {
         // The HUD's btn_phalanx opens the formation: three empty places (+10 % each) at the places' level 3, no
         // combat value. upgradeBtn1 opens the place upgrade (300 coins an upgrade, 50 of 100 experience): two
         // upgrades raise place 1 to level 2 (+15 %), a third goes to place 2; with 100 coins left the window
         // refuses the fourth (the not-enough window, nothing asked).
+        // Back in the city, the HUD's btn_mount opens the mounts: the Swift Horse the role owns for 7 days, to
+        // activate (btn_equip), the Black Steed not owned. Activating it (MOUNT_UP_DOWN 5) starts its time and adds
+        // its score to the mounts' combat value; btn_sheweipianhao makes it a favourite (3); taking the last
+        // favourite out is refused by the window with a tip, the server asked nothing. The Black Steed, not
+        // owned, offers neither.
         string log;
-        string[] screens = Play("phalanxer",
+        string[] screens = Play("grower2",
             "click main_ui_window/btn_phalanx\nframes 20\nscreen\n" +
             "click phalanx_ui_window/upgradeBtn1\nframes 20\nscreen\n" +
             "click phalanx_upgrade_ui_window/btn1\nframes 60\nclick phalanx_upgrade_ui_window/btn1\nframes 60\n" +
             "click phalanx_upgrade_ui_window/btn1\nframes 60\nscreen\n" +
-            "click phalanx_upgrade_ui_window/btn1\nframes 20\nscreen\n",
-            4, out log);
+            "click phalanx_upgrade_ui_window/btn1\nframes 20\nscreen\n" +
+            "click money_notenough_ui_window/bg_blk\nframes 10\nclick phalanx_upgrade_ui_window/closebtn\nframes 10\n" +
+            "click phalanx_ui_window/back_btn/back_btn\nframes 10\n" +
+            "click main_ui_window/btn_mount\nframes 20\nscreen\n" +
+            "click zuoqi_main_ui_window/btn_equip\nframes 20\nscreen\n" +
+            "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 20\nscreen\n" +
+            "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 10\nscreen\n" +
+            "click zuoqi_main_ui_window/2002_mountShowItem\nframes 10\nscreen\n",
+            9, out log);
         string win = Window(screens[1], "phalanx_ui_window");
         Assert.Contains("  label label1: Crane Wing\n  label num: [0eef48]3\n  label label2: Places' level\n  label txt_add_power: 0\n", win);
         Assert.Contains("  button item1\n  label label: \n  label num: +10%\n  button item2\n  label label: \n  label num: +10%\n", win);
@@ -216,45 +228,30 @@ public class GrowthTests
         Assert.Contains("[window] money_notenough_ui_window\n", screens[4]);
         Assert.Equal(3, log.Split("phalanx: Ann upgraded").Length - 1);
         Assert.DoesNotContain("cannot upgrade", log);
-    }
 
-    [Fact]
-    public void AMountIsActivatedAndMadeAFavouriteButTheLastFavouriteStays()
-    {
-        // The HUD's btn_mount opens the mounts: the Swift Horse the role owns for 7 days, to activate (btn_equip),
-        // the Black Steed not owned. Activating it (MOUNT_UP_DOWN 5) starts its time and adds its score to the
-        // mounts' combat value; btn_sheweipianhao makes it a favourite (3); taking the last favourite out is
-        // refused by the window with a tip, the server asked nothing. The Black Steed, not owned, offers neither.
-        string log;
-        string[] screens = Play("mounter",
-            "click main_ui_window/btn_mount\nframes 20\nscreen\n" +
-            "click zuoqi_main_ui_window/btn_equip\nframes 20\nscreen\n" +
-            "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 20\nscreen\n" +
-            "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 10\nscreen\n" +
-            "click zuoqi_main_ui_window/2002_mountShowItem\nframes 10\nscreen\n",
-            5, out log);
-        string win = Window(screens[1], "zuoqi_main_ui_window");
+        Assert.Equal("", Window(screens[5], "phalanx_ui_window"));
+        win = Window(screens[5], "zuoqi_main_ui_window");
         Assert.Contains("  label name: Swift Horse\n  label value: 0\n  button btn_equip\n", win);
         Assert.Contains("  label name: Swift Horse\n  label txt_avaliable: \n  label txt_notice: Owned 7 days\n", win);
         Assert.Contains("  label name: Black Steed\n  label txt_present: [f51414]Not owned\n", win);
         Assert.DoesNotContain("btn_sheweipianhao", win);
 
-        win = Window(screens[2], "zuoqi_main_ui_window");
+        win = Window(screens[6], "zuoqi_main_ui_window");
         Assert.Contains("  label name: Swift Horse\n  label value: 40\n  button btn_sheweipianhao\n  label txt_title: Make favourite\n", win);
         Assert.Contains("  label time_countdown: [f6b202]Time left:", win);
         Assert.DoesNotContain("btn_equip", win);
         Assert.Contains("mount: Ann did 5 on mount 2001, favourites \n", log.Replace("\r", ""));
 
-        Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[3], "zuoqi_main_ui_window"));
+        Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[7], "zuoqi_main_ui_window"));
         Assert.Contains("mount: Ann did 3 on mount 2001, favourites 2001", log);
 
         // The last favourite: the tip, the favourite stays, the server asked nothing.
-        Assert.Contains("  label txt_info: Keep at least one favourite\n", Window(screens[4], "tips_ui_window"));
-        Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[4], "zuoqi_main_ui_window"));
+        Assert.Contains("  label txt_info: Keep at least one favourite\n", Window(screens[8], "tips_ui_window"));
+        Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[8], "zuoqi_main_ui_window"));
         Assert.DoesNotContain("did 4", log);
         Assert.DoesNotContain("mount: Ann cannot", log);
 
-        win = Window(screens[5], "zuoqi_main_ui_window");
+        win = Window(screens[9], "zuoqi_main_ui_window");
         Assert.Contains("  label name: Black Steed\n  label value: 40\n  button detailBtn\n", win);
     }
 }
