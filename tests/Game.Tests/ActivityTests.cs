@@ -43,7 +43,7 @@ public class ActivityTests
 
     /// <summary>
     /// A money activity played, then swept. The daily window's money activities (ico_actenter) open their window
-    /// (the runs left from ACTIVITY_GET_CD_TIME); the gold trial (btn_gold) lists its levels, the first one
+    /// (the runs left from ACTIVITY_GET_CD_TIME) on the equipment trial's levels; the gold trial (btn_gold) lists its levels, the first one
     /// (beauty_item0) shows its star conditions and stamina; btn_fight starts it (CSActivityStartReq: 6 stamina)
     /// and its scene (a gold level, CActivityGoldGameType) loads with two bandits and the fight window. Skill 1
     /// kills both: the run is won and finished (CSActivityFinishReq: the three stars' 20 coins each and the drop's
@@ -69,18 +69,21 @@ public class ActivityTests
             "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
             "click equip_tips_ui_window/xunbao\nframes 30\nscreen\n", 9, out log);
 
-        // The menu, the gold trial's levels and its first level.
+        // The daily window's money activities open on the equipment trial's levels (DailyWindow: campaign 1, type 7);
+        // the menu, the gold trial's levels and its first level.
+        Assert.Contains("  label label_title: Equipment Trial \n  button beauty_item0\n  label label_name: [d1ddec]Equipment Trial Lv1[48b4f2]\n", Window(s[1], "beauty_second_ui_window"));
         Assert.Contains("  button btn_gold\n  label label_title_left: Gold Trial\n  label tipDesc: [d1ddec]Defeat the gold bearers for coins\n", Window(s[1], "money_main_ui_window"));
-        Assert.Contains("  button beauty_item0\n  label label_name: [d1ddec]Gold Rush\n", Window(s[1], "money_second_ui_window"));
+        Assert.Contains("  button beauty_item0\n  label label_name: [d1ddec]Gold Rush Lv1\n", Window(s[1], "money_second_ui_window"));
+        Assert.Contains("  label label_title: Gold Rush \n", Window(s[1], "money_second_ui_window"));
         Assert.Contains("  label txt_remain_time: Runs left [48b4f2]2/2\n", Window(s[1], "money_second_ui_window"));
         string level = Window(s[1], "money_third_ui_window");
-        Assert.Contains("  label txt_title: Gold Rush\n  label txt_info: Clear the trial\n  label txt_num: ×20\n  label txt_info: Clear within 120 s\n", level);
+        Assert.Contains("  label txt_title: Gold Rush Lv1\n  label txt_info: Clear the trial\n  label txt_num: ×20\n  label txt_info: Clear within 120 s\n", level);
         Assert.Contains("  label txt_power_consum: Stamina\n  label txt_num: 6\n  button btn_fight\n", level);
 
         // The fight: its scene's window with the level's name; the stamina taken.
         string fight = Window(s[2], "play_ui_window");
         Assert.Contains("  label heroname: Gil\n", fight);
-        Assert.Contains("  label label: Gold Rush\n", fight);
+        Assert.Contains("  label label: Gold Rush Lv1\n", fight);
         Assert.Contains("  button skill1Btn\n", fight);
         Assert.Contains("  label num_label: 44 / 100\n", Window(s[2], "money_main_ui_window"));
         Assert.Contains("activity: Gil starts 10101", log);
@@ -97,7 +100,7 @@ public class ActivityTests
 
         // The run counted in the daily window; the sweep of the one left.
         Assert.Contains("  label label: Money Trials\n  label label: Coins, herbs and ore\n  label num: Runs 1/6\n", Window(s[4], "daily_ui_window"));
-        Assert.Contains("  label txt_saodang_type: Gold Rush LV.1\n  button mapList\n  label txt_saodang_times: 1 times\n  label txt_saodang_cost: X0\n", Window(s[5], "money_saodang_ui_window"));
+        Assert.Contains("  label txt_saodang_type: Gold Rush Lv1 LV.1\n  button mapList\n  label txt_saodang_times: 1 times\n  label txt_saodang_cost: X0\n", Window(s[5], "money_saodang_ui_window"));
         Assert.Contains("  label num: x100\n", Window(s[6], "saodang_victory_ui_window"));
         Assert.Contains("  label num_label: 1260\n", Window(s[6], "money_main_ui_window"));
 
