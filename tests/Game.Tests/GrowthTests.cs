@@ -175,4 +175,86 @@ public class GrowthTests
         Assert.Contains("  label star_num: fsfs\n", win);
         Assert.DoesNotContain("txt_avaliable", win);
     }
+
+    [Fact]
+    public void AFormationPlaceIsUpgradedUntilTheCoinsRunShort()
+    {
+        // The HUD's btn_phalanx opens the formation: three empty places (+10 % each) at the places' level 3, no
+        // combat value. upgradeBtn1 opens the place upgrade (300 coins an upgrade, 50 of 100 experience): two
+        // upgrades raise place 1 to level 2 (+15 %), a third goes to place 2; with 100 coins left the window
+        // refuses the fourth (the not-enough window, nothing asked).
+        string log;
+        string[] screens = Play("phalanxer",
+            "click main_ui_window/btn_phalanx\nframes 20\nscreen\n" +
+            "click phalanx_ui_window/upgradeBtn1\nframes 20\nscreen\n" +
+            "click phalanx_upgrade_ui_window/btn1\nframes 60\nclick phalanx_upgrade_ui_window/btn1\nframes 60\n" +
+            "click phalanx_upgrade_ui_window/btn1\nframes 60\nscreen\n" +
+            "click phalanx_upgrade_ui_window/btn1\nframes 20\nscreen\n",
+            4, out log);
+        string win = Window(screens[1], "phalanx_ui_window");
+        Assert.Contains("  label label1: Crane Wing\n  label num: [0eef48]3\n  label label2: Places' level\n  label txt_add_power: 0\n", win);
+        Assert.Contains("  button item1\n  label label: \n  label num: +10%\n  button item2\n  label label: \n  label num: +10%\n", win);
+        Assert.Contains("  label label1: No suit formed\n", win);
+
+        win = Window(screens[2], "phalanx_upgrade_ui_window");
+        Assert.Contains("  label phalanx_name: Crane Wing (places' level 3)\n", win);
+        Assert.Contains("  label num: +10%\n  label label: \n  label num: +15%\n  label value: Experience 0.00%\n  label label: 1000\n", win);
+        Assert.Contains("  label label_btn_title: [f6f5ff]300\n", win);
+
+        // Upgraded (PHALANX_SPACE_UP): the coins went, place 1 is at level 2 and the next is place 2.
+        Assert.Contains("phalanx: Ann upgraded place 1 to level 1 exp 50, coins 700", log);
+        Assert.Contains("phalanx: Ann upgraded place 1 to level 2 exp 0, coins 400", log);
+        Assert.Contains("phalanx: Ann upgraded place 2 to level 1 exp 50, coins 100", log);
+        win = Window(screens[3], "phalanx_ui_window");
+        Assert.Contains("  label num: [0eef48]4\n", win);
+        Assert.Contains("  button item1\n  label label: \n  label num: +15%\n", win);
+        Assert.Contains("  label num: 100\n", win);
+        Assert.Contains("  label label_btn_title: [f82b2b]300\n", Window(screens[3], "phalanx_upgrade_ui_window"));
+
+        // Too few coins: the not-enough window, the server asked nothing more.
+        Assert.Equal("", Window(screens[3], "money_notenough_ui_window"));
+        Assert.Contains("[window] money_notenough_ui_window\n", screens[4]);
+        Assert.Equal(3, log.Split("phalanx: Ann upgraded").Length - 1);
+        Assert.DoesNotContain("cannot upgrade", log);
+    }
+
+    [Fact]
+    public void AMountIsActivatedAndMadeAFavouriteButTheLastFavouriteStays()
+    {
+        // The HUD's btn_mount opens the mounts: the Swift Horse the role owns for 7 days, to activate (btn_equip),
+        // the Black Steed not owned. Activating it (MOUNT_UP_DOWN 5) starts its time and adds its score to the
+        // mounts' combat value; btn_sheweipianhao makes it a favourite (3); taking the last favourite out is
+        // refused by the window with a tip, the server asked nothing. The Black Steed, not owned, offers neither.
+        string log;
+        string[] screens = Play("mounter",
+            "click main_ui_window/btn_mount\nframes 20\nscreen\n" +
+            "click zuoqi_main_ui_window/btn_equip\nframes 20\nscreen\n" +
+            "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 20\nscreen\n" +
+            "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 10\nscreen\n" +
+            "click zuoqi_main_ui_window/2002_mountShowItem\nframes 10\nscreen\n",
+            5, out log);
+        string win = Window(screens[1], "zuoqi_main_ui_window");
+        Assert.Contains("  label name: Swift Horse\n  label value: 0\n  button btn_equip\n", win);
+        Assert.Contains("  label name: Swift Horse\n  label txt_avaliable: \n  label txt_notice: Owned 7 days\n", win);
+        Assert.Contains("  label name: Black Steed\n  label txt_present: [f51414]Not owned\n", win);
+        Assert.DoesNotContain("btn_sheweipianhao", win);
+
+        win = Window(screens[2], "zuoqi_main_ui_window");
+        Assert.Contains("  label name: Swift Horse\n  label value: 40\n  button btn_sheweipianhao\n  label txt_title: Make favourite\n", win);
+        Assert.Contains("  label time_countdown: [f6b202]Time left:", win);
+        Assert.DoesNotContain("btn_equip", win);
+        Assert.Contains("mount: Ann did 5 on mount 2001, favourites \n", log.Replace("\r", ""));
+
+        Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[3], "zuoqi_main_ui_window"));
+        Assert.Contains("mount: Ann did 3 on mount 2001, favourites 2001", log);
+
+        // The last favourite: the tip, the favourite stays, the server asked nothing.
+        Assert.Contains("  label txt_info: Keep at least one favourite\n", Window(screens[4], "tips_ui_window"));
+        Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[4], "zuoqi_main_ui_window"));
+        Assert.DoesNotContain("did 4", log);
+        Assert.DoesNotContain("mount: Ann cannot", log);
+
+        win = Window(screens[5], "zuoqi_main_ui_window");
+        Assert.Contains("  label name: Black Steed\n  label value: 40\n  button detailBtn\n", win);
+    }
 }
