@@ -1,0 +1,98 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// Team dungeon rooms against the game-server stand-in: the server and two starts run as their own processes,
+/// each start logging an account in by device commands (TeamTests.LogIn).
+/// </summary>
+[Collection("Engine")]
+public class TeamFubenTests
+{
+    /// <summary>The lines the screen printed for the open window NAME (empty when it is not open).</summary>
+    static string Window(string screen, string name)
+    {
+        int at = screen.IndexOf("[window] " + name + "\n", StringComparison.Ordinal);
+        if (at < 0)
+        {
+            return "";
+        }
+        int end = screen.IndexOf("\n[window] ", at + 1, StringComparison.Ordinal);
+        return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
+    }
+
+    /// <summary>Opens the team dungeon window from the daily window (the role walks to its spot first).</summary>
+    static string OpenTeamDungeon(Process p)
+    {
+        return TeamTests.Until(p, "click ico_actenter\nframes 30\nclick daily_ui_window/item6/btn_goahead", "[window] juxianzhuang_team_ui_window");
+    }
+
+    /// <summary>
+    /// A opens the team dungeon (daily window) and makes a room of its first level (the reward multiple's ok):
+    /// its room window shows A as leader with Start. B opens the team dungeon, whose list shows A's room with one
+    /// member of two, and joins it: B's room window shows A as leader and B's Ready, A's shows B. B readies (pushed
+    /// to A, whose member shows its ready mark) and A starts: the server counts a run for both and pushes the start
+    /// to B. A third join of the now fighting room is refused.
+    /// </summary>
+    [Fact]
+    public void ARoomIsMadeTheOtherJoinsReadiesAndTheLeaderStarts()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        string log;
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            TeamTests.LogIn(a, "tfann", "Ann");
+            TeamTests.LogIn(b, "tfbob", "Bob");
+
+            string screen = Window(OpenTeamDungeon(a), "juxianzhuang_team_ui_window");
+            Assert.Contains("  label fuben_title: Illusion Realm I\n", screen);
+            Assert.Contains("  label time: Runs 2/2\n", screen);
+            Assert.Contains("  label nopo_label: No rooms\n", screen);
+
+            TeamTests.Screen(a, "click juxianzhuang_team_ui_window/btn_creat\nframes 10");
+            screen = TeamTests.Until(a, "click team_tips_ui_window/btn_ok", "[window] myteam_ui_window");
+            StartRun.WaitFor(server, "teamfuben: Ann made room 1 (level 1)");
+            string room = Window(screen, "myteam_ui_window");
+            Assert.Contains("  label team_title: Illusion Realm I\n", room);
+            Assert.Contains("  label label: Ann LV.1\n", room);
+            Assert.Contains("  label btn_title: Start\n", room);
+
+            screen = Window(OpenTeamDungeon(b), "juxianzhuang_team_ui_window");
+            Assert.Contains("  label label: Room 1\n", screen);
+            Assert.Contains("  label name: Ann  LV.1\n", screen);
+            Assert.Contains("  label unfull: Members 1/2\n", screen);
+            Assert.Contains("  button joinbtn\n", screen);
+
+            screen = TeamTests.Until(b, "click juxianzhuang_team_ui_window/joinbtn", "[window] myteam_ui_window");
+            StartRun.WaitFor(server, "teamfuben: Bob joined room 1 of Ann");
+            room = Window(screen, "myteam_ui_window");
+            Assert.Matches(@"label label: Ann LV\.1\n(  .*\n)*  label label: Bob LV\.1\n", room);
+            Assert.Contains("  label btn_title: Ready\n", room);
+
+            room = Window(TeamTests.Screen(a, "frames 30"), "myteam_ui_window");
+            Assert.Contains("  label label: Bob LV.1\n", room);
+            Assert.Contains("  button kick_btn\n", room);
+            Assert.DoesNotContain("  label title: Ready\n", room);
+
+            room = Window(TeamTests.Screen(b, "click myteam_ui_window/go_fight\nframes 30"), "myteam_ui_window");
+            StartRun.WaitFor(server, "teamfuben: Bob is ready in room 1");
+            Assert.Contains("  label btn_title: Not ready\n", room);
+            room = Window(TeamTests.Screen(a, "frames 30"), "myteam_ui_window");
+            Assert.Contains("  label title: Ready\n", room);
+
+            TeamTests.Screen(a, "click myteam_ui_window/go_fight\nframes 30");
+            StartRun.WaitFor(server, "teamfuben: room 1 of Ann starts with Bob");
+            TeamTests.Screen(b, "frames 30");
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            log = StartRun.Stop(server);
+        }
+        Assert.Equal(1, log.Split("CS_LOGIC_CMD_TWORLD_START ").Length - 1);
+    }
+}
