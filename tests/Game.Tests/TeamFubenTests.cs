@@ -85,7 +85,11 @@ public class TeamFubenTests
 
             TeamTests.Screen(a, "click myteam_ui_window/go_fight\nframes 30");
             StartRun.WaitFor(server, "teamfuben: room 1 of Ann starts with Bob");
-            TeamTests.Screen(b, "frames 30");
+            // The start's count down (5 s, in the room's chat) ends in both entering the dungeon's fight.
+            room = Window(TeamTests.Screen(b, "frames 30"), "myteam_ui_window");
+            Assert.Contains("  label txt_content: Fight in 5 s\n", room);
+            TeamTests.Until(a, "frames 30", "[window] play_ui_window");
+            TeamTests.Until(b, "frames 30", "[window] play_ui_window");
         }
         finally
         {
@@ -94,5 +98,40 @@ public class TeamFubenTests
             log = StartRun.Stop(server);
         }
         Assert.Equal(1, log.Split("CS_LOGIC_CMD_TWORLD_START ").Length - 1);
+    }
+
+    /// <summary>
+    /// The quick join with no open room of the level is refused by the server; a room made and then left (the
+    /// leave asked again in the message box) closes on the server, and the list shows no rooms again.
+    /// </summary>
+    [Fact]
+    public void AQuickJoinWithNoOpenRoomIsRefusedAndALeftRoomCloses()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null;
+        string log;
+        try
+        {
+            a = StartRun.Begin();
+            TeamTests.LogIn(a, "tfcid", "Cid");
+            OpenTeamDungeon(a);
+            string refused = TeamTests.Screen(a, "click juxianzhuang_team_ui_window/btn_join\nframes 30");
+            TeamTests.Screen(a, "click juxianzhuang_team_ui_window/btn_creat\nframes 10");
+            TeamTests.Until(a, "click team_tips_ui_window/btn_ok", "[window] myteam_ui_window");
+            string ask = TeamTests.Screen(a, "click myteam_ui_window/btn_exit\nframes 10");
+            string left = TeamTests.Screen(a, "click error_ui_window/okBtn\nframes 30");
+            Assert.Contains("  label content: No open room to join\n", Window(refused, "error_ui_window"));
+            Assert.Contains("  label content: Leave the room?\n", Window(ask, "error_ui_window"));
+            Assert.Equal("", Window(left, "myteam_ui_window"));
+            Assert.Contains("  label nopo_label: No rooms\n", Window(left, "juxianzhuang_team_ui_window"));
+            Assert.DoesNotContain("  button joinbtn\n", Window(left, "juxianzhuang_team_ui_window"));
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            log = StartRun.Stop(server);
+        }
+        Assert.Contains("teamfuben: Cid made room 1 (level 1)", log);
+        Assert.Contains("teamfuben: Cid left room 1", log);
     }
 }
