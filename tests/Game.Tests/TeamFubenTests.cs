@@ -30,9 +30,9 @@ public class TeamFubenTests
     /// <summary>
     /// A opens the team dungeon (daily window) and makes a room of its first level (the reward multiple's ok):
     /// its room window shows A as leader with Start. B opens the team dungeon, whose list shows A's room with one
-    /// member of two, and joins it: B's room window shows A as leader and B's Ready, A's shows B. B readies (pushed
-    /// to A, whose member shows its ready mark) and A starts: the server counts a run for both and pushes the start
-    /// to B. A third join of the now fighting room is refused.
+    /// member of two, and joins it: B's room window shows A as leader and B's Ready, A's shows B. B leaves and A is told, then B joins again. B readies (pushed
+    /// to A, whose member shows its ready mark) and A starts: the server counts a run for both and pushes the start to
+    /// B; after the count down both enter the dungeon's fight.
     /// </summary>
     [Fact]
     public void ARoomIsMadeTheOtherJoinsReadiesAndTheLeaderStarts()
@@ -76,6 +76,16 @@ public class TeamFubenTests
             Assert.Contains("  label label: Bob LV.1\n", room);
             Assert.Contains("  button kick_btn\n", room);
             Assert.DoesNotContain("  label title: Ready\n", room);
+
+            // B leaves (asked again) and A is told, its member's place open again; B joins once more.
+            TeamTests.Screen(b, "click myteam_ui_window/btn_exit\nframes 10\nclick error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "teamfuben: Bob left room 1");
+            room = Window(TeamTests.Screen(a, "frames 30"), "myteam_ui_window");
+            Assert.Contains("  label txt_content: Bob left the room\n", room);
+            Assert.DoesNotContain("  label label: Bob LV.1\n", room);
+            TeamTests.Until(b, "click juxianzhuang_team_ui_window/joinbtn", "[window] myteam_ui_window");
+            room = Window(TeamTests.Screen(a, "frames 30"), "myteam_ui_window");
+            Assert.Contains("  label label: Bob LV.1\n", room);
 
             room = Window(TeamTests.Screen(b, "click myteam_ui_window/go_fight\nframes 30"), "myteam_ui_window");
             StartRun.WaitFor(server, "teamfuben: Bob is ready in room 1");

@@ -1,13 +1,13 @@
 // Stand-in of the game's servers: team dungeon rooms (CTeamFuBenSys, TeamFubenMainWindow, TeamFubenWindow). It
 // keeps the rooms of the zone (id, dungeon level, leader, at most one more member, reward multiple, the member's
 // ready flag, waiting or fighting) and each role's runs of the day (at most RunsPerDay, ResConstantList 250002),
-// and answers: the rooms of a dungeon level with the role's runs and its own room (TWORLD_ROOM_LIST), making a
-// room (CREATE), joining a room by id or the first open one (JOIN; the leader gets JOIN_PUSH), the member's
-// ready flag (READY; pushed to the leader), leaving (LEAVE; the other is told by LEAVE_PUSH, a leaver's room
-// closes), the leader's kick (KICK) and the leader's start (START: the dungeon's monster libraries in the reply
-// and in START_PUSH to the member; the run is counted for both). Making or joining with a room, or with no runs
-// left, joining a full, fighting or gone room, readying as no member, and starting as no leader or with a member
-// not ready are refused.
+// and answers: the rooms of a dungeon level with the role's runs and its own room (TWORLD_ROOM_LIST), making a room
+// (CREATE), joining a room by id or the first open one (JOIN; the leader gets JOIN_PUSH), the member's ready flag
+// (READY; pushed to the leader), leaving (LEAVE; the other is told by LEAVE_PUSH: a member left, why 1, or the
+// leader's room closed, why 2), the leader's kick (KICK; the member is told, why 1) and the leader's start (START:
+// the dungeon's monster libraries in the reply and in START_PUSH to the member; the run is counted for both).
+// Making or joining with a room, or with no runs left, joining a full, fighting or gone room, readying as no
+// member, and starting as no leader or with a member not ready are refused.
 using System;
 using System.Collections.Generic;
 
@@ -265,9 +265,13 @@ namespace GameServer
             }
         }
 
-        /// <summary>Takes the role out of its room: a leader's room closes (its member told), a member's leader is told.</summary>
-        static void TakeOut(World world, Room room, Role who, int why)
+        /// <summary>
+        /// Takes the role out of its room: a leader's room closes (its member told, why 2), a member's leader is
+        /// told (why 1), as TeamFubenWindow reads the leave push.
+        /// </summary>
+        static void TakeOut(World world, Room room, Role who)
         {
+            int why = who == room.Leader ? 2 : 1;
             Role other = who == room.Leader ? room.Member : room.Leader;
             who.Feature<State>().Rid = 0;
             if (who == room.Leader)
@@ -305,7 +309,7 @@ namespace GameServer
                     return;
                 }
                 Log.Line("teamfuben: " + call.Role.Name + " left room " + room.Rid);
-                TakeOut(call.World, room, call.Role, 0);
+                TakeOut(call.World, room, call.Role);
                 call.Reply();
             }
         }
