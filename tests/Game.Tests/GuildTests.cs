@@ -15,7 +15,8 @@ using Xunit;
 /// leader too, enrols in the king's campaign from the country's king button; the king declares war on another
 /// country from the war information, and the war's state reaches both (a second declaration is refused).
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
-/// first city is fought to its boss's death, settled by the server, ranked, and its first-clear reward taken.
+/// first city is fought to its boss's death, settled by the server, ranked, and its first-clear reward taken, whose
+/// convene order calls the guild from the country's capital: the call reaches the other member in the main city.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -282,14 +283,24 @@ public class GuildTests
     public void TheGuildTerritoryIsEnteredAndLeftADonationRaisesTheGuildToLevelTwoWhoseDungeonIsFoughtAndRanked()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
-        Process a = null;
+        Process a = null, b = null;
         try
         {
             a = StartRun.Begin();
-            StartRun.Send(a, Login("landann", "Ann"));
+            b = StartRun.Begin();
+            StartRun.Send(a, LoginQingqiu("landann", "Ann"));
+            StartRun.Send(b, Login("landbob", "Bob"));
             StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
             StartRun.Send(a, Found("Lions"));
             StartRun.WaitFor(server, "guild: Ann founds \"Lions\"");
+            // Bob joins (the convene call at the end reaches him).
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.Send(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 10");
+            StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
+            StartRun.Send(a, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/check\nframes 30\n"
+                + "click guild_menu_ui_window/btn_pass\nframes 10\nclick guild_menu_ui_window/closebtn\nframes 10");
+            StartRun.WaitFor(server, "guild: Ann accepts Bob into \"Lions\"");
+            StartRun.Send(b, "frames 30\nclick guild_menu_ui_window/closebtn\nframes 10");
 
             // At guild level 1 the activities hold only the donation's go button: the dungeon's is locked.
             string screen = Screen(a, "frames 20\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
@@ -369,10 +380,24 @@ public class GuildTests
             StartRun.WaitFor(server, "guild: Ann takes the first-clear reward of dungeon level 101");
             screen = Screen(a, "click wancheng_ui_window/bgBtn\nframes 10");
             Assert.Contains("label lbl_money: 530", screen);
+
+            // With it Ann calls the guild from her country's capital (the fight layout's laling, a leader's: the
+            // convene window's gongBtn, confirmed, CHAT_CALL_ROLE); the call reaches Bob in the main city.
+            StartRun.Send(a, "click guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/back_btn\nframes 20\n"
+                + "click juxianzhuang_ui_window/retun_maincity\nframes 100\n"
+                + "click Dradera3D_ui_window/6\nframes 90\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            screen = Screen(a, "click juxianzhuang_ui_window/laling\nframes 30");
+            Assert.Contains("[window] laling_ui_window\n  button bg_blk\n  label title: Convene\n  label labelCotent: Call your members to where you stand.\n"
+                + "  button gongBtn\n  label name: Starter Blade\n  label num: X1\n", screen);
+            StartRun.Send(a, "click laling_ui_window/gongBtn\nframes 10\nclick error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "guild: Ann convenes \"Lions\"");
+            screen = Screen(b, "frames 90");
+            Assert.Matches(@"\[window\] laling_warn_ui_window\n  label label: Leader Ann calls you to .*\n  button YesBtn\n  button NoBtn\n  label Label: Later \(\d+\)\n", screen);
         }
         finally
         {
             if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
             StartRun.Stop(server);
         }
     }

@@ -97,6 +97,11 @@ namespace GameServer
             {
                 call.Reply(new tortador.SCPackageBody { eatPantaoTimes = new tortador.SCEatPantaoTimesPush() });
             });
+            // The guild's booty (GuildSys.PullBootyList): none is kept here, no fight brings any.
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ZLP_INFO, call =>
+            {
+                call.Reply(new tortador.SCPackageBody { guildZlpInfoRsp = new tortador.SCGuildZlpInfoRsp() });
+            });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ADD_EXP_VALID, call =>
             {
                 call.Reply(new tortador.SCPackageBody { guildAddexpvalidRsp = new tortador.SCGuildAddexpvalidRsp() });
