@@ -1,0 +1,230 @@
+// Stand-in of the game's servers: the world boss (WorldBossSys). Each zone has one world boss a day, open from
+// StartHour:00 for Length seconds on the server's clock (UTC). The server keeps its HP, the damage each role
+// has done to it and the roles in its fight, and answers: the boss's state (WORLDBOSS_INFO, also in the login
+// INFO: start of day's fight, its length, the boss's level while it is open and alive, else 0, its HP, the top
+// ten and the role's own rank), entering or leaving its fight (WORLDBOSS_ENTERORLEAVE: entering when it is not
+// open is refused), reported damage (WORLDBOSS_DAMAGE: taken off the HP, ranked; the role's rank is pushed
+// (NOTIFYRANK), the HP and top ten to everyone in the fight (HPSYN, TOPRANK)); the blow that kills the boss ends
+// the fight: END is pushed to everyone in it with the ranking and the killer, and each fighter gets coins, the
+// first of the ranking FirstPrize, the others Prize (BAG_CHANGE_PUSH). A death and a revive (WORLDBOSS_DEAD,
+// WORLDBOSS_FUHUO) are acknowledged.
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class WorldBossFeature : IFeature
+    {
+        public const int StartHour = 20;
+        public const int Length = 1800;
+        public const int BossLevel = 50;
+        public const long MaxHp = 20000;
+        const int Coins = 100000;
+        const int FirstPrize = 500;
+        const int Prize = 200;
+
+        class Boss
+        {
+            public int Day = int.MinValue;
+            public long Hp;
+            public string LastShot = "";
+            public Dictionary<long, long> Damage = new Dictionary<long, long>();
+            public Dictionary<long, Role> Roles = new Dictionary<long, Role>();
+            public HashSet<long> Inside = new HashSet<long>();
+        }
+
+        static readonly Dictionary<int, Boss> s_bosses = new Dictionary<int, Boss>();
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_INFO, call => call.Reply(new tortador.SCPackageBody { worldbossInfoRsp = Info(call.Role) }));
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) => body.worldbossInfoRsp = Info(call.Role));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_ENTERORLEAVE, EnterOrLeave);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_DAMAGE, Damage);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_DEAD, call => call.Reply());
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_FUHUO, call => call.Reply());
+        }
+
+        /// <summary>The zone's boss of today (a new one, full HP, at each new day).</summary>
+        static Boss Of(int sid)
+        {
+            Boss b;
+            if (!s_bosses.TryGetValue(sid, out b))
+            {
+                b = new Boss();
+                s_bosses.Add(sid, b);
+            }
+            int day = World.Today();
+            if (b.Day != day)
+            {
+                b.Day = day;
+                b.Hp = MaxHp;
+                b.LastShot = "";
+                b.Damage.Clear();
+                b.Roles.Clear();
+                b.Inside.Clear();
+            }
+            return b;
+        }
+
+        /// <summary>Whether the day's fight is on now: in its hours and the boss alive.</summary>
+        static bool IsOpen(Boss b)
+        {
+            long second = World.Now().ToUnixTimeSeconds() % 86400;
+            return b.Hp > 0 && second >= StartHour * 3600 && second < StartHour * 3600 + Length;
+        }
+
+        /// <summary>The ranking by damage, most first.</summary>
+        static List<tortador.world_rank> Ranking(Boss b)
+        {
+            List<long> rids = new List<long>(b.Damage.Keys);
+            rids.Sort((x, y) => b.Damage[y] != b.Damage[x] ? b.Damage[y].CompareTo(b.Damage[x]) : x.CompareTo(y));
+            List<tortador.world_rank> ranks = new List<tortador.world_rank>();
+            for (int i = 0; i < rids.Count; i++)
+            {
+                ranks.Add(new tortador.world_rank { rank = i + 1, name = b.Roles[rids[i]].Name, damage = b.Damage[rids[i]] });
+            }
+            return ranks;
+        }
+
+        static tortador.world_rank RankOf(List<tortador.world_rank> ranks, Role role)
+        {
+            tortador.world_rank mine = ranks.Find(r => r.name == role.Name);
+            return mine ?? new tortador.world_rank { rank = 0, name = role.Name, damage = 0 };
+        }
+
+        static tortador.SCWorldBossInfoRsp Info(Role role)
+        {
+            tortador.SCWorldBossInfoRsp info = new tortador.SCWorldBossInfoRsp();
+            if (role == null)
+            {
+                return info;
+            }
+            Boss b = Of(role.Sid);
+            lock (b)
+            {
+                List<tortador.world_rank> ranks = Ranking(b);
+                info.start_time = StartHour * 3600;
+                info.end_time = Length;
+                info.boss_lv = IsOpen(b) ? BossLevel : 0;
+                info.cur_boss_hp = b.Hp;
+                info.max_hp = (int)MaxHp;
+                info.hp_skill.AddRange(new int[] { 0, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2 });
+                info.ranks.AddRange(ranks.GetRange(0, Math.Min(10, ranks.Count)));
+                info.my_rank = RankOf(ranks, role);
+            }
+            return info;
+        }
+
+        static void EnterOrLeave(Call call)
+        {
+            Boss b = Of(call.Role.Sid);
+            lock (b)
+            {
+                if (call.Body.worldbossenterOrLeaveRsp != null && call.Body.worldbossenterOrLeaveRsp.enter)
+                {
+                    if (!IsOpen(b))
+                    {
+                        Log.Line("worldboss: " + call.Role.Name + " refused, the boss is not open");
+                        call.Fail(tortador.CS_ERRNO.COMMON_UNDEFINED);
+                        return;
+                    }
+                    b.Inside.Add(call.Role.Rid);
+                    b.Roles[call.Role.Rid] = call.Role;
+                    Log.Line("worldboss: " + call.Role.Name + " entered, boss hp " + b.Hp + "/" + MaxHp);
+                }
+                else
+                {
+                    b.Inside.Remove(call.Role.Rid);
+                    Log.Line("worldboss: " + call.Role.Name + " left");
+                }
+            }
+            call.Reply();
+        }
+
+        static void Damage(Call call)
+        {
+            Boss b = Of(call.Role.Sid);
+            int damage = call.Body.worldbossdamageReq != null ? call.Body.worldbossdamageReq.damage : 0;
+            List<Conn> inside = new List<Conn>();
+            tortador.SCPackageBody mine;
+            tortador.SCPackageBody top;
+            tortador.SCPackageBody hp;
+            tortador.SCPackageBody end = null;
+            List<tortador.world_rank> ranks;
+            lock (b)
+            {
+                if (!IsOpen(b) || !b.Inside.Contains(call.Role.Rid) || damage <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_UNDEFINED);
+                    return;
+                }
+                long taken = Math.Min(damage, b.Hp);
+                b.Hp -= taken;
+                long had;
+                b.Damage.TryGetValue(call.Role.Rid, out had);
+                b.Damage[call.Role.Rid] = had + taken;
+                ranks = Ranking(b);
+                Log.Line("worldboss: " + call.Role.Name + " did " + taken + ", boss hp " + b.Hp + ", rank " + RankOf(ranks, call.Role).rank);
+                mine = new tortador.SCPackageBody { worldbossrankRsp = new tortador.SCWorldBossRankRsp { my_rank = RankOf(ranks, call.Role) } };
+                top = new tortador.SCPackageBody { worldbosstoprankRsp = new tortador.SCWorldBossTopRankRsp() };
+                top.worldbosstoprankRsp.ranks.AddRange(ranks.GetRange(0, Math.Min(10, ranks.Count)));
+                hp = new tortador.SCPackageBody { worldbossHpsynRsp = new tortador.SCWorldBossHPsynRsp { left_hp = b.Hp } };
+                foreach (long rid in b.Inside)
+                {
+                    Conn c = call.World.OnlineConn(b.Roles[rid]);
+                    if (c != null)
+                    {
+                        inside.Add(c);
+                    }
+                }
+                if (b.Hp == 0)
+                {
+                    b.LastShot = call.Role.Name;
+                    end = new tortador.SCPackageBody { worldbossEndRsp = new tortador.SCWorldBossEndRsp { isSuccess = true, last_shotname = b.LastShot } };
+                    end.worldbossEndRsp.ranks.AddRange(ranks.GetRange(0, Math.Min(10, ranks.Count)));
+                    tortador.world_rank first = ranks[0];
+                    Role firstRole = b.Roles[FirstRid(b)];
+                    end.worldbossEndRsp.infos = new tortador.statue_info { rid = (int)firstRole.Rid, name = firstRole.Name, lev = firstRole.Level };
+                    Log.Line("worldboss: killed by " + b.LastShot + ", first " + first.name);
+                }
+            }
+            call.Reply();
+            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_NOTIFYRANK, mine);
+            foreach (Conn c in inside)
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_HPSYN, hp);
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_TOPRANK, top);
+            }
+            if (end != null)
+            {
+                foreach (Conn c in inside)
+                {
+                    Role r = c.Role;
+                    List<tortador.BagItem> changed = new List<tortador.BagItem>();
+                    BagFeature.Add(r, Coins, RankOf(ranks, r).rank == 1 ? FirstPrize : Prize, changed);
+                    tortador.SCPackageBody bag = new tortador.SCPackageBody { bagChangePush = new tortador.SCBagChangePush() };
+                    bag.bagChangePush.items.AddRange(changed);
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, bag);
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_END, end);
+                }
+            }
+        }
+
+        /// <summary>The rid of the role first in damage.</summary>
+        static long FirstRid(Boss b)
+        {
+            long best = 0;
+            long most = -1;
+            foreach (KeyValuePair<long, long> kv in b.Damage)
+            {
+                if (kv.Value > most || (kv.Value == most && kv.Key < best))
+                {
+                    best = kv.Key;
+                    most = kv.Value;
+                }
+            }
+            return best;
+        }
+    }
+}
