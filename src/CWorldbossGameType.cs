@@ -53,7 +53,7 @@ public class CWorldbossGameType : CBaseGameType
     protected override void InsceneOver()
     {
         base.InsceneOver();
-        EventSys.Instance.AddEvent(EEventType.UI_Msg_LevelLimitTime, GameRoot.GetGameSystem<CFuBenSys>().getCurrentFightLevelData().m_timeLimit, 0);
+        EventSys.Instance.AddEvent(EEventType.UI_Msg_LevelLimitTime, (float)GameRoot.GetGameSystem<CFuBenSys>().getCurrentFightLevelData().m_timeLimit, 0);
         // The UI gets the level's time limit, and the same value is stored as the local limit.
         m_levelLimitTime = GameRoot.GetGameSystem<CFuBenSys>().getCurrentFightLevelData().m_timeLimit;
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.play_ui_window, RessType.RT_FightWindow, true, 1);

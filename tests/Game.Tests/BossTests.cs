@@ -7,8 +7,12 @@ using Xunit;
 /// The world boss against the game-server stand-in (its own process), played by touch in the start (its own
 /// process), with the server's clock set into the boss's daily hours (20:00 for 30 minutes, UTC): a new account
 /// logs in and enters the main city, whose login INFO (SCWorldBossInfoRsp) says the boss is on, so the world
-/// boss's invitation (invitefight_ui_window) shows; accepting it goes to the boss's scene and enters its fight on
-/// the server (WORLDBOSS_ENTERORLEAVE). The results are read from the start's screen output and the server's log.
+/// boss's invitation (invitefight_ui_window) shows; accepting it goes to the boss's scene (Map/worldBossTest) and
+/// enters its fight on the server (WORLDBOSS_ENTERORLEAVE), whose portal takes the role from the waiting area to
+/// the boss; the role's blows are reported (WORLDBOSS_DAMAGE) and ranked by the server; the killing blow ends the
+/// fight (WORLDBOSS_END): the result window (worldBossVictory_ui_window) shows the killer and the ranking, and the
+/// first of the ranking gets its coins (BAG_CHANGE_PUSH). The results are read from the start's screen output and
+/// the server's log.
 /// </summary>
 [Collection("Engine")]
 public class BossTests
@@ -17,7 +21,8 @@ public class BossTests
         "frames 3\nframes 200\nkey Space\nframes 30\n" +
         "type UserName bosser\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
         "click item2\ntype input_name Bo\nclick btn_enter\nframes 450\nscreen\n" +
-        "click invitefight_ui_window/okBtn\nframes 200\nscreen\n";
+        "click invitefight_ui_window/okBtn\nframes 500\nscreen\n" +
+        "click worldBossVictory_ui_window/btnBgein\nframes 30\nscreen\n";
 
     /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
     static string Window(string screen, string name)
@@ -51,7 +56,7 @@ public class BossTests
             File.Delete(clock);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 3, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 4, "screens: " + (screens.Length - 1) + "\n" + output);
 
         // The login INFO says the boss is on: its invitation shows in the main city.
         Assert.Contains("  label content: The world boss has appeared! Go and fight it?\n", Window(screens[1], "invitefight_ui_window"));
@@ -59,5 +64,16 @@ public class BossTests
         // Accepting enters the boss's fight on the server.
         Assert.Contains("worldboss: Bo entered, boss hp 20000/20000", log);
         Assert.Equal("", Window(screens[2], "invitefight_ui_window"));
+
+        // Its blows are reported and ranked until the boss's HP is gone; the killing blow ends the fight.
+        Assert.Matches(@"worldboss: Bo did \d+, boss hp \d+, rank 1", log);
+        Assert.Contains(", boss hp 0, rank 1", log);
+        Assert.Contains("worldboss: killed by Bo, first Bo", log);
+
+        // The result: the killer and the ranking (Bo first); the first's 500 coins are in the bag.
+        string result = Window(screens[2], "worldBossVictory_ui_window");
+        Assert.Contains("  label name: Bo\n  label name: Bo\n  label harm: ", result);
+        Assert.Contains("  label num_label: 1500\n", Window(screens[3], "juxianzhuang_ui_window"));
+        Assert.Equal("", Window(screens[3], "worldBossVictory_ui_window"));
     }
 }
