@@ -62,7 +62,7 @@ public class BossTests
         Assert.Contains("  label content: The world boss has appeared! Go and fight it?\n", Window(screens[1], "invitefight_ui_window"));
 
         // Accepting enters the boss's fight on the server.
-        Assert.Contains("worldboss: Bo entered, boss hp 20000/20000", log);
+        Assert.Contains("worldboss: Bo entered, boss hp 10000/10000", log);
         Assert.Equal("", Window(screens[2], "invitefight_ui_window"));
 
         // Its blows are reported and ranked until the boss's HP is gone; the killing blow ends the fight.
@@ -75,5 +75,9 @@ public class BossTests
         Assert.Contains("  label name: Bo\n  label name: Bo\n  label harm: ", result);
         Assert.Contains("  label num_label: 1500\n", Window(screens[3], "juxianzhuang_ui_window"));
         Assert.Equal("", Window(screens[3], "worldBossVictory_ui_window"));
+
+        // Back in the waiting area, its window shows the fight's ranking from the server (Bo first).
+        string wait = Window(screens[3], "worldbossWait_ui_window");
+        Assert.Contains("  label name: Bo\n  label harm: ", wait);
     }
 }

@@ -18,7 +18,7 @@ namespace GameServer
         public const int StartHour = 20;
         public const int Length = 1800;
         public const int BossLevel = 50;
-        public const long MaxHp = 20000;
+        public const long MaxHp = 10000;
         const int Coins = 100000;
         const int FirstPrize = 500;
         const int Prize = 200;
