@@ -180,6 +180,14 @@ public class CombatTests
         Assert.Contains("  label heroname: Kai\n", fight);
         Assert.Contains("  button attackBtn\n  button skill1Btn\n  button skill2Btn\n  button skill3Btn\n", fight);
         Assert.Contains("  label num_label: 44 / 100\n", Window(screens[3], "juxianzhuang_ui_window"));
+        // The city's music stops as the level loads, the dungeon's plays in it, and the city's is back after it.
+        int at = output.IndexOf("> click fuben_level_ui_window/btn_level_up", StringComparison.Ordinal);
+        foreach (string sound in new[] { "audio: stop BGM_UIScene\n", "audio: play BGM_BattleScene (loop)\n",
+            "audio: stop BGM_BattleScene\n", "audio: play BGM_UIScene (loop)\n" })
+        {
+            at = output.IndexOf(sound, at, StringComparison.Ordinal);
+            Assert.True(at >= 0, "no " + sound);
+        }
 
         // Skill 1 gave its caster its buff (Battle Fury: its text in the fight window), hit both bandits (a damage
         // number each) and waits out its 5 s cooldown.
