@@ -230,6 +230,16 @@ namespace GameServer
             return c != null && c.Role == r ? c : null;
         }
 
+        /// <summary>Pushes cmd with body to role r where it plays now (nothing when r is null or offline).</summary>
+        public void PushTo(Role r, tortador.CS_CMD cmd, tortador.SCPackageBody body)
+        {
+            Conn c = r != null ? OnlineConn(r) : null;
+            if (c != null)
+            {
+                Dispatcher.Push(c, cmd, body);
+            }
+        }
+
         /// <summary>The hour (UTC) of the server's daily reset: a day begins then.</summary>
         public const int ResetHour = 5;
 

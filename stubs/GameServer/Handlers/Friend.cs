@@ -74,15 +74,6 @@ namespace GameServer
             return s;
         }
 
-        static void PushTo(World world, Role r, tortador.CS_CMD cmd, tortador.SCPackageBody body)
-        {
-            Conn c = world.OnlineConn(r);
-            if (c != null)
-            {
-                Dispatcher.Push(c, cmd, body);
-            }
-        }
-
         /// <summary>A role as the friend lists show it.</summary>
         public static tortador.FriendInfo InfoOf(World world, Role r)
         {
@@ -221,7 +212,7 @@ namespace GameServer
             {
                 rid = me.rid, name = me.name, level = me.level, avatar = me.avatar, fight = me.fight, country = me.country,
             };
-            PushTo(call.World, target, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_INVITE, new tortador.SCPackageBody { friendsInvite = invite });
+            call.World.PushTo(target, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_INVITE, new tortador.SCPackageBody { friendsInvite = invite });
         }
 
         static void Respond(Call call)
@@ -259,9 +250,9 @@ namespace GameServer
             foreach (Role inviter in added)
             {
                 Log.Line("friends: " + call.Role.Name + " and " + inviter.Name + " are friends");
-                PushTo(call.World, call.Role, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_ADDED,
+                call.World.PushTo(call.Role, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_ADDED,
                     new tortador.SCPackageBody { friendsAdd = new tortador.SCFriendsAdd { info = InfoOf(call.World, inviter) } });
-                PushTo(call.World, inviter, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_ADDED,
+                call.World.PushTo(inviter, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_ADDED,
                     new tortador.SCPackageBody { friendsAdd = new tortador.SCFriendsAdd { info = InfoOf(call.World, call.Role) } });
             }
         }
@@ -281,7 +272,7 @@ namespace GameServer
             }
             call.Reply();
             Log.Line("friends: " + call.Role.Name + " deletes " + other.Name);
-            PushTo(call.World, other, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_DELETED,
+            call.World.PushTo(other, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_DELETED,
                 new tortador.SCPackageBody { friendsDeleted = new tortador.SCFriendsDeleted { rid = call.Role.Rid } });
         }
 
@@ -310,7 +301,7 @@ namespace GameServer
             Log.Line("friends: " + call.Role.Name + " blacks " + other.Name);
             if (wasFriend)
             {
-                PushTo(call.World, other, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_DELETED,
+                call.World.PushTo(other, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_DELETED,
                     new tortador.SCPackageBody { friendsDeleted = new tortador.SCFriendsDeleted { rid = call.Role.Rid } });
             }
         }
@@ -416,7 +407,7 @@ namespace GameServer
             {
                 rid = given.rid, name = given.name, flower_id = given.flower_id, avatar = given.avatar,
             };
-            PushTo(call.World, target, tortador.CS_CMD.CS_LOGIC_CMD_SENDFLOWERS_RECEIVE_PUSH, new tortador.SCPackageBody { sendflowersReceivePushRsp = push });
+            call.World.PushTo(target, tortador.CS_CMD.CS_LOGIC_CMD_SENDFLOWERS_RECEIVE_PUSH, new tortador.SCPackageBody { sendflowersReceivePushRsp = push });
         }
     }
 }

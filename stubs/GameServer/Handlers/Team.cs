@@ -99,11 +99,7 @@ namespace GameServer
         {
             foreach (Role r in roles)
             {
-                Conn c = world.OnlineConn(r);
-                if (c != null)
-                {
-                    Dispatcher.Push(c, cmd, body);
-                }
+                world.PushTo(r, cmd, body);
             }
         }
 

@@ -98,15 +98,6 @@ namespace GameServer
             return j;
         }
 
-        static void PushTo(World world, Role r, tortador.CS_CMD cmd, tortador.SCPackageBody body)
-        {
-            Conn c = r != null ? world.OnlineConn(r) : null;
-            if (c != null)
-            {
-                Dispatcher.Push(c, cmd, body);
-            }
-        }
-
         static void List(Call call)
         {
             tortador.CSTWorldRoomList req = call.Body != null ? call.Body.tworldRoomListReq : null;
@@ -232,7 +223,7 @@ namespace GameServer
                 call.Role.Feature<State>().Rid = room.Rid;
                 Log.Line("teamfuben: " + call.Role.Name + " joined room " + room.Rid + " of " + room.Leader.Name);
                 call.Reply(new tortador.SCPackageBody { tworldRoomJoinRsp = JoinInfo(room, call.Role) });
-                PushTo(call.World, room.Leader, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_JOIN_PUSH, new tortador.SCPackageBody
+                call.World.PushTo(room.Leader, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_JOIN_PUSH, new tortador.SCPackageBody
                 {
                     tworldRoomJoinPush = new tortador.SCTWorldRoomJoinPush { member = Member(call.Role) },
                 });
@@ -258,7 +249,7 @@ namespace GameServer
                 room.Ready = req.is_ready == 1;
                 Log.Line("teamfuben: " + call.Role.Name + (room.Ready ? " is ready" : " is not ready") + " in room " + room.Rid);
                 call.Reply();
-                PushTo(call.World, room.Leader, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_READY_PUSH, new tortador.SCPackageBody
+                call.World.PushTo(room.Leader, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_READY_PUSH, new tortador.SCPackageBody
                 {
                     tworldRoomReadyPush = new tortador.SCTWorldRoomReadyPush { rid = (int)call.Role.Rid, is_ready = req.is_ready },
                 });
@@ -287,7 +278,7 @@ namespace GameServer
                 room.Member = null;
                 room.Ready = false;
             }
-            PushTo(world, other, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LEAVE_PUSH, new tortador.SCPackageBody
+            world.PushTo(other, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LEAVE_PUSH, new tortador.SCPackageBody
             {
                 tworldRoomLeavePush = new tortador.SCTWorldRoomLeavePush { rid = (int)who.Rid, why = why },
             });
@@ -340,7 +331,7 @@ namespace GameServer
                 member.Feature<State>().Rid = 0;
                 room.Member = null;
                 room.Ready = false;
-                PushTo(call.World, member, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LEAVE_PUSH, new tortador.SCPackageBody
+                call.World.PushTo(member, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LEAVE_PUSH, new tortador.SCPackageBody
                 {
                     tworldRoomLeavePush = new tortador.SCTWorldRoomLeavePush { rid = (int)member.Rid, why = 1 },
                 });
@@ -381,7 +372,7 @@ namespace GameServer
                 call.Reply(new tortador.SCPackageBody { tworldStartRsp = rsp });
                 tortador.SCTWorldStartPush push = new tortador.SCTWorldStartPush();
                 push.monsterLibID.Add(room.Wid);
-                PushTo(call.World, room.Member, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_START_PUSH, new tortador.SCPackageBody { tworldStartPush = push });
+                call.World.PushTo(room.Member, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_START_PUSH, new tortador.SCPackageBody { tworldStartPush = push });
             }
         }
     }
