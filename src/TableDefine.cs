@@ -183,8 +183,10 @@ public enum CountryPrepareType
 	CPT_Fire = 2,
 	CPT_Mount = 3,
 	CPT_DigTreasure = 4,
-	CPT_Paper = 5,
-	CPT_HalfPaper = 6,
+	// The collection window reports a finished prepare under these names (sending the server its request):
+	// they are the collect and fire prepares TaskCollectionSys starts for its progress bar.
+	CPT_Paper = CPT_Collect,
+	CPT_HalfPaper = CPT_Fire,
 	CPT_TransportHuaGuoShan = 100,
 	CPT_RTMonster = 101,
 }

@@ -12,7 +12,9 @@ using Xunit;
 /// coins and experience, the coins reach the role, and the next task shows in the window and the city's list.
 /// That next task is a plot talk (completeType 62): touching it in the city's list walks to the Sage, whose plot
 /// plays in the plot window, paged by touch; its end is reported (TASK_TALKED), the task is reached, and touching it
-/// again hands it in at the Sage; the task after it shows.
+/// again hands it in at the Sage; the task after it shows. The Guard then offers a progress-bar collection (its point's
+/// actType 2): the herbs touched run the player's prepare bar and the collection window's bar, whose end asks the
+/// server (CS_LOGIC_CMD_COLLECTION) for the herb found; the task is reached and handed in at the Guard.
 /// The daily tasks and the find-back cross the daily reset: the server's clock is moved a day on between two starts.
 /// The level chase: a role behind the zone's highest level buys part of the experience up to it.
 /// </summary>
@@ -62,8 +64,11 @@ public class TaskTests
             "click wancheng_ui_window/bgBtn\nframes 10\nclick task_ui_window/btn_close\nframes 60\nscreen\n" +
             "click tip_lvlup_ui_window/Btn\nframes 30\nclick tip_unlock_ui_window/btn_ok\nframes 30\n" +
             "click taskitem1003\nframes 150\nscreen\n" + Page + Page + "click plot_ui_window/dialog_bg\nframes 60\nscreen\n" +
-            "click taskitem1003\nframes 60\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
-        Assert.True(screens.Length == 13, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+            "click taskitem1003\nframes 60\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
+            "click wancheng_ui_window/bgBtn\nframes 10\nclick Dradera3D_ui_window/3\nframes 90\nscreen\n" +
+            "click task_npc_ui_window/btn_main\nframes 30\nclick Dradera3D_ui_window/12\nframes 40\nscreen\nframes 40\nscreen\n" +
+            "frames 40\nclick taskitem3005\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
+        Assert.True(screens.Length == 18, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The server's list: the first main task, 5 of 7 ore held, in the city's list and in the window, where
         // its card has no hand-in button; touching it in the city's list hands nothing in.
@@ -110,6 +115,20 @@ public class TaskTests
         Assert.Contains("task: Tia handed in 1003, coins 1400, exp +100", log);
         Assert.Contains("  button taskitem1002\n  label label_content: [fabb25][fabb25][Main] The Forge\n" +
             "  label task_label: [e0f1ff]Combine a Blade Core\n", Window(screens[12], "juxianzhuang_ui_window"));
+
+        // The Guard now offers a progress-bar collection; taken, the herbs by the gate are touched: the player's
+        // prepare bar runs (its start and end shown to the city view), the collection window shows the bar, then
+        // asks the server, which counts it and answers the herb found; the task is reached and handed in at the Guard.
+        Assert.Contains("  label task_name: [f5f5f5]Herbs for the Guard\n", Window(screens[13], "task_npc_ui_window"));
+        Assert.Contains("  label title: Picking herbs\n", Window(screens[14], "task_collection_ui_window"));
+        Assert.DoesNotContain("collected type 5", log.Substring(0, log.IndexOf("status 2 action 0", StringComparison.Ordinal)));
+        Assert.Contains("  label title: Found: Healing Herb\n  label title: A fresh healing herb!\n", Window(screens[15], "task_collection_ui_window"));
+        Assert.Contains("  label task_label: [0eef48]Pick herbs\n", Window(screens[15], "juxianzhuang_ui_window"));
+        Assert.Contains("task: Tia status 2 action 1", log);
+        Assert.Contains("  label task_info: [ffffff]That eases it.\n", Window(screens[16], "task_npc_ui_window"));
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n", Window(screens[17], "wancheng_ui_window"));
+        Assert.DoesNotContain("taskitem3005", Window(screens[17], "juxianzhuang_ui_window"));
+        Assert.Contains("task: Tia handed in 3005, coins 1500, exp +50", log);
     }
 
     /// <summary>A touch on the plot window: the first ends a line's typing or turns the page, a second (ignored while

@@ -137,7 +137,7 @@ namespace GameServer
         static readonly Dictionary<long, Role> s_inView = new Dictionary<long, Role>();
 
         /// <summary>The connections of the other roles in the city view of the role's zone.</summary>
-        static List<Conn> Others(World world, Role role)
+        internal static List<Conn> Others(World world, Role role)
         {
             List<Conn> conns = new List<Conn>();
             lock (s_inView)

@@ -7,7 +7,8 @@
 //   main tasks on the day, or, for a talk, once the task is taken (the talk at its commit NPC hands it in),
 //   or, for a plot talk, once the client reports its plot played (TASK_TALKED with the plot's id), or, for
 //   a collection, by the collections of its type made while it is taken (COLLECTION: the quality found,
-//   refused with ERRNO_TASK_NO_TASK when no task taken wants that type), or, for a kill, by the monsters of
+//   refused with ERRNO_TASK_NO_TASK when no task taken wants that type; ROLE_STATUS_CHANGE: a collection's
+//   prepare bar shown to the others in the city view as VIEW_STATUS), or, for a kill, by the monsters of
 //   its kind a dungeon's finish reports killed while it is taken (PWORLD_FINISH's killMonsterIDs; Dungeon.cs
 //   answers it, this feature adds its part: the progress pushed before that reply);
 // - branch tasks are offered at their NPC (canAccept; pushed with progress -1 once the task before them is
@@ -82,6 +83,7 @@ namespace GameServer
             new Def { Id = 3003, Type = 1, Goal = GoalCollect, Param = 4, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3004, Type = 1, Pre = 3003, Goal = GoalKill, Param = 30001, Times = 2, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3002, Type = 1, Pre = 3001, Goal = GoalTalk, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
+            new Def { Id = 3005, Type = 1, Pre = 1003, Goal = GoalCollect, Param = 5, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
         };
 
         // The first main task a new role has.
@@ -391,6 +393,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACCEPT, Accept);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_TALKED, Talked);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COLLECTION, Collect);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ROLE_STATUS_CHANGE, StatusChange);
             // A dungeon's finish (Dungeon.cs answers it): the monsters it killed count for the kill tasks taken.
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_FINISH, (call, body) =>
             {
@@ -497,8 +500,10 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A collection of the request's type: it counts for the tasks taken that collect that type (their progress
-        /// pushed before the reply), and the reply gives the quality found.
+        /// A collection of the request's type: it counts for the tasks taken that collect that type, up to their goal
+        /// (their progress pushed before the reply), and the reply gives the quality found; a collection once the
+        /// goal is reached (the client's prepare bar ends twice: its behaviour's LastExcute runs again the next
+        /// frame) finds the same and counts nothing more.
         /// </summary>
         static void Collect(Call call)
         {
@@ -509,22 +514,25 @@ namespace GameServer
                 return;
             }
             State s = S(call.Role);
-            bool counted = false;
+            bool wanted = false;
             lock (s)
             {
                 foreach (int id in s.Accepted)
                 {
                     Def d = Find(id);
-                    if (d.Goal == GoalCollect && d.Param == req.type && Progress(call.Role, s, d) < d.Times)
+                    if (d.Goal == GoalCollect && d.Param == req.type)
                     {
-                        int n;
-                        s.Collected.TryGetValue(id, out n);
-                        s.Collected[id] = n + 1;
-                        counted = true;
+                        wanted = true;
+                        if (Progress(call.Role, s, d) < d.Times)
+                        {
+                            int n;
+                            s.Collected.TryGetValue(id, out n);
+                            s.Collected[id] = n + 1;
+                        }
                     }
                 }
             }
-            if (!counted)
+            if (!wanted)
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
                 return;
@@ -534,6 +542,30 @@ namespace GameServer
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.collectionRsp = new tortador.SCCollectionRsp { val = CollectQuality };
             call.Reply(body);
+        }
+
+        /// <summary>
+        /// The role's action state: a collection's prepare bar (type 2) starting (action 1) or ending (0) is shown to
+        /// the others in the city view (VIEW_STATUS collecting, the action as its data).
+        /// </summary>
+        static void StatusChange(Call call)
+        {
+            tortador.CSRoleStatusChangeReq req = call.Body != null ? call.Body.roleStatusChangeReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
+                return;
+            }
+            if (req.type == 2)
+            {
+                tortador.SCActivityViewStatus status = new tortador.SCActivityViewStatus { rid = (int)call.Role.Rid, status = 4, statusData = req.action };
+                foreach (Conn c in CityFeature.Others(call.World, call.Role))
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_VIEW_STATUS, new tortador.SCPackageBody { viewStatusRsp = status });
+                }
+            }
+            Log.Line("task: " + call.Role.Name + " status " + req.type + " action " + req.action);
+            call.Reply();
         }
 
         /// <summary>Monsters killed: each counts for the kill tasks taken that want its kind (their progress pushed).</summary>
