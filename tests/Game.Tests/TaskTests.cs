@@ -214,7 +214,8 @@ public class TaskTests
     /// <summary>
     /// One role reaches level 2 by a daily task's experience; a new role of the zone (level 1) then sees the main
     /// city's chase button, whose window shows the level it chases to and what each way gives and costs; the
-    /// coins' way gives its experience for its coins, once a day.
+    /// coins' way gives its experience for its coins, once a day. Its bag guide done first, the new role's chase
+    /// button also starts the chase guide, whose step carries a reward the server gives (CSGuideRewardReq).
     /// </summary>
     [Fact]
     public void ARoleBehindTheZonesHighestLevelChasesItForCoins()
@@ -226,7 +227,9 @@ public class TaskTests
         {
             first = StartRun.Run(Login2("leader", "Lia") + "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\n" +
                 "click task_ui_window/btn_receive\nframes 100\nscreen\n", StartRun.CopyData());
-            second = StartRun.Run(Login2("chaser", "Cai") + "click chaseLvl_btn\nframes 30\nscreen\n" +
+            second = StartRun.Run(Login2("chaser", "Cai") + "click beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 30\n" +
+                "click weapon_main_ui_window/tab3_btn\nframes 30\nclick weapon_main_ui_window/back_btn/back_btn\nframes 60\n" +
+                "click chaseLvl_btn\nframes 30\nscreen\nclick newplayerguidemaskbtn\nclick newplayerguidemaskbtn\nframes 30\nscreen\n" +
                 "click exp_find_ui_window/find1/btn\nframes 100\nscreen\n", StartRun.CopyData());
         }
         finally
@@ -235,7 +238,7 @@ public class TaskTests
         }
         string[] lia = first.Replace("\r", "").Split("> screen\n");
         string[] cai = second.Replace("\r", "").Split("> screen\n");
-        Assert.True(lia.Length == 3 && cai.Length == 4, first + second);
+        Assert.True(lia.Length == 3 && cai.Length == 5, first + second);
         Assert.Contains("  label lbl_level: Lv.2\n", Window(lia[2], "main_ui_window"));
         Assert.Contains("  button chaseLvl_btn\n", Window(cai[1], "juxianzhuang_ui_window"));
 
@@ -247,10 +250,17 @@ public class TaskTests
             "  label consume: 20\n", chase);
         Assert.Contains("  label label2: Experience +150\n  label consume: 50\n", chase);
 
+        // The bag's guide done, the chase button's touch starts the chase guide: its words over the window, and its
+        // step's reward asked of the server (CSGuideRewardReq): 50 coins; a touch on the words ends it.
+        Assert.Contains("  button newplayerguidemaskbtn\n", Window(cai[2], "guide_ui_window"));
+        Assert.Contains("guide: role Cai rewarded for guide 2,1", log);
+        Assert.Equal("", Window(cai[3], "guide_ui_window"));
+        Assert.Contains("  label lbl_money: 1050\n", Window(cai[3], "main_ui_window"));
+
         // Chased: the experience in the reward window, the coins paid, no time left today for that way.
-        Assert.Contains("  label txt: [ffffff]50\n", Window(cai[3], "wancheng_ui_window"));
-        Assert.Contains("  label lbl_money: 900\n", Window(cai[3], "main_ui_window"));
-        Assert.Contains("  label label: For coins\n  label time: Left today: [f82b2b]0[ffffff]\n", Window(cai[3], "exp_find_ui_window"));
+        Assert.Contains("  label txt: [ffffff]50\n", Window(cai[4], "wancheng_ui_window"));
+        Assert.Contains("  label lbl_money: 950\n", Window(cai[4], "main_ui_window"));
+        Assert.Contains("  label label: For coins\n  label time: Left today: [f82b2b]0[ffffff]\n", Window(cai[4], "exp_find_ui_window"));
         Assert.Contains("task: Cai chased 50 exp for 100 of 100000", log);
     }
 }
