@@ -133,13 +133,15 @@ public class CombatTests
     /// cooldown shows on its button, and they die, each dropping an Iron Ore that is picked up: the level is won, the
     /// server settles it (CSPworldFinishReq:
     /// three stars, coins, items, sweep tickets) and the end window shows the stars and rewards; back in the city
-    /// the coins are in the bag. Fought again on auto (Autobtn), the player wins it on its own. The cleared level
-    /// is swept once (CSPworldSweepReq: its rewards, the bandits' two ores, in the sweep
+    /// the coins are in the bag. The next level's bandit chief: three
+    /// touches of the attack button run the sword's chain (ResComBoList NextSkill) to its last step, whose buff
+    /// shows; the chief's first hit opens the QTE, whose button strikes the counter; on auto (Autobtn) the player
+    /// wins it on its own. The first level is swept once (CSPworldSweepReq: its rewards, the bandits' two ores, in the sweep
     /// window); ten sweeps want more stamina than the role has and are refused with the not-enough window.
     /// Then the skills: the main city's skill button opens the weapon page (the sword's series unlocked, three more
     /// locked), the sword's card its skill page; the attack (Slash) is raised twice (CSLevupSkillReq: the server
     /// takes 400 and 600 coins and a skill point each); level 4 wants a higher role level and is refused with a tip;
-    /// the next skill's level 2 costs 400 coins, more than the 180 left: refused, the not-enough window opens.
+    /// the next skill's level 2 costs 400 coins, more than the 240 left: refused, the not-enough window opens.
     /// </summary>
     [Fact]
     public void ADungeonIsFoughtWithSkillsWonSettledAndSwept()
@@ -151,8 +153,12 @@ public class CombatTests
         {
             output = StartRun.Run(ToTheFight +
                 "click play_ui_window/skill1Btn\nframes 10\nscreen\nframes 50\nscreen\nframes 150\nscreen\nframes 300\n" +
-                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
-                "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/Autobtn\nframes 500\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\n" +
+                "click fuben_level_ui_window/btn_level_up\nframes 300\n" +
+                "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10\n" +
+                "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 24\n" +
+                "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 30\nscreen\n" +
+                "click play_ui_window/qteBtn\nframes 30\nscreen\nclick play_ui_window/Autobtn\nframes 700\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_saodang\nframes 100\nscreen\n" +
                 "click fuben_saodang_ui_window/btn_close\nframes 30\nclick fuben_level_ui_window/btn_saodang_ten\nframes 30\nscreen\n" +
@@ -168,7 +174,7 @@ public class CombatTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 12, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 14, "screens: " + (screens.Length - 1) + "\n" + output);
 
         // The list, the level and the fight window.
         Assert.Contains("  label txt_title: Bamboo Woods\n", Window(screens[1], "fuben_ui_window"));
@@ -205,43 +211,55 @@ public class CombatTests
         Assert.Contains("  label text: [00FF00]Clear the level\n  label num: [48b4f2]x10\n", end);
         Assert.Contains("  label text: [00FF00]Keep 50% of your HP\n  label num: [48b4f2]x10\n", end);
 
-        // The level again, on auto (Autobtn): the player fights on its own and wins it without a touch.
+        // The next level, its bandit chief: the attack button pressed three times within each step's input time
+        // runs the sword's chain (Slash, Cross Cut, Finishing Blow: the hit count 3, the last step's Battle Fury);
+        // its first hit left the chief within the QTE's band: the QTE button shows, and touched, the counter
+        // strikes (the fourth hit) and the button goes. On auto (Autobtn) the player then wins it on its own.
+        fight = Window(screens[7], "play_ui_window");
+        Assert.Contains("  label label: Battle Fury: attack up\n  label Label: 3\n", fight);
+        Assert.Contains("  button qteBtn\n", fight);
+        fight = Window(screens[8], "play_ui_window");
+        Assert.Contains("  label Label: 4\n", fight);
+        Assert.DoesNotContain("qteBtn", fight);
+        Assert.Contains("dungeon: Kai won 10102", log);
         Assert.Contains("  button Autobtn\n", Window(screens[3], "play_ui_window"));
-        Assert.Equal(2, log.Split("dungeon: Kai won 10101").Length - 1);
 
-        // Back in the city: 1000 + 50 for the level + 30 for the stars (once) + 50 for the second win; the sweep
-        // takes 6 more stamina and brings the level's 50 coins and its two ores.
-        string sweep = Window(screens[7], "fuben_saodang_ui_window");
+        // Back in the city: 1000 + 50 for the level + 30 for its stars + 80 for the next + 30 for its stars; the
+        // sweep takes 6 more stamina and brings the first level's 50 coins and its two ores.
+        string sweep = Window(screens[9], "fuben_saodang_ui_window");
         Assert.Contains("  label txt_gold_value: 50\n", sweep);
         Assert.Contains("  button drop1\n  label txt_num: 2\n", sweep);
         Assert.Contains("dungeon: Kai swept 10101 1 times", log);
-        Assert.Contains("  label num_label: 1180\n", Window(screens[8], "juxianzhuang_ui_window"));
-        Assert.Contains("  label num_label: 32 / 100\n", Window(screens[8], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 1240\n", Window(screens[10], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 32 / 100\n", Window(screens[10], "juxianzhuang_ui_window"));
 
         // Ten sweeps would take 60 stamina: refused with the not-enough window, nothing sent.
-        Assert.Contains("[window] money_notenough_ui_window\n", screens[8]);
+        Assert.Contains("[window] money_notenough_ui_window\n", screens[10]);
         Assert.DoesNotContain("swept 10101 10 times", log);
 
         // The skill window's weapon page: the sword's card opens its skills, the other series are locked.
-        string weapons = Window(screens[9], "first_skill_ui_window");
+        string weapons = Window(screens[11], "first_skill_ui_window");
         Assert.Contains("  button weapon_card0\n  label note: Melee\n  label label_hardness: Easy\n  label button_name: Skills\n", weapons);
         Assert.Contains("  button btn_unlock1\n  label unlock_info: Unlocked by a Spear\n", weapons);
 
-        // Raised twice: Slash at level 3, 1180 - 400 - 600 coins left, two skill points spent; the next level
+        // Raised twice: Slash at level 3, 1240 - 400 - 600 coins left, two skill points spent; the next level
         // wants role level 2.
-        string skills = Window(screens[10], "second_skill_ui_window");
+        string skills = Window(screens[12], "second_skill_ui_window");
         Assert.Contains("  label label_title: Slash Lv.3\n", skills);
         Assert.Contains("  label remain_point_value: [26d4df]8/10", skills);
         Assert.Contains("  label red_label: Needs role level 2\n", skills);
-        Assert.Contains("  label num_label: 180\n", skills);
+        Assert.Contains("  label num_label: 240\n", skills);
+        // The raise changed the combat power: its tip counts from the old value and shows the rise.
+        Assert.Contains("[window] combatVauleTips_ui_window\n  label ToNum: ", screens[12]);
+        Assert.Contains("\n  label offsetNum: 1\n", Window(screens[12], "combatVauleTips_ui_window"));
         Assert.Contains("skill: Kai raised skill 10001 to level 2 for 400 coins", log);
         Assert.Contains("skill: Kai raised skill 10001 to level 3 for 600 coins", log);
 
         // Level 4 refused for the role's level (the tip), Whirlwind's 400 coins for the coins (the not-enough
         // window): neither reached the server.
-        Assert.Contains("  label txt_info: Your level is too low for the next skill level\n", Window(screens[11], "tips_ui_window"));
-        Assert.Contains("  label label_title: Whirlwind Lv.1\n", Window(screens[11], "second_skill_ui_window"));
-        Assert.Contains("  label head: Not enough coins\n", Window(screens[11], "money_notenough_ui_window"));
+        Assert.Contains("  label txt_info: Your level is too low for the next skill level\n", Window(screens[13], "tips_ui_window"));
+        Assert.Contains("  label label_title: Whirlwind Lv.1\n", Window(screens[13], "second_skill_ui_window"));
+        Assert.Contains("  label head: Not enough coins\n", Window(screens[13], "money_notenough_ui_window"));
         Assert.Equal(2, log.Split("skill: Kai raised").Length - 1);
     }
 }

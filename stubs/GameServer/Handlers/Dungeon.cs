@@ -28,11 +28,11 @@ namespace GameServer
         }
 
         // level id -> its chapter, stamina, fights a day, coins, experience and items {id, count} of a win (the
-        // items its monsters drop: fb_1_1's two bandits an Iron Ore each, ResRateDropList.combat.json)
+        // items its monsters drop: fb_1_1's two bandits an Iron Ore each, fb_1_2's chief one, ResRateDropList.combat.json)
         static readonly Dictionary<int, Level> Levels = new Dictionary<int, Level>
         {
             { 10101, new Level { Chapter = 101, Consume = 6, Times = 5, Coins = 50, Exp = 20, Items = new[] { new[] { 200001, 2 } } } },
-            { 10102, new Level { Chapter = 101, Consume = 6, Times = 5, Coins = 80, Exp = 30, Items = new[] { new[] { 200001, 2 } } } },
+            { 10102, new Level { Chapter = 101, Consume = 6, Times = 5, Coins = 80, Exp = 30, Items = new[] { new[] { 200001, 1 } } } },
         };
 
         public class State
