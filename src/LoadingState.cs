@@ -65,8 +65,11 @@ public class LoadingState : BaseGameState
         }
         m_progressValue = 0.2f;
 
-        // The state GameRoot left for this loading (its leaveState) leaves now, before its scene goes.
+        // The state GameRoot left for this loading (its leaveState) leaves now, before its scene goes,
+        // and the windows open in it close with it (the function windows are reopened when the city is
+        // entered again: SceneBaseState.InitUI's RecoveryWindow).
         GameRoot.Instance.LeaveLastState();
+        TortaDorWindowMgr.Instance.CloseOpenedWindow();
 
         JalvoLiaStateType willState = GameRoot.Instance.GetWillStateType();
         string sceneName = GameRoot.Instance.GetCurSceneName();

@@ -517,7 +517,10 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Closes every open window (as before a scene change), remembering the ones to reopen.
+    /// Closes every open window (as before a scene change; LoadingState calls it as the state left
+    /// leaves) but those kept always (the loading window), remembering the function windows
+    /// (RT_Window) to reopen, unless ClearOpenedWindow took them off first; a scene's own windows
+    /// (fight windows, the scene window) are opened by the scene again.
     /// </summary>
     public void CloseOpenedWindow()
     {
@@ -525,14 +528,15 @@ public class TortaDorWindowMgr : MonoBehaviour
         for (int i = opened.Count - 1; i >= 0; i--)
         {
             WindowRoot root = opened[i];
-            if (root == null || !root.m_open)
+            if (root == null || !root.m_open || root.m_ressStorgeType == RessStorgeType.RST_Always)
             {
                 continue;
             }
-            if (!IsMainCityWindow(root) && root.m_needRecovery)
+            if (!IsMainCityWindow(root) && root.m_needRecovery && root.m_ressType == RessType.RT_Window)
             {
                 InsertOpenWindow(root.m_currentWindowEnum, root.m_state, root.m_luaWindowName, false, root.m_ressType);
             }
+            root.m_needRecovery = true;
             root.InitWindow(false, WindowRoot.CLOSE_STATE);
         }
     }
@@ -565,9 +569,20 @@ public class TortaDorWindowMgr : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Takes a window kind off the windows to reopen: remembered already, or open still (not
+    /// remembered when CloseOpenedWindow closes it).
+    /// </summary>
     public void ClearOpenedWindow(TortaDorWindowEnum windowEnum)
     {
         m_recoveryList.RemoveAll(w => w.m_key.m_windowEnum == windowEnum);
+        for (int i = 0; i < m_openedWindowList.Count; i++)
+        {
+            if (m_openedWindowList[i] != null && m_openedWindowList[i].m_currentWindowEnum == windowEnum)
+            {
+                m_openedWindowList[i].m_needRecovery = false;
+            }
+        }
     }
 
     public void ClearOpenedWindowList()

@@ -133,7 +133,7 @@ public class CombatTests
     /// cooldown shows on its button, and they die, each dropping an Iron Ore that is picked up: the level is won, the
     /// server settles it (CSPworldFinishReq:
     /// three stars, coins, items, sweep tickets) and the end window shows the stars and rewards; back in the city
-    /// the coins are in the bag. The next level's bandit chief: three
+    /// the coins are in the bag; the city's windows were closed as it was left. The next level's bandit chief: three
     /// touches of the attack button run the sword's chain (ResComBoList NextSkill) to its last step, whose buff
     /// shows; the chief's first hit opens the QTE, whose button strikes the counter; on auto (Autobtn) the player
     /// wins it on its own. The first level is swept once (CSPworldSweepReq: its rewards, the bandits' two ores, in the sweep
@@ -185,7 +185,9 @@ public class CombatTests
         string fight = Window(screens[3], "play_ui_window");
         Assert.Contains("  label heroname: Kai\n", fight);
         Assert.Contains("  button attackBtn\n  button skill1Btn\n  button skill2Btn\n  button skill3Btn\n", fight);
-        Assert.Contains("  label num_label: 44 / 100\n", Window(screens[3], "juxianzhuang_ui_window"));
+        // The city's windows closed as it was left (LoadingState: TortaDorWindowMgr.CloseOpenedWindow).
+        Assert.DoesNotContain("[window] juxianzhuang_ui_window\n", screens[3]);
+        Assert.DoesNotContain("[window] fuben_level_ui_window\n", screens[3]);
         // The city's music stops as the level loads, the dungeon's plays in it, and the city's is back after it.
         int at = output.IndexOf("> click fuben_level_ui_window/btn_level_up", StringComparison.Ordinal);
         foreach (string sound in new[] { "audio: stop BGM_UIScene\n", "audio: play BGM_BattleScene (loop)\n",
