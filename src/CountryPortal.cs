@@ -14,15 +14,19 @@ public class CountryPortal : MonoBehaviour
         set { _m_can_trigger = value; }
     }
 
+    /// <summary>
+    /// Sets the map's transfer point id the portal raises and arms it (GameStateTool.InitCountryPortal).
+    /// </summary>
     public void Init(int portalID)
     {
         m_portalID = portalID;
+        CanTrigger = true;
     }
 
     private bool is_trigger = true;
 
     /// <summary>
-    /// Nothing fires until CanTrigger is set to true.
+    /// Nothing fires until CanTrigger is set to true (Init sets it).
     /// </summary>
     void OnTriggerEnter(Collider other)
     {

@@ -516,12 +516,13 @@ public class SceneBaseWindow : TopBarRoot
 
     private void HandleWindowOpen(bool open, TortaDorWindowEnum windowEnum, string luaWindowName)
     {
-        // Opening or closing these overlay windows, this window itself or the Lua main window does
-        // not change joystick visibility.
+        // Opening or closing these overlay windows (the chat bars as in HandlePlayWindow's list), this
+        // window itself or the Lua main window does not change joystick visibility.
         if (windowEnum == m_currentWindowEnum
             || luaWindowName == "main_ui_window"
             || windowEnum == TortaDorWindowEnum.err_tips_ui_window
             || windowEnum == TortaDorWindowEnum.juxianzhuang_chat_ui_window
+            || windowEnum == TortaDorWindowEnum.main_chat_ui_window
             || windowEnum == TortaDorWindowEnum.message_ui_window
             || windowEnum == TortaDorWindowEnum.msgeverywhere_ui_window
             || windowEnum == TortaDorWindowEnum.guide_ui_window

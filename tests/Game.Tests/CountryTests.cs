@@ -8,7 +8,8 @@ using Xunit;
 /// the transfer window, whose first button takes the role to its country's capital (the area's address from the
 /// logic server, the area entered on the area server, the capital's map loaded with the fight window and the
 /// capital's own Courier); there his window's button takes the role back to the main city (the area left, the
-/// city's view entered again, its NPCs back). The escort: the main city's Escort Master opens the escort window
+/// city's view entered again, its NPCs back); there again, the role walks into the capital's portal, which asks whether
+/// to go to the main city and takes it there. The escort: the main city's Escort Master opens the escort window
 /// with the role's car from the server (its quality, the next departure, the reward, the insurance's price, no
 /// guard guild); a quality refresh without the diamonds is refused by the server (the money window follows), and
 /// the insurance is refused by the client while the escort's task is not offered to the role. The throne: the first
@@ -53,8 +54,10 @@ public class CountryTests
         string log;
         string[] screens = Play("portalann",
             "click Dradera3D_ui_window/6\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
-            "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n", out log);
-        Assert.True(screens.Length == 5, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+            "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n" +
+            "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
+            "stick 0 1 Move Joystick\nframes 90\nscreen\nclick transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log);
+        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The main city's Courier: the transfer window's main-city section.
         Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
@@ -82,6 +85,16 @@ public class CountryTests
         Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[4]);
         Assert.DoesNotContain("  button skill1Btn\n", screens[4]);
         Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1\n  button 6\n", screens[4]);
+
+        // In the capital again, the role walks up into the portal (point 4003, twelve steps ahead): it asks whether
+        // to go to the main city, and yes takes the role there.
+        Assert.Contains("[window] transfer_tip_ui_window\n  button collider\n  label title: \n  label topCotent: Go to the main city?\n"
+            + "  label YesBtn: Yes\n  button YesBtn\n  label NoBtn: No\n  button NoBtn\n", screens[5]);
+        int walked = log.LastIndexOf("portal: Ann enters area 3", StringComparison.Ordinal);
+        Assert.True(walked > back, log);
+        Assert.True(log.IndexOf("city: Ann enters", log.IndexOf("area: CS_CHANLLENGE_QUIT", walked, StringComparison.Ordinal), StringComparison.Ordinal) > 0, log);
+        Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[6]);
+        Assert.DoesNotContain("[window] transfer_tip_ui_window", screens[6]);
     }
 
     [Fact]
