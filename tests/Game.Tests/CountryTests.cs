@@ -14,7 +14,8 @@ using Xunit;
 /// guard guild); a quality refresh without the diamonds is refused by the server (the money window follows), and
 /// the insurance is refused by the client while the escort's task is not offered to the role. The throne: the first
 /// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
-/// online roles (pushed) and, once, to one of the country logging in afterwards.
+/// online roles (pushed) and, once, to one of the country logging in afterwards; in their capital, that one is told of
+/// another entering after him and sees his moves.
 /// </summary>
 [Collection("Engine")]
 public class CountryTests
@@ -167,6 +168,18 @@ public class CountryTests
             StartRun.WaitFor(c, "label playerNameLabel: Cid", 0, 120);
             screen = Screen(c, "frames 60");
             Assert.Contains("[window] king_superior_ui_window\n  button bg\n  label label: Ann is crowned king of Qingqiu\n", screen);
+
+            // Cid, then Bob, take the Courier to their capital: the area tells Cid of Bob, and Bob's walk there is
+            // sent on to Cid, whose client places him (the real-time players' move push).
+            Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            StartRun.WaitFor(server, "portal: 0 roles in area 3 told of Cid");
+            Screen(b, "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            StartRun.WaitFor(server, "portal: 1 roles in area 3 told of Bob");
+            int from = StartRun.Peek(c).Length;
+            Screen(b, "stick 0 1 Move Joystick\nframes 40\nstick 0 0 Move Joystick\nframes 10");
+            StartRun.WaitFor(server, "area: Bob moves to (0,0,3) in area 3, sent to 1 roles");
+            Screen(c, "frames 10");
+            Assert.Matches(@"\[PVP\] get move \d+ ", StartRun.Peek(c).Substring(from));
         }
         finally
         {

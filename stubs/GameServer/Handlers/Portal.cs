@@ -3,7 +3,9 @@
 // it and enters the area (AREA_CMD_ENTER, on the area connection): the reply lists the roles already in it (their
 // model, position and HP as they entered), and the area keeps the role until it enters another area or its area
 // connection closes (the client closes it on its way back to the main city, after the area's quit, which Pvp.cs
-// answers). Areas 1-3 are the countries' capitals, 101 the border.
+// answers). Areas 1-3 are the countries' capitals, 101 the border. The roles already in the area are told of one
+// entering (CS_BATTLE_ENTER_PUSH with its unit), and a role's moves in its area (CS_CHANLLENGE_MOVE and SKILL_MOVE,
+// which Pvp.cs hands on here when the role has no duel) are sent on to the others in it (their _PUSH).
 using System;
 using System.Collections.Generic;
 
@@ -83,6 +85,76 @@ namespace GameServer
             Log.Line("portal: " + role.Name + " enters area " + req.aid + " at " + (req.pos != null ? req.pos.x + "," + req.pos.y + "," + req.pos.z : "?"));
             body.areaEnter = new tortador.SCAreaEnter();
             call.Reply(body);
+            tortador.SCPackageBody push = new tortador.SCPackageBody();
+            push.battleEnterPush = new tortador.SCBattleEnterPush();
+            List<Conn> others;
+            lock (s_areas)
+            {
+                push.battleEnterPush.units.Add(s_areas[req.aid][role.Uid]);
+                others = Others(role.Uid);
+            }
+            foreach (Conn other in others)
+            {
+                Dispatcher.Push(other, tortador.CS_CMD.CS_BATTLE_ENTER_PUSH, push);
+            }
+            Log.Line("portal: " + others.Count + " roles in area " + req.aid + " told of " + role.Name);
+        }
+
+        /// <summary>The area connections of the others in the role's area (the caller holds the lock).</summary>
+        static List<Conn> Others(ulong uid)
+        {
+            List<Conn> others = new List<Conn>();
+            int aid;
+            if (s_areaOf.TryGetValue(uid, out aid))
+            {
+                foreach (ulong other in s_areas[aid].Keys)
+                {
+                    Conn conn;
+                    if (other != uid && s_connOf.TryGetValue(other, out conn))
+                    {
+                        others.Add(conn);
+                    }
+                }
+            }
+            return others;
+        }
+
+        /// <summary>
+        /// A move of a role in an area (no duel of its own): kept as where it stands and sent on to the others in the
+        /// area as pushCmd. False when the role is in no area.
+        /// </summary>
+        public static bool Relay(Call call, tortador.CS_CMD pushCmd)
+        {
+            Role role = RoleOfAccount(call);
+            tortador.CSChanllengeMove m = call.Body != null ? call.Body.chanllengeMove : null;
+            if (role == null || m == null)
+            {
+                return false;
+            }
+            List<Conn> others;
+            int aid;
+            lock (s_areas)
+            {
+                if (!s_areaOf.TryGetValue(role.Uid, out aid))
+                {
+                    return false;
+                }
+                if (m.posNow != null)
+                {
+                    s_areas[aid][role.Uid].pos = m.posNow;
+                }
+                others = Others(role.Uid);
+            }
+            tortador.SCPackageBody push = new tortador.SCPackageBody();
+            push.chanllengeMove = new tortador.SCChanllengeMove { rid = role.Rid, posNow = m.posNow, pet_id = m.pet_id };
+            foreach (Conn other in others)
+            {
+                Dispatcher.Push(other, pushCmd, push);
+            }
+            Log.Line("area: " + role.Name + " moves to (" + (m.posNow != null ? (int)m.posNow.x + "," + (int)m.posNow.y + "," + (int)m.posNow.z : "?")
+                + ") in area " + aid + ", sent to " + others.Count + " roles");
+            call.Reply();
+            return true;
         }
 
         /// <summary>An area connection closed: its role leaves its area.</summary>

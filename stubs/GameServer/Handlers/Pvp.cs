@@ -327,6 +327,10 @@ namespace GameServer
         {
             int side;
             Room room = RoomOf(call, out side);
+            if (room == null && PortalFeature.Relay(call, pushCmd))
+            {
+                return;
+            }
             if (room == null || call.Body == null)
             {
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
