@@ -8,12 +8,14 @@ using Xunit;
 /// the transfer window, whose first button takes the role to its country's capital (the area's address from the
 /// logic server, the area entered on the area server, the capital's map loaded with the fight window and the
 /// capital's own Courier); there his window's button takes the role back to the main city (the area left, the
-/// city's view entered again, its NPCs back). The escort: the main city's Escort Master opens the escort window
+/// city's view entered again, its NPCs back); there again, the role walks into the capital's portal, which asks whether
+/// to go to the main city and takes it there. The escort: the main city's Escort Master opens the escort window
 /// with the role's car from the server (its quality, the next departure, the reward, the insurance's price, no
 /// guard guild); a quality refresh without the diamonds is refused by the server (the money window follows), and
 /// the insurance is refused by the client while the escort's task is not offered to the role. The throne: the first
 /// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
-/// online roles (pushed) and, once, to one of the country logging in afterwards.
+/// online roles (pushed) and, once, to one of the country logging in afterwards; in their capital, that one is told of
+/// another entering after him and sees his moves.
 /// </summary>
 [Collection("Engine")]
 public class CountryTests
@@ -53,8 +55,10 @@ public class CountryTests
         string log;
         string[] screens = Play("portalann",
             "click Dradera3D_ui_window/6\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
-            "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n", out log);
-        Assert.True(screens.Length == 5, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+            "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n" +
+            "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
+            "stick 0 1 Move Joystick\nframes 90\nscreen\nclick transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log);
+        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The main city's Courier: the transfer window's main-city section.
         Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
@@ -82,6 +86,16 @@ public class CountryTests
         Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[4]);
         Assert.DoesNotContain("  button skill1Btn\n", screens[4]);
         Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1\n  button 6\n", screens[4]);
+
+        // In the capital again, the role walks up into the portal (point 4003, twelve steps ahead): it asks whether
+        // to go to the main city, and yes takes the role there.
+        Assert.Contains("[window] transfer_tip_ui_window\n  button collider\n  label title: \n  label topCotent: Go to the main city?\n"
+            + "  label YesBtn: Yes\n  button YesBtn\n  label NoBtn: No\n  button NoBtn\n", screens[5]);
+        int walked = log.LastIndexOf("portal: Ann enters area 3", StringComparison.Ordinal);
+        Assert.True(walked > back, log);
+        Assert.True(log.IndexOf("city: Ann enters", log.IndexOf("area: CS_CHANLLENGE_QUIT", walked, StringComparison.Ordinal), StringComparison.Ordinal) > 0, log);
+        Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[6]);
+        Assert.DoesNotContain("[window] transfer_tip_ui_window", screens[6]);
     }
 
     [Fact]
@@ -154,6 +168,18 @@ public class CountryTests
             StartRun.WaitFor(c, "label playerNameLabel: Cid", 0, 120);
             screen = Screen(c, "frames 60");
             Assert.Contains("[window] king_superior_ui_window\n  button bg\n  label label: Ann is crowned king of Qingqiu\n", screen);
+
+            // Cid, then Bob, take the Courier to their capital: the area tells Cid of Bob, and Bob's walk there is
+            // sent on to Cid, whose client places him (the real-time players' move push).
+            Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            StartRun.WaitFor(server, "portal: 0 roles in area 3 told of Cid");
+            Screen(b, "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            StartRun.WaitFor(server, "portal: 1 roles in area 3 told of Bob");
+            int from = StartRun.Peek(c).Length;
+            Screen(b, "stick 0 1 Move Joystick\nframes 40\nstick 0 0 Move Joystick\nframes 10");
+            StartRun.WaitFor(server, "area: Bob moves to (0,0,3) in area 3, sent to 1 roles");
+            Screen(c, "frames 10");
+            Assert.Matches(@"\[PVP\] get move \d+ ", StartRun.Peek(c).Substring(from));
         }
         finally
         {
