@@ -106,6 +106,9 @@ function M.HandleWidgetClick(go)
     elseif name == "btn_mount" then
         -- The mount window (C#), on the mount list.
         T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.zuoqi_main_ui_window, true, 0, "")
+    elseif name == "btn_card" then
+        -- The cards window (C#), which asks for the role's cards first when it has none yet.
+        T.Wrap():CCardSys_OpenCardSysWindow()
     end
 end
 

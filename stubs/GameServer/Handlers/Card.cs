@@ -1,6 +1,13 @@
 // Stand-in of the game's servers: the role's cards and its formation (phalanx).
-// Cards: the cards a role owns (a new role none) reach the client in the character data (CWS_INFO,
-// cardData_one_Rsp) at advance 0, star 1, with no card teams.
+// Cards: the cards a role owns (a new role none) reach the client in the character data (CWS_INFO, and
+// CARD_DATA_ONE when the client asks again, cardData_one_Rsp) at advance 0 with their star, worn equipment and the
+// card teams (the cards each fight type takes). Calling a card (CARD_SUMMON) takes its star 1 cost (its item and
+// coins) from the bag (ERRNO_ITEM_LESS / ERRNO_GOLD_LESS when short, an owned card COMMON_ERROR) and replies the
+// card; its star-up (CARD_STAR_UP) takes the next star's cost the same way. Wearing (CARD_WEAR) puts one of the
+// bag's items in the card's equipment slot the catalogue names for it (owned card, free slot, item held). A card
+// team (CARD_CHANGETEAMMEMBER) is kept per team type (owned cards, each once, at most three). Costs leave the bag
+// pushed as BAG_CHANGE before the reply. The card catalogue is the server's copy of
+// tools/start-tables/rows/ResCardStarUpList.*.json and ResCardEquipList.cards.json.
 // Formation: its part of the player's info at login (INFO, phalanxDataRsp): the formation's level (1), its places
 // (three, each with its level, experience and card; card 0 is an empty place), the place to upgrade next
 // (low_space: the first of the lowest level, 0 when all are at the top level) and the soul tier (beast, 1).
@@ -26,10 +33,29 @@ namespace GameServer
 
         const int TopLevel = 3, Places = 3;
 
+        // (card, star) -> {item, its count, coins}: star 1 is the cost to call the card, a higher star its star-up
+        static readonly Dictionary<(int, int), int[]> Stars = new Dictionary<(int, int), int[]>
+        {
+            { (1101, 1), new[] { 200001, 20, 1000 } },
+            { (1102, 1), new[] { 200001, 20, 1000 } },
+            { (1103, 1), new[] { 200001, 5, 500 } },
+            { (1103, 2), new[] { 200001, 10, 300 } },
+            { (30106, 1), new[] { 200302, 10, 1000 } },
+        };
+
+        // card -> its equipment slots at advance 0 (slot i + 1 takes item [i])
+        static readonly Dictionary<int, int[]> Equipment = new Dictionary<int, int[]>
+        {
+            { 1103, new[] { 200101 } },
+        };
+
         public class State
         {
             public List<int> Cards;
             public List<tortador.phalanxSpace> Spaces;
+            public Dictionary<int, int> Star = new Dictionary<int, int>();
+            public Dictionary<int, Dictionary<int, int>> Worn = new Dictionary<int, Dictionary<int, int>>();
+            public SortedDictionary<int, List<int>> Teams = new SortedDictionary<int, List<int>>();
         }
 
         /// <summary>The role's state, its cards and empty formation places on first use.</summary>
@@ -67,6 +93,50 @@ namespace GameServer
             return new tortador.CardInfo_one { id = id, adv_level = 0, star_level = id == 0 ? 0 : 1 };
         }
 
+        /// <summary>An owned card as the client reads it: its star and worn equipment.</summary>
+        static tortador.CardInfo_one Card(State s, int id)
+        {
+            tortador.CardInfo_one c = Card(id);
+            int star;
+            if (s.Star.TryGetValue(id, out star))
+            {
+                c.star_level = star;
+            }
+            Dictionary<int, int> worn;
+            if (s.Worn.TryGetValue(id, out worn))
+            {
+                foreach (KeyValuePair<int, int> w in worn)
+                {
+                    c.equips.Add(new tortador.equipinfo { index = w.Key, equip = w.Value });
+                }
+            }
+            return c;
+        }
+
+        /// <summary>The role's cards and card teams (cardData_one_Rsp).</summary>
+        static tortador.SCCardData_one_Rsp CardData(Role role)
+        {
+            tortador.SCCardData_one_Rsp rsp = new tortador.SCCardData_one_Rsp();
+            if (role != null)
+            {
+                State s = Of(role);
+                lock (s)
+                {
+                    foreach (int id in s.Cards)
+                    {
+                        rsp.cards.Add(Card(s, id));
+                    }
+                    foreach (KeyValuePair<int, List<int>> t in s.Teams)
+                    {
+                        tortador.CardTeam_one team = new tortador.CardTeam_one { team_id = t.Key };
+                        team.members.AddRange(t.Value);
+                        rsp.teams.Add(team);
+                    }
+                }
+            }
+            return rsp;
+        }
+
         static tortador.SCPhalanxDataRsp Data(Role role)
         {
             tortador.SCPhalanxDataRsp rsp = new tortador.SCPhalanxDataRsp { level = 1, beast = 1 };
@@ -84,21 +154,17 @@ namespace GameServer
 
         public void Register(Dispatcher d)
         {
-            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_CWS_INFO, (call, body) =>
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_CWS_INFO, (call, body) => body.cardData_one_Rsp = CardData(call.Role));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_DATA_ONE, call =>
             {
-                body.cardData_one_Rsp = new tortador.SCCardData_one_Rsp();
-                if (call.Role != null)
-                {
-                    State s = Of(call.Role);
-                    lock (s)
-                    {
-                        foreach (int id in s.Cards)
-                        {
-                            body.cardData_one_Rsp.cards.Add(Card(id));
-                        }
-                    }
-                }
+                tortador.SCPackageBody body = new tortador.SCPackageBody();
+                body.cardData_one_Rsp = CardData(call.Role);
+                call.Reply(body);
             });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_SUMMON, Summon);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_STAR_UP, StarUp);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_WEAR, Wear);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_CHANGETEAMMEMBER, ChangeTeam);
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) => body.phalanxDataRsp = Data(call.Role));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PHALANX_DATA, call =>
             {
@@ -192,6 +258,165 @@ namespace GameServer
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.phalanxSpaceUpRsp = rsp;
             call.Reply(body);
+        }
+
+        /// <summary>Takes a star's cost (item and coins) from the bag; false (nothing taken) when either is short.</summary>
+        static bool Pay(Call call, int[] cost, List<tortador.BagItem> changed, string what)
+        {
+            lock (call.Role.Feature<BagFeature.State>())
+            {
+                int items = BagFeature.Count(call.Role, cost[0]), coins = BagFeature.Count(call.Role, BagFeature.Coin);
+                if (items < cost[1] || coins < cost[2])
+                {
+                    Log.Line("card: " + call.Role.Name + " cannot " + what + ": " + items + " of " + cost[0] + " (needs " + cost[1] + "), coins " + coins + " (needs " + cost[2] + ")");
+                    call.Fail(items < cost[1] ? tortador.CS_ERRNO.ERRNO_ITEM_LESS : tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                    return false;
+                }
+                BagFeature.Add(call.Role, cost[0], -cost[1], changed);
+                BagFeature.Add(call.Role, BagFeature.Coin, -cost[2], changed);
+            }
+            return true;
+        }
+
+        /// <summary>Calls a card not owned for its star 1 cost.</summary>
+        static void Summon(Call call)
+        {
+            tortador.CSCardSummonReq req = call.Body != null ? call.Body.cardSummon : null;
+            int[] cost;
+            if (call.Role == null || req == null || !Stars.TryGetValue((req.id, 1), out cost))
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            lock (s)
+            {
+                if (s.Cards.Contains(req.id))
+                {
+                    Log.Line("card: " + call.Role.Name + " cannot call card " + req.id + ": owned");
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                if (!Pay(call, cost, changed, "call card " + req.id))
+                {
+                    return;
+                }
+                s.Cards.Add(req.id);
+                s.Star[req.id] = 1;
+                body.cardSummonRsp = new tortador.SCCardSummonRsp { card = Card(s, req.id) };
+            }
+            Log.Line("card: " + call.Role.Name + " called card " + req.id + ", " + BagFeature.Count(call.Role, cost[0]) + " of " + cost[0] + " and coins " + BagFeature.Count(call.Role, BagFeature.Coin) + " left");
+            BagFeature.PushChange(call, changed);
+            call.Reply(body);
+        }
+
+        /// <summary>Raises an owned card's star for the next star's cost.</summary>
+        static void StarUp(Call call)
+        {
+            tortador.CSCardStarUpReq req = call.Body != null ? call.Body.cardStarUp : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            lock (s)
+            {
+                int star;
+                int[] cost;
+                if (!s.Star.TryGetValue(req.id, out star) || !Stars.TryGetValue((req.id, star + 1), out cost))
+                {
+                    Log.Line("card: " + call.Role.Name + " cannot star up card " + req.id);
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                if (!Pay(call, cost, changed, "star up card " + req.id))
+                {
+                    return;
+                }
+                s.Star[req.id] = star + 1;
+                body.cardStarUpRsp = new tortador.SCCardStarUpRsp { id = req.id, star_level = star + 1 };
+            }
+            Log.Line("card: " + call.Role.Name + " raised card " + req.id + " to star " + body.cardStarUpRsp.star_level);
+            BagFeature.PushChange(call, changed);
+            call.Reply(body);
+        }
+
+        /// <summary>Wears a bag item in an owned card's slot that names it.</summary>
+        static void Wear(Call call)
+        {
+            tortador.CSCardWearReq req = call.Body != null ? call.Body.cardWear : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                int[] slots;
+                Dictionary<int, int> worn;
+                if (!s.Worn.TryGetValue(req.id, out worn))
+                {
+                    worn = new Dictionary<int, int>();
+                }
+                if (!s.Cards.Contains(req.id) || !Equipment.TryGetValue(req.id, out slots) || req.index < 1 || req.index > slots.Length
+                    || slots[req.index - 1] != req.eid || worn.ContainsKey(req.index))
+                {
+                    Log.Line("card: " + call.Role.Name + " cannot wear " + req.eid + " on card " + req.id + " at " + req.index);
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    if (BagFeature.Count(call.Role, req.eid) < 1)
+                    {
+                        Log.Line("card: " + call.Role.Name + " cannot wear " + req.eid + ": none in the bag");
+                        call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                        return;
+                    }
+                    BagFeature.Add(call.Role, req.eid, -1, changed);
+                }
+                worn[req.index] = req.eid;
+                s.Worn[req.id] = worn;
+            }
+            Log.Line("card: " + call.Role.Name + " wore " + req.eid + " on card " + req.id + " at " + req.index + ", " + BagFeature.Count(call.Role, req.eid) + " left");
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+
+        /// <summary>Keeps the cards a fight type takes (owned, each once, at most three).</summary>
+        static void ChangeTeam(Call call)
+        {
+            tortador.CSCardChangeTeamMember req = call.Body != null ? call.Body.CardChangeTeamMember : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            lock (s)
+            {
+                List<int> seen = new List<int>();
+                foreach (int id in req.cids)
+                {
+                    if (!s.Cards.Contains(id) || seen.Contains(id) || seen.Count >= Places)
+                    {
+                        Log.Line("card: " + call.Role.Name + " cannot take card " + id + " in team " + req.tid);
+                        call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                        return;
+                    }
+                    seen.Add(id);
+                }
+                s.Teams[req.tid] = seen;
+            }
+            Log.Line("card: " + call.Role.Name + " team " + req.tid + ": " + string.Join(",", req.cids));
+            call.Reply();
         }
     }
 }

@@ -1,0 +1,110 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>
+/// The cards part's jobs (calling a card, its equipment, its star-up, the formation, the card select before a
+/// fight) against the game-server stand-in (its own process), played by touch in the start (its own process)
+/// from the login chain on; the results are read from the start's screen output and the server's log.
+/// </summary>
+[Collection("Engine")]
+public class CardTests
+{
+    /// <summary>A new account logs in and creates the role Ann; the main city opens.</summary>
+    static string Login(string account)
+    {
+        return "frames 3\nframes 200\nkey Space\nframes 30\n" +
+            "type UserName " + account + "\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
+            "click item2\ntype input_name Ann\nclick btn_enter\nframes 600\n";
+    }
+
+    /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
+    static string Window(string screen, string name)
+    {
+        int at = screen.IndexOf("[window] " + name + "\n", StringComparison.Ordinal);
+        if (at < 0) return "";
+        int end = screen.IndexOf("\n[window] ", at + 1, StringComparison.Ordinal);
+        return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
+    }
+
+    [Fact]
+    public void ACardIsCalledWornPlacedInTheFormationAndChosenBeforeADungeonFight()
+    {
+        // A new role owns no card. The HUD's btn_card opens the cards: the Shield Bearer is callable for what
+        // the role holds (5 of 5 Iron Ore, 500 coins), the Young Guard is short (5 of 20). Its card window's
+        // btn_zhaohun, confirmed, calls it (CARD_SUMMON takes the ore and coins); btn_AE wears the Blade Shard
+        // its slot names (CARD_WEAR); its star-up (10 ore) is refused by the server, nothing taken. The
+        // formation's btn1 places it. Owning a card, the dungeon's start opens the card select: the card
+        // taken in (the team of the dungeon, CARD_CHANGETEAMMEMBER), btn_fight starts the fight.
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output, log;
+        try
+        {
+            output = StartRun.Run(Login("carder1") +
+                "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\nscreen\n" +
+                "click cardInfo_ui_window/btn_zhaohun\nframes 5\nclick error_ui_window/okBtn\nframes 40\n" +
+                "click cardGet_ui_window/btn_certain\nframes 5\nclick cardInfo_ui_window/btn_AE\nframes 40\nscreen\n" +
+                "click cardInfo_ui_window/btn_sx\nframes 5\nclick error_ui_window/okBtn\nframes 20\nscreen\n" +
+                "click error_ui_window/okBtn\nframes 5\nclick cardInfo_ui_window/back_btn/back_btn\nframes 10\nscreen\n" +
+                "click CardSys_ui_window/back_btn/back_btn\nframes 5\n" +
+                "click main_ui_window/btn_phalanx\nframes 20\nclick phalanx_ui_window/btn1\nframes 20\nscreen\n" +
+                "click phalanx_ui_window/back_btn/back_btn\nframes 5\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
+                "click fuben_level_ui_window/btn_level_up\nframes 20\nscreen\n" +
+                "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nscreen\n" +
+                "click cardSelect_ui_window/btn_fight\nframes 300\nscreen\n",
+                StartRun.CopyData());
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] screens = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(screens.Length == 9, "screens: " + (screens.Length - 1) + "\n" + output);
+
+        string win = Window(screens[1], "CardSys_ui_window");
+        Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
+        Assert.Contains("  label nameup: Young Guard\n  label progessvalue: 5/20\n", win);
+        win = Window(screens[1], "cardInfo_ui_window");
+        Assert.Contains("  label cardName: [ffffff]Shield Bearer\n", win);
+        Assert.Contains("  label progessvalue: 5/5\n  button btn_zhaohun\n", win);
+        Assert.Contains("  label callCoinValue: [ffffff]500[-]\n", win);
+
+        // Called and worn: the window shows the owned card, its worn slot and the next star's cost.
+        Assert.Contains("card: Ann called card 1103, 0 of 200001 and coins 500 left", log);
+        Assert.Contains("card: Ann wore 200101 on card 1103 at 1, 6 left", log);
+        win = Window(screens[2], "cardInfo_ui_window");
+        Assert.Contains("  button 200101_0_1_cardEquip\n  button btn_jj\n  button btn_sx\n  label progessvalue: 0/10\n", win);
+        Assert.Contains("  label callCoinValue: [ffffff]300[-]\n", win);
+        Assert.DoesNotContain("btn_zhaohun", win);
+
+        // The star-up without its ore: refused, nothing taken, the star stays.
+        Assert.Contains("card: Ann cannot star up card 1103: 0 of 200001 (needs 10), coins 500 (needs 300)", log);
+        Assert.DoesNotContain("raised card", log);
+        Assert.Contains("  label content: Not enough items\n", Window(screens[3], "error_ui_window"));
+
+        // Back in the cards: none is callable any more, the others short of the ore spent.
+        win = Window(screens[4], "CardSys_ui_window");
+        Assert.Contains("  button 1103_cardSysItem\n", win);
+        Assert.DoesNotContain("btn_zhaohuan", win);
+        Assert.Contains("  label nameup: Young Guard\n  label progessvalue: 0/20\n", win);
+        Assert.Equal("", Window(screens[4], "error_ui_window"));
+
+        // The formation's first place holds the card and adds its share (10 % of 110).
+        Assert.Contains("phalanx: Ann placed 1103,0,0", log);
+        win = Window(screens[5], "phalanx_ui_window");
+        Assert.Contains("  label txt_add_power: 11\n", win);
+        Assert.Contains("  button item1\n  label num: +10%\n  label star: ★\n  button item2\n", win);
+
+        // The dungeon's start opens the card select, not the fight: one place open (the next at level 20).
+        win = Window(screens[6], "cardSelect_ui_window");
+        Assert.Contains("  button 0Hero\n  button 1Hero\n  label lockRoot: Lv20\n", win);
+        Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★\n  label name: Shield Bearer\n", win);
+        Assert.Equal("", Window(screens[6], "play_ui_window"));
+        Assert.DoesNotContain("dungeon: Ann starts", log.Substring(0, log.IndexOf("card: Ann team 1: 1103", StringComparison.Ordinal)));
+
+        Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[7], "cardSelect_ui_window"));
+        Assert.Contains("dungeon: Ann starts 10101", log);
+        Assert.Contains("  label heroname: Ann\n", Window(screens[8], "play_ui_window"));
+    }
+}
