@@ -6,8 +6,10 @@
 // card; its star-up (CARD_STAR_UP) takes the next star's cost the same way. Wearing (CARD_WEAR) puts one of the
 // bag's items in the card's equipment slot the catalogue names for it (owned card, free slot, item held). A card
 // team (CARD_CHANGETEAMMEMBER) is kept per team type (owned cards, each once, at most three). Costs leave the bag
-// pushed as BAG_CHANGE before the reply. The card catalogue is the server's copy of
-// tools/start-tables/rows/ResCardStarUpList.*.json and ResCardEquipList.cards.json.
+// pushed as BAG_CHANGE before the reply. A bond (FETTER_ACTIVE) is activated at a star, or raised to one, when
+// every card of it is owned at that star at least; the active bonds reach the client in INFO (fetterinfoRsp).
+// The card catalogue is the server's copy of tools/start-tables/rows/ResCardStarUpList.*.json,
+// ResCardEquipList.cards.json and ResCardRelationList.cards.json.
 // Formation: its part of the player's info at login (INFO, phalanxDataRsp): the formation's level (1), its places
 // (three, each with its level, experience and card; card 0 is an empty place), the place to upgrade next
 // (low_space: the first of the lowest level, 0 when all are at the top level) and the soul tier (beast, 1).
@@ -49,8 +51,16 @@ namespace GameServer
             { 1103, new[] { 200101 } },
         };
 
+        // bond -> its cards
+        static readonly Dictionary<int, int[]> Bonds = new Dictionary<int, int[]>
+        {
+            { 1, new[] { 1103 } },
+            { 2, new[] { 1101, 1103 } },
+        };
+
         public class State
         {
+            public SortedDictionary<int, int> Fetters = new SortedDictionary<int, int>();
             public List<int> Cards;
             public List<tortador.phalanxSpace> Spaces;
             public Dictionary<int, int> Star = new Dictionary<int, int>();
@@ -165,6 +175,22 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_STAR_UP, StarUp);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_WEAR, Wear);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_CHANGETEAMMEMBER, ChangeTeam);
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) =>
+            {
+                body.fetterinfoRsp = new tortador.SCFetterInfoRsp();
+                if (call.Role != null)
+                {
+                    State s = Of(call.Role);
+                    lock (s)
+                    {
+                        foreach (KeyValuePair<int, int> f in s.Fetters)
+                        {
+                            body.fetterinfoRsp.fetters.Add(new tortador.FetterInfo { id = f.Key, star = f.Value });
+                        }
+                    }
+                }
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FETTER_ACTIVE, FetterActive);
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) => body.phalanxDataRsp = Data(call.Role));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PHALANX_DATA, call =>
             {
@@ -203,7 +229,7 @@ namespace GameServer
                 }
                 foreach (tortador.setCardArgs a in req.sets)
                 {
-                    s.Spaces[a.space_id - 1].card = Card(a.card_id);
+                    s.Spaces[a.space_id - 1].card = Card(s, a.card_id);
                 }
                 body.phalanxSetCardRsp.spaces.AddRange(s.Spaces);
                 Log.Line("phalanx: " + call.Role.Name + " placed " + string.Join(",", s.Spaces.ConvertAll(p => p.card.id)));
@@ -416,6 +442,43 @@ namespace GameServer
                 s.Teams[req.tid] = seen;
             }
             Log.Line("card: " + call.Role.Name + " team " + req.tid + ": " + string.Join(",", req.cids));
+            call.Reply();
+        }
+
+        /// <summary>Activates a bond at a star, or raises it to one, when all its cards are owned at that star.</summary>
+        static void FetterActive(Call call)
+        {
+            tortador.CSFetterActiveReq req = call.Body != null ? call.Body.fetterActiveReq : null;
+            int[] cards;
+            if (call.Role == null || req == null || req.active_fetter == null || !Bonds.TryGetValue(req.active_fetter.id, out cards))
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            int id = req.active_fetter.id, star = req.active_fetter.star;
+            State s = Of(call.Role);
+            lock (s)
+            {
+                int now;
+                s.Fetters.TryGetValue(id, out now);
+                bool short_ = star <= now;
+                foreach (int c in cards)
+                {
+                    int have;
+                    if (!s.Star.TryGetValue(c, out have) || have < star)
+                    {
+                        short_ = true;
+                    }
+                }
+                if (short_)
+                {
+                    Log.Line("card: " + call.Role.Name + " cannot activate bond " + id + " at star " + star);
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                s.Fetters[id] = star;
+            }
+            Log.Line("card: " + call.Role.Name + " activated bond " + id + " at star " + star);
             call.Reply();
         }
     }
