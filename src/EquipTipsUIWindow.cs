@@ -1425,6 +1425,9 @@ public class EquipTipsUIWindow : WindowRoot
                 SetActive(GetTrans(m_equipBtnTrans, "arrow"), CFuWenSys.Instance.CheckIsBetter(CFuWenSys.Instance.m_select_pos, m_item.m_fuwen));
                 SetActive(GetTrans(m_upgradeBtnTrans, "arrow"), false);
             }
+            // A rune's strengthen button (its arrow set above; OnUpgradeClicked opens the rune's strengthen window).
+            SetActive(m_upgradeBtnTrans, true);
+            SetBtnPosition(m_upgradeBtnTrans, btnIndex++);
 
             if (CFuWenSys.Instance.CheckFuWenCanComposeAvailable(m_item))
             {

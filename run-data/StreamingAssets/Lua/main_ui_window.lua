@@ -106,6 +106,9 @@ function M.HandleWidgetClick(go)
     elseif name == "btn_mount" then
         -- The mount window (C#), on the mount list.
         T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.zuoqi_main_ui_window, true, 0, "")
+    elseif name == "btn_rune" then
+        -- The rune window (C#), on the equipment slots' rune holes and the rune bag.
+        T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.rune_main_ui_window, true, 0, "")
     end
 end
 

@@ -42,6 +42,8 @@ namespace GameServer
         static readonly int[][] Start =
         {
             new[] { Coin, 1000 }, new[] { 200001, 5 }, new[] { 200101, 7 }, new[] { 300001, 1 },
+            // equip2 part: 3 Rune Dust (a rune material, listed by the rune windows, not the bag's)
+            new[] { 850101, 3 },
         };
 
         // ---------------------------------------------------------------- a role's bag

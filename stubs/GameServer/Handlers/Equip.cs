@@ -219,4 +219,133 @@ namespace GameServer
             call.Reply(body);
         }
     }
+
+    /// <summary>
+    /// The role's runes (equip2 part). A new role holds a Fire Rune (850001, case 1) in its rune bag; its part of
+    /// INFO is the rune message (fuwenInfoRsp: the socketed runes, the bag's). FUWEN_STRENGTH feeds rune materials
+    /// from the bag (Rune Dust, 60 experience each) and runes of the rune bag to a rune: the experience raises its
+    /// level by the rune level table (its experience times the rune's costc); materials short are refused
+    /// (ERRNO_ITEM_LESS), as is a feed of nothing. The dust goes through the bag (BAG_CHANGE) before the reply.
+    /// </summary>
+    public class RuneFeature : IFeature
+    {
+        public const int FireRune = 850001, Dust = 850101;
+
+        // rune material id -> the experience one gives (its attr[0])
+        static readonly Dictionary<int, int> Materials = new Dictionary<int, int> { { Dust, 60 } };
+
+        // rune id -> {its costc, the experience it gives when fed}
+        static readonly Dictionary<int, float[]> Runes = new Dictionary<int, float[]> { { FireRune, new[] { 1f, 30f } } };
+
+        // rune level -> experience to the next (ResFuWenLevelList); the last level has no next
+        static readonly int[] Levels = { 100, 150, 200 };
+
+        public class State
+        {
+            public List<tortador.fuwenPosInfo> Bag;
+            public List<tortador.fuwenPosInfo> Socketed = new List<tortador.fuwenPosInfo>();
+        }
+
+        static State Of(Role role)
+        {
+            State s = role.Feature<State>();
+            if (s.Bag == null)
+            {
+                s.Bag = new List<tortador.fuwenPosInfo> { new tortador.fuwenPosInfo { fuwen_id = FireRune, case_id = 1 } };
+            }
+            return s;
+        }
+
+        public void Register(Dispatcher d)
+        {
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) =>
+            {
+                body.fuwenInfoRsp = new tortador.SCfuwenInfoRsp();
+                if (call.Role != null)
+                {
+                    State s = Of(call.Role);
+                    lock (s)
+                    {
+                        body.fuwenInfoRsp.equipInfo.AddRange(s.Socketed);
+                        body.fuwenInfoRsp.unequipInfo.AddRange(s.Bag);
+                    }
+                }
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FUWEN_STRENGTH, Strength);
+        }
+
+        static void Strength(Call call)
+        {
+            tortador.CSfuwenStrengthReq req = call.Body != null ? call.Body.fuwenStrengthReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.fuwenPosInfo rune;
+            lock (s)
+            {
+                // a rune of the rune bag comes with no slot (EquipPos.None, -1)
+                List<tortador.fuwenPosInfo> list = req.pos <= 0 ? s.Bag : s.Socketed;
+                rune = list.Find(r => r.fuwen_id == req.fuwen_id && r.case_id == req.case_id && (req.pos <= 0 || r.pos == req.pos));
+                float[] conf;
+                if (rune == null || !Runes.TryGetValue(rune.fuwen_id, out conf))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    int exp = 0;
+                    foreach (tortador.BagItem it in req.items)
+                    {
+                        int one;
+                        if (!Materials.TryGetValue(it.id, out one) || it.num <= 0 || BagFeature.Count(call.Role, it.id) < it.num)
+                        {
+                            Log.Line("rune: " + call.Role.Name + " cannot strengthen " + rune.fuwen_id + ": " + BagFeature.Count(call.Role, it.id) + " of " + it.id);
+                            call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                            return;
+                        }
+                        exp += one * it.num;
+                    }
+                    List<tortador.fuwenPosInfo> fed = new List<tortador.fuwenPosInfo>();
+                    foreach (tortador.FuwenItem f in req.fuwens)
+                    {
+                        tortador.fuwenPosInfo m = s.Bag.Find(r => r.fuwen_id == f.fuwen_id && r.case_id == f.case_id && r != rune && !fed.Contains(r));
+                        float[] mc;
+                        if (m == null || !Runes.TryGetValue(m.fuwen_id, out mc))
+                        {
+                            call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                            return;
+                        }
+                        fed.Add(m);
+                        exp += (int)mc[1] + m.exp;
+                    }
+                    if (exp <= 0)
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                        return;
+                    }
+                    foreach (tortador.BagItem it in req.items)
+                    {
+                        BagFeature.Add(call.Role, it.id, -it.num, changed);
+                    }
+                    s.Bag.RemoveAll(r => fed.Contains(r));
+                    rune.exp += exp;
+                    while (rune.level + 1 < Levels.Length && rune.exp >= (int)(Levels[rune.level] * conf[0]))
+                    {
+                        rune.exp -= (int)(Levels[rune.level] * conf[0]);
+                        rune.level++;
+                    }
+                    Log.Line("rune: " + call.Role.Name + " strengthened " + rune.fuwen_id + " to level " + rune.level + " exp " + rune.exp + ", " + BagFeature.Count(call.Role, Dust) + " dust left");
+                }
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.fuwenStrengthRsp = new tortador.SCfuwenStrengthRsp { level = rune.level, exp = rune.exp, case_id = rune.case_id };
+            call.Reply(body);
+        }
+    }
 }
