@@ -52,16 +52,20 @@ public class EquipTests
     }
 
     [Fact]
-    public void AnAwardPackIsOpenedFromTheBagAndItsContentsArrive()
+    public void AnAwardPackIsOpenedFromTheBagAndItsRandomBagToo()
     {
         // A role logging in again gets the server's timed Starter Pack: the bag lists it first, its window
         // shows the time left and the contents; opening it (CSpackOpenReq with its get time) takes it from the
-        // bag and brings 2 strengthening stones and 200 coins.
+        // bag and brings 2 strengthening stones, 200 coins and a Lucky Chest (a random bag). The chest, touched
+        // in the bag, opens the random-bag window; okbtn (CSBagGiftUseReq) opens it: one of its contents,
+        // drawn by the server, arrives.
         string log;
         string[] screens = Play("packer",
             "click beibao\nframes 30\nscreen\n" +
             "click weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
-            "click pricebag_ui_window/okbtn\nframes 100\nscreen\n", 3, out log, true);
+            "click pricebag_ui_window/okbtn\nframes 100\nscreen\n" +
+            "click weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
+            "click secret_case_ui_window/okbtn\nframes 100\nscreen\n", 5, out log, true);
         string bag = Window(screens[1], "weapon_main_ui_window");
         Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 1\n  button packItem_2\n  label num: 7\n" +
             "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
@@ -75,12 +79,31 @@ public class EquipTests
 
         bag = Window(screens[3], "weapon_main_ui_window");
         Assert.Equal("", Window(screens[3], "pricebag_ui_window"));
-        Assert.Contains("  label txt: [ffffff]2\n  label name: Strengthening Stone\n  label txt: [ffffff]200\n  label name: Coins\n",
-            Window(screens[3], "wancheng_ui_window"));
-        Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 2\n  button packItem_2\n  label num: 7\n" +
-            "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
+        Assert.Contains("  label txt: [ffffff]2\n  label name: Strengthening Stone\n  label txt: [ffffff]200\n  label name: Coins\n" +
+            "  label txt: [ffffff]1\n  label name: Lucky Chest\n", Window(screens[3], "wancheng_ui_window"));
+        Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 1\n  button packItem_2\n  label num: 2\n" +
+            "  button packItem_3\n  label num: 7\n  button packItem_4\n  label num: 5\n  button back_btn\n", bag);
         Assert.Contains("  label num_label: 1200\n", bag);
         Assert.Matches("pack: Ann opened 700001 got at \\d+, coins 1200", log);
+
+        // The random bag: the chest, one held, one to open.
+        string chest = Window(screens[4], "secret_case_ui_window");
+        Assert.Contains("  label name: [4be432]Lucky Chest\n  label num: [0eadef]Owned: [19d42b]1[0eadef]\n", chest);
+        Assert.Contains("  label num: 1/1\n", chest);
+
+        // Opened: the chest gone from the bag, the server's draw in the reward window and the bag.
+        Assert.Equal("", Window(screens[5], "secret_case_ui_window"));
+        System.Text.RegularExpressions.Match draw = System.Text.RegularExpressions.Regex.Match(log, "bag: Ann opened 1 of random bag 300101: (\\d+) of (\\d+)");
+        Assert.True(draw.Success, log);
+        string got = draw.Groups[1].Value + " " + draw.Groups[2].Value;
+        string name = got == "2 200001" ? "Iron Ore" : got == "3 200101" ? "Blade Shard" : got == "150 100000" ? "Coins" : null;
+        Assert.True(name != null, got);
+        Assert.Contains("  label txt: [ffffff]" + draw.Groups[1].Value + "\n  label name: " + name + "\n", Window(screens[5], "wancheng_ui_window"));
+        bag = Window(screens[5], "weapon_main_ui_window");
+        Assert.Contains(got == "2 200001" ? "  button packItem_3\n  label num: 7\n  button back_btn\n" :
+            got == "3 200101" ? "  button packItem_2\n  label num: 10\n  button packItem_3\n  label num: 5\n  button back_btn\n" :
+            "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
+        Assert.Contains("  label num_label: " + (got == "150 100000" ? 1350 : 1200) + "\n", bag);
     }
 
     [Fact]

@@ -32,6 +32,14 @@ namespace GameServer
             { 300001, new[] { new[] { 200001, 2 }, new[] { Coin, 100 } } },
         };
 
+        // random bag id -> the contents one of which each bag opened gives {item id, count} (equip2 part)
+        static readonly Dictionary<int, int[][]> RandomBags = new Dictionary<int, int[][]>
+        {
+            { 300101, new[] { new[] { 200001, 2 }, new[] { 200101, 3 }, new[] { Coin, 150 } } },
+        };
+
+        static readonly Random Draws = new Random();
+
         // product id -> its costs {item id, count}, coins last
         static readonly Dictionary<int, int[][]> Composes = new Dictionary<int, int[][]>
         {
@@ -213,6 +221,11 @@ namespace GameServer
         {
             tortador.CSBagGiftUseReq req = call.Body != null ? call.Body.bagGiftUseReq : null;
             int[][] contents;
+            if (call.Role != null && req != null && RandomBags.ContainsKey(req.id))
+            {
+                RandomBagUse(call, req);
+                return;
+            }
             if (call.Role == null || req == null || !Gifts.TryGetValue(req.id, out contents))
             {
                 call.Fail(tortador.CS_ERRNO.ERROR_GIFT_BAG_NOT_EXIST);
@@ -236,6 +249,46 @@ namespace GameServer
                 }
             }
             Log.Line("bag: " + call.Role.Name + " used " + req.num + " of gift " + req.id);
+            PushChange(call, changed);
+            call.Reply(body);
+        }
+
+        /// <summary>Opens num random bags the role has: each gives one of its contents, drawn at random.</summary>
+        static void RandomBagUse(Call call, tortador.CSBagGiftUseReq req)
+        {
+            int[][] pool = RandomBags[req.id];
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            Dictionary<int, int> got = new Dictionary<int, int>();
+            lock (call.Role.Feature<State>())
+            {
+                if (req.num <= 0 || Count(call.Role, req.id) < req.num)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    return;
+                }
+                Add(call.Role, req.id, -req.num, changed);
+                for (int i = 0; i < req.num; i++)
+                {
+                    int[] it;
+                    lock (Draws)
+                    {
+                        it = pool[Draws.Next(pool.Length)];
+                    }
+                    Add(call.Role, it[0], it[1], changed);
+                    int n;
+                    got.TryGetValue(it[0], out n);
+                    got[it[0]] = n + it[1];
+                }
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.bagGiftUseRsp = new tortador.SCBagGiftUseRsp();
+            string line = "";
+            foreach (KeyValuePair<int, int> it in got)
+            {
+                body.bagGiftUseRsp.items.Add(new tortador.CSItem { id = it.Key, num = it.Value });
+                line += " " + it.Value + " of " + it.Key;
+            }
+            Log.Line("bag: " + call.Role.Name + " opened " + req.num + " of random bag " + req.id + ":" + line);
             PushChange(call, changed);
             call.Reply(body);
         }
@@ -290,7 +343,7 @@ namespace GameServer
         // pack id -> {timeout in seconds (-1: never), contents {item id, count}...}
         static readonly Dictionary<int, int[][]> Packs = new Dictionary<int, int[][]>
         {
-            { 700001, new[] { new[] { 7 * 24 * 3600 }, new[] { 209001, 2 }, new[] { BagFeature.Coin, 200 } } },
+            { 700001, new[] { new[] { 7 * 24 * 3600 }, new[] { 209001, 2 }, new[] { BagFeature.Coin, 200 }, new[] { 300101, 1 } } },
         };
 
         static readonly Dictionary<int, string> Titles = new Dictionary<int, string> { { 700001, "Starter Pack" } };
