@@ -1,4 +1,4 @@
-/// <summary> Kind of main-city scene object. Values 1 to 10 have a root object in the scene; the manager array (11 slots) holds the self manager at Self (slot 1, as SceneManager also reads it by number), the other players' manager at Player (OtherPlayer names the same slot), and NPC, Building, Collection and Mount at the slots SceneManager also reads by number (3, 5, 6, 10). </summary>
+/// <summary> Kind of main-city scene object. Values 1 to 10 have a root object in the scene; the manager array (11 slots) holds the self manager at Self (slot 1, as SceneManager also reads it by number), the other players' manager at Player (OtherPlayer names the same slot), and NPC, Building, Collection and Mount at the slots SceneManager also reads by number (3, 5, 6, 10); SceneObjectMount names the mount manager's slot too (SceneManager reads it under both names). </summary>
 public enum SceneObjectType
 {
     None = 0,
@@ -14,7 +14,7 @@ public enum SceneObjectType
     SystemPostion = 11,
     Pos = 12,
     CountryPortal = 13,
-    SceneObjectMount = 14,
+    SceneObjectMount = Mount,
     OtherPlayer = Player,
     SelfData = Self,
     OtherNPC = NPC

@@ -177,7 +177,7 @@ public class GrowthTests
     }
 
     [Fact]
-    public void AFormationPlaceIsUpgradedUntilTheCoinsRunShortAndAMountIsActivatedAndMadeAFavourite()
+    public void AFormationPlaceIsUpgradedUntilTheCoinsRunShortAndAMountIsActivatedMadeAFavouriteAndRidden()
     {
         // The HUD's btn_phalanx opens the formation: three empty places (+10 % each) at the places' level 3, no
         // combat value. upgradeBtn1 opens the place upgrade (300 coins an upgrade, 50 of 100 experience): two
@@ -187,7 +187,7 @@ public class GrowthTests
         // activate (btn_equip), the Black Steed not owned. Activating it (MOUNT_UP_DOWN 5) starts its time and adds
         // its score to the mounts' combat value; btn_sheweipianhao makes it a favourite (3); taking the last
         // favourite out is refused by the window with a tip, the server asked nothing. The Black Steed, not
-        // owned, offers neither.
+        // owned, offers neither. The city's ride button then rides the favourite and gets off again.
         string log;
         string[] screens = Play("grower2",
             "click main_ui_window/btn_phalanx\nframes 20\nscreen\n" +
@@ -201,8 +201,10 @@ public class GrowthTests
             "click zuoqi_main_ui_window/btn_equip\nframes 20\nscreen\n" +
             "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 20\nscreen\n" +
             "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 10\nscreen\n" +
-            "click zuoqi_main_ui_window/2002_mountShowItem\nframes 10\nscreen\n",
-            9, out log);
+            "click zuoqi_main_ui_window/2002_mountShowItem\nframes 10\nscreen\n" +
+            "click zuoqi_main_ui_window/back_btn/back_btn\nframes 10\nclick juxianzhuang_ui_window/mount_btn\nframes 120\n" +
+            "click juxianzhuang_ui_window/mount_btn\nframes 30\nscreen\n",
+            10, out log);
         string win = Window(screens[1], "phalanx_ui_window");
         Assert.Contains("  label label1: Crane Wing\n  label num: [0eef48]3\n  label label2: Places' level\n  label txt_add_power: 0\n", win);
         Assert.Contains("  button item1\n  label label: \n  label num: +10%\n  button item2\n  label label: \n  label num: +10%\n", win);
@@ -253,5 +255,13 @@ public class GrowthTests
 
         win = Window(screens[9], "zuoqi_main_ui_window");
         Assert.Contains("  label name: Black Steed\n  label value: 40\n  button detailBtn\n", win);
+
+        // Back in the city, the ride button (mount_btn) rides the favourite Swift Horse after its call
+        // (MOUNT_UP_DOWN 1); touched again, the role gets off (2).
+        Assert.Equal("", Window(screens[10], "zuoqi_main_ui_window"));
+        Assert.Contains("  button mount_btn\n", Window(screens[10], "juxianzhuang_ui_window"));
+        int up = log.IndexOf("mount: Ann did 1 on mount 2001", StringComparison.Ordinal);
+        Assert.True(up > 0, log);
+        Assert.True(log.IndexOf("mount: Ann did 2 on mount 2001", StringComparison.Ordinal) > up, log);
     }
 }
