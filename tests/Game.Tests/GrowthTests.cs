@@ -128,7 +128,7 @@ public class GrowthTests
     }
 
     [Fact]
-    public void TheWingIsStrengthenedStarByStarUntilItsMaterialRunsShort()
+    public void TheWingIsStrengthenedStarByStarUntilItsMaterialRunsShortAndAConstellationStarIsLit()
     {
         // The bag's wing tab (step3) shows the Down Wings at star 1 (0/30 experience) with the next star's
         // Blade Shards (7 held, 3 needed). Each strengthen (AVATAR_STRENGTH, avatar_type 2) takes 3 shards for
@@ -143,8 +143,12 @@ public class GrowthTests
             "click swings_main_ui_window/btn_strong\nframes 40\nscreen\n" +
             "click swings_main_ui_window/btn_strong\nframes 10\nscreen\n" +
             "click swings_main_ui_window/hideWing\nframes 5\nclick swings_main_ui_window/back_btn/back_btn\nframes 10\n" +
-            "click beibao\nframes 30\nclick weapon_main_ui_window/step3\nframes 30\nscreen\n",
-            5, out log);
+            "click beibao\nframes 30\nclick weapon_main_ui_window/step3\nframes 30\nscreen\n" +
+            "click swings_main_ui_window/back_btn/back_btn\nframes 10\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
+            "click main_ui_window/btn_shenshou\nframes 30\nscreen\n" +
+            "click constellation_main_ui_window/btn_unlock\nframes 300\nscreen\n" +
+            "click constellation_main_ui_window/btn_once\nframes 30\nscreen\n",
+            8, out log);
         string win = Window(screens[1], "swings_main_ui_window");
         Assert.Contains("  label value: 20\n", win);
         Assert.Contains("  button 0_swing_item\n  label txt_avaliable: \n", win);
@@ -174,6 +178,23 @@ public class GrowthTests
         win = Window(screens[5], "swings_main_ui_window");
         Assert.Contains("  label star_num: fsfs\n", win);
         Assert.DoesNotContain("txt_avaliable", win);
+
+        // The HUD's btn_shenshou opens the constellations: the Azure Dragon locked, 10 of the 15 Star Stones to
+        // unlock it. btn_unlock (ARTIFACT_REFINING) lights its first star: level 1 (Band 1), its attributes, the
+        // stones and coins paid, the next feed's cost (10 stones, 5 left: in red); that feed is refused by the
+        // window (the stones' not-enough window), the server asked nothing more.
+        win = Window(screens[6], "constellation_main_ui_window");
+        Assert.Contains("  label num_label: 15\n  label gold_num_label: 1000\n  label name: [f6f5ff]Azure Dragon\n" +
+            "  label label: 10 to unlock\n  button btn_unlock\n", win);
+        win = Window(screens[7], "constellation_main_ui_window");
+        Assert.Contains("  label num_label: 5\n  label gold_num_label: 900\n", win);
+        Assert.Contains("  label name: [f6f5ff]Azure Dragon Band 1\n  label single_att_label: Life+40\\nAttack+10\\n\n", win);
+        Assert.Contains("  label num: [f51414]x10\n  label GNum: [48b4f2]x100\n  button btn_once\n", win);
+        Assert.DoesNotContain("btn_unlock", win);
+        Assert.Contains("constellation: Ann raised 1 to level 1 exp 0, 5 stones left", log);
+        Assert.Equal("", Window(screens[7], "money_notenough_ui_window"));
+        Assert.Contains("  label head: Not enough Star Stones\n", Window(screens[8], "money_notenough_ui_window"));
+        Assert.Equal(1, log.Split("constellation: Ann").Length - 1);
     }
 
     [Fact]

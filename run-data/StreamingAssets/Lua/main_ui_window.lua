@@ -109,6 +109,9 @@ function M.HandleWidgetClick(go)
     elseif name == "btn_rune" then
         -- The rune window (C#), on the equipment slots' rune holes and the rune bag.
         T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.rune_main_ui_window, true, 0, "")
+    elseif name == "btn_shenshou" then
+        -- The constellation window (C#), on the role's constellations.
+        T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.constellation_main_ui_window, true, 0, "")
     end
 end
 

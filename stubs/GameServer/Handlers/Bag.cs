@@ -52,6 +52,8 @@ namespace GameServer
             new[] { Coin, 1000 }, new[] { 200001, 5 }, new[] { 200101, 7 }, new[] { 300001, 1 },
             // equip2 part: 3 Rune Dust (a rune material, listed by the rune windows, not the bag's)
             new[] { 850101, 3 },
+            // equip2 part: 15 Star Stones (the constellations' cost; no kind, not listed in the bag)
+            new[] { 100120, 15 },
         };
 
         // ---------------------------------------------------------------- a role's bag

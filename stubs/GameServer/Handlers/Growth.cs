@@ -394,4 +394,107 @@ namespace GameServer
             call.Reply(body);
         }
     }
+
+    /// <summary>
+    /// The role's constellations (equip2 part). A new role has the first (the Azure Dragon, 1) locked (level 0);
+    /// its part of INFO is the constellation message (artifactInfoRsp: the one being raised, its level and
+    /// experience, those done). ARTIFACT_REFINING pays the level's cost (Star Stones 100120 and coins, by the
+    /// constellation level table) and raises it: from a band's end (level 0 unlocks it, every tenth steps up) one
+    /// level, lighting the next star; within a band one feed's experience (ten with isonekey), a level each time it
+    /// fills. Too few stones or coins are refused (ERRNO_ITEM_LESS, ERRNO_GOLD_LESS).
+    /// </summary>
+    public class ConstellationFeature : IFeature
+    {
+        public const int Stone = 100120;
+
+        // level -> {Star Stones, coins, experience a level takes, experience a feed gives} (ResConstellationModelList)
+        static readonly int[][] Levels =
+        {
+            new[] { 10, 100, 100, 50 }, new[] { 10, 100, 100, 50 }, new[] { 10, 100, 100, 50 }, new[] { 10, 100, 100, 50 },
+            new[] { 10, 100, 100, 50 }, new[] { 10, 100, 100, 50 }, new[] { 10, 100, 100, 50 }, new[] { 10, 100, 100, 50 },
+            new[] { 10, 100, 100, 50 }, new[] { 10, 100, 100, 50 },
+        };
+
+        public class State
+        {
+            public int Id = 1, Level, Exp;
+        }
+
+        public void Register(Dispatcher d)
+        {
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) =>
+            {
+                body.artifactInfoRsp = new tortador.SCArtifactInfoRsp { id = 1 };
+                if (call.Role != null)
+                {
+                    State s = call.Role.Feature<State>();
+                    lock (s)
+                    {
+                        body.artifactInfoRsp.id = s.Id;
+                        body.artifactInfoRsp.lev = s.Level;
+                        body.artifactInfoRsp.cur_exp = s.Exp;
+                        for (int i = 1; i < s.Id; i++)
+                        {
+                            body.artifactInfoRsp.id_list.Add(i);
+                        }
+                    }
+                }
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ARTIFACT_REFINING, Refine);
+        }
+
+        static void Refine(Call call)
+        {
+            tortador.CSArtifactRefiningReq req = call.Body != null ? call.Body.artifactRefiningReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = call.Role.Feature<State>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCArtifactRefiningRsp rsp;
+            lock (s)
+            {
+                if (req.id != s.Id || s.Level >= Levels.Length)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                int times = s.Level % 10 != 0 && req.isonekey ? 10 : 1;
+                int[] cost = Levels[s.Level];
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    int stones = BagFeature.Count(call.Role, Stone), coins = BagFeature.Count(call.Role, BagFeature.Coin);
+                    if (stones < cost[0] * times || coins < cost[1] * times)
+                    {
+                        Log.Line("constellation: " + call.Role.Name + " cannot raise " + s.Id + " from level " + s.Level + ": " + stones + " stones, " + coins + " coins");
+                        call.Fail(stones < cost[0] * times ? tortador.CS_ERRNO.ERRNO_ITEM_LESS : tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                        return;
+                    }
+                    BagFeature.Add(call.Role, Stone, -cost[0] * times, changed);
+                    BagFeature.Add(call.Role, BagFeature.Coin, -cost[1] * times, changed);
+                }
+                if (s.Level % 10 == 0)
+                {
+                    s.Level++;
+                }
+                else
+                {
+                    s.Exp += cost[3] * times;
+                    while (s.Level < Levels.Length && s.Level % 10 != 0 && s.Exp >= Levels[s.Level][2])
+                    {
+                        s.Exp -= Levels[s.Level][2];
+                        s.Level++;
+                    }
+                }
+                Log.Line("constellation: " + call.Role.Name + " raised " + s.Id + " to level " + s.Level + " exp " + s.Exp + ", " + BagFeature.Count(call.Role, Stone) + " stones left");
+                rsp = new tortador.SCArtifactRefiningRsp { id = s.Id, lev = s.Level, cur_exp = s.Exp };
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.artifactRefiningRsp = rsp;
+            call.Reply(body);
+        }
+    }
 }
