@@ -24,13 +24,18 @@ public class ActivityTests
     }
 
     /// <summary>Runs the login chain of a new account, then the commands, with the server; gives the screens and the server's log.</summary>
-    static string[] Play(string account, string role, string commands, int screens, out string log)
+    static string[] Play(string account, string role, string commands, int screens, out string log, Action<string> then = null)
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         string output;
         try
         {
-            output = StartRun.Run(string.Format(Login, account, role) + commands, StartRun.CopyData());
+            string data = StartRun.CopyData();
+            output = StartRun.Run(string.Format(Login, account, role) + commands, data);
+            if (then != null)
+            {
+                then(data);
+            }
         }
         finally
         {
@@ -51,12 +56,14 @@ public class ActivityTests
     /// constants; the role's VIP 0 is too low). Back in the city the daily window counts the run; the sweep
     /// (saoDang, CSActivitySweepReq) offers the one run left at no cost and brings its 100 coins and the result
     /// window; with no runs left a second sweep is refused by the window itself and never reaches the server.
-    /// The first win's treasure map (a type 26 item) is in the bag; its tips' hunt opens the hunt window.
+    /// The first win's treasure map (a type 26 item) is in the bag at the next start; its tips' hunt opens the hunt
+    /// window and walks the role to the spot in its capital, where it is dug for its goods.
     /// </summary>
     [Fact]
-    public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeft()
+    public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeftAndItsTreasureMapDug()
     {
         string log;
+        string[] dig = null;
         string[] s = Play("goldie", "Gil",
             "click ico_actenter\nframes 60\nclick daily_ui_window/item1/btn_goahead\nframes 60\n" +
             "click money_main_ui_window/btn_gold\nframes 30\nclick money_second_ui_window/beauty_item0\nframes 30\nscreen\n" +
@@ -65,9 +72,8 @@ public class ActivityTests
             "click money_victory_ui_window/Exit_btn\nframes 300\nclick ico_actenter\nframes 60\nscreen\n" +
             "click daily_ui_window/item1/btn_goahead\nframes 60\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n" +
             "click money_saodang_ui_window/ok_btn\nframes 90\nscreen\n" +
-            "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n" +
-            "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
-            "click equip_tips_ui_window/xunbao\nframes 30\nscreen\n", 9, out log);
+            "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n", 7, out log,
+            data => dig = DigTheTreasureMap(data));
 
         // The daily window's money activities open on the equipment trial's levels (DailyWindow: campaign 1, type 7);
         // the menu, the gold trial's levels and its first level.
@@ -109,14 +115,47 @@ public class ActivityTests
         Assert.Contains("sweep: Gil swept 1 runs of 10101 for 0 diamonds, 100 of 100000, coins 1260", log);
         Assert.DoesNotContain("no runs of", log);
 
-        // The first win's treasure map: in the bag, its tips offer the hunt (xunbao), which asks the server for its
-        // spot (GET_TREASURE_MAP_INFO) and opens the hunt window with the map and the maps left.
-        string tips = Window(s[8], "equip_tips_ui_window");
-        Assert.Contains("  label label_name: [3fa7ff]Treasure Map\n", tips);
-        Assert.Contains("  button xunbao\n", tips);
-        Assert.Equal("", Window(s[9], "equip_tips_ui_window"));
-        Assert.Contains("[window] new_wabao_ui_window\n  label name: [3fa7ff]Treasure Map\n  button item\n  label num: 1\n  button btn2\n", s[9]);
+        // The first win's treasure map, at the next start: in the bag, its tips offer the hunt (xunbao), which asks
+        // the server for its spot (GET_TREASURE_MAP_INFO) and opens the hunt window with the map and the maps left.
+        Assert.Contains("  label label_name: [3fa7ff]Treasure Map\n", Window(dig[0], "equip_tips_ui_window"));
+        Assert.Contains("  button xunbao\n", Window(dig[0], "equip_tips_ui_window"));
+        Assert.Equal("", Window(dig[1], "equip_tips_ui_window"));
+        Assert.Contains("[window] new_wabao_ui_window\n  label name: [3fa7ff]Treasure Map\n  button item\n  label num: 1\n  button btn2\n", dig[1]);
         Assert.Contains("logic: CS_LOGIC_CMD_GET_TREASURE_MAP_INFO", log);
+        // The spot is in the role's capital: the walk leads through the Courier's portal into it, and at the spot
+        // the dig's prepare (the fight controller's key 12) runs its bar; at its end the dig (DIGTREASURE) uses the
+        // map up and its goods show; with no map left the hunt window closes.
+        Assert.Matches(@"portal: Gil enters area [123] at 0,0,0\n", log);
+        Assert.Contains("[window] task_collection_ui_window\n", dig[2]);
+        Assert.Contains("  label title: Digging for treasure\n", Window(dig[2], "task_collection_ui_window"));
+        Assert.Contains("  label txt: [ffffff]500\n  label name: Coins\n  label txt: [ffffff]2\n  label name: Iron Ore\n", Window(dig[3], "wancheng_ui_window"));
+        Assert.Equal("", Window(dig[3], "new_wabao_ui_window"));
+        Assert.Contains("treasure: Gil digs up 2 goods, coins 1760, maps left 0", log);
+    }
+
+    /// <summary>
+    /// A second start of the same account (its data folder) while the server still runs: the bag's treasure map
+    /// (its second item), its hunt, then frames until the dig's bar and its reward show; gives those four screens.
+    /// </summary>
+    static string[] DigTheTreasureMap(string data)
+    {
+        Process p = StartRun.Begin(data);
+        try
+        {
+            string[] s = new string[4];
+            s[0] = Screen(p, "frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 300\n" +
+                "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_1\nframes 30");
+            s[1] = Screen(p, "click equip_tips_ui_window/xunbao\nframes 30");
+            s[2] = Until(p, "[window] task_collection_ui_window\n", 40);
+            s[3] = Until(p, "[window] wancheng_ui_window\n", 20);
+            StartRun.Send(p, null);
+            StartRun.Finish(p, 60);
+            return s;
+        }
+        finally
+        {
+            if (!p.HasExited) StartRun.Stop(p);
+        }
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>

@@ -17,8 +17,8 @@
 // (80004 runs a day, 80048 the price). The daily window's activity counts (DAY_ACTIVE_INFO) give the money
 // activities' runs used today (campaign 1 of ResCampaignList.activity.json), pushed again (ACTIVE_TIMES_CHANGE)
 // after each finish and sweep. The first win of each money activity also brings a treasure map (item 110110,
-// ResItemsList.activity.json): GET_TREASURE_MAP_INFO gives its spot (the main city, a few steps from its born
-// point) to a role holding one; a dig there (DIGTREASURE, within 2 steps) uses the map up and brings its goods
+// ResItemsList.activity.json): GET_TREASURE_MAP_INFO gives its spot (the role's capital, a few steps from its
+// born point) to a role holding one; a dig there (DIGTREASURE, within 2 steps) uses the map up and brings its goods
 // (event 10, pushed as BAG_CHANGE before the reply).
 using System;
 using System.Collections.Generic;
@@ -61,9 +61,10 @@ namespace GameServer
         const int StarTime = 120, StarHp = 50, StarCoins = 20;
         // The first win of each money activity also brings a treasure map (ResItemsList.activity.json, type 26).
         public const int TreasureMap = 110110;
-        // A treasure map's spot: the main city (scene 115, MapEnum.HuaGuoShan), a few steps from its born point; a
-        // dig there (within DigReach) takes the map and finds the event DigItems (10) with its goods.
-        const int TreasureScene = 115, DigItems = 10, DigReach = 2;
+        // A treasure map's spot: the role's capital (scene 110 and the country as its instance, MapEnum 111-113; the
+        // dig's prepare runs through the fight controller, which the capital's role has), a few steps from its born
+        // point; a dig there (within DigReach) takes the map and finds the event DigItems (10) with its goods.
+        const int TreasureScene = 110, DigItems = 10, DigReach = 2;
         static readonly int[] TreasureSpotAt = { 3, 0, 3 };
         static readonly int[][] TreasureGoods = { new[] { BagFeature.Coin, 500 }, new[] { 200001, 2 } };
         static readonly int[] MoneyTypes = { 1, 2, 7 };
@@ -323,7 +324,7 @@ namespace GameServer
             }
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.getTreasureMapInfoRsp = new tortador.SCGetTreasureMapInfoRsp();
-            body.getTreasureMapInfoRsp.info = new tortador.TreasurePossition { scene = TreasureScene, x = TreasureSpotAt[0], y = TreasureSpotAt[1], z = TreasureSpotAt[2] };
+            body.getTreasureMapInfoRsp.info = new tortador.TreasurePossition { scene = TreasureScene, scene_inx = call.Role.Country, x = TreasureSpotAt[0], y = TreasureSpotAt[1], z = TreasureSpotAt[2] };
             call.Reply(body);
         }
 
