@@ -194,10 +194,11 @@ public class ActivityTests
     /// (FISH_START takes a bait) and the round's bait icons pass the strike point untouched; its end (FISH_FINISH,
     /// no good strikes) lands a Carp: the catch window shows it with its coins, three times 100 in the running
     /// "Fishing Days", and the target at 1/3; back on the menu the bait is 9 and the target 1/3, and the coins
-    /// reached the bag.
+    /// reached the bag. Then the other trial of the daily window's money activities: the equipment trial's first level
+    /// (beauty_third_ui_window) is fought on its wave scene and won (CSActivityFinishReq) to its victory window.
     /// </summary>
     [Fact]
-    public void ARoundOfFishingTakesABaitAndLandsACarpTowardsTheDaysTarget()
+    public void ARoundOfFishingTakesABaitAndLandsACarpTowardsTheDaysTargetThenTheEquipmentTrialIsWon()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         Process p = null;
@@ -214,6 +215,14 @@ public class ActivityTests
             string round = Screen(p, "click fishing_ui_window/play\nframes 30");
             string caught = Until(p, "label fish_Grod_des_label: Carp\n", 20);
             string back = Screen(p, "click fishing_ui_window/last_btn\nframes 30");
+            // Then the equipment trial: the daily window's money activities open on its levels.
+            string level = Screen(p, "click fishing_ui_window/closebtn\nframes 30\nclick ico_actenter\nframes 60\n" +
+                "click daily_ui_window/item1/btn_goahead\nframes 60\nclick beauty_second_ui_window/beauty_item0\nframes 30");
+            StartRun.Send(p, "click beauty_third_ui_window/btn_fight");
+            Until(p, "[window] play_ui_window\n", 20);
+            string fight = Screen(p, "frames 30");
+            StartRun.Send(p, "click play_ui_window/skill1Btn");
+            string won = Until(p, "[window] money_victory_ui_window\n", 20);
             StartRun.Send(p, null);
             StartRun.Finish(p, 60);
 
@@ -229,6 +238,16 @@ public class ActivityTests
             Assert.Contains("  label note: Bait 9/10\n", Window(back, "fishing_ui_window"));
             Assert.Contains("  label fish_label0: Carp1/3\n", Window(back, "fishing_ui_window"));
             Assert.Equal(Money(menu) + 300, Money(back));
+
+            // The equipment trial's level (ProtectGirlActivityThirdWindow): its runs left, star conditions, stamina;
+            // btn_fight starts it on its scene (CBeautyGirl1GameType) with its waves; skill 1 wins it.
+            level = Window(level, "beauty_third_ui_window");
+            Assert.Contains("  label txt_remain_time: [d5e6fd]Runs left [05ef37]2/2\n  label txt_title: Equipment Trial Lv1\n  label txt_info: Clear the trial\n  label txt_num: ×20\n", level);
+            Assert.Contains("  label txt_power_consum: Stamina\n  label txt_num: 0\n  button btn_fight\n", level);
+            fight = Window(fight, "play_ui_window");
+            Assert.Contains("  label label: Equipment Trial Lv1\n", fight);
+            Assert.Contains("  label txt_cur_batch: Wave 1\n  label txt_total_batch: of 1\n", fight);
+            Assert.Contains("  label text: [19d42b]Clear the trial\n  label num: x20\n", Window(won, "money_victory_ui_window"));
         }
         finally
         {
@@ -237,5 +256,7 @@ public class ActivityTests
         }
         Assert.Contains("fish: Ned casts, 9 bait left", log);
         Assert.Contains("fish: Ned lands a Carp (0 good, 0 perfect) for 300 coins, 1 caught today", log);
+        Assert.Contains("activity: Ned starts 10701", log);
+        Assert.Contains("activity: Ned won 10701", log);
     }
 }
