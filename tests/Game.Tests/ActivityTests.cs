@@ -194,11 +194,13 @@ public class ActivityTests
     /// (FISH_START takes a bait) and the round's bait icons pass the strike point untouched; its end (FISH_FINISH,
     /// no good strikes) lands a Carp: the catch window shows it with its coins, three times 100 in the running
     /// "Fishing Days", and the target at 1/3; back on the menu the bait is 9 and the target 1/3, and the coins
-    /// reached the bag. Then the other trial of the daily window's money activities: the equipment trial's first level
-    /// (beauty_third_ui_window) is fought on its wave scene and won (CSActivityFinishReq) to its victory window.
+    /// reached the bag. Then the daily window's girl-protecting stages (beauty_ui_window, on the first girl's levels):
+    /// her runs left are swept (CSActivitySweepReq) for their herbs, a second sweep refused by the window; and the
+    /// other trial of the money activities: the equipment trial's first level (beauty_third_ui_window) is fought on
+    /// its wave scene and won (CSActivityFinishReq) to its victory window.
     /// </summary>
     [Fact]
-    public void ARoundOfFishingTakesABaitAndLandsACarpTowardsTheDaysTargetThenTheEquipmentTrialIsWon()
+    public void ARoundOfFishingLandsACarpThenAGirlsRunsAreSweptAndTheEquipmentTrialIsWon()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         Process p = null;
@@ -215,8 +217,15 @@ public class ActivityTests
             string round = Screen(p, "click fishing_ui_window/play\nframes 30");
             string caught = Until(p, "label fish_Grod_des_label: Carp\n", 20);
             string back = Screen(p, "click fishing_ui_window/last_btn\nframes 30");
+            // Then the girl-protecting stages: the daily window opens them on the first girl's levels; her runs are
+            // swept, and a second sweep is refused.
+            string girls = Screen(p, "click fishing_ui_window/closebtn\nframes 30\nclick ico_actenter\nframes 60\n" +
+                "click daily_ui_window/item3/btn_goahead\nframes 60");
+            string swept = Screen(p, "click beauty_second_ui_window/btn_close\nframes 30\nclick beauty_ui_window/btn_saodang1\nframes 30\n" +
+                "click money_saodang_ui_window/ok_btn\nframes 90");
+            string none = Screen(p, "click saodang_victory_ui_window/ok_btn\nframes 30\nclick beauty_ui_window/btn_saodang1\nframes 30");
             // Then the equipment trial: the daily window's money activities open on its levels.
-            string level = Screen(p, "click fishing_ui_window/closebtn\nframes 30\nclick ico_actenter\nframes 60\n" +
+            string level = Screen(p, "click ico_actenter\nframes 60\n" +
                 "click daily_ui_window/item1/btn_goahead\nframes 60\nclick beauty_second_ui_window/beauty_item0\nframes 30");
             StartRun.Send(p, "click beauty_third_ui_window/btn_fight");
             Until(p, "[window] play_ui_window\n", 20);
@@ -239,6 +248,17 @@ public class ActivityTests
             Assert.Contains("  label fish_label0: Carp1/3\n", Window(back, "fishing_ui_window"));
             Assert.Equal(Money(menu) + 300, Money(back));
 
+            // The girls (ProtectGirlActivityMainWindow) with the first one's levels; her sweep (money_saodang_ui_window)
+            // of her two runs left at no cost brings 2 herbs a run; with none left the window refuses the next.
+            Assert.Contains("  label label: Guard the Maidens\n  label label: Herbs\n  label num: Runs 0/6\n", Window(daily, "daily_ui_window"));
+            Assert.Contains("  button btn_protect_girl1\n  label label_name: [d1ddec]First Maiden\n  label txt_introduce_title: Guard her from the bandits\n", Window(girls, "beauty_ui_window"));
+            Assert.Contains("  label label_name: [d1ddec]Third Maiden\n", Window(girls, "beauty_ui_window"));
+            Assert.Contains("  label label_title: First Maiden \n  button beauty_item0\n  label label_name: [d1ddec]First Maiden Lv1[48b4f2]\n", Window(girls, "beauty_second_ui_window"));
+            Assert.Contains("  label txt_remain_time: [d1ddec]Runs left [48b4f2]2/2\n", Window(girls, "beauty_second_ui_window"));
+            Assert.Contains("  label txt_saodang_type: First Maiden Lv1 LV.1\n  button mapList\n  label txt_saodang_times: 2 times\n  label txt_saodang_cost: X0\n", Window(swept, "money_saodang_ui_window"));
+            Assert.Contains("  label num: x4\n", Window(swept, "saodang_victory_ui_window"));
+            Assert.Contains("  label content: No runs left today\n", Window(none, "err_tips_ui_window"));
+
             // The equipment trial's level (ProtectGirlActivityThirdWindow): its runs left, star conditions, stamina;
             // btn_fight starts it on its scene (CBeautyGirl1GameType) with its waves; skill 1 wins it.
             level = Window(level, "beauty_third_ui_window");
@@ -256,6 +276,8 @@ public class ActivityTests
         }
         Assert.Contains("fish: Ned casts, 9 bait left", log);
         Assert.Contains("fish: Ned lands a Carp (0 good, 0 perfect) for 300 coins, 1 caught today", log);
+        Assert.Contains("sweep: Ned swept 2 runs of 10301 for 0 diamonds, 4 of 200201", log);
+        Assert.DoesNotContain("no runs of 10301", log);
         Assert.Contains("activity: Ned starts 10701", log);
         Assert.Contains("activity: Ned won 10701", log);
     }

@@ -4,7 +4,8 @@
 // here always 1), pushed as BAG_CHANGE before the reply; refused past the day's shakes
 // (ERRNO_SHAKEMONEY_OVERTIMES) or with too few diamonds. The catalogue is the server's copy of the rows the
 // client ships (tools/start-tables/rows/ResBuytimesList.store.json sys 2, ResVIPList.store.json goldentimes).
-// The money activities (the gold, experience and equipment challenges): each role's runs of the day by type,
+// The money activities (the gold, experience and equipment challenges, and the three girl-protecting stages, played
+// and swept the same way, ResActivityList.activity2.json): each role's runs of the day by type,
 // given in the login INFO and by ACTIVITY_GET_CD_TIME (the runs left; no cooldown); a sweep (ACTIVITY_SWEEP) of an
 // activity the role's level reaches runs all the day's runs left at once: paid with sweep tickets (item 40067, a
 // run each), else with diamonds (the price a run), it brings the activity's drop for each run (BAG_CHANGE before
@@ -16,7 +17,7 @@
 // ResActivityList.activity.json (and .combat.json's gold one) and ResConstantList.activity.json
 // (80004 runs a day, 80048 the price). The daily window's activity counts (DAY_ACTIVE_INFO) give the money
 // activities' runs used today (campaign 1 of ResCampaignList.activity.json), pushed again (ACTIVE_TIMES_CHANGE)
-// after each finish and sweep. The first win of each money activity also brings a treasure map (item 110110,
+// after each finish and sweep, the girl-protecting stages' as campaign 3 (ResCampaignList.activity2.json). The first win of each money activity also brings a treasure map (item 110110,
 // ResItemsList.activity.json): GET_TREASURE_MAP_INFO gives its spot (the role's capital, a few steps from its
 // born point) to a role holding one; a dig there (DIGTREASURE, within 2 steps) uses the map up and brings its goods
 // (event 10, pushed as BAG_CHANGE before the reply).
@@ -55,6 +56,10 @@ namespace GameServer
             { 10101, new[] { 1, 1, BagFeature.Coin, 100, 6 } },
             { 10201, new[] { 2, 1, 200201, 2, 0 } },
             { 10701, new[] { 7, 1, 200001, 1, 0 } },
+            // The girl-protecting stages (ResActivityList.activity2.json).
+            { 10301, new[] { 3, 1, 200201, 2, 0 } },
+            { 10401, new[] { 4, 1, 200201, 2, 0 } },
+            { 10501, new[] { 5, 1, 200201, 2, 0 } },
         };
         // A run's star conditions (the rows' condition): won; won within StarTime seconds; won keeping StarHp percent
         // of the HP; each met brings StarCoins.
@@ -68,6 +73,10 @@ namespace GameServer
         static readonly int[] TreasureSpotAt = { 3, 0, 3 };
         static readonly int[][] TreasureGoods = { new[] { BagFeature.Coin, 500 }, new[] { 200001, 2 } };
         static readonly int[] MoneyTypes = { 1, 2, 7 };
+        // The girl-protecting stages' types, counted in the daily window as campaign GirlCampaign
+        // (ResCampaignList.activity2.json).
+        static readonly int[] GirlTypes = { 3, 4, 5 };
+        const int GirlCampaign = 3;
         const int RunsADay = 2;
         const int SweepPrice = 0;
         public const int SweepTicket = 40067;
@@ -115,10 +124,10 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, call => call.Reply(ActiveTimes(call.Role)));
         }
 
-        /// <summary>The daily window's count of the money activities: the runs used today, all three together.</summary>
+        /// <summary>The daily window's count of the money activities and of the girl-protecting stages: the runs used today, each three together.</summary>
         static tortador.SCPackageBody ActiveTimes(Role role)
         {
-            int used = 0;
+            int used = 0, girls = 0;
             MoneyRuns runs = role.Feature<MoneyRuns>();
             lock (runs)
             {
@@ -126,10 +135,15 @@ namespace GameServer
                 {
                     used += runs.UsedToday(type);
                 }
+                foreach (int type in GirlTypes)
+                {
+                    girls += runs.UsedToday(type);
+                }
             }
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.activeTimesRsp = new tortador.SCActiveTimesRsp();
             body.activeTimesRsp.activeTimes.Add(new tortador.activeTimesItem { active_id = MoneyCampaign, times = used });
+            body.activeTimesRsp.activeTimes.Add(new tortador.activeTimesItem { active_id = GirlCampaign, times = girls });
             return body;
         }
 
@@ -141,6 +155,10 @@ namespace GameServer
             lock (runs)
             {
                 foreach (int type in MoneyTypes)
+                {
+                    rsp.CDTimes.Add(new tortador.ActivityCD { type = type, times = RunsADay - runs.UsedToday(type) });
+                }
+                foreach (int type in GirlTypes)
                 {
                     rsp.CDTimes.Add(new tortador.ActivityCD { type = type, times = RunsADay - runs.UsedToday(type) });
                 }
