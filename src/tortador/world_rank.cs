@@ -5,7 +5,7 @@ using ProtoBuf;
 namespace tortador
 {
   /// <summary>
-  /// One entry of the world boss damage ranking.
+  /// One entry of the world boss damage ranking; damage is the role's share of the boss's HP (WorldBossSys.CWbRank).
   /// </summary>
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"world_rank")]
   public partial class world_rank : global::ProtoBuf.IExtensible
@@ -30,10 +30,10 @@ namespace tortador
       set { _name = value; }
     }
 
-    private long _damage = default(long);
-    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"damage", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(long))]
-    public long damage
+    private float _damage = default(float);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"damage", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float damage
     {
       get { return _damage; }
       set { _damage = value; }

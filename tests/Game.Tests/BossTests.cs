@@ -70,14 +70,15 @@ public class BossTests
         Assert.Contains(", boss hp 0, rank 1", log);
         Assert.Contains("worldboss: killed by Bo, first Bo", log);
 
-        // The result: the killer and the ranking (Bo first); the first's 500 coins are in the bag.
+        // The result: the killer and the ranking (Bo first, with all of the boss's HP as its share); the first's
+        // 500 coins are in the bag.
         string result = Window(screens[2], "worldBossVictory_ui_window");
-        Assert.Contains("  label name: Bo\n  label name: Bo\n  label harm: ", result);
+        Assert.Contains("  label name: Bo\n  label name: Bo\n  label harm: 100%\n", result);
         Assert.Contains("  label num_label: 1500\n", Window(screens[3], "juxianzhuang_ui_window"));
         Assert.Equal("", Window(screens[3], "worldBossVictory_ui_window"));
 
         // Back in the waiting area, its window shows the fight's ranking from the server (Bo first).
         string wait = Window(screens[3], "worldbossWait_ui_window");
-        Assert.Contains("  label name: Bo\n  label harm: ", wait);
+        Assert.Contains("  label name: Bo\n  label harm: 100%\n", wait);
     }
 }

@@ -3,7 +3,7 @@
 // has done to it and the roles in its fight, and answers: the boss's state (WORLDBOSS_INFO, also in the login
 // INFO: start of day's fight, its length, the boss's level while it is open and alive, else 0, its HP, the top
 // ten and the role's own rank), entering or leaving its fight (WORLDBOSS_ENTERORLEAVE: entering when it is not
-// open is refused), reported damage (WORLDBOSS_DAMAGE: taken off the HP, ranked; the role's rank is pushed
+// open is refused), reported damage (WORLDBOSS_DAMAGE: taken off the HP, ranked by the share of the boss's HP each role took; the role's rank is pushed
 // (NOTIFYRANK), the HP and top ten to everyone in the fight (HPSYN, TOPRANK)); the blow that kills the boss ends
 // the fight: END is pushed to everyone in it with the ranking and the killer, and each fighter gets coins, the
 // first of the ranking FirstPrize, the others Prize (BAG_CHANGE_PUSH). A death and a revive (WORLDBOSS_DEAD,
@@ -82,7 +82,7 @@ namespace GameServer
             List<tortador.world_rank> ranks = new List<tortador.world_rank>();
             for (int i = 0; i < rids.Count; i++)
             {
-                ranks.Add(new tortador.world_rank { rank = i + 1, name = b.Roles[rids[i]].Name, damage = b.Damage[rids[i]] });
+                ranks.Add(new tortador.world_rank { rank = i + 1, name = b.Roles[rids[i]].Name, damage = (float)b.Damage[rids[i]] / MaxHp });
             }
             return ranks;
         }
