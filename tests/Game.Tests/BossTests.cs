@@ -81,4 +81,73 @@ public class BossTests
         string wait = Window(screens[3], "worldbossWait_ui_window");
         Assert.Contains("  label name: Bo\n  label harm: 100%\n", wait);
     }
+
+    /// <summary>
+    /// The capital's area boss (Handlers/AreaBoss.cs) with the server's clock in its hours: Ann and Bob take the
+    /// Courier to their capital, whose enter reply shows the boss to both; Bob selects it, Ann's blows are reported
+    /// (AREA_CMD_BOSS_ADD_DAMAGE) and the server pushes its HP to both (BOSS_HP_SYNCHP) until it falls on both
+    /// clients. Bob, back in the capital afterwards, finds no boss up.
+    /// </summary>
+    [Fact]
+    public void TheAreaBossTakesDamageAndItsHpIsPushedToTheArea()
+    {
+        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
+        double hours = ((20 * 3600 + 300 - second) % 86400 + 86400) % 86400 / 3600.0;
+        string clock = Path.GetTempFileName();
+        File.WriteAllText(clock, hours.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        string log;
+        const string ToCapital = "click Dradera3D_ui_window/6\nframes 90\nclick transfer_npc_ui_window/btn_go1\nframes 300";
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            foreach (Process p in new[] { a, b })
+            {
+                string role = p == a ? "Ann" : "Bob";
+                TeamTests.Until(p, "frames 3\nframes 200\nkey Space", "button loginBtn");
+                TeamTests.Until(p, "type UserName area" + role + "\nclick loginBtn", "label name: S1");
+                if (!StartRun.Peek(p).Contains("[Time] Thread Load Table"))
+                {
+                    TeamTests.Until(p, "frames 1", "[Time] Thread Load Table");
+                }
+                TeamTests.Until(p, "click btn_enter", "[window] hero_creat_ui_window");
+                // Both of one country, so that both go to its capital.
+                TeamTests.Until(p, "click item2\nclick Country_ico1\ntype input_name " + role + "\nclick btn_enter", "label playerNameLabel: " + role);
+            }
+            TeamTests.Until(a, ToCapital, "label name: [ffd800]Mountain Lord[-]");
+            string screen = TeamTests.Until(b, ToCapital + "\nclick Dradera3D_ui_window/bandit\nframes 10", "label HPnum: 100%");
+            Assert.Contains("  label heroname: [cedfe7]Mountain Lord\n", screen);
+            for (int i = 0; i < 12 && !StartRun.Peek(server).Contains(", it falls\n"); i++)
+            {
+                TeamTests.Screen(a, "key J\nframes 30");
+            }
+            StartRun.WaitFor(server, ", it falls\n");
+            // Bob's client takes the pushed HP: the boss falls there too and its name goes.
+            for (int i = 0; i < 15 && screen.Contains("label name: [ffd800]Mountain Lord[-]"); i++)
+            {
+                screen = TeamTests.Screen(b, "frames 30");
+            }
+            Assert.DoesNotContain("label name: [ffd800]Mountain Lord[-]", screen);
+
+            // Fallen, the boss is not up: Bob, back in the capital, finds none.
+            TeamTests.Until(b, "click Dradera3D_ui_window/1063\nframes 90\nclick transfer_npc_ui_window/btn_go3\nframes 300", "label name: <color=#48b4f2>Elder</color>");
+            screen = TeamTests.Until(b, ToCapital, "[window] Dradera3D_ui_window\n  button 1063\n");
+            StartRun.WaitFor(server, "areaboss: area 3 has no boss up\n");
+            Assert.DoesNotContain("Mountain Lord", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            log = StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            File.Delete(clock);
+        }
+        Assert.Contains("areaboss: area 3 shows its boss, hp 3000/3000\n", log);
+        Assert.Matches(@"areaboss: Ann did \d+, boss hp \d+\n", log);
+        Assert.Contains("areaboss: area 3 has no boss up\n", log);
+    }
 }

@@ -106,6 +106,39 @@ namespace GameServer
             }
         }
 
+        /// <summary>The area connections of the roles in area aid now (for pushes to the area).</summary>
+        public static List<Conn> ConnsIn(int aid)
+        {
+            List<Conn> conns = new List<Conn>();
+            lock (s_areas)
+            {
+                foreach (KeyValuePair<ulong, int> e in s_areaOf)
+                {
+                    if (e.Value == aid)
+                    {
+                        conns.Add(s_connOf[e.Key]);
+                    }
+                }
+            }
+            return conns;
+        }
+
+        /// <summary>The area the role of area connection conn is in (0: none).</summary>
+        public static int AreaOf(Conn conn)
+        {
+            lock (s_areas)
+            {
+                foreach (KeyValuePair<ulong, Conn> e in s_connOf)
+                {
+                    if (e.Value == conn)
+                    {
+                        return s_areaOf[e.Key];
+                    }
+                }
+            }
+            return 0;
+        }
+
         /// <summary>Takes the role out of the area it is in (the caller holds the lock).</summary>
         static void Leave(ulong uid)
         {

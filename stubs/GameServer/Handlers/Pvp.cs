@@ -5,7 +5,7 @@
 // are put in a room of two, the accepter gets the challenger's details and the area server's address, the
 // challenger the same of the accepter (PVP_CHANLLENGE_ACCEPTED). On the area server the room's two connections
 // tell they are ready with their hp (CHANLLENGE_READY: answered whether both are, the other told by
-// SC_CHANLLENGE_READY) and their moves, skill moves, inputs, buffs and buff changes are relayed to the other
+// SC_CHANLLENGE_READY; a role in a country's area, Portal.cs, is answered ready at once) and their moves, skill moves, inputs, buffs and buff changes are relayed to the other
 // (CHANLLENGE_MOVE, SKILL_MOVE, INPUT, BUFF, BUFF_CHANGE_ATTR, each as its _PUSH). The server keeps each side's hp:
 // the damage a side reports on the other (CHANLLENGE_NORMAL_ATTACK_DAMAGE) is taken from it and pushed to the
 // other (NORMAL_ATTACK_DAMAGE_PUSH); when it falls to 0 the fight is settled instead, the striker the winner (reason
@@ -287,6 +287,12 @@ namespace GameServer
         {
             int side;
             Room room = RoomOf(call, out side);
+            if (room == null && PortalFeature.AreaOf(call.Conn) != 0)
+            {
+                // A role in a country's area (Portal.cs) fights there as soon as it is ready.
+                call.Reply(new tortador.SCPackageBody { chanllengeReady = new tortador.SCChanllengeReady { can_fight = true } });
+                return;
+            }
             if (room == null)
             {
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
