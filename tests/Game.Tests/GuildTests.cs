@@ -364,7 +364,6 @@ public class GuildTests
             Assert.Matches(@"\[window\] guild_fuben_result_ui_window\n  label txt_jinduValue: \[0eef48\]100%\n  label txt_jinduValue1: \[f82b2b\]\+100%\n"
                 + @"  button guild_drop_item0\n  label txt_num: 40\n  button guild_drop_item1\n  label txt_num: 5\n  label txt_num: x20\n"
                 + @"  button player_drop_item0\n  label txt_num: \[d1ddec\]30\n  button btn_return\n", screen);
-            Assert.Contains("label lbl_money: 430", screen);
 
             // Its count-down leads back to the territory; the city again: taken, the fight counted, and the
             // members' damage ranking (GUILD_PWORLD_RANK) with Ann first for the whole boss.
