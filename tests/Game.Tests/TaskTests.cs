@@ -192,6 +192,13 @@ public class TaskTests
         string daily = Window(day1[4], "daily_ui_window");
         Assert.Contains(Trials, daily);
         Assert.Contains(DailyTasks + "1/2\n", daily);
+        // Level 2: the role has the Merchant's loop rounds (its round shown with the rounds done) and the daily window
+        // lists them as activity 23; their one-key finish (btn_other) is a VIP right (constant 501331) a role without
+        // VIP lacks.
+        Assert.Contains("  label label_content: [fabb25][fabb25][Main] A Merchant's Errand(0/3)\n", Window(day1[4], "juxianzhuang_ui_window"));
+        Assert.Contains("  label label: Merchant's Rounds\n  label label: Coins, experience\n  label num: Today 0/1\n" +
+            "  label huoyuedu: +10\n  button btn_goahead\n  label label: Go\n", daily);
+        Assert.DoesNotContain("button btn_other", daily);
         Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day1[5], "daily_ui_window"));
 
         // The next day: the login task is to be handed in again, the daily window's counts start over, and

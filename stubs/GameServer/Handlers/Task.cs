@@ -30,6 +30,12 @@
 // - the level chase: the INFO tells a role the zone's highest level (find_exp), and FIND_EXP_FIND buys a share
 //   of the experience from the role's level at the day's start up to it, once a day a way, for its coins or
 //   diamonds (rows/ResExpFindlist.tasks.json; refused with ERRNO_GOLD_LESS / ERRNO_DIAMOND_LESS).
+// - the loop tasks (rows/*.tasks3.json): from level 2 the role has the Merchant's rounds (type 6, its progress the
+//   rounds handed in) and its round (type 7, a kill goal; handed in, it starts over while rounds are left);
+//   TASK_ONEKEY_FINISH finishes the rounds left at once for 10 diamonds a round (refused with
+//   ERRNO_DIAMOND_LESS; ERRNO_TASK_NO_TASK when the rounds aren't the role's): the rounds' task's reward and each
+//   round's left (50 coins and 50 experience, the last round double) reach the role, and the daily window's
+//   activity 23 counts done (ACTIVE_TIMES_CHANGE).
 // The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json and *.npc.json. The server's
 // clock (World.Now) is the machine's, plus the hours written in the file named by the environment variable
 // GAMESERVER_CLOCK_FILE (read at each request), so that a run can cross the daily reset.
@@ -55,13 +61,16 @@ namespace GameServer
         public const int GoalCollect = 80;
         // Kill Times monsters Param in the dungeons while the task is taken (the client's rows: completeType 24).
         public const int GoalKill = 24;
+        // The rounds of a loop task handed in (the loop's main task, type 6).
+        public const int GoalRounds = 0;
         // The quality a collection finds (the lowest; the client's wheel stops on it).
         const int CollectQuality = 1;
 
         class Def
         {
             public int Id;
-            public int Type;          // 4 a main task, 2 a daily activity task, 1 a branch task taken at its NPC
+            public int Type;          // 4 a main task, 2 a daily activity task, 1 a branch task taken at its NPC,
+                                      // 6 a loop's rounds, 7 a loop's round
             public int Pre;           // a branch task is offered once this one is handed in (0: from the start)
             public int Goal;
             public int Param;
@@ -84,10 +93,23 @@ namespace GameServer
             new Def { Id = 3004, Type = 1, Pre = 3003, Goal = GoalKill, Param = 30001, Times = 2, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3002, Type = 1, Pre = 3001, Goal = GoalTalk, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3005, Type = 1, Pre = 1003, Goal = GoalCollect, Param = 5, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
+            new Def { Id = 4001, Type = 6, Goal = GoalRounds, Times = 3, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 100 } } },
+            new Def { Id = 4002, Type = 7, Goal = GoalKill, Param = 30001, Times = 2, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 50 } } },
         };
 
         // The first main task a new role has.
         const int FirstTask = 1001;
+
+        // The loop tasks: the rounds' task and its round, offered from level LoopLevel; the daily window's activity.
+        const int LoopMain = 4001;
+        const int LoopRound = 4002;
+        const int LoopLevel = 2;
+        const int LoopCampaign = 23;
+        // A round's reward ({coins, experience}, rows/ResLevelRewardList.tasks3.json) times its round's rate
+        // (rows/ResTaskItemsList.tasks3.json), and the diamonds a round left costs to finish at once (constant 501332).
+        static readonly int[] RoundReward = { 50, 50 };
+        static readonly int[] RoundRate = { 1, 1, 2 };
+        const int OneKeyCost = 10;
 
         // Activity chests 1..5: {activity needed, item id, count}.
         static readonly int[][] Chests =
@@ -155,6 +177,8 @@ namespace GameServer
             public int DayLevel;                                  // the role's level at the day's start
             public int YesterdayLevel;                            // and at the previous day's start
             public Dictionary<int, int> Chased = new Dictionary<int, int>();   // level chase ways used that day
+            public bool LoopOffered;                              // the loop tasks were given
+            public int Rounds;                                    // the loop's rounds handed in
         }
 
         /// <summary>The role's tasks, with the first main task on first use and the daily part of today.</summary>
@@ -207,6 +231,8 @@ namespace GameServer
                     return Math.Min(s.MainCommits, d.Times);
                 case GoalTalk:
                     return d.Times;
+                case GoalRounds:
+                    return Math.Min(s.Rounds, d.Times);
                 case GoalPlotTalk:
                     return s.Talked.Contains(d.Param) ? d.Times : 0;
                 case GoalCollect:
@@ -350,11 +376,30 @@ namespace GameServer
                     role.Level++;
                 }
             }
+            // From its level the role has the loop tasks (pushed below).
+            bool offered = false;
+            if (role.Level >= LoopLevel)
+            {
+                State s = S(role);
+                lock (s)
+                {
+                    if (!s.LoopOffered)
+                    {
+                        s.LoopOffered = offered = true;
+                        s.Accepted.Add(LoopMain);
+                        s.Accepted.Add(LoopRound);
+                    }
+                }
+            }
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.roleLevelChange = new tortador.SCRoleLevelChange();
             body.roleLevelChange.exp = (int)role.Exp;
             body.roleLevelChange.level = role.Level;
             call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ROLE_LEVEL_CHANGE, body);
+            if (offered)
+            {
+                PushChanges(call);
+            }
         }
 
         // ---------------------------------------------------------------- requests
@@ -430,6 +475,7 @@ namespace GameServer
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_EXP_RETRIEVE, Retrieve);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FIND_EXP_FIND, ChaseFind);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ONEKEY_FINISH, OneKeyFinish);
             // Holding items is a goal: every change of the bag may move a task.
             BagFeature.Changed += call =>
             {
@@ -451,6 +497,7 @@ namespace GameServer
                     rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = id, times = 0 });
                 }
                 rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = DailyTasksCampaign, times = s.DailyDone.Count });
+                rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = LoopCampaign, times = s.Done.Contains(LoopMain) ? 1 : 0 });
             }
             return rsp;
         }
@@ -631,6 +678,16 @@ namespace GameServer
                 {
                     s.DailyDone.Add(d.Id);
                 }
+                else if (d.Type == 7)
+                {
+                    // A round counts for the rounds' task; the next round is the same errand while rounds are left.
+                    s.Rounds++;
+                    s.Collected.Remove(d.Id);
+                    if (s.Rounds >= Find(LoopMain).Times)
+                    {
+                        s.Accepted.Remove(d.Id);
+                    }
+                }
                 else
                 {
                     s.Accepted.Remove(d.Id);
@@ -659,7 +716,10 @@ namespace GameServer
                 BagFeature.PushChange(call, changed);
             }
             AddExp(call, d.Exp);
-            PushChanges(call);
+            if (d.Type != 7)
+            {
+                PushChanges(call);
+            }
             if (d.Type == 2)
             {
                 // The daily tasks' activity counts one more today.
@@ -672,6 +732,11 @@ namespace GameServer
                 call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVE_TIMES_CHANGE, active);
             }
             call.Reply();
+            if (d.Type == 7)
+            {
+                // The next round (the same errand) after the reply, whose handling drops the round handed in.
+                PushChanges(call);
+            }
         }
 
         /// <summary>The day's activity: the points of the daily tasks handed in today.</summary>
@@ -879,6 +944,71 @@ namespace GameServer
             Log.Line("task: " + role.Name + " chased " + exp + " exp for " + way[1] + " of " + way[0]);
             BagFeature.PushChange(call, changed);
             AddExp(call, exp);
+            call.Reply();
+        }
+
+        /// <summary>
+        /// Finishes the loop's rounds left at once: their price in diamonds taken, the rounds' task's reward and each
+        /// round's left given, both loop tasks handed in, the daily window's activity counted.
+        /// </summary>
+        static void OneKeyFinish(Call call)
+        {
+            tortador.CSTaskOneKeyFinishReq req = call.Body != null ? call.Body.taskOneKeyFinishReq : null;
+            if (call.Role == null || req == null || req.id != LoopMain)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            Role role = call.Role;
+            State s = S(role);
+            Def main = Find(LoopMain);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int coins = main.Items[0][1];
+            int exp = main.Exp;
+            int left;
+            lock (s)
+            {
+                if (!s.Accepted.Contains(LoopMain))
+                {
+                    Log.Line("task: " + role.Name + " has no rounds to finish");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                    return;
+                }
+                left = main.Times - Math.Min(s.Rounds, main.Times);
+                for (int r = s.Rounds + 1; r <= main.Times; r++)
+                {
+                    coins += RoundReward[0] * RoundRate[r - 1];
+                    exp += RoundReward[1] * RoundRate[r - 1];
+                }
+                lock (role.Feature<BagFeature.State>())
+                {
+                    if (BagFeature.Count(role, BagFeature.Diamond) < left * OneKeyCost)
+                    {
+                        Log.Line("task: " + role.Name + " cannot finish " + left + " rounds for " + left * OneKeyCost + " diamonds");
+                        call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                        return;
+                    }
+                    if (left > 0)
+                    {
+                        BagFeature.Add(role, BagFeature.Diamond, -left * OneKeyCost, changed);
+                    }
+                    BagFeature.Add(role, BagFeature.Coin, coins, changed);
+                }
+                s.Rounds = main.Times;
+                s.Accepted.Remove(LoopMain);
+                s.Accepted.Remove(LoopRound);
+                s.Collected.Remove(LoopRound);
+                s.Done.Add(LoopMain);
+                role.Feature<Told>().Progress.Remove(LoopMain);
+                role.Feature<Told>().Progress.Remove(LoopRound);
+            }
+            Log.Line("task: " + role.Name + " finished " + left + " rounds at once, coins " + BagFeature.Count(role, BagFeature.Coin) + ", exp +" + exp);
+            BagFeature.PushChange(call, changed);
+            AddExp(call, exp);
+            tortador.SCPackageBody active = new tortador.SCPackageBody();
+            active.activeTimesRsp = new tortador.SCActiveTimesRsp();
+            active.activeTimesRsp.activeTimes.Add(new tortador.activeTimesItem { active_id = LoopCampaign, times = 1 });
+            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVE_TIMES_CHANGE, active);
             call.Reply();
         }
     }
