@@ -128,7 +128,7 @@ public class GrowthTests
     }
 
     [Fact]
-    public void TheWingIsStrengthenedStarByStarUntilItsMaterialRunsShort()
+    public void TheWingIsStrengthenedStarByStarUntilItsMaterialRunsShortAndAConstellationStarIsLit()
     {
         // The bag's wing tab (step3) shows the Down Wings at star 1 (0/30 experience) with the next star's
         // Blade Shards (7 held, 3 needed). Each strengthen (AVATAR_STRENGTH, avatar_type 2) takes 3 shards for
@@ -143,8 +143,12 @@ public class GrowthTests
             "click swings_main_ui_window/btn_strong\nframes 40\nscreen\n" +
             "click swings_main_ui_window/btn_strong\nframes 10\nscreen\n" +
             "click swings_main_ui_window/hideWing\nframes 5\nclick swings_main_ui_window/back_btn/back_btn\nframes 10\n" +
-            "click beibao\nframes 30\nclick weapon_main_ui_window/step3\nframes 30\nscreen\n",
-            5, out log);
+            "click beibao\nframes 30\nclick weapon_main_ui_window/step3\nframes 30\nscreen\n" +
+            "click swings_main_ui_window/back_btn/back_btn\nframes 10\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
+            "click main_ui_window/btn_shenshou\nframes 30\nscreen\n" +
+            "click constellation_main_ui_window/btn_unlock\nframes 300\nscreen\n" +
+            "click constellation_main_ui_window/btn_once\nframes 30\nscreen\n",
+            8, out log);
         string win = Window(screens[1], "swings_main_ui_window");
         Assert.Contains("  label value: 20\n", win);
         Assert.Contains("  button 0_swing_item\n  label txt_avaliable: \n", win);
@@ -174,10 +178,27 @@ public class GrowthTests
         win = Window(screens[5], "swings_main_ui_window");
         Assert.Contains("  label star_num: fsfs\n", win);
         Assert.DoesNotContain("txt_avaliable", win);
+
+        // The HUD's btn_shenshou opens the constellations: the Azure Dragon locked, 10 of the 15 Star Stones to
+        // unlock it. btn_unlock (ARTIFACT_REFINING) lights its first star: level 1 (Band 1), its attributes, the
+        // stones and coins paid, the next feed's cost (10 stones, 5 left: in red); that feed is refused by the
+        // window (the stones' not-enough window), the server asked nothing more.
+        win = Window(screens[6], "constellation_main_ui_window");
+        Assert.Contains("  label num_label: 15\n  label gold_num_label: 1000\n  label name: [f6f5ff]Azure Dragon\n" +
+            "  label label: 10 to unlock\n  button btn_unlock\n", win);
+        win = Window(screens[7], "constellation_main_ui_window");
+        Assert.Contains("  label num_label: 5\n  label gold_num_label: 900\n", win);
+        Assert.Contains("  label name: [f6f5ff]Azure Dragon Band 1\n  label single_att_label: Life+40\\nAttack+10\\n\n", win);
+        Assert.Contains("  label num: [f51414]x10\n  label GNum: [48b4f2]x100\n  button btn_once\n", win);
+        Assert.DoesNotContain("btn_unlock", win);
+        Assert.Contains("constellation: Ann raised 1 to level 1 exp 0, 5 stones left", log);
+        Assert.Equal("", Window(screens[7], "money_notenough_ui_window"));
+        Assert.Contains("  label head: Not enough Star Stones\n", Window(screens[8], "money_notenough_ui_window"));
+        Assert.Equal(1, log.Split("constellation: Ann").Length - 1);
     }
 
     [Fact]
-    public void AFormationPlaceIsUpgradedUntilTheCoinsRunShortAndAMountIsActivatedAndMadeAFavourite()
+    public void AFormationPlaceIsUpgradedUntilTheCoinsRunShortAndAMountIsActivatedMadeAFavouriteAndRidden()
     {
         // The HUD's btn_phalanx opens the formation: three empty places (+10 % each) at the places' level 3, no
         // combat value. upgradeBtn1 opens the place upgrade (300 coins an upgrade, 50 of 100 experience): two
@@ -187,7 +208,7 @@ public class GrowthTests
         // activate (btn_equip), the Black Steed not owned. Activating it (MOUNT_UP_DOWN 5) starts its time and adds
         // its score to the mounts' combat value; btn_sheweipianhao makes it a favourite (3); taking the last
         // favourite out is refused by the window with a tip, the server asked nothing. The Black Steed, not
-        // owned, offers neither.
+        // owned, offers neither. The city's ride button then rides the favourite and gets off again.
         string log;
         string[] screens = Play("grower2",
             "click main_ui_window/btn_phalanx\nframes 20\nscreen\n" +
@@ -201,8 +222,10 @@ public class GrowthTests
             "click zuoqi_main_ui_window/btn_equip\nframes 20\nscreen\n" +
             "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 20\nscreen\n" +
             "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 10\nscreen\n" +
-            "click zuoqi_main_ui_window/2002_mountShowItem\nframes 10\nscreen\n",
-            9, out log);
+            "click zuoqi_main_ui_window/2002_mountShowItem\nframes 10\nscreen\n" +
+            "click zuoqi_main_ui_window/back_btn/back_btn\nframes 10\nclick juxianzhuang_ui_window/mount_btn\nframes 120\n" +
+            "click juxianzhuang_ui_window/mount_btn\nframes 30\nscreen\n",
+            10, out log);
         string win = Window(screens[1], "phalanx_ui_window");
         Assert.Contains("  label label1: Crane Wing\n  label num: [0eef48]3\n  label label2: Places' level\n  label txt_add_power: 0\n", win);
         Assert.Contains("  button item1\n  label label: \n  label num: +10%\n  button item2\n  label label: \n  label num: +10%\n", win);
@@ -253,5 +276,13 @@ public class GrowthTests
 
         win = Window(screens[9], "zuoqi_main_ui_window");
         Assert.Contains("  label name: Black Steed\n  label value: 40\n  button detailBtn\n", win);
+
+        // Back in the city, the ride button (mount_btn) rides the favourite Swift Horse after its call
+        // (MOUNT_UP_DOWN 1); touched again, the role gets off (2).
+        Assert.Equal("", Window(screens[10], "zuoqi_main_ui_window"));
+        Assert.Contains("  button mount_btn\n", Window(screens[10], "juxianzhuang_ui_window"));
+        int up = log.IndexOf("mount: Ann did 1 on mount 2001", StringComparison.Ordinal);
+        Assert.True(up > 0, log);
+        Assert.True(log.IndexOf("mount: Ann did 2 on mount 2001", StringComparison.Ordinal) > up, log);
     }
 }
