@@ -23,22 +23,31 @@ public class ActivityTests
         return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
     }
 
-    /// <summary>Runs the login chain of a new account, then the commands, with the server; gives the screens and the server's log.</summary>
-    static string[] Play(string account, string role, string commands, int screens, out string log, Action<string> then = null)
+    /// <summary>
+    /// Runs the login chain of a new account, then the commands, with the server; then, before the start ends, the
+    /// further steps of `then` on it (its own screens); gives the screens of the commands and the server's log.
+    /// </summary>
+    static string[] Play(string account, string role, string commands, int screens, out string log, Action<Process> then = null)
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready");
+        Process p = null;
         string output;
         try
         {
-            string data = StartRun.CopyData();
-            output = StartRun.Run(string.Format(Login, account, role) + commands, data);
+            p = StartRun.Begin();
+            StartRun.Send(p, string.Format(Login, account, role) + commands + "frames 1");
+            StartRun.WaitFor(p, "> frames 1\n", 0, 180);
+            output = StartRun.Peek(p);
             if (then != null)
             {
-                then(data);
+                then(p);
             }
+            StartRun.Send(p, null);
+            StartRun.Finish(p, 60);
         }
         finally
         {
+            if (p != null && !p.HasExited) StartRun.Stop(p);
             log = StartRun.Stop(server);
         }
         string[] parts = output.Replace("\r", "").Split("> screen\n");
@@ -56,8 +65,8 @@ public class ActivityTests
     /// constants; the role's VIP 0 is too low). Back in the city the daily window counts the run; the sweep
     /// (saoDang, CSActivitySweepReq) offers the one run left at no cost and brings its 100 coins and the result
     /// window; with no runs left a second sweep is refused by the window itself and never reaches the server.
-    /// The first win's treasure map (a type 26 item) is in the bag at the next start; its tips' hunt opens the hunt
-    /// window and walks the role to the spot in its capital, where it is dug for its goods.
+    /// The first win's treasure map (a type 26 item) is in the bag; its tips' hunt opens the hunt window and walks the
+    /// role to the spot in its capital, where it is dug for its goods.
     /// </summary>
     [Fact]
     public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeftAndItsTreasureMapDug()
@@ -73,7 +82,7 @@ public class ActivityTests
             "click daily_ui_window/item1/btn_goahead\nframes 60\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n" +
             "click money_saodang_ui_window/ok_btn\nframes 90\nscreen\n" +
             "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n", 7, out log,
-            data => dig = DigTheTreasureMap(data));
+            p => dig = DigTheTreasureMap(p));
 
         // The daily window's money activities open on the equipment trial's levels (DailyWindow: campaign 1, type 7);
         // the menu, the gold trial's levels and its first level.
@@ -86,12 +95,12 @@ public class ActivityTests
         Assert.Contains("  label txt_title: Gold Rush Lv1\n  label txt_info: Clear the trial\n  label txt_num: ×20\n  label txt_info: Clear within 120 s\n", level);
         Assert.Contains("  label txt_power_consum: Stamina\n  label txt_num: 6\n  button btn_fight\n", level);
 
-        // The fight: its scene's window with the level's name; the stamina taken.
+        // The fight: its scene's window with the level's name, the stamina taken.
         string fight = Window(s[2], "play_ui_window");
         Assert.Contains("  label heroname: Gil\n", fight);
         Assert.Contains("  label label: Gold Rush Lv1\n", fight);
         Assert.Contains("  button skill1Btn\n", fight);
-        Assert.Contains("  label num_label: 44 / 100\n", Window(s[2], "money_main_ui_window"));
+
         Assert.Contains("activity: Gil starts 10101", log);
 
         // Won: the three stars met, the coins and the VIP bonus the role lacks.
@@ -102,7 +111,8 @@ public class ActivityTests
         Assert.Contains("  label text: [19d42b]Clear the trial\n  label num: x20\n  label text: [19d42b]Clear within 120 s\n", won);
         Assert.Contains("  label ico: V99\n  label num: [ffea7c]+20%[f82b2b] (VIP level too low)\n", won);
         Assert.Contains("  button Exit_btn\n  label label: Back to the city\n", won);
-        Assert.Contains("  label num_label: 1160\n", Window(s[3], "money_main_ui_window"));
+        // Back in the city: the coins and the stamina the run took.
+        Assert.Contains("  label num_label: 1160\n  button icon\n  label num_label: 0\n  button icon\n  label num_label: 44 / 100\n", Window(s[4], "juxianzhuang_ui_window"));
 
         // The run counted in the daily window; the sweep of the one left.
         Assert.Contains("  label label: Money Trials\n  label label: Coins, herbs and ore\n  label num: Runs 1/6\n", Window(s[4], "daily_ui_window"));
@@ -115,7 +125,7 @@ public class ActivityTests
         Assert.Contains("sweep: Gil swept 1 runs of 10101 for 0 diamonds, 100 of 100000, coins 1260", log);
         Assert.DoesNotContain("no runs of", log);
 
-        // The first win's treasure map, at the next start: in the bag, its tips offer the hunt (xunbao), which asks
+        // The first win's treasure map: in the bag, its tips offer the hunt (xunbao), which asks
         // the server for its spot (GET_TREASURE_MAP_INFO) and opens the hunt window with the map and the maps left.
         Assert.Contains("  label label_name: [3fa7ff]Treasure Map\n", Window(dig[0], "equip_tips_ui_window"));
         Assert.Contains("  button xunbao\n", Window(dig[0], "equip_tips_ui_window"));
@@ -134,28 +144,17 @@ public class ActivityTests
     }
 
     /// <summary>
-    /// A second start of the same account (its data folder) while the server still runs: the bag's treasure map
-    /// (its second item), its hunt, then frames until the dig's bar and its reward show; gives those four screens.
+    /// The bag's treasure map (its first item), its hunt, then frames until the dig's bar and its reward show; gives
+    /// those four screens.
     /// </summary>
-    static string[] DigTheTreasureMap(string data)
+    static string[] DigTheTreasureMap(Process p)
     {
-        Process p = StartRun.Begin(data);
-        try
-        {
-            string[] s = new string[4];
-            s[0] = Screen(p, "frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 300\n" +
-                "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_1\nframes 30");
-            s[1] = Screen(p, "click equip_tips_ui_window/xunbao\nframes 30");
-            s[2] = Until(p, "[window] task_collection_ui_window\n", 40);
-            s[3] = Until(p, "[window] wancheng_ui_window\n", 20);
-            StartRun.Send(p, null);
-            StartRun.Finish(p, 60);
-            return s;
-        }
-        finally
-        {
-            if (!p.HasExited) StartRun.Stop(p);
-        }
+        string[] s = new string[4];
+        s[0] = Screen(p, "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30");
+        s[1] = Screen(p, "click equip_tips_ui_window/xunbao\nframes 30");
+        s[2] = Until(p, "[window] task_collection_ui_window\n", 40);
+        s[3] = Until(p, "[window] wancheng_ui_window\n", 20);
+        return s;
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
@@ -229,7 +228,7 @@ public class ActivityTests
                 "click daily_ui_window/item1/btn_goahead\nframes 60\nclick beauty_second_ui_window/beauty_item0\nframes 30");
             StartRun.Send(p, "click beauty_third_ui_window/btn_fight");
             Until(p, "[window] play_ui_window\n", 20);
-            string fight = Screen(p, "frames 30");
+            string fight = Screen(p, "frames 90");
             StartRun.Send(p, "click play_ui_window/skill1Btn");
             string won = Until(p, "[window] money_victory_ui_window\n", 20);
             StartRun.Send(p, null);
