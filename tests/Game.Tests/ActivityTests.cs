@@ -132,7 +132,7 @@ public class ActivityTests
         Assert.Equal("", Window(dig[1], "equip_tips_ui_window"));
         Assert.Contains("[window] new_wabao_ui_window\n  label name: [3fa7ff]Treasure Map\n  button item\n  label num: 1\n  button btn2\n", dig[1]);
         Assert.Contains("logic: CS_LOGIC_CMD_GET_TREASURE_MAP_INFO", log);
-        // The spot is in the role's capital: the walk leads through the Courier's portal into it, and at the spot
+        // The spot is in the role's capital: the walk leads to the city's transfer NPC and through the portal into it; at the spot
         // the dig's prepare (the fight controller's key 12) runs its bar; at its end the dig (DIGTREASURE) uses the
         // map up and its goods show; with no map left the hunt window closes.
         Assert.Matches(@"portal: Gil enters area [123] at 0,0,0\n", log);
