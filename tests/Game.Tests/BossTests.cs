@@ -83,7 +83,8 @@ public class BossTests
     }
 
     /// <summary>
-    /// The capital's area boss (Handlers/AreaBoss.cs) with the server's clock in its hours: Ann and Bob take the
+    /// The capital's area boss (Handlers/AreaBoss.cs) with the server's clock in its hours: Bob's daily window lists
+    /// it and opens the area bosses' window (wildboss_ui_window: the boss, its hour and place); Ann and Bob take the
     /// Courier to their capital, whose enter reply shows the boss to both; Bob selects it, Ann's blows are reported
     /// (AREA_CMD_BOSS_ADD_DAMAGE) and the server pushes its HP to both (BOSS_HP_SYNCHP) until it falls on both
     /// clients. Bob, back in the capital afterwards, finds no boss up.
@@ -117,8 +118,14 @@ public class BossTests
                 // Both of one country, so that both go to its capital.
                 TeamTests.Until(p, "click item2\nclick Country_ico1\ntype input_name " + role + "\nclick btn_enter", "label playerNameLabel: " + role);
             }
+            // The daily window's area boss opens the area bosses' window: the boss, its hour and place.
+            string screen = TeamTests.Until(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item38/btn_goahead\nframes 30", "[window] wildboss_ui_window");
+            Assert.Contains("[window] wildboss_ui_window\n  button nameItem_0\n  label cardName: [ff9c00]Mountain Lord\n", screen);
+            Assert.Contains("  label label_time_info: 20:00\n", screen);
+            Assert.Contains("  label label_place_info: In the capital\n", screen);
+            TeamTests.Screen(b, "click wildboss_ui_window/btn_close\nframes 10");
             TeamTests.Until(a, ToCapital, "label name: [ffd800]Mountain Lord[-]");
-            string screen = TeamTests.Until(b, ToCapital + "\nclick Dradera3D_ui_window/bandit\nframes 10", "label HPnum: 100%");
+            screen = TeamTests.Until(b, ToCapital + "\nclick Dradera3D_ui_window/bandit\nframes 10", "label HPnum: 100%");
             Assert.Contains("  label heroname: [cedfe7]Mountain Lord\n", screen);
             for (int i = 0; i < 12 && !StartRun.Peek(server).Contains(", it falls\n"); i++)
             {
