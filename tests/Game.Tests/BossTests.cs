@@ -4,26 +4,19 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// The world boss against the game-server stand-in (its own process), played by touch in the start (its own
-/// process), with the server's clock set into the boss's daily hours (20:00 for 30 minutes, UTC): a new account
-/// logs in and enters the main city, whose login INFO (SCWorldBossInfoRsp) says the boss is on, so the world
-/// boss's invitation (invitefight_ui_window) shows; accepting it goes to the boss's scene (Map/worldBossTest) and
-/// enters its fight on the server (WORLDBOSS_ENTERORLEAVE), whose portal takes the role from the waiting area to
-/// the boss; the role's blows are reported (WORLDBOSS_DAMAGE) and ranked by the server; the killing blow ends the
-/// fight (WORLDBOSS_END): the result window (worldBossVictory_ui_window) shows the killer and the ranking, and the
-/// first of the ranking gets its coins (BAG_CHANGE_PUSH). The results are read from the start's screen output and
-/// the server's log.
+/// The world boss and the capitals' area boss against the game-server stand-in (its own process), played by touch
+/// in two starts at once (their own processes), with the server's clock set into the bosses' daily hours (20:00,
+/// UTC). The world boss: two new accounts log in and enter the main city, whose login INFO (SCWorldBossInfoRsp)
+/// says the boss is on, so its invitation (invitefight_ui_window) shows; accepting it goes to the boss's scene
+/// (Map/worldBossTest) and enters its fight on the server (WORLDBOSS_ENTERORLEAVE), whose portal takes the role
+/// from the waiting area to the boss; both roles' blows are reported (WORLDBOSS_DAMAGE) and ranked by the server;
+/// the killing blow ends the fight (WORLDBOSS_END): the result window (worldBossVictory_ui_window) shows the killer
+/// and the ranking with each one's share of the boss's HP, and the fighters get their coins (BAG_CHANGE_PUSH).
+/// The results are read from the starts' screen output and the server's log.
 /// </summary>
 [Collection("Engine")]
 public class BossTests
 {
-    const string Commands =
-        "frames 3\nframes 200\nkey Space\nframes 30\n" +
-        "type UserName bosser\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
-        "click item2\ntype input_name Bo\nclick btn_enter\nframes 450\nscreen\n" +
-        "click invitefight_ui_window/okBtn\nframes 500\nscreen\n" +
-        "click worldBossVictory_ui_window/btnBgein\nframes 30\nscreen\n";
-
     /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
     static string Window(string screen, string name)
     {
@@ -33,53 +26,91 @@ public class BossTests
         return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
     }
 
-    [Fact]
-    public void TheWorldBossInvitesWhileItIsOnAndItsFightIsEntered()
+    /// <summary>The server's clock five minutes into today's world boss (its file; GAMESERVER_CLOCK_FILE names it).</summary>
+    static string ClockInBossHours()
     {
-        // The server's clock: five minutes into today's world boss.
         double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
         double hours = ((20 * 3600 + 300 - second) % 86400 + 86400) % 86400 / 3600.0;
         string clock = Path.GetTempFileName();
         File.WriteAllText(clock, hours.ToString(System.Globalization.CultureInfo.InvariantCulture));
         Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
-        Process server = StartRun.StartProgram("GameServer", "", "ready");
-        string output;
+        return clock;
+    }
+
+    [Fact]
+    public void TheWorldBossInvitesWhileItIsOnAndItsFightIsEntered()
+    {
+        string clock = ClockInBossHours();
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
         string log;
+        string[] results = new string[2];
+        string[] waits = new string[2];
         try
         {
-            output = StartRun.Run(Commands, StartRun.CopyData());
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            TeamTests.LogIn(a, "bosser", "Bo");
+            TeamTests.LogIn(b, "bossey", "Cy");
+
+            // The login INFO says the boss is on: its invitation shows in the main city; accepting enters the
+            // boss's fight on the server.
+            string screen = TeamTests.Until(a, "frames 30", "[window] invitefight_ui_window");
+            Assert.Contains("  label content: The world boss has appeared! Go and fight it?\n", Window(screen, "invitefight_ui_window"));
+            TeamTests.Screen(a, "click invitefight_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "worldboss: Bo entered, boss hp 10000/10000");
+            TeamTests.Until(b, "frames 30", "[window] invitefight_ui_window");
+            TeamTests.Screen(b, "click invitefight_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "worldboss: Cy entered, boss hp ");
+
+            // Both fight it: their blows are reported and ranked until its HP is gone; the killing blow ends the
+            // fight on both clients.
+            for (int i = 0; i < 40 && !StartRun.Peek(server).Contains("worldboss: killed by "); i++)
+            {
+                TeamTests.Screen(a, "frames 15");
+                TeamTests.Screen(b, "frames 15");
+            }
+            int p = 0;
+            foreach (Process c in new[] { a, b })
+            {
+                results[p] = Window(TeamTests.Until(c, "frames 10", "[window] worldBossVictory_ui_window"), "worldBossVictory_ui_window");
+                waits[p] = TeamTests.Screen(c, "click worldBossVictory_ui_window/btnBgein\nframes 30");
+                p++;
+            }
         }
         finally
         {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
             Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
             File.Delete(clock);
         }
-        string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 4, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.Matches(@"worldboss: Bo did \d+, boss hp \d+, rank \d\n", log);
+        Assert.Matches(@"worldboss: Cy did \d+, boss hp \d+, rank \d\n", log);
+        Assert.Contains(", boss hp 0, rank ", log);
+        System.Text.RegularExpressions.Match kill = System.Text.RegularExpressions.Regex.Match(log, @"worldboss: killed by (Bo|Cy), first (Bo|Cy)\n");
+        Assert.True(kill.Success, log);
+        string first = kill.Groups[2].Value;
+        string second = first == "Bo" ? "Cy" : "Bo";
 
-        // The login INFO says the boss is on: its invitation shows in the main city.
-        Assert.Contains("  label content: The world boss has appeared! Go and fight it?\n", Window(screens[1], "invitefight_ui_window"));
+        // The result on both: the killer and the ranking, each fighter's share of the boss's HP (together all of
+        // it, the first's the larger).
+        System.Text.RegularExpressions.Match ranks = System.Text.RegularExpressions.Regex.Match(results[0],
+            "  label name: " + first + @"\n  label harm: ([\d.]+)%\n  label name: " + second + @"\n  label harm: ([\d.]+)%\n");
+        Assert.True(ranks.Success, results[0]);
+        double top = double.Parse(ranks.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
+        double next = double.Parse(ranks.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture);
+        Assert.True(top >= next && Math.Abs(top + next - 100) < 0.02, results[0]);
+        Assert.Contains(ranks.Value, results[1]);
+        Assert.StartsWith("[window] worldBossVictory_ui_window\n  label name: " + kill.Groups[1].Value + "\n", results[1]);
 
-        // Accepting enters the boss's fight on the server.
-        Assert.Contains("worldboss: Bo entered, boss hp 10000/10000", log);
-        Assert.Equal("", Window(screens[2], "invitefight_ui_window"));
-
-        // Its blows are reported and ranked until the boss's HP is gone; the killing blow ends the fight.
-        Assert.Matches(@"worldboss: Bo did \d+, boss hp \d+, rank 1", log);
-        Assert.Contains(", boss hp 0, rank 1", log);
-        Assert.Contains("worldboss: killed by Bo, first Bo", log);
-
-        // The result: the killer and the ranking (Bo first, with all of the boss's HP as its share); the first's
-        // 500 coins are in the bag.
-        string result = Window(screens[2], "worldBossVictory_ui_window");
-        Assert.Contains("  label name: Bo\n  label name: Bo\n  label harm: 100%\n", result);
-        Assert.Contains("  label num_label: 1500\n", Window(screens[3], "juxianzhuang_ui_window"));
-        Assert.Equal("", Window(screens[3], "worldBossVictory_ui_window"));
-
-        // Back in the waiting area, its window shows the fight's ranking from the server (Bo first).
-        string wait = Window(screens[3], "worldbossWait_ui_window");
-        Assert.Contains("  label name: Bo\n  label harm: 100%\n", wait);
+        // Back in the waiting area, its window shows the ranking; the first got 500 coins, the other 200.
+        int firstAt = first == "Bo" ? 0 : 1;
+        Assert.Contains("  label name: " + first + "\n  label harm: " + ranks.Groups[1].Value + "%\n", Window(waits[0], "worldbossWait_ui_window"));
+        Assert.Contains("  label num_label: 1500\n", Window(waits[firstAt], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 1200\n", Window(waits[1 - firstAt], "juxianzhuang_ui_window"));
+        Assert.Equal("", Window(waits[0], "worldBossVictory_ui_window"));
     }
 
     /// <summary>
@@ -92,11 +123,7 @@ public class BossTests
     [Fact]
     public void TheAreaBossTakesDamageAndItsHpIsPushedToTheArea()
     {
-        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
-        double hours = ((20 * 3600 + 300 - second) % 86400 + 86400) % 86400 / 3600.0;
-        string clock = Path.GetTempFileName();
-        File.WriteAllText(clock, hours.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        string clock = ClockInBossHours();
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
         string log;
