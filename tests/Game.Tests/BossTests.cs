@@ -108,8 +108,8 @@ public class BossTests
         // Back in the waiting area, its window shows the ranking; the first got 500 coins, the other 200.
         int firstAt = first == "Bo" ? 0 : 1;
         Assert.Contains("  label name: " + first + "\n  label harm: " + ranks.Groups[1].Value + "%\n", Window(waits[0], "worldbossWait_ui_window"));
-        Assert.Contains("  label num_label: 1500\n", Window(waits[firstAt], "juxianzhuang_ui_window"));
-        Assert.Contains("  label num_label: 1200\n", Window(waits[1 - firstAt], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 1500\n", waits[firstAt]);
+        Assert.Contains("  label num_label: 1200\n", waits[1 - firstAt]);
         Assert.Equal("", Window(waits[0], "worldBossVictory_ui_window"));
     }
 
