@@ -6,8 +6,10 @@
 // open is refused), reported damage (WORLDBOSS_DAMAGE: taken off the HP, ranked by the share of the boss's HP each role took; the role's rank is pushed
 // (NOTIFYRANK), the HP and top ten to everyone in the fight (HPSYN, TOPRANK)); the blow that kills the boss ends
 // the fight: END is pushed to everyone in it with the ranking and the killer, and each fighter gets coins, the
-// first of the ranking FirstPrize, the others Prize (BAG_CHANGE_PUSH). A death and a revive (WORLDBOSS_DEAD,
-// WORLDBOSS_FUHUO) are acknowledged.
+// first of the ranking FirstPrize, the others Prize (BAG_CHANGE_PUSH). A fighter's death (WORLDBOSS_DEAD) keeps it
+// down for ReviveSeconds (row 800010), the time the INFO gives as left_fuhuo while it lasts; a revive
+// (WORLDBOSS_FUHUO) of type 1 (free) is taken once that time has passed, one of type 2 (bought) at once for
+// ReviveDiamonds diamonds (row 800011); too early or too few diamonds is refused.
 using System;
 using System.Collections.Generic;
 
@@ -22,6 +24,9 @@ namespace GameServer
         const int Coins = 100000;
         const int FirstPrize = 500;
         const int Prize = 200;
+        const int ReviveSeconds = 10;
+        const int ReviveDiamonds = 10;
+        const int Diamonds = 100030;
 
         class Boss
         {
@@ -31,6 +36,8 @@ namespace GameServer
             public Dictionary<long, long> Damage = new Dictionary<long, long>();
             public Dictionary<long, Role> Roles = new Dictionary<long, Role>();
             public HashSet<long> Inside = new HashSet<long>();
+            // When each fallen fighter may revive (unix seconds).
+            public Dictionary<long, long> DownUntil = new Dictionary<long, long>();
         }
 
         static readonly Dictionary<int, Boss> s_bosses = new Dictionary<int, Boss>();
@@ -41,8 +48,8 @@ namespace GameServer
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) => body.worldbossInfoRsp = Info(call.Role));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_ENTERORLEAVE, EnterOrLeave);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_DAMAGE, Damage);
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_DEAD, call => call.Reply());
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_FUHUO, call => call.Reply());
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_DEAD, Dead);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_FUHUO, Revive);
         }
 
         /// <summary>The zone's boss of today (a new one, full HP, at each new day).</summary>
@@ -63,6 +70,7 @@ namespace GameServer
                 b.Damage.Clear();
                 b.Roles.Clear();
                 b.Inside.Clear();
+                b.DownUntil.Clear();
             }
             return b;
         }
@@ -112,6 +120,11 @@ namespace GameServer
                 info.hp_skill.AddRange(new int[] { 0, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2 });
                 info.ranks.AddRange(ranks.GetRange(0, Math.Min(10, ranks.Count)));
                 info.my_rank = RankOf(ranks, role);
+                long until;
+                if (b.DownUntil.TryGetValue(role.Rid, out until) && until > World.Now().ToUnixTimeSeconds())
+                {
+                    info.left_fuhuo = (int)until;
+                }
             }
             return info;
         }
@@ -208,6 +221,52 @@ namespace GameServer
                     Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, bag);
                     Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_END, end);
                 }
+            }
+        }
+
+        static void Dead(Call call)
+        {
+            Boss b = Of(call.Role.Sid);
+            lock (b)
+            {
+                b.DownUntil[call.Role.Rid] = World.Now().ToUnixTimeSeconds() + ReviveSeconds;
+            }
+            Log.Line("worldboss: " + call.Role.Name + " falls, down for " + ReviveSeconds + " s");
+            call.Reply();
+        }
+
+        static void Revive(Call call)
+        {
+            Boss b = Of(call.Role.Sid);
+            bool bought = call.Body.worldbossFuhuoReq != null && call.Body.worldbossFuhuoReq.type == 2;
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (b)
+            {
+                long until;
+                b.DownUntil.TryGetValue(call.Role.Rid, out until);
+                if (!bought && until > World.Now().ToUnixTimeSeconds())
+                {
+                    Log.Line("worldboss: " + call.Role.Name + "'s revive refused, still down");
+                    call.Fail(tortador.CS_ERRNO.COMMON_UNDEFINED);
+                    return;
+                }
+                if (bought && BagFeature.Count(call.Role, Diamonds) < ReviveDiamonds)
+                {
+                    Log.Line("worldboss: " + call.Role.Name + "'s bought revive refused, too few diamonds");
+                    call.Fail(tortador.CS_ERRNO.COMMON_UNDEFINED);
+                    return;
+                }
+                if (bought)
+                {
+                    BagFeature.Add(call.Role, Diamonds, -ReviveDiamonds, changed);
+                }
+                b.DownUntil.Remove(call.Role.Rid);
+            }
+            Log.Line("worldboss: " + call.Role.Name + " revives" + (bought ? " for " + ReviveDiamonds + " diamonds" : ""));
+            call.Reply();
+            if (changed.Count > 0)
+            {
+                BagFeature.PushChange(call, changed);
             }
         }
 
