@@ -33,9 +33,10 @@ public class CardTests
         // A new role owns no card. The HUD's btn_card opens the cards: the Shield Bearer is callable for what
         // the role holds (5 of 5 Iron Ore, 500 coins), the Young Guard is short (5 of 20). Its card window's
         // btn_zhaohun, confirmed, calls it (CARD_SUMMON takes the ore and coins); btn_AE wears the Blade Shard
-        // its slot names (CARD_WEAR); its star-up (10 ore) is refused by the server, nothing taken. Its bond
-        // is activated. The formation's btn1 places it. Owning a card, the dungeon's start opens the card select: the card
-        // taken in (the team of the dungeon, CARD_CHANGETEAMMEMBER), btn_fight starts the fight.
+        // its slot names (CARD_WEAR) and btn_jj advances it (CARD_ADV); its star-up (10 ore) is refused by the
+        // server, nothing taken. Its bond is activated. The formation's btn1 places it. Owning a card, the
+        // dungeon's start opens the card select: the card taken in (the team of the dungeon,
+        // CARD_CHANGETEAMMEMBER), btn_fight starts the fight.
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         string output, log;
         try
@@ -44,6 +45,7 @@ public class CardTests
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\nscreen\n" +
                 "click cardInfo_ui_window/btn_zhaohun\nframes 5\nclick error_ui_window/okBtn\nframes 40\n" +
                 "click cardGet_ui_window/btn_certain\nframes 5\nclick cardInfo_ui_window/btn_AE\nframes 40\nscreen\n" +
+                "click cardInfo_ui_window/btn_jj\nframes 150\nscreen\n" +
                 "click cardInfo_ui_window/btn_sx\nframes 5\nclick error_ui_window/okBtn\nframes 20\nscreen\n" +
                 "click error_ui_window/okBtn\nframes 5\nclick cardInfo_ui_window/back_btn/back_btn\nframes 10\nscreen\n" +
                 "click CardSys_ui_window/btn_card_relation\nframes 20\nscreen\n" +
@@ -63,7 +65,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 11, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 12, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -81,46 +83,53 @@ public class CardTests
         Assert.Contains("  label callCoinValue: [ffffff]300[-]\n", win);
         Assert.DoesNotContain("btn_zhaohun", win);
 
+        // All its slots worn, btn_jj advances it (CARD_ADV): the worn shard goes, the next advance's slot is empty
+        // and the bag's shards can be worn again.
+        Assert.Contains("card: Ann advanced card 1103 to 1", log);
+        win = Window(screens[3], "cardInfo_ui_window");
+        Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
+        Assert.Contains("  button 200101_1_1_cardEquip\n  button btn_AE\n", win);
+
         // The star-up without its ore: refused, nothing taken, the star stays.
         Assert.Contains("card: Ann cannot star up card 1103: 0 of 200001 (needs 10), coins 500 (needs 300)", log);
         Assert.DoesNotContain("raised card", log);
-        Assert.Contains("  label content: Not enough items\n", Window(screens[3], "error_ui_window"));
+        Assert.Contains("  label content: Not enough items\n", Window(screens[4], "error_ui_window"));
 
         // Back in the cards: none is callable any more, the others short of the ore spent.
-        win = Window(screens[4], "CardSys_ui_window");
+        win = Window(screens[5], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n", win);
         Assert.DoesNotContain("btn_zhaohuan", win);
         Assert.Contains("  label nameup: Young Guard\n  label progessvalue: 0/20\n", win);
-        Assert.Equal("", Window(screens[4], "error_ui_window"));
+        Assert.Equal("", Window(screens[5], "error_ui_window"));
 
         // The bonds: the Shield Wall (the Shield Bearer's alone) is activated at star 1 (FETTER_ACTIVE) and adds 5 %
         // of the role's HP; the Gate Guards wait for the Young Guard.
-        win = Window(screens[5], "fujiang_bro_ui_window");
+        win = Window(screens[6], "fujiang_bro_ui_window");
         Assert.Contains("  label txt_num: [0eef48]0/2\n  label txt_power: 0\n", win);
         Assert.Contains("  label txt_relation_name: Shield Wall\n", win);
         Assert.Contains("  label txt_cur_level: HP+5%\n  button btn_active\n  label btn_title: Activate\n", win);
         Assert.Contains("card: Ann activated bond 1 at star 1", log);
         Assert.DoesNotContain("bond 2", log);
-        win = Window(screens[6], "fujiang_bro_ui_window");
+        win = Window(screens[7], "fujiang_bro_ui_window");
         Assert.Contains("  label txt_num: [0eef48]1/2\n  label txt_power: 20\n", win);
         Assert.Contains("  label txt_ratio_root: [f6f5ff]+50[4be432](5%)\\n[f6f5ff]+0", win);
         Assert.Contains("  label txt_next_level: [a1a1a1]Next: HP+8%\n  button btn_active\n  label btn_title: Raise\n", win);
 
         // The formation's first place holds the card and adds its share (10 % of 110).
         Assert.Contains("phalanx: Ann placed 1103,0,0", log);
-        win = Window(screens[7], "phalanx_ui_window");
+        win = Window(screens[8], "phalanx_ui_window");
         Assert.Contains("  label txt_add_power: 11\n", win);
         Assert.Contains("  button item1\n  label num: +10%\n  label star: ★\n  button item2\n", win);
 
         // The dungeon's start opens the card select, not the fight: one place open (the next at level 20).
-        win = Window(screens[8], "cardSelect_ui_window");
+        win = Window(screens[9], "cardSelect_ui_window");
         Assert.Contains("  button 0Hero\n  button 1Hero\n  label lockRoot: Lv20\n", win);
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★\n  label name: Shield Bearer\n", win);
-        Assert.Equal("", Window(screens[8], "play_ui_window"));
+        Assert.Equal("", Window(screens[9], "play_ui_window"));
         Assert.DoesNotContain("dungeon: Ann starts", log.Substring(0, log.IndexOf("card: Ann team 1: 1103", StringComparison.Ordinal)));
 
-        Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[9], "cardSelect_ui_window"));
+        Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[10], "cardSelect_ui_window"));
         Assert.Contains("dungeon: Ann starts 10101", log);
-        Assert.Contains("  label heroname: Ann\n", Window(screens[10], "play_ui_window"));
+        Assert.Contains("  label heroname: Ann\n", Window(screens[11], "play_ui_window"));
     }
 }

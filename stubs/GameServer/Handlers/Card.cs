@@ -4,7 +4,9 @@
 // card teams (the cards each fight type takes). Calling a card (CARD_SUMMON) takes its star 1 cost (its item and
 // coins) from the bag (ERRNO_ITEM_LESS / ERRNO_GOLD_LESS when short, an owned card COMMON_ERROR) and replies the
 // card; its star-up (CARD_STAR_UP) takes the next star's cost the same way. Wearing (CARD_WEAR) puts one of the
-// bag's items in the card's equipment slot the catalogue names for it (owned card, free slot, item held). A card
+// bag's items in the card's equipment slot the catalogue names for it at its advance (owned card, free slot, item
+// held); the advance (CARD_ADV) takes every slot worn (all of them, the next advance in the catalogue) and raises
+// the card's advance, whose slots start empty. A card
 // team (CARD_CHANGETEAMMEMBER) is kept per team type (owned cards, each once, at most three). Costs leave the bag
 // pushed as BAG_CHANGE before the reply. A bond (FETTER_ACTIVE) is activated at a star, or raised to one, when
 // every card of it is owned at that star at least; the active bonds reach the client in INFO (fetterinfoRsp).
@@ -45,10 +47,11 @@ namespace GameServer
             { (30106, 1), new[] { 200302, 10, 1000 } },
         };
 
-        // card -> its equipment slots at advance 0 (slot i + 1 takes item [i])
-        static readonly Dictionary<int, int[]> Equipment = new Dictionary<int, int[]>
+        // (card, advance) -> its equipment slots (slot i + 1 takes item [i])
+        static readonly Dictionary<(int, int), int[]> Equipment = new Dictionary<(int, int), int[]>
         {
-            { 1103, new[] { 200101 } },
+            { (1103, 0), new[] { 200101 } },
+            { (1103, 1), new[] { 200101 } },
         };
 
         // bond -> its cards
@@ -60,10 +63,11 @@ namespace GameServer
 
         public class State
         {
-            public SortedDictionary<int, int> Fetters = new SortedDictionary<int, int>();
             public List<int> Cards;
             public List<tortador.phalanxSpace> Spaces;
             public Dictionary<int, int> Star = new Dictionary<int, int>();
+            public Dictionary<int, int> Adv = new Dictionary<int, int>();
+            public SortedDictionary<int, int> Fetters = new SortedDictionary<int, int>();
             public Dictionary<int, Dictionary<int, int>> Worn = new Dictionary<int, Dictionary<int, int>>();
             public SortedDictionary<int, List<int>> Teams = new SortedDictionary<int, List<int>>();
         }
@@ -107,10 +111,14 @@ namespace GameServer
         static tortador.CardInfo_one Card(State s, int id)
         {
             tortador.CardInfo_one c = Card(id);
-            int star;
+            int star, adv;
             if (s.Star.TryGetValue(id, out star))
             {
                 c.star_level = star;
+            }
+            if (s.Adv.TryGetValue(id, out adv))
+            {
+                c.adv_level = adv;
             }
             Dictionary<int, int> worn;
             if (s.Worn.TryGetValue(id, out worn))
@@ -174,6 +182,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_SUMMON, Summon);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_STAR_UP, StarUp);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_WEAR, Wear);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_ADV, Advance);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CARD_CHANGETEAMMEMBER, ChangeTeam);
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) =>
             {
@@ -386,12 +395,14 @@ namespace GameServer
             lock (s)
             {
                 int[] slots;
+                int adv;
+                s.Adv.TryGetValue(req.id, out adv);
                 Dictionary<int, int> worn;
                 if (!s.Worn.TryGetValue(req.id, out worn))
                 {
                     worn = new Dictionary<int, int>();
                 }
-                if (!s.Cards.Contains(req.id) || !Equipment.TryGetValue(req.id, out slots) || req.index < 1 || req.index > slots.Length
+                if (!s.Cards.Contains(req.id) || !Equipment.TryGetValue((req.id, adv), out slots) || req.index < 1 || req.index > slots.Length
                     || slots[req.index - 1] != req.eid || worn.ContainsKey(req.index))
                 {
                     Log.Line("card: " + call.Role.Name + " cannot wear " + req.eid + " on card " + req.id + " at " + req.index);
@@ -461,16 +472,16 @@ namespace GameServer
             {
                 int now;
                 s.Fetters.TryGetValue(id, out now);
-                bool short_ = star <= now;
+                bool refused = star <= now;
                 foreach (int c in cards)
                 {
                     int have;
                     if (!s.Star.TryGetValue(c, out have) || have < star)
                     {
-                        short_ = true;
+                        refused = true;
                     }
                 }
-                if (short_)
+                if (refused)
                 {
                     Log.Line("card: " + call.Role.Name + " cannot activate bond " + id + " at star " + star);
                     call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
@@ -479,6 +490,38 @@ namespace GameServer
                 s.Fetters[id] = star;
             }
             Log.Line("card: " + call.Role.Name + " activated bond " + id + " at star " + star);
+            call.Reply();
+        }
+
+        /// <summary>Raises an owned card's advance when every slot of its advance is worn; the worn items go.</summary>
+        static void Advance(Call call)
+        {
+            tortador.CSCardAdvReq req = call.Body != null ? call.Body.cardAdv : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            int adv;
+            lock (s)
+            {
+                s.Adv.TryGetValue(req.id, out adv);
+                int[] slots;
+                Dictionary<int, int> worn;
+                s.Worn.TryGetValue(req.id, out worn);
+                if (!s.Cards.Contains(req.id) || !Equipment.TryGetValue((req.id, adv), out slots) || !Equipment.ContainsKey((req.id, adv + 1))
+                    || worn == null || worn.Count < slots.Length)
+                {
+                    Log.Line("card: " + call.Role.Name + " cannot advance card " + req.id + " from " + adv);
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                adv++;
+                s.Adv[req.id] = adv;
+                s.Worn.Remove(req.id);
+            }
+            Log.Line("card: " + call.Role.Name + " advanced card " + req.id + " to " + adv);
             call.Reply();
         }
     }
