@@ -107,13 +107,13 @@ public class CardTests
         win = Window(screens[6], "fujiang_bro_ui_window");
         Assert.Contains("  label txt_num: [0eef48]0/2\n  label txt_power: 0\n", win);
         Assert.Contains("  label txt_relation_name: Shield Wall\n", win);
-        Assert.Contains("  label txt_cur_level: HP+5%\n  button btn_active\n  label btn_title: Activate\n", win);
+        Assert.Contains("  label txt_cur_level: Life+5%\n  button btn_active\n  label btn_title: Activate\n", win);
         Assert.Contains("card: Ann activated bond 1 at star 1", log);
         Assert.DoesNotContain("bond 2", log);
         win = Window(screens[7], "fujiang_bro_ui_window");
         Assert.Contains("  label txt_num: [0eef48]1/2\n  label txt_power: 20\n", win);
         Assert.Contains("  label txt_ratio_root: [f6f5ff]+50[4be432](5%)\\n[f6f5ff]+0", win);
-        Assert.Contains("  label txt_next_level: [a1a1a1]Next: HP+8%\n  button btn_active\n  label btn_title: Raise\n", win);
+        Assert.Contains("  label txt_next_level: [a1a1a1]Next: Life+8%\n  button btn_active\n  label btn_title: Raise\n", win);
 
         // The formation's first place holds the card and adds its share (10 % of 110).
         Assert.Contains("phalanx: Ann placed 1103,0,0", log);
