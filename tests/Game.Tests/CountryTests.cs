@@ -14,8 +14,9 @@ using Xunit;
 /// guard guild); a quality refresh without the diamonds is refused by the server (the money window follows), and
 /// the insurance is refused by the client while the escort's task is not offered to the role. The throne: the first
 /// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
-/// online roles (pushed) and, once, to one of the country logging in afterwards; in their capital, that one is told of
-/// another entering after him and sees his moves.
+/// online roles (pushed) and, once, to one of the country logging in afterwards; the king icon opens the campaign's
+/// vote (the king and a guild leader who enrolled), where a vote without the diamonds it costs is refused; in their
+/// capital, that one is told of another entering after him and sees his moves.
 /// </summary>
 [Collection("Engine")]
 public class CountryTests
@@ -180,6 +181,24 @@ public class CountryTests
             StartRun.WaitFor(server, "area: Bob moves to (0,0,3) in area 3, sent to 1 roles");
             Screen(c, "frames 10");
             Assert.Matches(@"\[PVP\] get move \d+ ", StartRun.Peek(c).Substring(from));
+
+            // There Bob founds a guild and enrols against the king; Cid's king icon (the HUD's surpeior_icon) opens the
+            // campaign's vote: the king and Bob, no votes yet, a vote's price in diamonds (VIP 0 has no free votes);
+            // Cid's vote for Bob without the diamonds is refused by the server.
+            StartRun.Send(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
+                + "type guild_create_ui_window/input Tigers\nclick guild_create_ui_window/btn_gold\nframes 60\nclick guild_menu_ui_window/closebtn\n"
+                + "frames 10\nclick main_ui_window/btn_country\nframes 60\nclick country_ui_window/king\nframes 60\n"
+                + "click king_campaign_ui_window/btn_campaign\nframes 10\nclick error_ui_window/okBtn\nframes 30\n"
+                + "click king_campaign_ui_window/btn_close\nclick country_ui_window/closebtn\nframes 10");
+            StartRun.WaitFor(server, "country: Bob of \"Tigers\" enrols against king Ann");
+            screen = Screen(c, "click main_ui_window/surpeior_icon\nframes 30");
+            Assert.Matches(@"\[window\] king_vote_ui_window\n  button btn_hide\n  label label_time: Voting ends in \d+:\d+:\d+\n"
+                + @"  label Label_vote: Votes: 0\n  label Label_vote: Votes: 0\n  button btn_left\n  label num: 10\n  button btn_right\n  label num: 10\n", screen);
+            Assert.Contains("  label label_vote_l: 0\n  label label_vote_r: 0\n", screen);
+            Assert.DoesNotContain("button Btn_rightdecl", screen);
+            screen = Screen(c, "click king_vote_ui_window/btn_right\nframes 30");
+            StartRun.WaitFor(server, "country: Cid's vote for Bob refused, too few diamonds");
+            Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screen);
         }
         finally
         {

@@ -106,6 +106,9 @@ function M.HandleWidgetClick(go)
     elseif name == "btn_mount" then
         -- The mount window (C#), on the mount list.
         T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.zuoqi_main_ui_window, true, 0, "")
+    elseif name == "surpeior_icon" then
+        -- The king icon (CCountrySys.IsShowKingCampaignBtn): the campaign's vote, or the guild ranking without a king.
+        T.Wrap():CountrySys_KingThroneIconClick()
     end
 end
 

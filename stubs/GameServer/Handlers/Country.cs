@@ -15,7 +15,10 @@
 // not seen the crowning is told at its next login (its INFO's receive_king_throne false, once).
 // The zone's election ends 12 hours after the server starts: leaders of the country's other guilds enrol in its
 // first 8 hours (COUNTRY_KING_ELECT_ENROLL, the king and a role already enrolled refused), and the candidates show
-// with the king (COUNTRY_KING_ELECT_INFO). War: the king declares war on another country (CWAR_DECLARE, once
+// with the king (COUNTRY_KING_ELECT_INFO). The vote (COUNTRY_KING_ELECT_VOTE_INFO: the king and the first candidate,
+// the votes each has, their voters ranked, the role's own votes; COUNTRY_KING_ELECT_VOTE: one vote for either, while
+// the election runs, each vote beyond the VIP level's free ones (none at VIP 0) for the diamonds of
+// rows/ResBuytimesList.capital.json's sys 21 by the votes bought, refused with ERRNO_DIAMOND_LESS). War: the king declares war on another country (CWAR_DECLARE, once
 // while a war is pending, for the treasury cost of ResConstantList.guild.json's 501307 when the treasury holds
 // 501306); the war, starting at the second full hour after, is pushed to both countries' online roles
 // (CWAR_DECLARE_PUSH) and answers CWAR_INFO; a country's view (COUNTRY_VIEW) shows its power, treasury and king.
@@ -62,6 +65,10 @@ namespace GameServer
             // The candidates in the order they enrolled, with the funds each gave.
             public List<Role> Candidates = new List<Role>();
             public Dictionary<long, int> Funds = new Dictionary<long, int>();
+            // The votes for each candidate (the king too) by rid: voter rid -> votes.
+            public Dictionary<long, Dictionary<long, int>> Votes = new Dictionary<long, Dictionary<long, int>>();
+            // Each voter's votes bought with diamonds.
+            public Dictionary<long, int> Bought = new Dictionary<long, int>();
             // The war this country declared or was declared on, or null.
             public tortador.SCCWarInfo War;
         }
@@ -121,6 +128,8 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_PICK_SALARY, PickSalary);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_KING_ELECT_INFO, ElectInfo);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_KING_ELECT_ENROLL, Enroll);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_KING_ELECT_VOTE_INFO, VoteInfo);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_KING_ELECT_VOTE, Vote);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_VIEW, View);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_INFO, WarInfo);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_DECLARE, Declare);
@@ -309,6 +318,138 @@ namespace GameServer
                 Log.Line("country: " + call.Role.Name + " of \"" + g.Name + "\" enrols against king " + c.King.Name);
             }
             call.Reply(new tortador.SCPackageBody { countryKingElectEnrollRsp = rsp });
+        }
+
+        // rows/ResBuytimesList.capital.json: a bought vote's diamonds by the votes bought before it (the last for more).
+        static readonly int[] VoteCost = { 10, 20, 30, 50 };
+        // ResVIPList: the free votes of VIP level 0 (its votetimes).
+        const int FreeVotes = 0;
+
+        /// <summary>The king and the first candidate (the caller holds the lock); null without both.</summary>
+        static List<Role> Contenders(Country c)
+        {
+            List<tortador.KingElectItem> ranked = Candidates(c);
+            if (c.King == null || ranked.Count == 0)
+            {
+                return null;
+            }
+            return new List<Role> { c.King, c.Candidates.Find(r => r.Rid == ranked[0].rid) };
+        }
+
+        /// <summary>
+        /// A contender's vote item: the votes, and the voters ranked by the votes they gave (the message's names are
+        /// numbers, so no name is sent).
+        /// </summary>
+        static tortador.KingElectVoteItem VoteItem(World w, Country c, Role r)
+        {
+            Dictionary<long, int> votes;
+            if (!c.Votes.TryGetValue(r.Rid, out votes))
+            {
+                votes = new Dictionary<long, int>();
+                c.Votes[r.Rid] = votes;
+            }
+            tortador.KingElectVoteItem item = new tortador.KingElectVoteItem { rid = (int)r.Rid, avatar = r.Model, declaration = "" };
+            List<KeyValuePair<long, int>> voters = new List<KeyValuePair<long, int>>(votes);
+            voters.Sort((a, b) => b.Value - a.Value);
+            foreach (KeyValuePair<long, int> v in voters)
+            {
+                item.votes += v.Value;
+                Role voter = w.RoleOf(r.Sid, v.Key);
+                item.rank.Add(new tortador.KingVoteRankItem
+                {
+                    rid = v.Key, rank = item.rank.Count + 1, votes = v.Value, avatar = voter != null ? voter.Model : 0,
+                });
+            }
+            return item;
+        }
+
+        static void VoteInfo(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_USER_OFFLINE);
+                return;
+            }
+            tortador.SCCountryKingElectVoteInfoRsp rsp = new tortador.SCCountryKingElectVoteInfoRsp();
+            lock (s_countries)
+            {
+                Country c = Of(call.Role.Sid, call.Role.Country);
+                List<Role> contenders = Contenders(c);
+                if (contenders != null)
+                {
+                    foreach (Role r in contenders)
+                    {
+                        tortador.KingElectVoteItem item = VoteItem(call.World, c, r);
+                        rsp.infos.Add(item);
+                        int mine;
+                        c.Votes[r.Rid].TryGetValue(call.Role.Rid, out mine);
+                        rsp.role_votes.Add(new tortador.KingElectVoteItem { rid = (int)r.Rid, votes = mine });
+                    }
+                }
+                int bought;
+                c.Bought.TryGetValue(call.Role.Rid, out bought);
+                rsp.buy_times = bought;
+            }
+            call.Reply(new tortador.SCPackageBody { countryKingElectVoteInfoRsp = rsp });
+        }
+
+        static void Vote(Call call)
+        {
+            tortador.CSCountryKingELectVote req = call.Body != null ? call.Body.countryKingElectVote : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.SCCountryKingElectVoteRsp rsp = new tortador.SCCountryKingElectVoteRsp();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_countries)
+            {
+                Country c = Of(call.Role.Sid, call.Role.Country);
+                List<Role> contenders = Contenders(c);
+                Role target = contenders != null ? contenders.Find(r => r.Rid == req.rid) : null;
+                if (target == null || World.Now().ToUnixTimeSeconds() >= s_electEnd)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                int given = 0, bought;
+                foreach (Role r in contenders)
+                {
+                    int v;
+                    VoteItem(call.World, c, r);
+                    c.Votes[r.Rid].TryGetValue(call.Role.Rid, out v);
+                    given += v;
+                }
+                c.Bought.TryGetValue(call.Role.Rid, out bought);
+                if (given - bought >= FreeVotes)
+                {
+                    int cost = VoteCost[Math.Min(bought, VoteCost.Length - 1)];
+                    if (BagFeature.Count(call.Role, BagFeature.Diamond) < cost)
+                    {
+                        Log.Line("country: " + call.Role.Name + "'s vote for " + target.Name + " refused, too few diamonds");
+                        call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                        return;
+                    }
+                    BagFeature.Add(call.Role, BagFeature.Diamond, -cost, changed);
+                    c.Bought[call.Role.Rid] = bought + 1;
+                    rsp.is_diamond = true;
+                }
+                int mine;
+                c.Votes[target.Rid].TryGetValue(call.Role.Rid, out mine);
+                c.Votes[target.Rid][call.Role.Rid] = mine + 1;
+                foreach (tortador.KingVoteRankItem item in VoteItem(call.World, c, target).rank)
+                {
+                    if (item.rid == call.Role.Rid)
+                    {
+                        rsp.my_rank = item.rank;
+                    }
+                }
+                rsp.is_success = true;
+                Log.Line("country: " + call.Role.Name + " votes for " + target.Name);
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody { countryKingElectVoteRsp = rsp });
         }
 
         static void View(Call call)
