@@ -311,9 +311,9 @@ public class CountryYaBiaoSys : ISystem
     /// </summary>
     private void StartYaBiao()
     {
-        // A non-zero HasTask result means the escort task is already held, so no second accept
-        // request is sent.
-        if (TaskSys.Instance.HasTask(TaskID) != 0)
+        // Only an offered escort task is taken (as the window's insurance and refresh check); one
+        // already held is not taken a second time.
+        if (TaskSys.Instance.HasTask(TaskID) != TaskStateType.TST_Accept_Able)
         {
             return;
         }

@@ -9,10 +9,12 @@ using Xunit;
 /// logic server, the area entered on the area server, the capital's map loaded with the fight window and the
 /// capital's own Courier); there his window's button takes the role back to the main city (the area left, the
 /// city's view entered again, its NPCs back); there again, the role walks into the capital's portal, which asks whether
-/// to go to the main city and takes it there. The escort: the main city's Escort Master opens the escort window
-/// with the role's car from the server (its quality, the next departure, the reward, the insurance's price, no
-/// guard guild); a quality refresh without the diamonds is refused by the server (the money window follows), and
-/// the insurance is refused by the client while the escort's task is not offered to the role. The throne: the first
+/// to go to the main city and takes it there. The escort (the server's clock at noon, in the escort's hours): the main
+/// city's Escort Master opens the escort window with the role's car from the server (its quality, the next departure,
+/// the reward, the insurance's price, no guard guild); a quality refresh without the diamonds is refused by the server
+/// (the money window follows); the start, confirmed, takes the escort's task and the car sets off; while it is on the
+/// road the insurance is refused by the client (the task no longer offered); it arrives and its reward reaches the
+/// bag. The throne: the first
 /// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
 /// online roles (pushed) and, once, to one of the country logging in afterwards; the king icon opens the campaign's
 /// vote (the king and a guild leader who enrolled), where a vote without the diamonds it costs is refused; in their
@@ -100,16 +102,32 @@ public class CountryTests
     }
 
     [Fact]
-    public void TheEscortWindowShowsTheRolesCarAndARefreshWithoutDiamondsIsRefused()
+    public void TheEscortSetsOffArrivesAndItsRewardReachesTheRole()
     {
+        // The server's clock: noon, in the escort's hours (5:00 to the day's last departure at 20:00).
+        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
+        string clock = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(clock, (((12 * 3600 - second) % 86400 + 86400) % 86400 / 3600.0).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         string log;
-        string[] screens = Play("escortann",
-            "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
-            "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n", out log);
-        Assert.True(screens.Length == 4, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+        string[] screens;
+        try
+        {
+            screens = Play("escortann",
+                "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
+                "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_start\nframes 30\nscreen\n" +
+                "click error_ui_window/okBtn\nframes 60\nclick Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n" +
+                "frames 1500\nclick yabiao_ui_window/btn_reward\nframes 60\nscreen\n", out log);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            System.IO.File.Delete(clock);
+        }
+        Assert.True(screens.Length == 6, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The role's car from the server: quality 1 (the White Cart), the day's departure, 300 coins at that quality,
-        // the refresh's and the insurance's prices in diamonds, no guild guarding.
+        // the refresh's and the insurance's prices in diamonds, no guild guarding; the escort is offered (btn_start).
         Assert.Equal("[window] yabiao_ui_window\n  button closebtn\n  label num: 20:00\n  label horse_name: White Cart\n"
             + "  label label: Diamonds:\n  label num: 20\n  button btn_refresh\n  label label_desc: Insured cargo is paid in full if robbed\n"
             + "  button reward_item1\n  label num: 300\n  label num: 50\n  button btn_insurance\n  label time: No guild guards it\n"
@@ -123,9 +141,22 @@ public class CountryTests
         Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screens[2]);
         Assert.Contains("label horse_name: White Cart\n", Window(screens[2], "yabiao_ui_window"));
 
-        // The insurance: the escort's task is not offered to the role, so the client refuses before asking.
-        Assert.Contains("label txt_info: The escort is not open to you", screens[3]);
+        // The start of a white, uninsured car asks first; yes takes the escort's task: the car sets off.
+        Assert.Contains("label content: Set off without insurance or the best cart?\n", Window(screens[3], "error_ui_window"));
+        Assert.Matches(@"escort: Ann's car \d+ sets off, quality 1\n", log);
+
+        // On the road: the window shows the reward's button in place of the start, and the insurance is refused by the
+        // client (the escort's task is no longer offered).
+        Assert.Contains("  button btn_reward\n", Window(screens[4], "yabiao_ui_window"));
+        Assert.DoesNotContain("  button btn_start\n", Window(screens[4], "yabiao_ui_window"));
+        Assert.Contains("label txt_info: The escort is not open to you", screens[4]);
         Assert.DoesNotContain("CS_LOGIC_CMD_ESCORT_BUY_INSURANCE", log);
+
+        // The car arrives (told in the system channel, its spaces kept unbroken); the reward's button hands the escort in: 300 coins reach the bag.
+        Assert.Matches(@"escort: Ann's car \d+ arrives\n", log);
+        Assert.Contains("escort: Ann is rewarded 300 coins\n", log);
+        Assert.Contains("label txt_content: [System]Your\u00a0cart\u00a0arrived\n", screens[5]);
+        Assert.Contains("  label lbl_money: 1300\n", screens[5]);
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>

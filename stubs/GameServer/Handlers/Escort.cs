@@ -3,7 +3,13 @@
 // the road), the guilds guarding the departures (ESCORT_PROTECT_INFO: none has taken one), a refresh of the car's
 // quality (ESCORT_REFRESH_QUALITY: for the diamonds of ResConstantList.country.json's 501320, one quality up to 5;
 // refused with ERRNO_DIAMOND_LESS when the role has fewer) and its insurance (ESCORT_BUY_INSURANCE, for 501321
-// diamonds, refused likewise; once).
+// diamonds, refused likewise; once). The escort itself is the task of constant 81104 (task 81104,
+// rows/ResTaskList.capital.json; Task.cs hands its part of the task list, its accept and its hand-in here): offered
+// once a day from the escort time (5:00, CountryYaBiaoSys.IsInYunBiaoTime) until the day's last departure (20:00,
+// rows/ResDepartureTimeList.country.json), taken with TASK_ACCEPT: the car sets off (ESCORT_START_NOTIFY: the car,
+// its quality, insurance and start) and arrives TravelSeconds later (ESCORT_FINISHED_NOTIFY, the task pushed as
+// finished, TASK_FINISH); TASK_COMMIT then gives the reward: the base of rows/ResLevelRewardList.country.json (300
+// coins at level 1) times the car quality's rate (rows/ResTaskItemsList.country.json), into the bag.
 using System;
 using System.Collections.Generic;
 
@@ -15,11 +21,28 @@ namespace GameServer
         // best quality.
         const int RefreshCost = 20, InsuranceCost = 50, BestQuality = 5;
 
+        // The escort's task (ResConstantList.capital.json's 81104 names it), the car's journey, the escort's hours
+        // (seconds of the server's day), the base reward in coins and the rates by quality.
+        public const int TaskId = 81104;
+        const int TravelSeconds = 5;
+        const int OpensAt = 18030, LastDeparture = 72000;
+        const int BaseCoins = 300;
+        // ResCarList.country.json: every car's HP.
+        const int CarHp = 1000;
+        static readonly double[] Rates = { 0, 1.0, 1.5, 2.0, 3.0, 5.0 };
+
         public class State
         {
             public int Quality = 1;
             public bool Safe;
+            // The day of the escort taken (World.Today's), its car (0: none on the road) and when it set off.
+            public int Day;
+            public int CarId;
+            public long Start;
+            public bool Arrived, Rewarded;
         }
+
+        static int s_cars = 3000;
 
         public void Register(Dispatcher d)
         {
@@ -34,7 +57,115 @@ namespace GameServer
 
         static tortador.SCEscortUserInfo UserInfo(State s)
         {
-            return new tortador.SCEscortUserInfo { quality = s.Quality, is_safe = s.Safe, car_id = 0, start_time = 0 };
+            return new tortador.SCEscortUserInfo { quality = s.Quality, is_safe = s.Safe, car_id = s.CarId, start_time = s.Start, hp = CarHp };
+        }
+
+        /// <summary>
+        /// The escort's part of a task list (Task.cs): offered while no escort was taken today in the escort's hours,
+        /// taken (progress 0) while the car is on the road, finished once it arrived and not yet handed in.
+        /// </summary>
+        public static void TaskInfo(Role role, tortador.SCTaskInfoRsp rsp)
+        {
+            State s = role.Feature<State>();
+            lock (s)
+            {
+                if (s.Day != World.Today())
+                {
+                    int second = (int)(World.Now().ToUnixTimeSeconds() % 86400);
+                    if (second > OpensAt && second < LastDeparture)
+                    {
+                        rsp.canAccept.Add(TaskId);
+                    }
+                }
+                else if (s.Arrived && !s.Rewarded)
+                {
+                    rsp.finished.Add(TaskId);
+                }
+                else if (!s.Arrived)
+                {
+                    rsp.accepted.Add(new tortador.TaskStat { id = TaskId, progress = 0 });
+                }
+            }
+        }
+
+        static tortador.SCPackageBody UserNotify(State s)
+        {
+            return new tortador.SCPackageBody
+            {
+                escortUserNotify = UserInfo(s),
+            };
+        }
+
+        /// <summary>TASK_ACCEPT of the escort's task: the car sets off, and arrives TravelSeconds later.</summary>
+        public static void Accept(Call call)
+        {
+            Role role = call.Role;
+            State s = role.Feature<State>();
+            tortador.SCTaskInfoRsp offered = new tortador.SCTaskInfoRsp();
+            TaskInfo(role, offered);
+            int car;
+            lock (s)
+            {
+                if (!offered.canAccept.Contains(TaskId))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                    return;
+                }
+                s.Day = World.Today();
+                s.CarId = car = System.Threading.Interlocked.Increment(ref s_cars);
+                s.Start = World.Now().ToUnixTimeSeconds();
+                s.Arrived = s.Rewarded = false;
+            }
+            Log.Line("escort: " + role.Name + "'s car " + car + " sets off, quality " + s.Quality + (s.Safe ? ", insured" : ""));
+            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_START_NOTIFY, UserNotify(s));
+            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_TASK_CHANGE, new tortador.SCPackageBody
+            {
+                taskChange = new tortador.SCTaskChangeRsp { tasks = { new tortador.TaskStat { id = TaskId, progress = 0 } } },
+            });
+            call.Reply();
+            World world = call.World;
+            System.Threading.Tasks.Task.Delay(TravelSeconds * 1000).ContinueWith(t =>
+            {
+                lock (s)
+                {
+                    if (s.CarId != car)
+                    {
+                        return;
+                    }
+                    s.Arrived = true;
+                    s.CarId = 0;
+                }
+                Log.Line("escort: " + role.Name + "'s car " + car + " arrives");
+                world.PushTo(role, tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_FINISHED_NOTIFY, UserNotify(s));
+                world.PushTo(role, tortador.CS_CMD.CS_LOGIC_CMD_TASK_FINISH, new tortador.SCPackageBody
+                {
+                    taskFinish = new tortador.SCTaskFinishRsp { ids = { TaskId } },
+                });
+            });
+        }
+
+        /// <summary>TASK_COMMIT of the escort's task: the reward of the car's quality once it arrived.</summary>
+        public static void Commit(Call call)
+        {
+            State s = call.Role.Feature<State>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int coins;
+            lock (s)
+            {
+                if (s.Day != World.Today() || !s.Arrived || s.Rewarded)
+                {
+                    call.Fail(s.Arrived ? tortador.CS_ERRNO.ERRNO_TASK_NO_TASK : tortador.CS_ERRNO.ERRNO_TASK_NO_FINISH);
+                    return;
+                }
+                s.Rewarded = true;
+                coins = (int)(BaseCoins * Rates[s.Quality]);
+                s.Quality = 1;
+                s.Safe = false;
+            }
+            BagFeature.Add(call.Role, BagFeature.Coin, coins, changed);
+            Log.Line("escort: " + call.Role.Name + " is rewarded " + coins + " coins");
+            BagFeature.PushChange(call, changed);
+            call.Reply();
         }
 
         static void Info(Call call)

@@ -29,6 +29,7 @@
 // - the level chase: the INFO tells a role the zone's highest level (find_exp), and FIND_EXP_FIND buys a share
 //   of the experience from the role's level at the day's start up to it, once a day a way, for its coins or
 //   diamonds (rows/ResExpFindlist.tasks.json; refused with ERRNO_GOLD_LESS / ERRNO_DIAMOND_LESS).
+// The escort's task (EscortFeature.TaskId) is Escort.cs's: its part of the task list, its accept and hand-in.
 // The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json and *.npc.json. The server's
 // clock (World.Now) is the machine's, plus the hours written in the file named by the environment variable
 // GAMESERVER_CLOCK_FILE (read at each request), so that a run can cross the daily reset.
@@ -265,6 +266,7 @@ namespace GameServer
                 }
                 rsp.activeAward.AddRange(s.Chests);
             }
+            EscortFeature.TaskInfo(role, rsp);
             return rsp;
         }
 
@@ -461,6 +463,11 @@ namespace GameServer
                 call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
                 return;
             }
+            if (req.id == EscortFeature.TaskId)
+            {
+                EscortFeature.Accept(call);
+                return;
+            }
             State s = S(call.Role);
             Def d = Find(req.id);
             lock (s)
@@ -575,6 +582,11 @@ namespace GameServer
             if (call.Role == null || req == null)
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            if (req.id == EscortFeature.TaskId)
+            {
+                EscortFeature.Commit(call);
                 return;
             }
             Role role = call.Role;
