@@ -12,7 +12,9 @@ using Xunit;
 /// coins and experience, the coins reach the role, and the next task shows in the window and the city's list.
 /// That next task is a plot talk (completeType 62): touching it in the city's list walks to the Sage, whose plot
 /// plays in the plot window, paged by touch; its end is reported (TASK_TALKED), the task is reached, and touching it
-/// again hands it in at the Sage; the task after it shows.
+/// again hands it in at the Sage; the task after it shows. The Guard then offers a progress-bar collection (its point's
+/// actType 2): the herbs touched run the player's prepare bar and the collection window's bar, whose end asks the
+/// server (CS_LOGIC_CMD_COLLECTION) for the herb found; the task is reached and handed in at the Guard.
 /// The daily tasks and the find-back cross the daily reset: the server's clock is moved a day on between two starts.
 /// The level chase: a role behind the zone's highest level buys part of the experience up to it.
 /// </summary>
@@ -62,8 +64,11 @@ public class TaskTests
             "click wancheng_ui_window/bgBtn\nframes 10\nclick task_ui_window/btn_close\nframes 60\nscreen\n" +
             "click tip_lvlup_ui_window/Btn\nframes 30\nclick tip_unlock_ui_window/btn_ok\nframes 30\n" +
             "click taskitem1003\nframes 150\nscreen\n" + Page + Page + "click plot_ui_window/dialog_bg\nframes 60\nscreen\n" +
-            "click taskitem1003\nframes 60\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
-        Assert.True(screens.Length == 13, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+            "click taskitem1003\nframes 60\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
+            "click wancheng_ui_window/bgBtn\nframes 10\nclick Dradera3D_ui_window/3\nframes 90\nscreen\n" +
+            "click task_npc_ui_window/btn_main\nframes 30\nclick Dradera3D_ui_window/12\nframes 40\nscreen\nframes 40\nscreen\n" +
+            "frames 40\nclick taskitem3005\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
+        Assert.True(screens.Length == 18, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The server's list: the first main task, 5 of 7 ore held, in the city's list and in the window, where
         // its card has no hand-in button; touching it in the city's list hands nothing in.
@@ -110,6 +115,20 @@ public class TaskTests
         Assert.Contains("task: Tia handed in 1003, coins 1400, exp +100", log);
         Assert.Contains("  button taskitem1002\n  label label_content: [fabb25][fabb25][Main] The Forge\n" +
             "  label task_label: [e0f1ff]Combine a Blade Core\n", Window(screens[12], "juxianzhuang_ui_window"));
+
+        // The Guard now offers a progress-bar collection; taken, the herbs by the gate are touched: the player's
+        // prepare bar runs (its start and end shown to the city view), the collection window shows the bar, then
+        // asks the server, which counts it and answers the herb found; the task is reached and handed in at the Guard.
+        Assert.Contains("  label task_name: [f5f5f5]Herbs for the Guard\n", Window(screens[13], "task_npc_ui_window"));
+        Assert.Contains("  label title: Picking herbs\n", Window(screens[14], "task_collection_ui_window"));
+        Assert.DoesNotContain("collected type 5", log.Substring(0, log.IndexOf("status 2 action 0", StringComparison.Ordinal)));
+        Assert.Contains("  label title: Found: Healing Herb\n  label title: A fresh healing herb!\n", Window(screens[15], "task_collection_ui_window"));
+        Assert.Contains("  label task_label: [0eef48]Pick herbs\n", Window(screens[15], "juxianzhuang_ui_window"));
+        Assert.Contains("task: Tia status 2 action 1", log);
+        Assert.Contains("  label task_info: [ffffff]That eases it.\n", Window(screens[16], "task_npc_ui_window"));
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n", Window(screens[17], "wancheng_ui_window"));
+        Assert.DoesNotContain("taskitem3005", Window(screens[17], "juxianzhuang_ui_window"));
+        Assert.Contains("task: Tia handed in 3005, coins 1500, exp +50", log);
     }
 
     /// <summary>A touch on the plot window: the first ends a line's typing or turns the page, a second (ignored while
@@ -195,7 +214,8 @@ public class TaskTests
     /// <summary>
     /// One role reaches level 2 by a daily task's experience; a new role of the zone (level 1) then sees the main
     /// city's chase button, whose window shows the level it chases to and what each way gives and costs; the
-    /// coins' way gives its experience for its coins, once a day.
+    /// coins' way gives its experience for its coins, once a day. Its bag guide done first, the new role's chase
+    /// button also starts the chase guide, whose step carries a reward the server gives (CSGuideRewardReq).
     /// </summary>
     [Fact]
     public void ARoleBehindTheZonesHighestLevelChasesItForCoins()
@@ -207,7 +227,9 @@ public class TaskTests
         {
             first = StartRun.Run(Login2("leader", "Lia") + "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\n" +
                 "click task_ui_window/btn_receive\nframes 100\nscreen\n", StartRun.CopyData());
-            second = StartRun.Run(Login2("chaser", "Cai") + "click chaseLvl_btn\nframes 30\nscreen\n" +
+            second = StartRun.Run(Login2("chaser", "Cai") + "click beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 30\n" +
+                "click weapon_main_ui_window/tab3_btn\nframes 30\nclick weapon_main_ui_window/back_btn/back_btn\nframes 60\n" +
+                "click chaseLvl_btn\nframes 30\nscreen\nclick newplayerguidemaskbtn\nclick newplayerguidemaskbtn\nframes 30\nscreen\n" +
                 "click exp_find_ui_window/find1/btn\nframes 100\nscreen\n", StartRun.CopyData());
         }
         finally
@@ -216,7 +238,7 @@ public class TaskTests
         }
         string[] lia = first.Replace("\r", "").Split("> screen\n");
         string[] cai = second.Replace("\r", "").Split("> screen\n");
-        Assert.True(lia.Length == 3 && cai.Length == 4, first + second);
+        Assert.True(lia.Length == 3 && cai.Length == 5, first + second);
         Assert.Contains("  label lbl_level: Lv.2\n", Window(lia[2], "main_ui_window"));
         Assert.Contains("  button chaseLvl_btn\n", Window(cai[1], "juxianzhuang_ui_window"));
 
@@ -228,10 +250,17 @@ public class TaskTests
             "  label consume: 20\n", chase);
         Assert.Contains("  label label2: Experience +150\n  label consume: 50\n", chase);
 
+        // The bag's guide done, the chase button's touch starts the chase guide: its words over the window, and its
+        // step's reward asked of the server (CSGuideRewardReq): 50 coins; a touch on the words ends it.
+        Assert.Contains("  button newplayerguidemaskbtn\n", Window(cai[2], "guide_ui_window"));
+        Assert.Contains("guide: role Cai rewarded for guide 2,1", log);
+        Assert.Equal("", Window(cai[3], "guide_ui_window"));
+        Assert.Contains("  label lbl_money: 1050\n", Window(cai[3], "main_ui_window"));
+
         // Chased: the experience in the reward window, the coins paid, no time left today for that way.
-        Assert.Contains("  label txt: [ffffff]50\n", Window(cai[3], "wancheng_ui_window"));
-        Assert.Contains("  label lbl_money: 900\n", Window(cai[3], "main_ui_window"));
-        Assert.Contains("  label label: For coins\n  label time: Left today: [f82b2b]0[ffffff]\n", Window(cai[3], "exp_find_ui_window"));
+        Assert.Contains("  label txt: [ffffff]50\n", Window(cai[4], "wancheng_ui_window"));
+        Assert.Contains("  label lbl_money: 950\n", Window(cai[4], "main_ui_window"));
+        Assert.Contains("  label label: For coins\n  label time: Left today: [f82b2b]0[ffffff]\n", Window(cai[4], "exp_find_ui_window"));
         Assert.Contains("task: Cai chased 50 exp for 100 of 100000", log);
     }
 }
