@@ -115,6 +115,9 @@ function M.HandleWidgetClick(go)
     elseif name == "btn_shenshou" then
         -- The constellation window (C#), on the role's constellations.
         T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.constellation_main_ui_window, true, 0, "")
+    elseif name == "surpeior_icon" then
+        -- The king icon (CCountrySys.IsShowKingCampaignBtn): the campaign's vote, or the guild ranking without a king.
+        T.Wrap():CountrySys_KingThroneIconClick()
     end
 end
 
