@@ -85,7 +85,7 @@ public class ActivityTests
         Assert.Contains("  label heroname: Gil\n", fight);
         Assert.Contains("  label label: Gold Rush Lv1\n", fight);
         Assert.Contains("  button skill1Btn\n", fight);
-        Assert.Contains("  label num_label: 44 / 100\n", Window(s[2], "money_main_ui_window"));
+        Assert.Contains("  label num_label: 44 / 100\n", Window(s[4], "juxianzhuang_ui_window"));
         Assert.Contains("activity: Gil starts 10101", log);
 
         // Won: the three stars met, the coins and the VIP bonus the role lacks.
@@ -96,7 +96,7 @@ public class ActivityTests
         Assert.Contains("  label text: [19d42b]Clear the trial\n  label num: x20\n  label text: [19d42b]Clear within 120 s\n", won);
         Assert.Contains("  label ico: V99\n  label num: [ffea7c]+20%[f82b2b] (VIP level too low)\n", won);
         Assert.Contains("  button Exit_btn\n  label label: Back to the city\n", won);
-        Assert.Contains("  label num_label: 1160\n", Window(s[3], "money_main_ui_window"));
+        Assert.Contains("  label num_label: 1160\n", Window(s[4], "juxianzhuang_ui_window"));
 
         // The run counted in the daily window; the sweep of the one left.
         Assert.Contains("  label label: Money Trials\n  label label: Coins, herbs and ore\n  label num: Runs 1/6\n", Window(s[4], "daily_ui_window"));

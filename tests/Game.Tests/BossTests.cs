@@ -73,7 +73,7 @@ public class BossTests
         // The result: the killer and the ranking (Bo first); the first's 500 coins are in the bag.
         string result = Window(screens[2], "worldBossVictory_ui_window");
         Assert.Contains("  label name: Bo\n  label name: Bo\n  label harm: ", result);
-        Assert.Contains("  label num_label: 1500\n", Window(screens[3], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 1500\n", Window(screens[3], "worldbossWait_ui_window"));
         Assert.Equal("", Window(screens[3], "worldBossVictory_ui_window"));
 
         // Back in the waiting area, its window shows the fight's ranking from the server (Bo first).

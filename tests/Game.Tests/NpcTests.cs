@@ -151,7 +151,7 @@ public class NpcTests
         // The level's two bandits killed: the finish reports them, the server counts them and the task is reached.
         Assert.Contains("dungeon: Nia won 10101", log);
         Assert.Contains("task: Nia killed 2 for tasks", log);
-        Assert.Contains("  label task_label: [0eef48]Defeat bandits(2/2)\n", Window(screens[9], "juxianzhuang_ui_window"));
+        Assert.Contains("  label task_label: [0eef48]Defeat bandits(2/2)\n", Window(screens[10], "juxianzhuang_ui_window"));
 
         // Back in the city, touched in the list: handed in at the Sage.
         Assert.Contains("  label task_name: [f5f5f5]Bandits in the Woods\n  label task_info: [ffffff]The road is safe again.\n",
