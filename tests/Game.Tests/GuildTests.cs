@@ -369,6 +369,7 @@ public class GuildTests
             // members' damage ranking (GUILD_PWORLD_RANK) with Ann first for the whole boss.
             screen = Screen(a, "frames 200\nclick guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/Level1\nframes 30");
             Assert.DoesNotContain("[window] guild_fuben_result_ui_window", screen);
+            Assert.Contains("label lbl_money: 430", screen);
             Assert.Contains("button retun_maincity", screen);
             Assert.Contains("label strip_label: 100.00%\n", screen);
             Assert.Contains("label rank: [fe6d2d]1.\n  label name: [fe6d2d]Ann\n  label damage: [fe6d2d]100.00%\n", screen);
