@@ -101,7 +101,6 @@ public class ActivityTests
         Assert.Contains("  label label: Gold Rush Lv1\n", fight);
         Assert.Contains("  button skill1Btn\n", fight);
 
-        Assert.Contains("  label num_label: 44 / 100\n", Window(s[4], "juxianzhuang_ui_window"));
         Assert.Contains("activity: Gil starts 10101", log);
 
         // Won: the three stars met, the coins and the VIP bonus the role lacks.
@@ -114,7 +113,6 @@ public class ActivityTests
         Assert.Contains("  button Exit_btn\n  label label: Back to the city\n", won);
         // Back in the city: the coins and the stamina the run took.
         Assert.Contains("  label num_label: 1160\n  button icon\n  label num_label: 0\n  button icon\n  label num_label: 44 / 100\n", Window(s[4], "juxianzhuang_ui_window"));
-        Assert.Contains("  label num_label: 1160\n", Window(s[4], "juxianzhuang_ui_window"));
 
         // The run counted in the daily window; the sweep of the one left.
         Assert.Contains("  label label: Money Trials\n  label label: Coins, herbs and ore\n  label num: Runs 1/6\n", Window(s[4], "daily_ui_window"));

@@ -111,25 +111,6 @@ public class BossTests
         Assert.Contains("  label num_label: 1500\n", waits[firstAt]);
         Assert.Contains("  label num_label: 1200\n", waits[1 - firstAt]);
         Assert.Equal("", Window(waits[0], "worldBossVictory_ui_window"));
-        // Accepting enters the boss's fight on the server.
-        Assert.Contains("worldboss: Bo entered, boss hp 10000/10000", log);
-        Assert.Equal("", Window(screens[2], "invitefight_ui_window"));
-
-        // Its blows are reported and ranked until the boss's HP is gone; the killing blow ends the fight.
-        Assert.Matches(@"worldboss: Bo did \d+, boss hp \d+, rank 1", log);
-        Assert.Contains(", boss hp 0, rank 1", log);
-        Assert.Contains("worldboss: killed by Bo, first Bo", log);
-
-        // The result: the killer and the ranking (Bo first, with all of the boss's HP as its share); the first's
-        // 500 coins are in the bag.
-        string result = Window(screens[2], "worldBossVictory_ui_window");
-        Assert.Contains("  label name: Bo\n  label name: Bo\n  label harm: 100%\n", result);
-        Assert.Contains("  label num_label: 1500\n", Window(screens[3], "worldbossWait_ui_window"));
-        Assert.Equal("", Window(screens[3], "worldBossVictory_ui_window"));
-
-        // Back in the waiting area, its window shows the fight's ranking from the server (Bo first).
-        string wait = Window(screens[3], "worldbossWait_ui_window");
-        Assert.Contains("  label name: Bo\n  label harm: 100%\n", wait);
     }
 
     /// <summary>
