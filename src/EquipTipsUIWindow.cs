@@ -1040,7 +1040,7 @@ public class EquipTipsUIWindow : WindowRoot
             }
             else
             {
-                EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.AttackCombat);
+                EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.AttackCombat, CombatValue.CombatSysType.NewEquipSys);
                 EventSys.Instance.AddEvent(EEventType.UI_Msg_RefreshWeaponWindow);
             }
         }, justeQuipUp);

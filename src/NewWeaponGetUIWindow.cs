@@ -449,7 +449,7 @@ public class NewWeaponGetUIWindow : WindowRoot
             }
             else
             {
-                EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.AttackCombat);
+                EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.AttackCombat, CombatValue.CombatSysType.NewEquipSys);
                 EventSys.Instance.AddEvent(EEventType.UI_Msg_RefreshWeaponWindow, null, null);
             }
         }, justeQuipUp);

@@ -7,6 +7,12 @@
 // Awakening (EQUIP_AWAKE) takes a worn piece's awakening materials from the bag for one stage; at its last stage
 // the piece becomes its next form (the Iron Helm a Steel Helm); materials short are refused (ERRNO_ITEM_LESS).
 // The catalogue is the server's copy of the rows the client ships (tools/start-tables/rows/*.equip.json).
+// Weapon series (equip3 part): a role has the sword's (1) unlocked; EQUIP_ACTIVE unlocks another for its diamonds
+// (the first one beyond the sword at the price of constant 501229, the others at their series' price) and gives
+// the series' gift weapon (pushed as EQUIP_GET_PUSH; the spear's an Iron Spear), refused
+// when unlocked already or the diamonds are short (ERRNO_DIAMOND_LESS). EQUIP_CLOTH wears a piece of the role's
+// bag in a slot (the piece there goes to the bag under a new case id, in the reply); EQUIP_SWAP_WEAPON swaps the
+// main (9) and off-hand (10) weapons, refused without both.
 using System;
 using System.Collections.Generic;
 
@@ -31,9 +37,21 @@ namespace GameServer
         // strength level -> {experience to the next level, coins for it}; the last level has no next
         static readonly int[][] Upgrade = { new[] { 100, 500 }, new[] { 100, 1000 }, new[] { 200, 2000 }, new[] { 200, 3000 } };
 
+        // weapon series -> the diamonds its unlock costs (ResWeaponSeries items; none in the rows shipped)
+        static readonly Dictionary<int, int> SeriesCost = new Dictionary<int, int>();
+
+        // weapon series -> the weapon its unlock gives (ResWeaponSeries weapongift): the spear's an Iron Spear
+        static readonly Dictionary<int, int> SeriesGift = new Dictionary<int, int> { { 2, 820005 } };
+
+        // constant 501229: the diamonds the first series beyond the sword costs (ResConstantList.equip3.json)
+        const int FirstSeriesCost = 0;
+
         public class State
         {
             public List<tortador.Equip> Worn;
+            public List<int> Active = new List<int> { 1 };
+            public List<tortador.UEquip> Unworn = new List<tortador.UEquip>();
+            public int LastCase;
         }
 
         /// <summary>The pieces the role wears, the Iron Helm and the Wooden Sword on first use.</summary>
@@ -61,6 +79,9 @@ namespace GameServer
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_STRENGTH, Strength);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_AWAKE, AwakeOne);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_ACTIVE, Unlock);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_CLOTH, Wear);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_SWAP_WEAPON, Swap);
             // A refusal for too few coins (ERRNO_GOLD_LESS) makes the client ask the money tree's shakes left to
             // offer it: until the money tree has a feature of its own, a role with none left.
             d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_SHAKEMONEY_UIINFO, call =>
@@ -79,11 +100,134 @@ namespace GameServer
                 lock (role.Feature<State>())
                 {
                     rsp.equips.AddRange(Worn(role));
-                    // combat part: the weapon series the role has unlocked, the Wooden Sword's (1)
-                    rsp.active_weapon.Add(1);
+                    // the weapon series the role has unlocked, the Wooden Sword's (1) from its start
+                    rsp.active_weapon.AddRange(role.Feature<State>().Active);
+                    rsp.unequips.AddRange(role.Feature<State>().Unworn);
                 }
             }
             return rsp;
+        }
+
+        /// <summary>Unlocks a weapon series for its diamonds (EquipSys.ReqOpenWeapon; the price WeaponUnlockUIWindow shows).</summary>
+        static void Unlock(Call call)
+        {
+            tortador.CSEquipWeaponActiveReq req = call.Body != null ? call.Body.equipWeaponActiveReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.EquipItem got = null;
+            State s = call.Role.Feature<State>();
+            lock (s)
+            {
+                if (s.Active.Contains(req.weapon_type))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                int cost;
+                if (!SeriesCost.TryGetValue(req.weapon_type, out cost))
+                {
+                    cost = 0;
+                }
+                if (s.Active.Count <= 1)
+                {
+                    cost = FirstSeriesCost;
+                }
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    if (BagFeature.Count(call.Role, BagFeature.Diamond) < cost)
+                    {
+                        Log.Line("equip: " + call.Role.Name + " cannot unlock weapon series " + req.weapon_type + ": " + cost + " diamonds");
+                        call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                        return;
+                    }
+                    if (cost > 0)
+                    {
+                        BagFeature.Add(call.Role, BagFeature.Diamond, -cost, changed);
+                    }
+                }
+                s.Active.Add(req.weapon_type);
+                int gift;
+                if (SeriesGift.TryGetValue(req.weapon_type, out gift))
+                {
+                    got = new tortador.EquipItem { equip_id = gift, case_id = ++s.LastCase };
+                    s.Unworn.Add(new tortador.UEquip { equip_id = gift, case_id = got.case_id });
+                }
+                Log.Line("equip: " + call.Role.Name + " unlocked weapon series " + req.weapon_type + " for " + cost + " diamonds" + (got != null ? ", got " + got.equip_id : ""));
+            }
+            BagFeature.PushChange(call, changed);
+            if (got != null)
+            {
+                tortador.SCPackageBody push = new tortador.SCPackageBody();
+                push.equipGetPush = new tortador.SCEquipGetPush();
+                push.equipGetPush.items.Add(got);
+                call.Push(tortador.CS_CMD.SC_LOGIC_CMD_EQUIP_GET_PUSH, push);
+            }
+            call.Reply(new tortador.SCPackageBody());
+        }
+
+        /// <summary>Wears a piece of the bag in a slot; the piece worn there before goes to the bag.</summary>
+        static void Wear(Call call)
+        {
+            tortador.CSEquipEquipsReq req = call.Body != null ? call.Body.equipEquipsReq : null;
+            if (call.Role == null || req == null || req.id == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = call.Role.Feature<State>();
+            tortador.SCEquipCaseIdRsp rsp = new tortador.SCEquipCaseIdRsp();
+            lock (s)
+            {
+                List<tortador.Equip> worn = Worn(call.Role);
+                tortador.UEquip piece = s.Unworn.Find(u => u.equip_id == req.id.equip_id && u.case_id == req.id.case_id);
+                if (piece == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                s.Unworn.Remove(piece);
+                tortador.Equip old = worn.Find(w => w.pos == req.pos);
+                if (old != null)
+                {
+                    worn.Remove(old);
+                    rsp.case_id = ++s.LastCase;
+                    s.Unworn.Add(new tortador.UEquip { equip_id = old.equip_id, case_id = rsp.case_id, strength_level = old.strength_level });
+                }
+                worn.Add(new tortador.Equip { equip_id = piece.equip_id, pos = req.pos, strength_level = piece.strength_level });
+                Log.Line("equip: " + call.Role.Name + " wears " + piece.equip_id + " in slot " + req.pos);
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.equipCaseIdRsp = rsp;
+            call.Reply(body);
+        }
+
+        /// <summary>Swaps the main and the off-hand weapon (EquipSys.OnReqSwapWeapon does the same on the client).</summary>
+        static void Swap(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (call.Role.Feature<State>())
+            {
+                List<tortador.Equip> worn = Worn(call.Role);
+                tortador.Equip main = worn.Find(w => w.pos == 9);
+                tortador.Equip off = worn.Find(w => w.pos == 10);
+                if (main == null || off == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                main.pos = 10;
+                off.pos = 9;
+                Log.Line("equip: " + call.Role.Name + " switched to weapon " + off.equip_id + ", off-hand " + main.equip_id);
+            }
+            call.Reply(new tortador.SCPackageBody());
         }
 
         /// <summary>Experience the piece needs from its level to the next (0 at the top level).</summary>
