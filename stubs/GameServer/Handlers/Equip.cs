@@ -12,7 +12,8 @@
 // the series' gift weapon (pushed as EQUIP_GET_PUSH; the spear's an Iron Spear), refused
 // when unlocked already or the diamonds are short (ERRNO_DIAMOND_LESS). EQUIP_CLOTH wears a piece of the role's
 // bag in a slot (the piece there goes to the bag under a new case id, in the reply); EQUIP_SWAP_WEAPON swaps the
-// main (9) and off-hand (10) weapons, refused without both.
+// main (9) and off-hand (10) weapons, refused without both (a PVP or Snatch swap turns the role's flag for
+// that fight kind, sent in INFO's swaps).
 using System;
 using System.Collections.Generic;
 
@@ -52,6 +53,7 @@ namespace GameServer
             public List<int> Active = new List<int> { 1 };
             public List<tortador.UEquip> Unworn = new List<tortador.UEquip>();
             public int LastCase;
+            public List<int> Swaps = new List<int>();
         }
 
         /// <summary>The pieces the role wears, the Iron Helm and the Wooden Sword on first use.</summary>
@@ -103,6 +105,7 @@ namespace GameServer
                     // the weapon series the role has unlocked, the Wooden Sword's (1) from its start
                     rsp.active_weapon.AddRange(role.Feature<State>().Active);
                     rsp.unequips.AddRange(role.Feature<State>().Unworn);
+                    rsp.swaps.AddRange(role.Feature<State>().Swaps);
                 }
             }
             return rsp;
@@ -205,7 +208,8 @@ namespace GameServer
             call.Reply(body);
         }
 
-        /// <summary>Swaps the main and the off-hand weapon (EquipSys.OnReqSwapWeapon does the same on the client).</summary>
+        /// <summary>Swaps the main and the off-hand weapon (EquipSys.OnReqSwapWeapon does the same on the client),
+        /// or turns a PVP/Snatch swap flag.</summary>
         static void Swap(Call call)
         {
             if (call.Role == null)
@@ -213,9 +217,21 @@ namespace GameServer
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
                 return;
             }
+            tortador.CSEquipWeaponSwapReq req = call.Body != null ? call.Body.equipWeaponSwapReq : null;
             lock (call.Role.Feature<State>())
             {
                 List<tortador.Equip> worn = Worn(call.Role);
+                if (req != null && req.opponent_source != 0)
+                {
+                    // a PVP or Snatch swap only turns the role's flag for that fight kind (INFO's swaps)
+                    State s = call.Role.Feature<State>();
+                    if (!s.Swaps.Remove(req.opponent_source))
+                    {
+                        s.Swaps.Add(req.opponent_source);
+                    }
+                    call.Reply(new tortador.SCPackageBody());
+                    return;
+                }
                 tortador.Equip main = worn.Find(w => w.pos == 9);
                 tortador.Equip off = worn.Find(w => w.pos == 10);
                 if (main == null || off == null)
