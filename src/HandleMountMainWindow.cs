@@ -659,7 +659,7 @@ public class HandleMountMainWindow : TopBarRoot
 			EquipTipsUIWindow.SetTipsInfo(new WeaponBagItem
 			{
 				m_equip = equipData,
-				m_type = 70
+				m_type = WeaponBagItem.MOUNT_EQUIP
 			});
 			TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.equip_tips_ui_window, true);
 		}

@@ -205,7 +205,7 @@ public class GrowthTests
         // upgrades raise place 1 to level 2 (+15 %), a third goes to place 2; with 100 coins left the window
         // refuses the fourth (the not-enough window, nothing asked).
         // Back in the city, the HUD's btn_mount opens the mounts: the Swift Horse the role owns for 7 days, to
-        // activate (btn_equip), the Black Steed not owned. Activating it (MOUNT_UP_DOWN 5) starts its time and adds
+        // activate (btn_equip), the Black Steed not owned; the combat value counts the worn Swift Saddle's 10. Activating it (MOUNT_UP_DOWN 5) starts its time and adds
         // its score to the mounts' combat value; btn_sheweipianhao makes it a favourite (3); taking the last
         // favourite out is refused by the window with a tip, the server asked nothing. The Black Steed, not
         // owned, offers neither. The city's ride button then rides the favourite and gets off again.
@@ -223,9 +223,15 @@ public class GrowthTests
             "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 20\nscreen\n" +
             "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 10\nscreen\n" +
             "click zuoqi_main_ui_window/2002_mountShowItem\nframes 10\nscreen\n" +
+            "click zuoqi_main_ui_window/btn_pack_index\nframes 10\nclick zuoqi_main_ui_window/packItem_0\nframes 20\n" +
+            "click equip_tips_ui_window/jinglianbtn\nframes 20\nclick jinglian_tips_ui_window/salebtn_kaishi\nframes 100\nscreen\n" +
+            "click jinglian_tips_ui_window/salebtn\nframes 60\nscreen\n" +
+            "click zuoqi_main_ui_window/packItem_0\nframes 20\nclick equip_tips_ui_window/jinglianbtn\nframes 20\n" +
+            "click jinglian_tips_ui_window/salebtn_kaishi\nframes 100\nclick jinglian_tips_ui_window/salebtn\nframes 30\nscreen\n" +
+            "click jinglian_tips_ui_window/salebtn2\nframes 10\n" +
             "click zuoqi_main_ui_window/back_btn/back_btn\nframes 10\nclick juxianzhuang_ui_window/mount_btn\nframes 120\n" +
             "click juxianzhuang_ui_window/mount_btn\nframes 30\nscreen\n",
-            10, out log);
+            13, out log);
         string win = Window(screens[1], "phalanx_ui_window");
         Assert.Contains("  label label1: Crane Wing\n  label num: [0eef48]3\n  label label2: Places' level\n  label txt_add_power: 0\n", win);
         Assert.Contains("  button item1\n  label label: \n  label num: +10%\n  button item2\n  label label: \n  label num: +10%\n", win);
@@ -254,13 +260,13 @@ public class GrowthTests
 
         Assert.Equal("", Window(screens[5], "phalanx_ui_window"));
         win = Window(screens[5], "zuoqi_main_ui_window");
-        Assert.Contains("  label name: Swift Horse\n  label value: 0\n  button btn_equip\n", win);
+        Assert.Contains("  label name: Swift Horse\n  label value: 10\n  button btn_equip\n", win);
         Assert.Contains("  label name: Swift Horse\n  label txt_avaliable: \n  label txt_notice: Owned 7 days\n", win);
         Assert.Contains("  label name: Black Steed\n  label txt_present: [f51414]Not owned\n", win);
         Assert.DoesNotContain("btn_sheweipianhao", win);
 
         win = Window(screens[6], "zuoqi_main_ui_window");
-        Assert.Contains("  label name: Swift Horse\n  label value: 40\n  button btn_sheweipianhao\n  label txt_title: Make favourite\n", win);
+        Assert.Contains("  label name: Swift Horse\n  label value: 50\n  button btn_sheweipianhao\n  label txt_title: Make favourite\n", win);
         Assert.Contains("  label time_countdown: [f6b202]Time left:", win);
         Assert.DoesNotContain("btn_equip", win);
         Assert.Contains("mount: Ann did 5 on mount 2001, favourites \n", log.Replace("\r", ""));
@@ -272,15 +278,31 @@ public class GrowthTests
         Assert.Contains("  label txt_info: Keep at least one favourite\n", Window(screens[8], "tips_ui_window"));
         Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[8], "zuoqi_main_ui_window"));
         Assert.DoesNotContain("did 4", log);
-        Assert.DoesNotContain("mount: Ann cannot", log);
+        Assert.DoesNotContain("mount: Ann cannot 4 mount", log);
 
         win = Window(screens[9], "zuoqi_main_ui_window");
-        Assert.Contains("  label name: Black Steed\n  label value: 40\n  button detailBtn\n", win);
+        Assert.Contains("  label name: Black Steed\n  label value: 50\n  button detailBtn\n", win);
+
+        // The mount equipment bag (btn_pack_index): a Swift Saddle's tips offer quenching (jinglianbtn) into the
+        // worn one of its slot (Life+50 and two empty slots, the first empty one chosen). Quenched
+        // (MEQUIP_QUENCHING): the piece goes, its best attribute (Attack+20) is won; keeping it (MEQUIP_QUENCHING_AFTER)
+        // costs 60 coins. The second Saddle's quench is won too, but keeping it with 40 coins left is refused.
+        win = Window(screens[10], "jinglian_tips_ui_window");
+        Assert.Contains("  button property1\n  label label: [4be432]Life+50\n  button property2\n", win);
+        Assert.Contains("  label nowAttr: [ffffff]Empty\n  label newAttr: [3fa7ff]Attack+20\n", win);
+        Assert.Contains("  button salebtn\n  label label2: 60\n", win);
+        Assert.Contains("mount: Ann quenched slot 2 of 830101 with case 1, got its slot 1", log);
+        Assert.Contains("mount: Ann kept attribute 9002 in slot 2, coins 40", log);
+        Assert.Equal("", Window(screens[11], "jinglian_tips_ui_window"));
+        Assert.Contains("  label num_label: 40\n", Window(screens[11], "zuoqi_main_ui_window"));
+        Assert.Contains("mount: Ann quenched slot 3 of 830101 with case 2, got its slot 2", log);
+        Assert.Contains("mount: Ann cannot keep slot 3 of 830101: too few coins", log);
+        Assert.Contains("  label nowAttr: [ffffff]Empty\n", Window(screens[12], "jinglian_tips_ui_window"));
 
         // Back in the city, the ride button (mount_btn) rides the favourite Swift Horse after its call
         // (MOUNT_UP_DOWN 1); touched again, the role gets off (2).
-        Assert.Equal("", Window(screens[10], "zuoqi_main_ui_window"));
-        Assert.Contains("  button mount_btn\n", Window(screens[10], "juxianzhuang_ui_window"));
+        Assert.Equal("", Window(screens[13], "zuoqi_main_ui_window"));
+        Assert.Contains("  button mount_btn\n", Window(screens[13], "juxianzhuang_ui_window"));
         int up = log.IndexOf("mount: Ann did 1 on mount 2001", StringComparison.Ordinal);
         Assert.True(up > 0, log);
         Assert.True(log.IndexOf("mount: Ann did 2 on mount 2001", StringComparison.Ordinal) > up, log);

@@ -5,6 +5,11 @@
 // MOUNT_UP_DOWN's actions: 5 activates an owned mount (its time starts now), 3 and 4 add it to the favourites and
 // take it out (an active mount only; the last favourite stays), 1 rides an active mount and 2 gets off. Anything
 // else is refused (COMMON_ERROR).
+// The mount equipment (INFO's mequipGetPush): the Swift Saddle (830101) worn in slot 1 (case 0) with one attribute
+// and two empty ones, and two more Swift Saddles in the bag (cases 1, 2), whose attributes MEQUIP_GET_INFO gives.
+// MEQUIP_QUENCHING sacrifices a bag piece for a slot of the worn piece of its position: the piece goes and the
+// reply names its best-scored attribute (its 1-based slot); MEQUIP_QUENCHING_AFTER action 2 keeps that attribute
+// in the chosen slot for the keep price (constant 501605 = 60 coins), refused with fewer coins.
 using System;
 using System.Collections.Generic;
 
@@ -19,6 +24,23 @@ namespace GameServer
             public List<tortador.Mount> Mounts;
             public List<int> Loves = new List<int>();
             public int Riding;
+            public List<tortador.MEquip> Equips;
+            public int QuenchSlot;
+            public tortador.AttrAdv Quenched;
+        }
+
+        const int Saddle = 830101, KeepPrice = 60;
+
+        static tortador.AttrAdv Attr(int id, int score, int hp, int attack, int defense)
+        {
+            return new tortador.AttrAdv { attradv_id = id, attradv_score = score, attradv_hp = hp, attradv_attack = attack, attradv_defense = defense };
+        }
+
+        static tortador.MEquip Piece(int caseId, params tortador.AttrAdv[] attrs)
+        {
+            tortador.MEquip e = new tortador.MEquip { mequip_id = Saddle, equip_id = Saddle, case_id = caseId, pos = 1, mequip_quality = 3 };
+            e.attrs.AddRange(attrs);
+            return e;
         }
 
         static State Of(Role role)
@@ -29,6 +51,12 @@ namespace GameServer
                 s.Mounts = new List<tortador.Mount>
                 {
                     new tortador.Mount { mount_id = Horse, timeown = HorseSeconds, active_timeown = HorseSeconds, timeout = 0 },
+                };
+                s.Equips = new List<tortador.MEquip>
+                {
+                    Piece(0, Attr(9001, 10, 50, 0, 0), Attr(-1, 0, 0, 0, 0), Attr(-1, 0, 0, 0, 0)),
+                    Piece(1, Attr(9002, 30, 0, 20, 0), Attr(9003, 20, 0, 0, 15)),
+                    Piece(2, Attr(9003, 20, 0, 0, 15), Attr(9002, 30, 0, 20, 0)),
                 };
             }
             return s;
@@ -47,10 +75,146 @@ namespace GameServer
                         body.mountGetPush.mounts.AddRange(s.Mounts);
                         body.mountGetPush.love_mounts_id.AddRange(s.Loves);
                         body.mountGetPush.mount_id = s.Riding;
+                        body.mequipGetPush = new tortador.SCMEquipGetPush();
+                        foreach (tortador.MEquip e in s.Equips)
+                        {
+                            if (e.case_id == 0)
+                            {
+                                body.mequipGetPush.mequips.Add(e);
+                                continue;
+                            }
+                            tortador.UnMEquiped un = body.mequipGetPush.unmequips.Find(x => x.mequip_id == e.mequip_id);
+                            if (un == null)
+                            {
+                                un = new tortador.UnMEquiped { mequip_id = e.mequip_id };
+                                body.mequipGetPush.unmequips.Add(un);
+                            }
+                            un.sampleMEquipeds.Add(new tortador.SampleMEquiped { case_id = e.case_id, quality = e.mequip_quality });
+                        }
                     }
                 }
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_MOUNT_UP_DOWN, UpDown);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_GET_INFO, GetInfo);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_QUENCHING, Quench);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_QUENCHING_AFTER, QuenchAfter);
+        }
+
+        static void GetInfo(Call call)
+        {
+            tortador.CSGetMEquipInfoReq req = call.Body != null ? call.Body.getMEquipInfoReq : null;
+            tortador.MEquip e = null;
+            if (call.Role != null && req != null)
+            {
+                State s = Of(call.Role);
+                lock (s)
+                {
+                    e = s.Equips.Find(x => x.mequip_id == req.mequip_id && x.case_id == req.case_id);
+                }
+            }
+            if (e == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.getMEquipInfoRsp = new tortador.SCGetMEquipInfoRsp { mequip_info = e };
+            call.Reply(body);
+        }
+
+        static void Quench(Call call)
+        {
+            tortador.CSMEquipQuenchingReq req = call.Body != null ? call.Body.mequipQuenchingReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            tortador.MEquip target;
+            int picked = 0;
+            lock (s)
+            {
+                tortador.MEquip worn = s.Equips.Find(x => x.mequip_id == req.mequip_id && x.case_id == 0);
+                target = s.Equips.Find(x => x.mequip_id == req.target_mequip_id && x.case_id == req.target_case_id && x.case_id != 0);
+                if (worn != null && target != null && worn.pos == target.pos && req.id >= 1 && req.id <= worn.attrs.Count)
+                {
+                    for (int i = 0; i < target.attrs.Count; i++)
+                    {
+                        if (target.attrs[i].attradv_id != -1 && (picked == 0 || target.attrs[i].attradv_score > target.attrs[picked - 1].attradv_score))
+                        {
+                            picked = i + 1;
+                        }
+                    }
+                }
+                if (picked != 0)
+                {
+                    s.Equips.Remove(target);
+                    s.QuenchSlot = req.id;
+                    s.Quenched = target.attrs[picked - 1];
+                }
+            }
+            if (picked == 0)
+            {
+                Log.Line("mount: " + call.Role.Name + " cannot quench slot " + req.id + " of " + req.mequip_id + " with case " + req.target_case_id);
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            Log.Line("mount: " + call.Role.Name + " quenched slot " + req.id + " of " + req.mequip_id + " with case " + req.target_case_id + ", got its slot " + picked);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.mequipQuenchingRsp = new tortador.SCMEquipQuenchingRsp { delMEquips = target, id = picked };
+            call.Reply(body);
+        }
+
+        static void QuenchAfter(Call call)
+        {
+            tortador.CSMEquipQuenchingAfterReq req = call.Body != null ? call.Body.mequipQuenchingAfterReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            string refused = null;
+            tortador.MEquip worn = null;
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                worn = s.Equips.Find(x => x.mequip_id == req.mequip_id && x.case_id == 0);
+                if (req.action != 2)
+                {
+                    s.Quenched = null;
+                }
+                else if (worn == null || s.Quenched == null || req.id != s.QuenchSlot)
+                {
+                    refused = "nothing quenched for that slot";
+                }
+                else if (BagFeature.Count(call.Role, BagFeature.Coin) < KeepPrice)
+                {
+                    refused = "too few coins";
+                }
+                else
+                {
+                    BagFeature.Add(call.Role, BagFeature.Coin, -KeepPrice, changed);
+                    worn.attrs[req.id - 1] = s.Quenched;
+                    s.Quenched = null;
+                }
+            }
+            if (refused != null)
+            {
+                Log.Line("mount: " + call.Role.Name + " cannot keep slot " + req.id + " of " + req.mequip_id + ": " + refused);
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            if (req.action == 2)
+            {
+                Log.Line("mount: " + call.Role.Name + " kept attribute " + worn.attrs[req.id - 1].attradv_id + " in slot " + req.id + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+                body.mequipChangeRsp = new tortador.SCMEquipChangeRsp();
+                body.mequipChangeRsp.dataChange.Add(worn);
+                BagFeature.PushChange(call, changed);
+            }
+            call.Reply(body);
         }
 
         static void UpDown(Call call)
