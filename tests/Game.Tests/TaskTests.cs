@@ -147,7 +147,8 @@ public class TaskTests
     public void TheDailyTasksStartOverAtTheDailyResetAndYesterdayIsFoundBack()
     {
         const string Daily = "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\nscreen\n";
-        const string FindBack = "click task_ui_window/btn_close\nframes 30\nclick ico_actenter\nframes 60\nscreen\n" +
+        // The daily window's tab1 holds the activities of type 1 (the tasks'), which all fit its list.
+        const string FindBack = "click task_ui_window/btn_close\nframes 30\nclick ico_actenter\nframes 60\nclick daily_ui_window/tab1/btn\nframes 30\nscreen\n" +
             "click daily_ui_window/tab4/btn\nframes 30\nscreen\n";
         string clock = Path.GetTempFileName();
         File.WriteAllText(clock, "0");
