@@ -188,7 +188,7 @@ public class GrowthTests
             "  label label: 10 to unlock\n  button btn_unlock\n", win);
         win = Window(screens[7], "constellation_main_ui_window");
         Assert.Contains("  label num_label: 5\n  label gold_num_label: 900\n", win);
-        Assert.Contains("  label name: [f6f5ff]Azure Dragon Band 1\n  label single_att_label: HP+40\\nAttack+10\\n\n", win);
+        Assert.Contains("  label name: [f6f5ff]Azure Dragon Band 1\n  label single_att_label: Life+40\\nAttack+10\\n\n", win);
         Assert.Contains("  label num: [f51414]x10\n  label GNum: [48b4f2]x100\n  button btn_once\n", win);
         Assert.DoesNotContain("btn_unlock", win);
         Assert.Contains("constellation: Ann raised 1 to level 1 exp 0, 5 stones left", log);
