@@ -208,12 +208,17 @@ public class CountryTests
             Screen(b, "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             StartRun.WaitFor(server, "portal: 1 roles in area 3 told of Bob");
             int from = StartRun.Peek(c).Length;
-            Screen(b, "stick 0 1 Move Joystick\nframes 40\nstick 0 0 Move Joystick\nframes 10");
+            Screen(b, "stick 0 1 Move Joystick\nframes 90");
             StartRun.WaitFor(server, "area: Bob moves to (0,0,3) in area 3, sent to 1 roles");
             Screen(c, "frames 10");
             Assert.Matches(@"\[PVP\] get move \d+ ", StartRun.Peek(c).Substring(from));
 
-            // There Bob founds a guild and enrols against the king; Cid's king icon (the HUD's surpeior_icon) opens the
+            // Both walk into the capital's portal back to the main city (the HUD is the main city's).
+            Screen(b, "click transfer_tip_ui_window/YesBtn\nframes 300");
+            Screen(c, "stick 0 1 Move Joystick\nframes 90\nclick transfer_tip_ui_window/YesBtn\nframes 300");
+            StartRun.WaitFor(server, "city: Cid enters", from: StartRun.Peek(server).IndexOf("portal: Cid enters area 3", StringComparison.Ordinal));
+
+            // Bob founds a guild and enrols against the king; Cid's king icon (the HUD's surpeior_icon) opens the
             // campaign's vote: the king and Bob, no votes yet, a vote's price in diamonds (VIP 0 has no free votes);
             // Cid's vote for Bob without the diamonds is refused by the server.
             StartRun.Send(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
