@@ -20,6 +20,11 @@ public class SceneNPCManager : SceneObjectManager
 
     public override void Clear()
     {
+        // The scene's NPCs leave with it: their name and task labels (NPCEnterScene's) go too.
+        foreach (SceneObjectID id in new List<SceneObjectID>(m_objects.Keys))
+        {
+            EventSys.Instance.AddEventNow(EEventType.NPCLeaveScene, id);
+        }
         base.Clear();
     }
   

@@ -366,11 +366,12 @@ public class GuildTests
                 + @"  button player_drop_item0\n  label txt_num: \[d1ddec\]30\n  button btn_return\n", screen);
             Assert.Contains("label lbl_money: 430", screen);
 
-            // Its count-down leads back to the territory; the city again: taken, the fight counted, and the
+            // Its count-down leads back to the territory (none of the city's NPCs there); the city again: taken, the fight counted, and the
             // members' damage ranking (GUILD_PWORLD_RANK) with Ann first for the whole boss.
             screen = Screen(a, "frames 200\nclick guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/Level1\nframes 30");
             Assert.DoesNotContain("[window] guild_fuben_result_ui_window", screen);
             Assert.Contains("button retun_maincity", screen);
+            Assert.DoesNotContain("Elder", screen);
             Assert.Contains("label strip_label: 100.00%\n", screen);
             Assert.Contains("label rank: [fe6d2d]1.\n  label name: [fe6d2d]Ann\n  label damage: [fe6d2d]100.00%\n", screen);
             Assert.Contains("label times_label: 2\n", screen);

@@ -1,0 +1,379 @@
+// Stand-in of the game's servers: the guild war (CGuildWarSys, HandleGuildWarMainWindow, the rank windows). It runs
+// one war a zone: its siege opens at the minute the server started and lasts the siege's length of the constants
+// (told to the client as the war's start, GWAR_GM_TIME, which the client turns into its war's times). A guild
+// of the war's level signs up by entering the siege (GWAR_SIEGE_ENTER: the member's entry, the first one the
+// guild's); the damage its fighters report (GWAR_SIEGE_SYNC) ranks the guilds (GWAR_SIEGE_GRANK) and the
+// members (GWAR_SIEGE_RANK). When the siege is over the duels run once: the signed-up guilds in their siege rank
+// are the finalists (GWAR_DUEL_GUILDS), paired first with second, third with fourth... turn by turn
+// (GWAR_DUEL_PARIS); a duel's score is the summed levels of the guild's members who fought in the siege, the
+// higher wins and a draw goes to the better siege rank (GWAR_DUEL_STATUS); the standings follow (GWAR_DUEL_RESULT:
+// the last winner first, then the losers of the later turns before those of the earlier, each by siege rank).
+// GWAR_CLIENT_UI answers all of these in one body (a past week's war is not kept: its asks get none).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class GuildWarFeature : IFeature
+    {
+        // tools/start-tables/rows/ResConstantList.guildwar.json: the siege from 800710 to 800711 (minutes from
+        // Monday), the guild level the war takes (800718), the siege boss (800714, ResMonsterList's HP).
+        const int SiegeMinutes = 60;
+        const int NeedLevel = 1;
+        const long BossHp = 100000;
+
+        /// <summary>A guild signed up: its fighters (the members who entered the siege) and their damage.</summary>
+        class Entry
+        {
+            public GuildFeature.Guild Guild;
+            public List<Role> Fighters = new List<Role>();
+            public Dictionary<long, long> Harm = new Dictionary<long, long>();
+
+            public long TotalHarm
+            {
+                get
+                {
+                    long sum = 0;
+                    foreach (long h in Harm.Values)
+                    {
+                        sum += h;
+                    }
+                    return sum;
+                }
+            }
+
+            public int Score
+            {
+                get
+                {
+                    int sum = 0;
+                    foreach (Role r in Fighters)
+                    {
+                        sum += r.Level;
+                    }
+                    return sum;
+                }
+            }
+        }
+
+        /// <summary>A zone's war: its siege's start, the guilds signed up, once run its duels and standings.</summary>
+        class War
+        {
+            public DateTimeOffset Start;
+            public List<Entry> Signed = new List<Entry>();
+            public tortador.SCGWarDuelPairs Pairs;
+            public tortador.SCGWarDuelStatus Status;
+            public tortador.SCGWarDuelResult Result;
+        }
+
+        static readonly Dictionary<int, War> s_wars = new Dictionary<int, War>();
+        static DateTimeOffset s_opened;
+
+        public void Register(Dispatcher d)
+        {
+            s_opened = World.Now();
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_GM_TIME, GmTime);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_ENTER, SiegeEnter);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_LEAVE, call =>
+            {
+                Log.Line("guildwar: " + (call.Role != null ? call.Role.Name : "?") + " leaves the siege");
+                call.Reply(new tortador.SCPackageBody());
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_START, call => call.Reply(new tortador.SCPackageBody
+            {
+                gwarSiegeStartRsp = new tortador.SCGWarSiegeStart { boss_hp = BossLeft(WarOf(call)), boss_level = 1 },
+            }));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_SYNC, SiegeSync);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_RANK, call => call.Reply(new tortador.SCPackageBody { gwarSiegeRankRsp = MemberRank(call) }));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_GRANK, call => call.Reply(new tortador.SCPackageBody { gwarSiegeGRankRsp = GuildRank(WarOf(call)) }));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_GUILDS, call => call.Reply(new tortador.SCPackageBody { gwarDuelFinalistRsp = Finalists(WarOf(call)) }));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_PARIS, call => call.Reply(new tortador.SCPackageBody { gwarDuelPairsRep = Run(WarOf(call)).Pairs }));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_STATUS, call => call.Reply(new tortador.SCPackageBody { gwarDuelStatusRsp = Run(WarOf(call)).Status }));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_RESULT, call => call.Reply(new tortador.SCPackageBody { gwarDuelResultRep = Run(WarOf(call)).Result }));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_CLIENT_UI, ClientUi);
+        }
+
+        static War WarOf(Call call)
+        {
+            int sid = call.Role != null ? call.Role.Sid : 0;
+            lock (s_wars)
+            {
+                War w;
+                if (!s_wars.TryGetValue(sid, out w))
+                {
+                    w = new War { Start = new DateTimeOffset(s_opened.Year, s_opened.Month, s_opened.Day, s_opened.Hour, s_opened.Minute, 0, TimeSpan.Zero) };
+                    s_wars.Add(sid, w);
+                }
+                return w;
+            }
+        }
+
+        static bool SiegeOver(War w)
+        {
+            return World.Now() > w.Start.AddMinutes(SiegeMinutes);
+        }
+
+        static long BossLeft(War w)
+        {
+            lock (s_wars)
+            {
+                long left = BossHp;
+                foreach (Entry e in w.Signed)
+                {
+                    left -= e.TotalHarm;
+                }
+                return Math.Max(0, left);
+            }
+        }
+
+        /// <summary>The war's start in minutes from Monday 00:00 of its week (the clock's zone is UTC).</summary>
+        static void GmTime(Call call)
+        {
+            War w = WarOf(call);
+            int monday = ((int)w.Start.DayOfWeek + 6) % 7;
+            int minutes = monday * 1440 + w.Start.Hour * 60 + w.Start.Minute;
+            call.Reply(new tortador.SCPackageBody { gwarGMTimeRep = new tortador.SCGWarGMTime { time = Math.Max(1, minutes) } });
+        }
+
+        static void SiegeEnter(Call call)
+        {
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            if (g == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            War w = WarOf(call);
+            lock (s_wars)
+            {
+                if (g.Level < NeedLevel || World.Now() < w.Start || SiegeOver(w))
+                {
+                    Log.Line("guildwar: " + call.Role.Name + "'s entry refused, guild level " + g.Level + (SiegeOver(w) ? ", the siege is over" : ""));
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                Entry e = w.Signed.Find(x => x.Guild == g);
+                if (e == null)
+                {
+                    e = new Entry { Guild = g };
+                    w.Signed.Add(e);
+                    Log.Line("guildwar: " + call.Role.Name + " signs \"" + g.Name + "\" up, guild " + w.Signed.Count + " of the war");
+                }
+                if (!e.Fighters.Contains(call.Role))
+                {
+                    e.Fighters.Add(call.Role);
+                }
+                Log.Line("guildwar: " + call.Role.Name + " of \"" + g.Name + "\" enters the siege, " + e.Fighters.Count + " of the guild in it");
+            }
+            call.Reply(new tortador.SCPackageBody
+            {
+                gwarSiegeEnterRsp = new tortador.SCGWarSiegeEnter { boss_hp = BossLeft(w), screen = 1 },
+            });
+        }
+
+        static void SiegeSync(Call call)
+        {
+            tortador.CSGWarSiegeSync req = call.Body != null ? call.Body.gwarSiegeSyncReq : null;
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            War w = WarOf(call);
+            lock (s_wars)
+            {
+                Entry e = g != null ? w.Signed.Find(x => x.Guild == g) : null;
+                if (e == null || req == null || req.harm < 0 || SiegeOver(w))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                long had;
+                e.Harm.TryGetValue(call.Role.Rid, out had);
+                e.Harm[call.Role.Rid] = had + req.harm;
+            }
+            call.Reply(new tortador.SCPackageBody
+            {
+                gwarSiegeSyncRsp = new tortador.SCGWarSiegeSync { boss_hp = BossLeft(w), time = World.Now().ToUnixTimeSeconds() },
+            });
+        }
+
+        /// <summary>The signed-up guilds by their damage, then by their fighters, then by the order they signed up.</summary>
+        static List<Entry> Ranked(War w)
+        {
+            List<Entry> list = new List<Entry>(w.Signed);
+            List<Entry> order = w.Signed;
+            list.Sort((a, b) =>
+            {
+                int c = b.TotalHarm.CompareTo(a.TotalHarm);
+                if (c == 0)
+                {
+                    c = b.Fighters.Count.CompareTo(a.Fighters.Count);
+                }
+                return c != 0 ? c : order.IndexOf(a).CompareTo(order.IndexOf(b));
+            });
+            return list;
+        }
+
+        static tortador.SCGWarSiegeGRank GuildRank(War w)
+        {
+            tortador.SCGWarSiegeGRank rsp = new tortador.SCGWarSiegeGRank();
+            lock (s_wars)
+            {
+                foreach (Entry e in Ranked(w))
+                {
+                    Role leader = e.Guild.LeaderRole;
+                    rsp.items.Add(new tortador.GWarSiegeGRankItem
+                    {
+                        gid = e.Guild.Id,
+                        rid = leader != null ? leader.Rid : 0,
+                        name = e.Guild.Name,
+                        harm = e.TotalHarm,
+                        mnum = e.Fighters.Count,
+                    });
+                }
+            }
+            return rsp;
+        }
+
+        /// <summary>The caller's guild's fighters by their damage.</summary>
+        static tortador.SCGWarSiegeRank MemberRank(Call call)
+        {
+            tortador.SCGWarSiegeRank rsp = new tortador.SCGWarSiegeRank();
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            War w = WarOf(call);
+            lock (s_wars)
+            {
+                Entry e = g != null ? w.Signed.Find(x => x.Guild == g) : null;
+                if (e != null)
+                {
+                    List<Role> fighters = new List<Role>(e.Fighters);
+                    fighters.Sort((a, b) => HarmOf(e, b).CompareTo(HarmOf(e, a)));
+                    foreach (Role r in fighters)
+                    {
+                        rsp.items.Add(new tortador.GWarSiegeRankItem { rid = (int)r.Rid, harm = HarmOf(e, r) });
+                    }
+                }
+            }
+            return rsp;
+        }
+
+        static long HarmOf(Entry e, Role r)
+        {
+            long h;
+            e.Harm.TryGetValue(r.Rid, out h);
+            return h;
+        }
+
+        static tortador.SCGWarDuelFinalist Finalists(War w)
+        {
+            tortador.SCGWarDuelFinalist rsp = new tortador.SCGWarDuelFinalist();
+            lock (s_wars)
+            {
+                if (SiegeOver(w))
+                {
+                    foreach (Entry e in Ranked(w))
+                    {
+                        rsp.finalist.Add(new tortador.GWarDuelFinalistItem { gid = e.Guild.Id });
+                    }
+                }
+            }
+            return rsp;
+        }
+
+        /// <summary>
+        /// Once the siege is over, runs the duels (once): knockout turns of the guilds in siege rank, each pair
+        /// won by the higher score (a draw by the better rank); a lone last guild of a turn goes on unopposed.
+        /// </summary>
+        static War Run(War w)
+        {
+            lock (s_wars)
+            {
+                if (w.Result != null || !SiegeOver(w) || w.Signed.Count == 0)
+                {
+                    return w;
+                }
+                List<Entry> ranked = Ranked(w);
+                List<Entry> alive = new List<Entry>(ranked);
+                List<List<Entry>> losers = new List<List<Entry>>();
+                tortador.SCGWarDuelPairs pairs = new tortador.SCGWarDuelPairs();
+                tortador.SCGWarDuelStatus status = new tortador.SCGWarDuelStatus();
+                while (alive.Count > 1)
+                {
+                    tortador.GWarDuelTurnGroupPair group = new tortador.GWarDuelTurnGroupPair();
+                    tortador.GWarDuelGropTurnStatus groupStatus = new tortador.GWarDuelGropTurnStatus();
+                    List<Entry> next = new List<Entry>();
+                    List<Entry> lost = new List<Entry>();
+                    for (int i = 0; i < alive.Count; i += 2)
+                    {
+                        if (i + 1 >= alive.Count)
+                        {
+                            next.Add(alive[i]);
+                            continue;
+                        }
+                        Entry red = alive[i], black = alive[i + 1];
+                        Entry winner = black.Score > red.Score ? black : red;
+                        Entry loser = winner == red ? black : red;
+                        next.Add(winner);
+                        lost.Add(loser);
+                        group.pairs.Add(new tortador.GWarDuelPair { red = red.Guild.Id, red_name = red.Guild.Name, black = black.Guild.Id, black_name = black.Guild.Name });
+                        groupStatus.status.Add(new tortador.GWarDuelGropTurnPairStatus
+                        {
+                            red = red.Guild.Id, red_name = red.Guild.Name, red_score = red.Score,
+                            black = black.Guild.Id, black_name = black.Guild.Name, black_score = black.Score,
+                            winner = winner.Guild.Id,
+                        });
+                        Log.Line("guildwar: duel \"" + red.Guild.Name + "\" " + red.Score + " : " + black.Score + " \"" + black.Guild.Name + "\", \"" + winner.Guild.Name + "\" wins");
+                    }
+                    tortador.GWarDuelTurnPair turn = new tortador.GWarDuelTurnPair();
+                    turn.groups.Add(group);
+                    pairs.turns.Add(turn);
+                    tortador.GWarDuelTurnStatus turnStatus = new tortador.GWarDuelTurnStatus();
+                    turnStatus.groups.Add(groupStatus);
+                    status.turns.Add(turnStatus);
+                    losers.Insert(0, lost);
+                    alive = next;
+                }
+                tortador.SCGWarDuelResult result = new tortador.SCGWarDuelResult();
+                List<Entry> standing = new List<Entry>(alive);
+                foreach (List<Entry> lost in losers)
+                {
+                    lost.Sort((a, b) => ranked.IndexOf(a).CompareTo(ranked.IndexOf(b)));
+                    standing.AddRange(lost);
+                }
+                foreach (Entry e in standing)
+                {
+                    Role leader = e.Guild.LeaderRole;
+                    result.result.Add(new tortador.GWarDuelResultItem
+                    {
+                        gid = e.Guild.Id,
+                        name = e.Guild.Name,
+                        leader = leader == null ? null : new tortador.RolePreview { rid = leader.Rid, name = leader.Name, avatar = leader.Model, lev = leader.Level, guildname = e.Guild.Name },
+                    });
+                }
+                w.Pairs = pairs;
+                w.Status = status;
+                w.Result = result;
+                Log.Line("guildwar: the duels are over, \"" + standing[0].Guild.Name + "\" first of " + standing.Count);
+                return w;
+            }
+        }
+
+        /// <summary>The war window's data in one body: this week's war (a past week's is not kept).</summary>
+        static void ClientUi(Call call)
+        {
+            tortador.CSGWarDuelUI req = call.Body != null ? call.Body.gwarDuelUIReq : null;
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            if (req == null || req.is_last_week == 0)
+            {
+                War w = Run(WarOf(call));
+                body.gwarSiegeRankRsp = MemberRank(call);
+                body.gwarSiegeGRankRsp = GuildRank(w);
+                if (SiegeOver(w))
+                {
+                    body.gwarDuelFinalistRsp = Finalists(w);
+                }
+                body.gwarDuelPairsRep = w.Pairs;
+                body.gwarDuelStatusRsp = w.Status;
+                body.gwarDuelResultRep = w.Result;
+            }
+            call.Reply(body);
+        }
+    }
+}
