@@ -17,9 +17,10 @@ using Xunit;
 /// country from the war information, and the war's state reaches both (a second declaration is refused). Then the
 /// guild war: a third role joins the first guild; the territory's battleground opens the war window with the siege
 /// on, whose fight button signs each founder's guild up; two hours on the server runs the duels and ranks them.
-/// The territory: entered and left from the guild window (and after a dungeon fight none of the city's NPCs there); a donation raises the guild to level 2, whose dungeon's
-/// first city is fought to its boss's death, settled by the server, ranked, and its first-clear reward taken, whose
-/// convene order calls the guild from the country's capital: the call reaches the other member in the main city.
+/// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
+/// first city is fought to its boss's death (back in the territory, none of the city's NPCs show), settled by the
+/// server, ranked, and its first-clear reward taken, whose convene order calls the guild from the country's
+/// capital: the call reaches the other member in the main city.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
