@@ -23,17 +23,31 @@ public class ActivityTests
         return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
     }
 
-    /// <summary>Runs the login chain of a new account, then the commands, with the server; gives the screens and the server's log.</summary>
-    static string[] Play(string account, string role, string commands, int screens, out string log)
+    /// <summary>
+    /// Runs the login chain of a new account, then the commands, with the server; then, before the start ends, the
+    /// further steps of `then` on it (its own screens); gives the screens of the commands and the server's log.
+    /// </summary>
+    static string[] Play(string account, string role, string commands, int screens, out string log, Action<Process> then = null)
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready");
+        Process p = null;
         string output;
         try
         {
-            output = StartRun.Run(string.Format(Login, account, role) + commands, StartRun.CopyData());
+            p = StartRun.Begin();
+            StartRun.Send(p, string.Format(Login, account, role) + commands + "frames 1");
+            StartRun.WaitFor(p, "> frames 1\n", 0, 180);
+            output = StartRun.Peek(p);
+            if (then != null)
+            {
+                then(p);
+            }
+            StartRun.Send(p, null);
+            StartRun.Finish(p, 60);
         }
         finally
         {
+            if (p != null && !p.HasExited) StartRun.Stop(p);
             log = StartRun.Stop(server);
         }
         string[] parts = output.Replace("\r", "").Split("> screen\n");
@@ -51,12 +65,14 @@ public class ActivityTests
     /// constants; the role's VIP 0 is too low). Back in the city the daily window counts the run; the sweep
     /// (saoDang, CSActivitySweepReq) offers the one run left at no cost and brings its 100 coins and the result
     /// window; with no runs left a second sweep is refused by the window itself and never reaches the server.
-    /// The first win's treasure map (a type 26 item) is in the bag; its tips' hunt opens the hunt window.
+    /// The first win's treasure map (a type 26 item) is in the bag; its tips' hunt opens the hunt window and walks the
+    /// role to the spot in its capital, where it is dug for its goods.
     /// </summary>
     [Fact]
-    public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeft()
+    public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeftAndItsTreasureMapDug()
     {
         string log;
+        string[] dig = null;
         string[] s = Play("goldie", "Gil",
             "click ico_actenter\nframes 60\nclick daily_ui_window/item1/btn_goahead\nframes 60\n" +
             "click money_main_ui_window/btn_gold\nframes 30\nclick money_second_ui_window/beauty_item0\nframes 30\nscreen\n" +
@@ -65,9 +81,8 @@ public class ActivityTests
             "click money_victory_ui_window/Exit_btn\nframes 300\nclick ico_actenter\nframes 60\nscreen\n" +
             "click daily_ui_window/item1/btn_goahead\nframes 60\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n" +
             "click money_saodang_ui_window/ok_btn\nframes 90\nscreen\n" +
-            "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n" +
-            "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
-            "click equip_tips_ui_window/xunbao\nframes 30\nscreen\n", 9, out log);
+            "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n", 7, out log,
+            p => dig = DigTheTreasureMap(p));
 
         // The daily window's money activities open on the equipment trial's levels (DailyWindow: campaign 1, type 7);
         // the menu, the gold trial's levels and its first level.
@@ -80,12 +95,13 @@ public class ActivityTests
         Assert.Contains("  label txt_title: Gold Rush Lv1\n  label txt_info: Clear the trial\n  label txt_num: ×20\n  label txt_info: Clear within 120 s\n", level);
         Assert.Contains("  label txt_power_consum: Stamina\n  label txt_num: 6\n  button btn_fight\n", level);
 
-        // The fight: its scene's window with the level's name; the stamina taken.
+        // The fight: its scene's window with the level's name, the stamina taken.
         string fight = Window(s[2], "play_ui_window");
         Assert.Contains("  label heroname: Gil\n", fight);
         Assert.Contains("  label label: Gold Rush Lv1\n", fight);
         Assert.Contains("  button skill1Btn\n", fight);
-        Assert.Contains("  label num_label: 44 / 100\n", Window(s[2], "money_main_ui_window"));
+
+        Assert.Contains("  label num_label: 44 / 100\n", Window(s[4], "juxianzhuang_ui_window"));
         Assert.Contains("activity: Gil starts 10101", log);
 
         // Won: the three stars met, the coins and the VIP bonus the role lacks.
@@ -96,7 +112,9 @@ public class ActivityTests
         Assert.Contains("  label text: [19d42b]Clear the trial\n  label num: x20\n  label text: [19d42b]Clear within 120 s\n", won);
         Assert.Contains("  label ico: V99\n  label num: [ffea7c]+20%[f82b2b] (VIP level too low)\n", won);
         Assert.Contains("  button Exit_btn\n  label label: Back to the city\n", won);
-        Assert.Contains("  label num_label: 1160\n", Window(s[3], "money_main_ui_window"));
+        // Back in the city: the coins and the stamina the run took.
+        Assert.Contains("  label num_label: 1160\n  button icon\n  label num_label: 0\n  button icon\n  label num_label: 44 / 100\n", Window(s[4], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 1160\n", Window(s[4], "juxianzhuang_ui_window"));
 
         // The run counted in the daily window; the sweep of the one left.
         Assert.Contains("  label label: Money Trials\n  label label: Coins, herbs and ore\n  label num: Runs 1/6\n", Window(s[4], "daily_ui_window"));
@@ -109,14 +127,36 @@ public class ActivityTests
         Assert.Contains("sweep: Gil swept 1 runs of 10101 for 0 diamonds, 100 of 100000, coins 1260", log);
         Assert.DoesNotContain("no runs of", log);
 
-        // The first win's treasure map: in the bag, its tips offer the hunt (xunbao), which asks the server for its
-        // spot (GET_TREASURE_MAP_INFO) and opens the hunt window with the map and the maps left.
-        string tips = Window(s[8], "equip_tips_ui_window");
-        Assert.Contains("  label label_name: [3fa7ff]Treasure Map\n", tips);
-        Assert.Contains("  button xunbao\n", tips);
-        Assert.Equal("", Window(s[9], "equip_tips_ui_window"));
-        Assert.Contains("[window] new_wabao_ui_window\n  label name: [3fa7ff]Treasure Map\n  button item\n  label num: 1\n  button btn2\n", s[9]);
+        // The first win's treasure map: in the bag, its tips offer the hunt (xunbao), which asks
+        // the server for its spot (GET_TREASURE_MAP_INFO) and opens the hunt window with the map and the maps left.
+        Assert.Contains("  label label_name: [3fa7ff]Treasure Map\n", Window(dig[0], "equip_tips_ui_window"));
+        Assert.Contains("  button xunbao\n", Window(dig[0], "equip_tips_ui_window"));
+        Assert.Equal("", Window(dig[1], "equip_tips_ui_window"));
+        Assert.Contains("[window] new_wabao_ui_window\n  label name: [3fa7ff]Treasure Map\n  button item\n  label num: 1\n  button btn2\n", dig[1]);
         Assert.Contains("logic: CS_LOGIC_CMD_GET_TREASURE_MAP_INFO", log);
+        // The spot is in the role's capital: the walk leads to the city's transfer NPC and through the portal into it; at the spot
+        // the dig's prepare (the fight controller's key 12) runs its bar; at its end the dig (DIGTREASURE) uses the
+        // map up and its goods show; with no map left the hunt window closes.
+        Assert.Matches(@"portal: Gil enters area [123] at 0,0,0\n", log);
+        Assert.Contains("[window] task_collection_ui_window\n", dig[2]);
+        Assert.Contains("  label title: Digging for treasure\n", Window(dig[2], "task_collection_ui_window"));
+        Assert.Contains("  label txt: [ffffff]500\n  label name: Coins\n  label txt: [ffffff]2\n  label name: Iron Ore\n", Window(dig[3], "wancheng_ui_window"));
+        Assert.Equal("", Window(dig[3], "new_wabao_ui_window"));
+        Assert.Contains("treasure: Gil digs up 2 goods, coins 1760, maps left 0", log);
+    }
+
+    /// <summary>
+    /// The bag's treasure map (its first item), its hunt, then frames until the dig's bar and its reward show; gives
+    /// those four screens.
+    /// </summary>
+    static string[] DigTheTreasureMap(Process p)
+    {
+        string[] s = new string[4];
+        s[0] = Screen(p, "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30");
+        s[1] = Screen(p, "click equip_tips_ui_window/xunbao\nframes 30");
+        s[2] = Until(p, "[window] task_collection_ui_window\n", 40);
+        s[3] = Until(p, "[window] wancheng_ui_window\n", 20);
+        return s;
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
@@ -155,10 +195,13 @@ public class ActivityTests
     /// (FISH_START takes a bait) and the round's bait icons pass the strike point untouched; its end (FISH_FINISH,
     /// no good strikes) lands a Carp: the catch window shows it with its coins, three times 100 in the running
     /// "Fishing Days", and the target at 1/3; back on the menu the bait is 9 and the target 1/3, and the coins
-    /// reached the bag.
+    /// reached the bag. Then the daily window's girl-protecting stages (beauty_ui_window, on the first girl's levels):
+    /// her runs left are swept (CSActivitySweepReq) for their herbs, a second sweep refused by the window; and the
+    /// other trial of the money activities: the equipment trial's first level (beauty_third_ui_window) is fought on
+    /// its wave scene and won (CSActivityFinishReq) to its victory window.
     /// </summary>
     [Fact]
-    public void ARoundOfFishingTakesABaitAndLandsACarpTowardsTheDaysTarget()
+    public void ARoundOfFishingLandsACarpThenAGirlsRunsAreSweptAndTheEquipmentTrialIsWon()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         Process p = null;
@@ -175,6 +218,21 @@ public class ActivityTests
             string round = Screen(p, "click fishing_ui_window/play\nframes 30");
             string caught = Until(p, "label fish_Grod_des_label: Carp\n", 20);
             string back = Screen(p, "click fishing_ui_window/last_btn\nframes 30");
+            // Then the girl-protecting stages: the daily window opens them on the first girl's levels; her runs are
+            // swept, and a second sweep is refused.
+            string girls = Screen(p, "click fishing_ui_window/closebtn\nframes 30\nclick ico_actenter\nframes 60\n" +
+                "click daily_ui_window/item3/btn_goahead\nframes 60");
+            string swept = Screen(p, "click beauty_second_ui_window/btn_close\nframes 30\nclick beauty_ui_window/btn_saodang1\nframes 30\n" +
+                "click money_saodang_ui_window/ok_btn\nframes 90");
+            string none = Screen(p, "click saodang_victory_ui_window/ok_btn\nframes 30\nclick beauty_ui_window/btn_saodang1\nframes 30");
+            // Then the equipment trial: the daily window's money activities open on its levels.
+            string level = Screen(p, "click ico_actenter\nframes 60\n" +
+                "click daily_ui_window/item1/btn_goahead\nframes 60\nclick beauty_second_ui_window/beauty_item0\nframes 30");
+            StartRun.Send(p, "click beauty_third_ui_window/btn_fight");
+            Until(p, "[window] play_ui_window\n", 20);
+            string fight = Screen(p, "frames 90");
+            StartRun.Send(p, "click play_ui_window/skill1Btn");
+            string won = Until(p, "[window] money_victory_ui_window\n", 20);
             StartRun.Send(p, null);
             StartRun.Finish(p, 60);
 
@@ -190,6 +248,27 @@ public class ActivityTests
             Assert.Contains("  label note: Bait 9/10\n", Window(back, "fishing_ui_window"));
             Assert.Contains("  label fish_label0: Carp1/3\n", Window(back, "fishing_ui_window"));
             Assert.Equal(Money(menu) + 300, Money(back));
+
+            // The girls (ProtectGirlActivityMainWindow) with the first one's levels; her sweep (money_saodang_ui_window)
+            // of her two runs left at no cost brings 2 herbs a run; with none left the window refuses the next.
+            Assert.Contains("  label label: Guard the Maidens\n  label label: Herbs\n  label num: Runs 0/6\n", Window(daily, "daily_ui_window"));
+            Assert.Contains("  button btn_protect_girl1\n  label label_name: [d1ddec]First Maiden\n  label txt_introduce_title: Guard her from the bandits\n", Window(girls, "beauty_ui_window"));
+            Assert.Contains("  label label_name: [d1ddec]Third Maiden\n", Window(girls, "beauty_ui_window"));
+            Assert.Contains("  label label_title: First Maiden \n  button beauty_item0\n  label label_name: [d1ddec]First Maiden Lv1[48b4f2]\n", Window(girls, "beauty_second_ui_window"));
+            Assert.Contains("  label txt_remain_time: [d1ddec]Runs left [48b4f2]2/2\n", Window(girls, "beauty_second_ui_window"));
+            Assert.Contains("  label txt_saodang_type: First Maiden Lv1 LV.1\n  button mapList\n  label txt_saodang_times: 2 times\n  label txt_saodang_cost: X0\n", Window(swept, "money_saodang_ui_window"));
+            Assert.Contains("  label num: x4\n", Window(swept, "saodang_victory_ui_window"));
+            Assert.Contains("  label content: No runs left today\n", Window(none, "err_tips_ui_window"));
+
+            // The equipment trial's level (ProtectGirlActivityThirdWindow): its runs left, star conditions, stamina;
+            // btn_fight starts it on its scene (CBeautyGirl1GameType) with its waves; skill 1 wins it.
+            level = Window(level, "beauty_third_ui_window");
+            Assert.Contains("  label txt_remain_time: [d5e6fd]Runs left [05ef37]2/2\n  label txt_title: Equipment Trial Lv1\n  label txt_info: Clear the trial\n  label txt_num: ×20\n", level);
+            Assert.Contains("  label txt_power_consum: Stamina\n  label txt_num: 0\n  button btn_fight\n", level);
+            fight = Window(fight, "play_ui_window");
+            Assert.Contains("  label label: Equipment Trial Lv1\n", fight);
+            Assert.Contains("  label txt_cur_batch: Wave 1\n  label txt_total_batch: of 1\n", fight);
+            Assert.Contains("  label text: [19d42b]Clear the trial\n  label num: x20\n", Window(won, "money_victory_ui_window"));
         }
         finally
         {
@@ -198,5 +277,9 @@ public class ActivityTests
         }
         Assert.Contains("fish: Ned casts, 9 bait left", log);
         Assert.Contains("fish: Ned lands a Carp (0 good, 0 perfect) for 300 coins, 1 caught today", log);
+        Assert.Contains("sweep: Ned swept 2 runs of 10301 for 0 diamonds, 4 of 200201", log);
+        Assert.DoesNotContain("no runs of 10301", log);
+        Assert.Contains("activity: Ned starts 10701", log);
+        Assert.Contains("activity: Ned won 10701", log);
     }
 }

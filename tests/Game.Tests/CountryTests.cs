@@ -8,12 +8,17 @@ using Xunit;
 /// the transfer window, whose first button takes the role to its country's capital (the area's address from the
 /// logic server, the area entered on the area server, the capital's map loaded with the fight window and the
 /// capital's own Courier); there his window's button takes the role back to the main city (the area left, the
-/// city's view entered again, its NPCs back). The escort: the main city's Escort Master opens the escort window
-/// with the role's car from the server (its quality, the next departure, the reward, the insurance's price, no
-/// guard guild); a quality refresh without the diamonds is refused by the server (the money window follows), and
-/// the insurance is refused by the client while the escort's task is not offered to the role. The throne: the first
+/// city's view entered again, its NPCs back); there again, the role walks into the capital's portal, which asks whether
+/// to go to the main city and takes it there. The escort (the server's clock at noon, in the escort's hours): the main
+/// city's Escort Master opens the escort window with the role's car from the server (its quality, the next departure,
+/// the reward, the insurance's price, no guard guild); a quality refresh without the diamonds is refused by the server
+/// (the money window follows); the start, confirmed, takes the escort's task and the car sets off; while it is on the
+/// road the insurance is refused by the client (the task no longer offered); it arrives and its reward reaches the
+/// bag. The throne: the first
 /// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
-/// online roles (pushed) and, once, to one of the country logging in afterwards.
+/// online roles (pushed) and, once, to one of the country logging in afterwards; the king icon opens the campaign's
+/// vote (the king and a guild leader who enrolled), where a vote without the diamonds it costs is refused; in their
+/// capital, that one is told of another entering after him and sees his moves.
 /// </summary>
 [Collection("Engine")]
 public class CountryTests
@@ -53,8 +58,10 @@ public class CountryTests
         string log;
         string[] screens = Play("portalann",
             "click Dradera3D_ui_window/6\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
-            "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n", out log);
-        Assert.True(screens.Length == 5, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+            "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n" +
+            "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
+            "stick 0 1 Move Joystick\nframes 90\nscreen\nclick transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log);
+        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The main city's Courier: the transfer window's main-city section.
         Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
@@ -82,19 +89,45 @@ public class CountryTests
         Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[4]);
         Assert.DoesNotContain("  button skill1Btn\n", screens[4]);
         Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1\n  button 6\n", screens[4]);
+
+        // In the capital again, the role walks up into the portal (point 4003, twelve steps ahead): it asks whether
+        // to go to the main city, and yes takes the role there.
+        Assert.Contains("[window] transfer_tip_ui_window\n  button collider\n  label title: \n  label topCotent: Go to the main city?\n"
+            + "  label YesBtn: Yes\n  button YesBtn\n  label NoBtn: No\n  button NoBtn\n", screens[5]);
+        int walked = log.LastIndexOf("portal: Ann enters area 3", StringComparison.Ordinal);
+        Assert.True(walked > back, log);
+        Assert.True(log.IndexOf("city: Ann enters", log.IndexOf("area: CS_CHANLLENGE_QUIT", walked, StringComparison.Ordinal), StringComparison.Ordinal) > 0, log);
+        Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[6]);
+        Assert.DoesNotContain("[window] transfer_tip_ui_window", screens[6]);
     }
 
     [Fact]
-    public void TheEscortWindowShowsTheRolesCarAndARefreshWithoutDiamondsIsRefused()
+    public void TheEscortSetsOffArrivesAndItsRewardReachesTheRole()
     {
+        // The server's clock: noon, in the escort's hours (5:00 to the day's last departure at 20:00).
+        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
+        string clock = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(clock, (((12 * 3600 - second) % 86400 + 86400) % 86400 / 3600.0).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         string log;
-        string[] screens = Play("escortann",
-            "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
-            "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n", out log);
-        Assert.True(screens.Length == 4, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+        string[] screens;
+        try
+        {
+            screens = Play("escortann",
+                "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
+                "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_start\nframes 30\nscreen\n" +
+                "click error_ui_window/okBtn\nframes 60\nclick Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n" +
+                "frames 1500\nclick yabiao_ui_window/btn_reward\nframes 60\nscreen\n", out log);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            System.IO.File.Delete(clock);
+        }
+        Assert.True(screens.Length == 6, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The role's car from the server: quality 1 (the White Cart), the day's departure, 300 coins at that quality,
-        // the refresh's and the insurance's prices in diamonds, no guild guarding.
+        // the refresh's and the insurance's prices in diamonds, no guild guarding; the escort is offered (btn_start).
         Assert.Equal("[window] yabiao_ui_window\n  button closebtn\n  label num: 20:00\n  label horse_name: White Cart\n"
             + "  label label: Diamonds:\n  label num: 20\n  button btn_refresh\n  label label_desc: Insured cargo is paid in full if robbed\n"
             + "  button reward_item1\n  label num: 300\n  label num: 50\n  button btn_insurance\n  label time: No guild guards it\n"
@@ -108,9 +141,22 @@ public class CountryTests
         Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screens[2]);
         Assert.Contains("label horse_name: White Cart\n", Window(screens[2], "yabiao_ui_window"));
 
-        // The insurance: the escort's task is not offered to the role, so the client refuses before asking.
-        Assert.Contains("label txt_info: The escort is not open to you", screens[3]);
+        // The start of a white, uninsured car asks first; yes takes the escort's task: the car sets off.
+        Assert.Contains("label content: Set off without insurance or the best cart?\n", Window(screens[3], "error_ui_window"));
+        Assert.Matches(@"escort: Ann's car \d+ sets off, quality 1\n", log);
+
+        // On the road: the window shows the reward's button in place of the start, and the insurance is refused by the
+        // client (the escort's task is no longer offered).
+        Assert.Contains("  button btn_reward\n", Window(screens[4], "yabiao_ui_window"));
+        Assert.DoesNotContain("  button btn_start\n", Window(screens[4], "yabiao_ui_window"));
+        Assert.Contains("label txt_info: The escort is not open to you", screens[4]);
         Assert.DoesNotContain("CS_LOGIC_CMD_ESCORT_BUY_INSURANCE", log);
+
+        // The car arrives (told in the system channel, its spaces kept unbroken); the reward's button hands the escort in: 300 coins reach the bag.
+        Assert.Matches(@"escort: Ann's car \d+ arrives\n", log);
+        Assert.Contains("escort: Ann is rewarded 300 coins\n", log);
+        Assert.Contains("label txt_content: [System]Your\u00a0cart\u00a0arrived\n", screens[5]);
+        Assert.Contains("  label lbl_money: 1300\n", screens[5]);
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
@@ -154,6 +200,36 @@ public class CountryTests
             StartRun.WaitFor(c, "label playerNameLabel: Cid", 0, 120);
             screen = Screen(c, "frames 60");
             Assert.Contains("[window] king_superior_ui_window\n  button bg\n  label label: Ann is crowned king of Qingqiu\n", screen);
+
+            // Cid, then Bob, take the Courier to their capital: the area tells Cid of Bob, and Bob's walk there is
+            // sent on to Cid, whose client places him (the real-time players' move push).
+            Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            StartRun.WaitFor(server, "portal: 0 roles in area 3 told of Cid");
+            Screen(b, "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            StartRun.WaitFor(server, "portal: 1 roles in area 3 told of Bob");
+            int from = StartRun.Peek(c).Length;
+            Screen(b, "stick 0 1 Move Joystick\nframes 40\nstick 0 0 Move Joystick\nframes 10");
+            StartRun.WaitFor(server, "area: Bob moves to (0,0,3) in area 3, sent to 1 roles");
+            Screen(c, "frames 10");
+            Assert.Matches(@"\[PVP\] get move \d+ ", StartRun.Peek(c).Substring(from));
+
+            // There Bob founds a guild and enrols against the king; Cid's king icon (the HUD's surpeior_icon) opens the
+            // campaign's vote: the king and Bob, no votes yet, a vote's price in diamonds (VIP 0 has no free votes);
+            // Cid's vote for Bob without the diamonds is refused by the server.
+            StartRun.Send(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
+                + "type guild_create_ui_window/input Tigers\nclick guild_create_ui_window/btn_gold\nframes 60\nclick guild_menu_ui_window/closebtn\n"
+                + "frames 10\nclick main_ui_window/btn_country\nframes 60\nclick country_ui_window/king\nframes 60\n"
+                + "click king_campaign_ui_window/btn_campaign\nframes 10\nclick error_ui_window/okBtn\nframes 30\n"
+                + "click king_campaign_ui_window/btn_close\nclick country_ui_window/closebtn\nframes 10");
+            StartRun.WaitFor(server, "country: Bob of \"Tigers\" enrols against king Ann");
+            screen = Screen(c, "click main_ui_window/surpeior_icon\nframes 30");
+            Assert.Matches(@"\[window\] king_vote_ui_window\n  button btn_hide\n  label label_time: Voting ends in \d+:\d+:\d+\n"
+                + @"  label Label_vote: Votes: 0\n  label Label_vote: Votes: 0\n  button btn_left\n  label num: 10\n  button btn_right\n  label num: 10\n", screen);
+            Assert.Contains("  label label_vote_l: 0\n  label label_vote_r: 0\n", screen);
+            Assert.DoesNotContain("button Btn_rightdecl", screen);
+            screen = Screen(c, "click king_vote_ui_window/btn_right\nframes 30");
+            StartRun.WaitFor(server, "country: Cid's vote for Bob refused, too few diamonds");
+            Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screen);
         }
         finally
         {
