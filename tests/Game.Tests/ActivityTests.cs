@@ -216,6 +216,10 @@ public class ActivityTests
             string round = Screen(p, "click fishing_ui_window/play\nframes 30");
             string caught = Until(p, "label fish_Grod_des_label: Carp\n", 20);
             string back = Screen(p, "click fishing_ui_window/last_btn\nframes 30");
+            // The quick sweep of the bait left: its price in diamonds is short, so the charge window opens.
+            string quick = Screen(p, "click fishing_ui_window/fish_saodang\nframes 30");
+            string refused = Screen(p, "click main_saodang_ui_window/ok_type_2\nframes 30");
+            Screen(p, "click charge__ui_window/btn_close\nframes 30\nclick main_saodang_ui_window/close_btn\nframes 30");
             // Then the girl-protecting stages: the daily window opens them on the first girl's levels; her runs are
             // swept, and a second sweep is refused.
             string girls = Screen(p, "click fishing_ui_window/closebtn\nframes 30\nclick ico_actenter\nframes 60\n" +
@@ -246,6 +250,10 @@ public class ActivityTests
             Assert.Contains("  label note: Bait 9/10\n", Window(back, "fishing_ui_window"));
             Assert.Contains("  label fish_label0: Carp1/3\n", Window(back, "fishing_ui_window"));
             Assert.Equal(Money(menu) + 300, Money(back));
+            quick = Window(quick, "main_saodang_ui_window");
+            Assert.Contains("  label times: 9 left\n", quick);
+            Assert.Contains("  label saodang_cost: x18\n", quick);
+            Assert.Contains("[window] charge__ui_window\n", refused);
 
             // The girls (ProtectGirlActivityMainWindow) with the first one's levels; her sweep (money_saodang_ui_window)
             // of her two runs left at no cost brings 2 herbs a run; with none left the window refuses the next.
@@ -275,6 +283,7 @@ public class ActivityTests
         }
         Assert.Contains("fish: Ned casts, 9 bait left", log);
         Assert.Contains("fish: Ned lands a Carp (0 good, 0 perfect) for 300 coins, 1 caught today", log);
+        Assert.DoesNotContain("fish: Ned sweeps", log);
         Assert.Contains("sweep: Ned swept 2 runs of 10301 for 0 diamonds, 4 of 200201", log);
         Assert.DoesNotContain("no runs of 10301", log);
         Assert.Contains("activity: Ned starts 10701", log);

@@ -4,8 +4,9 @@
 // perfect strikes) lands a Carp: its coins with 10 % more a good strike and 20 % more a perfect one (and 5 % a rod
 // step), times the running activities' multiple of fishing (Lua.cs, "Fishing Days"), pushed as BAG_CHANGE before
 // the reply, and FISH_DATA pushed with the target's count; with the target met, FISH_GET_REWARD takes its reward
-// once. The catalogue is the server's copy of the client's rows ResFishTaskList.activity.json,
-// ResFishbonusList.activity.json and ResConstantList.activity.json (240014, 240015).
+// once. The quick sweep (FISH_SWEEP) lands a Carp for each bait left at once, for 2 diamonds a bait (refused with
+// ERRNO_DIAMOND_LESS when the diamonds are short, with no bait left ERRNO_TIMES_LIMIT). The catalogue is the server's copy of the client's rows ResFishTaskList.activity.json,
+// ResFishbonusList.activity.json and ResConstantList.activity.json (240014, 240015) and ResConstantList.activity3.json (240017).
 using System;
 using System.Collections.Generic;
 
@@ -18,6 +19,8 @@ namespace GameServer
         const int CarpCoins = 100;
         const int TargetNum = 3;
         const int TargetBonus = 1;
+        // The diamonds a bait left costs to sweep (240017).
+        const int SweepCost = 2;
         // The running activities' multiple of fishing's rewards (their multiple_type 8, FishWindow.InitTips).
         const int FishMultipleType = 8;
         // The target's reward: {item id, count}.
@@ -56,6 +59,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FISH_START, Start);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FISH_FINISH, Finish);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FISH_GET_REWARD, TakeReward);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FISH_SWEEP, Sweep);
         }
 
         static tortador.SCFishDataRsp Data(Role role)
@@ -124,6 +128,44 @@ namespace GameServer
             call.Push(tortador.CS_CMD.CS_LOGIC_CMD_FISH_DATA, data);
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.fishFinishRsp = new tortador.SCFishFinishRsp { fishID = Carp };
+            call.Reply(body);
+        }
+
+        static void Sweep(Call call)
+        {
+            State s = call.Role.Feature<State>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCFishSweepRsp rsp = new tortador.SCFishSweepRsp();
+            int coins;
+            lock (s)
+            {
+                s.Today();
+                int baits = s.Bait;
+                if (baits <= 0 || s.InRound)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                    return;
+                }
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < baits * SweepCost)
+                {
+                    Log.Line("fish: " + call.Role.Name + " cannot pay " + baits * SweepCost + " diamonds to sweep");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                s.Bait = 0;
+                s.Caught += baits;
+                coins = (int)(baits * CarpCoins * (1 + 0.05 * (s.Rod - 1)) * LuaFeature.MultipleOf(FishMultipleType));
+                BagFeature.Add(call.Role, BagFeature.Diamond, -baits * SweepCost, changed);
+                BagFeature.Add(call.Role, BagFeature.Coin, coins, changed);
+                for (int i = 0; i < baits; i++)
+                {
+                    rsp.fishIDs.Add(Carp);
+                }
+                Log.Line("fish: " + call.Role.Name + " sweeps " + baits + " bait for " + baits * SweepCost + " diamonds, " + coins + " coins");
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.fishSweepRsp = rsp;
             call.Reply(body);
         }
 
