@@ -503,11 +503,11 @@ public partial class SceneManager : ISystem
         if (msg != null)
         {
             SaveSceneData(msg);
-            CreateSceneItem(true, SceneType.None);
+            CreateSceneItem(true, scene);
         }
         else
         {
-            CreateSceneItem(false, SceneType.None);
+            CreateSceneItem(false, scene);
         }
         GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.SelfLeaveScene, OnLeaveScene);
         GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.ForbidClickObject, (eventId, p1, p2) => HandleForbidClickObject((bool)p1));
