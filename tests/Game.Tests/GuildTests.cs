@@ -298,9 +298,11 @@ public class GuildTests
             Assert.Matches(@"\[window\] guildwar_main_ui_window\n  button step1\n  label Label: \[ffff00\]Siege\n(  .*\n)*  label leftTitle: Siege\n  label countdown: \[ff0f0f\]Siege ends in \d+ min \d+ s\n(  .*\n)*  button fight_btn\n", screen);
             StartRun.Send(a, "click guildwar_main_ui_window/fight_btn\nframes 30");
             StartRun.WaitFor(server, "guildwar: Ann signs \"Lions\" up, guild 1 of the war");
-            // Signed up, Ann is in the siege's map: its waiting area's window shows the fighters in the room.
+            // Signed up, Ann is in the siege's map (its boss, level 1, made from its model row): the fight window and
+            // the waiting area's window, which shows the fighters in the room.
             screen = Screen(a, "frames 200");
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label txt_num: \[19d42b\]1/", screen);
+            Assert.Contains("[window] play_ui_window", screen);
             StartRun.Send(b, "click country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\n"
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60\n"
                 + "click guildwar_main_ui_window/fight_btn\nframes 30");
