@@ -79,6 +79,11 @@ public class CBattlePVPSys : MultiPlayerPVPBaseSys
                         // arguments after zname.
                         CRTPVPPlayerData playerData = RealTimePVPSys.Instance.m_data.AddPlayer(unitInfo.basicInfo, unitInfo.detailInfo, unitInfo.team, unitInfo.index, 1, unitInfo.status, unitInfo.zname, 0, false, CRTPVPPlayerData.EnumPlayerType.EPG_Player);
                         RealTimePVPSys.Instance.SetPlayerFXControllerFlag(playerData);
+                        // The other fighters are shown once this side is ready (as the solo fight's opponent).
+                        if (unitInfo.basicInfo.rid != CAccMgr.Instance.RID)
+                        {
+                            RealTimePVPSys.Instance.InitOtherPlayer(unitInfo.basicInfo.rid);
+                        }
                     }
                 }
 

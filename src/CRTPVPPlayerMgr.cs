@@ -707,6 +707,12 @@ public class CRTPVPPlayerMgr
 
 	public void InitRTPVPPlayer(long rid)
 	{
+		// UpdatePlayerModel serves the country's areas and the solo fight; a battlefield fighter's model is loaded as it is.
+		if (RealTimePVPSys.Instance.CheckIsBattleWar() && m_playersDic.ContainsKey(rid))
+		{
+			m_playersDic[rid].m_createLoadingController.SetLoadingLevel(15);
+			return;
+		}
 		UpdatePlayerModel(rid, 15);
 	}
 

@@ -14,6 +14,17 @@ function newPvpDataSys.Init()
     events:AddHander(EEventType.RTBattle_Result, function(id, text)
         newPvpDataSys.OnBattleResult(T.FromLiteral(text))
     end)
+    -- The room's battle begins (SC_LOGIC_CMD_BATTLE_START_PUSH with its PvP server): the battle system connects there
+    -- (RTBattle_Begin: the ip and the port).
+    T.Net():registerMsgDeal(tortador.CS_CMD.SC_LOGIC_CMD_BATTLE_START_PUSH, function(msg)
+        T.AddEventNow("RTBattle_Begin", msg.body.battleStartPush.ip, msg.body.battleStartPush.port)
+    end)
+    -- A kill's tip in the battle (MultiPlayerPVPBaseSys.HandleKillNotice) shows on the battle's panel.
+    events:AddHander(EEventType.RTBattle_PlayComboKillTips, function(id, text)
+        if new_pvp_play_ui_window and new_pvp_play_ui_window.m_win then
+            new_pvp_play_ui_window.ShowKillTips(text)
+        end
+    end)
     events:AddHander(EEventType.RTBattle_ERRNO_BATTLE_NO_ROOM, function(id, textID)
         newPvpDataSys.m_inRoom = false
         T.CloseLuaWindow("new_pvp_team_ui_window")

@@ -1,4 +1,4 @@
--- new_pvp_play_ui_window: the new PvP battle's panel: the time fought, and at the battle's end (RTBattle_Result,
+-- new_pvp_play_ui_window: the new PvP battle's panel: the time fought, the kills' tips, and at the battle's end (RTBattle_Result,
 -- newPvpDataSys) the player's kills, deaths and new rank score; leaving goes back.
 new_pvp_play_ui_window = new_pvp_play_ui_window or {}
 local T = tortadorLuaTool
@@ -14,11 +14,17 @@ function W.InitWindow(open, state)
     W.m_seconds = 0
     W.m_win:SetActive(W.m_win:GetTrans("result"), false)
     T.Label(W.m_win, "lbl_time", "00:00")
+    T.Label(W.m_win, "lbl_kill_tips", "")
 end
 
 function W.UpdatePerSecond()
     W.m_seconds = W.m_seconds + 1
     T.Label(W.m_win, "lbl_time", string.format("%02d:%02d", W.m_seconds // 60, W.m_seconds % 60))
+end
+
+-- A kill's tip (first blood, a kill streak) by the killer's name.
+function W.ShowKillTips(text)
+    T.Label(W.m_win, "lbl_kill_tips", text)
 end
 
 function W.ShowResult(result)

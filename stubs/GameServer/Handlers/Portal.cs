@@ -222,5 +222,26 @@ namespace GameServer
                 s_connOf.Remove(uid);
             }
         }
+
+        /// <summary>
+        /// A battle room's fight (BattleRoom.cs) as an area of its own: the role is kept in area aid on its area
+        /// connection (so that it is answered ready and its moves are sent on to the others in it). Returns the area
+        /// connections of the others in it.
+        /// </summary>
+        public static List<Conn> EnterBattle(Role role, Conn conn, int aid, tortador.UnitDetailInfo unit)
+        {
+            lock (s_areas)
+            {
+                Leave(role.Uid);
+                if (!s_areas.ContainsKey(aid))
+                {
+                    s_areas[aid] = new Dictionary<ulong, tortador.UnitDetailInfo>();
+                }
+                s_areas[aid][role.Uid] = unit;
+                s_areaOf[role.Uid] = aid;
+                s_connOf[role.Uid] = conn;
+                return Others(role.Uid);
+            }
+        }
     }
 }

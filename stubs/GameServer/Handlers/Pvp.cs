@@ -237,6 +237,10 @@ namespace GameServer
             int side;
             Room room = RoomOf(call, out side);
             tortador.CSChanllengeNormalAttackDamage req = call.Body != null ? call.Body.chanllengeNormalAttackDamage : null;
+            if (room == null && BattleRoomFeature.Damage(call))
+            {
+                return;
+            }
             if (room == null || req == null)
             {
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);

@@ -1,0 +1,281 @@
+// Stand-in of the game's servers: the battle rooms of the new PvP mode (CBattlePVPSys, MultiPlayerPVPBaseSys, the Lua
+// room newPvpDataSys / new_pvp_team_ui_window) and their battle on the area/PvP server (RealTimePVPSys; the "area"
+// endpoint on World.AreaPort). The room is the one the Lua commands pvp_room_enter / pvp_room_leave put a role in
+// (Lua.cs answers them; this file keeps who sits in it from their replies): when RoomSize roles sit in it the room's
+// battle begins, each told where its PvP server is (SC_LOGIC_CMD_BATTLE_START_PUSH, on the logic connection). On the
+// area server a role enters the battle (CS_BATTLE_ENTER: the reply lists the battle's fighters, one team a side,
+// index 1001 / 2001 their points on the map Battle_PVP; the other already in is told, CS_BATTLE_ENTER_PUSH); the battle
+// is an area of its own (Portal.cs), so its fighters are answered ready and their moves are passed on. The damage a
+// fighter reports on the other (CS_CHANLLENGE_NORMAL_ATTACK_DAMAGE, which Pvp.cs hands on here when the role has no
+// duel) is taken from the other's hp (known from the first report: its hp left plus the damage) and pushed to it; at
+// 0 the striker kills it instead: both are told (SC_PVP_CMD_BATTLE_KILL: killer, victim, the scores) and, at KillsToWin kills,
+// the battle ends with its result (SC_PVP_CMD_BATTLE_RESULT_PUSH: the winning team, the MVP, each fighter's kills and
+// deaths).
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class BattleRoomFeature : IFeature
+    {
+        /// <summary>The fighters a room needs for its battle (one a side).</summary>
+        const int RoomSize = 2;
+        /// <summary>The kills that win the battle.</summary>
+        const int KillsToWin = 1;
+        /// <summary>The honour a kill brings its killer (the kill push's add_credit).</summary>
+        const int KillCredit = 10;
+
+        class Battle
+        {
+            public int Aid;
+            public Role[] Roles = new Role[RoomSize];
+            public Conn[] Area = new Conn[RoomSize];
+            // Each side's hp, -1 until the first damage on it tells it.
+            public long[] Hp = { -1, -1 };
+            public int[] Kills = new int[RoomSize];
+            public int[] Dead = new int[RoomSize];
+            public bool Over;
+
+            public int Side(ulong uid)
+            {
+                return Roles[0].Uid == uid ? 0 : 1;
+            }
+        }
+
+        // The roles sitting in the room, in the order they came.
+        static readonly List<Role> s_room = new List<Role>();
+        // The battles by each fighter's account.
+        static readonly Dictionary<ulong, Battle> s_battles = new Dictionary<ulong, Battle>();
+        // The area numbers of the battles (Portal.cs's areas are 1-3 and 101).
+        static int s_nextAid = 1000;
+
+        public void Register(Dispatcher d)
+        {
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_CLIENT_LUA, RoomPart);
+            d.On(tortador.CS_CMD.CS_BATTLE_ENTER, Enter);
+        }
+
+        /// <summary>Who sits in the room, from the Lua room's enter and leave replies; a full room's battle begins.</summary>
+        static void RoomPart(Call call, tortador.SCPackageBody body)
+        {
+            string cmd = call.Body != null && call.Body.clientLuaReq != null ? call.Body.clientLuaReq.cmd : null;
+            if (call.Role == null || (cmd != "pvp_room_enter" && cmd != "pvp_room_leave"))
+            {
+                return;
+            }
+            Battle battle = null;
+            lock (s_room)
+            {
+                s_room.Remove(call.Role);
+                if (cmd == "pvp_room_enter")
+                {
+                    s_room.Add(call.Role);
+                }
+                if (s_room.Count >= RoomSize)
+                {
+                    battle = new Battle { Aid = s_nextAid++ };
+                    for (int i = 0; i < RoomSize; i++)
+                    {
+                        battle.Roles[i] = s_room[i];
+                        s_battles[s_room[i].Uid] = battle;
+                    }
+                    s_room.RemoveRange(0, RoomSize);
+                }
+            }
+            Log.Line("battle: " + call.Role.Name + (cmd == "pvp_room_enter" ? " sits in" : " leaves") + " the room");
+            if (battle == null)
+            {
+                return;
+            }
+            Log.Line("battle: " + battle.Roles[0].Name + " and " + battle.Roles[1].Name + " begin battle " + battle.Aid);
+            World world = call.World;
+            // Told once the room's reply is on its way.
+            System.Threading.Tasks.Task.Delay(200).ContinueWith(t =>
+            {
+                foreach (Role r in battle.Roles)
+                {
+                    world.PushTo(r, tortador.CS_CMD.SC_LOGIC_CMD_BATTLE_START_PUSH, new tortador.SCPackageBody
+                    {
+                        battleStartPush = new tortador.SCBattleStartPush { ip = World.Host, port = World.AreaPort },
+                    });
+                }
+            });
+        }
+
+        static tortador.UnitDetailInfo Unit(Battle battle, int side)
+        {
+            Role r = battle.Roles[side];
+            return new tortador.UnitDetailInfo
+            {
+                rid = r.Rid, basicInfo = ArenaFeature.Opponent(r, 0), detailInfo = ArenaFeature.Detail(r),
+                team = side + 1, index = (side + 1) * 1000 + 1, zname = "",
+            };
+        }
+
+        static Battle BattleOf(Call call, out int side)
+        {
+            side = 0;
+            Battle battle;
+            lock (s_room)
+            {
+                if (call.Account == null || !s_battles.TryGetValue(call.Account.Uid, out battle))
+                {
+                    return null;
+                }
+                side = battle.Side(call.Account.Uid);
+                battle.Area[side] = call.Conn;
+            }
+            return battle;
+        }
+
+        static void Enter(Call call)
+        {
+            int side;
+            Battle battle = BattleOf(call, out side);
+            if (battle == null || battle.Over)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_BATTLE_NO_ROOM);
+                return;
+            }
+            tortador.SCPackageBody body = new tortador.SCPackageBody { battleEnter = new tortador.SCBattleEnter() };
+            for (int i = 0; i < RoomSize; i++)
+            {
+                body.battleEnter.units.Add(Unit(battle, i));
+            }
+            List<Conn> others = PortalFeature.EnterBattle(battle.Roles[side], call.Conn, battle.Aid, Unit(battle, side));
+            Log.Line("battle: " + battle.Roles[side].Name + " enters battle " + battle.Aid);
+            call.Reply(body);
+            tortador.SCPackageBody push = new tortador.SCPackageBody { battleEnterPush = new tortador.SCBattleEnterPush() };
+            push.battleEnterPush.units.Add(Unit(battle, side));
+            foreach (Conn other in others)
+            {
+                Dispatcher.Push(other, tortador.CS_CMD.CS_BATTLE_ENTER_PUSH, push);
+            }
+        }
+
+        /// <summary>
+        /// The damage a fighter reports on the other (false when the role is in no battle): taken from the other's hp
+        /// and pushed to it; at 0 the kill is told to both, and at KillsToWin kills the battle's result.
+        /// </summary>
+        public static bool Damage(Call call)
+        {
+            int side;
+            Battle battle = BattleOf(call, out side);
+            tortador.CSChanllengeNormalAttackDamage req = call.Body != null ? call.Body.chanllengeNormalAttackDamage : null;
+            if (battle == null || req == null)
+            {
+                return false;
+            }
+            int other = 1 - side;
+            Role target = battle.Roles[other];
+            tortador.SCPackageBody push = new tortador.SCPackageBody();
+            push.chanllengeNormalAttackDamage = new tortador.SCChanllengeNormalAttackDamage { rid = battle.Roles[side].Rid, skill = req.skill };
+            bool killed = false, won = false;
+            long left;
+            Conn conn;
+            lock (s_room)
+            {
+                foreach (tortador.DamageInfo di in req.damages)
+                {
+                    if (battle.Over || di.targetRid != target.Rid || di.hpChanged <= 0 || battle.Hp[other] == 0)
+                    {
+                        continue;
+                    }
+                    if (battle.Hp[other] < 0)
+                    {
+                        battle.Hp[other] = di.curHP + di.hpChanged;
+                    }
+                    battle.Hp[other] = System.Math.Max(0, battle.Hp[other] - di.hpChanged);
+                    push.chanllengeNormalAttackDamage.damages.Add(new tortador.DamageInfo
+                    {
+                        targetRid = di.targetRid, hpChanged = di.hpChanged, curHP = battle.Hp[other], isCrit = di.isCrit,
+                    });
+                    if (battle.Hp[other] == 0)
+                    {
+                        killed = true;
+                        battle.Kills[side]++;
+                        battle.Dead[other]++;
+                        won = battle.Kills[side] >= KillsToWin;
+                        battle.Over = won;
+                    }
+                }
+                left = battle.Hp[other];
+                conn = battle.Area[other];
+            }
+            call.Reply();
+            if (push.chanllengeNormalAttackDamage.damages.Count == 0)
+            {
+                return true;
+            }
+            Log.Line("battle: " + battle.Roles[side].Name + " hits " + target.Name + ", " + left + " hp left");
+            if (killed)
+            {
+                // The fatal blow is told by the kill: the victim's client plays its own death from it.
+                Kill(battle, side);
+            }
+            else if (conn != null)
+            {
+                Dispatcher.Push(conn, tortador.CS_CMD.CS_CHANLLENGE_NORMAL_ATTACK_DAMAGE_PUSH, push);
+            }
+            if (won)
+            {
+                Result(battle, side);
+            }
+            return true;
+        }
+
+        static void Kill(Battle battle, int killer)
+        {
+            tortador.SCBattleKillPush kill = new tortador.SCBattleKillPush
+            {
+                killer = battle.Roles[killer].Rid, be_kill = battle.Roles[1 - killer].Rid, add_credit = KillCredit,
+            };
+            for (int i = 0; i < RoomSize; i++)
+            {
+                kill.new_scores.Add(new tortador.ChanllengeObjectScore
+                {
+                    rid = battle.Roles[i].Rid, kill_num = battle.Kills[i], acc_kill = battle.Kills[i], combo_kill = i == killer ? 1 : 0,
+                    dead_num = battle.Dead[i], acc_dead = battle.Dead[i],
+                });
+            }
+            Log.Line("battle: " + battle.Roles[killer].Name + " kills " + battle.Roles[1 - killer].Name + " in battle " + battle.Aid);
+            PushAll(battle, tortador.CS_CMD.SC_PVP_CMD_BATTLE_KILL, new tortador.SCPackageBody { battleKillPush = kill });
+        }
+
+        static void Result(Battle battle, int winner)
+        {
+            tortador.SCBattleResultPush result = new tortador.SCBattleResultPush { mvp = battle.Roles[winner].Rid, winner = winner + 1 };
+            for (int i = 0; i < RoomSize; i++)
+            {
+                result.members.Add(new tortador.BattleResultMember
+                {
+                    rid = battle.Roles[i].Rid, kill = battle.Kills[i], dead = battle.Dead[i], add_credit = battle.Kills[i] * KillCredit,
+                });
+            }
+            lock (s_room)
+            {
+                foreach (Role r in battle.Roles)
+                {
+                    s_battles.Remove(r.Uid);
+                }
+            }
+            Log.Line("battle: team " + (winner + 1) + " (" + battle.Roles[winner].Name + ") wins battle " + battle.Aid);
+            PushAll(battle, tortador.CS_CMD.SC_PVP_CMD_BATTLE_RESULT_PUSH, new tortador.SCPackageBody { battleResultPush = result });
+        }
+
+        static void PushAll(Battle battle, tortador.CS_CMD cmd, tortador.SCPackageBody body)
+        {
+            Conn[] area;
+            lock (s_room)
+            {
+                area = (Conn[])battle.Area.Clone();
+            }
+            foreach (Conn c in area)
+            {
+                if (c != null)
+                {
+                    Dispatcher.Push(c, cmd, body);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+[Collection("Engine")]
+public class BattleRoomTests
+{
+    static void LogIn(Process p, string account, string role = null) { TeamTests.LogIn(p, account, role); }
+    static string Until(Process p, string commands, string text) { return TeamTests.Until(p, commands, text); }
+    static string Screen(Process p, string commands) { return TeamTests.Screen(p, commands); }
+
+    [Fact]
+    public void ABattleRoomIsJoinedFoughtToAKillAndEndsWithItsResult()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        string log = "";
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            LogIn(a, "roomann", "Ann");
+            LogIn(b, "roombob", "Bob");
+
+            // Ann sits in the room; when Bob sits in too the room's battle begins (the start push names the PvP
+            // server), both enter it and load the battlefield.
+            string screen = Screen(a, "click main_ui_window/btn_pvp\nframes 30\nclick new_pvp_selectmain_ui_window/btn_team\nframes 30");
+            StartRun.WaitFor(server, "battle: Ann sits in the room\n");
+            Assert.Contains("[window] new_pvp_team_ui_window", screen);
+            Screen(b, "click main_ui_window/btn_pvp\nframes 30\nclick new_pvp_selectmain_ui_window/btn_team\nframes 30");
+            StartRun.WaitFor(server, "battle: Ann and Bob begin battle 1000\n");
+            Screen(a, "frames 200");
+            Screen(b, "frames 200");
+            StartRun.WaitFor(server, "battle: Ann enters battle 1000\n");
+            StartRun.WaitFor(server, "battle: Bob enters battle 1000\n");
+            screen = Screen(a, "frames 150");
+            Assert.Matches(@"\[window\] new_pvp_play_ui_window\n  label lbl_time: 00:\d\d\n  label lbl_kill_tips: \n", screen);
+            Screen(b, "frames 150");
+
+            // Ann's blows on Bob reach the server until he falls: the kill is pushed to both and ends the battle.
+            for (int i = 0; i < 12 && !StartRun.Peek(server).Contains("battle: Ann kills Bob"); i++)
+            {
+                Screen(a, "key J\nframes 15");
+            }
+            StartRun.WaitFor(server, "battle: Ann kills Bob in battle 1000\n");
+            StartRun.WaitFor(server, "battle: team 1 (Ann) wins battle 1000\n");
+            screen = Screen(a, "frames 30");
+            Assert.Matches(@"label lbl_kill_tips: First blood: \[20d81c\]You\n  label lbl_win: 1\n  label lbl_kill: 1\n  label lbl_dead: 0\n", screen);
+            screen = Screen(b, "frames 30");
+            Assert.Matches(@"label lbl_kill_tips: First blood: \[ff0e0e\]Ann\n  label lbl_win: 1\n  label lbl_kill: 0\n  label lbl_dead: 1\n", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            log = StartRun.Stop(server);
+        }
+        Assert.Matches(@"battle: Ann hits Bob, \d+ hp left\n", log);
+    }
+}
