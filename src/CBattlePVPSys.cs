@@ -96,6 +96,8 @@ public class CBattlePVPSys : MultiPlayerPVPBaseSys
 
                 SoundManager.instance.PlayDelayCommonSounds(EnumCommonSounds.ES_Copy_Enter_1, 1f);
                 LoadingState.IsNeedStopBg = true;
+                // The scene left is recorded (as the arena's start does), so leaving the battlefield returns to it.
+                EventSys.Instance.AddEvent(EEventType.SelfLeaveScene);
                 EventSys.Instance.AddEvent(EEventType.ChangeGameState, JalvoLiaStateType.GameState, RealTimePVPSys.Instance.m_data.GetMapNameByType(RealTimePVPSys.EnumRTPVPType.ERPT_BattleField));
 
                 DataEyeSys.Instance.DataEyeLevelComplete(LevelType.Battle_PVP, 10601);

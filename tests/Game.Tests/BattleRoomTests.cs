@@ -48,6 +48,14 @@ public class BattleRoomTests
             Assert.Matches(@"label lbl_kill_tips: First blood: \[20d81c\]You\n  label lbl_win: 1\n  label lbl_kill: 1\n  label lbl_dead: 0\n", screen);
             screen = Screen(b, "frames 30");
             Assert.Matches(@"label lbl_kill_tips: First blood: \[ff0e0e\]Ann\n  label lbl_win: 1\n  label lbl_kill: 0\n  label lbl_dead: 1\n", screen);
+            // Ann's attacks were relayed to Bob's client as her inputs.
+            Assert.Contains("[PVP] get input", StartRun.Peek(b));
+
+            // After the result the panel's exit leads each back to the main city it came from.
+            screen = Until(a, "click new_pvp_play_ui_window/btn_exit", "[window] juxianzhuang_ui_window");
+            Assert.Contains("[window] main_ui_window", screen);
+            screen = Until(b, "click new_pvp_play_ui_window/btn_exit", "[window] juxianzhuang_ui_window");
+            Assert.Contains("[window] main_ui_window", screen);
         }
         finally
         {
@@ -56,5 +64,6 @@ public class BattleRoomTests
             log = StartRun.Stop(server);
         }
         Assert.Matches(@"battle: Ann hits Bob, \d+ hp left\n", log);
+        Assert.Matches(@"area: input \d+ of Ann in area 1000, sent to 1 roles\n", log);
     }
 }

@@ -1,5 +1,6 @@
 -- new_pvp_play_ui_window: the new PvP battle's panel: the time fought, the kills' tips, and at the battle's end (RTBattle_Result,
--- newPvpDataSys) the player's kills, deaths and new rank score; leaving goes back.
+-- newPvpDataSys) the player's kills, deaths and new rank score; leaving quits the battle, or after its result goes back
+-- to the scene it was entered from.
 new_pvp_play_ui_window = new_pvp_play_ui_window or {}
 local T = tortadorLuaTool
 local W = new_pvp_play_ui_window
@@ -12,6 +13,7 @@ end
 function W.InitWindow(open, state)
     if not open then return end
     W.m_seconds = 0
+    W.m_over = false
     W.m_win:SetActive(W.m_win:GetTrans("result"), false)
     T.Label(W.m_win, "lbl_time", "00:00")
     T.Label(W.m_win, "lbl_kill_tips", "")
@@ -29,6 +31,7 @@ end
 
 function W.ShowResult(result)
     local rid = T.Acc().RID
+    W.m_over = true
     W.m_win:SetActive(W.m_win:GetTrans("result"), true)
     for _, m in ipairs(result and result.members or {}) do
         if m.rid == rid then
@@ -42,7 +45,12 @@ end
 
 function W.HandleWidgetClick(go)
     if go.name == "btn_exit" then
-        T.Wrap():CBattlePVPSys_ExitGame()
+        if W.m_over then
+            -- The result has come and the battle's connection is closed: back to the scene left.
+            T.Wrap():ReturnLastScene()
+        else
+            T.Wrap():CBattlePVPSys_ExitGame()
+        end
     end
 end
 

@@ -4,8 +4,9 @@
 // model, position and HP as they entered), and the area keeps the role until it enters another area or its area
 // connection closes (the client closes it on its way back to the main city, after the area's quit, which Pvp.cs
 // answers). Areas 1-3 are the countries' capitals, 101 the border. The roles already in the area are told of one
-// entering (CS_BATTLE_ENTER_PUSH with its unit), and a role's moves in its area (CS_CHANLLENGE_MOVE and SKILL_MOVE,
-// which Pvp.cs hands on here when the role has no duel) are sent on to the others in it (their _PUSH).
+// entering (CS_BATTLE_ENTER_PUSH with its unit), and a role's moves and inputs in its area (CS_CHANLLENGE_MOVE,
+// SKILL_MOVE and INPUT, which Pvp.cs hands on here when the role has no duel) are sent on to the others in it (their
+// _PUSH).
 using System;
 using System.Collections.Generic;
 
@@ -127,6 +128,10 @@ namespace GameServer
         {
             Role role = RoleOfAccount(call);
             tortador.CSChanllengeMove m = call.Body != null ? call.Body.chanllengeMove : null;
+            if (role != null && m == null && call.Body != null && call.Body.chanllengeInput != null)
+            {
+                return RelayInput(role, call, pushCmd);
+            }
             if (role == null || m == null)
             {
                 return false;
@@ -242,6 +247,39 @@ namespace GameServer
                 s_connOf[role.Uid] = conn;
                 return Others(role.Uid);
             }
+        }
+
+        /// <summary>
+        /// An input of a role in an area (an attack or a skill, as Relay's move): sent on to the others in it as
+        /// pushCmd with the role's rid, as the one-on-one fight relays it (Pvp.cs). False when the role is in no area.
+        /// </summary>
+        static bool RelayInput(Role role, Call call, tortador.CS_CMD pushCmd)
+        {
+            tortador.CSChanllengeInput i = call.Body.chanllengeInput;
+            List<Conn> others;
+            int aid;
+            lock (s_areas)
+            {
+                if (!s_areaOf.TryGetValue(role.Uid, out aid))
+                {
+                    return false;
+                }
+                others = Others(role.Uid);
+            }
+            tortador.SCPackageBody push = new tortador.SCPackageBody();
+            push.chanllengeInput = new tortador.SCChanllengeInput
+            {
+                targetRid = role.Rid, input = i.input, skillInfo = i.skillInfo, posNow = i.posNow, type = i.type,
+                angle = i.angle, posTarget = i.posTarget, pet_id = i.pet_id,
+            };
+            push.chanllengeInput.damagePotInfo.AddRange(i.damagePotInfo);
+            foreach (Conn other in others)
+            {
+                Dispatcher.Push(other, pushCmd, push);
+            }
+            Log.Line("area: input " + i.input + " of " + role.Name + " in area " + aid + ", sent to " + others.Count + " roles");
+            call.Reply();
+            return true;
         }
     }
 }
