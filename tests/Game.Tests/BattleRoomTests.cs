@@ -54,6 +54,7 @@ public class BattleRoomTests
             // After the result the panel's exit leads each back to the main city it came from.
             screen = Until(a, "click new_pvp_play_ui_window/btn_exit", "[window] juxianzhuang_ui_window");
             Assert.Contains("[window] main_ui_window", screen);
+            Assert.DoesNotContain("[window] new_pvp_team_ui_window", screen);
             screen = Until(b, "click new_pvp_play_ui_window/btn_exit", "[window] juxianzhuang_ui_window");
             Assert.Contains("[window] main_ui_window", screen);
         }

@@ -14,9 +14,10 @@ function newPvpDataSys.Init()
     events:AddHander(EEventType.RTBattle_Result, function(id, text)
         newPvpDataSys.OnBattleResult(T.FromLiteral(text))
     end)
-    -- The room's battle begins (SC_LOGIC_CMD_BATTLE_START_PUSH with its PvP server): the battle system connects there
-    -- (RTBattle_Begin: the ip and the port).
+    -- The room's battle begins (SC_LOGIC_CMD_BATTLE_START_PUSH with its PvP server): the room's window closes (the server
+    -- took the fighters out of the room) and the battle system connects there (RTBattle_Begin: the ip and the port).
     T.Net():registerMsgDeal(tortador.CS_CMD.SC_LOGIC_CMD_BATTLE_START_PUSH, function(msg)
+        T.CloseLuaWindow("new_pvp_team_ui_window")
         T.AddEventNow("RTBattle_Begin", msg.body.battleStartPush.ip, msg.body.battleStartPush.port)
     end)
     -- A kill's tip in the battle (MultiPlayerPVPBaseSys.HandleKillNotice) shows on the battle's panel.
