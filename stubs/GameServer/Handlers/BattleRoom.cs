@@ -5,7 +5,7 @@
 // battle begins, each told where its PvP server is (SC_LOGIC_CMD_BATTLE_START_PUSH, on the logic connection). On the
 // area server a role enters the battle (CS_BATTLE_ENTER: the reply lists the battle's fighters, one team a side,
 // index 1001 / 2001 their points on the map Battle_PVP; the other already in is told, CS_BATTLE_ENTER_PUSH); the battle
-// is an area of its own (Portal.cs), so its fighters are answered ready and their moves are passed on. The damage a
+// is an area of its own (Portal.cs), so its fighters are answered ready and their moves and inputs are passed on. The damage a
 // fighter reports on the other (CS_CHANLLENGE_NORMAL_ATTACK_DAMAGE, which Pvp.cs hands on here when the role has no
 // duel) is taken from the other's hp (known from the first report: its hp left plus the damage) and pushed to it; at
 // 0 the striker kills it instead: both are told (SC_PVP_CMD_BATTLE_KILL: killer, victim, the scores) and, at KillsToWin kills,

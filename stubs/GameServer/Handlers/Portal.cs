@@ -230,7 +230,7 @@ namespace GameServer
 
         /// <summary>
         /// A battle room's fight (BattleRoom.cs) as an area of its own: the role is kept in area aid on its area
-        /// connection (so that it is answered ready and its moves are sent on to the others in it). Returns the area
+        /// connection (so that it is answered ready and its moves and inputs are sent on to the others in it). Returns the area
         /// connections of the others in it.
         /// </summary>
         public static List<Conn> EnterBattle(Role role, Conn conn, int aid, tortador.UnitDetailInfo unit)
