@@ -115,10 +115,10 @@ public class BossTests
 
     /// <summary>
     /// The capital's area boss (Handlers/AreaBoss.cs) with the server's clock in its hours: Bob's daily window lists
-    /// it and opens the area bosses' window (wildboss_ui_window: the boss, its hour and place); Ann and Bob take the
-    /// Courier to their capital, whose enter reply shows the boss to both; Bob selects it, Ann's blows are reported
+    /// it and opens the area bosses' window (wildboss_ui_window: the boss, its hour and place); Ann takes the Courier
+    /// to their capital, Bob the window's "Go", which walks him there; the capital's enter reply shows the boss to both; Bob selects it, Ann's blows are reported
     /// (AREA_CMD_BOSS_ADD_DAMAGE) and the server pushes its HP to both (BOSS_HP_SYNCHP) until it falls on both
-    /// clients. Bob, back in the capital afterwards, finds no boss up.
+    /// clients. Ann, back in the capital afterwards, finds no boss up.
     /// </summary>
     [Fact]
     public void TheAreaBossTakesDamageAndItsHpIsPushedToTheArea()
@@ -149,10 +149,15 @@ public class BossTests
             string screen = TeamTests.Until(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item38/btn_goahead\nframes 30", "[window] wildboss_ui_window");
             Assert.Contains("[window] wildboss_ui_window\n  button nameItem_0\n  label cardName: [ff9c00]Mountain Lord\n", screen);
             Assert.Contains("  label label_time_info: 20:00\n", screen);
-            Assert.Contains("  label label_place_info: In the capital\n", screen);
-            TeamTests.Screen(b, "click wildboss_ui_window/btn_close\nframes 10");
+            Assert.Contains("  label label_place_info: In the capitals\n", screen);
             TeamTests.Until(a, ToCapital, "label name: [ffd800]Mountain Lord[-]");
-            screen = TeamTests.Until(b, ToCapital + "\nclick Dradera3D_ui_window/bandit\nframes 10", "label HPnum: 100%");
+            // Bob's "Go" (btn_campaign) walks him to the boss: to the main city's transfer NPC, through the portal
+            // into his capital, where the boss shows.
+            int walk = StartRun.Peek(server).Length;
+            TeamTests.Until(b, "click wildboss_ui_window/btn_campaign\nframes 100", "label name: [ffd800]Mountain Lord[-]");
+            string walked = StartRun.Peek(server).Substring(walk);
+            Assert.InRange(walked.IndexOf("city: Bob moves to ", StringComparison.Ordinal), 0, walked.IndexOf("portal: Bob asks the way to area 3\n", StringComparison.Ordinal));
+            screen = TeamTests.Until(b, "click Dradera3D_ui_window/bandit\nframes 10", "label HPnum: 100%");
             Assert.Contains("  label heroname: [cedfe7]Mountain Lord\n", screen);
             for (int i = 0; i < 12 && !StartRun.Peek(server).Contains(", it falls\n"); i++)
             {
@@ -166,9 +171,9 @@ public class BossTests
             }
             Assert.DoesNotContain("label name: [ffd800]Mountain Lord[-]", screen);
 
-            // Fallen, the boss is not up: Bob, back in the capital, finds none.
-            TeamTests.Until(b, "click Dradera3D_ui_window/1063\nframes 90\nclick transfer_npc_ui_window/btn_go3\nframes 300", "label name: <color=#48b4f2>Elder</color>");
-            screen = TeamTests.Until(b, ToCapital, "[window] Dradera3D_ui_window\n  button 1063\n");
+            // Fallen, the boss is not up: Ann, back in the capital, finds none.
+            TeamTests.Until(a, "click Dradera3D_ui_window/1063\nframes 90\nclick transfer_npc_ui_window/btn_go3\nframes 300", "label name: <color=#48b4f2>Elder</color>");
+            screen = TeamTests.Until(a, ToCapital, "[window] Dradera3D_ui_window\n  button 1063\n");
             StartRun.WaitFor(server, "areaboss: area 3 has no boss up\n");
             Assert.DoesNotContain("Mountain Lord", screen);
         }

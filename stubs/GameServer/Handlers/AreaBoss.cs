@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: the area bosses of the capitals (AreaBossSys, RealTimeMonsterSys; the area/PvP
-// endpoint). Each capital (areas 1-3, Portal.cs) has one area boss a day, RT monster 1 of type 7
-// (ResRTMonsterList.pvpboss.json), up from StartHour:00 for Length seconds on the server's clock (UTC) until it
+// endpoint). Each capital (areas 1-3, Portal.cs) has one area boss a day, RT monster N of type 7 in capital N
+// (ResRTMonsterList.pvpboss.json, .bosses3.json), up from StartHour:00 for Length seconds on the server's clock (UTC) until it
 // falls. Entering a capital while it is up lists it in the enter reply (SCAreaBossEnter: its HP and where it
 // stands); while it is closed or fallen the reply lists none. Reported damage (AREA_CMD_BOSS_ADD_DAMAGE) is taken
 // off its HP and its HP is pushed to every role in the area (AREA_CMD_BOSS_HP_SYNCHP); damage while it is not up
@@ -16,7 +16,6 @@ namespace GameServer
         public const int Length = 3600;
         public const long MaxHp = 3000;
         const int Type = 7;
-        const int Monster = 1;
         const int Seq = 1;
 
         class Boss
@@ -83,7 +82,7 @@ namespace GameServer
                 }
                 body.areaBossEnter.items.Add(new tortador.AreaBossEnterItem
                 {
-                    monster = Monster, level = 0, seq = Seq, hp = b.Hp,
+                    monster = aid, level = 0, seq = Seq, hp = b.Hp,
                     pos = new tortador.Position { x = 0, y = 0, z = 2 },
                 });
                 Log.Line("areaboss: area " + aid + " shows its boss, hp " + b.Hp + "/" + MaxHp);
@@ -100,7 +99,7 @@ namespace GameServer
             tortador.SCPackageBody hp;
             lock (s_bosses)
             {
-                if (req == null || req.type != Type || req.id != Monster || req.seq != Seq || req.damage <= 0 || !IsUp(b))
+                if (req == null || req.type != Type || req.id != aid || req.seq != Seq || req.damage <= 0 || !IsUp(b))
                 {
                     Log.Line("areaboss: " + name + "'s damage refused, no boss up in area " + aid);
                     call.Fail(tortador.CS_ERRNO.COMMON_UNDEFINED);
@@ -109,7 +108,7 @@ namespace GameServer
                 b.Hp -= Math.Min(req.damage, b.Hp);
                 Log.Line("areaboss: " + name + " did " + req.damage + ", boss hp " + b.Hp + (b.Hp == 0 ? ", it falls" : ""));
                 hp = new tortador.SCPackageBody { areaBossSyncHP = new tortador.SCAreaBossSyncHP() };
-                hp.areaBossSyncHP.hps.Add(new tortador.AreaBossSyncHP { m_id = Monster, seq = Seq, hp = b.Hp });
+                hp.areaBossSyncHP.hps.Add(new tortador.AreaBossSyncHP { m_id = aid, seq = Seq, hp = b.Hp });
             }
             call.Reply();
             foreach (Conn c in PortalFeature.ConnsIn(aid))
