@@ -16,7 +16,7 @@ public class PvpTests
     /// <summary>
     /// Ann and Bob become friends (Ann invites from the friend window's search, Bob accepts); Ann's friend row's
     /// challenge button (pk) asks Bob through the server, Bob's client shows the challenge; Bob refuses and Ann is
-    /// told, Ann asks again and Bob accepts: both
+    /// told; Ann asks again and Bob's box runs out, which refuses too; Ann asks a third time and Bob accepts: both
     /// clients connect to the area/PvP server, enter the fight and tell they are ready, and the server relays each
     /// side's moves to the other. Ann's attacks hit Bob until the server settles the fight: Bob's client shows the
     /// lost duel, Ann's the won one.
@@ -50,9 +50,22 @@ public class PvpTests
             string screen = Screen(a, "frames 30");
             Assert.Contains("label content: Bob refused the challenge", screen);
 
-            screen = Screen(a, "click error_ui_window/okBtn\nframes 10\nclick main_ui_window/left/btn_friend_window\nframes 30\n"
-                + "click Friend_ui_window/pk\nframes 30");
-            StartRun.WaitFor(server, "pvp: Ann challenges Bob\n", StartRun.WaitFor(server, "pvp: Bob refuses Ann (2)\n"));
+            // Ann asks again and Bob lets his box run out (half the challenger's wait, row 805000: 15 s): his client
+            // answers no by itself, and Ann is told.
+            const string Ask = "click error_ui_window/okBtn\nframes 10\nclick main_ui_window/left/btn_friend_window\nframes 30\n"
+                + "click Friend_ui_window/pk\nframes 30";
+            Screen(a, Ask);
+            int asked = StartRun.WaitFor(server, "pvp: Ann challenges Bob\n", StartRun.WaitFor(server, "pvp: Bob refuses Ann (2)\n"));
+            Assert.Contains("label content: Ann challenges you", Screen(b, "frames 30"));
+            screen = Screen(b, "frames 300");
+            Assert.Contains("[window] error_ui_window", screen);
+            screen = Screen(b, "frames 150");
+            int timedOut = StartRun.WaitFor(server, "pvp: Bob refuses Ann (2)\n", asked);
+            Assert.DoesNotContain("[window] error_ui_window", screen);
+            Assert.Contains("label content: Bob refused the challenge", Screen(a, "frames 30"));
+
+            screen = Screen(a, Ask);
+            StartRun.WaitFor(server, "pvp: Ann challenges Bob\n", timedOut);
             Assert.Contains("label content: Waiting for Bob to answer", screen);
             screen = Screen(b, "frames 30");
             Assert.Contains("label content: Ann challenges you (Ann, Lv.1, power 1)", screen);
