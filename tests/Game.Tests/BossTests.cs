@@ -11,7 +11,8 @@ using Xunit;
 /// (Map/worldBossTest) and enters its fight on the server (WORLDBOSS_ENTERORLEAVE), whose portal takes the role
 /// from the waiting area to the boss; both roles' blows are reported (WORLDBOSS_DAMAGE) and ranked by the server;
 /// the killing blow ends the fight (WORLDBOSS_END): the result window (worldBossVictory_ui_window) shows the killer
-/// and the ranking with each one's share of the boss's HP, and the fighters get their coins (BAG_CHANGE_PUSH).
+/// and the ranking with each one's share of the boss's HP, and the fighters get their coins (BAG_CHANGE_PUSH). The
+/// boss fallen, the daily window's world boss takes a role to its waiting area, but the server refuses its entering.
 /// The results are read from the starts' screen output and the server's log.
 /// </summary>
 [Collection("Engine")]
@@ -77,6 +78,12 @@ public class BossTests
                 waits[p] = TeamTests.Screen(c, "click worldBossVictory_ui_window/btnBgein\nframes 30");
                 p++;
             }
+
+            // Fallen, the boss is not on: Bo goes back to the city, and the daily window's world boss takes him to its
+            // waiting area, but the server refuses his entering.
+            TeamTests.Until(a, "click worldbossWait_ui_window/huicheng\nframes 200", "[window] juxianzhuang_ui_window");
+            TeamTests.Until(a, "click ico_actenter\nframes 30\nclick daily_ui_window/item31/btn_goahead\nframes 200", "[window] worldbossWait_ui_window");
+            StartRun.WaitFor(server, "worldboss: Bo refused, the boss is not open\n");
         }
         finally
         {
