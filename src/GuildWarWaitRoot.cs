@@ -235,8 +235,12 @@ public class GuildWarWaitRoot : WindowRoot
 
     public virtual void OnSelfEnterScene(EEventType eventId, object param1, object param2)
     {
+        // Leaving a scene raises SelfEnterScene with no self (SceneManager.HandleMountStausSelfChange).
         SceneObject so = param1 as SceneObject;
-        AddNameLabel(so);
+        if (so != null)
+        {
+            AddNameLabel(so);
+        }
     }
 
     public virtual void OnSelfLeaveScene(EEventType eventId, object param1, object param2)

@@ -525,7 +525,7 @@ public partial class SceneManager : ISystem
         {
             SaveSceneData(msg);
         }
-        CreateSceneItem(true, SceneType.None);
+        CreateSceneItem(true, scene);
         GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.SelfLeaveScene, OnLeaveScene);
         GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.ForbidClickObject, (eventId, p1, p2) => HandleForbidClickObject((bool)p1));
 

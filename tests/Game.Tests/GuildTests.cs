@@ -16,7 +16,9 @@ using Xunit;
 /// leader too, enrols in the king's campaign from the country's king button; the king declares war on another
 /// country from the war information, and the war's state reaches both (a second declaration is refused). Then the
 /// guild war: a third role joins the first guild; the territory's battleground opens the war window with the siege
-/// on, whose fight button signs each founder's guild up; two hours on the server runs the duels and ranks them.
+/// on, whose fight button signs each founder's guild up and takes the first into the siege: its waiting area (name
+/// label, count-down), the portal into the fight, a blow on the boss reported, the boss's blast, the boss's name and
+/// HP left; two hours on the server runs the duels and ranks them.
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
 /// first city is fought to its boss's death (back in the territory, none of the city's NPCs show), settled by the
 /// server, ranked, and its first-clear reward taken, whose convene order calls the guild from the country's
@@ -298,11 +300,26 @@ public class GuildTests
             Assert.Matches(@"\[window\] guildwar_main_ui_window\n  button step1\n  label Label: \[ffff00\]Siege\n(  .*\n)*  label leftTitle: Siege\n  label countdown: \[ff0f0f\]Siege ends in \d+ min \d+ s\n(  .*\n)*  button fight_btn\n", screen);
             StartRun.Send(a, "click guildwar_main_ui_window/fight_btn\nframes 30");
             StartRun.WaitFor(server, "guildwar: Ann signs \"Lions\" up, guild 1 of the war");
-            // Signed up, Ann is in the siege's map (its boss, level 1, made from its model row): the fight window and
-            // the waiting area's window, which shows the fighters in the room.
-            screen = Screen(a, "frames 200");
-            Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label txt_num: \[19d42b\]1/", screen);
+            // Signed up, Ann is in the siege's waiting area (its boss, level 1, made from its model row): the fight
+            // window and the waiting area's window with the count-down, the fighters in the room, her name label and
+            // the helpers' slots.
+            screen = Screen(a, "frames 10");
+            Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n  label txt_time: Siege ends in 00:5\d:\d\d\n(  .*\n)*  label txt_num: \[19d42b\]1/", screen);
+            Assert.Contains("  label uname: [d1ddec]Ann\n  label guildname: <Lions>\n  label label: Tap to deploy\n", screen);
             Assert.Contains("[window] play_ui_window", screen);
+            // The siege is on: the portal she stands in takes her into the fight (GWAR_SIEGE_START); her blows on
+            // the boss are reported (GWAR_SIEGE_SYNC) and taken off its HP by the server; the boss's blast fells her
+            // (GWAR_SIEGE_DEAD): back in the waiting area, the fight window shows the boss's name and HP left, the
+            // waiting area the revive's wait and price.
+            StartRun.Send(a, "frames 100\npress play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10\n"
+                + "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10");
+            StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
+            StartRun.WaitFor(server, " to the siege's boss, boss hp ");
+            Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 99\d\d\d\n", StartRun.Peek(server));
+            screen = Screen(a, "frames 200");
+            StartRun.WaitFor(server, "guildwar: Ann falls in the siege");
+            Assert.Matches(@"\n  label BossName: Demon King\n  label num: 9\d\.\d+%\n", screen);
+            Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label txt_time: Revive in 00:00:\d\d\n  label txt_num: 50 diamonds\n", screen);
             StartRun.Send(b, "click country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\n"
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60\n"
                 + "click guildwar_main_ui_window/fight_btn\nframes 30");

@@ -3,7 +3,7 @@
 // (told to the client as the war's start, GWAR_GM_TIME, which the client turns into its war's times). A guild
 // of the war's level signs up by entering the siege (GWAR_SIEGE_ENTER: the member's entry, the first one the
 // guild's); the damage its fighters report (GWAR_SIEGE_SYNC) ranks the guilds (GWAR_SIEGE_GRANK) and the
-// members (GWAR_SIEGE_RANK). When the siege is over the duels run once: the signed-up guilds in their siege rank
+// members (GWAR_SIEGE_RANK); a fighter's fall (GWAR_SIEGE_DEAD) is kept for the revive's wait. When the siege is over the duels run once: the signed-up guilds in their siege rank
 // are the finalists (GWAR_DUEL_GUILDS), paired first with second, third with fourth... turn by turn
 // (GWAR_DUEL_PARIS); a duel's score is the summed levels of the guild's members who fought in the siege, the
 // higher wins and a draw goes to the better siege rank (GWAR_DUEL_STATUS); the standings follow (GWAR_DUEL_RESULT:
@@ -28,6 +28,7 @@ namespace GameServer
             public GuildFeature.Guild Guild;
             public List<Role> Fighters = new List<Role>();
             public Dictionary<long, long> Harm = new Dictionary<long, long>();
+            public Dictionary<long, long> Fell = new Dictionary<long, long>();
 
             public long TotalHarm
             {
@@ -84,6 +85,7 @@ namespace GameServer
                 gwarSiegeStartRsp = new tortador.SCGWarSiegeStart { boss_hp = BossLeft(WarOf(call)), boss_level = 1 },
             }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_SYNC, SiegeSync);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_DEAD, SiegeDead);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_RANK, call => call.Reply(new tortador.SCPackageBody { gwarSiegeRankRsp = MemberRank(call) }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_GRANK, call => call.Reply(new tortador.SCPackageBody { gwarSiegeGRankRsp = GuildRank(WarOf(call)) }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_GUILDS, call => call.Reply(new tortador.SCPackageBody { gwarDuelFinalistRsp = Finalists(WarOf(call)) }));
@@ -165,9 +167,14 @@ namespace GameServer
                 }
                 Log.Line("guildwar: " + call.Role.Name + " of \"" + g.Name + "\" enters the siege, " + e.Fighters.Count + " of the guild in it");
             }
+            long fell;
+            lock (s_wars)
+            {
+                w.Signed.Find(x => x.Guild == g).Fell.TryGetValue(call.Role.Rid, out fell);
+            }
             call.Reply(new tortador.SCPackageBody
             {
-                gwarSiegeEnterRsp = new tortador.SCGWarSiegeEnter { boss_hp = BossLeft(w), screen = 1 },
+                gwarSiegeEnterRsp = new tortador.SCGWarSiegeEnter { boss_hp = BossLeft(w), screen = 1, dead_time = (int)fell },
             });
         }
 
@@ -188,10 +195,33 @@ namespace GameServer
                 e.Harm.TryGetValue(call.Role.Rid, out had);
                 e.Harm[call.Role.Rid] = had + req.harm;
             }
+            if (req.harm > 0)
+            {
+                Log.Line("guildwar: " + call.Role.Name + " did " + req.harm + " to the siege's boss, boss hp " + BossLeft(w));
+            }
             call.Reply(new tortador.SCPackageBody
             {
                 gwarSiegeSyncRsp = new tortador.SCGWarSiegeSync { boss_hp = BossLeft(w), time = World.Now().ToUnixTimeSeconds() },
             });
+        }
+
+        /// <summary>A fighter fell in the siege: the time counts for the revive's wait when it enters again.</summary>
+        static void SiegeDead(Call call)
+        {
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            War w = WarOf(call);
+            lock (s_wars)
+            {
+                Entry e = g != null ? w.Signed.Find(x => x.Guild == g) : null;
+                if (e == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                e.Fell[call.Role.Rid] = World.Now().ToUnixTimeSeconds();
+            }
+            Log.Line("guildwar: " + call.Role.Name + " falls in the siege");
+            call.Reply(new tortador.SCPackageBody());
         }
 
         /// <summary>The signed-up guilds by their damage, then by their fighters, then by the order they signed up.</summary>
