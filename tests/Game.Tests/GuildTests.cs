@@ -15,10 +15,10 @@ using Xunit;
 /// The throne, in two starts of one country: the first guild's founder is crowned; the other founder, a guild
 /// leader too, enrols in the king's campaign from the country's king button; the king declares war on another
 /// country from the war information, and the war's state reaches both (a second declaration is refused). Then the
-/// guild war: a third role joins the first guild; the territory's battleground opens the war window with the siege
-/// on, whose fight button signs each founder's guild up and takes the first into the siege: its waiting area (name
-/// label, count-down), the portal into the fight, a blow on the boss reported, the boss's blast, the boss's name and
-/// HP left; two hours on the server runs the duels and ranks them.
+/// guild war: the territory's battleground opens the war window with the siege on, whose fight button signs each
+/// founder's guild up and takes the first into the siege: its waiting area (name label, count-down), the portal into
+/// the fight, a blow on the boss reported, the boss's blast, the boss's name and HP left; two hours on a third role
+/// logs in, founds a guild, and its war window, as the server runs the duels, shows the final standings.
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
 /// first city is fought to its boss's death (back in the territory, none of the city's NPCs show), settled by the
 /// server, ranked, and its first-clear reward taken, whose convene order calls the guild from the country's
@@ -282,19 +282,10 @@ public class GuildTests
             StartRun.Send(a, "click country_information_ui_window/xuanzhan1\nframes 30\nclick country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");
             StartRun.WaitFor(server, "country: Ann's declaration refused, a war is pending");
 
-            // A third role, Cid, applies to Ann's guild (its member opens the guild war once it is over, below).
-            c = StartRun.Begin();
-            StartRun.Send(c, LoginQingqiu("kingcid", "Cid"));
-            StartRun.WaitFor(c, "label playerNameLabel: Cid", 0, 120);
-            StartRun.Send(c, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 10\nclick guild_main_ui_window/closebtn\nframes 10");
-            StartRun.WaitFor(server, "guild: Cid applies to \"Lions\"");
-
-            // The guild war: Ann accepts Cid. In the territory the battleground (building 4) opens the war window
-            // (GWAR_GM_TIME: the siege opened as the server started, GWAR_CLIENT_UI) with the siege on; its fight
-            // button signs the guild up (GWAR_SIEGE_ENTER), Ann's Lions first, then Bob's Tigers.
-            StartRun.Send(a, "click error_ui_window/okBtn\nclick country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/check\nframes 30\n"
-                + "click guild_menu_ui_window/btn_pass\nframes 10");
-            StartRun.WaitFor(server, "guild: Ann accepts Cid into \"Lions\"");
+            // The guild war: in the territory the battleground (building 4) opens the war window (GWAR_GM_TIME: the
+            // siege opened as the server started, GWAR_CLIENT_UI) with the siege on; its fight button signs the guild
+            // up (GWAR_SIEGE_ENTER), Ann's Lions first, then Bob's Tigers.
+            StartRun.Send(a, "click error_ui_window/okBtn\nclick country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30");
             screen = Screen(a, "click guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\n"
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60");
             Assert.Matches(@"\[window\] guildwar_main_ui_window\n  button step1\n  label Label: \[ffff00\]Siege\n(  .*\n)*  label leftTitle: Siege\n  label countdown: \[ff0f0f\]Siege ends in \d+ min \d+ s\n(  .*\n)*  button fight_btn\n", screen);
@@ -325,13 +316,18 @@ public class GuildTests
                 + "click guildwar_main_ui_window/fight_btn\nframes 30");
             StartRun.WaitFor(server, "guildwar: Bob signs \"Tigers\" up, guild 2 of the war", 0, 120);
 
-            // Two hours on, the siege is over: as Cid opens the war window the duels run once (both sides'
-            // fighters of level 1: the draw goes to the better siege rank, Lions, signed up first) and the
-            // standings are the server's to answer (Cid's own clock, taken at login, still shows the siege).
+            // Two hours on, the siege is over. A third role, Cid, logs in (his clock is the server's) and founds a
+            // guild; as he opens its war window the duels run once (both sides' fighters of level 1: the draw goes to
+            // the better siege rank, Lions, signed up first), and past the duels' end on his clock the window shows
+            // the final standings (SCGWarDuelResult).
             File.WriteAllText(clock, "2");
+            c = StartRun.Begin();
+            StartRun.Send(c, LoginQingqiu("kingcid", "Cid") + Found("Wolves"));
+            StartRun.WaitFor(server, "guild: Cid founds \"Wolves\"", 0, 120);
             screen = Screen(c, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\n"
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60");
-            Assert.Contains("[window] guildwar_main_ui_window", screen);
+            Assert.Matches(@"\[window\] guildwar_main_ui_window\n(  .*\n)*  label leftTitle: Final standings\n  label centerTips: \[ffff00\]The guild war is over\n"
+                + @"  label name: 1\.Lions\n  button name\n  label rank: \n  label name: 2\.Tigers\n", screen);
             StartRun.WaitFor(server, "guildwar: duel \"Lions\" 1 : 1 \"Tigers\", \"Lions\" wins");
             StartRun.WaitFor(server, "guildwar: the duels are over, \"Lions\" first of 2");
             Assert.Equal(1, Count(StartRun.Peek(server), "guildwar: the duels are over"));
