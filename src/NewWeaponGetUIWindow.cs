@@ -67,6 +67,18 @@ public class NewWeaponGetUIWindow : WindowRoot
         }
     }
 
+    /// <summary>
+    /// Its widgets are made at its first opening (WindowRoot.InitWindow, after InitCamera), not as it is loaded:
+    /// its anchor takes the window's own camera (SetUIElement).
+    /// </summary>
+    public override void InitDic()
+    {
+        if (m_cameraStruct != null)
+        {
+            base.InitDic();
+        }
+    }
+
     protected override void CreateWindow()
     {
         base.CreateWindow();
@@ -400,7 +412,7 @@ public class NewWeaponGetUIWindow : WindowRoot
         // Captured so the dialog callbacks use this slot even if m_pos changes before the choice
         // is made.
         EquipPos posBak = m_pos;
-        // With nothing in the slot, no request is sent at all.
+        // With nothing in the slot there is nothing to inherit from: the piece is worn as it is.
         if (null != equiped)
         {
             ShowInheritWindow.SetInheritEquipedEquip(new EquipData(equiped), m_ed.m_strengthLv);
@@ -425,6 +437,10 @@ public class NewWeaponGetUIWindow : WindowRoot
             {
                 SendWearEquip(m_ed, (int)posBak, 0);
             }
+        }
+        else
+        {
+            SendWearEquip(m_ed, (int)posBak, 0);
         }
     }
 

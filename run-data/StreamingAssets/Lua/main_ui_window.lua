@@ -118,6 +118,9 @@ function M.HandleWidgetClick(go)
     elseif name == "surpeior_icon" then
         -- The king icon (CCountrySys.IsShowKingCampaignBtn): the campaign's vote, or the guild ranking without a king.
         T.Wrap():CountrySys_KingThroneIconClick()
+    elseif name == "btn_dazao" then
+        -- The making window (C#, EquipMakeWinodw): equipment made from materials by level menu.
+        T.Wrap():TortaDorWindowMgr_SetWindowStatus(TortaDorWindowEnum.dazao_ui_window, true, 0, "")
     end
 end
 
