@@ -54,6 +54,8 @@ namespace GameServer
             new[] { 850101, 3 },
             // equip2 part: 15 Star Stones (the constellations' cost; no kind, not listed in the bag)
             new[] { 100120, 15 },
+            // forge part: 60 country contribution (the workshops' cost; no kind, not listed in the bag)
+            new[] { ForgeFeature.Contribution, 60 },
         };
 
         // ---------------------------------------------------------------- a role's bag
@@ -300,6 +302,12 @@ namespace GameServer
         {
             tortador.CSBagComposeReq req = call.Body != null ? call.Body.bagComposeReq : null;
             int[][] costs;
+            // forge part: an equipment of the making window (EquipMakeWinodw) is made by ForgeFeature
+            if (call.Role != null && req != null && ForgeFeature.Makes(req.id))
+            {
+                ForgeFeature.Make(call, req);
+                return;
+            }
             if (call.Role == null || req == null || !Composes.TryGetValue(req.id, out costs))
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_EQUIP_CANNT_COMPOSE);
