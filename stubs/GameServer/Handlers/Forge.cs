@@ -21,6 +21,8 @@ namespace GameServer
         {
             { 821001, new[] { new[] { 0, 5 }, new[] { 200001, 4 }, new[] { BagFeature.Coin, 300 } } },   // Bronze Sword
             { 822001, new[] { new[] { 1, 9 }, new[] { Contribution, 50 } } },                            // Dragon Blade
+            { 822002, new[] { new[] { 2, 9 }, new[] { Contribution, 50 } } },                            // Dragon Plate
+            { 822003, new[] { new[] { 3, 9 }, new[] { Contribution, 50 } } },                            // Dragon Charm
         };
 
         // country -> what its roles made, oldest first
