@@ -10,12 +10,12 @@ using Xunit;
 [Collection("Engine")]
 public class CardTests
 {
-    /// <summary>A new account logs in and creates the role Ann; the main city opens.</summary>
-    static string Login(string account)
+    /// <summary>A new account logs in and creates the role (Ann unless named); the main city opens.</summary>
+    static string Login(string account, string role = "Ann")
     {
         return "frames 3\nframes 200\nkey Space\nframes 30\n" +
             "type UserName " + account + "\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
-            "click item2\ntype input_name Ann\nclick btn_enter\nframes 600\n";
+            "click item2\ntype input_name " + role + "\nclick btn_enter\nframes 600\n";
     }
 
     /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
@@ -36,11 +36,15 @@ public class CardTests
         // its slot names (CARD_WEAR) and btn_jj advances it (CARD_ADV); its star-up (10 ore) is refused by the
         // server, nothing taken. Its bond is activated. The formation's btn1 places it. Owning a card, the
         // dungeon's start opens the card select: the card taken in (the team of the dungeon,
-        // CARD_CHANGETEAMMEMBER), btn_fight starts the fight.
+        // CARD_CHANGETEAMMEMBER), btn_fight starts the fight. The fight won, three sweeps of the level and the
+        // gift bag bring the ore the star-up costs: it succeeds. The treasure pavilion's soul box shows the week's
+        // card and the day's items; its draw is refused without its diamonds. Bob, made first, ranks above Ann:
+        // her arena challenge opens the card select too (the arena's team, 5) and btn_fight starts the fight.
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         string output, log;
         try
         {
+            StartRun.Run(Login("carder0", "Bob"), StartRun.CopyData());
             output = StartRun.Run(Login("carder1") +
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\nscreen\n" +
                 "click cardInfo_ui_window/btn_zhaohun\nframes 5\nclick error_ui_window/okBtn\nframes 40\n" +
@@ -57,7 +61,24 @@ public class CardTests
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_level_up\nframes 20\nscreen\n" +
                 "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nscreen\n" +
-                "click cardSelect_ui_window/btn_fight\nframes 300\nscreen\n",
+                "click cardSelect_ui_window/btn_fight\nframes 300\nscreen\n" +
+                "click play_ui_window/skill1Btn\nframes 510\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
+                "click fuben_level_ui_window/btn_saodang\nframes 100\nclick fuben_saodang_ui_window/btn_close\nframes 30\n" +
+                "click fuben_level_ui_window/btn_saodang\nframes 100\nclick fuben_saodang_ui_window/btn_close\nframes 30\n" +
+                "click fuben_level_ui_window/btn_saodang\nframes 100\nclick fuben_saodang_ui_window/btn_close\nframes 30\n" +
+                "click fuben_level_ui_window/btn_back\nframes 5\nclick fuben_ui_window/back_btn/back_btn\nframes 5\n" +
+                "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nclick pricebag_ui_window/okbtn\nframes 100\n" +
+                "click wancheng_ui_window/bgBtn\nframes 5\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
+                "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\n" +
+                "click cardInfo_ui_window/btn_sx\nframes 5\nclick error_ui_window/okBtn\nframes 40\nscreen\n" +
+                "click cardInfo_ui_window/back_btn/back_btn\nframes 10\nclick CardSys_ui_window/back_btn/back_btn\nframes 5\n" +
+                "click ico_baozang\nframes 30\nclick lottery_ui_window/SoulBoxBtn\nframes 30\nscreen\n" +
+                "click soulbox_ui_window/startBtn\nframes 30\nscreen\n" +
+                "click money_notenough_ui_window/bg_blk\nframes 5\nclick soulbox_ui_window/back_btn/back_btn\nframes 5\n" +
+                "click lottery_ui_window/back_btn/back_btn\nframes 5\n" +
+                "click main_ui_window/btn_arena\nframes 60\nclick pvp_main_ui_window/duel_btn_0\nframes 30\nscreen\n" +
+                "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nclick cardSelect_ui_window/btn_fight\nframes 150\nscreen\n",
                 StartRun.CopyData());
         }
         finally
@@ -65,7 +86,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 12, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 17, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -92,7 +113,7 @@ public class CardTests
 
         // The star-up without its ore: refused, nothing taken, the star stays.
         Assert.Contains("card: Ann cannot star up card 1103: 0 of 200001 (needs 10), coins 500 (needs 300)", log);
-        Assert.DoesNotContain("raised card", log);
+        Assert.True(log.IndexOf("raised card", StringComparison.Ordinal) > log.IndexOf("cannot star up card 1103", StringComparison.Ordinal));
         Assert.Contains("  label content: Not enough items\n", Window(screens[4], "error_ui_window"));
 
         // Back in the cards: none is callable any more, the others short of the ore spent.
@@ -131,5 +152,33 @@ public class CardTests
         Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[10], "cardSelect_ui_window"));
         Assert.Contains("dungeon: Ann starts 10101", log);
         Assert.Contains("  label heroname: Ann\n", Window(screens[11], "play_ui_window"));
+
+        // The fight won and the level swept three times (two ore each) and the gift bag (two more): the star-up's
+        // ten ore and 300 coins are paid, the card shows its second star.
+        Assert.Contains("dungeon: Ann won 10101", log);
+        Assert.Equal(3, log.Split("dungeon: Ann swept 10101 1 times").Length - 1);
+        Assert.Contains("bag: Ann used 1 of gift 300001", log);
+        Assert.Contains("card: Ann raised card 1103 to star 2, 0 of 200001 and coins 530 left", log);
+        win = Window(screens[12], "cardInfo_ui_window");
+        Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
+        Assert.Contains("  label cardStar: ss\n  label zdl: Combat 130\n", win);
+
+        // The soul box (the pavilion's SoulBoxBtn): the week's card, the day's three items, its price in diamonds;
+        // its draw is refused by the server (no diamonds) and the not-enough window opens.
+        win = Window(screens[13], "soulbox_ui_window");
+        Assert.Contains("  label label: Card of the week\n  button item\n  label label: Items of the day\n  button item1\n  button item2\n  button item3\n", win);
+        Assert.Contains("  label label_spenddiamond: 300\n  button startBtn\n", win);
+        Assert.Matches(@"soulbox: Ann cannot draw: 0 diamonds of 300, the day's items \d+,\d+,\d+\n", log);
+        Assert.Contains("  label head: Not enough diamonds\n", Window(screens[14], "money_notenough_ui_window"));
+
+        // The arena: Bob is the opponent; the challenge opens the card select with the card at its two stars, the
+        // touch takes it into the arena's team (5), btn_fight sends the challenge and the fight window opens.
+        Assert.Contains("  label name: Bob\n", Window(screens[15], "pvp_main_ui_window"));
+        win = Window(screens[15], "cardSelect_ui_window");
+        Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★★\n  label name: Shield Bearer\n", win);
+        Assert.Contains("card: Ann team 5: 1103", log);
+        Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
+        Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[16]);
     }
 }

@@ -359,10 +359,10 @@ namespace GameServer
             State s = Of(call.Role);
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
             tortador.SCPackageBody body = new tortador.SCPackageBody();
+            int[] cost;
             lock (s)
             {
                 int star;
-                int[] cost;
                 if (!s.Star.TryGetValue(req.id, out star) || !Stars.TryGetValue((req.id, star + 1), out cost))
                 {
                     Log.Line("card: " + call.Role.Name + " cannot star up card " + req.id);
@@ -376,7 +376,7 @@ namespace GameServer
                 s.Star[req.id] = star + 1;
                 body.cardStarUpRsp = new tortador.SCCardStarUpRsp { id = req.id, star_level = star + 1 };
             }
-            Log.Line("card: " + call.Role.Name + " raised card " + req.id + " to star " + body.cardStarUpRsp.star_level);
+            Log.Line("card: " + call.Role.Name + " raised card " + req.id + " to star " + body.cardStarUpRsp.star_level + ", " + BagFeature.Count(call.Role, cost[0]) + " of " + cost[0] + " and coins " + BagFeature.Count(call.Role, BagFeature.Coin) + " left");
             BagFeature.PushChange(call, changed);
             call.Reply(body);
         }

@@ -180,7 +180,7 @@ namespace GameServer
                     goldFreeSec = d.NextFree, goldFreeTimes = d.FreeUsed, diamondFreeSec = Now() + 86400, cardOdd = 0,
                 };
             }
-            body.casketInfo = new tortador.SCCasketInfoRsp { weekId = SoulCardOfWeek };
+            body.casketInfo = SoulBox();
         }
 
         /// <summary>A draw: free when a free gold draw is due, else its price; its items come from the pool in turn.</summary>
@@ -190,6 +190,11 @@ namespace GameServer
             if (call.Role == null || req == null || req.type < 1 || req.type > 5)
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_NOT_EXIST);
+                return;
+            }
+            if (req.type == SoulBoxDrawType)
+            {
+                SoulBoxDraw(call);
                 return;
             }
             Draws d = call.Role.Feature<Draws>();
@@ -392,6 +397,57 @@ namespace GameServer
             Log.Line("store: " + call.Role.Name + " bought " + goods.Num + " of " + goods.ItemID + " for " + goods.Price + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
             BagFeature.PushChange(call, changed);
             call.Reply();
+        }
+
+        // ---------------------------------------------------------------- the soul box (arenacard part)
+        // The soul box (HandleLotterySoulBoxWindow): the card of the week (SoulCardOfWeek) and three items of the
+        // day, taken in turn from SoulBoxItems from the server's day on (World.Today()), in the login INFO and
+        // DRAW_INFO (casketInfo). Its draw (DRAW_DO type 3, ten at once) costs SoulBoxPrice diamonds
+        // (ResConstantList.arenacard.json, EC_LotterySoulBoxPrice) and brings one of the week card's item (its
+        // ResCardStateList row's Soul Stone) and of each day's item in turn, ten in all, pushed as BAG_CHANGE
+        // before the reply; refused with too few diamonds (ERRNO_DIAMOND_LESS).
+        const int SoulBoxDrawType = 3, SoulBoxPrice = 300, SoulCardItem = 200302, SoulBoxDayItems = 3;
+        static readonly int[] SoulBoxItems = { 200302, 200001, 200101, 200201 };
+
+        /// <summary>The soul box's card of the week and items of the day (casketInfo).</summary>
+        static tortador.SCCasketInfoRsp SoulBox()
+        {
+            tortador.SCCasketInfoRsp box = new tortador.SCCasketInfoRsp { weekId = SoulCardOfWeek };
+            int day = World.Today();
+            for (int i = 0; i < SoulBoxDayItems; i++)
+            {
+                box.dayIds.Add(SoulBoxItems[(day + i) % SoulBoxItems.Length]);
+            }
+            return box;
+        }
+
+        /// <summary>The soul box's ten draws for its price in diamonds.</summary>
+        static void SoulBoxDraw(Call call)
+        {
+            List<int> pool = new List<int> { SoulCardItem };
+            pool.AddRange(SoulBox().dayIds);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.drawDo = new tortador.SCDrawDoRsp();
+            lock (call.Role.Feature<Draws>())
+            {
+                int diamonds = BagFeature.Count(call.Role, BagFeature.Diamond);
+                if (diamonds < SoulBoxPrice)
+                {
+                    Log.Line("soulbox: " + call.Role.Name + " cannot draw: " + diamonds + " diamonds of " + SoulBoxPrice + ", the day's items " + string.Join(",", pool.GetRange(1, pool.Count - 1)));
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, BagFeature.Diamond, -SoulBoxPrice, changed);
+                for (int i = 0; i < 10; i++)
+                {
+                    BagFeature.Add(call.Role, pool[i % pool.Count], 1, changed);
+                    body.drawDo.items.Add(new tortador.DrawResultItem { id = pool[i % pool.Count], num = 1 });
+                }
+            }
+            Log.Line("soulbox: " + call.Role.Name + " drew 10 for " + SoulBoxPrice + " diamonds, " + BagFeature.Count(call.Role, SoulCardItem) + " of " + SoulCardItem);
+            BagFeature.PushChange(call, changed);
+            call.Reply(body);
         }
     }
 }
