@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// The cards part's jobs (calling a card, its equipment, its star-up, the formation, the card select before a
-/// fight) against the game-server stand-in (its own process), played by touch in the start (its own process)
+/// dungeon or arena fight, the soul box) against the game-server stand-in (its own process), played by touch in the start (its own process)
 /// from the login chain on; the results are read from the start's screen output and the server's log.
 /// </summary>
 [Collection("Engine")]
@@ -28,7 +28,7 @@ public class CardTests
     }
 
     [Fact]
-    public void ACardIsCalledWornPlacedInTheFormationAndChosenBeforeADungeonFight()
+    public void ACardIsCalledWornRaisedPlacedAndChosenBeforeDungeonAndArenaFights()
     {
         // A new role owns no card. The HUD's btn_card opens the cards: the Shield Bearer is callable for what
         // the role holds (5 of 5 Iron Ore, 500 coins), the Young Guard is short (5 of 20). Its card window's
