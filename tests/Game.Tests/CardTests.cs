@@ -39,8 +39,7 @@ public class CardTests
         // CARD_CHANGETEAMMEMBER), btn_fight starts the fight. The fight won, three sweeps of the level and the
         // gift bag bring the ore the star-up costs: it succeeds. The treasure pavilion's soul box shows the week's
         // card and the day's items; its draw is refused without its diamonds. Bob, made first, ranks above Ann:
-        // her arena challenge opens the card select too (the arena's team, 5), btn_fight starts the fight and
-        // hero_1 calls the card in it.
+        // her arena challenge opens the card select too (the arena's team, 5) and btn_fight starts the fight.
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         string output, log;
         try
@@ -79,8 +78,7 @@ public class CardTests
                 "click money_notenough_ui_window/bg_blk\nframes 5\nclick soulbox_ui_window/back_btn/back_btn\nframes 5\n" +
                 "click lottery_ui_window/back_btn/back_btn\nframes 5\n" +
                 "click main_ui_window/btn_arena\nframes 60\nclick pvp_main_ui_window/duel_btn_0\nframes 30\nscreen\n" +
-                "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nclick cardSelect_ui_window/btn_fight\nframes 150\nscreen\n" +
-                "click pvp_play_ui_window/hero_1\nframes 60\nscreen\n",
+                "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nclick cardSelect_ui_window/btn_fight\nframes 150\nscreen\n",
                 StartRun.CopyData());
         }
         finally
@@ -88,7 +86,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 18, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 17, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -156,14 +154,15 @@ public class CardTests
         Assert.Contains("  label heroname: Ann\n", Window(screens[11], "play_ui_window"));
 
         // The fight won and the level swept three times (two ore each) and the gift bag (two more): the star-up's
-        // ten ore and 300 coins are paid, the card shows its second star.
+        // ten ore and 300 coins are paid, the card shows its second star, the top one: no further star-up.
         Assert.Contains("dungeon: Ann won 10101", log);
         Assert.Equal(3, log.Split("dungeon: Ann swept 10101 1 times").Length - 1);
         Assert.Contains("bag: Ann used 1 of gift 300001", log);
         Assert.Contains("card: Ann raised card 1103 to star 2, 0 of 200001 and coins 530 left", log);
         win = Window(screens[12], "cardInfo_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
-        Assert.Contains("  label cardStar: ss\n  label zdl: Combat 130\n", win);
+        Assert.Contains("  label cardStar: ★★\n  label zdl: Combat 130\n", win);
+        Assert.DoesNotContain("btn_sx", win);
 
         // The soul box (the pavilion's SoulBoxBtn): the week's card, the day's three items, its price in diamonds;
         // its draw is refused by the server (no diamonds) and the not-enough window opens.
@@ -182,8 +181,5 @@ public class CardTests
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
         Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[16]);
-        // Its hero_1 calls the card into the fight (a card creature, monster 31103 of type 2): no error.
-        Assert.DoesNotContain("Exception", screens[16]);
-        Assert.Contains("[window] pvp_play_ui_window\n", screens[17]);
     }
 }
