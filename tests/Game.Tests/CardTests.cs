@@ -73,9 +73,7 @@ public class CardTests
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\n" +
                 "click cardInfo_ui_window/btn_sx\nframes 5\nclick error_ui_window/okBtn\nframes 40\nscreen\n" +
                 "click cardInfo_ui_window/back_btn/back_btn\nframes 10\nclick CardSys_ui_window/back_btn/back_btn\nframes 5\n" +
-                "click ico_baozang\nframes 30\nclick lottery_ui_window/SoulBoxBtn\nframes 30\nscreen\n" +
-                "click soulbox_ui_window/startBtn\nframes 30\nscreen\n" +
-                "click money_notenough_ui_window/bg_blk\nframes 5\nclick soulbox_ui_window/back_btn/back_btn\nframes 5\n" +
+                "click ico_baozang\nframes 30\nscreen\n" +
                 "click lottery_ui_window/back_btn/back_btn\nframes 5\n" +
                 "click main_ui_window/btn_arena\nframes 60\nclick pvp_main_ui_window/duel_btn_0\nframes 30\nscreen\n" +
                 "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nclick cardSelect_ui_window/btn_fight\nframes 150\nscreen\n",
@@ -86,7 +84,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 17, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 16, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -164,22 +162,18 @@ public class CardTests
         Assert.Contains("  label cardStar: ★★\n  label zdl: Combat 130\n", win);
         Assert.DoesNotContain("btn_sx", win);
 
-        // The soul box (the pavilion's SoulBoxBtn): the week's card, the day's three items, its price in diamonds;
-        // its draw is refused by the server (no diamonds) and the not-enough window opens.
-        win = Window(screens[13], "soulbox_ui_window");
-        Assert.Contains("  label label: Card of the week\n  button item\n  label label: Items of the day\n  button item1\n  button item2\n  button item3\n", win);
-        Assert.Contains("  label label_spenddiamond: 300\n  button startBtn\n", win);
-        Assert.Matches(@"soulbox: Ann cannot draw: 0 diamonds of 300, the day's items \d+,\d+,\d+\n", log);
-        Assert.Contains("  label head: Not enough diamonds\n", Window(screens[14], "money_notenough_ui_window"));
+        // The soul box is a VIP right (constant 10023, VIP level 1): the unpaid role's pavilion shows no SoulBoxBtn.
+        win = Window(screens[13], "lottery_ui_window");
+        Assert.DoesNotContain("SoulBoxBtn", win);
 
         // The arena: Bob is the opponent; the challenge opens the card select with the card at its two stars, the
         // touch takes it into the arena's team (5), btn_fight sends the challenge and the fight window opens.
-        Assert.Contains("  label name: Bob\n", Window(screens[15], "pvp_main_ui_window"));
-        win = Window(screens[15], "cardSelect_ui_window");
+        Assert.Contains("  label name: Bob\n", Window(screens[14], "pvp_main_ui_window"));
+        win = Window(screens[14], "cardSelect_ui_window");
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★★\n  label name: Shield Bearer\n", win);
         Assert.Contains("card: Ann team 5: 1103", log);
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[16]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[15]);
     }
 }
