@@ -41,7 +41,7 @@ public class CTeamfubenGameType : CBaseGameType
             // state see the new pass when spawning starts again.
             GameRoot.GetGameSystem<CTeamFuBenSys>().SetCurrentPass(m_state.pass + 1);
             setCurrentState(1, (m_state.pass + 1));
-            GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_LevelLimitTime, CBaseGameType.m_levelLimitTime, 0);
+            GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_LevelLimitTime, (float)CBaseGameType.m_levelLimitTime, 0);
             // Both flags must be set for the next HandleAppearNext to spawn the first batch of the
             // new pass.
             m_ApearNext = true;
@@ -335,7 +335,7 @@ public class CTeamfubenGameType : CBaseGameType
         m_ApearNext = true;
         m_FinishLoading = true;
         CBaseGameType.m_levelLimitTime = (int)GameRoot.GetGameSystem<CTeamFuBenSys>().GetCurActivityInfo().timelimit;
-        TimerSys.Instance.AddTimerEventByLeftTime(() => eventSys.AddEvent(EEventType.UI_Msg_LevelLimitTime, CBaseGameType.m_levelLimitTime, 0), 0.5f);
+        TimerSys.Instance.AddTimerEventByLeftTime(() => eventSys.AddEvent(EEventType.UI_Msg_LevelLimitTime, (float)CBaseGameType.m_levelLimitTime, 0), 0.5f);
         // While paused, only the state to restore on unpause is changed. This keeps the pause in
         // place and still makes the game resume in Normal.
         if (GameState.GetLevelStateType() == GameState.ELevelStateType.Level_Pause)

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -25,6 +26,30 @@ public class TeamFubenTests
     static string OpenTeamDungeon(Process p)
     {
         return TeamTests.Until(p, "click ico_actenter\nframes 30\nclick daily_ui_window/item6/btn_goahead", "[window] juxianzhuang_team_ui_window");
+    }
+
+    /// <summary>
+    /// Sends the commands to both starts, then runs both side by side (their server pushes keep coming) until both
+    /// show the result window; gives their last screens.
+    /// </summary>
+    static string[] Fight(Process a, Process b, string commands)
+    {
+        string[] screens = { TeamTests.Screen(a, commands), TeamTests.Screen(b, commands) };
+        for (int i = 0; i < 80; i++)
+        {
+            int fromA = StartRun.Peek(a).Length, fromB = StartRun.Peek(b).Length;
+            StartRun.Send(a, "frames 90\nscreen\nframes 1");
+            StartRun.Send(b, "frames 90\nscreen\nframes 1");
+            int atA = StartRun.WaitFor(a, "> screen\n", fromA, 120), atB = StartRun.WaitFor(b, "> screen\n", fromB, 120);
+            int endA = StartRun.WaitFor(a, "> frames 1\n", atA), endB = StartRun.WaitFor(b, "> frames 1\n", atB);
+            screens[0] = StartRun.Peek(a).Substring(atA, endA - atA);
+            screens[1] = StartRun.Peek(b).Substring(atB, endB - atB);
+            if (Window(screens[0], "pvp_result_ui_window") != "" && Window(screens[1], "pvp_result_ui_window") != "")
+            {
+                break;
+            }
+        }
+        return screens;
     }
 
     /// <summary>
@@ -100,6 +125,26 @@ public class TeamFubenTests
             Assert.Contains("  label txt_content: Fight in 5 s\n", room);
             TeamTests.Until(a, "frames 30", "[window] play_ui_window");
             TeamTests.Until(b, "frames 30", "[window] play_ui_window");
+
+            // The team dungeon's own fight (its map, game type 8): both walk in through their portals and fight on
+            // their own (Autobtn); each one's kills and score reach the other through the server (TWORLD_SYNC), the
+            // room's score clears floor after floor until the tenth ends the run in the result window.
+            string[] end = Fight(a, b, "click play_ui_window/Autobtn");
+            StartRun.WaitFor(server, "teamfuben: room 1 cleared floor 9");
+            StartRun.WaitFor(server, "teamfuben: room 1 of Ann won");
+            // Each one's result shows its own score and prize and the other's score as the server relayed it.
+            string ann = Window(end[0], "pvp_result_ui_window"), bob = Window(end[1], "pvp_result_ui_window");
+            string annScore = Regex.Match(ann, @"label win_desc: Illusion Realm I cleared, score (\d+)\n").Groups[1].Value;
+            string bobScore = Regex.Match(bob, @"label win_desc: Illusion Realm I cleared, score (\d+)\n").Groups[1].Value;
+            Assert.True(int.Parse(annScore) + int.Parse(bobScore) >= 500, ann + bob);
+            Assert.Matches(@"label describe_0: Coins：\n  label win_item_0: 100\n", ann);
+            Assert.Matches(@"label txt_title: Bob's prize\n(  .*\n)*  label txt_point: " + bobScore + "\n", ann);
+            Assert.Matches(@"label txt_title: Ann's prize\n(  .*\n)*  label txt_point: " + annScore + "\n", bob);
+
+            // Back in the city the team dungeon window shows the run counted and the room gone.
+            screen = Window(TeamTests.Until(a, "click pvp_result_ui_window/Exit_btn", "[window] juxianzhuang_team_ui_window"), "juxianzhuang_team_ui_window");
+            Assert.Contains("  label time: Runs 1/2\n", screen);
+            Assert.Contains("  label nopo_label: No rooms\n", screen);
         }
         finally
         {

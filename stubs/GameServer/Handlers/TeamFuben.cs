@@ -8,6 +8,13 @@
 // the dungeon's monster libraries in the reply and in START_PUSH to the member; the run is counted for both).
 // Making or joining with a room, or with no runs left, joining a full, fighting or gone room, readying as no
 // member, and starting as no leader or with a member not ready are refused.
+// The room's fight (CTeamFuBenSys, CTeamfubenGameType; each client fights its own monsters of the libraries
+// sent at the start): a member's scene loaded (LOADED: the run's floor and score; the other is pushed the
+// member's look, LOADED_PUSH), the leader's wait for a member still loading (LOADING_TIMEOUT: those not loaded),
+// each member's hp, score and kills every few seconds (SYNC: the next floor cleared when the room's score reaches
+// its mark, PassScore a floor, ResHuanJingAward; the other is pushed the member and the floors, SYNC_PUSH), a revive (RELIVE) and a
+// member's quit (QUIT; the other is pushed it as quited). When the last floor (MaxPass) is cleared the run is
+// over and the room closes.
 using System;
 using System.Collections.Generic;
 
@@ -21,6 +28,15 @@ namespace GameServer
         /// <summary>Members of a room at most (TeamFubenMainWindow shows "n/2").</summary>
         public const int RoomSize = 2;
 
+        /// <summary>Floors of a run (CTeamFuBenSys.MaxPass).</summary>
+        public const int MaxPass = 10;
+
+        /// <summary>The room's score that clears each further floor (ResHuanJingAwardList.tworld.json: floor n at n times this, five kills).</summary>
+        public const int PassScore = 50;
+
+        /// <summary>Monster libraries of a floor (its batches; CTeamFuBenSys.MaxBatch): one ResHuanJing row each.</summary>
+        public const int Batches = 10;
+
         class Room
         {
             public int Rid;
@@ -30,6 +46,8 @@ namespace GameServer
             public int RewardTimes = 1;
             public bool Ready;
             public int Status = 1;      // 1 waiting, 2 fighting (TeamFubenMainWindow: status 2 shows "fighting")
+            public int Floor;           // floors cleared in the fight
+            public Dictionary<Role, tortador.TWorldMember> Fighters = new Dictionary<Role, tortador.TWorldMember>();
         }
 
         class State
@@ -51,6 +69,11 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LEAVE, Leave);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_KICK, Kick);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_START, Start);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LOADED, Loaded);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LOADING_TIMEOUT, LoadingTimeout);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_SYNC, Sync);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_RELIVE, Relive);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_QUIT, Quit);
         }
 
         /// <summary>The role's runs today (the count starts again each day).</summary>
@@ -77,7 +100,7 @@ namespace GameServer
         {
             return new tortador.TWorldRoomMember
             {
-                rid = (int)r.Rid, name = r.Name, avatar = r.Model, level = r.Level, zid = r.Sid, country = r.Country,
+                rid = (int)r.Rid, name = r.Name, avatar = CityFeature.StarterCostume(r.Model), level = r.Level, zid = r.Sid, country = r.Country,
             };
         }
 
@@ -116,7 +139,7 @@ namespace GameServer
                         rsp.rooms.Add(new tortador.TWorldRoom
                         {
                             rid = room.Rid, leader = (int)room.Leader.Rid, name = room.Leader.Name,
-                            avatar = room.Leader.Model, level = room.Leader.Level, zid = room.Leader.Sid,
+                            avatar = CityFeature.StarterCostume(room.Leader.Model), level = room.Leader.Level, zid = room.Leader.Sid,
                             member_num = room.Member != null ? 2 : 1, reward_times = room.RewardTimes,
                             status = room.Status,
                         });
@@ -366,13 +389,205 @@ namespace GameServer
                     StateOf(room.Member).Runs++;
                 }
                 Log.Line("teamfuben: room " + room.Rid + " of " + room.Leader.Name + " starts" + (room.Member != null ? " with " + room.Member.Name : " alone"));
-                // The dungeon's monster libraries (a pass each): one library of the level.
+                // The dungeon's monster libraries, one a batch of each floor (CTeamFuBenSys.GetMosnterByBatch): the
+                // level's library (ResHuanJing row of the room's world id).
                 tortador.SCTWorldStart rsp = new tortador.SCTWorldStart();
-                rsp.monsterLibID.Add(room.Wid);
-                call.Reply(new tortador.SCPackageBody { tworldStartRsp = rsp });
                 tortador.SCTWorldStartPush push = new tortador.SCTWorldStartPush();
-                push.monsterLibID.Add(room.Wid);
+                for (int i = 0; i < MaxPass * Batches; i++)
+                {
+                    rsp.monsterLibID.Add(room.Wid);
+                    push.monsterLibID.Add(room.Wid);
+                }
+                call.Reply(new tortador.SCPackageBody { tworldStartRsp = rsp });
                 call.World.PushTo(room.Member, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_START_PUSH, new tortador.SCPackageBody { tworldStartPush = push });
+            }
+        }
+
+        /// <summary>The fighting room of the role (null when it has none or its room does not fight).</summary>
+        static Room FightOf(Role r)
+        {
+            Room room = RoomOf(r);
+            return room != null && room.Status == 2 ? room : null;
+        }
+
+        static Role OtherOf(Room room, Role r)
+        {
+            return r == room.Leader ? room.Member : room.Leader;
+        }
+
+        static int ScoreOf(Room room)
+        {
+            int score = 0;
+            foreach (tortador.TWorldMember m in room.Fighters.Values)
+            {
+                score += m.score;
+            }
+            return score;
+        }
+
+        static tortador.TWorldStatus Status(Room room)
+        {
+            return new tortador.TWorldStatus { floor = room.Floor, score = ScoreOf(room), skip_name = "" };
+        }
+
+        static void Loaded(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                Room room = FightOf(call.Role);
+                if (room == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_START);
+                    return;
+                }
+                if (!room.Fighters.ContainsKey(call.Role))
+                {
+                    room.Fighters[call.Role] = new tortador.TWorldMember { rid = (int)call.Role.Rid, hp = 100 };
+                }
+                Log.Line("teamfuben: " + call.Role.Name + " is in the fight of room " + room.Rid);
+                call.Reply(new tortador.SCPackageBody { tworldLoadedRsp = new tortador.SCTWorldLoaded { world = Status(room) } });
+                tortador.Equip weapon = EquipFeature.Worn(call.Role).Find(e => e.pos == 9);
+                call.World.PushTo(OtherOf(room, call.Role), tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_LOADED_PUSH, new tortador.SCPackageBody
+                {
+                    tworldLoadedPush = new tortador.SCTWorldLoadedPush
+                    {
+                        rid = (int)call.Role.Rid, weapon = weapon != null ? weapon.equip_id : -1,
+                        wing_lev = -1, wing_adv = -1, wing_use = -1,
+                    },
+                });
+            }
+        }
+
+        static void LoadingTimeout(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                Room room = FightOf(call.Role);
+                if (room == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_START);
+                    return;
+                }
+                tortador.SCTWorldLoadingTimeout rsp = new tortador.SCTWorldLoadingTimeout();
+                Role other = OtherOf(room, call.Role);
+                if (other != null && !room.Fighters.ContainsKey(other))
+                {
+                    rsp.timeout_rids.Add((int)other.Rid);
+                }
+                call.Reply(new tortador.SCPackageBody { tworldLoadingTimeout = rsp });
+            }
+        }
+
+        static void Sync(Call call)
+        {
+            tortador.CSTWorldSync req = call.Body != null ? call.Body.tworldSyncReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                Room room = FightOf(call.Role);
+                if (room == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_START);
+                    return;
+                }
+                tortador.TWorldMember me = new tortador.TWorldMember
+                {
+                    rid = (int)call.Role.Rid, hp = req.hp, score = req.score, kills = req.kills,
+                };
+                room.Fighters[call.Role] = me;
+                // A floor at a time (the clients play one floor's end at each floor told): the next one is cleared
+                // when the room's score reaches its mark.
+                int score = ScoreOf(room);
+                if (room.Floor < MaxPass && score >= (room.Floor + 1) * PassScore)
+                {
+                    room.Floor++;
+                    Log.Line("teamfuben: room " + room.Rid + " cleared floor " + room.Floor + " (score " + score + ")");
+                }
+                call.Reply(new tortador.SCPackageBody { tworldSyncRsp = new tortador.SCTWorldSync { world = Status(room) } });
+                call.World.PushTo(OtherOf(room, call.Role), tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_SYNC_PUSH, new tortador.SCPackageBody
+                {
+                    tworldSyncPush = new tortador.SCTWorldSyncPush { member = me, world = Status(room), score = score },
+                });
+                if (room.Floor >= MaxPass)
+                {
+                    // The run is over: the room closes (its members' runs were counted at the start).
+                    Log.Line("teamfuben: room " + room.Rid + " of " + room.Leader.Name + " won (score " + score + ")");
+                    s_rooms.Remove(room.Rid);
+                    room.Leader.Feature<State>().Rid = 0;
+                    if (room.Member != null)
+                    {
+                        room.Member.Feature<State>().Rid = 0;
+                    }
+                }
+            }
+        }
+
+        static void Relive(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                if (FightOf(call.Role) == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_START);
+                    return;
+                }
+                call.Reply();
+            }
+        }
+
+        static void Quit(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_rooms)
+            {
+                Room room = FightOf(call.Role);
+                if (room == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_MEMBER);
+                    return;
+                }
+                Log.Line("teamfuben: " + call.Role.Name + " quit the fight of room " + room.Rid);
+                tortador.TWorldMember me;
+                if (!room.Fighters.TryGetValue(call.Role, out me))
+                {
+                    me = new tortador.TWorldMember { rid = (int)call.Role.Rid };
+                }
+                me.quited = 2;
+                room.Fighters.Remove(call.Role);
+                call.Role.Feature<State>().Rid = 0;
+                Role other = OtherOf(room, call.Role);
+                if (other == null || other.Feature<State>().Rid != room.Rid)
+                {
+                    s_rooms.Remove(room.Rid);
+                }
+                call.Reply();
+                call.World.PushTo(other, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_SYNC_PUSH, new tortador.SCPackageBody
+                {
+                    tworldSyncPush = new tortador.SCTWorldSyncPush { member = me, world = Status(room), score = ScoreOf(room) },
+                });
             }
         }
     }
