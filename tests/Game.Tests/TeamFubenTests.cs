@@ -57,20 +57,26 @@ public class TeamFubenTests
     /// its room window shows A as leader with Start. B opens the team dungeon, whose list shows A's room with one
     /// member of two, and joins it: B's room window shows A as leader and B's Ready, A's shows B. B leaves and A is told, then B joins again. B readies (pushed
     /// to A, whose member shows its ready mark) and A starts: the server counts a run for both and pushes the start to
-    /// B; after the count down both enter the dungeon's fight.
+    /// B; after the count down both enter the team dungeon's own fight (its map, game type 8): they walk in through
+    /// their portals and fight on their own, each one's score relayed to the other by the server (TWORLD_SYNC), the
+    /// room's score clearing floor after floor until the tenth ends the run: both result windows show their scores
+    /// and prizes, and back in the city the run is counted and the room gone. C, who saw the room open while B was
+    /// out, is refused when it joins the full room.
     /// </summary>
     [Fact]
     public void ARoomIsMadeTheOtherJoinsReadiesAndTheLeaderStarts()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
-        Process a = null, b = null;
+        Process a = null, b = null, c = null;
         string log;
         try
         {
             a = StartRun.Begin();
             b = StartRun.Begin();
+            c = StartRun.Begin();
             TeamTests.LogIn(a, "tfann", "Ann");
             TeamTests.LogIn(b, "tfbob", "Bob");
+            TeamTests.LogIn(c, "tfcal", "Cal");
 
             string screen = Window(OpenTeamDungeon(a), "juxianzhuang_team_ui_window");
             Assert.Contains("  label fuben_title: Illusion Realm I\n", screen);
@@ -108,9 +114,15 @@ public class TeamFubenTests
             room = Window(TeamTests.Screen(a, "frames 30"), "myteam_ui_window");
             Assert.Contains("  label txt_content: Bob left the room\n", room);
             Assert.DoesNotContain("  label label: Bob LV.1\n", room);
+            // C sees the room open, but B joins it first: C's join of the full room is refused.
+            Assert.Contains("  label unfull: Members 1/2\n", Window(OpenTeamDungeon(c), "juxianzhuang_team_ui_window"));
             TeamTests.Until(b, "click juxianzhuang_team_ui_window/joinbtn", "[window] myteam_ui_window");
             room = Window(TeamTests.Screen(a, "frames 30"), "myteam_ui_window");
             Assert.Contains("  label label: Bob LV.1\n", room);
+            string full = TeamTests.Screen(c, "click juxianzhuang_team_ui_window/joinbtn\nframes 30");
+            StartRun.WaitFor(server, "teamfuben: Cal may not join room 1 (full)");
+            Assert.Contains("  label content: The team is full\n", Window(full, "error_ui_window"));
+            Assert.Equal("", Window(full, "myteam_ui_window"));
 
             room = Window(TeamTests.Screen(b, "click myteam_ui_window/go_fight\nframes 30"), "myteam_ui_window");
             StartRun.WaitFor(server, "teamfuben: Bob is ready in room 1");
@@ -136,7 +148,7 @@ public class TeamFubenTests
             string ann = Window(end[0], "pvp_result_ui_window"), bob = Window(end[1], "pvp_result_ui_window");
             string annScore = Regex.Match(ann, @"label win_desc: Illusion Realm I cleared, score (\d+)\n").Groups[1].Value;
             string bobScore = Regex.Match(bob, @"label win_desc: Illusion Realm I cleared, score (\d+)\n").Groups[1].Value;
-            Assert.True(int.Parse(annScore) + int.Parse(bobScore) >= 500, ann + bob);
+            Assert.True(int.Parse(annScore) + int.Parse(bobScore) >= 1000, ann + bob);
             Assert.Matches(@"label describe_0: Coins：\n  label win_item_0: 100\n", ann);
             Assert.Matches(@"label txt_title: Bob's prize\n(  .*\n)*  label txt_point: " + bobScore + "\n", ann);
             Assert.Matches(@"label txt_title: Ann's prize\n(  .*\n)*  label txt_point: " + annScore + "\n", bob);
@@ -150,6 +162,7 @@ public class TeamFubenTests
         {
             if (a != null) StartRun.Stop(a);
             if (b != null) StartRun.Stop(b);
+            if (c != null) StartRun.Stop(c);
             log = StartRun.Stop(server);
         }
         Assert.Equal(1, log.Split("CS_LOGIC_CMD_TWORLD_START ").Length - 1);

@@ -12,9 +12,9 @@
 // sent at the start): a member's scene loaded (LOADED: the run's floor and score; the other is pushed the
 // member's look, LOADED_PUSH), the leader's wait for a member still loading (LOADING_TIMEOUT: those not loaded),
 // each member's hp, score and kills every few seconds (SYNC: the next floor cleared when the room's score reaches
-// its mark, PassScore a floor, ResHuanJingAward; the other is pushed the member and the floors, SYNC_PUSH), a revive (RELIVE) and a
-// member's quit (QUIT; the other is pushed it as quited). When the last floor (MaxPass) is cleared the run is
-// over and the room closes.
+// its mark, PassScore a floor, ResHuanJingAward; the other is pushed the member and the floors, SYNC_PUSH), a
+// revive (RELIVE) and a member's quit (QUIT; the other is pushed it as quited). When the last floor (MaxPass) is
+// cleared the run is over and the room closes.
 using System;
 using System.Collections.Generic;
 
@@ -31,8 +31,12 @@ namespace GameServer
         /// <summary>Floors of a run (CTeamFuBenSys.MaxPass).</summary>
         public const int MaxPass = 10;
 
-        /// <summary>The room's score that clears each further floor (ResHuanJingAwardList.tworld.json: floor n at n times this, five kills).</summary>
-        public const int PassScore = 50;
+        /// <summary>
+        /// The room's score that clears each further floor (ResHuanJingAwardList.tworld.json: floor n at n times this,
+        /// ten kills: more than the kills made before a floor's end is told, so each floor is fought after the last
+        /// one's end was shown).
+        /// </summary>
+        public const int PassScore = 100;
 
         /// <summary>Monster libraries of a floor (its batches; CTeamFuBenSys.MaxBatch): one ResHuanJing row each.</summary>
         public const int Batches = 10;
@@ -220,6 +224,7 @@ namespace GameServer
                     }
                     if (room.Member != null)
                     {
+                        Log.Line("teamfuben: " + call.Role.Name + " may not join room " + room.Rid + " (full)");
                         call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_TEAM_FULL);
                         return;
                     }
