@@ -144,6 +144,8 @@ public class TeamFubenTests
             string[] end = Fight(a, b, "click play_ui_window/Autobtn");
             StartRun.WaitFor(server, "teamfuben: room 1 cleared floor 9");
             StartRun.WaitFor(server, "teamfuben: room 1 of Ann won");
+            StartRun.WaitFor(server, "teamfuben: Ann gets 100 coins");
+            StartRun.WaitFor(server, "teamfuben: Bob gets 100 coins");
             // Each one's result shows its own score and prize and the other's score as the server relayed it.
             string ann = Window(end[0], "pvp_result_ui_window"), bob = Window(end[1], "pvp_result_ui_window");
             string annScore = Regex.Match(ann, @"label win_desc: Illusion Realm I cleared, score (\d+)\n").Groups[1].Value;

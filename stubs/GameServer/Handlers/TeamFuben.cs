@@ -14,7 +14,7 @@
 // each member's hp, score and kills every few seconds (SYNC: the next floor cleared when the room's score reaches
 // its mark, PassScore a floor, ResHuanJingAward; the other is pushed the member and the floors, SYNC_PUSH), a
 // revive (RELIVE) and a member's quit (QUIT; the other is pushed it as quited). When the last floor (MaxPass) is
-// cleared the run is over and the room closes.
+// cleared the run is over: the members with a score get their prize and the room closes.
 using System;
 using System.Collections.Generic;
 
@@ -37,6 +37,13 @@ namespace GameServer
         /// one's end was shown).
         /// </summary>
         public const int PassScore = 100;
+
+        /// <summary>
+        /// A member's prize for the run won (ResHuanJingArenaPrizeList.tworld.json, as the result window shows it): its
+        /// coins, times the room's reward multiple, for a score of at least PrizeScore.
+        /// </summary>
+        public const int PrizeScore = 10;
+        public const int PrizeCoins = 100;
 
         /// <summary>Monster libraries of a floor (its batches; CTeamFuBenSys.MaxBatch): one ResHuanJing row each.</summary>
         public const int Batches = 10;
@@ -529,8 +536,21 @@ namespace GameServer
                 });
                 if (room.Floor >= MaxPass)
                 {
-                    // The run is over: the room closes (its members' runs were counted at the start).
+                    // The run is over: each member with a score gets its prize and the room closes (its members' runs
+                    // were counted at the start).
                     Log.Line("teamfuben: room " + room.Rid + " of " + room.Leader.Name + " won (score " + score + ")");
+                    foreach (KeyValuePair<Role, tortador.TWorldMember> f in room.Fighters)
+                    {
+                        if (f.Value.score >= PrizeScore)
+                        {
+                            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+                            BagFeature.Add(f.Key, BagFeature.Coin, PrizeCoins * room.RewardTimes, changed);
+                            Log.Line("teamfuben: " + f.Key.Name + " gets " + PrizeCoins * room.RewardTimes + " coins");
+                            tortador.SCPackageBody bag = new tortador.SCPackageBody { bagChangePush = new tortador.SCBagChangePush() };
+                            bag.bagChangePush.items.AddRange(changed);
+                            call.World.PushTo(f.Key, tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, bag);
+                        }
+                    }
                     s_rooms.Remove(room.Rid);
                     room.Leader.Feature<State>().Rid = 0;
                     if (room.Member != null)
