@@ -79,6 +79,11 @@ public class CBattlePVPSys : MultiPlayerPVPBaseSys
                         // arguments after zname.
                         CRTPVPPlayerData playerData = RealTimePVPSys.Instance.m_data.AddPlayer(unitInfo.basicInfo, unitInfo.detailInfo, unitInfo.team, unitInfo.index, 1, unitInfo.status, unitInfo.zname, 0, false, CRTPVPPlayerData.EnumPlayerType.EPG_Player);
                         RealTimePVPSys.Instance.SetPlayerFXControllerFlag(playerData);
+                        // The other fighters are shown once this side is ready (as the solo fight's opponent).
+                        if (unitInfo.basicInfo.rid != CAccMgr.Instance.RID)
+                        {
+                            RealTimePVPSys.Instance.InitOtherPlayer(unitInfo.basicInfo.rid);
+                        }
                     }
                 }
 
@@ -91,6 +96,8 @@ public class CBattlePVPSys : MultiPlayerPVPBaseSys
 
                 SoundManager.instance.PlayDelayCommonSounds(EnumCommonSounds.ES_Copy_Enter_1, 1f);
                 LoadingState.IsNeedStopBg = true;
+                // The scene left is recorded (as the arena's start does), so leaving the battlefield returns to it.
+                EventSys.Instance.AddEvent(EEventType.SelfLeaveScene);
                 EventSys.Instance.AddEvent(EEventType.ChangeGameState, JalvoLiaStateType.GameState, RealTimePVPSys.Instance.m_data.GetMapNameByType(RealTimePVPSys.EnumRTPVPType.ERPT_BattleField));
 
                 DataEyeSys.Instance.DataEyeLevelComplete(LevelType.Battle_PVP, 10601);

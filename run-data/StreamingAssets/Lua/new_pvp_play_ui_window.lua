@@ -1,5 +1,6 @@
--- new_pvp_play_ui_window: the new PvP battle's panel: the time fought, and at the battle's end (RTBattle_Result,
--- newPvpDataSys) the player's kills, deaths and new rank score; leaving goes back.
+-- new_pvp_play_ui_window: the new PvP battle's panel: the time fought, the kills' tips, and at the battle's end (RTBattle_Result,
+-- newPvpDataSys) the player's kills, deaths and new rank score; leaving quits the battle, or after its result goes back
+-- to the scene it was entered from.
 new_pvp_play_ui_window = new_pvp_play_ui_window or {}
 local T = tortadorLuaTool
 local W = new_pvp_play_ui_window
@@ -12,8 +13,10 @@ end
 function W.InitWindow(open, state)
     if not open then return end
     W.m_seconds = 0
+    W.m_over = false
     W.m_win:SetActive(W.m_win:GetTrans("result"), false)
     T.Label(W.m_win, "lbl_time", "00:00")
+    T.Label(W.m_win, "lbl_kill_tips", "")
 end
 
 function W.UpdatePerSecond()
@@ -21,8 +24,14 @@ function W.UpdatePerSecond()
     T.Label(W.m_win, "lbl_time", string.format("%02d:%02d", W.m_seconds // 60, W.m_seconds % 60))
 end
 
+-- A kill's tip (first blood, a kill streak) by the killer's name.
+function W.ShowKillTips(text)
+    T.Label(W.m_win, "lbl_kill_tips", text)
+end
+
 function W.ShowResult(result)
     local rid = T.Acc().RID
+    W.m_over = true
     W.m_win:SetActive(W.m_win:GetTrans("result"), true)
     for _, m in ipairs(result and result.members or {}) do
         if m.rid == rid then
@@ -36,7 +45,12 @@ end
 
 function W.HandleWidgetClick(go)
     if go.name == "btn_exit" then
-        T.Wrap():CBattlePVPSys_ExitGame()
+        if W.m_over then
+            -- The result has come and the battle's connection is closed: back to the scene left.
+            T.Wrap():ReturnLastScene()
+        else
+            T.Wrap():CBattlePVPSys_ExitGame()
+        end
     end
 end
 
