@@ -148,6 +148,7 @@ public class TeamFubenTests
             StartRun.WaitFor(server, "teamfuben: Bob gets 100 coins");
             // Each one's result shows its own score and prize and the other's score as the server relayed it.
             string ann = Window(end[0], "pvp_result_ui_window"), bob = Window(end[1], "pvp_result_ui_window");
+            Assert.True(ann != "" && bob != "", "no result window:\n" + end[0] + end[1]);
             string annScore = Regex.Match(ann, @"label win_desc: Illusion Realm I cleared, score (\d+)\n").Groups[1].Value;
             string bobScore = Regex.Match(bob, @"label win_desc: Illusion Realm I cleared, score (\d+)\n").Groups[1].Value;
             Assert.True(int.Parse(annScore) + int.Parse(bobScore) >= 1000, ann + bob);
