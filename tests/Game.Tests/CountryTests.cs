@@ -18,7 +18,7 @@ using Xunit;
 /// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
 /// online roles (pushed) and, once, to one of the country logging in afterwards; the king icon opens the campaign's
 /// vote (the king and a guild leader who enrolled), where a vote without the diamonds it costs is refused; in their
-/// capital, that one is told of another entering after him and sees his moves.
+/// capital, that one sees the king's statue, is told of another entering after him and sees his moves.
 /// </summary>
 [Collection("Engine")]
 public class CountryTests
@@ -203,8 +203,14 @@ public class CountryTests
 
             // Cid, then Bob, take the Courier to their capital: the area tells Cid of Bob, and Bob's walk there is
             // sent on to Cid, whose client places him (the real-time players' move push).
-            Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            screen = Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             StartRun.WaitFor(server, "portal: 0 roles in area 3 told of Cid");
+
+            // The capital of Qingqiu shows king Ann's statue (the area's enter reply): its model among the scene's
+            // objects, its name over it.
+            StartRun.WaitFor(server, "country: Cid sees king Ann's statue in area 3");
+            Assert.Contains("  label name: Ann\n", Window(screen, "juxianzhuang_ui_window"));
+            Assert.Contains("  button longnv_01_di\n", Window(screen, "Dradera3D_ui_window"));
             Screen(b, "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             StartRun.WaitFor(server, "portal: 1 roles in area 3 told of Bob");
             int from = StartRun.Peek(c).Length;

@@ -22,6 +22,7 @@
 // while a war is pending, for the treasury cost of ResConstantList.guild.json's 501307 when the treasury holds
 // 501306); the war, starting at the second full hour after, is pushed to both countries' online roles
 // (CWAR_DECLARE_PUSH) and answers CWAR_INFO; a country's view (COUNTRY_VIEW) shows its power, treasury and king.
+// A capital whose country has a king shows his statue to the roles entering it (AREA_CMD_ENTER's kingStatueEnter).
 using System;
 using System.Collections.Generic;
 
@@ -133,6 +134,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_VIEW, View);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_INFO, WarInfo);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_DECLARE, Declare);
+            d.AddTo(tortador.CS_CMD.CS_AREA_CMD_ENTER, StatueEnter);
             // The ranks (the peerage window asks for the countries' book rank) until a feature keeps them: empty.
             d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_RANK_SHOWINFO, call =>
             {
@@ -691,6 +693,43 @@ namespace GameServer
             }
             BagFeature.PushChange(call, changed);
             call.Reply(new tortador.SCPackageBody { pickCountrySalary = rsp });
+        }
+
+        // The king statue: a capital (areas 1-3, Portal.cs) whose country has a king shows his statue, listed in the
+        // enter reply (SCKingStatueEnter: the king's look, name and country, its HP full).
+        public const long StatueHp = 100000;
+
+        static void StatueEnter(Call call, tortador.SCPackageBody body)
+        {
+            int aid = call.Body.areaEnter != null ? call.Body.areaEnter.aid : 0;
+            Conn logic = call.Account != null ? call.World.LogicConn(call.Account.Uid) : null;
+            Role role = call.Role ?? (logic != null ? logic.Role : null);
+            if (role == null || aid < 1 || aid > 3)
+            {
+                return;
+            }
+            Role king;
+            lock (s_countries)
+            {
+                king = Of(role.Sid, aid).King;
+            }
+            if (king == null)
+            {
+                return;
+            }
+            body.kingStatueEnter = new tortador.SCKingStatueEnter
+            {
+                hp = StatueHp,
+                units = new tortador.UnitDetailInfo
+                {
+                    rid = king.Rid, hp = StatueHp, max_hp = StatueHp,
+                    model = new tortador.SCActivityViewEnterNotify
+                    {
+                        rid = king.Rid, name = king.Name, level = king.Level, country = aid, avatar = CityFeature.StarterCostume(king.Model),
+                    },
+                },
+            };
+            Log.Line("country: " + role.Name + " sees king " + king.Name + "'s statue in area " + aid);
         }
     }
 }
