@@ -18,7 +18,8 @@ using Xunit;
 /// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
 /// online roles (pushed) and, once, to one of the country logging in afterwards; the king icon opens the campaign's
 /// vote (the king and a guild leader who enrolled), where a vote without the diamonds it costs is refused; in their
-/// capital, that one sees the king's statue, is told of another entering after him and sees his moves.
+/// capital, that one sees the king's statue, is told of another entering after him and sees his moves; the king picks
+/// her office's salary, a country convene order, and calls the country from the capital: the call reaches that one.
 /// </summary>
 [Collection("Engine")]
 public class CountryTests
@@ -241,6 +242,24 @@ public class CountryTests
             screen = Screen(c, "click king_vote_ui_window/btn_right\nframes 30");
             StartRun.WaitFor(server, "country: Cid's vote for Bob refused, too few diamonds");
             Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screen);
+
+            // King Ann, back in the city by her guild's territory, picks her office's salary in the country window:
+            // a country convene order. In the capital her fight layout's laling opens the convene window with the
+            // country's call; countryBtn, confirmed, spends the order and the call reaches Cid.
+            screen = Screen(a, "click tips_ui_window/bg_blk\nframes 10\nclick guild_menu_ui_window/icon_go\nframes 100\n"
+                + "click juxianzhuang_ui_window/retun_maincity\nframes 100\nclick main_ui_window/btn_country\nframes 60\n"
+                + "click country_ui_window/salary\nframes 30");
+            StartRun.WaitFor(server, "country: king Ann picks the office's salary, 1 of item 810001");
+            Assert.Contains("label btn_title: Salary picked\n", Window(screen, "country_ui_window"));
+            Assert.Contains("  label name: Country Convene Order\n", Window(screen, "wancheng_ui_window"));
+            screen = Screen(a, "click wancheng_ui_window/bgBtn\nframes 10\nclick country_ui_window/closebtn\nframes 10\n"
+                + "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nclick juxianzhuang_ui_window/laling\nframes 30");
+            Assert.Contains("  label labelCotent: Call your members to where you stand.\n  button countryBtn\n"
+                + "  label name: Country Convene Order\n  label num: X1\n", Window(screen, "laling_ui_window"));
+            StartRun.Send(a, "click laling_ui_window/countryBtn\nframes 10\nclick error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "country: king Ann convenes country 3 to scene");
+            screen = Screen(c, "frames 60");
+            Assert.Matches(@"\[window\] laling_warn_ui_window\n  label label: King Ann calls you to .*\n  button YesBtn\n", screen);
         }
         finally
         {

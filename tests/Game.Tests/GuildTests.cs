@@ -439,6 +439,7 @@ public class GuildTests
                 + "click Dradera3D_ui_window/6\nframes 90\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             screen = Screen(a, "click juxianzhuang_ui_window/laling\nframes 30");
             Assert.Contains("[window] laling_ui_window\n  button bg_blk\n  label title: Convene\n  label labelCotent: Call your members to where you stand.\n"
+                + "  button countryBtn\n  label name: Country Convene Order\n  label num: X0\n"
                 + "  button gongBtn\n  label name: Guild Convene Order\n  label num: X1\n", screen);
             StartRun.Send(a, "click laling_ui_window/gongBtn\nframes 10\nclick error_ui_window/okBtn\nframes 30");
             StartRun.WaitFor(server, "guild: Ann convenes \"Lions\"");

@@ -6,8 +6,8 @@
 // cost taken from the bag, its feats given to the role and its value to the treasury, which is pushed to the
 // country's online roles as COUNTRY_INFO; refused without the money), activating the next peerage
 // (COUNTRY_UPGRADE_PEERAGE, for the feats it needs) and picking the peerage salary (COUNTRY_PICK_SALARY type
-// 1: once a day and peerage, for a role with a peerage; a job salary is refused, for no role holds an
-// office); until a feature keeps ranks, a rank (RANK_SHOWINFO) is empty. The donations and peerages match
+// 1: once a day and peerage, for a role with a peerage; type 0, the office's salary: the king's, a country convene
+// order, once a day); until a feature keeps ranks, a rank (RANK_SHOWINFO) is empty. The donations and peerages match
 // tools/start-tables/rows/*.guild.json.
 // The throne: a country with no king crowns the leader of the first guild founded in it (the client shows the
 // guild rank for a kingless country), pushed to its online roles as COUNTRY_INFO with the king among the jobs, and
@@ -49,7 +49,9 @@ namespace GameServer
         const int FeatItem = 100115;
         // ResCountryJobList.guild.json: the king's job; ResConstantList.guild.json: the treasury a declaration
         // needs (501306) and takes (501307).
-        const int King = 1;
+        public const int King = 1;
+        // ResCountryJobList.guild.json: the king's salary, a country convene order (item, count).
+        static readonly int[] KingSalary = { 810001, 1 };
         const int DeclareNeed = 2000, DeclareCost = 2000;
         // The election's end: 12 hours after the server starts; candidates enrol until 4 hours before it.
         static readonly int s_electEnd = (int)World.Now().ToUnixTimeSeconds() + 12 * 3600;
@@ -81,6 +83,7 @@ namespace GameServer
             public int Donates;
             public int Peerage;
             public bool PeerageSalary;
+            public bool JobSalary;
             public int Day;
             public int SeenReign;
         }
@@ -169,6 +172,7 @@ namespace GameServer
                 s.DayFeat = 0;
                 s.Donates = 0;
                 s.PeerageSalary = false;
+                s.JobSalary = false;
             }
             return s;
         }
@@ -186,6 +190,7 @@ namespace GameServer
                 info.user = new tortador.User
                 {
                     feat = s.Feat, dayFeat = s.DayFeat, donate = s.Donates, peerage = s.Peerage, peerage_salary = s.PeerageSalary,
+                    job_salary = s.JobSalary,
                 };
                 info.electTimeout = s_electEnd;
                 if (c.King != null)
@@ -207,6 +212,15 @@ namespace GameServer
                     Fill(r, info);
                     Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_INFO, new tortador.SCPackageBody { countryInfo = info });
                 }
+            }
+        }
+
+        /// <summary>Whether the role is its country's king.</summary>
+        public static bool IsKing(Role r)
+        {
+            lock (s_countries)
+            {
+                return Of(r.Sid, r.Country).King == r;
             }
         }
 
@@ -669,6 +683,11 @@ namespace GameServer
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
                 return;
             }
+            if (req.type == 0)
+            {
+                PickJobSalary(call, req);
+                return;
+            }
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
             tortador.SCCountryPickSalary rsp = new tortador.SCCountryPickSalary();
             lock (s_countries)
@@ -690,6 +709,34 @@ namespace GameServer
                 BagFeature.Add(call.Role, BagFeature.Coin, row[1], changed);
                 rsp.items.Add(new tortador.CSItem { id = BagFeature.Coin, num = row[1] });
                 Log.Line("country: " + call.Role.Name + " picks the salary of peerage " + s.Peerage + ", " + row[1] + " coins");
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody { pickCountrySalary = rsp });
+        }
+
+        /// <summary>The office's salary (HandleCountryUIWindow's salary, type 0): the king's, once a day.</summary>
+        static void PickJobSalary(Call call, tortador.CSCountryPickSalary req)
+        {
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCCountryPickSalary rsp = new tortador.SCCountryPickSalary();
+            lock (s_countries)
+            {
+                State s = Mine(call.Role);
+                if (req.job != King || Of(call.Role.Sid, call.Role.Country).King != call.Role)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_JOB_NOT_MATCH);
+                    return;
+                }
+                if (s.JobSalary)
+                {
+                    Log.Line("country: " + call.Role.Name + "'s office salary refused, picked already");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_SALARY_ALREADY_PICKED);
+                    return;
+                }
+                s.JobSalary = true;
+                BagFeature.Add(call.Role, KingSalary[0], KingSalary[1], changed);
+                rsp.items.Add(new tortador.CSItem { id = KingSalary[0], num = KingSalary[1] });
+                Log.Line("country: king " + call.Role.Name + " picks the office's salary, " + KingSalary[1] + " of item " + KingSalary[0]);
             }
             BagFeature.PushChange(call, changed);
             call.Reply(new tortador.SCPackageBody { pickCountrySalary = rsp });

@@ -41,7 +41,11 @@ namespace GameServer
             }
             call.Conn.Sid = call.Body.ConnectServerReq != null ? call.Body.ConnectServerReq.sid : 0;
             call.Role = call.World.GetRole(call.Account, call.Conn.Sid);
-            call.World.SetLogicConn(call.Account.Uid, call.Conn);
+            // An area connection (Portal.cs) tells its client too; pushes still go to the logic connection.
+            if (call.Conn.Endpoint != "area")
+            {
+                call.World.SetLogicConn(call.Account.Uid, call.Conn);
+            }
             Log.Line("logic: uid " + call.Account.Uid + " on zone " + call.Conn.Sid + (call.Role != null ? " role " + call.Role.Name : " no role"));
             call.Reply();
         }
