@@ -13,8 +13,8 @@ using Xunit;
 /// city's Escort Master opens the escort window with the role's car from the server (its quality, the next departure,
 /// the reward, the insurance's price, no guard guild); a quality refresh without the diamonds is refused by the server
 /// (the money window follows); the start, confirmed, takes the escort's task and the car sets off; while it is on the
-/// road the insurance is refused by the client (the task no longer offered); it arrives and its reward reaches the
-/// bag. The throne: the first
+/// road the insurance is refused by the client (the task no longer offered), and another role of the country, in its
+/// capital, sees it on the capital's road; it arrives and its reward reaches the bag. The throne: the first
 /// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
 /// online roles (pushed) and, once, to one of the country logging in afterwards; the king icon opens the campaign's
 /// vote (the king and a guild leader who enrolled), where a vote without the diamonds it costs is refused; in their
@@ -112,16 +112,28 @@ public class CountryTests
         Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         string log;
         string[] screens;
+        string road;
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        Process bob = null;
         try
         {
-            screens = Play("escortann",
+            // Bob of Qingqiu waits in his capital.
+            bob = StartRun.Begin();
+            StartRun.Send(bob, Login.Replace("ACCOUNT", "escortbob").Replace("input_name Ann", "input_name Bob")
+                + "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n");
+            StartRun.WaitFor(bob, "label heroname: Bob", 0, 180);
+            string output = StartRun.Run(Login.Replace("ACCOUNT", "escortann") +
                 "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_start\nframes 30\nscreen\n" +
                 "click error_ui_window/okBtn\nframes 60\nclick Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n" +
-                "frames 1500\nclick yabiao_ui_window/btn_reward\nframes 60\nscreen\n", out log);
+                "frames 1500\nclick yabiao_ui_window/btn_reward\nframes 60\nscreen\n", StartRun.CopyData());
+            screens = output.Replace("\r", "").Split("> screen\n");
+            road = Screen(bob, "frames 90");
         }
         finally
         {
+            if (bob != null) StartRun.Stop(bob);
+            log = StartRun.Stop(server);
             Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
             System.IO.File.Delete(clock);
         }
@@ -158,6 +170,12 @@ public class CountryTests
         Assert.Contains("escort: Ann is rewarded 300 coins\n", log);
         Assert.Contains("label txt_content: [System]Your\u00a0cart\u00a0arrived\n", screens[5]);
         Assert.Contains("  label lbl_money: 1300\n", screens[5]);
+
+        // Bob was told of the car on the road (ESCORT_NOTIFY): in his capital it runs on Qingqiu's road, its name
+        // over it.
+        Assert.Matches(@"escort: 2 roles told of Ann's car \d+\n", log);
+        Assert.Contains("  label name: <color=#cedfe7>[Qingqiu]Ann's White Cart</color>\n", Window(road, "juxianzhuang_ui_window"));
+        Assert.Contains("  button monster_biaoche_jin\n", Window(road, "Dradera3D_ui_window"));
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>

@@ -7,7 +7,8 @@
 // rows/ResTaskList.capital.json; Task.cs hands its part of the task list, its accept and its hand-in here): offered
 // once a day from the escort time (5:00, CountryYaBiaoSys.IsInYunBiaoTime) until the day's last departure (20:00,
 // rows/ResDepartureTimeList.country.json), taken with TASK_ACCEPT: the car sets off (ESCORT_START_NOTIFY: the car,
-// its quality, insurance and start) and arrives TravelSeconds later (ESCORT_FINISHED_NOTIFY, the task pushed as
+// its quality, insurance and start; the zone's online roles are told of the car on the road, ESCORT_NOTIFY, and
+// those in its capital see it there) and arrives TravelSeconds later (ESCORT_FINISHED_NOTIFY, the task pushed as
 // finished, TASK_FINISH); TASK_COMMIT then gives the reward: the base of rows/ResLevelRewardList.country.json (300
 // coins at level 1) times the car quality's rate (rows/ResTaskItemsList.country.json), into the bag.
 using System;
@@ -124,6 +125,24 @@ namespace GameServer
             });
             call.Reply();
             World world = call.World;
+            // The car on the road: every online role of the zone is told (ESCORT_NOTIFY); those in the capital see it.
+            tortador.SCEscortNotify notify = new tortador.SCEscortNotify();
+            notify.cars.Add(new tortador.EscortCarInfo
+            {
+                car_id = car, quality = s.Quality, name = role.Name, is_safe = s.Safe, start_time = s.Start,
+                country = role.Country, rid = role.Rid, hp = CarHp, level = role.Level,
+            });
+            int told = 0;
+            foreach (Role r in world.RolesOf(role.Sid))
+            {
+                Conn c = world.OnlineConn(r);
+                if (c != null)
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_NOTIFY, new tortador.SCPackageBody { escortNotify = notify });
+                    told++;
+                }
+            }
+            Log.Line("escort: " + told + " roles told of " + role.Name + "'s car " + car);
             System.Threading.Tasks.Task.Delay(TravelSeconds * 1000).ContinueWith(t =>
             {
                 lock (s)
