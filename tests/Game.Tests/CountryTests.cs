@@ -13,12 +13,13 @@ using Xunit;
 /// city's Escort Master opens the escort window with the role's car from the server (its quality, the next departure,
 /// the reward, the insurance's price, no guard guild); a quality refresh without the diamonds is refused by the server
 /// (the money window follows); the start, confirmed, takes the escort's task and the car sets off; while it is on the
-/// road the insurance is refused by the client (the task no longer offered); it arrives and its reward reaches the
-/// bag. The throne: the first
+/// road the insurance is refused by the client (the task no longer offered), and another role of the country, in its
+/// capital, sees it on the capital's road; it arrives and its reward reaches the bag. The throne: the first
 /// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
 /// online roles (pushed) and, once, to one of the country logging in afterwards; the king icon opens the campaign's
 /// vote (the king and a guild leader who enrolled), where a vote without the diamonds it costs is refused; in their
-/// capital, that one is told of another entering after him and sees his moves.
+/// capital, that one sees the king's statue, is told of another entering after him and sees his moves; the king picks
+/// her office's salary, a country convene order, and calls the country from the capital: the call reaches that one.
 /// </summary>
 [Collection("Engine")]
 public class CountryTests
@@ -111,16 +112,28 @@ public class CountryTests
         Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         string log;
         string[] screens;
+        string road;
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        Process bob = null;
         try
         {
-            screens = Play("escortann",
+            // Bob of Qingqiu waits in his capital.
+            bob = StartRun.Begin();
+            StartRun.Send(bob, Login.Replace("ACCOUNT", "escortbob").Replace("input_name Ann", "input_name Bob")
+                + "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n");
+            StartRun.WaitFor(bob, "label heroname: Bob", 0, 180);
+            string output = StartRun.Run(Login.Replace("ACCOUNT", "escortann") +
                 "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_start\nframes 30\nscreen\n" +
                 "click error_ui_window/okBtn\nframes 60\nclick Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n" +
-                "frames 1500\nclick yabiao_ui_window/btn_reward\nframes 60\nscreen\n", out log);
+                "frames 1500\nclick yabiao_ui_window/btn_reward\nframes 60\nscreen\n", StartRun.CopyData());
+            screens = output.Replace("\r", "").Split("> screen\n");
+            road = Screen(bob, "frames 90");
         }
         finally
         {
+            if (bob != null) StartRun.Stop(bob);
+            log = StartRun.Stop(server);
             Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
             System.IO.File.Delete(clock);
         }
@@ -157,6 +170,12 @@ public class CountryTests
         Assert.Contains("escort: Ann is rewarded 300 coins\n", log);
         Assert.Contains("label txt_content: [System]Your\u00a0cart\u00a0arrived\n", screens[5]);
         Assert.Contains("  label lbl_money: 1300\n", screens[5]);
+
+        // Bob was told of the car on the road (ESCORT_NOTIFY): in his capital it runs on Qingqiu's road, its name
+        // over it.
+        Assert.Matches(@"escort: 2 roles told of Ann's car \d+\n", log);
+        Assert.Contains("  label name: <color=#cedfe7>[Qingqiu]Ann's White Cart</color>\n", Window(road, "juxianzhuang_ui_window"));
+        Assert.Contains("  button monster_biaoche_jin\n", Window(road, "Dradera3D_ui_window"));
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
@@ -203,8 +222,14 @@ public class CountryTests
 
             // Cid, then Bob, take the Courier to their capital: the area tells Cid of Bob, and Bob's walk there is
             // sent on to Cid, whose client places him (the real-time players' move push).
-            Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            screen = Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             StartRun.WaitFor(server, "portal: 0 roles in area 3 told of Cid");
+
+            // The capital of Qingqiu shows king Ann's statue (the area's enter reply): its model among the scene's
+            // objects, its name over it.
+            StartRun.WaitFor(server, "country: Cid sees king Ann's statue in area 3");
+            Assert.Contains("  label name: Ann\n", Window(screen, "juxianzhuang_ui_window"));
+            Assert.Contains("  button longnv_01_di\n", Window(screen, "Dradera3D_ui_window"));
             Screen(b, "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             StartRun.WaitFor(server, "portal: 1 roles in area 3 told of Bob");
             int from = StartRun.Peek(c).Length;
@@ -235,6 +260,24 @@ public class CountryTests
             screen = Screen(c, "click king_vote_ui_window/btn_right\nframes 30");
             StartRun.WaitFor(server, "country: Cid's vote for Bob refused, too few diamonds");
             Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screen);
+
+            // King Ann, back in the city by her guild's territory, picks her office's salary in the country window:
+            // a country convene order. In the capital her fight layout's laling opens the convene window with the
+            // country's call; countryBtn, confirmed, spends the order and the call reaches Cid.
+            screen = Screen(a, "click tips_ui_window/bg_blk\nframes 10\nclick guild_menu_ui_window/icon_go\nframes 100\n"
+                + "click juxianzhuang_ui_window/retun_maincity\nframes 100\nclick main_ui_window/btn_country\nframes 60\n"
+                + "click country_ui_window/salary\nframes 30");
+            StartRun.WaitFor(server, "country: king Ann picks the office's salary, 1 of item 810001");
+            Assert.Contains("label btn_title: Salary picked\n", Window(screen, "country_ui_window"));
+            Assert.Contains("  label name: Country Convene Order\n", Window(screen, "wancheng_ui_window"));
+            screen = Screen(a, "click wancheng_ui_window/bgBtn\nframes 10\nclick country_ui_window/closebtn\nframes 10\n"
+                + "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nclick juxianzhuang_ui_window/laling\nframes 30");
+            Assert.Contains("  label labelCotent: Call your members to where you stand.\n  button countryBtn\n"
+                + "  label name: Country Convene Order\n  label num: X1\n", Window(screen, "laling_ui_window"));
+            StartRun.Send(a, "click laling_ui_window/countryBtn\nframes 10\nclick error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "country: king Ann convenes country 3 to scene");
+            screen = Screen(c, "frames 60");
+            Assert.Matches(@"\[window\] laling_warn_ui_window\n  label label: King Ann calls you to .*\n  button YesBtn\n", screen);
         }
         finally
         {

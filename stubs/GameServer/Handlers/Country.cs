@@ -6,8 +6,8 @@
 // cost taken from the bag, its feats given to the role and its value to the treasury, which is pushed to the
 // country's online roles as COUNTRY_INFO; refused without the money), activating the next peerage
 // (COUNTRY_UPGRADE_PEERAGE, for the feats it needs) and picking the peerage salary (COUNTRY_PICK_SALARY type
-// 1: once a day and peerage, for a role with a peerage; a job salary is refused, for no role holds an
-// office); until a feature keeps ranks, a rank (RANK_SHOWINFO) is empty. The donations and peerages match
+// 1: once a day and peerage, for a role with a peerage; type 0, the office's salary: the king's, a country convene
+// order, once a day); until a feature keeps ranks, a rank (RANK_SHOWINFO) is empty. The donations and peerages match
 // tools/start-tables/rows/*.guild.json.
 // The throne: a country with no king crowns the leader of the first guild founded in it (the client shows the
 // guild rank for a kingless country), pushed to its online roles as COUNTRY_INFO with the king among the jobs, and
@@ -22,6 +22,7 @@
 // while a war is pending, for the treasury cost of ResConstantList.guild.json's 501307 when the treasury holds
 // 501306); the war, starting at the second full hour after, is pushed to both countries' online roles
 // (CWAR_DECLARE_PUSH) and answers CWAR_INFO; a country's view (COUNTRY_VIEW) shows its power, treasury and king.
+// A capital whose country has a king shows his statue to the roles entering it (AREA_CMD_ENTER's kingStatueEnter).
 using System;
 using System.Collections.Generic;
 
@@ -48,7 +49,9 @@ namespace GameServer
         const int FeatItem = 100115;
         // ResCountryJobList.guild.json: the king's job; ResConstantList.guild.json: the treasury a declaration
         // needs (501306) and takes (501307).
-        const int King = 1;
+        public const int King = 1;
+        // ResCountryJobList.guild.json: the king's salary, a country convene order (item, count).
+        static readonly int[] KingSalary = { 810001, 1 };
         const int DeclareNeed = 2000, DeclareCost = 2000;
         // The election's end: 12 hours after the server starts; candidates enrol until 4 hours before it.
         static readonly int s_electEnd = (int)World.Now().ToUnixTimeSeconds() + 12 * 3600;
@@ -80,6 +83,7 @@ namespace GameServer
             public int Donates;
             public int Peerage;
             public bool PeerageSalary;
+            public bool JobSalary;
             public int Day;
             public int SeenReign;
         }
@@ -133,6 +137,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_VIEW, View);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_INFO, WarInfo);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_DECLARE, Declare);
+            d.AddTo(tortador.CS_CMD.CS_AREA_CMD_ENTER, StatueEnter);
             // The ranks (the peerage window asks for the countries' book rank) until a feature keeps them: empty.
             d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_RANK_SHOWINFO, call =>
             {
@@ -167,6 +172,7 @@ namespace GameServer
                 s.DayFeat = 0;
                 s.Donates = 0;
                 s.PeerageSalary = false;
+                s.JobSalary = false;
             }
             return s;
         }
@@ -184,6 +190,7 @@ namespace GameServer
                 info.user = new tortador.User
                 {
                     feat = s.Feat, dayFeat = s.DayFeat, donate = s.Donates, peerage = s.Peerage, peerage_salary = s.PeerageSalary,
+                    job_salary = s.JobSalary,
                 };
                 info.electTimeout = s_electEnd;
                 if (c.King != null)
@@ -205,6 +212,15 @@ namespace GameServer
                     Fill(r, info);
                     Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_INFO, new tortador.SCPackageBody { countryInfo = info });
                 }
+            }
+        }
+
+        /// <summary>Whether the role is its country's king.</summary>
+        public static bool IsKing(Role r)
+        {
+            lock (s_countries)
+            {
+                return Of(r.Sid, r.Country).King == r;
             }
         }
 
@@ -667,6 +683,11 @@ namespace GameServer
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
                 return;
             }
+            if (req.type == 0)
+            {
+                PickJobSalary(call, req);
+                return;
+            }
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
             tortador.SCCountryPickSalary rsp = new tortador.SCCountryPickSalary();
             lock (s_countries)
@@ -691,6 +712,71 @@ namespace GameServer
             }
             BagFeature.PushChange(call, changed);
             call.Reply(new tortador.SCPackageBody { pickCountrySalary = rsp });
+        }
+
+        /// <summary>The office's salary (HandleCountryUIWindow's salary, type 0): the king's, once a day.</summary>
+        static void PickJobSalary(Call call, tortador.CSCountryPickSalary req)
+        {
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCCountryPickSalary rsp = new tortador.SCCountryPickSalary();
+            lock (s_countries)
+            {
+                State s = Mine(call.Role);
+                if (req.job != King || Of(call.Role.Sid, call.Role.Country).King != call.Role)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_JOB_NOT_MATCH);
+                    return;
+                }
+                if (s.JobSalary)
+                {
+                    Log.Line("country: " + call.Role.Name + "'s office salary refused, picked already");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_SALARY_ALREADY_PICKED);
+                    return;
+                }
+                s.JobSalary = true;
+                BagFeature.Add(call.Role, KingSalary[0], KingSalary[1], changed);
+                rsp.items.Add(new tortador.CSItem { id = KingSalary[0], num = KingSalary[1] });
+                Log.Line("country: king " + call.Role.Name + " picks the office's salary, " + KingSalary[1] + " of item " + KingSalary[0]);
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody { pickCountrySalary = rsp });
+        }
+
+        // The king statue: a capital (areas 1-3, Portal.cs) whose country has a king shows his statue, listed in the
+        // enter reply (SCKingStatueEnter: the king's look, name and country, its HP full).
+        public const long StatueHp = 100000;
+
+        static void StatueEnter(Call call, tortador.SCPackageBody body)
+        {
+            int aid = call.Body.areaEnter != null ? call.Body.areaEnter.aid : 0;
+            Conn logic = call.Account != null ? call.World.LogicConn(call.Account.Uid) : null;
+            Role role = call.Role ?? (logic != null ? logic.Role : null);
+            if (role == null || aid < 1 || aid > 3)
+            {
+                return;
+            }
+            Role king;
+            lock (s_countries)
+            {
+                king = Of(role.Sid, aid).King;
+            }
+            if (king == null)
+            {
+                return;
+            }
+            body.kingStatueEnter = new tortador.SCKingStatueEnter
+            {
+                hp = StatueHp,
+                units = new tortador.UnitDetailInfo
+                {
+                    rid = king.Rid, hp = StatueHp, max_hp = StatueHp,
+                    model = new tortador.SCActivityViewEnterNotify
+                    {
+                        rid = king.Rid, name = king.Name, level = king.Level, country = aid, avatar = CityFeature.StarterCostume(king.Model),
+                    },
+                },
+            };
+            Log.Line("country: " + role.Name + " sees king " + king.Name + "'s statue in area " + aid);
         }
     }
 }
