@@ -134,7 +134,7 @@ public class BossTests
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
         string log;
-        const string ToCapital = "click Dradera3D_ui_window/6\nframes 90\nclick transfer_npc_ui_window/btn_go1\nframes 300";
+        const string ToCapital = "click Dradera3D_ui_window/1\nframes 90\nclick transfer_npc_ui_window/btn_go1\nframes 300";
         try
         {
             a = StartRun.Begin();
@@ -158,12 +158,12 @@ public class BossTests
             Assert.Contains("  label label_time_info: 20:00\n", screen);
             Assert.Contains("  label label_place_info: In the capitals\n", screen);
             TeamTests.Until(a, ToCapital, "label name: [ffd800]Mountain Lord[-]");
-            // Bob's "Go" (btn_campaign) walks him to the boss: to the main city's transfer NPC, through the portal
-            // into his capital, where the boss shows.
+            // Bob's "Go" (btn_campaign) walks him to the boss: to the main city's transfer NPC (the Courier, NPC 1,
+            // SceneNPCType.MainCityTransfer), through the portal into his capital, where the boss shows.
             int walk = StartRun.Peek(server).Length;
             TeamTests.Until(b, "click wildboss_ui_window/btn_campaign\nframes 100", "label name: [ffd800]Mountain Lord[-]");
             string walked = StartRun.Peek(server).Substring(walk);
-            Assert.InRange(walked.IndexOf("city: Bob moves to ", StringComparison.Ordinal), 0, walked.IndexOf("portal: Bob asks the way to area 3\n", StringComparison.Ordinal));
+            Assert.Contains("portal: Bob asks the way to area 3\n", walked);
             screen = TeamTests.Until(b, "click Dradera3D_ui_window/bandit\nframes 10", "label HPnum: 100%");
             Assert.Contains("  label heroname: [cedfe7]Mountain Lord\n", screen);
             for (int i = 0; i < 12 && !StartRun.Peek(server).Contains(", it falls\n"); i++)

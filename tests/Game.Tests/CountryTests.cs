@@ -57,9 +57,9 @@ public class CountryTests
     {
         string log;
         string[] screens = Play("portalann",
-            "click Dradera3D_ui_window/6\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
+            "click Dradera3D_ui_window/1\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
             "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n" +
-            "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
+            "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
             "stick 0 1 Move Joystick\nframes 90\nscreen\nclick transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log);
         Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
@@ -88,7 +88,7 @@ public class CountryTests
         Assert.True(log.IndexOf("portal: uid ", back, StringComparison.Ordinal) > 0 && log.Contains(" leaves area 3\n"), log);
         Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[4]);
         Assert.DoesNotContain("  button skill1Btn\n", screens[4]);
-        Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1\n  button 6\n", screens[4]);
+        Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 6\n  button 1\n", screens[4]);
 
         // In the capital again, the role walks up into the portal (point 4003, twelve steps ahead): it asks whether
         // to go to the main city, and yes takes the role there.
@@ -203,9 +203,9 @@ public class CountryTests
 
             // Cid, then Bob, take the Courier to their capital: the area tells Cid of Bob, and Bob's walk there is
             // sent on to Cid, whose client places him (the real-time players' move push).
-            Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             StartRun.WaitFor(server, "portal: 0 roles in area 3 told of Cid");
-            Screen(b, "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            Screen(b, "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             StartRun.WaitFor(server, "portal: 1 roles in area 3 told of Bob");
             int from = StartRun.Peek(c).Length;
             Screen(b, "stick 0 1 Move Joystick\nframes 90");

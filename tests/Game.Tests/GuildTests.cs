@@ -436,7 +436,7 @@ public class GuildTests
             // convene window's gongBtn, confirmed, CHAT_CALL_ROLE); the call reaches Bob in the main city.
             StartRun.Send(a, "click guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/back_btn\nframes 20\n"
                 + "click juxianzhuang_ui_window/retun_maincity\nframes 100\n"
-                + "click Dradera3D_ui_window/6\nframes 90\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+                + "click Dradera3D_ui_window/1\nframes 90\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             screen = Screen(a, "click juxianzhuang_ui_window/laling\nframes 30");
             Assert.Contains("[window] laling_ui_window\n  button bg_blk\n  label title: Convene\n  label labelCotent: Call your members to where you stand.\n"
                 + "  button gongBtn\n  label name: Guild Convene Order\n  label num: X1\n", screen);
