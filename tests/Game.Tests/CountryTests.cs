@@ -58,9 +58,9 @@ public class CountryTests
     {
         string log;
         string[] screens = Play("portalann",
-            "click Dradera3D_ui_window/6\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
+            "click Dradera3D_ui_window/1\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
             "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n" +
-            "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
+            "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
             "stick 0 1 Move Joystick\nframes 90\nscreen\nclick transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log);
         Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
@@ -89,7 +89,7 @@ public class CountryTests
         Assert.True(log.IndexOf("portal: uid ", back, StringComparison.Ordinal) > 0 && log.Contains(" leaves area 3\n"), log);
         Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[4]);
         Assert.DoesNotContain("  button skill1Btn\n", screens[4]);
-        Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1\n  button 6\n", screens[4]);
+        Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 6\n  button 1\n", screens[4]);
 
         // In the capital again, the role walks up into the portal (point 4003, twelve steps ahead): it asks whether
         // to go to the main city, and yes takes the role there.
@@ -120,7 +120,7 @@ public class CountryTests
             // Bob of Qingqiu waits in his capital.
             bob = StartRun.Begin();
             StartRun.Send(bob, Login.Replace("ACCOUNT", "escortbob").Replace("input_name Ann", "input_name Bob")
-                + "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n");
+                + "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n");
             StartRun.WaitFor(bob, "label heroname: Bob", 0, 180);
             string output = StartRun.Run(Login.Replace("ACCOUNT", "escortann") +
                 "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
@@ -222,7 +222,7 @@ public class CountryTests
 
             // Cid, then Bob, take the Courier to their capital: the area tells Cid of Bob, and Bob's walk there is
             // sent on to Cid, whose client places him (the real-time players' move push).
-            screen = Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            screen = Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             StartRun.WaitFor(server, "portal: 0 roles in area 3 told of Cid");
 
             // The capital of Qingqiu shows king Ann's statue (the area's enter reply): its model among the scene's
@@ -230,7 +230,7 @@ public class CountryTests
             StartRun.WaitFor(server, "country: Cid sees king Ann's statue in area 3");
             Assert.Contains("  label name: Ann\n", Window(screen, "juxianzhuang_ui_window"));
             Assert.Contains("  button longnv_01_di\n", Window(screen, "Dradera3D_ui_window"));
-            Screen(b, "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            Screen(b, "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             StartRun.WaitFor(server, "portal: 1 roles in area 3 told of Bob");
             int from = StartRun.Peek(c).Length;
             Screen(b, "stick 0 1 Move Joystick\nframes 90");
@@ -271,7 +271,7 @@ public class CountryTests
             Assert.Contains("label btn_title: Salary picked\n", Window(screen, "country_ui_window"));
             Assert.Contains("  label name: Country Convene Order\n", Window(screen, "wancheng_ui_window"));
             screen = Screen(a, "click wancheng_ui_window/bgBtn\nframes 10\nclick country_ui_window/closebtn\nframes 10\n"
-                + "click Dradera3D_ui_window/6\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nclick juxianzhuang_ui_window/laling\nframes 30");
+                + "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nclick juxianzhuang_ui_window/laling\nframes 30");
             Assert.Contains("  label labelCotent: Call your members to where you stand.\n  button countryBtn\n"
                 + "  label name: Country Convene Order\n  label num: X1\n", Window(screen, "laling_ui_window"));
             StartRun.Send(a, "click laling_ui_window/countryBtn\nframes 10\nclick error_ui_window/okBtn\nframes 30");
