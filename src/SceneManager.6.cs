@@ -107,8 +107,9 @@ public partial class SceneManager : ISystem {
 		// with the default None it lands under the "None" key.
 		SaveLastPos(m_selfLastPos, GetSceneName(type));
 		// A team dungeon is not kept as the last scene, so returning afterwards goes back to
-		// wherever the player was before it.
-		if (type != SceneType.TeamFubenMap) {
+		// wherever the player was before it; nor is a leave that keeps the scene's data (the siege's
+		// fight starting in its map), so the way back still leads to the scene the role came from.
+		if (type != SceneType.TeamFubenMap && NeedRemoveSceneData) {
 			m_lastSceneType = type;
 		}
 		m_curSceneType = SceneType.None;

@@ -17,8 +17,8 @@ using Xunit;
 /// country from the war information, and the war's state reaches both (a second declaration is refused). Then the
 /// guild war: the territory's battleground opens the war window with the siege on, whose fight button signs each
 /// founder's guild up and takes the first into the siege: its waiting area (name label, count-down), the portal into
-/// the fight, a blow on the boss reported, the boss's blast, the boss's name and HP left; two hours on a third role
-/// logs in, founds a guild, and its war window, as the server runs the duels, shows the final standings.
+/// the fight, a blow on the boss reported, the boss's blast, the boss's name and HP left, the way back to the
+/// territory; two hours on a third role logs in, founds a guild, and its war window, as the server runs the duels, shows the final standings.
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
 /// first city is fought to its boss's death (back in the territory, none of the city's NPCs show), settled by the
 /// server, ranked, and its first-clear reward taken, whose convene order calls the guild from the country's
@@ -311,6 +311,11 @@ public class GuildTests
             StartRun.WaitFor(server, "guildwar: Ann falls in the siege");
             Assert.Matches(@"\n  label BossName: Demon King\n  label num: 9\d\.\d+%\n", screen);
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label txt_time: Revive in 00:00:\d\d\n  label txt_num: 50 diamonds\n", screen);
+            // After the fight the waiting area's way back still leads to the territory she came from: the war
+            // window reopened over its battleground.
+            screen = Screen(a, "click guildwar_attackcity_wait_ui_window/back_btn\nframes 300");
+            Assert.DoesNotContain("[window] guildwar_attackcity_wait_ui_window", screen);
+            Assert.Matches(@"\[window\] guildwar_main_ui_window\n(  .*\n)*  button fight_btn\n(.*\n)*  label name: <color=#06ff00>Battleground</color>\n", screen);
             StartRun.Send(b, "click country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\n"
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60\n"
                 + "click guildwar_main_ui_window/fight_btn\nframes 30");
