@@ -18,7 +18,8 @@ using Xunit;
 /// guild war: the territory's battleground opens the war window with the siege on, whose fight button signs each
 /// founder's guild up and takes the first into the siege: its waiting area (name label, count-down), the portal into
 /// the fight, a blow on the boss reported, the boss's blast, the boss's name and HP left, the way back to the
-/// territory; two hours on a third role logs in, founds a guild, and its war window, as the server runs the duels, shows the final standings.
+/// territory; two hours on a third role logs in, founds a guild, and its war window, as the server runs the duels,
+/// shows the final standings, its switch the finished war's first guilds and leaders.
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
 /// first city is fought to its boss's death (back in the territory, none of the city's NPCs show), settled by the
 /// server, ranked, and its first-clear reward taken, whose convene order calls the guild from the country's
@@ -336,6 +337,11 @@ public class GuildTests
             StartRun.WaitFor(server, "guildwar: duel \"Lions\" 1 : 1 \"Tigers\", \"Lions\" wins");
             StartRun.WaitFor(server, "guildwar: the duels are over, \"Lions\" first of 2");
             Assert.Equal(1, Count(StartRun.Peek(server), "guildwar: the duels are over"));
+            // Past the war's end its switchBtn asks for the just-finished war (GWAR_CLIENT_UI, is_last_week 0): the
+            // first places' guilds and leaders.
+            screen = Screen(c, "click guildwar_main_ui_window/switchBtn\nframes 100");
+            Assert.Contains("[window] guildwar_lastweek_ui_window\n  button btn_back\n  button guild1\n  label guildName: Lions\n  label masterName: Ann\n"
+                + "  button guild2\n  label guildName: Tigers\n  label masterName: Bob\n  button guild3\n", screen);
         }
         finally
         {
