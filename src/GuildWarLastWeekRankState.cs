@@ -11,7 +11,9 @@ public class GuildWarLastWeekRankState : BaseGameState
 
     public override void Enter()
     {
-        // Main-city sounds are loaded before the base state's Enter runs.
+        // Main-city sounds are loaded before the base state's Enter runs; the entering is done as Enter ends
+        // (its window opened there), so the base completes the progress and the loading window closes.
+        m_changeProgress = true;
         InitSounds();
         base.Enter();
         m_peopleRoot = null;

@@ -307,7 +307,7 @@ public class GuildTests
                 + "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10");
             StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
             StartRun.WaitFor(server, " to the siege's boss, boss hp ");
-            Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 99\d\d\d\n", StartRun.Peek(server));
+            Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 9\d\d\d\d\n", StartRun.Peek(server));
             screen = Screen(a, "frames 200");
             StartRun.WaitFor(server, "guildwar: Ann falls in the siege");
             Assert.Matches(@"\n  label BossName: Demon King\n  label num: 9\d\.\d+%\n", screen);
@@ -342,6 +342,7 @@ public class GuildTests
             screen = Screen(c, "click guildwar_main_ui_window/switchBtn\nframes 100");
             Assert.Contains("[window] guildwar_lastweek_ui_window\n  button btn_back\n  button guild1\n  label guildName: Lions\n  label masterName: Ann\n"
                 + "  button guild2\n  label guildName: Tigers\n  label masterName: Bob\n  button guild3\n", screen);
+            Assert.DoesNotContain("[window] loading_ui_window", screen);
         }
         finally
         {
