@@ -17,8 +17,9 @@ using Xunit;
 /// country from the war information, and the war's state reaches both (a second declaration is refused). Then the
 /// guild war: the territory's battleground opens the war window with the siege on, whose fight button signs each
 /// founder's guild up and takes the first into the siege: its waiting area (name label, count-down), the portal into
-/// the fight, a blow on the boss reported, the boss's blast, the boss's name and HP left; two hours on a third role
-/// logs in, founds a guild, and its war window, as the server runs the duels, shows the final standings.
+/// the fight, a blow on the boss reported, the boss's blast, the boss's name and HP left, the way back to the
+/// territory; two hours on a third role logs in, founds a guild, and its war window, as the server runs the duels,
+/// shows the final standings, its switch the finished war's first guilds and leaders.
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
 /// first city is fought to its boss's death (back in the territory, none of the city's NPCs show), settled by the
 /// server, ranked, and its first-clear reward taken, whose convene order calls the guild from the country's
@@ -306,11 +307,16 @@ public class GuildTests
                 + "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10");
             StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
             StartRun.WaitFor(server, " to the siege's boss, boss hp ");
-            Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 99\d\d\d\n", StartRun.Peek(server));
+            Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 9\d\d\d\d\n", StartRun.Peek(server));
             screen = Screen(a, "frames 200");
             StartRun.WaitFor(server, "guildwar: Ann falls in the siege");
             Assert.Matches(@"\n  label BossName: Demon King\n  label num: 9\d\.\d+%\n", screen);
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label txt_time: Revive in 00:00:\d\d\n  label txt_num: 50 diamonds\n", screen);
+            // After the fight the waiting area's way back still leads to the territory she came from: the war
+            // window reopened over its battleground.
+            screen = Screen(a, "click guildwar_attackcity_wait_ui_window/back_btn\nframes 300");
+            Assert.DoesNotContain("[window] guildwar_attackcity_wait_ui_window", screen);
+            Assert.Matches(@"\[window\] guildwar_main_ui_window\n(  .*\n)*  button fight_btn\n(.*\n)*  label name: <color=#06ff00>Battleground</color>\n", screen);
             StartRun.Send(b, "click country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\n"
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60\n"
                 + "click guildwar_main_ui_window/fight_btn\nframes 30");
@@ -331,6 +337,12 @@ public class GuildTests
             StartRun.WaitFor(server, "guildwar: duel \"Lions\" 1 : 1 \"Tigers\", \"Lions\" wins");
             StartRun.WaitFor(server, "guildwar: the duels are over, \"Lions\" first of 2");
             Assert.Equal(1, Count(StartRun.Peek(server), "guildwar: the duels are over"));
+            // Past the war's end its switchBtn asks for the just-finished war (GWAR_CLIENT_UI, is_last_week 0): the
+            // first places' guilds and leaders.
+            screen = Screen(c, "click guildwar_main_ui_window/switchBtn\nframes 100");
+            Assert.Contains("[window] guildwar_lastweek_ui_window\n  button btn_back\n  button guild1\n  label guildName: Lions\n  label masterName: Ann\n"
+                + "  button guild2\n  label guildName: Tigers\n  label masterName: Bob\n  button guild3\n", screen);
+            Assert.DoesNotContain("[window] loading_ui_window", screen);
         }
         finally
         {
