@@ -56,10 +56,13 @@ namespace GameServer
         static Boss Of(int sid)
         {
             Boss b;
-            if (!s_bosses.TryGetValue(sid, out b))
+            lock (s_bosses)
             {
-                b = new Boss();
-                s_bosses.Add(sid, b);
+                if (!s_bosses.TryGetValue(sid, out b))
+                {
+                    b = new Boss();
+                    s_bosses.Add(sid, b);
+                }
             }
             int day = World.Today();
             if (b.Day != day)
