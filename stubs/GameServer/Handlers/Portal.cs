@@ -267,12 +267,7 @@ namespace GameServer
                 others = Others(role.Uid);
             }
             tortador.SCPackageBody push = new tortador.SCPackageBody();
-            push.chanllengeInput = new tortador.SCChanllengeInput
-            {
-                targetRid = role.Rid, input = i.input, skillInfo = i.skillInfo, posNow = i.posNow, type = i.type,
-                angle = i.angle, posTarget = i.posTarget, pet_id = i.pet_id,
-            };
-            push.chanllengeInput.damagePotInfo.AddRange(i.damagePotInfo);
+            push.chanllengeInput = PvpFeature.InputPush(role.Rid, i);
             foreach (Conn other in others)
             {
                 Dispatcher.Push(other, pushCmd, push);

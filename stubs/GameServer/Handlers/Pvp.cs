@@ -232,6 +232,18 @@ namespace GameServer
         /// The damage one side did to the other since its last report: taken from the other's hp and pushed to it
         /// (with the hp left); at 0 the striker wins.
         /// </summary>
+        /// <summary>A role's input (an attack or a skill) as it is pushed to the others who see the role rid.</summary>
+        public static tortador.SCChanllengeInput InputPush(long rid, tortador.CSChanllengeInput i)
+        {
+            tortador.SCChanllengeInput push = new tortador.SCChanllengeInput
+            {
+                targetRid = rid, input = i.input, skillInfo = i.skillInfo, posNow = i.posNow, type = i.type,
+                angle = i.angle, posTarget = i.posTarget, pet_id = i.pet_id,
+            };
+            push.damagePotInfo.AddRange(i.damagePotInfo);
+            return push;
+        }
+
         static void Damage(Call call)
         {
             int side;
@@ -360,13 +372,7 @@ namespace GameServer
             }
             else if (call.Body.chanllengeInput != null)
             {
-                tortador.CSChanllengeInput i = call.Body.chanllengeInput;
-                push.chanllengeInput = new tortador.SCChanllengeInput
-                {
-                    targetRid = rid, input = i.input, skillInfo = i.skillInfo, posNow = i.posNow, type = i.type,
-                    angle = i.angle, posTarget = i.posTarget, pet_id = i.pet_id,
-                };
-                push.chanllengeInput.damagePotInfo.AddRange(i.damagePotInfo);
+                push.chanllengeInput = InputPush(rid, call.Body.chanllengeInput);
             }
             else if (call.Body.chanllengeBuff != null)
             {
