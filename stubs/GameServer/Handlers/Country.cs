@@ -633,16 +633,7 @@ namespace GameServer
             BagFeature.PushChange(call, changed);
             call.Reply();
             // The country's online roles get its new treasury (each its own part too).
-            foreach (Role r in call.World.RolesOf(call.Role.Sid))
-            {
-                Conn c = call.World.OnlineConn(r);
-                if (r.Country == call.Role.Country && c != null)
-                {
-                    tortador.SCCountryInfo info = new tortador.SCCountryInfo { country = r.Country };
-                    Fill(r, info);
-                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_INFO, new tortador.SCPackageBody { countryInfo = info });
-                }
-            }
+            PushInfo(call.World, call.Role.Sid, call.Role.Country);
         }
 
         static void UpgradePeerage(Call call)
