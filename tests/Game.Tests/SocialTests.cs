@@ -132,9 +132,11 @@ public class SocialTests
 
     /// <summary>
     /// Ranks: the HUD's rank button opens the rank window on the level rank, listing the zone's roles by their
-    /// level as the server keeps it (roles of one level in the order they were made), with the player's place.
-    /// Worship: the Statue Keeper's window shows the arena's top three; worshipping the first brings the reward
-    /// once, and a second worship the same day is refused.
+    /// level as the server keeps it (roles of one level in the order they were made), with the player's place;
+    /// its arena tab lists them in the arena's order, its country power tab the zone's countries.
+    /// Worship: the Statue Keeper's window shows the arena's top three; worshipping oneself is refused;
+    /// worshipping the first brings the reward once, and a second worship the same day is refused, as is an egg
+    /// (10 diamonds) without diamonds.
     /// </summary>
     [Fact]
     public void TheRankWindowListsTheRolesByLevelAndTheFirstIsWorshippedOnceADay()
@@ -157,6 +159,15 @@ public class SocialTests
             Assert.Matches(@"button 1_\d+_rankItem1\n  label label_name: \[d335d1\]Ann\n  label label_level: \[d335d1\]1 Lv\n", rank);
             Assert.Contains("label my_rank_num: 2\n", rank);
             StartRun.WaitFor(server, "rank 1 page 1: 1.Bob(1), 2.Ann(1)\n");
+            // The arena tab in the arena's order; the countries' power tab: the zone's three countries by power.
+            rank = Window(Screen(a, "click rank_ui_window/1_rankBtnGroupItem\nframes 30"), "rank_ui_window");
+            Assert.Contains("label title_kind: Arena rank", rank);
+            Assert.Matches(@"button 0_\d+_rankItem1\n  label label_name: \[fe6d2d\]Bob\n", rank);
+            StartRun.WaitFor(server, "rank 3 page 1: 1.Bob(1), 2.Ann(2)\n");
+            rank = Window(Screen(a, "click rank_ui_window/4_rankBtnGroupItem\nframes 30"), "rank_ui_window");
+            Assert.Contains("label title_kind: Country power rank", rank);
+            Assert.Contains("  label label_name: [fe6d2d]Jinling\n  label label_level: [fe6d2d]\n  label label_value: [fe6d2d]1000\n", rank);
+            StartRun.WaitFor(server, "rank 13 page 1: 1.country 1(1000), 2.country 2(1000), 3.country 3(1000)\n");
 
             // The Statue Keeper's worship of the arena's top three (Bob first, made first): the first worship of
             // the day brings its 100 coins and Bob's popularity; a second the same day is refused.
@@ -164,7 +175,9 @@ public class SocialTests
             Assert.Contains("label name: [fe6d2d]Bob\n", worship);
             Assert.Contains("label name: [d335d1]Ann\n", worship);
             Assert.Contains("button worshipBtn1\n  label btn_title1: Free\n", worship);
-            string screen = Screen(a, "click worship_ui_window/worshipBtn1\nframes 60");
+            Assert.Contains("label content: Not a valid target", Window(Screen(a, "click worship_ui_window/worshipBtn2\nframes 60"), "error_ui_window"));
+            StartRun.WaitFor(server, "worship: Ann cannot worship itself, refused\n");
+            string screen = Screen(a, "click error_ui_window/okBtn\nframes 10\nclick worship_ui_window/worshipBtn1\nframes 60");
             StartRun.WaitFor(server, "worship: Ann worships Bob (rank type 1, popularity 10), 100 coins\n");
             Assert.Contains("label lbl_money: 1100\n", screen);
             Assert.Contains("label name: [fe6d2d]Bob\n  label guild: \n  label num_renqi: 10\n  label num_mobai: 1\n", Window(screen, "worship_ui_window"));
@@ -172,6 +185,9 @@ public class SocialTests
             StartRun.WaitFor(server, "worship: Ann has worshipped today, refused\n");
             Assert.Contains("label content: No worships left today", Window(screen, "error_ui_window"));
             Assert.Contains("label lbl_money: 1100\n", screen);
+            screen = Screen(a, "click error_ui_window/okBtn\nframes 10\nclick worship_ui_window/eggBtn1\nframes 60");
+            StartRun.WaitFor(server, "worship: Ann has too few diamonds for 10, refused\n");
+            Assert.Contains("label head: Not enough diamonds\n", Window(screen, "money_notenough_ui_window"));
         }
         finally
         {

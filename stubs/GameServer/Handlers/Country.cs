@@ -161,6 +161,15 @@ namespace GameServer
             return c;
         }
 
+        /// <summary>A country of the zone (the countries' rank reads its power and king).</summary>
+        public static Country Get(int sid, int country)
+        {
+            lock (s_countries)
+            {
+                return Of(sid, country);
+            }
+        }
+
         /// <summary>The role's part, its daily counts cleared on a new day.</summary>
         static State Mine(Role r)
         {

@@ -1,8 +1,11 @@
 // Stand-in of the game's servers: ranks. It answers a rank's page (RANK_SHOWINFO) from the zone's roles as
-// they are now: the level rank orders them by level, then experience; the combat rank by combat power (no
-// role has any yet, so by level after it); the charm rank by the charm their flowers gave them
-// (FriendFeature); roles of equal value keep the order they were made in. The asker's own place is my_rank
-// (0 when the rank has no place for it). Ranks of other kinds have no roles.
+// they are now, as HandleRankWindow reads each tab: the level rank orders them by level, then experience; the
+// combat rank by combat power (no role has any yet, so by level after it); the charm rank by the charm their
+// flowers gave them (FriendFeature); the arena rank in the arena's order (ArenaFeature.Top); the country feats
+// rank by the feats of their country (CountryFeature: peerage and feats); the country heroes rank by the enemies
+// they killed (none is counted, so all 0), with their guild; roles of equal value keep the order they were made
+// in. The asker's own place is my_rank. The countries' power and books ranks list the zone's three countries
+// (countryInfos): by their power, with the king, and by their books (none is kept, so 0).
 using System;
 using System.Collections.Generic;
 
@@ -15,16 +18,26 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_RANK_SHOWINFO, Show);
         }
 
-        /// <summary>The roles of the zone in the rank's order, each with its rank info (place not yet set).</summary>
+        /// <summary>The roles of the zone in the rank's order, each with its rank info and place.</summary>
         public static List<tortador.RankInfo> Ranked(World world, int sid, tortador.RankEnum type)
         {
             List<tortador.RankInfo> list = new List<tortador.RankInfo>();
-            if (type != tortador.RankEnum.TYPE_LEVEL && type != tortador.RankEnum.TYPE_FIGHT && type != tortador.RankEnum.TYPE_CHARM)
+            bool arena = type == tortador.RankEnum.TYPE_ARENA;
+            List<Role> roles;
+            if (arena)
+            {
+                roles = ArenaFeature.Top(world, sid, int.MaxValue);
+            }
+            else if (type == tortador.RankEnum.TYPE_LEVEL || type == tortador.RankEnum.TYPE_FIGHT || type == tortador.RankEnum.TYPE_CHARM
+                || type == tortador.RankEnum.TYPE_COUNTRY_FEAT || type == tortador.RankEnum.TYPE_COUNTRY_KILLER)
+            {
+                roles = world.RolesOf(sid);
+                roles.Sort((x, y) => x.Rid.CompareTo(y.Rid));
+            }
+            else
             {
                 return list;
             }
-            List<Role> roles = world.RolesOf(sid);
-            roles.Sort((x, y) => x.Rid.CompareTo(y.Rid));
             List<long> exp = new List<long>();
             foreach (Role r in roles)
             {
@@ -35,11 +48,18 @@ namespace GameServer
                 info.country = r.Country;
                 info.zid = sid;
                 info.charm = FriendFeature.CharmOf(r);
-                info.value = type == tortador.RankEnum.TYPE_CHARM ? info.charm : type == tortador.RankEnum.TYPE_FIGHT ? info.fight : r.Level;
+                CountryFeature.State cs = r.Feature<CountryFeature.State>();
+                info.peerage = cs.Peerage;
+                info.country_feat = cs.Feat;
+                GuildFeature.Guild g = GuildFeature.Of(r);
+                info.guild_name = g != null ? g.Name : "";
+                info.value = type == tortador.RankEnum.TYPE_CHARM ? info.charm : type == tortador.RankEnum.TYPE_FIGHT ? info.fight
+                    : type == tortador.RankEnum.TYPE_COUNTRY_FEAT ? info.country_feat : type == tortador.RankEnum.TYPE_COUNTRY_KILLER ? info.killer
+                    : arena ? list.Count + 1 : r.Level;
                 list.Add(info);
                 exp.Add(r.Exp);
             }
-            // A stable sort: highest value first, then (level and combat) more experience.
+            // A stable sort: highest value first, then (level and combat) more experience; the arena keeps its order.
             List<int> order = new List<int>();
             for (int i = 0; i < list.Count; i++)
             {
@@ -47,8 +67,8 @@ namespace GameServer
             }
             order.Sort((a, b) =>
             {
-                int c = list[b].value.CompareTo(list[a].value);
-                if (c == 0 && type != tortador.RankEnum.TYPE_CHARM)
+                int c = arena ? 0 : list[b].value.CompareTo(list[a].value);
+                if (c == 0 && (type == tortador.RankEnum.TYPE_LEVEL || type == tortador.RankEnum.TYPE_FIGHT))
                 {
                     c = list[b].level.CompareTo(list[a].level);
                     if (c == 0)
@@ -63,6 +83,33 @@ namespace GameServer
             {
                 list[i].rank = sorted.Count + 1;
                 sorted.Add(list[i]);
+            }
+            return sorted;
+        }
+
+        /// <summary>The zone's countries by power (with the king) or by books, each with its place; none for other ranks.</summary>
+        static List<tortador.CountryRankInfo> Countries(int sid, tortador.RankEnum type)
+        {
+            List<tortador.CountryRankInfo> list = new List<tortador.CountryRankInfo>();
+            if (type != tortador.RankEnum.TYPE_COUNTRY && type != tortador.RankEnum.TYPE_COUNTRY_BOOK)
+            {
+                return list;
+            }
+            for (int country = 1; country <= 3; country++)
+            {
+                CountryFeature.Country c = CountryFeature.Get(sid, country);
+                list.Add(new tortador.CountryRankInfo
+                {
+                    country_id = country, country = country, rid = c.King != null ? (int)c.King.Rid : 0, name = c.King != null ? c.King.Name : "",
+                    value = type == tortador.RankEnum.TYPE_COUNTRY ? c.Power : 0,
+                });
+            }
+            // A stable sort, highest value first.
+            List<tortador.CountryRankInfo> sorted = new List<tortador.CountryRankInfo>(list);
+            sorted.Sort((a, b) => a.value != b.value ? b.value.CompareTo(a.value) : a.country_id.CompareTo(b.country_id));
+            for (int i = 0; i < sorted.Count; i++)
+            {
+                sorted[i].rank = i + 1;
             }
             return sorted;
         }
@@ -87,7 +134,13 @@ namespace GameServer
             }
             tortador.RankInfo mine = ranked.Find(r => r.rid == (int)call.Role.Rid);
             rsp.my_rank = mine != null ? mine.rank : 0;
-            Log.Line("rank " + req.rank_type + " page " + page + ": " + string.Join(", ", rsp.infos.ConvertAll(r => r.rank + "." + r.name + "(" + r.value + ")")));
+            if (page == 1)
+            {
+                rsp.countryInfos.AddRange(Countries(call.Role.Sid, rsp.rank_type));
+            }
+            List<string> line = rsp.infos.ConvertAll(r => r.rank + "." + r.name + "(" + r.value + ")");
+            line.AddRange(rsp.countryInfos.ConvertAll(c => c.rank + ".country " + c.country_id + "(" + c.value + ")"));
+            Log.Line("rank " + req.rank_type + " page " + page + ": " + string.Join(", ", line));
             call.Reply(new tortador.SCPackageBody { RankShowInfoRsp = rsp });
         }
     }

@@ -2,10 +2,11 @@
 // top three (ARENA_TOPTHREE_INFO: the arena ranking's first three roles, ArenaFeature.Top, as type 3 with their
 // starter costume), the worship counts (WORSHIP_INFO: each target's worships, eggs and popularity, and how often
 // the asker worshipped and threw an egg today for that rank type) and a worship or an egg (WORSHIP_WORSHIP: once a
-// day each for a rank type; a worship grants the reward of tools/start-tables/rows/ResWorshipList.social.json's
-// first row, 100 coins into the bag, and raises the target's popularity, an egg lowers it; the target's new counts
-// are pushed to the asker as SC_LOGIC_CMD_WORSHIP_WORSHIP before the reply). A second one the same day is refused
-// with ERRNO_TIMES_LESS.
+// day each for a rank type, of another role; the row of tools/start-tables/rows/ResWorshipList.social.json for the
+// kind and the day's count, as WorshipWindow reads it, gives its cost in diamonds (the egg's 10), its coins and the
+// popularity it moves; the target's new counts are pushed to the asker as SC_LOGIC_CMD_WORSHIP_WORSHIP before the
+// reply). A second one the same day is refused with ERRNO_TIMES_LESS, too few diamonds with ERRNO_DIAMOND_LESS,
+// the role itself as the target with ERRNO_CHANLLENGE_TARGET_ERROR.
 using System;
 using System.Collections.Generic;
 
@@ -15,8 +16,10 @@ namespace GameServer
     {
         const int ArenaTopType = 3;
         const int Worship = 0;
-        const int RewardCoins = 100;
-        const int WorshipValue = 10;
+        // ResWorshipList.social.json by kind (worship, egg) and the day's count (times 0-3, 0 past 3):
+        // {diamonds it costs, coins it gives, popularity it moves}.
+        static readonly int[][] WorshipRows = { new[] { 0, 100, 10 }, new[] { 0, 100, 10 }, new[] { 10, 100, 10 }, new[] { 10, 100, 10 } };
+        static readonly int[][] EggRows = { new[] { 10, 0, -10 }, new[] { 10, 0, -10 }, new[] { 10, 0, -10 }, new[] { 10, 0, -10 } };
 
         // A role's counts as a target (by rank type) and as a worshipper (today, by rank type).
         class State
@@ -127,39 +130,60 @@ namespace GameServer
                 return;
             }
             bool worship = req.type == Worship;
+            if (target == call.Role)
+            {
+                Log.Line("worship: " + call.Role.Name + " cannot worship itself, refused");
+                call.Fail(tortador.CS_ERRNO.ERRNO_CHANLLENGE_TARGET_ERROR);
+                return;
+            }
             tortador.WorshipInfo info;
+            int[] row;
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
             lock (s_lock)
             {
                 State s = Of(call.Role);
                 Dictionary<int, int> counts = worship ? s.Worships : s.Eggs;
-                if (Count(counts, req.rank_type) >= 1)
+                int times = Count(counts, req.rank_type);
+                if (times >= 1)
                 {
                     Log.Line("worship: " + call.Role.Name + " has " + (worship ? "worshipped" : "thrown an egg") + " today, refused");
                     call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LESS);
                     return;
                 }
-                counts[req.rank_type] = Count(counts, req.rank_type) + 1;
+                row = (worship ? WorshipRows : EggRows)[times + 1 > 3 ? 0 : times + 1];
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < row[0])
+                {
+                    Log.Line("worship: " + call.Role.Name + " has too few diamonds for " + row[0] + ", refused");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                counts[req.rank_type] = times + 1;
+                if (row[0] > 0)
+                {
+                    BagFeature.Add(call.Role, BagFeature.Diamond, -row[0], changed);
+                }
+                if (row[1] > 0)
+                {
+                    BagFeature.Add(call.Role, BagFeature.Coin, row[1], changed);
+                }
                 tortador.WorshipInfo t = Target(target, req.rank_type);
                 if (worship)
                 {
                     t.worship++;
-                    t.value += WorshipValue;
                 }
                 else
                 {
                     t.egg++;
-                    t.value -= WorshipValue;
                 }
+                t.value += row[2];
                 info = Copy(t);
             }
-            if (worship)
+            if (changed.Count > 0)
             {
-                List<tortador.BagItem> changed = new List<tortador.BagItem>();
-                BagFeature.Add(call.Role, BagFeature.Coin, RewardCoins, changed);
                 BagFeature.PushChange(call, changed);
             }
             Log.Line("worship: " + call.Role.Name + (worship ? " worships " : " throws an egg at ") + target.Name + " (rank type "
-                + req.rank_type + ", popularity " + info.value + ")" + (worship ? ", " + RewardCoins + " coins" : ""));
+                + req.rank_type + ", popularity " + info.value + ")" + (row[1] > 0 ? ", " + row[1] + " coins" : "") + (row[0] > 0 ? " for " + row[0] + " diamonds" : ""));
             tortador.SCPackageBody push = new tortador.SCPackageBody();
             push.worshipWorshipPush = new tortador.SCWorshipInfoWorshipPush { info = info };
             call.Push(tortador.CS_CMD.SC_LOGIC_CMD_WORSHIP_WORSHIP, push);
