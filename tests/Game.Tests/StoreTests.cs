@@ -46,7 +46,9 @@ public class StoreTests
     /// The main city's ico_store opens the escort store (shop 108) with the goods the server lists
     /// (CSShopPayUpdateReq) from the shop rows; the herbs are bought (CSShopBuyItemReq): the coins fall from
     /// 1000 to 900 and the herbs reach the bag; the jade seal at 5000 coins is more than the role has, so the
-    /// buy window opens the not-enough window for coins and nothing is sent.
+    /// buy window opens the not-enough window for coins and nothing is sent. The window's rightBtn goes on to the
+    /// wheel points, country and normal stores, each listed by the server (a good short of its currency goes to
+    /// the not-enough window).
     /// </summary>
     [Fact]
     public void TheStoreSellsGoodsForCoinsAndSendsTooFewToTheNotEnoughWindow()
@@ -58,8 +60,11 @@ public class StoreTests
             "click itemBuy_ui_window/BuyBtn\nframes 100\nscreen\n" +
             "click 2_storeItem\nframes 30\nclick itemBuy_ui_window/BuyBtn\nframes 60\nscreen\n" +
             "click money_notenough_ui_window/bg_blk\nframes 10\nclick itemBuy_ui_window/btnClose\nframes 10\n" +
+            "click store_ui_window/rightBtn\nframes 60\nscreen\nclick 1_storeItem\nframes 30\nclick itemBuy_ui_window/BuyBtn\nframes 60\nscreen\n" +
+            "click money_notenough_ui_window/bg_blk\nframes 10\nclick itemBuy_ui_window/btnClose\nframes 10\n" +
+            "click store_ui_window/rightBtn\nframes 60\nscreen\nclick store_ui_window/rightBtn\nframes 60\nscreen\n" +
             "click store_ui_window/back_btn/back_btn\nframes 30\nclick beibao\nframes 30\n" +
-            "click weapon_main_ui_window/packItem_2\nframes 30\nscreen\n", 5, out log);
+            "click weapon_main_ui_window/packItem_2\nframes 30\nscreen\n", 9, out log);
 
         string store = Window(s[1], "store_ui_window");
         Assert.Contains("  label storename: Escort Store\n", store);
@@ -79,13 +84,28 @@ public class StoreTests
         Assert.Contains("  button 0_money_notenough_item\n  label label: Shake the gold tree\n", notEnough);
         Assert.Contains("  label label_currency_value: 900\n", Window(s[4], "store_ui_window"));
 
-        Assert.Contains("  label label_name: [ffffff]Healing Herb\n", Window(s[5], "equip_tips_ui_window"));
-        Assert.Contains("  button packItem_2\n  label num: 5\n", Window(s[5], "weapon_main_ui_window"));
-        Assert.Contains("  label num_label: 900\n", Window(s[5], "weapon_main_ui_window"));
+        // rightBtn: the wheel points store (none held: its Soul Stone goes to the not-enough window), the country
+        // store (in feats), the normal store (in coins), each with the goods the server lists.
+        Assert.Contains("  label storename: Wheel Points Store\n", Window(s[5], "store_ui_window"));
+        Assert.Contains("  label label_currency_value: 0\n", Window(s[5], "store_ui_window"));
+        Assert.Contains("  button 1_storeItem\n  label name: Soul Stone\n  label price: [ff3a3a]50[-]\n", Window(s[5], "store_ui_window"));
+        Assert.Contains("  button bg_blk\n", Window(s[6], "money_notenough_ui_window"));
+        Assert.Contains("  label storename: Country Store\n", Window(s[7], "store_ui_window"));
+        Assert.Contains("  button 2_storeItem\n  label name: Spirit Bead\n  label num: 5\n  label price: [ff3a3a]150[-]\n", Window(s[7], "store_ui_window"));
+        Assert.Contains("  label storename: Store\n", Window(s[8], "store_ui_window"));
+        Assert.Contains("  button 1_storeItem\n  label name: Healing Herb\n  label num: 10\n  label price: [ffffff]200[-]\n", Window(s[8], "store_ui_window"));
+
+        Assert.Contains("  label label_name: [ffffff]Healing Herb\n", Window(s[9], "equip_tips_ui_window"));
+        Assert.Contains("  button packItem_2\n  label num: 5\n", Window(s[9], "weapon_main_ui_window"));
+        Assert.Contains("  label num_label: 900\n", Window(s[9], "weapon_main_ui_window"));
 
         Assert.Contains("store: Sam shop 108 listed, 2 goods", log);
+        Assert.Contains("store: Sam shop 109 listed, 2 goods", log);
+        Assert.Contains("store: Sam shop 115 listed, 2 goods", log);
+        Assert.Contains("store: Sam shop 101 listed, 2 goods", log);
         Assert.Contains("store: Sam bought 5 of 200201 for 100, coins 900", log);
         Assert.DoesNotContain("of 200202", log);
+        Assert.DoesNotContain("of 200302", log);
     }
 
     /// <summary>
@@ -190,8 +210,8 @@ public class StoreTests
 
     /// <summary>
     /// The main city's ico_baozang opens the treasure pavilion: one free gold draw today. The gold draw
-    /// (CSDrawDoReq) shows its item in the result window (a Spirit Bead, free, the coins still 1000); the next
-    /// gold draw costs 100 coins and shows two Healing Herbs, the coins at 900.
+    /// (CSDrawDoReq) shows its item, drawn from the pool's rows by weight, in the result window (free, the coins
+    /// still 1000); the next gold draw costs 100 coins and shows its item of the pool, the coins at 900.
     /// </summary>
     [Fact]
     public void AGoldDrawShowsItsItemFirstFreeThenForCoins()
@@ -206,14 +226,15 @@ public class StoreTests
         Assert.Contains("  label oneFreeSec: Free draws 1/1\n  label label: One draw\n  label cost_value_one: Free\n", Window(s[1], "lottery_sec_ui_window"));
 
         string result = Window(s[2], "lotteryResult_ui_window");
-        Assert.Contains("  label label_tips: You drew:\n  label num: 1000\n  button item\n  label name: [4be432]Spirit Bead\n  button btn_again\n", result);
+        const string pool = @"  button item\n  label name: (\[4be432\]Spirit Bead|\[ffffff\]Healing Herb\n  label num: 2|\[ffffff\]Iron Ore\n  label num: 3)\n";
+        Assert.Matches(@"  label label_tips: You drew:\n  label num: 1000\n" + pool, result);
 
         result = Window(s[3], "lotteryResult_ui_window");
-        Assert.Contains("  label num: 900\n  button item\n  label name: [ffffff]Healing Herb\n  label num: 2\n", result);
+        Assert.Matches(@"  label num: 900\n" + pool, result);
         Assert.Contains("  label oneFreeSec: No free draws left today\n  label label: One draw\n  label cost_value_one: 100\n", Window(s[3], "lottery_sec_ui_window"));
         Assert.Contains("  label num_label: 900\n", Window(s[3], "lottery_sec_ui_window"));
 
-        Assert.Contains("draw: Dee drew 1 of type 1 for free, first 1 of 200211, coins 1000", log);
-        Assert.Contains("draw: Dee drew 1 of type 1 for 100 coins, first 2 of 200201, coins 900", log);
+        Assert.Matches("draw: Dee drew 1 of type 1 for free, first (1 of 200211|2 of 200201|3 of 200001), coins 1000", log);
+        Assert.Matches("draw: Dee drew 1 of type 1 for 100 coins, first (1 of 200211|2 of 200201|3 of 200001), coins 900", log);
     }
 }

@@ -134,10 +134,8 @@ namespace GameServer
             }
             tortador.RankInfo mine = ranked.Find(r => r.rid == (int)call.Role.Rid);
             rsp.my_rank = mine != null ? mine.rank : 0;
-            if (page == 1)
-            {
-                rsp.countryInfos.AddRange(Countries(call.Role.Sid, rsp.rank_type));
-            }
+            // The countries on every page (the border portals ask the book rank with the country as the page).
+            rsp.countryInfos.AddRange(Countries(call.Role.Sid, rsp.rank_type));
             List<string> line = rsp.infos.ConvertAll(r => r.rank + "." + r.name + "(" + r.value + ")");
             line.AddRange(rsp.countryInfos.ConvertAll(c => c.rank + ".country " + c.country_id + "(" + c.value + ")"));
             Log.Line("rank " + req.rank_type + " page " + page + ": " + string.Join(", ", line));

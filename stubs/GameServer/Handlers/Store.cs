@@ -1,5 +1,5 @@
 // Stand-in of the game's servers: the logic server's store. It keeps each role's goods of each store (the
-// server's own copy of the shop rows the client ships, tools/start-tables/rows/*.store.json: item, count,
+// server's own copy of the shop rows the client ships, tools/start-tables/rows/ResShopList.*.json: item, count,
 // price in a currency, bought or not) and answers from them: a store's goods (SHOP_PAYUPDATA, a paid refresh
 // costing its refresh price) and buying one of them (SHOP_BUYITEM: its price in the store's currency leaves
 // the bag, the goods come in, pushed as BAG_CHANGE before the reply; refused when the money is short or the
@@ -14,8 +14,8 @@
 // diamonds.
 // The treasure pavilion (lottery): each role's free gold draws of the day and when the next is free, in the
 // login INFO and DRAW_INFO (with the soul box's card of the week); a draw (DRAW_DO) is free when one is due,
-// else costs its price (gold draws in coins, the others in diamonds; ten draws at 9 tenths), and brings the
-// next items of the draw pool to the bag, pushed as BAG_CHANGE before the reply.
+// else costs its price (gold draws in coins, the others in diamonds; ten draws at 9 tenths), and brings items
+// drawn from the pool's rows by their weights to the bag, pushed as BAG_CHANGE before the reply.
 using System;
 using System.Collections.Generic;
 
@@ -34,6 +34,9 @@ namespace GameServer
             public int Currency;
         }
 
+        // The wheel points store's and the country store's currencies (ResItemsList.srva.json).
+        const int WheelPoints = 100140, Feats = 100115;
+
         /// <summary>A store's level (its shop row's level) and goods, by shop id.</summary>
         public class Shop
         {
@@ -43,9 +46,47 @@ namespace GameServer
             public Goods[] Goods;
         }
 
-        // The shop rows of ResShopList.store.json: price = the item's value x count x the shop's changecons.
+        // The shop rows of ResShopList.store.json and .srva.json (every store the store window's leftBtn/rightBtn
+        // reach without VIP, StoreSys.InitStoreIndexData), their refresh price (ResBuytimesList) and goods:
+        // price = the item's value x count x the shop's changecons.
         static readonly Dictionary<int, Shop> Shops = new Dictionary<int, Shop>
         {
+            // The normal store (StoreSys.Shop_EST_Lv1_ID), in coins.
+            {
+                101, new Shop
+                {
+                    Level = 1, RefreshCurrency = BagFeature.Diamond, RefreshPrice = 20,
+                    Goods = new[]
+                    {
+                        new Goods { ItemID = 200201, Num = 10, Price = 20 * 10, Currency = BagFeature.Coin },   // Healing Herb
+                        new Goods { ItemID = 200211, Num = 1, Price = 30, Currency = BagFeature.Coin },         // Spirit Bead
+                    }
+                }
+            },
+            // The wheel points store (Shop_EST_ZhuanpanJifen_ID), in Wheel Points.
+            {
+                109, new Shop
+                {
+                    Level = 1, RefreshCurrency = BagFeature.Diamond, RefreshPrice = 20,
+                    Goods = new[]
+                    {
+                        new Goods { ItemID = 200302, Num = 1, Price = 50, Currency = WheelPoints },             // Soul Stone
+                        new Goods { ItemID = 200211, Num = 2, Price = 30 * 2, Currency = WheelPoints },         // Spirit Bead
+                    }
+                }
+            },
+            // The country store (Shop_Est_CountryGX_ID), in the feats the country's donations give.
+            {
+                115, new Shop
+                {
+                    Level = 1, RefreshCurrency = BagFeature.Diamond, RefreshPrice = 20,
+                    Goods = new[]
+                    {
+                        new Goods { ItemID = 200201, Num = 5, Price = 20 * 5, Currency = Feats },               // Healing Herb
+                        new Goods { ItemID = 200211, Num = 5, Price = 30 * 5, Currency = Feats },               // Spirit Bead
+                    }
+                }
+            },
             // The escort leader's store (StoreSys.Shop_Est_Yabiao_ID, the main city's ico_store), in coins.
             {
                 108, new Shop
@@ -149,15 +190,40 @@ namespace GameServer
         }
 
         // The pavilion: free gold draws a day and their cooldown, the prices (ResConstantList.store.json), the soul
-        // box's card of the week (ResCardStateList.store.json), and the pool a draw takes its items from in turn.
+        // box's card of the week (ResCardStateList.store.json), and the pool's rows a draw takes each item from
+        // by its weight: {item, count, weight}.
         const int FreeGoldDraws = 1, FreeGoldCooldown = 600, GoldDrawPrice = 100, DiamondDrawPrice = 280, SoulCardOfWeek = 30106;
-        static readonly int[][] DrawPool = { new[] { 200211, 1 }, new[] { 200201, 2 }, new[] { 200001, 3 } };
+        static readonly int[][] DrawPool = { new[] { 200211, 1, 10 }, new[] { 200201, 2, 30 }, new[] { 200001, 3, 60 } };
+        static readonly Random s_draw = new Random();
 
         public class Draws
         {
             public int FreeUsed;
             public int NextFree;
-            public int Drawn;
+        }
+
+        /// <summary>One row of the pool, drawn by the rows' weights.</summary>
+        static int[] DrawOne()
+        {
+            int total = 0;
+            foreach (int[] row in DrawPool)
+            {
+                total += row[2];
+            }
+            int r;
+            lock (s_draw)
+            {
+                r = s_draw.Next(total);
+            }
+            foreach (int[] row in DrawPool)
+            {
+                r -= row[2];
+                if (r < 0)
+                {
+                    return row;
+                }
+            }
+            return DrawPool[DrawPool.Length - 1];
         }
 
         static int Now()
@@ -183,7 +249,7 @@ namespace GameServer
             body.casketInfo = SoulBox();
         }
 
-        /// <summary>A draw: free when a free gold draw is due, else its price; its items come from the pool in turn.</summary>
+        /// <summary>A draw: free when a free gold draw is due, else its price; its items are drawn from the pool by weight.</summary>
         static void DrawDo(Call call)
         {
             tortador.CSDrawDoReq req = call.Body != null ? call.Body.drawDo : null;
@@ -236,8 +302,7 @@ namespace GameServer
                 }
                 for (int i = 0; i < count; i++)
                 {
-                    int[] it = DrawPool[d.Drawn % DrawPool.Length];
-                    d.Drawn++;
+                    int[] it = DrawOne();
                     BagFeature.Add(call.Role, it[0], it[1], changed);
                     body.drawDo.items.Add(new tortador.DrawResultItem { id = it[0], num = it[1] });
                 }
@@ -387,7 +452,8 @@ namespace GameServer
                 if (BagFeature.Count(call.Role, goods.Currency) < goods.Price)
                 {
                     Log.Line("store: " + call.Role.Name + " cannot buy " + goods.ItemID + ": " + BagFeature.Count(call.Role, goods.Currency) + " of " + goods.Price);
-                    call.Fail(goods.Currency == BagFeature.Diamond ? tortador.CS_ERRNO.ERRNO_DIAMOND_LESS : tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                    call.Fail(goods.Currency == BagFeature.Diamond ? tortador.CS_ERRNO.ERRNO_DIAMOND_LESS
+                        : goods.Currency == BagFeature.Coin ? tortador.CS_ERRNO.ERRNO_GOLD_LESS : tortador.CS_ERRNO.ERRNO_ITEM_LESS);
                     return;
                 }
                 BagFeature.Add(call.Role, goods.Currency, -goods.Price, changed);
