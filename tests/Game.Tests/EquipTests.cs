@@ -160,8 +160,8 @@ public class EquipTests
         // The Iron Helm's tips open the awaken tab: the helm and its next form (Steel Helm), its stage and its
         // material (3 Iron Ore of the 5 the role has); awakening (CSEquipAwakeReq) takes the ore and makes it a
         // Steel Helm with the higher stats, fully awakened.
-        // Back in the city, the making window refuses a recipe short of ore, the country's weapon workshop makes a
-        // blade for contribution, and a weapon series is unlocked and its weapon switched in (below). The HUD's btn_rune
+        // Back in the city, the making window makes a sword and refuses a second short of ore, the country's weapon
+        // workshop makes a blade for contribution, and a weapon series is unlocked and its weapon switched in (below). The HUD's btn_rune
         // opens the runes: the slots' holes (closed below level 10) and the rune bag with the Fire Rune; its tips' upgradebtn opens its strengthen window with the Rune Dust (3).
         // Strengthening with nothing picked is refused by the window (a tip, nothing asked); two dust picked
         // (120 experience, CSfuwenStrengthReq) raise it to +1 with 20 of 150, its attack 20 -> 30.
@@ -170,7 +170,8 @@ public class EquipTests
             "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/awakebtn\nframes 30\nscreen\n" +
             "click qianghua_new_ui_window/btn_awake\nframes 100\nscreen\n" +
             "click qianghua_new_ui_window/back_btn/back_btn\nframes 10\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
-            "click main_ui_window/btn_dazao\nframes 30\nclick dazao_ui_window/btn_compose\nframes 10\nscreen\n" +
+            "click main_ui_window/btn_dazao\nframes 30\nclick dazao_ui_window/btn_compose\nframes 40\nscreen\n" +
+            "click new_weapon_get_ui_window/closebtn\nframes 10\nclick dazao_ui_window/btn_compose\nframes 10\nscreen\n" +
             "click tips_ui_window/bg_blk\nframes 5\nclick dazao_ui_window/btn_close\nframes 10\n" +
             "click main_ui_window/btn_country\nframes 60\nclick country_ui_window/tab2\nframes 30\nclick country_ui_window/build_3\nframes 60\nscreen\n" +
             "click gongfang_ui_window/btn_compose\nframes 60\nscreen\n" +
@@ -179,7 +180,10 @@ public class EquipTests
             "click menuBtn_skill\nframes 30\nclick first_skill_ui_window/btn_unlock1\nframes 30\nscreen\n" +
             "click weapon_unlock_ui_window/unlockbtn\nframes 60\nscreen\n" +
             "click tip_unlock_ui_window/btn_ok\nframes 10\nscreen\n" +
-            "click new_weapon_get_ui_window/btn2\nframes 30\nclick first_skill_ui_window/back_btn/back_btn\nframes 10\n" +
+            "click new_weapon_get_ui_window/btn2\nframes 30\n" +
+            "click first_skill_ui_window/btn_unlock2\nframes 30\nclick weapon_unlock_ui_window/unlockbtn\nframes 60\nscreen\n" +
+            "click money_notenough_ui_window/bg_blk\nframes 10\nclick weapon_unlock_ui_window/closebtn\nframes 10\n" +
+            "click first_skill_ui_window/back_btn/back_btn\nframes 10\n" +
             "click beibao\nframes 30\n" +
             "click weapon_main_ui_window/switchWeaponBtn\nframes 60\nclick weapon_main_ui_window/switch1\nframes 30\nscreen\n" +
             "click equip_tips_ui_window/closebtn\nframes 10\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
@@ -187,7 +191,7 @@ public class EquipTests
             "click rune_main_ui_window/bagItem_0\nframes 20\nclick equip_tips_ui_window/upgradebtn\nframes 30\n" +
             "click rune_levelup_ui_window/btn_shengji\nframes 10\nscreen\n" +
             "click rune_levelup_ui_window/item_0\nframes 5\nclick rune_levelup_ui_window/item_0\nframes 60\nscreen\n" +
-            "click rune_levelup_ui_window/btn_shengji\nframes 100\nscreen\n", 14, out log);
+            "click rune_levelup_ui_window/btn_shengji\nframes 100\nscreen\n", 16, out log);
         string win = Window(screens[1], "qianghua_new_ui_window");
         Assert.Contains("  label name: [4be432]Iron Helm\n  label label_star: ★★\n  label name: [3fa7ff]Steel Helm\n", win);
         Assert.Contains("  label stage_label: 1 star, stage 0\n", win);
@@ -205,31 +209,38 @@ public class EquipTests
         Assert.Contains("  button packItem_2\n  label num: 2\n  button back_btn\n", bag);
         Assert.Contains("equip: Ann awakened to 800002 stage 0", log);
 
-        // The HUD's btn_dazao opens the making window on its first level menu's first recipe: the Bronze Sword,
-        // its attack, its Iron Ore held / needed (2 of 4 left by the awakening, red) and its coins. Making it is
-        // refused by the window for the ore short (a tip, nothing asked).
+        // The HUD's btn_dazao opens the making window on its first level menu (level 1; the level-20 one hidden)
+        // and its first recipe: the Iron Sword for 2 Iron Ore (the 2 the awakening left) and 200 coins. Making it
+        // (CSBagComposeReq) takes the ore and coins and gives the sword, better than the Wooden Sword: its pop-up.
+        // A second is refused by the window for the ore short (a tip, nothing asked).
         win = Window(screens[3], "dazao_ui_window");
-        Assert.Contains("  button equipItem_0\n  label name: [ff9c00]Bronze Sword\n", win);
-        Assert.Contains("  label labelAttr: Attack: 60  \n", win);
-        Assert.Contains("  label label: [ffffff]Iron Ore\n  label num: [f82b2b]2[0eadef] / 4\n  label cost_gold: 300\n  button btn_compose\n", win);
-        Assert.Contains("  label txt_info: [f51414]Not enough materials\n", Window(screens[3], "tips_ui_window"));
-        Assert.DoesNotContain("BAG_COMPOSE", log);
+        Assert.Contains("  label equipMenu_1: Level 1\n", win);
+        Assert.DoesNotContain("equipMenu_20", win);
+        Assert.Contains("  button equipItem_0\n  label name: [ff9c00]Iron Sword\n", win);
+        Assert.Contains("  label labelAttr: Attack: 20  \n", win);
+        Assert.Contains("  label label: [ffffff]Iron Ore\n  label num: [f82b2b]0[0eadef] / 2\n  label cost_gold: 200\n  button btn_compose\n" +
+            "  label name: [ff9c00]Iron Sword X1\n", win);
+        Assert.Contains("  label lbl_money: 800\n", screens[3]);
+        Assert.Contains("  label name: [26d4df]Iron Sword\n  label val: [f6b202]80\n", Window(screens[3], "new_weapon_get_ui_window"));
+        Assert.Contains("  label txt_info: [f51414]Not enough materials\n", Window(screens[4], "tips_ui_window"));
+        Assert.Contains("forge: Ann made 821002 (case 1)", log);
+        Assert.Equal(1, log.Split("BAG_COMPOSE").Length - 1);
 
         // The country window's weapon workshop (build_3, COUNTRY_WORKSHOP_INFO) shows its first menu's recipe, the
         // Dragon Blade, for 50 of the role's 60 contribution, and the country's makes (none yet). Making it
         // (COUNTRY_WORKSHOP_COMPOSE) takes the contribution and gives the blade: the result window shows it, the
         // count of makes rises. A second make, 10 contribution left, is refused by the window (a tip, nothing
         // asked); the record (btn_jilu, COUNTRY_COMPOSE_INFO) names Ann and the blade.
-        win = Window(screens[4], "gongfang_ui_window");
+        win = Window(screens[5], "gongfang_ui_window");
         Assert.Contains("  label txt_num_title: Weapon workshop\n", win);
         Assert.Contains("  label labelname: [ffe400]Dragon Blade\n  label labelAttr: Attack: 240\\nCrit: 30\\n\n  label contribute_num: 50\n" +
             "  label labelMyCont: 60\n  label dazao_num: 0\n", win);
         Assert.Contains("  label itemName: [ffe400]Dragon Blade\n  label labelAttr: Attack: 240\n  label labelAttr: Crit: 30\n  button btnOK\n",
-            Window(screens[5], "dazaochenggong_ui_window"));
-        Assert.Contains("  label contribute_num: [f82b2b]50\n  label labelMyCont: 10\n  label dazao_num: 1\n", Window(screens[5], "gongfang_ui_window"));
-        Assert.Contains("forge: Ann made 822001 (case 1)", log);
-        Assert.Contains("  label txt_info: Not enough contribution\n", Window(screens[6], "tips_ui_window"));
-        Assert.Matches("  label label_makeInfo: Ann made .* Dragon Blade\n", Window(screens[6], "dazaojilu_ui_window"));
+            Window(screens[6], "dazaochenggong_ui_window"));
+        Assert.Contains("  label contribute_num: [f82b2b]50\n  label labelMyCont: 10\n  label dazao_num: 1\n", Window(screens[6], "gongfang_ui_window"));
+        Assert.Contains("forge: Ann made 822001 (case 2)", log);
+        Assert.Contains("  label txt_info: Not enough contribution\n", Window(screens[7], "tips_ui_window"));
+        Assert.Matches("  label label_makeInfo: Ann made .* Dragon Blade\n", Window(screens[7], "dazaojilu_ui_window"));
         Assert.Equal(1, log.Split("WORKSHOP_COMPOSE").Length - 1);
 
         // The skill window's locked spear card: its unlock window shows the price (the first series beyond the
@@ -237,35 +248,41 @@ public class EquipTests
         // tip shows it. Once the tip is closed the new-weapon pop-up offers the spear (better than no off-hand
         // weapon: its score up); its btn2 wears it in the off-hand slot (EQUIP_CLOTH), the bag's switchWeaponBtn
         // (EQUIP_SWAP_WEAPON) makes it the main weapon: the main weapon slot's tips show the spear.
-        win = Window(screens[7], "weapon_unlock_ui_window");
+        win = Window(screens[8], "weapon_unlock_ui_window");
         Assert.Contains("  label label_hardness: Normal\n", win);
         Assert.Contains("  label cost_value: 0\n  button unlockbtn\n", win);
-        Assert.Contains("  label skill_name: [d1ddec]Iron Spear ", Window(screens[8], "tip_unlock_ui_window"));
-        Assert.Equal("", Window(screens[8], "weapon_unlock_ui_window"));
-        Assert.Equal("", Window(screens[8], "new_weapon_get_ui_window"));
-        Assert.Contains("  label title: New equipment\n  label pinjie: +1\n  label name: [26d4df]Iron Spear\n  label val: [f6b202]60\n", Window(screens[9], "new_weapon_get_ui_window"));
-        Assert.Contains("  button btn2\n  label btn_title: Wear(3)\n", Window(screens[9], "new_weapon_get_ui_window"));
-        Assert.Equal("", Window(screens[10], "new_weapon_get_ui_window"));
-        Assert.Contains("  label label_name: [ffffff]+1 Iron Spear\n", Window(screens[10], "equip_tips_ui_window"));
+        Assert.Contains("  label skill_name: [d1ddec]Iron Spear ", Window(screens[9], "tip_unlock_ui_window"));
+        Assert.Equal("", Window(screens[9], "weapon_unlock_ui_window"));
+        Assert.Equal("", Window(screens[9], "new_weapon_get_ui_window"));
+        Assert.Contains("  label title: New equipment\n  label pinjie: +1\n  label name: [26d4df]Iron Spear\n  label val: [f6b202]60\n", Window(screens[10], "new_weapon_get_ui_window"));
+        Assert.Contains("  button btn2\n  label btn_title: Wear(3)\n", Window(screens[10], "new_weapon_get_ui_window"));
+        Assert.Equal("", Window(screens[12], "new_weapon_get_ui_window"));
+        Assert.Contains("  label label_name: [ffffff]+1 Iron Spear\n", Window(screens[12], "equip_tips_ui_window"));
         Assert.Contains("equip: Ann unlocked weapon series 2 for 0 diamonds, got 820005", log);
         Assert.Contains("equip: Ann wears 820005 in slot 10", log);
         Assert.Contains("equip: Ann switched to weapon 820005, off-hand 820001", log);
+        // The pistols' series (the dual weapon, never free by the constant) shows its price from its row, red for
+        // a role with no diamonds, and the server refuses it for them: the not-enough window.
+        win = Window(screens[11], "weapon_unlock_ui_window");
+        Assert.Contains("  label note: Ranged\n  label cost_value: [f51414]200\n", win);
+        Assert.Contains("  label head: Not enough diamonds\n", Window(screens[11], "money_notenough_ui_window"));
+        Assert.Contains("equip: Ann cannot unlock weapon series 3: 200 diamonds", log);
 
         // The runes: the helm's four holes closed below level 10, the Fire Rune in the rune bag.
-        win = Window(screens[11], "rune_main_ui_window");
+        win = Window(screens[13], "rune_main_ui_window");
         Assert.Contains("  button frame\n  label level: \n  label label: Opens at level 10\n", win);
         Assert.Contains("  button bagItem_0\n  label num: 1\n", win);
 
         // Nothing picked: the tip, the rune unchanged, the server asked nothing.
-        Assert.Contains("  label txt_info: Choose what to feed\n", Window(screens[12], "tips_ui_window"));
-        win = Window(screens[12], "rune_levelup_ui_window");
+        Assert.Contains("  label txt_info: Choose what to feed\n", Window(screens[14], "tips_ui_window"));
+        win = Window(screens[14], "rune_levelup_ui_window");
         Assert.Contains("  label rune_name: [3fa7ff]Fire Rune\n  label rune_shuxing: Attack rune\n  label rune_exp: [05d300]Level: 0 (0/100)\n", win);
         Assert.Contains("  label txt: [0eadef]Attack+20      \\n\n", win);
         Assert.Contains("  button item_0\n  label select_num: 3\n", win);
-        Assert.Contains("  label select_num: 2/3\n", Window(screens[13], "rune_levelup_ui_window"));
+        Assert.Contains("  label select_num: 2/3\n", Window(screens[15], "rune_levelup_ui_window"));
 
         // Two dust fed: +1, its attack up, one dust left.
-        win = Window(screens[14], "rune_levelup_ui_window");
+        win = Window(screens[16], "rune_levelup_ui_window");
         Assert.Contains("  label rune_name: [3fa7ff]Fire Rune+1\n  label rune_shuxing: Attack rune\n  label rune_exp: [05d300]Level: 1 (20/150)\n", win);
         Assert.Contains("  label txt: [0eadef]Attack+30      \\n\n", win);
         Assert.Contains("  button item_0\n  label select_num: 1\n", win);

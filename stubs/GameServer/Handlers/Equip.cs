@@ -8,8 +8,9 @@
 // the piece becomes its next form (the Iron Helm a Steel Helm); materials short are refused (ERRNO_ITEM_LESS).
 // The catalogue is the server's copy of the rows the client ships (tools/start-tables/rows/*.equip.json).
 // Weapon series (equip3 part): a role has the sword's (1) unlocked; EQUIP_ACTIVE unlocks another for its diamonds
-// (the first one beyond the sword at the price of constant 501229, the others at their series' price) and gives
-// the series' gift weapon (pushed as EQUIP_GET_PUSH; the spear's an Iron Spear), refused
+// (the first one beyond the sword but the dual weapon's, or the second after it, at the price of constant 501229,
+// the others at their series' price, ResWeaponSeriesList items) and gives
+// the series' gift weapon (pushed as EQUIP_GET_PUSH; the spear's an Iron Spear, weapongift), refused
 // when unlocked already or the diamonds are short (ERRNO_DIAMOND_LESS). EQUIP_CLOTH wears a piece of the role's
 // bag in a slot (the piece there goes to the bag under a new case id, in the reply); EQUIP_SWAP_WEAPON swaps the
 // main (9) and off-hand (10) weapons, refused without both (a PVP or Snatch swap turns the role's flag for
@@ -38,14 +39,18 @@ namespace GameServer
         // strength level -> {experience to the next level, coins for it}; the last level has no next
         static readonly int[][] Upgrade = { new[] { 100, 500 }, new[] { 100, 1000 }, new[] { 200, 2000 }, new[] { 200, 3000 } };
 
-        // weapon series -> the diamonds its unlock costs (ResWeaponSeries items; none in the rows shipped)
-        static readonly Dictionary<int, int> SeriesCost = new Dictionary<int, int>();
+        // weapon series -> the diamonds its unlock costs (ResWeaponSeries items, rows/ResWeaponSeriesList.combat.json)
+        static readonly Dictionary<int, int> SeriesCost = new Dictionary<int, int> { { 2, 100 }, { 3, 200 }, { 4, 300 } };
 
-        // weapon series -> the weapon its unlock gives (ResWeaponSeries weapongift): the spear's an Iron Spear
-        static readonly Dictionary<int, int> SeriesGift = new Dictionary<int, int> { { 2, 820005 } };
+        // weapon series -> the weapon its unlock gives (ResWeaponSeries weapongift): the spear's an Iron Spear, the
+        // pistols' Twin Pistols, the hammer's an Iron Hammer
+        static readonly Dictionary<int, int> SeriesGift = new Dictionary<int, int> { { 2, 820005 }, { 3, 820006 }, { 4, 820007 } };
 
         // constant 501229: the diamonds the first series beyond the sword costs (ResConstantList.equip3.json)
         const int FirstSeriesCost = 0;
+
+        // the dual weapon's series (EquipWeaponType.DualWeapon), never priced by that constant alone
+        const int DualWeapon = 3;
 
         public class State
         {
@@ -135,7 +140,9 @@ namespace GameServer
                 {
                     cost = 0;
                 }
-                if (s.Active.Count <= 1)
+                // as WeaponUnlockUIWindow prices it: the constant for the first series beyond the sword but the dual
+                // weapon (3), or for the second with the dual weapon had
+                if ((s.Active.Count <= 1 && req.weapon_type != DualWeapon) || (s.Active.Count == 2 && s.Active.Contains(DualWeapon)))
                 {
                     cost = FirstSeriesCost;
                 }

@@ -6,7 +6,7 @@
 // COUNTRY_COMPOSE_INFO lists who of the country made what. The making window's recipes (EquipMakeWinodw,
 // BAG_COMPOSE for an equipment: the bag's Compose hands them here) take their materials and coins the same way,
 // refused with a material short (ERRNO_ITEM_LESS) or the coins (ERRNO_GOLD_LESS).
-// The recipes are the server's copy of tools/start-tables/rows/ResComposeList.forge.json.
+// The recipes are the server's copy of tools/start-tables/rows/ResComposeList.forge.json and .rows.json.
 using System;
 using System.Collections.Generic;
 
@@ -20,6 +20,7 @@ namespace GameServer
         static readonly Dictionary<int, int[][]> Recipes = new Dictionary<int, int[][]>
         {
             { 821001, new[] { new[] { 0, 5 }, new[] { 200001, 4 }, new[] { BagFeature.Coin, 300 } } },   // Bronze Sword
+            { 821002, new[] { new[] { 0, 5 }, new[] { 200001, 2 }, new[] { BagFeature.Coin, 200 } } },   // Iron Sword
             { 822001, new[] { new[] { 1, 9 }, new[] { Contribution, 50 } } },                            // Dragon Blade
             { 822002, new[] { new[] { 2, 9 }, new[] { Contribution, 50 } } },                            // Dragon Plate
             { 822003, new[] { new[] { 3, 9 }, new[] { Contribution, 50 } } },                            // Dragon Charm
