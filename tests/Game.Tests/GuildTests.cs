@@ -189,6 +189,8 @@ public class GuildTests
             Assert.Contains("label lbl_money: 900", screen);
             Assert.Matches(@"\[window\] country_ui_window\n(  .*\n)*  label label: 10100\n", screen);
             Assert.Contains("label num: [4be432]10100", screen);
+            Assert.Contains("[window] wancheng_ui_window\n  button bgBtn\n  label label_BaoJi: \n  label txt_tips: \n" +
+                "  label txt: [ffffff]20\n  label name: Feats\n  label txt: [ffffff]100\n  label name: Treasury\n", screen);
 
             // One of 2000 coins is more than Ann has: refused, nothing reaches the server.
             screen = Screen(a, "click country_donate_ui_window/donate_2/donateBtn\nframes 30");
@@ -409,9 +411,13 @@ public class GuildTests
             screen = Screen(a, "frames 30");
             Assert.Contains("label label: Level2\n  label num: 0/2000\n", screen);
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n  label label0: 2\n", screen);
+            // One of 50 diamonds (EC_DiamondID's item), which Ann has none of: the charge window, nothing sent.
+            screen = Screen(a, "click country_donate_ui_window/donate_2/donateBtn\nframes 30");
+            Assert.Contains("[window] charge__ui_window", screen);
+            Assert.Equal(1, Count(StartRun.Peek(server), "CS_LOGIC_CMD_GUILD_DONATE "));
 
             // Now the dungeon's go button leads into the territory, and there it opens the dungeon with its data.
-            screen = Screen(a, "click wancheng_ui_window/bgBtn\nclick country_donate_ui_window/backBtn\nframes 10\n"
+            screen = Screen(a, "click charge__ui_window/btn_close\nframes 10\nclick wancheng_ui_window/bgBtn\nclick country_donate_ui_window/backBtn\nframes 10\n"
                 + "click guild_menu_ui_window/menu/activity\nframes 20");
             Assert.Equal(5, Count(screen, "button goahead"));
             from = StartRun.Peek(server).Length;

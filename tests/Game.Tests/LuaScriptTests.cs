@@ -213,6 +213,7 @@ public class LuaScriptTests : IClassFixture<LuaGame>
                 + "click main_ui_window/btn_checkin\nframes 30\nscreen\n"
                 + "click main_ui_window/btn_checkin\nframes 30\nscreen\n"
                 + "click main_ui_window/btn_activity\nframes 30\nclick activity_base_ui_window/btn_pick_1\nframes 30\nscreen\n"
+                + "click activity_base_ui_window/btn_pick_2\nframes 30\n"
                 + "click activity_base_ui_window/btn_close\n"
                 + "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nscreen\n"
                 + "click equip_tips_ui_window/usebtn\nframes 30\nclick weapon_main_ui_window/back_btn\nframes 10\nscreen\n"
@@ -251,6 +252,8 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         // as PetSys.GetFightPetInfo hands them to the C# pet system.
         string whistle = Screen(output, output.IndexOf("click weapon_main_ui_window/packItem_0"));
         Assert.Contains("  label label_name: [3fa7ff]Cub Whistle", whistle);
+        // The second reward's 10 Pet Biscuits are listed too.
+        Assert.Contains("  button packItem_3\n  label num: 10\n", whistle);
         Assert.Contains("  label lbl_pet: -", acts);
         string called = Screen(output, output.IndexOf("click equip_tips_ui_window/usebtn"));
         Assert.Contains("  label lbl_pet: Cub Lv.1 ATK 100", called);
@@ -277,7 +280,7 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         Assert.Contains("  label label: Sign in 7 days in a row([ff0e0e]1[f6b202]/7[ffffff])", titles);
 
         Assert.Equal(2, log.Split("CS_LOGIC_CMD_CLIENT_LUA-checkin_sign").Length - 1);
-        Assert.Equal(1, log.Split("CS_LOGIC_CMD_CLIENT_LUA-activity_pick").Length - 1);
+        Assert.Equal(2, log.Split("CS_LOGIC_CMD_CLIENT_LUA-activity_pick").Length - 1);
         Assert.Equal(1, log.Split("CS_LOGIC_CMD_CLIENT_LUA-pet_call").Length - 1);
         Assert.DoesNotContain("CS_LOGIC_CMD_CLIENT_LUA-mall_buy", log);
         // The friend window's invite (off a phone: a Lua command) is answered from the role's count.

@@ -157,6 +157,11 @@ public class SocialTests
             Assert.Matches(@"button 1_\d+_rankItem1\n  label label_name: \[d335d1\]Ann\n  label label_level: \[d335d1\]1 Lv\n", rank);
             Assert.Contains("label my_rank_num: 2\n", rank);
             StartRun.WaitFor(server, "rank 1 page 1: 1.Bob(1), 2.Ann(1)\n");
+            // The charm rank (no flowers yet: in the order made) shows each place's prize from the prize rows.
+            rank = Window(Screen(a, "click rank_ui_window/3_rankBtnGroupItem\nframes 30"), "rank_ui_window");
+            Assert.Matches(@"button 0_\d+_rankItem1\n  label label_name: \[fe6d2d\]Bob\n(  .*\n){3}  label num: 5000\n", rank);
+            Assert.Matches(@"button 1_\d+_rankItem1\n  label label_name: \[d335d1\]Ann\n(  .*\n){2}  label num: 3000\n", rank);
+            Assert.DoesNotContain("Exception", StartRun.Peek(a));
 
             // The Statue Keeper's worship of the arena's top three (Bob first, made first): the first worship of
             // the day brings its 100 coins and Bob's popularity; a second the same day is refused.
