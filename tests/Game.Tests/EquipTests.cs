@@ -177,13 +177,12 @@ public class EquipTests
             "click gongfang_ui_window/btn_compose\nframes 60\nscreen\n" +
             "click dazaochenggong_ui_window/btnOK\nframes 10\nclick gongfang_ui_window/btn_compose\nframes 10\nclick gongfang_ui_window/btn_jilu\nframes 30\nscreen\n" +
             "click tips_ui_window/bg_blk\nframes 5\nclick dazaojilu_ui_window/closebtn\nframes 5\nclick gongfang_ui_window/btn_close\nframes 5\nclick country_ui_window/closebtn\nframes 10\n" +
-            "click menuBtn_skill\nframes 30\nclick first_skill_ui_window/btn_unlock1\nframes 30\nscreen\n" +
+            "click menuBtn_skill\nframes 30\nclick first_skill_ui_window/btn_unlock2\nframes 30\nclick weapon_unlock_ui_window/unlockbtn\nframes 60\nscreen\n" +
+            "click money_notenough_ui_window/bg_blk\nframes 10\nclick weapon_unlock_ui_window/closebtn\nframes 10\n" +
+            "click first_skill_ui_window/btn_unlock1\nframes 30\nscreen\n" +
             "click weapon_unlock_ui_window/unlockbtn\nframes 60\nscreen\n" +
             "click tip_unlock_ui_window/btn_ok\nframes 10\nscreen\n" +
-            "click new_weapon_get_ui_window/btn2\nframes 30\n" +
-            "click first_skill_ui_window/btn_unlock2\nframes 30\nclick weapon_unlock_ui_window/unlockbtn\nframes 60\nscreen\n" +
-            "click money_notenough_ui_window/bg_blk\nframes 10\nclick weapon_unlock_ui_window/closebtn\nframes 10\n" +
-            "click first_skill_ui_window/back_btn/back_btn\nframes 10\n" +
+            "click new_weapon_get_ui_window/btn2\nframes 30\nclick first_skill_ui_window/back_btn/back_btn\nframes 10\n" +
             "click beibao\nframes 30\n" +
             "click weapon_main_ui_window/switchWeaponBtn\nframes 60\nclick weapon_main_ui_window/switch1\nframes 30\nscreen\n" +
             "click equip_tips_ui_window/closebtn\nframes 10\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
@@ -243,30 +242,31 @@ public class EquipTests
         Assert.Matches("  label label_makeInfo: Ann made .* Dragon Blade\n", Window(screens[7], "dazaojilu_ui_window"));
         Assert.Equal(1, log.Split("WORKSHOP_COMPOSE").Length - 1);
 
+        // The pistols' series first (the dual weapon, never free by the constant): its unlock window shows its price
+        // from its row, red for a role with no diamonds, and the server refuses it for them: the not-enough window.
+        win = Window(screens[8], "weapon_unlock_ui_window");
+        Assert.Contains("  label note: Ranged\n  label cost_value: [f51414]200\n", win);
+        Assert.Contains("  label head: Not enough diamonds\n", Window(screens[8], "money_notenough_ui_window"));
+        Assert.Contains("equip: Ann cannot unlock weapon series 3: 200 diamonds", log);
+
         // The skill window's locked spear card: its unlock window shows the price (the first series beyond the
         // sword is free); unlocking it (CSEquipWeaponActiveReq) gives the series' Iron Spear (EQUIP_GET_PUSH), the
         // tip shows it. Once the tip is closed the new-weapon pop-up offers the spear (better than no off-hand
         // weapon: its score up); its btn2 wears it in the off-hand slot (EQUIP_CLOTH), the bag's switchWeaponBtn
         // (EQUIP_SWAP_WEAPON) makes it the main weapon: the main weapon slot's tips show the spear.
-        win = Window(screens[8], "weapon_unlock_ui_window");
+        win = Window(screens[9], "weapon_unlock_ui_window");
         Assert.Contains("  label label_hardness: Normal\n", win);
         Assert.Contains("  label cost_value: 0\n  button unlockbtn\n", win);
-        Assert.Contains("  label skill_name: [d1ddec]Iron Spear ", Window(screens[9], "tip_unlock_ui_window"));
-        Assert.Equal("", Window(screens[9], "weapon_unlock_ui_window"));
-        Assert.Equal("", Window(screens[9], "new_weapon_get_ui_window"));
-        Assert.Contains("  label title: New equipment\n  label pinjie: +1\n  label name: [26d4df]Iron Spear\n  label val: [f6b202]60\n", Window(screens[10], "new_weapon_get_ui_window"));
-        Assert.Contains("  button btn2\n  label btn_title: Wear(3)\n", Window(screens[10], "new_weapon_get_ui_window"));
+        Assert.Contains("  label skill_name: [d1ddec]Iron Spear ", Window(screens[10], "tip_unlock_ui_window"));
+        Assert.Equal("", Window(screens[10], "weapon_unlock_ui_window"));
+        Assert.Equal("", Window(screens[10], "new_weapon_get_ui_window"));
+        Assert.Contains("  label title: New equipment\n  label pinjie: +1\n  label name: [26d4df]Iron Spear\n  label val: [f6b202]60\n", Window(screens[11], "new_weapon_get_ui_window"));
+        Assert.Contains("  button btn2\n  label btn_title: Wear(3)\n", Window(screens[11], "new_weapon_get_ui_window"));
         Assert.Equal("", Window(screens[12], "new_weapon_get_ui_window"));
         Assert.Contains("  label label_name: [ffffff]+1 Iron Spear\n", Window(screens[12], "equip_tips_ui_window"));
         Assert.Contains("equip: Ann unlocked weapon series 2 for 0 diamonds, got 820005", log);
         Assert.Contains("equip: Ann wears 820005 in slot 10", log);
         Assert.Contains("equip: Ann switched to weapon 820005, off-hand 820001", log);
-        // The pistols' series (the dual weapon, never free by the constant) shows its price from its row, red for
-        // a role with no diamonds, and the server refuses it for them: the not-enough window.
-        win = Window(screens[11], "weapon_unlock_ui_window");
-        Assert.Contains("  label note: Ranged\n  label cost_value: [f51414]200\n", win);
-        Assert.Contains("  label head: Not enough diamonds\n", Window(screens[11], "money_notenough_ui_window"));
-        Assert.Contains("equip: Ann cannot unlock weapon series 3: 200 diamonds", log);
 
         // The runes: the helm's four holes closed below level 10, the Fire Rune in the rune bag.
         win = Window(screens[13], "rune_main_ui_window");
