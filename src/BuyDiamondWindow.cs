@@ -290,7 +290,7 @@ public class BuyDiamondWindow : WindowRoot
                 SetActive(GetTrans("DescribeLabelNotEnough"), false);
                 SetActive(GetTrans("CantBuy"), true);
                 GetTrans("CantBuy").localPosition = new Vector3(0, -10, 0);
-                SetLabel(GetTrans("cancel").Find("Btn").Find("Label"), TextData.GetText(52));
+                SetLabel(GetTrans("cancel").Find("Btn").Find("Label"), TextData.GetText(EnumText.ET_ErrCancel));
                 SetLabel(GetTrans("Buy").Find("Btn").Find("Label"), TextData.GetText((int)EnumText.ET_Buy));
 
                 break;
@@ -344,7 +344,7 @@ public class BuyDiamondWindow : WindowRoot
                 SetActive(GetTrans("CantBuy"), true);
                 GetTrans("CantBuy").localPosition = new Vector3(0, -10, 0);
                 SetLabel(GetTrans("CantBuy"), TextData.GetText(160019, CGuildWarSys.Instance.GetInspireTimes().ToString(), CGuildWarSys.Instance.GetMaxInspireTimes().ToString(), CGuildWarSys.Instance.GetInspireOneRatio().ToString()));
-                SetLabel(GetTrans("cancel").Find("Btn").Find("Label"), TextData.GetText(52));
+                SetLabel(GetTrans("cancel").Find("Btn").Find("Label"), TextData.GetText(EnumText.ET_ErrCancel));
                 SetLabel(GetTrans("Buy").Find("Btn").Find("Label"), TextData.GetText((int)(EnumText.ET_Buy)));
                 return;
         }

@@ -23,13 +23,13 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// </summary>
     public const int CLOSE_STATE = -1;
 
-    public const int NEQUIP_HP = 0;
-    public const int NEQUIP_ATTACK = 1;
-    public const int NEQUIP_DEFENSE = 2;
-    public const int NEQUIP_MAGIC_DEFENSE = 3;
-    public const int NEQUIP_HIT = 4;
-    public const int NEQUIP_DODGE = 5;
-    public const int NEQUIP_CRIT = 6;
+    public const int NEQUIP_HP = 1014;
+    public const int NEQUIP_ATTACK = 1016;
+    public const int NEQUIP_DEFENSE = 1018;
+    public const int NEQUIP_MAGIC_DEFENSE = 1019;
+    public const int NEQUIP_HIT = 1020;
+    public const int NEQUIP_DODGE = 1015;
+    public const int NEQUIP_CRIT = 1021;
 
     public const int AVATAR_HP = 0;
     public const int AVATAR_ATTACK = 1;
@@ -1376,14 +1376,14 @@ public class WindowRoot : TortaDorMonoBehaviour
         return TortaDorString.LinkString(GetCardColorByQuality(advLevel), GetQualityStr((int)GetQualityByAdvLevel(advLevel).x), "[-]");
     }
 
-    private static readonly string[] ms_qualityName = new string[] { "", "白", "绿", "蓝", "紫", "橙", "红", "金" };
+    private static readonly string[] ms_qualityName = new string[] { "", "White", "Green", "Blue", "Purple", "Orange", "Red", "Gold" };
 
     /// <summary>
     /// The name of a quality; withColor puts it in its colour.
     /// </summary>
     public static string GetQualityStr(int quality, bool withColor = false)
     {
-        string name = quality >= 0 && quality < ms_qualityName.Length ? ms_qualityName[quality] : quality.ToString();
+        string name = ms_qualityName[Mathf.Clamp(quality, 0, ms_qualityName.Length - 1)];
         return withColor ? TortaDorString.LinkString(GetqulityColor(quality), name, "[-]") : name;
     }
 
@@ -1724,12 +1724,12 @@ public class WindowRoot : TortaDorMonoBehaviour
 
     private static readonly Dictionary<EquipWeaponType, string> ms_weaponTypeName = new Dictionary<EquipWeaponType, string>
     {
-        { EquipWeaponType.EWT_Katana, "刀" },
-        { EquipWeaponType.EWT_Fan, "扇" },
-        { EquipWeaponType.EWT_Double, "双刃" },
-        { EquipWeaponType.EWT_Bow, "弓" },
-        { EquipWeaponType.EWT_Gloves, "拳套" },
-        { EquipWeaponType.EWT_Gun, "火枪" },
+        { EquipWeaponType.EWT_Katana, "Sword" },
+        { EquipWeaponType.EWT_Fan, "Spear" },
+        { EquipWeaponType.EWT_Double, "Dual Blades" },
+        { EquipWeaponType.EWT_Bow, "Bow" },
+        { EquipWeaponType.EWT_Gloves, "Gauntlets" },
+        { EquipWeaponType.EWT_Gun, "Musket" },
     };
 
     /// <summary>
@@ -1742,7 +1742,7 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             return name;
         }
-        return pos.ToString();
+        return (int)pos == 1 ? "Helm" : (int)pos == 2 ? "Charm" : (int)pos == 3 ? "Armour" : "";
     }
 
     public static string GetItemTypeText(ITEM_TYPE type)
@@ -1753,23 +1753,29 @@ public class WindowRoot : TortaDorMonoBehaviour
             case ITEM_TYPE.TYPE_StrongMaterial:
             case ITEM_TYPE.TYPE_WeaponMaterial:
             case ITEM_TYPE.TYPE_FuWenStrongMaterial:
-                return "材料";
+                return "Material";
             case ITEM_TYPE.TYPE_Exp:
-                return "经验";
+                return "Exp";
             case ITEM_TYPE.TYPE_FixBag:
             case ITEM_TYPE.TYPE_RandomBag:
             case ITEM_TYPE.TYPE_Bag:
-                return "礼包";
+            case ITEM_TYPE.TYPE_WeaPonSLBag:
+            case ITEM_TYPE.TYPE_TimeLimitAward:
+                return "Gift pack";
             case ITEM_TYPE.TYPE_WeaponDebris:
-                return "碎片";
+                return "Fragment";
             case ITEM_TYPE.TYPE_Pet:
-                return "宠物";
+                return "Pet";
             case ITEM_TYPE.IT_GEM:
-                return "宝石";
+                return "Gem";
+            case ITEM_TYPE.E_ITEM_TYPE_FUWEN:
+                return "Rune";
+            case ITEM_TYPE.TYPE_TreasureMap:
+                return "Treasure map";
             case ITEM_TYPE.TYPE_Equip:
-                return "装备";
+                return "Equipment";
         }
-        return "道具";
+        return "Item";
     }
 
     /// <summary>

@@ -50,7 +50,7 @@ public class LoginChainTests
 
         string refused = Screen(first, 1);
         Assert.Contains("[window] error_ui_window", refused);
-        Assert.Contains("label content: [NO LABEL]" + (int)tortador.CS_ERRNO.ERRNO_NAME_INVALID, refused);
+        Assert.Contains("label content: That name is not valid", refused);
         Assert.Contains("[window] hero_creat_ui_window", refused);
 
         foreach (string city in new string[] { Screen(first, 2), Screen(second, 0) })

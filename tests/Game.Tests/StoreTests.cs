@@ -117,10 +117,12 @@ public class StoreTests
         Assert.Contains("  label label_title: VIP 1 rights\n", vip);
         Assert.Contains(": 1.The wanderer's store opens\n", vip);
         Assert.Contains(": 2.Buy stamina 4 times a day\n", vip);
+        Assert.Contains(": 3.Up to 15 skill points\n", vip);
         vip = Window(s[4], "vip_ui_window");
         Assert.Contains("  label label_title: VIP 2 rights\n", vip);
         Assert.Contains(": 1.Buy stamina 6 times a day\n", vip);
-        Assert.Contains(": 2.All rights of VIP 1\n", vip);
+        Assert.Contains(": 2.Up to 20 skill points\n", vip);
+        Assert.Contains(": 3.All rights of VIP 1\n", vip);
         Assert.Contains("  label label_viplevel: VIP level v0\n", vip);
     }
 
