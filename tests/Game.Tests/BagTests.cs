@@ -68,6 +68,7 @@ public class BagTests
 
         // The ore's tips, then two sold at 10 coins each.
         Assert.Contains("  label label_name: [ffffff]Iron Ore\n", Window(screens[3], "equip_tips_ui_window"));
+        Assert.Contains("  label labelType: Type: Material\n", Window(screens[3], "equip_tips_ui_window"));
         Assert.Contains("  label label_value_center: 2/5\n", Window(screens[4], "SaleItem__ui_window"));
         Assert.Contains("  label label_value_below: 20\n", Window(screens[4], "SaleItem__ui_window"));
         Bag(screens[5], 1, 7, 3, 1020);

@@ -46,11 +46,13 @@ public class ChatTests
             // B says hello in the world channel first, so that A's world list holds B's name.
             string screen = Screen(b, "click main_chat_ui_window/btn_more\nframes 30\ntype msg_input hi all\nclick btn_send\nframes 60");
             Assert.Contains("[f6f5ff]: hi all", screen);
+            Assert.Matches(@"txt_info: World chat again in \d+s", Screen(b, "type msg_input again\nclick btn_send\nframes 5"));
 
             // The small chat's button opens the chat window; sending with nothing typed shows the tip.
             screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick btn_send\nframes 30");
             Assert.Contains("[window] chat_ui_window", screen);
             Assert.Contains("label txt_info: The message is empty", screen);
+            Assert.Contains("label note: Type a message", screen);
             Assert.Equal(1, StartRun.Peek(server).Split("CS_LOGIC_CMD_CHAT_WORLD ").Length - 1);
 
             // A typed world message goes to the server, which pushes it to both roles.

@@ -247,6 +247,7 @@ public class EquipTests
         Assert.Contains("  button btn2\n  label btn_title: Wear(3)\n", Window(screens[9], "new_weapon_get_ui_window"));
         Assert.Equal("", Window(screens[10], "new_weapon_get_ui_window"));
         Assert.Contains("  label label_name: [ffffff]+1 Iron Spear\n", Window(screens[10], "equip_tips_ui_window"));
+        Assert.Contains("  label labelType: [ffffff]1 Lv[ffffff]White[-]Spear\n  label labelType2: Weapon grade\n", Window(screens[10], "equip_tips_ui_window"));
         Assert.Contains("equip: Ann unlocked weapon series 2 for 0 diamonds, got 820005", log);
         Assert.Contains("equip: Ann wears 820005 in slot 10", log);
         Assert.Contains("equip: Ann switched to weapon 820005, off-hand 820001", log);

@@ -47,11 +47,13 @@ public class LoginChainTests
         }
 
         Assert.Contains("label name: S1", Screen(first, 0));
+        Assert.Contains("label agreemLabel: I agree to the user terms", Screen(first, 0));
 
         string refused = Screen(first, 1);
         Assert.Contains("[window] error_ui_window", refused);
         Assert.Contains("label content: That name is not valid", refused);
         Assert.Contains("[window] hero_creat_ui_window", refused);
+        Assert.Matches(@"label label: You join (Jinling|Chiyan|Qingqiu)\n", refused);
 
         foreach (string city in new string[] { Screen(first, 2), Screen(second, 0) })
         {
