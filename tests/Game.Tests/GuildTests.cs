@@ -282,6 +282,7 @@ public class GuildTests
             // A second declaration while the war is pending is the server's to refuse.
             StartRun.Send(a, "click country_information_ui_window/xuanzhan1\nframes 30\nclick country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");
             StartRun.WaitFor(server, "country: Ann's declaration refused, a war is pending");
+            Assert.Contains("label content: War has already been declared", Screen(a, "frames 10"));
 
             // The guild war: in the territory the battleground (building 4) opens the war window (GWAR_GM_TIME: the
             // siege opened as the server started, GWAR_CLIENT_UI) with the siege on; its fight button signs the guild
