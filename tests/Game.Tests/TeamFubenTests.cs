@@ -83,7 +83,10 @@ public class TeamFubenTests
             Assert.Contains("  label time: Runs 2/2\n", screen);
             Assert.Contains("  label nopo_label: No rooms\n", screen);
 
-            TeamTests.Screen(a, "click juxianzhuang_team_ui_window/btn_creat\nframes 10");
+            // At VIP 0 the reward multiple is closed (constant 250006): its tip instead of the controls.
+            string tips = Window(TeamTests.Screen(a, "click juxianzhuang_team_ui_window/btn_creat\nframes 10"), "team_tips_ui_window");
+            Assert.Contains("  label tips_label: Reward multiples open at VIP 1\n", tips);
+            Assert.DoesNotContain("button up\n", tips);
             screen = TeamTests.Until(a, "click team_tips_ui_window/btn_ok", "[window] myteam_ui_window");
             StartRun.WaitFor(server, "teamfuben: Ann made room 1 (level 1)");
             string room = Window(screen, "myteam_ui_window");

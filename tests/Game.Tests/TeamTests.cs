@@ -108,6 +108,13 @@ public class TeamTests
             screen = Screen(a, "frames 30");
             Assert.Contains("label txt_info: Bob left the team", screen);
             Assert.DoesNotContain("label label_name: Bob", screen);
+
+            // B makes a team of its own: A's invite, past its 30 s wait, is refused for B's sake.
+            Screen(b, "click troops_ui_window/create_btn\nframes 60");
+            Screen(a, "frames 750");
+            StartRun.WaitFor(server, "team: Bob made team ");
+            screen = Screen(a, "click troops_ui_window/near_player_btn\nframes 60\nclick troops_ui_window/invite_player_btn\nframes 30");
+            Assert.Contains("label content: That player is in a team already", screen);
         }
         finally
         {
@@ -115,7 +122,7 @@ public class TeamTests
             if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
         }
-        Assert.Equal(4, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
+        Assert.Equal(6, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
     }
 
     /// <summary>

@@ -223,7 +223,7 @@ namespace GameServer
                 }
                 if (TeamOf(to) != null)
                 {
-                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_HAVE_TEAM);
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_ALLOW_JOIN);
                     return;
                 }
             }
