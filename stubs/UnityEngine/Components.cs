@@ -104,8 +104,9 @@ namespace UnityEngine
         }
     }
 
-    // No clips are read: every state lasts Animator.defaultStateLength seconds and does not loop;
-    // its normalizedTime grows with Time.time times speed.
+    // No clips are read: every state lasts Animator.defaultStateLength seconds and does not loop, but for
+    // "idle", whose clips loop (AIController counts its loops by normalizedTime); normalizedTime grows with
+    // Time.time times speed.
     public class Animator : Behaviour
     {
         public static float defaultStateLength = 1f;
@@ -199,7 +200,7 @@ namespace UnityEngine
             info.m_ShortNameHash = m_StateHash;
             info.m_FullPathHash = StringToHash("Base Layer." + m_StateName);
             info.length = defaultStateLength;
-            info.loop = false;
+            info.loop = m_StateName == "idle";
             info.normalizedTime = m_StartOffset + (defaultStateLength > 0f ? StateSeconds() / defaultStateLength : 1f);
             return info;
         }
