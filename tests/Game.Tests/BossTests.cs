@@ -10,6 +10,7 @@ using Xunit;
 /// says the boss is on, so its invitation (invitefight_ui_window) shows; accepting it goes to the boss's scene
 /// (Map/worldBossTest) and enters its fight on the server (WORLDBOSS_ENTERORLEAVE), whose portal takes the role
 /// from the waiting area to the boss; both roles' blows are reported (WORLDBOSS_DAMAGE) and ranked by the server;
+/// the boss's blows fell a fighter (WORLDBOSS_DEAD), who revives when its time is up (WORLDBOSS_FUHUO);
 /// the killing blow ends the fight (WORLDBOSS_END): the result window (worldBossVictory_ui_window) shows the killer
 /// and the ranking with each one's share of the boss's HP, and the fighters get their coins (BAG_CHANGE_PUSH). The
 /// boss fallen, the daily window's world boss takes a role to its waiting area, but the server refuses its entering.
@@ -65,11 +66,16 @@ public class BossTests
             StartRun.WaitFor(server, "worldboss: Cy entered, boss hp ");
 
             // Both fight it: their blows are reported and ranked until its HP is gone; the killing blow ends the
-            // fight on both clients.
-            for (int i = 0; i < 40 && !StartRun.Peek(server).Contains("worldboss: killed by "); i++)
+            // fight on both clients. The boss's blows fell them: each is revived once its 10 s are up (the
+            // clients' clocks stand while the test waits out the server's).
+            int falls = 0;
+            for (int i = 0; i < 120 && !StartRun.Peek(server).Contains("worldboss: killed by "); i++)
             {
                 TeamTests.Screen(a, "frames 15");
                 TeamTests.Screen(b, "frames 15");
+                int now = StartRun.Peek(server).Split(" falls, down for 10 s").Length - 1;
+                if (now > falls) System.Threading.Thread.Sleep(10000);
+                falls = now;
             }
             int p = 0;
             foreach (Process c in new[] { a, b })
@@ -93,6 +99,8 @@ public class BossTests
             Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
             File.Delete(clock);
         }
+        Assert.Matches(@"worldboss: (Bo|Cy) falls, down for 10 s\n(.*\n)*worldboss: \1 revives\n", log);
+        Assert.DoesNotContain("revive refused", log);
         Assert.Matches(@"worldboss: Bo did \d+, boss hp \d+, rank \d\n", log);
         Assert.Matches(@"worldboss: Cy did \d+, boss hp \d+, rank \d\n", log);
         Assert.Contains(", boss hp 0, rank ", log);
