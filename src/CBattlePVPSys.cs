@@ -99,6 +99,8 @@ public class CBattlePVPSys : MultiPlayerPVPBaseSys
                 // The scene left is recorded (as the arena's start does), so leaving the battlefield returns to it.
                 EventSys.Instance.AddEvent(EEventType.SelfLeaveScene);
                 EventSys.Instance.AddEvent(EEventType.ChangeGameState, JalvoLiaStateType.GameState, RealTimePVPSys.Instance.m_data.GetMapNameByType(RealTimePVPSys.EnumRTPVPType.ERPT_BattleField));
+                // A real-time fight, as the duel's: no dungeon finish for it (the fallen fighter's death timer).
+                GameRoot.GetGameSystem<CFightInfoSys>().setFightType(FightType.TYPE_RTPVP);
 
                 DataEyeSys.Instance.DataEyeLevelComplete(LevelType.Battle_PVP, 10601);
 

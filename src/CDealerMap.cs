@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Handlers of network messages by key (a command name or a request sequence number). Each key
-/// holds a list of handlers, in the order they were added.
+/// holds a list of distinct handlers, in the order they were added.
 /// </summary>
 public class CDealerMap<TKey, TDealer> where TDealer : CDealerCB
 {
@@ -15,6 +15,12 @@ public class CDealerMap<TKey, TDealer> where TDealer : CDealerCB
         {
             list = new List<TDealer>();
             m_dealerMap.Add(key, list);
+        }
+        // A handler already there (the same method of the same object: RealTimePVPSys registers the PvP
+        // pushes on every connect) is not added again, so it runs once a message.
+        if (list.Exists(d => d.cb.Equals(dealer.cb)))
+        {
+            return;
         }
         list.Add(dealer);
     }

@@ -155,9 +155,9 @@ public class CRTPVPPlayerMgr
 		}
 
         CRTPVPPlayerData pd = new CRTPVPPlayerData(bi, di, team, index, newIn, baLs, zname, hideTime, isReady);
-		// The main weapon set from the detail info feeds the skill tree, which is rebuilt only
-		// when the current mode value is 0; set falls back to 1 when no main weapon is found.
-		if (RealTimePVPSys.Instance.m_currentRTPTPType == 0)
+		// The main weapon set from the detail info feeds the skill tree, which the relayed inputs'
+		// combos read in a duel and in a battle; set falls back to 1 when no main weapon is found.
+		if (RealTimePVPSys.Instance.m_currentRTPTPType == 0 || RealTimePVPSys.Instance.m_currentRTPTPType == RealTimePVPSys.EnumRTPVPType.ERPT_BattleField)
 		{
 			pd.m_playerData.m_skill_tree_list = new List<PSkillSys.PSkillTree>();
 			PSkillSys.Instance.InitSkillWithSkillList(pd.m_playerData.m_skill_tree_list, di.mainweaponSkills, set);

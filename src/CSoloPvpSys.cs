@@ -387,6 +387,8 @@ public class CSoloPvpSys : ISystem
         RealTimePVPSys.Instance.InitOtherPlayer(bi.rid);
         SoundManager.instance.PlayDelayCommonSounds(EnumCommonSounds.ES_Copy_Enter_1, 1.0f);
         LoadingState.IsNeedStopBg = true;
+        // The scene left is recorded (as the arena's start does), so the result windows' return leads back to it.
+        EventSys.Instance.AddEvent(EEventType.SelfLeaveScene);
         EventSys.Instance.AddEvent (EEventType.ChangeGameState,JalvoLiaStateType.GameState,RealTimePVPSys.Instance.m_data.GetMapNameByType (RealTimePVPSys.EnumRTPVPType.ERPT_Solo));
 		GameRoot.GetGameSystem<CFightInfoSys> ().setFightType (FightType.TYPE_RTPVP);
 

@@ -172,8 +172,8 @@ public class RealTimePVPSys : ISystem
 
             connectCallBack(isConnected);
         });
-        // Push handlers are registered on every connect. Whether a repeat registration for the
-        // same command replaces or adds to the old one depends on RegPushCB.
+        // Push handlers are registered on every connect; a repeat registration of the same handler
+        // is not added again (CDealerMap.AddHandle).
         RegPvpNetMsg();
         if (reqNetMsg != null)
         {

@@ -57,13 +57,20 @@ public class BattleRoomTests
             Assert.DoesNotContain("[window] new_pvp_team_ui_window", screen);
             screen = Until(b, "click new_pvp_play_ui_window/btn_exit", "[window] juxianzhuang_ui_window");
             Assert.Contains("[window] main_ui_window", screen);
+
+            // Out of the room after the battle, Ann's duel challenge reaches Bob; Bob's death timer sent no dungeon finish.
+            PvpTests.Befriend(server, a, b);
+            StartRun.WaitFor(server, "pvp: Ann challenges Bob\n");
+            Assert.Contains("label content: Ann challenges you", Screen(b, "frames 30"));
         }
         finally
         {
             if (a != null) StartRun.Stop(a);
-            if (b != null) StartRun.Stop(b);
-            log = StartRun.Stop(server);
+            if (b != null) log = StartRun.Stop(b);
+            log += StartRun.Stop(server);
         }
+        Assert.DoesNotContain("NullReferenceException", log);
+        Assert.DoesNotContain("CS_LOGIC_CMD_PWORLD_FINISH", log);
         Assert.Matches(@"battle: Ann hits Bob, \d+ hp left\n", log);
         Assert.Matches(@"area: input \d+ of Ann in area 1000, sent to 1 roles\n", log);
     }

@@ -38,13 +38,13 @@ public class CountryTests
         return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
     }
 
-    static string[] Play(string account, string commands, out string log)
+    static string[] Play(string account, string commands, out string log, string profession = "item2")
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         string output;
         try
         {
-            output = StartRun.Run(Login.Replace("ACCOUNT", account) + commands, StartRun.CopyData());
+            output = StartRun.Run(Login.Replace("ACCOUNT", account).Replace("item2", profession) + commands, StartRun.CopyData());
         }
         finally
         {
@@ -61,7 +61,7 @@ public class CountryTests
             "click Dradera3D_ui_window/1\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
             "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n" +
             "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
-            "stick 0 1 Move Joystick\nframes 90\nscreen\nclick transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log);
+            "stick 0 1 Move Joystick\nframes 90\nscreen\nclick transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log, "item1");
         Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The main city's Courier: the transfer window's main-city section.

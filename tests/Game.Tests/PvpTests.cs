@@ -13,13 +13,26 @@ public class PvpTests
     static string Until(Process p, string commands, string text) { return TeamTests.Until(p, commands, text); }
     static string Screen(Process p, string commands) { return TeamTests.Screen(p, commands); }
 
+    /// <summary>Ann invites Bob as a friend from the friend window's search, Bob accepts; Ann's friend row's challenge asks Bob.</summary>
+    internal static void Befriend(Process server, Process a, Process b)
+    {
+        Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n"
+            + "click FriendAdd_ui_window/btn_yeqian2\nframes 10\ntype input_cmd Bob\nclick FriendAdd_ui_window/Search\nframes 30\n"
+            + "click friend_sec_ui_window/confirm_btn\nframes 30");
+        StartRun.WaitFor(server, "friends: Ann invites Bob\n");
+        Screen(b, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n"
+            + "click FriendAdd_ui_window/btn_yeqian2\nframes 30\nclick FriendAdd_ui_window/AddFriend\nframes 60");
+        StartRun.WaitFor(server, "friends: Bob and Ann are friends\n");
+        Screen(a, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10\nclick Friend_ui_window/pk\nframes 30");
+    }
+
     /// <summary>
     /// Ann and Bob become friends (Ann invites from the friend window's search, Bob accepts); Ann's friend row's
     /// challenge button (pk) asks Bob through the server, Bob's client shows the challenge; Bob refuses and Ann is
     /// told; Ann asks again and Bob's box runs out, which refuses too; Ann asks a third time and Bob accepts: both
     /// clients connect to the area/PvP server, enter the fight and tell they are ready, and the server relays each
     /// side's moves to the other. Ann's attacks hit Bob until the server settles the fight: Bob's client shows the
-    /// lost duel, Ann's the won one.
+    /// lost duel, Ann's the won one; each returns to the city from it, and they fight a second time.
     /// </summary>
     [Fact]
     public void AChallengeIsAcceptedAndBothClientsFightThroughTheAreaServer()
@@ -34,16 +47,8 @@ public class PvpTests
             LogIn(a, "soloann", "Ann");
             LogIn(b, "solobob", "Bob");
 
-            Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n"
-                + "click FriendAdd_ui_window/btn_yeqian2\nframes 10\ntype input_cmd Bob\nclick FriendAdd_ui_window/Search\nframes 30\n"
-                + "click friend_sec_ui_window/confirm_btn\nframes 30");
-            StartRun.WaitFor(server, "friends: Ann invites Bob\n");
-            Screen(b, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n"
-                + "click FriendAdd_ui_window/btn_yeqian2\nframes 30\nclick FriendAdd_ui_window/AddFriend\nframes 60");
-            StartRun.WaitFor(server, "friends: Bob and Ann are friends\n");
-
             // Bob first refuses: Ann is told.
-            Screen(a, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10\nclick Friend_ui_window/pk\nframes 30");
+            Befriend(server, a, b);
             StartRun.WaitFor(server, "pvp: Ann challenges Bob\n");
             Screen(b, "frames 30\nclick error_ui_window/cancelBtn\nframes 10");
             StartRun.WaitFor(server, "pvp: Bob refuses Ann (2)\n");
@@ -97,6 +102,27 @@ public class PvpTests
             Assert.Contains("[window] lose_ui_window", screen);
             screen = Until(a, "frames 60", "label winLabel: You won the duel");
             Assert.Contains("[window] LevelEnd_ui_window", screen);
+
+            // Each returns to the city from its window, and a second duel is fought the same way and left again.
+            for (int round = 0; ; round++)
+            {
+                Assert.Contains("[window] main_ui_window", Until(b, "click lose_ui_window/btn_return", "[window] juxianzhuang_ui_window"));
+                Assert.Contains("[window] main_ui_window", Until(a, "click LevelEnd_ui_window/Exit_btn", "[window] juxianzhuang_ui_window"));
+                if (round > 0) break;
+                int at = StartRun.Peek(server).Length;
+                Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/pk\nframes 30");
+                Screen(b, "frames 30\nclick error_ui_window/okBtn\nframes 200");
+                Screen(a, "frames 200");
+                StartRun.WaitFor(server, "pvp: Ann is ready, the fight begins\n", at);
+                Screen(b, "frames 150");
+                for (int i = 0; i < 12 && !StartRun.Peek(server).Substring(at).Contains("pvp: Ann beat Bob (fell)\n"); i++)
+                {
+                    Screen(a, "key J\nframes 15");
+                }
+                Assert.Contains("[window] lose_ui_window", Until(b, "frames 10", "label loseLabel: You lost the duel to Ann"));
+                Assert.Contains("[window] LevelEnd_ui_window", Until(a, "frames 60", "label winLabel: You won the duel"));
+            }
+            Assert.DoesNotContain("already entering scene", StartRun.Peek(a) + StartRun.Peek(b));
         }
         finally
         {
@@ -105,14 +131,14 @@ public class PvpTests
             log = StartRun.Stop(server);
         }
         // Each side told the area server once that it is ready; Ann's hits were taken from Bob's hp.
-        Assert.Equal(2, log.Split("area: CS_CHANLLENGE_READY ").Length - 1);
+        Assert.Equal(2, log.Substring(0, log.IndexOf("pvp: Ann beat Bob")).Split("area: CS_CHANLLENGE_READY ").Length - 1);
         Assert.Matches(@"pvp: Ann hits Bob, \d+ hp left\n", log);
     }
 
     /// <summary>
     /// Bob, ranked below Ann, challenges her in the arena: the fight window shows both, the two fighters fight on
     /// their own (the arena's AI) until Ann's copy falls; the result window shows the win, its prize and Ann's rank
-    /// as Bob's new one, the server swaps the ranks, and back in the city the arena shows Bob first.
+    /// as Bob's new one, the server swaps the ranks, and back in the city the arena shows Bob first and its records the fight.
     /// </summary>
     [Fact]
     public void AnArenaChallengeFightsTheOpponentsCopyAndTakesItsRank()
@@ -134,6 +160,9 @@ public class PvpTests
             Assert.Matches(@"\[window\] pvp_result_ui_window\n  label win_desc: You beat Ann\n(  .*\n)*  label win_item_0: 220\n  label win_rank: 1\n", screen);
             screen = Screen(p, "click pvp_result_ui_window/Exit_btn\nframes 200\nclick main_ui_window/btn_arena\nframes 60");
             Assert.Matches(@"\[window\] pvp_main_ui_window\n(  .*\n)*  label cur_value: 1\n  label times_value: 4/5\n(  .*\n)*  label name: Ann\n  label level_value: 1\n  label ranking_value: 2\n", screen);
+            // The records list the fight: won against Ann (level 1) a moment ago, one rank up, to rank 1.
+            screen = Screen(p, "click pvp_main_ui_window/record\nframes 30");
+            Assert.Matches(@"\[window\] pvp_record_ui_window\n(  .*\n)*  label ranking_value: Up 1\n  label value: 1\n  label label_time: \(.+ ago\)\n  label player_level: 1\n", screen);
         }
         finally
         {

@@ -77,6 +77,8 @@ namespace GameServer
                     {
                         battle.Roles[i] = s_room[i];
                         s_battles[s_room[i].Uid] = battle;
+                        // Out of the room (and free for a duel again) once its battle begins.
+                        LuaFeature.LeaveRoom(s_room[i]);
                     }
                     s_room.RemoveRange(0, RoomSize);
                 }

@@ -122,6 +122,12 @@ namespace GameServer
             return call.Role.Feature<State>();
         }
 
+        /// <summary>The role is out of the new PvP room (its battle began: BattleRoom.cs took it out).</summary>
+        public static void LeaveRoom(Role role)
+        {
+            role.Feature<State>().InRoom = false;
+        }
+
         /// <summary>
         /// Takes the items in take and gives those in give through the role's bag, when it holds all of take;
         /// pushes the changed counts. False (and nothing changed) when an item is short.
