@@ -56,6 +56,7 @@ public class CountryTests
     [Fact]
     public void ThePortalTakesTheRoleToItsCapitalAndBackToTheMainCity()
     {
+        // A profession-1 role (item1): its capital model is houzi_01_di.
         string log;
         string[] screens = Play("portalann",
             "click Dradera3D_ui_window/1\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
