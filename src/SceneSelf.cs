@@ -323,7 +323,7 @@ public class SceneSelf : ScenePlayer
             return;
         }
 
-        BaseOn_JoystickMove(move, m_data);
+        BaseOn_JoystickMove(move, m_data, (dir) => ActivationBehaviorImmediate(SceneObjectBehaviorType.SelfMove1, null, true));
     }
 
     #endregion

@@ -112,6 +112,9 @@ public class TortaDorWindowMgr : MonoBehaviour
     private List<WindowRoot> m_hiddenWindowList = new List<WindowRoot>();
     private List<WindowRoot> m_blockedWindowList = new List<WindowRoot>();
     private List<OpenedWindow> m_recoveryList = new List<OpenedWindow>();
+    // Windows closed while m_isRecovering was set (the draws close the city's windows under them),
+    // opened again once no open window hides those below it.
+    private List<OpenedWindow> m_coveredList = new List<OpenedWindow>();
     private Dictionary<CWindow, Action> m_openWinFunctionDic = new Dictionary<CWindow, Action>();
     private Dictionary<int, Transform> m_usedLayerDic = new Dictionary<int, Transform>();
     private Dictionary<int, GameObject> m_layerCameraDic = new Dictionary<int, GameObject>();
@@ -308,12 +311,29 @@ public class TortaDorWindowMgr : MonoBehaviour
 
     /// <summary>
     /// Called by WindowRoot.InitWindow when a window closes: the window under it gets the focus
-    /// back, and a window kept only while shown (RST_Never) is released.
+    /// back, and a window kept only while shown (RST_Never) is released. One closed while
+    /// m_isRecovering is set is kept to be opened again (m_coveredList).
     /// </summary>
     public void OnWindowClose(WindowRoot root, int state)
     {
         bool wasTop = m_openedWindowList.Count > 0 && m_openedWindowList[m_openedWindowList.Count - 1] == root;
         m_openedWindowList.Remove(root);
+        if (m_isRecovering)
+        {
+            // Kept under the key it was opened by (the city's window takes its Lua part's name).
+            foreach (WindowInfo info in m_windowDic.Values)
+            {
+                if (info.m_root == root)
+                {
+                    m_coveredList.Add(new OpenedWindow { m_key = info.m_key, m_state = root.m_state, m_ressType = info.m_ressType });
+                }
+            }
+        }
+        // Before the close is told, so that its listeners find the reopened windows.
+        else if (m_coveredList.Count > 0 && !m_openedWindowList.Exists(w => w != null && w.m_open && w.m_hideBelow))
+        {
+            Reopen(m_coveredList);
+        }
         RefreshHiddenWindows();
         if (WindowStateListener != null)
         {
@@ -331,10 +351,10 @@ public class TortaDorWindowMgr : MonoBehaviour
                 top.FocusWindow();
             }
         }
-        if (root.m_ressStorgeType == RessStorgeType.RST_Never)
+        if (root.m_ressStorgeType == RessStorgeType.RST_Never && !m_isRecovering)
         {
             // Released on the next frame, once the window's own closing code has run; a window
-            // opened again meanwhile is kept.
+            // opened again meanwhile, or closed to be opened again (m_isRecovering), is kept.
             StartCoroutine(CloseWindowDelay(root));
         }
         PopupWindowManager.getinstance().OnWindowClose(root.m_currentWindowEnum);
@@ -383,7 +403,8 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// The current (topmost open) window.
+    /// The current (topmost open) window; the always-shown chat and message windows lie over the
+    /// scene's window (the capital opens its chat after it) but never take the focus.
     /// </summary>
     public WindowRoot GetCurWindowRoot()
     {
@@ -395,7 +416,9 @@ public class TortaDorWindowMgr : MonoBehaviour
                 m_openedWindowList.RemoveAt(i);
                 continue;
             }
-            if (root.m_open)
+            if (root.m_open && root.m_currentWindowEnum != TortaDorWindowEnum.main_chat_ui_window
+                && root.m_currentWindowEnum != TortaDorWindowEnum.message_ui_window
+                && root.m_currentWindowEnum != TortaDorWindowEnum.msgeverywhere_ui_window)
             {
                 return root;
             }
@@ -482,8 +505,8 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Closes every open window but the main Lua window and the always-shown chat and message
-    /// windows, so the player is back at the main city view.
+    /// Closes every open window but the city's scene window, the main Lua window and the always-shown
+    /// chat and message windows, so the player is back at the main city view.
     /// </summary>
     public void ReturnToMainCity()
     {
@@ -508,6 +531,7 @@ public class TortaDorWindowMgr : MonoBehaviour
         {
             case TortaDorWindowEnum.luaWindow:
                 return root.m_luaWindowName == "main_ui_window";
+            case TortaDorWindowEnum.juxianzhuang_ui_window:
             case TortaDorWindowEnum.main_chat_ui_window:
             case TortaDorWindowEnum.message_ui_window:
             case TortaDorWindowEnum.msgeverywhere_ui_window:
@@ -524,6 +548,15 @@ public class TortaDorWindowMgr : MonoBehaviour
     /// </summary>
     public void CloseOpenedWindow()
     {
+        foreach (OpenedWindow covered in m_coveredList)
+        {
+            WindowRoot kept = GetWindowRoot(covered.m_key.m_windowEnum, covered.m_key.m_windowName);
+            if (kept != null && !kept.m_open && kept.m_ressStorgeType == RessStorgeType.RST_Never)
+            {
+                kept.ReleaseWindow();
+            }
+        }
+        m_coveredList.Clear();
         List<WindowRoot> opened = new List<WindowRoot>(m_openedWindowList);
         for (int i = opened.Count - 1; i >= 0; i--)
         {
@@ -611,8 +644,16 @@ public class TortaDorWindowMgr : MonoBehaviour
     /// </summary>
     public void RecoveryWindow()
     {
-        List<OpenedWindow> list = new List<OpenedWindow>(m_recoveryList);
-        m_recoveryList.Clear();
+        Reopen(m_recoveryList);
+    }
+
+    /// <summary>
+    /// Opens the windows of from again, in order, with m_isRecovering set; from is emptied first.
+    /// </summary>
+    private void Reopen(List<OpenedWindow> from)
+    {
+        List<OpenedWindow> list = new List<OpenedWindow>(from);
+        from.Clear();
         bool recovering = m_isRecovering;
         m_isRecovering = true;
         for (int i = 0; i < list.Count; i++)

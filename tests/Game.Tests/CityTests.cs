@@ -72,9 +72,11 @@ public class CityTests
             Assert.Matches(NameLabel("Bob"), ScreenUntil(a, NameLabel("Bob")));
             Assert.Matches(NameLabel("Ann"), ScreenUntil(b, NameLabel("Ann")));
 
-            // B pushes the move joystick up for two seconds: its position goes to the server, which sends it on to A.
-            Screen(b, "stick 0 1 Move Joystick\nframes 70\nstick 0 0 Move Joystick\nframes 10");
-            StartRun.WaitFor(server, "city: Bob moves to");
+            // B pushes the move joystick for over two seconds: it walks, and its position goes to the server, which sends it on to A.
+            // Its sync runs every 2 s: of the two after the push, the second comes from away (the first may not).
+            int from = StartRun.Peek(server).Length;
+            Screen(b, "stick 0.6 0.8 Move Joystick\nframes 80\nstick 0 0 Move Joystick\nframes 70");
+            StartRun.WaitFor(server, "city: Bob moves to", StartRun.WaitFor(server, "city: Bob moves to", from));
         }
         finally
         {
@@ -82,6 +84,7 @@ public class CityTests
             if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
         }
-        Assert.Matches(@"city: Bob moves to \(-?\d+,-?\d+,-?\d+\), sent to 1 roles", log);
+        // A move away from the born point (47.26, 47.92, 58.76), which the position sync also sends standing still.
+        Assert.Matches(@"city: Bob moves to \((?!4725,4792,5876\))-?\d+,-?\d+,-?\d+\), sent to 1 roles", log);
     }
 }

@@ -61,7 +61,8 @@ public class CountryTests
             "click Dradera3D_ui_window/1\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n" +
             "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n" +
             "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
-            "stick 0 1 Move Joystick\nframes 90\nscreen\nclick transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log);
+            "stick 0 1 Move Joystick\nframes 90\nclick transfer_tip_ui_window/NoBtn\nframes 30\nstick 0 -1 Move Joystick\nframes 30\nscreen\n" +
+            "click transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log);
         Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The main city's Courier: the transfer window's main-city section.
@@ -92,7 +93,9 @@ public class CountryTests
         Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 6\n  button 1\n", screens[4]);
 
         // In the capital again, the role walks up into the portal (point 4003, twelve steps ahead): it asks whether
-        // to go to the main city, and yes takes the role there.
+        // to go to the main city; no gives the joystick back, which walks the role back across it: asked again, yes
+        // takes the role there.
+        Assert.DoesNotContain("! no active object Move Joystick", string.Concat(screens));
         Assert.Contains("[window] transfer_tip_ui_window\n  button collider\n  label title: \n  label topCotent: Go to the main city?\n"
             + "  label YesBtn: Yes\n  button YesBtn\n  label NoBtn: No\n  button NoBtn\n", screens[5]);
         int walked = log.LastIndexOf("portal: Ann enters area 3", StringComparison.Ordinal);

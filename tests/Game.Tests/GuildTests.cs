@@ -96,6 +96,8 @@ public class GuildTests
             screen = Screen(a, "frames 60");
             Assert.Contains("label txt_info: Guild founded", screen);
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n  label label0: 1\n", screen);
+            // The city's window (task list, joystick) stays open under the guild's.
+            Assert.Contains("[window] juxianzhuang_ui_window", screen);
             Assert.Contains("label name_label: [f9f8ec]Ann\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Leader", screen);
             Assert.Contains("label lbl_money: 500", screen);
 
@@ -133,6 +135,7 @@ public class GuildTests
             Assert.Contains("label content: [48b4f2]Bob[d1ddec] joined the guild", screen);
             screen = Screen(b, "frames 30");
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n", screen);
+            Assert.Contains("[window] juxianzhuang_ui_window", screen);
             Assert.Contains("label exit: [u]Leave[/u]", screen);
             Assert.Contains("label name_label: [f9f8ec]Ann", screen);
             Assert.Contains("label name_label: [f9f8ec]Bob", screen);

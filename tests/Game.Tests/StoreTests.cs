@@ -191,7 +191,8 @@ public class StoreTests
     /// <summary>
     /// The main city's ico_baozang opens the treasure pavilion: one free gold draw today. The gold draw
     /// (CSDrawDoReq) shows its item in the result window (a Spirit Bead, free, the coins still 1000); the next
-    /// gold draw costs 100 coins and shows two Healing Herbs, the coins at 900.
+    /// gold draw costs 100 coins and shows two Healing Herbs, the coins at 900. Leaving the pavilion gives back the
+    /// city's window and the small chat that the draws closed.
     /// </summary>
     [Fact]
     public void AGoldDrawShowsItsItemFirstFreeThenForCoins()
@@ -200,7 +201,8 @@ public class StoreTests
         string[] s = Play("drawer", "Dee",
             "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold\nframes 30\nscreen\n" +
             "click lottery_sec_ui_window/draw_one\nframes 200\nscreen\n" +
-            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\nframes 200\nscreen\n", 3, out log);
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\nframes 200\nscreen\n" +
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/bg\nframes 30\nclick lottery_ui_window/back_btn/back_btn\nframes 30\nscreen\n", 4, out log);
 
         Assert.Contains("  label goldFreeSec: Free draws 1/1\n", Window(s[1], "lottery_ui_window"));
         Assert.Contains("  label oneFreeSec: Free draws 1/1\n  label label: One draw\n  label cost_value_one: Free\n", Window(s[1], "lottery_sec_ui_window"));
@@ -215,5 +217,8 @@ public class StoreTests
 
         Assert.Contains("draw: Dee drew 1 of type 1 for free, first 1 of 200211, coins 1000", log);
         Assert.Contains("draw: Dee drew 1 of type 1 for 100 coins, first 2 of 200201, coins 900", log);
+        // Out of the pavilion, the city's window and the small chat the draws closed are back.
+        Assert.Contains("  button beibao\n", Window(s[4], "juxianzhuang_ui_window"));
+        Assert.Contains("  button btn_more\n", Window(s[4], "main_chat_ui_window"));
     }
 }
