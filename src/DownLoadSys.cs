@@ -304,6 +304,8 @@ public class DownLoadSys : ISystem
         {
             tortador.SCClientLuaRsp rsp = msg.body.clientLuaRsp;
             IsGetReward = rsp != null && rsp.err == 0 && rsp.body == REWARD_GOT;
+            // The main city's window, open by now, shows its download button by it.
+            EventSys.Instance.AddEvent(EEventType.InitDownFileSuc);
         });
     }
 
@@ -379,6 +381,8 @@ public class DownLoadSys : ISystem
                         ClientDataSys.Instance.SetAssetsPackageReadyState(false);
                         m_isDownLoadSuc = false;
                         m_isDecompressSuc = false;
+                        // Downloaded anew: the earlier download's files (and bytes) are done with.
+                        m_downLoadFiles = null;
                         m_curPackageState = AssetsPackageState.ReadFileEnd;
                     }
                     EventSys.Instance.AddEvent(EEventType.RefreshDownloadWindow);

@@ -78,7 +78,7 @@ public class UpdateTests
     /// the reward's items); stopbtn fetches the package and unpacks it into the data folder. The portrait window's
     /// check (btn_checkAssets) asks first (downloadtip_ui_window); a package damaged since is found bad, so the
     /// download is offered again and fetched anew. Then awardbtn takes the reward (the server adds it to the bag;
-    /// wancheng_ui_window shows it) and the main city's download_btn goes.
+    /// wancheng_ui_window shows it) and the main city's download_btn goes, also on a later start.
     /// </summary>
     [Fact]
     public void TheBackgroundDownloadFetchesTheAssetsPackageFromTheGamesAddressAndItsRewardReachesTheBag()
@@ -111,6 +111,11 @@ public class UpdateTests
             string reward = Screen(p, "click download_ui_window/awardbtn\nframes 60");
             StartRun.Send(p, null);
             StartRun.Finish(p, 60);
+            // A later start: the reward's state comes after the main city's window is up, which hides the button.
+            p = StartRun.Begin(data);
+            string later = Screen(p, "frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 300");
+            StartRun.Send(p, null);
+            StartRun.Finish(p, 60);
 
             Assert.Contains("  label download: Downloaded 0.00%\n  button quality0\n  label num: 5000\n  button quality1\n  label num: 2\n", offer);
             Assert.Contains("  label btn_title: Download\n", offer);
@@ -120,10 +125,13 @@ public class UpdateTests
             Assert.Contains("  label topContent: Check the downloaded resources now?\n  button YesBtn\n", ask);
             Assert.Contains("  label btn_title: Download\n", again);
             Assert.DoesNotContain("download_complete", again);
+            Assert.Contains("  label download: Downloaded 0.00%\n", again);
             Assert.Contains("  label download_complete: Download complete\n", anew);
             Assert.Contains("  label txt: [ffffff]5000\n  label name: Coins\n  label txt: [ffffff]2\n  label name: Spirit Bead\n", reward);
             Assert.Contains("  button download_btn\n", anew);
             Assert.DoesNotContain("  button download_btn\n", reward);
+            Assert.Contains("label playerNameLabel: Lou", later);
+            Assert.DoesNotContain("  button download_btn\n", later);
             Assert.Equal(package, File.ReadAllBytes(Path.Combine(data, "AssetsPackage", "AssetPackage.zip")));
         }
         finally
