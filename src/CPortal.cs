@@ -115,11 +115,12 @@ public class CPortal : TortaDorMonoBehaviour
 
     /// <summary>
     /// m_isTranfering keeps OnTriggerStay from starting a second transfer on every physics step
-    /// while the first is in progress.
+    /// while the first is in progress. Only a creature is moved: another object tagged Player (a model
+    /// without its Creature) passes through.
     /// </summary>
     bool CheckLegal(GameObject gb)
     {
-        return m_hasOpen && m_hasPortalTarget && !m_isTranfering && "Player" == gb.tag;
+        return m_hasOpen && m_hasPortalTarget && !m_isTranfering && "Player" == gb.tag && gb.GetComponent<Creature>() != null;
     }
 
     private void ShowUIAnim()

@@ -150,14 +150,15 @@ public class CreatureData : ActorAttribute
     /// <summary>
     /// Total = (Original * (1 + OriginalScale) + sum of additive layers) * TotalScale * (1 +
     /// ExtraRate). For example, Original 100, OriginalScale 0.2, Equip 30, TotalScale 1, ExtraRate
-    /// 0.1 gives (120 + 30) * 1 * 1.1 = 165. BuffEffect is not in the sum, so buffs must reach
-    /// Total another way. Any layer added to the enum has to be added here and in
-    /// RefreshDoubelTotal too.
+    /// 0.1 gives (120 + 30) * 1 * 1.1 = 165. BuffEffect is in the sum: the buffs' layer, which
+    /// GetFloatStaticData and CBuffSys take back out for the value without buffs. Any layer added to
+    /// the enum has to be added here and in RefreshDoubelTotal too.
     /// </summary>
     private void RefreshFloatTotal(CreatureAttributeType type)
     {
         var total = (
             GetFloatAttribute((int)type, (int)CreatureAttributeValueType.Original) * (ConstantNumValue.Float1.m_value + GetFloatAttribute((int)type, (int)CreatureAttributeValueType.OriginalScale)) +
+            GetFloatAttribute((int)type, (int)CreatureAttributeValueType.BuffEffect) +
             GetFloatAttribute((int)type, (int)CreatureAttributeValueType.EquipEffect) +
             GetFloatAttribute((int)type, (int)CreatureAttributeValueType.CardEffect) +
             GetFloatAttribute((int)type, (int)CreatureAttributeValueType.PkLabelEffect) +
@@ -186,6 +187,7 @@ public class CreatureData : ActorAttribute
     {
         var total = (
             GetDoubleAttribute((int)type, (int)CreatureAttributeValueType.Original) * (ConstantNumValue.Float1.m_value + GetDoubleAttribute((int)type, (int)CreatureAttributeValueType.OriginalScale)) +
+            GetDoubleAttribute((int)type, (int)CreatureAttributeValueType.BuffEffect) +
             GetDoubleAttribute((int)type, (int)CreatureAttributeValueType.EquipEffect) +
             GetDoubleAttribute((int)type, (int)CreatureAttributeValueType.CardEffect) +
             GetDoubleAttribute((int)type, (int)CreatureAttributeValueType.PkLabelEffect) +

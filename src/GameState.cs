@@ -385,6 +385,7 @@ public class GameState : BaseGameState
     public override void Leave()
     {
         base.Leave();
+        GameAgainLeave();
         CCardModelCache.ClearAll();
         CComboMgr.RemoveOtherCombo();
     }

@@ -148,6 +148,9 @@ public class CardTests
         Assert.DoesNotContain("dungeon: Ann starts", log.Substring(0, log.IndexOf("card: Ann team 1: 1103", StringComparison.Ordinal)));
 
         Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[10], "cardSelect_ui_window"));
+        // The touch raised the combat value event with the team's value before and after: its tip shows the card's 110.
+        Assert.Contains("\n  label offsetNum: 110\n", Window(screens[10], "combatVauleTips_ui_window"));
+        Assert.DoesNotContain("[Error] EventSys", output);
         Assert.Contains("dungeon: Ann starts 10101", log);
         Assert.Contains("  label heroname: Ann\n", Window(screens[11], "play_ui_window"));
 

@@ -96,11 +96,14 @@ public class CombatTests
         fighter.SetValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.Equip, 20);
         fighter.SetValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.MountAdd, 10);
         fighter.SetValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.ExtraRate, 0.1);
+        // A buff's layer reaches the total too (CBuffSys takes it back out for the value without buffs).
+        fighter.SetValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.BuffEffect, 30);
         fighter.SetValue(CreatureAttributeType.MaxHP, CreatureAttributeValueType.Original, 123456789.5);
         fighter.SetValue(CreatureAttributeType.Crit, CreatureAttributeValueType.Original, 123456789.5);
         fighter.AddAttrValue(CreatureAttributeType.MaxHP, CreatureAttributeValueType.TotalScale, 1);
 
-        Assert.Equal(165f, fighter.m_physicalAttack, 3);
+        Assert.Equal(198f, fighter.m_physicalAttack, 3);
+        Assert.Equal(168f, fighter.GetFloatStaticData(CreatureAttributeType.PhysicalAttack), 3);
         Assert.Equal(246913579.0, fighter.m_maxHP);
         Assert.Equal(123456792f, fighter.m_crit);
     }
@@ -203,6 +206,10 @@ public class CombatTests
         fight = Window(screens[5], "play_ui_window");
         Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(fight, "  label (Normal|Crit)_label: [1-9][0-9]{2,}\n").Count);
         Assert.Contains("  button skill1Btn\n  label label: 4\n", fight);
+        // Battle Fury's 20 % reaches the hits: 1695 (1415 without it; a crit shows more); the bandits' own hits (their
+        // attack 20, kept by the power suppression's bounds, constants 180003-180004) took 3 HP each.
+        Assert.Contains("  label Normal_label: 1695\n", fight);
+        Assert.Contains("  label Normal_label: 3\n", fight);
         // Each bandit dropped its Iron Ore where it died (its drop table), and it was picked up: the pick-up note.
         Assert.Contains("  label name: [ffffff]Iron Orex1\n", fight);
 
@@ -220,6 +227,9 @@ public class CombatTests
         fight = Window(screens[7], "play_ui_window");
         Assert.Contains("  label label: Battle Fury: attack up\n  label Label: 3\n", fight);
         Assert.Contains("  button qteBtn\n", fight);
+        // The second fight of the run started clean: the first one's game type was left (GameState.Leave), so no
+        // handler of it was left over.
+        Assert.DoesNotContain("[Error] EventSys", output);
         fight = Window(screens[8], "play_ui_window");
         Assert.Contains("  label Label: 4\n", fight);
         Assert.DoesNotContain("qteBtn", fight);
