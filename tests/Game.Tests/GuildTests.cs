@@ -308,6 +308,8 @@ public class GuildTests
             StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
             StartRun.WaitFor(server, " to the siege's boss, boss hp ");
             Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 9\d\d\d\d\n", StartRun.Peek(server));
+            // The portal moved her alone: her second self's model (tagged Player, no Creature) passed through it.
+            Assert.DoesNotContain("CPortal.Transfer", StartRun.Peek(a));
             screen = Screen(a, "frames 200");
             StartRun.WaitFor(server, "guildwar: Ann falls in the siege");
             Assert.Matches(@"\n  label BossName: Demon King\n  label num: 9\d\.\d+%\n", screen);
