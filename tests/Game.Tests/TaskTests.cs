@@ -162,6 +162,7 @@ public class TaskTests
                 "click task_ui_window/btn_receive\nframes 100\nscreen\nclick wancheng_ui_window/bgBtn\nframes 10\n" + FindBack, data);
             File.WriteAllText(clock, "24");
             second = StartRun.Run("frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 600\n" + Daily + FindBack +
+                "click daily_ui_window/findItem_1/btnFree\nframes 60\nscreen\nclick wancheng_ui_window/bgBtn\nframes 10\n" +
                 "click daily_ui_window/btnCostAll\nframes 60\nscreen\nclick money_notenough_ui_window/bg_blk\nframes 10\n" +
                 "click daily_ui_window/btnFreeAll\nframes 60\nscreen\n", data);
         }
@@ -173,7 +174,7 @@ public class TaskTests
         }
         string[] day1 = first.Replace("\r", "").Split("> screen\n");
         string[] day2 = second.Replace("\r", "").Split("> screen\n");
-        Assert.True(day1.Length == 6 && day2.Length == 6, first + second);
+        Assert.True(day1.Length == 6 && day2.Length == 7, first + second);
 
         const string Login1 = "  label label_name: [ffffff]Log in today.  [0eef48]1/1\n  label label_task: [cedfe7]Activity +20\n" +
             "  label reward_value_0: ×50\n  label reward_value_1: ×100\n  label reward_value_2: \n";
@@ -210,13 +211,17 @@ public class TaskTests
         Assert.Contains("  label num: 70\n  label labelName: Trials\n  label labelItem: [ffffff]Experiencex200\n  label labelCount: 3/3\n", back);
         Assert.Contains("  label labelName: Team Dungeon\n  label labelItem: [ffffff]Experiencex300\n  label labelCount: 2/2\n", back);
 
-        // In full for 70 diamonds the role has not: refused, the list stays; free: half the experience, the list empties.
-        Assert.NotEqual("", Window(day2[4], "money_notenough_ui_window"));
-        Assert.Contains("  label labelCount: 3/3\n", Window(day2[4], "daily_ui_window"));
-        Assert.Contains("  label txt: [ffffff]600\n  label name: Experience\n", Window(day2[5], "wancheng_ui_window"));
-        Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day2[5], "daily_ui_window"));
-        Assert.Contains("task: Tia cannot find back for 70 diamonds", log);
-        Assert.Contains("task: Tia found back 600 exp", log);
+        // A row's free find-back takes one attempt at half its experience; the row shows one missed attempt less.
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Experience\n", Window(day2[4], "wancheng_ui_window"));
+        Assert.Contains("  label num: 60\n  label labelName: Trials\n  label labelItem: [ffffff]Experiencex200\n  label labelCount: 2/3\n", Window(day2[4], "daily_ui_window"));
+        // In full for 60 diamonds the role has not: refused, the list stays; free: half the experience, the list empties.
+        Assert.NotEqual("", Window(day2[5], "money_notenough_ui_window"));
+        Assert.Contains("  label labelCount: 2/3\n", Window(day2[5], "daily_ui_window"));
+        Assert.Contains("  label txt: [ffffff]500\n  label name: Experience\n", Window(day2[6], "wancheng_ui_window"));
+        Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day2[6], "daily_ui_window"));
+        Assert.Contains("task: Tia found back 100 exp", log);
+        Assert.Contains("task: Tia cannot find back for 60 diamonds", log);
+        Assert.Contains("task: Tia found back 500 exp", log);
     }
 
     /// <summary>

@@ -88,17 +88,28 @@ namespace GameServer
             public int Fighting;
             public HashSet<int> Won = new HashSet<int>();
             public Dictionary<int, int> Used = new Dictionary<int, int>();
+            public Dictionary<int, int> UsedBefore = new Dictionary<int, int>();   // the runs of the day before Day
 
             /// <summary>The runs of type used today (the count starts over each day).</summary>
             public int UsedToday(int type)
             {
                 if (Day != World.Today())
                 {
+                    UsedBefore = Day == World.Today() - 1 ? new Dictionary<int, int>(Used) : new Dictionary<int, int>();
                     Day = World.Today();
                     Used.Clear();
                 }
                 int n;
                 Used.TryGetValue(type, out n);
+                return n;
+            }
+
+            /// <summary>The runs of type used the day before today.</summary>
+            public int UsedYesterday(int type)
+            {
+                UsedToday(type);
+                int n;
+                UsedBefore.TryGetValue(type, out n);
                 return n;
             }
         }

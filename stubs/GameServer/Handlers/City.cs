@@ -1,6 +1,6 @@
-// Stand-in of the game's servers: entering the main city. The city view (ENTER_VIEW: the roles already
-// there, each of them told of the newcomer by ENTER_NOTIFY; MOVE: where a role stands, sent on to the
-// others; LEAVE_VIEW), the player's
+// Stand-in of the game's servers: entering the main city. A view for each scene (ENTER_VIEW's screen: the
+// roles already there, each of them told of the newcomer by ENTER_NOTIFY; MOVE: where a role stands, sent on
+// to the others of its scene; LEAVE_VIEW), the player's
 // info (INFO: the role's country, and each system's part; a feature adds its part with
 // Dispatcher.AddTo), the client's saved values (CLIENT_STORE_GET/SET), and, until a feature answers
 // them itself (Dispatcher.On), the other requests MainCityState/SceneBaseState send on entry: the
@@ -133,16 +133,39 @@ namespace GameServer
             return rsp;
         }
 
-        /// <summary>The roles now in the city view, by zone and rid (entered, not left, connection still theirs).</summary>
-        static readonly Dictionary<long, Role> s_inView = new Dictionary<long, Role>();
+        /// <summary>
+        /// The roles now in each scene's view, by the screen the client enters (the main city 4, a guild's territory
+        /// its territoryId, a guild war room its index) and rid (entered, not left); a role stays in a view it left
+        /// without LEAVE_VIEW. The scene a role entered last is the one it is in.
+        /// </summary>
+        static readonly Dictionary<long, Dictionary<long, Role>> s_views = new Dictionary<long, Dictionary<long, Role>>();
+        static readonly Dictionary<long, long> s_sceneOf = new Dictionary<long, long>();
 
-        /// <summary>The connections of the other roles in the city view of the role's zone.</summary>
+        /// <summary>The connections of the other roles of the role's zone in the view of the scene the role is in.</summary>
         internal static List<Conn> Others(World world, Role role)
         {
-            List<Conn> conns = new List<Conn>();
-            lock (s_inView)
+            long screen;
+            lock (s_views)
             {
-                foreach (Role r in s_inView.Values)
+                if (!s_sceneOf.TryGetValue(role.Rid, out screen))
+                {
+                    return new List<Conn>();
+                }
+            }
+            return Others(world, role, screen);
+        }
+
+        static List<Conn> Others(World world, Role role, long screen)
+        {
+            List<Conn> conns = new List<Conn>();
+            lock (s_views)
+            {
+                Dictionary<long, Role> view;
+                if (!s_views.TryGetValue(screen, out view))
+                {
+                    return conns;
+                }
+                foreach (Role r in view.Values)
                 {
                     Conn c = world.OnlineConn(r);
                     if (r != role && r.Sid == role.Sid && c != null)
@@ -181,11 +204,12 @@ namespace GameServer
             n.x = (int)r.X;
             n.y = (int)r.Y;
             n.z = (int)r.Z;
+            n.pet_info = new tortador.PetTeamInfo();   // no pets: ScenePlayerManager compares a known role's pets with it
             return n;
         }
 
         /// <summary>
-        /// The city view: the other roles of the zone now in the city; each of them is told of the
+        /// A scene's view (its screen): the other roles of the zone now in it; each of them is told of the
         /// newcomer (ENTER_NOTIFY).
         /// </summary>
         static void EnterView(Call call)
@@ -195,10 +219,16 @@ namespace GameServer
                 call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
                 return;
             }
-            List<Conn> others = Others(call.World, call.Role);
-            lock (s_inView)
+            long screen = call.Body != null && call.Body.viewEnterReq != null ? call.Body.viewEnterReq.screen : 0;
+            List<Conn> others = Others(call.World, call.Role, screen);
+            lock (s_views)
             {
-                s_inView[call.Role.Rid] = call.Role;
+                if (!s_views.ContainsKey(screen))
+                {
+                    s_views[screen] = new Dictionary<long, Role>();
+                }
+                s_views[screen][call.Role.Rid] = call.Role;
+                s_sceneOf[call.Role.Rid] = screen;
             }
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.viewEnterRsp = new tortador.SCActivityViewEnter();
@@ -236,7 +266,7 @@ namespace GameServer
             call.Reply(new tortador.SCPackageBody { viewMoveRsp = move });
         }
 
-        /// <summary>Leaving the city view: the other roles there are told (LEAVE_VIEW).</summary>
+        /// <summary>Leaving the view of the scene the role is in: the other roles there are told (LEAVE_VIEW).</summary>
         static void LeaveView(Call call)
         {
             if (call.Role == null)
@@ -245,9 +275,14 @@ namespace GameServer
                 return;
             }
             List<Conn> others = Others(call.World, call.Role);
-            lock (s_inView)
+            lock (s_views)
             {
-                s_inView.Remove(call.Role.Rid);
+                long screen;
+                if (s_sceneOf.TryGetValue(call.Role.Rid, out screen))
+                {
+                    s_views[screen].Remove(call.Role.Rid);
+                    s_sceneOf.Remove(call.Role.Rid);
+                }
             }
             tortador.SCActivityViewLeave leave = new tortador.SCActivityViewLeave { rid = call.Role.Rid };
             foreach (Conn c in others)

@@ -18,14 +18,14 @@
 //   ROLE_LEVEL_CHANGE) and the task it opens is pushed (TASK_CHANGE) before the reply;
 // - TASK_ACTIVE_REWARD gives an activity chest once the day's activity reaches its threshold;
 // - its part of DAY_ACTIVE_INFO (the daily window's activities; Activity.cs answers it) gives the times done
-//   today of the daily tasks (handed in) and of the trials and team dungeon (fights this stand-in keeps none
-//   of, none), and a daily task handed in pushes its activity's new count (ACTIVE_TIMES_CHANGE);
+//   today of the daily tasks (handed in), of the trials (Activity.cs's runs of its type) and of the team dungeon
+//   (TeamFuben.cs's runs), and a daily task handed in pushes its activity's new count (ACTIVE_TIMES_CHANGE);
 // - the daily state belongs to the server's day (World.Today: it begins at the daily reset, 5:00 of the
 //   server's clock): a new day starts the daily tasks, their counts and the chests over;
-// - TASK_YES_FIN_TIMES lists the activities of the role's previous day with how often they were done (this
-//   stand-in keeps none of those activities, so a role that existed then missed them all), and
-//   TASK_EXP_RETRIEVE gives back the missed experience: free at the free share, or in full for diamonds
-//   (refused with ERRNO_DIAMOND_LESS when the role has too few);
+// - TASK_YES_FIN_TIMES lists the activities of the role's previous day with how often they were done (their
+//   runs that day and the attempts found back since), and TASK_EXP_RETRIEVE gives back missed experience as
+//   the daily window shows it: one attempt for a row, every missed attempt for all; free at the free share, or
+//   in full for diamonds (refused with ERRNO_DIAMOND_LESS when the role has too few);
 // - experience raises the role's level by the experience each level needs (rows/ResPlayerList.tasks.json);
 // - the level chase: the INFO tells a role the zone's highest level (find_exp), and FIND_EXP_FIND buys a share
 //   of the experience from the role's level at the day's start up to it, once a day a way, for its coins or
@@ -119,16 +119,17 @@ namespace GameServer
             new[] { 100, BagFeature.Coin, 400 }, new[] { 120, BagFeature.Coin, 500 },
         };
 
-        // Find-back: activity type -> {attempts a day, diamonds an attempt, experience an attempt}.
+        // Find-back: activity type -> {attempts a day, diamonds an attempt, experience an attempt, its campaign}
+        // (rows/ResCampaignList.tasks.json's attentNum, ResRetrieveList.tasks.json; TaskYesFindSys.ChangeResCamId).
         static readonly Dictionary<int, int[]> FindBack = new Dictionary<int, int[]>
         {
-            { 1, new[] { 3, 10, 200 } },   // Experiment
-            { 7, new[] { 2, 20, 300 } },   // TeamPworld
+            { 1, new[] { 3, 10, 200, 2 } },   // Experiment
+            { 7, new[] { 2, 20, 300, 6 } },   // TeamPworld
         };
         // The daily window's activities (rows/ResCampaignList.*.json) and the times the role did them today:
-        // the trials (2) and the team dungeon (6), fights this stand-in keeps none of, and the daily tasks (44),
-        // the daily tasks handed in today.
-        static readonly int[] Campaigns = { 2, 6 };
+        // the trials (2: the money activity of type 2 it opens, DailyWindow.OnItemClick), the team dungeon (6:
+        // TeamFuben.cs's runs), and the daily tasks (44), the daily tasks handed in today.
+        const int TrialsCampaign = 2, TeamCampaign = 6, TrialsType = 2;
         const int DailyTasksCampaign = 44;
 
         // The share of the experience a free find-back gives, and a paid one, in percent.
@@ -173,7 +174,7 @@ namespace GameServer
             public HashSet<int> DailyDone = new HashSet<int>();   // daily tasks handed in on that day
             public HashSet<int> Chests = new HashSet<int>();      // activity chests taken on that day
             public int CreatedDay;                                // the day the role began
-            public HashSet<int> Retrieved = new HashSet<int>();   // find-back types taken for the previous day
+            public Dictionary<int, int> Retrieved = new Dictionary<int, int>();   // attempts found back, by type, for the previous day
             public int RetrievedFor = int.MinValue;               // the previous day they belong to
             public int DayLevel;                                  // the role's level at the day's start
             public int YesterdayLevel;                            // and at the previous day's start
@@ -461,7 +462,7 @@ namespace GameServer
                 {
                     body.activeTimesRsp = new tortador.SCActiveTimesRsp();
                 }
-                body.activeTimesRsp.activeTimes.AddRange(ActiveTimes(S(call.Role)).activeTimes);
+                body.activeTimesRsp.activeTimes.AddRange(ActiveTimes(call.Role).activeTimes);
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACTIVE_REWARD, ActiveReward);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_YES_FIN_TIMES, call =>
@@ -489,19 +490,32 @@ namespace GameServer
         }
 
         /// <summary>The daily window's activities with the times the role did them today.</summary>
-        static tortador.SCActiveTimesRsp ActiveTimes(State s)
+        static tortador.SCActiveTimesRsp ActiveTimes(Role role)
         {
+            State s = S(role);
             tortador.SCActiveTimesRsp rsp = new tortador.SCActiveTimesRsp();
             lock (s)
             {
-                foreach (int id in Campaigns)
-                {
-                    rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = id, times = 0 });
-                }
+                rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = TrialsCampaign, times = Did(role, TrialsCampaign, false) });
+                rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = TeamCampaign, times = Did(role, TeamCampaign, false) });
                 rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = DailyTasksCampaign, times = s.DailyDone.Count });
                 rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = LoopCampaign, times = s.Done.Contains(LoopMain) ? 1 : 0 });
             }
             return rsp;
+        }
+
+        /// <summary>The times the role did a find-back's activity today, or the day before.</summary>
+        static int Did(Role role, int campaign, bool before)
+        {
+            if (campaign == TeamCampaign)
+            {
+                return TeamFubenFeature.Runs(role, before);
+            }
+            ActivityFeature.MoneyRuns runs = role.Feature<ActivityFeature.MoneyRuns>();
+            lock (runs)
+            {
+                return before ? runs.UsedYesterday(TrialsType) : runs.UsedToday(TrialsType);
+            }
         }
 
         /// <summary>Takes a branch task the role is offered; its progress (or its goal reached) is pushed before the reply.</summary>
@@ -799,12 +813,17 @@ namespace GameServer
 
         /// <summary>
         /// The previous day's activities and how often the role did them, with its level then; a role that
-        /// did not exist then has none to find back. Types already found back count as done.
+        /// did not exist then has none to find back. Attempts found back count as done.
         /// </summary>
         static tortador.SCTaskFinishedTimes Yesterday(Role role)
         {
             State s = S(role);
             tortador.SCTaskFinishedTimes rsp = new tortador.SCTaskFinishedTimes();
+            Dictionary<int, int> did = new Dictionary<int, int>();
+            foreach (KeyValuePair<int, int[]> f in FindBack)
+            {
+                did[f.Key] = Did(role, f.Value[3], true);
+            }
             lock (s)
             {
                 rsp.level = s.YesterdayLevel;
@@ -812,7 +831,9 @@ namespace GameServer
                 {
                     foreach (KeyValuePair<int, int[]> f in FindBack)
                     {
-                        rsp.items.Add(new tortador.taskFinishTimesItem { type = f.Key, times = s.Retrieved.Contains(f.Key) ? f.Value[0] : 0 });
+                        int back;
+                        s.Retrieved.TryGetValue(f.Key, out back);
+                        rsp.items.Add(new tortador.taskFinishTimesItem { type = f.Key, times = Math.Min(f.Value[0], did[f.Key] + back) });
                     }
                 }
             }
@@ -833,15 +854,17 @@ namespace GameServer
             int exp = 0;
             lock (s)
             {
+                // As the daily window shows it (TaskYesFindSys): a row's button finds back one missed attempt, for
+                // one attempt's price and reward; the all buttons every missed attempt of every row.
                 int cost = 0;
-                List<int> types = new List<int>();
+                Dictionary<int, int> types = new Dictionary<int, int>();
                 foreach (tortador.taskFinishTimesItem it in Yesterday(role).items)
                 {
-                    if ((req.is_all || it.type == req.type) && !s.Retrieved.Contains(it.type))
+                    int[] f = FindBack[it.type];
+                    if ((req.is_all || it.type == req.type) && it.times < f[0])
                     {
-                        int[] f = FindBack[it.type];
-                        int missed = f[0] - it.times;
-                        types.Add(it.type);
+                        int missed = req.is_all ? f[0] - it.times : 1;
+                        types[it.type] = missed;
                         cost += missed * f[1];
                         exp += missed * f[2] * (req.is_free ? FreePercent : CostPercent) / 100;
                     }
@@ -864,9 +887,11 @@ namespace GameServer
                         BagFeature.Add(role, BagFeature.Diamond, -cost, changed);
                     }
                 }
-                foreach (int t in types)
+                foreach (KeyValuePair<int, int> t in types)
                 {
-                    s.Retrieved.Add(t);
+                    int back;
+                    s.Retrieved.TryGetValue(t.Key, out back);
+                    s.Retrieved[t.Key] = back + t.Value;
                 }
             }
             Log.Line("task: " + role.Name + " found back " + exp + " exp");

@@ -66,6 +66,7 @@ namespace GameServer
             public int Rid;
             public int Day = -1;
             public int Runs;
+            public int RunsBefore;      // the runs of the day before Day
         }
 
         static readonly Dictionary<int, Room> s_rooms = new Dictionary<int, Room>();
@@ -94,10 +95,18 @@ namespace GameServer
             int today = World.Today();
             if (s.Day != today)
             {
+                s.RunsBefore = s.Day == today - 1 ? s.Runs : 0;
                 s.Day = today;
                 s.Runs = 0;
             }
             return s;
+        }
+
+        /// <summary>The role's runs today, or the day before (the daily window's count and its find-back).</summary>
+        public static int Runs(Role r, bool before)
+        {
+            State s = StateOf(r);
+            return before ? s.RunsBefore : s.Runs;
         }
 
         static Room RoomOf(Role r)
