@@ -33,6 +33,7 @@ namespace GameServer
         // The client's own saved values on the server (CLIENT_STORE_SET/GET), by type.
         public Dictionary<int, string> Store = new Dictionary<int, string>();
         public int CreateTime;
+        public int LogoutTime;   // when its last logic connection closed (unix seconds), 0 before
 
         private Dictionary<Type, object> m_features = new Dictionary<Type, object>();
 
@@ -207,6 +208,10 @@ namespace GameServer
                 if (m_logicConns.TryGetValue(uid, out cur) && cur == conn)
                 {
                     m_logicConns.Remove(uid);
+                    if (conn.Role != null)
+                    {
+                        conn.Role.LogoutTime = (int)Now().ToUnixTimeSeconds();
+                    }
                 }
             }
         }

@@ -149,6 +149,20 @@ public class GuildTests
             Assert.DoesNotContain("[window] guild_rename_ui_window", screen);
             screen = Screen(b, "frames 30");
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Tigers\n", screen);
+            // B donates 100 coins (his guild contribution, item 100095, 10) and logs out; A logs in again: her member list
+            // shows B with the time he left and his contribution.
+            StartRun.Send(b, "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_3/goahead\nframes 20\n"
+                + "click country_donate_ui_window/donate_1/donateBtn");
+            StartRun.WaitFor(server, "guild: Bob donates 100 of item 100000 to \"Tigers\", level 2, exp 0, contribution 10");
+            StartRun.Stop(b);
+            b = null;
+            StartRun.Stop(a);
+            a = StartRun.Begin();
+            StartRun.Send(a, "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName guildann\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\nscreen\n");
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            // (The first touch after a login only fetches her guild, GuildSys.ShowMainGuildWindow; the second opens it.)
+            screen = Screen(a, "frames 100\nclick main_ui_window/btn_guild\nframes 300\nclick main_ui_window/btn_guild\nframes 300");
+            Assert.Matches(@"label name_label: \[f9f8ec\]Bob\n(  .*\n)*?  label register_label: \[f9f8ec\]20\d\d-\d\d-\d\d \d\d:\d\d\n  label contribution_label: \[f9f8ec\]10\n", screen);
         }
         finally
         {
@@ -174,20 +188,21 @@ public class GuildTests
             Assert.Matches(@"\[window\] country_ui_window\n  label country_name: (Jinling|Chiyan|Qingqiu)\n(  .*\n)*  label label: 1000\n  label label: 10000\n", screen);
             Assert.Contains("label name: [f82b2b]Vacant", screen);
 
-            // Its buildings: the main palace's prosperity, and the three countries' in all.
+            // Its buildings: the main palace's prosperity today and the day before (none yet), and the three countries' in all.
             screen = Screen(a, "click country_ui_window/tab2\nframes 30\nclick country_ui_window/build_1\nframes 30");
-            Assert.Contains("label labelTodayPro: 500", screen);
+            Assert.Contains("label labelTodayPro: 0\n  label labelYestPro: 0\n", screen);
             screen = Screen(a, "click zhudian_ui_window/btnAllInfo\nframes 30");
-            Assert.Matches(@"\[window\] quanqugaikuang_ui_window\n  label labelAllPro: 1500\n", screen);
+            Assert.Matches(@"\[window\] quanqugaikuang_ui_window\n  label labelAllPro: 0\n", screen);
 
-            // A donation of 100 coins adds 100 to the treasury, on the donation window and (pushed) the country's.
+            // A donation of 100 coins adds 100 to the treasury, on the donation window and (pushed) the country's, its 20
+            // feats to the country's power, and 100 to the day's prosperity.
             Screen(a, "click quanqugaikuang_ui_window/btnOk\nframes 10\nclick zhudian_ui_window/btn_close\nframes 10\n"
                 + "click country_ui_window/tab1\nframes 10\nclick country_ui_window/donate\nframes 30");
             StartRun.Send(a, "click country_donate_ui_window/donate_1/donateBtn");
             StartRun.WaitFor(server, "country: Ann donates 100 coins, treasury 10100, feats 20");
             screen = Screen(a, "frames 30");
             Assert.Contains("label lbl_money: 900", screen);
-            Assert.Matches(@"\[window\] country_ui_window\n(  .*\n)*  label label: 10100\n", screen);
+            Assert.Matches(@"\[window\] country_ui_window\n(  .*\n)*  label label: 1020\n  label label: 10100\n", screen);
             Assert.Contains("label num: [4be432]10100", screen);
 
             // One of 2000 coins is more than Ann has: refused, nothing reaches the server.
@@ -210,6 +225,8 @@ public class GuildTests
             Assert.Contains("label salary: Salary picked", screen);
             Assert.Contains("label lbl_money: 1100", screen);
             Assert.Equal(1, Count(StartRun.Peek(server), "CS_LOGIC_CMD_COUNTRY_PICK_SALARY "));
+            screen = Screen(a, "click country_peerage_ui_window/bg_blk\nframes 10\nclick country_ui_window/tab2\nframes 30\nclick country_ui_window/build_1\nframes 30");
+            Assert.Contains("label labelTodayPro: 100\n  label labelYestPro: 0\n", screen);
         }
         finally
         {
@@ -388,7 +405,7 @@ public class GuildTests
             // button back to the city) and none of the city's NPCs; that button leads back to the city's NPCs.
             int from = StartRun.Peek(server).Length;
             screen = Screen(a, "click guild_menu_ui_window/icon_go\nframes 100");
-            Assert.Contains("city: Ann enters", StartRun.Peek(server).Substring(from));
+            Assert.Contains("city: Ann enters, sees 0 roles", StartRun.Peek(server).Substring(from));
             Assert.DoesNotContain("[window] guild_menu_ui_window", screen);
             Assert.Matches(@"\[window\] juxianzhuang_ui_window\n(  .*\n)*  button retun_maincity\n", screen);
             Assert.Equal(1, Count(screen, "[window] juxianzhuang_ui_window\n"));
@@ -396,6 +413,8 @@ public class GuildTests
             from = StartRun.Peek(server).Length;
             screen = Screen(a, "click juxianzhuang_ui_window/retun_maincity\nframes 100");
             Assert.Contains("city: Ann leaves", StartRun.Peek(server).Substring(from));
+            // Back in the city she sees Bob there, who is told of her again (her pets with her).
+            Assert.Contains("city: Ann enters, sees 1 roles", StartRun.Peek(server).Substring(from));
             Assert.DoesNotContain("button retun_maincity", screen);
             Assert.Contains("label name: <color=#48b4f2>Elder</color>", screen);
 
@@ -408,6 +427,7 @@ public class GuildTests
             StartRun.WaitFor(server, "guild: Ann donates 100 of item 100000 to \"Lions\", level 2, exp 0");
             screen = Screen(a, "frames 30");
             Assert.Contains("label label: Level2\n  label num: 0/2000\n", screen);
+            Assert.Matches(@"label num: \[4be432\]4/5\n(  .*\n)*?  label num: 10\n", screen);
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n  label label0: 2\n", screen);
 
             // Now the dungeon's go button leads into the territory, and there it opens the dungeon with its data.
@@ -470,6 +490,7 @@ public class GuildTests
             StartRun.WaitFor(server, "guild: Ann convenes \"Lions\"");
             screen = Screen(b, "frames 90");
             Assert.Matches(@"\[window\] laling_warn_ui_window\n  label label: Leader Ann calls you to .*\n  button YesBtn\n  button NoBtn\n  label Label: Later \(\d+\)\n", screen);
+            Assert.DoesNotContain("[Exception]", StartRun.Peek(b));
         }
         finally
         {

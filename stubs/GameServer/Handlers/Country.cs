@@ -2,9 +2,10 @@
 // prosperity) and each role's part in its country (feats, today's feats and donations, peerage, the peerage
 // salary picked today), puts them into the player's INFO at login (countryInfo), and answers: the country's
 // info (COUNTRY_INFO), its office holders (COUNTRY_JOB_INFO: none appointed), the main palace and the
-// countries' buildings (COUNTRY_MAIN_PALACE_INFO, COUNTRY_BUILDING_INFO), a donation (COUNTRY_DONATE: its
-// cost taken from the bag, its feats given to the role and its value to the treasury, which is pushed to the
-// country's online roles as COUNTRY_INFO; refused without the money), activating the next peerage
+// countries' buildings (COUNTRY_MAIN_PALACE_INFO, COUNTRY_BUILDING_INFO: today's prosperity, the day before's and
+// the level it reached), a donation (COUNTRY_DONATE: its cost taken from the bag, its feats given to the role and
+// to the country's power, its value to the treasury and to the day's prosperity, pushed to the country's online
+// roles as COUNTRY_INFO; refused without the money), activating the next peerage
 // (COUNTRY_UPGRADE_PEERAGE, for the feats it needs) and picking the peerage salary (COUNTRY_PICK_SALARY type
 // 1: once a day and peerage, for a role with a peerage; type 0, the office's salary: the king's, a country convene
 // order, once a day); until a feature keeps ranks, a rank (RANK_SHOWINFO) is empty. The donations and peerages match
@@ -59,8 +60,11 @@ namespace GameServer
         public class Country
         {
             public int Treasury = 10000;
-            public int Power = 1000;
-            public int Prosperity = 500;
+            public int Power = 1000;          // grows by the feats its donations give
+            public int Prosperity;            // today's: the treasury value of today's donations
+            public int YesterdayProsperity;   // the day before's, and the level it reached (HandleZhuDianWindow's bands)
+            public int YesterdayLevel = 1;
+            public int Day = int.MinValue;
             public string Notice = "";
             public Role King;
             // How many kings the country has crowned: a role has seen the crowning when its SeenReign is this.
@@ -155,8 +159,21 @@ namespace GameServer
             Country c;
             if (!s_countries.TryGetValue(key, out c))
             {
-                c = new Country();
+                c = new Country { Day = World.Today() };
                 s_countries.Add(key, c);
+            }
+            if (c.Day != World.Today())
+            {
+                // The level the day reached: the highest i of 1..3 whose i ninths of the day before it reached.
+                int level = 1;
+                for (int i = 2; i <= 3; i++)
+                {
+                    level = c.Prosperity * 9 >= i * c.YesterdayProsperity ? i : level;
+                }
+                c.YesterdayLevel = c.Day == World.Today() - 1 ? level : 1;
+                c.YesterdayProsperity = c.Day == World.Today() - 1 ? c.Prosperity : 0;
+                c.Prosperity = 0;
+                c.Day = World.Today();
             }
             return c;
         }
@@ -572,7 +589,7 @@ namespace GameServer
                 {
                     countryMainPalaceInfoRsp = new tortador.SCCountryMainPalaceInfoRsp
                     {
-                        prosperity = c.Prosperity, yesterday_prosperity = c.Prosperity, yesterday_level = 1,
+                        prosperity = c.Prosperity, yesterday_prosperity = c.YesterdayProsperity, yesterday_level = c.YesterdayLevel,
                     },
                 });
             }
@@ -592,8 +609,8 @@ namespace GameServer
                 for (int country = 1; country <= 3; country++)
                 {
                     Country c = Of(call.Role.Sid, country);
-                    rsp.all_prosperity += c.Prosperity;
-                    rsp.infos.Add(new tortador.countryBuildingInfo { yesterday_prosperity = c.Prosperity });
+                    rsp.all_prosperity += c.YesterdayProsperity;
+                    rsp.infos.Add(new tortador.countryBuildingInfo { yesterday_prosperity = c.YesterdayProsperity });
                 }
             }
             call.Reply(new tortador.SCPackageBody { countryBuildingInfoRsp = rsp });
@@ -620,6 +637,7 @@ namespace GameServer
                 BagFeature.Add(call.Role, BagFeature.Coin, -row[0], changed);
                 Country c = Of(call.Role.Sid, call.Role.Country);
                 c.Treasury += row[2];
+                c.Prosperity += row[2];
                 // The feats and the day's count go only while donations are left today; the treasury always gains.
                 if (s.Donates < DonationsADay)
                 {
@@ -627,8 +645,10 @@ namespace GameServer
                     s.Feat += feat;
                     s.DayFeat += feat;
                     s.Donates++;
+                    c.Power += feat;
                 }
                 Log.Line("country: " + call.Role.Name + " donates " + row[0] + " coins, treasury " + c.Treasury + ", feats " + s.Feat);
+                Log.Line("country: power " + c.Power + ", prosperity today " + c.Prosperity);
             }
             BagFeature.PushChange(call, changed);
             call.Reply();

@@ -1,6 +1,8 @@
 // Stand-in of the game's servers: the country's escort (CountryYaBiaoSys). It keeps each role's escort car (its
 // quality, from 1, and whether it is insured) and answers: the escort's info (ESCORT_INFO: the role's car, no cars on
-// the road), the guilds guarding the departures (ESCORT_PROTECT_INFO: none has taken one), a refresh of the car's
+// the road), the guilds guarding the day's departures (ESCORT_PROTECT_INFO, with the cars set off from each and the
+// guards the role's guild has left; ESCORT_PROTECT_OPEN: a guild's leader or vice leader takes its country's, one a
+// day), a refresh of the car's
 // quality (ESCORT_REFRESH_QUALITY: for the diamonds of ResConstantList.country.json's 501320, one quality up to 5;
 // refused with ERRNO_DIAMOND_LESS when the role has fewer) and its insurance (ESCORT_BUY_INSURANCE, for 501321
 // diamonds, refused likewise; once). The escort itself is the task of constant 81104 (task 81104,
@@ -45,13 +47,98 @@ namespace GameServer
 
         static int s_cars = 3000;
 
+        // rows/ResDepartureTimeList.country.json: the day's departures, each of its country (id 1..3 of country 1..3,
+        // bail 0); a guild guards one a day. The guilds guarding, and the cars set off, by zone, day and departure.
+        const int Departures = 3, GuardsADay = 1;
+        static readonly Dictionary<string, GuildFeature.Guild> s_guards = new Dictionary<string, GuildFeature.Guild>();
+        static readonly Dictionary<string, int> s_setOff = new Dictionary<string, int>();
+
+        static string Departure(int sid, int id)
+        {
+            return sid + "/" + World.Today() + "/" + id;
+        }
+
+        /// <summary>The departures guarded today by the guild in the zone.</summary>
+        static int Guarded(int sid, GuildFeature.Guild g)
+        {
+            int n = 0;
+            for (int id = 1; id <= Departures; id++)
+            {
+                GuildFeature.Guild by;
+                n += g != null && s_guards.TryGetValue(Departure(sid, id), out by) && by == g ? 1 : 0;
+            }
+            return n;
+        }
+
+        /// <summary>
+        /// ESCORT_PROTECT_INFO: today's departures of the zone with the guild guarding each ("" none) and the cars set off
+        /// from it, and the guards the role's guild has left today.
+        /// </summary>
+        static void ProtectInfo(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_USER_OFFLINE);
+                return;
+            }
+            GuildFeature.Guild g = GuildFeature.Of(call.Role);
+            tortador.SCGuildEscortProtectInfoRsp rsp = new tortador.SCGuildEscortProtectInfoRsp();
+            lock (s_guards)
+            {
+                for (int id = 1; id <= Departures; id++)
+                {
+                    GuildFeature.Guild by;
+                    int cars;
+                    s_guards.TryGetValue(Departure(call.Role.Sid, id), out by);
+                    s_setOff.TryGetValue(Departure(call.Role.Sid, id), out cars);
+                    rsp.items.Add(new tortador.CarriageItem { id = id, name = by != null ? by.Name : "", num = cars });
+                }
+                rsp.rest_times = g != null ? GuardsADay - Guarded(call.Role.Sid, g) : 0;
+            }
+            call.Reply(new tortador.SCPackageBody { guildEscortProtectInfoRsp = rsp });
+        }
+
+        /// <summary>
+        /// ESCORT_PROTECT_OPEN: the role's guild (its leader or vice leader) guards its country's departure today; refused
+        /// for a departure already guarded (ERROR_ESCORT_PROTECT_HAS_OPENED) or a guild with no guard left.
+        /// </summary>
+        static void ProtectOpen(Call call)
+        {
+            tortador.CSEscortProtectOpen req = call.Body != null ? call.Body.escortProtectOpen : null;
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            if (g == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            if (GuildFeature.JobOf(g, call.Role) > GuildFeature.ViceLeader || req.id != call.Role.Country)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_guards)
+            {
+                if (s_guards.ContainsKey(Departure(call.Role.Sid, req.id)))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_ESCORT_PROTECT_HAS_OPENED);
+                    return;
+                }
+                if (Guarded(call.Role.Sid, g) >= GuardsADay)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                s_guards[Departure(call.Role.Sid, req.id)] = g;
+            }
+            Log.Line("escort: \"" + g.Name + "\" guards departure " + req.id);
+            call.Reply();
+        }
+
         public void Register(Dispatcher d)
         {
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_INFO, Info);
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_PROTECT_INFO, call =>
-            {
-                call.Reply(new tortador.SCPackageBody { guildEscortProtectInfoRsp = new tortador.SCGuildEscortProtectInfoRsp() });
-            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_PROTECT_INFO, ProtectInfo);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_PROTECT_OPEN, ProtectOpen);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_REFRESH_QUALITY, Refresh);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_BUY_INSURANCE, Insure);
         }
@@ -116,6 +203,12 @@ namespace GameServer
                 s.CarId = car = System.Threading.Interlocked.Increment(ref s_cars);
                 s.Start = World.Now().ToUnixTimeSeconds();
                 s.Arrived = s.Rewarded = false;
+            }
+            lock (s_guards)
+            {
+                int cars;
+                s_setOff.TryGetValue(Departure(role.Sid, role.Country), out cars);
+                s_setOff[Departure(role.Sid, role.Country)] = cars + 1;
             }
             Log.Line("escort: " + role.Name + "'s car " + car + " sets off, quality " + s.Quality + (s.Safe ? ", insured" : ""));
             call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_START_NOTIFY, UserNotify(s));

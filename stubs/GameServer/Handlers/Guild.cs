@@ -9,7 +9,9 @@
 // online members as GUILD_NEWER_PUSH with its log line as GUILD_LOG_PUSH, and the guild to the applicant as
 // GUILD_MINE_INFO), renaming (GUILD_RENAME, the leader only, for a rename card or the diamonds of its price;
 // pushed to the online members as GUILD_RENAME_PUSH), donations (GUILD_DONATE: the guild's exp and level, pushed
-// to the online members as GUILD_LEVEL_PUSH), the treasure tower's data (GUILD_DICE_DATA; the
+// to the online members as GUILD_LEVEL_PUSH, and the row's guild contribution, item 100095, to the donor for the day's
+// first five, counted as the member's contribution; the guild info's donate_times), the members' logout time (0
+// while online), the treasure tower's data (GUILD_DICE_DATA; the
 // dungeon is GuildPworld.cs's), and the guild activities' pulls that a level-1 guild has
 // none of (the peach party's status and its eaten peaches, the exp-valid list). A founding may crown its leader
 // (CountryFeature.GuildFounded).
@@ -44,6 +46,7 @@ namespace GameServer
             public int Audit = 1;
             public List<Role> Members = new List<Role>();
             public Dictionary<long, int> Jobs = new Dictionary<long, int>();
+            public Dictionary<long, int> Contributed = new Dictionary<long, int>();   // each member's donations' contribution
             public List<tortador.GuildApplicant> Applicants = new List<tortador.GuildApplicant>();
             public List<tortador.GuildLog> Logs = new List<tortador.GuildLog>();
 
@@ -56,6 +59,7 @@ namespace GameServer
         public class State
         {
             public Guild Guild;
+            public int DonateDay, Donates;   // the day of the role's donations counted, and their count that day
         }
 
         static readonly List<Guild> s_guilds = new List<Guild>();
@@ -297,13 +301,16 @@ namespace GameServer
             }
         }
 
-        // tools/start-tables/rows/ResGuildDonateList.guild2.json: id -> cost item, its count, the guild exp it adds;
-        // ResGuildList.guild.json: the exp each level needs to the next.
+        // tools/start-tables/rows/ResGuildDonateList.guild2.json: id -> cost item, its count, the guild exp it adds,
+        // the guild contribution (item Contribution) it gives; ResGuildList.guild.json: the exp each level needs.
         static readonly Dictionary<int, int[]> Donations = new Dictionary<int, int[]>
         {
-            { 1, new[] { BagFeature.Coin, 100, 1000 } },
-            { 2, new[] { BagFeature.Diamond, 50, 2000 } },
+            { 1, new[] { BagFeature.Coin, 100, 1000, 10 } },
+            { 2, new[] { BagFeature.Diamond, 50, 2000, 100 } },
         };
+        const int Contribution = 100095;
+        // ResConstantList's 501209: the donations a day that still give their items (HandleCountryDonateWindow).
+        const int RewardedDonations = 5;
         static readonly int[] LevelExp = { 0, 1000, 2000 };
         // ResConstantList.guild2.json: the treasure tower's dice a day (220009), the dungeon's free fights (220043).
         const int DiceADay = 3;
@@ -333,9 +340,15 @@ namespace GameServer
                     return;
                 }
                 BagFeature.Add(call.Role, row[0], -row[1], changed);
+                int given = DonatesToday(call.Role) < RewardedDonations ? row[3] : 0;
+                call.Role.Feature<State>().Donates++;
+                BagFeature.Add(call.Role, Contribution, given, changed);
+                int had;
+                g.Contributed.TryGetValue(call.Role.Rid, out had);
+                g.Contributed[call.Role.Rid] = had + given;
                 GainExp(g, row[2]);
                 push = new tortador.SCGuildLevelPush { level = g.Level, exp = (int)g.Exp };
-                Log.Line("guild: " + call.Role.Name + " donates " + row[1] + " of item " + row[0] + " to \"" + g.Name + "\", level " + g.Level + ", exp " + g.Exp);
+                Log.Line("guild: " + call.Role.Name + " donates " + row[1] + " of item " + row[0] + " to \"" + g.Name + "\", level " + g.Level + ", exp " + g.Exp + ", contribution " + given);
             }
             BagFeature.PushChange(call, changed);
             call.Reply();
@@ -343,6 +356,18 @@ namespace GameServer
             {
                 Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_LEVEL_PUSH, new tortador.SCPackageBody { guildLevelPush = push });
             }
+        }
+
+        /// <summary>The role's donations today (the guild info's donate_times).</summary>
+        static int DonatesToday(Role r)
+        {
+            State s = r.Feature<State>();
+            if (s.DonateDay != World.Today())
+            {
+                s.DonateDay = World.Today();
+                s.Donates = 0;
+            }
+            return s.Donates;
         }
 
         /// <summary>The role's job in the guild.</summary>
@@ -410,15 +435,22 @@ namespace GameServer
                     {
                         id = g.Id, name = g.Name, level = g.Level, exp = g.Exp, rank = Rank(g), member_num = g.Members.Count,
                         notice = g.Notice, audit = g.Audit, leader = leader.Rid, leader_name = leader.Name,
-                        leader_avatar = leader.Model, leader_level = leader.Level,
+                        leader_avatar = leader.Model, leader_level = leader.Level, donate_times = DonatesToday(call.Role),
                     },
                 });
             }
         }
 
-        static tortador.GuildMember MemberOf(Guild g, Role r)
+        /// <summary>A member as the member list shows it: logout_time 0 while online (HandleGuildMenuWindow greys the others).</summary>
+        static tortador.GuildMember MemberOf(World world, Guild g, Role r)
         {
-            return new tortador.GuildMember { rid = (int)r.Rid, name = r.Name, level = r.Level, avatar = r.Model, job = g.Jobs[r.Rid] };
+            int contributed;
+            g.Contributed.TryGetValue(r.Rid, out contributed);
+            return new tortador.GuildMember
+            {
+                rid = (int)r.Rid, name = r.Name, level = r.Level, avatar = r.Model, job = g.Jobs[r.Rid],
+                logout_time = world.OnlineConn(r) != null ? 0 : r.LogoutTime, contribute = contributed,
+            };
         }
 
         static void Members(Call call)
@@ -433,7 +465,7 @@ namespace GameServer
                 tortador.SCGuildMembersRsp rsp = new tortador.SCGuildMembersRsp();
                 foreach (Role r in g.Members)
                 {
-                    rsp.members.Add(MemberOf(g, r));
+                    rsp.members.Add(MemberOf(call.World, g, r));
                 }
                 call.Reply(new tortador.SCPackageBody { guildMembersRsp = rsp });
             }
@@ -512,7 +544,7 @@ namespace GameServer
                 tortador.GuildLog log = new tortador.GuildLog { op = LogNewer, name_1 = r.Name, time = (int)World.Now().ToUnixTimeSeconds() };
                 g.Logs.Insert(0, log);
                 r.Feature<State>().Guild = g;
-                m = MemberOf(g, r);
+                m = MemberOf(call.World, g, r);
                 newcomer = call.World.OnlineConn(r);
                 Log.Line("guild: " + call.Role.Name + " accepts " + r.Name + " into \"" + g.Name + "\"");
                 call.Reply();
