@@ -9,10 +9,11 @@ using Xunit;
 /// logic server, the area entered on the area server, the capital's map loaded with the fight window and the
 /// capital's own Courier); there his window's button takes the role back to the main city (the area left, the
 /// city's view entered again, its NPCs back); there again, the role walks into the capital's portal, which asks whether
-/// to go to the main city and takes it there. The escort (the server's clock at noon, in the escort's hours): the main
-/// city's Escort Master opens the escort window with the role's car from the server (its quality, the next departure,
-/// the reward, the insurance's price, no guard guild); a quality refresh without the diamonds is refused by the server
-/// (the money window follows); the start, confirmed, takes the escort's task and the car sets off; while it is on the
+/// to go to the main city and takes it there. The escort (the server's clock at noon, in the escort's hours): a guild
+/// of the country guards its departure (its leader's guard window); the main city's Escort Master opens the escort
+/// window with the role's car from the server (its quality, the next departure, the reward, the insurance's price, the
+/// guard guild); a quality refresh and the insurance without the diamonds are refused by the server (the money window
+/// follows); the start, confirmed, takes the escort's task and the car sets off; while it is on the
 /// road the insurance is refused by the client (the task no longer offered), and another role of the country, in its
 /// capital, sees it on the capital's road; it arrives and its reward reaches the bag. The throne: the first
 /// guild founded in a kingless country crowns its leader, and the crowning window shows the king to the country's
@@ -112,18 +113,31 @@ public class CountryTests
         Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         string log;
         string[] screens;
-        string road;
+        string road, unguarded, guarded;
         Process server = StartRun.StartProgram("GameServer", "", "ready");
-        Process bob = null;
+        Process bob = null, cid = null;
         try
         {
-            // Bob of Qingqiu waits in his capital.
+            // Cid of Qingqiu founds a guild (the first: crowned), raises it to level 2 by a donation and, its leader, has it
+            // guard his country's departure (the guild activities' guard: item_3's btn_activate, confirmed).
+            cid = StartRun.Begin();
+            StartRun.Send(cid, Login.Replace("ACCOUNT", "escortcid").Replace("input_name Ann", "input_name Cid") +
+                "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
+                "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n" +
+                "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_3/goahead\nframes 20\n" +
+                "click country_donate_ui_window/donate_1/donateBtn\nframes 30\nclick wancheng_ui_window/bgBtn\nclick country_donate_ui_window/backBtn\nframes 10\n" +
+                "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_8/goahead\nframes 60\n");
+            StartRun.WaitFor(server, "logic: CS_LOGIC_CMD_ESCORT_PROTECT_INFO", 0, 180);
+            unguarded = Screen(cid, "frames 30");
+            guarded = Screen(cid, "click guild_husong_ui_window/item_3/btn_activate\nframes 30\nclick error_ui_window/okBtn\nframes 60");
+            // Bob of Qingqiu, shown the crowning at his login, waits in his capital.
             bob = StartRun.Begin();
             StartRun.Send(bob, Login.Replace("ACCOUNT", "escortbob").Replace("input_name Ann", "input_name Bob")
-                + "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n");
+                + "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n");
             StartRun.WaitFor(bob, "label heroname: Bob", 0, 180);
             string output = StartRun.Run(Login.Replace("ACCOUNT", "escortann") +
                 "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
+                "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_start\nframes 30\nscreen\n" +
                 "click error_ui_window/okBtn\nframes 60\nclick Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n" +
                 "frames 1500\nclick yabiao_ui_window/btn_reward\nframes 60\nscreen\n", StartRun.CopyData());
@@ -133,17 +147,23 @@ public class CountryTests
         finally
         {
             if (bob != null) StartRun.Stop(bob);
+            if (cid != null) StartRun.Stop(cid);
             log = StartRun.Stop(server);
             Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
             System.IO.File.Delete(clock);
         }
-        Assert.True(screens.Length == 6, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+
+        // Cid's guard window: his country's departure (item_3, 20:00) unguarded, then guarded by his guild.
+        Assert.Contains("  label start_time: 20:00\n  label guild: \n", Window(unguarded, "guild_husong_ui_window"));
+        Assert.Contains("  label start_time: 20:00\n  label guild: Lions\n", Window(guarded, "guild_husong_ui_window"));
+        Assert.Contains("escort: \"Lions\" guards departure 3\n", log);
 
         // The role's car from the server: quality 1 (the White Cart), the day's departure, 300 coins at that quality,
-        // the refresh's and the insurance's prices in diamonds, no guild guarding; the escort is offered (btn_start).
+        // the refresh's and the insurance's prices in diamonds, the guild guarding; the escort is offered (btn_start).
         Assert.Equal("[window] yabiao_ui_window\n  button closebtn\n  label num: 20:00\n  label horse_name: White Cart\n"
             + "  label label: Diamonds:\n  label num: 20\n  button btn_refresh\n  label label_desc: Insured cargo is paid in full if robbed\n"
-            + "  button reward_item1\n  label num: 300\n  label num: 50\n  button btn_insurance\n  label time: No guild guards it\n"
+            + "  button reward_item1\n  label num: 300\n  label num: 50\n  button btn_insurance\n  label time: Lions\n"
             + "  button btn_guard\n  button btn_start\n", Window(screens[1], "yabiao_ui_window"));
         Assert.Contains("logic: CS_LOGIC_CMD_ESCORT_INFO ", log);
 
@@ -154,26 +174,30 @@ public class CountryTests
         Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screens[2]);
         Assert.Contains("label horse_name: White Cart\n", Window(screens[2], "yabiao_ui_window"));
 
+        // With the departure guarded the insurance is asked for (ESCORT_BUY_INSURANCE): 50 diamonds the role lacks, refused.
+        Assert.Contains("escort: Ann's insurance refused, too few diamonds\n", log);
+        Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screens[3]);
+
         // The start of a white, uninsured car asks first; yes takes the escort's task: the car sets off.
-        Assert.Contains("label content: Set off without insurance or the best cart?\n", Window(screens[3], "error_ui_window"));
+        Assert.Contains("label content: Set off without insurance or the best cart?\n", Window(screens[4], "error_ui_window"));
         Assert.Matches(@"escort: Ann's car \d+ sets off, quality 1\n", log);
 
         // On the road: the window shows the reward's button in place of the start, and the insurance is refused by the
         // client (the escort's task is no longer offered).
-        Assert.Contains("  button btn_reward\n", Window(screens[4], "yabiao_ui_window"));
-        Assert.DoesNotContain("  button btn_start\n", Window(screens[4], "yabiao_ui_window"));
-        Assert.Contains("label txt_info: The escort is not open to you", screens[4]);
-        Assert.DoesNotContain("CS_LOGIC_CMD_ESCORT_BUY_INSURANCE", log);
+        Assert.Contains("  button btn_reward\n", Window(screens[5], "yabiao_ui_window"));
+        Assert.DoesNotContain("  button btn_start\n", Window(screens[5], "yabiao_ui_window"));
+        Assert.Contains("label txt_info: The escort is not open to you", screens[5]);
+        Assert.Equal(1, log.Split("CS_LOGIC_CMD_ESCORT_BUY_INSURANCE").Length - 1);
 
         // The car arrives (told in the system channel, its spaces kept unbroken); the reward's button hands the escort in: 300 coins reach the bag.
         Assert.Matches(@"escort: Ann's car \d+ arrives\n", log);
         Assert.Contains("escort: Ann is rewarded 300 coins\n", log);
-        Assert.Contains("label txt_content: [System]Your\u00a0cart\u00a0arrived\n", screens[5]);
-        Assert.Contains("  label lbl_money: 1300\n", screens[5]);
+        Assert.Contains("label txt_content: [System]Your\u00a0cart\u00a0arrived\n", screens[6]);
+        Assert.Contains("  label lbl_money: 1300\n", screens[6]);
 
         // Bob was told of the car on the road (ESCORT_NOTIFY): in his capital it runs on Qingqiu's road, its name
         // over it.
-        Assert.Matches(@"escort: 2 roles told of Ann's car \d+\n", log);
+        Assert.Matches(@"escort: 3 roles told of Ann's car \d+\n", log);
         Assert.Contains("  label name: <color=#cedfe7>[Qingqiu]Ann's White Cart</color>\n", Window(road, "juxianzhuang_ui_window"));
         Assert.Contains("  button monster_biaoche_jin\n", Window(road, "Dradera3D_ui_window"));
     }
