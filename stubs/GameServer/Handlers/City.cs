@@ -135,8 +135,8 @@ namespace GameServer
 
         /// <summary>
         /// The roles now in each scene's view, by the screen the client enters (the main city 4, a guild's territory
-        /// its territoryId, a guild war room its index) and rid (entered, not left); a role stays in a view it left
-        /// without LEAVE_VIEW. The scene a role entered last is the one it is in.
+        /// its guild info's territoryId, which Guild.cs leaves 0, a guild war room its index) and rid (entered, not
+        /// left); a role stays in a view it left without LEAVE_VIEW. The scene a role entered last is the one it is in.
         /// </summary>
         static readonly Dictionary<long, Dictionary<long, Role>> s_views = new Dictionary<long, Dictionary<long, Role>>();
         static readonly Dictionary<long, long> s_sceneOf = new Dictionary<long, long>();
