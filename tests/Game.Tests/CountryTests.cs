@@ -262,7 +262,7 @@ public class CountryTests
             StartRun.WaitFor(server, "portal: 1 roles in area 3 told of Bob");
             int from = StartRun.Peek(c).Length;
             Screen(b, "stick 0 1 Move Joystick\nframes 90");
-            StartRun.WaitFor(server, "area: Bob moves to (0,0,3) in area 3, sent to 1 roles");
+            StartRun.WaitFor(server, "area: Bob moves to (0,0,5) in area 3, sent to 1 roles");
             Screen(c, "frames 10");
             Assert.Matches(@"\[PVP\] get move \d+ ", StartRun.Peek(c).Substring(from));
 

@@ -142,7 +142,8 @@ public class StoreTests
         Assert.Contains("  label label_title: VIP 2 rights\n", vip);
         Assert.Contains(": 1.Buy stamina 6 times a day\n", vip);
         Assert.Contains(": 2.Up to 20 skill points\n", vip);
-        Assert.Contains(": 3.All rights of VIP 1\n", vip);
+        Assert.Contains(": 3.Team dungeon rewards up to x3\n", vip);
+        Assert.Contains(": 4.All rights of VIP 1\n", vip);
         Assert.Contains("  label label_viplevel: VIP level v0\n", vip);
     }
 
