@@ -41,14 +41,17 @@ namespace GameServer
             public int Id, Kind, MultipleType, Multiple, Need;
             public string Name;
             public int[][] Rewards;   // {item id, count}
+            public int[][] Pops = new int[0][];   // kind 5: {picture id, version, rank, system id, activity id}
         }
 
-        // Kinds: 1 a multiple of rewards, 3 continuous charge (its rewards need Need days charged).
+        // Kinds: 1 a multiple of rewards, 3 continuous charge (its rewards need Need days charged), 5 the pop-ups
+        // shown on entering the main city (ActivityPopSys; a picture picked is not shown again, and gives nothing).
         static readonly Activity[] Activities =
         {
             new Activity { Id = 1, Kind = 1, Name = "Gold Rush", MultipleType = 9, Multiple = 2, Rewards = new[] { new[] { 790001, 1 }, new[] { 790010, 10 } } },
             new Activity { Id = 2, Kind = 1, Name = "Fishing Days", MultipleType = 8, Multiple = 3, Rewards = new[] { new[] { 790010, 5 } } },
             new Activity { Id = 3, Kind = 3, Name = "Charge Days", Need = 3, Rewards = new[] { new[] { 790002, 1 } } },
+            new Activity { Id = 4, Kind = 5, Name = "News", Rewards = new int[0][], Pops = new[] { new[] { 1, 1, 1, 0, 1 } } },
         };
 
         // The wheel's slots: {item id, count}; one spin a day.
@@ -348,6 +351,15 @@ namespace GameServer
                 info.Add("multiple_type", a.MultipleType);
                 info.Add("multiple", a.Multiple);
             }
+            if (a.Kind == 5)
+            {
+                // each picture from the update server's act/ folder (Http.cs)
+                info.Add("content", Array.ConvertAll(a.Pops, p => (object)new Dictionary<string, object>
+                {
+                    { "pic_id", p[0] }, { "version", p[1] }, { "rank", p[2] }, { "system_id", p[3] }, { "activity_id", p[4] },
+                    { "addr", "http://" + World.Host + ":" + Http.Port + "/act/pop_" + p[0] + ".png" },
+                }));
+            }
             if (a.Kind == 3)
             {
                 info.Add("need", a.Need);
@@ -376,7 +388,7 @@ namespace GameServer
             Dictionary<string, object> req = Body(call);
             Activity a = Array.Find(Activities, x => x.Id == Int(req, "act_id"));
             int index = Int(req, "index");
-            if (a == null || index < 1 || index > a.Rewards.Length)
+            if (a == null || index < 1 || index > (a.Kind == 5 ? a.Pops.Length : a.Rewards.Length))
             {
                 Refuse(call, tortador.CS_ERRNO.ERRNO_ITEM_COND_UNMATCH);
                 return;
@@ -393,6 +405,11 @@ namespace GameServer
                 return;
             }
             picked.Add(index);
+            if (a.Kind == 5)
+            {
+                Answer(call, ActivityInfo(s, a));
+                return;
+            }
             Trade(call, None, new[] { a.Rewards[index - 1] });
             Dictionary<string, object> reply = ActivityInfo(s, a);
             reply.Add("reward", new Dictionary<string, object> { { "item_id", a.Rewards[index - 1][0] }, { "num", a.Rewards[index - 1][1] } });
