@@ -1390,7 +1390,7 @@ public class HandleCardInfoWindow : TopBarRoot {
 				PlayUISound(EnumUISounds.ES_SkillUp);
 				InitWindowDetail(false);
 			    m_playAnim = true;
-				EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatSysType.CardSys);
+				EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.AttackCombat, CombatValue.CombatSysType.CardSys);
 				EventSys.Instance.AddEvent(EEventType.CardAdvSuc, null);
 				UITempDataPool.InsetData(EnumUITempData.ETD_CardSelect, m_currentCard);
 				PlayAdvAnim();
