@@ -208,7 +208,8 @@ public class ActivityTests
         {
             p = StartRun.Begin();
             // Fishing opens at level 2: the day's login task is handed in for the experience first.
-            string daily = Screen(p, string.Format(Login, "angler", "Ned") +
+            // The angler is of profession 3 (its model's weapon nodes take the rod).
+            string daily = Screen(p, string.Format(Login, "angler", "Ned").Replace("item2", "item3") +
                 "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\nclick task_ui_window/btn_receive\nframes 100\n" +
                 "click task_ui_window/btn_close\nframes 30\nclick ico_actenter\nframes 60");
             StartRun.Send(p, "click daily_ui_window/item17/btn_goahead");

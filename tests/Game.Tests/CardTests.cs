@@ -49,7 +49,7 @@ public class CardTests
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\nscreen\n" +
                 "click cardInfo_ui_window/btn_zhaohun\nframes 5\nclick error_ui_window/okBtn\nframes 40\n" +
                 "click cardGet_ui_window/btn_certain\nframes 5\nclick cardInfo_ui_window/btn_AE\nframes 40\nscreen\n" +
-                "click cardInfo_ui_window/btn_jj\nframes 150\nscreen\n" +
+                "click cardInfo_ui_window/btn_jj\nframes 150\nscreen\nclick New_EquipAdvUp_ui_window/Btn\nframes 10\n" +
                 "click cardInfo_ui_window/btn_sx\nframes 5\nclick error_ui_window/okBtn\nframes 20\nscreen\n" +
                 "click error_ui_window/okBtn\nframes 5\nclick cardInfo_ui_window/back_btn/back_btn\nframes 10\nscreen\n" +
                 "click CardSys_ui_window/btn_card_relation\nframes 20\nscreen\n" +
@@ -107,6 +107,9 @@ public class CardTests
         Assert.Contains("card: Ann advanced card 1103 to 1", log);
         win = Window(screens[3], "cardInfo_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
+        Assert.Contains("  label EquipName: [ffffff]Shield Bearer\n  label starLv: ★\n  label EquipName: [ffffff]Shield Bearer +1\n" +
+            "  label ppName: Score\n", Window(screens[3], "New_EquipAdvUp_ui_window"));
+        Assert.Contains("  label ppName: HP\n  label pre: 800\n  label now: 900\n", Window(screens[3], "New_EquipAdvUp_ui_window"));
         Assert.Contains("  button 200101_1_1_cardEquip\n  button btn_AE\n", win);
 
         // The star-up without its ore: refused, nothing taken, the star stays.

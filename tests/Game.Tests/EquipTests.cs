@@ -168,7 +168,7 @@ public class EquipTests
         string log;
         string[] screens = Play("waker",
             "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/awakebtn\nframes 30\nscreen\n" +
-            "click qianghua_new_ui_window/btn_awake\nframes 100\nscreen\n" +
+            "click qianghua_new_ui_window/btn_awake\nframes 100\nscreen\nclick New_EquipAdvUp_ui_window/Btn\nframes 10\n" +
             "click qianghua_new_ui_window/back_btn/back_btn\nframes 10\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
             "click main_ui_window/btn_dazao\nframes 30\nclick dazao_ui_window/btn_compose\nframes 10\nscreen\n" +
             "click tips_ui_window/bg_blk\nframes 5\nclick dazao_ui_window/btn_close\nframes 10\n" +
@@ -199,6 +199,9 @@ public class EquipTests
         Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 300\\n[f6f5ff]Defense: 80\\n[f6f5ff]Score :  160\\n\n", win);
         Assert.Contains("  label stage_label: Fully awakened\n", win);
         Assert.Contains("  button btn_awake_complete\n", win);
+        Assert.Contains("  label EquipName: [4be432]Iron Helm\n  label starLv: ★★\n  label EquipName: [3fa7ff]Steel Helm\n" +
+            "  label ppName: HP:\n  label pre: 200\n  label now: 300\n  label ppName: Defense:\n  label pre: 50\n  label now: 80\n",
+            Window(screens[2], "New_EquipAdvUp_ui_window"));
         // The bag: the ore down from 5 to 2, the helm's slot with two stars.
         string bag = Window(screens[2], "weapon_main_ui_window");
         Assert.Contains("  button equip1\n  label label_star: ★★\n", bag);

@@ -59,8 +59,12 @@ public class LoginChainTests
             Assert.Contains("label playerNameLabel: Carol", city);
             Assert.Contains("label lv_label_main: 1", city);
             Assert.DoesNotContain("hero_creat_ui_window", city);
+            // The mini map, and the activities' pop-up with its picture (the server's kind-5 activity, unpicked).
+            Assert.Contains("[window] country_map_render_texture_ui_window\n", city);
+            Assert.Contains("[window] act_pop_ui_window\n  button skip_btn\n  button close_btn\n", city);
         }
         Assert.DoesNotContain("at EquipSys.GetMainWeapon", first + second);
+        Assert.DoesNotContain("Exception", first + second);
 
         Assert.Contains("logic: uid 10001 on zone 1 no role", log);
         Assert.Single(log.Split('\n'), line => line.Contains("new role Carol"));

@@ -54,8 +54,9 @@ public class NpcTests
             "click Dradera3D_ui_window/2\nframes 90\nscreen\nclick task_npc_ui_window/btn_main\nframes 30\n" +
             "click Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
             "click tip_lvlup_ui_window/Btn\nframes 30\nscreen\nclick tip_unlock_ui_window/btn_ok\nframes 30\n" +
-            "click wancheng_ui_window/bgBtn\nframes 60\nscreen\n", out log);
-        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+            "click wancheng_ui_window/bgBtn\nframes 60\nscreen\n" +
+            "click task_npc_ui_window/btn_input_block\nframes 30\nclick Dradera3D_ui_window/2\nframes 3\nscreen\n", out log);
+        Assert.True(screens.Length == 8, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The Guard has nothing for a new role yet: his words and the leave button.
         Assert.Contains("  label task_name: [f5f5f5]Guard\n  label task_info: [ffffff]The gate is quiet today.\n  button btn_leave\n",
@@ -91,6 +92,13 @@ public class NpcTests
         Assert.Contains("  label task_name: [f5f5f5]The Guard's Errand\n  label task_info: [ffffff]Tell the Smith I thank him.\n",
             Window(screens[6], "task_npc_ui_window"));
         Assert.DoesNotContain("taskitem3001", Window(screens[6], "juxianzhuang_ui_window"));
+        // An offer has no leave button: the blank around it (btn_input_block) closes it untaken. A touch on the
+        // Smith walks the player there under the walk's sign.
+        Assert.StartsWith("[window] task_npc_ui_window\n  button btn_input_block\n", Window(screens[6], "task_npc_ui_window"));
+        Assert.DoesNotContain("btn_leave", Window(screens[6], "task_npc_ui_window"));
+        Assert.Equal("", Window(screens[7], "task_npc_ui_window"));
+        Assert.Contains("[window] nav_tip_window\n", screens[7]);
+        Assert.DoesNotContain("task: Nia took 3002", log);
     }
 
     /// <summary>

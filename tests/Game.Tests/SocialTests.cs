@@ -156,6 +156,7 @@ public class SocialTests
             Assert.Matches(@"button 0_\d+_rankItem1\n  label label_name: \[fe6d2d\]Bob\n  label label_level: \[fe6d2d\]1 Lv\n", rank);
             Assert.Matches(@"button 1_\d+_rankItem1\n  label label_name: \[d335d1\]Ann\n  label label_level: \[d335d1\]1 Lv\n", rank);
             Assert.Contains("label my_rank_num: 2\n", rank);
+            Assert.Contains("label playerName: Bob LV.1\n", rank);
             StartRun.WaitFor(server, "rank 1 page 1: 1.Bob(1), 2.Ann(1)\n");
 
             // The Statue Keeper's worship of the arena's top three (Bob first, made first): the first worship of

@@ -200,7 +200,8 @@ public class StoreTests
         string[] s = Play("drawer", "Dee",
             "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold\nframes 30\nscreen\n" +
             "click lottery_sec_ui_window/draw_one\nframes 200\nscreen\n" +
-            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\nframes 200\nscreen\n", 3, out log);
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\nframes 200\nscreen\n" +
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_ten\nframes 300\nscreen\n", 4, out log);
 
         Assert.Contains("  label goldFreeSec: Free draws 1/1\n", Window(s[1], "lottery_ui_window"));
         Assert.Contains("  label oneFreeSec: Free draws 1/1\n  label label: One draw\n  label cost_value_one: Free\n", Window(s[1], "lottery_sec_ui_window"));
@@ -215,5 +216,11 @@ public class StoreTests
 
         Assert.Contains("draw: Dee drew 1 of type 1 for free, first 1 of 200211, coins 1000", log);
         Assert.Contains("draw: Dee drew 1 of type 1 for 100 coins, first 2 of 200201, coins 900", log);
+        // Ten gold draws for the 900 coins left: each item in its slot of the ten.
+        result = Window(s[4], "lotteryResult_ui_window");
+        Assert.Contains("  label label_tips: Your ten draws:\n", result);
+        Assert.Contains("  button item1\n  label name: ", result);
+        Assert.Contains("  button item10\n  label name: ", result);
+        Assert.Contains("draw: Dee drew 10 of type 1 for 900 coins", log);
     }
 }

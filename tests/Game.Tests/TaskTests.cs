@@ -158,7 +158,8 @@ public class TaskTests
         try
         {
             string data = StartRun.CopyData();
-            first = StartRun.Run(Login + Daily +
+            first = StartRun.Run(Login + Daily.Replace("screen\n", "click task_ui_window/grade_2/reward\nframes 30\nscreen\n") +
+                "click tips_fuben_ui_window/btn_close\nframes 10\n" +
                 "click task_ui_window/btn_receive\nframes 100\nscreen\nclick wancheng_ui_window/bgBtn\nframes 10\n" + FindBack, data);
             File.WriteAllText(clock, "24");
             second = StartRun.Run("frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 600\n" + Daily + FindBack +
@@ -181,6 +182,9 @@ public class TaskTests
         string tab = Window(day1[2], "task_ui_window");
         Assert.Contains(Login1 + "  button btn_receive\n" + Commit0, tab);
         Assert.Contains("  label total_value: 20\n  label num: 20\n", tab);
+        // The second chest needs 50: its tips show what it holds.
+        Assert.Contains("  button btn_close\n  label title: Opens at 50 activity\n  label label2: Coins×200\n",
+            Window(day1[2], "tips_fuben_ui_window"));
 
         // Handed in: its reward, and it stays listed as done for the day, without its button.
         Assert.Contains("  label txt: [ffffff]50\n  label name: Coins\n  label txt: [ffffff]100\n  label name: Experience\n",
