@@ -157,6 +157,9 @@ public class SocialTests
             Assert.Matches(@"button 1_\d+_rankItem1\n  label label_name: \[d335d1\]Ann\n  label label_level: \[d335d1\]1 Lv\n", rank);
             Assert.Contains("label my_rank_num: 2\n", rank);
             Assert.Contains("label playerName: Bob LV.1\n", rank);
+            // The chosen role takes flowers: the flower window opens on Bob.
+            Assert.Contains("label name: Bob", Window(Screen(a, "click rank_ui_window/btnSendFlower\nframes 60"), "sendflowers_ui_window"));
+            StartRun.Send(a, "click sendflowers_ui_window/btn_close\nframes 10");
             StartRun.WaitFor(server, "rank 1 page 1: 1.Bob(1), 2.Ann(1)\n");
 
             // The Statue Keeper's worship of the arena's top three (Bob first, made first): the first worship of

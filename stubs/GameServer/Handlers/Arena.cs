@@ -277,6 +277,7 @@ namespace GameServer
                 {
                     basicInfo = Opponent(r, ranks.IndexOf(r) + 1),
                     detailInfo = Detail(r),
+                    rid = (int)r.Rid,
                 };
                 call.Reply(body);
             }
