@@ -27,7 +27,9 @@ public class CountryTests
     const string Login =
         "frames 3\nframes 200\nkey Space\nframes 30\n" +
         "type UserName ACCOUNT\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
-        "click item2\nclick Country_ico1\ntype input_name Ann\nclick btn_enter\nframes 600\n";
+        "click item2\nclick Country_ico1\ntype input_name Ann\nclick btn_enter\nframes 600\n" +
+        // the activities' pop-up closed (open over the city it keeps the joystick hidden)
+        "click act_pop_ui_window/close_btn\nframes 10\n";
 
     /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
     static string Window(string screen, string name)

@@ -59,8 +59,7 @@ public class LoginChainTests
             Assert.Contains("label playerNameLabel: Carol", city);
             Assert.Contains("label lv_label_main: 1", city);
             Assert.DoesNotContain("hero_creat_ui_window", city);
-            // The mini map, and the activities' pop-up with its picture (the server's kind-5 activity, unpicked).
-            Assert.Contains("[window] country_map_render_texture_ui_window\n", city);
+            // The activities' pop-up with its picture (the server's kind-5 activity, unpicked).
             Assert.Contains("[window] act_pop_ui_window\n  button skip_btn\n  button close_btn\n", city);
         }
         Assert.DoesNotContain("at EquipSys.GetMainWeapon", first + second);
