@@ -225,7 +225,8 @@ public class StoreTests
             "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold\nframes 30\nscreen\n" +
             "click lottery_sec_ui_window/draw_one\nframes 200\nscreen\n" +
             "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\nframes 200\nscreen\n" +
-            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/bg\nframes 30\nclick lottery_ui_window/back_btn/back_btn\nframes 30\nscreen\n", 4, out log);
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_ten\nframes 300\nscreen\n" +
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/bg\nframes 30\nclick lottery_ui_window/back_btn/back_btn\nframes 30\nscreen\n", 5, out log);
 
         Assert.Contains("  label goldFreeSec: Free draws 1/1\n", Window(s[1], "lottery_ui_window"));
         Assert.Contains("  label oneFreeSec: Free draws 1/1\n  label label: One draw\n  label cost_value_one: Free\n", Window(s[1], "lottery_sec_ui_window"));
@@ -241,8 +242,14 @@ public class StoreTests
 
         Assert.Matches("draw: Dee drew 1 of type 1 for free, first (1 of 200211|2 of 200201|3 of 200001), coins 1000", log);
         Assert.Matches("draw: Dee drew 1 of type 1 for 100 coins, first (1 of 200211|2 of 200201|3 of 200001), coins 900", log);
+        // Ten gold draws for the 900 coins left: each item in its slot of the ten.
+        result = Window(s[4], "lotteryResult_ui_window");
+        Assert.Contains("  label label_tips: Your ten draws:\n", result);
+        Assert.Contains("  button item1\n  label name: ", result);
+        Assert.Contains("  button item10\n  label name: ", result);
+        Assert.Contains("draw: Dee drew 10 of type 1 for 900 coins", log);
         // Out of the pavilion, the city's window and the small chat the draws closed are back.
-        Assert.Contains("  button beibao\n", Window(s[4], "juxianzhuang_ui_window"));
-        Assert.Contains("  button btn_more\n", Window(s[4], "main_chat_ui_window"));
+        Assert.Contains("  button beibao\n", Window(s[5], "juxianzhuang_ui_window"));
+        Assert.Contains("  button btn_more\n", Window(s[5], "main_chat_ui_window"));
     }
 }
