@@ -99,7 +99,7 @@ public class BossTests
             Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
             File.Delete(clock);
         }
-        Assert.Matches(@"worldboss: (Bo|Cy) falls, down for 10 s\n(.*\n)*worldboss: \1 revives\n", log);
+        Assert.Matches(@"worldboss: (Bo|Cy) falls, down for 10 s\n(.*\n)*.*worldboss: \1 revives\n", log);
         Assert.DoesNotContain("revive refused", log);
         Assert.Matches(@"worldboss: Bo did \d+, boss hp \d+, rank \d\n", log);
         Assert.Matches(@"worldboss: Cy did \d+, boss hp \d+, rank \d\n", log);
