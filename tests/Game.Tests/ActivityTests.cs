@@ -151,9 +151,12 @@ public class ActivityTests
     {
         string[] s = new string[4];
         s[0] = Screen(p, "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30");
+        // The hunt window opens, and closes after the dig, on the server's answers: frames run until each shows.
         s[1] = Screen(p, "click equip_tips_ui_window/xunbao\nframes 30");
+        if (!s[1].Contains("[window] new_wabao_ui_window\n")) s[1] = Until(p, "[window] new_wabao_ui_window\n", 10);
         s[2] = Until(p, "[window] task_collection_ui_window\n", 40);
         s[3] = Until(p, "[window] wancheng_ui_window\n", 20);
+        for (int i = 0; i < 10 && s[3].Contains("[window] new_wabao_ui_window\n"); i++) s[3] = Screen(p, "frames 30");
         return s;
     }
 

@@ -72,10 +72,10 @@ public class CityTests
             Assert.Matches(NameLabel("Bob"), ScreenUntil(a, NameLabel("Bob")));
             Assert.Matches(NameLabel("Ann"), ScreenUntil(b, NameLabel("Ann")));
 
-            // B pushes the move joystick for over two seconds: it walks, and its position goes to the server, which sends it on to A.
+            // B closes the activities' pop-up of its first entry and pushes the move joystick for over two seconds: it walks, and its position goes to the server, which sends it on to A.
             // Its sync runs every 2 s: of the two after the push, the second comes from away (the first may not).
             int from = StartRun.Peek(server).Length;
-            Screen(b, "stick 0.6 0.8 Move Joystick\nframes 80\nstick 0 0 Move Joystick\nframes 70");
+            Screen(b, "click act_pop_ui_window/close_btn\nframes 10\nstick 0.6 0.8 Move Joystick\nframes 80\nstick 0 0 Move Joystick\nframes 70");
             StartRun.WaitFor(server, "city: Bob moves to", StartRun.WaitFor(server, "city: Bob moves to", from));
         }
         finally
