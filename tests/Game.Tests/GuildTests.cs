@@ -322,12 +322,12 @@ public class GuildTests
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n  label txt_time: Siege ends in 00:5\d:\d\d\n(  .*\n)*  label txt_num: \[19d42b\]1/", screen);
             Assert.Contains("  label uname: [d1ddec]Ann\n  label guildname: <Lions>\n  label label: Tap to deploy\n", screen);
             Assert.Contains("[window] play_ui_window", screen);
-            // The siege is on: the portal she stands in takes her into the fight (GWAR_SIEGE_START); her blows on
+            // The siege is on: the portal she stands in takes her into the fight (GWAR_SIEGE_START); her blows (struck
+            // as she comes in, the boss striking at once as its idle loops) on
             // the boss are reported (GWAR_SIEGE_SYNC) and taken off its HP by the server; the boss's blast fells her
             // (GWAR_SIEGE_DEAD): back in the waiting area, the fight window shows the boss's name and HP left, the
             // waiting area the revive's wait and price.
-            StartRun.Send(a, "frames 100\npress play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10\n"
-                + "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10");
+            StartRun.Send(a, "frames 20" + string.Concat(System.Linq.Enumerable.Repeat("\npress play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10", 8)));
             StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
             StartRun.WaitFor(server, " to the siege's boss, boss hp ");
             Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 9\d\d\d\d\n", StartRun.Peek(server));
