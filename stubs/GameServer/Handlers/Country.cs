@@ -8,7 +8,7 @@
 // roles as COUNTRY_INFO; refused without the money), activating the next peerage
 // (COUNTRY_UPGRADE_PEERAGE, for the feats it needs) and picking the peerage salary (COUNTRY_PICK_SALARY type
 // 1: once a day and peerage, for a role with a peerage; type 0, the office's salary: the king's, a country convene
-// order, once a day); until a feature keeps ranks, a rank (RANK_SHOWINFO) is empty. The donations and peerages match
+// order, once a day); the countries' ranks (RANK_SHOWINFO) are Rank.cs's. The donations and peerages match
 // tools/start-tables/rows/*.guild.json.
 // The throne: a country with no king crowns the leader of the first guild founded in it (the client shows the
 // guild rank for a kingless country), pushed to its online roles as COUNTRY_INFO with the king among the jobs, and
@@ -142,15 +142,6 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_INFO, WarInfo);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_DECLARE, Declare);
             d.AddTo(tortador.CS_CMD.CS_AREA_CMD_ENTER, StatueEnter);
-            // The ranks (the peerage window asks for the countries' book rank) until a feature keeps them: empty.
-            d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_RANK_SHOWINFO, call =>
-            {
-                tortador.CSRankShowInfoReq req = call.Body != null ? call.Body.RankShowInfoReq : null;
-                call.Reply(new tortador.SCPackageBody
-                {
-                    RankShowInfoRsp = new tortador.SCRankShowInfoRsp { rank_type = (tortador.RankEnum)(req != null ? req.rank_type : 0), rank_page = req != null ? req.rank_page : 0 },
-                });
-            });
         }
 
         static Country Of(int sid, int country)
