@@ -7,7 +7,7 @@
 // `layer=N` set the GameObject's; any other member=value sets the public field or property of that name on the
 // first component of the line that has it (then on the object's other components), converted to its type: string,
 // bool, whole and decimal numbers, enum by name, Vector2/Vector3/Color as "x,y[,z[,w]]", Material (a new material
-// of the named shader), Shader (by name), AudioClip (a silent one-second clip of that name), and a GameObject or component (the object of that name in the same view,
+// of the named shader), Shader (by name), AudioClip (a silent clip of that name, one second long, or SECONDS long as "NAME,SECONDS"), and a GameObject or component (the object of that name in the same view,
 // depth-first). A value with spaces is double-quoted, with \" \n \\ escapes. A malformed line fails with the file
 // and line.
 using System;
@@ -244,7 +244,12 @@ namespace UnityEngine
                 }
                 if (type == typeof(Shader)) return Shader.Find(v);
                 if (type == typeof(Material)) return new Material(Shader.Find(v));
-                if (type == typeof(AudioClip)) return AudioClip.Create(v, 1000, 1, 1000, false, false);
+                if (type == typeof(AudioClip))
+                {
+                    string[] clip = v.Split(',');
+                    int ms = clip.Length > 1 ? (int)Math.Round(float.Parse(clip[1].Trim(), inv) * 1000f) : 1000;
+                    return AudioClip.Create(clip[0], ms, 1, 1000, false, false);
+                }
                 if (typeof(GameObject).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type))
                 {
                     GameObject target = FindInTree(root, v);
