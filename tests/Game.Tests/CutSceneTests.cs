@@ -19,18 +19,21 @@ public class CutSceneTests
     {
         string data = StartRun.CopyData();
 
-        string run = StartRun.Run("frames 3\nframes 60\nscreen\nclick skipBtn\nframes 30\nscreen\n", data).Replace("\r", "");
+        string run = StartRun.Run("frames 3\nframes 30\nscreen\nframes 60\nscreen\nclick skipBtn\nframes 30\nscreen\n", data).Replace("\r", "");
 
         string[] screens = run.Split("> screen\n");
-        Assert.True(screens.Length == 3, run);
+        Assert.True(screens.Length == 4, run);
         // Playing: the storyboards were built from the level (no exception there) and the first one opened the
         // cut scene's window with its skip button.
         Assert.DoesNotContain("Exception", screens[0]);
         Assert.StartsWith("[window] cutscene_ui_window\n", screens[1]);
         Assert.Contains("  button skipBtn\n", screens[1]);
+        // Its first voice's subtitle (row 590800) shows for the voice's 2.1 s, then is gone.
+        Assert.Contains("  label SubtitleLabel: The heavenly host is at the gate!\n", screens[1]);
+        Assert.Contains("  label SubtitleLabel: \n", screens[2]);
         // The touch ends the cut scene and enters the login state.
-        Assert.Contains("OnFinishCutScene", screens[1]);
-        Assert.Contains("[window] login_ui_window", screens[2]);
+        Assert.Contains("OnFinishCutScene", screens[2]);
+        Assert.Contains("[window] login_ui_window", screens[3]);
         Assert.True(File.Exists(Path.Combine(data, "cd")), "the cut scene is recorded as seen");
         Assert.DoesNotContain("Exception", run);
         Directory.Delete(data, true);
@@ -51,8 +54,8 @@ public class CutSceneTests
             string.Format(walk, 42) + "frames 5\nscreen\nclick defenseBtn\nframes 20\n" +
             string.Format(walk, 20) + "frames 5\nscreen\nclick skill3Btn\nframes 50\n" +
             string.Format(walk, 20) + "click attackBtn\nclick attackBtn\nclick attackBtn\nclick attackBtn\nframes 60\nscreen\n" +
-            "frames 100\nscreen\nclick changeWeaponBtn\nframes 40\nclick newplayerguidemaskbtn\nframes 10\nscreen\n" +
-            "click peerlessBtn\nframes 100\nscreen\nframes 440\nscreen\n", data).Replace("\r", "");
+            "frames 210\nscreen\nclick changeWeaponBtn\nframes 40\nclick newplayerguidemaskbtn\nframes 10\nscreen\n" +
+            "click peerlessBtn\nframes 100\nscreen\nframes 700\nscreen\n", data).Replace("\r", "");
 
         string[] screens = run.Split("> screen\n");
         Assert.True(screens.Length == 10, run);
@@ -85,6 +88,8 @@ public class CutSceneTests
         Assert.DoesNotContain("[window] play_ui_window", screens[8]);
         // Storyboard 15 ends the cut scene (not a skip) into the login window, the cut scene recorded as seen.
         Assert.Contains("OnFinishCutScene\n[Error] CutSceneBackGround", screens[8]);
+        // Its voices, each after the one before ends, reach the last (s012, s013, s014) before the end.
+        Assert.Contains("audio: play s014", screens[8].Substring(0, screens[8].IndexOf("OnFinishCutScene")));
         Assert.Contains("[window] login_ui_window", screens[9]);
         Assert.True(File.Exists(Path.Combine(data, "cd")), "the cut scene is recorded as seen");
         Assert.DoesNotContain("Exception", run);
