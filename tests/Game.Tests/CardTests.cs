@@ -71,7 +71,7 @@ public class CardTests
                 "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nclick pricebag_ui_window/okbtn\nframes 100\n" +
                 "click wancheng_ui_window/bgBtn\nframes 5\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\n" +
-                "click cardInfo_ui_window/btn_sx\nframes 5\nclick error_ui_window/okBtn\nframes 40\nscreen\n" +
+                "click cardInfo_ui_window/btn_sx\nframes 5\nscreen\nclick error_ui_window/okBtn\nframes 40\nscreen\n" +
                 "click cardInfo_ui_window/back_btn/back_btn\nframes 10\nclick CardSys_ui_window/back_btn/back_btn\nframes 5\n" +
                 "click ico_baozang\nframes 30\nscreen\n" +
                 "click lottery_ui_window/back_btn/back_btn\nframes 5\n" +
@@ -84,7 +84,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 16, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 17, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -163,23 +163,24 @@ public class CardTests
         Assert.Equal(3, log.Split("dungeon: Ann swept 10101 1 times").Length - 1);
         Assert.Contains("bag: Ann used 1 of gift 300001", log);
         Assert.Contains("card: Ann raised card 1103 to star 2, 0 of 200001 and coins 530 left", log);
-        win = Window(screens[12], "cardInfo_ui_window");
+        Assert.Contains("  label content: Star up for 300 coins?\n", Window(screens[12], "error_ui_window"));
+        win = Window(screens[13], "cardInfo_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
         Assert.Contains("  label cardStar: ★★\n  label zdl: Combat 130\n", win);
         Assert.DoesNotContain("btn_sx", win);
 
         // The soul box is a VIP right (constant 10023, VIP level 1): the unpaid role's pavilion shows no SoulBoxBtn.
-        win = Window(screens[13], "lottery_ui_window");
+        win = Window(screens[14], "lottery_ui_window");
         Assert.DoesNotContain("SoulBoxBtn", win);
 
         // The arena: Bob is the opponent; the challenge opens the card select with the card at its two stars, the
         // touch takes it into the arena's team (5), btn_fight sends the challenge and the fight window opens.
-        Assert.Contains("  label name: Bob\n", Window(screens[14], "pvp_main_ui_window"));
-        win = Window(screens[14], "cardSelect_ui_window");
+        Assert.Contains("  label name: Bob\n", Window(screens[15], "pvp_main_ui_window"));
+        win = Window(screens[15], "cardSelect_ui_window");
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★★\n  label name: Shield Bearer\n", win);
         Assert.Contains("card: Ann team 5: 1103", log);
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[15]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[16]);
     }
 }

@@ -62,12 +62,13 @@ public class GrowthTests
             "click title_main_ui_window/btn_activate\nframes 30\nscreen\n" +
             "click title_main_ui_window/btn_equip\nframes 30\nscreen\n" +
             "click title_main_ui_window/titleItem_5\nframes 10\nscreen\n" +
-            "click title_main_ui_window/btn_back\nframes 10\nclick title_enter_ui_window/step2\nframes 30\nscreen\n" +
+            "click title_main_ui_window/btn_back\nframes 10\nclick title_enter_ui_window/btn_attr\nframes 20\nscreen\n" +
+            "click title_tips_ui_window/closebtn\nframes 10\nclick title_enter_ui_window/step2\nframes 30\nscreen\n" +
             "click clothes_main_ui_window/btn_strong_index\nframes 30\nscreen\n" +
             "click clothes_main_ui_window/btn_strong\nframes 60\nscreen\n" +
             "click clothes_main_ui_window/btn_strong\nframes 30\nscreen\n" +
             "click ico_head\nframes 10\nscreen\n",
-            9, out log);
+            10, out log);
         string win = Window(screens[1], "title_main_ui_window");
         Assert.Contains("  label label: [ffffff]([05d300]0[ffffff]/6)\n", win);
         Assert.Contains("  label label: Own a Steel Helm\n  label name_tip: Steel Helm\n", win);
@@ -85,6 +86,7 @@ public class GrowthTests
         Assert.Contains("  label txt_equiped: Worn\n", win);
         Assert.Contains("  label label_cur: Worn\n", win);
         Assert.Contains("title: Ann wears 301", log);
+        Assert.Contains("  label attr_left: Max HP +[05d300]50\n", Window(screens[3], "title_enter_ui_window"));
 
         // Too few shards: the need in red, nothing to activate; the server was asked nothing for it.
         win = Window(screens[4], "title_main_ui_window");
@@ -93,15 +95,17 @@ public class GrowthTests
         Assert.DoesNotContain("btn_activate", win);
         Assert.DoesNotContain("activate 302", log);
         Assert.DoesNotContain("activated 302", log);
+        // The title tab's btn_attr: the worn titles' score and attributes.
+        Assert.Contains("  label txt_score: 30\n  label attr_left: Max HP +[05d300]50\n", Window(screens[5], "title_tips_ui_window"));
 
         // The fashion tab: the profession's starter costume worn, the costumes' combat value (the soul at
         // level 1: its score 50 by the level's 1000/1000).
-        win = Window(screens[5], "clothes_main_ui_window");
+        win = Window(screens[6], "clothes_main_ui_window");
         Assert.Contains("  label name: Ann Lv.1\n  label value: 50\n  label name: Longnv\n", win);
         Assert.Contains("  button 0_clothesShowItem\n  label name: Longnv\n  label clothes_wear: Worn\n", win);
 
         // The soul's strengthen tab: level 1, its factor 100 % and the next 120 %, for 300 coins and 2 Iron Ore.
-        win = Window(screens[6], "clothes_main_ui_window");
+        win = Window(screens[7], "clothes_main_ui_window");
         Assert.Contains("  label lv: LV.1\n", win);
         Assert.Contains("  label num: [f6f5ff]100%\n", win);
         Assert.Contains("  label num: [0de244]120%\n", win);
@@ -109,7 +113,7 @@ public class GrowthTests
 
         // Strengthened (AVATAR_STRENGTH): level 2, the coins and ore gone, the combat value up; the next
         // level's 800 coins shown red.
-        win = Window(screens[7], "clothes_main_ui_window");
+        win = Window(screens[8], "clothes_main_ui_window");
         Assert.Contains("  label value: 60\n", win);
         Assert.Contains("  label lv: LV.2\n", win);
         Assert.Contains("  label num: [f51414]800\n  button money2\n  label name: [cedfe7]Iron Ore\n  label num: [f51414]0[26d4df]/2\n", win);
@@ -117,12 +121,12 @@ public class GrowthTests
         Assert.Contains("avatar: Ann strengthened to 2, coins 700", log);
 
         // Too few coins: the window offers the gold tree and asks the server nothing; the level stays.
-        Assert.Equal("", Window(screens[7], "yaoqianshu_ui_window"));
-        Assert.Contains("[window] yaoqianshu_ui_window\n", screens[8]);
-        Assert.Contains("  label lv: LV.2\n", Window(screens[8], "clothes_main_ui_window"));
+        Assert.Equal("", Window(screens[8], "yaoqianshu_ui_window"));
+        Assert.Contains("[window] yaoqianshu_ui_window\n", screens[9]);
+        Assert.Contains("  label lv: LV.2\n", Window(screens[9], "clothes_main_ui_window"));
         Assert.DoesNotContain("strengthened to 3", log);
 
-        win = Window(screens[9], "myid_ui_window");
+        win = Window(screens[10], "myid_ui_window");
         Assert.Contains("  label lv_label: 1\n  label playerNameLabel: Ann\n", win);
         Assert.Contains("  label value: S1\n  label value: Not in a guild\n", win);
     }
@@ -254,7 +258,7 @@ public class GrowthTests
 
         // Too few coins: the not-enough window, the server asked nothing more.
         Assert.Equal("", Window(screens[3], "money_notenough_ui_window"));
-        Assert.Contains("[window] money_notenough_ui_window\n", screens[4]);
+        Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough formation books\n  label txt_num: Get more formation books:\n", screens[4]);
         Assert.Equal(3, log.Split("phalanx: Ann upgraded").Length - 1);
         Assert.DoesNotContain("cannot upgrade", log);
 
