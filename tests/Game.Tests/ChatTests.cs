@@ -119,9 +119,12 @@ public class ChatTests
             StartRun.Send(b, "frames 60");
             StartRun.WaitFor(b, "audio: play playRecordClip", from);
 
-            // The main city's channel list: the country channel is entered through the server's room.
+            // The main city's channel list: the guild channel is refused without a guild; the country channel is
+            // entered through the server's room.
             screen = Screen(a, "click chat_ui_window/btn_hide\nframes 30\nclick juxianzhuang_ui_window/hostBtn\nframes 5\n"
-                + "click voiceChannel_2\nframes 30");
+                + "click voiceChannel_3\nframes 10");
+            Assert.Contains("label txt_info: Join a guild first", screen);
+            screen = Screen(a, "click juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_2\nframes 30");
             StartRun.WaitFor(server, "voice: Ann enters channel 3 (");
             Assert.Contains("label curChannel: 国家频道", screen);
             screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_record\nframes 5\n"
