@@ -298,6 +298,7 @@ public class GuildTests
             screen = Screen(a, "frames 30");
             Assert.DoesNotContain("[window] country_xinxi_ui_window", screen);
             Assert.Matches(@"\[window\] country_information_ui_window\n  label label: 1000\n  label label: 8000\n  label name: Qingqiu\n  label labelMy: Mine\n  label name: Chiyan\n", screen);
+            Assert.Matches(@"  label label1: The city war starts at \d+:00\n  label label2: Hold the city for \d+ minutes\n  label label: Double rewards at \d+:00\n", screen);
             screen = Screen(b, "frames 30");
             Assert.Matches(@"\[window\] country_information_ui_window\n(  .*\n)*  label name: Qingqiu\n  label labelMy: Mine\n  label name: Chiyan\n", screen);
 
@@ -337,6 +338,9 @@ public class GuildTests
             StartRun.WaitFor(server, "guildwar: Ann falls in the siege");
             Assert.Matches(@"\n  label BossName: Demon King\n  label num: 9\d\.\d+%\n", screen);
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label txt_time: Revive in 00:00:\d\d\n  label txt_num: 50 diamonds\n", screen);
+            // Her revive for diamonds asks first; she has none, so OK only tells her so.
+            Assert.Contains("label content: Revive now for 50 diamonds?", Screen(a, "click guildwar_attackcity_wait_ui_window/btn_revive\nframes 10"));
+            Assert.Contains("label txt_info: Not enough diamonds", Screen(a, "click error_ui_window/okBtn\nframes 10"));
             // After the fight the waiting area's way back still leads to the territory she came from: the war
             // window reopened over its battleground.
             screen = Screen(a, "click guildwar_attackcity_wait_ui_window/back_btn\nframes 300");
