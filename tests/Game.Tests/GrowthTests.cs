@@ -202,13 +202,13 @@ public class GrowthTests
     }
 
     [Fact]
-    public void AFormationPlaceIsUpgradedUntilTheCoinsRunShortAndAMountIsActivatedMadeAFavouriteAndRidden()
+    public void AFormationPlaceIsUpgradedUntilTheBooksRunShortAndAMountIsActivatedMadeAFavouriteAndRidden()
     {
         // The HUD's btn_phalanx opens the formation: three empty places (+10 % each) at the places' level 3, no
-        // combat value. upgradeBtn1 opens the place upgrade (300 coins an upgrade, 50 of 100 experience): two
-        // upgrades raise place 1 to level 2 (+15 %), a third goes to place 2; with 100 coins left the window
+        // combat value. upgradeBtn1 opens the place upgrade (30 formation books an upgrade, 50 of 100 experience): two
+        // upgrades raise place 1 to level 2 (+15 %), a third goes to place 2; with 10 books left the window
         // refuses the fourth (the not-enough window, nothing asked).
-        // Back in the city, the HUD's btn_mount opens the mounts: the Swift Horse the role owns for 7 days, to
+        // Back in the city, ten gold draws spend 900 of the 1000 coins; the HUD's btn_mount opens the mounts: the Swift Horse the role owns for 7 days, to
         // activate (btn_equip), the Black Steed not owned; the combat value counts the worn Swift Saddle's 10. Activating it (MOUNT_UP_DOWN 5) starts its time and adds
         // its score to the mounts' combat value; btn_sheweipianhao makes it a favourite (3); taking the last
         // favourite out is refused by the window with a tip, the server asked nothing. The Black Steed, not
@@ -222,6 +222,8 @@ public class GrowthTests
             "click phalanx_upgrade_ui_window/btn1\nframes 20\nscreen\n" +
             "click money_notenough_ui_window/bg_blk\nframes 10\nclick phalanx_upgrade_ui_window/closebtn\nframes 10\n" +
             "click phalanx_ui_window/back_btn/back_btn\nframes 10\n" +
+            "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold\nframes 30\nclick lottery_sec_ui_window/draw_ten\nframes 300\n" +
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/bg\nframes 30\nclick lottery_ui_window/back_btn/back_btn\nframes 30\n" +
             "click main_ui_window/btn_mount\nframes 20\nscreen\n" +
             "click zuoqi_main_ui_window/btn_equip\nframes 20\nscreen\n" +
             "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 20\nscreen\n" +
@@ -243,20 +245,20 @@ public class GrowthTests
 
         win = Window(screens[2], "phalanx_upgrade_ui_window");
         Assert.Contains("  label phalanx_name: Crane Wing (places' level 3)\n", win);
-        Assert.Contains("  label num: +10%\n  label label: \n  label num: +15%\n  label value: Experience 0.00%\n  label label: 1000\n", win);
-        Assert.Contains("  label label_btn_title: [f6f5ff]300\n", win);
+        Assert.Contains("  label num: +10%\n  label label: \n  label num: +15%\n  label value: Experience 0.00%\n  label label: 100\n", win);
+        Assert.Contains("  label label_btn_title: [f6f5ff]30\n", win);
 
-        // Upgraded (PHALANX_SPACE_UP): the coins went, place 1 is at level 2 and the next is place 2.
-        Assert.Contains("phalanx: Ann upgraded place 1 to level 1 exp 50, coins 700", log);
-        Assert.Contains("phalanx: Ann upgraded place 1 to level 2 exp 0, coins 400", log);
-        Assert.Contains("phalanx: Ann upgraded place 2 to level 1 exp 50, coins 100", log);
+        // Upgraded (PHALANX_SPACE_UP): the books went, place 1 is at level 2 and the next is place 2.
+        Assert.Contains("phalanx: Ann upgraded place 1 to level 1 exp 50, books 70", log);
+        Assert.Contains("phalanx: Ann upgraded place 1 to level 2 exp 0, books 40", log);
+        Assert.Contains("phalanx: Ann upgraded place 2 to level 1 exp 50, books 10", log);
         win = Window(screens[3], "phalanx_ui_window");
         Assert.Contains("  label num: [0eef48]4\n", win);
         Assert.Contains("  button item1\n  label label: \n  label num: +15%\n", win);
-        Assert.Contains("  label num: 100\n", win);
-        Assert.Contains("  label label_btn_title: [f82b2b]300\n", Window(screens[3], "phalanx_upgrade_ui_window"));
+        Assert.Contains("  label num: 10\n", win);
+        Assert.Contains("  label label_btn_title: [f82b2b]30\n", Window(screens[3], "phalanx_upgrade_ui_window"));
 
-        // Too few coins: the not-enough window, the server asked nothing more.
+        // Too few books: the not-enough window, the server asked nothing more.
         Assert.Equal("", Window(screens[3], "money_notenough_ui_window"));
         Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough formation books\n  label txt_num: Get more formation books:\n", screens[4]);
         Assert.Equal(3, log.Split("phalanx: Ann upgraded").Length - 1);

@@ -64,7 +64,8 @@ public class StoreTests
             "click money_notenough_ui_window/bg_blk\nframes 10\nclick itemBuy_ui_window/btnClose\nframes 10\n" +
             "click store_ui_window/rightBtn\nframes 60\nscreen\nclick store_ui_window/rightBtn\nframes 60\nscreen\n" +
             "click store_ui_window/back_btn/back_btn\nframes 30\nclick beibao\nframes 30\n" +
-            "click weapon_main_ui_window/packItem_2\nframes 30\nscreen\n", 9, out log);
+            "click weapon_main_ui_window/packItem_2\nframes 30\nscreen\n" +
+            "click equip_tips_ui_window/salebtn\nframes 30\nclick SaleItem__ui_window/btn_sell\nframes 200\n", 9, out log);
 
         string store = Window(s[1], "store_ui_window");
         Assert.Contains("  label storename: Escort Store\n", store);
@@ -104,6 +105,8 @@ public class StoreTests
         Assert.Contains("store: Sam shop 115 listed, 2 goods", log);
         Assert.Contains("store: Sam shop 101 listed, 2 goods", log);
         Assert.Contains("store: Sam bought 5 of 200201 for 100, coins 900", log);
+        // A good bought is sold back at its row's price (the server prices every item the tips offer to sell).
+        Assert.Contains("bag: Sam sold 1 of 200201, coins 902", log);
         Assert.DoesNotContain("of 200202", log);
         Assert.DoesNotContain("of 200302", log);
     }

@@ -4,7 +4,8 @@
 // contents come) and combining items by a compose rule (BAG_COMPOSE: its costs go, the product comes). Each
 // change is pushed to the client as CS_LOGIC_CMD_BAG_CHANGE_PUSH with the items' new counts, before the
 // reply. The catalogue (prices, gift contents, compose rules, the bag a new role starts with) is the
-// server's own copy of the rows the client ships (tools/start-tables/rows/*.bag.json).
+// server's own copy of the rows the client ships (tools/start-tables/rows/*.bag.json; the prices of every
+// item that the client's tips offer to sell, from ResItemsList's rows).
 using System;
 using System.Collections.Generic;
 
@@ -24,6 +25,15 @@ namespace GameServer
             { 200101, 5 },    // Blade Shard
             { 200102, 100 },  // Blade Core
             { 300001, 0 },    // Small Gift
+            // The other items that the client's tips offer to sell (a price in ResItemsList, not equipment)
+            { 209001, 20 },   // Strengthening Stone
+            { 200201, 2 },    // Healing Herb
+            { 200202, 500 },  // Jade Seal
+            { 200211, 3 },    // Spirit Bead
+            { 200302, 5 },    // Soul Stone
+            { 790001, 300 },  // Cub Whistle
+            { 790002, 500 },  // Owl Whistle
+            { 790010, 20 },   // Pet Biscuit
         };
 
         // gift bag id -> its contents {item id, count}
@@ -56,6 +66,8 @@ namespace GameServer
             new[] { 100120, 15 },
             // forge part: 60 country contribution (the workshops' cost; no kind, not listed in the bag)
             new[] { ForgeFeature.Contribution, 60 },
+            // 100 formation books (the formation places' cost; no kind, not listed in the bag)
+            new[] { CardFeature.Book, 100 },
         };
 
         // ---------------------------------------------------------------- a role's bag

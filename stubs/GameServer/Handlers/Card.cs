@@ -17,7 +17,7 @@
 // (low_space: the first of the lowest level, 0 when all are at the top level) and the soul tier (beast, 1).
 // Placing cards (PHALANX_SET_CARD) puts each given card (owned, at most once; 0 empties) in its place and replies
 // all the places. Upgrading a place (PHALANX_SPACE_UP) must name low_space at its level; it takes the place
-// level's cost from the bag (coins short ERRNO_GOLD_LESS, pushed as BAG_CHANGE before the reply) and adds the
+// level's cost from the bag (formation books; short ERRNO_ITEM_LESS, pushed as BAG_CHANGE before the reply) and adds the
 // soul tier's experience; the level's need filled raises the place's level. The catalogue is the server's copy of
 // tools/start-tables/rows/ResPhalanxSpaceList.growth.json (level -> cost item, its count, experience needed and
 // given).
@@ -31,11 +31,14 @@ namespace GameServer
         // place level -> {cost item, its count, experience needed, experience given}; the last level has no row
         static readonly Dictionary<int, int[]> Spaces = new Dictionary<int, int[]>
         {
-            { 1, new[] { BagFeature.Coin, 300, 100, 50 } },
-            { 2, new[] { BagFeature.Coin, 300, 100, 50 } },
+            { 1, new[] { Book, 30, 100, 50 } },
+            { 2, new[] { Book, 30, 100, 50 } },
         };
 
         const int TopLevel = 3, Places = 3;
+
+        /// <summary>The formation book, the places' cost.</summary>
+        public const int Book = 100180;
 
         // (card, star) -> {item, its count, coins}: star 1 is the cost to call the card, a higher star its star-up
         static readonly Dictionary<(int, int), int[]> Stars = new Dictionary<(int, int), int[]>
@@ -287,7 +290,7 @@ namespace GameServer
                     p.level++;
                 }
                 rsp = new tortador.SCPhalanxSpaceUpRsp { space_id = low, level = p.level, exp = p.exp, low_space = LowSpace(s), beast = 1 };
-                Log.Line("phalanx: " + call.Role.Name + " upgraded place " + low + " to level " + p.level + " exp " + p.exp + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+                Log.Line("phalanx: " + call.Role.Name + " upgraded place " + low + " to level " + p.level + " exp " + p.exp + ", books " + BagFeature.Count(call.Role, Book));
             }
             BagFeature.PushChange(call, changed);
             tortador.SCPackageBody body = new tortador.SCPackageBody();
