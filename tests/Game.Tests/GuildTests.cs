@@ -131,13 +131,17 @@ public class GuildTests
             screen = Screen(a, "frames 30\nclick guild_menu_ui_window/menu/member\nframes 30");
             Assert.Contains("label label: 2/20", screen);
             Assert.Contains("label name_label: [f9f8ec]Bob\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Member", screen);
+            // Ann's row holds the combat value her own client sums (CombatValue), a new role's skills, helm, soul, wing,
+            // constellation and saddle; Bob's list shows her with the server's (Combat.cs): the same.
+            string fight = System.Text.RegularExpressions.Regex.Match(screen, @"\[f9f8ec\]Leader\n  label fighting_label: \[f9f8ec\](\d+)\n").Groups[1].Value;
+            Assert.Equal("260", fight);
             screen = Screen(a, "click guild_menu_ui_window/menu/log\nframes 30");
             Assert.Contains("label content: [48b4f2]Bob[d1ddec] joined the guild", screen);
             screen = Screen(b, "frames 30");
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n", screen);
             Assert.Contains("[window] juxianzhuang_ui_window", screen);
             Assert.Contains("label exit: [u]Leave[/u]", screen);
-            Assert.Contains("label name_label: [f9f8ec]Ann", screen);
+            Assert.Contains("label name_label: [f9f8ec]Ann\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Leader\n  label fighting_label: [f9f8ec]" + fight + "\n", screen);
             Assert.Contains("label name_label: [f9f8ec]Bob", screen);
 
             // A renames the guild (no name typed: refused; then confirmed in the message box); B's window follows.

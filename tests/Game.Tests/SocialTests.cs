@@ -93,7 +93,8 @@ public class SocialTests
             Assert.Contains("label content: Ann is now your friend", screen);
             Assert.Contains("label FriendNum: [26d4df]1/20", Window(screen, "Friend_ui_window"));
             Assert.Contains("label name: [f6f5ff]Ann[0eadef] LV.1", Window(screen, "Friend_ui_window"));
-            Assert.Contains("label Attark: Power 0", Window(screen, "Friend_ui_window"));
+            // Ann's power is the server's sum of a new role's combat value (Combat.cs), as her own client sums it.
+            Assert.Contains("label Attark: Power 260", Window(screen, "Friend_ui_window"));
             screen = Screen(a, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk");
             Assert.Contains("label FriendNum: [26d4df]1/20", Window(screen, "Friend_ui_window"));
             Assert.Contains("label name: [f6f5ff]Bob[0eadef] LV.1", Window(screen, "Friend_ui_window"));

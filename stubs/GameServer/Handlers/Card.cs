@@ -73,7 +73,7 @@ namespace GameServer
         }
 
         /// <summary>The role's state, its cards and empty formation places on first use.</summary>
-        static State Of(Role role)
+        public static State Of(Role role)
         {
             State s = role.Feature<State>();
             if (s.Cards == null)

@@ -8,7 +8,7 @@
 // its info) or taken off it (FRIENDS_UNBLACK), the flower data of a role (SENDFLOWERS_OPP_RECEIVE) and a
 // flower sent (SENDFLOWERS_SEND: its price taken from the sender's bag, the flower's reward given for the
 // day's first five roles, the receiver's charm raised and pushed SENDFLOWERS_RECEIVE_PUSH). Its flowers match
-// tools/start-tables/rows/ResSendFlowersList.social.json.
+// tools/start-tables/rows/ResSendFlowersList.social.json. A role's combat value in the lists is Combat.cs's.
 using System;
 using System.Collections.Generic;
 
@@ -83,6 +83,7 @@ namespace GameServer
             info.level = r.Level;
             info.avatar = r.Model;
             info.country = r.Country;
+            info.fight = Combat.Of(r);
             info.gname = "";
             info.is_online = world.OnlineConn(r) != null ? 1 : 0;
             return info;

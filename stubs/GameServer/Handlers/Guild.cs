@@ -11,7 +11,7 @@
 // pushed to the online members as GUILD_RENAME_PUSH), donations (GUILD_DONATE: the guild's exp and level, pushed
 // to the online members as GUILD_LEVEL_PUSH, and the row's guild contribution, item 100095, to the donor for the day's
 // first five, counted as the member's contribution; the guild info's donate_times), the members' logout time (0
-// while online), the treasure tower's data (GUILD_DICE_DATA; the
+// while online) and combat value (Combat.cs), the treasure tower's data (GUILD_DICE_DATA; the
 // dungeon is GuildPworld.cs's), and the guild activities' pulls that a level-1 guild has
 // none of (the peach party's status and its eaten peaches, the exp-valid list). A founding may crown its leader
 // (CountryFeature.GuildFounded).
@@ -441,7 +441,8 @@ namespace GameServer
             }
         }
 
-        /// <summary>A member as the member list shows it: logout_time 0 while online (HandleGuildMenuWindow greys the others).</summary>
+        /// <summary>A member as the member list shows it: logout_time 0 while online (HandleGuildMenuWindow greys the others),
+        /// its combat value (Combat.cs).</summary>
         static tortador.GuildMember MemberOf(World world, Guild g, Role r)
         {
             int contributed;
@@ -449,7 +450,7 @@ namespace GameServer
             return new tortador.GuildMember
             {
                 rid = (int)r.Rid, name = r.Name, level = r.Level, avatar = r.Model, job = g.Jobs[r.Rid],
-                logout_time = world.OnlineConn(r) != null ? 0 : r.LogoutTime, contribute = contributed,
+                logout_time = world.OnlineConn(r) != null ? 0 : r.LogoutTime, contribute = contributed, fight = Combat.Of(r),
             };
         }
 

@@ -206,6 +206,19 @@ namespace GameServer
             return new Dictionary<string, object> { { "pets", pets }, { "fight", fight } };
         }
 
+        /// <summary>The fighting pet's score as PetSys.GetPetScore weighs its attributes (Combat.cs's pet term).</summary>
+        public static int PetScore(Role r)
+        {
+            Pet p;
+            if (!r.Feature<State>().Pets.TryGetValue(r.Feature<State>().FightId, out p))
+            {
+                return 0;
+            }
+            Func<int, int, int> curr = (min, perLevel) => min * (10 + p.Star) / 10 + (p.Level - 1) * perLevel;
+            PetKind k = p.Kind;
+            return curr(k.Attack, 10) * 2 + curr(k.HP, 100) / 5 + curr(k.Defense, 5) + curr(k.MagicDefense, 5);
+        }
+
         /// <summary>The call-up item (taken from the bag) calls its pet: the role gets it (once) and it fights.</summary>
         static void PetCall(Call call)
         {

@@ -43,7 +43,7 @@ namespace GameServer
             return e;
         }
 
-        static State Of(Role role)
+        public static State Of(Role role)
         {
             State s = role.Feature<State>();
             if (s.Mounts == null)

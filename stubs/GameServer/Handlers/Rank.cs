@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: ranks. It answers a rank's page (RANK_SHOWINFO) from the zone's roles as
 // they are now, as HandleRankWindow reads each tab: the level rank orders them by level, then experience; the
-// combat rank by combat power (no role has any yet, so by level after it); the charm rank by the charm their
+// combat rank by combat power (Combat.cs), then level; the charm rank by the charm their
 // flowers gave them (FriendFeature); the arena rank in the arena's order (ArenaFeature.Top); the country feats
 // rank by the feats of their country (CountryFeature: peerage and feats); the country heroes rank by the enemies
 // they killed (none is counted, so all 0), with their guild; roles of equal value keep the order they were made
@@ -48,6 +48,7 @@ namespace GameServer
                 info.country = r.Country;
                 info.zid = sid;
                 info.charm = FriendFeature.CharmOf(r);
+                info.fight = Combat.Of(r);
                 CountryFeature.State cs = r.Feature<CountryFeature.State>();
                 info.peerage = cs.Peerage;
                 info.country_feat = cs.Feat;

@@ -25,7 +25,7 @@ namespace GameServer
             public int Points = SkillFeature.Points;
         }
 
-        static Dictionary<int, int> Levels(Role role)
+        public static Dictionary<int, int> Levels(Role role)
         {
             State s = role.Feature<State>();
             if (s.Levels == null)
