@@ -19,6 +19,7 @@ namespace GameServer
 {
     public static class Combat
     {
+        // strength level -> its score factor; equipment -> its score (ResItemsList; the others' 0)
         static readonly float[] Strength = { 1f, 1.1f, 1.2f, 1.3f };
         static readonly Dictionary<int, int> Items = new Dictionary<int, int>
         {
@@ -30,6 +31,7 @@ namespace GameServer
         {
             { 820001, 1 }, { 821001, 1 }, { 821002, 1 }, { 822001, 1 }, { 820005, 2 }, { 820006, 3 }, { 820007, 4 },
         };
+        // costume soul level -> its score; (wing level, order) -> its score; title, peerage -> its score
         static readonly int[] AvatarLevels = { 0, 1000, 1200, 1500 };
         static readonly Dictionary<(int, int), int> Wings = new Dictionary<(int, int), int>
         {
@@ -37,6 +39,7 @@ namespace GameServer
         };
         static readonly Dictionary<int, int> Titles = new Dictionary<int, int> { { 301, 30 }, { 302, 40 } };
         static readonly int[] Peerages = { 0, 10, 20 };
+        // (card, star) -> its score; bond -> its score; place level -> its addition; mount -> its score
         static readonly Dictionary<(int, int), int> Cards = new Dictionary<(int, int), int>
         {
             { (1101, 1), 100 }, { (1102, 1), 120 }, { (1103, 1), 110 }, { (1103, 2), 130 }, { (30106, 1), 120 },
@@ -88,7 +91,8 @@ namespace GameServer
             CardFeature.State c = CardFeature.Of(r);
             lock (c)
             {
-                List<int> scores = c.Cards.ConvertAll(id => Get(Cards, (id, Get(c.Star, id) == 0 ? 1 : c.Star[id])));
+                Func<int, int> card = id => Get(Cards, (id, Math.Max(1, Get(c.Star, id))));
+                List<int> scores = c.Cards.ConvertAll(id => card(id));
                 scores.Sort((a, b) => b - a);
                 int use = r.Level >= 30 ? 3 : r.Level >= 20 ? 2 : 1;
                 for (int i = 0; i < scores.Count && i < use; i++)
@@ -104,7 +108,7 @@ namespace GameServer
                 {
                     if (p.card != null && c.Cards.Contains(p.card.id))
                     {
-                        placed += Get(Cards, (p.card.id, Get(c.Star, p.card.id) == 0 ? 1 : c.Star[p.card.id])) * Places[p.level] * (1.0f / 1000.0f);
+                        placed += card(p.card.id) * Places[p.level] * (1.0f / 1000.0f);
                     }
                 }
                 value += (int)placed;
@@ -117,9 +121,9 @@ namespace GameServer
                 {
                     value += h.timeout == -1 || h.timeout > now ? Get(Mounts, h.mount_id) : 0;
                 }
-                foreach (tortador.MEquip e in m.Equips)
+                foreach (tortador.MEquip e in m.Equips.FindAll(x => x.case_id == 0))
                 {
-                    foreach (tortador.AttrAdv a in e.case_id == 0 ? e.attrs : new List<tortador.AttrAdv>())
+                    foreach (tortador.AttrAdv a in e.attrs)
                     {
                         value += a.attradv_score;
                     }
