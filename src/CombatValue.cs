@@ -904,7 +904,18 @@ public class CombatValue
             {
                 //当前攻击战力值更新了
                 // 由相应的模块更新战力值回进来
-                HandleAttackCombatChange((int)p1, (int)p2);
+                // A module's change (AttackCombat, its CombatSysType) re-sums the total with that module;
+                // the card select's TempCombat brings its values before and after (x, y).
+                if (p2 is CombatSysType)
+                {
+                    int oldValue = m_currentAttackCombat;
+                    m_currentAttackCombat = CaculateCurrentTotalAttackCombatByUpdateSys((CombatSysType)p2);
+                    HandleAttackCombatChange(oldValue, m_currentAttackCombat);
+                }
+                else if (p2 is Vector2)
+                {
+                    HandleAttackCombatChange((int)((Vector2)p2).x, (int)((Vector2)p2).y);
+                }
             }
             );
             // 注册监听

@@ -698,16 +698,16 @@ public class HandleCardSelectWindow : TopBarRoot
                     else if (m_state == 1)
                     {
                         DataEyeSys.Instance.OnPlayerTag(DataEyeTag.FuJiangA);
-                        EventSys.Instance.AddEventNow(EEventType.UI_Msg_AttackCombatValueChange, (int)finalVector.x, (int)finalVector.y);
+                        EventSys.Instance.AddEventNow(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.TempCombat, finalVector);
                     }
                     else if (m_state == 5)
                     {
                         DataEyeSys.Instance.OnPlayerTag(DataEyeTag.FuJiangB);
-                        EventSys.Instance.AddEventNow(EEventType.UI_Msg_AttackCombatValueChange, (int)finalVector.x, (int)finalVector.y);
+                        EventSys.Instance.AddEventNow(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.TempCombat, finalVector);
                     }
                     else
                     {
-                        EventSys.Instance.AddEventNow(EEventType.UI_Msg_AttackCombatValueChange, (int)finalVector.x, (int)finalVector.y);
+                        EventSys.Instance.AddEventNow(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.TempCombat, finalVector);
                     }
                     CaculateCombat();
                     if (NewPlayerGuideSys.Instance.IsNeedTrigger(NewPlayerGuideConditionType.EquipCard))
@@ -824,7 +824,7 @@ public class HandleCardSelectWindow : TopBarRoot
                     }
                     else
                     {
-                        EventSys.Instance.AddEventNow(EEventType.UI_Msg_AttackCombatValueChange, (int)finalVector.x, (int)finalVector.y);
+                        EventSys.Instance.AddEventNow(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.TempCombat, finalVector);
                     }
                     CaculateCombat();
                 });

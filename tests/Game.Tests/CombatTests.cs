@@ -261,9 +261,9 @@ public class CombatTests
         Assert.Contains("  label remain_point_value: [26d4df]8/10", skills);
         Assert.Contains("  label red_label: Needs role level 2\n", skills);
         Assert.Contains("  label num_label: 240\n", skills);
-        // The raise changed the combat power: its tip counts from the old value and shows the rise.
-        Assert.Contains("[window] combatVauleTips_ui_window\n  label ToNum: ", screens[12]);
-        Assert.Contains("\n  label offsetNum: 1\n", Window(screens[12], "combatVauleTips_ui_window"));
+        // The raises lift the combat power (re-summed with the skills) from a new role's 260: its tip shows the
+        // new value and the rise.
+        Assert.Contains("[window] combatVauleTips_ui_window\n  label ToNum: 270\n  label offsetNum: 10\n", Window(screens[12], "combatVauleTips_ui_window"));
         Assert.Contains("skill: Kai raised skill 10001 to level 2 for 400 coins", log);
         Assert.Contains("skill: Kai raised skill 10001 to level 3 for 600 coins", log);
 
