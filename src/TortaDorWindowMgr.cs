@@ -403,8 +403,9 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// The current (topmost open) window; the always-shown chat and message windows lie over the
-    /// scene's window (the capital opens its chat after it) but never take the focus.
+    /// The current (topmost open) window; the always-shown chat and message windows and the mini map
+    /// (drawn into the scene window's map) lie over the scene's window (the capital opens them after
+    /// it) but never take the focus.
     /// </summary>
     public WindowRoot GetCurWindowRoot()
     {
@@ -418,7 +419,8 @@ public class TortaDorWindowMgr : MonoBehaviour
             }
             if (root.m_open && root.m_currentWindowEnum != TortaDorWindowEnum.main_chat_ui_window
                 && root.m_currentWindowEnum != TortaDorWindowEnum.message_ui_window
-                && root.m_currentWindowEnum != TortaDorWindowEnum.msgeverywhere_ui_window)
+                && root.m_currentWindowEnum != TortaDorWindowEnum.msgeverywhere_ui_window
+                && root.m_currentWindowEnum != TortaDorWindowEnum.country_map_render_texture_ui_window)
             {
                 return root;
             }
@@ -505,8 +507,8 @@ public class TortaDorWindowMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Closes every open window but the city's scene window, the main Lua window and the always-shown
-    /// chat and message windows, so the player is back at the main city view.
+    /// Closes every open window but the city's scene window, the main Lua window, the always-shown
+    /// chat and message windows and the mini map, so the player is back at the main city view.
     /// </summary>
     public void ReturnToMainCity()
     {
@@ -535,6 +537,7 @@ public class TortaDorWindowMgr : MonoBehaviour
             case TortaDorWindowEnum.main_chat_ui_window:
             case TortaDorWindowEnum.message_ui_window:
             case TortaDorWindowEnum.msgeverywhere_ui_window:
+            case TortaDorWindowEnum.country_map_render_texture_ui_window:
                 return true;
         }
         return false;
@@ -544,7 +547,7 @@ public class TortaDorWindowMgr : MonoBehaviour
     /// Closes every open window (as before a scene change; LoadingState calls it as the state left
     /// leaves) but those kept always (the loading window), remembering the function windows
     /// (RT_Window) to reopen, unless ClearOpenedWindow took them off first; a scene's own windows
-    /// (fight windows, the scene window) are opened by the scene again.
+    /// (fight windows, the scene window, the mini map) are opened by the scene again.
     /// </summary>
     public void CloseOpenedWindow()
     {

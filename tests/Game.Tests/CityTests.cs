@@ -75,7 +75,10 @@ public class CityTests
             // B closes the activities' pop-up of its first entry and pushes the move joystick for over two seconds: it walks, and its position goes to the server, which sends it on to A.
             // Its sync runs every 2 s: of the two after the push, the second comes from away (the first may not).
             int from = StartRun.Peek(server).Length;
-            Screen(b, "click act_pop_ui_window/close_btn\nframes 10\nstick 0.6 0.8 Move Joystick\nframes 80\nstick 0 0 Move Joystick\nframes 70");
+            string walked = Screen(b, "click act_pop_ui_window/close_btn\nframes 10\nstick 0.6 0.8 Move Joystick\nframes 80\nstick 0 0 Move Joystick\nframes 70");
+            // The city's mini map is open; the joystick is there after the pop-up closed.
+            Assert.Contains("[window] country_map_render_texture_ui_window\n", walked);
+            Assert.DoesNotContain("! no active object Move Joystick", StartRun.Peek(b));
             StartRun.WaitFor(server, "city: Bob moves to", StartRun.WaitFor(server, "city: Bob moves to", from));
         }
         finally

@@ -81,6 +81,7 @@ public class CountryTests
         Assert.True(log.IndexOf("city: Ann leaves", inCapital, StringComparison.Ordinal) > 0, log);
         Assert.DoesNotContain("[window] transfer_npc_ui_window", screens[2]);
         Assert.Contains("  button skill1Btn\n", Window(screens[2], "juxianzhuang_ui_window"));
+        Assert.Contains("[window] country_map_render_texture_ui_window\n", screens[2]);
         Assert.Contains("label name: <color=#48b4f2>Courier</color>", screens[2]);
         Assert.DoesNotContain("Elder", screens[2]);
         Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1063\n", screens[2]);
@@ -97,9 +98,10 @@ public class CountryTests
         Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 6\n  button 1\n", screens[4]);
 
         // In the capital again, the role walks up into the portal (point 4003, twelve steps ahead): it asks whether
-        // to go to the main city; no gives the joystick back, which walks the role back across it: asked again, yes
-        // takes the role there.
+        // to go to the main city; no gives the joystick back (the mini map, opened after the fight window, takes no
+        // focus), which walks the role back across it: asked again, yes takes the role there.
         Assert.DoesNotContain("! no active object Move Joystick", string.Concat(screens));
+        Assert.Contains("[window] country_map_render_texture_ui_window\n", screens[5]);
         Assert.Contains("[window] transfer_tip_ui_window\n  button collider\n  label title: \n  label topCotent: Go to the main city?\n"
             + "  label YesBtn: Yes\n  button YesBtn\n  label NoBtn: No\n  button NoBtn\n", screens[5]);
         int walked = log.LastIndexOf("portal: Ann enters area 3", StringComparison.Ordinal);

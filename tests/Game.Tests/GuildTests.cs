@@ -96,8 +96,9 @@ public class GuildTests
             screen = Screen(a, "frames 60");
             Assert.Contains("label txt_info: Guild founded", screen);
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n  label label0: 1\n", screen);
-            // The city's window (task list, joystick) stays open under the guild's.
+            // The city's window (task list, joystick) and its mini map stay open under the guild's.
             Assert.Contains("[window] juxianzhuang_ui_window", screen);
+            Assert.Contains("[window] country_map_render_texture_ui_window\n", screen);
             Assert.Contains("label name_label: [f9f8ec]Ann\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Leader", screen);
             Assert.Contains("label lbl_money: 500", screen);
 
@@ -416,6 +417,7 @@ public class GuildTests
             Assert.Contains("city: Ann enters, sees 0 roles", StartRun.Peek(server).Substring(from));
             Assert.DoesNotContain("[window] guild_menu_ui_window", screen);
             Assert.Matches(@"\[window\] juxianzhuang_ui_window\n(  .*\n)*  button retun_maincity\n", screen);
+            Assert.Contains("[window] country_map_render_texture_ui_window\n", screen);
             Assert.Equal(1, Count(screen, "[window] juxianzhuang_ui_window\n"));
             Assert.DoesNotContain("Elder", screen);
             from = StartRun.Peek(server).Length;
