@@ -32,7 +32,7 @@ public class PvpTests
     /// told; Ann asks again and Bob's box runs out, which refuses too; Ann asks a third time and Bob accepts: both
     /// clients connect to the area/PvP server, enter the fight and tell they are ready, and the server relays each
     /// side's moves to the other. Ann's attacks hit Bob until the server settles the fight: Bob's client shows the
-    /// lost duel, Ann's the won one; each returns to the city from it, and they fight a second time.
+    /// lost duel, Ann's the won one; each returns to the city from it, and they fight a second time (each side ready once a duel).
     /// </summary>
     [Fact]
     public void AChallengeIsAcceptedAndBothClientsFightThroughTheAreaServer()
@@ -130,8 +130,12 @@ public class PvpTests
             if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
         }
-        // Each side told the area server once that it is ready; Ann's hits were taken from Bob's hp.
-        Assert.Equal(2, log.Substring(0, log.IndexOf("pvp: Ann beat Bob")).Split("area: CS_CHANLLENGE_READY ").Length - 1);
+        // Each side told the area server once a duel that it is ready; Ann's hits were taken from Bob's hp.
+        foreach (string duel in log.Split("pvp: Ann beat Bob")[..2])
+        {
+            Assert.Equal(2, duel.Split("area: CS_CHANLLENGE_READY ").Length - 1);
+            Assert.Equal(1, duel.Split("pvp: Ann is ready").Length - 1);
+        }
         Assert.Matches(@"pvp: Ann hits Bob, \d+ hp left\n", log);
     }
 
