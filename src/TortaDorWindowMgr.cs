@@ -417,10 +417,7 @@ public class TortaDorWindowMgr : MonoBehaviour
                 m_openedWindowList.RemoveAt(i);
                 continue;
             }
-            if (root.m_open && root.m_currentWindowEnum != TortaDorWindowEnum.main_chat_ui_window
-                && root.m_currentWindowEnum != TortaDorWindowEnum.message_ui_window
-                && root.m_currentWindowEnum != TortaDorWindowEnum.msgeverywhere_ui_window
-                && root.m_currentWindowEnum != TortaDorWindowEnum.country_map_render_texture_ui_window)
+            if (root.m_open && !IsOverlayWindow(root))
             {
                 return root;
             }
@@ -534,6 +531,19 @@ public class TortaDorWindowMgr : MonoBehaviour
             case TortaDorWindowEnum.luaWindow:
                 return root.m_luaWindowName == "main_ui_window";
             case TortaDorWindowEnum.juxianzhuang_ui_window:
+                return true;
+        }
+        return IsOverlayWindow(root);
+    }
+
+    /// <summary>
+    /// The always-shown chat and message windows and the mini map: they lie over the scene's window but
+    /// never take the focus, and they stay when the player returns to the main city.
+    /// </summary>
+    private static bool IsOverlayWindow(WindowRoot root)
+    {
+        switch (root.m_currentWindowEnum)
+        {
             case TortaDorWindowEnum.main_chat_ui_window:
             case TortaDorWindowEnum.message_ui_window:
             case TortaDorWindowEnum.msgeverywhere_ui_window:
