@@ -914,7 +914,8 @@ public class CombatValue
                 }
                 else if (p2 is Vector2)
                 {
-                    HandleAttackCombatChange((int)((Vector2)p2).x, (int)((Vector2)p2).y);
+                    Vector2 values = (Vector2)p2;
+                    HandleAttackCombatChange((int)values.x, (int)values.y);
                 }
             }
             );
