@@ -2753,7 +2753,7 @@ public class HandlePlayWindow : WindowRoot
                 SetAllActive(monsterChatGB.transform, true);
                 monsterChatGB.transform.parent = GetTrans("monsterHPList");
                 monsterChatGB.transform.localScale = Vector3.one;
-                SetLabel(monsterChatGB.transform, monsterData.m_chatContent);
+                SetLabel(GetTrans(monsterChatGB.transform, "value"), monsterData.m_chatContent);
                 WindowRoot.AutoSetBgScale(GetTrans(monsterChatGB.transform, "backBG"), GetTrans(monsterChatGB.transform, "value"), new Vector4(30, 15, 30, 50));
                 UITweener ut = monsterChatGB.GetComponent<UITweener>();
                 if (ut != null)

@@ -50,7 +50,7 @@ public class CutSceneTests
         // end plays storyboards 8 to 15; the last one ends the cut scene by itself into the login window.
         const string walk = "stick 0 1 Move Joystick\nframes {0}\nstick 0 0 Move Joystick\n";
         string run = StartRun.Run("frames 3\nframes 220\nscreen\nclick newbie_pic_ui_window/bg\n" +
-            string.Format(walk, 12) + "frames 50\n" + string.Format(walk, 47) + "frames 5\nscreen\nclick skill1Btn\nframes 50\n" +
+            string.Format(walk, 12) + "frames 50\nscreen\n" + string.Format(walk, 47) + "frames 5\nscreen\nclick skill1Btn\nframes 50\n" +
             string.Format(walk, 42) + "frames 5\nscreen\nclick defenseBtn\nframes 20\n" +
             string.Format(walk, 20) + "frames 5\nscreen\nclick skill3Btn\nframes 50\n" +
             string.Format(walk, 20) + "click attackBtn\nclick attackBtn\nclick attackBtn\nclick attackBtn\nframes 60\nscreen\n" +
@@ -58,39 +58,42 @@ public class CutSceneTests
             "click peerlessBtn\nframes 100\nscreen\nframes 700\nscreen\n", data).Replace("\r", "");
 
         string[] screens = run.Split("> screen\n");
-        Assert.True(screens.Length == 10, run);
+        Assert.True(screens.Length == 11, run);
         // Combat on: the play window and the newbie picture.
         Assert.Contains("[window] play_ui_window", screens[1]);
         Assert.Contains("[window] newbie_pic_ui_window", screens[1]);
+        // Box dian8: the first wave's soldiers speak in their bubbles (monsterChatItem, texts 590091/590092).
+        Assert.Contains("  label value: Seize the monkey!\n", screens[2]);
+        Assert.Contains("  label value: Surround him!\n", screens[2]);
         // Box dian5: the guide points at the first skill, now shown.
-        Assert.Contains("[window] guide_ui_window", screens[2]);
-        Assert.Contains("  button skill1Btn\n", screens[2]);
-        Assert.DoesNotContain("  button defenseBtn\n", screens[2]);
-        // Its touch releases the second wave; past it, box fanguon shows defend and its guide.
-        Assert.Contains("  button defenseBtn\n", screens[3]);
         Assert.Contains("[window] guide_ui_window", screens[3]);
-        Assert.DoesNotContain("  button skill3Btn\n", screens[3]);
-        // Box dian7: the third wave and skills 2 and 3 with their guide.
-        Assert.Contains("  button skill3Btn\n", screens[4]);
+        Assert.Contains("  button skill1Btn\n", screens[3]);
+        Assert.DoesNotContain("  button defenseBtn\n", screens[3]);
+        // Its touch releases the second wave; past it, box fanguon shows defend and its guide.
+        Assert.Contains("  button defenseBtn\n", screens[4]);
         Assert.Contains("[window] guide_ui_window", screens[4]);
+        Assert.DoesNotContain("  button skill3Btn\n", screens[4]);
+        // Box dian7: the third wave and skills 2 and 3 with their guide.
+        Assert.Contains("  button skill3Btn\n", screens[5]);
+        Assert.Contains("[window] guide_ui_window", screens[5]);
         // At box dian4 the giant joins and falls: storyboard 4 plays in the cut scene's window, the fight is over.
-        Assert.StartsWith("[window] cutscene_ui_window\n", screens[5]);
-        Assert.DoesNotContain("[window] play_ui_window", screens[5]);
+        Assert.StartsWith("[window] cutscene_ui_window\n", screens[6]);
+        Assert.DoesNotContain("[window] play_ui_window", screens[6]);
         // Storyboard 7: the dragon fight in the play window, its weapon change guide.
-        Assert.Contains("[window] play_ui_window", screens[6]);
-        Assert.Contains("  button changeWeaponBtn\n", screens[6]);
-        Assert.Contains("[window] guide_ui_window", screens[6]);
-        // The weapon changed (its button gone), the peerless guide waits.
-        Assert.DoesNotContain("  button changeWeaponBtn\n", screens[7]);
+        Assert.Contains("[window] play_ui_window", screens[7]);
+        Assert.Contains("  button changeWeaponBtn\n", screens[7]);
         Assert.Contains("[window] guide_ui_window", screens[7]);
+        // The weapon changed (its button gone), the peerless guide waits.
+        Assert.DoesNotContain("  button changeWeaponBtn\n", screens[8]);
+        Assert.Contains("[window] guide_ui_window", screens[8]);
         // The peerless skill's end plays storyboard 8 in the cut scene's window.
-        Assert.StartsWith("[window] cutscene_ui_window\n", screens[8]);
-        Assert.DoesNotContain("[window] play_ui_window", screens[8]);
+        Assert.StartsWith("[window] cutscene_ui_window\n", screens[9]);
+        Assert.DoesNotContain("[window] play_ui_window", screens[9]);
         // Storyboard 15 ends the cut scene (not a skip) into the login window, the cut scene recorded as seen.
-        Assert.Contains("OnFinishCutScene\n[Error] CutSceneBackGround", screens[8]);
+        Assert.Contains("OnFinishCutScene\n[Error] CutSceneBackGround", screens[9]);
         // Its voices, each after the one before ends, reach the last (s012, s013, s014) before the end.
-        Assert.Contains("audio: play s014", screens[8].Substring(0, screens[8].IndexOf("OnFinishCutScene")));
-        Assert.Contains("[window] login_ui_window", screens[9]);
+        Assert.Contains("audio: play s014", screens[9].Substring(0, screens[9].IndexOf("OnFinishCutScene")));
+        Assert.Contains("[window] login_ui_window", screens[10]);
         Assert.True(File.Exists(Path.Combine(data, "cd")), "the cut scene is recorded as seen");
         Assert.DoesNotContain("Exception", run);
         Directory.Delete(data, true);
