@@ -45,7 +45,7 @@ public class BossTests
         string clock = ClockInBossHours();
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
-        string log;
+        string log, shown = "";
         string[] results = new string[2];
         string[] waits = new string[2];
         try
@@ -93,12 +93,16 @@ public class BossTests
         }
         finally
         {
-            if (a != null) StartRun.Stop(a);
-            if (b != null) StartRun.Stop(b);
+            if (a != null) shown += StartRun.Stop(a);
+            if (b != null) shown += StartRun.Stop(b);
             log = StartRun.Stop(server);
             Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
             File.Delete(clock);
         }
+        // No screen of the fight (the waiting area's times while the boss is on and after a fall) shows a missing text.
+        Assert.DoesNotContain("[NO LABEL]", shown);
+        Assert.Contains("  label activityBeginTime: The world boss ends in ", shown);
+        Assert.Contains("  label resurrectionLabel: Revive in: ", shown);
         Assert.Matches(@"worldboss: (Bo|Cy) falls, down for 10 s\n(.*\n)*.*worldboss: \1 revives\n", log);
         Assert.DoesNotContain("revive refused", log);
         Assert.Matches(@"worldboss: Bo did \d+, boss hp \d+, rank \d\n", log);

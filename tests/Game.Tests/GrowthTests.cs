@@ -217,7 +217,7 @@ public class GrowthTests
         string[] screens = Play("grower2",
             "click main_ui_window/btn_phalanx\nframes 20\nscreen\n" +
             "click phalanx_ui_window/upgradeBtn1\nframes 20\nscreen\n" +
-            "click phalanx_upgrade_ui_window/btn1\nframes 60\nclick phalanx_upgrade_ui_window/btn1\nframes 60\n" +
+            "click phalanx_upgrade_ui_window/btn1\nframes 10\nscreen\nframes 50\nclick phalanx_upgrade_ui_window/btn1\nframes 60\n" +
             "click phalanx_upgrade_ui_window/btn1\nframes 60\nscreen\n" +
             "click phalanx_upgrade_ui_window/btn1\nframes 20\nscreen\n" +
             "click money_notenough_ui_window/bg_blk\nframes 10\nclick phalanx_upgrade_ui_window/closebtn\nframes 10\n" +
@@ -237,7 +237,7 @@ public class GrowthTests
             "click jinglian_tips_ui_window/salebtn2\nframes 10\n" +
             "click zuoqi_main_ui_window/back_btn/back_btn\nframes 10\nclick juxianzhuang_ui_window/mount_btn\nframes 120\n" +
             "click juxianzhuang_ui_window/mount_btn\nframes 30\nscreen\n",
-            13, out log);
+            14, out log);
         string win = Window(screens[1], "phalanx_ui_window");
         Assert.Contains("  label label1: Crane Wing\n  label num: [0eef48]3\n  label label2: Places' level\n  label txt_add_power: 0\n", win);
         Assert.Contains("  button item1\n  label label: \n  label num: +10%\n  button item2\n  label label: \n  label num: +10%\n", win);
@@ -248,67 +248,71 @@ public class GrowthTests
         Assert.Contains("  label num: +10%\n  label label: \n  label num: +15%\n  label value: Experience 0.00%\n  label label: 100\n", win);
         Assert.Contains("  label label_btn_title: [f6f5ff]30\n", win);
 
+        // The upgrade's tip: the experience won.
+        Assert.Contains("  label label: Experience +50\n", Window(screens[3], "phalanx_upgrade_ui_window"));
+        Assert.DoesNotContain("[NO LABEL]", string.Join("", screens, 0, 6));
+
         // Upgraded (PHALANX_SPACE_UP): the books went, place 1 is at level 2 and the next is place 2.
         Assert.Contains("phalanx: Ann upgraded place 1 to level 1 exp 50, books 70", log);
         Assert.Contains("phalanx: Ann upgraded place 1 to level 2 exp 0, books 40", log);
         Assert.Contains("phalanx: Ann upgraded place 2 to level 1 exp 50, books 10", log);
-        win = Window(screens[3], "phalanx_ui_window");
+        win = Window(screens[4], "phalanx_ui_window");
         Assert.Contains("  label num: [0eef48]4\n", win);
         Assert.Contains("  button item1\n  label label: \n  label num: +15%\n", win);
         Assert.Contains("  label num: 10\n", win);
-        Assert.Contains("  label label_btn_title: [f82b2b]30\n", Window(screens[3], "phalanx_upgrade_ui_window"));
+        Assert.Contains("  label label_btn_title: [f82b2b]30\n", Window(screens[4], "phalanx_upgrade_ui_window"));
 
         // Too few books: the not-enough window, the server asked nothing more.
-        Assert.Equal("", Window(screens[3], "money_notenough_ui_window"));
-        Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough formation books\n  label txt_num: Get more formation books:\n", screens[4]);
+        Assert.Equal("", Window(screens[4], "money_notenough_ui_window"));
+        Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough formation books\n  label txt_num: Get more formation books:\n", screens[5]);
         Assert.Equal(3, log.Split("phalanx: Ann upgraded").Length - 1);
         Assert.DoesNotContain("cannot upgrade", log);
 
-        Assert.Equal("", Window(screens[5], "phalanx_ui_window"));
-        win = Window(screens[5], "zuoqi_main_ui_window");
+        Assert.Equal("", Window(screens[6], "phalanx_ui_window"));
+        win = Window(screens[6], "zuoqi_main_ui_window");
         Assert.Contains("  label name: Swift Horse\n  label value: 10\n  button btn_equip\n", win);
         Assert.Contains("  label name: Swift Horse\n  label txt_avaliable: \n  label txt_notice: Owned 7 days\n", win);
         Assert.Contains("  label name: Black Steed\n  label txt_present: [f51414]Not owned\n", win);
         Assert.DoesNotContain("btn_sheweipianhao", win);
 
-        win = Window(screens[6], "zuoqi_main_ui_window");
+        win = Window(screens[7], "zuoqi_main_ui_window");
         Assert.Contains("  label name: Swift Horse\n  label value: 50\n  button btn_sheweipianhao\n  label txt_title: Make favourite\n", win);
         Assert.Contains("  label time_countdown: [f6b202]Time left:", win);
         Assert.DoesNotContain("btn_equip", win);
         Assert.Contains("mount: Ann did 5 on mount 2001, favourites \n", log.Replace("\r", ""));
 
-        Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[7], "zuoqi_main_ui_window"));
+        Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[8], "zuoqi_main_ui_window"));
         Assert.Contains("mount: Ann did 3 on mount 2001, favourites 2001", log);
 
         // The last favourite: the tip, the favourite stays, the server asked nothing.
-        Assert.Contains("  label txt_info: Keep at least one favourite\n", Window(screens[8], "tips_ui_window"));
-        Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[8], "zuoqi_main_ui_window"));
+        Assert.Contains("  label txt_info: Keep at least one favourite\n", Window(screens[9], "tips_ui_window"));
+        Assert.Contains("  label txt_title: No longer favourite\n", Window(screens[9], "zuoqi_main_ui_window"));
         Assert.DoesNotContain("did 4", log);
         Assert.DoesNotContain("mount: Ann cannot 4 mount", log);
 
-        win = Window(screens[9], "zuoqi_main_ui_window");
+        win = Window(screens[10], "zuoqi_main_ui_window");
         Assert.Contains("  label name: Black Steed\n  label value: 50\n  button detailBtn\n", win);
 
         // The mount equipment bag (btn_pack_index): a Swift Saddle's tips offer quenching (jinglianbtn) into the
         // worn one of its slot (Life+50 and two empty slots, the first empty one chosen). Quenched
         // (MEQUIP_QUENCHING): the piece goes, its best attribute (Attack+20) is won; keeping it (MEQUIP_QUENCHING_AFTER)
         // costs 60 coins. The second Saddle's quench is won too, but keeping it with 40 coins left is refused.
-        win = Window(screens[10], "jinglian_tips_ui_window");
+        win = Window(screens[11], "jinglian_tips_ui_window");
         Assert.Contains("  button property1\n  label label: [4be432]Life+50\n  button property2\n", win);
         Assert.Contains("  label nowAttr: [ffffff]Empty\n  label newAttr: [3fa7ff]Attack+20\n", win);
         Assert.Contains("  button salebtn\n  label label2: 60\n", win);
         Assert.Contains("mount: Ann quenched slot 2 of 830101 with case 1, got its slot 1", log);
         Assert.Contains("mount: Ann kept attribute 9002 in slot 2, coins 40", log);
-        Assert.Equal("", Window(screens[11], "jinglian_tips_ui_window"));
-        Assert.Contains("  label num_label: 40\n", Window(screens[11], "zuoqi_main_ui_window"));
+        Assert.Equal("", Window(screens[12], "jinglian_tips_ui_window"));
+        Assert.Contains("  label num_label: 40\n", Window(screens[12], "zuoqi_main_ui_window"));
         Assert.Contains("mount: Ann quenched slot 3 of 830101 with case 2, got its slot 2", log);
         Assert.Contains("mount: Ann cannot keep slot 3 of 830101: too few coins", log);
-        Assert.Contains("  label nowAttr: [ffffff]Empty\n", Window(screens[12], "jinglian_tips_ui_window"));
+        Assert.Contains("  label nowAttr: [ffffff]Empty\n", Window(screens[13], "jinglian_tips_ui_window"));
 
         // Back in the city, the ride button (mount_btn) rides the favourite Swift Horse after its call
         // (MOUNT_UP_DOWN 1); touched again, the role gets off (2).
-        Assert.Equal("", Window(screens[13], "zuoqi_main_ui_window"));
-        Assert.Contains("  button mount_btn\n", Window(screens[13], "juxianzhuang_ui_window"));
+        Assert.Equal("", Window(screens[14], "zuoqi_main_ui_window"));
+        Assert.Contains("  button mount_btn\n", Window(screens[14], "juxianzhuang_ui_window"));
         int up = log.IndexOf("mount: Ann did 1 on mount 2001", StringComparison.Ordinal);
         Assert.True(up > 0, log);
         Assert.True(log.IndexOf("mount: Ann did 2 on mount 2001", StringComparison.Ordinal) > up, log);

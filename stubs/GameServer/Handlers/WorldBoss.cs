@@ -3,7 +3,7 @@
 // has done to it and the roles in its fight, and answers: the boss's state (WORLDBOSS_INFO, also in the login
 // INFO: start of day's fight, its length, the boss's level while it is open and alive, else 0, its HP, the top
 // ten and the role's own rank), entering or leaving its fight (WORLDBOSS_ENTERORLEAVE: entering when it is not
-// open is refused), reported damage (WORLDBOSS_DAMAGE: taken off the HP, ranked by the share of the boss's HP each role took; the role's rank is pushed
+// open is refused), reported damage (WORLDBOSS_DAMAGE, a batch of none as on a fighter's fall is taken as it is: taken off the HP, ranked by the share of the boss's HP each role took; the role's rank is pushed
 // (NOTIFYRANK), the HP and top ten to everyone in the fight (HPSYN, TOPRANK)); the blow that kills the boss ends
 // the fight: END is pushed to everyone in it with the ranking and the killer, and each fighter gets coins, the
 // first of the ranking FirstPrize, the others Prize (BAG_CHANGE_PUSH). A fighter's death (WORLDBOSS_DEAD) keeps it
@@ -170,9 +170,14 @@ namespace GameServer
             List<tortador.world_rank> ranks;
             lock (b)
             {
-                if (!IsOpen(b) || !b.Inside.Contains(call.Role.Rid) || damage <= 0)
+                if (!IsOpen(b) || !b.Inside.Contains(call.Role.Rid) || damage < 0)
                 {
                     call.Fail(tortador.CS_ERRNO.COMMON_UNDEFINED);
+                    return;
+                }
+                if (damage == 0)
+                {
+                    call.Reply();
                     return;
                 }
                 long taken = Math.Min(damage, b.Hp);
