@@ -317,4 +317,58 @@ public class GrowthTests
         Assert.True(up > 0, log);
         Assert.True(log.IndexOf("mount: Ann did 2 on mount 2001", StringComparison.Ordinal) > up, log);
     }
+
+    [Fact]
+    public void TheFormationPlacesAreRaisedAtOnceAndMountEquipmentIsWornTakenOffSoldAndResolved()
+    {
+        // The place upgrade's ten (btn/btn, PHALANX_AUTO_SPACE_UP) raises the places while the 100 books last: three
+        // upgrades at once, 10 books left. The formation's details (detailBtn) list the rows' suits.
+        // The mounts' bag: a Swift Saddle worn (MEQUIP_UP_DOWN 1: the worn one goes to the bag, the mounts' combat
+        // value counts the new one's 50), then the worn one taken off (2: nothing worn, 0); a bag Saddle sold from its
+        // tips (MEQUIP_AWAKE_UPGRADE 4: 50 coins), a Worn Saddle resolved (MEQUIP_RESLOVE: 3 Saddle Leathers) and
+        // the green pieces sold by quality (btn_sell, MEQUIP_NEWSELL: the other Worn Saddle, 20 coins).
+        string log;
+        string[] screens = Play("grower3",
+            "click main_ui_window/btn_phalanx\nframes 20\nclick phalanx_ui_window/upgradeBtn1\nframes 20\n" +
+            "click phalanx_upgrade_ui_window/btn/btn\nframes 300\nscreen\n" +
+            "click phalanx_upgrade_ui_window/closebtn\nframes 10\nclick phalanx_ui_window/detailBtn\nframes 20\nscreen\n" +
+            "click phalanx_information_ui_window/closebtn\nframes 10\nclick phalanx_ui_window/back_btn/back_btn\nframes 10\n" +
+            "click main_ui_window/btn_mount\nframes 20\nclick zuoqi_main_ui_window/btn_pack_index\nframes 10\n" +
+            "click zuoqi_main_ui_window/packItem_0\nframes 20\nscreen\n" +
+            "click equip_tips_ui_window/equipbtn\nframes 20\nscreen\n" +
+            "click zuoqi_main_ui_window/equip1\nframes 20\nclick equip_tips_ui_window/unequipbtn\nframes 20\nscreen\n" +
+            "click zuoqi_main_ui_window/packItem_0\nframes 20\nclick equip_tips_ui_window/salebtn\nframes 20\n" +
+            "click error_ui_window/okBtn\nframes 30\nscreen\n" +
+            "click zuoqi_main_ui_window/packItem_2\nframes 20\nclick equip_tips_ui_window/resolvebtn\nframes 20\nscreen\n" +
+            "click error_ui_window/okBtn\nframes 30\nscreen\n" +
+            "click wancheng_ui_window/bgBtn\nframes 10\nclick zuoqi_main_ui_window/btn_sell\nframes 20\n" +
+            "click sale_quality_tips_ui_window/checkbox_green/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 20\n" +
+            "click error_ui_window/okBtn\nframes 30\nscreen\n",
+            9, out log);
+        Assert.Contains("phalanx: Ann upgraded place 2 to level 1 exp 50, books 10", log);
+        Assert.Equal(3, log.Split("phalanx: Ann upgraded").Length - 1);
+        string win = Window(screens[1], "phalanx_ui_window");
+        Assert.Contains("  label num: [0eef48]4\n", win);
+        Assert.Contains("  button item1\n  label label: \n  label num: +15%\n", win);
+        Assert.Contains("  label label: 10\n", Window(screens[1], "phalanx_upgrade_ui_window"));
+        win = Window(screens[2], "phalanx_information_ui_window");
+        Assert.Contains("  label label1: [ffffff]Front row[f51414](0/3)\n  label label2: [ffffff]Place 3 cards of ", win);
+
+        win = Window(screens[3], "equip_tips_ui_window");
+        Assert.Contains("  label label_name: [3fa7ff]Swift Saddle\n", win);
+        Assert.Contains("  button salebtn\n  button equipbtn\n  label label: Wear\n", win);
+        Assert.Contains("mount: Ann wears 830101 case 1, worn now: 830101", log);
+        Assert.Contains("  label name: Swift Horse\n  label value: 50\n", Window(screens[4], "zuoqi_main_ui_window"));
+        Assert.Contains("mount: Ann takes off 830101 case 0, worn now: \n", log.Replace("\r", ""));
+        Assert.Contains("  label name: Swift Horse\n  label value: 0\n", Window(screens[5], "zuoqi_main_ui_window"));
+
+        Assert.Contains("  label txt_info: Sold 1 Swift Saddle for 50 coins\n", Window(screens[6], "tips_ui_window"));
+        Assert.Contains("  label num_label: 1050\n", Window(screens[6], "zuoqi_main_ui_window"));
+        Assert.Contains("  label content: Resolve Worn Saddle into 3 Saddle Leather?\n", Window(screens[7], "error_ui_window"));
+        Assert.Contains("  label txt: [ffffff]3\n  label name: Saddle Leather\n", Window(screens[8], "wancheng_ui_window"));
+        Assert.Contains("mount: Ann resolved into 3 leathers", log);
+        Assert.Contains("  label txt_info: Sold 1 pieces for 20 coins\n", Window(screens[9], "tips_ui_window"));
+        Assert.Contains("  label num_label: 1070\n", Window(screens[9], "zuoqi_main_ui_window"));
+        Assert.DoesNotContain("[NO LABEL]", string.Concat(screens));
+    }
 }

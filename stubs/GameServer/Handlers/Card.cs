@@ -18,7 +18,9 @@
 // Placing cards (PHALANX_SET_CARD) puts each given card (owned, at most once; 0 empties) in its place and replies
 // all the places. Upgrading a place (PHALANX_SPACE_UP) must name low_space at its level; it takes the place
 // level's cost from the bag (formation books; short ERRNO_ITEM_LESS, pushed as BAG_CHANGE before the reply) and adds the
-// soul tier's experience; the level's need filled raises the place's level. The catalogue is the server's copy of
+// soul tier's experience; the level's need filled raises the place's level. Raising the places at once
+// (PHALANX_AUTO_SPACE_UP) makes up to ten such upgrades while the books last and replies each one's result (none
+// affordable: refused as one upgrade is). The catalogue is the server's copy of
 // tools/start-tables/rows/ResPhalanxSpaceList.growth.json (level -> cost item, its count, experience needed and
 // given).
 using System;
@@ -212,6 +214,7 @@ namespace GameServer
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PHALANX_SET_CARD, SetCard);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PHALANX_SPACE_UP, SpaceUp);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PHALANX_AUTO_SPACE_UP, AutoSpaceUp);
         }
 
         /// <summary>Puts each given card in its place; a card not owned, named twice or a place out of range is refused.</summary>
@@ -253,13 +256,61 @@ namespace GameServer
         static void SpaceUp(Call call)
         {
             tortador.CSPhalanxSpaceUpReq req = call.Body != null ? call.Body.phalanxSpaceUpReq : null;
-            if (call.Role == null || req == null)
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPhalanxSpaceUpRsp rsp = Upgrade(call, req, changed);
+            if (rsp == null)
             {
-                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
                 return;
             }
-            State s = Of(call.Role);
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.phalanxSpaceUpRsp = rsp;
+            call.Reply(body);
+        }
+
+        /// <summary>
+        /// The places raised at once (PHALANX_AUTO_SPACE_UP, the upgrade window's ten): up to ten upgrades, each of the
+        /// place to upgrade next, while the books last; each upgrade's result in order. None affordable is refused.
+        /// </summary>
+        static void AutoSpaceUp(Call call)
+        {
+            tortador.CSPhalanxSpaceUpReq req = call.Body != null ? call.Body.phalanxSpaceUpReq : null;
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPackageBody body = new tortador.SCPackageBody { phalanxAutoSpaceUpRsp = new tortador.SCPhalanxAutoSpaceUpRsp() };
+            for (int i = 0; i < 10; i++)
+            {
+                tortador.SCPhalanxSpaceUpRsp rsp = Upgrade(i == 0 ? call : null, req, changed, call.Role);
+                if (rsp == null)
+                {
+                    break;
+                }
+                body.phalanxAutoSpaceUpRsp.results.Add(rsp);
+                req = new tortador.CSPhalanxSpaceUpReq { space_id = rsp.low_space, level = rsp.low_space == 0 ? 0 : Of(call.Role).Spaces[rsp.low_space - 1].level };
+            }
+            if (body.phalanxAutoSpaceUpRsp.results.Count == 0)
+            {
+                return;
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(body);
+        }
+
+        /// <summary>
+        /// Upgrades the place the request names (it must be low_space at its level) once for its level's cost; null when
+        /// refused, told to `call` (when given) as the reply.
+        /// </summary>
+        static tortador.SCPhalanxSpaceUpRsp Upgrade(Call call, tortador.CSPhalanxSpaceUpReq req, List<tortador.BagItem> changed, Role role = null)
+        {
+            role = role ?? (call != null ? call.Role : null);
+            if (role == null || req == null)
+            {
+                if (call != null)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                }
+                return null;
+            }
+            State s = Of(role);
             tortador.SCPhalanxSpaceUpRsp rsp;
             lock (s)
             {
@@ -267,21 +318,27 @@ namespace GameServer
                 int[] row;
                 if (low == 0 || req.space_id != low || req.level != s.Spaces[low - 1].level || !Spaces.TryGetValue(req.level, out row))
                 {
-                    Log.Line("phalanx: " + call.Role.Name + " cannot upgrade place " + req.space_id + " at level " + req.level);
-                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
-                    return;
+                    Log.Line("phalanx: " + role.Name + " cannot upgrade place " + req.space_id + " at level " + req.level);
+                    if (call != null)
+                    {
+                        call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    }
+                    return null;
                 }
                 tortador.phalanxSpace p = s.Spaces[low - 1];
-                lock (call.Role.Feature<BagFeature.State>())
+                lock (role.Feature<BagFeature.State>())
                 {
-                    int has = BagFeature.Count(call.Role, row[0]);
+                    int has = BagFeature.Count(role, row[0]);
                     if (has < row[1])
                     {
-                        Log.Line("phalanx: " + call.Role.Name + " cannot upgrade place " + low + ": " + has + " of " + row[0] + ", needs " + row[1]);
-                        call.Fail(row[0] == BagFeature.Coin ? tortador.CS_ERRNO.ERRNO_GOLD_LESS : tortador.CS_ERRNO.ERRNO_ITEM_LESS);
-                        return;
+                        Log.Line("phalanx: " + role.Name + " cannot upgrade place " + low + ": " + has + " of " + row[0] + ", needs " + row[1]);
+                        if (call != null)
+                        {
+                            call.Fail(row[0] == BagFeature.Coin ? tortador.CS_ERRNO.ERRNO_GOLD_LESS : tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                        }
+                        return null;
                     }
-                    BagFeature.Add(call.Role, row[0], -row[1], changed);
+                    BagFeature.Add(role, row[0], -row[1], changed);
                 }
                 p.exp += row[3];
                 if (p.exp >= row[2])
@@ -290,12 +347,9 @@ namespace GameServer
                     p.level++;
                 }
                 rsp = new tortador.SCPhalanxSpaceUpRsp { space_id = low, level = p.level, exp = p.exp, low_space = LowSpace(s), beast = 1 };
-                Log.Line("phalanx: " + call.Role.Name + " upgraded place " + low + " to level " + p.level + " exp " + p.exp + ", books " + BagFeature.Count(call.Role, Book));
+                Log.Line("phalanx: " + role.Name + " upgraded place " + low + " to level " + p.level + " exp " + p.exp + ", books " + BagFeature.Count(role, Book));
             }
-            BagFeature.PushChange(call, changed);
-            tortador.SCPackageBody body = new tortador.SCPackageBody();
-            body.phalanxSpaceUpRsp = rsp;
-            call.Reply(body);
+            return rsp;
         }
 
         /// <summary>Takes a star's cost (item and coins) from the bag; false (nothing taken) when either is short.</summary>

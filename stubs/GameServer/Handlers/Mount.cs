@@ -10,6 +10,13 @@
 // MEQUIP_QUENCHING sacrifices a bag piece for a slot of the worn piece of its position: the piece goes and the
 // reply names its best-scored attribute (its 1-based slot); MEQUIP_QUENCHING_AFTER action 2 keeps that attribute
 // in the chosen slot for the keep price (constant 501605 = 60 coins), refused with fewer coins.
+// A new role also holds two Worn Saddles (830001, green: row quality 4, mount quality 1), each of which resolves into 3 Saddle
+// Leathers (830901). MEQUIP_UP_DOWN 1 wears a bag piece (case 0; the piece worn in its slot goes to the bag under a
+// new case), 2 takes the worn one off into the bag; the reply (mequipChangeRsp) deletes and adds the pieces moved.
+// MEQUIP_AWAKE_UPGRADE's action 4 sells a bag piece, MEQUIP_NEWSELL the pieces it lists, each for its row's price
+// in coins; MEQUIP_RESLOVE resolves a bag piece (by id and case, or all of the listed mount qualities) into its
+// row's materials (equipResolveRsp); a worn piece is neither sold nor resolved. Awakening (action 1) and promotion
+// (2) need pieces of quality 7 (orange) and up, which no role owns here: refused.
 using System;
 using System.Collections.Generic;
 
@@ -29,7 +36,13 @@ namespace GameServer
             public tortador.AttrAdv Quenched;
         }
 
-        const int Saddle = 830101, KeepPrice = 60;
+        const int Saddle = 830101, KeepPrice = 60, WornSaddle = 830001, Leather = 830901;
+
+        /// <summary>The coins a piece sells for (its row's price).</summary>
+        static int Price(int id)
+        {
+            return id == Saddle ? 50 : id == WornSaddle ? 20 : 0;
+        }
 
         static tortador.AttrAdv Attr(int id, int score, int hp, int attack, int defense)
         {
@@ -57,6 +70,8 @@ namespace GameServer
                     Piece(0, Attr(9001, 10, 50, 0, 0), Attr(-1, 0, 0, 0, 0), Attr(-1, 0, 0, 0, 0)),
                     Piece(1, Attr(9002, 30, 0, 20, 0), Attr(9003, 20, 0, 0, 15)),
                     Piece(2, Attr(9003, 20, 0, 0, 15), Attr(9002, 30, 0, 20, 0)),
+                    new tortador.MEquip { mequip_id = WornSaddle, equip_id = WornSaddle, case_id = 3, pos = 1, mequip_quality = 1 },
+                    new tortador.MEquip { mequip_id = WornSaddle, equip_id = WornSaddle, case_id = 4, pos = 1, mequip_quality = 1 },
                 };
             }
             return s;
@@ -98,6 +113,189 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_GET_INFO, GetInfo);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_QUENCHING, Quench);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_QUENCHING_AFTER, QuenchAfter);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_UP_DOWN, EquipUpDown);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_AWAKE_UPGRADE, AwakeUpgrade);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_NEWSELL, Sell);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_RESLOVE, Resolve);
+        }
+
+        /// <summary>A copy of the piece under another case (the client keys its pieces by id and case).</summary>
+        static tortador.MEquip Moved(tortador.MEquip e, int caseId)
+        {
+            tortador.MEquip m = new tortador.MEquip { mequip_id = e.mequip_id, equip_id = e.equip_id, case_id = caseId, pos = e.pos, mequip_quality = e.mequip_quality };
+            m.attrs.AddRange(e.attrs);
+            return m;
+        }
+
+        static int NextCase(State s)
+        {
+            int next = 1;
+            foreach (tortador.MEquip e in s.Equips)
+            {
+                next = Math.Max(next, e.case_id + 1);
+            }
+            return next;
+        }
+
+        static void EquipUpDown(Call call)
+        {
+            tortador.CSMEquipUpDownReq req = call.Body != null ? call.Body.mequipUpDownReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            tortador.SCMEquipChangeRsp rsp = new tortador.SCMEquipChangeRsp();
+            lock (s)
+            {
+                tortador.MEquip e = s.Equips.Find(x => x.mequip_id == req.mequip_id && x.case_id == req.case_id);
+                if (e == null || (req.action == 1) == (e.case_id == 0) || (req.action != 1 && req.action != 2))
+                {
+                    rsp = null;
+                }
+                else
+                {
+                    List<tortador.MEquip> moving = new List<tortador.MEquip> { e };
+                    if (req.action == 1)
+                    {
+                        moving.AddRange(s.Equips.FindAll(x => x.case_id == 0 && x.pos == e.pos));
+                    }
+                    foreach (tortador.MEquip m in moving)
+                    {
+                        tortador.MEquip to = Moved(m, m == e && req.action == 1 ? 0 : NextCase(s));
+                        s.Equips[s.Equips.IndexOf(m)] = to;
+                        rsp.delMEquips.Add(m);
+                        rsp.addMEquips.Add(to);
+                    }
+                }
+            }
+            if (rsp == null)
+            {
+                Log.Line("mount: " + call.Role.Name + " cannot " + (req.action == 1 ? "wear " : "take off ") + req.mequip_id + " case " + req.case_id);
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            Log.Line("mount: " + call.Role.Name + (req.action == 1 ? " wears " : " takes off ") + req.mequip_id + " case " + req.case_id + ", worn now: " +
+                string.Join(",", s.Equips.FindAll(x => x.case_id == 0).ConvertAll(x => x.mequip_id)));
+            call.Reply(new tortador.SCPackageBody { mequipChangeRsp = rsp });
+        }
+
+        /// <summary>Takes the bag pieces (id, case) off the role for their price in coins; null when one is not in the bag.</summary>
+        static List<tortador.MEquip> SellPieces(Call call, List<int[]> pieces, List<tortador.BagItem> changed)
+        {
+            State s = Of(call.Role);
+            List<tortador.MEquip> sold = new List<tortador.MEquip>();
+            lock (s)
+            {
+                foreach (int[] p in pieces)
+                {
+                    tortador.MEquip e = s.Equips.Find(x => x.mequip_id == p[0] && x.case_id == p[1] && x.case_id != 0 && !sold.Contains(x));
+                    if (e == null)
+                    {
+                        return null;
+                    }
+                    sold.Add(e);
+                }
+                int coins = 0;
+                foreach (tortador.MEquip e in sold)
+                {
+                    s.Equips.Remove(e);
+                    coins += Price(e.mequip_id);
+                }
+                BagFeature.Add(call.Role, BagFeature.Coin, coins, changed);
+            }
+            Log.Line("mount: " + call.Role.Name + " sold " + sold.Count + " pieces, coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+            return sold;
+        }
+
+        static void AwakeUpgrade(Call call)
+        {
+            tortador.CSMEquipAwakeUpgradeReq req = call.Body != null ? call.Body.mequipAwakeUpgradeReq : null;
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            List<tortador.MEquip> sold = null;
+            if (call.Role != null && req != null && req.action == 4)
+            {
+                sold = SellPieces(call, new List<int[]> { new[] { req.mequip_id, req.case_id } }, changed);
+            }
+            if (sold == null)
+            {
+                Log.Line("mount: " + (call.Role != null ? call.Role.Name : "?") + " cannot " + (req != null ? req.action : 0) + " piece " + (req != null ? req.mequip_id : 0));
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody { mequipChangeRsp = new tortador.SCMEquipChangeRsp() };
+            body.mequipChangeRsp.delMEquips.AddRange(sold);
+            call.Reply(body);
+        }
+
+        static void Sell(Call call)
+        {
+            tortador.CSNewMequipSellReq req = call.Body != null ? call.Body.newMequipSellReq : null;
+            List<int[]> pieces = new List<int[]>();
+            if (req != null)
+            {
+                foreach (tortador.UnMEquiped u in req.sells)
+                {
+                    foreach (tortador.SampleMEquiped p in u.sampleMEquipeds)
+                    {
+                        for (int i = 0; i < Math.Max(1, p.quality); i++)
+                        {
+                            pieces.Add(new[] { u.mequip_id, p.case_id });
+                        }
+                    }
+                }
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            List<tortador.MEquip> sold = call.Role != null && pieces.Count > 0 ? SellPieces(call, pieces, changed) : null;
+            if (sold == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody { mequipChangeRsp = new tortador.SCMEquipChangeRsp() };
+            body.mequipChangeRsp.delMEquips.AddRange(sold);
+            call.Reply(body);
+        }
+
+        static void Resolve(Call call)
+        {
+            tortador.CSMEquipResloveReq req = call.Body != null ? call.Body.mequipResloveReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int leathers = 0;
+            lock (s)
+            {
+                List<tortador.MEquip> gone = s.Equips.FindAll(x => x.case_id != 0 && x.mequip_id == WornSaddle &&
+                    (req.quanlitys.Count > 0 ? req.quanlitys.Contains(x.mequip_quality) : x.case_id == req.case_id));
+                foreach (tortador.MEquip e in gone)
+                {
+                    s.Equips.Remove(e);
+                    leathers += 3;
+                }
+                if (leathers > 0)
+                {
+                    BagFeature.Add(call.Role, Leather, leathers, changed);
+                }
+            }
+            if (leathers == 0)
+            {
+                Log.Line("mount: " + call.Role.Name + " has nothing to resolve");
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            Log.Line("mount: " + call.Role.Name + " resolved into " + leathers + " leathers");
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody { equipResolveRsp = new tortador.SCEquipResolveRsp() };
+            body.equipResolveRsp.items.Add(new tortador.BagItem { id = Leather, num = leathers });
+            call.Reply(body);
         }
 
         static void GetInfo(Call call)
