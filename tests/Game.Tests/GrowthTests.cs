@@ -324,7 +324,7 @@ public class GrowthTests
         // The place upgrade's ten (btn/btn, PHALANX_AUTO_SPACE_UP) raises the places while the 100 books last: three
         // upgrades at once, 10 books left. The formation's details (detailBtn) list the rows' suits.
         // The mounts' bag: a Swift Saddle worn (MEQUIP_UP_DOWN 1: the worn one goes to the bag, the mounts' combat
-        // value counts the new one's 50), then the worn one taken off (2: nothing worn, 0); a bag Saddle sold from its
+        // value counts the new one's 50, its attributes' tip its Attack), then the worn one taken off (2: nothing worn, 0); a bag Saddle sold from its
         // tips (MEQUIP_AWAKE_UPGRADE 4: 50 coins), a Worn Saddle resolved (MEQUIP_RESLOVE: 3 Saddle Leathers) and
         // the green pieces sold by quality (btn_sell, MEQUIP_NEWSELL: the other Worn Saddle, 20 coins).
         string log;
@@ -336,6 +336,7 @@ public class GrowthTests
             "click main_ui_window/btn_mount\nframes 20\nclick zuoqi_main_ui_window/btn_pack_index\nframes 10\n" +
             "click zuoqi_main_ui_window/packItem_0\nframes 20\nscreen\n" +
             "click equip_tips_ui_window/equipbtn\nframes 20\nscreen\n" +
+            "click zuoqi_main_ui_window/detailBtn\nframes 20\nscreen\nclick attr_tips_ui_window/closebtn\nframes 10\n" +
             "click zuoqi_main_ui_window/equip1\nframes 20\nclick equip_tips_ui_window/unequipbtn\nframes 20\nscreen\n" +
             "click zuoqi_main_ui_window/packItem_0\nframes 20\nclick equip_tips_ui_window/salebtn\nframes 20\n" +
             "click error_ui_window/okBtn\nframes 30\nscreen\n" +
@@ -344,7 +345,7 @@ public class GrowthTests
             "click wancheng_ui_window/bgBtn\nframes 10\nclick zuoqi_main_ui_window/btn_sell\nframes 20\n" +
             "click sale_quality_tips_ui_window/checkbox_green/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 20\n" +
             "click error_ui_window/okBtn\nframes 30\nscreen\n",
-            9, out log);
+            10, out log);
         Assert.Contains("phalanx: Ann upgraded place 2 to level 1 exp 50, books 10", log);
         Assert.Equal(3, log.Split("phalanx: Ann upgraded").Length - 1);
         string win = Window(screens[1], "phalanx_ui_window");
@@ -359,16 +360,20 @@ public class GrowthTests
         Assert.Contains("  button salebtn\n  button equipbtn\n  label label: Wear\n", win);
         Assert.Contains("mount: Ann wears 830101 case 1, worn now: 830101", log);
         Assert.Contains("  label name: Swift Horse\n  label value: 50\n", Window(screens[4], "zuoqi_main_ui_window"));
+        // The mounts' attributes (detailBtn, attr_tips_ui_window) count the piece worn.
+        win = Window(screens[5], "attr_tips_ui_window");
+        Assert.Contains("  label title_label: [d1ddec]Mount attributes\n", win);
+        Assert.Contains("  label content: [d1ddec]Attack:   [19d42b] +20\n", win);
         Assert.Contains("mount: Ann takes off 830101 case 0, worn now: \n", log.Replace("\r", ""));
-        Assert.Contains("  label name: Swift Horse\n  label value: 0\n", Window(screens[5], "zuoqi_main_ui_window"));
+        Assert.Contains("  label name: Swift Horse\n  label value: 0\n", Window(screens[6], "zuoqi_main_ui_window"));
 
-        Assert.Contains("  label txt_info: Sold 1 Swift Saddle for 50 coins\n", Window(screens[6], "tips_ui_window"));
-        Assert.Contains("  label num_label: 1050\n", Window(screens[6], "zuoqi_main_ui_window"));
-        Assert.Contains("  label content: Resolve Worn Saddle into 3 Saddle Leather?\n", Window(screens[7], "error_ui_window"));
-        Assert.Contains("  label txt: [ffffff]3\n  label name: Saddle Leather\n", Window(screens[8], "wancheng_ui_window"));
+        Assert.Contains("  label txt_info: Sold 1 Swift Saddle for 50 coins\n", Window(screens[7], "tips_ui_window"));
+        Assert.Contains("  label num_label: 1050\n", Window(screens[7], "zuoqi_main_ui_window"));
+        Assert.Contains("  label content: Resolve Worn Saddle into 3 Saddle Leather?\n", Window(screens[8], "error_ui_window"));
+        Assert.Contains("  label txt: [ffffff]3\n  label name: Saddle Leather\n", Window(screens[9], "wancheng_ui_window"));
         Assert.Contains("mount: Ann resolved into 3 leathers", log);
-        Assert.Contains("  label txt_info: Sold 1 pieces for 20 coins\n", Window(screens[9], "tips_ui_window"));
-        Assert.Contains("  label num_label: 1070\n", Window(screens[9], "zuoqi_main_ui_window"));
+        Assert.Contains("  label txt_info: Sold 1 pieces for 20 coins\n", Window(screens[10], "tips_ui_window"));
+        Assert.Contains("  label num_label: 1070\n", Window(screens[10], "zuoqi_main_ui_window"));
         Assert.DoesNotContain("[NO LABEL]", string.Concat(screens));
     }
 }
