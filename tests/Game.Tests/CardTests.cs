@@ -49,6 +49,7 @@ public class CardTests
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\nscreen\n" +
                 "click cardInfo_ui_window/btn_zhaohun\nframes 5\nclick error_ui_window/okBtn\nframes 40\n" +
                 "click cardGet_ui_window/btn_certain\nframes 5\nclick cardInfo_ui_window/btn_AE\nframes 40\nscreen\n" +
+                "click cardInfo_ui_window/fujiangbro_enter\nframes 20\nscreen\nclick fujiangbro_tips_ui_window/closebtn\nframes 10\n" +
                 "click cardInfo_ui_window/btn_jj\nframes 150\nscreen\nclick New_EquipAdvUp_ui_window/Btn\nframes 10\n" +
                 "click cardInfo_ui_window/btn_sx\nframes 5\nclick error_ui_window/okBtn\nframes 20\nscreen\n" +
                 "click error_ui_window/okBtn\nframes 5\nclick cardInfo_ui_window/back_btn/back_btn\nframes 10\nscreen\n" +
@@ -84,7 +85,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 17, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 18, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -101,61 +102,65 @@ public class CardTests
         Assert.Contains("  button 200101_0_1_cardEquip\n  button btn_jj\n  button btn_sx\n  label progessvalue: 0/10\n", win);
         Assert.Contains("  label callCoinValue: [ffffff]300[-]\n", win);
         Assert.DoesNotContain("btn_zhaohun", win);
+        // Its bonds' tip (fujiangbro_enter), with the way to the bonds' window.
+        win = Window(screens[3], "fujiangbro_tips_ui_window");
+        Assert.StartsWith("[window] fujiangbro_tips_ui_window\n  label label: Bonds\n", win);
+        Assert.Contains("  button checkout\n  label label: Bonds\n  button closebtn\n", win);
 
         // All its slots worn, btn_jj advances it (CARD_ADV): the worn shard goes, the next advance's slot is empty
         // and the bag's shards can be worn again.
         Assert.Contains("card: Ann advanced card 1103 to 1", log);
-        win = Window(screens[3], "cardInfo_ui_window");
+        win = Window(screens[4], "cardInfo_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
         Assert.Contains("  label EquipName: [ffffff]Shield Bearer\n  label starLv: ★\n  label EquipName: [ffffff]Shield Bearer +1\n" +
-            "  label ppName: Score\n", Window(screens[3], "New_EquipAdvUp_ui_window"));
-        Assert.Contains("  label ppName: HP\n  label pre: 800\n  label now: 900\n", Window(screens[3], "New_EquipAdvUp_ui_window"));
+            "  label ppName: Score\n", Window(screens[4], "New_EquipAdvUp_ui_window"));
+        Assert.Contains("  label ppName: HP\n  label pre: 800\n  label now: 900\n", Window(screens[4], "New_EquipAdvUp_ui_window"));
         Assert.Contains("  button 200101_1_1_cardEquip\n  button btn_AE\n", win);
 
         // The star-up without its ore: refused, nothing taken, the star stays.
         Assert.Contains("card: Ann cannot star up card 1103: 0 of 200001 (needs 10), coins 500 (needs 300)", log);
         Assert.True(log.IndexOf("raised card", StringComparison.Ordinal) > log.IndexOf("cannot star up card 1103", StringComparison.Ordinal));
-        Assert.Contains("  label content: Not enough items\n", Window(screens[4], "error_ui_window"));
+        Assert.Contains("  label content: Not enough items\n", Window(screens[5], "error_ui_window"));
 
         // Back in the cards: none is callable any more, the others short of the ore spent.
-        win = Window(screens[5], "CardSys_ui_window");
+        win = Window(screens[6], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n", win);
         Assert.DoesNotContain("btn_zhaohuan", win);
         Assert.Contains("  label nameup: Young Guard\n  label progessvalue: 0/20\n", win);
-        Assert.Equal("", Window(screens[5], "error_ui_window"));
+        Assert.Equal("", Window(screens[6], "error_ui_window"));
 
         // The bonds: the Shield Wall (the Shield Bearer's alone) is activated at star 1 (FETTER_ACTIVE) and adds 5 %
         // of the role's HP; the Gate Guards wait for the Young Guard.
-        win = Window(screens[6], "fujiang_bro_ui_window");
+        win = Window(screens[7], "fujiang_bro_ui_window");
         Assert.Contains("  label txt_num: [0eef48]0/2\n  label txt_power: 0\n", win);
         Assert.Contains("  label txt_relation_name: Shield Wall\n", win);
         Assert.Contains("  label txt_cur_level: Life+5%\n  button btn_active\n  label btn_title: Activate\n", win);
         Assert.Contains("card: Ann activated bond 1 at star 1", log);
         Assert.DoesNotContain("bond 2", log);
-        win = Window(screens[7], "fujiang_bro_ui_window");
+        win = Window(screens[8], "fujiang_bro_ui_window");
         Assert.Contains("  label txt_num: [0eef48]1/2\n  label txt_power: 20\n", win);
         Assert.Contains("  label txt_ratio_root: [f6f5ff]+50[4be432](5%)\\n[f6f5ff]+0", win);
         Assert.Contains("  label txt_next_level: [a1a1a1]Next: Life+8%\n  button btn_active\n  label btn_title: Raise\n", win);
 
         // The formation's first place holds the card and adds its share (10 % of 110).
         Assert.Contains("phalanx: Ann placed 1103,0,0", log);
-        win = Window(screens[8], "phalanx_ui_window");
+        win = Window(screens[9], "phalanx_ui_window");
         Assert.Contains("  label txt_add_power: 11\n", win);
         Assert.Contains("  button item1\n  label num: +10%\n  label star: ★\n  button item2\n", win);
 
         // The dungeon's start opens the card select, not the fight: one place open (the next at level 20).
-        win = Window(screens[9], "cardSelect_ui_window");
+        win = Window(screens[10], "cardSelect_ui_window");
         Assert.Contains("  button 0Hero\n  button 1Hero\n  label lockRoot: Lv20\n", win);
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★\n  label name: Shield Bearer\n", win);
-        Assert.Equal("", Window(screens[9], "play_ui_window"));
+        Assert.Equal("", Window(screens[10], "play_ui_window"));
         Assert.DoesNotContain("dungeon: Ann starts", log.Substring(0, log.IndexOf("card: Ann team 1: 1103", StringComparison.Ordinal)));
 
-        Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[10], "cardSelect_ui_window"));
+        Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[11], "cardSelect_ui_window"));
         // The touch raised the combat value event with the team's value before and after: its tip shows the card's 110.
-        Assert.Contains("\n  label offsetNum: 110\n", Window(screens[10], "combatVauleTips_ui_window"));
+        Assert.Contains("\n  label offsetNum: 110\n", Window(screens[11], "combatVauleTips_ui_window"));
         Assert.DoesNotContain("[Error] EventSys", output);
         Assert.Contains("dungeon: Ann starts 10101", log);
-        Assert.Contains("  label heroname: Ann\n", Window(screens[11], "play_ui_window"));
+        Assert.Contains("  label heroname: Ann\n", Window(screens[12], "play_ui_window"));
 
         // The fight won and the level swept three times (two ore each) and the gift bag (two more): the star-up's
         // ten ore and 300 coins are paid, the card shows its second star, the top one: no further star-up.
@@ -163,24 +168,24 @@ public class CardTests
         Assert.Equal(3, log.Split("dungeon: Ann swept 10101 1 times").Length - 1);
         Assert.Contains("bag: Ann used 1 of gift 300001", log);
         Assert.Contains("card: Ann raised card 1103 to star 2, 0 of 200001 and coins 530 left", log);
-        Assert.Contains("  label content: Star up for 300 coins?\n", Window(screens[12], "error_ui_window"));
-        win = Window(screens[13], "cardInfo_ui_window");
+        Assert.Contains("  label content: Star up for 300 coins?\n", Window(screens[13], "error_ui_window"));
+        win = Window(screens[14], "cardInfo_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
         Assert.Contains("  label cardStar: ★★\n  label zdl: Combat 130\n", win);
         Assert.DoesNotContain("btn_sx", win);
 
         // The soul box is a VIP right (constant 10023, VIP level 1): the unpaid role's pavilion shows no SoulBoxBtn.
-        win = Window(screens[14], "lottery_ui_window");
+        win = Window(screens[15], "lottery_ui_window");
         Assert.DoesNotContain("SoulBoxBtn", win);
 
         // The arena: Bob is the opponent; the challenge opens the card select with the card at its two stars, the
         // touch takes it into the arena's team (5), btn_fight sends the challenge and the fight window opens.
-        Assert.Contains("  label name: Bob\n", Window(screens[15], "pvp_main_ui_window"));
-        win = Window(screens[15], "cardSelect_ui_window");
+        Assert.Contains("  label name: Bob\n", Window(screens[16], "pvp_main_ui_window"));
+        win = Window(screens[16], "cardSelect_ui_window");
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★★\n  label name: Shield Bearer\n", win);
         Assert.Contains("card: Ann team 5: 1103", log);
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[16]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[17]);
     }
 }
