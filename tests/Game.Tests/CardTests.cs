@@ -57,7 +57,9 @@ public class CardTests
                 "click fujiang_bro_ui_window/fujiang_brother_item1/btn_active\nframes 80\nscreen\n" +
                 "click fujiang_bro_ui_window/btn_close\nframes 5\n" +
                 "click CardSys_ui_window/back_btn/back_btn\nframes 5\n" +
-                "click main_ui_window/btn_phalanx\nframes 20\nclick phalanx_ui_window/btn1\nframes 20\nscreen\n" +
+                "click main_ui_window/btn_phalanx\nframes 20\nclick phalanx_ui_window/btn2\nframes 30\n" +
+                "click chelunzhan_sec_ui_window/1103_cardSelectItem\nframes 10\nscreen\nclick chelunzhan_sec_ui_window/btn_one_set\nframes 30\n" +
+                "click phalanx_ui_window/btn1\nframes 20\nscreen\n" +
                 "click phalanx_ui_window/back_btn/back_btn\nframes 5\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_level_up\nframes 20\nscreen\n" +
@@ -85,7 +87,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 18, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 19, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -142,25 +144,33 @@ public class CardTests
         Assert.Contains("  label txt_ratio_root: [f6f5ff]+50[4be432](5%)\\n[f6f5ff]+0", win);
         Assert.Contains("  label txt_next_level: [a1a1a1]Next: Life+8%\n  button btn_active\n  label btn_title: Raise\n", win);
 
+        // The formation's card choice (btn2, chelunzhan_sec_ui_window): the card taken into the first place; saved
+        // (btn_one_set), it is placed (PHALANX_SET_CARD) and the window closes.
+        win = Window(screens[9], "chelunzhan_sec_ui_window");
+        Assert.StartsWith("[window] chelunzhan_sec_ui_window\n  button Hero_1103\n  label stars: ★\n", win);
+        Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★\n  label name: Shield Bearer\n", win);
+        Assert.Equal(2, log.Split("phalanx: Ann placed 1103,0,0").Length - 1);
+        Assert.Equal("", Window(screens[10], "chelunzhan_sec_ui_window"));
+
         // The formation's first place holds the card and adds its share (10 % of 110).
         Assert.Contains("phalanx: Ann placed 1103,0,0", log);
-        win = Window(screens[9], "phalanx_ui_window");
+        win = Window(screens[10], "phalanx_ui_window");
         Assert.Contains("  label txt_add_power: 11\n", win);
         Assert.Contains("  button item1\n  label num: +10%\n  label star: ★\n  button item2\n", win);
 
         // The dungeon's start opens the card select, not the fight: one place open (the next at level 20).
-        win = Window(screens[10], "cardSelect_ui_window");
+        win = Window(screens[11], "cardSelect_ui_window");
         Assert.Contains("  button 0Hero\n  button 1Hero\n  label lockRoot: Lv20\n", win);
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★\n  label name: Shield Bearer\n", win);
-        Assert.Equal("", Window(screens[10], "play_ui_window"));
+        Assert.Equal("", Window(screens[11], "play_ui_window"));
         Assert.DoesNotContain("dungeon: Ann starts", log.Substring(0, log.IndexOf("card: Ann team 1: 1103", StringComparison.Ordinal)));
 
-        Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[11], "cardSelect_ui_window"));
+        Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[12], "cardSelect_ui_window"));
         // The touch raised the combat value event with the team's value before and after: its tip shows the card's 110.
-        Assert.Contains("\n  label offsetNum: 110\n", Window(screens[11], "combatVauleTips_ui_window"));
+        Assert.Contains("\n  label offsetNum: 110\n", Window(screens[12], "combatVauleTips_ui_window"));
         Assert.DoesNotContain("[Error] EventSys", output);
         Assert.Contains("dungeon: Ann starts 10101", log);
-        Assert.Contains("  label heroname: Ann\n", Window(screens[12], "play_ui_window"));
+        Assert.Contains("  label heroname: Ann\n", Window(screens[13], "play_ui_window"));
 
         // The fight won and the level swept three times (two ore each) and the gift bag (two more): the star-up's
         // ten ore and 300 coins are paid, the card shows its second star, the top one: no further star-up.
@@ -168,24 +178,24 @@ public class CardTests
         Assert.Equal(3, log.Split("dungeon: Ann swept 10101 1 times").Length - 1);
         Assert.Contains("bag: Ann used 1 of gift 300001", log);
         Assert.Contains("card: Ann raised card 1103 to star 2, 0 of 200001 and coins 530 left", log);
-        Assert.Contains("  label content: Star up for 300 coins?\n", Window(screens[13], "error_ui_window"));
-        win = Window(screens[14], "cardInfo_ui_window");
+        Assert.Contains("  label content: Star up for 300 coins?\n", Window(screens[14], "error_ui_window"));
+        win = Window(screens[15], "cardInfo_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
         Assert.Contains("  label cardStar: ★★\n  label zdl: Combat 130\n", win);
         Assert.DoesNotContain("btn_sx", win);
 
         // The soul box is a VIP right (constant 10023, VIP level 1): the unpaid role's pavilion shows no SoulBoxBtn.
-        win = Window(screens[15], "lottery_ui_window");
+        win = Window(screens[16], "lottery_ui_window");
         Assert.DoesNotContain("SoulBoxBtn", win);
 
         // The arena: Bob is the opponent; the challenge opens the card select with the card at its two stars, the
         // touch takes it into the arena's team (5), btn_fight sends the challenge and the fight window opens.
-        Assert.Contains("  label name: Bob\n", Window(screens[16], "pvp_main_ui_window"));
-        win = Window(screens[16], "cardSelect_ui_window");
+        Assert.Contains("  label name: Bob\n", Window(screens[17], "pvp_main_ui_window"));
+        win = Window(screens[17], "cardSelect_ui_window");
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★★\n  label name: Shield Bearer\n", win);
         Assert.Contains("card: Ann team 5: 1103", log);
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[17]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[18]);
     }
 }
