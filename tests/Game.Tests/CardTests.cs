@@ -75,6 +75,7 @@ public class CardTests
                 "click wancheng_ui_window/bgBtn\nframes 5\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\n" +
                 "click cardInfo_ui_window/btn_sx\nframes 5\nscreen\nclick error_ui_window/okBtn\nframes 40\nscreen\n" +
+                "frames 30\nscreen\nclick New_CardStarUpSuc_ui_window/Btn\nframes 10\n" +
                 "click cardInfo_ui_window/back_btn/back_btn\nframes 10\nclick CardSys_ui_window/back_btn/back_btn\nframes 5\n" +
                 "click ico_baozang\nframes 30\nscreen\n" +
                 "click lottery_ui_window/back_btn/back_btn\nframes 5\n" +
@@ -87,7 +88,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 19, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 20, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -183,19 +184,25 @@ public class CardTests
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
         Assert.Contains("  label cardStar: ★★\n  label zdl: Combat 130\n", win);
         Assert.DoesNotContain("btn_sx", win);
+        // Then the star-up's success window (New_CardStarUpSuc_ui_window): the card, its score and stats before and after.
+        win = Window(screens[16], "New_CardStarUpSuc_ui_window");
+        Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
+        Assert.Contains("  label ppName: Score\n  label pre: 110\n  label now: 130\n  label ppName: HP\n  label pre: 900\n  label now: 1000\n", win);
+        Assert.Contains("  label ppName: Defense\n  label pre: 40\n  label now: 45\n", win);
+        Assert.DoesNotContain("[NO LABEL]", win);
 
         // The soul box is a VIP right (constant 10023, VIP level 1): the unpaid role's pavilion shows no SoulBoxBtn.
-        win = Window(screens[16], "lottery_ui_window");
+        win = Window(screens[17], "lottery_ui_window");
         Assert.DoesNotContain("SoulBoxBtn", win);
 
         // The arena: Bob is the opponent; the challenge opens the card select with the card at its two stars, the
         // touch takes it into the arena's team (5), btn_fight sends the challenge and the fight window opens.
-        Assert.Contains("  label name: Bob\n", Window(screens[17], "pvp_main_ui_window"));
-        win = Window(screens[17], "cardSelect_ui_window");
+        Assert.Contains("  label name: Bob\n", Window(screens[18], "pvp_main_ui_window"));
+        win = Window(screens[18], "cardSelect_ui_window");
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★★\n  label name: Shield Bearer\n", win);
         Assert.Contains("card: Ann team 5: 1103", log);
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[18]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[19]);
     }
 }
