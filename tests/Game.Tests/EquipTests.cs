@@ -293,4 +293,61 @@ public class EquipTests
         Assert.Contains("rune: Ann strengthened 850001 to level 1 exp 20, 1 dust left", log);
         Assert.Equal(1, log.Split("rune: Ann").Length - 1);
     }
+
+    [Fact]
+    public void AWornHelmIsTakenOffWornAgainAndResolvedAndSwordsAreSoldOneAndByQuality()
+    {
+        // The strengthen window's btn_auto_add opens the quality window: green checked, YesBtn keeps it
+        // (EQUIP_STRENGTH_QUALITY). The helm awakened to a Steel Helm, its tips' unequipbtn takes it off
+        // (EQUIP_DOWN): the slot empty, the helm first in the bag, the role's score down; its tips' equipbtn wears it
+        // again. Taken off once more, its resolvebtn asks, and okBtn breaks it into 2 Iron Ore (EQUIP_RESOLVE).
+        // Two Iron Swords made of the ore: the equipment tab lists them; one is sold from its tips (EQUIP_SELL), the
+        // other by the tab's btn1 with green checked (EQUIP_SELL_QUALITY, then EQUIP_SELL): 60 coins each.
+        string log;
+        string[] screens = Play("seller",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/upgradebtn\nframes 30\nclick qianghua_new_ui_window/btn_auto_add\nframes 30\nclick sale_quality_tips_ui_window/checkbox_green/note/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 30\nscreen\n" +
+            "click qianghua_new_ui_window/back_btn/back_btn\nframes 10\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/awakebtn\nframes 30\nclick qianghua_new_ui_window/btn_awake\nframes 100\nclick New_EquipAdvUp_ui_window/Btn\nframes 10\nclick qianghua_new_ui_window/back_btn/back_btn\nframes 10\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/unequipbtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/equipbtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/unequipbtn\nframes 60\nclick weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/resolvebtn\nframes 30\nscreen\n" +
+            "click error_ui_window/okBtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/back_btn/back_btn\nframes 10\nclick main_ui_window/btn_dazao\nframes 30\nclick dazao_ui_window/btn_compose\nframes 40\nclick new_weapon_get_ui_window/closebtn\nframes 10\nclick dazao_ui_window/btn_compose\nframes 40\nclick new_weapon_get_ui_window/closebtn\nframes 10\nclick dazao_ui_window/btn_close\nframes 10\nclick beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 20\nscreen\n" +
+            "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/salebtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/btn1\nframes 30\nclick sale_quality_tips_ui_window/checkbox_green/note/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n", 8, out log);
+        Assert.Contains("equip: Ann set the strengthen quality to 2", log);
+        Assert.Contains("  label name: [4be432]Iron Helm\n", Window(screens[1], "qianghua_new_ui_window"));
+
+        // Taken off: the slot empty, the Steel Helm (two stars) first in the bag, the ore at 2, the score 320 -> 160.
+        string bag = Window(screens[2], "weapon_main_ui_window");
+        Assert.Contains("  label value: 160\n", bag);
+        Assert.Contains("  button equip1\n  button equip2\n", bag);
+        Assert.Contains("  button packItem_0\n  label label_star: ★★\n  button packItem_1\n  label num: 1\n  button packItem_2\n  label num: 7\n" +
+            "  button packItem_3\n  label num: 2\n", bag);
+        Assert.Contains("equip: Ann took 800002 off slot 1 (case 1)", log);
+
+        // Worn again: the slot's two stars, the helm gone from the bag, the score back up.
+        bag = Window(screens[3], "weapon_main_ui_window");
+        Assert.Contains("  label value: 320\n", bag);
+        Assert.Contains("  button equip1\n  label label_star: ★★\n", bag);
+        Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 7\n  button packItem_2\n  label num: 2\n", bag);
+        Assert.Contains("equip: Ann wears 800002 in slot 1", log);
+
+        // Resolved: asked first, then the helm gone and its 2 Iron Ore in the bag (2 -> 4) and the reward window.
+        Assert.Contains("  label content: Resolve Steel Helm into 2 Iron Ore?\n", Window(screens[4], "error_ui_window"));
+        Assert.Contains("  button resolvebtn\n", Window(screens[4], "equip_tips_ui_window"));
+        bag = Window(screens[5], "weapon_main_ui_window");
+        Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 7\n  button packItem_2\n  label num: 4\n", bag);
+        Assert.Contains("  label txt: [ffffff]2\n  label name: Iron Ore\n", Window(screens[5], "wancheng_ui_window"));
+        Assert.Contains("equip: Ann resolved 800002 (case 2) into 1 materials", log);
+
+        // Two swords made (400 coins); one sold from its tips, the other by quality: 60 coins each.
+        bag = Window(screens[6], "weapon_main_ui_window");
+        Assert.Contains("  button packItem_0\n  label label_star: ★\n  button packItem_1\n  label label_star: ★\n", bag);
+        Assert.Contains("  label num_label: 600\n", bag);
+        Assert.Contains("  label txt_info: Sold 1 Iron Sword for 60 coins\n", Window(screens[7], "tips_ui_window"));
+        Assert.Contains("  label num_label: 660\n", Window(screens[7], "weapon_main_ui_window"));
+        Assert.Contains("  label txt_info: Sold 1 for 60 coins\n", Window(screens[8], "tips_ui_window"));
+        Assert.Contains("  label num_label: 720\n", Window(screens[8], "weapon_main_ui_window"));
+        Assert.Contains("equip: Ann set the sell quality to 2", log);
+        Assert.Equal(2, log.Split("equip: Ann sold 1 pieces for 60 coins").Length - 1);
+    }
 }

@@ -59,6 +59,8 @@ namespace GameServer
             public List<tortador.UEquip> Unworn = new List<tortador.UEquip>();
             public int LastCase;
             public List<int> Swaps = new List<int>();
+            // the qualities last chosen for selling and strengthening (EquipBagFeature)
+            public int SellQuality, StrengthQuality;
         }
 
         /// <summary>The pieces the role wears, the Iron Helm and the Wooden Sword on first use.</summary>
@@ -111,6 +113,8 @@ namespace GameServer
                     rsp.active_weapon.AddRange(role.Feature<State>().Active);
                     rsp.unequips.AddRange(role.Feature<State>().Unworn);
                     rsp.swaps.AddRange(role.Feature<State>().Swaps);
+                    rsp.sell_quality = role.Feature<State>().SellQuality;
+                    rsp.strength_quality = role.Feature<State>().StrengthQuality;
                 }
             }
             return rsp;
@@ -205,9 +209,11 @@ namespace GameServer
                 {
                     worn.Remove(old);
                     rsp.case_id = ++s.LastCase;
-                    s.Unworn.Add(new tortador.UEquip { equip_id = old.equip_id, case_id = rsp.case_id, strength_level = old.strength_level });
+                    s.Unworn.Add(new tortador.UEquip { equip_id = old.equip_id, case_id = rsp.case_id, strength_level = old.strength_level, exp = old.exp, awake = old.awake });
                 }
-                worn.Add(new tortador.Equip { equip_id = piece.equip_id, pos = req.pos, strength_level = piece.strength_level });
+                tortador.Equip e = new tortador.Equip { equip_id = piece.equip_id, pos = req.pos, strength_level = piece.strength_level, exp = piece.exp, awake = piece.awake };
+                e.refine.AddRange(piece.refine);
+                worn.Add(e);
                 Log.Line("equip: " + call.Role.Name + " wears " + piece.equip_id + " in slot " + req.pos);
             }
             tortador.SCPackageBody body = new tortador.SCPackageBody();
