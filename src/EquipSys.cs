@@ -4472,6 +4472,8 @@ public class EquipSys : ISystem {
             {
                 fromData.m_attrAdv[findResultIndex2] = toAttrAdv2;
                 toData.m_attrAdv[findResultIndexTwo2] = fromAttrAdv2;
+                fromData.CalcScore();
+                toData.CalcScore();
             }
             
             if (onSend != null)

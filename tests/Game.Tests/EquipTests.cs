@@ -295,14 +295,17 @@ public class EquipTests
     }
 
     [Fact]
-    public void AWornHelmIsTakenOffWornAgainAndResolvedAndSwordsAreSoldOneAndByQuality()
+    public void AWornHelmIsTakenOffWornAgainAndResolvedAForgedSwordRefinedAndPiecesSoldOneAndByQuality()
     {
         // The strengthen window's btn_auto_add opens the quality window: green checked, YesBtn keeps it
         // (EQUIP_STRENGTH_QUALITY). The helm awakened to a Steel Helm, its tips' unequipbtn takes it off
         // (EQUIP_DOWN): the slot empty, the helm first in the bag, the role's score down; its tips' equipbtn wears it
         // again. Taken off once more, its resolvebtn asks, and okBtn breaks it into 2 Iron Ore (EQUIP_RESOLVE).
-        // Two Iron Swords made of the ore: the equipment tab lists them; one is sold from its tips (EQUIP_SELL), the
-        // other by the tab's btn1 with green checked (EQUIP_SELL_QUALITY, then EQUIP_SELL): 60 coins each.
+        // Two Iron Swords made of the ore, each with an advanced attribute (Attack+5, then Attack+12): the first is
+        // worn from its pop-up (the Wooden Sword to the bag). The second's tips offer eqJinglianbtn: the refine
+        // window refuses to start with nothing chosen (a tip), then swaps the two chosen attributes (EQUIP_REFINE).
+        // The bag sword is sold by the tab's btn1 with green checked (EQUIP_SELL_QUALITY, then EQUIP_SELL), the
+        // Wooden Sword from its tips (EQUIP_SELL).
         string log;
         string[] screens = Play("seller",
             "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/upgradebtn\nframes 30\nclick qianghua_new_ui_window/btn_auto_add\nframes 30\nclick sale_quality_tips_ui_window/checkbox_green/note/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 30\nscreen\n" +
@@ -310,9 +313,14 @@ public class EquipTests
             "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/equipbtn\nframes 60\nscreen\n" +
             "click weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/unequipbtn\nframes 60\nclick weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/resolvebtn\nframes 30\nscreen\n" +
             "click error_ui_window/okBtn\nframes 60\nscreen\n" +
-            "click weapon_main_ui_window/back_btn/back_btn\nframes 10\nclick main_ui_window/btn_dazao\nframes 30\nclick dazao_ui_window/btn_compose\nframes 40\nclick new_weapon_get_ui_window/closebtn\nframes 10\nclick dazao_ui_window/btn_compose\nframes 40\nclick new_weapon_get_ui_window/closebtn\nframes 10\nclick dazao_ui_window/btn_close\nframes 10\nclick beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 20\nscreen\n" +
-            "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/salebtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n" +
-            "click weapon_main_ui_window/btn1\nframes 30\nclick sale_quality_tips_ui_window/checkbox_green/note/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n", 8, out log);
+            "click weapon_main_ui_window/back_btn/back_btn\nframes 10\nclick main_ui_window/btn_dazao\nframes 30\nclick dazao_ui_window/btn_compose\nframes 40\nscreen\n" +
+            "click new_weapon_get_ui_window/btn2\nframes 30\nclick dazao_ui_window/btn_compose\nframes 40\nclick new_weapon_get_ui_window/closebtn\nframes 10\nclick dazao_ui_window/btn_close\nframes 10\nclick beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 20\nscreen\n" +
+            "click weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
+            "click equip_tips_ui_window/eqJinglianbtn\nframes 30\nclick equip_jinglian_ui_window/salebtn_kaishi\nframes 10\nscreen\n" +
+            "click equip_jinglian_ui_window/rightProperty1\nframes 10\nclick equip_jinglian_ui_window/leftProperty1\nframes 10\nclick equip_jinglian_ui_window/salebtn_kaishi\nframes 100\nscreen\n" +
+            "click equip_jinglian_ui_window/okbtn\nframes 20\nscreen\n" +
+            "click equip_jinglian_ui_window/closebtn\nframes 20\nclick weapon_main_ui_window/btn1\nframes 30\nclick sale_quality_tips_ui_window/checkbox_green/note/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/salebtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n", 13, out log);
         Assert.Contains("equip: Ann set the strengthen quality to 2", log);
         Assert.Contains("  label name: [4be432]Iron Helm\n", Window(screens[1], "qianghua_new_ui_window"));
 
@@ -339,15 +347,43 @@ public class EquipTests
         Assert.Contains("  label txt: [ffffff]2\n  label name: Iron Ore\n", Window(screens[5], "wancheng_ui_window"));
         Assert.Contains("equip: Ann resolved 800002 (case 2) into 1 materials", log);
 
-        // Two swords made (400 coins); one sold from its tips, the other by quality: 60 coins each.
-        bag = Window(screens[6], "weapon_main_ui_window");
+        // Two swords made (400 coins), the first worn: the bag's equipment tab holds the second and the Wooden Sword.
+        Assert.Contains("  label name: [26d4df]Iron Sword\n  label val: [f6b202]80\n", Window(screens[6], "new_weapon_get_ui_window"));
+        Assert.Contains("equip: Ann wears 821002 in slot 9", log);
+        bag = Window(screens[7], "weapon_main_ui_window");
         Assert.Contains("  button packItem_0\n  label label_star: ★\n  button packItem_1\n  label label_star: ★\n", bag);
         Assert.Contains("  label num_label: 600\n", bag);
-        Assert.Contains("  label txt_info: Sold 1 Iron Sword for 60 coins\n", Window(screens[7], "tips_ui_window"));
-        Assert.Contains("  label num_label: 660\n", Window(screens[7], "weapon_main_ui_window"));
-        Assert.Contains("  label txt_info: Sold 1 for 60 coins\n", Window(screens[8], "tips_ui_window"));
-        Assert.Contains("  label num_label: 720\n", Window(screens[8], "weapon_main_ui_window"));
+        string tips = Window(screens[8], "equip_tips_ui_window");
+        Assert.Contains("  label zdl: 80\n", tips);
+        Assert.Contains("  label AdvAttrItem: [3fa7ff][1 Lv]Attack+5\\n[a1a1a1]\n", tips);
+        Assert.Contains("  label zdl: 90\n", tips);
+        Assert.Contains("  label AdvAttrItem: [d14cff][2 Lv]Attack+12\\n[a1a1a1]\n", tips);
+        Assert.Contains("  button eqJinglianbtn\n", tips);
+
+        // The refine window: the bag sword's attribute left, the worn one's right; started with nothing chosen it
+        // refuses (a tip, nothing asked); with one chosen on each side the server swaps them: the worn sword's
+        // attribute before and after, its score up 10; back on the two pieces, the sides swapped.
+        Assert.Contains("  label txt_info: Choose an attribute on each side\n", Window(screens[9], "tips_ui_window"));
+        string win = Window(screens[9], "equip_jinglian_ui_window");
+        Assert.Contains("  label zdl: 90\n  button leftProperty1\n  label label: [d14cff][2 Lv]Attack+12\n", win);
+        Assert.Contains("  label zdl: 80\n  button rightProperty1\n  label label: [3fa7ff][1 Lv]Attack+5\n", win);
+        Assert.Contains("  label nowAttr: [3fa7ff][1 Lv]Attack+5\n  label newAttr: [d14cff][2 Lv]Attack+12\n  label offsetNum: 10\n",
+            Window(screens[10], "equip_jinglian_ui_window"));
+        win = Window(screens[11], "equip_jinglian_ui_window");
+        Assert.Contains("  label zdl: 80\n  button leftProperty1\n  label label: [3fa7ff][1 Lv]Attack+5\n", win);
+        Assert.Contains("  label zdl: 90\n  button rightProperty1\n  label label: [d14cff][2 Lv]Attack+12\n", win);
+        Assert.Contains("equip: Ann refined 821002 (case 0): 860001 for 860002", log);
+        Assert.Equal(1, log.Split("EQUIP_REFINE").Length - 1);
+
+        // Sold: the bag sword by quality (60 coins), the Wooden Sword from its tips (50): the tab empty.
+        Assert.Contains("  label txt_info: Sold 1 for 60 coins\n", Window(screens[12], "tips_ui_window"));
+        Assert.Contains("  label num_label: 660\n", Window(screens[12], "weapon_main_ui_window"));
+        Assert.Contains("  label txt_info: Sold 1 Wooden Sword for 50 coins\n", Window(screens[13], "tips_ui_window"));
+        bag = Window(screens[13], "weapon_main_ui_window");
+        Assert.DoesNotContain("packItem_0", bag);
+        Assert.Contains("  label num_label: 710\n", bag);
         Assert.Contains("equip: Ann set the sell quality to 2", log);
-        Assert.Equal(2, log.Split("equip: Ann sold 1 pieces for 60 coins").Length - 1);
+        Assert.Contains("equip: Ann sold 1 pieces for 60 coins, coins 660", log);
+        Assert.Contains("equip: Ann sold 1 pieces for 50 coins, coins 710", log);
     }
 }

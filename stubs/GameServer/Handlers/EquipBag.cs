@@ -6,7 +6,10 @@
 // (the bag's sell-by-quality, the strengthen window's auto-feed), sent back in INFO's equipment message
 // (EquipFeature.Info). EQUIP_RESOLVE breaks a piece of the bag or a worn one (case 0) into its materials (its
 // row's deequip; the Steel Helm into Iron Ore): they come into the bag (BAG_CHANGE) and the reply lists them; a
-// piece with no materials is refused (ERRNO_EQUIP_RESOLVE_PROPERTY_NOT_EXIST).
+// piece with no materials is refused (ERRNO_EQUIP_RESOLVE_PROPERTY_NOT_EXIST). EQUIP_REFINE swaps an advanced
+// attribute (refine) of a worn piece with one of a bag piece of its kind (the making window's pieces come with
+// one); a piece or an attribute not had is refused (ERRNO_EQUIP_REFINE_PROPERTY_NOT_EXISTS), as is one the
+// other piece has already (ERRNO_EQUIP_REFINE_PROPERTY_REPEAT).
 // The catalogue is the server's copy of the rows the client ships (tools/start-tables/rows/ResItemsList.*.json).
 using System;
 using System.Collections.Generic;
@@ -35,6 +38,59 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_SELL_QUALITY, call => Quality(call, true));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_STRENGTH_QUALITY, call => Quality(call, false));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_RESOLVE, Resolve);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_REFINE, Refine);
+        }
+
+        /// <summary>The advanced attributes of the role's piece id (worn for case 0), or null.</summary>
+        static List<tortador.AttrAdv> Refines(Role role, tortador.EquipId id)
+        {
+            if (id == null)
+            {
+                return null;
+            }
+            if (id.case_id == 0)
+            {
+                tortador.Equip e = EquipFeature.Worn(role).Find(w => w.equip_id == id.equip_id);
+                return e != null ? e.refine : null;
+            }
+            tortador.UEquip u = role.Feature<EquipFeature.State>().Unworn.Find(p => p.equip_id == id.equip_id && p.case_id == id.case_id);
+            return u != null ? u.refine : null;
+        }
+
+        /// <summary>Swaps the chosen advanced attribute of one piece with the chosen one of the other.</summary>
+        static void Refine(Call call)
+        {
+            tortador.CSEquipRefineReq req = call.Body != null ? call.Body.equipRefineReq : null;
+            if (call.Role == null || req == null || req.from_equip == null || req.to_equip == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (call.Role.Feature<EquipFeature.State>())
+            {
+                List<tortador.AttrAdv> from = Refines(call.Role, req.from_equip.equip);
+                List<tortador.AttrAdv> to = Refines(call.Role, req.to_equip.equip);
+                int i = from != null ? from.FindIndex(a => a.attradv_id == req.from_equip.propertyId) : -1;
+                int j = to != null ? to.FindIndex(a => a.attradv_id == req.to_equip.propertyId) : -1;
+                if (i < 0 || j < 0 || from == to)
+                {
+                    Log.Line("equip: " + call.Role.Name + " cannot refine " + req.from_equip.propertyId + " with " + req.to_equip.propertyId);
+                    call.Fail(tortador.CS_ERRNO.ERRNO_EQUIP_REFINE_PROPERTY_NOT_EXISTS);
+                    return;
+                }
+                if ((req.from_equip.propertyId != req.to_equip.propertyId) &&
+                    (from.Exists(a => a.attradv_id == req.to_equip.propertyId) || to.Exists(a => a.attradv_id == req.from_equip.propertyId)))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_EQUIP_REFINE_PROPERTY_REPEAT);
+                    return;
+                }
+                tortador.AttrAdv a1 = from[i];
+                from[i] = to[j];
+                to[j] = a1;
+                Log.Line("equip: " + call.Role.Name + " refined " + req.from_equip.equip.equip_id + " (case " + req.from_equip.equip.case_id + "): " +
+                    req.from_equip.propertyId + " for " + req.to_equip.propertyId);
+            }
+            call.Reply(new tortador.SCPackageBody());
         }
 
         static void Quality(Call call, bool sell)

@@ -6,6 +6,8 @@
 // COUNTRY_COMPOSE_INFO lists who of the country made what. The making window's recipes (EquipMakeWinodw,
 // BAG_COMPOSE for an equipment: the bag's Compose hands them here) take their materials and coins the same way,
 // refused with a material short (ERRNO_ITEM_LESS) or the coins (ERRNO_GOLD_LESS).
+// A piece of the making window comes with an advanced attribute (refine) of its recipe's, the role's n-th make of
+// it the n-th in turn (equip45 part: the Iron Sword's, tools/start-tables/rows/ResEquipInfoList.equip45.json).
 // The recipes are the server's copy of tools/start-tables/rows/ResComposeList.forge.json and .rows.json.
 using System;
 using System.Collections.Generic;
@@ -25,6 +27,18 @@ namespace GameServer
             { 822002, new[] { new[] { 2, 9 }, new[] { Contribution, 50 } } },                            // Dragon Plate
             { 822003, new[] { new[] { 3, 9 }, new[] { Contribution, 50 } } },                            // Dragon Charm
         };
+
+        // equipment id -> the advanced attributes its makes come with, in turn (ResEquipInfoList rows)
+        static readonly Dictionary<int, tortador.AttrAdv[]> Refines = new Dictionary<int, tortador.AttrAdv[]>
+        {
+            { 821002, new[] { new tortador.AttrAdv { attradv_id = 860001, attradv_attack = 5 }, new tortador.AttrAdv { attradv_id = 860002, attradv_attack = 12, attradv_score = 10 } } },
+        };
+
+        public class State
+        {
+            // equipment id -> how many the role made
+            public Dictionary<int, int> Made = new Dictionary<int, int>();
+        }
 
         // country -> what its roles made, oldest first
         static readonly Dictionary<int, List<tortador.CountryComposeInfo>> Made = new Dictionary<int, List<tortador.CountryComposeInfo>>();
@@ -142,13 +156,24 @@ namespace GameServer
                     }
                 }
                 piece = new tortador.UEquip { equip_id = id, case_id = ++s.LastCase };
+                tortador.AttrAdv[] refines;
+                if (Refines.TryGetValue(id, out refines))
+                {
+                    int n;
+                    call.Role.Feature<State>().Made.TryGetValue(id, out n);
+                    call.Role.Feature<State>().Made[id] = n + 1;
+                    tortador.AttrAdv a = refines[n % refines.Length];
+                    piece.refine.Add(new tortador.AttrAdv { attradv_id = a.attradv_id, attradv_attack = a.attradv_attack, attradv_score = a.attradv_score });
+                }
                 s.Unworn.Add(piece);
             }
             Log.Line("forge: " + call.Role.Name + " made " + id + " (case " + piece.case_id + ")");
             BagFeature.PushChange(call, changed);
             tortador.SCPackageBody push = new tortador.SCPackageBody();
             push.equipGetPush = new tortador.SCEquipGetPush();
-            push.equipGetPush.items.Add(new tortador.EquipItem { equip_id = piece.equip_id, case_id = piece.case_id });
+            tortador.EquipItem got = new tortador.EquipItem { equip_id = piece.equip_id, case_id = piece.case_id };
+            got.refine.AddRange(piece.refine);
+            push.equipGetPush.items.Add(got);
             call.Push(tortador.CS_CMD.SC_LOGIC_CMD_EQUIP_GET_PUSH, push);
             return piece;
         }
