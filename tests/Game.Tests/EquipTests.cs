@@ -305,7 +305,7 @@ public class EquipTests
         // worn from its pop-up (the Wooden Sword to the bag). The second's tips offer eqJinglianbtn: the refine
         // window refuses to start with nothing chosen (a tip), then swaps the two chosen attributes (EQUIP_REFINE).
         // The bag sword is sold by the tab's btn1 with green checked (EQUIP_SELL_QUALITY, then EQUIP_SELL), the
-        // Wooden Sword from its tips (EQUIP_SELL).
+        // Wooden Sword from its tips (EQUIP_SELL). Last, the Fire Rune's combine window (below).
         string log;
         string[] screens = Play("seller",
             "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/upgradebtn\nframes 30\nclick qianghua_new_ui_window/btn_auto_add\nframes 30\nclick sale_quality_tips_ui_window/checkbox_green/note/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 30\nscreen\n" +
@@ -320,7 +320,10 @@ public class EquipTests
             "click equip_jinglian_ui_window/rightProperty1\nframes 10\nclick equip_jinglian_ui_window/leftProperty1\nframes 10\nclick equip_jinglian_ui_window/salebtn_kaishi\nframes 100\nscreen\n" +
             "click equip_jinglian_ui_window/okbtn\nframes 20\nscreen\n" +
             "click equip_jinglian_ui_window/closebtn\nframes 20\nclick weapon_main_ui_window/btn1\nframes 30\nclick sale_quality_tips_ui_window/checkbox_green/note/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n" +
-            "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/salebtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n", 13, out log);
+            "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/salebtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/back_btn/back_btn\nframes 10\nclick main_ui_window/btn_rune\nframes 30\nclick rune_main_ui_window/bagItem_0\nframes 20\n" +
+            "click equip_tips_ui_window/composebtn\nframes 30\nscreen\nclick rune_sec_ui_window/btn_compose\nframes 10\nscreen\n" +
+            "click rune_sec_ui_window/select_box\nframes 5\nclick rune_sec_ui_window/btn_compose\nframes 20\nscreen\n", 16, out log);
         Assert.Contains("equip: Ann set the strengthen quality to 2", log);
         Assert.Contains("  label name: [4be432]Iron Helm\n", Window(screens[1], "qianghua_new_ui_window"));
 
@@ -385,5 +388,16 @@ public class EquipTests
         Assert.Contains("equip: Ann set the sell quality to 2", log);
         Assert.Contains("equip: Ann sold 1 pieces for 60 coins, coins 660", log);
         Assert.Contains("equip: Ann sold 1 pieces for 50 coins, coins 710", log);
+
+        // The Fire Rune's tips' composebtn opens the combine window: Fire Rune II for three Fire Runes (one held, two
+        // slots empty), 500 coins, or 40 diamonds for the two missing. Combining is refused by the window for the
+        // two missing (a tip), and with the diamonds chosen it opens the diamonds' charge window: nothing is asked.
+        win = Window(screens[14], "rune_sec_ui_window");
+        Assert.Contains("  label txt_title: Combine: Fire Rune II\n", win);
+        Assert.Contains("  button frame1\n  label label: \n  button frame2\n  label label: \n  label lock: Empty\n", win);
+        Assert.Contains("  label txt_compose_num: 0\n  label btn_title: 500\n  label value: 40\n", win);
+        Assert.Contains("  label txt_info: Three runes of a kind are needed\n", Window(screens[15], "tips_ui_window"));
+        Assert.Contains("[window] charge__ui_window\n", screens[16]);
+        Assert.DoesNotContain("FUWEN_COMPOSE", log);
     }
 }
