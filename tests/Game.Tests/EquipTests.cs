@@ -58,14 +58,17 @@ public class EquipTests
         // shows the time left and the contents; opening it (CSpackOpenReq with its get time) takes it from the
         // bag and brings 2 strengthening stones, 200 coins and a Lucky Chest (a random bag). The chest, touched
         // in the bag, opens the random-bag window; okbtn (CSBagGiftUseReq) opens it: one of its contents,
-        // drawn by the server, arrives.
+        // drawn by the server, arrives. Then a card is called; its star-up cost's btn_plus shows where the ore is got.
         string log;
         string[] screens = Play("packer",
             "click beibao\nframes 30\nscreen\n" +
             "click weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
             "click pricebag_ui_window/okbtn\nframes 100\nscreen\n" +
             "click weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
-            "click secret_case_ui_window/okbtn\nframes 100\nscreen\n", 5, out log, true);
+            "click secret_case_ui_window/okbtn\nframes 100\nscreen\n" +
+            "click weapon_main_ui_window/back_btn/back_btn\nframes 10\nclick main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\n" +
+            "click cardInfo_ui_window/btn_zhaohun\nframes 5\nclick error_ui_window/okBtn\nframes 40\nclick cardGet_ui_window/btn_certain\nframes 5\n" +
+            "click cardInfo_ui_window/btn_plus\nframes 20\nscreen\n", 6, out log, true);
         string bag = Window(screens[1], "weapon_main_ui_window");
         Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 1\n  button packItem_2\n  label num: 7\n" +
             "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
@@ -104,6 +107,10 @@ public class EquipTests
             got == "3 200101" ? "  button packItem_2\n  label num: 10\n  button packItem_3\n  label num: 5\n  button back_btn\n" :
             "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
         Assert.Contains("  label num_label: " + (got == "150 100000" ? 1350 : 1200) + "\n", bag);
+
+        // A card called for 5 Iron Ore: its star-up cost's btn_plus opens the ore's information, the ore held.
+        Assert.Contains("  label Name: Iron Ore\n  label value: " + (got == "2 200001" ? "[4be432]2[-]" : "[ff3a3a]0[-]") + "\n",
+            Window(screens[6], "pack_information_ui_window"));
     }
 
     [Fact]
