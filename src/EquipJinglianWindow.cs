@@ -563,7 +563,7 @@ using UnityEngine;
         {
             // The power change event is raised before the rebuild, and WeaponChange after it.
             EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange,
-                        CombatValue.CombatValueType.AttackCombat, null);
+                        CombatValue.CombatValueType.AttackCombat, CombatValue.CombatSysType.NewEquipSys);
             this.SetActive(this.jinglianFinish, false);
             // Selections are cleared before InitWindowDetail so the rebuilt rows do not refer to
             // stale indices into the new attribute lists.

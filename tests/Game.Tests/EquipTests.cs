@@ -372,7 +372,8 @@ public class EquipTests
 
         // The refine window: the bag sword's attribute left, the worn one's right; started with nothing chosen it
         // refuses (a tip, nothing asked); with one chosen on each side the server swaps them: the worn sword's
-        // attribute before and after, its score up 10; back on the two pieces, the sides swapped.
+        // attribute before and after, its score up 10; back on the two pieces, the sides swapped, the role's combat
+        // value up.
         Assert.Contains("  label txt_info: Choose an attribute on each side\n", Window(screens[9], "tips_ui_window"));
         string win = Window(screens[9], "equip_jinglian_ui_window");
         Assert.Contains("  label zdl: 90\n  button leftProperty1\n  label label: [d14cff][2 Lv]Attack+12\n", win);
@@ -382,6 +383,9 @@ public class EquipTests
         win = Window(screens[11], "equip_jinglian_ui_window");
         Assert.Contains("  label zdl: 80\n  button leftProperty1\n  label label: [3fa7ff][1 Lv]Attack+5\n", win);
         Assert.Contains("  label zdl: 90\n  button rightProperty1\n  label label: [d14cff][2 Lv]Attack+12\n", win);
+        // The role's combat value: 240 before, 250 after (the worn sword's score up 10), as the bag next draws it.
+        Assert.Contains("  label value: 240\n", Window(screens[10], "weapon_main_ui_window"));
+        Assert.Contains("  label value: 250\n", Window(screens[12], "weapon_main_ui_window"));
         Assert.Contains("equip: Ann refined 821002 (case 0): 860001 for 860002", log);
         Assert.Equal(1, log.Split("EQUIP_REFINE").Length - 1);
 
