@@ -660,7 +660,8 @@ public class WeaponMainUIWindow : TopBarRoot
                     // temHasEquip and temHasItem each drop to false when their request finishes or
                     // is skipped. The sale tip is shown by whichever of the two finishes last.
                     temHasEquip = false;
-                    OnRefreshWeaponWindow(EEventType.EventTypeNull, false);
+                    // Queued after the sold pieces' RemoveEquipData events, so the tab is drawn without them.
+                    EventSys.Instance.AddEvent(EEventType.UI_Msg_RefreshWeaponWindow);
                     InitTopBar();
                     if (!temHasEquip && !temHasItem)
                     {

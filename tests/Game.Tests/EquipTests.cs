@@ -389,9 +389,12 @@ public class EquipTests
         Assert.Contains("equip: Ann refined 821002 (case 0): 860001 for 860002", log);
         Assert.Equal(1, log.Split("EQUIP_REFINE").Length - 1);
 
-        // Sold: the bag sword by quality (60 coins), the Wooden Sword from its tips (50): the tab empty.
+        // Sold: the bag sword by quality (60 coins: the Wooden Sword left in the tab), the Wooden Sword from its tips
+        // (50): the tab empty.
         Assert.Contains("  label txt_info: Sold 1 for 60 coins\n", Window(screens[12], "tips_ui_window"));
-        Assert.Contains("  label num_label: 660\n", Window(screens[12], "weapon_main_ui_window"));
+        bag = Window(screens[12], "weapon_main_ui_window");
+        Assert.Contains("  button packItem_0\n  label label_star: ★\n  button back_btn\n", bag);
+        Assert.Contains("  label num_label: 660\n", bag);
         Assert.Contains("  label txt_info: Sold 1 Wooden Sword for 50 coins\n", Window(screens[13], "tips_ui_window"));
         bag = Window(screens[13], "weapon_main_ui_window");
         Assert.DoesNotContain("packItem_0", bag);
