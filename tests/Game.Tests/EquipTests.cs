@@ -58,14 +58,17 @@ public class EquipTests
         // shows the time left and the contents; opening it (CSpackOpenReq with its get time) takes it from the
         // bag and brings 2 strengthening stones, 200 coins and a Lucky Chest (a random bag). The chest, touched
         // in the bag, opens the random-bag window; okbtn (CSBagGiftUseReq) opens it: one of its contents,
-        // drawn by the server, arrives.
+        // drawn by the server, arrives. Then a card is called; its star-up cost's btn_plus shows where the ore is got.
         string log;
         string[] screens = Play("packer",
             "click beibao\nframes 30\nscreen\n" +
             "click weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
             "click pricebag_ui_window/okbtn\nframes 100\nscreen\n" +
             "click weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
-            "click secret_case_ui_window/okbtn\nframes 100\nscreen\n", 5, out log, true);
+            "click secret_case_ui_window/okbtn\nframes 100\nscreen\n" +
+            "click weapon_main_ui_window/back_btn/back_btn\nframes 10\nclick main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\n" +
+            "click cardInfo_ui_window/btn_zhaohun\nframes 5\nclick error_ui_window/okBtn\nframes 40\nclick cardGet_ui_window/btn_certain\nframes 5\n" +
+            "click cardInfo_ui_window/btn_plus\nframes 20\nscreen\n", 6, out log, true);
         string bag = Window(screens[1], "weapon_main_ui_window");
         Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 1\n  button packItem_2\n  label num: 7\n" +
             "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
@@ -104,6 +107,10 @@ public class EquipTests
             got == "3 200101" ? "  button packItem_2\n  label num: 10\n  button packItem_3\n  label num: 5\n  button back_btn\n" :
             "  button packItem_3\n  label num: 5\n  button back_btn\n", bag);
         Assert.Contains("  label num_label: " + (got == "150 100000" ? 1350 : 1200) + "\n", bag);
+
+        // A card called for 5 Iron Ore: its star-up cost's btn_plus opens the ore's information, the ore held.
+        Assert.Contains("  label Name: Iron Ore\n  label value: " + (got == "2 200001" ? "[4be432]2[-]" : "[ff3a3a]0[-]") + "\n",
+            Window(screens[6], "pack_information_ui_window"));
     }
 
     [Fact]
@@ -292,5 +299,119 @@ public class EquipTests
         Assert.Contains("  button item_0\n  label select_num: 1\n", win);
         Assert.Contains("rune: Ann strengthened 850001 to level 1 exp 20, 1 dust left", log);
         Assert.Equal(1, log.Split("rune: Ann").Length - 1);
+    }
+
+    [Fact]
+    public void AWornHelmIsTakenOffWornAgainAndResolvedAForgedSwordRefinedAndPiecesSoldOneAndByQuality()
+    {
+        // The strengthen window's btn_auto_add opens the quality window: green checked, YesBtn keeps it
+        // (EQUIP_STRENGTH_QUALITY). The helm awakened to a Steel Helm, its tips' unequipbtn takes it off
+        // (EQUIP_DOWN): the slot empty, the helm first in the bag, the role's score down; its tips' equipbtn wears it
+        // again. Taken off once more, its resolvebtn asks, and okBtn breaks it into 2 Iron Ore (EQUIP_RESOLVE).
+        // Two Iron Swords made of the ore, each with an advanced attribute (Attack+5, then Attack+12): the first is
+        // worn from its pop-up (the Wooden Sword to the bag). The second's tips offer eqJinglianbtn: the refine
+        // window refuses to start with nothing chosen (a tip), then swaps the two chosen attributes (EQUIP_REFINE).
+        // The bag sword is sold by the tab's btn1 with green checked (EQUIP_SELL_QUALITY, then EQUIP_SELL), the
+        // Wooden Sword from its tips (EQUIP_SELL). Last, the Fire Rune's combine window (below).
+        string log;
+        string[] screens = Play("seller",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/upgradebtn\nframes 30\nclick qianghua_new_ui_window/btn_auto_add\nframes 30\nclick sale_quality_tips_ui_window/checkbox_green/note/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 30\nscreen\n" +
+            "click qianghua_new_ui_window/back_btn/back_btn\nframes 10\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/awakebtn\nframes 30\nclick qianghua_new_ui_window/btn_awake\nframes 100\nclick New_EquipAdvUp_ui_window/Btn\nframes 10\nclick qianghua_new_ui_window/back_btn/back_btn\nframes 10\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/unequipbtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/equipbtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/unequipbtn\nframes 60\nclick weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/resolvebtn\nframes 30\nscreen\n" +
+            "click error_ui_window/okBtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/back_btn/back_btn\nframes 10\nclick main_ui_window/btn_dazao\nframes 30\nclick dazao_ui_window/btn_compose\nframes 40\nscreen\n" +
+            "click new_weapon_get_ui_window/btn2\nframes 30\nclick dazao_ui_window/btn_compose\nframes 40\nclick new_weapon_get_ui_window/closebtn\nframes 10\nclick dazao_ui_window/btn_close\nframes 10\nclick beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 20\nscreen\n" +
+            "click weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
+            "click equip_tips_ui_window/eqJinglianbtn\nframes 30\nclick equip_jinglian_ui_window/salebtn_kaishi\nframes 10\nscreen\n" +
+            "click equip_jinglian_ui_window/rightProperty1\nframes 10\nclick equip_jinglian_ui_window/leftProperty1\nframes 10\nclick equip_jinglian_ui_window/salebtn_kaishi\nframes 100\nscreen\n" +
+            "click equip_jinglian_ui_window/okbtn\nframes 20\nscreen\n" +
+            "click equip_jinglian_ui_window/closebtn\nframes 20\nclick weapon_main_ui_window/btn1\nframes 30\nclick sale_quality_tips_ui_window/checkbox_green/note/checkbox\nframes 5\nclick sale_quality_tips_ui_window/YesBtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/salebtn\nframes 30\nclick error_ui_window/okBtn\nframes 60\nscreen\n" +
+            "click weapon_main_ui_window/back_btn/back_btn\nframes 10\nclick main_ui_window/btn_rune\nframes 30\nclick rune_main_ui_window/bagItem_0\nframes 20\n" +
+            "click equip_tips_ui_window/composebtn\nframes 30\nscreen\nclick rune_sec_ui_window/btn_compose\nframes 10\nscreen\n" +
+            "click rune_sec_ui_window/select_box\nframes 5\nclick rune_sec_ui_window/btn_compose\nframes 20\nscreen\n", 16, out log);
+        Assert.Contains("equip: Ann set the strengthen quality to 2", log);
+        Assert.Contains("  label name: [4be432]Iron Helm\n", Window(screens[1], "qianghua_new_ui_window"));
+
+        // Taken off: the slot empty, the Steel Helm (two stars) first in the bag, the ore at 2, the score 320 -> 160.
+        string bag = Window(screens[2], "weapon_main_ui_window");
+        Assert.Contains("  label value: 160\n", bag);
+        Assert.Contains("  button equip1\n  button equip2\n", bag);
+        Assert.Contains("  button packItem_0\n  label label_star: ★★\n  button packItem_1\n  label num: 1\n  button packItem_2\n  label num: 7\n" +
+            "  button packItem_3\n  label num: 2\n", bag);
+        Assert.Contains("equip: Ann took 800002 off slot 1 (case 1)", log);
+
+        // Worn again: the slot's two stars, the helm gone from the bag, the score back up.
+        bag = Window(screens[3], "weapon_main_ui_window");
+        Assert.Contains("  label value: 320\n", bag);
+        Assert.Contains("  button equip1\n  label label_star: ★★\n", bag);
+        Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 7\n  button packItem_2\n  label num: 2\n", bag);
+        Assert.Contains("equip: Ann wears 800002 in slot 1", log);
+
+        // Resolved: asked first, then the helm gone and its 2 Iron Ore in the bag (2 -> 4) and the reward window.
+        Assert.Contains("  label content: Resolve Steel Helm into 2 Iron Ore?\n", Window(screens[4], "error_ui_window"));
+        Assert.Contains("  button resolvebtn\n", Window(screens[4], "equip_tips_ui_window"));
+        bag = Window(screens[5], "weapon_main_ui_window");
+        Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 7\n  button packItem_2\n  label num: 4\n", bag);
+        Assert.Contains("  label txt: [ffffff]2\n  label name: Iron Ore\n", Window(screens[5], "wancheng_ui_window"));
+        Assert.Contains("equip: Ann resolved 800002 (case 2) into 1 materials", log);
+
+        // Two swords made (400 coins), the first worn: the bag's equipment tab holds the second and the Wooden Sword.
+        Assert.Contains("  label name: [26d4df]Iron Sword\n  label val: [f6b202]80\n", Window(screens[6], "new_weapon_get_ui_window"));
+        Assert.Contains("equip: Ann wears 821002 in slot 9", log);
+        bag = Window(screens[7], "weapon_main_ui_window");
+        Assert.Contains("  button packItem_0\n  label label_star: ★\n  button packItem_1\n  label label_star: ★\n", bag);
+        Assert.Contains("  label num_label: 600\n", bag);
+        string tips = Window(screens[8], "equip_tips_ui_window");
+        Assert.Contains("  label zdl: 80\n", tips);
+        Assert.Contains("  label AdvAttrItem: [3fa7ff][1 Lv]Attack+5\\n[a1a1a1]\n", tips);
+        Assert.Contains("  label zdl: 90\n", tips);
+        Assert.Contains("  label AdvAttrItem: [d14cff][2 Lv]Attack+12\\n[a1a1a1]\n", tips);
+        Assert.Contains("  button eqJinglianbtn\n", tips);
+
+        // The refine window: the bag sword's attribute left, the worn one's right; started with nothing chosen it
+        // refuses (a tip, nothing asked); with one chosen on each side the server swaps them: the worn sword's
+        // attribute before and after, its score up 10; back on the two pieces, the sides swapped, the role's combat
+        // value up.
+        Assert.Contains("  label txt_info: Choose an attribute on each side\n", Window(screens[9], "tips_ui_window"));
+        string win = Window(screens[9], "equip_jinglian_ui_window");
+        Assert.Contains("  label zdl: 90\n  button leftProperty1\n  label label: [d14cff][2 Lv]Attack+12\n", win);
+        Assert.Contains("  label zdl: 80\n  button rightProperty1\n  label label: [3fa7ff][1 Lv]Attack+5\n", win);
+        Assert.Contains("  label nowAttr: [3fa7ff][1 Lv]Attack+5\n  label newAttr: [d14cff][2 Lv]Attack+12\n  label offsetNum: 10\n",
+            Window(screens[10], "equip_jinglian_ui_window"));
+        win = Window(screens[11], "equip_jinglian_ui_window");
+        Assert.Contains("  label zdl: 80\n  button leftProperty1\n  label label: [3fa7ff][1 Lv]Attack+5\n", win);
+        Assert.Contains("  label zdl: 90\n  button rightProperty1\n  label label: [d14cff][2 Lv]Attack+12\n", win);
+        // The role's combat value: 240 before, 250 after (the worn sword's score up 10), as the bag next draws it.
+        Assert.Contains("  label value: 240\n", Window(screens[10], "weapon_main_ui_window"));
+        Assert.Contains("  label value: 250\n", Window(screens[12], "weapon_main_ui_window"));
+        Assert.Contains("equip: Ann refined 821002 (case 0): 860001 for 860002", log);
+        Assert.Equal(1, log.Split("EQUIP_REFINE").Length - 1);
+
+        // Sold: the bag sword by quality (60 coins: the Wooden Sword left in the tab), the Wooden Sword from its tips
+        // (50): the tab empty.
+        Assert.Contains("  label txt_info: Sold 1 for 60 coins\n", Window(screens[12], "tips_ui_window"));
+        bag = Window(screens[12], "weapon_main_ui_window");
+        Assert.Contains("  button packItem_0\n  label label_star: ★\n  button back_btn\n", bag);
+        Assert.Contains("  label num_label: 660\n", bag);
+        Assert.Contains("  label txt_info: Sold 1 Wooden Sword for 50 coins\n", Window(screens[13], "tips_ui_window"));
+        bag = Window(screens[13], "weapon_main_ui_window");
+        Assert.DoesNotContain("packItem_0", bag);
+        Assert.Contains("  label num_label: 710\n", bag);
+        Assert.Contains("equip: Ann set the sell quality to 2", log);
+        Assert.Contains("equip: Ann sold 1 pieces for 60 coins, coins 660", log);
+        Assert.Contains("equip: Ann sold 1 pieces for 50 coins, coins 710", log);
+
+        // The Fire Rune's tips' composebtn opens the combine window: Fire Rune II for three Fire Runes (one held, two
+        // slots empty), 500 coins, or 40 diamonds for the two missing. Combining is refused by the window for the
+        // two missing (a tip), and with the diamonds chosen it opens the diamonds' charge window: nothing is asked.
+        win = Window(screens[14], "rune_sec_ui_window");
+        Assert.Contains("  label txt_title: Combine: Fire Rune II\n", win);
+        Assert.Contains("  button frame1\n  label label: \n  button frame2\n  label label: \n  label lock: Empty\n", win);
+        Assert.Contains("  label txt_compose_num: 0\n  label btn_title: 500\n  label value: 40\n", win);
+        Assert.Contains("  label txt_info: Three runes of a kind are needed\n", Window(screens[15], "tips_ui_window"));
+        Assert.Contains("[window] charge__ui_window\n", screens[16]);
+        Assert.DoesNotContain("FUWEN_COMPOSE", log);
     }
 }
