@@ -372,7 +372,7 @@ public class GrowthTests
         Assert.Contains("  label content: Resolve Worn Saddle into 3 Saddle Leather?\n", Window(screens[8], "error_ui_window"));
         Assert.Contains("  label txt: [ffffff]3\n  label name: Saddle Leather\n", Window(screens[9], "wancheng_ui_window"));
         Assert.Contains("mount: Ann resolved into 3 leathers", log);
-        Assert.Contains("  label txt_info: Sold 1 pieces for 20 coins\n", Window(screens[10], "tips_ui_window"));
+        Assert.Contains("  label txt_info: Sold 1 for 20 coins\n", Window(screens[10], "tips_ui_window"));
         Assert.Contains("  label num_label: 1070\n", Window(screens[10], "zuoqi_main_ui_window"));
         Assert.DoesNotContain("[NO LABEL]", string.Concat(screens));
     }
