@@ -287,13 +287,14 @@ public partial class GuildSys : ISystem
 				SendKickOut(rid, (SCPackage msg) =>
 				{
 					// The member count is decremented locally, since no refreshed guild info is
-					// requested here.
+					// requested here; the list is shown without the member, as the kicked push does.
 					DelGuildMember(rid);
 					if (m_data != null && (m_data.m_guildInfo != null))
 					{
 						--m_data.m_guildInfo.member_num;
 					}
 					RefreshGuildManageWindow();
+					ShowMemberList();
 					ShowGuildTipsWindow(false);
 					WindowRoot.ShowTips(TextData.GetText(EnumText.ET_Guild367));
 				});

@@ -637,6 +637,7 @@ public partial class GuildSys : ISystem
 			{
 				this.m_data.m_guildInfo.member_num--;
 			}
+			this.ShowMemberList();
 			this.RefreshGuildManageWindow();
 		}
 	}

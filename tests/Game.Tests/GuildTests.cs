@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -9,8 +10,12 @@ using Xunit;
 /// city's guild button, role A founds a guild in the create window (an empty name and diamonds it lacks are
 /// refused before anything reaches the server; coins found it); role B finds it in the guild list, views it,
 /// has a guild of the same name refused by the server, applies, and A accepts B from the check tab, so both
-/// show B among the members; A renames the guild and B's window shows the new name. From the main city's
-/// country button, a role sees its country with the server's treasury and buildings, donates (the treasury rises;
+/// show B among the members; A renames the guild and B's window shows the new name. Then its management: A sets the
+/// notice (B sees it), makes B vice leader from B's row, B lets newcomers in without review (A sees the condition), A
+/// makes B elder and hands him the lead, B kicks A (her guild window closes), A finds the guild by search and joins
+/// it with one key, leaves it (B's list drops her), applies after B asks for review again, is rejected with all
+/// applicants at once, applies again and is accepted. With no king, the main city's king icon shows the guilds that
+/// vie for the throne (none in the role's country). From the main city's country button, a role sees its country with the server's treasury and buildings, donates (the treasury rises;
 /// a donation beyond its coins is refused), activates a peerage with the feats and picks its salary once.
 /// The throne, in two starts of one country: the first guild's founder is crowned; the other founder, a guild
 /// leader too, enrols in the king's campaign from the country's king button; the king declares war on another
@@ -157,6 +162,98 @@ public class GuildTests
             Assert.DoesNotContain("[window] guild_rename_ui_window", screen);
             screen = Screen(b, "frames 30");
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Tigers\n", screen);
+            // A sets the guild's notice; B's window shows it.
+            string annRid = Regex.Match(StartRun.Peek(server), @"founds ""Lions"" \(\d+, rid (\d+)\)").Groups[1].Value;
+            string bobRid = Regex.Match(StartRun.Peek(server), @"accepts Bob into ""Lions"" \(rid (\d+)\)").Groups[1].Value;
+            screen = Screen(a, "click guild_menu_ui_window/edit\nframes 30");
+            Assert.Contains("[window] guild_announce_ui_window\n  button bg_blk\n  label label: Guild notice\n", screen);
+            StartRun.Send(a, "type guild_announce_ui_window/input Welcome\nclick guild_announce_ui_window/confirmBtn");
+            StartRun.WaitFor(server, "guild: Ann sets the notice of \"Tigers\": Welcome");
+            Assert.Contains("label notice: Welcome", Screen(b, "frames 30"));
+
+            // Bob's row in A's list opens the leader's menu for a member; A makes him vice leader.
+            screen = Screen(a, "frames 10\nclick guild_menu_ui_window/menu/member\nframes 20\nclick guild_menu_ui_window/member_" + bobRid + "/btn_pass_NOGRAY\nframes 20");
+            Assert.Contains("[window] guild_member_manage_ui_window\n  button bgBtn\n  label btn0: Kick\n  button btn\n  label btn1: Hand over the lead\n"
+                + "  button btn\n  label btn2: Set vice leader\n  button btn\n  label btn3: Set elder\n", screen);
+            StartRun.Send(a, "click guild_member_manage_ui_window/btn2/btn\nframes 20\nclick guild_tips_ui_window/confirm2Btn");
+            StartRun.WaitFor(server, "guild: Ann sets Bob's job in \"Tigers\" to 2");
+            screen = Screen(a, "frames 30");
+            Assert.Contains("label txt_info: Job set", screen);
+            Assert.Contains("label name_label: [f9f8ec]Bob\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Vice leader\n", screen);
+
+            // B, vice leader now, has the applicants' tab: he lets newcomers of 100 combat value in without review;
+            // A's condition window shows it.
+            screen = Screen(b, "frames 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 60\n"
+                + "click guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/setBtn\nframes 30");
+            Assert.Contains("[window] guild_recruit_ui_window\n  button bg_blk\n  input input: \n  button checkbox (off)\n", screen);
+            StartRun.Send(b, "type guild_recruit_ui_window/input 100\nclick guild_recruit_ui_window/checkbox\nclick guild_recruit_ui_window/saveBtn");
+            StartRun.WaitFor(server, "guild: Bob sets the join condition of \"Tigers\": combat 100, audit 0");
+            screen = Screen(a, "frames 30\nclick guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/setBtn\nframes 30");
+            Assert.Contains("[window] guild_recruit_ui_window\n  button bg_blk\n  input input: 100\n  button checkbox (on)\n", screen);
+
+            // A sets him elder (a vice leader's menu), then hands him the lead: A takes his job.
+            StartRun.Send(a, "click guild_recruit_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu/member\nframes 20\n"
+                + "click guild_menu_ui_window/member_" + bobRid + "/btn_pass_NOGRAY\nframes 20\nclick guild_member_manage_ui_window/btn2/btn\nframes 20\n"
+                + "click guild_tips_ui_window/confirm2Btn");
+            StartRun.WaitFor(server, "guild: Ann sets Bob's job in \"Tigers\" to 3");
+            screen = Screen(a, "frames 30\nclick guild_menu_ui_window/member_" + bobRid + "/btn_pass_NOGRAY\nframes 20");
+            Assert.Contains("label duty_label: [f9f8ec]Elder\n", screen);
+            Assert.Contains("label btn2: Set vice leader\n  button btn\n  label btn3: Set member\n", screen);
+            screen = Screen(a, "click guild_member_manage_ui_window/btn1/btn\nframes 20");
+            Assert.Contains("label label: Hand over the lead\n  label content: Make Bob the guild's Leader?\n", screen);
+            StartRun.Send(a, "click guild_tips_ui_window/confirm2Btn");
+            StartRun.WaitFor(server, "guild: Ann hands \"Tigers\" to Bob");
+            screen = Screen(a, "frames 30");
+            Assert.Contains("label txt_info: The lead is handed over", screen);
+            Assert.Matches(@"name_label: \[f9f8ec\]Bob\n(  .*\n)*?  label duty_label: \[f9f8ec\]Leader\n(  .*\n)*?  label name_label: \[f9f8ec\]Ann\n(  .*\n)*?  label duty_label: \[f9f8ec\]Elder\n", screen);
+
+            // B, the leader, kicks A out: A's client is told and leaves the guild's window.
+            screen = Screen(b, "frames 30\nclick guild_menu_ui_window/menu/member\nframes 30\nclick guild_menu_ui_window/member_" + annRid + "/btn_pass_NOGRAY\nframes 20");
+            Assert.Contains("label exit: [u]Disband[/u]", screen);
+            StartRun.Send(b, "click guild_member_manage_ui_window/btn0/btn\nframes 20\nclick guild_tips_ui_window/confirm2Btn");
+            StartRun.WaitFor(server, "guild: Bob kicks Ann out of \"Tigers\"");
+            screen = Screen(b, "frames 30");
+            Assert.Contains("label txt_info: Member kicked", screen);
+            Assert.DoesNotContain("name_label: [f9f8ec]Ann", screen);
+            screen = Screen(a, "frames 30");
+            Assert.DoesNotContain("[window] guild_menu_ui_window", screen);
+
+            // A finds the guild by search and joins it with one key (no review, her combat value is enough).
+            screen = Screen(a, "click main_ui_window/btn_guild\nframes 60\ntype guild_main_ui_window/input Tig\nclick guild_main_ui_window/searchBtn\nframes 30");
+            Assert.Contains("label name: Tigers\n  label grade: 1\n  label num: 1/20\n  label id: 000001\n  label hero_label: Bob", screen);
+            StartRun.Send(a, "click guild_main_ui_window/addallBtn");
+            StartRun.WaitFor(server, "guild: Ann joins \"Tigers\"");
+            screen = Screen(a, "frames 60");
+            Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Tigers\n", screen);
+            Assert.Contains("label name_label: [f9f8ec]Ann\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Member\n", screen);
+
+            // A leaves; B's list no longer holds her.
+            StartRun.Send(a, "click guild_menu_ui_window/exit\nframes 20\nclick guild_tips_ui_window/confirm2Btn");
+            StartRun.WaitFor(server, "guild: Ann quits \"Tigers\"");
+            screen = Screen(a, "frames 60");
+            Assert.Contains("label txt_info: You left the guild", screen);
+            Assert.DoesNotContain("[window] guild_menu_ui_window", screen);
+            screen = Screen(b, "frames 30\nclick guild_menu_ui_window/menu/member\nframes 30");
+            Assert.Contains("label label: 1/20", screen);
+            Assert.DoesNotContain("name_label: [f9f8ec]Ann", screen);
+
+            // B asks for review again; A's application is turned down with all others at once, her next accepted.
+            StartRun.Send(b, "click guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/setBtn\nframes 30\n"
+                + "click guild_recruit_ui_window/checkbox\nclick guild_recruit_ui_window/saveBtn");
+            StartRun.WaitFor(server, "guild: Bob sets the join condition of \"Tigers\": combat 100, audit 1");
+            StartRun.Send(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 30");
+            StartRun.WaitFor(server, "guild: Ann applies to \"Tigers\"");
+            screen = Screen(b, "frames 30\nclick guild_menu_ui_window/menu/check\nframes 30");
+            Assert.Contains("label name_label: [f9f8ec]Ann", screen);
+            StartRun.Send(b, "click guild_menu_ui_window/refuseBtn");
+            StartRun.WaitFor(server, "guild: Bob rejects 1 applicants of \"Tigers\"");
+            screen = Screen(b, "frames 30");
+            Assert.DoesNotContain("label name_label: [f9f8ec]Ann", screen);
+            StartRun.Send(a, "frames 10\nclick guild_tips_ui_window/confirm1Btn\nframes 10\nclick guild_main_ui_window/btn_apply\nframes 30");
+            StartRun.WaitFor(server, "guild: Ann applies to \"Tigers\"", StartRun.Peek(server).IndexOf("rejects 1 applicants"));
+            StartRun.Send(b, "frames 30\nclick guild_menu_ui_window/btn_pass");
+            StartRun.WaitFor(server, "guild: Bob accepts Ann into \"Tigers\"");
+
             // B donates 100 coins (his guild contribution, item 100095, 10) and logs out; A logs in again: her member list
             // shows B with the time he left and his contribution.
             StartRun.Send(b, "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_3/goahead\nframes 20\n"
@@ -191,8 +288,13 @@ public class GuildTests
             StartRun.Send(a, Login("countryann", "Ann", "item1"));
             StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
 
+            // No king yet: the main city's king icon shows the guilds that vie for the throne, none in her country.
+            string screen = Screen(a, "click main_ui_window/surpeior_icon\nframes 60");
+            Assert.Contains("[window] king_rank_ui_window\n  label label_time: The throne is decided in ", screen);
+            Assert.Contains("label label_1: The guilds vie for the throne by their combat value\n  label no_item: No guild yet\n", screen);
+
             // The country button: the role's country, its power and treasury from the server, its offices vacant.
-            string screen = Screen(a, "click main_ui_window/btn_country\nframes 60");
+            screen = Screen(a, "click king_rank_ui_window/btn_close\nframes 10\nclick main_ui_window/btn_country\nframes 60");
             Assert.Matches(@"\[window\] country_ui_window\n  label country_name: (Jinling|Chiyan|Qingqiu)\n(  .*\n)*  label label: 1000\n  label label: 10000\n", screen);
             Assert.Contains("label name: [f82b2b]Vacant", screen);
 

@@ -14,7 +14,11 @@
 // while online) and combat value (Combat.cs), the treasure tower's data (GUILD_DICE_DATA; the
 // dungeon is GuildPworld.cs's), and the guild activities' pulls that a level-1 guild has
 // none of (the peach party's status and its eaten peaches, the exp-valid list). A founding may crown its leader
-// (CountryFeature.GuildFounded).
+// (CountryFeature.GuildFounded). Its management: jobs set (GUILD_PROMOT), the lead handed over (GUILD_TRANSFER),
+// members kicked (GUILD_KICK_MEMBER) or leaving (GUILD_QUIT), the guild dissolved (GUILD_DISSOLVE), each pushed to
+// the members it concerns; search (GUILD_SEARCH), one-key join (GUILD_ONE_KEY_ADD) and an application to a guild
+// without review joining at once; all applicants rejected (GUILD_REJECT_ALL); the notice (GUILD_SET_NOTICE), the
+// join condition (GUILD_SET_ADD_CONDITION) and the recruit call to the zone's roles without a guild (GUILD_RECRUIT).
 using System;
 using System.Collections.Generic;
 
@@ -31,7 +35,11 @@ namespace GameServer
         // which ResConstantList ships no row of: the client reads 0 (ConstantsData.GetValue).
         const int RenameCard = 100270;
         const int RenameDiamond = 0;
-        public const int Leader = 1, ViceLeader = 2, Member = 4;
+        public const int Leader = 1, ViceLeader = 2, Elder = 3, Member = 4;
+        // ResGuildList.guild.json's generalNum (elders) by level; one vice leader (GuildSys.OpMember).
+        static readonly int[] Elders = { 0, 2, 3 };
+        // GuildMemberKeyType.job: a member's job in GUILD_ATTRIBUTE_PUSH.
+        const int KeyJob = 5;
         // GuildLogType: a new member (newer).
         const int LogNewer = 3;
 
@@ -44,6 +52,8 @@ namespace GameServer
             public long Exp;
             public string Notice = "";
             public int Audit = 1;
+            public int NewerFight;      // the combat value a newcomer needs (the join condition)
+            public long RecruitTime;    // the last recruit call
             public List<Role> Members = new List<Role>();
             public Dictionary<long, int> Jobs = new Dictionary<long, int>();
             public Dictionary<long, int> Contributed = new Dictionary<long, int>();   // each member's donations' contribution
@@ -87,6 +97,18 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ACCEPT, Accept);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_RENAME, Rename);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DONATE, Donate);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PROMOT, Promote);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_TRANSFER, Transfer);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_KICK_MEMBER, Kick);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_QUIT, Quit);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DISSOLVE, Dissolve);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SEARCH, Search);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ONE_KEY_ADD, OneKeyAdd);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_REJECT_ALL, RejectAll);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SET_NOTICE, SetNotice);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SET_ADD_CONDITION, SetCondition);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_RECRUIT, Recruit);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_FIGHT_RANK_INFO, FightRank);
             // A guild of level 2 pulls its treasure tower: its first grid with the day's dice (no throw is kept
             // here yet). Its dungeon is GuildPworldFeature's.
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_DATA, call => call.Reply(new tortador.SCPackageBody
@@ -254,7 +276,7 @@ namespace GameServer
                 call.Role.Feature<State>().Guild = g;
             }
             BagFeature.PushChange(call, changed);
-            Log.Line("guild: " + call.Role.Name + " founds \"" + name + "\" (" + g.Id + ")");
+            Log.Line("guild: " + call.Role.Name + " founds \"" + name + "\" (" + g.Id + ", rid " + call.Role.Rid + ")");
             call.Reply();
             // A kingless country crowns its first guild's leader (CountryFeature).
             CountryFeature.GuildFounded(call.World, call.Role);
@@ -281,6 +303,19 @@ namespace GameServer
                 if (g.Applicants.Exists(x => x.rid == call.Role.Rid))
                 {
                     call.Fail(tortador.CS_ERRNO.ERROR_GUILD_APPLY_AGAIN);
+                    return;
+                }
+                if (Combat.Of(call.Role) < g.NewerFight)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_NEWER_FIGHT);
+                    return;
+                }
+                // A guild that lets newcomers in without review takes the role at once (gid set: joined).
+                if (g.Audit == 0 && g.Members.Count < MemberLimit)
+                {
+                    Log.Line("guild: " + call.Role.Name + " joins \"" + g.Name + "\"");
+                    Join(call.World, g, call.Role, false);
+                    call.Reply(new tortador.SCPackageBody { guildApplyRsp = new tortador.SCGuildApplyRsp { gid = g.Id } });
                     return;
                 }
                 a = new tortador.GuildApplicant
@@ -436,6 +471,7 @@ namespace GameServer
                         id = g.Id, name = g.Name, level = g.Level, exp = g.Exp, rank = Rank(g), member_num = g.Members.Count,
                         notice = g.Notice, audit = g.Audit, leader = leader.Rid, leader_name = leader.Name,
                         leader_avatar = leader.Model, leader_level = leader.Level, donate_times = DonatesToday(call.Role),
+                        newer_fight = g.NewerFight, recruit_time = g.RecruitTime,
                     },
                 });
             }
@@ -505,9 +541,6 @@ namespace GameServer
         static void Accept(Call call)
         {
             tortador.CSGuildAcceptReq req = call.Body != null ? call.Body.guildAcceptReq : null;
-            List<Conn> members;
-            Conn newcomer;
-            tortador.GuildMember m;
             lock (s_guilds)
             {
                 Guild g = Own(call);
@@ -538,29 +571,39 @@ namespace GameServer
                     call.Fail(tortador.CS_ERRNO.ERROR_GUILD_MEMBER_FLOAT);
                     return;
                 }
-                members = Online(call.World, g, x => true);
-                g.Members.Add(r);
-                g.Jobs[r.Rid] = Member;
-                // The log is kept newest first, as the client reads it.
-                tortador.GuildLog log = new tortador.GuildLog { op = LogNewer, name_1 = r.Name, time = (int)World.Now().ToUnixTimeSeconds() };
-                g.Logs.Insert(0, log);
-                r.Feature<State>().Guild = g;
-                m = MemberOf(call.World, g, r);
-                newcomer = call.World.OnlineConn(r);
-                Log.Line("guild: " + call.Role.Name + " accepts " + r.Name + " into \"" + g.Name + "\"");
+                Log.Line("guild: " + call.Role.Name + " accepts " + r.Name + " into \"" + g.Name + "\" (rid " + r.Rid + ")");
                 call.Reply();
-                foreach (Conn c in members)
-                {
-                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_NEWER_PUSH,
-                        new tortador.SCPackageBody { guildNewerPush = new tortador.SCGuildNewerPush { newer = m } });
-                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_LOG_PUSH,
-                        new tortador.SCPackageBody { guildLogPush = new tortador.SCGuildLogPush { item = log } });
-                }
-                if (newcomer != null)
-                {
-                    Dispatcher.Push(newcomer, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_MINE_INFO,
-                        new tortador.SCPackageBody { guildMineInfoRsp = Mine(r) });
-                }
+                Join(call.World, g, r, true);
+            }
+        }
+
+        /// <summary>
+        /// Makes the role a member: its log line kept, the new member pushed to the online members (GUILD_NEWER_PUSH,
+        /// GUILD_LOG_PUSH) and, when told, the guild to the newcomer (GUILD_MINE_INFO; a joiner's own reply tells it).
+        /// </summary>
+        static void Join(World world, Guild g, Role r, bool tell)
+        {
+            List<Conn> members = Online(world, g, x => true);
+            g.Members.Add(r);
+            g.Jobs[r.Rid] = Member;
+            g.Applicants.RemoveAll(x => x.rid == r.Rid);
+            // The log is kept newest first, as the client reads it.
+            tortador.GuildLog log = new tortador.GuildLog { op = LogNewer, name_1 = r.Name, time = (int)World.Now().ToUnixTimeSeconds() };
+            g.Logs.Insert(0, log);
+            r.Feature<State>().Guild = g;
+            tortador.GuildMember m = MemberOf(world, g, r);
+            Conn newcomer = world.OnlineConn(r);
+            foreach (Conn c in members)
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_NEWER_PUSH,
+                    new tortador.SCPackageBody { guildNewerPush = new tortador.SCGuildNewerPush { newer = m } });
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_LOG_PUSH,
+                    new tortador.SCPackageBody { guildLogPush = new tortador.SCGuildLogPush { item = log } });
+            }
+            if (tell && newcomer != null)
+            {
+                Dispatcher.Push(newcomer, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_MINE_INFO,
+                    new tortador.SCPackageBody { guildMineInfoRsp = Mine(r) });
             }
         }
 
@@ -611,6 +654,376 @@ namespace GameServer
                     Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_RENAME_PUSH,
                         new tortador.SCPackageBody { guildRenamePushRsp = new tortador.SCGuildRenamePushRsp { newname = name } });
                 }
+            }
+        }
+        /// <summary>
+        /// The guilds that vie for a kingless throne (GUILD_FIGHT_RANK_INFO, the main city's king icon while the client
+        /// knows no king): the guilds of the role's zone whose leader is of its country, by their members' combat
+        /// value summed (Combat.cs), from the request's start (1-based) for its num.
+        /// </summary>
+        static void FightRank(Call call)
+        {
+            tortador.CSGuildFightRankInfo req = call.Body != null ? call.Body.guildFightRankInfo : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<tortador.GuildFightRankItem> items = new List<tortador.GuildFightRankItem>();
+            lock (s_guilds)
+            {
+                foreach (Guild g in s_guilds.FindAll(x => x.Sid == call.Role.Sid && x.LeaderRole.Country == call.Role.Country))
+                {
+                    Role leader = g.LeaderRole;
+                    int fight = 0;
+                    g.Members.ForEach(r => fight += Combat.Of(r));
+                    items.Add(new tortador.GuildFightRankItem
+                    {
+                        gid = g.Id, name = g.Name, level = g.Level, leader_name = leader.Name, leader_avatar = leader.Model, fight = fight,
+                    });
+                }
+            }
+            items.Sort((x, y) => y.fight.CompareTo(x.fight));
+            tortador.SCGuildFightRankInfoRsp rsp = new tortador.SCGuildFightRankInfoRsp();
+            for (int i = Math.Max(req.start, 1) - 1; i < items.Count && i < req.start - 1 + req.num; i++)
+            {
+                items[i].rank = i + 1;
+                rsp.infos.Add(items[i]);
+            }
+            call.Reply(new tortador.SCPackageBody { guildFightRankInfoRsp = rsp });
+        }
+
+        /// <summary>The caller's guild when its job is at least the given one (a lower number ranks higher), or a
+        /// failed reply (and null).</summary>
+        static Guild Officer(Call call, int job)
+        {
+            Guild g = Own(call);
+            if (g != null && g.Jobs[call.Role.Rid] > job)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_PRIVILLEGE_LIMITE);
+                return null;
+            }
+            return g;
+        }
+
+        /// <summary>The member of the guild with the rid, or a failed reply (and null).</summary>
+        static Role MemberRole(Call call, Guild g, long rid)
+        {
+            Role r = g.Members.Find(x => x.Rid == rid);
+            if (r == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_NOT_MEMBER);
+            }
+            return r;
+        }
+
+        /// <summary>Takes the role out of its guild.</summary>
+        static void Leave(Guild g, Role r)
+        {
+            g.Members.Remove(r);
+            g.Jobs.Remove(r.Rid);
+            g.Contributed.Remove(r.Rid);
+            r.Feature<State>().Guild = null;
+        }
+
+        /// <summary>Pushes the body to the guild's online members but the caller.</summary>
+        static void PushOthers(Call call, Guild g, tortador.CS_CMD cmd, tortador.SCPackageBody body)
+        {
+            foreach (Conn c in Online(call.World, g, r => r != call.Role))
+            {
+                Dispatcher.Push(c, cmd, body);
+            }
+        }
+
+        /// <summary>
+        /// A member's job set (GUILD_PROMOT): by the leader or vice leader, of a member below it, to a job below it
+        /// (vice leader, elder or member); one vice leader and the level's elders (ResGuildList's generalNum) at most;
+        /// any other job is refused (ERROR_GUILD_JOB_INVILID). The others see it as GUILD_ATTRIBUTE_PUSH (job).
+        /// </summary>
+        static void Promote(Call call)
+        {
+            tortador.CSGuildPromoteReq req = call.Body != null ? call.Body.guildPromoteReq : null;
+            lock (s_guilds)
+            {
+                Guild g = Officer(call, ViceLeader);
+                Role r = g != null && req != null ? MemberRole(call, g, req.rid) : null;
+                if (r == null)
+                {
+                    return;
+                }
+                int mine = g.Jobs[call.Role.Rid];
+                if (req.job <= mine || req.job > Member || g.Jobs[r.Rid] <= mine || g.Jobs[r.Rid] == req.job)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
+                    return;
+                }
+                int holders = 0;
+                foreach (int j in g.Jobs.Values)
+                {
+                    holders += j == req.job ? 1 : 0;
+                }
+                if (req.job == ViceLeader && holders >= 1)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_VICE_LEADER_FLOAT);
+                    return;
+                }
+                if (req.job == Elder && holders >= Elders[g.Level])
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_GENERAL_FLOAT);
+                    return;
+                }
+                g.Jobs[r.Rid] = req.job;
+                Log.Line("guild: " + call.Role.Name + " sets " + r.Name + "'s job in \"" + g.Name + "\" to " + req.job);
+                call.Reply();
+                PushOthers(call, g, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ATTRIBUTE_PUSH, new tortador.SCPackageBody
+                {
+                    guildAttributePush = new tortador.SCGuildAttributePush { rid = (int)r.Rid, key = KeyJob, ivalue = req.job },
+                });
+            }
+        }
+
+        /// <summary>The lead handed to a member (GUILD_TRANSFER, the leader only): the old leader takes the member's
+        /// job; all online members (the giver too) are told (GUILD_TRANSFER_PUSH).</summary>
+        static void Transfer(Call call)
+        {
+            tortador.CSGuildTransferReq req = call.Body != null ? call.Body.guildTransferReq : null;
+            lock (s_guilds)
+            {
+                Guild g = Officer(call, Leader);
+                Role r = g != null && req != null ? MemberRole(call, g, req.rid) : null;
+                if (r == null)
+                {
+                    return;
+                }
+                if (r == call.Role)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_NEEDNOT_LEADER);
+                    return;
+                }
+                g.Jobs[call.Role.Rid] = g.Jobs[r.Rid];
+                g.Jobs[r.Rid] = Leader;
+                Log.Line("guild: " + call.Role.Name + " hands \"" + g.Name + "\" to " + r.Name);
+                call.Reply();
+                foreach (Conn c in Online(call.World, g, x => true))
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_TRANSFER_PUSH,
+                        new tortador.SCPackageBody { guildTransferPush = new tortador.SCGuildTransferPush { rid = (int)r.Rid } });
+                }
+            }
+        }
+
+        /// <summary>A member put out (GUILD_KICK_MEMBER) by the leader or vice leader, of a member below it; the
+        /// others, the kicked role among them, are told (GUILD_KICKED_PUSH).</summary>
+        static void Kick(Call call)
+        {
+            tortador.CSGuildKickMemberReq req = call.Body != null ? call.Body.guildKickMemberReq : null;
+            lock (s_guilds)
+            {
+                Guild g = Officer(call, ViceLeader);
+                Role r = g != null && req != null ? MemberRole(call, g, req.rid) : null;
+                if (r == null)
+                {
+                    return;
+                }
+                if (g.Jobs[r.Rid] <= g.Jobs[call.Role.Rid])
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_PRIVILLEGE_LIMITE);
+                    return;
+                }
+                List<Conn> told = Online(call.World, g, x => x != call.Role);
+                Leave(g, r);
+                Log.Line("guild: " + call.Role.Name + " kicks " + r.Name + " out of \"" + g.Name + "\"");
+                call.Reply();
+                foreach (Conn c in told)
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_KICKED_PUSH,
+                        new tortador.SCPackageBody { guildKickedPush = new tortador.SCGuildKickedPush { rid = (int)r.Rid } });
+                }
+            }
+        }
+
+        /// <summary>A member leaves (GUILD_QUIT; the leader dissolves instead, GuildSys.DisbandOrQuitGuild); the
+        /// others are told (GUILD_QUIT_PUSH).</summary>
+        static void Quit(Call call)
+        {
+            lock (s_guilds)
+            {
+                Guild g = Own(call);
+                if (g == null)
+                {
+                    return;
+                }
+                if (g.Jobs[call.Role.Rid] == Leader)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_PRIVILLEGE_LIMITE);
+                    return;
+                }
+                Leave(g, call.Role);
+                Log.Line("guild: " + call.Role.Name + " quits \"" + g.Name + "\"");
+                call.Reply();
+                foreach (Conn c in Online(call.World, g, x => true))
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_QUIT_PUSH,
+                        new tortador.SCPackageBody { guildQuitPush = new tortador.SCGuildQuitPush { rid = (int)call.Role.Rid } });
+                }
+            }
+        }
+
+        /// <summary>The guild dissolved by its leader (GUILD_DISSOLVE; no guild is kept for a later founding, the
+        /// create window's option stays empty); the other members are told (GUILD_DISSOLVE_PUSH).</summary>
+        static void Dissolve(Call call)
+        {
+            lock (s_guilds)
+            {
+                Guild g = Officer(call, Leader);
+                if (g == null)
+                {
+                    return;
+                }
+                List<Conn> told = Online(call.World, g, x => x != call.Role);
+                foreach (Role r in g.Members.ToArray())
+                {
+                    Leave(g, r);
+                }
+                s_guilds.Remove(g);
+                Log.Line("guild: " + call.Role.Name + " dissolves \"" + g.Name + "\"");
+                call.Reply();
+                foreach (Conn c in told)
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DISSOLVE_PUSH, new tortador.SCPackageBody());
+                }
+            }
+        }
+
+        /// <summary>The zone's guilds whose name holds the text (GUILD_SEARCH).</summary>
+        static void Search(Call call)
+        {
+            tortador.CSGuildSearchReq req = call.Body != null ? call.Body.guildSearchReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.SCGuildSearchRsp rsp = new tortador.SCGuildSearchRsp();
+            lock (s_guilds)
+            {
+                foreach (Guild g in s_guilds.FindAll(x => x.Sid == call.Role.Sid && x.Name.Contains(req.name ?? "")))
+                {
+                    rsp.items.Add(Item(g));
+                }
+            }
+            call.Reply(new tortador.SCPackageBody { guildSearchRsp = rsp });
+        }
+
+        /// <summary>One-key join (GUILD_ONE_KEY_ADD): the first guild of the zone that takes newcomers without review,
+        /// has room and asks no more combat value than the role's; gid 0 when none does.</summary>
+        static void OneKeyAdd(Call call)
+        {
+            lock (s_guilds)
+            {
+                if (call.Role == null || call.Role.Feature<State>().Guild != null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_GUILD);
+                    return;
+                }
+                Guild g = s_guilds.Find(x => x.Sid == call.Role.Sid && x.Audit == 0 && x.Members.Count < MemberLimit
+                    && x.NewerFight <= Combat.Of(call.Role));
+                if (g != null)
+                {
+                    Log.Line("guild: " + call.Role.Name + " joins \"" + g.Name + "\"");
+                    Join(call.World, g, call.Role, false);
+                }
+                call.Reply(new tortador.SCPackageBody { guildOneKeyAddRsp = new tortador.SCGuildOneKeyAddRsp { gid = g != null ? g.Id : 0 } });
+            }
+        }
+
+        /// <summary>All applicants turned down at once (GUILD_REJECT_ALL, the leader or vice leader).</summary>
+        static void RejectAll(Call call)
+        {
+            lock (s_guilds)
+            {
+                Guild g = Officer(call, ViceLeader);
+                if (g == null)
+                {
+                    return;
+                }
+                Log.Line("guild: " + call.Role.Name + " rejects " + g.Applicants.Count + " applicants of \"" + g.Name + "\"");
+                g.Applicants.Clear();
+                call.Reply();
+            }
+        }
+
+        /// <summary>The guild's notice (GUILD_SET_NOTICE, the leader or vice leader); the others see it
+        /// (GUILD_NOTICE_PUSH).</summary>
+        static void SetNotice(Call call)
+        {
+            tortador.CSGuildSetNoticeReq req = call.Body != null ? call.Body.guildSetNoticeReq : null;
+            lock (s_guilds)
+            {
+                Guild g = req != null ? Officer(call, ViceLeader) : null;
+                if (g == null)
+                {
+                    return;
+                }
+                g.Notice = req.notice ?? "";
+                Log.Line("guild: " + call.Role.Name + " sets the notice of \"" + g.Name + "\": " + g.Notice);
+                call.Reply();
+                PushOthers(call, g, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_NOTICE_PUSH,
+                    new tortador.SCPackageBody { guildNoticePush = new tortador.SCGuildNoticePush { notice = g.Notice } });
+            }
+        }
+
+        /// <summary>The join condition (GUILD_SET_ADD_CONDITION, the leader or vice leader): the combat value a
+        /// newcomer needs and whether it joins without review (audit 0); the others see it (GUILD_AUDIT_PUSH).</summary>
+        static void SetCondition(Call call)
+        {
+            tortador.CSGuildSetAddConditionReq req = call.Body != null ? call.Body.guildSetAddConditionReq : null;
+            lock (s_guilds)
+            {
+                Guild g = req != null ? Officer(call, ViceLeader) : null;
+                if (g == null)
+                {
+                    return;
+                }
+                g.NewerFight = Math.Max(req.fight, 0);
+                g.Audit = req.audit != 0 ? 1 : 0;
+                Log.Line("guild: " + call.Role.Name + " sets the join condition of \"" + g.Name + "\": combat " + g.NewerFight + ", audit " + g.Audit);
+                call.Reply();
+                PushOthers(call, g, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_AUDIT_PUSH,
+                    new tortador.SCPackageBody { guildAuditPush = new tortador.SCGuildAuditPush { fight = g.NewerFight, audit = g.Audit } });
+            }
+        }
+
+        /// <summary>A recruit call (GUILD_RECRUIT, the leader or vice leader, once each ResConstantList interval, which
+        /// the client counts from recruit_time): pushed to the zone's online roles without a guild
+        /// (GUILD_RECRUIT_PUSH).</summary>
+        static void Recruit(Call call)
+        {
+            List<Conn> told = new List<Conn>();
+            tortador.SCGuildRecuritPush push;
+            lock (s_guilds)
+            {
+                Guild g = Officer(call, ViceLeader);
+                if (g == null)
+                {
+                    return;
+                }
+                g.RecruitTime = World.Now().ToUnixTimeSeconds();
+                push = new tortador.SCGuildRecuritPush { id = g.Id, name = g.Name, notice = g.Notice, fight = g.NewerFight };
+                foreach (Role r in call.World.RolesOf(g.Sid))
+                {
+                    Conn c = call.World.OnlineConn(r);
+                    if (c != null && r.Feature<State>().Guild == null)
+                    {
+                        told.Add(c);
+                    }
+                }
+                Log.Line("guild: " + call.Role.Name + " recruits for \"" + g.Name + "\"");
+            }
+            call.Reply();
+            foreach (Conn c in told)
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_RECRUIT_PUSH, new tortador.SCPackageBody { guildRecuritPush = push });
             }
         }
     }
