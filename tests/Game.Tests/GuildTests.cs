@@ -13,7 +13,7 @@ using Xunit;
 /// show B among the members; A renames the guild and B's window shows the new name. Then its management: A sets the
 /// notice (B sees it), makes B vice leader from B's row, B lets newcomers in without review (A sees the condition), A
 /// makes B elder and hands him the lead, B kicks A (her guild window closes), A finds the guild by search and joins
-/// it with one key, leaves it (B's list drops her), applies after B asks for review again, is rejected with all
+/// it with one key, leaves it (B's list drops her), B calls the world to join, A applies after B asks for review again, is rejected with all
 /// applicants at once, applies again and is accepted. With no king, the main city's king icon shows the guilds that
 /// vie for the throne (none in the role's country). From the main city's country button, a role sees its country with the server's treasury and buildings, donates (the treasury rises;
 /// a donation beyond its coins is refused), activates a peerage with the feats and picks its salary once.
@@ -237,6 +237,15 @@ public class GuildTests
             Assert.Contains("label label: 1/20", screen);
             Assert.DoesNotContain("name_label: [f9f8ec]Ann", screen);
 
+            // B calls the world to join from the applicants' tab.
+            screen = Screen(b, "click guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/publishBtn\nframes 30");
+            Assert.Contains("  label name: Guild Tigers recruits\n  label label: Call the world to join the guild\n  label zdl: Asks Combat value 100 or more\n  button applyBtn\n", screen);
+            StartRun.Send(b, "click guild_join_ui_window/applyBtn");
+            StartRun.WaitFor(server, "guild: Bob recruits for \"Tigers\"");
+            screen = Screen(b, "frames 30");
+            Assert.Contains("label txt_info: Recruit call sent", screen);
+            Assert.DoesNotContain("[window] guild_join_ui_window", screen);
+
             // B asks for review again; A's application is turned down with all others at once, her next accepted.
             StartRun.Send(b, "click guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/setBtn\nframes 30\n"
                 + "click guild_recruit_ui_window/checkbox\nclick guild_recruit_ui_window/saveBtn");
@@ -339,6 +348,18 @@ public class GuildTests
             Assert.Equal(1, Count(StartRun.Peek(server), "CS_LOGIC_CMD_COUNTRY_PICK_SALARY "));
             screen = Screen(a, "click country_peerage_ui_window/bg_blk\nframes 10\nclick country_ui_window/tab2\nframes 30\nclick country_ui_window/build_1\nframes 30");
             Assert.Contains("label labelTodayPro: 100\n  label labelYestPro: 0\n", screen);
+
+            // Ann founds a guild and disbands it, not kept, from its window's leave button.
+            StartRun.Send(a, "click country_ui_window/closebtn\nframes 10\n" + Found("Owls"));
+            StartRun.WaitFor(server, "guild: Ann founds \"Owls\"");
+            screen = Screen(a, "frames 30\nclick main_ui_window/btn_guild\nframes 60\nclick guild_menu_ui_window/exit\nframes 20");
+            Assert.Contains("label exit: [u]Disband[/u]", screen);
+            Assert.Contains("label lable_guild_name: [cedfe7]Owls[0eef48] Lv1\n", screen);
+            StartRun.Send(a, "click guild_tips_ui_window/btn3\nclick guild_tips_ui_window/confirm2Btn");
+            StartRun.WaitFor(server, "guild: Ann dissolves \"Owls\"");
+            screen = Screen(a, "frames 60");
+            Assert.Contains("label txt_info: The guild is disbanded", screen);
+            Assert.DoesNotContain("[window] guild_menu_ui_window", screen);
         }
         finally
         {
