@@ -26,9 +26,9 @@ using Xunit;
 /// territory; two hours on a third role logs in, founds a guild, and its war window, as the server runs the duels,
 /// shows the final standings, its switch the finished war's first guilds and leaders.
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
-/// first city is fought to its boss's death (back in the territory, none of the city's NPCs show), settled by the
-/// server, ranked, and its first-clear reward taken, whose convene order calls the guild from the country's
-/// capital: the call reaches the other member in the main city.
+/// fight bought for diamonds is refused (none), its first city fought to its boss's death (back in the territory,
+/// none of the city's NPCs show), settled by the server, ranked, and its first-clear reward taken, whose convene
+/// order calls the guild from the country's capital: the call reaches the other member in the main city.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -588,6 +588,13 @@ public class GuildTests
                 + "click guild_menu_ui_window/menu_1/goahead\nframes 30");
             Assert.Contains("CS_LOGIC_CMD_GUILD_PWORLD_DATA", StartRun.Peek(server).Substring(from));
             Assert.Contains("[window] guild_fuben_ui_window\n  button Level1\n  label order_laber: 1\n  label name: Wolf Den\n", screen);
+            // A fight bought for diamonds: confirmed, and refused by the server, Ann has none.
+            screen = Screen(a, "click guild_fuben_ui_window/btn_add_time\nframes 20");
+            Assert.Contains("label content: Buy a fight for 20 diamonds?", screen);
+            StartRun.Send(a, "click error_ui_window/okBtn");
+            StartRun.WaitFor(server, "guild: Ann's dungeon fight not bought, diamonds short");
+            Assert.Contains("[window] money_notenough_ui_window", Screen(a, "frames 30"));
+            Screen(a, "click money_notenough_ui_window/bg_blk\nframes 10");
 
             // Its first chapter opens the city: its boss untouched, the day's three fights; the fight button starts
             // it (CSGuildPworldStartReq) and the boss's level loads; the fight on auto kills the boss, the server

@@ -7,7 +7,8 @@
 // of level and city, the fighter's rewards: coins into the bag, guild exp to the guild, and the guild's for each
 // quarter of the boss's HP; pushed to the other online members as GUILD_PWORLD_SCHEDULE_PUSH) and the members'
 // damage ranking of a city (GUILD_PWORLD_RANK) and, once the guild took a city, each member's first-clear reward
-// (GUILD_PWORLD_GET_FIRST_REWARD: the level's firstReward into the bag, once).
+// (GUILD_PWORLD_GET_FIRST_REWARD: the level's firstReward into the bag, once); fights bought for diamonds
+// (GUILD_PWORLD_BUY_TIMES).
 using System;
 using System.Collections.Generic;
 
@@ -33,6 +34,8 @@ namespace GameServer
         };
         // ResConstantList.guild2.json: the free fights a day (220043).
         const int FightsADay = 3;
+        // ResConstantList.guild43.json: a bought fight's diamonds (220012) and the fights to buy a day (220044).
+        const int FightDiamonds = 20, BuysADay = 2;
         const int Full = 10000;   // a schedule's whole, in hundredths of a percent (as the client divides it)
 
         /// <summary>A guild's dungeon: the boss HP left of each level fought, each member's damage on it.</summary>
@@ -47,6 +50,7 @@ namespace GameServer
         {
             public int Day;
             public int Done;
+            public int Bought;
             public HashSet<int> FirstTaken = new HashSet<int>();
         }
 
@@ -59,6 +63,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PWORLD_FINISH, Finish);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PWORLD_RANK, Rank);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PWORLD_GET_FIRST_REWARD, FirstReward);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PWORLD_BUY_TIMES, BuyTimes);
         }
 
         static Dungeon Of(GuildFeature.Guild g)
@@ -79,6 +84,7 @@ namespace GameServer
             {
                 f.Day = World.Today();
                 f.Done = 0;
+                f.Bought = 0;
             }
             return f;
         }
@@ -101,7 +107,7 @@ namespace GameServer
             {
                 Fights f = Today(call.Role);
                 rsp.times = f.Done;
-                rsp.surplus_times = Math.Max(0, FightsADay - f.Done);
+                rsp.surplus_times = Math.Max(0, FightsADay + f.Bought - f.Done);
                 Dungeon dg = Of(g);
                 foreach (Level l in Levels)
                 {
@@ -124,6 +130,40 @@ namespace GameServer
             call.Reply(new tortador.SCPackageBody { guildPworldDataRsp = rsp });
         }
 
+        /// <summary>Fights bought for the day (GUILD_PWORLD_BUY_TIMES): their diamonds taken from the bag (refused when
+        /// short), at most the day's fights to buy.</summary>
+        static void BuyTimes(Call call)
+        {
+            tortador.CSGuildPworldBuytimesReq req = call.Body != null ? call.Body.guildPworldBuytimesReq : null;
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            if (g == null || req == null || req.times <= 0)
+            {
+                call.Fail(g == null ? tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD : tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_dungeons)
+            {
+                Fights f = Today(call.Role);
+                if (f.Bought + req.times > BuysADay)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LESS);
+                    return;
+                }
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < FightDiamonds * req.times)
+                {
+                    Log.Line("guild: " + call.Role.Name + "'s dungeon fight not bought, diamonds short");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, BagFeature.Diamond, -FightDiamonds * req.times, changed);
+                f.Bought += req.times;
+                Log.Line("guild: " + call.Role.Name + " buys " + req.times + " dungeon fights");
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+
         static void Start(Call call)
         {
             tortador.CSGuildPworldStartReq req = call.Body != null ? call.Body.guildPworldStartReq : null;
@@ -138,7 +178,7 @@ namespace GameServer
             lock (s_dungeons)
             {
                 Fights f = Today(call.Role);
-                if (f.Done >= FightsADay)
+                if (f.Done >= FightsADay + f.Bought)
                 {
                     Log.Line("guild: " + call.Role.Name + "'s dungeon fight refused, none left today");
                     call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LESS);
