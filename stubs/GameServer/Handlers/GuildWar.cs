@@ -3,7 +3,8 @@
 // (told to the client as the war's start, GWAR_GM_TIME, which the client turns into its war's times). A guild
 // of the war's level signs up by entering the siege (GWAR_SIEGE_ENTER: the member's entry, the first one the
 // guild's); the damage its fighters report (GWAR_SIEGE_SYNC) ranks the guilds (GWAR_SIEGE_GRANK) and the
-// members (GWAR_SIEGE_RANK); a fighter's fall (GWAR_SIEGE_DEAD) is kept for the revive's wait. When the siege is over the duels run once: the signed-up guilds in their siege rank
+// members (GWAR_SIEGE_RANK); a fighter's fall (GWAR_SIEGE_DEAD) is kept for the revive's wait, in which a revive
+// takes diamonds (GWAR_SIEGE_RELIVE); inspires are bought for diamonds (GWAR_SIEGE_INSPIRE). When the siege is over the duels run once: the signed-up guilds in their siege rank
 // are the finalists (GWAR_DUEL_GUILDS), paired first with second, third with fourth... turn by turn
 // (GWAR_DUEL_PARIS); a duel's score is the summed levels of the guild's members who fought in the siege, the
 // higher wins and a draw goes to the better siege rank (GWAR_DUEL_STATUS); the standings follow (GWAR_DUEL_RESULT:
@@ -21,6 +22,10 @@ namespace GameServer
         const int SiegeMinutes = 60;
         const int NeedLevel = 1;
         const long BossHp = 100000;
+        // ResConstantList.guild43.json: an inspire's diamonds (800712) and the inspires a fighter may buy (800719);
+        // ResConstantList.guildwar.json: the revive's wait (800713); a revive in it takes the client's 50 diamonds
+        // (CGuildWarSys.m_reviveDiamondCost, which no row sets).
+        const int InspireDiamonds = 20, Inspires = 5, ReviveWait = 30, ReviveDiamonds = 50;
 
         /// <summary>A guild signed up: its fighters (the members who entered the siege) and their damage.</summary>
         class Entry
@@ -29,6 +34,8 @@ namespace GameServer
             public List<Role> Fighters = new List<Role>();
             public Dictionary<long, long> Harm = new Dictionary<long, long>();
             public Dictionary<long, long> Fell = new Dictionary<long, long>();
+            public Dictionary<long, int> Inspired = new Dictionary<long, int>();
+            public Dictionary<long, int> Relived = new Dictionary<long, int>();
 
             public long TotalHarm
             {
@@ -86,6 +93,8 @@ namespace GameServer
             }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_SYNC, SiegeSync);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_DEAD, SiegeDead);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_INSPIRE, SiegeInspire);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_RELIVE, SiegeRelive);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_RANK, call => call.Reply(new tortador.SCPackageBody { gwarSiegeRankRsp = MemberRank(call) }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_GRANK, call => call.Reply(new tortador.SCPackageBody { gwarSiegeGRankRsp = GuildRank(WarOf(call)) }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_GUILDS, call => call.Reply(new tortador.SCPackageBody { gwarDuelFinalistRsp = Finalists(WarOf(call)) }));
@@ -168,13 +177,20 @@ namespace GameServer
                 Log.Line("guildwar: " + call.Role.Name + " of \"" + g.Name + "\" enters the siege, " + e.Fighters.Count + " of the guild in it");
             }
             long fell;
+            int inspired, relived;
             lock (s_wars)
             {
-                w.Signed.Find(x => x.Guild == g).Fell.TryGetValue(call.Role.Rid, out fell);
+                Entry e = w.Signed.Find(x => x.Guild == g);
+                e.Fell.TryGetValue(call.Role.Rid, out fell);
+                e.Inspired.TryGetValue(call.Role.Rid, out inspired);
+                e.Relived.TryGetValue(call.Role.Rid, out relived);
             }
             call.Reply(new tortador.SCPackageBody
             {
-                gwarSiegeEnterRsp = new tortador.SCGWarSiegeEnter { boss_hp = BossLeft(w), screen = 1, dead_time = (int)fell },
+                gwarSiegeEnterRsp = new tortador.SCGWarSiegeEnter
+                {
+                    boss_hp = BossLeft(w), screen = 1, dead_time = (int)fell, guild_inspire = inspired, relive_times = relived,
+                },
             });
         }
 
@@ -221,6 +237,91 @@ namespace GameServer
                 e.Fell[call.Role.Rid] = World.Now().ToUnixTimeSeconds();
             }
             Log.Line("guildwar: " + call.Role.Name + " falls in the siege");
+            call.Reply(new tortador.SCPackageBody());
+        }
+
+        /// <summary>The fighter's entry in the running siege, or a failed reply (and null).</summary>
+        static Entry Fighting(Call call, War w)
+        {
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            Entry e = g != null && !SiegeOver(w) ? w.Signed.Find(x => x.Guild == g) : null;
+            if (e == null || !e.Fighters.Contains(call.Role))
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return null;
+            }
+            return e;
+        }
+
+        /// <summary>An inspire bought in the siege (GWAR_SIEGE_INSPIRE): its diamonds taken (refused when short), at most
+        /// the constants' inspires a fighter; the count comes back with the next entry (guild_inspire).</summary>
+        static void SiegeInspire(Call call)
+        {
+            War w = WarOf(call);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_wars)
+            {
+                Entry e = Fighting(call, w);
+                if (e == null)
+                {
+                    return;
+                }
+                int done;
+                e.Inspired.TryGetValue(call.Role.Rid, out done);
+                if (done >= Inspires)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LESS);
+                    return;
+                }
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < InspireDiamonds)
+                {
+                    Log.Line("guildwar: " + call.Role.Name + "'s inspire refused, diamonds short");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, BagFeature.Diamond, -InspireDiamonds, changed);
+                e.Inspired[call.Role.Rid] = done + 1;
+                Log.Line("guildwar: " + call.Role.Name + " is inspired, " + (done + 1) + " of " + Inspires);
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody());
+        }
+
+        /// <summary>A fallen fighter revived (GWAR_SIEGE_RELIVE): within the revive's wait for its diamonds (refused when
+        /// short), after it free; its fall is forgotten.</summary>
+        static void SiegeRelive(Call call)
+        {
+            War w = WarOf(call);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_wars)
+            {
+                Entry e = Fighting(call, w);
+                long fell;
+                if (e == null || !e.Fell.TryGetValue(call.Role.Rid, out fell))
+                {
+                    if (e != null)
+                    {
+                        call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    }
+                    return;
+                }
+                if (World.Now().ToUnixTimeSeconds() - fell < ReviveWait)
+                {
+                    if (BagFeature.Count(call.Role, BagFeature.Diamond) < ReviveDiamonds)
+                    {
+                        Log.Line("guildwar: " + call.Role.Name + "'s revive refused, diamonds short");
+                        call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                        return;
+                    }
+                    BagFeature.Add(call.Role, BagFeature.Diamond, -ReviveDiamonds, changed);
+                }
+                e.Fell.Remove(call.Role.Rid);
+                int relived;
+                e.Relived.TryGetValue(call.Role.Rid, out relived);
+                e.Relived[call.Role.Rid] = relived + 1;
+                Log.Line("guildwar: " + call.Role.Name + " revives in the siege");
+            }
+            BagFeature.PushChange(call, changed);
             call.Reply(new tortador.SCPackageBody());
         }
 
