@@ -694,13 +694,14 @@ namespace GameServer
         }
 
         /// <summary>The caller's guild when its job is at least the given one (a lower number ranks higher), or a
-        /// failed reply (and null).</summary>
+        /// failed reply (and null): a post that cannot do it is refused with ERROR_GUILD_JOB_INVILID (68009), as
+        /// Accept and Rename refuse it.</summary>
         static Guild Officer(Call call, int job)
         {
             Guild g = Own(call);
             if (g != null && g.Jobs[call.Role.Rid] > job)
             {
-                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_PRIVILLEGE_LIMITE);
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
                 return null;
             }
             return g;
@@ -827,7 +828,7 @@ namespace GameServer
                 }
                 if (g.Jobs[r.Rid] <= g.Jobs[call.Role.Rid])
                 {
-                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_PRIVILLEGE_LIMITE);
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
                     return;
                 }
                 List<Conn> told = Online(call.World, g, x => x != call.Role);
@@ -855,7 +856,7 @@ namespace GameServer
                 }
                 if (g.Jobs[call.Role.Rid] == Leader)
                 {
-                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_PRIVILLEGE_LIMITE);
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
                     return;
                 }
                 Leave(g, call.Role);
