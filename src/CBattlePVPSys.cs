@@ -24,6 +24,8 @@ public class CBattlePVPSys : MultiPlayerPVPBaseSys
 
     protected override void SetEvtListener()
     {
+        // The battle's revive, leave and exit events, as each multiplayer PvP system's.
+        base.SetEvtListener();
         EventSys.Instance.AddHander(EEventType.RTBattle_Begin, delegate(EEventType eventid, object p1, object p2)
         {
 

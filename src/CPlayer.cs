@@ -477,12 +477,10 @@ public class CPlayer : Creature
     /// </summary>
     void DelayShowWindow()
     {
-        // A window opens at once only in country border mode, and never for real-time battlefield.
+        // A window opens at once in country border mode and in the real-time battlefield (its revive window).
         // All other cases fall through to the 2 s delayed handling below.
-        if (RealTimePVPSys.Instance.CheckIsRTPVPState() == false
-            || RealTimePVPSys.Instance.m_currentRTPTPType != RealTimePVPSys.EnumRTPVPType.ERPT_BattleField)
         {
-            if (RealTimePVPSys.Instance.CheckIsCountryBorder())
+            if (RealTimePVPSys.Instance.CheckIsCountryBorder() || RealTimePVPSys.Instance.CheckIsBattleWar())
             {
                 switch (RealTimePVPSys.Instance.m_currentRTPTPType)
                 {

@@ -37,17 +37,32 @@ public class BattleRoomTests
             Assert.Matches(@"\[window\] new_pvp_play_ui_window\n  label lbl_time: 00:\d\d\n  label lbl_kill_tips: \n", screen);
             Screen(b, "frames 150");
 
-            // Ann's blows on Bob reach the server until he falls: the kill is pushed to both and ends the battle.
-            for (int i = 0; i < 12 && !StartRun.Peek(server).Contains("battle: Ann kills Bob"); i++)
+            // Ann's blows on Bob reach the server until he falls: the kill is pushed to both. Bob's revive window
+            // (each death's revive free, constant 806007) brings him back, Ann is told, and her blows fell him again:
+            // the second kill ends the battle.
+            int at = 0;
+            for (int kill = 1; kill <= 2; kill++)
             {
-                Screen(a, "key J\nframes 15");
+                for (int i = 0; i < 12 && !StartRun.Peek(server).Substring(at).Contains("battle: Ann kills Bob"); i++)
+                {
+                    Screen(a, "key J\nframes 15");
+                }
+                at = StartRun.WaitFor(server, "battle: Ann kills Bob in battle 1000\n", at);
+                if (kill == 1)
+                {
+                    Assert.Matches(@"label lbl_kill_tips: First blood: \[20d81c\]You\n", Screen(a, "frames 30"));
+                    screen = Until(b, "frames 30", "[window] new_pvp_alive_ui_window");
+                    Assert.Contains("label lbl_kill_tips: First blood: [ff0e0e]Ann\n", screen);
+                    Screen(b, "click new_pvp_alive_ui_window/btn_alive\nframes 60");
+                    at = StartRun.WaitFor(server, "battle: Bob revives in battle 1000\n", at);
+                    Screen(a, "frames 30");
+                }
             }
-            StartRun.WaitFor(server, "battle: Ann kills Bob in battle 1000\n");
             StartRun.WaitFor(server, "battle: team 1 (Ann) wins battle 1000\n");
             screen = Screen(a, "frames 30");
-            Assert.Matches(@"label lbl_kill_tips: First blood: \[20d81c\]You\n  label lbl_win: 1\n  label lbl_kill: 1\n  label lbl_dead: 0\n", screen);
+            Assert.Matches(@"label lbl_win: 1\n  label lbl_kill: 2\n  label lbl_dead: 0\n", screen);
             screen = Screen(b, "frames 30");
-            Assert.Matches(@"label lbl_kill_tips: First blood: \[ff0e0e\]Ann\n  label lbl_win: 1\n  label lbl_kill: 0\n  label lbl_dead: 1\n", screen);
+            Assert.Matches(@"label lbl_win: 1\n  label lbl_kill: 0\n  label lbl_dead: 2\n", screen);
             // Ann's attacks were relayed to Bob's client as her inputs.
             Assert.Contains("[PVP] get input", StartRun.Peek(b));
 
@@ -57,6 +72,24 @@ public class BattleRoomTests
             Assert.DoesNotContain("[window] new_pvp_team_ui_window", screen);
             screen = Until(b, "click new_pvp_play_ui_window/btn_exit", "[window] juxianzhuang_ui_window");
             Assert.Contains("[window] main_ui_window", screen);
+
+            // A second battle: Bob leaves it before its result; Ann is told and wins it.
+            Screen(a, "click main_ui_window/btn_pvp\nframes 30\nclick new_pvp_selectmain_ui_window/btn_team\nframes 30");
+            Screen(b, "click main_ui_window/btn_pvp\nframes 30\nclick new_pvp_selectmain_ui_window/btn_team\nframes 30");
+            StartRun.WaitFor(server, "battle: Ann and Bob begin battle 1001\n");
+            Screen(a, "frames 200");
+            Screen(b, "frames 200");
+            StartRun.WaitFor(server, "battle: Bob enters battle 1001\n");
+            Screen(a, "frames 150");
+            Screen(b, "frames 150\nclick new_pvp_play_ui_window/btn_exit\nframes 30");
+            StartRun.WaitFor(server, "battle: Bob leaves battle 1001, Ann is told\n");
+            StartRun.WaitFor(server, "battle: team 1 (Ann) wins battle 1001\n");
+            screen = Screen(a, "frames 30");
+            Assert.Matches(@"label lbl_win: 1\n  label lbl_kill: 0\n  label lbl_dead: 0\n", screen);
+            Assert.Contains("[window] main_ui_window", Until(a, "click new_pvp_play_ui_window/btn_exit", "[window] juxianzhuang_ui_window"));
+            // Bob's panel shows the result of the battle he left, and its exit takes him back too.
+            Assert.Matches(@"label lbl_win: 1\n  label lbl_kill: 0\n  label lbl_dead: 0\n", Screen(b, "frames 30"));
+            Assert.Contains("[window] main_ui_window", Until(b, "click new_pvp_play_ui_window/btn_exit", "[window] juxianzhuang_ui_window"));
 
             // Out of the room after the battle, Ann's duel challenge reaches Bob; Bob's death timer sent no dungeon finish.
             PvpTests.Befriend(server, a, b);

@@ -10,7 +10,13 @@
 // duel) is taken from the other's hp (known from the first report: its hp left plus the damage) and pushed to it; at
 // 0 the striker kills it instead: both are told (SC_PVP_CMD_BATTLE_KILL: killer, victim, the scores) and, at KillsToWin kills,
 // the battle ends with its result (SC_PVP_CMD_BATTLE_RESULT_PUSH: the winning team, the MVP, each fighter's kills and
-// deaths).
+// deaths). A fallen fighter revives (CS_PVP_CMD_BATTLE_RELIVE: free, type 1; a paid revive has no price in the rows
+// and is refused as by too few diamonds; a living one is refused ERRNO_NOT_DEADED): its hp is learned again from the
+// next damage on it and the other is told (SC_PVP_CMD_BATTLE_RELIVE). Entering is answered with the battle's end
+// (SC_PVP_CMD_BATTLE_COUNT_DOWN: BattleSeconds from the battle's start, in server seconds); at a request of the battle
+// after it the fighter with more kills wins (a tie goes to team 1). A fighter leaving before the result
+// (CS_CHANLLENGE_QUIT, which Pvp.cs hands on here) ends the battle: the other is told (CS_CHANLLENGE_QUIT_PUSH with
+// the leaver's rid) and wins; both get the result (the leaver's panel takes it back to the city).
 using System.Collections.Generic;
 
 namespace GameServer
@@ -20,7 +26,9 @@ namespace GameServer
         /// <summary>The fighters a room needs for its battle (one a side).</summary>
         const int RoomSize = 2;
         /// <summary>The kills that win the battle.</summary>
-        const int KillsToWin = 1;
+        const int KillsToWin = 2;
+        /// <summary>The battle's seconds from its start (no more than the client's constant 806101).</summary>
+        const int BattleSeconds = 300;
         /// <summary>The honour a kill brings its killer (the kill push's add_credit).</summary>
         const int KillCredit = 10;
 
@@ -33,7 +41,9 @@ namespace GameServer
             public long[] Hp = { -1, -1 };
             public int[] Kills = new int[RoomSize];
             public int[] Dead = new int[RoomSize];
+            public int[] Relives = new int[RoomSize];
             public bool Over;
+            public System.DateTimeOffset Ends;
 
             public int Side(ulong uid)
             {
@@ -52,6 +62,7 @@ namespace GameServer
         {
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_CLIENT_LUA, RoomPart);
             d.On(tortador.CS_CMD.CS_BATTLE_ENTER, Enter);
+            d.On(tortador.CS_CMD.CS_PVP_CMD_BATTLE_RELIVE, Relive);
         }
 
         /// <summary>Who sits in the room, from the Lua room's enter and leave replies; a full room's battle begins.</summary>
@@ -72,7 +83,7 @@ namespace GameServer
                 }
                 if (s_room.Count >= RoomSize)
                 {
-                    battle = new Battle { Aid = s_nextAid++ };
+                    battle = new Battle { Aid = s_nextAid++, Ends = World.Now().AddSeconds(BattleSeconds) };
                     for (int i = 0; i < RoomSize; i++)
                     {
                         battle.Roles[i] = s_room[i];
@@ -126,6 +137,17 @@ namespace GameServer
                 side = battle.Side(call.Account.Uid);
                 battle.Area[side] = call.Conn;
             }
+            if (!battle.Over && World.Now() >= battle.Ends)
+            {
+                // The time ran out: the fighter with more kills wins.
+                lock (s_room)
+                {
+                    battle.Over = true;
+                }
+                Log.Line("battle: time runs out in battle " + battle.Aid);
+                Result(battle, battle.Kills[1] > battle.Kills[0] ? 1 : 0);
+                return null;
+            }
             return battle;
         }
 
@@ -146,6 +168,10 @@ namespace GameServer
             List<Conn> others = PortalFeature.EnterBattle(battle.Roles[side], call.Conn, battle.Aid, Unit(battle, side));
             Log.Line("battle: " + battle.Roles[side].Name + " enters battle " + battle.Aid);
             call.Reply(body);
+            Dispatcher.Push(call.Conn, tortador.CS_CMD.SC_PVP_CMD_BATTLE_COUNT_DOWN, new tortador.SCPackageBody
+            {
+                battleCountDown = new tortador.SCBattleCountDown { time = (int)battle.Ends.ToUnixTimeSeconds() },
+            });
             tortador.SCPackageBody push = new tortador.SCPackageBody { battleEnterPush = new tortador.SCBattleEnterPush() };
             push.battleEnterPush.units.Add(Unit(battle, side));
             foreach (Conn other in others)
@@ -222,6 +248,84 @@ namespace GameServer
             {
                 Result(battle, side);
             }
+            return true;
+        }
+
+        /// <summary>A fallen fighter revives: free (type 1) only; the other is told.</summary>
+        static void Relive(Call call)
+        {
+            int side;
+            Battle battle = BattleOf(call, out side);
+            tortador.CSBattleRelive req = call.Body != null ? call.Body.battleRelive : null;
+            if (battle == null || battle.Over || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_BATTLE_NO_ROOM);
+                return;
+            }
+            int times;
+            Conn other;
+            lock (s_room)
+            {
+                if (battle.Hp[side] != 0)
+                {
+                    times = -1;
+                }
+                else if (req.type != 1)
+                {
+                    times = -2;
+                }
+                else
+                {
+                    battle.Hp[side] = -1;
+                    times = ++battle.Relives[side];
+                }
+                other = battle.Area[1 - side];
+            }
+            if (times < 0)
+            {
+                call.Fail(times == -1 ? tortador.CS_ERRNO.ERRNO_NOT_DEADED : tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                return;
+            }
+            Log.Line("battle: " + battle.Roles[side].Name + " revives in battle " + battle.Aid);
+            call.Reply(new tortador.SCPackageBody { battleRelive = new tortador.SCBattleRelive { total_relive_times = times } });
+            if (other != null)
+            {
+                Dispatcher.Push(other, tortador.CS_CMD.SC_PVP_CMD_BATTLE_RELIVE, new tortador.SCPackageBody
+                {
+                    battleRelivePush = new tortador.SCBattleRelivePush { rid = battle.Roles[side].Rid, type = req.type, invisible = req.invisible },
+                });
+            }
+        }
+
+        /// <summary>
+        /// A fighter leaves its battle before the result (false when the role is in no battle): the other is told and
+        /// wins.
+        /// </summary>
+        public static bool Quit(Call call)
+        {
+            int side;
+            Battle battle = BattleOf(call, out side);
+            if (battle == null)
+            {
+                return false;
+            }
+            Conn other;
+            lock (s_room)
+            {
+                other = battle.Over ? null : battle.Area[1 - side];
+                battle.Over = true;
+            }
+            call.Reply();
+            if (other == null)
+            {
+                return true;
+            }
+            Log.Line("battle: " + battle.Roles[side].Name + " leaves battle " + battle.Aid + ", " + battle.Roles[1 - side].Name + " is told");
+            Dispatcher.Push(other, tortador.CS_CMD.CS_CHANLLENGE_QUIT_PUSH, new tortador.SCPackageBody
+            {
+                chanllengeQuitPush = new tortador.SCChanllengeQuitPush { rid = battle.Roles[side].Rid },
+            });
+            Result(battle, 1 - side);
             return true;
         }
 

@@ -402,6 +402,10 @@ namespace GameServer
         {
             int side;
             Room room = RoomOf(call, out side);
+            if (room == null && BattleRoomFeature.Quit(call))
+            {
+                return;
+            }
             if (room == null)
             {
                 call.Reply();
