@@ -54,9 +54,9 @@ namespace tortador
       get { return _opponentLevel; }
       set { _opponentLevel = value; }
     }
-    private int _opponentName = default(int);
-    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"opponentName", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public int opponentName
+    private string _opponentName = "";
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"opponentName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string opponentName
     {
       get { return _opponentName; }
       set { _opponentName = value; }

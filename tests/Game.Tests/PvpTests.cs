@@ -142,7 +142,8 @@ public class PvpTests
     /// <summary>
     /// Bob, ranked below Ann, challenges her in the arena: the fight window shows both, the two fighters fight on
     /// their own (the arena's AI) until Ann's copy falls; the result window shows the win, its prize and Ann's rank
-    /// as Bob's new one, the server swaps the ranks, and back in the city the arena shows Bob first and its records the fight.
+    /// as Bob's new one, the server swaps the ranks, and back in the city the arena shows Bob first and its records the fight
+    /// (with Ann's name); Ann's head opens her details (the second window, then the details window).
     /// </summary>
     [Fact]
     public void AnArenaChallengeFightsTheOpponentsCopyAndTakesItsRank()
@@ -166,7 +167,12 @@ public class PvpTests
             Assert.Matches(@"\[window\] pvp_main_ui_window\n(  .*\n)*  label cur_value: 1\n  label times_value: 4/5\n(  .*\n)*  label name: Ann\n  label level_value: 1\n  label ranking_value: 2\n", screen);
             // The records list the fight: won against Ann (level 1) a moment ago, one rank up, to rank 1.
             screen = Screen(p, "click pvp_main_ui_window/record\nframes 30");
-            Assert.Matches(@"\[window\] pvp_record_ui_window\n(  .*\n)*  label ranking_value: Up 1\n  label value: 1\n  label label_time: \(.+ ago\)\n  label player_level: 1\n", screen);
+            Assert.Matches(@"\[window\] pvp_record_ui_window\n(  .*\n)*  label ranking_value: Up 1\n  label value: 1\n  label label_time: \(.+ ago\)\n  label player_level: 1\n  label player_name: Ann\n", screen);
+            // Ann's head opens the arena's second window with her name, level and rank; its head frame her details.
+            screen = Screen(p, "click pvp_record_ui_window/btn_close\nframes 30\nclick pvp_main_ui_window/hero_pic_0\nframes 30");
+            Assert.Matches(@"\[window\] jingji_sec_ui_window\n(  .*\n)*  label name: Ann\n  label level: 1\n  label rank_num: 2\n", screen);
+            screen = Screen(p, "click jingji_sec_ui_window/icon_frame\nframes 30");
+            Assert.Matches(@"\[window\] check_main_ui_window\n(  .*\n)*  label fujiang_tittle: Cards\n  label weapon_tittle: Weapons\n", screen);
         }
         finally
         {

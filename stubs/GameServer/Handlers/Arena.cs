@@ -193,7 +193,7 @@ namespace GameServer
             return new tortador.Record
             {
                 type = type, status = status, oldrank = oldRank, newrank = newRank, avtar = CityFeature.StarterCostume(other.Model),
-                opponentLevel = other.Level, time = (int)World.Now().ToUnixTimeSeconds(),
+                opponentLevel = other.Level, opponentName = other.Name, time = (int)World.Now().ToUnixTimeSeconds(),
             };
         }
 
