@@ -329,6 +329,17 @@ namespace GameServer
             return true;
         }
 
+        /// <summary>Whether the role of the call lies dead in its battle (false in none).</summary>
+        public static bool Dead(Call call)
+        {
+            int side;
+            Battle battle = BattleOf(call, out side);
+            lock (s_room)
+            {
+                return battle != null && battle.Hp[side] == 0;
+            }
+        }
+
         static void Kill(Battle battle, int killer)
         {
             tortador.SCBattleKillPush kill = new tortador.SCBattleKillPush

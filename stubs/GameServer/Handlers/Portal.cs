@@ -5,8 +5,10 @@
 // connection closes (the client closes it on its way back to the main city, after the area's quit, which Pvp.cs
 // answers). Areas 1-3 are the countries' capitals, 101 the border. The roles already in the area are told of one
 // entering (CS_BATTLE_ENTER_PUSH with its unit), and a role's moves and inputs in its area (CS_CHANLLENGE_MOVE,
-// SKILL_MOVE and INPUT, which Pvp.cs hands on here when the role has no duel) are sent on to the others in it (their
-// _PUSH).
+// SKILL_MOVE and INPUT, which Pvp.cs hands on here when the role has no duel, as its buffs and its pet's part) are
+// sent on to the others in it (their _PUSH). A role's changed fight values (AREA_CMD_UPDATE_FIGHT: its attributes
+// after a change of gear or buffs) are sent on to the others (SC_AREA_CMD_UPDATE_FIGHT with its rid); the target it
+// locks (AREA_CMD_SET_TARGET) is answered (no push of the code tells it to others).
 using System;
 using System.Collections.Generic;
 
@@ -24,6 +26,13 @@ namespace GameServer
         {
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_AREA_ADDR, Addr);
             d.On(tortador.CS_CMD.CS_AREA_CMD_ENTER, Enter);
+            d.On(tortador.CS_CMD.CS_AREA_CMD_UPDATE_FIGHT, UpdateFight);
+            d.On(tortador.CS_CMD.CS_AREA_CMD_SET_TARGET, call =>
+            {
+                Role role = RoleOfAccount(call);
+                Log.Line("area: " + (role != null ? role.Name : "?") + " locks on rid " + (call.Body != null && call.Body.areaSetTarget != null ? call.Body.areaSetTarget.rid : 0));
+                call.Reply();
+            });
         }
 
         static Role RoleOfAccount(Call call)
@@ -128,7 +137,7 @@ namespace GameServer
         {
             Role role = RoleOfAccount(call);
             tortador.CSChanllengeMove m = call.Body != null ? call.Body.chanllengeMove : null;
-            if (role != null && m == null && call.Body != null && call.Body.chanllengeInput != null)
+            if (role != null && m == null && call.Body != null)
             {
                 return RelayInput(role, call, pushCmd);
             }
@@ -256,6 +265,11 @@ namespace GameServer
         static bool RelayInput(Role role, Call call, tortador.CS_CMD pushCmd)
         {
             tortador.CSChanllengeInput i = call.Body.chanllengeInput;
+            tortador.SCPackageBody push = PvpFeature.PushOf(role.Rid, call.Body);
+            if (push == null)
+            {
+                return false;
+            }
             List<Conn> others;
             int aid;
             lock (s_areas)
@@ -266,15 +280,85 @@ namespace GameServer
                 }
                 others = Others(role.Uid);
             }
-            tortador.SCPackageBody push = new tortador.SCPackageBody();
-            push.chanllengeInput = PvpFeature.InputPush(role.Rid, i);
             foreach (Conn other in others)
             {
                 Dispatcher.Push(other, pushCmd, push);
             }
-            Log.Line("area: input " + i.input + " of " + role.Name + " in area " + aid + ", sent to " + others.Count + " roles");
-            call.Reply();
+            Log.Line("area: " + (i != null ? "input " + i.input : pushCmd.ToString()) + " of " + role.Name + " in area " + aid + ", sent to " + others.Count + " roles");
+            // The buffs are answered as they were sent (as in a duel).
+            call.Reply(push.chanllengeBuff != null ? new tortador.SCPackageBody { chanllengeBuff = push.chanllengeBuff } : null);
             return true;
+        }
+    
+        /// <summary>The role of an area or logic connection's account.</summary>
+        public static Role RoleOf(Call call)
+        {
+            return RoleOfAccount(call);
+        }
+
+        /// <summary>
+        /// A role's medicine in its area: its hp back at what it entered with; others gets the area connections of the
+        /// others in it. -1 when the role is in no area.
+        /// </summary>
+        public static long Heal(Role role, List<Conn> others)
+        {
+            lock (s_areas)
+            {
+                int aid;
+                if (!s_areaOf.TryGetValue(role.Uid, out aid))
+                {
+                    return -1;
+                }
+                tortador.UnitDetailInfo unit = s_areas[aid][role.Uid];
+                unit.hp = unit.max_hp;
+                others.AddRange(Others(role.Uid));
+                return unit.hp;
+            }
+        }
+
+        /// <summary>A reconnected area connection becomes its role's in the area it is in; returns the area (0: none).</summary>
+        public static int Rebind(Call call)
+        {
+            Role role = RoleOfAccount(call);
+            lock (s_areas)
+            {
+                int aid;
+                if (role == null || !s_areaOf.TryGetValue(role.Uid, out aid))
+                {
+                    return 0;
+                }
+                s_connOf[role.Uid] = call.Conn;
+                return aid;
+            }
+        }
+
+        /// <summary>A role's changed fight values, sent on to the others in its area with its rid.</summary>
+        static void UpdateFight(Call call)
+        {
+            Role role = RoleOfAccount(call);
+            tortador.CSAreaUpdateFight req = call.Body != null ? call.Body.areaUpdateFight : null;
+            if (role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.SCPackageBody push = new tortador.SCPackageBody { areaUpdateFight = new tortador.SCAreaUpdateFight { rid = role.Rid } };
+            push.areaUpdateFight.keys.AddRange(req.keys);
+            foreach (double v in req.values)
+            {
+                push.areaUpdateFight.values.Add((float)v);
+            }
+            List<Conn> others;
+            lock (s_areas)
+            {
+                others = Others(role.Uid);
+            }
+            foreach (Conn other in others)
+            {
+                Dispatcher.Push(other, tortador.CS_CMD.SC_AREA_CMD_UPDATE_FIGHT, push);
+            }
+            Log.Line("area: " + req.keys.Count + " fight values of " + role.Name + " sent to " + others.Count + " roles");
+            call.Reply();
         }
     }
 }

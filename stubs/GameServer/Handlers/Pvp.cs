@@ -14,7 +14,13 @@
 // challenged's); both are told (CS_CHANLLENGE_RESULT: the winner with the reason, the loser with 3, which opens its
 // lose window) and the room ends. One quitting (CHANLLENGE_QUIT) ends the
 // room and the other is told (CHANLLENGE_QUIT_PUSH). The area connection's heartbeat (AREA_CMD_HEARTBEAT) is
-// answered.
+// answered. The fighting pet's part is relayed as the role's own (PET_INPUT its attacks, PET_BUFF_CHANGE_ATTR,
+// PET_CHANGE: the pet called or sent back, PET_NORMAL_ATTACK_DAMAGE: its hp after the blows it took; each as its
+// _PUSH, in a duel or an area of Portal.cs). A medicine drunk in a fight (CHANLLENGE_USE_ITEM) takes one of the item
+// from the bag and brings the drinker's hp back to what it had at the start (its duel's ready, its area's entering):
+// the drinker is answered its hp, the other side told it (SC_CHANLLENGE_USE_ITEM_PUSH). A dropped area connection's
+// reconnect (PVP_CMD_RECONNECT) binds the new connection to the role's duel, battle or area and answers its area and
+// whether it lies dead (last_relive_type 1).
 using System.Collections.Generic;
 
 namespace GameServer
@@ -67,6 +73,12 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_CHANLLENGE_BUFF_CHANGE_ATTR, call => Relay(call, tortador.CS_CMD.CS_CHANLLENGE_BUFF_CHANGE_ATTR_PUSH));
             d.On(tortador.CS_CMD.CS_CHANLLENGE_NORMAL_ATTACK_DAMAGE, Damage);
             d.On(tortador.CS_CMD.CS_CHANLLENGE_QUIT, Quit);
+            d.On(tortador.CS_CMD.CS_CHANLLENGE_PET_INPUT, call => Relay(call, tortador.CS_CMD.CS_CHANLLENGE_PET_INPUT_PUSH));
+            d.On(tortador.CS_CMD.CS_CHANLLENGE_PET_BUFF_CHANGE_ATTR, call => Relay(call, tortador.CS_CMD.CS_CHANLLENGE_PET_BUFF_CHANGE_ATTR_PUSH));
+            d.On(tortador.CS_CMD.CS_CHANLLENGE_PET_CHANGE, call => Relay(call, tortador.CS_CMD.CS_CHANLLENGE_PET_CHANGE_PUSH));
+            d.On(tortador.CS_CMD.CS_CHANLLENGE_PET_NORMAL_ATTACK_DAMAGE, call => Relay(call, tortador.CS_CMD.CS_CHANLLENGE_PET_NORMAL_ATTACK_DAMAGE_PUSH));
+            d.On(tortador.CS_CMD.CS_CHANLLENGE_USE_ITEM, UseItem);
+            d.On(tortador.CS_CMD.CS_PVP_CMD_RECONNECT, Reconnect);
             // The area connection's heartbeat (RealTimePVPSys): answered as it comes; a fight whose time has run out
             // is settled.
             d.On(tortador.CS_CMD.CS_AREA_CMD_HEARTBEAT, call =>
@@ -363,28 +375,8 @@ namespace GameServer
             {
                 other = room.Area[1 - side];
             }
-            long rid = room.Of(side).Rid;
-            tortador.SCPackageBody push = new tortador.SCPackageBody();
-            if (call.Body.chanllengeMove != null)
-            {
-                tortador.CSChanllengeMove m = call.Body.chanllengeMove;
-                push.chanllengeMove = new tortador.SCChanllengeMove { rid = rid, posNow = m.posNow, pet_id = m.pet_id };
-            }
-            else if (call.Body.chanllengeInput != null)
-            {
-                push.chanllengeInput = InputPush(rid, call.Body.chanllengeInput);
-            }
-            else if (call.Body.chanllengeBuff != null)
-            {
-                push.chanllengeBuff = new tortador.SCChanllengeBuff { rid = rid, add = call.Body.chanllengeBuff.add };
-                push.chanllengeBuff.buff.AddRange(call.Body.chanllengeBuff.buff);
-            }
-            else if (call.Body.chanllengeBuffChangedAttr != null)
-            {
-                push.chanllengeBuffChangedAttr = new tortador.SCChanllengeBuffChangedAttr { rid = rid };
-                push.chanllengeBuffChangedAttr.attrs.AddRange(call.Body.chanllengeBuffChangedAttr.attrs);
-            }
-            else
+            tortador.SCPackageBody push = PushOf(room.Of(side).Rid, call.Body);
+            if (push == null)
             {
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
                 return;
@@ -396,6 +388,125 @@ namespace GameServer
             }
             // The buffs are answered as they were sent (the client reads their control times back).
             call.Reply(push.chanllengeBuff != null ? new tortador.SCPackageBody { chanllengeBuff = push.chanllengeBuff } : null);
+        }
+
+        /// <summary>
+        /// What the others are pushed of a fighter's move, input, buff or its pet's part (rid the fighter's); null
+        /// for another request.
+        /// </summary>
+        public static tortador.SCPackageBody PushOf(long rid, tortador.CSPackageBody b)
+        {
+            tortador.SCPackageBody push = new tortador.SCPackageBody();
+            if (b.chanllengeMove != null)
+            {
+                tortador.CSChanllengeMove m = b.chanllengeMove;
+                push.chanllengeMove = new tortador.SCChanllengeMove { rid = rid, posNow = m.posNow, pet_id = m.pet_id };
+            }
+            else if (b.chanllengeInput != null)
+            {
+                push.chanllengeInput = InputPush(rid, b.chanllengeInput);
+            }
+            else if (b.chanllengeBuff != null)
+            {
+                push.chanllengeBuff = new tortador.SCChanllengeBuff { rid = rid, add = b.chanllengeBuff.add };
+                push.chanllengeBuff.buff.AddRange(b.chanllengeBuff.buff);
+            }
+            else if (b.chanllengeBuffChangedAttr != null)
+            {
+                push.chanllengeBuffChangedAttr = new tortador.SCChanllengeBuffChangedAttr { rid = rid, pet_id = b.chanllengeBuffChangedAttr.pet_id };
+                push.chanllengeBuffChangedAttr.attrs.AddRange(b.chanllengeBuffChangedAttr.attrs);
+            }
+            else if (b.chanllengeChangePet != null)
+            {
+                // The pet called (pet 0: sent back) with its hp.
+                tortador.CSChanllengeChangePet c = b.chanllengeChangePet;
+                push.chanllengeChangePet = new tortador.SCChanllengeChangePet
+                {
+                    rid = rid, pet = c.pet_id == 0 ? null : new tortador.Pet { pet_id = c.pet_id, pet_hp = c.hp, dead = c.hp <= 0 },
+                };
+            }
+            else if (b.chanllengePetNormalAttackDamage != null && b.chanllengePetNormalAttackDamage.damages != null)
+            {
+                tortador.PetDamageInfo d = b.chanllengePetNormalAttackDamage.damages;
+                push.chanllengePetNormalAttackDamage = new tortador.SCChanllengePetNormalAttackDamage
+                {
+                    damage_info = new tortador.PetDamageInfo { rid = rid, pet_id = d.pet_id, curHP = d.curHP },
+                };
+            }
+            else
+            {
+                return null;
+            }
+            return push;
+        }
+
+        /// <summary>
+        /// A medicine drunk in a duel or an area: one of the item is taken from the bag, the drinker's hp is back at
+        /// its start, and the other side is told.
+        /// </summary>
+        static void UseItem(Call call)
+        {
+            int side;
+            Room room = RoomOf(call, out side);
+            tortador.CSChanllengeUseItem req = call.Body != null ? call.Body.chanllengeUseItem : null;
+            Role role = room != null ? room.Of(side) : PortalFeature.RoleOf(call);
+            if (role == null || req == null || BagFeature.Count(role, req.item_id) <= 0)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_NOT_EXIST);
+                return;
+            }
+            long hp;
+            List<Conn> others = new List<Conn>();
+            if (room != null)
+            {
+                lock (s_rooms)
+                {
+                    room.Hp[side] = room.StartHp[side];
+                    hp = room.Hp[side];
+                    if (room.Area[1 - side] != null)
+                    {
+                        others.Add(room.Area[1 - side]);
+                    }
+                }
+            }
+            else
+            {
+                hp = PortalFeature.Heal(role, others);
+                if (hp < 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            BagFeature.Add(role, req.item_id, -1, changed);
+            tortador.SCPackageBody bag = new tortador.SCPackageBody { bagChangePush = new tortador.SCBagChangePush() };
+            bag.bagChangePush.items.AddRange(changed);
+            call.World.PushTo(role, tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, bag);
+            Log.Line("pvp: " + role.Name + " drinks item " + req.item_id + ", hp " + hp);
+            call.Reply(new tortador.SCPackageBody { chanllengeUseItem = new tortador.SCChanllengeUseItem { hp = hp } });
+            tortador.SCPackageBody push = new tortador.SCPackageBody
+            {
+                chanllengeUseItemPush = new tortador.SCChanllengeUseItemPush { rid = role.Rid, hp = hp },
+            };
+            foreach (Conn other in others)
+            {
+                Dispatcher.Push(other, tortador.CS_CMD.SC_CHANLLENGE_USE_ITEM_PUSH, push);
+            }
+        }
+
+        /// <summary>
+        /// A dropped area connection come back: the new connection is the role's in its duel, battle or area; answered
+        /// its area and whether it lies dead.
+        /// </summary>
+        static void Reconnect(Call call)
+        {
+            int side;
+            Room room = RoomOf(call, out side);
+            bool dead = room != null ? room.Hp[side] == 0 && room.Ready[side] : BattleRoomFeature.Dead(call);
+            int aid = room != null ? 0 : PortalFeature.Rebind(call);
+            Log.Line("pvp: uid " + (call.Account != null ? call.Account.Uid : 0) + " reconnects" + (aid != 0 ? " to area " + aid : "") + (dead ? ", dead" : ""));
+            call.Reply(new tortador.SCPackageBody { areaReconnect = new tortador.SCAreaReconnect { area_id = aid, last_relive_type = dead ? 1 : 0 } });
         }
 
         static void Quit(Call call)
