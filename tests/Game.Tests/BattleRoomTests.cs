@@ -34,7 +34,8 @@ public class BattleRoomTests
             StartRun.WaitFor(server, "battle: Ann enters battle 1000\n");
             StartRun.WaitFor(server, "battle: Bob enters battle 1000\n");
             screen = Screen(a, "frames 150");
-            Assert.Matches(@"\[window\] new_pvp_play_ui_window\n  label lbl_time: 00:\d\d\n  label lbl_kill_tips: \n", screen);
+            // The panel counts the time fought and, from the server's count-down push, the time left (300 s a battle).
+            Assert.Matches(@"\[window\] new_pvp_play_ui_window\n  label lbl_time: 00:\d\d\n  label lbl_left: 04:[345]\d\n  label lbl_kill_tips: \n", screen);
             Screen(b, "frames 150");
 
             // Ann's blows on Bob reach the server until he falls: the kill is pushed to both. Bob's revive window

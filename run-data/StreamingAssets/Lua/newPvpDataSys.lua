@@ -26,6 +26,12 @@ function newPvpDataSys.Init()
             new_pvp_play_ui_window.ShowKillTips(text)
         end
     end)
+    -- The battle's end (SC_PVP_CMD_BATTLE_COUNT_DOWN, CBattlePVPSys: its seconds left) shows on the battle's panel.
+    events:AddHander(EEventType.RTBattle_WarEnd, function(id, text)
+        if new_pvp_play_ui_window and new_pvp_play_ui_window.m_win then
+            new_pvp_play_ui_window.ShowTimeLeft(tonumber(text))
+        end
+    end)
     events:AddHander(EEventType.RTBattle_ERRNO_BATTLE_NO_ROOM, function(id, textID)
         newPvpDataSys.m_inRoom = false
         T.CloseLuaWindow("new_pvp_team_ui_window")

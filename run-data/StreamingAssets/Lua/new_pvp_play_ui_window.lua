@@ -1,4 +1,4 @@
--- new_pvp_play_ui_window: the new PvP battle's panel: the time fought, the kills' tips, and at the battle's end (RTBattle_Result,
+-- new_pvp_play_ui_window: the new PvP battle's panel: the time fought and left, the kills' tips, and at the battle's end (RTBattle_Result,
 -- newPvpDataSys) the player's kills, deaths and new rank score; leaving quits the battle, or after its result goes back
 -- to the scene it was entered from.
 new_pvp_play_ui_window = new_pvp_play_ui_window or {}
@@ -17,11 +17,22 @@ function W.InitWindow(open, state)
     W.m_win:SetActive(W.m_win:GetTrans("result"), false)
     T.Label(W.m_win, "lbl_time", "00:00")
     T.Label(W.m_win, "lbl_kill_tips", "")
+    W.m_left = nil
+    T.Label(W.m_win, "lbl_left", "")
 end
 
 function W.UpdatePerSecond()
     W.m_seconds = W.m_seconds + 1
     T.Label(W.m_win, "lbl_time", string.format("%02d:%02d", W.m_seconds // 60, W.m_seconds % 60))
+    if W.m_left and W.m_left > 0 and not W.m_over then
+        W.ShowTimeLeft(W.m_left - 1)
+    end
+end
+
+-- The seconds left until the battle's end, counted down each second.
+function W.ShowTimeLeft(seconds)
+    W.m_left = seconds
+    T.Label(W.m_win, "lbl_left", string.format("%02d:%02d", seconds // 60, seconds % 60))
 end
 
 -- A kill's tip (first blood, a kill streak) by the killer's name.

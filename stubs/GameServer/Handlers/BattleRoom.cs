@@ -12,7 +12,7 @@
 // the battle ends with its result (SC_PVP_CMD_BATTLE_RESULT_PUSH: the winning team, the MVP, each fighter's kills and
 // deaths). A fallen fighter revives (CS_PVP_CMD_BATTLE_RELIVE: free, type 1; a paid revive has no price in the rows
 // and is refused as by too few diamonds; a living one is refused ERRNO_NOT_DEADED): its hp is learned again from the
-// next damage on it and the other is told (SC_PVP_CMD_BATTLE_RELIVE). Entering is answered with the battle's end
+// next damage on it and the other is told (SC_PVP_CMD_BATTLE_RELIVE). A fighter's ready is followed by the battle's end
 // (SC_PVP_CMD_BATTLE_COUNT_DOWN: BattleSeconds from the battle's start, in server seconds); at a request of the battle
 // after it the fighter with more kills wins (a tie goes to team 1). A fighter leaving before the result
 // (CS_CHANLLENGE_QUIT, which Pvp.cs hands on here) ends the battle: the other is told (CS_CHANLLENGE_QUIT_PUSH with
@@ -168,10 +168,6 @@ namespace GameServer
             List<Conn> others = PortalFeature.EnterBattle(battle.Roles[side], call.Conn, battle.Aid, Unit(battle, side));
             Log.Line("battle: " + battle.Roles[side].Name + " enters battle " + battle.Aid);
             call.Reply(body);
-            Dispatcher.Push(call.Conn, tortador.CS_CMD.SC_PVP_CMD_BATTLE_COUNT_DOWN, new tortador.SCPackageBody
-            {
-                battleCountDown = new tortador.SCBattleCountDown { time = (int)battle.Ends.ToUnixTimeSeconds() },
-            });
             tortador.SCPackageBody push = new tortador.SCPackageBody { battleEnterPush = new tortador.SCBattleEnterPush() };
             push.battleEnterPush.units.Add(Unit(battle, side));
             foreach (Conn other in others)
@@ -327,6 +323,20 @@ namespace GameServer
             });
             Result(battle, 1 - side);
             return true;
+        }
+
+        /// <summary>A fighter ready in its battle is told the battle's end (its panel counts down to it).</summary>
+        public static void CountDown(Call call)
+        {
+            int side;
+            Battle battle = BattleOf(call, out side);
+            if (battle != null)
+            {
+                Dispatcher.Push(call.Conn, tortador.CS_CMD.SC_PVP_CMD_BATTLE_COUNT_DOWN, new tortador.SCPackageBody
+                {
+                    battleCountDown = new tortador.SCBattleCountDown { time = (int)battle.Ends.ToUnixTimeSeconds() },
+                });
+            }
         }
 
         /// <summary>Whether the role of the call lies dead in its battle (false in none).</summary>

@@ -319,6 +319,7 @@ namespace GameServer
             {
                 // A role in a country's area (Portal.cs) fights there as soon as it is ready.
                 call.Reply(new tortador.SCPackageBody { chanllengeReady = new tortador.SCChanllengeReady { can_fight = true } });
+                BattleRoomFeature.CountDown(call);
                 return;
             }
             if (room == null)
