@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using Xunit;
 
 /// <summary>
@@ -32,12 +33,18 @@ public class PvpTests
     /// told; Ann asks again and Bob's box runs out, which refuses too; Ann asks a third time and Bob accepts: both
     /// clients connect to the area/PvP server, enter the fight and tell they are ready, and the server relays each
     /// side's moves to the other. Ann's attacks hit Bob until the server settles the fight: Bob's client shows the
-    /// lost duel, Ann's the won one; each returns to the city from it, and they fight a second time (each side ready once a duel).
+    /// lost duel, Ann's the won one; each returns to the city from it, and they fight a second time, where nobody strikes
+    /// until the fight's time runs out and the challenged wins (each side ready once a duel).
     /// </summary>
     [Fact]
     public void AChallengeIsAcceptedAndBothClientsFightThroughTheAreaServer()
     {
+        // The server's clock, moved on in the second duel.
+        string clock = Path.GetTempFileName();
+        File.WriteAllText(clock, "0");
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
         Process a = null, b = null;
         string log = "";
         try
@@ -103,25 +110,26 @@ public class PvpTests
             screen = Until(a, "frames 60", "label winLabel: You won the duel");
             Assert.Contains("[window] LevelEnd_ui_window", screen);
 
-            // Each returns to the city from its window, and a second duel is fought the same way and left again.
-            for (int round = 0; ; round++)
+            // Each returns to the city from its window, and a second duel is fought: nobody strikes until its 90 s have
+            // run out (the server's clock moved on): with both hp whole the challenged, Bob, wins it.
+            Assert.Contains("[window] main_ui_window", Until(b, "click lose_ui_window/btn_return", "[window] juxianzhuang_ui_window"));
+            Assert.Contains("[window] main_ui_window", Until(a, "click LevelEnd_ui_window/Exit_btn", "[window] juxianzhuang_ui_window"));
+            int at = StartRun.Peek(server).Length;
+            Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/pk\nframes 30");
+            Screen(b, "frames 30\nclick error_ui_window/okBtn\nframes 200");
+            Screen(a, "frames 200");
+            StartRun.WaitFor(server, "pvp: Ann is ready, the fight begins\n", at);
+            Screen(b, "frames 150");
+            File.WriteAllText(clock, "0.03");
+            for (int i = 0; i < 20 && !StartRun.Peek(server).Substring(at).Contains("pvp: Bob beat Ann (time ran out)\n"); i++)
             {
-                Assert.Contains("[window] main_ui_window", Until(b, "click lose_ui_window/btn_return", "[window] juxianzhuang_ui_window"));
-                Assert.Contains("[window] main_ui_window", Until(a, "click LevelEnd_ui_window/Exit_btn", "[window] juxianzhuang_ui_window"));
-                if (round > 0) break;
-                int at = StartRun.Peek(server).Length;
-                Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/pk\nframes 30");
-                Screen(b, "frames 30\nclick error_ui_window/okBtn\nframes 200");
-                Screen(a, "frames 200");
-                StartRun.WaitFor(server, "pvp: Ann is ready, the fight begins\n", at);
-                Screen(b, "frames 150");
-                for (int i = 0; i < 12 && !StartRun.Peek(server).Substring(at).Contains("pvp: Ann beat Bob (fell)\n"); i++)
-                {
-                    Screen(a, "key J\nframes 15");
-                }
-                Assert.Contains("[window] lose_ui_window", Until(b, "frames 10", "label loseLabel: You lost the duel to Ann"));
-                Assert.Contains("[window] LevelEnd_ui_window", Until(a, "frames 60", "label winLabel: You won the duel"));
+                Screen(a, "frames 60");
+                Screen(b, "frames 60");
             }
+            Assert.Contains("[window] lose_ui_window", Until(a, "frames 10", "label loseLabel: You lost the duel to Bob"));
+            Assert.Contains("[window] LevelEnd_ui_window", Until(b, "frames 60", "label winLabel: You won the duel"));
+            Assert.Contains("[window] main_ui_window", Until(a, "click lose_ui_window/btn_return", "[window] juxianzhuang_ui_window"));
+            Assert.Contains("[window] main_ui_window", Until(b, "click LevelEnd_ui_window/Exit_btn", "[window] juxianzhuang_ui_window"));
             Assert.DoesNotContain("already entering scene", StartRun.Peek(a) + StartRun.Peek(b));
         }
         finally
@@ -131,7 +139,7 @@ public class PvpTests
             log = StartRun.Stop(server);
         }
         // Each side told the area server once a duel that it is ready; Ann's hits were taken from Bob's hp.
-        foreach (string duel in log.Split("pvp: Ann beat Bob")[..2])
+        foreach (string duel in log.Split(new[] { "pvp: Ann beat Bob", "pvp: Bob beat Ann" }, StringSplitOptions.None)[..2])
         {
             Assert.Equal(2, duel.Split("area: CS_CHANLLENGE_READY ").Length - 1);
             Assert.Equal(1, duel.Split("pvp: Ann is ready").Length - 1);
