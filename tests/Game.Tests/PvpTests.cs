@@ -176,9 +176,10 @@ public class PvpTests
             // The records list the fight: won against Ann (level 1) a moment ago, one rank up, to rank 1.
             screen = Screen(p, "click pvp_main_ui_window/record\nframes 30");
             Assert.Matches(@"\[window\] pvp_record_ui_window\n(  .*\n)*  label ranking_value: Up 1\n  label value: 1\n  label label_time: \(.+ ago\)\n  label player_level: 1\n  label player_name: Ann\n", screen);
-            // Ann's head opens the arena's second window with her name, level and rank; its head frame her details.
+            // Ann's head opens the arena's second window with her name, level, rank and combat value; its head frame her
+            // details.
             screen = Screen(p, "click pvp_record_ui_window/btn_close\nframes 30\nclick pvp_main_ui_window/hero_pic_0\nframes 30");
-            Assert.Matches(@"\[window\] jingji_sec_ui_window\n(  .*\n)*  label name: Ann\n  label level: 1\n  label rank_num: 2\n", screen);
+            Assert.Matches(@"\[window\] jingji_sec_ui_window\n(  .*\n)*  label name: Ann\n  label level: 1\n  label rank_num: 2\n  label zld_num: [1-9]\d*\n", screen);
             screen = Screen(p, "click jingji_sec_ui_window/icon_frame\nframes 30");
             Assert.Matches(@"\[window\] check_main_ui_window\n(  .*\n)*  label fujiang_tittle: Cards\n  label weapon_tittle: Weapons\n", screen);
         }

@@ -99,7 +99,11 @@ namespace GameServer
 
         internal static tortador.Opponent Opponent(Role r, int rank)
         {
-            return new tortador.Opponent { rid = (int)r.Rid, name = r.Name, level = r.Level, rank = rank, avtar = CityFeature.StarterCostume(r.Model), guildName = "" };
+            return new tortador.Opponent
+            {
+                rid = (int)r.Rid, name = r.Name, level = r.Level, rank = rank, avtar = CityFeature.StarterCostume(r.Model), guildName = "",
+                fight = Combat.Of(r),
+            };
         }
 
         internal static tortador.DetailInfo Detail(Role r)

@@ -311,17 +311,17 @@ namespace GameServer
                 other = battle.Over ? null : battle.Area[1 - side];
                 battle.Over = true;
             }
-            call.Reply();
-            if (other == null)
+            if (other != null)
             {
-                return true;
+                Log.Line("battle: " + battle.Roles[side].Name + " leaves battle " + battle.Aid + ", " + battle.Roles[1 - side].Name + " is told");
+                Dispatcher.Push(other, tortador.CS_CMD.CS_CHANLLENGE_QUIT_PUSH, new tortador.SCPackageBody
+                {
+                    chanllengeQuitPush = new tortador.SCChanllengeQuitPush { rid = battle.Roles[side].Rid },
+                });
+                // The result before the quit's answer: the leaver's client closes its connection on the answer.
+                Result(battle, 1 - side);
             }
-            Log.Line("battle: " + battle.Roles[side].Name + " leaves battle " + battle.Aid + ", " + battle.Roles[1 - side].Name + " is told");
-            Dispatcher.Push(other, tortador.CS_CMD.CS_CHANLLENGE_QUIT_PUSH, new tortador.SCPackageBody
-            {
-                chanllengeQuitPush = new tortador.SCChanllengeQuitPush { rid = battle.Roles[side].Rid },
-            });
-            Result(battle, 1 - side);
+            call.Reply();
             return true;
         }
 
