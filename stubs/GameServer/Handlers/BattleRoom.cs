@@ -137,13 +137,17 @@ namespace GameServer
                 side = battle.Side(call.Account.Uid);
                 battle.Area[side] = call.Conn;
             }
-            if (!battle.Over && World.Now() >= battle.Ends)
+            bool timeUp = false;
+            lock (s_room)
+            {
+                if (!battle.Over && World.Now() >= battle.Ends)
+                {
+                    battle.Over = timeUp = true;
+                }
+            }
+            if (timeUp)
             {
                 // The time ran out: the fighter with more kills wins.
-                lock (s_room)
-                {
-                    battle.Over = true;
-                }
                 Log.Line("battle: time runs out in battle " + battle.Aid);
                 Result(battle, battle.Kills[1] > battle.Kills[0] ? 1 : 0);
                 return null;
@@ -306,18 +310,23 @@ namespace GameServer
                 return false;
             }
             Conn other;
+            bool wasOver;
             lock (s_room)
             {
-                other = battle.Over ? null : battle.Area[1 - side];
+                other = battle.Area[1 - side];
+                wasOver = battle.Over;
                 battle.Over = true;
             }
-            if (other != null)
+            if (!wasOver)
             {
                 Log.Line("battle: " + battle.Roles[side].Name + " leaves battle " + battle.Aid + ", " + battle.Roles[1 - side].Name + " is told");
-                Dispatcher.Push(other, tortador.CS_CMD.CS_CHANLLENGE_QUIT_PUSH, new tortador.SCPackageBody
+                if (other != null)
                 {
-                    chanllengeQuitPush = new tortador.SCChanllengeQuitPush { rid = battle.Roles[side].Rid },
-                });
+                    Dispatcher.Push(other, tortador.CS_CMD.CS_CHANLLENGE_QUIT_PUSH, new tortador.SCPackageBody
+                    {
+                        chanllengeQuitPush = new tortador.SCChanllengeQuitPush { rid = battle.Roles[side].Rid },
+                    });
+                }
                 // The result before the quit's answer: the leaver's client closes its connection on the answer.
                 Result(battle, 1 - side);
             }
