@@ -259,8 +259,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// An input of a role in an area (an attack or a skill, as Relay's move): sent on to the others in it as
-        /// pushCmd with the role's rid, as the one-on-one fight relays it (Pvp.cs). False when the role is in no area.
+        /// An input of a role in an area (an attack or a skill, as Relay's move), a buff or its pet's part: sent on to
+        /// the others in it as pushCmd with the role's rid, as the one-on-one fight relays it (Pvp.cs). False when the
+        /// role is in no area or the request is none of these.
         /// </summary>
         static bool RelayInput(Role role, Call call, tortador.CS_CMD pushCmd)
         {
