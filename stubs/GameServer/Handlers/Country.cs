@@ -29,7 +29,7 @@ using System.Collections.Generic;
 
 namespace GameServer
 {
-    public class CountryFeature : IFeature
+    public partial class CountryFeature : IFeature
     {
         // ResCountryDonateList.guild.json: id -> cost in coins, feats given, treasury value.
         static readonly Dictionary<int, int[]> Donations = new Dictionary<int, int[]>
@@ -78,6 +78,14 @@ namespace GameServer
             public Dictionary<long, int> Bought = new Dictionary<long, int>();
             // The war this country declared or was declared on, or null.
             public tortador.SCCWarInfo War;
+            // The offices below the king (CountryManage.cs): job -> holder.
+            public Dictionary<int, Role> Jobs = new Dictionary<int, Role>();
+            // The treasury's log by day (unix days), the last handout of the offices' salaries and when.
+            public Dictionary<int, List<tortador.TreasuryLog>> Logs = new Dictionary<int, List<tortador.TreasuryLog>>();
+            public List<tortador.RoleRewardInfo> LastReward = new List<tortador.RoleRewardInfo>();
+            public int LastRewardTime;
+            // The campaign's declarations by rid.
+            public Dictionary<long, string> Declarations = new Dictionary<long, string>();
         }
 
         public class State
@@ -90,6 +98,9 @@ namespace GameServer
             public bool JobSalary;
             public int Day;
             public int SeenReign;
+            public int RewardTime;      // the main palace's contribution reward, when last taken
+            public int ImmigrateTime;   // the role's last move to another country
+            public bool Rewarded;       // the contribution reward taken today
         }
 
         // The countries' names (rows/ResTextList: CountryJinLing, CountryChiYan, CountryQingQiu) by country.
@@ -125,10 +136,6 @@ namespace GameServer
                 Fill(call.Role, info);
                 call.Reply(new tortador.SCPackageBody { countryInfo = info });
             });
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_JOB_INFO, call =>
-            {
-                call.Reply(new tortador.SCPackageBody { countryJobInfo = new tortador.SCCountryJobInfo() });
-            });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_MAIN_PALACE_INFO, MainPalace);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_BUILDING_INFO, Buildings);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COUNTRY_DONATE, Donate);
@@ -142,6 +149,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_INFO, WarInfo);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_DECLARE, Declare);
             d.AddTo(tortador.CS_CMD.CS_AREA_CMD_ENTER, StatueEnter);
+            RegisterManage(d);
         }
 
         static Country Of(int sid, int country)
@@ -190,6 +198,7 @@ namespace GameServer
                 s.Donates = 0;
                 s.PeerageSalary = false;
                 s.JobSalary = false;
+                s.Rewarded = false;
             }
             return s;
         }
@@ -214,6 +223,11 @@ namespace GameServer
                 {
                     info.jobs.Add(new tortador.CountryJob { job = King, rid = c.King.Rid, name = c.King.Name });
                 }
+                foreach (KeyValuePair<int, Role> j in c.Jobs)
+                {
+                    info.jobs.Add(new tortador.CountryJob { job = j.Key, rid = j.Value.Rid, name = j.Value.Name });
+                }
+                info.lastRewardTime = c.LastRewardTime;
             }
         }
 
@@ -381,7 +395,7 @@ namespace GameServer
                 votes = new Dictionary<long, int>();
                 c.Votes[r.Rid] = votes;
             }
-            tortador.KingElectVoteItem item = new tortador.KingElectVoteItem { rid = (int)r.Rid, avatar = r.Model, declaration = "" };
+            tortador.KingElectVoteItem item = new tortador.KingElectVoteItem { rid = (int)r.Rid, avatar = r.Model, declaration = c.Declarations.ContainsKey(r.Rid) ? c.Declarations[r.Rid] : "" };
             List<KeyValuePair<long, int>> voters = new List<KeyValuePair<long, int>>(votes);
             voters.Sort((a, b) => b.Value - a.Value);
             foreach (KeyValuePair<long, int> v in voters)
@@ -590,6 +604,7 @@ namespace GameServer
                     countryMainPalaceInfoRsp = new tortador.SCCountryMainPalaceInfoRsp
                     {
                         prosperity = c.Prosperity, yesterday_prosperity = c.YesterdayProsperity, yesterday_level = c.YesterdayLevel,
+                        reward_times = Mine(call.Role).Rewarded ? 1 : 0, last_reward_time = Mine(call.Role).RewardTime,
                     },
                 });
             }
@@ -638,6 +653,7 @@ namespace GameServer
                 Country c = Of(call.Role.Sid, call.Role.Country);
                 c.Treasury += row[2];
                 c.Prosperity += row[2];
+                LogTreasury(c, 1, row[2]);
                 // The feats and the day's count go only while donations are left today; the treasury always gains.
                 if (s.Donates < DonationsADay)
                 {
