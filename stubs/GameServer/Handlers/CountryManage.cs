@@ -230,7 +230,7 @@ namespace GameServer
                 {
                     shares += i.num;
                 }
-                if (c.King != call.Role || shares > 100 || req.infos.Exists(i => i.num < 0 || !c.Jobs.ContainsValue(call.World.RoleOf(call.Role.Sid, i.rid))))
+                if (c.King != call.Role || shares > 100 || req.infos.Exists(i => i.num < 0 || JobOf(c, call.World.RoleOf(call.Role.Sid, i.rid)) == 0))
                 {
                     call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_JOB_NOT_MATCH);
                     return;
