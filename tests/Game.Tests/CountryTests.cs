@@ -302,7 +302,41 @@ public class CountryTests
             StartRun.WaitFor(server, "country: king Ann picks the office's salary, 1 of item 810001");
             Assert.Contains("label btn_title: Salary picked\n", Window(screen, "country_ui_window"));
             Assert.Contains("  label name: Country Convene Order\n", Window(screen, "wancheng_ui_window"));
-            screen = Screen(a, "click wancheng_ui_window/bgBtn\nframes 10\nclick country_ui_window/closebtn\nframes 10\n"
+            // The king appoints Cid (the third role made, id 20003) to the empty office 2: its appointment window names the
+            // office; Cid, online, is pushed the post and sees it in his country window.
+            screen = Screen(a, "click wancheng_ui_window/bgBtn\nframes 10\nclick country_ui_window/officer_2\nframes 30");
+            Assert.Contains("[window] country_appoint_ui_window\n  label name: Appoint\n  label label: Office\n  button jobList\n", screen);
+            StartRun.Send(a, "type country_appoint_ui_window/UserName 20003\nclick country_appoint_ui_window/affirmBtn\nframes 60");
+            StartRun.WaitFor(server, "country: king Ann appoints Cid to office 2");
+            screen = Screen(c, "click money_notenough_ui_window/bg_blk\nframes 10\nclick king_vote_ui_window/btn_hide\nframes 10\n"
+                + "click main_ui_window/btn_country\nframes 60");
+            Assert.Contains("  button officer_2\n  label label: Chancellor\n  label title: \n  label name: Cid\n", Window(screen, "country_ui_window"));
+
+            // The management lists the two offices; the treasury window hands out a tenth of the treasury by the offices'
+            // shares (5% each), once: the button then waits a day.
+            screen = Screen(a, "click country_ui_window/manage\nframes 60");
+            Assert.Contains("  label job_name: King\n  label player_name: Ann\n", Window(screen, "country_management_ui_window"));
+            Assert.Contains("  label job_name: Chancellor\n  label player_name: Cid\n", Window(screen, "country_management_ui_window"));
+            screen = Screen(a, "click country_management_ui_window/closebtn\nframes 10\nclick country_ui_window/technology\nframes 60\n"
+                + "click country_financial_ui_window/salary\nframes 60\nclick country_financial_ui_window/fafang\nframes 30\nclick error_ui_window/okBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Cid is paid ");
+            Assert.Matches(@"country: king Ann hands out \d+ coins of the treasury", StartRun.Peek(server));
+            Assert.Contains("  label position: Chancellor\n  label name: Cid\n", Window(screen, "country_financial_ui_window"));
+            Assert.Matches(@"  button fafang\n  label time: \d+", Window(screen, "country_financial_ui_window"));
+
+            // Cid resigns (his own office asks first) and takes the main palace's contribution reward, once a day.
+            screen = Screen(c, "click country_ui_window/officer_2\nframes 30");
+            Assert.Contains("  label desc_label: Resign the office of Chancellor?\n", Window(screen, "custom_tips_ui_window"));
+            StartRun.Send(c, "click custom_tips_ui_window/recallBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Cid resigns from office 2");
+            screen = Screen(c, "click country_ui_window/tab2\nframes 10\nclick country_ui_window/build_1\nframes 60\nclick zhudian_ui_window/btnGetReward\nframes 60\n"
+                + "click wancheng_ui_window/bgBtn\nframes 10\nclick zhudian_ui_window/btnGetReward\nframes 30");
+            StartRun.WaitFor(server, "country: Cid takes the contribution reward, 100 of item 100900");
+            Assert.Contains("  label labelRewardCount: 0/1\n", Window(screen, "zhudian_ui_window"));
+            Assert.Equal(1, StartRun.Peek(server).Split("CS_LOGIC_CMD_COUNTRY_CONTRIBUTION_REWARD").Length - 1);
+            Screen(c, "click zhudian_ui_window/btn_close\nframes 10\nclick country_ui_window/closebtn\nframes 10");
+
+            screen = Screen(a, "click country_financial_ui_window/closebtn\nframes 10\nclick country_ui_window/closebtn\nframes 10\n"
                 + "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nclick juxianzhuang_ui_window/laling\nframes 30");
             Assert.Contains("  label labelCotent: Call your members to where you stand.\n  button countryBtn\n"
                 + "  label name: Country Convene Order\n  label num: X1\n", Window(screen, "laling_ui_window"));

@@ -1,7 +1,8 @@
 // Stand-in of the game's servers: the country's management (the rest of CountryFeature, Country.cs). The king
-// appoints the offices 2-8 (COUNTRY_APPOINT: a role of the country with no office, job 0 recalls one; the
-// country's online roles are pushed its COUNTRY_INFO, so the holder sees the post) and the offices' holders are
-// listed (COUNTRY_JOB_INFO); an office with the notice right changes the country's notice (COUNTRY_CHANGE_NOTICE).
+// appoints the offices 2-8 (COUNTRY_APPOINT: a role of the country with no office, job 0 recalls one, or a holder
+// resigns; the country's online roles are pushed its COUNTRY_INFO, so the holder sees the post) and the offices'
+// holders are listed (COUNTRY_JOB_INFO); an office with the notice right changes the country's notice
+// (COUNTRY_CHANGE_NOTICE).
 // The treasury's log (COUNTRY_TREASURY_LOG_INFO: the day's donations and handouts, TreasuryLog.source 1 and 2, text
 // rows 2000400-2000401) and the offices' salaries (COUNTRY_TREASURY_REWARD: the king hands out a tenth of the
 // treasury, each holder its share in percent, in coins, once in ResConstantList.country44.json's 501546 seconds;
@@ -116,7 +117,9 @@ namespace GameServer
             {
                 Country c = Of(call.Role.Sid, call.Role.Country);
                 Role target = call.World.RoleOf(call.Role.Sid, req.rid);
-                if (c.King != call.Role || target == null || target.Country != call.Role.Country || target == call.Role)
+                // The king appoints and recalls; a holder resigns (job 0 for oneself).
+                bool resigns = req.job == 0 && target == call.Role && c.King != call.Role;
+                if (!resigns && (c.King != call.Role || target == null || target.Country != call.Role.Country || target == call.Role))
                 {
                     Log.Line("country: " + call.Role.Name + "'s appointment of " + req.rid + " refused");
                     call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_JOB_NOT_MATCH);
@@ -126,7 +129,7 @@ namespace GameServer
                 if (req.job == 0)
                 {
                     c.Jobs.Remove(held);
-                    Log.Line("country: king " + call.Role.Name + " recalls " + target.Name + " from office " + held);
+                    Log.Line("country: " + target.Name + (resigns ? " resigns" : " is recalled") + " from office " + held);
                 }
                 else
                 {
