@@ -174,6 +174,15 @@ namespace GameServer
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
                 return;
             }
+            // The country's chat (target 7) is closed to a role silenced there (CountryCommand.cs).
+            if (req.target == 7 && CountryFeature.SilencedUntil(call.Role) > GameServer.World.Now().ToUnixTimeSeconds())
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_CHAT_COUNTRY_IN_SILENT, new tortador.SCPackageBody
+                {
+                    chatCountrySilentTime = new tortador.SCChatCountrySilentTime { rid = call.Role.Rid, to_time = CountryFeature.SilencedUntil(call.Role) },
+                });
+                return;
+            }
             List<Conn> to;
             if (req.target == 11)
             {

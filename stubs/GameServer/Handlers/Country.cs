@@ -86,6 +86,8 @@ namespace GameServer
             public int LastRewardTime;
             // The campaign's declarations by rid.
             public Dictionary<long, string> Declarations = new Dictionary<long, string>();
+            // The command channel's seats and the guard's commanders (CountryCommand.cs).
+            public Command Seats = new Command();
         }
 
         public class State
@@ -150,6 +152,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_DECLARE, Declare);
             d.AddTo(tortador.CS_CMD.CS_AREA_CMD_ENTER, StatueEnter);
             RegisterManage(d);
+            RegisterCommand(d);
         }
 
         static Country Of(int sid, int country)
