@@ -317,6 +317,13 @@ public class CountryTests
             screen = Screen(a, "click country_ui_window/manage\nframes 60");
             Assert.Contains("  label job_name: King\n  label player_name: Ann\n", Window(screen, "country_management_ui_window"));
             Assert.Contains("  label job_name: Chancellor\n  label player_name: Cid\n", Window(screen, "country_management_ui_window"));
+            // Its commander tab (its rows last first): the king is the first of the guard's commanders; she appoints Cid the
+            // second, who is told.
+            screen = Screen(a, "click country_management_ui_window/commander\nframes 30\nclick country_management_ui_window/appointment\nframes 30\n"
+                + "type country_appoint_ui_window/UserName 20003\nclick country_appoint_ui_window/affirmBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Cid is now commander 2 of country 3");
+            Assert.Contains("  label level: Commander 1\n  label job_name: King\n  label player_name: Ann\n", Window(screen, "country_management_ui_window"));
+            Assert.Contains("  label level: Commander 2\n  label job_name: Chancellor\n  label player_name: Cid\n", Window(screen, "country_management_ui_window"));
             screen = Screen(a, "click country_management_ui_window/closebtn\nframes 10\nclick country_ui_window/technology\nframes 60\n"
                 + "click country_financial_ui_window/salary\nframes 60\nclick country_financial_ui_window/fafang\nframes 30\nclick error_ui_window/okBtn\nframes 60");
             StartRun.WaitFor(server, "country: Cid is paid ");

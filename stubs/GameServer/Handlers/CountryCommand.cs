@@ -349,12 +349,13 @@ namespace GameServer
                     c.Guards.Remove(from);
                     told[target] = 0;
                 }
+                // The whole list (an appointment's reply replaces the client's list).
+                foreach (KeyValuePair<int, Role> g in Guards(country, c))
+                {
+                    rsp.commander_member_list.Add(Guard(call.World, country, g.Value, g.Key));
+                }
                 foreach (KeyValuePair<Role, int> t in told)
                 {
-                    if (t.Value != 0)
-                    {
-                        rsp.commander_member_list.Add(Guard(call.World, country, t.Key, t.Value));
-                    }
                     Log.Line("country: " + t.Key.Name + " is now commander " + t.Value + " of country " + t.Key.Country);
                 }
             }
