@@ -284,6 +284,16 @@ public class CountryTests
                 + "click king_campaign_ui_window/btn_campaign\nframes 10\nclick error_ui_window/okBtn\nframes 30\n"
                 + "click king_campaign_ui_window/btn_close\nclick country_ui_window/closebtn\nframes 10");
             StartRun.WaitFor(server, "country: Bob of \"Tigers\" enrols against king Ann");
+            // A candidate's campaign button opens his funds: steps of 10 diamonds, which Bob lacks (the recharge follows).
+            screen = Screen(b, "click main_ui_window/btn_country\nframes 60\nclick country_ui_window/king\nframes 60\n"
+                + "click king_campaign_ui_window/btn_campaign\nframes 30");
+            Assert.Contains("[window] king_purchase_window\n  button bg_blk\n  label bg3: Diamonds:\n  label num: 10\n  label label_value_center: 1\n",
+                screen);
+            screen = Screen(b, "click king_purchase_window/btn_OK\nframes 30");
+            Assert.Contains("[window] charge__ui_window\n", screen);
+            Assert.DoesNotContain("COUNTRY_KING_ELECT_ADD_MONEY", StartRun.Peek(server));
+            Screen(b, "click charge__ui_window/btn_close\nframes 10\nclick king_purchase_window/btn_Cancel\nframes 10\n"
+                + "click king_campaign_ui_window/btn_close\nclick country_ui_window/closebtn\nframes 10");
             screen = Screen(c, "click main_ui_window/surpeior_icon\nframes 30");
             Assert.Matches(@"\[window\] king_vote_ui_window\n  button btn_hide\n  label label_time: Voting ends in \d+:\d+:\d+\n"
                 + @"  label Label_vote: Votes: 0\n  label Label_vote: Votes: 0\n  button btn_left\n  label num: 10\n  button btn_right\n  label num: 10\n", screen);
