@@ -1,7 +1,7 @@
 // Stand-in of the game's servers: countries. It keeps each zone's three countries (treasury, power, notice,
 // prosperity) and each role's part in its country (feats, today's feats and donations, peerage, the peerage
 // salary picked today), puts them into the player's INFO at login (countryInfo), and answers: the country's
-// info (COUNTRY_INFO), its office holders (COUNTRY_JOB_INFO: none appointed), the main palace and the
+// info (COUNTRY_INFO), its office holders (COUNTRY_JOB_INFO, CountryManage.cs), the main palace and the
 // countries' buildings (COUNTRY_MAIN_PALACE_INFO, COUNTRY_BUILDING_INFO: today's prosperity, the day before's and
 // the level it reached), a donation (COUNTRY_DONATE: its cost taken from the bag, its feats given to the role and
 // to the country's power, its value to the treasury and to the day's prosperity, pushed to the country's online
@@ -219,7 +219,7 @@ namespace GameServer
                 info.user = new tortador.User
                 {
                     feat = s.Feat, dayFeat = s.DayFeat, donate = s.Donates, peerage = s.Peerage, peerage_salary = s.PeerageSalary,
-                    job_salary = s.JobSalary,
+                    job_salary = s.JobSalary, immigrate_cd = s.ImmigrateTime > 0 ? s.ImmigrateTime + ImmigrateCd : 0,
                 };
                 info.electTimeout = s_electEnd;
                 if (c.King != null)
@@ -569,6 +569,7 @@ namespace GameServer
                     return;
                 }
                 c.Treasury -= DeclareCost;
+                LogTreasury(c, 3, -DeclareCost);
                 long now = World.Now().ToUnixTimeSeconds();
                 war = new tortador.SCCWarInfo
                 {

@@ -3,14 +3,15 @@
 // resigns; the country's online roles are pushed its COUNTRY_INFO, so the holder sees the post) and the offices'
 // holders are listed (COUNTRY_JOB_INFO); an office with the notice right changes the country's notice
 // (COUNTRY_CHANGE_NOTICE).
-// The treasury's log (COUNTRY_TREASURY_LOG_INFO: the day's donations and handouts, TreasuryLog.source 1 and 2, text
-// rows 2000400-2000401) and the offices' salaries (COUNTRY_TREASURY_REWARD: the king hands out a tenth of the
+// The treasury's log (COUNTRY_TREASURY_LOG_INFO: the day's donations, handouts and war declarations, TreasuryLog.source
+// 1-3, text rows 2000400-2000402) and the offices' salaries (COUNTRY_TREASURY_REWARD: the king hands out a tenth of the
 // treasury, each holder its share in percent, in coins, once in ResConstantList.country44.json's 501546 seconds;
 // COUNTRY_LAST_REWARD_INFO: the last handout). The main palace's contribution reward (COUNTRY_CONTRIBUTION_REWARD:
 // once a day, rows 501954/501962/501963/501965 of ResConstantList.country44.json, of item 100900). A role with no
 // guild and no office moves to another country (COUNTRY_IMMIGRATE, for the diamonds of 501058-501060 by the
-// country's rank). The campaign: a candidate adds funds (COUNTRY_KING_ELECT_ADD_MONEY, steps of 501548 diamonds)
-// and sets a declaration (COUNTRY_KING_ELECT_SET_NOTICE), shown in the vote.
+// country's rank, once a day: the country's INFO carries the cool-down's end). The campaign: a candidate adds
+// funds (COUNTRY_KING_ELECT_ADD_MONEY, steps of 501548 diamonds) and sets a declaration
+// (COUNTRY_KING_ELECT_SET_NOTICE), shown in the vote.
 using System;
 using System.Collections.Generic;
 
@@ -24,8 +25,10 @@ namespace GameServer
         // (501962, 501963).
         const int ContributionItem = 100900;
         static readonly int[] ContributionReward = { 100, 100, 150, 200 };
-        // Immigration's diamonds to the country ranked 1, 2 and 3 (501059, 501058, 501060).
+        // Immigration's diamonds to the country ranked 1, 2 and 3 (501059, 501058, 501060), and the seconds before the
+        // next (501206).
         static readonly int[] ImmigrateCost = { 0, 30, 20, 10 };
+        const int ImmigrateCd = 86400;
         // A campaign fund's step in diamonds (501548).
         const int FundStep = 10;
         // Offices that may change the notice (ResCountryJobList: announcement).
@@ -323,6 +326,12 @@ namespace GameServer
                     call.Fail(tortador.CS_ERRNO.ERRNO_COUNTRY_JOB_NOT_MATCH);
                     return;
                 }
+                State s = Mine(call.Role);
+                if (s.ImmigrateTime > 0 && World.Now().ToUnixTimeSeconds() < s.ImmigrateTime + ImmigrateCd)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
                 if (BagFeature.Count(call.Role, BagFeature.Diamond) < cost)
                 {
                     call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
@@ -330,7 +339,7 @@ namespace GameServer
                 }
                 BagFeature.Add(call.Role, BagFeature.Diamond, -cost, changed);
                 call.Role.Country = req.country;
-                Mine(call.Role).ImmigrateTime = (int)World.Now().ToUnixTimeSeconds();
+                s.ImmigrateTime = (int)World.Now().ToUnixTimeSeconds();
                 Log.Line("country: " + call.Role.Name + " moves from country " + from + " to " + req.country + " for " + cost + " diamonds");
             }
             BagFeature.PushChange(call, changed);
