@@ -338,6 +338,20 @@ namespace GameServer
                     return;
                 }
                 BagFeature.Add(call.Role, BagFeature.Diamond, -cost, changed);
+                // The old country's command seats and guard let him go.
+                Command seats = c.Seats;
+                for (int i = 0; i < seats.Spokers.Length; i++)
+                {
+                    seats.Spokers[i] = seats.Spokers[i] == call.Role ? null : seats.Spokers[i];
+                }
+                seats.Commander = seats.Commander == call.Role ? null : seats.Commander;
+                foreach (KeyValuePair<int, Role> g in new List<KeyValuePair<int, Role>>(seats.Guards))
+                {
+                    if (g.Value == call.Role)
+                    {
+                        seats.Guards.Remove(g.Key);
+                    }
+                }
                 call.Role.Country = req.country;
                 s.ImmigrateTime = (int)World.Now().ToUnixTimeSeconds();
                 Log.Line("country: " + call.Role.Name + " moves from country " + from + " to " + req.country + " for " + cost + " diamonds");
