@@ -139,12 +139,15 @@ public class CombatTests
     /// the coins are in the bag; the city's windows were closed as it was left. The next level's bandit chief: three
     /// touches of the attack button run the sword's chain (ResComBoList NextSkill) to its last step, whose buff
     /// shows; the chief's first hit opens the QTE, whose button strikes the counter; on auto (Autobtn) the player
-    /// wins it on its own. The first level is swept once (CSPworldSweepReq: its rewards, the bandits' two ores, in the sweep
+    /// wins it on its own. The first fight is paused and resumed (pause_ui_window), a second one of the first level
+    /// paused and quit (CSPworldQuitReq); the chapter's first star box is taken once (CSPworldGetrewardReq), the
+    /// top bar's stamina held shows its tip. The first level is swept once (CSPworldSweepReq: its rewards, the bandits' two ores, in the sweep
     /// window); ten sweeps want more stamina than the role has and are refused with the not-enough window.
     /// Then the skills: the main city's skill button opens the weapon page (the sword's series unlocked, three more
     /// locked), the sword's card its skill page; the attack (Slash) is raised twice (CSLevupSkillReq: the server
     /// takes 400 and 600 coins and a skill point each); level 4 wants a higher role level and is refused with a tip;
-    /// the next skill's level 2 costs 400 coins, more than the 240 left: refused, the not-enough window opens.
+    /// the next skill's level 2 costs 400 coins, more than the 340 left: refused, the not-enough window opens; the two
+    /// points spent are offered back for diamonds (add_point_btn, CSSkillBuyPoint), refused for want of them.
     /// </summary>
     [Fact]
     public void ADungeonIsFoughtWithSkillsWonSettledAndSwept()
@@ -155,7 +158,10 @@ public class CombatTests
         try
         {
             output = StartRun.Run(ToTheFight +
+                "click play_ui_window/pauseBtn\nframes 10\nscreen\nframes 60\nclick pause_ui_window/ContinueButton\nframes 10\n" +
                 "click play_ui_window/skill1Btn\nframes 10\nscreen\nframes 50\nscreen\nframes 150\nscreen\nframes 300\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\nframes 300\n" +
+                "click play_ui_window/pauseBtn\nframes 10\nclick pause_ui_window/ExitButton\nframes 300\nscreen\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_level_up\nframes 300\n" +
                 "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10\n" +
@@ -166,10 +172,14 @@ public class CombatTests
                 "click fuben_level_ui_window/btn_saodang\nframes 100\nscreen\n" +
                 "click fuben_saodang_ui_window/btn_close\nframes 30\nclick fuben_level_ui_window/btn_saodang_ten\nframes 30\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 5\nclick fuben_level_ui_window/btn_back\nframes 5\n" +
+                "click fuben_ui_window/icon_box1\nframes 30\npress fuben_ui_window/physic_power/icon\nframes 40\nscreen\n" +
+                "release fuben_ui_window/physic_power/icon\nframes 5\nclick wancheng_ui_window/bgBtn\nframes 10\nclick fuben_ui_window/icon_box1\nframes 30\n" +
                 "click menuBtn_skill\nframes 30\nscreen\nclick first_skill_ui_window/weapon_card0\nframes 30\n" +
                 "click second_skill_ui_window/levelup_btn\nframes 5\nclick second_skill_ui_window/levelup_btn\nframes 5\nscreen\n" +
                 "click second_skill_ui_window/levelup_btn\nframes 5\nclick second_skill_ui_window/botBtn\nframes 30\n" +
-                "click second_skill_ui_window/levelup_btn\nframes 5\nscreen\n",
+                "click second_skill_ui_window/levelup_btn\nframes 5\nscreen\n" +
+                "click money_notenough_ui_window/bg_blk\nframes 5\nclick second_skill_ui_window/add_point_btn\nframes 5\nscreen\n" +
+                "click error_ui_window/okBtn\nframes 10\n",
                 StartRun.CopyData());
         }
         finally
@@ -177,7 +187,7 @@ public class CombatTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 14, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 18, "screens: " + (screens.Length - 1) + "\n" + output);
 
         // The list, the level and the fight window.
         Assert.Contains("  label txt_title: Bamboo Woods\n", Window(screens[1], "fuben_ui_window"));
@@ -202,8 +212,8 @@ public class CombatTests
 
         // Skill 1 gave its caster its buff (Battle Fury: its text in the fight window), hit both bandits (a damage
         // number each) and waits out its 5 s cooldown.
-        Assert.Contains("  label label: Battle Fury: attack up\n", Window(screens[4], "play_ui_window"));
-        fight = Window(screens[5], "play_ui_window");
+        Assert.Contains("  label label: Battle Fury: attack up\n", Window(screens[5], "play_ui_window"));
+        fight = Window(screens[6], "play_ui_window");
         Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(fight, "  label (Normal|Crit)_label: [1-9][0-9]{2,}\n").Count);
         Assert.Contains("  button skill1Btn\n  label label: 4\n", fight);
         // Battle Fury's 20 % reaches the hits: 1695 (1415 without it; a crit shows more); the bandits' own hits (their
@@ -213,24 +223,36 @@ public class CombatTests
         // Each bandit dropped its Iron Ore where it died (its drop table), and it was picked up: the pick-up note.
         Assert.Contains("  label name: [ffffff]Iron Orex1\n", fight);
 
+        // The pause button paused the fight: its window (the drops so far) and resumed by ContinueButton; the fight
+        // went on to its win.
+        string pause = Window(screens[4], "pause_ui_window");
+        Assert.Contains("  label describe: [f82b2b]Paused\n", pause);
+        Assert.Contains("  button ContinueButton\n  button ExitButton\n", pause);
+
         // Both died: won with three stars; the end window shows the conditions met and their rewards.
         Assert.Contains("dungeon: Kai won 10101", log);
         Assert.Contains("stars 111, 50 coins", log);
-        string end = Window(screens[6], "LevelEnd_ui_window");
+        string end = Window(screens[7], "LevelEnd_ui_window");
         Assert.Contains("  label text: [00FF00]Clear the level\n  label num: [48b4f2]x10\n", end);
         Assert.Contains("  label text: [00FF00]Keep 50% of your HP\n  label num: [48b4f2]x10\n", end);
+
+        // The first level again, paused and quit (ExitButton, CSPworldQuitReq): back in the city unsettled, its 6
+        // stamina spent.
+        Assert.Contains("dungeon: Kai quits 10101", log);
+        Assert.Contains("[window] juxianzhuang_ui_window\n", screens[8]);
+        Assert.DoesNotContain("[window] play_ui_window\n", screens[8]);
 
         // The next level, its bandit chief: the attack button pressed three times within each step's input time
         // runs the sword's chain (Slash, Cross Cut, Finishing Blow: the hit count 3, the last step's Battle Fury);
         // its first hit left the chief within the QTE's band: the QTE button shows, and touched, the counter
         // strikes (the fourth hit) and the button goes. On auto (Autobtn) the player then wins it on its own.
-        fight = Window(screens[7], "play_ui_window");
+        fight = Window(screens[9], "play_ui_window");
         Assert.Contains("  label label: Battle Fury: attack up\n  label Label: 3\n", fight);
         Assert.Contains("  button qteBtn\n", fight);
         // The second fight of the run started clean: the first one's game type was left (GameState.Leave), so no
         // handler of it was left over.
         Assert.DoesNotContain("[Error] EventSys", output);
-        fight = Window(screens[8], "play_ui_window");
+        fight = Window(screens[10], "play_ui_window");
         Assert.Contains("  label Label: 4\n", fight);
         Assert.DoesNotContain("qteBtn", fight);
         Assert.Contains("dungeon: Kai won 10102", log);
@@ -238,40 +260,50 @@ public class CombatTests
 
         // Back in the city: 1000 + 50 for the level + 30 for its stars + 80 for the next + 30 for its stars; the
         // sweep takes 6 more stamina and brings the first level's 50 coins and its two ores.
-        string sweep = Window(screens[9], "fuben_saodang_ui_window");
+        string sweep = Window(screens[11], "fuben_saodang_ui_window");
         Assert.Contains("  label txt_gold_value: 50\n", sweep);
         Assert.Contains("  button drop1\n  label txt_num: 2\n", sweep);
         Assert.Contains("dungeon: Kai swept 10101 1 times", log);
-        Assert.Contains("  label num_label: 1240\n", Window(screens[10], "juxianzhuang_ui_window"));
-        Assert.Contains("  label num_label: 32 / 100\n", Window(screens[10], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 1240\n", Window(screens[12], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 26 / 100\n", Window(screens[12], "juxianzhuang_ui_window"));
 
         // Ten sweeps would take 60 stamina: refused with the not-enough window, nothing sent.
-        Assert.Contains("[window] money_notenough_ui_window\n", screens[10]);
+        Assert.Contains("[window] money_notenough_ui_window\n", screens[12]);
         Assert.DoesNotContain("swept 10101 10 times", log);
 
+        // Both levels cleared: the chapter's first star box gives its 100 coins once (the window shows them, a
+        // second touch sends nothing); the held stamina icon shows its tip.
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n", Window(screens[13], "wancheng_ui_window"));
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "takes chapter 101's box 1"));
+        Assert.Contains("  label tipsMessage: Now: ", Window(screens[13], "physicPower_ui_window"));
+
         // The skill window's weapon page: the sword's card opens its skills, the other series are locked.
-        string weapons = Window(screens[11], "first_skill_ui_window");
+        string weapons = Window(screens[14], "first_skill_ui_window");
         Assert.Contains("  button weapon_card0\n  label note: Melee\n  label label_hardness: Easy\n  label button_name: Skills\n", weapons);
         Assert.Contains("  button btn_unlock1\n  label unlock_info: Unlocked by a Spear\n", weapons);
 
         // Raised twice: Slash at level 3, 1240 - 400 - 600 coins left, two skill points spent; the next level
         // wants role level 2.
-        string skills = Window(screens[12], "second_skill_ui_window");
+        string skills = Window(screens[15], "second_skill_ui_window");
         Assert.Contains("  label label_title: Slash Lv.3\n", skills);
         Assert.Contains("  label remain_point_value: [26d4df]8/10", skills);
         Assert.Contains("  label red_label: Needs role level 2\n", skills);
-        Assert.Contains("  label num_label: 240\n", skills);
+        Assert.Contains("  label num_label: 340\n", skills);
         // The raises lift the combat power (re-summed with the skills) from a new role's 260: its tip shows the
         // new value and the rise.
-        Assert.Contains("[window] combatVauleTips_ui_window\n  label ToNum: 270\n  label offsetNum: 10\n", Window(screens[12], "combatVauleTips_ui_window"));
+        Assert.Contains("[window] combatVauleTips_ui_window\n  label ToNum: 270\n  label offsetNum: 10\n", Window(screens[15], "combatVauleTips_ui_window"));
         Assert.Contains("skill: Kai raised skill 10001 to level 2 for 400 coins", log);
         Assert.Contains("skill: Kai raised skill 10001 to level 3 for 600 coins", log);
 
         // Level 4 refused for the role's level (the tip), Whirlwind's 400 coins for the coins (the not-enough
         // window): neither reached the server.
-        Assert.Contains("  label txt_info: Your level is too low for the next skill level\n", Window(screens[13], "tips_ui_window"));
-        Assert.Contains("  label label_title: Whirlwind Lv.1\n", Window(screens[13], "second_skill_ui_window"));
-        Assert.Contains("  label head: Not enough coins\n", Window(screens[13], "money_notenough_ui_window"));
+        Assert.Contains("  label txt_info: Your level is too low for the next skill level\n", Window(screens[16], "tips_ui_window"));
+        Assert.Contains("  label label_title: Whirlwind Lv.1\n", Window(screens[16], "second_skill_ui_window"));
+        Assert.Contains("  label head: Not enough coins\n", Window(screens[16], "money_notenough_ui_window"));
         Assert.Equal(2, log.Split("skill: Kai raised").Length - 1);
+
+        // Two points spent: add_point_btn offers to buy them back for 20 diamonds; the role has none: refused.
+        Assert.Contains("  label content: Buy skill points for 20 diamonds? Bought 0 today\n", Window(screens[17], "error_ui_window"));
+        Assert.Contains("skill: Kai cannot buy skill points for 20 diamonds", log);
     }
 }

@@ -10,6 +10,11 @@
 // the stamina, a sweep ticket and a fight of the day each time; too little stamina is refused (ERRNO_POWER_LESS),
 // too few tickets too (ERRNO_ITEM_LESS). The catalogue is the server's copy of the client's rows
 // (tools/start-tables/rows/ResMapList.combat.json, ResChapterList.combat.json).
+// A quit midway (PWORLD_QUIT) ends the fight unsettled. A revive of the fallen role (PWORLD_REVIVE) is free below
+// level 10; from level 10 a fight has two, for 20 and 40 diamonds (HandleLevelEndWindow.ShowReviveCost), refused
+// past them (ERRNO_TIMES_LIMIT) or short of the price (ERRNO_DIAMOND_LESS). A chapter's star box (PWORLD_GETREWARD,
+// difficulty 1-4) gives its reward once, when every level of the chapter of that difficulty is cleared (the
+// stand-in's levels are all normal, difficulty 1), listed in the data as the chapter's badges.
 using System;
 using System.Collections.Generic;
 
@@ -43,7 +48,19 @@ namespace GameServer
             public Dictionary<int, int> Fights = new Dictionary<int, int>();
             public int Day = -1;
             public int Fighting;
+            // revives in the fight
+            public int Revives;
+            // chapter id -> its star boxes (difficulty 1-4) taken
+            public Dictionary<int, bool[]> Boxes = new Dictionary<int, bool[]>();
         }
+
+        // chapter id -> its star boxes' rewards {id, count} by difficulty 1-4 (ResChapterList.combat.json)
+        static readonly Dictionary<int, int[][]> ChapterRewards = new Dictionary<int, int[][]>
+        {
+            { 101, new[] { new[] { BagFeature.Coin, 100 }, new[] { BagFeature.Coin, 200 }, new[] { BagFeature.Coin, 300 }, new[] { BagFeature.Coin, 400 } } },
+        };
+        static readonly int[] RevivePrices = { 20, 40 };
+        const int ReviveLevel = 10;
 
         static State Of(Role role)
         {
@@ -76,6 +93,9 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_START, Start);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_FINISH, Finish);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_SWEEP, Sweep);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_QUIT, Quit);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_REVIVE, Revive);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_GETREWARD, GetReward);
             // The fight window's pause (and its end): nothing the server keeps changes.
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_PAUSE, call => call.Reply());
         }
@@ -94,6 +114,12 @@ namespace GameServer
                     {
                         chapter = new tortador.PworldData { chapterID = l.Value.Chapter };
                         chapters[l.Value.Chapter] = chapter;
+                        bool[] boxes;
+                        s.Boxes.TryGetValue(l.Value.Chapter, out boxes);
+                        for (int i = 0; i < 4; i++)
+                        {
+                            chapter.badge.Add(new tortador.Badge { typeID = i + 1, status = boxes != null && boxes[i] ? 1 : 0 });
+                        }
                         rsp.pworld.Add(chapter);
                     }
                     int[] stars;
@@ -155,6 +181,7 @@ namespace GameServer
                 }
                 s.Fights[id] = fights + 1;
                 s.Fighting = id;
+                s.Revives = 0;
             }
             Log.Line("dungeon: " + call.Role.Name + " starts " + id);
             BagFeature.PushChange(call, changed);
@@ -294,6 +321,97 @@ namespace GameServer
             }
             Log.Line("dungeon: " + call.Role.Name + " swept " + req.mapID + " " + times + " times");
             BagFeature.PushChange(call, changed);
+            call.Reply(body);
+        }
+    
+        static void Quit(Call call)
+        {
+            State s = Of(call.Role);
+            lock (s)
+            {
+                Log.Line("dungeon: " + call.Role.Name + " quits " + s.Fighting);
+                s.Fighting = 0;
+            }
+            call.Reply();
+        }
+
+        static void Revive(Call call)
+        {
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                if (s.Fighting == 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_DIFFICULT_MAP_LIMIT);
+                    return;
+                }
+                if (call.Role.Level >= ReviveLevel)
+                {
+                    if (s.Revives >= RevivePrices.Length)
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                        return;
+                    }
+                    int price = RevivePrices[s.Revives];
+                    if (BagFeature.Count(call.Role, BagFeature.Diamond) < price)
+                    {
+                        Log.Line("dungeon: " + call.Role.Name + " cannot revive for " + price + " diamonds");
+                        call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                        return;
+                    }
+                    BagFeature.Add(call.Role, BagFeature.Diamond, -price, changed);
+                }
+                s.Revives++;
+            }
+            Log.Line("dungeon: " + call.Role.Name + " revives in " + s.Fighting);
+            if (changed.Count > 0)
+            {
+                BagFeature.PushChange(call, changed);
+            }
+            call.Reply();
+        }
+
+        static void GetReward(Call call)
+        {
+            tortador.CSPworldGetrewardReq req = call.Body.pworldGetrewardReq;
+            int[][] rewards;
+            State s = Of(call.Role);
+            if (!ChapterRewards.TryGetValue(req.chapterID, out rewards) || req.difficultID < 1 || req.difficultID > 4)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_DIFFICULT_MAP_LIMIT);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int[] reward = rewards[req.difficultID - 1];
+            lock (s)
+            {
+                bool[] boxes;
+                if (!s.Boxes.TryGetValue(req.chapterID, out boxes))
+                {
+                    boxes = new bool[4];
+                    s.Boxes[req.chapterID] = boxes;
+                }
+                if (boxes[req.difficultID - 1])
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                    return;
+                }
+                foreach (KeyValuePair<int, Level> l in Levels)
+                {
+                    if (req.difficultID == 1 && l.Value.Chapter == req.chapterID && !s.Cleared.ContainsKey(l.Key))
+                    {
+                        call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_NOT_THREE_STAR);
+                        return;
+                    }
+                }
+                boxes[req.difficultID - 1] = true;
+                BagFeature.Add(call.Role, reward[0], reward[1], changed);
+            }
+            Log.Line("dungeon: " + call.Role.Name + " takes chapter " + req.chapterID + "'s box " + req.difficultID);
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.pworldGetrewardRsp = new tortador.SCPworldGetrewardRsp { reward = new tortador.CSItem { id = reward[0], num = reward[1] } };
             call.Reply(body);
         }
     }

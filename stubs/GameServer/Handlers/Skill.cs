@@ -7,7 +7,9 @@
 // the role two levels below it, at least 1, and at most level 10); too few coins are refused (ERRNO_GOLD_LESS), no
 // skill point left (ERRNO_SKILL_LACKPOINT), the last level (ERRNO_SKILL_LEVEL_FULL) and a level the role is too
 // low for (ERRNO_SKILL_ACROSS_LEVEL) too. The coins go through the bag (pushed as BAG_CHANGE) before the reply. The
-// skill points (SKILL_UPDATAUI) start at the VIP level's allowance of 10; each level spends one.
+// skill points (SKILL_UPDATAUI) start at the VIP level's allowance of 10; each level spends one. Bought points
+// (SKILL_BUYPOINT, HandleSecondSkillWindow's add_point_btn: 20 diamonds) fill them up to the allowance again, counted
+// a day; too few diamonds are refused (ERRNO_DIAMOND_LESS), as is a buy with the points full (ERRNO_TIMES_LIMIT).
 using System;
 using System.Collections.Generic;
 
@@ -15,7 +17,7 @@ namespace GameServer
 {
     public class SkillFeature : IFeature
     {
-        const int MaxLevel = 10, CoinsPerLevel = 200, Points = 10;
+        const int MaxLevel = 10, CoinsPerLevel = 200, Points = 10, PointsPrice = 20;
 
         public class State
         {
@@ -23,6 +25,8 @@ namespace GameServer
             public Dictionary<int, int> Levels;
             // skill points left
             public int Points = SkillFeature.Points;
+            // points bought on the day
+            public int Bought, BoughtDay = -1;
         }
 
         public static Dictionary<int, int> Levels(Role role)
@@ -67,6 +71,41 @@ namespace GameServer
                 call.Reply(body);
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_LEVUP, LevelUp);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_BUYPOINT, BuyPoints);
+        }
+
+        static void BuyPoints(Call call)
+        {
+            State s = call.Role.Feature<State>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int bought;
+            lock (s)
+            {
+                if (s.BoughtDay != World.Today())
+                {
+                    s.BoughtDay = World.Today();
+                    s.Bought = 0;
+                }
+                if (s.Points >= Points)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                    return;
+                }
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < PointsPrice)
+                {
+                    Log.Line("skill: " + call.Role.Name + " cannot buy skill points for " + PointsPrice + " diamonds");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, BagFeature.Diamond, -PointsPrice, changed);
+                s.Points = Points;
+                bought = ++s.Bought;
+            }
+            Log.Line("skill: " + call.Role.Name + " bought skill points for " + PointsPrice + " diamonds");
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.skillbuypointRsp = new tortador.SCSkillBuyPointRsp { point_buycount = bought };
+            call.Reply(body);
         }
 
         /// <summary>The role level a skill's level needs (the table's: two below it, at least 1).</summary>
