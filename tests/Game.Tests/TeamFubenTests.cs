@@ -61,7 +61,8 @@ public class TeamFubenTests
     /// their portals and fight on their own, each one's score relayed to the other by the server (TWORLD_SYNC), the
     /// room's score clearing floor after floor until the tenth ends the run: both result windows show their scores
     /// and prizes, and back in the city the run is counted and the room gone. C, who saw the room open while B was
-    /// out, is refused when it joins the full room.
+    /// out, is refused when it joins the full room. In the room A's chat line reaches B, and while B is out A
+    /// invites its friend C from the friends online (invite_ui_window): C is asked, joins and leaves again.
     /// </summary>
     [Fact]
     public void ARoomIsMadeTheOtherJoinsReadiesAndTheLeaderStarts()
@@ -77,6 +78,19 @@ public class TeamFubenTests
             TeamTests.LogIn(a, "tfann", "Ann");
             TeamTests.LogIn(b, "tfbob", "Bob");
             TeamTests.LogIn(c, "tfcal", "Cal");
+
+            // Ann and Cal become friends (Ann's search and invitation, Cal's yes).
+            TeamTests.Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n" +
+                "click FriendAdd_ui_window/btn_yeqian2\nframes 10\ntype input_cmd Cal\nclick FriendAdd_ui_window/Search\nframes 30\n" +
+                "click friend_sec_ui_window/confirm_btn\nframes 30");
+            StartRun.WaitFor(server, "friends: Ann invites Cal\n");
+            TeamTests.Screen(c, "frames 10\nclick main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\n" +
+                "frames 30\nclick FriendAdd_ui_window/btn_yeqian2\nframes 30\nclick FriendAdd_ui_window/AddFriend\nframes 60");
+            StartRun.WaitFor(server, "friends: Cal and Ann are friends\n");
+            foreach (Process p in new[] { a, c })
+            {
+                TeamTests.Screen(p, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10\nclick Friend_ui_window/btn_hide\nframes 10");
+            }
 
             string screen = Window(OpenTeamDungeon(a), "juxianzhuang_team_ui_window");
             Assert.Contains("  label fuben_title: Illusion Realm I\n", screen);
@@ -110,6 +124,10 @@ public class TeamFubenTests
             Assert.Contains("  label label: Bob LV.1\n", room);
             Assert.Contains("  button kick_btn\n", room);
             Assert.DoesNotContain("  label title: Ready\n", room);
+            // A's line in the room's chat (ico_select, TWORLD_CHAT) reaches B's room window.
+            TeamTests.Screen(a, "type myteam_ui_window/msg_input Ready soon\nclick myteam_ui_window/ico_select\nframes 10");
+            StartRun.WaitFor(server, "tworld: Ann says Ready soon");
+            Assert.Contains("Ready soon", Window(TeamTests.Screen(b, "frames 30"), "myteam_ui_window"));
 
             // B leaves (asked again) and A is told, its member's place open again; B joins once more.
             TeamTests.Screen(b, "click myteam_ui_window/btn_exit\nframes 10\nclick error_ui_window/okBtn\nframes 30");
@@ -117,6 +135,18 @@ public class TeamFubenTests
             room = Window(TeamTests.Screen(a, "frames 30"), "myteam_ui_window");
             Assert.Contains("  label txt_content: Bob left the room\n", room);
             Assert.DoesNotContain("  label label: Bob LV.1\n", room);
+            // A's friends online (title_friend, FRIENDS_ONLINES): Cal, invited into the room (TWORLD_INVITE); Cal is
+            // asked, says yes and joins, then leaves again.
+            string invite = Window(TeamTests.Screen(a, "click myteam_ui_window/title_friend\nframes 30"), "invite_ui_window");
+            Assert.Contains("  label name: CalLV.1\n", invite);
+            TeamTests.Screen(a, "click invite_ui_window/InviteFriendItem0/okbtn\nframes 30\nclick invite_ui_window/closebtn\nframes 10");
+            StartRun.WaitFor(server, "tworld: Ann invites Cal to room 1");
+            string asked = Window(TeamTests.Until(c, "frames 30", "[window] error_ui_window"), "error_ui_window");
+            Assert.Contains("  label content: Ann invites you to ", asked);
+            TeamTests.Until(c, "click error_ui_window/okBtn", "[window] myteam_ui_window");
+            StartRun.WaitFor(server, "teamfuben: Cal joined room 1 of Ann");
+            TeamTests.Screen(c, "click myteam_ui_window/btn_exit\nframes 10\nclick error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "teamfuben: Cal left room 1");
             // C sees the room open, but B joins it first: C's join of the full room is refused.
             Assert.Contains("  label unfull: Members 1/2\n", Window(OpenTeamDungeon(c), "juxianzhuang_team_ui_window"));
             TeamTests.Until(b, "click juxianzhuang_team_ui_window/joinbtn", "[window] myteam_ui_window");

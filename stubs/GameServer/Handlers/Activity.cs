@@ -136,7 +136,7 @@ namespace GameServer
         }
 
         /// <summary>The daily window's count of the money activities and of the girl-protecting stages: the runs used today, each three together.</summary>
-        static tortador.SCPackageBody ActiveTimes(Role role)
+        internal static tortador.SCPackageBody ActiveTimes(Role role)
         {
             int used = 0, girls = 0;
             MoneyRuns runs = role.Feature<MoneyRuns>();

@@ -9,6 +9,7 @@
 // flower sent (SENDFLOWERS_SEND: its price taken from the sender's bag, the flower's reward given for the
 // day's first five roles, the receiver's charm raised and pushed SENDFLOWERS_RECEIVE_PUSH). Its flowers match
 // tools/start-tables/rows/ResSendFlowersList.social.json. A role's combat value in the lists is Combat.cs's.
+// The friends online (FRIENDS_ONLINES: the team dungeon room's invite list) are the role's friends with a connection.
 using System;
 using System.Collections.Generic;
 
@@ -58,6 +59,24 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_UNBLACK, Unblack);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SENDFLOWERS_OPP_RECEIVE, FlowersOf);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SENDFLOWERS_SEND, SendFlower);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_ONLINES, Onlines);
+        }
+
+        static void Onlines(Call call)
+        {
+            tortador.SCFriendsOnlines rsp = new tortador.SCFriendsOnlines();
+            lock (s_lock)
+            {
+                foreach (long rid in Of(call.Role).Friends)
+                {
+                    Role r = call.World.RoleOf(call.Role.Sid, rid);
+                    if (r != null && call.World.OnlineConn(r) != null)
+                    {
+                        rsp.friends.Add(InfoOf(call.World, r));
+                    }
+                }
+            }
+            call.Reply(new tortador.SCPackageBody { friendsOnlines = rsp });
         }
 
         static State Of(Role r)

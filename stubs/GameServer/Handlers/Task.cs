@@ -16,7 +16,10 @@
 // - TASK_COMMIT hands a task in: refused with ERRNO_TASK_NO_FINISH while its goal is not reached, else its
 //   reward reaches the role (items through the bag, pushed as BAG_CHANGE; experience pushed as
 //   ROLE_LEVEL_CHANGE) and the task it opens is pushed (TASK_CHANGE) before the reply;
-// - TASK_ACTIVE_REWARD gives an activity chest once the day's activity reaches its threshold;
+// - TASK_ACTIVE_REWARD gives an activity chest once the day's activity reaches its threshold; GET_ACTIVE_REWARD
+//   gives the daily window's chest of the same rows once, by the window's points: each activity's points
+//   (rows/ResCampaignList.*.json's activePoint) times its count of DAY_ACTIVE_INFO, its chests taken listed there
+//   (hasRecReward);
 // - its part of DAY_ACTIVE_INFO (the daily window's activities; Activity.cs answers it) gives the times done
 //   today of the daily tasks (handed in), of the trials (Activity.cs's runs of its type) and of the team dungeon
 //   (TeamFuben.cs's runs), and a daily task handed in pushes its activity's new count (ACTIVE_TIMES_CHANGE);
@@ -131,6 +134,8 @@ namespace GameServer
         // TeamFuben.cs's runs), and the daily tasks (44), the daily tasks handed in today.
         const int TrialsCampaign = 2, TeamCampaign = 6, TrialsType = 2;
         const int DailyTasksCampaign = 44;
+        // The daily window's points of an activity done (rows/ResCampaignList.*.json's activePoint; the others none).
+        static readonly Dictionary<int, int> CampaignPoints = new Dictionary<int, int> { { 1, 10 }, { 2, 10 }, { 3, 10 }, { 6, 10 }, { LoopCampaign, 10 } };
 
         // The share of the experience a free find-back gives, and a paid one, in percent.
         const int FreePercent = 50;
@@ -173,6 +178,7 @@ namespace GameServer
             public int MainCommits;                               // main tasks handed in on that day
             public HashSet<int> DailyDone = new HashSet<int>();   // daily tasks handed in on that day
             public HashSet<int> Chests = new HashSet<int>();      // activity chests taken on that day
+            public HashSet<int> DayChests = new HashSet<int>();   // the daily window's chests taken on that day
             public int CreatedDay;                                // the day the role began
             public Dictionary<int, int> Retrieved = new Dictionary<int, int>();   // attempts found back, by type, for the previous day
             public int RetrievedFor = int.MinValue;               // the previous day they belong to
@@ -204,6 +210,7 @@ namespace GameServer
                     s.MainCommits = 0;
                     s.DailyDone.Clear();
                     s.Chests.Clear();
+                    s.DayChests.Clear();
                     s.DayLevel = role.Level;
                     s.Chased.Clear();
                 }
@@ -463,7 +470,13 @@ namespace GameServer
                     body.activeTimesRsp = new tortador.SCActiveTimesRsp();
                 }
                 body.activeTimesRsp.activeTimes.AddRange(ActiveTimes(call.Role).activeTimes);
+                State s = S(call.Role);
+                lock (s)
+                {
+                    body.activeTimesRsp.hasRecReward.AddRange(s.DayChests);
+                }
             });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GET_ACTIVE_REWARD, DayChest);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ACTIVE_REWARD, ActiveReward);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_YES_FIN_TIMES, call =>
             {
@@ -805,6 +818,58 @@ namespace GameServer
                     BagFeature.Add(call.Role, chest[1], chest[2], changed);
                 }
             }
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+
+        /// <summary>The daily window's points: each activity's points times its count today.</summary>
+        static int DayPoints(Role role)
+        {
+            List<tortador.activeTimesItem> done = new List<tortador.activeTimesItem>(ActiveTimes(role).activeTimes);
+            done.AddRange(ActivityFeature.ActiveTimes(role).activeTimesRsp.activeTimes);
+            int sum = 0;
+            foreach (tortador.activeTimesItem a in done)
+            {
+                int points;
+                if (CampaignPoints.TryGetValue(a.active_id, out points))
+                {
+                    sum += points * a.times;
+                }
+            }
+            return sum;
+        }
+
+        static void DayChest(Call call)
+        {
+            tortador.CSActiveGetRewardReq req = call.Body != null ? call.Body.activeGetRewardReq : null;
+            if (call.Role == null || req == null || req.id < 1 || req.id > Chests.Length)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            int points = DayPoints(call.Role);
+            State s = S(call.Role);
+            int[] chest = Chests[req.id - 1];
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                if (s.DayChests.Contains(req.id))
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_REWARD_ALREADY_PICK);
+                    return;
+                }
+                if (points < chest[0])
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ACTIVE_LESS);
+                    return;
+                }
+                s.DayChests.Add(req.id);
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    BagFeature.Add(call.Role, chest[1], chest[2], changed);
+                }
+            }
+            Log.Line("task: " + call.Role.Name + " takes the daily chest " + req.id + " at " + points + " points");
             BagFeature.PushChange(call, changed);
             call.Reply();
         }

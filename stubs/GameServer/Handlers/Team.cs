@@ -7,7 +7,9 @@
 // details and the other members the joiner (JOIN_TEAM); a leaver's team mates get LEAVE_TEAM with the new
 // leader, and a new leader is pushed to the team (UPDATE_TEAM). Creating with a team, inviting without one
 // or into a full team, inviting a role that is offline or has a team, and joining a team that is full or gone
-// are refused.
+// are refused. A role without a team asking to be matched (TEAM_AUTO_MATCHING, for a team map or any) joins the
+// first team of the zone with that purpose, a place left and auto-join on, as an agreed invite joins; with none
+// it is answered and asks again (the client repeats it); a role with a team is refused.
 using System;
 using System.Collections.Generic;
 
@@ -42,6 +44,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TEAM_MANAGE, Manage);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_NEAR_ROLE, NearRoles);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TEAM_SAMPLEINFO, Samples);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TEAM_AUTO_MATCHING, Match);
             // The main city's team panel sits in its task panel, shown once the player's tasks are known: a
             // role of whose tasks nothing else told gets none (the tasks' own part, where present, sets them).
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) =>
@@ -283,10 +286,16 @@ namespace GameServer
                 call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_TEAM_FULL);
                 return;
             }
+            call.Reply();
+            Join(call, t, joiner);
+        }
+
+        /// <summary>The joiner into the team: it gets the team's details, the others the joiner.</summary>
+        static void Join(Call call, Team t, Role joiner)
+        {
             List<Role> others = new List<Role>(t.Members);
             t.Members.Add(joiner);
             joiner.Feature<State>().Tid = t.Tid;
-            call.Reply();
             Log.Line("team: " + joiner.Name + " joined team " + t.Tid + " (" + t.Members.Count + " members)");
             PushTo(call.World, new[] { joiner }, tortador.CS_CMD.SC_LOGIC_CMD_TEAM_DETAILINFO_PUSH, DetailBody(call.World, t));
             tortador.SCPackageBody body = new tortador.SCPackageBody();
@@ -347,6 +356,30 @@ namespace GameServer
             t.Leader = req.target_id;
             call.Reply();
             PushTo(call.World, t.Members.FindAll(m => m != call.Role), tortador.CS_CMD.SC_LOGIC_CMD_UPDATE_TEAM, DetailBody(call.World, t));
+        }
+
+        static void Match(Call call)
+        {
+            int purpose = call.Body != null && call.Body.teamAutoMatchingReq != null ? call.Body.teamAutoMatchingReq.purpose : 0;
+            lock (s_teams)
+            {
+                if (TeamOf(call.Role) != null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_HAVE_TEAM);
+                    return;
+                }
+                call.Reply();
+                foreach (Team t in s_teams.Values)
+                {
+                    if (t.Sid == call.Role.Sid && (purpose == 0 || t.Purpose == purpose) && t.AutoJoin == 1 && t.Members.Count < TeamSize)
+                    {
+                        Log.Line("team: " + call.Role.Name + " matched team " + t.Tid);
+                        Join(call, t, call.Role);
+                        return;
+                    }
+                }
+                Log.Line("team: " + call.Role.Name + " waits for a team (purpose " + purpose + ")");
+            }
         }
 
         /// <summary>The zone's online roles with their teams (the client drops itself from the list).</summary>

@@ -15,6 +15,10 @@
 // its mark, PassScore a floor, ResHuanJingAward; the other is pushed the member and the floors, SYNC_PUSH), a
 // revive (RELIVE) and a member's quit (QUIT; the other is pushed it as quited). When the last floor (MaxPass) is
 // cleared the run is over: the members with a score get their prize and the room closes.
+// In the room: a line of its chat (TWORLD_CHAT: pushed to the other member, TWORLD_CHAT_PUSH), an online friend
+// invited into it (TWORLD_INVITE: pushed to the friend, TWORLD_INVITE_PUSH, whose yes joins the room) and the
+// room's call to the zone's online roles (TWORLD_INVITE_WORLD: TWORLD_INVITE_WORLD_PUSH, a line of their world
+// chat). Chatting or inviting with no room, into a full or fighting room, or a role offline are refused.
 using System;
 using System.Collections.Generic;
 
@@ -86,6 +90,101 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_SYNC, Sync);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_RELIVE, Relive);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_QUIT, Quit);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_CHAT, Chat);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_INVITE, Invite);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_INVITE_WORLD, InviteWorld);
+        }
+
+        static void Chat(Call call)
+        {
+            string msg = call.Body != null && call.Body.tworldRoomChatReq != null ? call.Body.tworldRoomChatReq.msg : null;
+            Role other;
+            lock (s_rooms)
+            {
+                Room room = RoomOf(call.Role);
+                if (room == null || msg == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_MEMBER);
+                    return;
+                }
+                other = OtherOf(room, call.Role);
+            }
+            call.Reply();
+            Log.Line("tworld: " + call.Role.Name + " says " + msg);
+            if (other != null)
+            {
+                call.World.PushTo(other, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_CHAT_PUSH, new tortador.SCPackageBody
+                {
+                    tworldRoomChatPush = new tortador.SCTWorldRoomChatPush { rid = (int)call.Role.Rid, msg = msg },
+                });
+            }
+        }
+
+        /// <summary>The role's room while it waits with a place left, or null after failing the call.</summary>
+        static Room OpenRoomOf(Call call)
+        {
+            Room room = RoomOf(call.Role);
+            if (room == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_MEMBER);
+                return null;
+            }
+            if (room.Status != 1 || room.Member != null)
+            {
+                call.Fail(room.Status != 1 ? tortador.CS_ERRNO.ERRNO_TWORLD_TEAM_STARTED : tortador.CS_ERRNO.ERRNO_TWORLD_TEAM_FULL);
+                return null;
+            }
+            return room;
+        }
+
+        static void Invite(Call call)
+        {
+            int rid = call.Body != null && call.Body.tworldRoomInviteReq != null ? call.Body.tworldRoomInviteReq.rid : 0;
+            Role to = call.World.RoleOf(call.Role.Sid, rid);
+            tortador.SCTWorldRoomInvitePush push;
+            lock (s_rooms)
+            {
+                Room room = OpenRoomOf(call);
+                if (room == null)
+                {
+                    return;
+                }
+                if (to == null || call.World.OnlineConn(to) == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ROLE_NOT_EXIST);
+                    return;
+                }
+                push = new tortador.SCTWorldRoomInvitePush { rid = room.Rid, wid = room.Wid, trid = (int)call.Role.Rid, name = call.Role.Name };
+            }
+            call.Reply();
+            Log.Line("tworld: " + call.Role.Name + " invites " + to.Name + " to room " + push.rid);
+            call.World.PushTo(to, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_INVITE_PUSH, new tortador.SCPackageBody { tworldRoomInvitePush = push });
+        }
+
+        static void InviteWorld(Call call)
+        {
+            tortador.SCTWorldRoomInviteWorldPush push;
+            lock (s_rooms)
+            {
+                Room room = OpenRoomOf(call);
+                if (room == null)
+                {
+                    return;
+                }
+                push = new tortador.SCTWorldRoomInviteWorldPush
+                {
+                    rid = room.Rid, world_id = room.Wid, trid = (int)call.Role.Rid, level = call.Role.Level, name = call.Role.Name,
+                };
+            }
+            call.Reply();
+            Log.Line("tworld: " + call.Role.Name + " calls the world to room " + push.rid);
+            foreach (Role r in call.World.RolesOf(call.Role.Sid))
+            {
+                if (r != call.Role && call.World.OnlineConn(r) != null)
+                {
+                    call.World.PushTo(r, tortador.CS_CMD.CS_LOGIC_CMD_TWORLD_INVITE_WORLD_PUSH, new tortador.SCPackageBody { tworldRoomInviteWorldPush = push });
+                }
+            }
         }
 
         /// <summary>The role's runs today (the count starts again each day).</summary>
