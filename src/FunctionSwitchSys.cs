@@ -49,7 +49,7 @@ public class FunctionSwitchSys {
                 ResFunctionSwitch switchItem = kv.Value as ResFunctionSwitch;
                 // Table keys come back boxed as double, so they are unboxed to double before
                 // narrowing to int; a direct int cast would throw.
-                m_functionDic[(int)(double)kv.Key] = (switchItem.IsOpen == 1);
+                m_functionDic[switchItem.ID] = (switchItem.IsOpen == 1);
             }
             return true;
         }

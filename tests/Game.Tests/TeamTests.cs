@@ -61,7 +61,9 @@ public class TeamTests
     /// team there pushes its details (A alone, the leader); the players-nearby tab lists B from the server, and
     /// inviting B pushes the invite to B, whose client (auto-join, as a player without a team starts) agrees:
     /// B gets the team's details and A the joiner, and both main-city panels show Ann and Bob. B then leaves
-    /// from its team window, and A is told and shows itself alone.
+    /// from its team window, and A is told and shows itself alone. Then the team maps: B, without a team, opens them
+    /// from the daily window, and its map's card the team window's map tab, where matching finds A's team set to
+    /// the map; A asks the team into the map, B agrees, and both enter it (the team's area) and see each other.
     /// </summary>
     [Fact]
     public void ATeamIsMadeTheOtherInvitedJoinsAndLeaves()
@@ -115,6 +117,34 @@ public class TeamTests
             StartRun.WaitFor(server, "team: Bob made team ");
             screen = Screen(a, "click troops_ui_window/near_player_btn\nframes 60\nclick troops_ui_window/invite_player_btn\nframes 30");
             Assert.Contains("label content: That player is in a team already", screen);
+
+            // The team maps: B leaves its team and opens them from the daily window (Team Maps); the map's card
+            // opens its team window on the map tab, whose match button finds A's team, set to the map
+            // (joinMap_btn): B joins it (TEAM_AUTO_MATCHING). A asks the team into the map (enterMap_btn,
+            // TEAM_PWORLD_START_ASK); B is asked and agrees (TEAM_PWORLD_ASK_REACT): both enter the team's area.
+            Screen(a, "click error_ui_window/okBtn\nframes 10\nclick troops_ui_window/form_team_btn\nframes 30\nclick troops_ui_window/joinMap_btn\nframes 30");
+            Screen(b, "click troops_ui_window/leave_btn\nframes 30\nclick troops_ui_window/closebtn\nframes 10");
+            StartRun.WaitFor(server, "team: Bob left team 2 (0 members)");
+            string maps = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item40/btn_goahead\nframes 30");
+            Assert.Contains("  label map_name: Bandit Camp\n", maps);
+            Assert.Contains("  label left_time: Entries today: 3\n", maps);
+            screen = Screen(b, "click team_map_ui_window/map_item_0\nframes 30\nclick troops_ui_window/match_btn\nframes 60");
+            StartRun.WaitFor(server, "team: Bob matched team 1");
+            StartRun.WaitFor(server, "team: Bob joined team 1 (2 members)");
+            screen = Screen(a, "frames 30\nclick troops_ui_window/enterMap_btn\nframes 30");
+            StartRun.WaitFor(server, "teammap: Ann asks team 1 into map 1");
+            screen = Until(b, "frames 10", "[window] error_ui_window");
+            Assert.Contains("  label content: Enter Bandit Camp with your team?\n", screen);
+            Screen(b, "click error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "teammap: team 1 enters map 1");
+            Until(a, "frames 30", "label level_name: Bandit Camp");
+            StartRun.WaitFor(server, "portal: Ann enters area 10001");
+            Until(b, "frames 30", "label level_name: Bandit Camp");
+            StartRun.WaitFor(server, "portal: Bob enters area 10001");
+            // In the map: its bar (name, time left) and the team mate.
+            screen = Screen(a, "frames 60");
+            Assert.Contains("  label level_name: Bandit Camp\n  label label_time: ", screen);
+            Assert.Matches(@"\[window\] juxianzhuang_ui_window\n  label name: (<color=#\w+>)?Bob(</color>)?\n", screen);
         }
         finally
         {
@@ -122,7 +152,7 @@ public class TeamTests
             if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
         }
-        Assert.Equal(6, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
+        Assert.Equal(8, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
     }
 
     /// <summary>

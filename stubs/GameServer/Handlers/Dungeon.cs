@@ -7,8 +7,8 @@
 // time and HP the client reports; the best of each kept, a star's 10 coins on its first reaching) and grants the
 // level's coins and items into the bag (pushed before the reply, which lists them and names the experience), the
 // first win also three sweep tickets (item 100080). A sweep (PWORLD_SWEEP) of a level cleared with three stars grants the same for each time, for
-// the stamina, a sweep ticket and a fight of the day each time; too little stamina is refused (ERRNO_POWER_LESS),
-// too few tickets too (ERRNO_ITEM_LESS). The catalogue is the server's copy of the client's rows
+// the stamina, a sweep ticket and a fight of the day each time; too little stamina is refused (ERRNO_POWER_LESS);
+// a missing ticket costs 5 diamonds (ResConstantList 10024), refused without them (ERRNO_DIAMOND_LESS). The catalogue is the server's copy of the client's rows
 // (tools/start-tables/rows/ResMapList.combat.json, ResChapterList.combat.json).
 // A quit midway (PWORLD_QUIT) ends the fight unsettled. A revive of the fallen role (PWORLD_REVIVE) is free below
 // level 10; from level 10 a fight has two, for 20 and 40 diamonds (HandleLevelEndWindow.ShowReviveCost), refused
@@ -200,6 +200,8 @@ namespace GameServer
         // The level's star conditions (ResMapList.combat.json): won; won within this many seconds; won keeping this
         // percent of the HP.
         const int StarTime = 120, StarHp = 50, StarCoins = 10, Tickets = 3;
+        // The diamonds a missing sweep ticket costs (ResConstantList 10024).
+        const int TicketDiamonds = 5;
 
         /// <summary>The coins and items of one win of level into the bag, listed in items.</summary>
         static void Grant(Call call, Level level, List<tortador.CSItem> items, List<tortador.BagItem> changed)
@@ -298,10 +300,13 @@ namespace GameServer
                     call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_CHALLENGETIMES_LIMIT);
                     return;
                 }
-                int tickets = times;
-                if (BagFeature.Count(call.Role, 100080) < tickets)
+                // the tickets missing are paid in diamonds (notice_tips_ui_window asks first)
+                int tickets = Math.Min(times, BagFeature.Count(call.Role, 100080));
+                int diamonds = (times - tickets) * TicketDiamonds;
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < diamonds)
                 {
-                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    Log.Line("dungeon: " + call.Role.Name + " cannot pay " + diamonds + " diamonds for missing sweep tickets");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
                     return;
                 }
                 if (!TakeStamina(call.Role, level.Consume * times, changed))
@@ -311,6 +316,10 @@ namespace GameServer
                     return;
                 }
                 BagFeature.Add(call.Role, 100080, -tickets, changed);
+                if (diamonds > 0)
+                {
+                    BagFeature.Add(call.Role, BagFeature.Diamond, -diamonds, changed);
+                }
                 s.Fights[req.mapID] = fights + times;
                 for (int i = 0; i < times; i++)
                 {
