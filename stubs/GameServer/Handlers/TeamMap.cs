@@ -5,9 +5,9 @@
 // answers (TEAM_PWORLD_ASK_LEADER_PUSH) on each, and asks for them again after its wait (TEAM_PWORLD_ASK_INFO). When
 // every member said yes the team enters: each member is pushed the map and the area server's address with the
 // team's area (TEAM_PWORLD_START_PUSH), enters that area there (Portal.cs answers AREA_CMD_ENTER; this feature adds
-// the map's floor, batch, start time and progress, teamPworldServerInfo) On the area
-// server each member's floor reached (TEAM_PWROLD_TRIGGER) and progress title (TEAM_PWROLD_PROGRESS) are kept
-// for the team's area, and a real-time monster's end (RTMONSTER_FINISH) is taken.
+// the map's floor, batch, start time and progress, teamPworldServerInfo, which a member entering again reads).
+// On the area server each member's floor reached (TEAM_PWROLD_TRIGGER) and progress title (TEAM_PWROLD_PROGRESS)
+// are kept for the team's area.
 using System;
 using System.Collections.Generic;
 
@@ -15,8 +15,8 @@ namespace GameServer
 {
     public class TeamMapFeature : IFeature
     {
-        /// <summary>A map: its players and entries a day (ResTeamMapList.dungeon47.json).</summary>
-        static readonly Dictionary<int, int[]> Maps = new Dictionary<int, int[]> { { 1, new[] { 2, 3 } } };
+        /// <summary>A map: the members it takes (ResTeamMapList.dungeon47.json's playerNum).</summary>
+        static readonly Dictionary<int, int> Maps = new Dictionary<int, int> { { 1, 2 } };
 
         /// <summary>The team areas' ids on the area server: this base plus the team's id.</summary>
         const int AreaBase = 10000;
@@ -80,7 +80,6 @@ namespace GameServer
                 }
                 call.Reply();
             });
-            d.On(tortador.CS_CMD.CS_AREA_CMD_RTMONSTER_FINISH, call => call.Reply());
         }
 
         /// <summary>The run of the team of the area connection's role, or null.</summary>
@@ -118,19 +117,19 @@ namespace GameServer
         {
             int map = call.Body != null && call.Body.teamPworldStartAskReq != null ? call.Body.teamPworldStartAskReq.pworld_id : 0;
             TeamFeature.Team t = TeamFeature.TeamOf(call.Role);
-            int[] info;
+            int players;
             if (t == null || t.Leader != call.Role.Rid)
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NOT_LEADER);
                 return;
             }
-            if (!Maps.TryGetValue(map, out info))
+            if (!Maps.TryGetValue(map, out players))
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_ID_ERROR);
                 return;
             }
             List<Role> members = new List<Role>(t.Members);
-            if (members.Count < info[0])
+            if (members.Count < players)
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_TWORLD_NO_SUIT_TEAM);
                 return;
