@@ -139,7 +139,8 @@ public class TaskTests
     /// Day one: the window's daily tab lists the day's activity tasks with their counts (logged in 1/1, a main task
     /// handed in 0/1) and the activity; the login task is handed in; the daily window lists the day's activities
     /// with their times (the daily tasks 1 of 2, from the server's DAY_ACTIVE_INFO); its find-back has nothing for
-    /// a role made today. Next day (the server's clock a day on, a second start): the daily tasks and the daily
+    /// a role made today; the Merchant's round (level 2 now) is fought in the first dungeon level and handed in at the
+    /// Sage. Next day (the server's clock a day on, a second start): the daily tasks and the daily
     /// window's counts start over, and the find-back lists the previous day's missed activities; finding them back
     /// in full is refused for want of diamonds, free gives half the experience.
     /// </summary>
@@ -160,7 +161,10 @@ public class TaskTests
             string data = StartRun.CopyData();
             first = StartRun.Run(Login + Daily.Replace("screen\n", "click task_ui_window/grade_2/reward\nframes 30\nscreen\n") +
                 "click tips_fuben_ui_window/btn_close\nframes 10\n" +
-                "click task_ui_window/btn_receive\nframes 100\nscreen\nclick wancheng_ui_window/bgBtn\nframes 10\n" + FindBack, data);
+                "click task_ui_window/btn_receive\nframes 100\nscreen\nclick wancheng_ui_window/bgBtn\nframes 10\n" + FindBack +
+                "click daily_ui_window/btn_close\nframes 30\nclick teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
+                "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/skill1Btn\nframes 500\nscreen\n" +
+                "click Dradera3D_ui_window/7\nframes 90\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", data);
             File.WriteAllText(clock, "24");
             second = StartRun.Run("frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 600\n" + Daily + FindBack +
                 "click daily_ui_window/findItem_1/btnFree\nframes 60\nscreen\nclick wancheng_ui_window/bgBtn\nframes 10\n" +
@@ -175,7 +179,7 @@ public class TaskTests
         }
         string[] day1 = first.Replace("\r", "").Split("> screen\n");
         string[] day2 = second.Replace("\r", "").Split("> screen\n");
-        Assert.True(day1.Length == 6 && day2.Length == 7, first + second);
+        Assert.True(day1.Length == 8 && day2.Length == 7, first + second);
 
         const string Login1 = "  label label_name: [ffffff]Log in today.  [0eef48]1/1\n  label label_task: [cedfe7]Activity +20\n" +
             "  label reward_value_0: ×50\n  label reward_value_1: ×100\n  label reward_value_2: \n";
@@ -198,6 +202,13 @@ public class TaskTests
         string daily = Window(day1[4], "daily_ui_window");
         Assert.Contains(Trials, daily);
         Assert.Contains(DailyTasks + "1/2\n", daily);
+        // The Merchant's round (its two bandits) fought in the first level: done, and handed in at the Sage
+        // (btn_commit): its reward, and the next round is shown to do.
+        Assert.Contains("  label task_label: [0eef48]Merchant's errand(2/2)\n", Window(day1[6], "juxianzhuang_ui_window"));
+        Assert.Contains("  label txt: [ffffff]50\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n",
+            Window(day1[7], "wancheng_ui_window"));
+        Assert.Contains("  label task_label: [e0f1ff]Merchant's errand(0/2)\n", Window(day1[7], "juxianzhuang_ui_window"));
+        Assert.Contains("task: Tia handed in 4002", log);
         // Level 2: the role has the Merchant's loop rounds (its round shown with the rounds done) and the daily window
         // lists them as activity 23; their one-key finish (btn_other) is a VIP right (constant 501331) a role without
         // VIP lacks.
