@@ -65,8 +65,8 @@ public class ActivityTests
     /// constants; the role's VIP 0 is too low). Back in the city the daily window counts the run; the sweep
     /// (saoDang, CSActivitySweepReq) offers the one run left at no cost and brings its 100 coins and the result
     /// window; with no runs left a second sweep is refused by the window itself and never reaches the server.
-    /// The first win's treasure map (a type 26 item) is in the bag; its tips' hunt opens the hunt window and walks the
-    /// role to the spot in its capital, where it is dug for its goods.
+    /// The first win's unidentified map (a type 26 item) is in the bag; its tips' appraisal makes it a treasure map,
+    /// whose hunt opens the hunt window and walks the role to the spot in its capital, where it is dug for its goods.
     /// </summary>
     [Fact]
     public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeftAndItsTreasureMapDug()
@@ -125,10 +125,16 @@ public class ActivityTests
         Assert.Contains("sweep: Gil swept 1 runs of 10101 for 0 diamonds, 100 of 100000, coins 1260", log);
         Assert.DoesNotContain("no runs of", log);
 
-        // The first win's treasure map: in the bag, its tips offer the hunt (xunbao), which asks
-        // the server for its spot (GET_TREASURE_MAP_INFO) and opens the hunt window with the map and the maps left.
+        // The first win's unidentified map: in the bag, its tips offer the appraisal (jianding, APPRAISAL), after which
+        // they show the treasure map and offer the hunt (xunbao), which asks the server for its spot
+        // (GET_TREASURE_MAP_INFO) and opens the hunt window with the map and the maps left.
+        Assert.Contains("  label label_name: [3fa7ff]Unidentified Map\n", Window(dig[4], "equip_tips_ui_window"));
+        Assert.Contains("  button jianding\n", Window(dig[4], "equip_tips_ui_window"));
+        Assert.DoesNotContain("  button xunbao\n", Window(dig[4], "equip_tips_ui_window"));
+        Assert.Contains("treasure: Gil appraises a map", log);
         Assert.Contains("  label label_name: [3fa7ff]Treasure Map\n", Window(dig[0], "equip_tips_ui_window"));
         Assert.Contains("  button xunbao\n", Window(dig[0], "equip_tips_ui_window"));
+        Assert.DoesNotContain("  button jianding\n", Window(dig[0], "equip_tips_ui_window"));
         Assert.Equal("", Window(dig[1], "equip_tips_ui_window"));
         Assert.Contains("[window] new_wabao_ui_window\n  label name: [3fa7ff]Treasure Map\n  button item\n  label num: 1\n  button btn2\n", dig[1]);
         Assert.Contains("logic: CS_LOGIC_CMD_GET_TREASURE_MAP_INFO", log);
@@ -144,13 +150,14 @@ public class ActivityTests
     }
 
     /// <summary>
-    /// The bag's treasure map (its first item), its hunt, then frames until the dig's bar and its reward show; gives
-    /// those four screens.
+    /// The bag's unidentified map (its first item) appraised, its hunt, then frames until the dig's bar and its reward
+    /// show; gives those four screens, then the map's first tips.
     /// </summary>
     static string[] DigTheTreasureMap(Process p)
     {
-        string[] s = new string[4];
-        s[0] = Screen(p, "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30");
+        string[] s = new string[5];
+        s[4] = Screen(p, "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30");
+        s[0] = Screen(p, "click equip_tips_ui_window/jianding\nframes 30");
         // The hunt window opens, and closes after the dig, on the server's answers: frames run until each shows.
         s[1] = Screen(p, "click equip_tips_ui_window/xunbao\nframes 30");
         if (!s[1].Contains("[window] new_wabao_ui_window\n")) s[1] = Until(p, "[window] new_wabao_ui_window\n", 10);

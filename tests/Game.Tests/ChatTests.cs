@@ -139,4 +139,73 @@ public class ChatTests
             StartRun.Stop(server);
         }
     }
+
+    /// <summary>
+    /// The guild's chat and voice room between two members: A founds a guild and accepts B. In the chat window's guild
+    /// tab A types a message and adds an emoticon from the emoticon window; the server pushes it to both members (B's
+    /// small chat). B holds a voice message in the guild tab, which plays at A. A, the leader, enters the guild's
+    /// voice channel and opens its console (setBtn): it switches the channel to free mic and calls the members,
+    /// whose cool-down the console then shows; B, entering the channel, finds it in free mic (the lock of its mic).
+    /// </summary>
+    [Fact]
+    public void AGuildMessageTextEmoticonAndVoiceReachesTheOtherMemberAndTheLeaderSetsTheGuildVoiceRoom()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            StartRun.Send(a, Login("guildchatann", "Ann"));
+            StartRun.Send(b, Login("guildchatbob", "Bob"));
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            Screen(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
+                + "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60");
+            Screen(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 30");
+            StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
+            Screen(a, "frames 30\nclick guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/btn_pass\nframes 30\n"
+                + "click guild_menu_ui_window/closebtn\nframes 20");
+            StartRun.WaitFor(server, "guild: Ann accepts Bob into \"Lions\"");
+
+            // The guild tab: a typed message, then an emoticon from the emoticon window (its cells are the rows').
+            string screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_sociaty\nframes 20\n"
+                + "type msg_input hi guild\nclick chat_ui_window/btn_emotion\nframes 30");
+            Assert.Matches(@"\[window\] chat_emotion_ui_window\n  button btn_bg\n  button 0\n  button 1\n  button 2\n  button 3\n", screen);
+            screen = Screen(a, "click chat_emotion_ui_window/1\nframes 10");
+            Assert.DoesNotContain("[window] chat_emotion_ui_window", screen);
+            Assert.Contains("input msg_input: hi guild/e002\n", screen);
+            screen = Screen(a, "click chat_ui_window/btn_send\nframes 60");
+            StartRun.WaitFor(server, "chat: guild from Ann \"hi guild/e002\" to 2 roles");
+            Assert.Matches(@"\[0eadef\]\[Guild\]\[f82b2b\]\[fabb25\]\[Ann\[fabb25\]\]:\[0eadef\]hi.guild", screen);
+            screen = Screen(b, "frames 30");
+            Assert.Matches(@"label txt_content: \[0eadef\]\[Guild\]\[f82b2b\]\[fabb25\]\[Ann\[fabb25\]\]:\[0eadef\]hi.guild", screen);
+
+            // B's voice message in the guild tab plays at A.
+            int from = StartRun.Peek(a).Length;
+            Screen(b, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_sociaty\nframes 20\n"
+                + "click chat_ui_window/btn_record\nframes 5\npress chat_ui_window/btn_normal\nframes 60\nrelease chat_ui_window/btn_normal\nframes 100");
+            StartRun.WaitFor(server, "chat: guild from Bob voice ");
+            StartRun.Send(a, "frames 60");
+            StartRun.WaitFor(a, "audio: play playRecordClip", from);
+
+            // The leader's voice console: free mic, then the call and its cool-down.
+            screen = Screen(a, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\n"
+                + "click voiceChannel_3\nframes 30\nclick juxianzhuang_ui_window/setBtn\nframes 30");
+            Assert.Matches(@"\[window\] zhubo_ui_window\n  button bg\n  label label: Guild channel\n  button musicBtn\n  label label: Mic in order\n  button modeBtn\n  button btn_called\n  label label: Call members\n", screen);
+            screen = Screen(a, "click zhubo_ui_window/modeBtn\nframes 30\nclick zhubo_ui_window/btn_called\nframes 30");
+            StartRun.WaitFor(server, "voice: Ann calls channel 2 (1 in it), next call in 300s");
+            Assert.Matches(@"\[window\] zhubo_ui_window\n  button bg\n  label label: Guild channel\n  button musicBtn\n  label label: Free mic\n  button modeBtn\n  button btn_called\n  label num1: \S+\n", screen);
+            screen = Screen(b, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_3\nframes 30");
+            StartRun.WaitFor(server, "voice: Bob enters channel 2 (");
+            Assert.Contains("  button lockBtn\n", screen);
+            Assert.DoesNotContain("  button setBtn\n", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            StartRun.Stop(server);
+        }
+    }
 }

@@ -64,8 +64,10 @@ namespace GameServer
         // A run's star conditions (the rows' condition): won; won within StarTime seconds; won keeping StarHp percent
         // of the HP; each met brings StarCoins.
         const int StarTime = 120, StarHp = 50, StarCoins = 20;
-        // The first win of each money activity also brings a treasure map (ResItemsList.activity.json, type 26).
-        public const int TreasureMap = 110110;
+        // The first win of each money activity also brings an unidentified treasure map (TreasureMapSys.TreasureMapID,
+        // ResItemsList.social48.json, type 26), which its tips' appraisal (APPRAISAL) turns into a treasure map
+        // (ResItemsList.activity.json, type 26), pushed as BAG_CHANGE.
+        public const int TreasureMap = 110110, UnidentifiedMap = 110100;
         // A treasure map's spot: the role's capital (scene 110 and the country as its instance, MapEnum 111-113; the
         // dig's prepare runs through the fight controller, which the capital's role has), a few steps from its born
         // point; a dig there (within DigReach) takes the map and finds the event DigItems (10) with its goods.
@@ -129,6 +131,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVITY_START, StartRun);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVITY_FINISH, FinishRun);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GET_TREASURE_MAP_INFO, TreasureSpot);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_APPRAISAL, Appraise);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_DIGTREASURE, Dig);
             // The daily window's count of the money activities (campaign 1, ResCampaignList.activity.json): the
             // runs used today, all three together.
@@ -327,8 +330,8 @@ namespace GameServer
                     body.activityFinishRsp.currdropItems.Add(new tortador.CSItem { id = act[2], num = act[3] });
                     if (runs.Won.Add(req.mapID))
                     {
-                        BagFeature.Add(call.Role, TreasureMap, 1, changed);
-                        body.activityFinishRsp.additionalItems.Add(new tortador.CSItem { id = TreasureMap, num = 1 });
+                        BagFeature.Add(call.Role, UnidentifiedMap, 1, changed);
+                        body.activityFinishRsp.additionalItems.Add(new tortador.CSItem { id = UnidentifiedMap, num = 1 });
                     }
                 }
             }
@@ -340,6 +343,26 @@ namespace GameServer
             }
             call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVE_TIMES_CHANGE, ActiveTimes(call.Role));
             call.Reply(body);
+        }
+
+        /// <summary>An unidentified treasure map appraised (APPRAISAL): it becomes a treasure map.</summary>
+        static void Appraise(Call call)
+        {
+            tortador.CSAppraisalDoReq req = call.Body != null ? call.Body.appraisalDoReq : null;
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (call.Role.Feature<MoneyRuns>())
+            {
+                if (req == null || req.itmeId != UnidentifiedMap || BagFeature.Count(call.Role, UnidentifiedMap) <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, UnidentifiedMap, -1, changed);
+                BagFeature.Add(call.Role, TreasureMap, 1, changed);
+            }
+            Log.Line("treasure: " + call.Role.Name + " appraises a map");
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody { appraisalRsp = new tortador.SCAppraisalRsp { id = TreasureMap } });
         }
 
         /// <summary>A treasure map's spot (GET_TREASURE_MAP_INFO) for a map the role holds.</summary>

@@ -3,8 +3,10 @@
 // private history), a world message (CHAT_WORLD, pushed to every online role of the zone, the sender too,
 // as CHAT_WORLD_PUSH), a talk message (CHAT_TALK, by target: world, country and team pushed to the zone's
 // online roles, private to the target and the sender), a private message (CHAT_PRIVATE, pushed only to its
-// receiver as CHAT_PRIVATE_PUSH; the sender shows its own copy) and which roles are online (ROLE_IS_ONLINE).
-// An empty text message or a private message to no known role is refused.
+// receiver as CHAT_PRIVATE_PUSH; the sender shows its own copy), a guild message (CHAT_SOCIAL, text or voice,
+// pushed to the guild's online members, the sender too, as CHAT_SOCIATY_PUSH) and which roles are online
+// (ROLE_IS_ONLINE). An empty text message, a private message to no known role or a guild message from a role in
+// no guild is refused.
 using System;
 using System.Collections.Generic;
 
@@ -30,6 +32,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CHAT_TALK, Talk);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CHAT_PRIVATE, Private);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ROLE_IS_ONLINE, IsOnline);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CHAT_SOCIAL, Social);
         }
 
         static State Of(Role r)
@@ -229,6 +232,42 @@ namespace GameServer
             foreach (Conn c in to)
             {
                 Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_CHAT_PRIVATE_PUSH, new tortador.SCPackageBody { chatPrivate = push });
+            }
+        }
+
+        static void Social(Call call)
+        {
+            tortador.CSChatSocialdReq req = call.Body != null ? call.Body.chatSocial : null;
+            GuildFeature.Guild g = call.Role == null ? null : GuildFeature.Of(call.Role);
+            if (req == null || g == null || Empty(req.type, req.msg, req.voice))
+            {
+                call.Fail(g == null ? tortador.CS_ERRNO.ERROR_GUILD_NOT_EXIST : tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.ChatMessage m = Message(call.Role, 0, req.type, req.msg, req.voice, req.voice_time, req.voice_length);
+            List<Conn> to = new List<Conn>();
+            lock (s_world)
+            {
+                foreach (Role r in g.Members)
+                {
+                    Conn c = call.World.OnlineConn(r);
+                    if (c != null)
+                    {
+                        to.Add(c);
+                    }
+                }
+            }
+            call.Reply();
+            tortador.SCChatSocialPush push = new tortador.SCChatSocialPush
+            {
+                type = m.type, rid = m.rid, icon = m.icon, name = m.name, level = m.level, vip = m.vip,
+                country = m.country, country_job = m.country_job, msg = m.msg, voice = m.voice,
+                voice_time = m.voice_time, voice_length = m.voice_length,
+            };
+            Log.Line("chat: guild from " + call.Role.Name + " " + Said(m) + " to " + to.Count + " roles");
+            foreach (Conn c in to)
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_CHAT_SOCIATY_PUSH, new tortador.SCPackageBody { chatSocial = push });
             }
         }
 

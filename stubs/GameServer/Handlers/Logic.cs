@@ -1,7 +1,9 @@
 // Stand-in of the game's servers: the router (which logic node serves a zone) and the logic server's
 // account requests: the connection's first message (client info), the account and its role
 // (GET_ACC, or ERRNO_NO_CREATE_USER with the country status when the account has no role there),
-// the new role (NEW_USER), the login steps and the heartbeat.
+// the new role (NEW_USER), the login steps and the heartbeat, the client's error log (CLIENT_LOG, written to the
+// server's log) and a reconnected client's RECONNECT after its GET_ACC (the role's state stays as it was: the
+// reply carries no change).
 using System;
 
 namespace GameServer
@@ -16,6 +18,28 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_NEW_USER, NewUser);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ROLE_LOGIN_STEP, call => { });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_HEARTBEAT, call => { });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_CLIENT_LOG, call =>
+            {
+                tortador.CSClientLogReq req = call.Body != null ? call.Body.ClientLogReq : null;
+                if (req != null)
+                {
+                    foreach (string line in req.context)
+                    {
+                        Log.Line("client log (" + (call.Role != null ? call.Role.Name : "?") + "): " + line);
+                    }
+                }
+                call.Reply();
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_RECONNECT, call =>
+            {
+                if (call.Role == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_USER_OFFLINE);
+                    return;
+                }
+                Log.Line("logic: " + call.Role.Name + " reconnected");
+                call.Reply();
+            });
         }
 
         static void RouterGet(Call call)
