@@ -51,7 +51,9 @@ public class SocialTests
     /// <summary>
     /// Friends and flowers: A looks a name up in the add-friend window (an unknown one is refused), invites B,
     /// B sees the invitation and accepts it, and both friend lists show the other; A gives B a flower from its
-    /// row, which shows in B's flower record with B's charm; A deletes B, who leaves both lists.
+    /// row, which shows in B's flower record with B's charm; A deletes B, who leaves both lists. From its portrait A
+    /// has a gift code refused and sends its friend B a rename card; at the end B renames itself with the card and A
+    /// for diamonds.
     /// </summary>
     [Fact]
     public void FriendsInviteAcceptGiveFlowersAndDelete()
@@ -99,6 +101,21 @@ public class SocialTests
             Assert.Contains("label FriendNum: [26d4df]1/20", Window(screen, "Friend_ui_window"));
             Assert.Contains("label name: [f6f5ff]Bob[0eadef] LV.1", Window(screen, "Friend_ui_window"));
 
+            // A's portrait: a gift code is refused by the server (none exists); the rename window's second page lists
+            // A's friends, and a rename card is sent to the ticked B (its diamonds: constant 310001, no row, 0).
+            screen = Screen(a, "click ico_head\nframes 30\nclick myid_ui_window/btn_activecode\nframes 30\n"
+                + "type code_tips_ui_window/input_code ABC123\nclick code_tips_ui_window/btn_sure\nframes 30");
+            Assert.Contains("label content: No such gift code", Window(screen, "error_ui_window"));
+            StartRun.WaitFor(server, "social: gift code \"ABC123\" refused: no such code");
+            screen = Screen(a, "click error_ui_window/okBtn\nframes 10\nclick code_tips_ui_window/btn_close\nframes 10\n"
+                + "click myid_ui_window/btn_rename\nframes 30\nclick rename_ui_window/bg1\nframes 30");
+            Assert.Contains("  label name: Bob\n  label lv: LV:1\n  button checkbox\n", Window(screen, "rename_ui_window"));
+            screen = Screen(a, "click rename_ui_window/checkbox\nframes 10\nclick rename_ui_window/surebtn2\nframes 30");
+            Assert.Contains("label content: Send 1 rename cards for 0 diamonds?", Window(screen, "error_ui_window"));
+            Screen(a, "click error_ui_window/okBtn\nframes 30\n"
+                + "click rename_ui_window/closebtn1\nframes 10\nclick myid_ui_window/btn_close\nframes 10");
+            StartRun.WaitFor(server, "social: Ann sends Bob a rename card\n");
+
             // A gives B a flower from B's row: the flower window, the confirmation, then its price is paid.
             screen = Screen(a, "click Friend_ui_window/flower\nframes 30\nclick sendflowers_ui_window/btn_choose1\nframes 30");
             Assert.Contains("label head: Pay 10 to give Bob charm +1?", screen);
@@ -126,6 +143,21 @@ public class SocialTests
             screen = Screen(b, "frames 10\nclick sendflowers_record_ui_window/btn_yeqian1\nframes 30");
             Assert.Contains("label FriendNum: [26d4df]0/20", Window(screen, "Friend_ui_window"));
             Assert.Contains("label TipsLabel: No friends yet", Window(screen, "Friend_ui_window"));
+
+            // B renames itself with the card A sent (confirmed in the error window), A for diamonds (constant
+            // 501532, no row: 0); the main window shows each new name (the window lowercases it).
+            screen = Screen(b, "click ico_head\nframes 30\nclick myid_ui_window/btn_rename\nframes 30\n"
+                + "type rename_ui_window/input_name Bobby\nclick rename_ui_window/surebtn1\nframes 20");
+            Assert.Contains("label cardNum: Rename cards: 1\n", Window(screen, "rename_ui_window"));
+            Assert.Contains("label content: Use a rename card?", Window(screen, "error_ui_window"));
+            screen = Screen(b, "click error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "social: Bob is renamed bobby with a rename card\n");
+            Assert.Contains("label lbl_name: bobby\n", Window(screen, "main_ui_window"));
+            Assert.Equal("", Window(screen, "rename_ui_window"));
+            screen = Screen(a, "click ico_head\nframes 30\nclick myid_ui_window/btn_rename\nframes 30\n"
+                + "type rename_ui_window/input_name Annie\nclick rename_ui_window/surebtn1\nframes 20\nclick error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "social: Ann is renamed annie for 0 diamonds\n");
+            Assert.Contains("label lbl_name: annie\n", Window(screen, "main_ui_window"));
         }
         finally
         {
