@@ -6,7 +6,8 @@ using Xunit;
 /// The login chain as a player runs it: the game-server stand-in and the start are processes of their own,
 /// the start takes device commands. A first start skips the cut scene, signs in a new guest, picks the
 /// server from the server list, enters it, has an empty name refused, creates the role "Carol" and enters
-/// the main city; a second start on the same data folder goes straight back into the main city with it.
+/// the main city; a second start on the same data folder reads the user agreement's pages from the login window, then
+/// goes straight back into the main city with the role.
 /// </summary>
 [Collection("Engine")]
 public class LoginChainTests
@@ -18,7 +19,9 @@ public class LoginChainTests
         "click btn_enter\nframes 150\nclick btn_enter\nframes 50\nscreen\n" +
         "click okBtn\nclick item2\ntype input_name Carol\nclick btn_enter\nframes 300\nscreen\n";
 
-    const string SecondStart = "frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 300\nscreen\n";
+    const string SecondStart = "frames 30\nclick loginBtn\nframes 100\nclick agreemLabel\nframes 30\nscreen\n" +
+        "click user_agreement_ui_window/btnNext\nframes 10\nscreen\nclick user_agreement_ui_window/btnOK\nframes 10\n" +
+        "click btn_enter\nframes 300\nscreen\n";
 
     /// <summary>The text the n-th `screen` command printed (n from 0).</summary>
     static string Screen(string output, int n)
@@ -48,6 +51,12 @@ public class LoginChainTests
 
         Assert.Contains("label name: S1", Screen(first, 0));
         Assert.Contains("label agreemLabel: I agree to the user terms", Screen(first, 0));
+        // The login window's agreemLabel opens the user agreement on its first page of two; btnNext turns it.
+        Assert.Contains("[window] user_agreement_ui_window\n  label window_name: User agreement\n", Screen(second, 0));
+        Assert.Contains("  label page: 1/2\n  button btnNext\n", Screen(second, 0));
+        Assert.Contains("This game is played on a stand-in of its server", Screen(second, 0));
+        Assert.Contains("  label page: 2/2\n  button btnPre\n", Screen(second, 1));
+        Assert.Contains("Your account and role are kept by the server", Screen(second, 1));
 
         string refused = Screen(first, 1);
         Assert.Contains("[window] error_ui_window", refused);
@@ -55,7 +64,7 @@ public class LoginChainTests
         Assert.Contains("[window] hero_creat_ui_window", refused);
         Assert.Matches(@"label label: You join (Jinling|Chiyan|Qingqiu)\n", refused);
 
-        foreach (string city in new string[] { Screen(first, 2), Screen(second, 0) })
+        foreach (string city in new string[] { Screen(first, 2), Screen(second, 2) })
         {
             Assert.Contains("[window] juxianzhuang_ui_window", city);
             Assert.Contains("label playerNameLabel: Carol", city);

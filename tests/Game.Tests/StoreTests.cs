@@ -215,6 +215,23 @@ public class StoreTests
     }
 
     /// <summary>
+    /// The gold tree's several shakes: btn_more opens its second window (yaoqianshu_sec_ui_window) with the day's free
+    /// shakes' cost (0) and their gold (100 + 120); its btn_ok shakes them at once.
+    /// </summary>
+    [Fact]
+    public void TheGoldTreesShakesLeftAreShakenAtOnceFromItsSecondWindow()
+    {
+        string log;
+        string[] s = Play("shakeall", "Sam",
+            "click juxianzhuang_ui_window/add_coin_btn\nframes 30\nclick yaoqianshu_ui_window/btn_more\nframes 30\nscreen\n" +
+            "click yaoqianshu_sec_ui_window/btn_ok\nframes 90\nscreen\n", 2, out log);
+        Assert.Contains("[window] yaoqianshu_sec_ui_window\n  button btn_bg\n  label label: 0\n  label label: 220\n  button btn_ok\n  label txt_title: Shake\n", s[1]);
+        Assert.Equal("", Window(s[2], "yaoqianshu_sec_ui_window"));
+        Assert.Contains("  label txt_times: 0/2\n", Window(s[2], "yaoqianshu_ui_window"));
+        Assert.Contains("goldtree: Sam shook 2 for 220 coins, coins 1220, 2 shaken today", log);
+    }
+
+    /// <summary>
     /// The main city's ico_baozang opens the treasure pavilion: one free gold draw today. The gold draw
     /// (CSDrawDoReq) shows its item, drawn from the pool's rows by weight, in the result window (free, the coins
     /// still 1000); the next gold draw costs 100 coins and shows its item of the pool, the coins at 900. Leaving the
