@@ -917,6 +917,19 @@ public class CombatValue
                     Vector2 values = (Vector2)p2;
                     HandleAttackCombatChange((int)values.x, (int)values.y);
                 }
+                else if (p1 is CombatValueType && (CombatValueType)p1 != CombatValueType.AttackCombat)
+                {
+                    // DefCombat or SnatchCombat alone: that team's total is summed again.
+                    m_combatValueDic[(CombatValueType)p1] = new EvalueInit(CaculateCurrentTotalAttackCombat((CombatValueType)p1));
+                }
+                else
+                {
+                    // AttackCombat with no module, or nothing: every module and total is read again.
+                    int oldValue = m_currentAttackCombat;
+                    m_hasInitAttack = false;
+                    CaculateAllComabt();
+                    HandleAttackCombatChange(oldValue, m_currentAttackCombat);
+                }
             }
             );
             // 注册监听

@@ -27,6 +27,15 @@ public class CardTests
         return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
     }
 
+    /// <summary>The text of the first label NAME in a window's lines.</summary>
+    static string Label(string window, string name)
+    {
+        int at = window.IndexOf("  label " + name + ": ", StringComparison.Ordinal);
+        Assert.True(at >= 0, name + " in\n" + window);
+        at += name.Length + 10;
+        return window.Substring(at, window.IndexOf('\n', at) - at);
+    }
+
     [Fact]
     public void ACardIsCalledWornRaisedPlacedAndChosenBeforeDungeonAndArenaFights()
     {
@@ -49,7 +58,9 @@ public class CardTests
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\nscreen\n" +
                 "click cardInfo_ui_window/btn_zhaohun\nframes 5\nclick error_ui_window/okBtn\nframes 40\n" +
                 "click cardGet_ui_window/btn_certain\nframes 5\nclick cardInfo_ui_window/btn_AE\nframes 40\nscreen\n" +
+                "click cardInfo_ui_window/200101_0_1_cardEquip\nframes 30\n" +
                 "click cardInfo_ui_window/fujiangbro_enter\nframes 20\nscreen\nclick fujiangbro_tips_ui_window/closebtn\nframes 10\n" +
+                "click EquipDescrib_ui_window/Btn\nframes 10\n" +
                 "click cardInfo_ui_window/btn_jj\nframes 150\nscreen\nclick New_EquipAdvUp_ui_window/Btn\nframes 10\n" +
                 "click cardInfo_ui_window/btn_sx\nframes 5\nclick error_ui_window/okBtn\nframes 20\nscreen\n" +
                 "click error_ui_window/okBtn\nframes 5\nclick cardInfo_ui_window/back_btn/back_btn\nframes 10\nscreen\n" +
@@ -79,7 +90,10 @@ public class CardTests
                 "click cardInfo_ui_window/back_btn/back_btn\nframes 10\nclick CardSys_ui_window/back_btn/back_btn\nframes 5\n" +
                 "click ico_baozang\nframes 30\nscreen\n" +
                 "click lottery_ui_window/back_btn/back_btn\nframes 5\n" +
-                "click main_ui_window/btn_arena\nframes 60\nclick pvp_main_ui_window/duel_btn_0\nframes 30\nscreen\n" +
+                "click main_ui_window/btn_arena\nframes 60\nscreen\nclick pvp_main_ui_window/team_btn\nframes 30\n" +
+                "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nscreen\nclick cardSelect_ui_window/back_btn/back_btn\nframes 30\n" +
+                "click pvp_main_ui_window/team_btn\nframes 30\nscreen\nclick cardSelect_ui_window/1103_cardSelectItem\nframes 20\n" +
+                "click cardSelect_ui_window/btn_fight\nframes 30\nclick pvp_main_ui_window/duel_btn_0\nframes 30\nscreen\n" +
                 "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nclick cardSelect_ui_window/btn_fight\nframes 150\nscreen\n",
                 StartRun.CopyData());
         }
@@ -88,7 +102,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 20, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 23, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -105,6 +119,11 @@ public class CardTests
         Assert.Contains("  button 200101_0_1_cardEquip\n  button btn_jj\n  button btn_sx\n  label progessvalue: 0/10\n", win);
         Assert.Contains("  label callCoinValue: [ffffff]300[-]\n", win);
         Assert.DoesNotContain("btn_zhaohun", win);
+        // The worn slot's details (EquipDescrib_ui_window): the piece, its level need, its count and OK (it closes).
+        win = Window(screens[3], "EquipDescrib_ui_window");
+        Assert.Contains("  label EquipName: [4be432]Blade Shard\n  label lv: Level 0\n", win);
+        Assert.Contains("  button Btn\n  label Label: OK\n  button closebtn\n", win);
+        Assert.DoesNotContain("EquipDescrib_ui_window", screens[4]);
         // Its bonds' tip (fujiangbro_enter), with the way to the bonds' window.
         win = Window(screens[3], "fujiangbro_tips_ui_window");
         Assert.StartsWith("[window] fujiangbro_tips_ui_window\n  label label: Bonds\n", win);
@@ -195,14 +214,25 @@ public class CardTests
         win = Window(screens[17], "lottery_ui_window");
         Assert.DoesNotContain("SoulBoxBtn", win);
 
+        // The arena's defence team (team_btn, the card select's state 7): the card taken in raises the defence
+        // combat (DefCombat alone re-sums it); back restores the team the window opened with (an event of nothing:
+        // all re-summed), so the select opens again at the first value; taken in and kept, the arena shows it.
+        int defence0 = int.Parse(Label(Window(screens[18], "pvp_main_ui_window"), "value"));
+        int defence1 = int.Parse(Label(Window(screens[19], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
+        int defence2 = int.Parse(Label(Window(screens[20], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
+        Assert.True(defence1 > defence0 && defence2 < defence1, defence0 + " " + defence1 + " " + defence2);
+        Assert.Equal(defence1, int.Parse(Label(Window(screens[21], "pvp_main_ui_window"), "value")));
+        Assert.Contains("card: Ann team 7: 1103\n", log);
+        Assert.Contains("card: Ann team 7: \n", log);
+
         // The arena: Bob is the opponent; the challenge opens the card select with the card at its two stars, the
         // touch takes it into the arena's team (5), btn_fight sends the challenge and the fight window opens.
-        Assert.Contains("  label name: Bob\n", Window(screens[18], "pvp_main_ui_window"));
-        win = Window(screens[18], "cardSelect_ui_window");
+        Assert.Contains("  label name: Bob\n", Window(screens[21], "pvp_main_ui_window"));
+        win = Window(screens[21], "cardSelect_ui_window");
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★★\n  label name: Shield Bearer\n", win);
         Assert.Contains("card: Ann team 5: 1103", log);
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[19]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[22]);
     }
 }
