@@ -910,6 +910,9 @@ public class CombatValue
                 {
                     int oldValue = m_currentAttackCombat;
                     m_currentAttackCombat = CaculateCurrentTotalAttackCombatByUpdateSys((CombatSysType)p2);
+                    // The arena's defence and the snatch teams share every module but their cards.
+                    m_combatValueDic[CombatValueType.DefCombat] = new EvalueInit(CaculateCurrentTotalAttackCombat(CombatValueType.DefCombat));
+                    m_combatValueDic[CombatValueType.SnatchCombat] = new EvalueInit(CaculateCurrentTotalAttackCombat(CombatValueType.SnatchCombat));
                     HandleAttackCombatChange(oldValue, m_currentAttackCombat);
                 }
                 else if (p2 is Vector2)

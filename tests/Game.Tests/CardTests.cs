@@ -215,12 +215,14 @@ public class CardTests
         Assert.DoesNotContain("SoulBoxBtn", win);
 
         // The arena's defence team (team_btn, the card select's state 7): the card taken in raises the defence
-        // combat (DefCombat alone re-sums it); back restores the team the window opened with (an event of nothing:
-        // all re-summed), so the select opens again at the first value; taken in and kept, the arena shows it.
+        // combat (DefCombat alone re-sums it; each module's change re-sums it too); back restores the team the
+        // window opened with (an event of nothing: all re-summed), so the select opens again at the first value;
+        // taken in and kept, the arena shows it.
         int defence0 = int.Parse(Label(Window(screens[18], "pvp_main_ui_window"), "value"));
         int defence1 = int.Parse(Label(Window(screens[19], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
         int defence2 = int.Parse(Label(Window(screens[20], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
-        Assert.True(defence1 > defence0 && defence2 < defence1, defence0 + " " + defence1 + " " + defence2);
+        Assert.True(defence1 > defence0, defence0 + " " + defence1);
+        Assert.Equal(defence0, defence2);
         Assert.Equal(defence1, int.Parse(Label(Window(screens[21], "pvp_main_ui_window"), "value")));
         Assert.Contains("card: Ann team 7: 1103\n", log);
         Assert.Contains("card: Ann team 7: \n", log);
