@@ -142,7 +142,8 @@ public class GrowthTests
         // starts from it (the worn order's mark gone).
         string log;
         string[] screens = Play("winger",
-            "click beibao\nframes 30\nclick weapon_main_ui_window/step3\nframes 30\nscreen\n" +
+            "click beibao\nframes 30\nclick weapon_main_ui_window/step3\nframes 30\n" +
+            "click swings_main_ui_window/material_root\nframes 30\nscreen\nclick EquipDescrib_ui_window/Btn\nframes 10\n" +
             "click swings_main_ui_window/btn_strong\nframes 40\nscreen\n" +
             "click swings_main_ui_window/btn_strong\nframes 40\nscreen\n" +
             "click swings_main_ui_window/btn_strong\nframes 10\nscreen\n" +
@@ -160,6 +161,13 @@ public class GrowthTests
         Assert.Contains("  label before: Life:  100\n  label after: [0eef48]150\n", win);
         Assert.Contains("  label num: [19d42b]7[48b4f2]/3\n  label value: 0/30\n", win);
         Assert.Contains("  label btn_title: Strengthen\n", win);
+
+        // The material (material_root) opens its details, only shown (EquipDescrib_ui_window): OK closes them.
+        win = Window(screens[1], "EquipDescrib_ui_window");
+        Assert.Contains("  label EquipName: [4be432]Blade Shard\n", win);
+        Assert.Contains("  label equiplabel_num: [f6b202]Owned: [19d42b]7[f6b202]\n", win);
+        Assert.Contains("  label Btn: OK\n  button Btn\n", win);
+        Assert.DoesNotContain("EquipDescrib_ui_window", screens[2]);
 
         win = Window(screens[2], "swings_main_ui_window");
         Assert.Contains("  label num: [19d42b]4[48b4f2]/3\n  label value: 15/30\n", win);
