@@ -96,8 +96,10 @@ public class CardAIController : AIController {
   }
   private void Update() {
     base.Update();
+    if (this == null) return; // its time over, SetAIState destroyed it
     if (GameState.GetLevelStateType() == GameState.ELevelStateType.Level_PlayerDie || GameState.GetLevelStateType() == GameState.ELevelStateType.Level_Complete) {
       DestroyCardCreature();
+      return;
     }
     // Pushing m_bornTime forward pauses the lifetime while the creature is in its peerless time.
     if (m_creature.m_isPeerlessTime) {

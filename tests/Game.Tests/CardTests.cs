@@ -48,7 +48,8 @@ public class CardTests
         // CARD_CHANGETEAMMEMBER), btn_fight starts the fight. The fight won, three sweeps of the level and the
         // gift bag bring the ore the star-up costs: it succeeds. The treasure pavilion's soul box shows the week's
         // card and the day's items; its draw is refused without its diamonds. Bob, made first, ranks above Ann:
-        // her arena challenge opens the card select too (the arena's team, 5) and btn_fight starts the fight.
+        // her arena challenge opens the card select too (the arena's team, 5), btn_fight starts the fight and
+        // hero_1 calls the card in it.
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         string output, log;
         try
@@ -94,7 +95,8 @@ public class CardTests
                 "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nscreen\nclick cardSelect_ui_window/back_btn/back_btn\nframes 30\n" +
                 "click pvp_main_ui_window/team_btn\nframes 30\nscreen\nclick cardSelect_ui_window/1103_cardSelectItem\nframes 20\n" +
                 "click cardSelect_ui_window/btn_fight\nframes 30\nclick pvp_main_ui_window/duel_btn_0\nframes 30\nscreen\n" +
-                "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nclick cardSelect_ui_window/btn_fight\nframes 150\nscreen\n",
+                "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nclick cardSelect_ui_window/btn_fight\nframes 150\nscreen\n" +
+                "click pvp_play_ui_window/hero_1\nframes 60\nscreen\n",
                 StartRun.CopyData());
         }
         finally
@@ -102,7 +104,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 23, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 24, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -236,5 +238,8 @@ public class CardTests
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
         Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[22]);
+        // hero_1 calls the card into the fight (it stays its time, constant 50016): the fight goes on.
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n", screens[23]);
+        Assert.DoesNotContain("[Exception]", screens[22] + screens[23]);
     }
 }
