@@ -910,12 +910,28 @@ public class CombatValue
                 {
                     int oldValue = m_currentAttackCombat;
                     m_currentAttackCombat = CaculateCurrentTotalAttackCombatByUpdateSys((CombatSysType)p2);
+                    // The arena's defence and the snatch teams share every module but their cards.
+                    m_combatValueDic[CombatValueType.DefCombat] = new EvalueInit(CaculateCurrentTotalAttackCombat(CombatValueType.DefCombat));
+                    m_combatValueDic[CombatValueType.SnatchCombat] = new EvalueInit(CaculateCurrentTotalAttackCombat(CombatValueType.SnatchCombat));
                     HandleAttackCombatChange(oldValue, m_currentAttackCombat);
                 }
                 else if (p2 is Vector2)
                 {
                     Vector2 values = (Vector2)p2;
                     HandleAttackCombatChange((int)values.x, (int)values.y);
+                }
+                else if (p1 is CombatValueType && (CombatValueType)p1 != CombatValueType.AttackCombat)
+                {
+                    // DefCombat or SnatchCombat alone: that team's total is summed again.
+                    m_combatValueDic[(CombatValueType)p1] = new EvalueInit(CaculateCurrentTotalAttackCombat((CombatValueType)p1));
+                }
+                else
+                {
+                    // AttackCombat with no module, or nothing: every module and total is read again.
+                    int oldValue = m_currentAttackCombat;
+                    m_hasInitAttack = false;
+                    CaculateAllComabt();
+                    HandleAttackCombatChange(oldValue, m_currentAttackCombat);
                 }
             }
             );
