@@ -53,6 +53,10 @@ public class PvpTests
             b = StartRun.Begin();
             LogIn(a, "soloann", "Ann");
             LogIn(b, "solobob", "Bob");
+            // Ann picks the activity's whistle and calls its pet from the bag: it fights beside her in the duel.
+            Screen(a, "click main_ui_window/btn_activity\nframes 30\nclick activity_base_ui_window/btn_pick_1\nframes 30\n"
+                + "click activity_base_ui_window/btn_close\nclick beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\n"
+                + "click equip_tips_ui_window/usebtn\nframes 30\nclick weapon_main_ui_window/back_btn\nframes 10");
 
             // Bob first refuses: Ann is told.
             Befriend(server, a, b);
@@ -96,6 +100,8 @@ public class PvpTests
             Screen(b, "frames 150");
             StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Ann relayed\n");
             StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Bob relayed\n");
+            // Ann's pet enters the fight with her: Bob's side is told of it.
+            StartRun.WaitFor(server, "pvp: Ann's Cub enters the fight, Bob is told\n");
 
             // Ann strikes (the attack key, as the editor reads it): her hits reach Bob's role, the area server
             // takes them from Bob's hp and, at 0, settles the fight: Bob's client shows its lose window, Ann's

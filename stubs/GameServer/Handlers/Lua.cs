@@ -219,6 +219,24 @@ namespace GameServer
             return curr(k.Attack, 10) * 2 + curr(k.HP, 100) / 5 + curr(k.Defense, 5) + curr(k.MagicDefense, 5);
         }
 
+        /// <summary>The role's fighting pet as a fight shows it to the other side (PetSys.CreatePetToolFunc), or null.</summary>
+        public static tortador.Pet FightingPet(Role r)
+        {
+            Pet p;
+            if (!r.Feature<State>().Pets.TryGetValue(r.Feature<State>().FightId, out p))
+            {
+                return null;
+            }
+            Func<int, int, int> curr = (min, perLevel) => min * (10 + p.Star) / 10 + (p.Level - 1) * perLevel;
+            PetKind k = p.Kind;
+            return new tortador.Pet
+            {
+                pet_id = k.Id, pet_lev = p.Level, name = k.Name, ptype = k.Type, HP = curr(k.HP, 100), minHP = k.HP,
+                attack = curr(k.Attack, 10), minatk = k.Attack, defense = curr(k.Defense, 5), mindef = k.Defense,
+                magicDefense = curr(k.MagicDefense, 5), minmgd = k.MagicDefense,
+            };
+        }
+
         /// <summary>The call-up item (taken from the bag) calls its pet: the role gets it (once) and it fights.</summary>
         static void PetCall(Call call)
         {

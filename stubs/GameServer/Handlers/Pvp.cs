@@ -352,6 +352,28 @@ namespace GameServer
                 };
                 Dispatcher.Push(other, tortador.CS_CMD.SC_CHANLLENGE_READY, push);
             }
+            if (both)
+            {
+                // Each fighter's fighting pet enters with it: the other side is told as of a pet called (its client
+                // makes the pet only from PET_CHANGE_PUSH; the duel's details carry none).
+                for (int s = 0; s < 2; s++)
+                {
+                    tortador.Pet pet = LuaFeature.FightingPet(room.Of(s));
+                    Conn to;
+                    lock (s_rooms)
+                    {
+                        to = room.Area[1 - s];
+                    }
+                    if (pet != null && to != null)
+                    {
+                        Log.Line("pvp: " + room.Of(s).Name + "'s " + pet.name + " enters the fight, " + room.Of(1 - s).Name + " is told");
+                        Dispatcher.Push(to, tortador.CS_CMD.CS_CHANLLENGE_PET_CHANGE_PUSH, new tortador.SCPackageBody
+                        {
+                            chanllengeChangePet = new tortador.SCChanllengeChangePet { rid = room.Of(s).Rid, pet = pet },
+                        });
+                    }
+                }
+            }
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.chanllengeReady = new tortador.SCChanllengeReady { can_fight = both };
             call.Reply(body);
