@@ -147,7 +147,8 @@ public class CombatTests
     /// locked), the sword's card its skill page; the attack (Slash) is raised twice (CSLevupSkillReq: the server
     /// takes 400 and 600 coins and a skill point each); level 4 wants a higher role level and is refused with a tip;
     /// the next skill's level 2 costs 400 coins, more than the 340 left: refused, the not-enough window opens; the two
-    /// points spent are offered back for diamonds (add_point_btn, CSSkillBuyPoint), refused for want of them.
+    /// points spent are offered back for diamonds (add_point_btn, CSSkillBuyPoint), refused for want of them. The third
+    /// skill is ranked up (advup_btn, CSAdvSkillReq: 100 coins and a point); its next rank's 300 coins are refused.
     /// </summary>
     [Fact]
     public void ADungeonIsFoughtWithSkillsWonSettledAndSwept()
@@ -179,7 +180,8 @@ public class CombatTests
                 "click second_skill_ui_window/levelup_btn\nframes 5\nclick second_skill_ui_window/botBtn\nframes 30\n" +
                 "click second_skill_ui_window/levelup_btn\nframes 5\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 5\nclick second_skill_ui_window/add_point_btn\nframes 5\nscreen\n" +
-                "click error_ui_window/okBtn\nframes 10\n",
+                "click error_ui_window/okBtn\nframes 10\nclick money_notenough_ui_window/bg_blk\nframes 5\nclick second_skill_ui_window/botBtn\nframes 30\nscreen\n" +
+                "click second_skill_ui_window/advup_btn\nframes 10\nscreen\nclick second_skill_ui_window/advup_btn\nframes 10\nscreen\n",
                 StartRun.CopyData());
         }
         finally
@@ -187,7 +189,7 @@ public class CombatTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 18, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 21, "screens: " + (screens.Length - 1) + "\n" + output);
 
         // The list, the level and the fight window.
         Assert.Contains("  label txt_title: Bamboo Woods\n", Window(screens[1], "fuben_ui_window"));
@@ -305,5 +307,22 @@ public class CombatTests
         // Two points spent: add_point_btn offers to buy them back for 20 diamonds; the role has none: refused.
         Assert.Contains("  label content: Buy skill points for 20 diamonds? Bought 0 today\n", Window(screens[17], "error_ui_window"));
         Assert.Contains("skill: Kai cannot buy skill points for 20 diamonds", log);
+
+        // Rising Blade (skill 2) stands at its first rank's level (NewResPassiveSkillDescList.dungeon47b.json): the
+        // window offers the rank-up for 1 point and 100 coins; advup_btn ranks it up (CSAdvSkillReq), the unlock tip
+        // shows the rank; the next rank's 300 coins are more than the 240 left: refused, the not-enough window opens.
+        string advance = Window(screens[18], "second_skill_ui_window");
+        Assert.Contains("  label label_title1: Rising Blade Lv.1\n", advance);
+        Assert.Contains("  label desc: Rank 1: the thrust hits harder.\n", advance);
+        Assert.Contains("  label point_value: [0eef48]1\n", advance);
+        Assert.Contains("  label money_value: [0eef48]100\n  button advup_btn\n", advance);
+        Assert.Contains("skill: Kai ranked skill 10021 up to rank 1 for 100 coins", log);
+        Assert.Contains("  label skill_name: [d1ddec]Rising Blade[d1ddec] Rank 1[19d42b] unlocked\n", Window(screens[19], "tip_unlock_ui_window"));
+        advance = Window(screens[19], "second_skill_ui_window");
+        Assert.Contains("  label desc: Rank 2: the thrust hits harder still.\n", advance);
+        Assert.Contains("  label remain_point_value: [26d4df]7/10", advance);
+        Assert.Contains("  label money_value: [f82b2b]300\n", advance);
+        Assert.Contains("  label head: Not enough coins\n", Window(screens[20], "money_notenough_ui_window"));
+        Assert.Equal(1, log.Split("skill: Kai ranked").Length - 1);
     }
 }

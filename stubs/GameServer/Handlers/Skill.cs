@@ -10,6 +10,10 @@
 // skill points (SKILL_UPDATAUI) start at the VIP level's allowance of 10; each level spends one. Bought points
 // (SKILL_BUYPOINT, HandleSecondSkillWindow's add_point_btn: 20 diamonds) fill them up to the allowance again, counted
 // a day; too few diamonds are refused (ERRNO_DIAMOND_LESS), as is a buy with the points full (ERRNO_TIMES_LIMIT).
+// A rank-up (SKILL_ADV, the skill window's advup_btn, offered at the rank's Levellocked) raises a skill's rank (adv)
+// for the skill points and coins of rows/NewResPassiveSkillDescList.dungeon47b.json (only Rising Blade 10021 has
+// ranks: 1 point and 100 coins, then 1 point and 300 coins); short of them it is refused (ERRNO_SKILL_LACKPOINT,
+// ERRNO_SKILL_LACKMONEY), past the last rank too (ERRNO_SKILL_LEVEL_FULL).
 using System;
 using System.Collections.Generic;
 
@@ -27,6 +31,8 @@ namespace GameServer
             public int Points = SkillFeature.Points;
             // points bought on the day
             public int Bought, BoughtDay = -1;
+            // skill id -> rank (adv)
+            public Dictionary<int, int> Ranks = new Dictionary<int, int>();
         }
 
         public static Dictionary<int, int> Levels(Role role)
@@ -48,7 +54,9 @@ namespace GameServer
                 {
                     foreach (KeyValuePair<int, int> s in Levels(role))
                     {
-                        rsp.skill_data_Rsp.Add(new tortador.SkillInfo { id = s.Key, lev = s.Value, adv = 0 });
+                        int adv;
+                        role.Feature<State>().Ranks.TryGetValue(s.Key, out adv);
+                        rsp.skill_data_Rsp.Add(new tortador.SkillInfo { id = s.Key, lev = s.Value, adv = adv });
                     }
                 }
             }
@@ -72,6 +80,58 @@ namespace GameServer
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_LEVUP, LevelUp);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_BUYPOINT, BuyPoints);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_SKILL_ADV, Advance);
+        }
+
+        // skill id -> the coins of each rank (the rows' Money; each rank takes 1 skill point)
+        static readonly Dictionary<int, int[]> RankCoins = new Dictionary<int, int[]> { { 10021, new[] { 100, 300 } } };
+
+        static void Advance(Call call)
+        {
+            // Sent as the skill's id with its last digit cleared, as for a level-up.
+            int sent = call.Body.AdvSkillRep.id;
+            State s = call.Role.Feature<State>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int id = 0, next;
+            lock (s)
+            {
+                foreach (int known in Levels(call.Role).Keys)
+                {
+                    if (known - known % 10 == sent - sent % 10)
+                    {
+                        id = known;
+                    }
+                }
+                int[] coins;
+                int rank;
+                s.Ranks.TryGetValue(id, out rank);
+                next = rank + 1;
+                if (!RankCoins.TryGetValue(id, out coins) || next > coins.Length)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_SKILL_LEVEL_FULL);
+                    return;
+                }
+                if (s.Points < 1)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_SKILL_LACKPOINT);
+                    return;
+                }
+                int price = coins[next - 1];
+                if (BagFeature.Count(call.Role, BagFeature.Coin) < price)
+                {
+                    Log.Line("skill: " + call.Role.Name + " cannot pay " + price + " coins for skill " + id + " rank " + next);
+                    call.Fail(tortador.CS_ERRNO.ERRNO_SKILL_LACKMONEY);
+                    return;
+                }
+                BagFeature.Add(call.Role, BagFeature.Coin, -price, changed);
+                s.Points--;
+                s.Ranks[id] = next;
+                Log.Line("skill: " + call.Role.Name + " ranked skill " + id + " up to rank " + next + " for " + price + " coins");
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.SkillAdvRsp = new tortador.SCAdvSkillRsp { lev = next };
+            call.Reply(body);
         }
 
         static void BuyPoints(Call call)
