@@ -11,8 +11,8 @@
 // pushed to the online members as GUILD_RENAME_PUSH), donations (GUILD_DONATE: the guild's exp and level, pushed
 // to the online members as GUILD_LEVEL_PUSH, and the row's guild contribution, item 100095, to the donor for the day's
 // first five, counted as the member's contribution; the guild info's donate_times), the members' logout time (0
-// while online) and combat value (Combat.cs), the treasure tower's data (GUILD_DICE_DATA; the
-// dungeon is GuildPworld.cs's), and the guild activities' pulls that a level-1 guild has
+// while online) and combat value (Combat.cs) (the treasure
+// tower is GuildActivity.cs's, the dungeon GuildPworld.cs's), and the guild activities' pulls that a level-1 guild has
 // none of (the peach party's status and its eaten peaches, the exp-valid list). A founding may crown its leader
 // (CountryFeature.GuildFounded). Its management: jobs set (GUILD_PROMOT), the lead handed over (GUILD_TRANSFER),
 // members kicked (GUILD_KICK_MEMBER) or leaving (GUILD_QUIT), the guild dissolved (GUILD_DISSOLVE), each pushed to
@@ -109,12 +109,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SET_ADD_CONDITION, SetCondition);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_RECRUIT, Recruit);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_FIGHT_RANK_INFO, FightRank);
-            // A guild of level 2 pulls its treasure tower: its first grid with the day's dice (no throw is kept
-            // here yet). Its dungeon is GuildPworldFeature's.
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_DATA, call => call.Reply(new tortador.SCPackageBody
-            {
-                guildDiceDataRsp = new tortador.SCGuildDiceDataRsp { layer = 1, currGrid = 1, surplus_times = DiceADay },
-            }));
+            // The treasure tower (GUILD_DICE_*) is GuildActivityFeature's, its dungeon GuildPworldFeature's.
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PANTAOHUI_STATUS, call =>
             {
                 call.Reply(new tortador.SCPackageBody { guildPantaohuiStatusRsp = new tortador.SCGuildPanTaoHuiStatusRsp() });
@@ -347,8 +342,6 @@ namespace GameServer
         // ResConstantList's 501209: the donations a day that still give their items (HandleCountryDonateWindow).
         const int RewardedDonations = 5;
         static readonly int[] LevelExp = { 0, 1000, 2000 };
-        // ResConstantList.guild2.json: the treasure tower's dice a day (220009), the dungeon's free fights (220043).
-        const int DiceADay = 3;
 
         /// <summary>
         /// A donation to the role's guild (GUILD_DONATE): its cost taken from the bag, its exp added to the guild,

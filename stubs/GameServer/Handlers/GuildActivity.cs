@@ -1,0 +1,218 @@
+// Stand-in of the game's servers: the guild's activities (GuildSys, HandleGuildTreasureTowerWindow). It keeps each
+// member's treasure tower of the day (its floor and grid, the dice left, thrown, given and bought, the floors'
+// chests and the grids' prizes taken on the floor) and answers: the tower's data (GUILD_DICE_DATA), a throw
+// (GUILD_DICE_START: one to six steps on; the grid reached pays its prize into the bag, scaled by its floor's
+// rate; the start grid gives a throw instead; passing a floor's last grid opens the floor's chest), a floor's chest
+// (GUILD_DICE_GET_REWARD: once, scaled by its floor's rate) and dice bought for diamonds (GUILD_DICE_BUY_TIMES:
+// at most the day's buys, refused when short).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class GuildActivityFeature : IFeature
+    {
+        // ResConstantList.guild2.json / .guild43b.json: the dice a day (220009), the dice to buy a day (220010), a
+        // bought die's diamonds (220011), each floor's prize rate (220020-220023).
+        const int DiceADay = 3, DiceBuys = 5, DieDiamonds = 10;
+        static readonly double[] FloorRates = { 1, 1.5, 2, 3 };
+        const int Grids = 14;   // a floor's grids, the start (grid 0) among them (GuildSys.m_steps)
+
+        // ResCangbaogeList.guild43b.json: each grid's row (1-13, grid 0 the start has none) and its prize; the
+        // floors' chest (row 20, type 2).
+        static readonly int[][] GridPrizes =
+        {
+            null, new[] { BagFeature.Coin, 20 }, new[] { 200001, 1 }, new[] { BagFeature.Coin, 30 }, new[] { 200201, 2 },
+            new[] { BagFeature.Coin, 40 }, new[] { 200211, 2 }, new[] { BagFeature.Coin, 50 }, new[] { 200001, 2 },
+            new[] { BagFeature.Coin, 60 }, new[] { 200201, 3 }, new[] { BagFeature.Coin, 80 }, new[] { 200211, 3 },
+            new[] { BagFeature.Coin, 100 },
+        };
+        static readonly int[][] Chest = { new[] { BagFeature.Coin, 200 }, new[] { 200001, 2 } };
+
+        static readonly Random Dice = new Random();
+
+        /// <summary>A member's treasure tower of a day.</summary>
+        public class Tower
+        {
+            public int Day = -1;
+            public int Layer, Grid, Surplus, Times, Gift;
+            public int[] Chests = new int[4];
+            public int[] Taken = new int[Grids];
+        }
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_DATA, call =>
+            {
+                if (call.Role == null || GuildFeature.Of(call.Role) == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                    return;
+                }
+                lock (s_lock)
+                {
+                    call.Reply(new tortador.SCPackageBody { guildDiceDataRsp = Data(Today(call.Role)) });
+                }
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_START, Throw);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_GET_REWARD, OpenChest);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_BUY_TIMES, BuyDice);
+        }
+
+        static readonly object s_lock = new object();
+
+        static Tower Today(Role role)
+        {
+            Tower t = role.Feature<Tower>();
+            if (t.Day != World.Today())
+            {
+                t.Day = World.Today();
+                t.Layer = 1;
+                t.Grid = 0;
+                t.Surplus = DiceADay;
+                t.Times = t.Gift = 0;
+                t.Chests = new int[4];
+                t.Taken = new int[Grids];
+            }
+            return t;
+        }
+
+        static tortador.SCGuildDiceDataRsp Data(Tower t)
+        {
+            var rsp = new tortador.SCGuildDiceDataRsp
+            {
+                level = 1, fate = 0, layer = t.Layer, currGrid = t.Grid + 1,   // the client's grids count from 1
+                gift_times = t.Gift, surplus_times = t.Surplus, times = t.Times,
+            };
+            rsp.rewardStatus.AddRange(t.Chests);
+            rsp.diceGridRewardStatus.AddRange(t.Taken);
+            for (int i = 0; i < Grids; i++)
+            {
+                rsp.diceGridInfos.Add(i);
+            }
+            return rsp;
+        }
+
+        static double Rate(int layer)
+        {
+            return FloorRates[Math.Min(layer, FloorRates.Length) - 1];
+        }
+
+        static void Throw(Call call)
+        {
+            if (call.Role == null || GuildFeature.Of(call.Role) == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int num;
+            lock (s_lock)
+            {
+                Tower t = Today(call.Role);
+                if (t.Surplus <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_GUILD_DICE_SURPLUS_TIMES_LESS);
+                    return;
+                }
+                num = Dice.Next(1, 7);
+                t.Surplus--;
+                t.Times++;
+                int steps = (t.Layer - 1) * Grids + t.Grid + num;
+                int layer = steps / Grids + 1;
+                t.Grid = steps % Grids;
+                if (layer > t.Layer)
+                {
+                    // The floor passed opens its chest; the new floor's prizes are all to take again.
+                    if (layer <= 5 && t.Chests[layer - 2] <= 0)
+                    {
+                        t.Chests[layer - 2] = 1;
+                    }
+                    t.Layer = layer;
+                    t.Taken = new int[Grids];
+                }
+                t.Taken[t.Grid] = 1;
+                if (t.Grid == 0)
+                {
+                    t.Gift++;
+                    t.Surplus++;
+                    Log.Line("guild: " + call.Role.Name + " throws " + num + ", floor " + t.Layer + " start, a die more");
+                }
+                else
+                {
+                    int[] prize = GridPrizes[t.Grid];
+                    int count = (int)(prize[1] * Rate(t.Layer));
+                    BagFeature.Add(call.Role, prize[0], count, changed);
+                    Log.Line("guild: " + call.Role.Name + " throws " + num + ", floor " + t.Layer + " grid " + t.Grid
+                        + ", " + count + " of item " + prize[0]);
+                }
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody { guildDiceStartRsp = new tortador.SCGuildDiceStartRsp { num = num } });
+        }
+
+        static void OpenChest(Call call)
+        {
+            tortador.CSGuildDicegetrewardReq req = call.Body != null ? call.Body.guildDicegetrewardReq : null;
+            if (call.Role == null || GuildFeature.Of(call.Role) == null || req == null || req.layer < 1 || req.layer > 4)
+            {
+                call.Fail(req == null || call.Role == null || GuildFeature.Of(call.Role) != null
+                    ? tortador.CS_ERRNO.COMMON_ERROR : tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_lock)
+            {
+                Tower t = Today(call.Role);
+                int status = t.Chests[req.layer - 1];
+                if (status != 1)
+                {
+                    call.Fail(status == 2 ? tortador.CS_ERRNO.ERRNO_GUILD_DICE_GET_REWARD_ALREADY
+                        : tortador.CS_ERRNO.ERRNO_GUILD_DICE_GET_REWARD_LIMIT);
+                    return;
+                }
+                t.Chests[req.layer - 1] = 2;
+                foreach (int[] r in Chest)
+                {
+                    BagFeature.Add(call.Role, r[0], (int)(r[1] * Rate(req.layer)), changed);
+                }
+                Log.Line("guild: " + call.Role.Name + " opens the tower's floor " + req.layer + " chest");
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+
+        static void BuyDice(Call call)
+        {
+            tortador.CSGuildDicebuytimesReq req = call.Body != null ? call.Body.guildDicebuytimesReq : null;
+            if (call.Role == null || GuildFeature.Of(call.Role) == null || req == null || req.times <= 0)
+            {
+                call.Fail(req == null || call.Role == null || GuildFeature.Of(call.Role) != null
+                    ? tortador.CS_ERRNO.COMMON_ERROR : tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_lock)
+            {
+                Tower t = Today(call.Role);
+                // As the client counts them (GuildSys.GetTreasureLeftBuyTimes).
+                if (DiceBuys + DiceADay + t.Gift - (t.Surplus + t.Times) < req.times)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_GUILD_DICE_BUY_TIMES_LESS);
+                    return;
+                }
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < DieDiamonds * req.times)
+                {
+                    Log.Line("guild: " + call.Role.Name + "'s dice not bought, diamonds short");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, BagFeature.Diamond, -DieDiamonds * req.times, changed);
+                t.Surplus += req.times;
+                Log.Line("guild: " + call.Role.Name + " buys " + req.times + " dice");
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+    }
+}
