@@ -28,7 +28,8 @@ using Xunit;
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
 /// fight bought for diamonds is refused (none), its first city fought to its boss's death (back in the territory,
 /// none of the city's NPCs show), settled by the server, ranked, and its first-clear reward taken, whose convene
-/// order calls the guild from the country's capital: the call reaches the other member in the main city.
+/// order calls the guild from the country's capital: the call reaches the other member in the main city, who
+/// climbs the treasure tower: a throw pays its grid's prize, a die to buy is refused without diamonds.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -642,6 +643,29 @@ public class GuildTests
             StartRun.WaitFor(server, "guild: Ann convenes \"Lions\"");
             screen = Screen(b, "frames 90");
             Assert.Matches(@"\[window\] laling_warn_ui_window\n  label label: Leader Ann calls you to .*\n  button YesBtn\n  button NoBtn\n  label Label: Later \(\d+\)\n", screen);
+
+            // Bob declines and climbs the treasure tower in the territory: the day's five dice, the grids' prizes;
+            // a throw moves him on and pays the grid's prize (the server's, into the bag), shown when he stops.
+            StartRun.Send(b, "click laling_warn_ui_window/NoBtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\n"
+                + "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_2/goahead\nframes 100");
+            screen = Screen(b, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_2/goahead\nframes 60");
+            Assert.Matches(@"\[window\] guild_treasuretower_ui_window\n(  .*\n)*  label notelabel: Steps to go: 0\n  button rollBtn\n"
+                + @"  label timeslabel: 5\n  button buyBtn\n  button ico\n  label value: x20\n", screen);
+            from = StartRun.Peek(server).Length;
+            StartRun.Send(b, "click guild_treasuretower_ui_window/rollBtn");
+            StartRun.WaitFor(server, "guild: Bob throws ", from);
+            Match thrown = Regex.Match(StartRun.Peek(server).Substring(from), @"throws \d, floor 1 grid \d+, (\d+) of item (\d+)");
+            Assert.True(thrown.Success);
+            screen = Screen(b, "frames 200");
+            Assert.Contains("label timeslabel: 4\n", screen);
+            Assert.Contains("[window] wancheng_ui_window\n  button bgBtn\n  label label_BaoJi: \n  label txt_tips: \n  label txt: [ffffff]"
+                + thrown.Groups[1].Value + "\n", screen);
+            // A die bought: Bob has no diamonds, the client refuses it (the charge window), nothing is sent.
+            screen = Screen(b, "click wancheng_ui_window/bgBtn\nframes 10\nclick guild_treasuretower_ui_window/buyBtn\nframes 20");
+            Assert.Contains("[window] BuyDiamond_ui_window\n  label DescribeLabel: Buy a die for 10 diamonds?\n  label CantBuy: Bought today: 0\n", screen);
+            Assert.Contains("[window] charge__ui_window", Screen(b, "click BuyDiamond_ui_window/cancel/Btn\nframes 20"));
+            Assert.DoesNotContain("CS_LOGIC_CMD_GUILD_DICE_BUY_TIMES", StartRun.Peek(server));
             Assert.DoesNotContain("[Exception]", StartRun.Peek(b));
         }
         finally

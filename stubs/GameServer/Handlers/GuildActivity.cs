@@ -12,9 +12,9 @@ namespace GameServer
 {
     public class GuildActivityFeature : IFeature
     {
-        // ResConstantList.guild2.json / .guild43b.json: the dice a day (220009), the dice to buy a day (220010), a
+        // ResConstantList.guild2.json / .guild43b.json: the dice a day (220009, 5 as GuildSys counts the bought ones), the dice to buy a day (220010), a
         // bought die's diamonds (220011), each floor's prize rate (220020-220023).
-        const int DiceADay = 3, DiceBuys = 5, DieDiamonds = 10;
+        const int DiceADay = 5, DiceBuys = 5, DieDiamonds = 10;
         static readonly double[] FloorRates = { 1, 1.5, 2, 3 };
         const int Grids = 14;   // a floor's grids, the start (grid 0) among them (GuildSys.m_steps)
 
