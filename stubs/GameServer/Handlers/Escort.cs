@@ -70,6 +70,25 @@ namespace GameServer
             return n;
         }
 
+        /// <summary>The cars set off today from the departures the guild guards in the zone (the guild2 part's salary).</summary>
+        public static int CarsGuarded(int sid, GuildFeature.Guild g)
+        {
+            int n = 0;
+            lock (s_guards)
+            {
+                for (int id = 1; id <= Departures; id++)
+                {
+                    GuildFeature.Guild by;
+                    int cars;
+                    if (s_guards.TryGetValue(Departure(sid, id), out by) && by == g && s_setOff.TryGetValue(Departure(sid, id), out cars))
+                    {
+                        n += cars;
+                    }
+                }
+            }
+            return n;
+        }
+
         /// <summary>
         /// ESCORT_PROTECT_INFO: today's departures of the zone with the guild guarding each ("" none) and the cars set off
         /// from it, and the guards the role's guild has left today.
@@ -95,6 +114,7 @@ namespace GameServer
                 }
                 rsp.rest_times = g != null ? GuardsADay - Guarded(call.Role.Sid, g) : 0;
             }
+            rsp.sallary = g != null ? GuildActivityFeature.SalaryLeft(call.Role.Sid, g) : 0;   // the guild2 part's
             call.Reply(new tortador.SCPackageBody { guildEscortProtectInfoRsp = rsp });
         }
 

@@ -4,7 +4,9 @@
 // (GUILD_DICE_START: one to six steps on; the grid reached pays its prize into the bag, scaled by its floor's
 // rate; the start grid gives a throw instead; passing a floor's last grid opens the floor's chest), a floor's chest
 // (GUILD_DICE_GET_REWARD: once, scaled by its floor's rate) and dice bought for diamonds (GUILD_DICE_BUY_TIMES:
-// at most the day's buys, refused when short).
+// at most the day's buys, refused when short). The escort guard's salary (ESCORT_GIVE_SALARY, guild_salary_ui_window):
+// the guild's leader or vice leader hands out, in coins, the pool of the day's cars set off from the departures the
+// guild guards (Escort.cs's CarsGuarded, SalaryACar each; its ESCORT_PROTECT_INFO tells what is left), no more.
 using System;
 using System.Collections.Generic;
 
@@ -57,6 +59,83 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_START, Throw);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_GET_REWARD, OpenChest);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_BUY_TIMES, BuyDice);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_GIVE_SALARY, GiveSalary);
+        }
+
+        // The coins a car set off under the guild's guard adds to its salary pool; what each guild paid today.
+        const int SalaryACar = 100;
+        static readonly Dictionary<GuildFeature.Guild, int[]> s_paid = new Dictionary<GuildFeature.Guild, int[]>();
+
+        /// <summary>The guild's salary pool left today (the escort's ESCORT_PROTECT_INFO tells it).</summary>
+        public static int SalaryLeft(int sid, GuildFeature.Guild g)
+        {
+            lock (s_lock)
+            {
+                int[] paid;
+                int given = s_paid.TryGetValue(g, out paid) && paid[0] == World.Today() ? paid[1] : 0;
+                return EscortFeature.CarsGuarded(sid, g) * SalaryACar - given;
+            }
+        }
+
+        static void GiveSalary(Call call)
+        {
+            tortador.CSEscortGiveSalary req = call.Body != null ? call.Body.escortGiveSalary : null;
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            if (g == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            if (GuildFeature.JobOf(g, call.Role) > GuildFeature.ViceLeader)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
+                return;
+            }
+            var paidTo = new List<KeyValuePair<Role, int>>();
+            int sum = 0;
+            foreach (tortador.SalaryItem item in req.items)
+            {
+                Role r = g.Members.Find(m => m.Rid == item.rid);
+                if (r == null || item.salary <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                paidTo.Add(new KeyValuePair<Role, int>(r, item.salary));
+                sum += item.salary;
+            }
+            lock (s_lock)
+            {
+                if (sum > SalaryLeft(call.Role.Sid, g))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                int[] paid;
+                if (!s_paid.TryGetValue(g, out paid) || paid[0] != World.Today())
+                {
+                    s_paid[g] = paid = new[] { World.Today(), 0 };
+                }
+                paid[1] += sum;
+            }
+            foreach (var p in paidTo)
+            {
+                List<tortador.BagItem> changed = new List<tortador.BagItem>();
+                BagFeature.Add(p.Key, BagFeature.Coin, p.Value, changed);
+                Log.Line("guild: " + call.Role.Name + " pays " + p.Key.Name + " a salary of " + p.Value);
+                Conn c = call.World.OnlineConn(p.Key);
+                if (p.Key == call.Role)
+                {
+                    BagFeature.PushChange(call, changed);
+                }
+                else if (c != null)
+                {
+                    var body = new tortador.SCPackageBody { bagChangePush = new tortador.SCBagChangePush() };
+                    body.bagChangePush.items.AddRange(changed);
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, body);
+                }
+            }
+            call.Reply();
         }
 
         static readonly object s_lock = new object();
