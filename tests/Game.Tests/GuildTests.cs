@@ -29,7 +29,8 @@ using Xunit;
 /// fight bought for diamonds is refused (none), its first city fought to its boss's death (back in the territory,
 /// none of the city's NPCs show), settled by the server, ranked, and its first-clear reward taken, whose convene
 /// order calls the guild from the country's capital: the call reaches the other member in the main city, who
-/// climbs the treasure tower: a throw pays its grid's prize, a die to buy is refused without diamonds.
+/// climbs the treasure tower: a throw pays its grid's prize, a die to buy is refused without diamonds. A guild guards
+/// its country's escort departure; a car set off from it fills the guild's salary pool, which its leader pays out.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -673,6 +674,53 @@ public class GuildTests
             if (a != null) StartRun.Stop(a);
             if (b != null) StartRun.Stop(b);
             StartRun.Stop(server);
+        }
+    }
+
+    [Fact]
+    public void TheGuildGuardsAnEscortWhoseSalaryItsLeaderPaysOut()
+    {
+        // The server's clock: noon, in the escort's hours (as CountryTests' escort).
+        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
+        string clock = Path.GetTempFileName();
+        File.WriteAllText(clock, (((12 * 3600 - second) % 86400 + 86400) % 86400 / 3600.0).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        Process cid = null;
+        try
+        {
+            // Cid of Qingqiu founds a guild, raises it to level 2 and has it guard his country's departure.
+            cid = StartRun.Begin();
+            StartRun.Send(cid, LoginQingqiu("salarycid", "Cid") + "click act_pop_ui_window/close_btn\nframes 10\n" + Found("Lions")
+                + "click king_superior_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\n"
+                + "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_3/goahead\nframes 20\n"
+                + "click country_donate_ui_window/donate_1/donateBtn\nframes 30\nclick wancheng_ui_window/bgBtn\nclick country_donate_ui_window/backBtn\nframes 10\n"
+                + "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_8/goahead\nframes 60\n"
+                + "click guild_husong_ui_window/item_3/btn_activate\nframes 30\nclick error_ui_window/okBtn\nframes 60");
+            StartRun.WaitFor(server, "escort: \"Lions\" guards departure 3", 0, 180);
+            // Ann of Qingqiu sets off a car from that departure: the guild's salary pool grows by 100 coins.
+            StartRun.Run(LoginQingqiu("salaryann", "Ann") + "click act_pop_ui_window/close_btn\nframes 10\n"
+                + "click Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_start\nframes 30\nclick error_ui_window/okBtn\nframes 60\n");
+            Assert.Matches(@"escort: Ann's car \d+ sets off", StartRun.Peek(server));
+            // Cid's guard window shows the pool; its salary button lists the members, shares it out evenly (all
+            // to him) and pays it (confirmed): the coins reach his bag, the pool is empty.
+            string screen = Screen(cid, "click guild_husong_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_8/goahead\nframes 60\n"
+                + "click guild_husong_ui_window/btn_salary\nframes 30\nclick guild_salary_ui_window/btn_equally\nframes 10");
+            Assert.Contains("[window] guild_husong_ui_window\n  button btn_close\n  button btn_problem\n  label num: 100\n", screen);
+            Assert.Contains("[window] guild_salary_ui_window\n  button btn_close\n  button ico_problem\n  label num: 0\n  button btn_equally\n"
+                + "  button btn_affirm\n  label label_ID: Cid\n  label label_rank: 1\n  label label_duty: Leader\n  label label_salary: 100\n", screen);
+            screen = Screen(cid, "click guild_salary_ui_window/btn_affirm\nframes 20\nclick error_ui_window/okBtn\nframes 60");
+            StartRun.WaitFor(server, "guild: Cid pays Cid a salary of 100");
+            Assert.Contains("label lbl_money: 500\n", screen);
+            Assert.Contains("[window] guild_husong_ui_window\n  button btn_close\n  button btn_problem\n  label num: 0\n", screen);
+            Assert.DoesNotContain("[Exception]", StartRun.Peek(cid));
+        }
+        finally
+        {
+            if (cid != null) StartRun.Stop(cid);
+            StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            File.Delete(clock);
         }
     }
 }
