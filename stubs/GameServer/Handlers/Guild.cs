@@ -465,6 +465,7 @@ namespace GameServer
                         notice = g.Notice, audit = g.Audit, leader = leader.Rid, leader_name = leader.Name,
                         leader_avatar = leader.Model, leader_level = leader.Level, donate_times = DonatesToday(call.Role),
                         newer_fight = g.NewerFight, recruit_time = g.RecruitTime,
+                        collect_time_id = GuildActivityFeature.CollectTimeOf(g),   // the guild2 part's
                     },
                 });
             }

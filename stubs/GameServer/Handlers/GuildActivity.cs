@@ -7,6 +7,9 @@
 // at most the day's buys, refused when short). The escort guard's salary (ESCORT_GIVE_SALARY, guild_salary_ui_window):
 // the guild's leader or vice leader hands out, in coins, the pool of the day's cars set off from the departures the
 // guild guards (Escort.cs's CarsGuarded, SalaryACar each; its ESCORT_PROTECT_INFO tells what is left), no more.
+// The collection's time (GUILD_SET_COLLECTION_TIME, caiji_time_ui_window): the leader or vice leader picks one of
+// the day's open times (ResConstantList.guild43b.json, 501900-501901), kept as the guild info's collect_time_id
+// (-1: none) and pushed to the other online members (GUILD_COLLECTOIN_PUSH, its data changed).
 using System;
 using System.Collections.Generic;
 
@@ -60,6 +63,54 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_GET_REWARD, OpenChest);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_BUY_TIMES, BuyDice);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_GIVE_SALARY, GiveSalary);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SET_COLLECTION_TIME, SetCollectionTime);
+        }
+
+        const int CollectionTimes = 2;
+        static readonly Dictionary<GuildFeature.Guild, int> s_collectTimes = new Dictionary<GuildFeature.Guild, int>();
+
+        /// <summary>The guild's collection time (an index of the open times), -1 when none is set.</summary>
+        public static int CollectTimeOf(GuildFeature.Guild g)
+        {
+            lock (s_lock)
+            {
+                int id;
+                return s_collectTimes.TryGetValue(g, out id) ? id : -1;
+            }
+        }
+
+        static void SetCollectionTime(Call call)
+        {
+            tortador.CSGuildSetCollectionTimeReq req = call.Body != null ? call.Body.guildSetCollectionTimeReq : null;
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            if (g == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            if (GuildFeature.JobOf(g, call.Role) > GuildFeature.ViceLeader)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
+                return;
+            }
+            if (req.id < 0 || req.id >= CollectionTimes)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_lock)
+            {
+                s_collectTimes[g] = req.id;
+            }
+            Log.Line("guild: " + call.Role.Name + " sets \"" + g.Name + "\"'s collection to time " + req.id);
+            call.Reply();
+            foreach (Conn c in GuildFeature.Online(call.World, g, r => r != call.Role))
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_COLLECTOIN_PUSH, new tortador.SCPackageBody
+                {
+                    guildCollectStatuPush = new tortador.SCGuildCollectStatuPush { type = 1, time_id = req.id },
+                });
+            }
         }
 
         // The coins a car set off under the guild's guard adds to its salary pool; what each guild paid today.
