@@ -30,7 +30,8 @@ using Xunit;
 /// none of the city's NPCs show), settled by the server, ranked, and its first-clear reward taken, whose convene
 /// order calls the guild from the country's capital: the call reaches the other member in the main city, who
 /// climbs the treasure tower: a throw pays its grid's prize, a die to buy is refused without diamonds. A guild guards
-/// its country's escort departure; a car set off from it fills the guild's salary pool, which its leader pays out.
+/// its country's escort departure; a car set off from it fills the guild's salary pool, which its leader pays out;
+/// he sets the guild's collection time.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -678,7 +679,7 @@ public class GuildTests
     }
 
     [Fact]
-    public void TheGuildGuardsAnEscortWhoseSalaryItsLeaderPaysOut()
+    public void TheGuildGuardsAnEscortWhoseSalaryItsLeaderPaysOutAndSetsTheCollectionTime()
     {
         // The server's clock: noon, in the escort's hours (as CountryTests' escort).
         double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
@@ -713,6 +714,18 @@ public class GuildTests
             StartRun.WaitFor(server, "guild: Cid pays Cid a salary of 100");
             Assert.Contains("label lbl_money: 500\n", screen);
             Assert.Contains("[window] guild_husong_ui_window\n  button btn_close\n  button btn_problem\n  label num: 0\n", screen);
+
+            // The leader sets the guild's collection time: its window's btn_kaiqi lists the day's open times, the
+            // second is picked and set (GUILD_SET_COLLECTION_TIME); the window opened again tells it.
+            screen = Screen(cid, "click guild_husong_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_9/look\nframes 30\n"
+                + "click caiji_ui_window/btn_kaiqi\nframes 30");
+            Assert.Contains("[window] caiji_time_ui_window\n  button bg_blk\n  button btn_close\n  button btn_cancel\n  button btn_OK\n"
+                + "  label txet: 20:00 - 20:30\n  button checkBox\n  label txet: 21:00 - 21:30\n  button checkBox\n", screen);
+            StartRun.Send(cid, "click caiji_time_ui_window/timeItem_1/checkBox\nframes 10\nclick caiji_time_ui_window/btn_OK\nframes 30");
+            StartRun.WaitFor(server, "guild: Cid sets \"Lions\"'s collection to time 1");
+            screen = Screen(cid, "click caiji_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_9/look\nframes 30");
+            Assert.Contains("[window] caiji_ui_window\n  button bg_blk\n  button btn_close\n  label label_time: [0eef48]Opens today at 21:00\n", screen);
+            Assert.DoesNotContain("[window] caiji_time_ui_window", screen);
             Assert.DoesNotContain("[Exception]", StartRun.Peek(cid));
         }
         finally
