@@ -28,7 +28,10 @@ using Xunit;
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
 /// fight bought for diamonds is refused (none), its first city fought to its boss's death (back in the territory,
 /// none of the city's NPCs show), settled by the server, ranked, and its first-clear reward taken, whose convene
-/// order calls the guild from the country's capital: the call reaches the other member in the main city.
+/// order calls the guild from the country's capital: the call reaches the other member in the main city, who
+/// climbs the treasure tower: a throw pays its grid's prize, a die to buy is refused without diamonds. A guild guards
+/// its country's escort departure; a car set off from it fills the guild's salary pool, which its leader pays out;
+/// he sets the guild's collection time.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -642,6 +645,29 @@ public class GuildTests
             StartRun.WaitFor(server, "guild: Ann convenes \"Lions\"");
             screen = Screen(b, "frames 90");
             Assert.Matches(@"\[window\] laling_warn_ui_window\n  label label: Leader Ann calls you to .*\n  button YesBtn\n  button NoBtn\n  label Label: Later \(\d+\)\n", screen);
+
+            // Bob declines and climbs the treasure tower in the territory: the day's five dice, the grids' prizes;
+            // a throw moves him on and pays the grid's prize (the server's, into the bag), shown when he stops.
+            StartRun.Send(b, "click laling_warn_ui_window/NoBtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\n"
+                + "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_2/goahead\nframes 100");
+            screen = Screen(b, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_2/goahead\nframes 60");
+            Assert.Matches(@"\[window\] guild_treasuretower_ui_window\n(  .*\n)*  label notelabel: Steps to go: 0\n  button rollBtn\n"
+                + @"  label timeslabel: 5\n  button buyBtn\n  button ico\n  label value: x20\n", screen);
+            from = StartRun.Peek(server).Length;
+            StartRun.Send(b, "click guild_treasuretower_ui_window/rollBtn");
+            StartRun.WaitFor(server, "guild: Bob throws ", from);
+            Match thrown = Regex.Match(StartRun.Peek(server).Substring(from), @"throws \d, floor 1 grid \d+, (\d+) of item (\d+)");
+            Assert.True(thrown.Success);
+            screen = Screen(b, "frames 200");
+            Assert.Contains("label timeslabel: 4\n", screen);
+            Assert.Contains("[window] wancheng_ui_window\n  button bgBtn\n  label label_BaoJi: \n  label txt_tips: \n  label txt: [ffffff]"
+                + thrown.Groups[1].Value + "\n", screen);
+            // A die bought: Bob has no diamonds, the client refuses it (the charge window), nothing is sent.
+            screen = Screen(b, "click wancheng_ui_window/bgBtn\nframes 10\nclick guild_treasuretower_ui_window/buyBtn\nframes 20");
+            Assert.Contains("[window] BuyDiamond_ui_window\n  label DescribeLabel: Buy a die for 10 diamonds?\n  label CantBuy: Bought today: 0\n", screen);
+            Assert.Contains("[window] charge__ui_window", Screen(b, "click BuyDiamond_ui_window/cancel/Btn\nframes 20"));
+            Assert.DoesNotContain("CS_LOGIC_CMD_GUILD_DICE_BUY_TIMES", StartRun.Peek(server));
             Assert.DoesNotContain("[Exception]", StartRun.Peek(b));
         }
         finally
@@ -649,6 +675,65 @@ public class GuildTests
             if (a != null) StartRun.Stop(a);
             if (b != null) StartRun.Stop(b);
             StartRun.Stop(server);
+        }
+    }
+
+    [Fact]
+    public void TheGuildGuardsAnEscortWhoseSalaryItsLeaderPaysOutAndSetsTheCollectionTime()
+    {
+        // The server's clock: noon, in the escort's hours (as CountryTests' escort).
+        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
+        string clock = Path.GetTempFileName();
+        File.WriteAllText(clock, (((12 * 3600 - second) % 86400 + 86400) % 86400 / 3600.0).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        Process cid = null;
+        try
+        {
+            // Cid of Qingqiu founds a guild, raises it to level 2 and has it guard his country's departure.
+            cid = StartRun.Begin();
+            StartRun.Send(cid, LoginQingqiu("salarycid", "Cid") + "click act_pop_ui_window/close_btn\nframes 10\n" + Found("Lions")
+                + "click king_superior_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\n"
+                + "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_3/goahead\nframes 20\n"
+                + "click country_donate_ui_window/donate_1/donateBtn\nframes 30\nclick wancheng_ui_window/bgBtn\nclick country_donate_ui_window/backBtn\nframes 10\n"
+                + "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_8/goahead\nframes 60\n"
+                + "click guild_husong_ui_window/item_3/btn_activate\nframes 30\nclick error_ui_window/okBtn\nframes 60");
+            StartRun.WaitFor(server, "escort: \"Lions\" guards departure 3", 0, 180);
+            // Ann of Qingqiu sets off a car from that departure: the guild's salary pool grows by 100 coins.
+            StartRun.Run(LoginQingqiu("salaryann", "Ann") + "click act_pop_ui_window/close_btn\nframes 10\n"
+                + "click Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_start\nframes 30\nclick error_ui_window/okBtn\nframes 60\n");
+            Assert.Matches(@"escort: Ann's car \d+ sets off", StartRun.Peek(server));
+            // Cid's guard window shows the pool; its salary button lists the members, shares it out evenly (all
+            // to him) and pays it (confirmed): the coins reach his bag, the pool is empty.
+            string screen = Screen(cid, "click guild_husong_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_8/goahead\nframes 60\n"
+                + "click guild_husong_ui_window/btn_salary\nframes 30\nclick guild_salary_ui_window/btn_equally\nframes 10");
+            Assert.Contains("[window] guild_husong_ui_window\n  button btn_close\n  button btn_problem\n  label num: 100\n", screen);
+            Assert.Contains("[window] guild_salary_ui_window\n  button btn_close\n  button ico_problem\n  label num: 0\n  button btn_equally\n"
+                + "  button btn_affirm\n  label label_ID: Cid\n  label label_rank: 1\n  label label_duty: Leader\n  label label_salary: 100\n", screen);
+            screen = Screen(cid, "click guild_salary_ui_window/btn_affirm\nframes 20\nclick error_ui_window/okBtn\nframes 60");
+            StartRun.WaitFor(server, "guild: Cid pays Cid a salary of 100");
+            Assert.Contains("label lbl_money: 500\n", screen);
+            Assert.Contains("[window] guild_husong_ui_window\n  button btn_close\n  button btn_problem\n  label num: 0\n", screen);
+
+            // The leader sets the guild's collection time: its window's btn_kaiqi lists the day's open times, the
+            // second is picked and set (GUILD_SET_COLLECTION_TIME); the window opened again tells it.
+            screen = Screen(cid, "click guild_husong_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_9/look\nframes 30\n"
+                + "click caiji_ui_window/btn_kaiqi\nframes 30");
+            Assert.Contains("[window] caiji_time_ui_window\n  button bg_blk\n  button btn_close\n  button btn_cancel\n  button btn_OK\n"
+                + "  label txet: 20:00 - 20:30\n  button checkBox\n  label txet: 21:00 - 21:30\n  button checkBox\n", screen);
+            StartRun.Send(cid, "click caiji_time_ui_window/timeItem_1/checkBox\nframes 10\nclick caiji_time_ui_window/btn_OK\nframes 30");
+            StartRun.WaitFor(server, "guild: Cid sets \"Lions\"'s collection to time 1");
+            screen = Screen(cid, "click caiji_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_9/look\nframes 30");
+            Assert.Contains("[window] caiji_ui_window\n  button bg_blk\n  button btn_close\n  label label_time: [0eef48]Opens today at 21:00\n", screen);
+            Assert.DoesNotContain("[window] caiji_time_ui_window", screen);
+            Assert.DoesNotContain("[Exception]", StartRun.Peek(cid));
+        }
+        finally
+        {
+            if (cid != null) StartRun.Stop(cid);
+            StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            File.Delete(clock);
         }
     }
 }

@@ -1,0 +1,348 @@
+// Stand-in of the game's servers: the guild's activities (GuildSys, HandleGuildTreasureTowerWindow). It keeps each
+// member's treasure tower of the day (its floor and grid, the dice left, thrown, given and bought, the floors'
+// chests and the grids' prizes taken on the floor) and answers: the tower's data (GUILD_DICE_DATA), a throw
+// (GUILD_DICE_START: one to six steps on; the grid reached pays its prize into the bag, scaled by its floor's
+// rate; the start grid gives a throw instead; passing a floor's last grid opens the floor's chest), a floor's chest
+// (GUILD_DICE_GET_REWARD: once, scaled by its floor's rate) and dice bought for diamonds (GUILD_DICE_BUY_TIMES:
+// at most the day's buys, refused when short). The escort guard's salary (ESCORT_GIVE_SALARY, guild_salary_ui_window):
+// the guild's leader or vice leader hands out, in coins, the pool of the day's cars set off from the departures the
+// guild guards (Escort.cs's CarsGuarded, SalaryACar each; its ESCORT_PROTECT_INFO tells what is left), no more.
+// The collection's time (GUILD_SET_COLLECTION_TIME, caiji_time_ui_window): the leader or vice leader picks one of
+// the day's open times (ResConstantList.guild43b.json, 501900-501901), kept as the guild info's collect_time_id
+// (-1: none) and pushed to the other online members (GUILD_COLLECTOIN_PUSH, its data changed).
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class GuildActivityFeature : IFeature
+    {
+        // ResConstantList.guild2.json / .guild43b.json: the dice a day (220009, 5 as GuildSys counts the bought ones), the dice to buy a day (220010), a
+        // bought die's diamonds (220011), each floor's prize rate (220020-220023).
+        const int DiceADay = 5, DiceBuys = 5, DieDiamonds = 10;
+        static readonly double[] FloorRates = { 1, 1.5, 2, 3 };
+        const int Grids = 14;   // a floor's grids, the start (grid 0) among them (GuildSys.m_steps)
+
+        // ResCangbaogeList.guild43b.json: each grid's row (1-13, grid 0 the start has none) and its prize; the
+        // floors' chest (row 20, type 2).
+        static readonly int[][] GridPrizes =
+        {
+            null, new[] { BagFeature.Coin, 20 }, new[] { 200001, 1 }, new[] { BagFeature.Coin, 30 }, new[] { 200201, 2 },
+            new[] { BagFeature.Coin, 40 }, new[] { 200211, 2 }, new[] { BagFeature.Coin, 50 }, new[] { 200001, 2 },
+            new[] { BagFeature.Coin, 60 }, new[] { 200201, 3 }, new[] { BagFeature.Coin, 80 }, new[] { 200211, 3 },
+            new[] { BagFeature.Coin, 100 },
+        };
+        static readonly int[][] Chest = { new[] { BagFeature.Coin, 200 }, new[] { 200001, 2 } };
+
+        static readonly Random Dice = new Random();
+
+        /// <summary>A member's treasure tower of a day.</summary>
+        public class Tower
+        {
+            public int Day = -1;
+            public int Layer, Grid, Surplus, Times, Gift;
+            public int[] Chests = new int[4];
+            public int[] Taken = new int[Grids];
+        }
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_DATA, call =>
+            {
+                if (call.Role == null || GuildFeature.Of(call.Role) == null)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                    return;
+                }
+                lock (s_lock)
+                {
+                    call.Reply(new tortador.SCPackageBody { guildDiceDataRsp = Data(Today(call.Role)) });
+                }
+            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_START, Throw);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_GET_REWARD, OpenChest);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_BUY_TIMES, BuyDice);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_GIVE_SALARY, GiveSalary);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SET_COLLECTION_TIME, SetCollectionTime);
+        }
+
+        const int CollectionTimes = 2;
+        static readonly Dictionary<GuildFeature.Guild, int> s_collectTimes = new Dictionary<GuildFeature.Guild, int>();
+
+        /// <summary>The guild's collection time (an index of the open times), -1 when none is set.</summary>
+        public static int CollectTimeOf(GuildFeature.Guild g)
+        {
+            lock (s_lock)
+            {
+                int id;
+                return s_collectTimes.TryGetValue(g, out id) ? id : -1;
+            }
+        }
+
+        static void SetCollectionTime(Call call)
+        {
+            tortador.CSGuildSetCollectionTimeReq req = call.Body != null ? call.Body.guildSetCollectionTimeReq : null;
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            if (g == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            if (GuildFeature.JobOf(g, call.Role) > GuildFeature.ViceLeader)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
+                return;
+            }
+            if (req.id < 0 || req.id >= CollectionTimes)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            lock (s_lock)
+            {
+                s_collectTimes[g] = req.id;
+            }
+            Log.Line("guild: " + call.Role.Name + " sets \"" + g.Name + "\"'s collection to time " + req.id);
+            call.Reply();
+            foreach (Conn c in GuildFeature.Online(call.World, g, r => r != call.Role))
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_COLLECTOIN_PUSH, new tortador.SCPackageBody
+                {
+                    guildCollectStatuPush = new tortador.SCGuildCollectStatuPush { type = 1, time_id = req.id },
+                });
+            }
+        }
+
+        // The coins a car set off under the guild's guard adds to its salary pool; what each guild paid today.
+        const int SalaryACar = 100;
+        static readonly Dictionary<GuildFeature.Guild, int[]> s_paid = new Dictionary<GuildFeature.Guild, int[]>();
+
+        /// <summary>The guild's salary pool left today (the escort's ESCORT_PROTECT_INFO tells it).</summary>
+        public static int SalaryLeft(int sid, GuildFeature.Guild g)
+        {
+            lock (s_lock)
+            {
+                int[] paid;
+                int given = s_paid.TryGetValue(g, out paid) && paid[0] == World.Today() ? paid[1] : 0;
+                return EscortFeature.CarsGuarded(sid, g) * SalaryACar - given;
+            }
+        }
+
+        static void GiveSalary(Call call)
+        {
+            tortador.CSEscortGiveSalary req = call.Body != null ? call.Body.escortGiveSalary : null;
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            if (g == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            if (GuildFeature.JobOf(g, call.Role) > GuildFeature.ViceLeader)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
+                return;
+            }
+            var paidTo = new List<KeyValuePair<Role, int>>();
+            int sum = 0;
+            foreach (tortador.SalaryItem item in req.items)
+            {
+                Role r = g.Members.Find(m => m.Rid == item.rid);
+                if (r == null || item.salary <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                paidTo.Add(new KeyValuePair<Role, int>(r, item.salary));
+                sum += item.salary;
+            }
+            lock (s_lock)
+            {
+                if (sum > SalaryLeft(call.Role.Sid, g))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                int[] paid;
+                if (!s_paid.TryGetValue(g, out paid) || paid[0] != World.Today())
+                {
+                    s_paid[g] = paid = new[] { World.Today(), 0 };
+                }
+                paid[1] += sum;
+            }
+            foreach (var p in paidTo)
+            {
+                List<tortador.BagItem> changed = new List<tortador.BagItem>();
+                BagFeature.Add(p.Key, BagFeature.Coin, p.Value, changed);
+                Log.Line("guild: " + call.Role.Name + " pays " + p.Key.Name + " a salary of " + p.Value);
+                Conn c = call.World.OnlineConn(p.Key);
+                if (p.Key == call.Role)
+                {
+                    BagFeature.PushChange(call, changed);
+                }
+                else if (c != null)
+                {
+                    var body = new tortador.SCPackageBody { bagChangePush = new tortador.SCBagChangePush() };
+                    body.bagChangePush.items.AddRange(changed);
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, body);
+                }
+            }
+            call.Reply();
+        }
+
+        static readonly object s_lock = new object();
+
+        static Tower Today(Role role)
+        {
+            Tower t = role.Feature<Tower>();
+            if (t.Day != World.Today())
+            {
+                t.Day = World.Today();
+                t.Layer = 1;
+                t.Grid = 0;
+                t.Surplus = DiceADay;
+                t.Times = t.Gift = 0;
+                t.Chests = new int[4];
+                t.Taken = new int[Grids];
+            }
+            return t;
+        }
+
+        static tortador.SCGuildDiceDataRsp Data(Tower t)
+        {
+            var rsp = new tortador.SCGuildDiceDataRsp
+            {
+                level = 1, fate = 0, layer = t.Layer, currGrid = t.Grid + 1,   // the client's grids count from 1
+                gift_times = t.Gift, surplus_times = t.Surplus, times = t.Times,
+            };
+            rsp.rewardStatus.AddRange(t.Chests);
+            rsp.diceGridRewardStatus.AddRange(t.Taken);
+            for (int i = 0; i < Grids; i++)
+            {
+                rsp.diceGridInfos.Add(i);
+            }
+            return rsp;
+        }
+
+        static double Rate(int layer)
+        {
+            return FloorRates[Math.Min(layer, FloorRates.Length) - 1];
+        }
+
+        static void Throw(Call call)
+        {
+            if (call.Role == null || GuildFeature.Of(call.Role) == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int num;
+            lock (s_lock)
+            {
+                Tower t = Today(call.Role);
+                if (t.Surplus <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_GUILD_DICE_SURPLUS_TIMES_LESS);
+                    return;
+                }
+                num = Dice.Next(1, 7);
+                t.Surplus--;
+                t.Times++;
+                int steps = (t.Layer - 1) * Grids + t.Grid + num;
+                int layer = steps / Grids + 1;
+                t.Grid = steps % Grids;
+                if (layer > t.Layer)
+                {
+                    // The floor passed opens its chest; the new floor's prizes are all to take again.
+                    if (layer <= 5 && t.Chests[layer - 2] <= 0)
+                    {
+                        t.Chests[layer - 2] = 1;
+                    }
+                    t.Layer = layer;
+                    t.Taken = new int[Grids];
+                }
+                t.Taken[t.Grid] = 1;
+                if (t.Grid == 0)
+                {
+                    t.Gift++;
+                    t.Surplus++;
+                    Log.Line("guild: " + call.Role.Name + " throws " + num + ", floor " + t.Layer + " start, a die more");
+                }
+                else
+                {
+                    int[] prize = GridPrizes[t.Grid];
+                    int count = (int)(prize[1] * Rate(t.Layer));
+                    BagFeature.Add(call.Role, prize[0], count, changed);
+                    Log.Line("guild: " + call.Role.Name + " throws " + num + ", floor " + t.Layer + " grid " + t.Grid
+                        + ", " + count + " of item " + prize[0]);
+                }
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody { guildDiceStartRsp = new tortador.SCGuildDiceStartRsp { num = num } });
+        }
+
+        static void OpenChest(Call call)
+        {
+            tortador.CSGuildDicegetrewardReq req = call.Body != null ? call.Body.guildDicegetrewardReq : null;
+            if (call.Role == null || GuildFeature.Of(call.Role) == null || req == null || req.layer < 1 || req.layer > 4)
+            {
+                call.Fail(req == null || call.Role == null || GuildFeature.Of(call.Role) != null
+                    ? tortador.CS_ERRNO.COMMON_ERROR : tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_lock)
+            {
+                Tower t = Today(call.Role);
+                int status = t.Chests[req.layer - 1];
+                if (status != 1)
+                {
+                    call.Fail(status == 2 ? tortador.CS_ERRNO.ERRNO_GUILD_DICE_GET_REWARD_ALREADY
+                        : tortador.CS_ERRNO.ERRNO_GUILD_DICE_GET_REWARD_LIMIT);
+                    return;
+                }
+                t.Chests[req.layer - 1] = 2;
+                foreach (int[] r in Chest)
+                {
+                    BagFeature.Add(call.Role, r[0], (int)(r[1] * Rate(req.layer)), changed);
+                }
+                Log.Line("guild: " + call.Role.Name + " opens the tower's floor " + req.layer + " chest");
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+
+        static void BuyDice(Call call)
+        {
+            tortador.CSGuildDicebuytimesReq req = call.Body != null ? call.Body.guildDicebuytimesReq : null;
+            if (call.Role == null || GuildFeature.Of(call.Role) == null || req == null || req.times <= 0)
+            {
+                call.Fail(req == null || call.Role == null || GuildFeature.Of(call.Role) != null
+                    ? tortador.CS_ERRNO.COMMON_ERROR : tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_lock)
+            {
+                Tower t = Today(call.Role);
+                // As the client counts them (GuildSys.GetTreasureLeftBuyTimes).
+                if (DiceBuys + DiceADay + t.Gift - (t.Surplus + t.Times) < req.times)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_GUILD_DICE_BUY_TIMES_LESS);
+                    return;
+                }
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < DieDiamonds * req.times)
+                {
+                    Log.Line("guild: " + call.Role.Name + "'s dice not bought, diamonds short");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, BagFeature.Diamond, -DieDiamonds * req.times, changed);
+                t.Surplus += req.times;
+                Log.Line("guild: " + call.Role.Name + " buys " + req.times + " dice");
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply();
+        }
+    }
+}
