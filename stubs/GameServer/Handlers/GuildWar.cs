@@ -90,8 +90,8 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_GRANK, call => call.Reply(new tortador.SCPackageBody { gwarSiegeGRankRsp = GuildRank(WarOf(call)) }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_GUILDS, call => call.Reply(new tortador.SCPackageBody { gwarDuelFinalistRsp = Finalists(WarOf(call)) }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_PARIS, call => call.Reply(new tortador.SCPackageBody { gwarDuelPairsRep = Run(WarOf(call)).Pairs }));
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_STATUS, call => call.Reply(new tortador.SCPackageBody { gwarDuelStatusRsp = Run(WarOf(call)).Status }));
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_RESULT, call => call.Reply(new tortador.SCPackageBody { gwarDuelResultRep = Run(WarOf(call)).Result }));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_STATUS, call => call.Reply(new tortador.SCPackageBody { gwarDuelStatusRsp = DuelsOver(WarOf(call)) ? Run(WarOf(call)).Status : null }));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_RESULT, call => call.Reply(new tortador.SCPackageBody { gwarDuelResultRep = DuelsOver(WarOf(call)) ? Run(WarOf(call)).Result : null }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_CLIENT_UI, ClientUi);
         }
 
@@ -108,6 +108,33 @@ namespace GameServer
                 }
                 return w;
             }
+        }
+
+        /// <summary>
+        /// The guild's opponent in the duels' first turn (first with second, third with fourth... of the siege rank;
+        /// red the better ranked), null when it has none. GuildWarDuelFeature pairs the members who enter by it.
+        /// </summary>
+        public static GuildFeature.Guild DuelOpponent(GuildFeature.Guild g, out bool red)
+        {
+            red = true;
+            lock (s_wars)
+            {
+                War w;
+                if (!s_wars.TryGetValue(g.Sid, out w) || !SiegeOver(w))
+                {
+                    return null;
+                }
+                List<Entry> ranked = Ranked(w);
+                int i = ranked.FindIndex(e => e.Guild == g);
+                int j = i % 2 == 0 ? i + 1 : i - 1;
+                red = i % 2 == 0;
+                return i >= 0 && j < ranked.Count ? ranked[j].Guild : null;
+            }
+        }
+
+        static bool DuelsOver(War w)
+        {
+            return World.Now() > w.Start.AddMinutes(SiegeMinutes + 5).AddSeconds(2 * 60 + 3 * 5 * (60 + 120));
         }
 
         static bool SiegeOver(War w)
@@ -400,8 +427,10 @@ namespace GameServer
                     body.gwarDuelFinalistRsp = Finalists(w);
                 }
                 body.gwarDuelPairsRep = w.Pairs;
-                body.gwarDuelStatusRsp = w.Status;
-                body.gwarDuelResultRep = w.Result;
+                // The standings once the duels' time is over (a turn 5 rounds of 800761+800762 s, 800760 s between
+                // turns, from 800750): before it the client, given them, shows the war as over and no duel is fought.
+                body.gwarDuelStatusRsp = DuelsOver(w) ? w.Status : null;
+                body.gwarDuelResultRep = DuelsOver(w) ? w.Result : null;
             }
             call.Reply(body);
         }

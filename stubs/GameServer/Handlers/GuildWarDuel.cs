@@ -1,0 +1,364 @@
+// Stand-in of the game's servers: the guild war's duels as the members take part (CGuildWarSys's duel path) and the
+// siege's paid helps. A member enters the duels (GWAR_DUEL_ENTER): its guild meets the guild the war pairs it with
+// in the first turn (GuildWarFeature.DuelOpponent: by the siege rank, the better ranked red).
+// In each round (turn and round of the request) a member asks for its opponent (GWAR_DUEL_GET_OPPONENT): the first
+// of the other guild's entered members not yet paired that round (none: it only watches). The duel is the clients'
+// own fight: the first of the two to report its end (GWAR_DUEL_FIGTH_OVER, is_win) decides it; the winner's guild
+// scores a point, pushed to both guilds' entered members (GWAR_DUEL_FIGTH_PUSH), and the round's fights and scores
+// answer GWAR_DUEL_ROUND_RST. Leaving (GWAR_DUEL_LEAVE) takes the member off the entered (GWAR_DUEL_ROLE_NUM
+// tells both sides their numbers). The siege's inspiration (GWAR_SIEGE_INSPIRE: constant 800712 diamonds, at most
+// 800719 a guild, pushed to its members) and the revive before the wait is over (GWAR_SIEGE_RELIVE: 50 diamonds, as
+// the client asks) are refused without the diamonds.
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class GuildWarDuelFeature : IFeature
+    {
+        // tools/start-tables/rows/ResConstantList.gwar43.json: the inspiration's price and most times a guild.
+        const int InspireCost = 50;
+        const int InspireMax = 5;
+        // CGuildWarSys.m_reviveDiamondCost.
+        const int ReliveCost = 50;
+
+        /// <summary>A guild in the duels: its members who entered, its score, the pair it is in.</summary>
+        class Side
+        {
+            public GuildFeature.Guild Guild;
+            public List<Role> Entered = new List<Role>();
+            public int Score;
+            public Pair Pair;
+        }
+
+        /// <summary>Two guilds' duels: red (the first to enter) and black, the fights by turn and round.</summary>
+        class Pair
+        {
+            public Side Red, Black;
+            public Dictionary<int, List<tortador.GWarDuelFight>> Fights = new Dictionary<int, List<tortador.GWarDuelFight>>();
+            public Dictionary<int, Dictionary<long, Role>> Matched = new Dictionary<int, Dictionary<long, Role>>();
+
+            public Side Other(Side s)
+            {
+                return s == Red ? Black : Red;
+            }
+        }
+
+        static readonly Dictionary<int, Side> s_sides = new Dictionary<int, Side>();   // by guild id
+        static readonly Dictionary<int, int> s_inspired = new Dictionary<int, int>();  // siege inspirations by guild id
+        static readonly object s_lock = new object();
+
+        public void Register(Dispatcher d)
+        {
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_ENTER, Enter);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_LEAVE, Leave);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_GET_OPPONENT, GetOpponent);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_FIGTH_OVER, FightOver);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_ROUND_RST, RoundResult);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_INSPIRE, Inspire);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_RELIVE, Relive);
+        }
+
+        static Side SideOf(Role r)
+        {
+            GuildFeature.Guild g = r != null ? GuildFeature.Of(r) : null;
+            Side s;
+            return g != null && s_sides.TryGetValue(g.Id, out s) ? s : null;
+        }
+
+        /// <summary>The guild's side in the duels, made at the first ask.</summary>
+        static Side SideOf(GuildFeature.Guild g)
+        {
+            Side s;
+            if (!s_sides.TryGetValue(g.Id, out s))
+            {
+                s = new Side { Guild = g };
+                s_sides.Add(g.Id, s);
+            }
+            return s;
+        }
+
+        /// <summary>The member's job in its guild (1 leader, 2 vice leader, 3 elder), as the fight reports show it.</summary>
+        static int JobOf(Side s, Role r)
+        {
+            int job;
+            return s.Guild.Jobs.TryGetValue(r.Rid, out job) ? job : 0;
+        }
+
+        static int Key(int turn, int round)
+        {
+            return turn * 100 + round;
+        }
+
+        static tortador.GWarDuelEnterGuild Info(Side s)
+        {
+            return s == null ? null : new tortador.GWarDuelEnterGuild { name = s.Guild.Name, score = s.Score };
+        }
+
+        static void Enter(Call call)
+        {
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            if (g == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            tortador.SCGWarDuelEnter rsp = new tortador.SCGWarDuelEnter { screen = 1 };
+            Side side;
+            lock (s_lock)
+            {
+                side = SideOf(g);
+                if (side.Pair == null)
+                {
+                    bool red;
+                    GuildFeature.Guild foe = GuildWarFeature.DuelOpponent(g, out red);
+                    if (foe != null)
+                    {
+                        Side other = SideOf(foe);
+                        side.Pair = other.Pair = red ? new Pair { Red = side, Black = other } : new Pair { Red = other, Black = side };
+                        Log.Line("guildwar: duels \"" + side.Pair.Red.Guild.Name + "\" (red) against \"" + side.Pair.Black.Guild.Name + "\" (black)");
+                    }
+                }
+                if (!side.Entered.Contains(call.Role))
+                {
+                    side.Entered.Add(call.Role);
+                }
+                rsp.ours = Info(side);
+                rsp.pos = side.Pair != null && side.Pair.Black == side ? CGuildWarSys.BattleBornType.ES_TeamSec : CGuildWarSys.BattleBornType.ES_TeamOne;
+                if (side.Pair != null)
+                {
+                    rsp.opponents = Info(side.Pair.Other(side));
+                    foreach (KeyValuePair<int, List<tortador.GWarDuelFight>> f in side.Pair.Fights)
+                    {
+                        tortador.GWarDuelHistoryFights h = new tortador.GWarDuelHistoryFights { round = f.Key % 100 };
+                        h.fights.AddRange(f.Value);
+                        rsp.historyFights.Add(h);
+                    }
+                }
+            }
+            Log.Line("guildwar: " + call.Role.Name + " of \"" + g.Name + "\" enters the duels, " + side.Entered.Count + " of the guild in them");
+            call.Reply(new tortador.SCPackageBody { gwarDuelEnterRsp = rsp });
+            PushNumbers(call.World, side);
+        }
+
+        static void Leave(Call call)
+        {
+            Side side;
+            lock (s_lock)
+            {
+                side = SideOf(call.Role);
+                if (side != null)
+                {
+                    side.Entered.Remove(call.Role);
+                }
+            }
+            Log.Line("guildwar: " + (call.Role != null ? call.Role.Name : "?") + " leaves the duels");
+            call.Reply(new tortador.SCPackageBody { gwarDuelLeaveRsp = new tortador.SCGWarDuelLeave() });
+            if (side != null)
+            {
+                PushNumbers(call.World, side);
+            }
+        }
+
+        /// <summary>Tells both guilds of a pair how many of each side are in the duels.</summary>
+        static void PushNumbers(World world, Side side)
+        {
+            tortador.SCGWarDuelRoleNum num;
+            List<Role> to = new List<Role>();
+            lock (s_lock)
+            {
+                Pair p = side.Pair;
+                num = new tortador.SCGWarDuelRoleNum
+                {
+                    red = p != null ? p.Red.Entered.Count : side.Entered.Count,
+                    black = p != null ? p.Black.Entered.Count : 0,
+                };
+                to.AddRange(side.Entered);
+                if (p != null)
+                {
+                    to.AddRange(p.Other(side).Entered);
+                }
+            }
+            foreach (Role r in to)
+            {
+                Conn c = world.OnlineConn(r);
+                if (c != null)
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_ROLE_NUM, new tortador.SCPackageBody { gwarDuelRoleNum = num });
+                }
+            }
+        }
+
+        static void GetOpponent(Call call)
+        {
+            tortador.CSGWarDuelGetOpponents req = call.Body != null ? call.Body.gwarDuelGetOpponentsReq : null;
+            tortador.SCGWarDuelGetOpponents rsp = new tortador.SCGWarDuelGetOpponents();
+            Role foe = null;
+            lock (s_lock)
+            {
+                Side side = SideOf(call.Role);
+                if (req != null && side != null && side.Pair != null && side.Entered.Contains(call.Role))
+                {
+                    rsp.is_in_fight = 1;
+                    int key = Key(req.turn, req.round);
+                    Dictionary<long, Role> matched;
+                    if (!side.Pair.Matched.TryGetValue(key, out matched))
+                    {
+                        matched = new Dictionary<long, Role>();
+                        side.Pair.Matched.Add(key, matched);
+                    }
+                    if (!matched.TryGetValue(call.Role.Rid, out foe))
+                    {
+                        foe = side.Pair.Other(side).Entered.Find(r => !matched.ContainsKey(r.Rid));
+                        if (foe != null)
+                        {
+                            matched[call.Role.Rid] = foe;
+                            matched[foe.Rid] = call.Role;
+                        }
+                    }
+                }
+            }
+            if (foe != null)
+            {
+                rsp.rid = (int)foe.Rid;
+                rsp.detail = new tortador.SnatchPlayerDetail { basicInfo = ArenaFeature.Opponent(foe, 0), detailInfo = ArenaFeature.Detail(foe) };
+                Log.Line("guildwar: " + call.Role.Name + " duels " + foe.Name + " in turn " + req.turn + " round " + req.round);
+            }
+            call.Reply(new tortador.SCPackageBody { gwarDuelGetOpponentsRsp = rsp });
+        }
+
+        /// <summary>A duel's end as the client fought it: the first report of the two decides it.</summary>
+        static void FightOver(Call call)
+        {
+            tortador.CSGWarDuelFightOver req = call.Body != null ? call.Body.gwarDuelFightOverReq : null;
+            tortador.SCGWarDuelFightPush push = null;
+            List<Role> to = new List<Role>();
+            lock (s_lock)
+            {
+                Side side = SideOf(call.Role);
+                Dictionary<long, Role> matched;
+                Role foe;
+                if (req == null || side == null || side.Pair == null || !side.Pair.Matched.TryGetValue(Key(req.turn, req.round), out matched)
+                    || !matched.TryGetValue(call.Role.Rid, out foe))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                Pair p = side.Pair;
+                List<tortador.GWarDuelFight> fights;
+                if (!p.Fights.TryGetValue(Key(req.turn, req.round), out fights))
+                {
+                    fights = new List<tortador.GWarDuelFight>();
+                    p.Fights.Add(Key(req.turn, req.round), fights);
+                }
+                if (!fights.Exists(f => f.red_rid == call.Role.Rid || f.black_rid == call.Role.Rid))
+                {
+                    Role winner = req.is_win == 1 ? call.Role : foe;
+                    Side won = winner == call.Role ? side : p.Other(side);
+                    won.Score++;
+                    Role red = side == p.Red ? call.Role : foe, black = red == call.Role ? foe : call.Role;
+                    tortador.GWarDuelFight fight = new tortador.GWarDuelFight
+                    {
+                        red_rid = (int)red.Rid, red_name = red.Name, red_job = JobOf(p.Red, red),
+                        black_rid = (int)black.Rid, black_name = black.Name, black_job = JobOf(p.Black, black),
+                        winner = (int)winner.Rid, fight_score = 1, red_score = p.Red.Score, black_score = p.Black.Score,
+                        time = (int)World.Now().ToUnixTimeSeconds(),
+                    };
+                    fights.Add(fight);
+                    push = new tortador.SCGWarDuelFightPush { round = req.round, red_score = p.Red.Score, black_score = p.Black.Score };
+                    push.rst.Add(fight);
+                    to.AddRange(p.Red.Entered);
+                    to.AddRange(p.Black.Entered);
+                    Log.Line("guildwar: " + winner.Name + " wins the duel of " + red.Name + " and " + black.Name + ", \"" + p.Red.Guild.Name + "\" "
+                        + p.Red.Score + " : " + p.Black.Score + " \"" + p.Black.Guild.Name + "\"");
+                }
+            }
+            call.Reply(new tortador.SCPackageBody { gwarDuelFightOverRsp = new tortador.SCGWarDuelFightOver() });
+            if (push != null)
+            {
+                foreach (Role r in to)
+                {
+                    Conn c = call.World.OnlineConn(r);
+                    if (c != null)
+                    {
+                        Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_FIGTH_PUSH, new tortador.SCPackageBody { gwarDuelFightPush = push });
+                    }
+                }
+            }
+        }
+
+        static void RoundResult(Call call)
+        {
+            tortador.CSGWarDuelRoundRst req = call.Body != null ? call.Body.gwarDuelRoundRstReq : null;
+            tortador.SCGWarDuelRoundRst rsp = new tortador.SCGWarDuelRoundRst();
+            lock (s_lock)
+            {
+                Side side = SideOf(call.Role);
+                if (req != null && side != null && side.Pair != null)
+                {
+                    rsp.red_score = side.Pair.Red.Score;
+                    rsp.black_score = side.Pair.Black.Score;
+                    List<tortador.GWarDuelFight> fights;
+                    if (side.Pair.Fights.TryGetValue(Key(req.turn, req.round), out fights))
+                    {
+                        rsp.rst.AddRange(fights);
+                    }
+                }
+            }
+            call.Reply(new tortador.SCPackageBody { gwarDuelRoundRstRsp = rsp });
+        }
+
+        /// <summary>The siege's inspiration for diamonds: the guild's count, pushed to its online members.</summary>
+        static void Inspire(Call call)
+        {
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            if (g == null)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
+                return;
+            }
+            int times;
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s_lock)
+            {
+                s_inspired.TryGetValue(g.Id, out times);
+                if (times >= InspireMax)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_GWAR_SIEGE_INSPIRE_MAX);
+                    return;
+                }
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < InspireCost)
+                {
+                    Log.Line("guildwar: " + call.Role.Name + "'s inspiration refused, diamonds short");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, BagFeature.Diamond, -InspireCost, changed);
+                s_inspired[g.Id] = ++times;
+            }
+            Log.Line("guildwar: " + call.Role.Name + " inspires \"" + g.Name + "\", " + times + " of " + InspireMax);
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody());
+            foreach (Conn c in GuildFeature.Online(call.World, g, r => r != call.Role))
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_INSPIRE_PUSH, new tortador.SCPackageBody { gwarSiegeInspirePush = new tortador.SCGWarSiegeInspirePush { inspire = times } });
+            }
+        }
+
+        /// <summary>The revive before the wait is over, for diamonds.</summary>
+        static void Relive(Call call)
+        {
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            if (call.Role == null || BagFeature.Count(call.Role, BagFeature.Diamond) < ReliveCost)
+            {
+                Log.Line("guildwar: the revive refused, diamonds short");
+                call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                return;
+            }
+            BagFeature.Add(call.Role, BagFeature.Diamond, -ReliveCost, changed);
+            Log.Line("guildwar: " + call.Role.Name + " revives in the siege for " + ReliveCost + " diamonds");
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody());
+        }
+    }
+}
