@@ -319,6 +319,9 @@ public class GuildTests
             screen = Screen(a, "click guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\n"
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60");
             Assert.Matches(@"\[window\] guildwar_main_ui_window\n  button step1\n  label Label: \[ffff00\]Siege\n(  .*\n)*  label leftTitle: Siege\n  label countdown: \[ff0f0f\]Siege ends in \d+ min \d+ s\n(  .*\n)*  button fight_btn\n", screen);
+            // The siege's end on the server's clock (its count-down), from which the duels start 5 minutes on.
+            System.Text.RegularExpressions.Match left = System.Text.RegularExpressions.Regex.Match(screen, @"Siege ends in (\d+) min (\d+) s");
+            DateTimeOffset duels = DateTimeOffset.UtcNow.AddMinutes(int.Parse(left.Groups[1].Value) + 5).AddSeconds(int.Parse(left.Groups[2].Value));
             StartRun.Send(a, "click guildwar_main_ui_window/fight_btn\nframes 30");
             StartRun.WaitFor(server, "guildwar: Ann signs \"Lions\" up, guild 1 of the war");
             // Signed up, Ann is in the siege's waiting area (its boss, level 1, made from its model row): the fight
@@ -355,6 +358,48 @@ public class GuildTests
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60\n"
                 + "click guildwar_main_ui_window/fight_btn\nframes 30");
             StartRun.WaitFor(server, "guildwar: Bob signs \"Tigers\" up, guild 2 of the war", 0, 120);
+
+            // The duels: the server's clock moved on to just before them, Ann and Bob log in again and their war windows'
+            // fight buttons take them into the duels' waiting area (GWAR_DUEL_ENTER), where the server pairs Lions and
+            // Tigers. As the first round's fight begins each is given the other (GWAR_DUEL_GET_OPPONENT); Ann's blows
+            // fight Bob's likeness, and the end of her fight (GWAR_DUEL_FIGTH_OVER) decides the duel: the round's result.
+            File.WriteAllText(clock, ((duels.AddSeconds(-45) - DateTimeOffset.UtcNow).TotalHours).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.Stop(a);
+            StartRun.Stop(b);
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            string duel = "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName {0}\nclick loginBtn\nframes 200\nclick btn_enter\nframes 700\n"
+                + "click main_ui_window/btn_guild\nframes 300\nclick main_ui_window/btn_guild\nframes 100\nclick guild_menu_ui_window/icon_go\nframes 100\n"
+                + "click Dradera3D_ui_window/4\nframes 250\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\n"
+                + "click Dradera3D_ui_window/4\nframes 60\nclick guildwar_main_ui_window/fight_btn\nframes 100";
+            StartRun.Send(a, string.Format(duel, "kingann"));
+            StartRun.Send(b, string.Format(duel, "kingbob"));
+            StartRun.WaitFor(server, "guildwar: Ann of \"Lions\" enters the duels", 0, 180);
+            StartRun.WaitFor(server, "guildwar: Bob of \"Tigers\" enters the duels", 0, 180);
+            Assert.Contains("guildwar: duels \"Lions\" (red) against \"Tigers\" (black)", StartRun.Peek(server));
+            // Bob's waiting area: his guild in blue, the other in red (its member counted once its entry reaches him), the scores.
+            screen = Screen(b, "frames 60");
+            Assert.Contains("[window] guildwar_battle_wait_ui_window", screen);
+            Assert.Matches(@"  label txt_name: \[48b4f2\]Tigers\n  label txt_join_member_num: Members in: 1\n  label txt_point: Score: 0\n", screen);
+            Assert.Matches(@"  label txt_name: \[f51414\]Lions\n  label txt_join_member_num: Members in: \d\n  label txt_point: Score: 0\n", screen);
+            // Both play on (the duels' timers run on their clocks) until the first round's fight pairs them; then Ann strikes.
+            for (int i = 0; i < 200 && !StartRun.Peek(server).Contains(" in turn 1 round "); i++)
+            {
+                StartRun.Send(b, "frames 120");
+                Screen(a, "frames 120");
+            }
+            // Each client fights the other's likeness (Ann by her blows; Bob, untouched, falls to Ann's); the first end
+            // reported decides the duel for the server, and each fight's end shows its round's result for 2 s: what both
+            // saw until both had theirs.
+            string seenA = "", seenB = "";
+            for (int i = 0; i < 300 && !(seenA.Contains("label win_desc: ") && seenB.Contains("label win_desc: ")); i++)
+            {
+                seenB += Screen(b, "frames 30");
+                seenA += Screen(a, "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10");
+            }
+            Assert.Matches(@"guildwar: (Ann|Bob) wins the duel of Ann and Bob, ""Lions"" [01] : [01] ""Tigers""\n", StartRun.Peek(server));
+            Assert.Matches(@"\[window\] guildwar_battle_round_result_ui_window\n(  .*\n)*  label win_desc: You (defeated|were defeated by) Bob\n", seenA);
+            Assert.Matches(@"\[window\] guildwar_battle_round_result_ui_window\n(  .*\n)*  label win_desc: You were defeated by Ann\n", seenB);
 
             // Two hours on, the siege is over. A third role, Cid, logs in (his clock is the server's) and founds a
             // guild; as he opens its war window the duels run once (both sides' fighters of level 1: the draw goes to
