@@ -353,7 +353,33 @@ public class CountryTests
             Assert.Equal(1, StartRun.Peek(server).Split("CS_LOGIC_CMD_COUNTRY_CONTRIBUTION_REWARD").Length - 1);
             Screen(c, "click zhudian_ui_window/btn_close\nframes 10\nclick country_ui_window/closebtn\nframes 10");
 
+            // The command channel (the chat's command tab): king Ann takes speaker seat 1 (asked first in error_sec_ui_window)
+            // and, a speaker, sets Cid commander (the appointment window); Cid sees her seat and steps down.
             screen = Screen(a, "click country_financial_ui_window/closebtn\nframes 10\nclick country_ui_window/closebtn\nframes 10\n"
+                + "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_command\nframes 30\nclick chat_command_ui_window/spoker_1\nframes 30");
+            Assert.Contains("  label topCotent: Take this speaker's seat?\n  button YesBtn\n", Window(screen, "error_sec_ui_window"));
+            StartRun.Send(a, "click error_sec_ui_window/YesBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Ann takes speaker seat 1");
+            StartRun.Send(a, "click chat_command_ui_window/commander_1\nframes 30\ntype country_appoint_ui_window/commanderID 20003\n"
+                + "click country_appoint_ui_window/affirmBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Ann sets Cid commander of country 3");
+            screen = Screen(c, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_command\nframes 30");
+            Assert.Contains("  button spoker_1\n  label job: King\n", Window(screen, "chat_command_ui_window"));
+            StartRun.Send(c, "click chat_command_ui_window/commander_1\nframes 30\nclick error_sec_ui_window/YesBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Cid steps down as commander");
+            Screen(c, "click chat_ui_window/btn_hide\nframes 10");
+            // Bob talks in the country's channel; Ann touches his name there and silences him (asked first): his next
+            // country message is refused, told with the time left.
+            Screen(b, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_country\nframes 30\ntype msg_input for Qingqiu\nclick btn_send\nframes 60");
+            StartRun.WaitFor(server, "chat: talk (target 7) from Bob");
+            screen = Screen(a, "click chat_ui_window/btn_country\nframes 30\nclick chat_ui_window/btn_sender_name\nframes 30\nclick watch_people_ui_window/btn_forbidSpeak\nframes 30");
+            Assert.Contains("  label topCotent: Silence Bob in the country's chat for an hour?\n", Window(screen, "error_sec_ui_window"));
+            StartRun.Send(a, "click error_sec_ui_window/YesBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Ann silences Bob in the country's chat for 3600 seconds");
+            screen = Screen(b, "type msg_input again\nclick btn_send\nframes 60");
+            Assert.Contains("  label topCotent: You are silenced in the country's chat", Window(screen, "error_sec_ui_window"));
+
+            screen = Screen(a, "click chat_ui_window/btn_hide\nframes 10\n"
                 + "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nclick juxianzhuang_ui_window/laling\nframes 30");
             Assert.Contains("  label labelCotent: Call your members to where you stand.\n  button countryBtn\n"
                 + "  label name: Country Convene Order\n  label num: X1\n", Window(screen, "laling_ui_window"));
