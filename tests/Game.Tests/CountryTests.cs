@@ -66,8 +66,9 @@ public class CountryTests
             "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n" +
             "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
             "stick 0 1 Move Joystick\nframes 90\nclick transfer_tip_ui_window/NoBtn\nframes 30\nstick 0 -1 Move Joystick\nframes 30\nscreen\n" +
-            "click transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log, "item1");
-        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+            "click transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n" +
+            "click juxianzhuang_ui_window/location\nframes 60\nscreen\nclick country_map_ui_window/btn_switch\nframes 30\nscreen\n", out log, "item1");
+        Assert.True(screens.Length == 9, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The main city's Courier: the transfer window's main-city section.
         Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
@@ -109,6 +110,13 @@ public class CountryTests
         Assert.True(log.IndexOf("city: Ann enters", log.IndexOf("area: CS_CHANLLENGE_QUIT", walked, StringComparison.Ordinal), StringComparison.Ordinal) > 0, log);
         Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[6]);
         Assert.DoesNotContain("[window] transfer_tip_ui_window", screens[6]);
+
+        // Back in the main city, the HUD's mini map (location) opens the big map of the main city; its switch shows the
+        // world map: the three countries (Qingqiu the role's own), the border, Huaguoshan and Nantianmen.
+        Assert.Matches(@"\[window\] country_map_ui_window\n  label txt_title: the main city\n  label txt_coordinate: \(\d+,\d+\)\n", screens[7]);
+        Assert.Contains("  label name_btn_switch: Back\n  button btn_jinlingguo\n  label text: [f82b2b]Enemy\n  button btn_chiyanguo\n"
+            + "  label text: [f82b2b]Enemy\n  button btn_qingqiuguo\n  label text: [FFFF00]Your country\n  button btn_bianjing\n",
+            Window(screens[8], "country_map_ui_window"));
     }
 
     [Fact]
