@@ -67,8 +67,10 @@ public class CountryTests
             "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
             "stick 0 1 Move Joystick\nframes 90\nclick transfer_tip_ui_window/NoBtn\nframes 30\nstick 0 -1 Move Joystick\nframes 30\nscreen\n" +
             "click transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n" +
-            "click juxianzhuang_ui_window/location\nframes 60\nscreen\nclick country_map_ui_window/btn_switch\nframes 30\nscreen\n", out log, "item1");
-        Assert.True(screens.Length == 9, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+            "click juxianzhuang_ui_window/location\nframes 60\nscreen\nclick country_map_ui_window/btn_switch\nframes 30\nscreen\n" +
+            "click country_map_ui_window/btn_qingqiuguo\nframes 60\nclick country_map_ui_window/point_root_node\nframes 10\nscreen\n" +
+            "click country_map_ui_window/send_point_child_node_0\nframes 600\nscreen\n", out log, "item1");
+        Assert.True(screens.Length == 11, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The main city's Courier: the transfer window's main-city section.
         Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
@@ -105,7 +107,8 @@ public class CountryTests
         Assert.Contains("[window] country_map_render_texture_ui_window\n", screens[5]);
         Assert.Contains("[window] transfer_tip_ui_window\n  button collider\n  label title: \n  label topCotent: Go to the main city?\n"
             + "  label YesBtn: Yes\n  button YesBtn\n  label NoBtn: No\n  button NoBtn\n", screens[5]);
-        int walked = log.LastIndexOf("portal: Ann enters area 3", StringComparison.Ordinal);
+        // (before the last return to the city: the big map below takes the role there once more)
+        int walked = log.LastIndexOf("portal: Ann enters area 3", log.LastIndexOf("city: Ann enters", StringComparison.Ordinal), StringComparison.Ordinal);
         Assert.True(walked > back, log);
         Assert.True(log.IndexOf("city: Ann enters", log.IndexOf("area: CS_CHANLLENGE_QUIT", walked, StringComparison.Ordinal), StringComparison.Ordinal) > 0, log);
         Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[6]);
@@ -117,6 +120,13 @@ public class CountryTests
         Assert.Contains("  label name_btn_switch: Back\n  button btn_jinlingguo\n  label text: [f82b2b]Enemy\n  button btn_chiyanguo\n"
             + "  label text: [f82b2b]Enemy\n  button btn_qingqiuguo\n  label text: [FFFF00]Your country\n  button btn_bianjing\n",
             Window(screens[8], "country_map_ui_window"));
+        // Qingqiu's map lists its send point (to the main city); touched, the role is taken into the capital (the city
+        // left, area 3 entered again) and walks on to that point.
+        Assert.Contains("  label txt_title: Qingqiu\n", Window(screens[9], "country_map_ui_window"));
+        Assert.Contains("  label send_point_child_node_0: To the main city\n  button send_point_child_node_0\n", Window(screens[9], "country_map_ui_window"));
+        int mapped = log.LastIndexOf("city: Ann enters", StringComparison.Ordinal);
+        Assert.True(log.IndexOf("portal: Ann enters area 3", mapped, StringComparison.Ordinal) > 0, log);
+        Assert.Contains("  label state_label: Qingqiu\n", Window(screens[10], "juxianzhuang_ui_window"));
     }
 
     [Fact]
