@@ -66,8 +66,11 @@ public class CountryTests
             "click Dradera3D_ui_window/1063\nframes 90\nscreen\nclick transfer_npc_ui_window/btn_go3\nframes 300\nscreen\n" +
             "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\n" +
             "stick 0 1 Move Joystick\nframes 90\nclick transfer_tip_ui_window/NoBtn\nframes 30\nstick 0 -1 Move Joystick\nframes 30\nscreen\n" +
-            "click transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n", out log, "item1");
-        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+            "click transfer_tip_ui_window/YesBtn\nframes 300\nscreen\n" +
+            "click juxianzhuang_ui_window/location\nframes 60\nscreen\nclick country_map_ui_window/btn_switch\nframes 30\nscreen\n" +
+            "click country_map_ui_window/btn_qingqiuguo\nframes 60\nclick country_map_ui_window/point_root_node\nframes 10\nscreen\n" +
+            "click country_map_ui_window/send_point_child_node_0\nframes 600\nscreen\n", out log, "item1");
+        Assert.True(screens.Length == 11, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The main city's Courier: the transfer window's main-city section.
         Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
@@ -104,11 +107,26 @@ public class CountryTests
         Assert.Contains("[window] country_map_render_texture_ui_window\n", screens[5]);
         Assert.Contains("[window] transfer_tip_ui_window\n  button collider\n  label title: \n  label topCotent: Go to the main city?\n"
             + "  label YesBtn: Yes\n  button YesBtn\n  label NoBtn: No\n  button NoBtn\n", screens[5]);
-        int walked = log.LastIndexOf("portal: Ann enters area 3", StringComparison.Ordinal);
+        // (before the last return to the city: the big map below takes the role there once more)
+        int walked = log.LastIndexOf("portal: Ann enters area 3", log.LastIndexOf("city: Ann enters", StringComparison.Ordinal), StringComparison.Ordinal);
         Assert.True(walked > back, log);
         Assert.True(log.IndexOf("city: Ann enters", log.IndexOf("area: CS_CHANLLENGE_QUIT", walked, StringComparison.Ordinal), StringComparison.Ordinal) > 0, log);
         Assert.Contains("label name: <color=#48b4f2>Elder</color>", screens[6]);
         Assert.DoesNotContain("[window] transfer_tip_ui_window", screens[6]);
+
+        // Back in the main city, the HUD's mini map (location) opens the big map of the main city; its switch shows the
+        // world map: the three countries (Qingqiu the role's own), the border, Huaguoshan and Nantianmen.
+        Assert.Matches(@"\[window\] country_map_ui_window\n  label txt_title: the main city\n  label txt_coordinate: \(\d+,\d+\)\n", screens[7]);
+        Assert.Contains("  label name_btn_switch: Back\n  button btn_jinlingguo\n  label text: [f82b2b]Enemy\n  button btn_chiyanguo\n"
+            + "  label text: [f82b2b]Enemy\n  button btn_qingqiuguo\n  label text: [FFFF00]Your country\n  button btn_bianjing\n",
+            Window(screens[8], "country_map_ui_window"));
+        // Qingqiu's map lists its send point (to the main city); touched, the role is taken into the capital (the city
+        // left, area 3 entered again) and walks on to that point.
+        Assert.Contains("  label txt_title: Qingqiu\n", Window(screens[9], "country_map_ui_window"));
+        Assert.Contains("  label send_point_child_node_0: To the main city\n  button send_point_child_node_0\n", Window(screens[9], "country_map_ui_window"));
+        int mapped = log.LastIndexOf("city: Ann enters", StringComparison.Ordinal);
+        Assert.True(log.IndexOf("portal: Ann enters area 3", mapped, StringComparison.Ordinal) > 0, log);
+        Assert.Contains("  label state_label: Qingqiu\n", Window(screens[10], "juxianzhuang_ui_window"));
     }
 
     [Fact]
@@ -353,7 +371,33 @@ public class CountryTests
             Assert.Equal(1, StartRun.Peek(server).Split("CS_LOGIC_CMD_COUNTRY_CONTRIBUTION_REWARD").Length - 1);
             Screen(c, "click zhudian_ui_window/btn_close\nframes 10\nclick country_ui_window/closebtn\nframes 10");
 
+            // The command channel (the chat's command tab): king Ann takes speaker seat 1 (asked first in error_sec_ui_window)
+            // and, a speaker, sets Cid commander (the appointment window); Cid sees her seat and steps down.
             screen = Screen(a, "click country_financial_ui_window/closebtn\nframes 10\nclick country_ui_window/closebtn\nframes 10\n"
+                + "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_command\nframes 30\nclick chat_command_ui_window/spoker_1\nframes 30");
+            Assert.Contains("  label topCotent: Take this speaker's seat?\n  button YesBtn\n", Window(screen, "error_sec_ui_window"));
+            StartRun.Send(a, "click error_sec_ui_window/YesBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Ann takes speaker seat 1");
+            StartRun.Send(a, "click chat_command_ui_window/commander_1\nframes 30\ntype country_appoint_ui_window/commanderID 20003\n"
+                + "click country_appoint_ui_window/affirmBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Ann sets Cid commander of country 3");
+            screen = Screen(c, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_command\nframes 30");
+            Assert.Contains("  button spoker_1\n  label job: King\n", Window(screen, "chat_command_ui_window"));
+            StartRun.Send(c, "click chat_command_ui_window/commander_1\nframes 30\nclick error_sec_ui_window/YesBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Cid steps down as commander");
+            Screen(c, "click chat_ui_window/btn_hide\nframes 10");
+            // Bob talks in the country's channel; Ann touches his name there and silences him (asked first): his next
+            // country message is refused, told with the time left.
+            Screen(b, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_country\nframes 30\ntype msg_input for Qingqiu\nclick btn_send\nframes 60");
+            StartRun.WaitFor(server, "chat: talk (target 7) from Bob");
+            screen = Screen(a, "click chat_ui_window/btn_country\nframes 30\nclick chat_ui_window/btn_sender_name\nframes 30\nclick watch_people_ui_window/btn_forbidSpeak\nframes 30");
+            Assert.Contains("  label topCotent: Silence Bob in the country's chat for an hour?\n", Window(screen, "error_sec_ui_window"));
+            StartRun.Send(a, "click error_sec_ui_window/YesBtn\nframes 60");
+            StartRun.WaitFor(server, "country: Ann silences Bob in the country's chat for 3600 seconds");
+            screen = Screen(b, "type msg_input again\nclick btn_send\nframes 60");
+            Assert.Contains("  label topCotent: You are silenced in the country's chat", Window(screen, "error_sec_ui_window"));
+
+            screen = Screen(a, "click chat_ui_window/btn_hide\nframes 10\n"
                 + "click Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nclick juxianzhuang_ui_window/laling\nframes 30");
             Assert.Contains("  label labelCotent: Call your members to where you stand.\n  button countryBtn\n"
                 + "  label name: Country Convene Order\n  label num: X1\n", Window(screen, "laling_ui_window"));
