@@ -6,9 +6,7 @@
 // own fight: the first of the two to report its end (GWAR_DUEL_FIGTH_OVER, is_win) decides it; the winner's guild
 // scores a point, pushed to both guilds' entered members (GWAR_DUEL_FIGTH_PUSH), and the round's fights and scores
 // answer GWAR_DUEL_ROUND_RST. Leaving (GWAR_DUEL_LEAVE) takes the member off the entered (GWAR_DUEL_ROLE_NUM
-// tells both sides their numbers). The siege's inspiration (GWAR_SIEGE_INSPIRE: constant 800712 diamonds, at most
-// 800719 a guild, pushed to its members) and the revive before the wait is over (GWAR_SIEGE_RELIVE: 50 diamonds, as
-// the client asks) are refused without the diamonds.
+// tells both sides their numbers). The siege's inspire and revive are GuildWar.cs's.
 using System;
 using System.Collections.Generic;
 
@@ -16,12 +14,6 @@ namespace GameServer
 {
     public class GuildWarDuelFeature : IFeature
     {
-        // tools/start-tables/rows/ResConstantList.gwar43.json: the inspiration's price and most times a guild.
-        const int InspireCost = 50;
-        const int InspireMax = 5;
-        // CGuildWarSys.m_reviveDiamondCost.
-        const int ReliveCost = 50;
-
         /// <summary>A guild in the duels: its members who entered, its score, the pair it is in.</summary>
         class Side
         {
@@ -45,7 +37,6 @@ namespace GameServer
         }
 
         static readonly Dictionary<int, Side> s_sides = new Dictionary<int, Side>();   // by guild id
-        static readonly Dictionary<int, int> s_inspired = new Dictionary<int, int>();  // siege inspirations by guild id
         static readonly object s_lock = new object();
 
         public void Register(Dispatcher d)
@@ -55,8 +46,6 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_GET_OPPONENT, GetOpponent);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_FIGTH_OVER, FightOver);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_ROUND_RST, RoundResult);
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_INSPIRE, Inspire);
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_RELIVE, Relive);
         }
 
         static Side SideOf(Role r)
@@ -306,59 +295,6 @@ namespace GameServer
                 }
             }
             call.Reply(new tortador.SCPackageBody { gwarDuelRoundRstRsp = rsp });
-        }
-
-        /// <summary>The siege's inspiration for diamonds: the guild's count, pushed to its online members.</summary>
-        static void Inspire(Call call)
-        {
-            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
-            if (g == null)
-            {
-                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
-                return;
-            }
-            int times;
-            List<tortador.BagItem> changed = new List<tortador.BagItem>();
-            lock (s_lock)
-            {
-                s_inspired.TryGetValue(g.Id, out times);
-                if (times >= InspireMax)
-                {
-                    call.Fail(tortador.CS_ERRNO.ERRNO_GWAR_SIEGE_INSPIRE_MAX);
-                    return;
-                }
-                if (BagFeature.Count(call.Role, BagFeature.Diamond) < InspireCost)
-                {
-                    Log.Line("guildwar: " + call.Role.Name + "'s inspiration refused, diamonds short");
-                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
-                    return;
-                }
-                BagFeature.Add(call.Role, BagFeature.Diamond, -InspireCost, changed);
-                s_inspired[g.Id] = ++times;
-            }
-            Log.Line("guildwar: " + call.Role.Name + " inspires \"" + g.Name + "\", " + times + " of " + InspireMax);
-            BagFeature.PushChange(call, changed);
-            call.Reply(new tortador.SCPackageBody());
-            foreach (Conn c in GuildFeature.Online(call.World, g, r => r != call.Role))
-            {
-                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_INSPIRE_PUSH, new tortador.SCPackageBody { gwarSiegeInspirePush = new tortador.SCGWarSiegeInspirePush { inspire = times } });
-            }
-        }
-
-        /// <summary>The revive before the wait is over, for diamonds.</summary>
-        static void Relive(Call call)
-        {
-            List<tortador.BagItem> changed = new List<tortador.BagItem>();
-            if (call.Role == null || BagFeature.Count(call.Role, BagFeature.Diamond) < ReliveCost)
-            {
-                Log.Line("guildwar: the revive refused, diamonds short");
-                call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
-                return;
-            }
-            BagFeature.Add(call.Role, BagFeature.Diamond, -ReliveCost, changed);
-            Log.Line("guildwar: " + call.Role.Name + " revives in the siege for " + ReliveCost + " diamonds");
-            BagFeature.PushChange(call, changed);
-            call.Reply(new tortador.SCPackageBody());
         }
     }
 }
