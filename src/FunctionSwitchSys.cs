@@ -47,8 +47,7 @@ public class FunctionSwitchSys {
             foreach (KeyValuePair<object, ProtoBuf.IExtensible> kv in dic)
             {
                 ResFunctionSwitch switchItem = kv.Value as ResFunctionSwitch;
-                // Table keys come back boxed as double, so they are unboxed to double before
-                // narrowing to int; a direct int cast would throw.
+                // Keyed by the row's own ID (the table's keys are boxed ints: a double unboxing throws).
                 m_functionDic[switchItem.ID] = (switchItem.IsOpen == 1);
             }
             return true;
