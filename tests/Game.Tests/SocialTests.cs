@@ -133,6 +133,12 @@ public class SocialTests
             Assert.Contains("label txt_charm: 1\n", record);
             Assert.Contains("label txt_sender_name: [f6f5ff]Ann ", record);
             Assert.Contains("label txt_flower_info: gave you [4be432]Flower", record);
+            // Its charm rewards: B, not ranked, sees the last band's prize (ResFlowersPrizeList 10: 1000 coins).
+            string reward = Window(Screen(b, "click sendflowers_record_ui_window/btn_checkReward\nframes 30"), "charm_reward_ui_window");
+            Assert.Contains("label ranktitle: Not on the charm rank", reward);
+            Assert.Contains("label note: [e4f1ff]Next reward (reach place 10)", reward);
+            Assert.Contains("label num: 1000", reward);
+            StartRun.Send(b, "click charm_reward_ui_window/okBtn\nframes 10");
 
             // A deletes B in the list's delete mode; B's list loses A too.
             screen = Screen(a, "click sendflowers_ui_window/btn_close\nclick Friend_ui_window/DelFriend/btn_del\nframes 10\n"
