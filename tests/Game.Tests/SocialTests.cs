@@ -219,6 +219,12 @@ public class SocialTests
             rank = Window(Screen(a, "click rank_ui_window/3_rankBtnGroupItem\nframes 30"), "rank_ui_window");
             Assert.Matches(@"button 0_\d+_rankItem1\n  label label_name: \[fe6d2d\]Bob\n(  .*\n){3}  label num: 5000\n", rank);
             Assert.Matches(@"button 1_\d+_rankItem1\n  label label_name: \[d335d1\]Ann\n(  .*\n){2}  label num: 3000\n", rank);
+            // A prize's tips: the first place's coins.
+            string tips = Window(Screen(a, "click rank_ui_window/frame\nframes 30"), "ToolTips_ui_window");
+            Assert.Contains("label txt_name: ", tips);
+            Assert.Contains("Coins\n", tips);
+            Assert.Contains("label labelType: Type: Item\n", tips);
+            StartRun.Send(a, "click ToolTips_ui_window/bg_close\nframes 10");
             // The first's reward box: the guild prize of its band.
             Assert.Contains("label title: Guild prize\n  label note: The guild of this place gets:\n  button ico\n  label num: Coins X10000\n",
                 Window(Screen(a, "click rank_ui_window/rewardbox\nframes 30"), "charm_reward_tips_ui_window"));
