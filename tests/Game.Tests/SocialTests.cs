@@ -196,6 +196,13 @@ public class SocialTests
             Login(a, "rankann", "Ann");
             StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
 
+            // The main city names the next function (fishing, level 2); its foreshow opens it in pre_tip_ui_window.
+            string next = Screen(a, "click juxianzhuang_ui_window/foreshow\nframes 30");
+            Assert.Contains("label label2: Fishing\n", Window(next, "juxianzhuang_ui_window"));
+            Assert.Contains("label nextFunTip: Fishing\n", Window(next, "pre_tip_ui_window"));
+            Assert.Contains("label nextOpenLevel: Opens at level 2\n", Window(next, "pre_tip_ui_window"));
+            StartRun.Send(a, "click pre_tip_ui_window/btn_ok\nframes 10");
+
             string rank = Window(Screen(a, "click main_ui_window/btn_rank\nframes 30"), "rank_ui_window");
             Assert.Contains("label title_kind: Level rank", rank);
             Assert.Matches(@"button 0_\d+_rankItem1\n  label label_name: \[fe6d2d\]Bob\n  label label_level: \[fe6d2d\]1 Lv\n", rank);
