@@ -133,6 +133,12 @@ public class SocialTests
             Assert.Contains("label txt_charm: 1\n", record);
             Assert.Contains("label txt_sender_name: [f6f5ff]Ann ", record);
             Assert.Contains("label txt_flower_info: gave you [4be432]Flower", record);
+            // Its charm rewards: B, not ranked, sees the last band's prize (ResFlowersPrizeList 10: 1000 coins).
+            string reward = Window(Screen(b, "click sendflowers_record_ui_window/btn_checkReward\nframes 30"), "charm_reward_ui_window");
+            Assert.Contains("label ranktitle: Not on the charm rank", reward);
+            Assert.Contains("label note: [e4f1ff]Next reward (reach place 10)", reward);
+            Assert.Contains("label num: 1000", reward);
+            StartRun.Send(b, "click charm_reward_ui_window/okBtn\nframes 10");
 
             // A deletes B in the list's delete mode; B's list loses A too.
             screen = Screen(a, "click sendflowers_ui_window/btn_close\nclick Friend_ui_window/DelFriend/btn_del\nframes 10\n"
@@ -190,6 +196,13 @@ public class SocialTests
             Login(a, "rankann", "Ann");
             StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
 
+            // The main city names the next function (fishing, level 2); its foreshow opens it in pre_tip_ui_window.
+            string next = Screen(a, "click juxianzhuang_ui_window/foreshow\nframes 30");
+            Assert.Contains("label label2: Fishing\n", Window(next, "juxianzhuang_ui_window"));
+            Assert.Contains("label nextFunTip: Fishing\n", Window(next, "pre_tip_ui_window"));
+            Assert.Contains("label nextOpenLevel: Opens at level 2\n", Window(next, "pre_tip_ui_window"));
+            StartRun.Send(a, "click pre_tip_ui_window/btn_ok\nframes 10");
+
             string rank = Window(Screen(a, "click main_ui_window/btn_rank\nframes 30"), "rank_ui_window");
             Assert.Contains("label title_kind: Level rank", rank);
             Assert.Matches(@"button 0_\d+_rankItem1\n  label label_name: \[fe6d2d\]Bob\n  label label_level: \[fe6d2d\]1 Lv\n", rank);
@@ -213,6 +226,12 @@ public class SocialTests
             rank = Window(Screen(a, "click rank_ui_window/3_rankBtnGroupItem\nframes 30"), "rank_ui_window");
             Assert.Matches(@"button 0_\d+_rankItem1\n  label label_name: \[fe6d2d\]Bob\n(  .*\n){3}  label num: 5000\n", rank);
             Assert.Matches(@"button 1_\d+_rankItem1\n  label label_name: \[d335d1\]Ann\n(  .*\n){2}  label num: 3000\n", rank);
+            // A prize's tips: the first place's coins.
+            string tips = Window(Screen(a, "click rank_ui_window/frame\nframes 30"), "ToolTips_ui_window");
+            Assert.Contains("label txt_name: ", tips);
+            Assert.Contains("Coins\n", tips);
+            Assert.Contains("label labelType: Type: Item\n", tips);
+            StartRun.Send(a, "click ToolTips_ui_window/bg_close\nframes 10");
             // The first's reward box: the guild prize of its band.
             Assert.Contains("label title: Guild prize\n  label note: The guild of this place gets:\n  button ico\n  label num: Coins X10000\n",
                 Window(Screen(a, "click rank_ui_window/rewardbox\nframes 30"), "charm_reward_tips_ui_window"));
