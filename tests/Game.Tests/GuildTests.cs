@@ -644,6 +644,14 @@ public class GuildTests
             Assert.Contains("[window] money_notenough_ui_window", Screen(a, "frames 30"));
             Screen(a, "click money_notenough_ui_window/bg_blk\nframes 10");
 
+            // Bob opens the same city in the territory; once Ann's fight starts (GUILD_PWORLD_START_PUSH) the level is
+            // taken: his fight button shows who fights it and the time left, and the tip closes when her fight ends.
+            Screen(b, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_1/goahead\nframes 100");
+            screen = Screen(b, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_1/goahead\nframes 30\nclick guild_fuben_ui_window/Level1\nframes 40");
+            Assert.Contains("[window] guild_fuben_specific_ui_window\n", screen);
+
             // Its first chapter opens the city: its boss untouched, the day's three fights; the fight button starts
             // it (CSGuildPworldStartReq) and the boss's level loads; the fight on auto kills the boss, the server
             // takes its HP off the guild's boss (GUILD_PWORLD_FINISH) and the end window shows the city taken and
@@ -654,7 +662,14 @@ public class GuildTests
             Assert.Contains("label times_label: 3\n", screen);
             StartRun.Send(a, "click guild_fuben_specific_ui_window/rollBtn\nframes 300\nclick play_ui_window/Autobtn\nframes 260");
             StartRun.WaitFor(server, "guild: Ann of \"Lions\" starts dungeon level 101, fight 1 of 3");
+            screen = Screen(b, "frames 10\nclick guild_fuben_specific_ui_window/rollBtn\nframes 10");
+            Assert.Matches(@"\[window\] guild_fuben_tips_ui_window\n  button bg_blk\n  label txt_content: A guild member is fighting this level\. Free in 0[12]:\d\d\n", screen);
             StartRun.WaitFor(server, "guild: Ann deals 800 to the boss of level 101, 0 left, 100% done, 30 coins, guild exp 60", 0, 120);
+            screen = Screen(b, "frames 30");
+            Assert.DoesNotContain("[window] guild_fuben_tips_ui_window", screen);
+            Assert.Equal(1, Count(StartRun.Peek(server), "starts dungeon level 101"));
+            Screen(b, "click guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/back_btn\nframes 20\n"
+                + "click juxianzhuang_ui_window/retun_maincity\nframes 100");
             screen = Screen(a, "frames 100");
             Assert.Matches(@"\[window\] guild_fuben_result_ui_window\n  label txt_jinduValue: \[0eef48\]100%\n  label txt_jinduValue1: \[f82b2b\]\+100%\n"
                 + @"  button guild_drop_item0\n  label txt_num: 40\n  button guild_drop_item1\n  label txt_num: 5\n  label txt_num: x20\n"

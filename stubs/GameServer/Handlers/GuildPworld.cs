@@ -8,7 +8,10 @@
 // quarter of the boss's HP; pushed to the other online members as GUILD_PWORLD_SCHEDULE_PUSH) and the members'
 // damage ranking of a city (GUILD_PWORLD_RANK) and, once the guild took a city, each member's first-clear reward
 // (GUILD_PWORLD_GET_FIRST_REWARD: the level's firstReward into the bag, once); fights bought for diamonds
-// (GUILD_PWORLD_BUY_TIMES).
+// (GUILD_PWORLD_BUY_TIMES). A level being fought is taken for the others until its fight ends or its time limit
+// (the row's timelimit) passes: the start's push and the dungeon's data (the map's status 1, eFlatStatus
+// StatusBattle, with the fighter's head) give the client the level's cool-down, so their fight button opens
+// guild_fuben_tips_ui_window. ChallengerInfo's name is a number in the client's proto: it is left 0 ("a member").
 using System;
 using System.Collections.Generic;
 
@@ -25,6 +28,7 @@ namespace GameServer
             public long Hp;
             public int Coins, GuildExp, QuarterExp;
             public int[][] FirstReward;
+            public int TimeLimit = 120;
         }
 
         static readonly Level[] Levels =
@@ -43,6 +47,8 @@ namespace GameServer
         {
             public Dictionary<int, long> BossHp = new Dictionary<int, long>();
             public Dictionary<int, Dictionary<Role, int[]>> Damage = new Dictionary<int, Dictionary<Role, int[]>>();
+            // A level being fought: its fighter and when its fight's time is up.
+            public Dictionary<int, KeyValuePair<Role, DateTimeOffset>> Fighting = new Dictionary<int, KeyValuePair<Role, DateTimeOffset>>();
         }
 
         /// <summary>A role's fights of a day, and the levels whose first-clear reward it took.</summary>
@@ -123,7 +129,14 @@ namespace GameServer
                         continue;
                     }
                     tortador.AttackCity city = new tortador.AttackCity { cityID = l.City, city_schedule = Schedule(l, left) };
-                    city.maps.Add(new tortador.AttackMap { mapID = l.Id, curr_schedule = Schedule(l, left), boss_hp = left });
+                    tortador.AttackMap map = new tortador.AttackMap { mapID = l.Id, curr_schedule = Schedule(l, left), boss_hp = left };
+                    KeyValuePair<Role, DateTimeOffset> fight;
+                    if (dg.Fighting.TryGetValue(l.Id, out fight) && fight.Key != call.Role && fight.Value > World.Now())
+                    {
+                        map.status = 1;
+                        map.info = new tortador.ChallengerInfo { avatar = fight.Key.Model };
+                    }
+                    city.maps.Add(map);
                     rsp.citys.Add(city);
                 }
             }
@@ -195,6 +208,7 @@ namespace GameServer
                     dg.BossHp.Add(l.Id, l.Hp);
                 }
                 f.Done++;
+                dg.Fighting[l.Id] = new KeyValuePair<Role, DateTimeOffset>(call.Role, World.Now().AddSeconds(l.TimeLimit));
                 seed = l.Id * 10 + f.Done;
                 Log.Line("guild: " + call.Role.Name + " of \"" + g.Name + "\" starts dungeon level " + l.Id + ", fight " + f.Done + " of " + FightsADay);
             }
@@ -245,6 +259,7 @@ namespace GameServer
                 long damage = Math.Min(Math.Max(0, req.boss_hp), before);
                 left = before - damage;
                 dg.BossHp[l.Id] = left;
+                dg.Fighting.Remove(l.Id);
                 Dictionary<Role, int[]> byRole;
                 if (!dg.Damage.TryGetValue(l.Id, out byRole))
                 {
