@@ -74,7 +74,7 @@ public class HandleGuildFubenTipsWindow : WindowRoot
             SetSprite(GetTrans("ico"), GetHeadByAvatar(m_roleInfo.avatar, false));
             SetLabel(GetTrans("txt_content"), "[d1ddec]" + m_roleInfo.name + TextData.GetText(400163) + ComputerTimeStr(m_leftTime));
         }
-        if (m_roleInfo == null || m_roleInfo.name == 0)   // ChallengerInfo's name is a number: none sent, "a member"
+        else
         {
             SetLabel(GetTrans("txt_content"), TextData.GetText(400164)+ TextData.GetText(400163) + ComputerTimeStr(m_leftTime));
         }
@@ -98,7 +98,7 @@ public class HandleGuildFubenTipsWindow : WindowRoot
                 return;
             }
 
-            if (m_roleInfo != null && m_roleInfo.name != 0)
+            if (m_roleInfo != null)
             {
                 string _m_Content = TortaDorString.LinkString("[d1ddec]", m_roleInfo.name, TextData.GetText(400163), ComputerTimeStr(m_leftTime));
                 SetLabel(GetTrans("txt_content"), _m_Content);

@@ -663,7 +663,7 @@ public class GuildTests
             StartRun.Send(a, "click guild_fuben_specific_ui_window/rollBtn\nframes 300\nclick play_ui_window/Autobtn\nframes 260");
             StartRun.WaitFor(server, "guild: Ann of \"Lions\" starts dungeon level 101, fight 1 of 3");
             screen = Screen(b, "frames 10\nclick guild_fuben_specific_ui_window/rollBtn\nframes 10");
-            Assert.Matches(@"\[window\] guild_fuben_tips_ui_window\n  button bg_blk\n  label txt_content: A guild member is fighting this level\. Free in 0[12]:\d\d\n", screen);
+            Assert.Matches(@"\[window\] guild_fuben_tips_ui_window\n  button bg_blk\n  label txt_content: \[d1ddec\]Ann is fighting this level\. Free in 0[12]:\d\d\n", screen);
             StartRun.WaitFor(server, "guild: Ann deals 800 to the boss of level 101, 0 left, 100% done, 30 coins, guild exp 60", 0, 120);
             screen = Screen(b, "frames 30");
             Assert.DoesNotContain("[window] guild_fuben_tips_ui_window", screen);

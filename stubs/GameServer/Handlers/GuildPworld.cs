@@ -11,7 +11,7 @@
 // (GUILD_PWORLD_BUY_TIMES). A level being fought is taken for the others until its fight ends or its time limit
 // (the row's timelimit) passes: the start's push and the dungeon's data (the map's status 1, eFlatStatus
 // StatusBattle, with the fighter's head) give the client the level's cool-down, so their fight button opens
-// guild_fuben_tips_ui_window. ChallengerInfo's name is a number in the client's proto: it is left 0 ("a member").
+// guild_fuben_tips_ui_window with the fighter's name.
 using System;
 using System.Collections.Generic;
 
@@ -134,7 +134,7 @@ namespace GameServer
                     if (dg.Fighting.TryGetValue(l.Id, out fight) && fight.Key != call.Role && fight.Value > World.Now())
                     {
                         map.status = 1;
-                        map.info = new tortador.ChallengerInfo { avatar = fight.Key.Model };
+                        map.info = new tortador.ChallengerInfo { avatar = fight.Key.Model, name = fight.Key.Name };
                     }
                     city.maps.Add(map);
                     rsp.citys.Add(city);
@@ -223,7 +223,7 @@ namespace GameServer
             tortador.SCGuildPworldStartPushRsp push = new tortador.SCGuildPworldStartPushRsp
             {
                 mapID = l.Id,
-                info = new tortador.ChallengerInfo { avatar = call.Role.Model },
+                info = new tortador.ChallengerInfo { avatar = call.Role.Model, name = call.Role.Name },
             };
             foreach (Conn c in GuildFeature.Online(call.World, g, r => r != call.Role))
             {
