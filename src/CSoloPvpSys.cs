@@ -65,6 +65,7 @@ public class CSoloPvpSys : ISystem
 	void RegPvpNetMsg()
 	{
         RealTimePVPSys.Instance.RegPvpPush(CS_CMD.CS_CHANLLENGE_RESULT,HandleResult);
+        PetSys.Instance.RegisterNetPush(); // the other's pet (its change, moves, inputs), as the country areas do
 	}
 
 	void HandleResult(SCPackage msg)

@@ -1460,6 +1460,7 @@ public class PetSys : ISystem {
                 // For PvP players a pet is created only if it is present and not dead. Scene
                 // players are handled without this check.
                 if (msg.body.chanllengeChangePet.pet != null && !msg.body.chanllengeChangePet.pet.dead) {
+                    TortaDorTools.PvpDebug("pet of", msg.body.chanllengeChangePet.rid, "comes:", msg.body.chanllengeChangePet.pet.name);
                     CreatePetToolFunc(msg.body.chanllengeChangePet.pet, msg.body.chanllengeChangePet.rid,
                         playerInfo.m_rtPlayer.transform, playerInfo.m_countryId);
                 }

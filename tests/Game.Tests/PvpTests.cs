@@ -113,6 +113,8 @@ public class PvpTests
             StartRun.WaitFor(server, "pvp: Ann beat Bob (fell)\n");
             screen = Until(b, "frames 10", "label loseLabel: You lost the duel to Ann");
             Assert.Contains("[window] lose_ui_window", screen);
+            // Bob's client made Ann's pet from that push (the duel registers the pet pushes now).
+            StartRun.WaitFor(b, " comes: Cub\n");
             screen = Until(a, "frames 60", "label winLabel: You won the duel");
             Assert.Contains("[window] LevelEnd_ui_window", screen);
 
