@@ -786,6 +786,18 @@ public class GuildTests
             screen = Screen(cid, "click caiji_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_9/look\nframes 30");
             Assert.Contains("[window] caiji_ui_window\n  button bg_blk\n  button btn_close\n  label label_time: [0eef48]Opens today at 21:00\n", screen);
             Assert.DoesNotContain("[window] caiji_time_ui_window", screen);
+
+            // The server's clock reaches 21:00: the collection opens (pushed), the window counts down its end; at
+            // 21:30 it closes and each member's reward (ResGatherList's first row, no gatherers kept) reaches the bag.
+            double noon = double.Parse(File.ReadAllText(clock), System.Globalization.CultureInfo.InvariantCulture);
+            File.WriteAllText(clock, (noon + 9).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.WaitFor(server, "guild: \"Lions\"'s collection opens");
+            screen = Screen(cid, "frames 30\nclick caiji_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_9/look\nframes 30");
+            Assert.Matches(@"\[window\] caiji_ui_window\n  button bg_blk\n  button btn_close\n  label label_time: \[0eef48\]Ends in \d+", screen);
+            File.WriteAllText(clock, (noon + 9.5).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.WaitFor(server, "guild: \"Lions\"'s collection closes, Cid gets 50 of 100000");
+            screen = Screen(cid, "frames 60\nclick caiji_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_8/goahead\nframes 60");
+            Assert.Contains("label lbl_money: 550\n", screen);
             Assert.DoesNotContain("[Exception]", StartRun.Peek(cid));
         }
         finally

@@ -466,6 +466,7 @@ namespace GameServer
                         leader_avatar = leader.Model, leader_level = leader.Level, donate_times = DonatesToday(call.Role),
                         newer_fight = g.NewerFight, recruit_time = g.RecruitTime,
                         collect_time_id = GuildActivityFeature.CollectTimeOf(g),   // the guild2 part's
+                        collection_open_real_time = GuildActivityFeature.CollectionOpenOf(g), today_collected = GuildActivityFeature.CollectedToday(g),   // the collect part's
                     },
                 });
             }

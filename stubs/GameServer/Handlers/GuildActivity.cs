@@ -9,7 +9,12 @@
 // guild guards (Escort.cs's CarsGuarded, SalaryACar each; its ESCORT_PROTECT_INFO tells what is left), no more.
 // The collection's time (GUILD_SET_COLLECTION_TIME, caiji_time_ui_window): the leader or vice leader picks one of
 // the day's open times (ResConstantList.guild43b.json, 501900-501901), kept as the guild info's collect_time_id
-// (-1: none) and pushed to the other online members (GUILD_COLLECTOIN_PUSH, its data changed).
+// (-1: none) and pushed to the other online members (GUILD_COLLECTOIN_PUSH, its data changed). The collection
+// itself: a clock (each second) opens it at the set time of the server's day (GUILD_COLLECTOIN_PUSH, NoticeOpen, its
+// start; the guild info's collection_open_real_time and today_collected tell it to a member logging in) and closes
+// it once it has lasted 501912 seconds (guildCollectClosePush: the guild's gatherers; each member gets the
+// ResGatherList.guild43d.json row's allItem for that number into the bag). The gathering (the type-9 collect tasks)
+// is not kept: no gatherers, the first row's reward.
 using System;
 using System.Collections.Generic;
 
@@ -64,6 +69,100 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_BUY_TIMES, BuyDice);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_GIVE_SALARY, GiveSalary);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SET_COLLECTION_TIME, SetCollectionTime);
+            World world = d.World;
+            s_clock = new System.Threading.Timer(_ => { try { CollectionClock(world); } catch (Exception e) { Log.Line("guild: collection clock: " + e.Message); } }, null, 1000, 1000);
+        }
+
+        // ResConstantList.guild43b.json: the open times (501900, 501901, seconds of the day) and how long (501912).
+        static readonly int[] CollectionOpens = { 72000, 75600 };
+        const int CollectionLasts = 1800;
+        // ResGatherList.guild43d.json: each row's least gatherers and its allItem (item, count).
+        static readonly int[][] GatherRows = { new[] { 0, BagFeature.Coin, 50 }, new[] { 10, BagFeature.Coin, 100 }, new[] { 30, BagFeature.Coin, 200 } };
+        static System.Threading.Timer s_clock;
+        // A guild's collection of the day: the day it opened, its start (unix seconds), closed.
+        static readonly Dictionary<GuildFeature.Guild, long[]> s_collections = new Dictionary<GuildFeature.Guild, long[]>();
+
+        /// <summary>The start of the guild's open collection (unix seconds), 0 when none is open.</summary>
+        public static int CollectionOpenOf(GuildFeature.Guild g)
+        {
+            lock (s_lock)
+            {
+                long[] c;
+                return s_collections.TryGetValue(g, out c) && c[0] == World.DayOf(World.Now()) && c[2] == 0 ? (int)c[1] : 0;
+            }
+        }
+
+        /// <summary>1 when the guild's collection opened today.</summary>
+        public static int CollectedToday(GuildFeature.Guild g)
+        {
+            lock (s_lock)
+            {
+                long[] c;
+                return s_collections.TryGetValue(g, out c) && c[0] == World.DayOf(World.Now()) ? 1 : 0;
+            }
+        }
+
+        static void CollectionClock(World world)
+        {
+            DateTimeOffset now = World.Now();
+            long unix = now.ToUnixTimeSeconds();
+            int second = (int)(unix % 86400), day = World.DayOf(now);
+            var opened = new List<KeyValuePair<GuildFeature.Guild, int>>();
+            var closed = new List<GuildFeature.Guild>();
+            lock (s_lock)
+            {
+                foreach (var t in s_collectTimes)
+                {
+                    long[] c;
+                    s_collections.TryGetValue(t.Key, out c);
+                    int open = CollectionOpens[t.Value];
+                    if ((c == null || c[0] != day) && second >= open && second < open + CollectionLasts)
+                    {
+                        s_collections[t.Key] = new long[] { day, unix - (second - open), 0 };
+                        opened.Add(new KeyValuePair<GuildFeature.Guild, int>(t.Key, (int)(unix - (second - open))));
+                    }
+                    else if (c != null && c[2] == 0 && unix >= c[1] + CollectionLasts)
+                    {
+                        c[2] = 1;
+                        closed.Add(t.Key);
+                    }
+                }
+            }
+            foreach (var o in opened)
+            {
+                Log.Line("guild: \"" + o.Key.Name + "\"'s collection opens (" + GuildFeature.Online(world, o.Key, r => true).Count + " online, at " + o.Value + ")");
+                foreach (Conn c in GuildFeature.Online(world, o.Key, r => true))
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_COLLECTOIN_PUSH, new tortador.SCPackageBody
+                    {
+                        guildCollectStatuPush = new tortador.SCGuildCollectStatuPush { type = 2, time_id = CollectTimeOf(o.Key), time = o.Value },
+                    });
+                }
+            }
+            foreach (GuildFeature.Guild g in closed)
+            {
+                const int gatherers = 0;   // the gathering is not kept
+                int[] row = GatherRows[0];
+                foreach (int[] r in GatherRows)
+                {
+                    if (gatherers >= r[0]) row = r;
+                }
+                List<Role> members;
+                lock (s_lock) members = new List<Role>(g.Members);
+                foreach (Role m in members)
+                {
+                    List<tortador.BagItem> changed = new List<tortador.BagItem>();
+                    BagFeature.Add(m, row[1], row[2], changed);
+                    Log.Line("guild: \"" + g.Name + "\"'s collection closes, " + m.Name + " gets " + row[2] + " of " + row[1]);
+                    Conn c = world.OnlineConn(m);
+                    if (c == null) continue;
+                    var body = new tortador.SCPackageBody { bagChangePush = new tortador.SCBagChangePush() };
+                    body.bagChangePush.items.AddRange(changed);
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, body);
+                    var close = new tortador.SCPackageBody { guildCollectClosePush = new tortador.SCGuildCollectClosePush { total_num = gatherers, treasury_num = 0 } };
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_COLLECTOIN_PUSH, close);
+                }
+            }
         }
 
         const int CollectionTimes = 2;
