@@ -104,7 +104,7 @@ public static class Program
                 break;
             case "press":
             case "release":
-                GameObject held = Find(arg);
+                GameObject held = Find(arg, parts[0] == "press");
                 if (held == null) break;
                 SendTouch(held, "OnPress", parts[0] == "press");
                 if (parts[0] == "release") SendTouch(held, "OnClick", null);
@@ -148,16 +148,23 @@ public static class Program
         return roots;
     }
 
-    static GameObject FindActive(GameObject go, string name)
+    static GameObject FindActive(GameObject go, string name, bool touch = false)
     {
         if (!go.activeInHierarchy) return null;
-        if (go.name == name) return go;
+        if (go.name == name && (!touch || Touchable(go))) return go;
         foreach (Transform child in go.transform)
         {
-            GameObject found = FindActive(child.gameObject, name);
+            GameObject found = FindActive(child.gameObject, name, touch);
             if (found != null) return found;
         }
         return null;
+    }
+
+    // NGUI's camera touches an object only through an enabled collider, when it has one.
+    static bool Touchable(GameObject go)
+    {
+        Collider c = go.GetComponent<Collider>();
+        return c == null || c.enabled;
     }
 
     // Each window object once: the main city's window carries its Lua part (SceneBaseWindow.InitLua's
@@ -174,17 +181,19 @@ public static class Program
 
     // NAME: the first active object of that name, depth-first over the scene; WINDOW/NAME: the first under the
     // open window WINDOW; WINDOW/A/NAME: the first NAME under the first A under the window.
-    static GameObject Find(string path)
+    // For a touch (click, press) the object found is the first whose collider, if it has one, is enabled.
+    static GameObject Find(string path, bool touch = false)
     {
         string[] names = path.Split('/');
         if (names.Length == 1)
         {
             foreach (GameObject root in Roots())
             {
-                GameObject found = FindActive(root, path);
+                GameObject found = FindActive(root, path, touch);
                 if (found != null) return found;
             }
-            Say("no active object " + path);
+            if (touch && Find(path) != null) Say(path + "'s collider is off");
+            else if (!touch) Say("no active object " + path);
             return null;
         }
         foreach (WindowRoot w in OpenWindows())
@@ -194,13 +203,20 @@ public static class Program
             for (int i = 1; i < names.Length; i++)
             {
                 GameObject found = null;
+                bool last = touch && i == names.Length - 1;
                 foreach (Transform child in at.transform)
                 {
-                    found = FindActive(child.gameObject, names[i]);
+                    found = FindActive(child.gameObject, names[i], last);
                     if (found != null) break;
                 }
                 if (found == null)
                 {
+                    if (last) foreach (Transform child in at.transform)
+                    {
+                        if (FindActive(child.gameObject, names[i]) == null) continue;
+                        Say(path + "'s collider is off");
+                        return null;
+                    }
                     Say("no active object " + names[i] + " under " + string.Join("/", names, 0, i));
                     return null;
                 }
@@ -216,7 +232,7 @@ public static class Program
 
     static void Click(string path)
     {
-        GameObject go = Find(path);
+        GameObject go = Find(path, true);
         if (go == null) return;
         SendTouch(go, "OnPress", true);
         RunFor(TapSeconds);
