@@ -123,9 +123,9 @@ public class SocialTests
             Assert.Contains("label content: You gave Bob charm +1", screen);
             Assert.Contains("label txt_floInfo: Charm: 1", Window(screen, "sendflowers_ui_window"));
             StartRun.WaitFor(server, "flowers: Ann gives flower 1 to Bob (charm 1)\n");
-            // A second flower of that kind to Bob the same day is refused by the window.
-            Assert.Contains("label content: You already sent this role flowers today", Screen(a, "click sendflowers_ui_window/btn_choose1\nframes 30"));
-            StartRun.Send(a, "click err_tips_ui_window/bg_blk\nframes 10");
+            // A second flower of that kind to Bob the same day: the window greys its button (collider off).
+            Screen(a, "click sendflowers_ui_window/btn_choose1\nframes 30");
+            Assert.Contains("! sendflowers_ui_window/btn_choose1's collider is off", StartRun.Peek(a));
 
             // B's flower tab shows the flower and B's charm.
             screen = Screen(b, "click FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 30\nclick Friend_ui_window/btn_yeqian2\nframes 30");
