@@ -113,7 +113,7 @@ public class TeamTests
 
             // B makes a team of its own: A's invite, past its 30 s wait, is refused for B's sake.
             Screen(b, "click troops_ui_window/create_btn\nframes 60");
-            Screen(a, "frames 750");
+            Screen(a, "frames 900");
             StartRun.WaitFor(server, "team: Bob made team ");
             screen = Screen(a, "click troops_ui_window/near_player_btn\nframes 60\nclick troops_ui_window/invite_player_btn\nframes 30");
             Assert.Contains("label content: That player is in a team already", screen);
