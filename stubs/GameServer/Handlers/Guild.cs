@@ -691,15 +691,18 @@ namespace GameServer
         /// <summary>The caller's guild when its job is at least the given one (a lower number ranks higher), or a
         /// failed reply (and null): a post that cannot do it is refused with ERROR_GUILD_JOB_INVILID (68009), as
         /// Accept and Rename refuse it.</summary>
-        static Guild Officer(Call call, int job)
+        public static Guild Officer(Call call, int job)
         {
-            Guild g = Own(call);
-            if (g != null && g.Jobs[call.Role.Rid] > job)
+            lock (s_guilds)
             {
-                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
-                return null;
+                Guild g = Own(call);
+                if (g != null && g.Jobs[call.Role.Rid] > job)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
+                    return null;
+                }
+                return g;
             }
-            return g;
         }
 
         /// <summary>The member of the guild with the rid, or a failed reply (and null).</summary>

@@ -181,15 +181,14 @@ namespace GameServer
         static void SetCollectionTime(Call call)
         {
             tortador.CSGuildSetCollectionTimeReq req = call.Body != null ? call.Body.guildSetCollectionTimeReq : null;
-            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
-            if (g == null || req == null)
+            GuildFeature.Guild g = GuildFeature.Officer(call, GuildFeature.ViceLeader);
+            if (g == null)
             {
-                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
                 return;
             }
-            if (GuildFeature.JobOf(g, call.Role) > GuildFeature.ViceLeader)
+            if (req == null)
             {
-                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
                 return;
             }
             if (req.id < 0 || req.id >= CollectionTimes)
@@ -230,15 +229,14 @@ namespace GameServer
         static void GiveSalary(Call call)
         {
             tortador.CSEscortGiveSalary req = call.Body != null ? call.Body.escortGiveSalary : null;
-            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
-            if (g == null || req == null)
+            GuildFeature.Guild g = GuildFeature.Officer(call, GuildFeature.ViceLeader);
+            if (g == null)
             {
-                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
                 return;
             }
-            if (GuildFeature.JobOf(g, call.Role) > GuildFeature.ViceLeader)
+            if (req == null)
             {
-                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_JOB_INVILID);
+                call.Fail(tortador.CS_ERRNO.ERROR_GUILD_HAVE_NO_GUILD);
                 return;
             }
             var paidTo = new List<KeyValuePair<Role, int>>();
