@@ -63,7 +63,8 @@ public class TeamTests
     /// B gets the team's details and A the joiner, and both main-city panels show Ann and Bob. B then leaves
     /// from its team window, and A is told and shows itself alone. Then the team maps: B, without a team, opens them
     /// from the daily window, and its map's card the team window's map tab, where matching finds A's team set to
-    /// the map; A asks the team into the map, B agrees, and both enter it (the team's area) and see each other.
+    /// the map; A asks the team into the map, B agrees, and both enter it (the team's area) and see each other. They
+    /// fight the map's monsters to its end (the result window on both) and B finds an entry less today.
     /// </summary>
     [Fact]
     public void ATeamIsMadeTheOtherInvitedJoinsAndLeaves()
@@ -145,6 +146,40 @@ public class TeamTests
             screen = Screen(a, "frames 60");
             Assert.Contains("  label level_name: Bandit Camp\n  label label_time: ", screen);
             Assert.Matches(@"\[window\] juxianzhuang_ui_window\n  label name: (<color=#\w+>)?Bob(</color>)?\n", screen);
+
+            // The fight: the bandit (batch 1 of the map's monsters) stands before both (listed by the enter reply);
+            // both strike (key J), a monster's fall is reported by its striker (RTMONSTER_FINISH) and pushed to the
+            // area, where it falls on the other client too; the chief (batch 2) then comes to both
+            // (RTMONSTER_REFRESH_PUSH). Its fall clears the map: each gets the result window
+            // (TEAM_PWROLD_FINISHED_PUSH): the map's prize (1 Iron Ore), the coins of its own kills, the team mate.
+            Assert.Contains("  label name: <color=#cedfe7>Bandit</color>\n", screen);
+            Assert.Contains("  label name: <color=#cedfe7>Bandit</color>\n", Screen(b, "frames 1"));
+            string bob = "";
+            for (int i = 0; i < 40 && !StartRun.Peek(server).Contains("teammap: area 10001 cleared map 1"); i++)
+            {
+                Screen(a, "key J\nframes 30");
+                bob += Screen(b, "key J\nframes 30");
+            }
+            Assert.Matches(@"teammap: (Ann|Bob) fells monster 1 in area 10001, 20 coins\n(.*\n)*.*teammap: area 10001 batch 2 comes, 1 monsters\n", StartRun.Peek(server));
+            Assert.Contains("  label name: <color=#cedfe7>Bandit Chief</color>\n", bob);
+            foreach (Process p in new[] { a, b })
+            {
+                screen = Until(p, "frames 30", "[window] teamMap_result_ui_window");
+                string name = p == a ? "Ann" : "Bob";
+                int gold = 0;
+                foreach (System.Text.RegularExpressions.Match kill in System.Text.RegularExpressions.Regex.Matches(StartRun.Peek(server), "teammap: " + name + @" fells monster \d in area 10001, (\d+) coins"))
+                {
+                    gold += int.Parse(kill.Groups[1].Value);
+                }
+                Assert.Contains("[window] teamMap_result_ui_window\n  label lbl_time: ", screen);
+                Assert.Contains("  label lbl_gold: " + gold + "\n  label lbl_items: 1\n  label lbl_mates: 1\n", screen);
+                Assert.DoesNotContain("label name: <color=#cedfe7>Bandit", screen);
+            }
+            StartRun.WaitFor(server, "teammap: Bob gets the map's prize, 1 entries today");
+            // Leaving the map (btn_exit) takes B back to the city, where the team map shows an entry less today.
+            Until(b, "click teamMap_result_ui_window/btn_exit\nframes 60", "[window] main_ui_window");
+            maps = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item40/btn_goahead\nframes 30");
+            Assert.Contains("  label left_time: Entries today: 2\n", maps);
         }
         finally
         {
