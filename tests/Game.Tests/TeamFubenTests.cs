@@ -206,10 +206,12 @@ public class TeamFubenTests
 
     /// <summary>
     /// The quick join with no open room of the level is refused by the server; a room made and then left (the
-    /// leave asked again in the message box) closes on the server, and the list shows no rooms again.
+    /// leave asked again in the message box) closes on the server, and the list shows no rooms again. A room made
+    /// again starts alone; its fight is left midway (TeamFuben_exitGameBtn, asked again: TWORLD_QUIT), back to the
+    /// city, where the run is counted and the room gone.
     /// </summary>
     [Fact]
-    public void AQuickJoinWithNoOpenRoomIsRefusedAndALeftRoomCloses()
+    public void AQuickJoinWithNoOpenRoomIsRefusedALeftRoomClosesAndAFightIsQuit()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null;
@@ -229,6 +231,23 @@ public class TeamFubenTests
             Assert.Equal("", Window(left, "myteam_ui_window"));
             Assert.Contains("  label nopo_label: No rooms\n", Window(left, "juxianzhuang_team_ui_window"));
             Assert.DoesNotContain("  button joinbtn\n", Window(left, "juxianzhuang_team_ui_window"));
+
+            // The room's create waits out its cool-down (2 s) first.
+            TeamTests.Screen(a, "frames 150\nclick juxianzhuang_team_ui_window/btn_creat\nframes 10");
+            TeamTests.Until(a, "click team_tips_ui_window/btn_ok", "[window] myteam_ui_window");
+            string alone = Window(TeamTests.Screen(a, "click myteam_ui_window/go_fight\nframes 30"), "error_ui_window");
+            Assert.Contains("  label content: No one has joined. Fight alone?\n", alone);
+            TeamTests.Screen(a, "click error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "teamfuben: room 2 of Cid starts alone");
+            TeamTests.Until(a, "frames 30", "[window] play_ui_window");
+            Assert.Contains("  button TeamFuben_exitGameBtn\n", Window(TeamTests.Screen(a, "frames 60"), "play_ui_window"));
+            string quit = Window(TeamTests.Screen(a, "click play_ui_window/TeamFuben_exitGameBtn\nframes 10"), "error_ui_window");
+            Assert.Contains("  label content: Leave the fight?\n", quit);
+            TeamTests.Until(a, "click error_ui_window/okBtn\nframes 60", "[window] main_ui_window");
+            StartRun.WaitFor(server, "teamfuben: Cid quit the fight of room 2");
+            string back = Window(OpenTeamDungeon(a), "juxianzhuang_team_ui_window");
+            Assert.Contains("  label time: Runs 1/2\n", back);
+            Assert.Contains("  label nopo_label: No rooms\n", back);
         }
         finally
         {
