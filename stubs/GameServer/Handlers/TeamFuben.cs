@@ -603,6 +603,7 @@ namespace GameServer
                 if (other != null && !room.Fighters.ContainsKey(other))
                 {
                     rsp.timeout_rids.Add((int)other.Rid);
+                    Log.Line("teamfuben: " + call.Role.Name + " waits no more for " + other.Name + " in room " + room.Rid);
                 }
                 call.Reply(new tortador.SCPackageBody { tworldLoadingTimeout = rsp });
             }
