@@ -149,6 +149,8 @@ public class CombatTests
     /// the next skill's level 2 costs 400 coins, more than the 340 left: refused, the not-enough window opens; the two
     /// points spent are offered back for diamonds (add_point_btn, CSSkillBuyPoint), refused for want of them. The third
     /// skill is ranked up (advup_btn, CSAdvSkillReq: 100 coins and a point); its next rank's 300 coins are refused.
+    /// The first level once more, left idle until its 180 s run out: the lost fight's window shows the module to
+    /// strengthen with its grade (ResCombatGradeList), and its return goes back to the city.
     /// </summary>
     [Fact]
     public void ADungeonIsFoughtWithSkillsWonSettledAndSwept()
@@ -163,6 +165,8 @@ public class CombatTests
                 "click play_ui_window/skill1Btn\nframes 10\nscreen\nframes 50\nscreen\nframes 150\nscreen\nframes 300\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\nframes 300\n" +
                 "click play_ui_window/pauseBtn\nframes 10\nclick pause_ui_window/ExitButton\nframes 300\nscreen\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\nframes 5700\nscreen\n" +
+                "click lose_ui_window/btn_return\nframes 300\nscreen\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_level_up\nframes 300\n" +
                 "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10\n" +
@@ -189,7 +193,7 @@ public class CombatTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 21, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 23, "screens: " + (screens.Length - 1) + "\n" + output);
 
         // The list, the level and the fight window.
         Assert.Contains("  label txt_title: Bamboo Woods\n", Window(screens[1], "fuben_ui_window"));
@@ -244,85 +248,94 @@ public class CombatTests
         Assert.Contains("[window] juxianzhuang_ui_window\n", screens[8]);
         Assert.DoesNotContain("[window] play_ui_window\n", screens[8]);
 
+        // The first level left idle: its 180 s ran out (the hero still standing), the loss is reported
+        // (CSPworldFinishReq, status 0) and the lose window shows the weakest module, the cards (none placed: grade C
+        // against the level's row); its return reports the loss again and goes back to the city, no error shown.
+        string lose = Window(screens[9], "lose_ui_window");
+        Assert.Contains("  label zdl_C: C\n  label label: Cards\n  button go1\n  button btn_return\n", lose);
+        Assert.Contains("dungeon: Kai lost 10101", log);
+        Assert.Contains("[window] juxianzhuang_ui_window\n", screens[10]);
+        Assert.DoesNotContain("[window] error_ui_window\n", screens[10]);
+
         // The next level, its bandit chief: the attack button pressed three times within each step's input time
         // runs the sword's chain (Slash, Cross Cut, Finishing Blow: the hit count 3, the last step's Battle Fury);
         // its first hit left the chief within the QTE's band: the QTE button shows, and touched, the counter
         // strikes (the fourth hit) and the button goes. On auto (Autobtn) the player then wins it on its own.
-        fight = Window(screens[9], "play_ui_window");
+        fight = Window(screens[11], "play_ui_window");
         Assert.Contains("  label label: Battle Fury: attack up\n  label Label: 3\n", fight);
         Assert.Contains("  button qteBtn\n", fight);
         // The second fight of the run started clean: the first one's game type was left (GameState.Leave), so no
         // handler of it was left over.
         Assert.DoesNotContain("[Error] EventSys", output);
-        fight = Window(screens[10], "play_ui_window");
+        fight = Window(screens[12], "play_ui_window");
         Assert.Contains("  label Label: 4\n", fight);
         Assert.DoesNotContain("qteBtn", fight);
         Assert.Contains("dungeon: Kai won 10102", log);
         Assert.Contains("  button Autobtn\n", Window(screens[3], "play_ui_window"));
 
         // Back in the city: 1000 + 50 for the level + 30 for its stars + 80 for the next + 30 for its stars; the
-        // sweep takes 6 more stamina and brings the first level's 50 coins and its two ores.
-        string sweep = Window(screens[11], "fuben_saodang_ui_window");
+        // sweep takes 6 more stamina (the lost fight took its 6 too) and brings the first level's 50 coins and its two ores.
+        string sweep = Window(screens[13], "fuben_saodang_ui_window");
         Assert.Contains("  label txt_gold_value: 50\n", sweep);
         Assert.Contains("  button drop1\n  label txt_num: 2\n", sweep);
         Assert.Contains("dungeon: Kai swept 10101 1 times", log);
-        Assert.Contains("  label num_label: 1240\n", Window(screens[12], "juxianzhuang_ui_window"));
-        Assert.Contains("  label num_label: 26 / 100\n", Window(screens[12], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 1240\n", Window(screens[14], "juxianzhuang_ui_window"));
+        Assert.Contains("  label num_label: 20 / 100\n", Window(screens[14], "juxianzhuang_ui_window"));
 
         // Ten sweeps would take 60 stamina: refused with the not-enough window, nothing sent.
-        Assert.Contains("[window] money_notenough_ui_window\n", screens[12]);
+        Assert.Contains("[window] money_notenough_ui_window\n", screens[14]);
         Assert.DoesNotContain("swept 10101 10 times", log);
 
         // Both levels cleared: the chapter's first star box gives its 100 coins once (the window shows them, a
         // second touch sends nothing); the held stamina icon shows its tip.
-        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n", Window(screens[13], "wancheng_ui_window"));
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n", Window(screens[15], "wancheng_ui_window"));
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "takes chapter 101's box 1"));
-        Assert.Contains("  label tipsMessage: Now: ", Window(screens[13], "physicPower_ui_window"));
+        Assert.Contains("  label tipsMessage: Now: ", Window(screens[15], "physicPower_ui_window"));
 
         // The skill window's weapon page: the sword's card opens its skills, the other series are locked.
-        string weapons = Window(screens[14], "first_skill_ui_window");
+        string weapons = Window(screens[16], "first_skill_ui_window");
         Assert.Contains("  button weapon_card0\n  label note: Melee\n  label label_hardness: Easy\n  label button_name: Skills\n", weapons);
         Assert.Contains("  button btn_unlock1\n  label unlock_info: Unlocked by a Spear\n", weapons);
 
         // Raised twice: Slash at level 3, 1240 - 400 - 600 coins left, two skill points spent; the next level
         // wants role level 2.
-        string skills = Window(screens[15], "second_skill_ui_window");
+        string skills = Window(screens[17], "second_skill_ui_window");
         Assert.Contains("  label label_title: Slash Lv.3\n", skills);
         Assert.Contains("  label remain_point_value: [26d4df]8/10", skills);
         Assert.Contains("  label red_label: Needs role level 2\n", skills);
         Assert.Contains("  label num_label: 340\n", skills);
         // The raises lift the combat power (re-summed with the skills) from a new role's 260: its tip shows the
         // new value and the rise.
-        Assert.Contains("[window] combatVauleTips_ui_window\n  label ToNum: 270\n  label offsetNum: 10\n", Window(screens[15], "combatVauleTips_ui_window"));
+        Assert.Contains("[window] combatVauleTips_ui_window\n  label ToNum: 270\n  label offsetNum: 10\n", Window(screens[17], "combatVauleTips_ui_window"));
         Assert.Contains("skill: Kai raised skill 10001 to level 2 for 400 coins", log);
         Assert.Contains("skill: Kai raised skill 10001 to level 3 for 600 coins", log);
 
         // Level 4 refused for the role's level (the tip), Whirlwind's 400 coins for the coins (the not-enough
         // window): neither reached the server.
-        Assert.Contains("  label txt_info: Your level is too low for the next skill level\n", Window(screens[16], "tips_ui_window"));
-        Assert.Contains("  label label_title: Whirlwind Lv.1\n", Window(screens[16], "second_skill_ui_window"));
-        Assert.Contains("  label head: Not enough coins\n", Window(screens[16], "money_notenough_ui_window"));
+        Assert.Contains("  label txt_info: Your level is too low for the next skill level\n", Window(screens[18], "tips_ui_window"));
+        Assert.Contains("  label label_title: Whirlwind Lv.1\n", Window(screens[18], "second_skill_ui_window"));
+        Assert.Contains("  label head: Not enough coins\n", Window(screens[18], "money_notenough_ui_window"));
         Assert.Equal(2, log.Split("skill: Kai raised").Length - 1);
 
         // Two points spent: add_point_btn offers to buy them back for 20 diamonds; the role has none: refused.
-        Assert.Contains("  label content: Buy skill points for 20 diamonds? Bought 0 today\n", Window(screens[17], "error_ui_window"));
+        Assert.Contains("  label content: Buy skill points for 20 diamonds? Bought 0 today\n", Window(screens[19], "error_ui_window"));
         Assert.Contains("skill: Kai cannot buy skill points for 20 diamonds", log);
 
         // Rising Blade (skill 2) stands at its first rank's level (NewResPassiveSkillDescList.dungeon47b.json): the
         // window offers the rank-up for 1 point and 100 coins; advup_btn ranks it up (CSAdvSkillReq), the unlock tip
         // shows the rank; the next rank's 300 coins are more than the 240 left: refused, the not-enough window opens.
-        string advance = Window(screens[18], "second_skill_ui_window");
+        string advance = Window(screens[20], "second_skill_ui_window");
         Assert.Contains("  label label_title1: Rising Blade Lv.1\n", advance);
         Assert.Contains("  label desc: Rank 1: the thrust hits harder.\n", advance);
         Assert.Contains("  label point_value: [0eef48]1\n", advance);
         Assert.Contains("  label money_value: [0eef48]100\n  button advup_btn\n", advance);
         Assert.Contains("skill: Kai ranked skill 10021 up to rank 1 for 100 coins", log);
-        Assert.Contains("  label skill_name: [d1ddec]Rising Blade[d1ddec] Rank 1[19d42b] unlocked\n", Window(screens[19], "tip_unlock_ui_window"));
-        advance = Window(screens[19], "second_skill_ui_window");
+        Assert.Contains("  label skill_name: [d1ddec]Rising Blade[d1ddec] Rank 1[19d42b] unlocked\n", Window(screens[21], "tip_unlock_ui_window"));
+        advance = Window(screens[21], "second_skill_ui_window");
         Assert.Contains("  label desc: Rank 2: the thrust hits harder still.\n", advance);
         Assert.Contains("  label remain_point_value: [26d4df]7/10", advance);
         Assert.Contains("  label money_value: [f82b2b]300\n", advance);
-        Assert.Contains("  label head: Not enough coins\n", Window(screens[20], "money_notenough_ui_window"));
+        Assert.Contains("  label head: Not enough coins\n", Window(screens[22], "money_notenough_ui_window"));
         Assert.Equal(1, log.Split("skill: Kai ranked").Length - 1);
     }
 }

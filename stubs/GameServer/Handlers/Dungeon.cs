@@ -10,7 +10,8 @@
 // the stamina, a sweep ticket and a fight of the day each time; too little stamina is refused (ERRNO_POWER_LESS);
 // a missing ticket costs 5 diamonds (ResConstantList 10024), refused without them (ERRNO_DIAMOND_LESS). The catalogue is the server's copy of the client's rows
 // (tools/start-tables/rows/ResMapList.combat.json, ResChapterList.combat.json).
-// A quit midway (PWORLD_QUIT) ends the fight unsettled. A revive of the fallen role (PWORLD_REVIVE) is free below
+// A loss (status 0, sent again by the lose window's return) settles nothing. A quit midway (PWORLD_QUIT) ends the
+// fight unsettled. A revive of the fallen role (PWORLD_REVIVE) is free below
 // level 10; from level 10 a fight has two, for 20 and 40 diamonds (HandleLevelEndWindow.ShowReviveCost), refused
 // past them (ERRNO_TIMES_LIMIT) or short of the price (ERRNO_DIAMOND_LESS). A chapter's star box (PWORLD_GETREWARD,
 // difficulty 1-4) gives its reward once, when every level of the chapter of that difficulty is cleared (the
@@ -220,7 +221,8 @@ namespace GameServer
             tortador.CSPworldFinishReq req = call.Body.pworldFinishReq;
             Level level;
             State s = Of(call.Role);
-            if (!Levels.TryGetValue(req.mapID, out level) || s.Fighting != req.mapID)
+            // a loss settles nothing: the lose window's return reports it again (sendFuBenLoseFinishFightReq)
+            if (!Levels.TryGetValue(req.mapID, out level) || (s.Fighting != req.mapID && req.status == 1))
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_DIFFICULT_MAP_LIMIT);
                 return;
