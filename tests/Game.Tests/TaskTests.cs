@@ -140,7 +140,8 @@ public class TaskTests
     /// handed in 0/1) and the activity; the login task is handed in; the daily window lists the day's activities
     /// with their times (the daily tasks 1 of 2, from the server's DAY_ACTIVE_INFO); its find-back has nothing for
     /// a role made today; the Merchant's round (level 2 now) is fought in the first dungeon level and handed in at the
-    /// Sage. Next day (the server's clock a day on, a second start): the daily tasks and the daily
+    /// Sage; the daily window's Merchant's Week makes the week's errand, which is fought there too and handed in from
+    /// the daily window, and the next is made. Next day (the server's clock a day on, a second start): the daily tasks and the daily
     /// window's counts start over, and the find-back lists the previous day's missed activities; finding them back
     /// in full is refused for want of diamonds, free gives half the experience.
     /// </summary>
@@ -149,6 +150,8 @@ public class TaskTests
     {
         const string Daily = "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\nscreen\n";
         // The daily window's tab1 holds the activities of type 1 (the tasks'), which all fit its list.
+        // The daily window's Merchant's Week (tab1, activity 41): its button.
+        const string WeekLoop = "click ico_actenter\nframes 60\nclick daily_ui_window/tab1/btn\nframes 30\nclick daily_ui_window/item41/btn_goahead\n";
         const string FindBack = "click task_ui_window/btn_close\nframes 30\nclick ico_actenter\nframes 60\nclick daily_ui_window/tab1/btn\nframes 30\nscreen\n" +
             "click daily_ui_window/tab4/btn\nframes 30\nscreen\n";
         string clock = Path.GetTempFileName();
@@ -164,7 +167,13 @@ public class TaskTests
                 "click task_ui_window/btn_receive\nframes 100\nscreen\nclick wancheng_ui_window/bgBtn\nframes 10\n" + FindBack +
                 "click daily_ui_window/btn_close\nframes 30\nclick teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/skill1Btn\nframes 500\nscreen\n" +
-                "click Dradera3D_ui_window/7\nframes 90\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", data);
+                "click Dradera3D_ui_window/7\nframes 90\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
+                "click wancheng_ui_window/bgBtn\nframes 10\nclick tip_unlock_ui_window/btn_ok\nframes 10\nclick tip_lvlup_ui_window/Btn\nframes 10\n" +
+                WeekLoop + "frames 60\nscreen\nclick threereward_access_ui_window/btn_close\nframes 10\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
+                "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/skill1Btn\nframes 500\n" +
+                WeekLoop.Replace("click daily_ui_window/item41/btn_goahead\n", "screen\nclick daily_ui_window/item41/btn_goahead\n") +
+                "frames 60\n" + WeekLoop.Replace("click daily_ui_window/item41/btn_goahead\n", "screen\n"), data);
             File.WriteAllText(clock, "24");
             second = StartRun.Run("frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 600\n" + Daily + FindBack +
                 "click daily_ui_window/findItem_1/btnFree\nframes 60\nscreen\nclick wancheng_ui_window/bgBtn\nframes 10\n" +
@@ -179,7 +188,7 @@ public class TaskTests
         }
         string[] day1 = first.Replace("\r", "").Split("> screen\n");
         string[] day2 = second.Replace("\r", "").Split("> screen\n");
-        Assert.True(day1.Length == 8 && day2.Length == 7, first + second);
+        Assert.True(day1.Length == 11 && day2.Length == 7, first + second);
 
         const string Login1 = "  label label_name: [ffffff]Log in today.  [0eef48]1/1\n  label label_task: [cedfe7]Activity +20\n" +
             "  label reward_value_0: ×50\n  label reward_value_1: ×100\n  label reward_value_2: \n";
@@ -217,6 +226,21 @@ public class TaskTests
             "  label huoyuedu: +10\n  button btn_goahead\n  label label: Go\n", daily);
         Assert.DoesNotContain("button btn_other", daily);
         Assert.Contains("  label labelNoBack: Nothing to find back.\n", Window(day1[5], "daily_ui_window"));
+        // Level 2 gave the week's loop tasks too: the daily window's Merchant's Week makes the week's errand (type 11,
+        // TASK_GENERATE_HOOP_TASK 92: threereward_access_ui_window, and the city's list); its two bandits fought in the
+        // first level, the activity's button hands it in (its 80 coins) and the next errand is made; the week counts 1 of 3.
+        Assert.DoesNotContain("Week's Errand", day1[7]);
+        Assert.Contains("  label lbl_task: A Week's Errand\n  label lbl_star: 1\n  label lbl_progress: 0\n",
+            Window(day1[8], "threereward_access_ui_window"));
+        Assert.Contains("  label label_content: [fabb25][fabb25][Main] A Week's Errand\n  label task_label: [e0f1ff]Week's errand(0/2)\n",
+            Window(day1[8], "juxianzhuang_ui_window"));
+        Assert.Contains("  label label: Merchant's Week\n  label label: Coins, experience\n  label num: This week 0/3\n  label huoyuedu: +0\n" +
+            "  button btn_goahead\n  label label: Hand in\n", Window(day1[9], "daily_ui_window"));
+        Assert.Contains("  label task_label: [0eef48]Week's errand(2/2)\n", Window(day1[9], "juxianzhuang_ui_window"));
+        Assert.Contains("task: Tia handed in 4102, coins 1310, exp +80", log);
+        Assert.Contains("  label num: This week 1/3\n  label huoyuedu: +0\n  button btn_goahead\n  label label: Go\n", Window(day1[10], "daily_ui_window"));
+        Assert.Contains("  label task_label: [e0f1ff]Week's errand(0/2)\n", Window(day1[10], "juxianzhuang_ui_window"));
+        Assert.Equal(2, log.Split("task: Tia was given the week's errand 4102").Length - 1);
 
         // The next day: the login task is to be handed in again, the daily window's counts start over, and
         // yesterday's activities can be found back.

@@ -39,6 +39,12 @@
 //   ERRNO_DIAMOND_LESS; ERRNO_TASK_NO_TASK when the rounds aren't the role's): the rounds' task's reward and each
 //   round's left (50 coins and 50 experience, the last round double) reach the role, and the daily window's
 //   activity 23 counts done (ACTIVE_TIMES_CHANGE).
+// - the week's loop tasks (rows/ResTaskList.dungeon3.json), given with the loop tasks: the Merchant's week (type 10,
+//   its progress the week's errands handed in; the week starts on Monday at the daily reset) and its errand (type
+//   11, a kill goal), which TASK_GENERATE_HOOP_TASK (hoop type 92, the daily window's activity 41) makes while the
+//   week's errands are left (refused with ERRNO_TASK_NO_TASK once they are done or before the week's task is given;
+//   one made and not handed in is answered again), pushed before the reply and named in the INFO's hoop tasks; the
+//   daily window's activity 41 counts the week's errands handed in (DAY_ACTIVE_INFO, ACTIVE_TIMES_CHANGE).
 // The escort's task (EscortFeature.TaskId) is Escort.cs's: its part of the task list, its accept and hand-in.
 // The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json and *.npc.json. The server's
 // clock (World.Now) is the machine's, plus the hours written in the file named by the environment variable
@@ -67,6 +73,8 @@ namespace GameServer
         public const int GoalKill = 24;
         // The rounds of a loop task handed in (the loop's main task, type 6).
         public const int GoalRounds = 0;
+        // The week's errands handed in this week (the week's task, type 10; its row's completeType is 0).
+        public const int GoalWeekErrands = 10;
         // The quality a collection finds (the lowest; the client's wheel stops on it).
         const int CollectQuality = 1;
 
@@ -74,7 +82,7 @@ namespace GameServer
         {
             public int Id;
             public int Type;          // 4 a main task, 2 a daily activity task, 1 a branch task taken at its NPC,
-                                      // 6 a loop's rounds, 7 a loop's round
+                                      // 6 a loop's rounds, 7 a loop's round, 10 the week's errands, 11 a week's errand
             public int Pre;           // a branch task is offered once this one is handed in (0: from the start)
             public int Goal;
             public int Param;
@@ -99,6 +107,8 @@ namespace GameServer
             new Def { Id = 3005, Type = 1, Pre = 1003, Goal = GoalCollect, Param = 5, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 4001, Type = 6, Goal = GoalRounds, Times = 3, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 4002, Type = 7, Goal = GoalKill, Param = 30001, Times = 2, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 50 } } },
+            new Def { Id = 4101, Type = 10, Goal = GoalWeekErrands, Times = 3, Items = new int[0][] },
+            new Def { Id = 4102, Type = 11, Goal = GoalKill, Param = 30001, Times = 2, Exp = 80, Items = new[] { new[] { BagFeature.Coin, 80 } } },
         };
 
         // The first main task a new role has.
@@ -109,6 +119,12 @@ namespace GameServer
         const int LoopRound = 4002;
         const int LoopLevel = 2;
         const int LoopCampaign = 23;
+        // The week's loop tasks, given with the loop tasks: the week's task and its errand, made on the client's ask
+        // (hoop type WeekHoop).
+        const int WeekTotal = 4101;
+        const int WeekErrand = 4102;
+        const int WeekHoop = 92;
+        const int WeekCampaign = 41;
         // A round's reward ({coins, experience}, rows/ResLevelRewardList.tasks3.json) times its round's rate
         // (rows/ResTaskItemsList.tasks3.json), and the diamonds a round left costs to finish at once (constant 501332).
         static readonly int[] RoundReward = { 50, 50 };
@@ -187,6 +203,8 @@ namespace GameServer
             public Dictionary<int, int> Chased = new Dictionary<int, int>();   // level chase ways used that day
             public bool LoopOffered;                              // the loop tasks were given
             public int Rounds;                                    // the loop's rounds handed in
+            public int Week = int.MinValue;                       // the week the errands below belong to
+            public int WeekErrands;                               // the week's errands handed in that week
         }
 
         /// <summary>The role's tasks, with the first main task on first use and the daily part of today.</summary>
@@ -213,6 +231,12 @@ namespace GameServer
                     s.DayChests.Clear();
                     s.DayLevel = role.Level;
                     s.Chased.Clear();
+                }
+                // weeks from Monday (day 0 of World.DayOf is a Thursday)
+                if (s.Week != (today + 3) / 7)
+                {
+                    s.Week = (today + 3) / 7;
+                    s.WeekErrands = 0;
                 }
                 if (s.RetrievedFor != today - 1)
                 {
@@ -242,6 +266,8 @@ namespace GameServer
                     return d.Times;
                 case GoalRounds:
                     return Math.Min(s.Rounds, d.Times);
+                case GoalWeekErrands:
+                    return Math.Min(s.WeekErrands, d.Times);
                 case GoalPlotTalk:
                     return s.Talked.Contains(d.Param) ? d.Times : 0;
                 case GoalCollect:
@@ -301,6 +327,10 @@ namespace GameServer
                     }
                 }
                 rsp.activeAward.AddRange(s.Chests);
+                if (s.Accepted.Contains(WeekErrand))
+                {
+                    rsp.currhoopTaskInfo.Add(new tortador.HoopTaskInfo { type = WeekHoop, id = WeekErrand });
+                }
             }
             EscortFeature.TaskInfo(role, rsp);
             return rsp;
@@ -398,6 +428,7 @@ namespace GameServer
                         s.LoopOffered = offered = true;
                         s.Accepted.Add(LoopMain);
                         s.Accepted.Add(LoopRound);
+                        s.Accepted.Add(WeekTotal);
                     }
                 }
             }
@@ -492,6 +523,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_EXP_RETRIEVE, Retrieve);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FIND_EXP_FIND, ChaseFind);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ONEKEY_FINISH, OneKeyFinish);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_GENERATE_HOOP_TASK, GenerateHoop);
             // Holding items is a goal: every change of the bag may move a task.
             BagFeature.Changed += call =>
             {
@@ -513,6 +545,7 @@ namespace GameServer
                 rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = TeamCampaign, times = Did(role, TeamCampaign, false) });
                 rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = DailyTasksCampaign, times = s.DailyDone.Count });
                 rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = LoopCampaign, times = s.Done.Contains(LoopMain) ? 1 : 0 });
+                rsp.activeTimes.Add(new tortador.activeTimesItem { active_id = WeekCampaign, times = s.WeekErrands });
             }
             return rsp;
         }
@@ -717,6 +750,13 @@ namespace GameServer
                 {
                     s.DailyDone.Add(d.Id);
                 }
+                else if (d.Type == 11)
+                {
+                    // A week's errand counts for the week's task; the client asks for the next.
+                    s.Accepted.Remove(d.Id);
+                    s.Collected.Remove(d.Id);
+                    s.WeekErrands++;
+                }
                 else if (d.Type == 7)
                 {
                     // A round counts for the rounds' task; the next round is the same errand while rounds are left.
@@ -759,14 +799,15 @@ namespace GameServer
             {
                 PushChanges(call);
             }
-            if (d.Type == 2)
+            if (d.Type == 2 || d.Type == 11)
             {
-                // The daily tasks' activity counts one more today.
+                // The daily tasks' activity counts one more today, the week's errands one more this week.
                 tortador.SCPackageBody active = new tortador.SCPackageBody();
                 active.activeTimesRsp = new tortador.SCActiveTimesRsp();
                 lock (s)
                 {
-                    active.activeTimesRsp.activeTimes.Add(new tortador.activeTimesItem { active_id = DailyTasksCampaign, times = s.DailyDone.Count });
+                    active.activeTimesRsp.activeTimes.Add(d.Type == 2 ? new tortador.activeTimesItem { active_id = DailyTasksCampaign, times = s.DailyDone.Count }
+                        : new tortador.activeTimesItem { active_id = WeekCampaign, times = s.WeekErrands });
                 }
                 call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ACTIVE_TIMES_CHANGE, active);
             }
@@ -776,6 +817,39 @@ namespace GameServer
                 // The next round (the same errand) after the reply, whose handling drops the round handed in.
                 PushChanges(call);
             }
+        }
+
+        /// <summary>
+        /// Makes the week's errand (hoop type 92) while the week's task is taken and its errands are left; the errand
+        /// is pushed (TASK_CHANGE) before the reply names it.
+        /// </summary>
+        static void GenerateHoop(Call call)
+        {
+            tortador.CSTaskGenerateHoopTaskReq req = call.Body != null ? call.Body.taskGenerateHoopTaskReq : null;
+            if (call.Role == null || req == null || req.hoopTaskType != WeekHoop)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                return;
+            }
+            State s = S(call.Role);
+            lock (s)
+            {
+                if (!s.Accepted.Contains(WeekTotal) || Progress(call.Role, s, Find(WeekTotal)) >= Find(WeekTotal).Times)
+                {
+                    Log.Line("task: " + call.Role.Name + " has no week's errand left");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                    return;
+                }
+                if (!s.Accepted.Contains(WeekErrand))
+                {
+                    s.Accepted.Add(WeekErrand);
+                }
+            }
+            Log.Line("task: " + call.Role.Name + " was given the week's errand " + WeekErrand);
+            PushChanges(call);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.taskGenerateHoopTaskRsp = new tortador.SCTaskGenerateHoopTaskRsp { hoopTaskID = WeekErrand };
+            call.Reply(body);
         }
 
         /// <summary>The day's activity: the points of the daily tasks handed in today.</summary>
