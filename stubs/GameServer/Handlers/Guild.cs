@@ -13,7 +13,7 @@
 // first five, counted as the member's contribution; the guild info's donate_times), the members' logout time (0
 // while online) and combat value (Combat.cs) (the treasure
 // tower is GuildActivity.cs's, the dungeon GuildPworld.cs's), and the guild activities' pulls that a level-1 guild has
-// none of (the peach party's status and its eaten peaches, the exp-valid list). A founding may crown its leader
+// none of (the exp-valid list; the peach party is GuildPeach.cs's). A founding may crown its leader
 // (CountryFeature.GuildFounded). Its management: jobs set (GUILD_PROMOT), the lead handed over (GUILD_TRANSFER),
 // members kicked (GUILD_KICK_MEMBER) or leaving (GUILD_QUIT), the guild dissolved (GUILD_DISSOLVE), each pushed to
 // the members it concerns; search (GUILD_SEARCH), one-key join (GUILD_ONE_KEY_ADD) and an application to a guild
@@ -109,15 +109,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SET_ADD_CONDITION, SetCondition);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_RECRUIT, Recruit);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_FIGHT_RANK_INFO, FightRank);
-            // The treasure tower (GUILD_DICE_*) is GuildActivityFeature's, its dungeon GuildPworldFeature's.
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PANTAOHUI_STATUS, call =>
-            {
-                call.Reply(new tortador.SCPackageBody { guildPantaohuiStatusRsp = new tortador.SCGuildPanTaoHuiStatusRsp() });
-            });
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PANTAO_EAT_TIMES, call =>
-            {
-                call.Reply(new tortador.SCPackageBody { eatPantaoTimes = new tortador.SCEatPantaoTimesPush() });
-            });
+            // The treasure tower (GUILD_DICE_*) is GuildActivityFeature's, its dungeon GuildPworldFeature's, the peach party GuildPeachFeature's.
             // The guild's booty (GuildSys.PullBootyList): none is kept here, no fight brings any.
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ZLP_INFO, call =>
             {

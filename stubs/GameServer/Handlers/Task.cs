@@ -374,7 +374,7 @@ namespace GameServer
         }
 
         /// <summary>Adds experience to the role and pushes its new experience and level.</summary>
-        static void AddExp(Call call, int exp)
+        public static void AddExp(Call call, int exp)
         {
             Role role = call.Role;
             lock (role)
