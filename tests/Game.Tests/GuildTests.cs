@@ -623,10 +623,11 @@ public class GuildTests
             Assert.Contains("[window] charge__ui_window", screen);
             Assert.Equal(1, Count(StartRun.Peek(server), "CS_LOGIC_CMD_GUILD_DONATE "));
 
-            // Now the dungeon's go button leads into the territory, and there it opens the dungeon with its data.
+            // Now the dungeon's go button leads into the territory, and there it opens the dungeon with its data (the peach party's
+            // go button is the leader's too: GuildPeachTests).
             screen = Screen(a, "click charge__ui_window/btn_close\nframes 10\nclick wancheng_ui_window/bgBtn\nclick country_donate_ui_window/backBtn\nframes 10\n"
                 + "click guild_menu_ui_window/menu/activity\nframes 20");
-            Assert.Equal(5, Count(screen, "button goahead"));
+            Assert.Equal(6, Count(screen, "button goahead"));
             from = StartRun.Peek(server).Length;
             screen = Screen(a, "click guild_menu_ui_window/menu_1/goahead\nframes 100");
             Assert.Contains("city: Ann enters", StartRun.Peek(server).Substring(from));
