@@ -7,7 +7,8 @@ using Xunit;
 /// the Peach Keeper (NPC 10), whose arrival opens the party's window: its tiers' rewards and costs; she picks the
 /// second tier to open by itself (confirmed) and opens the first. Bob, in the city, is called to eat; Ann's call
 /// takes her to the guild territory's Peach Tree, where she eats the day's three peaches (their experience from the
-/// server) until none are left; her activities' row now reads "Eat".
+/// server) until none are left; Bob, who put the call off, goes there from the daily window's peach row and eats his;
+/// Ann's activities' row now reads "Eat".
 /// </summary>
 [Collection("Engine")]
 public class GuildPeachTests
@@ -87,6 +88,12 @@ public class GuildPeachTests
             Assert.Contains("guild: Ann eats peach 3 at \"Lions\"'s party, 10 exp", StartRun.Peek(server));
             Assert.Contains("[window] err_tips_ui_window\n  button bg_blk\n  label content: No more peaches for you today\n", screen);
             Assert.DoesNotContain("eats peach 4", StartRun.Peek(server));
+            // Bob says later; the daily window's peach row takes him to the tree as well, where he eats his own three.
+            screen = Screen(b, "click error_ui_window/cancelBtn\nframes 10\nclick ico_actenter\nframes 60");
+            Assert.Contains("  label label: Peach Party\n  label label: Experience\n  label num: Today 0/1\n", screen);
+            screen = Screen(b, "click daily_ui_window/item15/btn_goahead\nframes 400");
+            Assert.Contains("label state_label: the guild territory", screen);
+            Assert.Contains("guild: Bob eats peach 3 at \"Lions\"'s party, 10 exp", StartRun.Peek(server));
             screen = Screen(a, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20");
             Assert.Contains("label label: Peach Party\n  label degree: [f51414]Left today  0/1\n  label content: Feast with your guild\n"
                 + "  label goahead: Eat\n  button goahead\n", screen);

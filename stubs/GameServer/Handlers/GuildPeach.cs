@@ -1,16 +1,18 @@
 // Stand-in of the game's servers: the guild's peach party (GuildSys, HandleGuildPeachPartyOpenWindow). It keeps each
-// guild's party of the day (its tier, its end, the tier it opens by itself) and each member's peaches eaten that
-// day, and answers: the party's status (GUILD_PANTAOHUI_STATUS: 0 not opened today, 1 open with the seconds left,
-// 2 ended; the tier and the tier picked to open by itself) and the peaches eaten (PANTAO_EAT_TIMES); the opening
-// (GUILD_PANTAOHUI_OPEN: by the leader or vice leader of a guild of level 501312, once a day, for the tier's cost,
-// ResConstantList.peach.json's 501029-501031; the other online members are told by PANTAOHUI_OPEN_PUSH); a peach
-// eaten (GUILD_PANTAOHUI_EAT: while the party is open, 501020 a day, each the level's peach experience,
-// ResLevelFunction.peach.json, shared over the day's peaches and times the tier's 220050-220052, as experience);
-// the tier picked to open by itself (GUILD_PANTAOHUI_AUTO: by the leader or vice leader, 0 none; the other online
-// members are told by a GUILD_PANTAOHUI_STATUS push): the first look at the party on a later day opens it with
-// that tier, for its cost from the one who picked it while that one is still an officer and has it. A member's
-// eating (ROLE_STATUS_CHANGE, action 1 sitting down, 2 standing up) is shown to the others in its view
-// (VIEW_STATUS 5). The party's length is the server's own (no row names it): 30 minutes.
+// guild's party of the day (its tier, its end, the tier it opens by itself) and each member's peaches eaten that day
+// (the daily window's campaign 15, DAY_ACTIVE_INFO: 1 once eaten), and answers: the party's status
+// (GUILD_PANTAOHUI_STATUS: 0 not opened today, 1 open with the seconds left, 2 ended; the tier and the tier picked
+// to open by itself) and the peaches eaten (PANTAO_EAT_TIMES); the opening (GUILD_PANTAOHUI_OPEN: by the leader or
+// vice leader of a guild of level 501312, once a day, for the tier's cost, ResConstantList.peach.json's
+// 501029-501031; the other online members are told by PANTAOHUI_OPEN_PUSH); a peach eaten (GUILD_PANTAOHUI_EAT:
+// while the party is open, 501020 a day, each the level's peach experience, ResLevelFunction.peach.json, shared over
+// the day's peaches and times the tier's 220050-220052, as experience); the tier picked to open by itself
+// (GUILD_PANTAOHUI_AUTO: by the leader or vice leader, 0 none; the other online members are told by a
+// GUILD_PANTAOHUI_STATUS push): the first look at the party on a later day opens it with that tier, for its cost
+// from the one who picked it while that one is still an officer and has it. A member's eating (ROLE_STATUS_CHANGE,
+// action 1 sitting down, 2 standing up) is shown to the others in its view (VIEW_STATUS 5), and to a role entering
+// that view later (ENTER_VIEW's eat_pantao_status). The party's length is the server's own (no row names it): 30
+// minutes.
 using System;
 using System.Collections.Generic;
 
@@ -18,6 +20,7 @@ namespace GameServer
 {
     public class GuildPeachFeature : IFeature
     {
+        const int Campaign = 15;          // the daily window's (ResCampaignList.peach.json)
         const int OpenLevel = 2;          // 501312, the guild's level (ResConstantList.guild.json)
         const int PeachesADay = 3;        // 501020
         const int Lasts = 30 * 60;        // the party's length in seconds
@@ -47,6 +50,7 @@ namespace GameServer
 
         static readonly object s_lock = new object();
         static readonly Dictionary<GuildFeature.Guild, Party> s_parties = new Dictionary<GuildFeature.Guild, Party>();
+        static readonly HashSet<long> s_eating = new HashSet<long>();
 
         public void Register(Dispatcher d)
         {
@@ -62,6 +66,20 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PANTAOHUI_OPEN, Open);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PANTAOHUI_EAT, Eat);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_PANTAOHUI_AUTO, Auto);
+            // The daily window's peach party (campaign 15, ResCampaignList.peach.json): 1 once the role ate today.
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_DAY_ACTIVE_INFO, (call, body) =>
+            {
+                if (call.Role == null)
+                {
+                    return;
+                }
+                if (body.activeTimesRsp == null)
+                {
+                    body.activeTimesRsp = new tortador.SCActiveTimesRsp();
+                }
+                body.activeTimesRsp.activeTimes.Add(new tortador.activeTimesItem { active_id = Campaign, times = EatenToday(call.Role).Times > 0 ? 1 : 0 });
+            });
+            d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_ENTER_VIEW, Entered);
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_ROLE_STATUS_CHANGE, (call, body) =>
             {
                 tortador.CSRoleStatusChangeReq req = call.Body != null ? call.Body.roleStatusChangeReq : null;
@@ -69,12 +87,29 @@ namespace GameServer
                 {
                     return;
                 }
+                lock (s_lock)
+                {
+                    if (req.action == 1) s_eating.Add(call.Role.Rid);
+                    else s_eating.Remove(call.Role.Rid);
+                }
                 tortador.SCActivityViewStatus status = new tortador.SCActivityViewStatus { rid = (int)call.Role.Rid, status = 5, statusData = req.action };
                 foreach (Conn c in CityFeature.Others(call.World, call.Role))
                 {
                     Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_VIEW_STATUS, new tortador.SCPackageBody { viewStatusRsp = status });
                 }
             });
+        }
+
+        /// <summary>Those eating (sat down, not yet up) are shown eating to a role entering their view.</summary>
+        static void Entered(Call call, tortador.SCPackageBody body)
+        {
+            lock (s_lock)
+            {
+                foreach (tortador.SCActivityViewEnterNotify seen in body.viewEnterRsp != null ? body.viewEnterRsp.list : new List<tortador.SCActivityViewEnterNotify>())
+                {
+                    seen.eat_pantao_status = s_eating.Contains(seen.rid) ? 1 : 0;
+                }
+            }
         }
 
         static Party PartyOf(GuildFeature.Guild g)
