@@ -100,11 +100,16 @@ namespace GameServer
             });
         }
 
-        /// <summary>Those eating (sat down, not yet up) are shown eating to a role entering their view.</summary>
+        /// <summary>Those eating (sat down, not yet up) are shown eating to a role entering their view; the role
+        /// entering eats nowhere yet.</summary>
         static void Entered(Call call, tortador.SCPackageBody body)
         {
             lock (s_lock)
             {
+                if (call.Role != null)
+                {
+                    s_eating.Remove(call.Role.Rid);
+                }
                 foreach (tortador.SCActivityViewEnterNotify seen in body.viewEnterRsp != null ? body.viewEnterRsp.list : new List<tortador.SCActivityViewEnterNotify>())
                 {
                     seen.eat_pantao_status = s_eating.Contains(seen.rid) ? 1 : 0;
