@@ -1682,6 +1682,9 @@ public class WindowRoot : TortaDorMonoBehaviour
             case (int)EGoAheadType.EGA_OpenGuildLevelUI:
                 GuildSys.Instance.ShowGuildUI(true);
                 return;
+            case 83:   // gather: walk to the real-time objects of type param1 (caiji_ui_window: 9, the guild's ore)
+                EventSys.Instance.AddEvent(EEventType.CGG_HANDLE_MOVE_TO_RTMONSTER, param1, param1);
+                return;
         }
         zenrelin.Task task = taskId > 0 ? ResourceSys.Instance.GetEntry<zenrelin.ResTaskList>(taskId) as zenrelin.Task : null;
         if (task != null)

@@ -31,7 +31,8 @@ using Xunit;
 /// order calls the guild from the country's capital: the call reaches the other member in the main city, who
 /// climbs the treasure tower: a throw pays its grid's prize, a die to buy is refused without diamonds. A guild guards
 /// its country's escort departure; a car set off from it fills the guild's salary pool, which its leader pays out;
-/// he sets the guild's collection time.
+/// he sets the guild's collection time; once it opens he gathers the guild's ore in his capital, hands the task in,
+/// and its close pays by the gatherers.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -787,17 +788,30 @@ public class GuildTests
             Assert.Contains("[window] caiji_ui_window\n  button bg_blk\n  button btn_close\n  label label_time: [0eef48]Opens today at 21:00\n", screen);
             Assert.DoesNotContain("[window] caiji_time_ui_window", screen);
 
-            // The server's clock reaches 21:00: the collection opens (pushed), the window counts down its end; at
-            // 21:30 it closes and each member's reward (ResGatherList's first row, no gatherers kept) reaches the bag.
+            // The server's clock reaches 21:00: the collection opens (pushed, with the task line's first task), the
+            // window counts down its end; at 21:30 it closes and each member's reward (ResGatherList's row for the
+            // members who finished the line's first level: one, 50 coins) reaches the bag; the line leaves the list.
             double noon = double.Parse(File.ReadAllText(clock), System.Globalization.CultureInfo.InvariantCulture);
             File.WriteAllText(clock, (noon + 9).ToString(System.Globalization.CultureInfo.InvariantCulture));
             StartRun.WaitFor(server, "guild: \"Lions\"'s collection opens");
             screen = Screen(cid, "frames 30\nclick caiji_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_9/look\nframes 30");
             Assert.Matches(@"\[window\] caiji_ui_window\n  button bg_blk\n  button btn_close\n  label label_time: \[0eef48\]Ends in \d+", screen);
+            // Its btn_goahead walks Cid to his capital, where the guild's ore stands (RT type 9): one touched is
+            // gathered, the task line's first task reached; touched in the city's list it is handed in for its reward.
+            screen = Screen(cid, "click caiji_ui_window/btn_goahead\nframes 900\nclick Dradera3D_ui_window/guild_ore\nframes 200");
+            StartRun.WaitFor(server, "guild: Cid gathers \"Lions\"'s ore (1/1 of task 9001)");
+            Assert.Contains("  button taskitem9001\n", screen);
+            Assert.Contains("  label task_label: [0eef48]Gather ore once\n", screen);
+            screen = Screen(cid, "click taskitem9001\nframes 60");
+            StartRun.WaitFor(server, "guild: Cid hands in the collection's task 9001, 60 coins");
+            Assert.Contains("  label txt: [ffffff]60\n  label name: Coins\n", screen);
+            Assert.Contains("  label task_label: [e0f1ff]Gather ore twice(0/2)\n", screen);
             File.WriteAllText(clock, (noon + 9.5).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.WaitFor(server, "guild: \"Lions\"'s collection closes, 1 ore gathered, 1 gatherers");
             StartRun.WaitFor(server, "guild: \"Lions\"'s collection closes, Cid gets 50 of 100000");
-            screen = Screen(cid, "frames 60\nclick caiji_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_8/goahead\nframes 60");
-            Assert.Contains("label lbl_money: 550\n", screen);
+            screen = Screen(cid, "click wancheng_ui_window/bgBtn\nframes 60");
+            Assert.Contains("  label num_label: 610\n", screen);
+            Assert.DoesNotContain("taskitem900", screen);
             Assert.DoesNotContain("[Exception]", StartRun.Peek(cid));
         }
         finally

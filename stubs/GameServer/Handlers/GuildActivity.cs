@@ -12,9 +12,14 @@
 // (-1: none) and pushed to the other online members (GUILD_COLLECTOIN_PUSH, its data changed). The collection
 // itself: a clock (each second) opens it at the set time of the server's day (GUILD_COLLECTOIN_PUSH, NoticeOpen, its
 // start; the guild info's collection_open_real_time and today_collected tell it to a member logging in) and closes
-// it once it has lasted 501912 seconds (guildCollectClosePush: the guild's gatherers; each member gets the
-// ResGatherList.guild43d.json row's allItem for that number into the bag). The gathering (the type-9 collect tasks)
-// is not kept: no gatherers, the first row's reward.
+// it once it has lasted 501912 seconds. While it is open each member has the collection's task line (type 9,
+// ResTaskList.guildmore.json: its part of the task list, TASK_CHANGE when it opens) and a member entering its
+// capital's area sees the guild's ore there (AREA_CMD_ENTER's areaRTmonsterInfo, RT type 9); an ore gathered
+// (AREA_CMD_RTMONSTER_FINISH) counts for the task taken (TASK_CHANGE, TASK_FINISH once reached; the ore's
+// RTMONSTER_FINISH_PUSH), whose hand-in (TASK_COMMIT, from Task.cs) pays its ResLevelRewardList.guildmore.json row
+// and gives the line's next task. The close (guildCollectClosePush: the ore gathered, the members who finished each
+// level of the line) pays each member the ResGatherList.guild43d.json row for those who finished the first level
+// (allItem) into the bag; with none, no row.
 using System;
 using System.Collections.Generic;
 
@@ -69,6 +74,8 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DICE_BUY_TIMES, BuyDice);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_GIVE_SALARY, GiveSalary);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SET_COLLECTION_TIME, SetCollectionTime);
+            d.AddTo(tortador.CS_CMD.CS_AREA_CMD_ENTER, OreEnter);
+            d.On(tortador.CS_CMD.CS_AREA_CMD_RTMONSTER_FINISH, Gather);
             World world = d.World;
             s_clock = new System.Threading.Timer(_ => { try { CollectionClock(world); } catch (Exception e) { Log.Line("guild: collection clock: " + e.Message); } }, null, 1000, 1000);
         }
@@ -77,7 +84,176 @@ namespace GameServer
         static readonly int[] CollectionOpens = { 72000, 75600 };
         const int CollectionLasts = 1800;
         // ResGatherList.guild43d.json: each row's least gatherers and its allItem (item, count).
-        static readonly int[][] GatherRows = { new[] { 0, BagFeature.Coin, 50 }, new[] { 10, BagFeature.Coin, 100 }, new[] { 30, BagFeature.Coin, 200 } };
+        static readonly int[][] GatherRows = { new[] { 1, BagFeature.Coin, 50 }, new[] { 10, BagFeature.Coin, 100 }, new[] { 30, BagFeature.Coin, 200 } };
+        // ResTaskList.guildmore.json: the task line ({task, ore to gather}) and its rewards' coins
+        // (ResLevelRewardList.guildmore.json, type 9 + the index); the ore (RT type 9, id the capital) shown at once.
+        static readonly int[][] CollectLine = { new[] { 9001, 1 }, new[] { 9002, 2 }, new[] { 9003, 3 } };
+        static readonly int[] LineCoins = { 60, 80, 100 };
+        const int OreType = 9, Ores = 3;
+
+        /// <summary>A member's gathering of a day: the task of the line it has (its index), the ore gathered for it,
+        /// the tasks of the line finished, the ore gathered in all.</summary>
+        public class Gathering
+        {
+            public int Day = -1;
+            public int Index, Progress, Finished, Total;
+        }
+
+        static Gathering GatheringOf(Role role)
+        {
+            Gathering g = role.Feature<Gathering>();
+            if (g.Day != World.DayOf(World.Now()))
+            {
+                g.Day = World.DayOf(World.Now());
+                g.Index = g.Progress = g.Finished = g.Total = 0;
+            }
+            return g;
+        }
+
+        /// <summary>Whether id is a task of the collection's line (Task.cs hands its commit here).</summary>
+        public static bool IsCollectTask(int id)
+        {
+            return Array.Exists(CollectLine, t => t[0] == id);
+        }
+
+        /// <summary>The role's task of the collection's line while its guild's collection is open, as the task list
+        /// tells it (Task.cs's INFO and TASK_INFO).</summary>
+        public static void TaskInfo(Role role, tortador.SCTaskInfoRsp rsp)
+        {
+            GuildFeature.Guild guild = GuildFeature.Of(role);
+            if (guild == null || CollectionOpenOf(guild) == 0)
+            {
+                return;
+            }
+            lock (s_lock)
+            {
+                Gathering g = GatheringOf(role);
+                if (g.Index >= CollectLine.Length)
+                {
+                    return;
+                }
+                if (g.Progress >= CollectLine[g.Index][1])
+                {
+                    rsp.finished.Add(CollectLine[g.Index][0]);
+                }
+                else
+                {
+                    rsp.accepted.Add(new tortador.TaskStat { id = CollectLine[g.Index][0], progress = g.Progress });
+                }
+            }
+        }
+
+        static tortador.SCPackageBody LineTask(int index)
+        {
+            var change = new tortador.SCTaskChangeRsp();
+            change.tasks.Add(new tortador.TaskStat { id = CollectLine[index][0], progress = 0 });
+            return new tortador.SCPackageBody { taskChange = change };
+        }
+
+        /// <summary>The role of an area connection's call.</summary>
+        static Role AreaRole(Call call)
+        {
+            Conn logic = call.Role == null && call.Account != null ? call.World.LogicConn(call.Account.Uid) : null;
+            return call.Role ?? (logic != null ? logic.Role : null);
+        }
+
+        static void OreEnter(Call call, tortador.SCPackageBody body)
+        {
+            int aid = call.Body.areaEnter != null ? call.Body.areaEnter.aid : 0;
+            Role role = AreaRole(call);
+            GuildFeature.Guild guild = role != null ? GuildFeature.Of(role) : null;
+            if (aid < 1 || aid > 3 || guild == null || CollectionOpenOf(guild) == 0 || role.Country != aid)
+            {
+                return;
+            }
+            body.areaRTmonsterInfo = new tortador.SCAreaRTmonsterInfo();
+            for (int i = 1; i <= Ores; i++)
+            {
+                body.areaRTmonsterInfo.monsters.Add(new tortador.RTmonster
+                {
+                    type = OreType, id = aid, seq = i, pos = new tortador.Position { x = 4 * i, y = 0, z = 4 },
+                });
+            }
+            Log.Line("guild: " + role.Name + " sees \"" + guild.Name + "\"'s ore in area " + aid);
+        }
+
+        static void Gather(Call call)
+        {
+            tortador.CSAreaRTmonsterFinishReq req = call.Body != null ? call.Body.areaRTmonsterFinishReq : null;
+            Role role = AreaRole(call);
+            GuildFeature.Guild guild = role != null ? GuildFeature.Of(role) : null;
+            if (req == null || req.type != OreType || guild == null || CollectionOpenOf(guild) == 0)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            tortador.SCPackageBody task;
+            lock (s_lock)
+            {
+                Gathering g = GatheringOf(role);
+                if (g.Index >= CollectLine.Length || g.Progress >= CollectLine[g.Index][1])
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                    return;
+                }
+                g.Progress++;
+                g.Total++;
+                int id = CollectLine[g.Index][0];
+                if (g.Progress >= CollectLine[g.Index][1])
+                {
+                    g.Finished++;
+                    var finish = new tortador.SCTaskFinishRsp();
+                    finish.ids.Add(id);
+                    task = new tortador.SCPackageBody { taskFinish = finish };
+                }
+                else
+                {
+                    var change = new tortador.SCTaskChangeRsp();
+                    change.tasks.Add(new tortador.TaskStat { id = id, progress = g.Progress });
+                    task = new tortador.SCPackageBody { taskChange = change };
+                }
+                Log.Line("guild: " + role.Name + " gathers \"" + guild.Name + "\"'s ore (" + g.Progress + "/" + CollectLine[g.Index][1] + " of task " + id + ")");
+            }
+            Conn logic = call.World.OnlineConn(role);
+            if (logic != null)
+            {
+                Dispatcher.Push(logic, task.taskFinish != null ? tortador.CS_CMD.CS_LOGIC_CMD_TASK_FINISH : tortador.CS_CMD.CS_LOGIC_CMD_TASK_CHANGE, task);
+            }
+            call.Reply();
+            call.Push(tortador.CS_CMD.SC_AREA_CMD_RTMONSTER_FINISH_PUSH, new tortador.SCPackageBody
+            {
+                areaRTmonsterFinishPush = new tortador.SCAreaRTmonsterFinishPush { type = req.type, id = req.id, seq = req.seq, killer = role.Rid },
+            });
+        }
+
+        /// <summary>TASK_COMMIT of a task of the collection's line: its reward once finished, then the line's next.</summary>
+        public static void CommitCollectTask(Call call, int id)
+        {
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            int index, coins;
+            lock (s_lock)
+            {
+                Gathering g = GatheringOf(call.Role);
+                index = g.Index;
+                if (index >= CollectLine.Length || CollectLine[index][0] != id || g.Progress < CollectLine[index][1])
+                {
+                    call.Fail(index < CollectLine.Length && CollectLine[index][0] == id ? tortador.CS_ERRNO.ERRNO_TASK_NO_FINISH : tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
+                    return;
+                }
+                g.Index++;
+                g.Progress = 0;
+                coins = LineCoins[index];
+            }
+            BagFeature.Add(call.Role, BagFeature.Coin, coins, changed);
+            Log.Line("guild: " + call.Role.Name + " hands in the collection's task " + id + ", " + coins + " coins");
+            BagFeature.PushChange(call, changed);
+            GuildFeature.Guild guild = GuildFeature.Of(call.Role);
+            if (index + 1 < CollectLine.Length && guild != null && CollectionOpenOf(guild) != 0)
+            {
+                call.Push(tortador.CS_CMD.CS_LOGIC_CMD_TASK_CHANGE, LineTask(index + 1));
+            }
+            call.Reply();
+        }
         static System.Threading.Timer s_clock;
         // A guild's collection of the day: the day it opened, its start (unix seconds), closed.
         static readonly Dictionary<GuildFeature.Guild, long[]> s_collections = new Dictionary<GuildFeature.Guild, long[]>();
@@ -137,29 +313,54 @@ namespace GameServer
                     {
                         guildCollectStatuPush = new tortador.SCGuildCollectStatuPush { type = 2, time_id = CollectTimeOf(o.Key), time = o.Value },
                     });
+                    int index;
+                    lock (s_lock) index = GatheringOf(c.Role).Index;
+                    if (index < CollectLine.Length)
+                    {
+                        Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_TASK_CHANGE, LineTask(index));
+                    }
                 }
             }
             foreach (GuildFeature.Guild g in closed)
             {
-                const int gatherers = 0;   // the gathering is not kept
-                int[] row = GatherRows[0];
-                foreach (int[] r in GatherRows)
-                {
-                    if (gatherers >= r[0]) row = r;
-                }
+                // The ore gathered, and the members who finished each level of the task line.
                 List<Role> members;
                 lock (s_lock) members = new List<Role>(g.Members);
+                int total = 0;
+                int[] levels = new int[CollectLine.Length];
+                lock (s_lock)
+                {
+                    foreach (Role m in members)
+                    {
+                        Gathering gm = GatheringOf(m);
+                        total += gm.Total;
+                        for (int i = 0; i < gm.Finished; i++) levels[i]++;
+                    }
+                }
+                int[] row = null;
+                foreach (int[] r in GatherRows)
+                {
+                    if (levels[0] >= r[0]) row = r;
+                }
+                Log.Line("guild: \"" + g.Name + "\"'s collection closes, " + total + " ore gathered, " + levels[0] + " gatherers");
                 foreach (Role m in members)
                 {
                     List<tortador.BagItem> changed = new List<tortador.BagItem>();
-                    BagFeature.Add(m, row[1], row[2], changed);
-                    Log.Line("guild: \"" + g.Name + "\"'s collection closes, " + m.Name + " gets " + row[2] + " of " + row[1]);
+                    if (row != null)
+                    {
+                        BagFeature.Add(m, row[1], row[2], changed);
+                        Log.Line("guild: \"" + g.Name + "\"'s collection closes, " + m.Name + " gets " + row[2] + " of " + row[1]);
+                    }
                     Conn c = world.OnlineConn(m);
                     if (c == null) continue;
-                    var body = new tortador.SCPackageBody { bagChangePush = new tortador.SCBagChangePush() };
-                    body.bagChangePush.items.AddRange(changed);
-                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, body);
-                    var close = new tortador.SCPackageBody { guildCollectClosePush = new tortador.SCGuildCollectClosePush { total_num = gatherers, treasury_num = 0 } };
+                    if (changed.Count > 0)
+                    {
+                        var body = new tortador.SCPackageBody { bagChangePush = new tortador.SCBagChangePush() };
+                        body.bagChangePush.items.AddRange(changed);
+                        Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, body);
+                    }
+                    var close = new tortador.SCPackageBody { guildCollectClosePush = new tortador.SCGuildCollectClosePush { total_num = total, treasury_num = 0 } };
+                    close.guildCollectClosePush.level_nums.AddRange(levels);
                     Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_COLLECTOIN_PUSH, close);
                 }
             }

@@ -39,7 +39,8 @@
 //   ERRNO_DIAMOND_LESS; ERRNO_TASK_NO_TASK when the rounds aren't the role's): the rounds' task's reward and each
 //   round's left (50 coins and 50 experience, the last round double) reach the role, and the daily window's
 //   activity 23 counts done (ACTIVE_TIMES_CHANGE).
-// The escort's task (EscortFeature.TaskId) is Escort.cs's: its part of the task list, its accept and hand-in.
+// The escort's task (EscortFeature.TaskId) is Escort.cs's: its part of the task list, its accept and hand-in; the
+// guild collection's task line is GuildActivity.cs's: its part of the task list, its hand-in.
 // The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json and *.npc.json. The server's
 // clock (World.Now) is the machine's, plus the hours written in the file named by the environment variable
 // GAMESERVER_CLOCK_FILE (read at each request), so that a run can cross the daily reset.
@@ -303,6 +304,7 @@ namespace GameServer
                 rsp.activeAward.AddRange(s.Chests);
             }
             EscortFeature.TaskInfo(role, rsp);
+            GuildActivityFeature.TaskInfo(role, rsp);
             return rsp;
         }
 
@@ -693,6 +695,11 @@ namespace GameServer
             if (req.id == EscortFeature.TaskId)
             {
                 EscortFeature.Commit(call);
+                return;
+            }
+            if (GuildActivityFeature.IsCollectTask(req.id))
+            {
+                GuildActivityFeature.CommitCollectTask(call, req.id);
                 return;
             }
             Role role = call.Role;
