@@ -27,8 +27,9 @@ using Xunit;
 /// shows the final standings, its switch the finished war's first guilds and leaders.
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
 /// fight bought for diamonds is refused (none), its first city fought to its boss's death (back in the territory,
-/// none of the city's NPCs show), settled by the server, ranked, and its first-clear reward taken, whose convene
-/// order calls the guild from the country's capital: the call reaches the other member in the main city, who
+/// none of the city's NPCs show), settled by the server, ranked, and its first-clear reward taken; the medals the city
+/// brought to the guild's booty are applied for by the other member and given to him by the leader; the first-clear
+/// reward's convene order calls the guild from the country's capital: the call reaches the other member in the main city, who
 /// climbs the treasure tower: a throw pays its grid's prize, a die to buy is refused without diamonds. A guild guards
 /// its country's escort departure; a car set off from it fills the guild's salary pool, which its leader pays out;
 /// he sets the guild's collection time; once it opens he gathers the guild's ore in his capital, hands the task in,
@@ -693,10 +694,32 @@ public class GuildTests
             screen = Screen(a, "click wancheng_ui_window/bgBtn\nframes 10");
             Assert.Contains("label lbl_money: 530", screen);
 
+            // The city taken brought its medals to the guild's booty (pushed, GUILD_ZLP_NOTIFY): Bob's guild window
+            // lists them (the activities' booty row, after the table's guild exp) and he applies for one
+            // (GUILD_ZLP_REQ); Ann, the leader, sees him among its applicants (checkout) and gives him one
+            // (GUILD_ZLP_FEN): it reaches his bag, and both lists show four left.
+            screen = Screen(b, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_7/goahead\nframes 60");
+            Assert.Contains("[window] guild_booty_ui_window\n  button boss\n  label label1: 0\n  label label2: 0\n  button ico\n  button apply\n"
+                + "  label label: Apply\n  label label1: 5\n  label label2: 0\n", screen);
+            screen = Screen(b, "click guild_booty_ui_window/booty_0/item_1/apply\nframes 30");
+            StartRun.WaitFor(server, "guild: Bob applies for booty 100130 of \"Lions\"");
+            Assert.Contains("  label label1: 5\n  label label2: 1\n  button ico\n  button apply\n  label label: Applied\n  button checkout\n", screen);
+            screen = Screen(a, "click guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/back_btn\nframes 20\n"
+                + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_7/goahead\nframes 60\nclick guild_booty_ui_window/booty_0/item_1/checkout\nframes 30");
+            Assert.Contains("[window] guild_booty_apply_ui_window\n  button bg_blk\n  button close\n  label value: [48b4f2]5\n  label label2: \n"
+                + "  button btnApply\n  label rankLabel: 1\n  label nameLabel: Bob\n  label levelLabel: Lv.1\n  button btnAlloc\n", screen);
+            screen = Screen(a, "click guild_booty_apply_ui_window/alloc_0/btnAlloc\nframes 30");
+            StartRun.WaitFor(server, "guild: Ann gives booty 100130 to Bob, 4 left");
+            Assert.Contains("  label value: [48b4f2]4\n  label label2: \n  button btnApply\n[window]", screen);
+            Assert.Contains("  label label1: 4\n  label label2: 0\n", Screen(b, "frames 30"));
+            Screen(a, "click guild_booty_apply_ui_window/close\nframes 10\nclick guild_booty_ui_window/back_btn\nframes 10\nclick guild_menu_ui_window/closebtn\nframes 10");
+            Screen(b, "click guild_booty_ui_window/back_btn\nframes 10\nclick guild_menu_ui_window/closebtn\nframes 10");
+
             // With it Ann calls the guild from her country's capital (the fight layout's laling, a leader's: the
             // convene window's gongBtn, confirmed, CHAT_CALL_ROLE); the call reaches Bob in the main city.
-            StartRun.Send(a, "click guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/back_btn\nframes 20\n"
-                + "click juxianzhuang_ui_window/retun_maincity\nframes 100\n"
+            StartRun.Send(a, "click juxianzhuang_ui_window/retun_maincity\nframes 100\n"
                 + "click Dradera3D_ui_window/1\nframes 90\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             screen = Screen(a, "click juxianzhuang_ui_window/laling\nframes 30");
             Assert.Contains("[window] laling_ui_window\n  button bg_blk\n  label title: Convene\n  label labelCotent: Call your members to where you stand.\n"

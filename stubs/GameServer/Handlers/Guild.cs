@@ -19,6 +19,9 @@
 // the members it concerns; search (GUILD_SEARCH), one-key join (GUILD_ONE_KEY_ADD) and an application to a guild
 // without review joining at once; all applicants rejected (GUILD_REJECT_ALL); the notice (GUILD_SET_NOTICE), the
 // join condition (GUILD_SET_ADD_CONDITION) and the recruit call to the zone's roles without a guild (GUILD_RECRUIT).
+// The guild's booty (what its dungeon's cities taken bring, GuildPworld.cs): listed (GUILD_ZLP_INFO), applied for by
+// a member (GUILD_ZLP_REQ) and given to an applicant by an officer (GUILD_ZLP_FEN: into its bag); each change is
+// pushed to the online members (GUILD_ZLP_NOTIFY).
 using System;
 using System.Collections.Generic;
 
@@ -59,6 +62,7 @@ namespace GameServer
             public Dictionary<long, int> Contributed = new Dictionary<long, int>();   // each member's donations' contribution
             public List<tortador.GuildApplicant> Applicants = new List<tortador.GuildApplicant>();
             public List<tortador.GuildLog> Logs = new List<tortador.GuildLog>();
+            public List<tortador.ZlpInfo> Booty = new List<tortador.ZlpInfo>();   // items, how many left, who applied
 
             public Role LeaderRole
             {
@@ -118,11 +122,9 @@ namespace GameServer
             {
                 call.Reply(new tortador.SCPackageBody { eatPantaoTimes = new tortador.SCEatPantaoTimesPush() });
             });
-            // The guild's booty (GuildSys.PullBootyList): none is kept here, no fight brings any.
-            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ZLP_INFO, call =>
-            {
-                call.Reply(new tortador.SCPackageBody { guildZlpInfoRsp = new tortador.SCGuildZlpInfoRsp() });
-            });
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ZLP_INFO, BootyList);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ZLP_REQ, ApplyBooty);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ZLP_FEN, ShareBooty);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ADD_EXP_VALID, call =>
             {
                 call.Reply(new tortador.SCPackageBody { guildAddexpvalidRsp = new tortador.SCGuildAddexpvalidRsp() });
@@ -703,6 +705,130 @@ namespace GameServer
                 }
                 return g;
             }
+        }
+
+        /// <summary>Adds num of item to the guild's booty (the dungeon's city taken: its finishReward).</summary>
+        public static void AddBooty(World world, Guild g, int item, int num)
+        {
+            lock (s_guilds)
+            {
+                tortador.ZlpInfo b = g.Booty.Find(x => x.itemid == item);
+                if (b == null)
+                {
+                    g.Booty.Add(b = new tortador.ZlpInfo { itemid = item });
+                }
+                b.num += num;
+            }
+            NotifyBooty(world, g);
+        }
+
+        /// <summary>The guild's booty: its items, how many are left, who applied.</summary>
+        static tortador.SCPackageBody Booty(Guild g)
+        {
+            var rsp = new tortador.SCGuildZlpInfoRsp();
+            lock (s_guilds)
+            {
+                foreach (tortador.ZlpInfo b in g.Booty)
+                {
+                    var copy = new tortador.ZlpInfo { itemid = b.itemid, num = b.num };
+                    copy.reqRole.AddRange(b.reqRole);
+                    rsp.items.Add(copy);
+                }
+            }
+            return new tortador.SCPackageBody { guildZlpInfoRsp = rsp };
+        }
+
+        /// <summary>The booty changed: pushed to the online members (GUILD_ZLP_NOTIFY, GuildSys.OnBootyInfoChanged).</summary>
+        static void NotifyBooty(World world, Guild g)
+        {
+            foreach (Conn c in Online(world, g, r => true))
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ZLP_NOTIFY, Booty(g));
+            }
+        }
+
+        // The guild's booty (GuildSys.PullBootyList, HandleGuildShopWindow).
+        static void BootyList(Call call)
+        {
+            Guild g;
+            lock (s_guilds)
+            {
+                g = Own(call);
+            }
+            if (g != null)
+            {
+                call.Reply(Booty(g));
+            }
+        }
+
+        // A member applies for an item of the booty (GUILD_ZLP_REQ): one application at a time, so an earlier
+        // one elsewhere is withdrawn (GuildSys.ApplyBooty confirms the switch).
+        static void ApplyBooty(Call call)
+        {
+            tortador.CSGuildZlpSqReq req = call.Body != null ? call.Body.guildZlpSqReq : null;
+            Guild g;
+            lock (s_guilds)
+            {
+                g = Own(call);
+                if (g == null)
+                {
+                    return;
+                }
+                tortador.ZlpInfo b = req != null ? g.Booty.Find(x => x.itemid == req.itemid) : null;
+                if (b == null || b.num <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                foreach (tortador.ZlpInfo other in g.Booty)
+                {
+                    other.reqRole.Remove(call.Role.Rid);
+                }
+                b.reqRole.Add(call.Role.Rid);
+                Log.Line("guild: " + call.Role.Name + " applies for booty " + b.itemid + " of \"" + g.Name + "\"");
+            }
+            call.Reply();
+            NotifyBooty(call.World, g);
+        }
+
+        // An officer with the Assign right (leader, vice leader, elder: GuildSys.InitTitleOperatorMap) gives one of
+        // an item of the booty to a member who applied for it (GUILD_ZLP_FEN): into its bag, its application done.
+        static void ShareBooty(Call call)
+        {
+            tortador.CSGuilZlpFenReq req = call.Body != null ? call.Body.guildZlpFenReq : null;
+            Guild g = Officer(call, Elder);
+            if (g == null)
+            {
+                return;
+            }
+            Role to;
+            lock (s_guilds)
+            {
+                tortador.ZlpInfo b = req != null ? g.Booty.Find(x => x.itemid == req.itemid) : null;
+                to = req != null ? g.Members.Find(r => r.Rid == req.rid) : null;
+                if (b == null || b.num <= 0 || to == null || !b.reqRole.Contains(to.Rid))
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                b.num--;
+                b.reqRole.Remove(to.Rid);
+                Log.Line("guild: " + call.Role.Name + " gives booty " + b.itemid + " to " + to.Name + ", " + b.num + " left");
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            BagFeature.Add(to, req.itemid, 1, changed);
+            if (to == call.Role)
+            {
+                BagFeature.PushChange(call, changed);
+            }
+            else
+            {
+                var body = new tortador.SCPackageBody { bagChangePush = new tortador.SCBagChangePush() };
+                body.bagChangePush.items.AddRange(changed);
+                call.World.PushTo(to, tortador.CS_CMD.CS_LOGIC_CMD_BAG_CHANGE_PUSH, body);
+            }
+            call.Reply();
+            NotifyBooty(call.World, g);
         }
 
         /// <summary>The member of the guild with the rid, or a failed reply (and null).</summary>

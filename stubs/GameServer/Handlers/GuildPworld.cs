@@ -8,7 +8,8 @@
 // quarter of the boss's HP; pushed to the other online members as GUILD_PWORLD_SCHEDULE_PUSH) and the members'
 // damage ranking of a city (GUILD_PWORLD_RANK) and, once the guild took a city, each member's first-clear reward
 // (GUILD_PWORLD_GET_FIRST_REWARD: the level's firstReward into the bag, once); fights bought for diamonds
-// (GUILD_PWORLD_BUY_TIMES). A level being fought is taken for the others until its fight ends or its time limit
+// (GUILD_PWORLD_BUY_TIMES). A city taken adds its finishReward to the guild's booty (Guild.cs's GUILD_ZLP_*).
+// A level being fought is taken for the others until its fight ends or its time limit
 // (the row's timelimit) passes: the start's push and the dungeon's data (the map's status 1, eFlatStatus
 // StatusBattle, with the fighter's head) give the client the level's cool-down, so their fight button opens
 // guild_fuben_tips_ui_window with the fighter's name.
@@ -28,13 +29,15 @@ namespace GameServer
             public long Hp;
             public int Coins, GuildExp, QuarterExp;
             public int[][] FirstReward;
+            public int[][] FinishReward;   // the guild's booty when the city falls (GuildSys.InitGuildBootyTableData)
             public int TimeLimit = 120;
         }
 
         static readonly Level[] Levels =
         {
             new Level { Id = 101, City = 1, OpenLevel = 2, Hp = 800, Coins = 30, GuildExp = 20, QuarterExp = 10,
-                FirstReward = new[] { new[] { 810002, 1 }, new[] { BagFeature.Coin, 100 } } },
+                FirstReward = new[] { new[] { 810002, 1 }, new[] { BagFeature.Coin, 100 } },
+                FinishReward = new[] { new[] { 100130, 5 } } },
         };
         // ResConstantList.guild2.json: the free fights a day (220043).
         const int FightsADay = 3;
@@ -285,6 +288,14 @@ namespace GameServer
             }
             BagFeature.Add(call.Role, BagFeature.Coin, l.Coins, changed);
             GuildFeature.GainExp(g, l.GuildExp + quarters * l.QuarterExp);
+            if (left == 0 && before > 0)
+            {
+                foreach (int[] r in l.FinishReward)
+                {
+                    GuildFeature.AddBooty(call.World, g, r[0], r[1]);
+                    Log.Line("guild: \"" + g.Name + "\" takes city " + l.City + ", " + r[1] + " of item " + r[0] + " to its booty");
+                }
+            }
             BagFeature.PushChange(call, changed);
             call.Reply(new tortador.SCPackageBody { guildPworldFinishRsp = rsp });
             tortador.SCGuildPworldSchedulePushRsp push = new tortador.SCGuildPworldSchedulePushRsp
