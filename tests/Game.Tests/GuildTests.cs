@@ -23,8 +23,8 @@ using Xunit;
 /// guild war: the territory's battleground opens the war window with the siege on, whose fight button signs each
 /// founder's guild up and takes the first into the siege: its waiting area (name label, count-down), the portal into
 /// the fight, a blow on the boss reported, the boss's blast, the boss's name and HP left, the way back to the
-/// territory; two hours on a third role logs in, founds a guild, and its war window, as the server runs the duels,
-/// shows the final standings, its switch the finished war's first guilds and leaders.
+/// territory; two hours on a third role logs in, founds a guild, and its war window, as the server decides the duels'
+/// turns by their scores, shows the final standings (the fought duel's winner first), its switch the finished war's first guilds and leaders.
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
 /// fight bought for diamonds is refused (none), its first city fought to its boss's death (back in the territory,
 /// none of the city's NPCs show), settled by the server, ranked, and its first-clear reward taken; the medals the city
@@ -525,14 +525,16 @@ public class GuildTests
                 seenB += Screen(b, "frames 30");
                 seenA += Screen(a, "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10");
             }
-            Assert.Matches(@"guildwar: (Ann|Bob) wins the duel of Ann and Bob, ""Lions"" [01] : [01] ""Tigers""\n", StartRun.Peek(server));
+            Match won = Regex.Match(StartRun.Peek(server), @"guildwar: (Ann|Bob) wins the duel of Ann and Bob, ""Lions"" ([01]) : ([01]) ""Tigers"" in turn 1\n");
+            Assert.True(won.Success);
+            string first = won.Groups[1].Value == "Ann" ? "Lions" : "Tigers", second = first == "Lions" ? "Tigers" : "Lions";
             Assert.Matches(@"\[window\] guildwar_battle_round_result_ui_window\n(  .*\n)*  label win_desc: You (defeated|were defeated by) Bob\n", seenA);
             Assert.Matches(@"\[window\] guildwar_battle_round_result_ui_window\n(  .*\n)*  label win_desc: You were defeated by Ann\n", seenB);
 
             // Two hours on, the siege is over. A third role, Cid, logs in (his clock is the server's) and founds a
-            // guild; as he opens its war window the duels run once (both sides' fighters of level 1: the draw goes to
-            // the better siege rank, Lions, signed up first), and past the duels' end on his clock the window shows
-            // the final standings (SCGWarDuelResult).
+            // guild; as he opens its war window the duels' turns are decided by their scores (the first turn's one fight:
+            // its winner's guild goes on), and past the duels' end on his clock the window shows the final standings
+            // (SCGWarDuelResult).
             File.WriteAllText(clock, "2");
             c = StartRun.Begin();
             StartRun.Send(c, LoginQingqiu("kingcid", "Cid") + Found("Wolves"));
@@ -540,15 +542,15 @@ public class GuildTests
             screen = Screen(c, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\n"
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60");
             Assert.Matches(@"\[window\] guildwar_main_ui_window\n(  .*\n)*  label leftTitle: Final standings\n  label centerTips: \[ffff00\]The guild war is over\n"
-                + @"  label name: 1\.Lions\n  button name\n  label rank: \n  label name: 2\.Tigers\n", screen);
-            StartRun.WaitFor(server, "guildwar: duel \"Lions\" 1 : 1 \"Tigers\", \"Lions\" wins");
-            StartRun.WaitFor(server, "guildwar: the duels are over, \"Lions\" first of 2");
+                + @"  label name: 1\." + first + @"\n  button name\n  label rank: \n  label name: 2\." + second + @"\n", screen);
+            StartRun.WaitFor(server, "guildwar: duel \"Lions\" " + won.Groups[2].Value + " : " + won.Groups[3].Value + " \"Tigers\" in turn 1, \"" + first + "\" wins");
+            StartRun.WaitFor(server, "guildwar: the duels are over, \"" + first + "\" first of 2");
             Assert.Equal(1, Count(StartRun.Peek(server), "guildwar: the duels are over"));
             // Past the war's end its switchBtn asks for the just-finished war (GWAR_CLIENT_UI, is_last_week 0): the
             // first places' guilds and leaders.
             screen = Screen(c, "click guildwar_main_ui_window/switchBtn\nframes 100");
-            Assert.Contains("[window] guildwar_lastweek_ui_window\n  button btn_back\n  button guild1\n  label guildName: Lions\n  label masterName: Ann\n"
-                + "  button guild2\n  label guildName: Tigers\n  label masterName: Bob\n  button guild3\n", screen);
+            Assert.Contains("[window] guildwar_lastweek_ui_window\n  button btn_back\n  button guild1\n  label guildName: " + first + "\n  label masterName: "
+                + won.Groups[1].Value + "\n  button guild2\n  label guildName: " + second + "\n  label masterName: " + (first == "Lions" ? "Bob" : "Ann") + "\n  button guild3\n", screen);
             Assert.DoesNotContain("[window] loading_ui_window", screen);
         }
         finally

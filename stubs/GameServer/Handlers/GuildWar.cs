@@ -6,9 +6,10 @@
 // members (GWAR_SIEGE_RANK); a fighter's fall (GWAR_SIEGE_DEAD) is kept for the revive's wait, in which a revive
 // takes diamonds (GWAR_SIEGE_RELIVE); inspires are bought for diamonds (GWAR_SIEGE_INSPIRE). When the siege is over the duels run once: the signed-up guilds in their siege rank
 // are the finalists (GWAR_DUEL_GUILDS), paired first with second, third with fourth... turn by turn
-// (GWAR_DUEL_PARIS); a duel's score is the summed levels of the guild's members who fought in the siege, the
-// higher wins and a draw goes to the better siege rank (GWAR_DUEL_STATUS); the standings follow (GWAR_DUEL_RESULT:
-// the last winner first, then the losers of the later turns before those of the earlier, each by siege rank).
+// (GWAR_DUEL_PARIS: a turn's pairs once the turn before it is over); a turn's duel is won by the guild whose members
+// won more of its fights (GuildWarDuel.cs's score of the turn), a draw by the better siege rank (GWAR_DUEL_STATUS, as
+// each turn's time ends); the standings follow once the duels' time is over (GWAR_DUEL_RESULT: the last winner
+// first, then the losers of the later turns before those of the earlier, each by siege rank).
 // GWAR_CLIENT_UI answers all of these in one body (a past week's war is not kept: its asks get none).
 using System;
 using System.Collections.Generic;
@@ -49,19 +50,6 @@ namespace GameServer
                     return sum;
                 }
             }
-
-            public int Score
-            {
-                get
-                {
-                    int sum = 0;
-                    foreach (Role r in Fighters)
-                    {
-                        sum += r.Level;
-                    }
-                    return sum;
-                }
-            }
         }
 
         /// <summary>A zone's war: its siege's start, the guilds signed up, once run its duels and standings.</summary>
@@ -72,6 +60,7 @@ namespace GameServer
             public tortador.SCGWarDuelPairs Pairs;
             public tortador.SCGWarDuelStatus Status;
             public tortador.SCGWarDuelResult Result;
+            public int Decided;   // the duels' turns decided so far
         }
 
         static readonly Dictionary<int, War> s_wars = new Dictionary<int, War>();
@@ -120,30 +109,74 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The guild's opponent in the duels' first turn (first with second, third with fourth... of the siege rank;
-        /// red the better ranked), null when it has none. GuildWarDuelFeature pairs the members who enter by it.
+        /// The guild's opponent in the duels' turn (the first turn: first with second, third with fourth... of the
+        /// siege rank; a later one: the winners of the turn before, in their order; red the first of the two), null
+        /// when it has none or the turn's pairs are not known yet. GuildWarDuelFeature pairs the members who enter by it.
         /// </summary>
-        public static GuildFeature.Guild DuelOpponent(GuildFeature.Guild g, out bool red)
+        public static GuildFeature.Guild DuelOpponent(GuildFeature.Guild g, int turn, out bool red)
         {
             red = true;
+            War w;
             lock (s_wars)
             {
-                War w;
                 if (!s_wars.TryGetValue(g.Sid, out w) || !SiegeOver(w))
                 {
                     return null;
                 }
-                List<Entry> ranked = Ranked(w);
-                int i = ranked.FindIndex(e => e.Guild == g);
-                int j = i % 2 == 0 ? i + 1 : i - 1;
-                red = i % 2 == 0;
-                return i >= 0 && j < ranked.Count ? ranked[j].Guild : null;
             }
+            Run(w);
+            lock (s_wars)
+            {
+                if (w.Pairs == null || turn < 1 || turn > w.Pairs.turns.Count)
+                {
+                    return null;
+                }
+                foreach (tortador.GWarDuelPair p in w.Pairs.turns[turn - 1].groups[0].pairs)
+                {
+                    if (p.red == g.Id || p.black == g.Id)
+                    {
+                        red = p.red == g.Id;
+                        int other = red ? p.black : p.red;
+                        Entry e = w.Signed.Find(x => x.Guild.Id == other);
+                        return e != null ? e.Guild : null;
+                    }
+                }
+                return null;
+            }
+        }
+
+        // ResConstantList.guildwar.json: the duels from 5 minutes after the siege, Turns turns of 5 rounds of 800761 +
+        // 800762 seconds, 800760 seconds between turns (CGuildWarSys.GetPKWarStarTime).
+        const int Turns = 3, TurnSeconds = 5 * (60 + 120), TurnGap = 60;
+
+        /// <summary>When the duels' turn (from 1) is over.</summary>
+        static DateTimeOffset TurnEnd(War w, int turn)
+        {
+            return w.Start.AddMinutes(SiegeMinutes + 5).AddSeconds(turn * TurnSeconds + (turn - 1) * TurnGap);
         }
 
         static bool DuelsOver(War w)
         {
-            return World.Now() > w.Start.AddMinutes(SiegeMinutes + 5).AddSeconds(2 * 60 + 3 * 5 * (60 + 120));
+            return World.Now() > TurnEnd(w, Turns);
+        }
+
+        /// <summary>The duels' turn being fought or next (the first not over), at most the last.</summary>
+        public static int DuelTurn(GuildFeature.Guild g)
+        {
+            War w;
+            lock (s_wars)
+            {
+                if (!s_wars.TryGetValue(g.Sid, out w))
+                {
+                    return 1;
+                }
+            }
+            int turn = 1;
+            while (turn < Turns && World.Now() > TurnEnd(w, turn))
+            {
+                turn++;
+            }
+            return turn;
         }
 
         static bool SiegeOver(War w)
@@ -436,8 +469,10 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Once the siege is over, runs the duels (once): knockout turns of the guilds in siege rank, each pair
-        /// won by the higher score (a draw by the better rank); a lone last guild of a turn goes on unopposed.
+        /// Once the siege is over, runs the duels as far as their time has come: knockout turns of the guilds in siege
+        /// rank, each turn's pairs known once the turn before is over, each pair won at the turn's end by the higher
+        /// duel score of the turn (GuildWarDuelFeature.TurnScore; a draw by the better rank); a lone last guild of a
+        /// turn goes on unopposed. The standings once the duels' time is over (then kept).
         /// </summary>
         static War Run(War w)
         {
@@ -452,12 +487,13 @@ namespace GameServer
                 List<List<Entry>> losers = new List<List<Entry>>();
                 tortador.SCGWarDuelPairs pairs = new tortador.SCGWarDuelPairs();
                 tortador.SCGWarDuelStatus status = new tortador.SCGWarDuelStatus();
-                while (alive.Count > 1)
+                for (int t = 1; alive.Count > 1; t++)
                 {
                     tortador.GWarDuelTurnGroupPair group = new tortador.GWarDuelTurnGroupPair();
                     tortador.GWarDuelGropTurnStatus groupStatus = new tortador.GWarDuelGropTurnStatus();
                     List<Entry> next = new List<Entry>();
                     List<Entry> lost = new List<Entry>();
+                    bool over = World.Now() > TurnEnd(w, t);
                     for (int i = 0; i < alive.Count; i += 2)
                     {
                         if (i + 1 >= alive.Count)
@@ -466,27 +502,46 @@ namespace GameServer
                             continue;
                         }
                         Entry red = alive[i], black = alive[i + 1];
-                        Entry winner = black.Score > red.Score ? black : red;
+                        group.pairs.Add(new tortador.GWarDuelPair { red = red.Guild.Id, red_name = red.Guild.Name, black = black.Guild.Id, black_name = black.Guild.Name });
+                        if (!over)
+                        {
+                            continue;
+                        }
+                        int redScore = GuildWarDuelFeature.TurnScore(red.Guild, t), blackScore = GuildWarDuelFeature.TurnScore(black.Guild, t);
+                        Entry winner = blackScore > redScore ? black : red;
                         Entry loser = winner == red ? black : red;
                         next.Add(winner);
                         lost.Add(loser);
-                        group.pairs.Add(new tortador.GWarDuelPair { red = red.Guild.Id, red_name = red.Guild.Name, black = black.Guild.Id, black_name = black.Guild.Name });
                         groupStatus.status.Add(new tortador.GWarDuelGropTurnPairStatus
                         {
-                            red = red.Guild.Id, red_name = red.Guild.Name, red_score = red.Score,
-                            black = black.Guild.Id, black_name = black.Guild.Name, black_score = black.Score,
+                            red = red.Guild.Id, red_name = red.Guild.Name, red_score = redScore,
+                            black = black.Guild.Id, black_name = black.Guild.Name, black_score = blackScore,
                             winner = winner.Guild.Id,
                         });
-                        Log.Line("guildwar: duel \"" + red.Guild.Name + "\" " + red.Score + " : " + black.Score + " \"" + black.Guild.Name + "\", \"" + winner.Guild.Name + "\" wins");
+                        if (t > w.Decided)
+                        {
+                            Log.Line("guildwar: duel \"" + red.Guild.Name + "\" " + redScore + " : " + blackScore + " \"" + black.Guild.Name + "\" in turn " + t + ", \"" + winner.Guild.Name + "\" wins");
+                        }
                     }
                     tortador.GWarDuelTurnPair turn = new tortador.GWarDuelTurnPair();
                     turn.groups.Add(group);
                     pairs.turns.Add(turn);
+                    if (!over)
+                    {
+                        break;
+                    }
+                    w.Decided = Math.Max(w.Decided, t);
                     tortador.GWarDuelTurnStatus turnStatus = new tortador.GWarDuelTurnStatus();
                     turnStatus.groups.Add(groupStatus);
                     status.turns.Add(turnStatus);
                     losers.Insert(0, lost);
                     alive = next;
+                }
+                w.Pairs = pairs;
+                w.Status = status;
+                if (!DuelsOver(w))
+                {
+                    return w;
                 }
                 tortador.SCGWarDuelResult result = new tortador.SCGWarDuelResult();
                 List<Entry> standing = new List<Entry>(alive);
@@ -505,8 +560,6 @@ namespace GameServer
                         leader = leader == null ? null : new tortador.RolePreview { rid = leader.Rid, name = leader.Name, avatar = leader.Model, lev = leader.Level, guildname = e.Guild.Name },
                     });
                 }
-                w.Pairs = pairs;
-                w.Status = status;
                 w.Result = result;
                 Log.Line("guildwar: the duels are over, \"" + standing[0].Guild.Name + "\" first of " + standing.Count);
                 return w;

@@ -1,10 +1,11 @@
 // Stand-in of the game's servers: the guild war's duels as the members take part (CGuildWarSys's duel path) and the
 // siege's paid helps. A member enters the duels (GWAR_DUEL_ENTER): its guild meets the guild the war pairs it with
-// in the first turn (GuildWarFeature.DuelOpponent: by the siege rank, the better ranked red).
-// In each round (turn and round of the request) a member asks for its opponent (GWAR_DUEL_GET_OPPONENT): the first
-// of the other guild's entered members not yet paired that round (none: it only watches). The duel is the clients'
-// own fight: the first of the two to report its end (GWAR_DUEL_FIGTH_OVER, is_win) decides it; the winner's guild
-// scores a point, pushed to both guilds' entered members (GWAR_DUEL_FIGTH_PUSH), and the round's fights and scores
+// in the turn now (GuildWarFeature.DuelOpponent: the first turn by the siege rank, the better ranked red; a later
+// one the winners of the turn before). In each round (turn and round of the request) a member asks for its opponent
+// (GWAR_DUEL_GET_OPPONENT): the first of the other guild's entered members not yet paired that round (none: it only
+// watches). The duel is the clients' own fight: the first of the two to report its end (GWAR_DUEL_FIGTH_OVER,
+// is_win) decides it; the winner's guild scores a point in the turn (its score decides the turn's duel for the war,
+// TurnScore), pushed to both guilds' entered members (GWAR_DUEL_FIGTH_PUSH), and the round's fights and scores
 // answer GWAR_DUEL_ROUND_RST. Leaving (GWAR_DUEL_LEAVE) takes the member off the entered (GWAR_DUEL_ROLE_NUM
 // tells both sides their numbers). The siege's inspire and revive are GuildWar.cs's.
 using System;
@@ -14,19 +15,19 @@ namespace GameServer
 {
     public class GuildWarDuelFeature : IFeature
     {
-        /// <summary>A guild in the duels: its members who entered, its score, the pair it is in.</summary>
+        /// <summary>A guild in the duels: its members who entered, the pair it is in each turn.</summary>
         class Side
         {
             public GuildFeature.Guild Guild;
             public List<Role> Entered = new List<Role>();
-            public int Score;
-            public Pair Pair;
+            public Dictionary<int, Pair> Pairs = new Dictionary<int, Pair>();
         }
 
-        /// <summary>Two guilds' duels: red (the first to enter) and black, the fights by turn and round.</summary>
+        /// <summary>Two guilds' duel in a turn: red and black, their scores, the fights by turn and round.</summary>
         class Pair
         {
             public Side Red, Black;
+            public int RedScore, BlackScore;
             public Dictionary<int, List<tortador.GWarDuelFight>> Fights = new Dictionary<int, List<tortador.GWarDuelFight>>();
             public Dictionary<int, Dictionary<long, Role>> Matched = new Dictionary<int, Dictionary<long, Role>>();
 
@@ -34,6 +35,36 @@ namespace GameServer
             {
                 return s == Red ? Black : Red;
             }
+
+            public int ScoreOf(Side s)
+            {
+                return s == Red ? RedScore : BlackScore;
+            }
+        }
+
+        /// <summary>The guild's score in its duel of the turn: the fights its members won (0 without a duel).</summary>
+        public static int TurnScore(GuildFeature.Guild g, int turn)
+        {
+            lock (s_lock)
+            {
+                Side s;
+                Pair p;
+                return s_sides.TryGetValue(g.Id, out s) && s.Pairs.TryGetValue(turn, out p) ? p.ScoreOf(s) : 0;
+            }
+        }
+
+        /// <summary>The side's pair of the turn, made with foe (the war's pairing, asked outside the lock) at the first ask.</summary>
+        static Pair PairOf(Side side, int turn, GuildFeature.Guild foe, bool red)
+        {
+            Pair p;
+            if (!side.Pairs.TryGetValue(turn, out p) && foe != null)
+            {
+                Side other = SideOf(foe);
+                p = red ? new Pair { Red = side, Black = other } : new Pair { Red = other, Black = side };
+                side.Pairs[turn] = other.Pairs[turn] = p;
+                Log.Line("guildwar: duels \"" + p.Red.Guild.Name + "\" (red) against \"" + p.Black.Guild.Name + "\" (black) in turn " + turn);
+            }
+            return p;
         }
 
         static readonly Dictionary<int, Side> s_sides = new Dictionary<int, Side>();   // by guild id
@@ -79,9 +110,9 @@ namespace GameServer
             return turn * 100 + round;
         }
 
-        static tortador.GWarDuelEnterGuild Info(Side s)
+        static tortador.GWarDuelEnterGuild Info(Side s, Pair p)
         {
-            return s == null ? null : new tortador.GWarDuelEnterGuild { name = s.Guild.Name, score = s.Score };
+            return s == null ? null : new tortador.GWarDuelEnterGuild { name = s.Guild.Name, score = p != null ? p.ScoreOf(s) : 0 };
         }
 
         static void Enter(Call call)
@@ -93,31 +124,25 @@ namespace GameServer
                 return;
             }
             tortador.SCGWarDuelEnter rsp = new tortador.SCGWarDuelEnter { screen = 1 };
+            int turn = GuildWarFeature.DuelTurn(g);
+            bool red;
+            GuildFeature.Guild foe = GuildWarFeature.DuelOpponent(g, turn, out red);
             Side side;
+            Pair pair;
             lock (s_lock)
             {
                 side = SideOf(g);
-                if (side.Pair == null)
-                {
-                    bool red;
-                    GuildFeature.Guild foe = GuildWarFeature.DuelOpponent(g, out red);
-                    if (foe != null)
-                    {
-                        Side other = SideOf(foe);
-                        side.Pair = other.Pair = red ? new Pair { Red = side, Black = other } : new Pair { Red = other, Black = side };
-                        Log.Line("guildwar: duels \"" + side.Pair.Red.Guild.Name + "\" (red) against \"" + side.Pair.Black.Guild.Name + "\" (black)");
-                    }
-                }
+                pair = PairOf(side, turn, foe, red);
                 if (!side.Entered.Contains(call.Role))
                 {
                     side.Entered.Add(call.Role);
                 }
-                rsp.ours = Info(side);
-                rsp.pos = side.Pair != null && side.Pair.Black == side ? CGuildWarSys.BattleBornType.ES_TeamSec : CGuildWarSys.BattleBornType.ES_TeamOne;
-                if (side.Pair != null)
+                rsp.ours = Info(side, pair);
+                rsp.pos = pair != null && pair.Black == side ? CGuildWarSys.BattleBornType.ES_TeamSec : CGuildWarSys.BattleBornType.ES_TeamOne;
+                if (pair != null)
                 {
-                    rsp.opponents = Info(side.Pair.Other(side));
-                    foreach (KeyValuePair<int, List<tortador.GWarDuelFight>> f in side.Pair.Fights)
+                    rsp.opponents = Info(pair.Other(side), pair);
+                    foreach (KeyValuePair<int, List<tortador.GWarDuelFight>> f in pair.Fights)
                     {
                         tortador.GWarDuelHistoryFights h = new tortador.GWarDuelHistoryFights { round = f.Key % 100 };
                         h.fights.AddRange(f.Value);
@@ -127,7 +152,7 @@ namespace GameServer
             }
             Log.Line("guildwar: " + call.Role.Name + " of \"" + g.Name + "\" enters the duels, " + side.Entered.Count + " of the guild in them");
             call.Reply(new tortador.SCPackageBody { gwarDuelEnterRsp = rsp });
-            PushNumbers(call.World, side);
+            PushNumbers(call.World, side, pair);
         }
 
         static void Leave(Call call)
@@ -145,18 +170,20 @@ namespace GameServer
             call.Reply(new tortador.SCPackageBody { gwarDuelLeaveRsp = new tortador.SCGWarDuelLeave() });
             if (side != null)
             {
-                PushNumbers(call.World, side);
+                Pair pair;
+                int turn = GuildWarFeature.DuelTurn(side.Guild);
+                lock (s_lock) side.Pairs.TryGetValue(turn, out pair);
+                PushNumbers(call.World, side, pair);
             }
         }
 
         /// <summary>Tells both guilds of a pair how many of each side are in the duels.</summary>
-        static void PushNumbers(World world, Side side)
+        static void PushNumbers(World world, Side side, Pair p)
         {
             tortador.SCGWarDuelRoleNum num;
             List<Role> to = new List<Role>();
             lock (s_lock)
             {
-                Pair p = side.Pair;
                 num = new tortador.SCGWarDuelRoleNum
                 {
                     red = p != null ? p.Red.Entered.Count : side.Entered.Count,
@@ -183,22 +210,26 @@ namespace GameServer
             tortador.CSGWarDuelGetOpponents req = call.Body != null ? call.Body.gwarDuelGetOpponentsReq : null;
             tortador.SCGWarDuelGetOpponents rsp = new tortador.SCGWarDuelGetOpponents();
             Role foe = null;
+            GuildFeature.Guild g = call.Role != null ? GuildFeature.Of(call.Role) : null;
+            bool red = true;
+            GuildFeature.Guild foeGuild = g != null && req != null ? GuildWarFeature.DuelOpponent(g, req.turn, out red) : null;
             lock (s_lock)
             {
                 Side side = SideOf(call.Role);
-                if (req != null && side != null && side.Pair != null && side.Entered.Contains(call.Role))
+                Pair pair = side != null && req != null ? PairOf(side, req.turn, foeGuild, red) : null;
+                if (req != null && pair != null && side.Entered.Contains(call.Role))
                 {
                     rsp.is_in_fight = 1;
                     int key = Key(req.turn, req.round);
                     Dictionary<long, Role> matched;
-                    if (!side.Pair.Matched.TryGetValue(key, out matched))
+                    if (!pair.Matched.TryGetValue(key, out matched))
                     {
                         matched = new Dictionary<long, Role>();
-                        side.Pair.Matched.Add(key, matched);
+                        pair.Matched.Add(key, matched);
                     }
                     if (!matched.TryGetValue(call.Role.Rid, out foe))
                     {
-                        foe = side.Pair.Other(side).Entered.Find(r => !matched.ContainsKey(r.Rid));
+                        foe = pair.Other(side).Entered.Find(r => !matched.ContainsKey(r.Rid));
                         if (foe != null)
                         {
                             matched[call.Role.Rid] = foe;
@@ -227,13 +258,13 @@ namespace GameServer
                 Side side = SideOf(call.Role);
                 Dictionary<long, Role> matched;
                 Role foe;
-                if (req == null || side == null || side.Pair == null || !side.Pair.Matched.TryGetValue(Key(req.turn, req.round), out matched)
+                Pair p = null;
+                if (req == null || side == null || !side.Pairs.TryGetValue(req.turn, out p) || !p.Matched.TryGetValue(Key(req.turn, req.round), out matched)
                     || !matched.TryGetValue(call.Role.Rid, out foe))
                 {
                     call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
                     return;
                 }
-                Pair p = side.Pair;
                 List<tortador.GWarDuelFight> fights;
                 if (!p.Fights.TryGetValue(Key(req.turn, req.round), out fights))
                 {
@@ -244,22 +275,22 @@ namespace GameServer
                 {
                     Role winner = req.is_win == 1 ? call.Role : foe;
                     Side won = winner == call.Role ? side : p.Other(side);
-                    won.Score++;
+                    if (won == p.Red) p.RedScore++; else p.BlackScore++;
                     Role red = side == p.Red ? call.Role : foe, black = red == call.Role ? foe : call.Role;
                     tortador.GWarDuelFight fight = new tortador.GWarDuelFight
                     {
                         red_rid = (int)red.Rid, red_name = red.Name, red_job = JobOf(p.Red, red),
                         black_rid = (int)black.Rid, black_name = black.Name, black_job = JobOf(p.Black, black),
-                        winner = (int)winner.Rid, fight_score = 1, red_score = p.Red.Score, black_score = p.Black.Score,
+                        winner = (int)winner.Rid, fight_score = 1, red_score = p.RedScore, black_score = p.BlackScore,
                         time = (int)World.Now().ToUnixTimeSeconds(),
                     };
                     fights.Add(fight);
-                    push = new tortador.SCGWarDuelFightPush { round = req.round, red_score = p.Red.Score, black_score = p.Black.Score };
+                    push = new tortador.SCGWarDuelFightPush { round = req.round, red_score = p.RedScore, black_score = p.BlackScore };
                     push.rst.Add(fight);
                     to.AddRange(p.Red.Entered);
                     to.AddRange(p.Black.Entered);
                     Log.Line("guildwar: " + winner.Name + " wins the duel of " + red.Name + " and " + black.Name + ", \"" + p.Red.Guild.Name + "\" "
-                        + p.Red.Score + " : " + p.Black.Score + " \"" + p.Black.Guild.Name + "\"");
+                        + p.RedScore + " : " + p.BlackScore + " \"" + p.Black.Guild.Name + "\" in turn " + req.turn);
                 }
             }
             call.Reply(new tortador.SCPackageBody { gwarDuelFightOverRsp = new tortador.SCGWarDuelFightOver() });
@@ -283,12 +314,13 @@ namespace GameServer
             lock (s_lock)
             {
                 Side side = SideOf(call.Role);
-                if (req != null && side != null && side.Pair != null)
+                Pair p;
+                if (req != null && side != null && side.Pairs.TryGetValue(req.turn, out p))
                 {
-                    rsp.red_score = side.Pair.Red.Score;
-                    rsp.black_score = side.Pair.Black.Score;
+                    rsp.red_score = p.RedScore;
+                    rsp.black_score = p.BlackScore;
                     List<tortador.GWarDuelFight> fights;
-                    if (side.Pair.Fights.TryGetValue(Key(req.turn, req.round), out fights))
+                    if (p.Fights.TryGetValue(Key(req.turn, req.round), out fights))
                     {
                         rsp.rst.AddRange(fights);
                     }
