@@ -33,7 +33,7 @@ using Xunit;
 /// climbs the treasure tower: a throw pays its grid's prize, a die to buy is refused without diamonds. A guild guards
 /// its country's escort departure; a car set off from it fills the guild's salary pool, which its leader pays out;
 /// he sets the guild's collection time; once it opens he gathers the guild's ore in his capital, hands the task in,
-/// and its close pays by the gatherers.
+/// and its close pays by the gatherers, its result window telling them.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -815,7 +815,8 @@ public class GuildTests
 
             // The server's clock reaches 21:00: the collection opens (pushed, with the task line's first task), the
             // window counts down its end; at 21:30 it closes and each member's reward (ResGatherList's row for the
-            // members who finished the line's first level: one, 50 coins) reaches the bag; the line leaves the list.
+            // members who finished the line's first level: one, 50 coins; a medal to the leader) reaches the bag; the
+            // line leaves the list.
             double noon = double.Parse(File.ReadAllText(clock), System.Globalization.CultureInfo.InvariantCulture);
             File.WriteAllText(clock, (noon + 9).ToString(System.Globalization.CultureInfo.InvariantCulture));
             StartRun.WaitFor(server, "guild: \"Lions\"'s collection opens");
@@ -836,6 +837,12 @@ public class GuildTests
             StartRun.WaitFor(server, "guild: \"Lions\"'s collection closes, Cid gets 50 of 100000");
             screen = Screen(cid, "click wancheng_ui_window/bgBtn\nframes 60");
             Assert.Contains("  label num_label: 610\n", screen);
+            // The close's result (caiji_end_ui_window): the ore gathered, who reached each level, what Cid earned
+            // (the line's first level, the gatherers' row, the leader's medal); btn_OK closes it.
+            Assert.Contains("[window] caiji_end_ui_window\n  button bg_blk\n  button btn_close\n  label label_1: The guild gathered 1 ore\n"
+                + "  label label_2: 1 reached Lv1\\n0 reached Lv2\\n0 reached Lv3\\n0 finished the whole line\n  button item1\n  label num: 60\n"
+                + "  button item2\n  label num: 50\n  button item3\n  label num: 1\n  label label_5: Treasure boxes: 0\n", screen);
+            Assert.DoesNotContain("[window] caiji_end_ui_window", Screen(cid, "click caiji_end_ui_window/btn_OK\nframes 10"));
             Assert.DoesNotContain("taskitem900", screen);
             Assert.DoesNotContain("[Exception]", StartRun.Peek(cid));
         }

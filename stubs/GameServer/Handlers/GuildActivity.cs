@@ -19,7 +19,7 @@
 // RTMONSTER_FINISH_PUSH), whose hand-in (TASK_COMMIT, from Task.cs) pays its ResLevelRewardList.guildmore.json row
 // and gives the line's next task. The close (guildCollectClosePush: the ore gathered, the members who finished each
 // level of the line) pays each member the ResGatherList.guild43d.json row for those who finished the first level
-// (allItem) into the bag; with none, no row.
+// (allItem; superItem besides to the leader and vice leader) into the bag; with none, no row.
 using System;
 using System.Collections.Generic;
 
@@ -83,8 +83,14 @@ namespace GameServer
         // ResConstantList.guild43b.json: the open times (501900, 501901, seconds of the day) and how long (501912).
         static readonly int[] CollectionOpens = { 72000, 75600 };
         const int CollectionLasts = 1800;
-        // ResGatherList.guild43d.json: each row's least gatherers and its allItem (item, count).
-        static readonly int[][] GatherRows = { new[] { 1, BagFeature.Coin, 50 }, new[] { 10, BagFeature.Coin, 100 }, new[] { 30, BagFeature.Coin, 200 } };
+        // ResGatherList.guild43d.json: each row's least gatherers, its allItem (item, count) and superItem (the leader's and
+        // vice leader's besides).
+        static readonly int[][] GatherRows =
+        {
+            new[] { 1, BagFeature.Coin, 50, GuildMedal, 1 }, new[] { 10, BagFeature.Coin, 100, GuildMedal, 2 },
+            new[] { 30, BagFeature.Coin, 200, GuildMedal, 3 },
+        };
+        const int GuildMedal = 100130;
         // ResTaskList.guildmore.json: the task line ({task, ore to gather}) and its rewards' coins
         // (ResLevelRewardList.guildmore.json, type 9 + the index); the ore (RT type 9, id the capital) shown at once.
         static readonly int[][] CollectLine = { new[] { 9001, 1 }, new[] { 9002, 2 }, new[] { 9003, 3 } };
@@ -350,6 +356,10 @@ namespace GameServer
                     {
                         BagFeature.Add(m, row[1], row[2], changed);
                         Log.Line("guild: \"" + g.Name + "\"'s collection closes, " + m.Name + " gets " + row[2] + " of " + row[1]);
+                        if (GuildFeature.JobOf(g, m) <= GuildFeature.ViceLeader)
+                        {
+                            BagFeature.Add(m, row[3], row[4], changed);
+                        }
                     }
                     Conn c = world.OnlineConn(m);
                     if (c == null) continue;
