@@ -23,15 +23,17 @@ using Xunit;
 /// guild war: the territory's battleground opens the war window with the siege on, whose fight button signs each
 /// founder's guild up and takes the first into the siege: its waiting area (name label, count-down), the portal into
 /// the fight, a blow on the boss reported, the boss's blast, the boss's name and HP left, the way back to the
-/// territory; two hours on a third role logs in, founds a guild, and its war window, as the server runs the duels,
-/// shows the final standings, its switch the finished war's first guilds and leaders.
+/// territory; two hours on a third role logs in, founds a guild, and its war window, as the server decides the duels'
+/// turns by their scores, shows the final standings (the fought duel's winner first), its switch the finished war's first guilds and leaders.
 /// The territory: entered and left from the guild window; a donation raises the guild to level 2, whose dungeon's
 /// fight bought for diamonds is refused (none), its first city fought to its boss's death (back in the territory,
-/// none of the city's NPCs show), settled by the server, ranked, and its first-clear reward taken, whose convene
-/// order calls the guild from the country's capital: the call reaches the other member in the main city, who
+/// none of the city's NPCs show), settled by the server, ranked, and its first-clear reward taken; the medals the city
+/// brought to the guild's booty are applied for by the other member and given to him by the leader; the first-clear
+/// reward's convene order calls the guild from the country's capital: the call reaches the other member in the main city, who
 /// climbs the treasure tower: a throw pays its grid's prize, a die to buy is refused without diamonds. A guild guards
 /// its country's escort departure; a car set off from it fills the guild's salary pool, which its leader pays out;
-/// he sets the guild's collection time.
+/// he sets the guild's collection time; once it opens he gathers the guild's ore in his capital, hands the task in,
+/// and its close pays by the gatherers, its result window telling them.
 /// </summary>
 [Collection("Engine")]
 public class GuildTests
@@ -523,14 +525,16 @@ public class GuildTests
                 seenB += Screen(b, "frames 30");
                 seenA += Screen(a, "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10");
             }
-            Assert.Matches(@"guildwar: (Ann|Bob) wins the duel of Ann and Bob, ""Lions"" [01] : [01] ""Tigers""\n", StartRun.Peek(server));
+            Match won = Regex.Match(StartRun.Peek(server), @"guildwar: (Ann|Bob) wins the duel of Ann and Bob, ""Lions"" ([01]) : ([01]) ""Tigers"" in turn 1\n");
+            Assert.True(won.Success);
+            string first = won.Groups[1].Value == "Ann" ? "Lions" : "Tigers", second = first == "Lions" ? "Tigers" : "Lions";
             Assert.Matches(@"\[window\] guildwar_battle_round_result_ui_window\n(  .*\n)*  label win_desc: You (defeated|were defeated by) Bob\n", seenA);
             Assert.Matches(@"\[window\] guildwar_battle_round_result_ui_window\n(  .*\n)*  label win_desc: You were defeated by Ann\n", seenB);
 
             // Two hours on, the siege is over. A third role, Cid, logs in (his clock is the server's) and founds a
-            // guild; as he opens its war window the duels run once (both sides' fighters of level 1: the draw goes to
-            // the better siege rank, Lions, signed up first), and past the duels' end on his clock the window shows
-            // the final standings (SCGWarDuelResult).
+            // guild; as he opens its war window the duels' turns are decided by their scores (the first turn's one fight:
+            // its winner's guild goes on), and past the duels' end on his clock the window shows the final standings
+            // (SCGWarDuelResult).
             File.WriteAllText(clock, "2");
             c = StartRun.Begin();
             StartRun.Send(c, LoginQingqiu("kingcid", "Cid") + Found("Wolves"));
@@ -538,15 +542,15 @@ public class GuildTests
             screen = Screen(c, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\n"
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60");
             Assert.Matches(@"\[window\] guildwar_main_ui_window\n(  .*\n)*  label leftTitle: Final standings\n  label centerTips: \[ffff00\]The guild war is over\n"
-                + @"  label name: 1\.Lions\n  button name\n  label rank: \n  label name: 2\.Tigers\n", screen);
-            StartRun.WaitFor(server, "guildwar: duel \"Lions\" 1 : 1 \"Tigers\", \"Lions\" wins");
-            StartRun.WaitFor(server, "guildwar: the duels are over, \"Lions\" first of 2");
+                + @"  label name: 1\." + first + @"\n  button name\n  label rank: \n  label name: 2\." + second + @"\n", screen);
+            StartRun.WaitFor(server, "guildwar: duel \"Lions\" " + won.Groups[2].Value + " : " + won.Groups[3].Value + " \"Tigers\" in turn 1, \"" + first + "\" wins");
+            StartRun.WaitFor(server, "guildwar: the duels are over, \"" + first + "\" first of 2");
             Assert.Equal(1, Count(StartRun.Peek(server), "guildwar: the duels are over"));
             // Past the war's end its switchBtn asks for the just-finished war (GWAR_CLIENT_UI, is_last_week 0): the
             // first places' guilds and leaders.
             screen = Screen(c, "click guildwar_main_ui_window/switchBtn\nframes 100");
-            Assert.Contains("[window] guildwar_lastweek_ui_window\n  button btn_back\n  button guild1\n  label guildName: Lions\n  label masterName: Ann\n"
-                + "  button guild2\n  label guildName: Tigers\n  label masterName: Bob\n  button guild3\n", screen);
+            Assert.Contains("[window] guildwar_lastweek_ui_window\n  button btn_back\n  button guild1\n  label guildName: " + first + "\n  label masterName: "
+                + won.Groups[1].Value + "\n  button guild2\n  label guildName: " + second + "\n  label masterName: " + (first == "Lions" ? "Bob" : "Ann") + "\n  button guild3\n", screen);
             Assert.DoesNotContain("[window] loading_ui_window", screen);
         }
         finally
@@ -693,10 +697,32 @@ public class GuildTests
             screen = Screen(a, "click wancheng_ui_window/bgBtn\nframes 10");
             Assert.Contains("label lbl_money: 530", screen);
 
+            // The city taken brought its medals to the guild's booty (pushed, GUILD_ZLP_NOTIFY): Bob's guild window
+            // lists them (the activities' booty row, after the table's guild exp) and he applies for one
+            // (GUILD_ZLP_REQ); Ann, the leader, sees him among its applicants (checkout) and gives him one
+            // (GUILD_ZLP_FEN): it reaches his bag, and both lists show four left.
+            screen = Screen(b, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_7/goahead\nframes 60");
+            Assert.Contains("[window] guild_booty_ui_window\n  button boss\n  label label1: 0\n  label label2: 0\n  button ico\n  button apply\n"
+                + "  label label: Apply\n  label label1: 5\n  label label2: 0\n", screen);
+            screen = Screen(b, "click guild_booty_ui_window/booty_0/item_1/apply\nframes 30");
+            StartRun.WaitFor(server, "guild: Bob applies for booty 100130 of \"Lions\"");
+            Assert.Contains("  label label1: 5\n  label label2: 1\n  button ico\n  button apply\n  label label: Applied\n  button checkout\n", screen);
+            screen = Screen(a, "click guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/back_btn\nframes 20\n"
+                + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
+                + "click guild_menu_ui_window/menu_7/goahead\nframes 60\nclick guild_booty_ui_window/booty_0/item_1/checkout\nframes 30");
+            Assert.Contains("[window] guild_booty_apply_ui_window\n  button bg_blk\n  button close\n  label value: [48b4f2]5\n  label label2: \n"
+                + "  button btnApply\n  label rankLabel: 1\n  label nameLabel: Bob\n  label levelLabel: Lv.1\n  button btnAlloc\n", screen);
+            screen = Screen(a, "click guild_booty_apply_ui_window/alloc_0/btnAlloc\nframes 30");
+            StartRun.WaitFor(server, "guild: Ann gives booty 100130 to Bob, 4 left");
+            Assert.Contains("  label value: [48b4f2]4\n  label label2: \n  button btnApply\n[window]", screen);
+            Assert.Contains("  label label1: 4\n  label label2: 0\n", Screen(b, "frames 30"));
+            Screen(a, "click guild_booty_apply_ui_window/close\nframes 10\nclick guild_booty_ui_window/back_btn\nframes 10\nclick guild_menu_ui_window/closebtn\nframes 10");
+            Screen(b, "click guild_booty_ui_window/back_btn\nframes 10\nclick guild_menu_ui_window/closebtn\nframes 10");
+
             // With it Ann calls the guild from her country's capital (the fight layout's laling, a leader's: the
             // convene window's gongBtn, confirmed, CHAT_CALL_ROLE); the call reaches Bob in the main city.
-            StartRun.Send(a, "click guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/back_btn\nframes 20\n"
-                + "click juxianzhuang_ui_window/retun_maincity\nframes 100\n"
+            StartRun.Send(a, "click juxianzhuang_ui_window/retun_maincity\nframes 100\n"
                 + "click Dradera3D_ui_window/1\nframes 90\nclick transfer_npc_ui_window/btn_go1\nframes 300");
             screen = Screen(a, "click juxianzhuang_ui_window/laling\nframes 30");
             Assert.Contains("[window] laling_ui_window\n  button bg_blk\n  label title: Convene\n  label labelCotent: Call your members to where you stand.\n"
@@ -788,17 +814,37 @@ public class GuildTests
             Assert.Contains("[window] caiji_ui_window\n  button bg_blk\n  button btn_close\n  label label_time: [0eef48]Opens today at 21:00\n", screen);
             Assert.DoesNotContain("[window] caiji_time_ui_window", screen);
 
-            // The server's clock reaches 21:00: the collection opens (pushed), the window counts down its end; at
-            // 21:30 it closes and each member's reward (ResGatherList's first row, no gatherers kept) reaches the bag.
+            // The server's clock reaches 21:00: the collection opens (pushed, with the task line's first task), the
+            // window counts down its end; at 21:30 it closes and each member's reward (ResGatherList's row for the
+            // members who finished the line's first level: one, 50 coins; a medal to the leader) reaches the bag; the
+            // line leaves the list.
             double noon = double.Parse(File.ReadAllText(clock), System.Globalization.CultureInfo.InvariantCulture);
             File.WriteAllText(clock, (noon + 9).ToString(System.Globalization.CultureInfo.InvariantCulture));
             StartRun.WaitFor(server, "guild: \"Lions\"'s collection opens");
             screen = Screen(cid, "frames 30\nclick caiji_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_9/look\nframes 30");
             Assert.Matches(@"\[window\] caiji_ui_window\n  button bg_blk\n  button btn_close\n  label label_time: \[0eef48\]Ends in \d+", screen);
+            // Its btn_goahead walks Cid to his capital, where the guild's ore stands (RT type 9): one touched is
+            // gathered, the task line's first task reached; touched in the city's list it is handed in for its reward.
+            screen = Screen(cid, "click caiji_ui_window/btn_goahead\nframes 900\nclick Dradera3D_ui_window/guild_ore\nframes 200");
+            StartRun.WaitFor(server, "guild: Cid gathers \"Lions\"'s ore (1/1 of task 9001)");
+            Assert.Contains("  button taskitem9001\n", screen);
+            Assert.Contains("  label task_label: [0eef48]Gather ore once\n", screen);
+            screen = Screen(cid, "click taskitem9001\nframes 60");
+            StartRun.WaitFor(server, "guild: Cid hands in the collection's task 9001, 60 coins");
+            Assert.Contains("  label txt: [ffffff]60\n  label name: Coins\n", screen);
+            Assert.Contains("  label task_label: [e0f1ff]Gather ore twice(0/2)\n", screen);
             File.WriteAllText(clock, (noon + 9.5).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.WaitFor(server, "guild: \"Lions\"'s collection closes, 1 ore gathered, 1 gatherers");
             StartRun.WaitFor(server, "guild: \"Lions\"'s collection closes, Cid gets 50 of 100000");
-            screen = Screen(cid, "frames 60\nclick caiji_ui_window/btn_close\nframes 10\nclick guild_menu_ui_window/menu_8/goahead\nframes 60");
-            Assert.Contains("label lbl_money: 550\n", screen);
+            screen = Screen(cid, "click wancheng_ui_window/bgBtn\nframes 60");
+            Assert.Contains("  label num_label: 610\n", screen);
+            // The close's result (caiji_end_ui_window): the ore gathered, who reached each level, what Cid earned
+            // (the line's first level, the gatherers' row, the leader's medal); btn_OK closes it.
+            Assert.Contains("[window] caiji_end_ui_window\n  button bg_blk\n  button btn_close\n  label label_1: The guild gathered 1 ore\n"
+                + "  label label_2: 1 reached Lv1\\n0 reached Lv2\\n0 reached Lv3\\n0 finished the whole line\n  button item1\n  label num: 60\n"
+                + "  button item2\n  label num: 50\n  button item3\n  label num: 1\n  label label_5: Treasure boxes: 0\n", screen);
+            Assert.DoesNotContain("[window] caiji_end_ui_window", Screen(cid, "click caiji_end_ui_window/btn_OK\nframes 10"));
+            Assert.DoesNotContain("taskitem900", screen);
             Assert.DoesNotContain("[Exception]", StartRun.Peek(cid));
         }
         finally

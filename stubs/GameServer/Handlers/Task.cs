@@ -45,7 +45,8 @@
 //   week's errands are left (refused with ERRNO_TASK_NO_TASK once they are done or before the week's task is given;
 //   one made and not handed in is answered again), pushed before the reply and named in the INFO's hoop tasks; the
 //   daily window's activity 41 counts the week's errands handed in (DAY_ACTIVE_INFO, ACTIVE_TIMES_CHANGE).
-// The escort's task (EscortFeature.TaskId) is Escort.cs's: its part of the task list, its accept and hand-in.
+// The escort's task (EscortFeature.TaskId) is Escort.cs's: its part of the task list, its accept and hand-in; the
+// guild collection's task line is GuildActivity.cs's: its part of the task list, its hand-in.
 // The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json and *.npc.json. The server's
 // clock (World.Now) is the machine's, plus the hours written in the file named by the environment variable
 // GAMESERVER_CLOCK_FILE (read at each request), so that a run can cross the daily reset.
@@ -333,6 +334,7 @@ namespace GameServer
                 }
             }
             EscortFeature.TaskInfo(role, rsp);
+            GuildActivityFeature.TaskInfo(role, rsp);
             return rsp;
         }
 
@@ -726,6 +728,11 @@ namespace GameServer
             if (req.id == EscortFeature.TaskId)
             {
                 EscortFeature.Commit(call);
+                return;
+            }
+            if (GuildActivityFeature.IsCollectTask(req.id))
+            {
+                GuildActivityFeature.CommitCollectTask(call, req.id);
                 return;
             }
             Role role = call.Role;
