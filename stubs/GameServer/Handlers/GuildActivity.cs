@@ -75,7 +75,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_GIVE_SALARY, GiveSalary);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_SET_COLLECTION_TIME, SetCollectionTime);
             d.AddTo(tortador.CS_CMD.CS_AREA_CMD_ENTER, OreEnter);
-            d.On(tortador.CS_CMD.CS_AREA_CMD_RTMONSTER_FINISH, Gather);
+            // The ore's fall (AREA_CMD_RTMONSTER_FINISH of type OreType) reaches Gather through TeamMap.cs, which registers the command.
             World world = d.World;
             s_clock = new System.Threading.Timer(_ => { try { CollectionClock(world); } catch (Exception e) { Log.Line("guild: collection clock: " + e.Message); } }, null, 1000, 1000);
         }
@@ -95,7 +95,8 @@ namespace GameServer
         // (ResLevelRewardList.guildmore.json, type 9 + the index); the ore (RT type 9, id the capital) shown at once.
         static readonly int[][] CollectLine = { new[] { 9001, 1 }, new[] { 9002, 2 }, new[] { 9003, 3 } };
         static readonly int[] LineCoins = { 60, 80, 100 };
-        const int OreType = 9, Ores = 3;
+        internal const int OreType = 9;
+        const int Ores = 3;
 
         /// <summary>A member's gathering of a day: the task of the line it has (its index), the ore gathered for it,
         /// the tasks of the line finished, the ore gathered in all.</summary>
@@ -183,7 +184,7 @@ namespace GameServer
             Log.Line("guild: " + role.Name + " sees \"" + guild.Name + "\"'s ore in area " + aid);
         }
 
-        static void Gather(Call call)
+        internal static void Gather(Call call)
         {
             tortador.CSAreaRTmonsterFinishReq req = call.Body != null ? call.Body.areaRTmonsterFinishReq : null;
             Role role = AreaRole(call);

@@ -315,6 +315,11 @@ namespace GameServer
         static void Finish(Call call)
         {
             tortador.CSAreaRTmonsterFinishReq req = call.Body != null ? call.Body.areaRTmonsterFinishReq : null;
+            if (req != null && req.type == GuildActivityFeature.OreType)
+            {
+                GuildActivityFeature.Gather(call);   // the guild collection's ore
+                return;
+            }
             Role role = PortalFeature.RoleOf(call);
             Run run = RunOf(call);
             int aid = PortalFeature.AreaOf(call.Conn);
