@@ -5,5 +5,5 @@ public enum FightState
     Fight = 1,
     Battle = 2,
     AUTO = 3,
-    Normal = 4
+    Normal = Leisure
 }

@@ -1,8 +1,8 @@
-/// <summary> Fight state of a pet state machine. </summary>
+/// <summary> Fight state of a pet state machine (none, 0, before its first state is entered). </summary>
 public enum FightStateType
 {
-    Idle = 0,
-    MoveToPos = 1,
-    Skill = 2,
-    MoveToTarget = 3
+    Idle = 1,
+    MoveToPos = 2,
+    Skill = 3,
+    MoveToTarget = 4
 }

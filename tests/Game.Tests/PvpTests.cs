@@ -32,7 +32,7 @@ public class PvpTests
     /// challenge button (pk) asks Bob through the server, Bob's client shows the challenge; Bob refuses and Ann is
     /// told; Ann asks again and Bob's box runs out, which refuses too; Ann asks a third time and Bob accepts: both
     /// clients connect to the area/PvP server, enter the fight and tell they are ready, and the server relays each
-    /// side's moves to the other. Ann's attacks hit Bob until the server settles the fight: Bob's client shows the
+    /// side's moves to the other. Ann's first blow sets her pet on Bob, whose attacks reach his side; her attacks hit Bob until the server settles the fight: Bob's client shows the
     /// lost duel, Ann's the won one; each returns to the city from it, and they fight a second time, where nobody strikes
     /// until the fight's time runs out and the challenged wins (each side ready once a duel).
     /// </summary>
@@ -103,9 +103,18 @@ public class PvpTests
             // Ann's pet enters the fight with her: Bob's side is told of it.
             StartRun.WaitFor(server, "pvp: Ann's Cub enters the fight, Bob is told\n");
 
-            // Ann strikes (the attack key, as the editor reads it): her hits reach Bob's role, the area server
-            // takes them from Bob's hp and, at 0, settles the fight: Bob's client shows its lose window, Ann's
-            // plays Bob's fall and then shows its end window.
+            // Ann strikes (the attack key, as the editor reads it): her blow locks Bob as her target, and her pet
+            // goes for him too; its attacks reach Bob's side and count on his hp with hers.
+            Screen(a, "key J\nframes 15");
+            for (int i = 0; i < 10 && !StartRun.Peek(server).Contains("pvp: CS_CHANLLENGE_PET_INPUT_PUSH of Ann relayed\n"); i++)
+            {
+                Screen(a, "frames 30");
+            }
+            int petHit = StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_PET_INPUT_PUSH of Ann relayed\n");
+            Screen(a, "frames 30");
+            StartRun.WaitFor(server, "pvp: Ann hits Bob, ", petHit);
+            // Her hits reach Bob's role, the area server takes them from Bob's hp and, at 0, settles the fight: Bob's
+            // client shows its lose window, Ann's plays Bob's fall and then shows its end window.
             for (int i = 0; i < 12 && !StartRun.Peek(server).Contains("pvp: Ann beat Bob (fell)\n"); i++)
             {
                 Screen(a, "key J\nframes 15");
