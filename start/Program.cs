@@ -26,6 +26,8 @@
 //                         "  button NAME" for each active clickable (UIButton, UIButtonMessage, UIEventListener,
 //                         UIPopupList or UIToggle, enabled; a toggle adds " (on)" or " (off)"); objects of a window
 //                         nested in another are listed under the nested one
+//   drop NAME             the game's connection NAME ("pvp": the area server's, "main": the logic server's) loses its
+//                         link, as when the device's network goes: its socket is shut under it, then a frame
 // Each command is echoed first as "> command"; a command that finds nothing prints "! ..." and the run goes on.
 using System;
 using System.Collections.Generic;
@@ -101,6 +103,9 @@ public static class Program
                 break;
             case "screen":
                 Screen();
+                break;
+            case "drop":
+                Drop(arg);
                 break;
             case "press":
             case "release":
@@ -296,6 +301,25 @@ public static class Program
         field.Submit();
         go.SendMessage("OnSubmit", SendMessageOptions.DontRequireReceiver);
         Frames(1);
+    }
+
+    // ---------- network ----------
+
+    static void Drop(string name)
+    {
+        foreach (System.Reflection.FieldInfo f in typeof(CNetSys).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+        {
+            CNetConnection conn = CNetSys.Instance != null ? f.GetValue(CNetSys.Instance) as CNetConnection : null;
+            System.Net.Sockets.TcpClient client = conn != null && conn.Name == name ? typeof(CNetConnection).GetField("m_client",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(conn) as System.Net.Sockets.TcpClient : null;
+            if (client != null && client.Client != null && client.Connected)
+            {
+                client.Client.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+                Frames(1);
+                return;
+            }
+        }
+        Say("no connection " + name);
     }
 
     // ---------- joystick ----------

@@ -32,9 +32,11 @@ public class PvpTests
     /// challenge button (pk) asks Bob through the server, Bob's client shows the challenge; Bob refuses and Ann is
     /// told; Ann asks again and Bob's box runs out, which refuses too; Ann asks a third time and Bob accepts: both
     /// clients connect to the area/PvP server, enter the fight and tell they are ready, and the server relays each
-    /// side's moves to the other. Ann's first blow sets her pet on Bob, whose attacks reach his side; her attacks hit Bob until the server settles the fight: Bob's client shows the
-    /// lost duel, Ann's the won one; each returns to the city from it, and they fight a second time, where nobody strikes
-    /// until the fight's time runs out and the challenged wins (each side ready once a duel).
+    /// side's moves to the other. Ann's first blow sets her pet on Bob, whose attacks reach his side; her attacks hit
+    /// Bob until the server settles the fight: Bob's client shows the lost duel, Ann's the won one; each returns to the
+    /// city from it, and they fight a second time, where Bob's dropped area connection connects again (its reconnect
+    /// bound to the duel) and nobody strikes until the fight's time runs out and the challenged wins (each side ready
+    /// once a duel).
     /// </summary>
     [Fact]
     public void AChallengeIsAcceptedAndBothClientsFightThroughTheAreaServer()
@@ -137,6 +139,10 @@ public class PvpTests
             Screen(a, "frames 200");
             StartRun.WaitFor(server, "pvp: Ann is ready, the fight begins\n", at);
             Screen(b, "frames 150");
+            // Bob's network drops his area connection: his client connects again and tells the area server, which
+            // binds the new connection to the duel; its result reaches him there.
+            Screen(b, "drop pvp\nframes 60");
+            StartRun.WaitFor(server, " reconnects\n", at);
             File.WriteAllText(clock, "0.03");
             for (int i = 0; i < 20 && !StartRun.Peek(server).Substring(at).Contains("pvp: Bob beat Ann (time ran out)\n"); i++)
             {

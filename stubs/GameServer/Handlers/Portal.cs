@@ -21,6 +21,8 @@ namespace GameServer
         static readonly Dictionary<ulong, int> s_areaOf = new Dictionary<ulong, int>();
         // The area connection each role entered its area on.
         static readonly Dictionary<ulong, Conn> s_connOf = new Dictionary<ulong, Conn>();
+        // The area and unit of a role whose area connection closed, until its reconnect (Rebind) puts it back.
+        static readonly Dictionary<ulong, KeyValuePair<int, tortador.UnitDetailInfo>> s_dropped = new Dictionary<ulong, KeyValuePair<int, tortador.UnitDetailInfo>>();
 
         public void Register(Dispatcher d)
         {
@@ -187,6 +189,7 @@ namespace GameServer
                 if (uid != 0)
                 {
                     Log.Line("portal: uid " + uid + " leaves area " + s_areaOf[uid]);
+                    s_dropped[uid] = new KeyValuePair<int, tortador.UnitDetailInfo>(s_areaOf[uid], s_areas[s_areaOf[uid]][uid]);
                     Leave(uid);
                 }
             }
@@ -317,13 +320,20 @@ namespace GameServer
             }
         }
 
-        /// <summary>A reconnected area connection becomes its role's in the area it is in; returns the area (0: none).</summary>
+        /// <summary>A reconnected area connection becomes its role's in the area it is in, or was in when its connection dropped; returns the area (0: none).</summary>
         public static int Rebind(Call call)
         {
             Role role = RoleOfAccount(call);
             lock (s_areas)
             {
                 int aid;
+                KeyValuePair<int, tortador.UnitDetailInfo> dropped;
+                if (role != null && !s_areaOf.ContainsKey(role.Uid) && s_dropped.TryGetValue(role.Uid, out dropped))
+                {
+                    s_dropped.Remove(role.Uid);
+                    s_areas[dropped.Key][role.Uid] = dropped.Value;
+                    s_areaOf[role.Uid] = dropped.Key;
+                }
                 if (role == null || !s_areaOf.TryGetValue(role.Uid, out aid))
                 {
                     return 0;
