@@ -32,6 +32,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -305,16 +307,19 @@ public static class Program
 
     // ---------- network ----------
 
+    // The game's connections are CNetSys's fields (CNetConnection, named); a lost network leaves the game's socket dead
+    // under it, which its reading thread finds out as the server's close.
     static void Drop(string name)
     {
-        foreach (System.Reflection.FieldInfo f in typeof(CNetSys).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+        const BindingFlags Own = BindingFlags.Instance | BindingFlags.NonPublic;
+        foreach (FieldInfo f in typeof(CNetSys).GetFields(Own))
         {
             CNetConnection conn = CNetSys.Instance != null ? f.GetValue(CNetSys.Instance) as CNetConnection : null;
-            System.Net.Sockets.TcpClient client = conn != null && conn.Name == name ? typeof(CNetConnection).GetField("m_client",
-                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(conn) as System.Net.Sockets.TcpClient : null;
+            TcpClient client = conn != null && conn.Name == name
+                ? typeof(CNetConnection).GetField("m_client", Own).GetValue(conn) as TcpClient : null;
             if (client != null && client.Client != null && client.Connected)
             {
-                client.Client.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+                client.Client.Shutdown(SocketShutdown.Both);
                 Frames(1);
                 return;
             }

@@ -22,7 +22,8 @@ namespace GameServer
         // The area connection each role entered its area on.
         static readonly Dictionary<ulong, Conn> s_connOf = new Dictionary<ulong, Conn>();
         // The area and unit of a role whose area connection closed, until its reconnect (Rebind) puts it back.
-        static readonly Dictionary<ulong, KeyValuePair<int, tortador.UnitDetailInfo>> s_dropped = new Dictionary<ulong, KeyValuePair<int, tortador.UnitDetailInfo>>();
+        static readonly Dictionary<ulong, KeyValuePair<int, tortador.UnitDetailInfo>> s_dropped =
+            new Dictionary<ulong, KeyValuePair<int, tortador.UnitDetailInfo>>();
 
         public void Register(Dispatcher d)
         {
@@ -320,7 +321,10 @@ namespace GameServer
             }
         }
 
-        /// <summary>A reconnected area connection becomes its role's in the area it is in, or was in when its connection dropped; returns the area (0: none).</summary>
+        /// <summary>
+        /// A reconnected area connection becomes its role's in the area it is in, or was in when its connection dropped;
+        /// returns the area (0: none).
+        /// </summary>
         public static int Rebind(Call call)
         {
             Role role = RoleOfAccount(call);
