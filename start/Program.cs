@@ -26,10 +26,14 @@
 //                         "  button NAME" for each active clickable (UIButton, UIButtonMessage, UIEventListener,
 //                         UIPopupList or UIToggle, enabled; a toggle adds " (on)" or " (off)"); objects of a window
 //                         nested in another are listed under the nested one
+//   drop NAME             the game's connection NAME ("pvp": the area server's, "main": the logic server's) loses its
+//                         link, as when the device's network goes: its socket is shut under it, then a frame
 // Each command is echoed first as "> command"; a command that finds nothing prints "! ..." and the run goes on.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -101,6 +105,9 @@ public static class Program
                 break;
             case "screen":
                 Screen();
+                break;
+            case "drop":
+                Drop(arg);
                 break;
             case "press":
             case "release":
@@ -296,6 +303,28 @@ public static class Program
         field.Submit();
         go.SendMessage("OnSubmit", SendMessageOptions.DontRequireReceiver);
         Frames(1);
+    }
+
+    // ---------- network ----------
+
+    // The game's connections are CNetSys's fields (CNetConnection, named); a lost network leaves the game's socket dead
+    // under it, which its reading thread finds out as the server's close.
+    static void Drop(string name)
+    {
+        const BindingFlags Own = BindingFlags.Instance | BindingFlags.NonPublic;
+        foreach (FieldInfo f in typeof(CNetSys).GetFields(Own))
+        {
+            CNetConnection conn = CNetSys.Instance != null ? f.GetValue(CNetSys.Instance) as CNetConnection : null;
+            TcpClient client = conn != null && conn.Name == name
+                ? typeof(CNetConnection).GetField("m_client", Own).GetValue(conn) as TcpClient : null;
+            if (client != null && client.Client != null && client.Connected)
+            {
+                client.Client.Shutdown(SocketShutdown.Both);
+                Frames(1);
+                return;
+            }
+        }
+        Say("no connection " + name);
     }
 
     // ---------- joystick ----------
