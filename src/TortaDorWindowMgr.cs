@@ -65,6 +65,7 @@ public class TortaDorWindowMgr : MonoBehaviour
     {
         public CWindow m_key;
         public int m_state;
+        public int m_argc1;
         public RessType m_ressType;
     }
 
@@ -325,7 +326,7 @@ public class TortaDorWindowMgr : MonoBehaviour
             {
                 if (info.m_root == root)
                 {
-                    m_coveredList.Add(new OpenedWindow { m_key = info.m_key, m_state = root.m_state, m_ressType = info.m_ressType });
+                    m_coveredList.Add(new OpenedWindow { m_key = info.m_key, m_state = root.m_state, m_argc1 = root.m_argc1, m_ressType = info.m_ressType });
                 }
             }
         }
@@ -581,6 +582,7 @@ public class TortaDorWindowMgr : MonoBehaviour
             if (!IsMainCityWindow(root) && root.m_needRecovery && root.m_ressType == RessType.RT_Window)
             {
                 InsertOpenWindow(root.m_currentWindowEnum, root.m_state, root.m_luaWindowName, false, root.m_ressType);
+                m_recoveryList[m_recoveryList.Count - 1].m_argc1 = root.m_argc1;
             }
             root.m_needRecovery = true;
             root.InitWindow(false, WindowRoot.CLOSE_STATE);
@@ -683,6 +685,7 @@ public class TortaDorWindowMgr : MonoBehaviour
             {
                 lua = opened.m_key.m_windowName;
             }
+            WindowRoot.s_argc1 = opened.m_argc1;
             SetWindowStatus(opened.m_key.m_windowEnum, opened.m_ressType, true, opened.m_state, lua, null);
         }
         m_isRecovering = recovering;

@@ -86,6 +86,10 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// The state the window was last opened with.
     /// </summary>
     public int m_selfOpenState = 0;
+    /// <summary>
+    /// The popup argument (s_argc1) the window was last opened with, given back when it is reopened.
+    /// </summary>
+    public int m_argc1 = 0;
     public bool m_playOpenAnimEnd = true;
     public bool m_canSeeWindow = true;
     public bool m_needRecovery = true;
@@ -133,6 +137,7 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             m_state = state;
             m_selfOpenState = state;
+            m_argc1 = s_argc1;
             if (!m_hasCreated)
             {
                 m_hasCreated = true;

@@ -141,7 +141,7 @@ public class TaskTests
     /// with their times (the daily tasks 1 of 2, from the server's DAY_ACTIVE_INFO); its find-back has nothing for
     /// a role made today; the Merchant's round (level 2 now) is fought in the first dungeon level and handed in at the
     /// Sage; the daily window's Merchant's Week makes the week's errand, which is fought there too and handed in from
-    /// the daily window, and the next is made. Next day (the server's clock a day on, a second start): the daily tasks and the daily
+    /// the daily window, and the next is made (level 2's unlock tip, left open across the fights, is shown again after them). Next day (the server's clock a day on, a second start): the daily tasks and the daily
     /// window's counts start over, and the find-back lists the previous day's missed activities; finding them back
     /// in full is refused for want of diamonds, free gives half the experience.
     /// </summary>
@@ -168,7 +168,7 @@ public class TaskTests
                 "click daily_ui_window/btn_close\nframes 30\nclick teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/skill1Btn\nframes 500\nscreen\n" +
                 "click Dradera3D_ui_window/7\nframes 90\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
-                "click wancheng_ui_window/bgBtn\nframes 10\nclick tip_unlock_ui_window/btn_ok\nframes 10\nclick tip_lvlup_ui_window/Btn\nframes 10\n" +
+                "click wancheng_ui_window/bgBtn\nframes 10\n" +
                 WeekLoop + "frames 60\nscreen\nclick threereward_access_ui_window/btn_close\nframes 10\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/skill1Btn\nframes 500\n" +
@@ -237,6 +237,8 @@ public class TaskTests
         Assert.Contains("  label label: Merchant's Week\n  label label: Coins, experience\n  label num: This week 0/3\n  label huoyuedu: +0\n" +
             "  button btn_goahead\n  label label: Hand in\n", Window(day1[9], "daily_ui_window"));
         Assert.Contains("  label task_label: [0eef48]Week's errand(2/2)\n", Window(day1[9], "juxianzhuang_ui_window"));
+        // Level 2's unlock tip, left open across the fights, is shown again in the city after each.
+        Assert.Contains("  label skill_name: [d1ddec]Fishing\n", Window(day1[9], "tip_unlock_ui_window"));
         Assert.Contains("task: Tia handed in 4102, coins 1310, exp +80", log);
         Assert.Contains("  label num: This week 1/3\n  label huoyuedu: +0\n  button btn_goahead\n  label label: Go\n", Window(day1[10], "daily_ui_window"));
         Assert.Contains("  label task_label: [e0f1ff]Week's errand(0/2)\n", Window(day1[10], "juxianzhuang_ui_window"));
