@@ -2889,7 +2889,8 @@ public class HandlePlayWindow : WindowRoot
     {
         EventSys.Instance.AddEvent(EEventType.RTBattle_UI_HideScoreBroad, null, null);
 
-        if (!CheckBtnCanClick(gb))
+        // HandleClickCall has just checked the click's interval: only the guide's button is checked here.
+        if (!CheckBtnCanClick(gb, false))
         {
             return;
         }

@@ -77,7 +77,7 @@ public class CardTests
                 "click fuben_level_ui_window/btn_level_up\nframes 20\nscreen\n" +
                 "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nscreen\n" +
                 "click cardSelect_ui_window/btn_fight\nframes 300\nscreen\n" +
-                "click play_ui_window/skill1Btn\nframes 510\n" +
+                "click play_ui_window/skill1Btn\nframes 45\nscreen\nframes 15\nscreen\nframes 15\nscreen\nframes 15\nscreen\nframes 420\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_saodang\nframes 100\nclick fuben_saodang_ui_window/btn_close\nframes 30\n" +
                 "click fuben_level_ui_window/btn_saodang\nframes 100\nclick fuben_saodang_ui_window/btn_close\nframes 30\n" +
@@ -104,7 +104,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 24, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 28, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -193,6 +193,9 @@ public class CardTests
         Assert.DoesNotContain("[Error] EventSys", output);
         Assert.Contains("dungeon: Ann starts 10101", log);
         Assert.Contains("  label heroname: Ann\n", Window(screens[13], "play_ui_window"));
+        // The level's coins (the server's value drop) fall with its bandits: picked up, each pile's amount floats
+        // over the role (pick_label's gold).
+        Assert.Matches(@"\[window\] play_ui_window\n(  .*\n)*  label gold: \+\d+G\n", string.Join("", screens, 14, 4));
 
         // The fight won and the level swept three times (two ore each) and the gift bag (two more): the star-up's
         // ten ore and 300 coins are paid, the card shows its second star, the top one: no further star-up.
@@ -200,46 +203,46 @@ public class CardTests
         Assert.Equal(3, log.Split("dungeon: Ann swept 10101 1 times").Length - 1);
         Assert.Contains("bag: Ann used 1 of gift 300001", log);
         Assert.Contains("card: Ann raised card 1103 to star 2, 0 of 200001 and coins 530 left", log);
-        Assert.Contains("  label content: Star up for 300 coins?\n", Window(screens[14], "error_ui_window"));
-        win = Window(screens[15], "cardInfo_ui_window");
+        Assert.Contains("  label content: Star up for 300 coins?\n", Window(screens[18], "error_ui_window"));
+        win = Window(screens[19], "cardInfo_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
         Assert.Contains("  label cardStar: ★★\n  label zdl: Combat 130\n", win);
         Assert.DoesNotContain("btn_sx", win);
         // Then the star-up's success window (New_CardStarUpSuc_ui_window): the card, its score and stats before and after.
-        win = Window(screens[16], "New_CardStarUpSuc_ui_window");
+        win = Window(screens[20], "New_CardStarUpSuc_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
         Assert.Contains("  label ppName: Score\n  label pre: 110\n  label now: 130\n  label ppName: HP\n  label pre: 900\n  label now: 1000\n", win);
         Assert.Contains("  label ppName: Defense\n  label pre: 40\n  label now: 45\n", win);
         Assert.DoesNotContain("[NO LABEL]", win);
 
         // The soul box is a VIP right (constant 10023, VIP level 1): the unpaid role's pavilion shows no SoulBoxBtn.
-        win = Window(screens[17], "lottery_ui_window");
+        win = Window(screens[21], "lottery_ui_window");
         Assert.DoesNotContain("SoulBoxBtn", win);
 
         // The arena's defence team (team_btn, the card select's state 7): the card taken in raises the defence
         // combat (DefCombat alone re-sums it; each module's change re-sums it too); back restores the team the
         // window opened with (an event of nothing: all re-summed), so the select opens again at the first value;
         // taken in and kept, the arena shows it.
-        int defence0 = int.Parse(Label(Window(screens[18], "pvp_main_ui_window"), "value"));
-        int defence1 = int.Parse(Label(Window(screens[19], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
-        int defence2 = int.Parse(Label(Window(screens[20], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
+        int defence0 = int.Parse(Label(Window(screens[22], "pvp_main_ui_window"), "value"));
+        int defence1 = int.Parse(Label(Window(screens[23], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
+        int defence2 = int.Parse(Label(Window(screens[24], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
         Assert.True(defence1 > defence0, defence0 + " " + defence1);
         Assert.Equal(defence0, defence2);
-        Assert.Equal(defence1, int.Parse(Label(Window(screens[21], "pvp_main_ui_window"), "value")));
+        Assert.Equal(defence1, int.Parse(Label(Window(screens[25], "pvp_main_ui_window"), "value")));
         Assert.Contains("card: Ann team 7: 1103\n", log);
         Assert.Contains("card: Ann team 7: \n", log);
 
         // The arena: Bob is the opponent; the challenge opens the card select with the card at its two stars, the
         // touch takes it into the arena's team (5), btn_fight sends the challenge and the fight window opens.
-        Assert.Contains("  label name: Bob\n", Window(screens[21], "pvp_main_ui_window"));
-        win = Window(screens[21], "cardSelect_ui_window");
+        Assert.Contains("  label name: Bob\n", Window(screens[25], "pvp_main_ui_window"));
+        win = Window(screens[25], "cardSelect_ui_window");
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★★\n  label name: Shield Bearer\n", win);
         Assert.Contains("card: Ann team 5: 1103", log);
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[22]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[26]);
         // hero_1 calls the card into the fight (it stays its time, constant 50016): the fight goes on.
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n", screens[23]);
-        Assert.DoesNotContain("[Exception]", screens[22] + screens[23]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n", screens[27]);
+        Assert.DoesNotContain("[Exception]", screens[26] + screens[27]);
     }
 }

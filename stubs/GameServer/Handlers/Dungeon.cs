@@ -194,6 +194,8 @@ namespace GameServer
             {
                 body.pworldStartRsp.random.Add(r.Next(1, 10000));
             }
+            // the win's coins, dropped by the level's monsters as they fall (DropItemsMgr's value drop)
+            body.pworldStartRsp.mapDropItem.Add(new tortador.CSItem { id = BagFeature.Coin, num = level.Coins });
             call.Reply(body);
         }
     
