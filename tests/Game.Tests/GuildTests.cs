@@ -808,4 +808,43 @@ public class GuildTests
             File.Delete(clock);
         }
     }
+    [Fact]
+    public void TwoMembersOfAGuildInTheSiegesWaitingAreaSeeEachOthersNameLabel()
+    {
+        // Ann founds Lions, Bob joins it; both sign in to the siege from the territory's battleground: Bob, come
+        // second into its waiting area (the view of the room), sees Ann there with her name label and guild.
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            StartRun.Send(a, LoginQingqiu("siegeann", "Ann") + Found("Lions"));
+            StartRun.Send(b, LoginQingqiu("siegebob", "Bob"));
+            StartRun.WaitFor(server, "guild: Ann founds \"Lions\"", 0, 120);
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.Send(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply");
+            StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
+            StartRun.Send(a, "frames 10\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/btn_pass");
+            StartRun.WaitFor(server, "guild: Ann accepts Bob into \"Lions\"");
+            string siege = "click guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\n"
+                + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60\n"
+                + "click guildwar_main_ui_window/fight_btn\nframes 30";
+            StartRun.Send(a, "frames 10\n" + siege);
+            StartRun.WaitFor(server, "guildwar: Ann of \"Lions\" enters the siege, 1 of the guild in it", 0, 120);
+            StartRun.Send(b, "frames 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\n"
+                + siege.Replace("fight_btn\nframes 30", "fight_btn\nframes 20"));
+            StartRun.WaitFor(server, "guildwar: Bob of \"Lions\" enters the siege, 2 of the guild in it", 0, 120);
+            // (the portal takes him into the fight some 40 frames on)
+            string screen = Screen(b, "frames 5");
+            Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label uname: \[d1ddec\]Bob\n  label guildname: <Lions>\n", screen);
+            Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label uname: \[d1ddec\]Ann\n  label guildname: \[0095d3\]<Lions>\n", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            StartRun.Stop(server);
+        }
+    }
 }

@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: entering the main city. A view for each scene (ENTER_VIEW's screen: the
 // roles already there, each of them told of the newcomer by ENTER_NOTIFY; MOVE: where a role stands, sent on
-// to the others of its scene; LEAVE_VIEW), the player's
+// to the others of its scene; LEAVE_VIEW, sent once the next scene has answered: the scene left before it), the player's
 // info (INFO: the role's country, and each system's part; a feature adds its part with
 // Dispatcher.AddTo), the client's saved values (CLIENT_STORE_GET/SET), and, until a feature answers
 // them itself (Dispatcher.On), the other requests MainCityState/SceneBaseState send on entry: the
@@ -140,6 +140,9 @@ namespace GameServer
         /// </summary>
         static readonly Dictionary<long, Dictionary<long, Role>> s_views = new Dictionary<long, Dictionary<long, Role>>();
         static readonly Dictionary<long, long> s_sceneOf = new Dictionary<long, long>();
+        // rid -> the scene it was in when it entered another: the client leaves it (LEAVE_VIEW) once the new
+        // scene's view has answered (SceneManager.ReqEnterSceneSuc raises SelfLeaveScene then).
+        static readonly Dictionary<long, long> s_leaving = new Dictionary<long, long>();
 
         /// <summary>The connections of the other roles of the role's zone in the view of the scene the role is in.</summary>
         internal static List<Conn> Others(World world, Role role)
@@ -192,7 +195,7 @@ namespace GameServer
             }
         }
 
-        /// <summary>How another client sees the role: name, level and where it stands (whole units, as the city takes them).</summary>
+        /// <summary>How another client sees the role: name, level, guild and where it stands (whole units, as the city takes them).</summary>
         static tortador.SCActivityViewEnterNotify Seen(Role r)
         {
             tortador.SCActivityViewEnterNotify n = new tortador.SCActivityViewEnterNotify();
@@ -205,6 +208,12 @@ namespace GameServer
             n.y = (int)r.Y;
             n.z = (int)r.Z;
             n.pet_info = new tortador.PetTeamInfo();   // no pets: ScenePlayerManager compares a known role's pets with it
+            GuildFeature.Guild g = GuildFeature.Of(r);
+            if (g != null)
+            {
+                n.guildName = g.Name;
+                n.gid = g.Id.ToString();
+            }
             return n;
         }
 
@@ -226,6 +235,11 @@ namespace GameServer
                 if (!s_views.ContainsKey(screen))
                 {
                     s_views[screen] = new Dictionary<long, Role>();
+                }
+                long was;
+                if (s_sceneOf.TryGetValue(call.Role.Rid, out was))
+                {
+                    s_leaving[call.Role.Rid] = was;
                 }
                 s_views[screen][call.Role.Rid] = call.Role;
                 s_sceneOf[call.Role.Rid] = screen;
@@ -274,14 +288,28 @@ namespace GameServer
                 call.Fail(tortador.CS_ERRNO.ERRNO_NO_CREATE_USER);
                 return;
             }
-            List<Conn> others = Others(call.World, call.Role);
+            List<Conn> others;
             lock (s_views)
             {
-                long screen;
-                if (s_sceneOf.TryGetValue(call.Role.Rid, out screen))
+                long screen, was;
+                if (s_leaving.TryGetValue(call.Role.Rid, out was))
                 {
-                    s_views[screen].Remove(call.Role.Rid);
-                    s_sceneOf.Remove(call.Role.Rid);
+                    // the scene left before the one just entered (the same one: still in it)
+                    s_leaving.Remove(call.Role.Rid);
+                    others = s_sceneOf[call.Role.Rid] != was ? Others(call.World, call.Role, was) : new List<Conn>();
+                    if (s_sceneOf[call.Role.Rid] != was)
+                    {
+                        s_views[was].Remove(call.Role.Rid);
+                    }
+                }
+                else
+                {
+                    others = Others(call.World, call.Role);
+                    if (s_sceneOf.TryGetValue(call.Role.Rid, out screen))
+                    {
+                        s_views[screen].Remove(call.Role.Rid);
+                        s_sceneOf.Remove(call.Role.Rid);
+                    }
                 }
             }
             tortador.SCActivityViewLeave leave = new tortador.SCActivityViewLeave { rid = call.Role.Rid };
