@@ -119,10 +119,21 @@ public class UIButton : MonoBehaviour
 
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
+    // As NGUI's: greyed, a button with a collider turns its collider off (the touch passes it by), one without
+    // turns itself off.
     public bool isEnabled
     {
-        get { return enabled; }
-        set { enabled = value; }
+        get
+        {
+            Collider col = collider;
+            return enabled && (col == null || col.enabled);
+        }
+        set
+        {
+            Collider col = collider;
+            if (col != null) col.enabled = value;
+            else enabled = value;
+        }
     }
 
     void OnClick()
