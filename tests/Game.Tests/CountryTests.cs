@@ -74,7 +74,7 @@ public class CountryTests
 
         // The main city's Courier: the transfer window's main-city section.
         Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
-            + "  label label: The road to the capital is open.\n  button btn_go1\n", Window(screens[1], "transfer_npc_ui_window"));
+            + "  label label: The road to the capital is open.\n  button btn_go1\n  button btn_go2\n  button btn_go6\n", Window(screens[1], "transfer_npc_ui_window"));
 
         // Its button: the capital of country 3 (area 3) asked for and entered; the city's view left; the capital's
         // fight window and its Courier, none of the city's NPCs.
@@ -91,7 +91,7 @@ public class CountryTests
 
         // The capital's Courier: the capital's section, whose button leads back to the main city.
         Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
-            + "  label label: The main city is a step away.\n  button btn_go3\n", Window(screens[3], "transfer_npc_ui_window"));
+            + "  label label: The main city is a step away.\n  button btn_go3\n  button btn_go2\n  button btn_go6\n", Window(screens[3], "transfer_npc_ui_window"));
         int back = log.IndexOf("area: CS_CHANLLENGE_QUIT", inCapital, StringComparison.Ordinal);
         Assert.True(back > 0, log);
         Assert.True(log.IndexOf("city: Ann enters", back, StringComparison.Ordinal) > 0, log);
@@ -161,12 +161,17 @@ public class CountryTests
             StartRun.Send(bob, Login.Replace("ACCOUNT", "escortbob").Replace("input_name Ann", "input_name Bob")
                 + "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300\nscreen\n");
             StartRun.WaitFor(bob, "label heroname: Bob", 0, 180);
-            string output = StartRun.Run(Login.Replace("ACCOUNT", "escortann") +
+            // Ann sets off; the car's road takes the server's minute; then she hands the escort in.
+            Process ann = StartRun.Begin();
+            StartRun.Send(ann, Login.Replace("ACCOUNT", "escortann") +
                 "click Dradera3D_ui_window/8\nframes 90\nscreen\nclick yabiao_ui_window/btn_refresh\nframes 30\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_start\nframes 30\nscreen\n" +
-                "click error_ui_window/okBtn\nframes 60\nclick Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n" +
-                "frames 1500\nclick yabiao_ui_window/btn_reward\nframes 60\nscreen\n", StartRun.CopyData());
+                "click error_ui_window/okBtn\nframes 60\nclick Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n");
+            StartRun.WaitFor(server, " arrives\n", 0, 150);
+            StartRun.Send(ann, "frames 60\nclick yabiao_ui_window/btn_reward\nframes 60\nscreen\n");
+            StartRun.Send(ann, null);
+            string output = StartRun.Finish(ann, 120);
             screens = output.Replace("\r", "").Split("> screen\n");
             road = Screen(bob, "frames 90");
         }
@@ -413,5 +418,69 @@ public class CountryTests
             if (c != null) StartRun.Stop(c);
             StartRun.Stop(server);
         }
+    }
+
+    /// <summary>
+    /// An enemy capital through the border: Ann of Qingqiu, crowned by her guild, sets off her escort car; Bob of
+    /// Jinling, logged in after, takes the daily window's king's statue: the transfer window asks for the enemy
+    /// country, and the cross-scene navigation walks him to the main city's Courier, through its border button (the
+    /// border's area), to the border's portal of Qingqiu and into its capital, where the car on the road is shown to
+    /// him (the area's ready) with Ann's statue. His blows rob the car (ESCORT_ATTACK: its HP pushed to both).
+    /// </summary>
+    [Fact]
+    public void AnEnemyRoleCrossesTheBorderIntoACapitalAndRobsTheEscortCar()
+    {
+        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
+        string clock = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(clock, (((12 * 3600 - second) % 86400 + 86400) % 86400 / 3600.0).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        string log;
+        try
+        {
+            a = StartRun.Begin();
+            StartRun.Send(a, Login.Replace("ACCOUNT", "robann") +
+                "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
+                "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n" +
+                "click guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_start\nframes 30\n" +
+                "click error_ui_window/okBtn\nframes 60");
+            StartRun.WaitFor(server, "escort: Ann's car 3001 sets off", 0, 180);
+            b = StartRun.Begin();
+            StartRun.Send(b, Login.Replace("ACCOUNT", "robbob").Replace("input_name Ann", "input_name Bob").Replace("Country_ico1", "Country_ico2") + "screen\n");
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 180);
+            string screen = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item33/btn_goahead\nframes 30");
+            Assert.Contains("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n  label label: Which country's capital?\n"
+                + "  button btn_go4\n  label txt: Go to Chiyan\n  button btn_go5\n  label txt: Go to Qingqiu\n", screen);
+            StartRun.Send(b, "click transfer_npc_ui_window/btn_go5\nframes 600");
+            StartRun.WaitFor(server, "portal: Bob enters area 101 ", 0, 120);
+            StartRun.WaitFor(server, "portal: Bob enters area 3 ", 0, 120);
+            StartRun.WaitFor(server, "escort: Bob, ready in area 3, is told of 1 cars on the road", 0, 60);
+            screen = TeamTests.Until(b, "frames 30", "button monster_biaoche_jin");
+            Assert.Contains("  label state_label: Qingqiu\n", Window(screen, "juxianzhuang_ui_window"));
+            Assert.Contains("  label name: [ffd800][Qingqiu]Ann's White Cart[-]\n", Window(screen, "juxianzhuang_ui_window"));
+            Assert.Contains("  label name: <color=#f51414>Ann</color>\n", Window(screen, "juxianzhuang_ui_window"));
+            Assert.Contains("  button longnv_01_di\n", Window(screen, "Dradera3D_ui_window"));
+
+            // Bob steps up to the car and strikes it until it is robbed (four blows of ResCarList's 250).
+            StartRun.Send(b, "stick -1 0 Move Joystick\nframes 13\nstick 0 0 Move Joystick\nframes 10");
+            for (int i = 0; i < 10 && !StartRun.Peek(server).Contains("it is robbed"); i++)
+            {
+                screen = Screen(b, "click Dradera3D_ui_window/monster_biaoche_jin\nframes 30\nkey J\nframes 30\nkey J\nframes 30\nkey J\nframes 30");
+            }
+            StartRun.WaitFor(server, "escort: Bob strikes Ann's car 3001 for 250, hp 0, it is robbed, told to 2 roles");
+            screen = Screen(b, "frames 30");
+            Assert.Contains("  label heroname: [cedfe7][Qingqiu]Ann's White Cart\n", screen);
+            Assert.Contains("  label HPnum: Dead\n", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            log = StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            System.IO.File.Delete(clock);
+        }
+        Assert.Contains("escort: Bob strikes Ann's car 3001 for 250, hp 750, told to 2 roles\n", log);
     }
 }

@@ -23,7 +23,11 @@
 // while a war is pending, for the treasury cost of ResConstantList.guild.json's 501307 when the treasury holds
 // 501306); the war, starting at the second full hour after, is pushed to both countries' online roles
 // (CWAR_DECLARE_PUSH) and answers CWAR_INFO; a country's view (COUNTRY_VIEW) shows its power, treasury and king.
-// A capital whose country has a king shows his statue to the roles entering it (AREA_CMD_ENTER's kingStatueEnter).
+// A capital whose country has a king shows his statue to the roles entering it (AREA_CMD_ENTER's kingStatueEnter), and
+// to those in it at his crowning (SC_AREA_CMD_KING_STATUE_ENTER).
+// A role of another country strikes it there (AREA_CMD_KING_STATUE_DAMAGE): its HP, kept by the country until a new
+// king is crowned, drops by the blow and is pushed to the roles in the capital (SC_AREA_CMD_KING_STATUE_SYNCHP; at 0
+// it falls there).
 using System;
 using System.Collections.Generic;
 
@@ -67,6 +71,8 @@ namespace GameServer
             public int Day = int.MinValue;
             public string Notice = "";
             public Role King;
+            // The king's statue's HP in the capital (full at his crowning).
+            public long Statue = StatueHp;
             // How many kings the country has crowned: a role has seen the crowning when its SeenReign is this.
             public int Reign;
             // The candidates in the order they enrolled, with the funds each gave.
@@ -151,6 +157,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_INFO, WarInfo);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_CWAR_DECLARE, Declare);
             d.AddTo(tortador.CS_CMD.CS_AREA_CMD_ENTER, StatueEnter);
+            d.On(tortador.CS_CMD.CS_AREA_CMD_KING_STATUE_DAMAGE, StatueDamage);
             RegisterManage(d);
             RegisterCommand(d);
         }
@@ -269,11 +276,17 @@ namespace GameServer
                     return;
                 }
                 c.King = leader;
+                c.Statue = StatueHp;
                 c.Reign++;
                 Log.Line("country: " + leader.Name + " is crowned king of country " + leader.Country);
             }
             PushInfo(world, leader.Sid, leader.Country);
-            // The crowning, to the country's online roles (who have then seen it).
+            // His statue, to the roles in the capital.
+            tortador.SCPackageBody statue = new tortador.SCPackageBody { kingStatueEnter = Statue(leader.Sid, leader.Country) };
+            foreach (Conn conn in PortalFeature.ConnsIn(leader.Country))
+            {
+                Dispatcher.Push(conn, tortador.CS_CMD.SC_AREA_CMD_KING_STATUE_ENTER, statue);
+            }
             foreach (Role r in world.RolesOf(leader.Sid))
             {
                 Conn conn = world.OnlineConn(r);
@@ -786,28 +799,81 @@ namespace GameServer
             {
                 return;
             }
+            body.kingStatueEnter = Statue(role.Sid, aid);
+            if (body.kingStatueEnter != null)
+            {
+                Log.Line("country: " + role.Name + " sees king " + body.kingStatueEnter.units.model.name + "'s statue in area " + aid);
+            }
+        }
+
+        /// <summary>The statue of country aid's king (his look, name and country, its HP), or null without a king.</summary>
+        static tortador.SCKingStatueEnter Statue(int sid, int aid)
+        {
             Role king;
+            long hp;
             lock (s_countries)
             {
-                king = Of(role.Sid, aid).King;
+                king = Of(sid, aid).King;
+                hp = Of(sid, aid).Statue;
             }
             if (king == null)
             {
-                return;
+                return null;
             }
-            body.kingStatueEnter = new tortador.SCKingStatueEnter
+            return new tortador.SCKingStatueEnter
             {
-                hp = StatueHp,
+                hp = hp,
                 units = new tortador.UnitDetailInfo
                 {
-                    rid = king.Rid, hp = StatueHp, max_hp = StatueHp,
+                    rid = king.Rid, hp = hp, max_hp = StatueHp,
                     model = new tortador.SCActivityViewEnterNotify
                     {
                         rid = king.Rid, name = king.Name, level = king.Level, country = aid, avatar = CityFeature.StarterCostume(king.Model),
                     },
                 },
             };
-            Log.Line("country: " + role.Name + " sees king " + king.Name + "'s statue in area " + aid);
+        }
+
+        /// <summary>
+        /// A blow on the statue of the capital the role is in (a role of another country): its HP drops, pushed to the
+        /// roles in the capital (SYNCHP: the country, the king's rid, the HP left).
+        /// </summary>
+        static void StatueDamage(Call call)
+        {
+            tortador.CSKingStatueDamage req = call.Body != null ? call.Body.kingStatueDamage : null;
+            Role role = PortalFeature.RoleOf(call);
+            int aid = PortalFeature.AreaOf(call.Conn);
+            if (role == null || req == null || aid < 1 || aid > 3 || aid == role.Country || req.damage <= 0)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            long hp;
+            string king;
+            lock (s_countries)
+            {
+                Country c = Of(role.Sid, aid);
+                if (c.King == null || c.King.Rid != req.rid || c.Statue <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                c.Statue = Math.Max(0, c.Statue - req.damage);
+                hp = c.Statue;
+                king = c.King.Name;
+            }
+            call.Reply();
+            tortador.SCPackageBody push = new tortador.SCPackageBody
+            {
+                kingStatueSyncHP = new tortador.SCKingStatueSyncHP { country = aid, rid = req.rid, hp = hp },
+            };
+            List<Conn> conns = PortalFeature.ConnsIn(aid);
+            foreach (Conn conn in conns)
+            {
+                Dispatcher.Push(conn, tortador.CS_CMD.SC_AREA_CMD_KING_STATUE_SYNCHP, push);
+            }
+            Log.Line("country: " + role.Name + " strikes king " + king + "'s statue for " + req.damage + ", hp " + hp
+                + (hp == 0 ? ", it falls" : "") + ", pushed to " + conns.Count + " roles");
         }
     }
 }

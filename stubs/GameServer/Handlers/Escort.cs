@@ -13,6 +13,11 @@
 // those in its capital see it there) and arrives TravelSeconds later (ESCORT_FINISHED_NOTIFY, the task pushed as
 // finished, TASK_FINISH); TASK_COMMIT then gives the reward: the base of rows/ResLevelRewardList.country.json (300
 // coins at level 1) times the car quality's rate (rows/ResTaskItemsList.country.json), into the bag.
+// The cars on the road are listed in ESCORT_INFO (the client asks at login) and pushed again (ESCORT_NOTIFY) to a role
+// ready in a capital (its area's CHANLLENGE_READY, after the scene change that drops the client's cars), so a role
+// entering a capital after a car set off sees it there.
+// A role of another country strikes a car (ESCORT_ATTACK, each blow ResCarList's Damage): its HP drops and is pushed to
+// the zone's online roles (ESCORT_HP_NOTIFY with the striker's rid); at 0 it is robbed and takes no more blows.
 using System;
 using System.Collections.Generic;
 
@@ -27,7 +32,7 @@ namespace GameServer
         // The escort's task (ResConstantList.capital.json's 81104 names it), the car's journey, the escort's hours
         // (seconds of the server's day), the base reward in coins and the rates by quality.
         public const int TaskId = 81104;
-        const int TravelSeconds = 5;
+        const int TravelSeconds = 60;
         const int OpensAt = 18030, LastDeparture = 72000;
         const int BaseCoins = 300;
         // ResCarList.country.json: every car's HP.
@@ -46,6 +51,8 @@ namespace GameServer
         }
 
         static int s_cars = 3000;
+        // The cars on the road by id, with their owners.
+        static readonly Dictionary<int, KeyValuePair<Role, tortador.EscortCarInfo>> s_road = new Dictionary<int, KeyValuePair<Role, tortador.EscortCarInfo>>();
 
         // rows/ResDepartureTimeList.country.json: the day's departures, each of its country (id 1..3 of country 1..3,
         // bail 0); a guild guards one a day. The guilds guarding, and the cars set off, by zone, day and departure.
@@ -161,11 +168,88 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_PROTECT_OPEN, ProtectOpen);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_REFRESH_QUALITY, Refresh);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_BUY_INSURANCE, Insure);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_ATTACK, Attack);
+            d.AddTo(tortador.CS_CMD.CS_CHANLLENGE_READY, (call, body) =>
+            {
+                Role role = PortalFeature.RoleOf(call);
+                int aid = PortalFeature.AreaOf(call.Conn);
+                Conn logic = role != null ? call.World.OnlineConn(role) : null;
+                tortador.SCEscortNotify notify = new tortador.SCEscortNotify();
+                lock (s_road)
+                {
+                    foreach (KeyValuePair<Role, tortador.EscortCarInfo> on in s_road.Values)
+                    {
+                        if (role != null && on.Key.Sid == role.Sid)
+                        {
+                            notify.cars.Add(on.Value);
+                        }
+                    }
+                }
+                if (logic != null && aid >= 1 && aid <= 3 && notify.cars.Count > 0)
+                {
+                    Dispatcher.Push(logic, tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_NOTIFY, new tortador.SCPackageBody { escortNotify = notify });
+                    Log.Line("escort: " + role.Name + ", ready in area " + aid + ", is told of " + notify.cars.Count + " cars on the road");
+                }
+            });
+        }
+
+        /// <summary>The HP of car id on the road (full when none).</summary>
+        static int Hp(int car)
+        {
+            lock (s_road)
+            {
+                KeyValuePair<Role, tortador.EscortCarInfo> on;
+                return s_road.TryGetValue(car, out on) ? on.Value.hp : CarHp;
+            }
+        }
+
+        /// <summary>
+        /// ESCORT_ATTACK: a blow of a role of another country on a car on the road; its HP (none below 0) is pushed to
+        /// the zone's online roles. Refused for a car not on the road, robbed already, or of the role's own country.
+        /// </summary>
+        static void Attack(Call call)
+        {
+            tortador.CSEscortAttack req = call.Body != null ? call.Body.escortAttack : null;
+            if (call.Role == null || req == null || req.damage <= 0)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            Role owner;
+            int hp;
+            lock (s_road)
+            {
+                KeyValuePair<Role, tortador.EscortCarInfo> on;
+                if (!s_road.TryGetValue(req.car_id, out on) || on.Key.Sid != call.Role.Sid || on.Value.country == call.Role.Country || on.Value.hp <= 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                on.Value.hp = hp = Math.Max(0, on.Value.hp - req.damage);
+                owner = on.Key;
+            }
+            call.Reply();
+            tortador.SCPackageBody push = new tortador.SCPackageBody
+            {
+                escortHPNotify = new tortador.SCEscortHPNotity { car_id = req.car_id, hp = hp, rid = call.Role.Rid },
+            };
+            int told = 0;
+            foreach (Role r in call.World.RolesOf(call.Role.Sid))
+            {
+                Conn c = call.World.OnlineConn(r);
+                if (c != null)
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_HP_NOTIFY, push);
+                    told++;
+                }
+            }
+            Log.Line("escort: " + call.Role.Name + " strikes " + owner.Name + "'s car " + req.car_id + " for " + req.damage + ", hp " + hp
+                + (hp == 0 ? ", it is robbed" : "") + ", told to " + told + " roles");
         }
 
         static tortador.SCEscortUserInfo UserInfo(State s)
         {
-            return new tortador.SCEscortUserInfo { quality = s.Quality, is_safe = s.Safe, car_id = s.CarId, start_time = s.Start, hp = CarHp };
+            return new tortador.SCEscortUserInfo { quality = s.Quality, is_safe = s.Safe, car_id = s.CarId, start_time = s.Start, hp = Hp(s.CarId) };
         }
 
         /// <summary>
@@ -240,11 +324,16 @@ namespace GameServer
             World world = call.World;
             // The car on the road: every online role of the zone is told (ESCORT_NOTIFY); those in the capital see it.
             tortador.SCEscortNotify notify = new tortador.SCEscortNotify();
-            notify.cars.Add(new tortador.EscortCarInfo
+            tortador.EscortCarInfo info = new tortador.EscortCarInfo
             {
                 car_id = car, quality = s.Quality, name = role.Name, is_safe = s.Safe, start_time = s.Start,
                 country = role.Country, rid = role.Rid, hp = CarHp, level = role.Level,
-            });
+            };
+            lock (s_road)
+            {
+                s_road[car] = new KeyValuePair<Role, tortador.EscortCarInfo>(role, info);
+            }
+            notify.cars.Add(info);
             int told = 0;
             foreach (Role r in world.RolesOf(role.Sid))
             {
@@ -266,6 +355,10 @@ namespace GameServer
                     }
                     s.Arrived = true;
                     s.CarId = 0;
+                }
+                lock (s_road)
+                {
+                    s_road.Remove(car);
                 }
                 Log.Line("escort: " + role.Name + "'s car " + car + " arrives");
                 world.PushTo(role, tortador.CS_CMD.CS_LOGIC_CMD_ESCORT_FINISHED_NOTIFY, UserNotify(s));
@@ -312,6 +405,16 @@ namespace GameServer
             lock (s)
             {
                 info = new tortador.SCEscortInfo { userInfo = UserInfo(s) };
+            }
+            lock (s_road)
+            {
+                foreach (KeyValuePair<Role, tortador.EscortCarInfo> on in s_road.Values)
+                {
+                    if (on.Key.Sid == call.Role.Sid)
+                    {
+                        info.cars.Add(on.Value);
+                    }
+                }
             }
             call.Reply(new tortador.SCPackageBody { escortInfo = info });
         }
