@@ -12,9 +12,9 @@ namespace tortador
       get { return _rid; }
       set { _rid = value; }
     }
-    private int _name = default(int);
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public int name
+    private string _name = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string name
     {
       get { return _name; }
       set { _name = value; }

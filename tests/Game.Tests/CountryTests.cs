@@ -377,7 +377,7 @@ public class CountryTests
             Screen(c, "click zhudian_ui_window/btn_close\nframes 10\nclick country_ui_window/closebtn\nframes 10");
 
             // The command channel (the chat's command tab): king Ann takes speaker seat 1 (asked first in error_sec_ui_window)
-            // and, a speaker, sets Cid commander (the appointment window); Cid sees her seat and steps down.
+            // and, a speaker, sets Cid commander (the appointment window); Cid sees her seat and his, by name, and steps down.
             screen = Screen(a, "click country_financial_ui_window/closebtn\nframes 10\nclick country_ui_window/closebtn\nframes 10\n"
                 + "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_command\nframes 30\nclick chat_command_ui_window/spoker_1\nframes 30");
             Assert.Contains("  label topCotent: Take this speaker's seat?\n  button YesBtn\n", Window(screen, "error_sec_ui_window"));
@@ -387,7 +387,8 @@ public class CountryTests
                 + "click country_appoint_ui_window/affirmBtn\nframes 60");
             StartRun.WaitFor(server, "country: Ann sets Cid commander of country 3");
             screen = Screen(c, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_command\nframes 30");
-            Assert.Contains("  button spoker_1\n  label job: King\n", Window(screen, "chat_command_ui_window"));
+            Assert.Contains("  button spoker_1\n  label job: King\n  label name: Ann\n", Window(screen, "chat_command_ui_window"));
+            Assert.Contains("  button commander_1\n  label name: Cid\n", Window(screen, "chat_command_ui_window"));
             StartRun.Send(c, "click chat_command_ui_window/commander_1\nframes 30\nclick error_sec_ui_window/YesBtn\nframes 60");
             StartRun.WaitFor(server, "country: Cid steps down as commander");
             Screen(c, "click chat_ui_window/btn_hide\nframes 10");

@@ -111,8 +111,7 @@ namespace GameServer
 
         static tortador.ChatSpokerInfo Spoker(Role r)
         {
-            // The message's name is a number: no name is sent.
-            return new tortador.ChatSpokerInfo { rid = r == null ? 0 : r.Rid };
+            return new tortador.ChatSpokerInfo { rid = r == null ? 0 : r.Rid, name = r == null ? "" : r.Name };
         }
 
         static void PushCountry(World w, Role of, tortador.CS_CMD cmd, tortador.SCPackageBody body)
