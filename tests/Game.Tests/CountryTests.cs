@@ -426,10 +426,11 @@ public class CountryTests
     /// Jinling, logged in after, takes the daily window's king's statue: the transfer window asks for the enemy
     /// country, and the cross-scene navigation walks him to the main city's Courier, through its border button (the
     /// border's area), to the border's portal of Qingqiu and into its capital, where the car on the road is shown to
-    /// him (the area's ready) with Ann's statue. His blows rob the car (ESCORT_ATTACK: its HP pushed to both).
+    /// him (the area's ready) with Ann's statue. His blows strike the statue (KING_STATUE_DAMAGE: its HP pushed to the
+    /// capital) and rob the car (ESCORT_ATTACK: its HP pushed to both).
     /// </summary>
     [Fact]
-    public void AnEnemyRoleCrossesTheBorderIntoACapitalAndRobsTheEscortCar()
+    public void AnEnemyRoleCrossesTheBorderIntoACapitalStrikesTheStatueAndRobsTheEscortCar()
     {
         double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
         string clock = System.IO.Path.GetTempFileName();
@@ -463,8 +464,19 @@ public class CountryTests
             Assert.Contains("  label name: <color=#f51414>Ann</color>\n", Window(screen, "juxianzhuang_ui_window"));
             Assert.Contains("  button longnv_01_di\n", Window(screen, "Dradera3D_ui_window"));
 
-            // Bob steps up to the car and strikes it until it is robbed (four blows of ResCarList's 250).
-            StartRun.Send(b, "stick -1 0 Move Joystick\nframes 13\nstick 0 0 Move Joystick\nframes 10");
+            // Bob turns to the statue and strikes it (KING_STATUE_DAMAGE): its HP is pushed to the capital.
+            StartRun.Send(b, "stick -1 -1 Move Joystick\nframes 10\nstick 0 0 Move Joystick\nframes 10");
+            for (int i = 0; i < 6 && !StartRun.Peek(server).Contains("country: Bob strikes king Ann's statue for 1000, hp 98000"); i++)
+            {
+                screen = Screen(b, "click Dradera3D_ui_window/longnv_01_di\nframes 30\nkey J\nframes 30\nkey J\nframes 30\nkey J\nframes 30");
+            }
+            StartRun.WaitFor(server, "country: Bob strikes king Ann's statue for 1000, hp 99000, pushed to 1 roles");
+            screen = Screen(b, "frames 30");
+            Assert.Contains("  label heroname: [f82b2b]Ann Lv.1\n", screen);
+            Assert.Matches(@"label HPnum: 9\d%\n", screen);
+
+            // Then to the car, struck until it is robbed (four blows of ResCarList's 250).
+            StartRun.Send(b, "stick -1 1 Move Joystick\nframes 5\nstick 0 0 Move Joystick\nframes 10");
             for (int i = 0; i < 10 && !StartRun.Peek(server).Contains("it is robbed"); i++)
             {
                 screen = Screen(b, "click Dradera3D_ui_window/monster_biaoche_jin\nframes 30\nkey J\nframes 30\nkey J\nframes 30\nkey J\nframes 30");
