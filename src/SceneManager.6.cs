@@ -112,10 +112,11 @@ public partial class SceneManager : ISystem {
 		if (type != SceneType.TeamFubenMap && NeedRemoveSceneData) {
 			m_lastSceneType = type;
 		}
-		m_curSceneType = SceneType.None;
 		// Guild territory and world boss leave the territory return point untouched, so leaving
-		// them keeps the earlier return target.
-		if (type != SceneType.GuildTerritory && type != SceneType.WorldBoss) 
+		// them keeps the earlier return target; so do the guild war's siege and duels, entered
+		// from the territory (they leave with type None).
+		if (type != SceneType.GuildTerritory && type != SceneType.WorldBoss
+			&& m_curSceneType != SceneType.GuildWar_AttackCity && m_curSceneType != SceneType.GuildWar_Battle) 
 		{
 			// A team dungeon clears the return target instead of pointing it at the dungeon.
 			if (type == SceneType.TeamFubenMap) {
@@ -127,6 +128,7 @@ public partial class SceneManager : ISystem {
 				m_enterTerritoryPos.z = m_selfLastPos.z;
 			}
 		}
+		m_curSceneType = SceneType.None;
 
 		// Teardown order is data, then the root node with its children, then the managers, then
 		// the update handle; without this flag the scene objects outlive the exit.

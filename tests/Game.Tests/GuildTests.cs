@@ -808,4 +808,37 @@ public class GuildTests
             File.Delete(clock);
         }
     }
+
+    /// <summary>
+    /// The siege's way home: a founder signs her guild up from the territory's battleground, is taken through the
+    /// portal into the fight, leaves the siege back to the territory, and the territory's button back to the city
+    /// leads to the main city (the siege's leave keeps the scene the territory was entered from).
+    /// </summary>
+    [Fact]
+    public void AfterTheSiegeTheTerritoryLeadsBackToTheMainCity()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null;
+        try
+        {
+            a = StartRun.Begin();
+            StartRun.Send(a, LoginQingqiu("siegeann", "Ann") + Found("Lions") + "click main_ui_window/btn_guild\nframes 30\n"
+                + "click guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\nclick main_ui_window/btn_guild\nframes 30\n"
+                + "click guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60\nclick guildwar_main_ui_window/fight_btn\nframes 30\nframes 100");
+            StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START", 0, 180);
+            string screen = Screen(a, "frames 30\nclick guildwar_attackcity_wait_ui_window/back_btn\nframes 300");
+            StartRun.WaitFor(server, "guildwar: Ann leaves the siege");
+            Assert.Contains("label state_label: the guild territory", screen);
+            int from = StartRun.Peek(server).Length;
+            screen = Screen(a, "click juxianzhuang_ui_window/retun_maincity\nframes 300");
+            StartRun.WaitFor(server, "city: Ann enters, sees 0 roles", from);
+            Assert.Contains("label state_label: the main city", screen);
+            Assert.DoesNotContain("already entering scene", StartRun.Peek(a));
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            StartRun.Stop(server);
+        }
+    }
 }
