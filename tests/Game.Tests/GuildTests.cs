@@ -810,12 +810,13 @@ public class GuildTests
     }
 
     /// <summary>
-    /// The siege's way home: a founder signs her guild up from the territory's battleground, is taken through the
+    /// The guild war's rewards and the siege's way home: the war window's award shows the rewards by place on both tabs;
+    /// a founder signs her guild up from the territory's battleground, is taken through the
     /// portal into the fight, leaves the siege back to the territory, and the territory's button back to the city
     /// leads to the main city (the siege's leave keeps the scene the territory was entered from).
     /// </summary>
     [Fact]
-    public void AfterTheSiegeTheTerritoryLeadsBackToTheMainCity()
+    public void TheGuildWarsRewardsShowAndAfterTheSiegeTheTerritoryLeadsBackToTheMainCity()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null;
@@ -824,9 +825,17 @@ public class GuildTests
             a = StartRun.Begin();
             StartRun.Send(a, LoginQingqiu("siegeann", "Ann") + Found("Lions") + "click main_ui_window/btn_guild\nframes 30\n"
                 + "click guild_menu_ui_window/icon_go\nframes 100\nclick Dradera3D_ui_window/4\nframes 250\nclick main_ui_window/btn_guild\nframes 30\n"
-                + "click guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60\nclick guildwar_main_ui_window/fight_btn\nframes 30\nframes 100");
+                + "click guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/4\nframes 60");
+            // The war window's award lists the rewards by place (ResGuildWarPrizetList): the siege's tab, a member's
+            // share with the leader's, with the vice leader's, and alone; the duels' tab.
+            string screen = Screen(a, "click guildwar_main_ui_window/award\nframes 30");
+            Assert.Contains("  button GuildWarAwardItem0\n  label name1: \n  button article1\n  label num: 5000\n  button article1\n  label num: 4000\n"
+                + "  button article1\n  label num: 3000\n  button GuildWarAwardItem1\n", screen);
+            Assert.Contains("  button GuildWarAwardItem2\n  label name3: \n  button article1\n  label num: 3000\n",
+                Screen(a, "click guildwar_reward_ui_window/tab2\nframes 30"));
+            StartRun.Send(a, "click guildwar_reward_ui_window/closebtn\nframes 30\nclick guildwar_main_ui_window/fight_btn\nframes 30\nframes 100");
             StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START", 0, 180);
-            string screen = Screen(a, "frames 30\nclick guildwar_attackcity_wait_ui_window/back_btn\nframes 300");
+            screen = Screen(a, "frames 30\nclick guildwar_attackcity_wait_ui_window/back_btn\nframes 300");
             StartRun.WaitFor(server, "guildwar: Ann leaves the siege");
             Assert.Contains("label state_label: the guild territory", screen);
             int from = StartRun.Peek(server).Length;
