@@ -884,8 +884,9 @@ public partial class SceneManager : ISystem
         {
             CreateSceneNode();
             EventSys.Instance.AddEventNow(EEventType.EndCreateScene, m_curSceneType);
-            // The world boss scene creates no self here. Other players are still created.
-            if (type != SceneType.WorldBoss)
+            // The world boss and the guild war's scenes create no self here (ShowUI made it from the fight's
+            // player). Other players are still created.
+            if (type != SceneType.WorldBoss && type != SceneType.GuildWar_AttackCity && type != SceneType.GuildWar_Battle)
             {
                 CreateSelf(SceneBornType.Common);
             }

@@ -466,7 +466,7 @@ public class GuildTests
             StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
             StartRun.WaitFor(server, " to the siege's boss, boss hp ");
             Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 9\d\d\d\d\n", StartRun.Peek(server));
-            // The portal moved her alone: her second self's model (tagged Player, no Creature) passed through it.
+            // The portal moved her alone: the siege makes her scene self from her fight player (no second self).
             Assert.DoesNotContain("CPortal.Transfer", StartRun.Peek(a));
             screen = Screen(a, "frames 200");
             StartRun.WaitFor(server, "guildwar: Ann falls in the siege");
