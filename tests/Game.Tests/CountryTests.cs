@@ -451,7 +451,7 @@ public class CountryTests
             b = StartRun.Begin();
             StartRun.Send(b, Login.Replace("ACCOUNT", "robbob").Replace("input_name Ann", "input_name Bob").Replace("Country_ico1", "Country_ico2") + "screen\n");
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 180);
-            string screen = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item33/btn_goahead\nframes 30");
+            string screen = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/tab2/btn\nframes 30\nclick daily_ui_window/item33/btn_goahead\nframes 30");
             Assert.Contains("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n  label label: Which country's capital?\n"
                 + "  button btn_go4\n  label txt: Go to Chiyan\n  button btn_go5\n  label txt: Go to Qingqiu\n", screen);
             StartRun.Send(b, "click transfer_npc_ui_window/btn_go5\nframes 600");
