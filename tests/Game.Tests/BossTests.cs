@@ -192,7 +192,8 @@ public class BossTests
 
             // Fallen, the boss is not up: Ann, back in the capital, finds none.
             TeamTests.Until(a, "click Dradera3D_ui_window/1063\nframes 90\nclick transfer_npc_ui_window/btn_go3\nframes 300", "label name: <color=#48b4f2>Elder</color>");
-            screen = TeamTests.Until(a, ToCapital, "[window] Dradera3D_ui_window\n  button 1063\n");
+            // (Bob, there too, is among the touchable objects now that a role changing scenes is seen in its new one)
+            screen = TeamTests.Until(a, ToCapital, "[window] Dradera3D_ui_window\n  button Bob\n  button 1063\n");
             StartRun.WaitFor(server, "areaboss: area 3 has no boss up\n");
             Assert.DoesNotContain("Mountain Lord", screen);
         }
