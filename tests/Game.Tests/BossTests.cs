@@ -45,7 +45,7 @@ public class BossTests
         string clock = ClockInBossHours();
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
-        string log, shown = "";
+        string log, shown = "", again = "";
         string[] results = new string[2];
         string[] waits = new string[2];
         try
@@ -86,10 +86,11 @@ public class BossTests
             }
 
             // Fallen, the boss is not on: Bo goes back to the city, and the daily window's world boss takes him to its
-            // waiting area, but the server refuses his entering.
+            // waiting area, where the statue of the fight's first stands, but the server refuses his entering.
             TeamTests.Until(a, "click worldbossWait_ui_window/huicheng\nframes 200", "[window] juxianzhuang_ui_window");
             TeamTests.Until(a, "click ico_actenter\nframes 30\nclick daily_ui_window/item31/btn_goahead\nframes 200", "[window] worldbossWait_ui_window");
             StartRun.WaitFor(server, "worldboss: Bo refused, the boss is not open\n");
+            again = Window(TeamTests.Screen(a, "frames 30"), "worldbossWait_ui_window");
         }
         finally
         {
@@ -130,6 +131,8 @@ public class BossTests
         Assert.Contains("  label num_label: 1500\n", waits[firstAt]);
         Assert.Contains("  label num_label: 1200\n", waits[1 - firstAt]);
         Assert.Equal("", Window(waits[0], "worldBossVictory_ui_window"));
+        // Bo's second visit: the statue of the first (END's top fighter, in his costume) stands with its NPC's name label.
+        Assert.Contains("  button huicheng\n  label name: <color=#48b4f2>" + first + "</color>\n", again);
     }
 
     /// <summary>

@@ -5,7 +5,8 @@
 // ten and the role's own rank), entering or leaving its fight (WORLDBOSS_ENTERORLEAVE: entering when it is not
 // open is refused), reported damage (WORLDBOSS_DAMAGE, a batch of none as on a fighter's fall is taken as it is: taken off the HP, ranked by the share of the boss's HP each role took; the role's rank is pushed
 // (NOTIFYRANK), the HP and top ten to everyone in the fight (HPSYN, TOPRANK)); the blow that kills the boss ends
-// the fight: END is pushed to everyone in it with the ranking and the killer, and each fighter gets coins, the
+// the fight: END is pushed to everyone in it with the ranking, the killer and the top fighter (kept for the zone:
+// each INFO after names it, whose statue the waiting areas show), and each fighter gets coins, the
 // first of the ranking FirstPrize, the others Prize (BAG_CHANGE_PUSH). A fighter's death (WORLDBOSS_DEAD) keeps it
 // down for ReviveSeconds (row 800010), the time the INFO gives as left_fuhuo while it lasts; a revive
 // (WORLDBOSS_FUHUO) of type 1 (free) is taken once that time has passed, one of type 2 (bought) at once for
@@ -33,6 +34,8 @@ namespace GameServer
             public int Day = int.MinValue;
             public long Hp;
             public string LastShot = "";
+            // The top fighter of the zone's last won fight (its statue), kept across days.
+            public tortador.statue_info First;
             public Dictionary<long, long> Damage = new Dictionary<long, long>();
             public Dictionary<long, Role> Roles = new Dictionary<long, Role>();
             public HashSet<long> Inside = new HashSet<long>();
@@ -123,6 +126,7 @@ namespace GameServer
                 info.hp_skill.AddRange(new int[] { 0, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2 });
                 info.ranks.AddRange(ranks.GetRange(0, Math.Min(10, ranks.Count)));
                 info.my_rank = RankOf(ranks, role);
+                info.infos = b.First;
                 long until;
                 if (b.DownUntil.TryGetValue(role.Rid, out until) && until > World.Now().ToUnixTimeSeconds())
                 {
@@ -206,7 +210,8 @@ namespace GameServer
                     end.worldbossEndRsp.ranks.AddRange(ranks.GetRange(0, Math.Min(10, ranks.Count)));
                     tortador.world_rank first = ranks[0];
                     Role firstRole = b.Roles[FirstRid(b)];
-                    end.worldbossEndRsp.infos = new tortador.statue_info { rid = (int)firstRole.Rid, name = firstRole.Name, lev = firstRole.Level };
+                    b.First = new tortador.statue_info { rid = (int)firstRole.Rid, name = firstRole.Name, lev = firstRole.Level, avatar = CityFeature.StarterCostume(firstRole.Model) };
+                    end.worldbossEndRsp.infos = b.First;
                     Log.Line("worldboss: killed by " + b.LastShot + ", first " + first.name);
                 }
             }
