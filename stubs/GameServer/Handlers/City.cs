@@ -296,9 +296,10 @@ namespace GameServer
                 {
                     // the scene left before the one just entered (the same one: still in it)
                     s_leaving.Remove(call.Role.Rid);
-                    others = s_sceneOf[call.Role.Rid] != was ? Others(call.World, call.Role, was) : new List<Conn>();
+                    others = new List<Conn>();
                     if (s_sceneOf[call.Role.Rid] != was)
                     {
+                        others = Others(call.World, call.Role, was);
                         s_views[was].Remove(call.Role.Rid);
                     }
                 }
