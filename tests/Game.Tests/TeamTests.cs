@@ -13,7 +13,7 @@ public class TeamTests
     /// Logs the account in by touch (creating its role when new), waiting on the screen for each step (the login
     /// window's server, the creation window, the main city) rather than counting frames.
     /// </summary>
-    internal static void LogIn(Process p, string account, string role = null)
+    internal static void LogIn(Process p, string account, string role = null, int countryIcon = 0)
     {
         Until(p, role != null ? "frames 3\nframes 200\nkey Space" : "frames 3", "button loginBtn");
         Until(p, "type UserName " + account + "\nclick loginBtn", "label name: S1");
@@ -25,7 +25,7 @@ public class TeamTests
         if (role != null)
         {
             Until(p, "click btn_enter", "[window] hero_creat_ui_window");
-            Until(p, "click item2\ntype input_name " + role + "\nclick btn_enter", "label playerNameLabel: " + role);
+            Until(p, "click item2\n" + (countryIcon > 0 ? "click Country_ico" + countryIcon + "\n" : "") + "type input_name " + role + "\nclick btn_enter", "label playerNameLabel: " + role);
         }
         else
         {
@@ -57,13 +57,15 @@ public class TeamTests
     }
 
     /// <summary>
-    /// A opens the team panel from the main city's task panel (teamBtn), which opens the team window; creating a
+    /// A and B (of one country) become friends. A opens the team panel from the main city's task panel (teamBtn),
+    /// which opens the team window; creating a
     /// team there pushes its details (A alone, the leader); the players-nearby tab lists B from the server, and
     /// inviting B pushes the invite to B, whose client (auto-join, as a player without a team starts) agrees:
     /// B gets the team's details and A the joiner, and both main-city panels show Ann and Bob. B then leaves
-    /// from its team window, and A is told and shows itself alone. Then the team maps: B, without a team, opens them
-    /// from the daily window, and its map's card the team window's map tab, where matching finds A's team set to
-    /// the map; A asks the team into the map, B agrees, and both enter it (the team's area) and see each other. They
+    /// from its team window, and A is told and shows itself alone. A's team invite window lists its friend online,
+    /// B, who is invited from there and joins again. Then the team maps: B, without a team, opens them
+    /// from the daily window, and its map's card the team window's map tab, where matching waits until A's team is
+    /// set to the map; A asks the team into the map, B agrees, and both enter it (the team's area) and see each other. They
     /// fight the map's monsters to its end (the result window on both) and B finds an entry less today.
     /// </summary>
     [Fact]
@@ -76,8 +78,21 @@ public class TeamTests
         {
             a = StartRun.Begin();
             b = StartRun.Begin();
-            LogIn(a, "teamann", "Ann");
-            LogIn(b, "teambob", "Bob");
+            // Both of one country (the team's invite window lists the friends of the player's own), and friends
+            // (Ann's search and invitation, Bob's yes).
+            LogIn(a, "teamann", "Ann", 1);
+            LogIn(b, "teambob", "Bob", 1);
+            Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n" +
+                "click FriendAdd_ui_window/btn_yeqian2\nframes 10\ntype input_cmd Bob\nclick FriendAdd_ui_window/Search\nframes 30\n" +
+                "click friend_sec_ui_window/confirm_btn\nframes 30");
+            StartRun.WaitFor(server, "friends: Ann invites Bob\n");
+            Screen(b, "frames 10\nclick main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\n" +
+                "frames 30\nclick FriendAdd_ui_window/btn_yeqian2\nframes 30\nclick FriendAdd_ui_window/AddFriend\nframes 60");
+            StartRun.WaitFor(server, "friends: Bob and Ann are friends\n");
+            foreach (Process p in new[] { a, b })
+            {
+                Screen(p, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10\nclick Friend_ui_window/btn_hide\nframes 10");
+            }
 
             string screen = Screen(a, "click teamBtn\nframes 30");
             Assert.Contains("label labeltxt: Not in a team", screen);
@@ -112,6 +127,24 @@ public class TeamTests
             Assert.Contains("label txt_info: Bob left the team", screen);
             Assert.DoesNotContain("label label_name: Bob", screen);
 
+            // Past the 30 s wait of its invite, A's team invite window (the city panel's teamWndBtn, or an empty
+            // member place's invite_btn) lists its friend online, Bob; its invite_btn invites him, and he joins
+            // again, then leaves again.
+            int from = StartRun.Peek(server).Length;
+            screen = Screen(a, "frames 900\nclick teamWndBtn\nframes 30");
+            Assert.Matches(@"\[window\] team_invite_ui_window\n  button bg_blk\n  button friend_btn\n  label name_label: BobLv\.1\n  label fight_label: \d+\n  button invite_btn\n", screen);
+            screen = Screen(a, "click team_invite_ui_window/closebtn\nframes 10\nclick troops_ui_window/invite_btn\nframes 30");
+            Assert.Contains("  label name_label: BobLv.1\n", screen);
+            Screen(a, "click team_invite_ui_window/invite_btn\nframes 10\nclick team_invite_ui_window/closebtn\nframes 10");
+            StartRun.WaitFor(server, "team: Ann invites Bob to team 1", from);
+            screen = Screen(b, "frames 120");
+            StartRun.WaitFor(server, "team: Bob joined team 1 (2 members)", from);
+            Assert.Contains("label txt_info: You joined the team", screen);
+            screen = Screen(a, "frames 30");
+            Assert.Matches(@"\[window\] troops_ui_window\n(  .*\n)*  label label_name: Ann\n(  .*\n)*  label label_name: Bob\n", screen);
+            Screen(b, "click troops_ui_window/leave_btn\nframes 60");
+            StartRun.WaitFor(server, "team: Bob left team 1 (1 members)", from);
+
             // B makes a team of its own: A's invite, past its 30 s wait, is refused for B's sake.
             Screen(b, "click troops_ui_window/create_btn\nframes 60");
             Screen(a, "frames 900");
@@ -120,16 +153,20 @@ public class TeamTests
             Assert.Contains("label content: That player is in a team already", screen);
 
             // The team maps: B leaves its team and opens them from the daily window (Team Maps); the map's card
-            // opens its team window on the map tab, whose match button finds A's team, set to the map
-            // (joinMap_btn): B joins it (TEAM_AUTO_MATCHING). A asks the team into the map (enterMap_btn,
+            // opens its team window on the map tab, whose match button (TEAM_AUTO_MATCHING) finds no team of the
+            // map yet: B waits, asking again every 5 s, until A sets its team to the map (joinMap_btn), and joins
+            // it. A asks the team into the map (enterMap_btn,
             // TEAM_PWORLD_START_ASK); B is asked and agrees (TEAM_PWORLD_ASK_REACT): both enter the team's area.
-            Screen(a, "click error_ui_window/okBtn\nframes 10\nclick troops_ui_window/form_team_btn\nframes 30\nclick troops_ui_window/joinMap_btn\nframes 30");
+            Screen(a, "click error_ui_window/okBtn\nframes 10\nclick troops_ui_window/form_team_btn\nframes 30");
             Screen(b, "click troops_ui_window/leave_btn\nframes 30\nclick troops_ui_window/closebtn\nframes 10");
             StartRun.WaitFor(server, "team: Bob left team 2 (0 members)");
             string maps = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item40/btn_goahead\nframes 30");
             Assert.Contains("  label map_name: Bandit Camp\n", maps);
             Assert.Contains("  label left_time: Entries today: 3\n", maps);
             screen = Screen(b, "click team_map_ui_window/map_item_0\nframes 30\nclick troops_ui_window/match_btn\nframes 60");
+            StartRun.WaitFor(server, "team: Bob waits for a team (purpose 1)");
+            Screen(a, "click troops_ui_window/joinMap_btn\nframes 30");
+            Screen(b, "frames 180");
             StartRun.WaitFor(server, "team: Bob matched team 1");
             StartRun.WaitFor(server, "team: Bob joined team 1 (2 members)");
             screen = Screen(a, "frames 30\nclick troops_ui_window/enterMap_btn\nframes 30");
@@ -187,7 +224,8 @@ public class TeamTests
             if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
         }
-        Assert.Equal(8, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
+        Assert.Equal(11, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
+        Assert.Equal(2, log.Split("CS_LOGIC_CMD_TEAM_AUTO_MATCHING ").Length - 1);
     }
 
     /// <summary>
