@@ -11,7 +11,8 @@ public class TeamTests
 {
     /// <summary>
     /// Logs the account in by touch (creating its role when new), waiting on the screen for each step (the login
-    /// window's server, the creation window, the main city) rather than counting frames.
+    /// window's server, the creation window, the main city) rather than counting frames. A new role takes the
+    /// country of the creation window's icon countryIcon (1 to 3) when one is given.
     /// </summary>
     internal static void LogIn(Process p, string account, string role = null, int countryIcon = 0)
     {
