@@ -144,7 +144,8 @@ public class CombatTests
     /// top bar's stamina held shows its tip. The first level is swept once (CSPworldSweepReq: its rewards, the bandits' two ores, in the sweep
     /// window); ten sweeps want more stamina than the role has and are refused with the not-enough window.
     /// Then the skills: the main city's skill button opens the weapon page (the sword's series unlocked, three more
-    /// locked), the sword's card its skill page; the attack (Slash) is raised twice (CSLevupSkillReq: the server
+    /// locked), the sword's card its skill page (a skill's damage now and at the next level, its rank list); the
+    /// attack (Slash) is raised twice (CSLevupSkillReq: the server
     /// takes 400 and 600 coins and a skill point each); level 4 wants a higher role level and is refused with a tip;
     /// the next skill's level 2 costs 400 coins, more than the 340 left: refused, the not-enough window opens; the two
     /// points spent are offered back for diamonds (add_point_btn, CSSkillBuyPoint), refused for want of them. The third
@@ -304,6 +305,8 @@ public class CombatTests
         Assert.Contains("  label remain_point_value: [26d4df]8/10", skills);
         Assert.Contains("  label red_label: Needs role level 2\n", skills);
         Assert.Contains("  label num_label: 340\n", skills);
+        // Its damage now and at the next level (its rank 0 row: attack 935 + 5 a level past the first).
+        Assert.Contains("  label content: 945\n  label next_lvl_title: Next level\n  label content: 950\n", skills);
         // The raises lift the combat power (re-summed with the skills) from a new role's 260: its tip shows the
         // new value and the rise.
         Assert.Contains("[window] combatVauleTips_ui_window\n  label ToNum: 270\n  label offsetNum: 10\n", Window(screens[17], "combatVauleTips_ui_window"));
@@ -326,6 +329,9 @@ public class CombatTests
         // shows the rank; the next rank's 300 coins are more than the 240 left: refused, the not-enough window opens.
         string advance = Window(screens[20], "second_skill_ui_window");
         Assert.Contains("  label label_title1: Rising Blade Lv.1\n", advance);
+        // Its rank list: the base row, then the ranks to come.
+        Assert.Contains("  label content: [d1ddec]Base\\n[26d4df]An upward thrust.\n  label content: [d1ddec] Rank 1\\n", advance);
+        Assert.Contains("  label content: [d1ddec] Rank 2[f82b2b](unlocks at skill level 1)\\n", advance);
         Assert.Contains("  label desc: Rank 1: the thrust hits harder.\n", advance);
         Assert.Contains("  label point_value: [0eef48]1\n", advance);
         Assert.Contains("  label money_value: [0eef48]100\n  button advup_btn\n", advance);
