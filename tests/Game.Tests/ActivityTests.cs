@@ -67,12 +67,13 @@ public class ActivityTests
     /// window; with no runs left a second sweep is refused by the window itself and never reaches the server.
     /// The first win's unidentified map (a type 26 item) is in the bag; its tips' appraisal makes it a treasure map,
     /// whose hunt opens the hunt window and walks the role to the spot in its capital, where it is dug for its goods.
+    /// Then the daily window's first chest, reached by the two runs' 20 points, is taken once.
     /// </summary>
     [Fact]
-    public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeftAndItsTreasureMapDug()
+    public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeftAndItsTreasureMapDugAndTheDaysFirstChestTakenOnce()
     {
         string log;
-        string[] dig = null;
+        string[] dig = null, chest = null;
         string[] s = Play("goldie", "Gil",
             "click ico_actenter\nframes 60\nclick daily_ui_window/item1/btn_goahead\nframes 60\n" +
             "click money_main_ui_window/btn_gold\nframes 30\nclick money_second_ui_window/beauty_item0\nframes 30\nscreen\n" +
@@ -82,7 +83,7 @@ public class ActivityTests
             "click daily_ui_window/item1/btn_goahead\nframes 60\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n" +
             "click money_saodang_ui_window/ok_btn\nframes 90\nscreen\n" +
             "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n", 7, out log,
-            p => dig = DigTheTreasureMap(p));
+            p => { dig = DigTheTreasureMap(p); chest = TakeTheDaysFirstChest(p); });
 
         // The daily window's money activities open on the equipment trial's levels (DailyWindow: campaign 1, type 7);
         // the menu, the gold trial's levels and its first level.
@@ -147,6 +148,33 @@ public class ActivityTests
         Assert.Contains("  label txt: [ffffff]500\n  label name: Coins\n  label txt: [ffffff]2\n  label name: Iron Ore\n", Window(dig[3], "wancheng_ui_window"));
         Assert.Equal("", Window(dig[3], "new_wabao_ui_window"));
         Assert.Contains("treasure: Gil digs up 2 goods, coins 1760, maps left 0", log);
+
+        // The daily window's points: the two runs of the money activities at 10 each. Its chests show what each needs;
+        // the one above the points only shows its reward when pressed; the first one is taken (GET_ACTIVE_REWARD:
+        // the reward window, its 100 coins) and a second touch is refused by the window itself.
+        string daily = Window(chest[0], "daily_ui_window");
+        Assert.Contains("  label labelActivePoint: 20\n  button ico1\n  label label: 20\n  button ico2\n  label label: 50\n", daily);
+        Assert.Contains("  label title: Reach 50 points today\n  label label2: Coins×200\n", Window(chest[0], "tips_fuben_ui_window"));
+        Assert.Equal("", Window(chest[1], "tips_fuben_ui_window"));
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n", Window(chest[1], "wancheng_ui_window"));
+        Assert.Equal(Money(chest[0]) + 100, Money(chest[1]));
+        Assert.Contains("  label content: You already took this chest today\n", Window(chest[2], "err_tips_ui_window"));
+        Assert.Equal(Money(chest[1]), Money(chest[2]));
+        Assert.Contains("task: Gil takes the daily chest 1 at 20 points", log);
+        Assert.Equal(log.IndexOf("takes the daily chest", StringComparison.Ordinal), log.LastIndexOf("takes the daily chest", StringComparison.Ordinal));
+    }
+
+    /// <summary>
+    /// The daily window opened, its second chest pressed (its preview) and released, its first one touched, then
+    /// (the reward window closed) touched again; gives those three screens.
+    /// </summary>
+    static string[] TakeTheDaysFirstChest(Process p)
+    {
+        string[] s = new string[3];
+        s[0] = Screen(p, "click ico_actenter\nframes 60\npress daily_ui_window/ico2\nframes 10");
+        s[1] = Screen(p, "release daily_ui_window/ico2\nframes 10\nclick daily_ui_window/ico1\nframes 60");
+        s[2] = Screen(p, "click wancheng_ui_window/bgBtn\nframes 30\nclick daily_ui_window/ico1\nframes 30");
+        return s;
     }
 
     /// <summary>
