@@ -1808,6 +1808,11 @@ public class HandlePlayWindow : WindowRoot
     private void setReviveLimitTimeStatus(bool isRevive)
     {
         SetActive(GetTrans("timer"), isRevive);
+        // Closed as the hero fell, the window is made anew for the revive: its clock goes on from the time left then.
+        if (isRevive && m_limitTime <= 0)
+        {
+            m_limitTime = m_logTime;
+        }
 
         m_isLevelLimitOpen = isRevive;
     }

@@ -338,4 +338,62 @@ public class CombatTests
         Assert.Contains("  label head: Not enough coins\n", Window(screens[22], "money_notenough_ui_window"));
         Assert.Equal(1, log.Split("skill: Kai ranked").Length - 1);
     }
+
+    /// <summary>
+    /// A fallen hero revives: a new role wins the chapter's two levels on auto (Autobtn, kept from fight to fight),
+    /// which opens Bandit Camp's hard difficulty (ResMapList.revive.json: the level window picks it, btn_diffcult2),
+    /// whose bandits hit a level-1 hero hard. Left idle (auto off) the hero falls: the loss is reported and the end
+    /// window offers the revive, free below level 10 ("Revive free"); touched (CSPworldReviveReq) the hero stands
+    /// again at full HP, the level's clock going on from the time left; on auto it wins the level, settled by the
+    /// server after the revive.
+    /// </summary>
+    [Fact]
+    public void AFallenHeroRevivesAndFightsOn()
+    {
+        System.Diagnostics.Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output;
+        string log;
+        try
+        {
+            output = StartRun.Run(ToTheFight.Replace("screen\n", "") +
+                "click play_ui_window/Autobtn\nframes 700\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\nframes 1200\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\nscreen\n" +
+                "click fuben_level_ui_window/btn_level_up\nframes 60\nclick play_ui_window/Autobtn\nframes 900\nscreen\n" +
+                "click LevelEnd_ui_window/Resurrection_btn\nframes 30\nscreen\nclick play_ui_window/Autobtn\nframes 900\nscreen\n",
+                StartRun.CopyData());
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] screens = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(screens.Length == 5, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.Contains("dungeon: Kai won 10101", log);
+        Assert.Contains("dungeon: Kai won 10102", log);
+
+        // Bandit Camp again: its hard difficulty is open and chosen.
+        string level = Window(screens[1], "fuben_level_ui_window");
+        Assert.Contains("  label txt_level_title: Bandit Camp\n", level);
+        Assert.Contains("  button btn_diffcult2\n", level);
+        Assert.Contains("  label txt_num2: 0/1\n", Window(screens[1], "fuben_ui_window"));
+
+        // The hero fell: the loss reported, the end window's revive is free.
+        Assert.Contains("dungeon: Kai starts 20102", log);
+        Assert.Contains("dungeon: Kai lost 20102", log);
+        string end = Window(screens[2], "LevelEnd_ui_window");
+        Assert.Contains("  button Resurrection_btn\n  label label: Revive free\n", end);
+        Assert.DoesNotContain("[window] play_ui_window\n", screens[2]);
+
+        // Revived: the fight window back, the hero at full HP, the clock still running (no time-out).
+        Assert.Contains("dungeon: Kai revives in 20102", log);
+        string fight = Window(screens[3], "play_ui_window");
+        Assert.Contains("  label HPnum: [f9f8ec]100%\n", fight);
+        Assert.Matches("label label: \\[d5e6fd\\]02:[0-5][0-9]\n", fight);
+        Assert.DoesNotContain("[window] lose_ui_window\n", screens[3]);
+
+        // On auto the hero won the level after its revive, back in the city.
+        Assert.Contains("dungeon: Kai won 20102", log);
+        Assert.Contains("[window] juxianzhuang_ui_window\n", screens[4]);
+    }
 }

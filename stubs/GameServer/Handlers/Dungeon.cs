@@ -9,13 +9,13 @@
 // first win also three sweep tickets (item 100080). A sweep (PWORLD_SWEEP) of a level cleared with three stars grants the same for each time, for
 // the stamina, a sweep ticket and a fight of the day each time; too little stamina is refused (ERRNO_POWER_LESS);
 // a missing ticket costs 5 diamonds (ResConstantList 10024), refused without them (ERRNO_DIAMOND_LESS). The catalogue is the server's copy of the client's rows
-// (tools/start-tables/rows/ResMapList.combat.json, ResChapterList.combat.json).
-// A loss (status 0, sent again by the lose window's return) settles nothing. A quit midway (PWORLD_QUIT) ends the
-// fight unsettled. A revive of the fallen role (PWORLD_REVIVE) is free below
+// (tools/start-tables/rows/ResMapList.combat.json, ResMapList.revive.json, ResChapterList.combat.json).
+// A loss (status 0: the hero fell, or the lose window's return) settles nothing and leaves the fight on, for a revive.
+// A quit midway (PWORLD_QUIT) ends the fight unsettled. A revive of the fallen role (PWORLD_REVIVE) is free below
 // level 10; from level 10 a fight has two, for 20 and 40 diamonds (HandleLevelEndWindow.ShowReviveCost), refused
 // past them (ERRNO_TIMES_LIMIT) or short of the price (ERRNO_DIAMOND_LESS). A chapter's star box (PWORLD_GETREWARD,
-// difficulty 1-4) gives its reward once, when every level of the chapter of that difficulty is cleared (the
-// stand-in's levels are all normal, difficulty 1), listed in the data as the chapter's badges.
+// difficulty 1-4) gives its reward once, when every level of the chapter of that difficulty is cleared (two normal
+// levels, difficulty 1, and Bandit Camp's hard one, 2), listed in the data as the chapter's badges.
 using System;
 using System.Collections.Generic;
 
@@ -26,6 +26,7 @@ namespace GameServer
         public class Level
         {
             public int Chapter;
+            public int Difficult = 1;
             public int Consume;
             public int Times;
             public int Coins;
@@ -39,6 +40,8 @@ namespace GameServer
         {
             { 10101, new Level { Chapter = 101, Consume = 6, Times = 5, Coins = 50, Exp = 20, Items = new[] { new[] { 200001, 2 } } } },
             { 10102, new Level { Chapter = 101, Consume = 6, Times = 5, Coins = 80, Exp = 30, Items = new[] { new[] { 200001, 1 } } } },
+            // Bandit Camp's hard difficulty (ResMapList.revive.json)
+            { 20102, new Level { Chapter = 101, Difficult = 2, Consume = 6, Times = 5, Coins = 100, Exp = 40, Items = new[] { new[] { 200001, 1 } } } },
         };
 
         public class State
@@ -234,9 +237,9 @@ namespace GameServer
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
             lock (s)
             {
-                s.Fighting = 0;
                 if (req.status == 1)
                 {
+                    s.Fighting = 0;
                     int[] stars = new[] { 1, req.used_time <= StarTime ? 1 : 0, req.hp >= StarHp ? 1 : 0 };
                     int[] had;
                     bool first = !s.Cleared.TryGetValue(req.mapID, out had);
@@ -412,7 +415,7 @@ namespace GameServer
                 }
                 foreach (KeyValuePair<int, Level> l in Levels)
                 {
-                    if (req.difficultID == 1 && l.Value.Chapter == req.chapterID && !s.Cleared.ContainsKey(l.Key))
+                    if (l.Value.Difficult == req.difficultID && l.Value.Chapter == req.chapterID && !s.Cleared.ContainsKey(l.Key))
                     {
                         call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_NOT_THREE_STAR);
                         return;
