@@ -732,7 +732,8 @@ public class CTeamFuBenSys : ISystem {
 		else
 		{
 			// Outside Fight (still loading or waiting) there is no animation. The wait for the
-			// teammate is just ended so the flow can go on.
+			// teammate is just ended so the flow can go on; the floor still moves on with the server's, so a
+			// late member begins on the floor the room is at.
 			if (m_syncGameState == SyncGameState.Fight)
 			{
 
@@ -747,6 +748,8 @@ public class CTeamFuBenSys : ISystem {
 			}
 			else
 			{
+				GoToNextPass();
+				GameRoot.GetGameSystem<EventSys>().AddEventNow(EEventType.TeamFubenSetLayer, m_curPass);
 				GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.FriendInSceneOver, false);
 				ChangSyncState(SyncGameState.FriendIn);
 			}

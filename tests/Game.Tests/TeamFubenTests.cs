@@ -57,8 +57,10 @@ public class TeamFubenTests
     /// its room window shows A as leader with Start. B opens the team dungeon, whose list shows A's room with one
     /// member of two, and joins it: B's room window shows A as leader and B's Ready, A's shows B. B leaves and A is told, then B joins again. B readies (pushed
     /// to A, whose member shows its ready mark) and A starts: the server counts a run for both and pushes the start to
-    /// B; after the count down both enter the team dungeon's own fight (its map, game type 8): they walk in through
-    /// their portals and fight on their own, each one's score relayed to the other by the server (TWORLD_SYNC), the
+    /// B; after the count down A enters the team dungeon's own fight (its map, game type 8) while B's client is held
+    /// back: A's wait for B runs out, and A fights on alone until the room clears a floor; B, let go, comes in late,
+    /// above the first floor: the floors cleared before are listed (show_saodang_ui_window), then both fight on
+    /// their own, each one's score relayed to the other by the server (TWORLD_SYNC), the
     /// room's score clearing floor after floor until the tenth ends the run: both result windows show their scores
     /// and prizes, and back in the city the run is counted and the room gone. C, who saw the room open while B was
     /// out, is refused when it joins the full room. In the room A's chat line reaches B, and while B is out A
@@ -169,12 +171,42 @@ public class TeamFubenTests
             room = Window(TeamTests.Screen(b, "frames 30"), "myteam_ui_window");
             Assert.Contains("  label txt_content: Fight in 5 s\n", room);
             TeamTests.Until(a, "frames 30", "[window] play_ui_window");
-            TeamTests.Until(b, "frames 30", "[window] play_ui_window");
 
-            // The team dungeon's own fight (its map, game type 8): both walk in through their portals and fight on
-            // their own (Autobtn); each one's kills and score reach the other through the server (TWORLD_SYNC), the
-            // room's score clears floor after floor until the tenth ends the run in the result window.
-            string[] end = Fight(a, b, "click play_ui_window/Autobtn");
+            // B's client is held back (no frames) while A waits for it (10 s, constant 250014): A's time-out names B not
+            // loaded (TWORLD_LOADING_TIMEOUT) and A fights on alone (Autobtn) until the room clears its first floor.
+            for (int i = 0; i < 40 && !StartRun.Peek(server).Contains("teamfuben: Ann waits no more for Bob"); i++)
+            {
+                TeamTests.Screen(a, "frames 60");
+            }
+            for (int i = 0; i < 20 && !Window(TeamTests.Screen(a, "frames 30"), "play_ui_window").Contains("  button Autobtn\n"); i++)
+            {
+            }
+            TeamTests.Screen(a, "click play_ui_window/Autobtn");
+            for (int i = 0; i < 80 && !StartRun.Peek(server).Contains("teamfuben: room 1 cleared floor 1 "); i++)
+            {
+                TeamTests.Screen(a, "frames 60");
+            }
+            // B, let go, comes in late while A fights on: its run starts above the first floor, so the floors cleared
+            // before are listed (show_saodang_ui_window) before its fight begins (Autobtn).
+            string late = "", lastB = "";
+            for (int i = 0; i < 60 && !late.Contains("  label txt_title: Floor 1\n"); i++)
+            {
+                TeamTests.Screen(a, "frames 60");
+                lastB = TeamTests.Screen(b, "frames 60");
+                late = Window(lastB, "show_saodang_ui_window");
+            }
+            Assert.True(Regex.IsMatch(late, @"label txt_title: \[ffe1ad\]Illusion Realm I\n  label txt_title: In at floor [2-9]: \d cleared before\n"),
+                lastB + string.Join("\n", Array.FindAll(StartRun.Peek(server).Split('\n'), l => l.Contains("teamfuben:"))));
+            for (int i = 0; i < 20 && !Window(TeamTests.Screen(b, "frames 30"), "play_ui_window").Contains("button Autobtn\n"); i++)
+            {
+                TeamTests.Screen(a, "frames 30");
+            }
+            TeamTests.Screen(b, "click play_ui_window/Autobtn");
+
+            // The team dungeon's own fight (its map, game type 8): each fights on its own; each one's kills and score
+            // reach the other through the server (TWORLD_SYNC), the room's score clears floor after floor, the late
+            // member's floors following the room's, until the tenth ends the run in both result windows.
+            string[] end = Fight(a, b, "frames 1");
             StartRun.WaitFor(server, "teamfuben: room 1 cleared floor 9");
             StartRun.WaitFor(server, "teamfuben: room 1 of Ann won");
             StartRun.WaitFor(server, "teamfuben: Ann gets 100 coins");
