@@ -34,7 +34,7 @@ public class GrowthTests
         string output;
         try
         {
-            output = StartRun.Run(Login(account) + commands, StartRun.CopyData());
+            output = StartRun.RunUntil(Login(account) + commands, StartRun.CopyData());
         }
         finally
         {
@@ -221,12 +221,15 @@ public class GrowthTests
         // its score to the mounts' combat value; btn_sheweipianhao makes it a favourite (3); taking the last
         // favourite out is refused by the window with a tip, the server asked nothing. The Black Steed, not
         // owned, offers neither. The city's ride button then rides the favourite and gets off again.
+        // An upgrade's tip and its bar run from the server's answer (PHALANX_SPACE_UP), whose handling logs the
+        // formation's DataEye event: waited for, not counted in frames.
+        const string Upgraded = "#until [DataEye] join \n";
         string log;
         string[] screens = Play("grower2",
             "click main_ui_window/btn_phalanx\nframes 20\nscreen\n" +
             "click phalanx_ui_window/upgradeBtn1\nframes 20\nscreen\n" +
-            "click phalanx_upgrade_ui_window/btn1\nframes 10\nscreen\nframes 50\nclick phalanx_upgrade_ui_window/btn1\nframes 60\n" +
-            "click phalanx_upgrade_ui_window/btn1\nframes 60\nscreen\n" +
+            "click phalanx_upgrade_ui_window/btn1\n" + Upgraded + "frames 10\nscreen\nframes 50\nclick phalanx_upgrade_ui_window/btn1\n" + Upgraded + "frames 60\n" +
+            "click phalanx_upgrade_ui_window/btn1\n" + Upgraded + "frames 60\nscreen\n" +
             "click phalanx_upgrade_ui_window/btn1\nframes 20\nscreen\n" +
             "click money_notenough_ui_window/bg_blk\nframes 10\nclick phalanx_upgrade_ui_window/closebtn\nframes 10\n" +
             "click phalanx_ui_window/back_btn/back_btn\nframes 10\n" +

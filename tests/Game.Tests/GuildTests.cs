@@ -456,6 +456,7 @@ public class GuildTests
             // window and the waiting area's window with the count-down, the fighters in the room, her name label and
             // the helpers' slots.
             screen = Screen(a, "frames 10");
+            for (int i = 0; i < 30 && !screen.Contains("[window] guildwar_attackcity_wait_ui_window"); i++) screen = Screen(a, "frames 10");
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n  label txt_time: Siege ends in 00:5\d:\d\d\n(  .*\n)*  label txt_num: \[19d42b\]1/", screen);
             Assert.Contains("  label uname: [d1ddec]Ann\n  label guildname: <Lions>\n  label label: Tap to deploy\n", screen);
             Assert.Contains("[window] play_ui_window", screen);
@@ -464,7 +465,10 @@ public class GuildTests
             // the boss are reported (GWAR_SIEGE_SYNC) and taken off its HP by the server; the boss's blast fells her
             // (GWAR_SIEGE_DEAD): back in the waiting area, the fight window shows the boss's name and HP left, the
             // waiting area the revive's wait and price.
-            StartRun.Send(a, "frames 20" + string.Concat(System.Linq.Enumerable.Repeat("\npress play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10", 8)));
+            // Her fight begins as the portal's GWAR_SIEGE_START is answered (the waiting area's window closes), and the
+            // boss fells her within half a second of it: her blows follow that answer, not a count of frames.
+            for (int i = 0; i < 300 && Screen(a, "frames 0").Contains("[window] guildwar_attackcity_wait_ui_window"); i++) { }
+            StartRun.Send(a, string.Concat(System.Linq.Enumerable.Repeat("press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10\n", 8)));
             StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
             StartRun.WaitFor(server, " to the siege's boss, boss hp ");
             Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 9\d\d\d\d\n", StartRun.Peek(server));

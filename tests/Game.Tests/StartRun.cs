@@ -54,6 +54,49 @@ public static class StartRun
     }
 
     /// <summary>
+    /// Runs the start as Run does, but a line "#until TEXT" among the commands (a comment to the start) waits for what
+    /// comes in its own time (a server's answer): the start runs 10 frames at a time until its output, from the command
+    /// before that line on, shows TEXT; it fails with the output when that has not come within maxFrames.
+    /// </summary>
+    public static string RunUntil(string commands, string dataFolder = null, int timeoutSeconds = 180, int maxFrames = 1800)
+    {
+        Process p = Begin(dataFolder);
+        try
+        {
+            int from = 0;
+            string chunk = "";
+            foreach (string line in commands.Replace("\r", "").Split('\n'))
+            {
+                if (!line.StartsWith("#until ", StringComparison.Ordinal))
+                {
+                    chunk += line + "\n";
+                    continue;
+                }
+                string[] sent = chunk.Trim('\n').Split('\n');
+                Send(p, chunk + "frames 0");
+                from = WaitFor(p, "> frames 0\n", from);
+                int start = Math.Max(0, Peek(p).LastIndexOf("> " + sent[sent.Length - 1] + "\n", from - 1, StringComparison.Ordinal));
+                string text = line.Substring("#until ".Length);
+                for (int ran = 0; Peek(p).IndexOf(text, start, StringComparison.Ordinal) < 0; ran += 10)
+                {
+                    if (ran >= maxFrames) throw new TimeoutException("no \"" + text + "\" within " + maxFrames + " frames:\n" + Peek(p));
+                    Send(p, "frames 10\nframes 0");
+                    from = WaitFor(p, "> frames 0\n", from);
+                }
+                chunk = "";
+            }
+            Send(p, chunk);
+            Send(p, null);
+            return Finish(p, timeoutSeconds);
+        }
+        catch (Exception)
+        {
+            if (s_Outputs.ContainsKey(p)) Stop(p);
+            throw;
+        }
+    }
+
+    /// <summary>
     /// Starts the built program of the solution's project (e.g. "start", "GameServer") with the arguments and,
     /// when readyText is given, waits until its output shows it; its output is collected; Stop (or Finish) ends it.
     /// </summary>
