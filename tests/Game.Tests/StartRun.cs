@@ -74,7 +74,7 @@ public static class StartRun
                 }
                 string[] sent = chunk.Trim('\n').Split('\n');
                 Send(p, chunk + "frames 0");
-                from = WaitFor(p, "> frames 0\n", from);
+                from = WaitFor(p, "> frames 0\n", from, timeoutSeconds);
                 int start = Math.Max(0, Peek(p).LastIndexOf("> " + sent[sent.Length - 1] + "\n", from - 1, StringComparison.Ordinal));
                 string text = line.Substring("#until ".Length);
                 for (int ran = 0; Peek(p).IndexOf(text, start, StringComparison.Ordinal) < 0; ran += 10)
