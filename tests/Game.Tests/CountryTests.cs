@@ -173,7 +173,14 @@ public class CountryTests
             StartRun.Send(ann, null);
             string output = StartRun.Finish(ann, 120);
             screens = output.Replace("\r", "").Split("> screen\n");
+            // Bob's clock is the server's at his login, advanced by his own frames only (he waits between commands), and
+            // his client builds a car only once that clock has passed its start: he runs until the car is named there
+            // (a second of his clock a look, at most 3 minutes), not a fixed count of frames.
             road = Screen(bob, "frames 90");
+            for (int i = 0; i < 180 && !road.Contains("[Qingqiu]Ann's White Cart"); i++)
+            {
+                road = Screen(bob, "frames 30");
+            }
         }
         finally
         {
