@@ -64,7 +64,8 @@ public class TeamFubenTests
     /// room's score clearing floor after floor until the tenth ends the run: both result windows show their scores
     /// and prizes, and back in the city the run is counted and the room gone. C, who saw the room open while B was
     /// out, is refused when it joins the full room. In the room A's chat line reaches B, and while B is out A
-    /// invites its friend C from the friends online (invite_ui_window): C is asked, joins and leaves again.
+    /// invites its friend C from the friends online (invite_ui_window): C is asked, joins and leaves again; A's call
+    /// to the world reaches C's world chat, whose line touched asks C: C joins by it and leaves again.
     /// </summary>
     [Fact]
     public void ARoomIsMadeTheOtherJoinsReadiesAndTheLeaderStarts()
@@ -149,6 +150,20 @@ public class TeamFubenTests
             StartRun.WaitFor(server, "teamfuben: Cal joined room 1 of Ann");
             TeamTests.Screen(c, "click myteam_ui_window/btn_exit\nframes 10\nclick error_ui_window/okBtn\nframes 30");
             StartRun.WaitFor(server, "teamfuben: Cal left room 1");
+            // A calls the world to the room (title_world, guild_join_ui_window/applyBtn: TWORLD_INVITE_WORLD): the line
+            // reaches C's world chat, touched there it asks C, and C joins the room by it and leaves again.
+            Assert.Contains("  label worldInvite_content: Call everyone to Illusion Realm I?\n",
+                Window(TeamTests.Screen(a, "click myteam_ui_window/title_world\nframes 30"), "guild_join_ui_window"));
+            TeamTests.Screen(a, "click guild_join_ui_window/applyBtn\nframes 30");
+            int called = StartRun.WaitFor(server, "tworld: Ann calls the world to room 1");
+            string world = Window(TeamTests.Screen(c, "frames 30\nclick main_chat_ui_window/bg\nframes 30"), "chat_ui_window");
+            Assert.Contains("[fabb25]Ann[f6f5ff]: Join my room in Illusion Realm I!", world);
+            asked = Window(TeamTests.Screen(c, "click chat_ui_window/0_chat_content_item_World\nframes 30"), "error_ui_window");
+            Assert.Contains("  label content: Ann calls for Illusion Realm I\n", asked);
+            TeamTests.Until(c, "click error_ui_window/okBtn", "[window] myteam_ui_window");
+            StartRun.WaitFor(server, "teamfuben: Cal joined room 1 of Ann", called);
+            TeamTests.Screen(c, "click myteam_ui_window/btn_exit\nframes 10\nclick error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "teamfuben: Cal left room 1", called);
             // C sees the room open, but B joins it first: C's join of the full room is refused.
             Assert.Contains("  label unfull: Members 1/2\n", Window(OpenTeamDungeon(c), "juxianzhuang_team_ui_window"));
             TeamTests.Until(b, "click juxianzhuang_team_ui_window/joinbtn", "[window] myteam_ui_window");
