@@ -107,8 +107,9 @@ public class PvpTests
 
             // Ann strikes (the attack key, as the editor reads it): her blow locks Bob as her target, and her pet
             // goes for him too; its attacks reach Bob's side and count on his hp with hers.
+            // (Her pet walks to Bob as her client last heard of him: she looks again until its attack is relayed.)
             Screen(a, "key J\nframes 15");
-            for (int i = 0; i < 10 && !StartRun.Peek(server).Contains("pvp: CS_CHANLLENGE_PET_INPUT_PUSH of Ann relayed\n"); i++)
+            for (int i = 0; i < 30 && !StartRun.Peek(server).Contains("pvp: CS_CHANLLENGE_PET_INPUT_PUSH of Ann relayed\n"); i++)
             {
                 Screen(a, "frames 30");
             }
