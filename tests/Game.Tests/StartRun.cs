@@ -53,6 +53,9 @@ public static class StartRun
         }
     }
 
+    /// <summary>For RunUntil: waits until the main city is entered again (its loading logged by the game), then 100 frames.</summary>
+    public const string BackInTheCity = "#until [DataEye] login ELE_MainCityLoading\nframes 100\n";
+
     /// <summary>
     /// Runs the start as Run does, but a line "#until TEXT" among the commands (a comment to the start) waits for what
     /// comes in its own time (a server's answer): the start runs 10 frames at a time until its output, from the command

@@ -83,17 +83,7 @@ public class TeamFubenTests
             TeamTests.LogIn(c, "tfcal", "Cal");
 
             // Ann and Cal become friends (Ann's search and invitation, Cal's yes).
-            TeamTests.Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n" +
-                "click FriendAdd_ui_window/btn_yeqian2\nframes 10\ntype input_cmd Cal\nclick FriendAdd_ui_window/Search\nframes 30\n" +
-                "click friend_sec_ui_window/confirm_btn\nframes 30");
-            StartRun.WaitFor(server, "friends: Ann invites Cal\n");
-            TeamTests.Screen(c, "frames 10\nclick main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\n" +
-                "frames 30\nclick FriendAdd_ui_window/btn_yeqian2\nframes 30\nclick FriendAdd_ui_window/AddFriend\nframes 60");
-            StartRun.WaitFor(server, "friends: Cal and Ann are friends\n");
-            foreach (Process p in new[] { a, c })
-            {
-                TeamTests.Screen(p, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10\nclick Friend_ui_window/btn_hide\nframes 10");
-            }
+            TeamTests.MakeFriends(server, a, "Ann", c, "Cal");
 
             string screen = Window(OpenTeamDungeon(a), "juxianzhuang_team_ui_window");
             Assert.Contains("  label fuben_title: Illusion Realm I\n", screen);

@@ -47,6 +47,24 @@ public class TeamTests
         return screen;
     }
 
+    /// <summary>
+    /// A and B become friends: A searches B's name and invites it, B says yes in its friend window; both close it.
+    /// </summary>
+    internal static void MakeFriends(Process server, Process a, string aName, Process b, string bName)
+    {
+        Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n" +
+            "click FriendAdd_ui_window/btn_yeqian2\nframes 10\ntype input_cmd " + bName + "\nclick FriendAdd_ui_window/Search\nframes 30\n" +
+            "click friend_sec_ui_window/confirm_btn\nframes 30");
+        StartRun.WaitFor(server, "friends: " + aName + " invites " + bName + "\n");
+        Screen(b, "frames 10\nclick main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\n" +
+            "frames 30\nclick FriendAdd_ui_window/btn_yeqian2\nframes 30\nclick FriendAdd_ui_window/AddFriend\nframes 60");
+        StartRun.WaitFor(server, "friends: " + bName + " and " + aName + " are friends\n");
+        foreach (Process p in new[] { a, b })
+        {
+            Screen(p, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10\nclick Friend_ui_window/btn_hide\nframes 10");
+        }
+    }
+
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
     internal static string Screen(Process p, string commands)
     {
@@ -83,17 +101,7 @@ public class TeamTests
             // (Ann's search and invitation, Bob's yes).
             LogIn(a, "teamann", "Ann", 1);
             LogIn(b, "teambob", "Bob", 1);
-            Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\n" +
-                "click FriendAdd_ui_window/btn_yeqian2\nframes 10\ntype input_cmd Bob\nclick FriendAdd_ui_window/Search\nframes 30\n" +
-                "click friend_sec_ui_window/confirm_btn\nframes 30");
-            StartRun.WaitFor(server, "friends: Ann invites Bob\n");
-            Screen(b, "frames 10\nclick main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\n" +
-                "frames 30\nclick FriendAdd_ui_window/btn_yeqian2\nframes 30\nclick FriendAdd_ui_window/AddFriend\nframes 60");
-            StartRun.WaitFor(server, "friends: Bob and Ann are friends\n");
-            foreach (Process p in new[] { a, b })
-            {
-                Screen(p, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10\nclick Friend_ui_window/btn_hide\nframes 10");
-            }
+            MakeFriends(server, a, "Ann", b, "Bob");
 
             string screen = Screen(a, "click teamBtn\nframes 30");
             Assert.Contains("label labeltxt: Not in a team", screen);
