@@ -363,13 +363,16 @@ public class CombatTests
         {
             // The steps that wait for a level's loading or the way back to the city wait for the game's own log lines
             // (the monsters made, the city entered), not a count of frames: loading takes longer on a loaded machine.
+            // The idle hero's fall takes its own time (the bandits' blows are random, 600 to 1200 frames seen): the
+            // wait is for the server's loss, reported by the client as the hero falls.
             output = StartRun.RunUntil(ToTheFight.Replace("screen\n", "") +
                 "click play_ui_window/Autobtn\n" + StartRun.BackInTheCity +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n" + StartRun.BackInTheCity +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\nscreen\n" +
-                "click fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\nclick play_ui_window/Autobtn\nframes 900\nscreen\n" +
+                "click fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\nclick play_ui_window/Autobtn\n" +
+                "#until dungeon: Kai lost 20102\nframes 30\nscreen\n" +
                 "click LevelEnd_ui_window/Resurrection_btn\nframes 30\nscreen\nclick play_ui_window/Autobtn\n" + StartRun.BackInTheCity + "screen\n",
-                StartRun.CopyData());
+                StartRun.CopyData(), maxFrames: 3000, server: server);
         }
         finally
         {

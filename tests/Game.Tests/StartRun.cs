@@ -59,9 +59,11 @@ public static class StartRun
     /// <summary>
     /// Runs the start as Run does, but a line "#until TEXT" among the commands (a comment to the start) waits for what
     /// comes in its own time (a server's answer): the start runs 10 frames at a time until its output, from the command
-    /// before that line on, shows TEXT; it fails with the output when that has not come within maxFrames.
+    /// before that line on, shows TEXT (or the given server's output does, from the command on: what the server logs of
+    /// a report that the screen doesn't show); it fails with the output when that has not come within maxFrames.
     /// </summary>
-    public static string RunUntil(string commands, string dataFolder = null, int timeoutSeconds = 180, int maxFrames = 1800)
+    public static string RunUntil(string commands, string dataFolder = null, int timeoutSeconds = 180, int maxFrames = 1800,
+        Process server = null)
     {
         Process p = Begin(dataFolder);
         try
@@ -76,11 +78,13 @@ public static class StartRun
                     continue;
                 }
                 string[] sent = chunk.Trim('\n').Split('\n');
+                int serverStart = server == null ? 0 : Peek(server).Length;
                 Send(p, chunk + "frames 0");
                 from = WaitFor(p, "> frames 0\n", from, timeoutSeconds);
                 int start = Math.Max(0, Peek(p).LastIndexOf("> " + sent[sent.Length - 1] + "\n", from - 1, StringComparison.Ordinal));
                 string text = line.Substring("#until ".Length);
-                for (int ran = 0; Peek(p).IndexOf(text, start, StringComparison.Ordinal) < 0; ran += 10)
+                for (int ran = 0; Peek(p).IndexOf(text, start, StringComparison.Ordinal) < 0 &&
+                    (server == null || Peek(server).IndexOf(text, serverStart, StringComparison.Ordinal) < 0); ran += 10)
                 {
                     if (ran >= maxFrames) throw new TimeoutException("no \"" + text + "\" within " + maxFrames + " frames:\n" + Peek(p));
                     Send(p, "frames 10\nframes 0");
