@@ -104,6 +104,22 @@ public static class StartRun
     }
 
     /// <summary>
+    /// For starts begun with Begin: runs the start 10 frames at a time until the server's output, from position `from`
+    /// on, shows text (what the server logs of a request that the client sends in its own time: after a load, a fight,
+    /// a connect); fails with the server's output when that has not come within maxFrames.
+    /// </summary>
+    public static void UntilServer(Process p, Process server, string text, int from = 0, int maxFrames = 1800)
+    {
+        for (int ran = 0; Peek(server).IndexOf(text, from, StringComparison.Ordinal) < 0; ran += 10)
+        {
+            if (ran >= maxFrames) throw new TimeoutException("no \"" + text + "\" within " + maxFrames + " frames:\n" + Peek(server));
+            int at = Peek(p).Length;
+            Send(p, "frames 10\nframes 0");
+            WaitFor(p, "> frames 0\n", at);
+        }
+    }
+
+    /// <summary>
     /// Starts the built program of the solution's project (e.g. "start", "GameServer") with the arguments and,
     /// when readyText is given, waits until its output shows it; its output is collected; Stop (or Finish) ends it.
     /// </summary>
