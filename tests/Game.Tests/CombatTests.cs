@@ -124,7 +124,7 @@ public class CombatTests
         "click item2\ntype input_name Kai\nclick btn_enter\nframes 600\n" +
         "click teamfuben_btn\nframes 30\nscreen\n" +
         "click fuben_ui_window/Level1/btn\nframes 30\nscreen\n" +
-        "click fuben_level_ui_window/btn_level_up\nframes 300\nscreen\n";
+        "click fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 280\nscreen\n";
 
     /// <summary>
     /// Dungeons, combat and sweep by touch, in one run: the main city's teamfuben_btn opens the dungeon list with
@@ -161,33 +161,36 @@ public class CombatTests
         string log;
         try
         {
-            output = StartRun.Run(ToTheFight +
+            output = StartRun.RunUntil(ToTheFight +
                 "click play_ui_window/pauseBtn\nframes 10\nscreen\nframes 60\nclick pause_ui_window/ContinueButton\nframes 10\n" +
-                "click play_ui_window/skill1Btn\nframes 10\nscreen\nframes 50\nscreen\nframes 150\nscreen\nframes 300\n" +
-                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\nframes 300\n" +
-                "click play_ui_window/pauseBtn\nframes 10\nclick pause_ui_window/ExitButton\nframes 300\nscreen\n" +
-                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\nframes 5700\nscreen\n" +
-                "click lose_ui_window/btn_return\nframes 300\nscreen\n" +
+                "click play_ui_window/skill1Btn\nframes 10\nscreen\nframes 50\nscreen\n#until dungeon: Kai won 10101\nframes 150\nscreen\n" + StartRun.BackInTheCity +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\n" +
+                "click play_ui_window/pauseBtn\nframes 10\nclick pause_ui_window/ExitButton\n" + StartRun.BackInTheCity + "screen\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\n" +
+                "frames 5300\n#until dungeon: Kai lost 10101\nframes 30\nscreen\n" +
+                "click lose_ui_window/btn_return\n" + StartRun.BackInTheCity + "screen\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\n" +
-                "click fuben_level_ui_window/btn_level_up\nframes 300\n" +
+                "click fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 280\n" +
                 "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10\n" +
                 "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 24\n" +
                 "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 30\nscreen\n" +
-                "click play_ui_window/qteBtn\nframes 30\nscreen\nclick play_ui_window/Autobtn\nframes 700\n" +
+                "click play_ui_window/qteBtn\nframes 30\nscreen\nclick play_ui_window/Autobtn\n" + StartRun.BackInTheCity +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
-                "click fuben_level_ui_window/btn_saodang\nframes 100\nscreen\n" +
+                "click fuben_level_ui_window/btn_saodang\n#until dungeon: Kai swept 10101 1 times\nframes 30\nscreen\n" +
                 "click fuben_saodang_ui_window/btn_close\nframes 30\nclick fuben_level_ui_window/btn_saodang_ten\nframes 30\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 5\nclick fuben_level_ui_window/btn_back\nframes 5\n" +
-                "click fuben_ui_window/icon_box1\nframes 30\npress fuben_ui_window/physic_power/icon\nframes 40\nscreen\n" +
+                "click fuben_ui_window/icon_box1\n#until dungeon: Kai takes chapter 101's box 1\nframes 10\npress fuben_ui_window/physic_power/icon\nframes 40\nscreen\n" +
                 "release fuben_ui_window/physic_power/icon\nframes 5\nclick wancheng_ui_window/bgBtn\nframes 10\nclick fuben_ui_window/icon_box1\nframes 30\n" +
                 "click menuBtn_skill\nframes 30\nscreen\nclick first_skill_ui_window/weapon_card0\nframes 30\n" +
-                "click second_skill_ui_window/levelup_btn\nframes 5\nclick second_skill_ui_window/levelup_btn\nframes 5\nscreen\n" +
+                "click second_skill_ui_window/levelup_btn\n#until Slash reached level 2\nframes 5\n" +
+                "click second_skill_ui_window/levelup_btn\n#until Slash reached level 3\nframes 5\nscreen\n" +
                 "click second_skill_ui_window/levelup_btn\nframes 5\nclick second_skill_ui_window/botBtn\nframes 30\n" +
                 "click second_skill_ui_window/levelup_btn\nframes 5\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 5\nclick second_skill_ui_window/add_point_btn\nframes 5\nscreen\n" +
                 "click error_ui_window/okBtn\nframes 10\nclick money_notenough_ui_window/bg_blk\nframes 5\nclick second_skill_ui_window/botBtn\nframes 30\nscreen\n" +
-                "click second_skill_ui_window/advup_btn\nframes 10\nscreen\nclick second_skill_ui_window/advup_btn\nframes 10\nscreen\n",
-                StartRun.CopyData());
+                "click second_skill_ui_window/advup_btn\n#until skill: Kai ranked skill 10021 up to rank 1\nframes 10\nscreen\n" +
+                "click second_skill_ui_window/advup_btn\nframes 10\nscreen\n",
+                StartRun.CopyData(), maxFrames: 3000, server: server);
         }
         finally
         {
@@ -371,7 +374,7 @@ public class CombatTests
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\nscreen\n" +
                 "click fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\nclick play_ui_window/Autobtn\n" +
                 "#until dungeon: Kai lost 20102\nframes 30\nscreen\n" +
-                "click LevelEnd_ui_window/Resurrection_btn\nframes 30\nscreen\nclick play_ui_window/Autobtn\n" + StartRun.BackInTheCity + "screen\n",
+                "click LevelEnd_ui_window/Resurrection_btn\n#until dungeon: Kai revives in 20102\nframes 10\nscreen\nclick play_ui_window/Autobtn\n" + StartRun.BackInTheCity + "screen\n",
                 StartRun.CopyData(), maxFrames: 3000, server: server);
         }
         finally
