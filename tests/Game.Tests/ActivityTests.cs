@@ -73,17 +73,28 @@ public class ActivityTests
     public void AMoneyActivityIsFoughtToItsVictoryThenSweptForItsRunLeftThenHasNoneLeftAndItsTreasureMapDugAndTheDaysFirstChestTakenOnce()
     {
         string log;
-        string[] dig = null, chest = null;
-        string[] s = Play("goldie", "Gil",
+        string[] s = new string[8], dig = null, chest = null;
+        s[1] = Play("goldie", "Gil",
             "click ico_actenter\nframes 60\nclick daily_ui_window/item1/btn_goahead\nframes 60\n" +
-            "click money_main_ui_window/btn_gold\nframes 30\nclick money_second_ui_window/beauty_item0\nframes 30\nscreen\n" +
-            "click money_third_ui_window/btn_fight\nframes 200\nscreen\n" +
-            "click play_ui_window/skill1Btn\nframes 300\nscreen\n" +
-            "click money_victory_ui_window/Exit_btn\nframes 300\nclick ico_actenter\nframes 60\nscreen\n" +
-            "click daily_ui_window/item1/btn_goahead\nframes 60\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n" +
-            "click money_saodang_ui_window/ok_btn\nframes 90\nscreen\n" +
-            "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30\nscreen\n", 7, out log,
-            p => { dig = DigTheTreasureMap(p); chest = TakeTheDaysFirstChest(p); });
+            "click money_main_ui_window/btn_gold\nframes 30\nclick money_second_ui_window/beauty_item0\nframes 30\nscreen\n", 1, out log,
+            p =>
+            {
+                // The fight's level loads, its end window opens and the city loads again on the server's answers:
+                // frames run until each shows (the city by the game's log line), not a count of frames.
+                StartRun.Send(p, "click money_third_ui_window/btn_fight");
+                Until(p, "[window] play_ui_window\n", 20);
+                s[2] = Screen(p, "frames 90");
+                StartRun.Send(p, "click play_ui_window/skill1Btn");
+                // The victory window counts the run up before its exit button shows.
+                s[3] = Until(p, "  button Exit_btn\n", 20);
+                TeamTests.Until(p, "click money_victory_ui_window/Exit_btn", "[DataEye] login ELE_MainCityLoading");
+                s[4] = Screen(p, "frames 100\nclick ico_actenter\nframes 60");
+                s[5] = Screen(p, "click daily_ui_window/item1/btn_goahead\nframes 60\nclick money_main_ui_window/btn_gold/saoDang\nframes 30");
+                s[6] = Screen(p, "click money_saodang_ui_window/ok_btn\nframes 90");
+                s[7] = Screen(p, "click saodang_victory_ui_window/ok_btn\nframes 30\nclick money_main_ui_window/btn_gold/saoDang\nframes 30");
+                dig = DigTheTreasureMap(p);
+                chest = TakeTheDaysFirstChest(p);
+            })[1];
 
         // The daily window's money activities open on the equipment trial's levels (DailyWindow: campaign 1, type 7);
         // the menu, the gold trial's levels and its first level.
@@ -185,8 +196,10 @@ public class ActivityTests
     {
         string[] s = new string[5];
         s[4] = Screen(p, "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30");
+        // The appraised map's tips, the hunt window's opening and its closing after the dig come on the server's
+        // answers: frames run until each shows.
         s[0] = Screen(p, "click equip_tips_ui_window/jianding\nframes 30");
-        // The hunt window opens, and closes after the dig, on the server's answers: frames run until each shows.
+        if (!s[0].Contains("  button xunbao\n")) s[0] = Until(p, "  button xunbao\n", 10);
         s[1] = Screen(p, "click equip_tips_ui_window/xunbao\nframes 30");
         if (!s[1].Contains("[window] new_wabao_ui_window\n")) s[1] = Until(p, "[window] new_wabao_ui_window\n", 10);
         s[2] = Until(p, "[window] task_collection_ui_window\n", 40);

@@ -55,7 +55,9 @@ public class CardTests
         try
         {
             StartRun.Run(Login("carder0", "Bob"), StartRun.CopyData());
-            output = StartRun.Run(Login("carder1") +
+            // The fights' levels load and the city loads again on the server's answers: waited for by the game's log
+            // lines (the dungeon's monsters made, the arena's scene preloaded, StartRun.BackInTheCity), not frame counts.
+            output = StartRun.RunUntil(Login("carder1") +
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\nscreen\n" +
                 "click cardInfo_ui_window/btn_zhaohun\nframes 5\nclick error_ui_window/okBtn\nframes 40\n" +
                 "click cardGet_ui_window/btn_certain\nframes 5\nclick cardInfo_ui_window/btn_AE\nframes 40\nscreen\n" +
@@ -76,8 +78,8 @@ public class CardTests
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_level_up\nframes 20\nscreen\n" +
                 "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nscreen\n" +
-                "click cardSelect_ui_window/btn_fight\nframes 300\nscreen\n" +
-                "click play_ui_window/skill1Btn\nframes 45\nscreen\nframes 15\nscreen\nframes 15\nscreen\nframes 15\nscreen\nframes 420\n" +
+                "click cardSelect_ui_window/btn_fight\n#until [Time] Init Monster\nframes 60\nscreen\n" +
+                "click play_ui_window/skill1Btn\nframes 45\nscreen\nframes 15\nscreen\nframes 15\nscreen\nframes 15\nscreen\n" + StartRun.BackInTheCity +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_saodang\nframes 100\nclick fuben_saodang_ui_window/btn_close\nframes 30\n" +
                 "click fuben_level_ui_window/btn_saodang\nframes 100\nclick fuben_saodang_ui_window/btn_close\nframes 30\n" +
@@ -95,9 +97,9 @@ public class CardTests
                 "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nscreen\nclick cardSelect_ui_window/back_btn/back_btn\nframes 30\n" +
                 "click pvp_main_ui_window/team_btn\nframes 30\nscreen\nclick cardSelect_ui_window/1103_cardSelectItem\nframes 20\n" +
                 "click cardSelect_ui_window/btn_fight\nframes 30\nclick pvp_main_ui_window/duel_btn_0\nframes 30\nscreen\n" +
-                "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nclick cardSelect_ui_window/btn_fight\nframes 150\nscreen\n" +
+                "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nclick cardSelect_ui_window/btn_fight\n#until [Time] Preload GameScene\nframes 30\nscreen\n" +
                 "click pvp_play_ui_window/hero_1\nframes 60\nscreen\n",
-                StartRun.CopyData());
+                StartRun.CopyData(), maxFrames: 3000);
         }
         finally
         {

@@ -154,8 +154,9 @@ public class TaskTests
         const string WeekLoop = "click ico_actenter\nframes 60\nclick daily_ui_window/tab1/btn\nframes 30\nclick daily_ui_window/item41/btn_goahead\n";
         const string FindBack = "click task_ui_window/btn_close\nframes 30\nclick ico_actenter\nframes 60\nclick daily_ui_window/tab1/btn\nframes 30\nscreen\n" +
             "click daily_ui_window/tab4/btn\nframes 30\nscreen\n";
-        // A fight's end is told to the server (PWORLD_FINISH), whose answer the end window waits for; then the city
-        // loads again: waited for (StartRun.BackInTheCity), not counted in frames.
+        // A fight's level loads on the server's answer (its monsters made: "[Time] Init Monster"); its end is told to the
+        // server (PWORLD_FINISH), whose answer the end window waits for; then the city loads again (StartRun.BackInTheCity):
+        // all waited for, not counted in frames.
         string clock = Path.GetTempFileName();
         File.WriteAllText(clock, "0");
         Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
@@ -168,12 +169,12 @@ public class TaskTests
                 "click tips_fuben_ui_window/btn_close\nframes 10\n" +
                 "click task_ui_window/btn_receive\nframes 100\nscreen\nclick wancheng_ui_window/bgBtn\nframes 10\n" + FindBack +
                 "click daily_ui_window/btn_close\nframes 30\nclick teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
-                "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/skill1Btn\n" + StartRun.BackInTheCity + "screen\n" +
+                "click fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\nclick play_ui_window/skill1Btn\n" + StartRun.BackInTheCity + "screen\n" +
                 "click Dradera3D_ui_window/7\nframes 90\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
                 "click wancheng_ui_window/bgBtn\nframes 10\n" +
                 WeekLoop + "frames 60\nscreen\nclick threereward_access_ui_window/btn_close\nframes 10\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
-                "click fuben_level_ui_window/btn_level_up\nframes 300\nclick play_ui_window/skill1Btn\n" + StartRun.BackInTheCity +
+                "click fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\nclick play_ui_window/skill1Btn\n" + StartRun.BackInTheCity +
                 WeekLoop.Replace("click daily_ui_window/item41/btn_goahead\n", "screen\nclick daily_ui_window/item41/btn_goahead\n") +
                 "frames 60\n" + WeekLoop.Replace("click daily_ui_window/item41/btn_goahead\n", "screen\n"), data);
             File.WriteAllText(clock, "24");
