@@ -110,14 +110,12 @@ public class ChatTests
                 + "press chat_ui_window/btn_normal\nframes 60");
             Assert.Contains("[window] chat_record_ui_window", screen);
             Assert.Contains("label txt: Lift to send", screen);
-            int from = StartRun.Peek(b).Length;
             screen = Screen(a, "release chat_ui_window/btn_normal\nframes 100");
             Assert.DoesNotContain("[window] chat_record_ui_window", screen);
             Assert.Matches(@"button record\n  label txt: [1-9]s\n", screen);
             StartRun.WaitFor(server, "chat: world from Ann voice ");
             Assert.Matches(@"chat: world from Ann voice [1-9]s \([1-9]\d* bytes\) to 2 roles", StartRun.Peek(server));
-            StartRun.Send(b, "frames 60");
-            StartRun.WaitFor(b, "audio: play playRecordClip", from);
+            TeamTests.Until(b, "frames 30", "audio: play playRecordClip");
 
             // The main city's channel list: the guild channel is refused without a guild; the country channel is
             // entered through the server's room.
@@ -162,10 +160,13 @@ public class ChatTests
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
             Screen(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
                 + "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60");
-            Screen(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 30");
+            // The guild list and the applicants come from the server: waited for on the screen before their buttons are touched.
+            StartRun.WaitFor(server, "guild: Ann founds \"Lions\"");
+            TeamTests.Until(b, "click main_ui_window/btn_guild", "button btn_apply\n");
+            Screen(b, "click guild_main_ui_window/btn_apply\nframes 30");
             StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
-            Screen(a, "frames 30\nclick guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/btn_pass\nframes 30\n"
-                + "click guild_menu_ui_window/closebtn\nframes 20");
+            TeamTests.Until(a, "frames 30\nclick guild_menu_ui_window/menu/check", "label name_label: [f9f8ec]Bob");
+            Screen(a, "click guild_menu_ui_window/btn_pass\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 20");
             StartRun.WaitFor(server, "guild: Ann accepts Bob into \"Lions\"");
 
             // The guild tab: a typed message, then an emoticon from the emoticon window (its cells are the rows').
@@ -182,12 +183,10 @@ public class ChatTests
             Assert.Matches(@"label txt_content: \[0eadef\]\[Guild\]\[f82b2b\]\[fabb25\]\[Ann\[fabb25\]\]:\[0eadef\]hi.guild", screen);
 
             // B's voice message in the guild tab plays at A.
-            int from = StartRun.Peek(a).Length;
             Screen(b, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_sociaty\nframes 20\n"
                 + "click chat_ui_window/btn_record\nframes 5\npress chat_ui_window/btn_normal\nframes 60\nrelease chat_ui_window/btn_normal\nframes 100");
             StartRun.WaitFor(server, "chat: guild from Bob voice ");
-            StartRun.Send(a, "frames 60");
-            StartRun.WaitFor(a, "audio: play playRecordClip", from);
+            TeamTests.Until(a, "frames 30", "audio: play playRecordClip");
 
             // The leader's voice console: free mic, then the call and its cool-down.
             screen = Screen(a, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\n"

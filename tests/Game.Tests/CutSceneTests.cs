@@ -46,15 +46,16 @@ public class CutSceneTests
 
         // The fight of storyboard 3: the newbie picture closed, the hero walks (+z) through the trigger boxes, the
         // waves fall to the game's own combat, each guide waits for its button; the giant's death plays storyboard 4.
-        // Storyboard 7 fights the dragon: the weapon change, the rage guide (any touch) and the peerless skill, whose
+        // The giant falls to random blows in their own time: storyboard 4's first voice (s006) is waited for, then
+        // counted frames to storyboard 7 (the cut scene's own timings). Storyboard 7 fights the dragon: the weapon change, the rage guide (any touch) and the peerless skill, whose
         // end plays storyboards 8 to 15; the last one ends the cut scene by itself into the login window.
         const string walk = "stick 0 1 Move Joystick\nframes {0}\nstick 0 0 Move Joystick\n";
-        string run = StartRun.Run("frames 3\nframes 220\nscreen\nclick newbie_pic_ui_window/bg\n" +
+        string run = StartRun.RunUntil("frames 3\nframes 220\nscreen\nclick newbie_pic_ui_window/bg\n" +
             string.Format(walk, 12) + "frames 50\nscreen\n" + string.Format(walk, 47) + "frames 5\nscreen\nclick skill1Btn\nframes 50\n" +
             string.Format(walk, 42) + "frames 5\nscreen\nclick defenseBtn\nframes 20\n" +
             string.Format(walk, 20) + "frames 5\nscreen\nclick skill3Btn\nframes 50\n" +
-            string.Format(walk, 20) + "click attackBtn\nclick attackBtn\nclick attackBtn\nclick attackBtn\nframes 60\nscreen\n" +
-            "frames 210\nscreen\nclick changeWeaponBtn\nframes 40\nclick newplayerguidemaskbtn\nframes 10\nscreen\n" +
+            string.Format(walk, 20) + "click attackBtn\nclick attackBtn\nclick attackBtn\nclick attackBtn\n#until audio: play s006\nframes 10\nscreen\n" +
+            "frames 280\nscreen\nclick changeWeaponBtn\nframes 40\nclick newplayerguidemaskbtn\nframes 10\nscreen\n" +
             "click peerlessBtn\nframes 100\nscreen\nframes 700\nscreen\n", data).Replace("\r", "");
 
         string[] screens = run.Split("> screen\n");

@@ -17,11 +17,11 @@ public class LoginChainTests
         "type UserName carol\nclick loginBtn\nframes 100\nscreen\n" +
         "click btn_change\nframes 50\nclick ServerListItem_1\nframes 20\n" +
         "click btn_enter\nframes 150\nclick btn_enter\nframes 50\nscreen\n" +
-        "click okBtn\nclick item2\ntype input_name Carol\nclick btn_enter\nframes 300\nscreen\n";
+        "click okBtn\nclick item2\ntype input_name Carol\nclick btn_enter\n" + StartRun.BackInTheCity + "screen\n";
 
     const string SecondStart = "frames 30\nclick loginBtn\nframes 100\nclick agreemLabel\nframes 30\nscreen\n" +
         "click user_agreement_ui_window/btnNext\nframes 10\nscreen\nclick user_agreement_ui_window/btnOK\nframes 10\n" +
-        "click btn_enter\nframes 300\nscreen\n";
+        "click btn_enter\n" + StartRun.BackInTheCity + "screen\n";
 
     /// <summary>The text the n-th `screen` command printed (n from 0).</summary>
     static string Screen(string output, int n)
@@ -41,8 +41,10 @@ public class LoginChainTests
         try
         {
             string data = StartRun.CopyData();
-            first = StartRun.Run(FirstStart, data);
-            second = StartRun.Run(SecondStart, data);
+            // The main city is entered once the server has answered and the load thread has read the tables (real
+            // time): waited for by the game's log of its loading (StartRun.BackInTheCity), not counted in frames.
+            first = StartRun.RunUntil(FirstStart, data);
+            second = StartRun.RunUntil(SecondStart, data);
         }
         finally
         {

@@ -36,7 +36,7 @@ public class NpcTests
         string output;
         try
         {
-            output = StartRun.Run(commands, StartRun.CopyData());
+            output = StartRun.RunUntil(commands, StartRun.CopyData(), server: server);
         }
         finally
         {
@@ -116,11 +116,11 @@ public class NpcTests
         string log;
         string[] screens = Play(Login +
             "click Dradera3D_ui_window/11\nframes 60\nclick Dradera3D_ui_window/7\nframes 90\nscreen\n" +
-            "click task_npc_ui_window/btn_main\nframes 30\nclick Dradera3D_ui_window/11\nframes 40\nscreen\nframes 40\nscreen\n" +
+            "click task_npc_ui_window/btn_main\n#until task: Nia took 3003\nframes 10\nclick Dradera3D_ui_window/11\n#until [Log] 1/1\nframes 25\nscreen\nframes 35\nscreen\n" +
             "click taskitem3003\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
             "click wancheng_ui_window/bgBtn\nframes 10\nscreen\nclick task_npc_ui_window/btn_main\nframes 30\nscreen\n" +
-            "click taskitem3004\nframes 60\nscreen\nclick task_npc_ui_window/btn_leave\nframes 30\nclick teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\nframes 300\n" +
-            "click play_ui_window/skill1Btn\nframes 210\nscreen\nframes 300\n" +
+            "click taskitem3004\nframes 60\nscreen\nclick task_npc_ui_window/btn_leave\nframes 30\nclick teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\n" +
+            "click play_ui_window/skill1Btn\n" + StartRun.BackInTheCity + "screen\n" +
             "click taskitem3004\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
         Assert.True(screens.Length == 12, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 

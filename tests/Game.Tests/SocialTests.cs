@@ -296,10 +296,12 @@ public class SocialTests
             StartRun.WaitFor(server, "mail: guild mail from Ann has no receiver\n");
 
             // B joins the guild; A's mail now goes to B.
-            Screen(b, "click main_ui_window/btn_guild\nframes 60");
+            // The guild list and the applicants come from the server: waited for on the screen before their buttons are touched.
+            TeamTests.Until(b, "click main_ui_window/btn_guild", "button btn_apply\n");
             StartRun.Send(b, "click guild_main_ui_window/btn_apply");
             StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
-            Screen(a, "click error_ui_window/okBtn\nclick Email_write_ui_window/btn_cancel\nframes 30\nclick guild_menu_ui_window/menu/check\nframes 30");
+            TeamTests.Until(a, "click error_ui_window/okBtn\nclick Email_write_ui_window/btn_cancel\nframes 30\nclick guild_menu_ui_window/menu/check",
+                "label name_label: [f9f8ec]Bob");
             StartRun.Send(a, "click guild_menu_ui_window/btn_pass");
             StartRun.WaitFor(server, "guild: Ann accepts Bob into \"Lions\"");
             screen = Screen(a, "frames 30\n" + write);

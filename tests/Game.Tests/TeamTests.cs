@@ -118,7 +118,7 @@ public class TeamTests
             // The invite reaches B while B's game runs its frames; B's client agrees on its own.
             StartRun.Send(a, "click troops_ui_window/invite_player_btn");
             StartRun.WaitFor(server, "team: Ann invites Bob to team ");
-            screen = Screen(b, "frames 120");
+            screen = Until(b, "frames 30", "label txt_info: You joined the team");
             StartRun.WaitFor(server, "team: Bob joined team 1 (2 members)");
             Assert.Contains("label txt_info: You joined the team", screen);
             Assert.Matches(@"label name: Ann\n  label state: \n  label Lv: Lv.1\n  label name: Bob\n", screen);
@@ -146,7 +146,7 @@ public class TeamTests
             Assert.Contains("  label name_label: BobLv.1\n", screen);
             Screen(a, "click team_invite_ui_window/invite_btn\nframes 10\nclick team_invite_ui_window/closebtn\nframes 10");
             StartRun.WaitFor(server, "team: Ann invites Bob to team 1", from);
-            screen = Screen(b, "frames 120");
+            screen = Until(b, "frames 30", "label txt_info: You joined the team");
             StartRun.WaitFor(server, "team: Bob joined team 1 (2 members)", from);
             Assert.Contains("label txt_info: You joined the team", screen);
             screen = Screen(a, "frames 30");
@@ -275,9 +275,9 @@ public class TeamTests
                 {
                     p = StartRun.Begin(bob);
                     LogIn(p, "arenabob");
-                    Screen(p, "click main_ui_window/btn_arena\nframes 60");
+                    Until(p, "click main_ui_window/btn_arena", "label ranking_value: 1\n");
                 }
-                screen = Screen(p, "click pvp_main_ui_window/duel_btn_0\nframes 60");
+                screen = Until(p, "click pvp_main_ui_window/duel_btn_0", "[window] pvp_play_ui_window");
                 StartRun.WaitFor(server, "arena: Bob (rank 2) challenges Ann (rank 1), " + tries + " tries left");
                 Assert.Contains("[window] pvp_play_ui_window", screen);
                 StartRun.Stop(p);
