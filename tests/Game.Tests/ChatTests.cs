@@ -122,8 +122,10 @@ public class ChatTests
             screen = Screen(a, "click chat_ui_window/btn_hide\nframes 30\nclick juxianzhuang_ui_window/hostBtn\nframes 5\n"
                 + "click voiceChannel_3\nframes 10");
             Assert.Contains("label txt_info: Join a guild first", screen);
-            screen = Screen(a, "click juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_2\nframes 30");
-            StartRun.WaitFor(server, "voice: Ann enters channel 3 (");
+            int from = StartRun.Peek(server).Length;
+            StartRun.Send(a, "click juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_2");
+            StartRun.UntilServer(a, server, "voice: Ann enters channel 3 (", from);
+            screen = Screen(a, "frames 10");
             Assert.Contains("label curChannel: 国家频道", screen);
             screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_record\nframes 5\n"
                 + "press chat_ui_window/btn_normal\nframes 10");
@@ -189,14 +191,23 @@ public class ChatTests
             TeamTests.Until(a, "frames 30", "audio: play playRecordClip");
 
             // The leader's voice console: free mic, then the call and its cool-down.
-            screen = Screen(a, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\n"
-                + "click voiceChannel_3\nframes 30\nclick juxianzhuang_ui_window/setBtn\nframes 30");
+            // The voice room's steps are the server's: each waited for in its log, then the screen.
+            int from = StartRun.Peek(server).Length;
+            StartRun.Send(a, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_3");
+            StartRun.UntilServer(a, server, "voice: Ann enters channel 2 (", from);
+            screen = Screen(a, "frames 10\nclick juxianzhuang_ui_window/setBtn\nframes 30");
             Assert.Matches(@"\[window\] zhubo_ui_window\n  button bg\n  label label: Guild channel\n  button musicBtn\n  label label: Mic in order\n  button modeBtn\n  button btn_called\n  label label: Call members\n", screen);
-            screen = Screen(a, "click zhubo_ui_window/modeBtn\nframes 30\nclick zhubo_ui_window/btn_called\nframes 30");
-            StartRun.WaitFor(server, "voice: Ann calls channel 2 (1 in it), next call in 300s");
+            from = StartRun.Peek(server).Length;
+            StartRun.Send(a, "click zhubo_ui_window/modeBtn");
+            StartRun.UntilServer(a, server, "voice: Ann sets channel 2's speak mode", from);
+            StartRun.Send(a, "frames 10\nclick zhubo_ui_window/btn_called");
+            StartRun.UntilServer(a, server, "voice: Ann calls channel 2 (1 in it), next call in 300s", from);
+            screen = Screen(a, "frames 10");
             Assert.Matches(@"\[window\] zhubo_ui_window\n  button bg\n  label label: Guild channel\n  button musicBtn\n  label label: Free mic\n  button modeBtn\n  button btn_called\n  label num1: \S+\n", screen);
-            screen = Screen(b, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_3\nframes 30");
-            StartRun.WaitFor(server, "voice: Bob enters channel 2 (");
+            from = StartRun.Peek(server).Length;
+            StartRun.Send(b, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_3");
+            StartRun.UntilServer(b, server, "voice: Bob enters channel 2 (", from);
+            screen = Screen(b, "frames 10");
             Assert.Contains("  button lockBtn\n", screen);
             Assert.DoesNotContain("  button setBtn\n", screen);
         }
