@@ -51,7 +51,7 @@ public class NpcTests
         string log;
         string[] screens = Play(Login +
             "click Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_leave\nframes 30\n" +
-            "click Dradera3D_ui_window/2\nframes 90\nscreen\nclick task_npc_ui_window/btn_main\nframes 30\n" +
+            "click Dradera3D_ui_window/2\nframes 90\nscreen\nclick task_npc_ui_window/btn_main\n#until task: Nia took 3001\nframes 10\n" +
             "click Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
             "click tip_lvlup_ui_window/Btn\nframes 30\nscreen\nclick tip_unlock_ui_window/btn_ok\nframes 30\n" +
             "click wancheng_ui_window/bgBtn\nframes 60\nscreen\n" +
