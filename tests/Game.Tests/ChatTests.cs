@@ -110,22 +110,22 @@ public class ChatTests
                 + "press chat_ui_window/btn_normal\nframes 60");
             Assert.Contains("[window] chat_record_ui_window", screen);
             Assert.Contains("label txt: Lift to send", screen);
-            int from = StartRun.Peek(b).Length;
             screen = Screen(a, "release chat_ui_window/btn_normal\nframes 100");
             Assert.DoesNotContain("[window] chat_record_ui_window", screen);
             Assert.Matches(@"button record\n  label txt: [1-9]s\n", screen);
             StartRun.WaitFor(server, "chat: world from Ann voice ");
             Assert.Matches(@"chat: world from Ann voice [1-9]s \([1-9]\d* bytes\) to 2 roles", StartRun.Peek(server));
-            StartRun.Send(b, "frames 60");
-            StartRun.WaitFor(b, "audio: play playRecordClip", from);
+            TeamTests.Until(b, "frames 30", "audio: play playRecordClip");
 
             // The main city's channel list: the guild channel is refused without a guild; the country channel is
             // entered through the server's room.
             screen = Screen(a, "click chat_ui_window/btn_hide\nframes 30\nclick juxianzhuang_ui_window/hostBtn\nframes 5\n"
                 + "click voiceChannel_3\nframes 10");
             Assert.Contains("label txt_info: Join a guild first", screen);
-            screen = Screen(a, "click juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_2\nframes 30");
-            StartRun.WaitFor(server, "voice: Ann enters channel 3 (");
+            int from = StartRun.Peek(server).Length;
+            StartRun.Send(a, "click juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_2");
+            StartRun.UntilServer(a, server, "voice: Ann enters channel 3 (", from);
+            screen = Screen(a, "frames 10");
             Assert.Contains("label curChannel: 国家频道", screen);
             screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_record\nframes 5\n"
                 + "press chat_ui_window/btn_normal\nframes 10");
@@ -162,10 +162,13 @@ public class ChatTests
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
             Screen(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
                 + "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60");
-            Screen(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 30");
+            // The guild list and the applicants come from the server: waited for on the screen before their buttons are touched.
+            StartRun.WaitFor(server, "guild: Ann founds \"Lions\"");
+            TeamTests.Until(b, "click main_ui_window/btn_guild", "button btn_apply\n");
+            Screen(b, "click guild_main_ui_window/btn_apply\nframes 30");
             StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
-            Screen(a, "frames 30\nclick guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/btn_pass\nframes 30\n"
-                + "click guild_menu_ui_window/closebtn\nframes 20");
+            TeamTests.Until(a, "frames 30\nclick guild_menu_ui_window/menu/check", "label name_label: [f9f8ec]Bob");
+            Screen(a, "click guild_menu_ui_window/btn_pass\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 20");
             StartRun.WaitFor(server, "guild: Ann accepts Bob into \"Lions\"");
 
             // The guild tab: a typed message, then an emoticon from the emoticon window (its cells are the rows').
@@ -182,22 +185,29 @@ public class ChatTests
             Assert.Matches(@"label txt_content: \[0eadef\]\[Guild\]\[f82b2b\]\[fabb25\]\[Ann\[fabb25\]\]:\[0eadef\]hi.guild", screen);
 
             // B's voice message in the guild tab plays at A.
-            int from = StartRun.Peek(a).Length;
             Screen(b, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_sociaty\nframes 20\n"
                 + "click chat_ui_window/btn_record\nframes 5\npress chat_ui_window/btn_normal\nframes 60\nrelease chat_ui_window/btn_normal\nframes 100");
             StartRun.WaitFor(server, "chat: guild from Bob voice ");
-            StartRun.Send(a, "frames 60");
-            StartRun.WaitFor(a, "audio: play playRecordClip", from);
+            TeamTests.Until(a, "frames 30", "audio: play playRecordClip");
 
             // The leader's voice console: free mic, then the call and its cool-down.
-            screen = Screen(a, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\n"
-                + "click voiceChannel_3\nframes 30\nclick juxianzhuang_ui_window/setBtn\nframes 30");
+            // The voice room's steps are the server's: each waited for in its log, then the screen.
+            int from = StartRun.Peek(server).Length;
+            StartRun.Send(a, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_3");
+            StartRun.UntilServer(a, server, "voice: Ann enters channel 2 (", from);
+            screen = Screen(a, "frames 10\nclick juxianzhuang_ui_window/setBtn\nframes 30");
             Assert.Matches(@"\[window\] zhubo_ui_window\n  button bg\n  label label: Guild channel\n  button musicBtn\n  label label: Mic in order\n  button modeBtn\n  button btn_called\n  label label: Call members\n", screen);
-            screen = Screen(a, "click zhubo_ui_window/modeBtn\nframes 30\nclick zhubo_ui_window/btn_called\nframes 30");
-            StartRun.WaitFor(server, "voice: Ann calls channel 2 (1 in it), next call in 300s");
+            from = StartRun.Peek(server).Length;
+            StartRun.Send(a, "click zhubo_ui_window/modeBtn");
+            StartRun.UntilServer(a, server, "voice: Ann sets channel 2's speak mode", from);
+            StartRun.Send(a, "frames 10\nclick zhubo_ui_window/btn_called");
+            StartRun.UntilServer(a, server, "voice: Ann calls channel 2 (1 in it), next call in 300s", from);
+            screen = Screen(a, "frames 10");
             Assert.Matches(@"\[window\] zhubo_ui_window\n  button bg\n  label label: Guild channel\n  button musicBtn\n  label label: Free mic\n  button modeBtn\n  button btn_called\n  label num1: \S+\n", screen);
-            screen = Screen(b, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_3\nframes 30");
-            StartRun.WaitFor(server, "voice: Bob enters channel 2 (");
+            from = StartRun.Peek(server).Length;
+            StartRun.Send(b, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_3");
+            StartRun.UntilServer(b, server, "voice: Bob enters channel 2 (", from);
+            screen = Screen(b, "frames 10");
             Assert.Contains("  button lockBtn\n", screen);
             Assert.DoesNotContain("  button setBtn\n", screen);
         }
