@@ -187,7 +187,7 @@ public class CombatTests
                 "click second_skill_ui_window/levelup_btn\nframes 5\nclick second_skill_ui_window/botBtn\nframes 30\n" +
                 "click second_skill_ui_window/levelup_btn\nframes 5\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 5\nclick second_skill_ui_window/add_point_btn\nframes 5\nscreen\n" +
-                "click error_ui_window/okBtn\nframes 10\nclick money_notenough_ui_window/bg_blk\nframes 5\nclick second_skill_ui_window/botBtn\nframes 30\nscreen\n" +
+                "click error_ui_window/okBtn\n#until skill: Kai cannot buy skill points\nframes 10\nclick money_notenough_ui_window/bg_blk\nframes 5\nclick second_skill_ui_window/botBtn\nframes 30\nscreen\n" +
                 "click second_skill_ui_window/advup_btn\n#until skill: Kai ranked skill 10021 up to rank 1\nframes 10\nscreen\n" +
                 "click second_skill_ui_window/advup_btn\nframes 10\nscreen\n",
                 StartRun.CopyData(), maxFrames: 3000, server: server);
