@@ -155,7 +155,9 @@ public class CountryTests
                 "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_8/goahead\nframes 60\n");
             StartRun.WaitFor(server, "logic: CS_LOGIC_CMD_ESCORT_PROTECT_INFO", 0, 180);
             unguarded = Screen(cid, "frames 30");
-            guarded = Screen(cid, "click guild_husong_ui_window/item_3/btn_activate\nframes 30\nclick error_ui_window/okBtn\nframes 60");
+            StartRun.Send(cid, "click guild_husong_ui_window/item_3/btn_activate\nframes 30\nclick error_ui_window/okBtn\nframes 10");
+            StartRun.WaitFor(server, "escort: \"Lions\" guards departure 3\n");
+            guarded = Screen(cid, "frames 50");
             // Bob of Qingqiu, shown the crowning at his login, waits in his capital.
             bob = StartRun.Begin();
             StartRun.Send(bob, Login.Replace("ACCOUNT", "escortbob").Replace("input_name Ann", "input_name Bob")
@@ -169,7 +171,9 @@ public class CountryTests
                 "click money_notenough_ui_window/bg_blk\nframes 10\nclick yabiao_ui_window/btn_start\nframes 30\nscreen\n" +
                 "click error_ui_window/okBtn\nframes 60\nclick Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_insurance\nframes 30\nscreen\n");
             StartRun.WaitFor(server, " arrives\n", 0, 150);
-            StartRun.Send(ann, "frames 60\nclick yabiao_ui_window/btn_reward\nframes 60\nscreen\n");
+            StartRun.Send(ann, "frames 60\nclick yabiao_ui_window/btn_reward\nframes 10");
+            StartRun.WaitFor(server, "escort: Ann is rewarded ");
+            StartRun.Send(ann, "frames 50\nscreen\n");
             StartRun.Send(ann, null);
             string output = StartRun.Finish(ann, 120);
             screens = output.Replace("\r", "").Split("> screen\n");
@@ -284,8 +288,11 @@ public class CountryTests
 
             // Cid, then Bob, take the Courier to their capital: the area tells Cid of Bob, and Bob's walk there is
             // sent on to Cid, whose client places him (the real-time players' move push).
-            screen = Screen(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 300");
+            int at = StartRun.Peek(server).Length;
+            StartRun.Send(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 10");
+            StartRun.UntilServer(c, server, "country: Cid sees king Ann's statue in area 3", at);
             StartRun.WaitFor(server, "portal: 0 roles in area 3 told of Cid");
+            screen = TeamTests.Until(c, "frames 10", "  button longnv_01_di\n");
 
             // The capital of Qingqiu shows king Ann's statue (the area's enter reply): its model among the scene's
             // objects, its name over it.
@@ -297,7 +304,7 @@ public class CountryTests
             int from = StartRun.Peek(c).Length;
             Screen(b, "stick 0 1 Move Joystick\nframes 90");
             StartRun.WaitFor(server, "area: Bob moves to (0,0,5) in area 3, sent to 1 roles");
-            Screen(c, "frames 10");
+            TeamTests.Until(c, "frames 10", "[PVP] get move");
             Assert.Matches(@"\[PVP\] get move \d+ ", StartRun.Peek(c).Substring(from));
 
             // Both walk into the capital's portal back to the main city (the HUD is the main city's).
@@ -324,22 +331,29 @@ public class CountryTests
             Assert.DoesNotContain("COUNTRY_KING_ELECT_ADD_MONEY", StartRun.Peek(server));
             Screen(b, "click charge__ui_window/btn_close\nframes 10\nclick king_purchase_window/btn_Cancel\nframes 10\n"
                 + "click king_campaign_ui_window/btn_close\nclick country_ui_window/closebtn\nframes 10");
-            screen = Screen(c, "click main_ui_window/surpeior_icon\nframes 30");
+            // (the window opens on the server's answer, KING_ELECT_VOTE_INFO)
+            screen = TeamTests.Until(c, "click main_ui_window/surpeior_icon", "[window] king_vote_ui_window\n");
             Assert.Matches(@"\[window\] king_vote_ui_window\n  button btn_hide\n  label label_time: Voting ends in \d+:\d+:\d+\n"
                 + @"  label Label_vote: Votes: 0\n  label Label_vote: Votes: 0\n  button btn_left\n  label num: 10\n  button btn_right\n  label num: 10\n", screen);
             Assert.Contains("  label label_vote_l: 0\n  label label_vote_r: 0\n", screen);
             Assert.DoesNotContain("button Btn_rightdecl", screen);
-            screen = Screen(c, "click king_vote_ui_window/btn_right\nframes 30");
+            StartRun.Send(c, "click king_vote_ui_window/btn_right\nframes 10");
             StartRun.WaitFor(server, "country: Cid's vote for Bob refused, too few diamonds");
+            screen = Screen(c, "frames 20");
             Assert.Contains("[window] money_notenough_ui_window\n  label head: Not enough diamonds\n", screen);
 
             // King Ann, back in the city by her guild's territory, picks her office's salary in the country window:
             // a country convene order. In the capital her fight layout's laling opens the convene window with the
             // country's call; countryBtn, confirmed, spends the order and the call reaches Cid.
-            screen = Screen(a, "click tips_ui_window/bg_blk\nframes 10\nclick guild_menu_ui_window/icon_go\nframes 100\n"
-                + "click juxianzhuang_ui_window/retun_maincity\nframes 100\nclick main_ui_window/btn_country\nframes 60\n"
-                + "click country_ui_window/salary\nframes 30");
+            at = StartRun.Peek(server).Length;
+            StartRun.Send(a, "click tips_ui_window/bg_blk\nframes 10\nclick guild_menu_ui_window/icon_go\nframes 10");
+            StartRun.UntilServer(a, server, "city: Ann enters, sees", at);
+            at = StartRun.Peek(server).Length;
+            StartRun.Send(a, "frames 30\nclick juxianzhuang_ui_window/retun_maincity\nframes 10");
+            StartRun.UntilServer(a, server, "city: Ann enters, sees", at);
+            StartRun.Send(a, "frames 30\nclick main_ui_window/btn_country\nframes 60\nclick country_ui_window/salary\nframes 10");
             StartRun.WaitFor(server, "country: king Ann picks the office's salary, 1 of item 810001");
+            screen = Screen(a, "frames 20");
             Assert.Contains("label btn_title: Salary picked\n", Window(screen, "country_ui_window"));
             Assert.Contains("  label name: Country Convene Order\n", Window(screen, "wancheng_ui_window"));
             // The king appoints Cid (the third role made, id 20003) to the empty office 2: its appointment window names the
@@ -359,14 +373,16 @@ public class CountryTests
             Assert.Contains("  label job_name: Chancellor\n  label player_name: Cid\n", Window(screen, "country_management_ui_window"));
             // Its commander tab (its rows last first): the king is the first of the guard's commanders; she appoints Cid the
             // second, who is told.
-            screen = Screen(a, "click country_management_ui_window/commander\nframes 30\nclick country_management_ui_window/appointment\nframes 30\n"
-                + "type country_appoint_ui_window/UserName 20003\nclick country_appoint_ui_window/affirmBtn\nframes 60");
+            StartRun.Send(a, "click country_management_ui_window/commander\nframes 30\nclick country_management_ui_window/appointment\nframes 30\n"
+                + "type country_appoint_ui_window/UserName 20003\nclick country_appoint_ui_window/affirmBtn\nframes 10");
             StartRun.WaitFor(server, "country: Cid is now commander 2 of country 3");
+            screen = Screen(a, "frames 50");
             Assert.Contains("  label level: Commander 1\n  label job_name: King\n  label player_name: Ann\n", Window(screen, "country_management_ui_window"));
             Assert.Contains("  label level: Commander 2\n  label job_name: Chancellor\n  label player_name: Cid\n", Window(screen, "country_management_ui_window"));
-            screen = Screen(a, "click country_management_ui_window/closebtn\nframes 10\nclick country_ui_window/technology\nframes 60\n"
-                + "click country_financial_ui_window/salary\nframes 60\nclick country_financial_ui_window/fafang\nframes 30\nclick error_ui_window/okBtn\nframes 60");
+            StartRun.Send(a, "click country_management_ui_window/closebtn\nframes 10\nclick country_ui_window/technology\nframes 60\n"
+                + "click country_financial_ui_window/salary\nframes 60\nclick country_financial_ui_window/fafang\nframes 30\nclick error_ui_window/okBtn\nframes 10");
             StartRun.WaitFor(server, "country: Cid is paid ");
+            screen = Screen(a, "frames 50");
             Assert.Matches(@"country: king Ann hands out \d+ coins of the treasury", StartRun.Peek(server));
             Assert.Contains("  label position: Chancellor\n  label name: Cid\n", Window(screen, "country_financial_ui_window"));
             Assert.Matches(@"  button fafang\n  label time: \d+", Window(screen, "country_financial_ui_window"));
@@ -376,9 +392,9 @@ public class CountryTests
             Assert.Contains("  label desc_label: Resign the office of Chancellor?\n", Window(screen, "custom_tips_ui_window"));
             StartRun.Send(c, "click custom_tips_ui_window/recallBtn\nframes 60");
             StartRun.WaitFor(server, "country: Cid resigns from office 2");
-            screen = Screen(c, "click country_ui_window/tab2\nframes 10\nclick country_ui_window/build_1\nframes 60\nclick zhudian_ui_window/btnGetReward\nframes 60\n"
-                + "click wancheng_ui_window/bgBtn\nframes 10\nclick zhudian_ui_window/btnGetReward\nframes 30");
+            StartRun.Send(c, "click country_ui_window/tab2\nframes 10\nclick country_ui_window/build_1\nframes 60\nclick zhudian_ui_window/btnGetReward\nframes 10");
             StartRun.WaitFor(server, "country: Cid takes the contribution reward, 100 of item 100900");
+            screen = Screen(c, "frames 50\nclick wancheng_ui_window/bgBtn\nframes 10\nclick zhudian_ui_window/btnGetReward\nframes 30");
             Assert.Contains("  label labelRewardCount: 0/1\n", Window(screen, "zhudian_ui_window"));
             Assert.Equal(1, StartRun.Peek(server).Split("CS_LOGIC_CMD_COUNTRY_CONTRIBUTION_REWARD").Length - 1);
             Screen(c, "click zhudian_ui_window/btn_close\nframes 10\nclick country_ui_window/closebtn\nframes 10");
@@ -461,7 +477,11 @@ public class CountryTests
             string screen = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/tab2/btn\nframes 30\nclick daily_ui_window/item33/btn_goahead\nframes 30");
             Assert.Contains("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n  label label: Which country's capital?\n"
                 + "  button btn_go4\n  label txt: Go to Chiyan\n  button btn_go5\n  label txt: Go to Qingqiu\n", screen);
-            StartRun.Send(b, "click transfer_npc_ui_window/btn_go5\nframes 600");
+            // (the walk through the border takes several of the server's answers)
+            int at = StartRun.Peek(server).Length;
+            StartRun.Send(b, "click transfer_npc_ui_window/btn_go5\nframes 10");
+            StartRun.UntilServer(b, server, "portal: Bob enters area 3 ", at, 3000);
+            StartRun.UntilServer(b, server, "escort: Bob, ready in area 3, is told of 1 cars on the road", at);
             StartRun.WaitFor(server, "portal: Bob enters area 101 ", 0, 120);
             StartRun.WaitFor(server, "portal: Bob enters area 3 ", 0, 120);
             StartRun.WaitFor(server, "escort: Bob, ready in area 3, is told of 1 cars on the road", 0, 60);

@@ -81,17 +81,23 @@ public class GuildPeachTests
             Assert.Contains("label content: The guild's peach party is on: come and eat?", screen);
 
             // Ann's yes takes her to the territory's Peach Tree: she eats the day's three peaches, then has none left.
-            screen = Screen(a, "click error_ui_window/okBtn\nframes 200");
+            // (the territory's entry, the walk and three 2 s bars, each begun by the last one's answer, take their own time)
+            int from = StartRun.Peek(server).Length;
+            screen = TeamTests.Until(a, "click error_ui_window/okBtn", "[window] task_collection_ui_window\n");
             Assert.Contains("label state_label: the guild territory", screen);
             Assert.Contains("[window] task_collection_ui_window\n  label title: Peaches left today: ", screen);
-            screen = Screen(a, "frames 300");
+            StartRun.UntilServer(a, server, "guild: Ann eats peach 3 ", from);
+            screen = Screen(a, "frames 10");
             Assert.Contains("guild: Ann eats peach 3 at \"Lions\"'s party, 10 exp", StartRun.Peek(server));
             Assert.Contains("[window] err_tips_ui_window\n  button bg_blk\n  label content: No more peaches for you today\n", screen);
             Assert.DoesNotContain("eats peach 4", StartRun.Peek(server));
             // Bob says later; the daily window's peach row takes him to the tree as well, where he eats his own three.
             screen = Screen(b, "click error_ui_window/cancelBtn\nframes 10\nclick ico_actenter\nframes 60");
             Assert.Contains("  label label: Peach Party\n  label label: Experience\n  label num: Today 0/1\n", screen);
-            screen = Screen(b, "click daily_ui_window/item15/btn_goahead\nframes 400");
+            from = StartRun.Peek(server).Length;
+            StartRun.Send(b, "click daily_ui_window/item15/btn_goahead\nframes 10");
+            StartRun.UntilServer(b, server, "guild: Bob eats peach 3 ", from);
+            screen = Screen(b, "frames 10");
             Assert.Contains("label state_label: the guild territory", screen);
             Assert.Contains("guild: Bob eats peach 3 at \"Lions\"'s party, 10 exp", StartRun.Peek(server));
             screen = Screen(a, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20");

@@ -474,8 +474,12 @@ public class GuildTests
             Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 9\d\d\d\d\n", StartRun.Peek(server));
             // The portal moved her alone: the siege makes her scene self from her fight player (no second self).
             Assert.DoesNotContain("CPortal.Transfer", StartRun.Peek(a));
-            screen = Screen(a, "frames 200");
-            StartRun.WaitFor(server, "guildwar: Ann falls in the siege");
+            StartRun.UntilServer(a, server, "guildwar: Ann falls in the siege");
+            screen = Screen(a, "frames 10");
+            for (int i = 0; i < 30 && !(screen.Contains("[window] guildwar_attackcity_wait_ui_window") && screen.Contains("label BossName: ")); i++)
+            {
+                screen = Screen(a, "frames 10");
+            }
             Assert.Matches(@"\n  label BossName: Demon King\n  label num: 9\d\.\d+%\n", screen);
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label txt_time: Revive in 00:00:\d\d\n  label txt_num: 50 diamonds\n", screen);
             // Her revive for diamonds asks first; she has none, so OK only tells her so.
@@ -600,7 +604,9 @@ public class GuildTests
             // The guild window's territory button loads the territory: the scene window shows its group (the
             // button back to the city) and none of the city's NPCs; that button leads back to the city's NPCs.
             int from = StartRun.Peek(server).Length;
-            screen = Screen(a, "click guild_menu_ui_window/icon_go\nframes 100");
+            StartRun.Send(a, "click guild_menu_ui_window/icon_go\nframes 10");
+            StartRun.UntilServer(a, server, "city: Ann enters, sees", from);
+            screen = Screen(a, "frames 30");
             Assert.Contains("city: Ann enters, sees 0 roles", StartRun.Peek(server).Substring(from));
             Assert.DoesNotContain("[window] guild_menu_ui_window", screen);
             Assert.Matches(@"\[window\] juxianzhuang_ui_window\n(  .*\n)*  button retun_maincity\n", screen);
@@ -608,7 +614,9 @@ public class GuildTests
             Assert.Equal(1, Count(screen, "[window] juxianzhuang_ui_window\n"));
             Assert.DoesNotContain("Elder", screen);
             from = StartRun.Peek(server).Length;
-            screen = Screen(a, "click juxianzhuang_ui_window/retun_maincity\nframes 100");
+            StartRun.Send(a, "click juxianzhuang_ui_window/retun_maincity\nframes 10");
+            StartRun.UntilServer(a, server, "city: Ann enters, sees", from);
+            screen = Screen(a, "frames 30");
             Assert.Contains("city: Ann leaves", StartRun.Peek(server).Substring(from));
             // Back in the city she sees Bob there, who is told of her again (her pets with her).
             Assert.Contains("city: Ann enters, sees 1 roles", StartRun.Peek(server).Substring(from));
@@ -637,7 +645,9 @@ public class GuildTests
                 + "click guild_menu_ui_window/menu/activity\nframes 20");
             Assert.Equal(6, Count(screen, "button goahead"));
             from = StartRun.Peek(server).Length;
-            screen = Screen(a, "click guild_menu_ui_window/menu_1/goahead\nframes 100");
+            StartRun.Send(a, "click guild_menu_ui_window/menu_1/goahead\nframes 10");
+            StartRun.UntilServer(a, server, "city: Ann enters, sees", from);
+            screen = Screen(a, "frames 30");
             Assert.Contains("city: Ann enters", StartRun.Peek(server).Substring(from));
             Assert.Contains("button retun_maincity", screen);
             from = StartRun.Peek(server).Length;
@@ -669,17 +679,25 @@ public class GuildTests
             screen = Screen(a, "click guild_fuben_ui_window/Level1\nframes 40");
             Assert.Matches(@"\[window\] guild_fuben_specific_ui_window\n  label city_title: Chapter 1\n  label name: Wolf Den\n  label strip_label: 0.00%\n", screen);
             Assert.Contains("label times_label: 3\n", screen);
-            StartRun.Send(a, "click guild_fuben_specific_ui_window/rollBtn\nframes 300\nclick play_ui_window/Autobtn\nframes 260");
-            StartRun.WaitFor(server, "guild: Ann of \"Lions\" starts dungeon level 101, fight 1 of 3");
+            // (the level's load, the server's answers and the fight on auto, by random blows, take their own time)
+            // (Bob looks while her fight is on: she runs no frames until he has)
+            from = StartRun.Peek(server).Length;
+            int loading = StartRun.Peek(a).Length;
+            StartRun.Send(a, "click guild_fuben_specific_ui_window/rollBtn\nframes 10");
+            StartRun.UntilServer(a, server, "guild: Ann of \"Lions\" starts dungeon level 101, fight 1 of 3", from);
             screen = Screen(b, "frames 10\nclick guild_fuben_specific_ui_window/rollBtn\nframes 10");
             Assert.Matches(@"\[window\] guild_fuben_tips_ui_window\n  button bg_blk\n  label txt_content: \[d1ddec\]Ann is fighting this level\. Free in 0[12]:\d\d\n", screen);
-            StartRun.WaitFor(server, "guild: Ann deals 800 to the boss of level 101, 0 left, 100% done, 30 coins, guild exp 60", 0, 120);
+            for (int i = 0; i < 60 && !StartRun.Peek(a).Substring(loading).Contains("[Time] Init Monster"); i++) Screen(a, "frames 30");
+            Screen(a, "frames 60\nclick play_ui_window/Autobtn\nframes 10");
+            StartRun.UntilServer(a, server, "guild: Ann deals 800 to the boss of level 101", from);
+            StartRun.WaitFor(server, "guild: Ann deals 800 to the boss of level 101, 0 left, 100% done, 30 coins, guild exp 60");
             screen = Screen(b, "frames 30");
             Assert.DoesNotContain("[window] guild_fuben_tips_ui_window", screen);
             Assert.Equal(1, Count(StartRun.Peek(server), "starts dungeon level 101"));
             Screen(b, "click guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/back_btn\nframes 20\n"
                 + "click juxianzhuang_ui_window/retun_maincity\nframes 100");
-            screen = Screen(a, "frames 100");
+            // (the result window shows its rewards one by one, its return button last, then counts down)
+            screen = TeamTests.Until(a, "frames 10", "  button btn_return\n");
             Assert.Matches(@"\[window\] guild_fuben_result_ui_window\n  label txt_jinduValue: \[0eef48\]100%\n  label txt_jinduValue1: \[f82b2b\]\+100%\n"
                 + @"  button guild_drop_item0\n  label txt_num: 40\n  button guild_drop_item1\n  label txt_num: 5\n  label txt_num: x20\n"
                 + @"  button player_drop_item0\n  label txt_num: \[d1ddec\]30\n  button btn_return\n", screen);
@@ -709,16 +727,18 @@ public class GuildTests
                 + "click guild_menu_ui_window/menu_7/goahead\nframes 60");
             Assert.Contains("[window] guild_booty_ui_window\n  button boss\n  label label1: 0\n  label label2: 0\n  button ico\n  button apply\n"
                 + "  label label: Apply\n  label label1: 5\n  label label2: 0\n", screen);
-            screen = Screen(b, "click guild_booty_ui_window/booty_0/item_1/apply\nframes 30");
+            StartRun.Send(b, "click guild_booty_ui_window/booty_0/item_1/apply\nframes 10");
             StartRun.WaitFor(server, "guild: Bob applies for booty 100130 of \"Lions\"");
+            screen = Screen(b, "frames 20");
             Assert.Contains("  label label1: 5\n  label label2: 1\n  button ico\n  button apply\n  label label: Applied\n  button checkout\n", screen);
             screen = Screen(a, "click guild_fuben_specific_ui_window/back_btn\nframes 10\nclick guild_fuben_ui_window/back_btn\nframes 20\n"
                 + "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/activity\nframes 20\n"
                 + "click guild_menu_ui_window/menu_7/goahead\nframes 60\nclick guild_booty_ui_window/booty_0/item_1/checkout\nframes 30");
             Assert.Contains("[window] guild_booty_apply_ui_window\n  button bg_blk\n  button close\n  label value: [48b4f2]5\n  label label2: \n"
                 + "  button btnApply\n  label rankLabel: 1\n  label nameLabel: Bob\n  label levelLabel: Lv.1\n  button btnAlloc\n", screen);
-            screen = Screen(a, "click guild_booty_apply_ui_window/alloc_0/btnAlloc\nframes 30");
+            StartRun.Send(a, "click guild_booty_apply_ui_window/alloc_0/btnAlloc\nframes 10");
             StartRun.WaitFor(server, "guild: Ann gives booty 100130 to Bob, 4 left");
+            screen = Screen(a, "frames 20");
             Assert.Contains("  label value: [48b4f2]4\n  label label2: \n  button btnApply\n[window]", screen);
             Assert.Contains("  label label1: 4\n  label label2: 0\n", Screen(b, "frames 30"));
             Screen(a, "click guild_booty_apply_ui_window/close\nframes 10\nclick guild_booty_ui_window/back_btn\nframes 10\nclick guild_menu_ui_window/closebtn\nframes 10");
@@ -801,8 +821,9 @@ public class GuildTests
             Assert.Contains("[window] guild_husong_ui_window\n  button btn_close\n  button btn_problem\n  label num: 100\n", screen);
             Assert.Contains("[window] guild_salary_ui_window\n  button btn_close\n  button ico_problem\n  label num: 0\n  button btn_equally\n"
                 + "  button btn_affirm\n  label label_ID: Cid\n  label label_rank: 1\n  label label_duty: Leader\n  label label_salary: 100\n", screen);
-            screen = Screen(cid, "click guild_salary_ui_window/btn_affirm\nframes 20\nclick error_ui_window/okBtn\nframes 60");
+            StartRun.Send(cid, "click guild_salary_ui_window/btn_affirm\nframes 20\nclick error_ui_window/okBtn\nframes 10");
             StartRun.WaitFor(server, "guild: Cid pays Cid a salary of 100");
+            screen = Screen(cid, "frames 50");
             Assert.Contains("label lbl_money: 500\n", screen);
             Assert.Contains("[window] guild_husong_ui_window\n  button btn_close\n  button btn_problem\n  label num: 0\n", screen);
 
@@ -829,11 +850,20 @@ public class GuildTests
             Assert.Matches(@"\[window\] caiji_ui_window\n  button bg_blk\n  button btn_close\n  label label_time: \[0eef48\]Ends in \d+", screen);
             // Its btn_goahead walks Cid to his capital, where the guild's ore stands (RT type 9): one touched is
             // gathered, the task line's first task reached; touched in the city's list it is handed in for its reward.
-            screen = Screen(cid, "click caiji_ui_window/btn_goahead\nframes 900\nclick Dradera3D_ui_window/guild_ore\nframes 200");
+            // (the capital's load comes in its own time; then the walk's end, on his own clock, before the touch: a touch
+            // as the ore shows is undone by the walk's arrival)
+            TeamTests.Until(cid, "click caiji_ui_window/btn_goahead", "  button guild_ore\n");
+            int from = StartRun.Peek(server).Length;
+            StartRun.Send(cid, "frames 300\nclick Dradera3D_ui_window/guild_ore\nframes 10");
+            StartRun.UntilServer(cid, server, "guild: Cid gathers ", from);
+            screen = Screen(cid, "frames 30");
             StartRun.WaitFor(server, "guild: Cid gathers \"Lions\"'s ore (1/1 of task 9001)");
             Assert.Contains("  button taskitem9001\n", screen);
             Assert.Contains("  label task_label: [0eef48]Gather ore once\n", screen);
-            screen = Screen(cid, "click taskitem9001\nframes 60");
+            from = StartRun.Peek(server).Length;
+            StartRun.Send(cid, "click taskitem9001\nframes 10");
+            StartRun.UntilServer(cid, server, "guild: Cid hands in the collection's task 9001", from);
+            screen = Screen(cid, "frames 30");
             StartRun.WaitFor(server, "guild: Cid hands in the collection's task 9001, 60 coins");
             Assert.Contains("  label txt: [ffffff]60\n  label name: Coins\n", screen);
             Assert.Contains("  label task_label: [e0f1ff]Gather ore twice(0/2)\n", screen);
@@ -923,9 +953,13 @@ public class GuildTests
                 + "  button article1\n  label num: 3000\n  button GuildWarAwardItem1\n", screen);
             Assert.Contains("  button GuildWarAwardItem2\n  label name3: \n  button article1\n  label num: 3000\n",
                 Screen(a, "click guildwar_reward_ui_window/tab2\nframes 30"));
-            StartRun.Send(a, "click guildwar_reward_ui_window/closebtn\nframes 30\nclick guildwar_main_ui_window/fight_btn\nframes 30\nframes 100");
-            StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START", 0, 180);
-            screen = Screen(a, "frames 30\nclick guildwar_attackcity_wait_ui_window/back_btn\nframes 300");
+            // (the waiting area's way back shows once the boss, by its own blows, has felled her)
+            StartRun.Send(a, "click guildwar_reward_ui_window/closebtn\nframes 30\nclick guildwar_main_ui_window/fight_btn\nframes 30");
+            StartRun.UntilServer(a, server, "guildwar: Ann falls in the siege");
+            StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
+            screen = Screen(a, "frames 10");
+            for (int i = 0; i < 30 && !screen.Contains("[window] guildwar_attackcity_wait_ui_window"); i++) screen = Screen(a, "frames 10");
+            screen = Screen(a, "click guildwar_attackcity_wait_ui_window/back_btn\nframes 300");
             StartRun.WaitFor(server, "guildwar: Ann leaves the siege");
             Assert.Contains("label state_label: the guild territory", screen);
             int from = StartRun.Peek(server).Length;
