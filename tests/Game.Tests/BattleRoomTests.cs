@@ -27,12 +27,12 @@ public class BattleRoomTests
             string screen = Screen(a, "click main_ui_window/btn_pvp\nframes 30\nclick new_pvp_selectmain_ui_window/btn_team\nframes 30");
             StartRun.WaitFor(server, "battle: Ann sits in the room\n");
             Assert.Contains("[window] new_pvp_team_ui_window", screen);
+            // (Each enters once its PvP connection is made: in its own time.)
+            int begun = StartRun.Peek(server).Length;
             Screen(b, "click main_ui_window/btn_pvp\nframes 30\nclick new_pvp_selectmain_ui_window/btn_team\nframes 30");
             StartRun.WaitFor(server, "battle: Ann and Bob begin battle 1000\n");
-            Screen(a, "frames 200");
-            Screen(b, "frames 200");
-            StartRun.WaitFor(server, "battle: Ann enters battle 1000\n");
-            StartRun.WaitFor(server, "battle: Bob enters battle 1000\n");
+            StartRun.UntilServer(a, server, "battle: Ann enters battle 1000\n", begun);
+            StartRun.UntilServer(b, server, "battle: Bob enters battle 1000\n", begun);
             screen = Screen(a, "frames 150");
             // The panel counts the time fought and, from the server's count-down push, the time left (300 s a battle).
             Assert.Matches(@"\[window\] new_pvp_play_ui_window\n  label lbl_time: 00:\d\d\n  label lbl_left: 04:[345]\d\n  label lbl_kill_tips: \n", screen);
@@ -60,9 +60,9 @@ public class BattleRoomTests
                 }
             }
             StartRun.WaitFor(server, "battle: team 1 (Ann) wins battle 1000\n");
-            screen = Screen(a, "frames 30");
+            screen = Until(a, "frames 1", "label lbl_win: 1");
             Assert.Matches(@"label lbl_win: 1\n  label lbl_kill: 2\n  label lbl_dead: 0\n", screen);
-            screen = Screen(b, "frames 30");
+            screen = Until(b, "frames 1", "label lbl_win: 1");
             Assert.Matches(@"label lbl_win: 1\n  label lbl_kill: 0\n  label lbl_dead: 2\n", screen);
             // Ann's attacks were relayed to Bob's client as her inputs.
             Assert.Contains("[PVP] get input", StartRun.Peek(b));
@@ -75,17 +75,17 @@ public class BattleRoomTests
             Assert.Contains("[window] main_ui_window", screen);
 
             // A second battle: Bob leaves it before its result; Ann is told and wins it.
+            begun = StartRun.Peek(server).Length;
             Screen(a, "click main_ui_window/btn_pvp\nframes 30\nclick new_pvp_selectmain_ui_window/btn_team\nframes 30");
             Screen(b, "click main_ui_window/btn_pvp\nframes 30\nclick new_pvp_selectmain_ui_window/btn_team\nframes 30");
             StartRun.WaitFor(server, "battle: Ann and Bob begin battle 1001\n");
-            Screen(a, "frames 200");
-            Screen(b, "frames 200");
-            StartRun.WaitFor(server, "battle: Bob enters battle 1001\n");
+            StartRun.UntilServer(a, server, "battle: Ann enters battle 1001\n", begun);
+            StartRun.UntilServer(b, server, "battle: Bob enters battle 1001\n", begun);
             Screen(a, "frames 150");
             Screen(b, "frames 150\nclick new_pvp_play_ui_window/btn_exit\nframes 30");
             StartRun.WaitFor(server, "battle: Bob leaves battle 1001, Ann is told\n");
             StartRun.WaitFor(server, "battle: team 1 (Ann) wins battle 1001\n");
-            screen = Screen(a, "frames 30");
+            screen = Until(a, "frames 1", "label lbl_win: 1");
             Assert.Matches(@"label lbl_win: 1\n  label lbl_kill: 0\n  label lbl_dead: 0\n", screen);
             Assert.Contains("[window] main_ui_window", Until(a, "click new_pvp_play_ui_window/btn_exit", "[window] juxianzhuang_ui_window"));
             // Bob's panel shows the result of the battle he left, and its exit takes him back too.

@@ -90,18 +90,20 @@ public class PvpTests
 
             // Bob accepts: both clients connect to the area server and load the fight's scene; Bob, there first,
             // waits for Ann, and once she is ready both count down to the fight, their moves relayed to the other.
-            screen = Screen(b, "click error_ui_window/okBtn\nframes 200");
+            // (Each tells it is ready once its area connection is made and the scene loaded: in its own time.)
+            int accepted = StartRun.Peek(server).Length;
+            Screen(b, "click error_ui_window/okBtn\nframes 10");
             StartRun.WaitFor(server, "pvp: Bob accepts Ann\n");
-            StartRun.WaitFor(server, "pvp: Bob is ready\n");
+            StartRun.UntilServer(b, server, "pvp: Bob is ready\n", accepted);
+            screen = Until(b, "frames 10", "label waitRoot: Waiting for the other side");
             Assert.Matches(@"\[window\] rtpvp_ui_window\n  label waitRoot: Waiting for the other side: \d+ s\n", screen);
-            Screen(a, "frames 200");
-            StartRun.WaitFor(server, "pvp: Ann is ready, the fight begins\n");
+            StartRun.UntilServer(a, server, "pvp: Ann is ready, the fight begins\n", accepted);
             screen = Screen(b, "frames 30");
             Assert.Matches(@"\[window\] rtpvp_ui_window\n  label countTime: [0-3]\n", screen);
             Screen(a, "frames 150");
+            StartRun.UntilServer(a, server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Ann relayed\n", accepted);
             Screen(b, "frames 150");
-            StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Ann relayed\n");
-            StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Bob relayed\n");
+            StartRun.UntilServer(b, server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Bob relayed\n", accepted);
             // Ann's pet enters the fight with her: Bob's side is told of it.
             StartRun.WaitFor(server, "pvp: Ann's Cub enters the fight, Bob is told\n");
 
@@ -114,8 +116,7 @@ public class PvpTests
                 Screen(a, "frames 30");
             }
             int petHit = StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_PET_INPUT_PUSH of Ann relayed\n");
-            Screen(a, "frames 30");
-            StartRun.WaitFor(server, "pvp: Ann hits Bob, ", petHit);
+            StartRun.UntilServer(a, server, "pvp: Ann hits Bob, ", petHit);
             // Her hits reach Bob's role, the area server takes them from Bob's hp and, at 0, settles the fight: Bob's
             // client shows its lose window, Ann's plays Bob's fall and then shows its end window.
             for (int i = 0; i < 12 && !StartRun.Peek(server).Contains("pvp: Ann beat Bob (fell)\n"); i++)
@@ -136,14 +137,16 @@ public class PvpTests
             Assert.Contains("[window] main_ui_window", Until(a, "click LevelEnd_ui_window/Exit_btn", "[window] juxianzhuang_ui_window"));
             int at = StartRun.Peek(server).Length;
             Screen(a, "click main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/pk\nframes 30");
-            Screen(b, "frames 30\nclick error_ui_window/okBtn\nframes 200");
-            Screen(a, "frames 200");
-            StartRun.WaitFor(server, "pvp: Ann is ready, the fight begins\n", at);
+            StartRun.WaitFor(server, "pvp: Ann challenges Bob\n", at);
+            Until(b, "frames 1", "label content: Ann challenges you");
+            Screen(b, "click error_ui_window/okBtn\nframes 10");
+            StartRun.UntilServer(b, server, "pvp: Bob is ready", at);
+            StartRun.UntilServer(a, server, "pvp: Ann is ready, the fight begins\n", at);
             Screen(b, "frames 150");
             // Bob's network drops his area connection: his client connects again and tells the area server, which
             // binds the new connection to the duel; its result reaches him there.
-            Screen(b, "drop pvp\nframes 60");
-            StartRun.WaitFor(server, " reconnects\n", at);
+            Screen(b, "drop pvp\nframes 10");
+            StartRun.UntilServer(b, server, " reconnects\n", at);
             File.WriteAllText(clock, "0.03");
             for (int i = 0; i < 20 && !StartRun.Peek(server).Substring(at).Contains("pvp: Bob beat Ann (time ran out)\n"); i++)
             {
@@ -189,13 +192,14 @@ public class PvpTests
             StartRun.Stop(p);
             p = StartRun.Begin();
             LogIn(p, "fightbob", "Bob");
-            Screen(p, "click main_ui_window/btn_arena\nframes 60");
-            string screen = Screen(p, "click pvp_main_ui_window/duel_btn_0\nframes 150");
+            Until(p, "click main_ui_window/btn_arena", "label name: Ann");
+            string screen = Until(p, "click pvp_main_ui_window/duel_btn_0", "[window] pvp_play_ui_window");
             Assert.Matches(@"\[window\] pvp_play_ui_window\n  label self_name: Bob\n  label self_level: 1\n  label enemy_name: Ann\n", screen);
             screen = Until(p, "frames 60", "label win_desc: You beat Ann");
             StartRun.WaitFor(server, "arena: Bob won against Ann, now rank 1\n");
             Assert.Matches(@"\[window\] pvp_result_ui_window\n  label win_desc: You beat Ann\n(  .*\n)*  label win_item_0: 220\n  label win_rank: 1\n", screen);
-            screen = Screen(p, "click pvp_result_ui_window/Exit_btn\nframes 200\nclick main_ui_window/btn_arena\nframes 60");
+            Until(p, "click pvp_result_ui_window/Exit_btn", "[window] juxianzhuang_ui_window");
+            screen = Until(p, "click main_ui_window/btn_arena", "label times_value: 4/5");
             Assert.Matches(@"\[window\] pvp_main_ui_window\n(  .*\n)*  label cur_value: 1\n  label times_value: 4/5\n(  .*\n)*  label name: Ann\n  label level_value: 1\n  label ranking_value: 2\n", screen);
             // The records list the fight: won against Ann (level 1) a moment ago, one rank up, to rank 1.
             screen = Screen(p, "click pvp_main_ui_window/record\nframes 30");

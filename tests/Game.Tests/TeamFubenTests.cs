@@ -159,12 +159,12 @@ public class TeamFubenTests
             TeamTests.Until(b, "click juxianzhuang_team_ui_window/joinbtn", "[window] myteam_ui_window");
             room = Window(TeamTests.Screen(a, "frames 30"), "myteam_ui_window");
             Assert.Contains("  label label: Bob LV.1\n", room);
-            string full = TeamTests.Screen(c, "click juxianzhuang_team_ui_window/joinbtn\nframes 30");
+            string full = TeamTests.Until(c, "click juxianzhuang_team_ui_window/joinbtn", "label content: The team is full");
             StartRun.WaitFor(server, "teamfuben: Cal may not join room 1 (full)");
             Assert.Contains("  label content: The team is full\n", Window(full, "error_ui_window"));
             Assert.Equal("", Window(full, "myteam_ui_window"));
 
-            room = Window(TeamTests.Screen(b, "click myteam_ui_window/go_fight\nframes 30"), "myteam_ui_window");
+            room = Window(TeamTests.Until(b, "click myteam_ui_window/go_fight", "label btn_title: Not ready"), "myteam_ui_window");
             StartRun.WaitFor(server, "teamfuben: Bob is ready in room 1");
             Assert.Contains("  label btn_title: Not ready\n", room);
             room = Window(TeamTests.Screen(a, "frames 30"), "myteam_ui_window");
@@ -258,11 +258,11 @@ public class TeamFubenTests
             a = StartRun.Begin();
             TeamTests.LogIn(a, "tfcid", "Cid");
             OpenTeamDungeon(a);
-            string refused = TeamTests.Screen(a, "click juxianzhuang_team_ui_window/btn_join\nframes 30");
+            string refused = TeamTests.Until(a, "click juxianzhuang_team_ui_window/btn_join", "label content: No open room to join");
             TeamTests.Screen(a, "click juxianzhuang_team_ui_window/btn_creat\nframes 10");
             TeamTests.Until(a, "click team_tips_ui_window/btn_ok", "[window] myteam_ui_window");
             string ask = TeamTests.Screen(a, "click myteam_ui_window/btn_exit\nframes 10");
-            string left = TeamTests.Screen(a, "click error_ui_window/okBtn\nframes 30");
+            string left = TeamTests.Until(a, "click error_ui_window/okBtn", "label nopo_label: No rooms");
             Assert.Contains("  label content: No open room to join\n", Window(refused, "error_ui_window"));
             Assert.Contains("  label content: Leave the room?\n", Window(ask, "error_ui_window"));
             Assert.Equal("", Window(left, "myteam_ui_window"));
