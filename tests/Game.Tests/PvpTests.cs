@@ -110,13 +110,19 @@ public class PvpTests
             // Ann strikes (the attack key, as the editor reads it): her blow locks Bob as her target, and her pet
             // goes for him too; its attacks reach Bob's side and count on his hp with hers.
             // (Her pet walks to Bob as her client last heard of him: she looks again until its attack is relayed.)
+            // A crit of her first blow (crit 10 of her level's row: 1 in 11; x2.5, 2362 of Bob's 1470 hp) fells Bob at
+            // once: the pet then has no turn.
             Screen(a, "key J\nframes 15");
-            for (int i = 0; i < 30 && !StartRun.Peek(server).Contains("pvp: CS_CHANLLENGE_PET_INPUT_PUSH of Ann relayed\n"); i++)
+            for (int i = 0; i < 30 && !StartRun.Peek(server).Contains("pvp: CS_CHANLLENGE_PET_INPUT_PUSH of Ann relayed\n")
+                && !StartRun.Peek(server).Contains("pvp: Ann beat Bob (fell)\n"); i++)
             {
                 Screen(a, "frames 30");
             }
-            int petHit = StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_PET_INPUT_PUSH of Ann relayed\n");
-            StartRun.UntilServer(a, server, "pvp: Ann hits Bob, ", petHit);
+            if (!StartRun.Peek(server).Contains("pvp: Ann beat Bob (fell)\n"))
+            {
+                int petHit = StartRun.WaitFor(server, "pvp: CS_CHANLLENGE_PET_INPUT_PUSH of Ann relayed\n");
+                StartRun.UntilServer(a, server, "pvp: Ann hits Bob, ", petHit);
+            }
             // Her hits reach Bob's role, the area server takes them from Bob's hp and, at 0, settles the fight: Bob's
             // client shows its lose window, Ann's plays Bob's fall and then shows its end window.
             for (int i = 0; i < 12 && !StartRun.Peek(server).Contains("pvp: Ann beat Bob (fell)\n"); i++)
