@@ -331,8 +331,8 @@ public class CountryTests
             Assert.DoesNotContain("COUNTRY_KING_ELECT_ADD_MONEY", StartRun.Peek(server));
             Screen(b, "click charge__ui_window/btn_close\nframes 10\nclick king_purchase_window/btn_Cancel\nframes 10\n"
                 + "click king_campaign_ui_window/btn_close\nclick country_ui_window/closebtn\nframes 10");
-            // (the window opens on the server's answer, KING_ELECT_VOTE_INFO)
-            screen = TeamTests.Until(c, "click main_ui_window/surpeior_icon", "[window] king_vote_ui_window\n");
+            // (the window opens on the server's answer, KING_ELECT_VOTE_INFO; its clock shows from its first second on)
+            screen = TeamTests.Until(c, "click main_ui_window/surpeior_icon", "label label_time: Voting ends in ");
             Assert.Matches(@"\[window\] king_vote_ui_window\n  button btn_hide\n  label label_time: Voting ends in \d+:\d+:\d+\n"
                 + @"  label Label_vote: Votes: 0\n  label Label_vote: Votes: 0\n  button btn_left\n  label num: 10\n  button btn_right\n  label num: 10\n", screen);
             Assert.Contains("  label label_vote_l: 0\n  label label_vote_r: 0\n", screen);
