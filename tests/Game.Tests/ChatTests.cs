@@ -12,12 +12,6 @@ using Xunit;
 [Collection("Engine")]
 public class ChatTests
 {
-    static string Login(string account, string role)
-    {
-        return "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName " + account + "\nclick loginBtn\nframes 200\n"
-            + "click btn_enter\nframes 300\nclick item2\ntype input_name " + role + "\nclick btn_enter\nframes 600\nscreen\n";
-    }
-
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
     static string Screen(Process p, string commands)
     {
@@ -38,10 +32,8 @@ public class ChatTests
         {
             a = StartRun.Begin();
             b = StartRun.Begin();
-            StartRun.Send(a, Login("chatann", "Ann"));
-            StartRun.Send(b, Login("chatbob", "Bob"));
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            TeamTests.LogIn(a, "chatann", "Ann");
+            TeamTests.LogIn(b, "chatbob", "Bob");
 
             // B says hello in the world channel first, so that A's world list holds B's name.
             string screen = Screen(b, "click main_chat_ui_window/btn_more\nframes 30\ntype msg_input hi all\nclick btn_send\nframes 60");
@@ -101,10 +93,8 @@ public class ChatTests
         {
             a = StartRun.Begin();
             b = StartRun.Begin();
-            StartRun.Send(a, Login("voiceann", "Ann"));
-            StartRun.Send(b, Login("voicebob", "Bob"));
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            TeamTests.LogIn(a, "voiceann", "Ann");
+            TeamTests.LogIn(b, "voicebob", "Bob");
 
             string screen = Screen(a, "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_record\nframes 5\n"
                 + "press chat_ui_window/btn_normal\nframes 60");
@@ -156,10 +146,8 @@ public class ChatTests
         {
             a = StartRun.Begin();
             b = StartRun.Begin();
-            StartRun.Send(a, Login("guildchatann", "Ann"));
-            StartRun.Send(b, Login("guildchatbob", "Bob"));
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            TeamTests.LogIn(a, "guildchatann", "Ann");
+            TeamTests.LogIn(b, "guildchatbob", "Bob");
             Screen(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
                 + "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60");
             // The guild list and the applicants come from the server: waited for on the screen before their buttons are touched.
