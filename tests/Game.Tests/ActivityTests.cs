@@ -184,6 +184,8 @@ public class ActivityTests
         string[] s = new string[3];
         s[0] = Screen(p, "click ico_actenter\nframes 60\npress daily_ui_window/ico2\nframes 10");
         s[1] = Screen(p, "release daily_ui_window/ico2\nframes 10\nclick daily_ui_window/ico1\nframes 60");
+        // (the reward window shows the server's answer)
+        if (!s[1].Contains("  label name: Coins\n")) s[1] = Until(p, "  label name: Coins\n", 10);
         s[2] = Screen(p, "click wancheng_ui_window/bgBtn\nframes 30\nclick daily_ui_window/ico1\nframes 30");
         return s;
     }
