@@ -47,8 +47,9 @@ public class CutSceneTests
         // The fight of storyboard 3: the newbie picture closed, the hero walks (+z) through the trigger boxes, the
         // waves fall to the game's own combat, each guide waits for its button; the giant's death plays storyboard 4.
         // The giant falls to random blows in their own time: storyboard 4's first voice (s006) is waited for, then
-        // counted frames to storyboard 7 (the cut scene's own timings). Storyboard 7 fights the dragon: the weapon change, the rage guide (any touch) and the peerless skill, whose
-        // end plays storyboards 8 to 15; the last one ends the cut scene by itself into the login window.
+        // counted frames to storyboard 7 (the cut scene's own timings). Storyboard 7 fights the dragon: the weapon
+        // change, the rage guide (any touch) and the peerless skill, whose end plays storyboards 8 to 15; the last one
+        // ends the cut scene by itself into the login window.
         const string walk = "stick 0 1 Move Joystick\nframes {0}\nstick 0 0 Move Joystick\n";
         string run = StartRun.RunUntil("frames 3\nframes 220\nscreen\nclick newbie_pic_ui_window/bg\n" +
             string.Format(walk, 12) + "frames 50\nscreen\n" + string.Format(walk, 47) + "frames 5\nscreen\nclick skill1Btn\nframes 50\n" +
