@@ -957,8 +957,7 @@ public class GuildTests
             StartRun.Send(a, "click guildwar_reward_ui_window/closebtn\nframes 30\nclick guildwar_main_ui_window/fight_btn\nframes 30");
             StartRun.UntilServer(a, server, "guildwar: Ann falls in the siege");
             StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
-            screen = Screen(a, "frames 10");
-            for (int i = 0; i < 30 && !screen.Contains("[window] guildwar_attackcity_wait_ui_window"); i++) screen = Screen(a, "frames 10");
+            TeamTests.Until(a, "frames 10", "[window] guildwar_attackcity_wait_ui_window\n");
             screen = Screen(a, "click guildwar_attackcity_wait_ui_window/back_btn\nframes 300");
             StartRun.WaitFor(server, "guildwar: Ann leaves the siege");
             Assert.Contains("label state_label: the guild territory", screen);
