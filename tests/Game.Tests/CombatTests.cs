@@ -332,8 +332,11 @@ public class CombatTests
         // shows the rank; the next rank's 300 coins are more than the 240 left: refused, the not-enough window opens.
         string advance = Window(screens[20], "second_skill_ui_window");
         Assert.Contains("  label label_title1: Rising Blade Lv.1\n", advance);
-        // Its rank list: the base row, then the ranks to come.
-        Assert.Contains("  label content: [d1ddec]Base\\n[26d4df]An upward thrust.\n  label content: [d1ddec] Rank 1\\n", advance);
+        // Its rank list: the base row, then the ranks to come, rank 1 offered now. Each row is looked for on its own:
+        // the list places its rows by position, and the order of their objects changes with each refresh of the
+        // window (the skill points' answers, which come each second, refresh it too).
+        Assert.Contains("  label content: [d1ddec]Base\\n[26d4df]An upward thrust.\n", advance);
+        Assert.Contains("  label content: [d1ddec] Rank 1\\n[26d4df]Rank 1: the thrust hits harder.\n", advance);
         Assert.Contains("  label content: [d1ddec] Rank 2[f82b2b](unlocks at skill level 1)\\n", advance);
         Assert.Contains("  label desc: Rank 1: the thrust hits harder.\n", advance);
         Assert.Contains("  label point_value: [0eef48]1\n", advance);
