@@ -30,6 +30,10 @@ public class CLoadThread
 		m_netCBDone = false;
 		m_quit = false;
 		m_cswmsg = null;
+		// The thread builds protobuf-net's serializers (BeginPack, the tables) under the library's one lock, for
+		// seconds on a busy device: the game thread's first messages (the login's) wait for it rather than throw
+		// after the library's default 5 s.
+		ProtoBuf.Meta.RuntimeTypeModel.Default.MetadataTimeoutMilliseconds = int.MaxValue;
 
 		m_thread = new Thread(this.Main);
 		m_thread.Start();
