@@ -51,7 +51,7 @@ public class BattleRoomTests
                 at = StartRun.WaitFor(server, "battle: Ann kills Bob in battle 1000\n", at);
                 if (kill == 1)
                 {
-                    Assert.Matches(@"label lbl_kill_tips: First blood: \[20d81c\]You\n", Screen(a, "frames 30"));
+                    Assert.Matches(@"label lbl_kill_tips: First blood: \[20d81c\]You\n", Until(a, "frames 1", "First blood: [20d81c]You"));
                     screen = Until(b, "frames 30", "[window] new_pvp_alive_ui_window");
                     Assert.Contains("label lbl_kill_tips: First blood: [ff0e0e]Ann\n", screen);
                     Screen(b, "click new_pvp_alive_ui_window/btn_alive\nframes 60");
@@ -95,7 +95,7 @@ public class BattleRoomTests
             // Out of the room after the battle, Ann's duel challenge reaches Bob; Bob's death timer sent no dungeon finish.
             PvpTests.Befriend(server, a, b);
             StartRun.WaitFor(server, "pvp: Ann challenges Bob\n");
-            Assert.Contains("label content: Ann challenges you", Screen(b, "frames 30"));
+            Assert.Contains("label content: Ann challenges you", Until(b, "frames 1", "label content: Ann challenges you"));
         }
         finally
         {
