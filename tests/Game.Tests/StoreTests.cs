@@ -13,7 +13,7 @@ public class StoreTests
     const string Login =
         "frames 3\nframes 200\nkey Space\nframes 30\n" +
         "type UserName {0}\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
-        "click item2\ntype input_name {1}\nclick btn_enter\nframes 600\n";
+        "click item2\ntype input_name {1}\nclick btn_enter\nframes 600\n#until [DataEye] login ELE_MainCityLoading\nframes 30\n";
 
     /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
     static string Window(string screen, string name)
@@ -24,14 +24,17 @@ public class StoreTests
         return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
     }
 
-    /// <summary>Runs the login chain of a new account, then the commands, with the server; gives the screens and the server's log.</summary>
+    /// <summary>
+    /// Runs the login chain of a new account, then the commands (their "#until" lines waiting for the start's or the
+    /// server's output), with the server; gives the screens and the server's log.
+    /// </summary>
     static string[] Play(string account, string role, string commands, int screens, out string log)
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         string output;
         try
         {
-            output = StartRun.Run(string.Format(Login, account, role) + commands, StartRun.CopyData());
+            output = StartRun.RunUntil(string.Format(Login, account, role) + commands, StartRun.CopyData(), server: server);
         }
         finally
         {
@@ -55,17 +58,18 @@ public class StoreTests
     {
         string log;
         string[] s = Play("shopper", "Sam",
-            "click ico_store\nframes 60\nscreen\n" +
+            "click ico_store\n#until store: Sam shop 108 listed\nframes 30\nscreen\n" +
             "click 1_storeItem\nframes 30\nscreen\n" +
-            "click itemBuy_ui_window/BuyBtn\nframes 100\nscreen\n" +
+            "click itemBuy_ui_window/BuyBtn\n#until store: Sam bought\nframes 30\nscreen\n" +
             "click 2_storeItem\nframes 30\nclick itemBuy_ui_window/BuyBtn\nframes 60\nscreen\n" +
             "click money_notenough_ui_window/bg_blk\nframes 10\nclick itemBuy_ui_window/btnClose\nframes 10\n" +
-            "click store_ui_window/rightBtn\nframes 60\nscreen\nclick 1_storeItem\nframes 30\nclick itemBuy_ui_window/BuyBtn\nframes 60\nscreen\n" +
+            "click store_ui_window/rightBtn\n#until store: Sam shop 109 listed\nframes 30\nscreen\nclick 1_storeItem\nframes 30\nclick itemBuy_ui_window/BuyBtn\nframes 60\nscreen\n" +
             "click money_notenough_ui_window/bg_blk\nframes 10\nclick itemBuy_ui_window/btnClose\nframes 10\n" +
-            "click store_ui_window/rightBtn\nframes 60\nscreen\nclick store_ui_window/rightBtn\nframes 60\nscreen\n" +
+            "click store_ui_window/rightBtn\n#until store: Sam shop 115 listed\nframes 30\nscreen\n" +
+            "click store_ui_window/rightBtn\n#until store: Sam shop 101 listed\nframes 30\nscreen\n" +
             "click store_ui_window/back_btn/back_btn\nframes 30\nclick beibao\nframes 30\n" +
             "click weapon_main_ui_window/packItem_2\nframes 30\nscreen\n" +
-            "click equip_tips_ui_window/salebtn\nframes 30\nclick SaleItem__ui_window/btn_sell\nframes 200\n", 9, out log);
+            "click equip_tips_ui_window/salebtn\nframes 30\nclick SaleItem__ui_window/btn_sell\n#until bag: Sam sold\nframes 10\n", 9, out log);
 
         string store = Window(s[1], "store_ui_window");
         Assert.Contains("  label storename: Escort Store\n", store);
@@ -122,8 +126,8 @@ public class StoreTests
     {
         string log;
         string[] s = Play("payer", "Pat",
-            "click juxianzhuang_ui_window/add_gold_btn\nframes 60\nscreen\n" +
-            "click charge__ui_window/DiamondItem0/btn_buy\nframes 100\nscreen\n" +
+            "click juxianzhuang_ui_window/add_gold_btn\n#until logic: CS_LOGIC_CMD_DIAMOND_UIINFO\nframes 30\nscreen\n" +
+            "click charge__ui_window/DiamondItem0/btn_buy\n#until gm: Pat buy_diamond\nframes 30\nscreen\n" +
             "click error_ui_window/okBtn\nframes 30\nclick charge__ui_window/btn_checkout\nframes 60\nscreen\n" +
             "click vip_ui_window/nextBtn\nframes 30\nscreen\n", 4, out log);
 
@@ -161,8 +165,8 @@ public class StoreTests
         string log;
         string[] s = Play("runner", "Ray",
             "click juxianzhuang_ui_window/add_wood_btn\nframes 30\nscreen\n" +
-            "click BuyDiamond_ui_window/Buy/Btn\nframes 60\nscreen\n" +
-            "click BuyDiamond_ui_window/Buy/Btn\nframes 60\nscreen\n", 3, out log);
+            "click BuyDiamond_ui_window/Buy/Btn\n#until power: Ray bought\nframes 30\nscreen\n" +
+            "click BuyDiamond_ui_window/Buy/Btn\n#until logic: CS_LOGIC_CMD_DIAMOND_UIINFO\nframes 30\nscreen\n", 3, out log);
 
         Assert.Contains("  label num_label: 50 / 100\n", Window(s[1], "juxianzhuang_ui_window"));
         string buy = Window(s[1], "BuyDiamond_ui_window");
@@ -188,9 +192,9 @@ public class StoreTests
     {
         string log;
         string[] s = Play("shaker", "Sue",
-            "click juxianzhuang_ui_window/add_coin_btn\nframes 30\nscreen\n" +
-            "click yaoqianshu_ui_window/btn_one\nframes 90\nscreen\n" +
-            "click yaoqianshu_ui_window/btn_one\nframes 90\nscreen\n" +
+            "click juxianzhuang_ui_window/add_coin_btn\n#until logic: CS_LOGIC_CMD_SHAKEMONEY_UIINFO\nframes 30\nscreen\n" +
+            "click yaoqianshu_ui_window/btn_one\n#until goldtree: Sue shook\nframes 80\nscreen\n" +
+            "click yaoqianshu_ui_window/btn_one\n#until goldtree: Sue shook\nframes 80\nscreen\n" +
             "click yaoqianshu_ui_window/btn_one\nframes 30\nscreen\n", 4, out log);
 
         string tree = Window(s[1], "yaoqianshu_ui_window");
@@ -223,8 +227,8 @@ public class StoreTests
     {
         string log;
         string[] s = Play("shakeall", "Sam",
-            "click juxianzhuang_ui_window/add_coin_btn\nframes 30\nclick yaoqianshu_ui_window/btn_more\nframes 30\nscreen\n" +
-            "click yaoqianshu_sec_ui_window/btn_ok\nframes 90\nscreen\n", 2, out log);
+            "click juxianzhuang_ui_window/add_coin_btn\n#until logic: CS_LOGIC_CMD_SHAKEMONEY_UIINFO\nframes 30\nclick yaoqianshu_ui_window/btn_more\nframes 30\nscreen\n" +
+            "click yaoqianshu_sec_ui_window/btn_ok\n#until goldtree: Sam shook\nframes 80\nscreen\n", 2, out log);
         Assert.Contains("[window] yaoqianshu_sec_ui_window\n  button btn_bg\n  label label: 0\n  label label: 220\n  button btn_ok\n  label txt_title: Shake\n", s[1]);
         Assert.Equal("", Window(s[2], "yaoqianshu_sec_ui_window"));
         Assert.Contains("  label txt_times: 0/2\n", Window(s[2], "yaoqianshu_ui_window"));
@@ -241,11 +245,13 @@ public class StoreTests
     public void AGoldDrawShowsItsItemFirstFreeThenForCoins()
     {
         string log;
+        // (the pavilion's data comes with the login's INFO, waited for with the city, so ico_baozang opens it at once:
+        // its DRAW_INFO is asked only when that is missing; a result shows its items 3.85 s after the draw's answer)
         string[] s = Play("drawer", "Dee",
             "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold\nframes 30\nscreen\n" +
-            "click lottery_sec_ui_window/draw_one\nframes 200\nscreen\n" +
-            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\nframes 200\nscreen\n" +
-            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_ten\nframes 300\nscreen\n" +
+            "click lottery_sec_ui_window/draw_one\n#until draw: Dee drew 1 of type 1\nframes 170\nscreen\n" +
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\n#until draw: Dee drew 1 of type 1\nframes 170\nscreen\n" +
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_ten\n#until draw: Dee drew 10 of type 1\nframes 270\nscreen\n" +
             "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/bg\nframes 30\nclick lottery_ui_window/back_btn/back_btn\nframes 30\nscreen\n", 5, out log);
 
         Assert.Contains("  label goldFreeSec: Free draws 1/1\n", Window(s[1], "lottery_ui_window"));
