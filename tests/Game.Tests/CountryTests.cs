@@ -485,10 +485,12 @@ public class CountryTests
             StartRun.WaitFor(server, "portal: Bob enters area 101 ", 0, 120);
             StartRun.WaitFor(server, "portal: Bob enters area 3 ", 0, 120);
             StartRun.WaitFor(server, "escort: Bob, ready in area 3, is told of 1 cars on the road", 0, 60);
-            screen = TeamTests.Until(b, "frames 30", "button monster_biaoche_jin");
+            // (the car's name over it comes a frame after its object: its loading level is set at the next frame's update)
+            screen = TeamTests.Until(b, "frames 30", "  label name: [ffd800][Qingqiu]Ann's White Cart[-]\n");
             Assert.Contains("  label state_label: Qingqiu\n", Window(screen, "juxianzhuang_ui_window"));
             Assert.Contains("  label name: [ffd800][Qingqiu]Ann's White Cart[-]\n", Window(screen, "juxianzhuang_ui_window"));
             Assert.Contains("  label name: <color=#f51414>Ann</color>\n", Window(screen, "juxianzhuang_ui_window"));
+            Assert.Contains("  button monster_biaoche_jin\n", Window(screen, "Dradera3D_ui_window"));
             Assert.Contains("  button longnv_01_di\n", Window(screen, "Dradera3D_ui_window"));
 
             // Bob turns to the statue and strikes it (KING_STATUE_DAMAGE): its HP is pushed to the capital.
