@@ -186,6 +186,9 @@ public class ActivityTests
         s[1] = Screen(p, "release daily_ui_window/ico2\nframes 10\nclick daily_ui_window/ico1\nframes 60");
         // (the reward window shows the server's answer)
         if (!s[1].Contains("  label name: Coins\n")) s[1] = Until(p, "  label name: Coins\n", 10);
+        // (the top bar's coins can come a frame after it: the bag's change push refreshes them by a queued event)
+        string coins = "  label num_label: " + (Money(s[0]) + 100) + "\n";
+        if (!s[1].Contains(coins)) s[1] = Until(p, coins, 10);
         s[2] = Screen(p, "click wancheng_ui_window/bgBtn\nframes 30\nclick daily_ui_window/ico1\nframes 30");
         return s;
     }
