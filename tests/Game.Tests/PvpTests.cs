@@ -65,7 +65,8 @@ public class PvpTests
             StartRun.WaitFor(server, "pvp: Ann challenges Bob\n");
             Screen(b, "frames 30\nclick error_ui_window/cancelBtn\nframes 10");
             StartRun.WaitFor(server, "pvp: Bob refuses Ann (2)\n");
-            string screen = Screen(a, "frames 30");
+            // (the server logs each answer before it sends it: its push is waited for on the screen, not 30 frames)
+            string screen = Until(a, "frames 1", "label content: Bob refused the challenge");
             Assert.Contains("label content: Bob refused the challenge", screen);
 
             // Ann asks again and Bob lets his box run out (half the challenger's wait, row 805000: 15 s): his client
@@ -74,18 +75,18 @@ public class PvpTests
                 + "click Friend_ui_window/pk\nframes 30";
             Screen(a, Ask);
             int asked = StartRun.WaitFor(server, "pvp: Ann challenges Bob\n", StartRun.WaitFor(server, "pvp: Bob refuses Ann (2)\n"));
-            Assert.Contains("label content: Ann challenges you", Screen(b, "frames 30"));
+            Assert.Contains("label content: Ann challenges you", Until(b, "frames 1", "label content: Ann challenges you"));
             screen = Screen(b, "frames 300");
             Assert.Contains("[window] error_ui_window", screen);
             screen = Screen(b, "frames 150");
             int timedOut = StartRun.WaitFor(server, "pvp: Bob refuses Ann (2)\n", asked);
             Assert.DoesNotContain("[window] error_ui_window", screen);
-            Assert.Contains("label content: Bob refused the challenge", Screen(a, "frames 30"));
+            Assert.Contains("label content: Bob refused the challenge", Until(a, "frames 1", "label content: Bob refused the challenge"));
 
             screen = Screen(a, Ask);
             StartRun.WaitFor(server, "pvp: Ann challenges Bob\n", timedOut);
             Assert.Contains("label content: Waiting for Bob to answer", screen);
-            screen = Screen(b, "frames 30");
+            screen = Until(b, "frames 1", "label content: Ann challenges you (Ann, Lv.1, power 1)");
             Assert.Contains("label content: Ann challenges you (Ann, Lv.1, power 1)", screen);
 
             // Bob accepts: both clients connect to the area server and load the fight's scene; Bob, there first,
@@ -98,7 +99,7 @@ public class PvpTests
             screen = Until(b, "frames 10", "label waitRoot: Waiting for the other side");
             Assert.Matches(@"\[window\] rtpvp_ui_window\n  label waitRoot: Waiting for the other side: \d+ s\n", screen);
             StartRun.UntilServer(a, server, "pvp: Ann is ready, the fight begins\n", accepted);
-            screen = Screen(b, "frames 30");
+            screen = Until(b, "frames 1", "label countTime: ");
             Assert.Matches(@"\[window\] rtpvp_ui_window\n  label countTime: [0-3]\n", screen);
             Screen(a, "frames 150");
             StartRun.UntilServer(a, server, "pvp: CS_CHANLLENGE_MOVE_PUSH of Ann relayed\n", accepted);
