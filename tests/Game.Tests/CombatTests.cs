@@ -183,7 +183,7 @@ public class CombatTests
                 "release fuben_ui_window/physic_power/icon\nframes 5\nclick wancheng_ui_window/bgBtn\nframes 10\nclick fuben_ui_window/icon_box1\nframes 30\n" +
                 "click menuBtn_skill\nframes 30\nscreen\nclick first_skill_ui_window/weapon_card0\nframes 30\n" +
                 "click second_skill_ui_window/levelup_btn\n#until Slash reached level 2\nframes 5\n" +
-                "click second_skill_ui_window/levelup_btn\n#until Slash reached level 3\nframes 5\nscreen\n" +
+                "click second_skill_ui_window/levelup_btn\n#until Slash reached level 3\n#until logic: CS_LOGIC_CMD_SKILL_UPDATAUI\nframes 5\nscreen\n" +
                 "click second_skill_ui_window/levelup_btn\nframes 5\nclick second_skill_ui_window/botBtn\nframes 30\n" +
                 "click second_skill_ui_window/levelup_btn\nframes 5\nscreen\n" +
                 "click money_notenough_ui_window/bg_blk\nframes 5\nclick second_skill_ui_window/add_point_btn\nframes 5\nscreen\n" +
@@ -310,9 +310,9 @@ public class CombatTests
         Assert.Contains("  label num_label: 340\n", skills);
         // Its damage now and at the next level (its rank 0 row: attack 935 + 5 a level past the first).
         Assert.Contains("  label content: 945\n  label next_lvl_title: Next level\n  label content: 950\n", skills);
-        // The raises lift the combat power (re-summed with the skills) from a new role's 260: its tip shows the
-        // new value and the rise.
-        Assert.Contains("[window] combatVauleTips_ui_window\n  label ToNum: 270\n  label offsetNum: 10\n", Window(screens[17], "combatVauleTips_ui_window"));
+        // The raises lift the combat power (re-summed with the skills) from a new role's 260: the second raise's tip
+        // shows the rise and counts from 270 to the new value in its first second.
+        Assert.Matches(@"\[window\] combatVauleTips_ui_window\n  label ToNum: 2(7\d|80)\n  label offsetNum: 10\n", Window(screens[17], "combatVauleTips_ui_window"));
         Assert.Contains("skill: Kai raised skill 10001 to level 2 for 400 coins", log);
         Assert.Contains("skill: Kai raised skill 10001 to level 3 for 600 coins", log);
 
