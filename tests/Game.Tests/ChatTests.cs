@@ -190,7 +190,8 @@ public class ChatTests
             StartRun.UntilServer(a, server, "voice: Ann sets channel 2's speak mode", from);
             StartRun.Send(a, "frames 10\nclick zhubo_ui_window/btn_called");
             StartRun.UntilServer(a, server, "voice: Ann calls channel 2 (1 in it), next call in 300s", from);
-            screen = Screen(a, "frames 10");
+            // (the call's answer asks the server for the cool-down, VOICE_CALL_ROLE_CD, whose answer shows the button again with it)
+            screen = TeamTests.Until(a, "frames 10", "  label num1: ");
             Assert.Matches(@"\[window\] zhubo_ui_window\n  button bg\n  label label: Guild channel\n  button musicBtn\n  label label: Free mic\n  button modeBtn\n  button btn_called\n  label num1: \S+\n", screen);
             from = StartRun.Peek(server).Length;
             StartRun.Send(b, "click chat_ui_window/btn_hide\nframes 20\nclick juxianzhuang_ui_window/hostBtn\nframes 5\nclick voiceChannel_3");
