@@ -455,8 +455,9 @@ public class GuildTests
             // Signed up, Ann is in the siege's waiting area (its boss, level 1, made from its model row): the fight
             // window and the waiting area's window with the count-down, the fighters in the room, her name label and
             // the helpers' slots.
+            // (the window opens with its count-down hidden, shown at the siege's next 1 s tick, WaitFightStartTimer)
             screen = Screen(a, "frames 10");
-            for (int i = 0; i < 30 && !screen.Contains("[window] guildwar_attackcity_wait_ui_window"); i++) screen = Screen(a, "frames 10");
+            for (int i = 0; i < 30 && !(screen.Contains("[window] guildwar_attackcity_wait_ui_window\n  label txt_time: ") && screen.Contains("  label uname: [d1ddec]Ann\n")); i++) screen = Screen(a, "frames 10");
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n  label txt_time: Siege ends in 00:5\d:\d\d\n(  .*\n)*  label txt_num: \[19d42b\]1/", screen);
             Assert.Contains("  label uname: [d1ddec]Ann\n  label guildname: <Lions>\n  label label: Tap to deploy\n", screen);
             Assert.Contains("[window] play_ui_window", screen);
@@ -476,7 +477,9 @@ public class GuildTests
             Assert.DoesNotContain("CPortal.Transfer", StartRun.Peek(a));
             StartRun.UntilServer(a, server, "guildwar: Ann falls in the siege");
             screen = Screen(a, "frames 10");
-            for (int i = 0; i < 30 && !(screen.Contains("[window] guildwar_attackcity_wait_ui_window") && screen.Contains("label BossName: ")); i++)
+            // (the window opens again with its revive button hidden, shown at the fall's next 1 s tick, RevieWaitTimer)
+            for (int i = 0; i < 30 && !(screen.Contains("[window] guildwar_attackcity_wait_ui_window") && screen.Contains("label BossName: ")
+                && screen.Contains("  label txt_time: Revive in ")); i++)
             {
                 screen = Screen(a, "frames 10");
             }
@@ -916,8 +919,10 @@ public class GuildTests
             StartRun.Send(b, "frames 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 30\n"
                 + siege.Replace("fight_btn\nframes 30", "fight_btn\nframes 20"));
             StartRun.WaitFor(server, "guildwar: Bob of \"Lions\" enters the siege, 2 of the guild in it", 0, 120);
-            // (the portal takes him into the fight some 40 frames on)
+            // (the portal takes him into the fight some 40 frames on; Ann comes in the room's view, the server's answer to
+            // his entry into its scene once loaded)
             string screen = Screen(b, "frames 5");
+            for (int i = 0; i < 8 && !screen.Contains("  label uname: [d1ddec]Ann\n"); i++) screen = Screen(b, "frames 5");
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label uname: \[d1ddec\]Bob\n  label guildname: <Lions>\n", screen);
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label uname: \[d1ddec\]Ann\n  label guildname: \[0095d3\]<Lions>\n", screen);
         }
