@@ -292,7 +292,8 @@ public class CountryTests
             StartRun.Send(c, "click king_superior_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/1\nframes 60\nclick transfer_npc_ui_window/btn_go1\nframes 10");
             StartRun.UntilServer(c, server, "country: Cid sees king Ann's statue in area 3", at);
             StartRun.WaitFor(server, "portal: 0 roles in area 3 told of Cid");
-            screen = TeamTests.Until(c, "frames 10", "  button longnv_01_di\n");
+            // (the statue's name over it comes after its model: the fight window adds it on a queued event, EventSys's next update)
+            screen = TeamTests.Until(c, "frames 10", "  label name: Ann\n");
 
             // The capital of Qingqiu shows king Ann's statue (the area's enter reply): its model among the scene's
             // objects, its name over it.
