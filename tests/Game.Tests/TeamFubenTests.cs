@@ -22,10 +22,13 @@ public class TeamFubenTests
         return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
     }
 
-    /// <summary>Opens the team dungeon window from the daily window (the role walks to its spot first).</summary>
-    static string OpenTeamDungeon(Process p)
+    /// <summary>
+    /// Opens the team dungeon window from the daily window (the role walks to its spot first), until it shows text
+    /// (its rooms and runs come with the server's answer after it opens).
+    /// </summary>
+    static string OpenTeamDungeon(Process p, string text = "[window] juxianzhuang_team_ui_window")
     {
-        return TeamTests.Until(p, "click ico_actenter\nframes 30\nclick daily_ui_window/item6/btn_goahead", "[window] juxianzhuang_team_ui_window");
+        return TeamTests.Until(p, "click ico_actenter\nframes 30\nclick daily_ui_window/item6/btn_goahead", text);
     }
 
     /// <summary>
@@ -101,7 +104,7 @@ public class TeamFubenTests
             Assert.Contains("  label label: Ann LV.1\n", room);
             Assert.Contains("  label btn_title: Start\n", room);
 
-            screen = Window(OpenTeamDungeon(b), "juxianzhuang_team_ui_window");
+            screen = Window(OpenTeamDungeon(b, "  label unfull: Members 1/2\n"), "juxianzhuang_team_ui_window");
             Assert.Contains("  label label: Room 1\n", screen);
             Assert.Contains("  label name: Ann  LV.1\n", screen);
             Assert.Contains("  label unfull: Members 1/2\n", screen);
@@ -155,7 +158,7 @@ public class TeamFubenTests
             TeamTests.Screen(c, "click myteam_ui_window/btn_exit\nframes 10\nclick error_ui_window/okBtn\nframes 30");
             StartRun.WaitFor(server, "teamfuben: Cal left room 1", called);
             // C sees the room open, but B joins it first: C's join of the full room is refused.
-            Assert.Contains("  label unfull: Members 1/2\n", Window(OpenTeamDungeon(c), "juxianzhuang_team_ui_window"));
+            Assert.Contains("  label unfull: Members 1/2\n", Window(OpenTeamDungeon(c, "  label unfull: Members 1/2\n"), "juxianzhuang_team_ui_window"));
             TeamTests.Until(b, "click juxianzhuang_team_ui_window/joinbtn", "[window] myteam_ui_window");
             room = Window(TeamTests.Screen(a, "frames 30"), "myteam_ui_window");
             Assert.Contains("  label label: Bob LV.1\n", room);
@@ -227,7 +230,7 @@ public class TeamFubenTests
             Assert.Matches(@"label txt_title: Ann's prize\n(  .*\n)*  label txt_point: " + annScore + "\n", bob);
 
             // Back in the city the team dungeon window shows the run counted and the room gone.
-            screen = Window(TeamTests.Until(a, "click pvp_result_ui_window/Exit_btn", "[window] juxianzhuang_team_ui_window"), "juxianzhuang_team_ui_window");
+            screen = Window(TeamTests.Until(a, "click pvp_result_ui_window/Exit_btn", "  label time: Runs 1/2\n"), "juxianzhuang_team_ui_window");
             Assert.Contains("  label time: Runs 1/2\n", screen);
             Assert.Contains("  label nopo_label: No rooms\n", screen);
         }
@@ -282,7 +285,7 @@ public class TeamFubenTests
             Assert.Contains("  label content: Leave the fight?\n", quit);
             TeamTests.Until(a, "click error_ui_window/okBtn\nframes 60", "[window] main_ui_window");
             StartRun.WaitFor(server, "teamfuben: Cid quit the fight of room 2");
-            string back = Window(OpenTeamDungeon(a), "juxianzhuang_team_ui_window");
+            string back = Window(OpenTeamDungeon(a, "  label time: Runs 1/2\n"), "juxianzhuang_team_ui_window");
             Assert.Contains("  label time: Runs 1/2\n", back);
             Assert.Contains("  label nopo_label: No rooms\n", back);
         }
