@@ -9,7 +9,7 @@ using Xunit;
 /// UTC). The world boss: two new accounts log in and enter the main city, whose login INFO (SCWorldBossInfoRsp)
 /// says the boss is on, so its invitation (invitefight_ui_window) shows; accepting it goes to the boss's scene
 /// (Map/worldBossTest) and enters its fight on the server (WORLDBOSS_ENTERORLEAVE), whose portal takes the role
-/// from the waiting area to the boss; both roles' blows are reported (WORLDBOSS_DAMAGE) and ranked by the server;
+/// from the waiting area to the boss (its tunnel, yun_ui_window, shown); both roles' blows are reported (WORLDBOSS_DAMAGE) and ranked by the server;
 /// the boss's blows fell a fighter (WORLDBOSS_DEAD), who revives when its time is up (WORLDBOSS_FUHUO);
 /// the killing blow ends the fight (WORLDBOSS_END): the result window (worldBossVictory_ui_window) shows the killer
 /// and the ranking with each one's share of the boss's HP, and the fighters get their coins (BAG_CHANGE_PUSH). The
@@ -59,7 +59,10 @@ public class BossTests
             // boss's fight on the server.
             string screen = TeamTests.Until(a, "frames 30", "[window] invitefight_ui_window");
             Assert.Contains("  label content: The world boss has appeared! Go and fight it?\n", Window(screen, "invitefight_ui_window"));
-            TeamTests.Screen(a, "click invitefight_ui_window/okBtn\nframes 30");
+            // The waiting area's portal takes the role in, its tunnel (yun_ui_window) shown on the way.
+            string tunnel = TeamTests.Screen(a, "click invitefight_ui_window/okBtn\nframes 5");
+            for (int i = 0; i < 200 && !tunnel.Contains("[window] yun_ui_window\n"); i++) tunnel = TeamTests.Screen(a, "frames 5");
+            Assert.Contains("[window] yun_ui_window\n", tunnel);
             StartRun.WaitFor(server, "worldboss: Bo entered, boss hp 10000/10000");
             TeamTests.Until(b, "frames 30", "[window] invitefight_ui_window");
             TeamTests.Screen(b, "click invitefight_ui_window/okBtn\nframes 30");

@@ -414,4 +414,40 @@ public class EquipTests
         Assert.Contains("[window] charge__ui_window\n", screens[16]);
         Assert.DoesNotContain("FUWEN_COMPOSE", log);
     }
+
+    [Fact]
+    public void AStrengthenedSwordPassesItsStrengthToTheMadeSwordPutOnOverIt()
+    {
+        // A returning role opens its Starter Pack (2 strengthening stones); its worn Wooden Sword (switch1) is
+        // strengthened to +1 with one. An Iron Sword made in the making window, worn from its pop-up over it: the
+        // server passes the +1 on (the reply's baccept) and intensify_transition_ui_window shows both, its countdown
+        // on btn, which closes it.
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output, log;
+        try
+        {
+            string data = StartRun.CopyData();
+            output = StartRun.Run(Login("heir"), data) + StartRun.RunUntil("frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 300\n" +
+                "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nclick pricebag_ui_window/okbtn\nframes 100\n" +
+                "click weapon_main_ui_window/switch1\nframes 30\nclick equip_tips_ui_window/upgradebtn\nframes 30\nclick qianghua_new_ui_window/item_0\nframes 30\n" +
+                "click qianghua_new_ui_window/btn_qianghua\n#until equip: Ann strengthened\nframes 30\n" +
+                "click qianghua_new_ui_window/back_btn/back_btn\nframes 10\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\nclick main_ui_window/btn_dazao\nframes 30\n" +
+                "click dazao_ui_window/btn_compose\n#until forge: Ann made\nframes 40\nclick new_weapon_get_ui_window/btn2\n#until equip: Ann wears 821002\nframes 30\nscreen\n" +
+                "click intensify_transition_ui_window/btn\nframes 10\nscreen\n", data, server: server);
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] screens = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(screens.Length == 3, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.Contains("equip: Ann strengthened 820001 to level 1 for 500 coins", log);
+        Assert.Contains("equip: Ann wears 821002 in slot 9, strength 1 inherited", log);
+        string win = Window(screens[1], "intensify_transition_ui_window");
+        Assert.Contains("  label title: Strength passed on\n", win);
+        Assert.Contains("  label name: [ffffff]Wooden Sword\n  label lv: [19d42b]+1\n", win);
+        Assert.Contains("  label name: [ff9c00]+1 Iron Sword\n  label lv: [19d42b]+1\n", win);
+        Assert.Contains("  button btn\n  label hint_label: OK (5)\n", win);
+        Assert.Equal("", Window(screens[2], "intensify_transition_ui_window"));
+    }
 }

@@ -25,7 +25,7 @@ namespace GameServer
         public const int Helm = 800001;
 
         // equipment id -> its cost factor (costc)
-        static readonly Dictionary<int, float> Costc = new Dictionary<int, float> { { Helm, 1f }, { 800002, 1.2f } };
+        static readonly Dictionary<int, float> Costc = new Dictionary<int, float> { { Helm, 1f }, { 800002, 1.2f }, { 820001, 1f } };
 
         // strengthening material id -> the experience one gives (its attr[0])
         static readonly Dictionary<int, int> Stones = new Dictionary<int, int> { { 209001, 100 } };
@@ -205,16 +205,29 @@ namespace GameServer
                 }
                 s.Unworn.Remove(piece);
                 tortador.Equip old = worn.Find(w => w.pos == req.pos);
+                tortador.Equip e = new tortador.Equip { equip_id = piece.equip_id, pos = req.pos, strength_level = piece.strength_level, exp = piece.exp, awake = piece.awake };
                 if (old != null)
                 {
                     worn.Remove(old);
                     rsp.case_id = ++s.LastCase;
+                    // inheritance (not asked for, justequipUp 0): a piece put on over a stronger one takes its strength, and the
+                    // old one goes to the bag at 0 (baccept; EquipSys.OnReqWearEquip reads the new level and experience)
+                    if (req.justequipUp == 0 && old.strength_level > piece.strength_level)
+                    {
+                        e.strength_level = old.strength_level;
+                        e.exp = old.exp;
+                        old.strength_level = 0;
+                        old.exp = 0;
+                        rsp.baccept = 1;
+                        rsp.equip_id = e.equip_id;
+                        rsp.level = e.strength_level;
+                        rsp.exp = e.exp;
+                    }
                     s.Unworn.Add(new tortador.UEquip { equip_id = old.equip_id, case_id = rsp.case_id, strength_level = old.strength_level, exp = old.exp, awake = old.awake });
                 }
-                tortador.Equip e = new tortador.Equip { equip_id = piece.equip_id, pos = req.pos, strength_level = piece.strength_level, exp = piece.exp, awake = piece.awake };
                 e.refine.AddRange(piece.refine);
                 worn.Add(e);
-                Log.Line("equip: " + call.Role.Name + " wears " + piece.equip_id + " in slot " + req.pos);
+                Log.Line("equip: " + call.Role.Name + " wears " + piece.equip_id + " in slot " + req.pos + (rsp.baccept != 0 ? ", strength " + e.strength_level + " inherited" : ""));
             }
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.equipCaseIdRsp = rsp;
