@@ -450,4 +450,41 @@ public class EquipTests
         Assert.Contains("  button btn\n  label hint_label: OK (5)\n", win);
         Assert.Equal("", Window(screens[2], "intensify_transition_ui_window"));
     }
+
+    [Fact]
+    public void TheTenSlotsFilledActivateTheSuit()
+    {
+        // The making window's level-1 armour sub-menu (subMenu_3) lists the cloth pieces of slots 2-8, each for a Blade
+        // Shard and 100 coins; each made piece is worn from its pop-up. The free spear series unlocked gives the Iron
+        // Spear, worn in the off-hand: all ten slots worn, the suit of the lowest quality and star (1, 1) is activated
+        // and suit_activate_ui_window shows it.
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output, log;
+        try
+        {
+            string commands = Login("suiter") + "click main_ui_window/btn_dazao\nframes 30\nclick dazao_ui_window/subMenu_3\nframes 20\n";
+            for (int i = 0; i < 7; i++)
+            {
+                commands += "click dazao_ui_window/equipItem_" + i + "\nframes 10\nclick dazao_ui_window/btn_compose\n#until forge: Ann made 82300" + (i + 2) +
+                    "\nframes 40\nclick new_weapon_get_ui_window/btn2\n#until equip: Ann wears 82300" + (i + 2) + "\nframes 30\n";
+            }
+            output = StartRun.RunUntil(commands + "screen\nclick dazao_ui_window/btn_close\nframes 10\nclick menuBtn_skill\nframes 30\n" +
+                "click first_skill_ui_window/btn_unlock1\nframes 30\nclick weapon_unlock_ui_window/unlockbtn\n#until equip: Ann unlocked\nframes 60\n" +
+                "click tip_unlock_ui_window/btn_ok\nframes 10\nclick new_weapon_get_ui_window/btn2\n#until equip: Ann wears 820005 in slot 10\nframes 30\nscreen\n",
+                null, server: server);
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] screens = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(screens.Length == 3, "screens: " + (screens.Length - 1) + "\n" + output);
+        // Seven made for the 7 shards and 700 coins; no suit while the off-hand is empty.
+        Assert.Contains("  label num: [f82b2b]0[0eadef] / 1\n  label cost_gold: 100\n", Window(screens[1], "dazao_ui_window"));
+        Assert.Equal("", Window(screens[1], "suit_activate_ui_window"));
+        Assert.Contains("equip: Ann wears 823008 in slot 8", log);
+        string win = Window(screens[2], "suit_activate_ui_window");
+        Assert.Contains("  label title: 1-star suit activated\n  label title2: All ten pieces of 1 star or more worn\n", win);
+        Assert.Equal(10, win.Split("label_star: ★").Length - 1);
+    }
 }

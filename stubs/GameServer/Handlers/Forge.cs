@@ -8,7 +8,7 @@
 // refused with a material short (ERRNO_ITEM_LESS) or the coins (ERRNO_GOLD_LESS).
 // A piece of the making window comes with an advanced attribute (refine) of its recipe's, the role's n-th make of
 // it the n-th in turn (equip45 part: the Iron Sword's, tools/start-tables/rows/ResEquipInfoList.equip45.json).
-// The recipes are the server's copy of tools/start-tables/rows/ResComposeList.forge.json and .rows.json.
+// The recipes are the server's copy of tools/start-tables/rows/ResComposeList.forge.json, .rows.json and .windows59.json.
 using System;
 using System.Collections.Generic;
 
@@ -26,6 +26,14 @@ namespace GameServer
             { 822001, new[] { new[] { 1, 9 }, new[] { Contribution, 50 } } },                            // Dragon Blade
             { 822002, new[] { new[] { 2, 9 }, new[] { Contribution, 50 } } },                            // Dragon Plate
             { 822003, new[] { new[] { 3, 9 }, new[] { Contribution, 50 } } },                            // Dragon Charm
+            // windows59 part: the cloth pieces of slots 2-8 (a full suit with the helm and two weapons)
+            { 823002, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Charm
+            { 823003, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Robe
+            { 823004, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Belt
+            { 823005, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Gloves
+            { 823006, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Ring
+            { 823007, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Boots
+            { 823008, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Bracer
         };
 
         // equipment id -> the advanced attributes its makes come with, in turn (ResEquipInfoList rows)
