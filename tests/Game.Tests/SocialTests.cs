@@ -49,9 +49,10 @@ public class SocialTests
     }
 
     /// <summary>
-    /// Friends and flowers: A looks a name up in the add-friend window (an unknown one is refused), invites B,
-    /// B sees the invitation and accepts it, and both friend lists show the other; A gives B a flower from its
-    /// row, which shows in B's flower record with B's charm; A deletes B, who leaves both lists. From its portrait A
+    /// Friends and flowers: A looks a name up in the add-friend window (an unknown one is refused), sees B's details,
+    /// invites B, B refuses all invitations, then accepts the next, and both friend lists show the other; B's chat
+    /// button opens A's private chat to B; A gives B a flower from its row, which shows in B's flower record with B's
+    /// charm; A deletes B, who leaves both lists, and B accepts A's next invitation with all. From its portrait A
     /// has a gift code refused and sends its friend B a rename card; at the end B renames itself with the card and A
     /// for diamonds.
     /// </summary>
@@ -79,16 +80,26 @@ public class SocialTests
             Assert.DoesNotContain("[window] friend_sec_ui_window", screen);
             StartRun.WaitFor(server, "friends: no role named \"Nobody\"");
 
-            // B's name finds B; its invite button sends the invitation, pushed to B.
+            // B's name finds B; its details button opens B's details window; its invite button sends the
+            // invitation, pushed to B.
             screen = Screen(a, "click error_ui_window/okBtn\ntype input_cmd Bob\nclick FriendAdd_ui_window/Search\nframes 30");
             Assert.Contains("label name_label: [48b4f2]Bob", Window(screen, "friend_sec_ui_window"));
-            screen = Screen(a, "click friend_sec_ui_window/confirm_btn\nframes 30");
+            screen = Screen(a, "click friend_sec_ui_window/detail_btn\nframes 30");
+            Assert.Matches(@"\[window\] check_main_ui_window\n(  .*\n)*  label fujiang_tittle: Cards\n  label weapon_tittle: Weapons\n", screen);
+            screen = Screen(a, "click check_main_ui_window/back_btn/back_btn\nframes 10\nclick friend_sec_ui_window/confirm_btn\nframes 30");
             Assert.Contains("label txt_info: Invitation sent", screen);
             StartRun.WaitFor(server, "friends: Ann invites Bob\n");
 
-            // B sees the invitation in its add-friend window and accepts it: both become friends.
+            // B sees the invitation in its add-friend window and refuses them all; A's next invitation B accepts:
+            // both become friends.
             screen = Screen(b, "frames 10\nclick main_ui_window/left/btn_friend_window\nframes 30\nclick Friend_ui_window/AddFriend/btn_add\n"
                 + "frames 30\nclick FriendAdd_ui_window/btn_yeqian2\nframes 30");
+            Assert.Matches(@"button FriendAddItem0\n  label name: \[d1ddec\]Ann\n", Window(screen, "FriendAdd_ui_window"));
+            screen = Screen(b, "click FriendAdd_ui_window/DelAllFriend\nframes 30");
+            Assert.Contains("label TipsLabel: No invitations\n", Window(screen, "FriendAdd_ui_window"));
+            Screen(a, "type input_cmd Bob\nclick FriendAdd_ui_window/Search\nframes 30\nclick friend_sec_ui_window/confirm_btn\nframes 30");
+            StartRun.WaitFor(server, "friends: Ann invites Bob\n", StartRun.WaitFor(server, "friends: Ann invites Bob\n"));
+            screen = Screen(b, "frames 10\nclick FriendAdd_ui_window/btn_yeqian2\nframes 30");
             Assert.Matches(@"button FriendAddItem0\n  label name: \[d1ddec\]Ann\n", Window(screen, "FriendAdd_ui_window"));
             screen = Screen(b, "click FriendAdd_ui_window/AddFriend\nframes 60");
             StartRun.WaitFor(server, "friends: Bob and Ann are friends\n");
@@ -100,6 +111,12 @@ public class SocialTests
             screen = Screen(a, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk");
             Assert.Contains("label FriendNum: [26d4df]1/20", Window(screen, "Friend_ui_window"));
             Assert.Contains("label name: [f6f5ff]Bob[0eadef] LV.1", Window(screen, "Friend_ui_window"));
+            // Bob's chat button opens the chat window's private tab to Bob; the screen beside the chat closes it.
+            screen = Screen(a, "click Friend_ui_window/chat\nframes 30");
+            Assert.Matches(@"\[window\] chat_ui_window\n(  .*\n)*  button 0_20002_private_chat_btnPrivate\n  label name: \[f6f5ff\]Bob\[48b4f2\]LV.1\n", screen);
+            Assert.Contains("label txt_content: To Bob:\n", Window(screen, "chat_ui_window"));
+            screen = Screen(a, "click chat_ui_window/btn_disableOther\nframes 10");
+            Assert.Equal("", Window(screen, "chat_ui_window"));
 
             // A's portrait: a gift code is refused by the server (none exists); the rename window's second page lists
             // A's friends, and a rename card is sent to the ticked B (its diamonds: constant 310001, no row, 0).
@@ -149,6 +166,16 @@ public class SocialTests
             screen = Screen(b, "frames 10\nclick sendflowers_record_ui_window/btn_yeqian1\nframes 30");
             Assert.Contains("label FriendNum: [26d4df]0/20", Window(screen, "Friend_ui_window"));
             Assert.Contains("label TipsLabel: No friends yet", Window(screen, "Friend_ui_window"));
+
+            // A invites B again; B accepts all invitations at once: both are friends again.
+            Screen(a, "click Friend_ui_window/AddFriend/btn_add\nframes 30\nclick FriendAdd_ui_window/btn_yeqian2\nframes 10\n"
+                + "type input_cmd Bob\nclick FriendAdd_ui_window/Search\nframes 30\nclick friend_sec_ui_window/confirm_btn\nframes 30");
+            screen = Screen(b, "frames 10\nclick Friend_ui_window/AddFriend/btn_add\nframes 30\nclick FriendAdd_ui_window/btn_yeqian2\nframes 30\n"
+                + "click FriendAdd_ui_window/AddAllFriend\nframes 60");
+            StartRun.WaitFor(server, "friends: Bob and Ann are friends\n", StartRun.WaitFor(server, "friends: Bob and Ann are friends\n"));
+            Assert.Contains("label content: Ann is now your friend", Window(screen, "err_tips_ui_window"));
+            Assert.Contains("label name: [f6f5ff]Ann[0eadef] LV.1", Window(screen, "Friend_ui_window"));
+            StartRun.Send(b, "click FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10");
 
             // B renames itself with the card A sent (confirmed in the error window), A for diamonds (constant
             // 501532, no row: 0); the main window shows each new name (the window lowercases it).
