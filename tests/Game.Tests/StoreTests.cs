@@ -157,7 +157,8 @@ public class StoreTests
     /// <summary>
     /// The top bar's add_wood_btn opens the stamina buy (BuyDiamond_ui_window): the first buy of the day is free
     /// and brings 60 stamina (CSPworldBuyPower; the top bar goes from 50 to 110); the second costs 20 diamonds,
-    /// which the role has not, so the buy window sends it to the charge window and nothing is bought.
+    /// which the role has not, so the buy window sends it to the charge window and nothing is bought. The charge
+    /// window's second VIP button (btn_checkout1) opens the VIP window.
     /// </summary>
     [Fact]
     public void StaminaIsBoughtOnceFreeThenNeedsDiamonds()
@@ -166,7 +167,8 @@ public class StoreTests
         string[] s = Play("runner", "Ray",
             "click juxianzhuang_ui_window/add_wood_btn\nframes 30\nscreen\n" +
             "click BuyDiamond_ui_window/Buy/Btn\n#until power: Ray bought\nframes 30\nscreen\n" +
-            "click BuyDiamond_ui_window/Buy/Btn\n#until logic: CS_LOGIC_CMD_DIAMOND_UIINFO\nframes 30\nscreen\n", 3, out log);
+            "click BuyDiamond_ui_window/Buy/Btn\n#until logic: CS_LOGIC_CMD_DIAMOND_UIINFO\nframes 30\nscreen\n" +
+            "click charge__ui_window/btn_checkout1\nframes 60\nscreen\n", 4, out log);
 
         Assert.Contains("  label num_label: 50 / 100\n", Window(s[1], "juxianzhuang_ui_window"));
         string buy = Window(s[1], "BuyDiamond_ui_window");
@@ -180,6 +182,7 @@ public class StoreTests
         Assert.Contains("  label num_label: [0eef48]110[-] / 100\n", Window(s[3], "juxianzhuang_ui_window"));
         Assert.Contains("power: Ray bought 60 for 0 diamonds, stamina 110, 1 bought today", log);
         Assert.DoesNotContain("2 bought today", log);
+        Assert.Contains("  label label_viplevel: VIP level v0\n", Window(s[4], "vip_ui_window"));
     }
 
     /// <summary>
