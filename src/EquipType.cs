@@ -1,4 +1,4 @@
-/// <summary> Display state of an item in the equip windows, in the order Lua knows them (EquipTypeWrap); Avatar marks an avatar item. </summary>
+/// <summary> Display state of an item in the equip windows, in the order Lua knows them (EquipTypeWrap); Avatar marks an avatar item (a WeaponBagItem type: WeaponBagItem.AVATAR). </summary>
 public enum EquipType
 {
     Weared = 0,
@@ -8,5 +8,5 @@ public enum EquipType
     Nowear = 4,
     Jinjie = 5,
     JustShow = 6,
-    Avatar = 7
+    Avatar = 100
 }

@@ -64,11 +64,12 @@ public class GrowthTests
             "click title_main_ui_window/titleItem_5\nframes 10\nscreen\n" +
             "click title_main_ui_window/btn_back\nframes 10\nclick title_enter_ui_window/btn_attr\nframes 20\nscreen\n" +
             "click title_tips_ui_window/closebtn\nframes 10\nclick title_enter_ui_window/step2\nframes 30\nscreen\n" +
+            "click clothes_main_ui_window/bottom_frame/ico\nframes 30\nscreen\nclick equip_tips_ui_window/bg_blk\nframes 10\n" +
             "click clothes_main_ui_window/btn_strong_index\nframes 30\nscreen\n" +
             "click clothes_main_ui_window/btn_strong\nframes 60\nscreen\n" +
             "click clothes_main_ui_window/btn_strong\nframes 30\nscreen\n" +
             "click ico_head\nframes 10\nscreen\n",
-            10, out log);
+            11, out log);
         string win = Window(screens[1], "title_main_ui_window");
         Assert.Contains("  label label: [ffffff]([05d300]0[ffffff]/6)\n", win);
         Assert.Contains("  label label: Own a Steel Helm\n  label name_tip: Steel Helm\n", win);
@@ -101,11 +102,14 @@ public class GrowthTests
         // The fashion tab: the profession's starter costume worn, the costumes' combat value (the soul at
         // level 1: its score 50 by the level's 1000/1000).
         win = Window(screens[6], "clothes_main_ui_window");
-        Assert.Contains("  label name: Ann Lv.1\n  label value: 50\n  label name: Longnv\n", win);
+        Assert.Contains("  label name: Ann Lv.1\n  label value: 50\n  button ico\n  label name: Longnv\n", win);
         Assert.Contains("  button 0_clothesShowItem\n  label name: Longnv\n  label clothes_wear: Worn\n", win);
+        // The worn costume's icon opens its tips.
+        Assert.Contains("  label label_name: [ffffff]Longnv\n  button closebtn\n  label zdl: 0\n  label labelType: [26d4df]Costume\n",
+            Window(screens[7], "equip_tips_ui_window"));
 
         // The soul's strengthen tab: level 1, its factor 100 % and the next 120 %, for 300 coins and 2 Iron Ore.
-        win = Window(screens[7], "clothes_main_ui_window");
+        win = Window(screens[8], "clothes_main_ui_window");
         Assert.Contains("  label lv: LV.1\n", win);
         Assert.Contains("  label num: [f6f5ff]100%\n", win);
         Assert.Contains("  label num: [0de244]120%\n", win);
@@ -113,7 +117,7 @@ public class GrowthTests
 
         // Strengthened (AVATAR_STRENGTH): level 2, the coins and ore gone, the combat value up; the next
         // level's 800 coins shown red.
-        win = Window(screens[8], "clothes_main_ui_window");
+        win = Window(screens[9], "clothes_main_ui_window");
         Assert.Contains("  label value: 60\n", win);
         Assert.Contains("  label lv: LV.2\n", win);
         Assert.Contains("  label num: [f51414]800\n  button money2\n  label name: [cedfe7]Iron Ore\n  label num: [f51414]0[26d4df]/2\n", win);
@@ -121,12 +125,12 @@ public class GrowthTests
         Assert.Contains("avatar: Ann strengthened to 2, coins 700", log);
 
         // Too few coins: the window offers the gold tree and asks the server nothing; the level stays.
-        Assert.Equal("", Window(screens[8], "yaoqianshu_ui_window"));
-        Assert.Contains("[window] yaoqianshu_ui_window\n", screens[9]);
-        Assert.Contains("  label lv: LV.2\n", Window(screens[9], "clothes_main_ui_window"));
+        Assert.Equal("", Window(screens[9], "yaoqianshu_ui_window"));
+        Assert.Contains("[window] yaoqianshu_ui_window\n", screens[10]);
+        Assert.Contains("  label lv: LV.2\n", Window(screens[10], "clothes_main_ui_window"));
         Assert.DoesNotContain("strengthened to 3", log);
 
-        win = Window(screens[10], "myid_ui_window");
+        win = Window(screens[11], "myid_ui_window");
         Assert.Contains("  label lv_label: 1\n  label playerNameLabel: Ann\n", win);
         Assert.Contains("  label value: S1\n  label value: Not in a guild\n", win);
     }
@@ -151,9 +155,11 @@ public class GrowthTests
             "click beibao\nframes 30\nclick weapon_main_ui_window/step3\nframes 30\nscreen\n" +
             "click swings_main_ui_window/back_btn/back_btn\nframes 10\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
             "click main_ui_window/btn_shenshou\nframes 30\nscreen\n" +
+            "click constellation_main_ui_window/more_btn\nframes 30\nscreen\nclick fujiangbro_tips_ui_window/closebtn\nframes 10\n" +
             "click constellation_main_ui_window/btn_unlock\nframes 300\nscreen\n" +
-            "click constellation_main_ui_window/btn_once\nframes 30\nscreen\n",
-            8, out log);
+            "click constellation_main_ui_window/btn_once\nframes 30\nscreen\n" +
+            "click money_notenough_ui_window/bg_blk\nframes 10\nclick constellation_main_ui_window/money_add_btn\nframes 30\nscreen\n",
+            10, out log);
         string win = Window(screens[1], "swings_main_ui_window");
         Assert.Contains("  label value: 20\n", win);
         Assert.Contains("  button 0_swing_item\n  label txt_avaliable: \n", win);
@@ -196,16 +202,21 @@ public class GrowthTests
         // stones and coins paid, the next feed's cost (10 stones, 5 left: in red); that feed is refused by the
         // window (the stones' not-enough window), the server asked nothing more.
         win = Window(screens[6], "constellation_main_ui_window");
-        Assert.Contains("  label num_label: 15\n  label gold_num_label: 1000\n  label name: [f6f5ff]Azure Dragon\n" +
+        Assert.Contains("  label num_label: 15\n  label gold_num_label: 1000\n  button money_add_btn\n  label name: [f6f5ff]Azure Dragon\n" +
             "  label label: 10 to unlock\n  button btn_unlock\n", win);
-        win = Window(screens[7], "constellation_main_ui_window");
+        win = Window(screens[8], "constellation_main_ui_window");
         Assert.Contains("  label num_label: 5\n  label gold_num_label: 900\n", win);
         Assert.Contains("  label name: [f6f5ff]Azure Dragon Band 1\n  label single_att_label: Life+40\\nAttack+10\\n\n", win);
         Assert.Contains("  label num: [f51414]x10\n  label GNum: [48b4f2]x100\n  button btn_once\n", win);
         Assert.DoesNotContain("btn_unlock", win);
         Assert.Contains("constellation: Ann raised 1 to level 1 exp 0, 5 stones left", log);
-        Assert.Equal("", Window(screens[7], "money_notenough_ui_window"));
-        Assert.Contains("  label head: Not enough Star Stones\n", Window(screens[8], "money_notenough_ui_window"));
+        Assert.Equal("", Window(screens[8], "money_notenough_ui_window"));
+        Assert.Contains("  label head: Not enough Star Stones\n", Window(screens[9], "money_notenough_ui_window"));
+        // The totals' more_btn shows the constellations' bonuses in the bonds' tip; the coins' money_add_btn opens the
+        // gold tree.
+        Assert.Contains("  label label: Constellation bonuses\n  label cardBroLabelItem: [370f03]Life  [0b7200]+20\\n\\n[370f03]Attack  [0b7200]+5\\n\\n\n"
+            + "  button checkout\n  label label: OK\n", Window(screens[7], "fujiangbro_tips_ui_window"));
+        Assert.Contains("  label txt_times: 2/2\n", Window(screens[10], "yaoqianshu_ui_window"));
         Assert.Equal(1, log.Split("constellation: Ann").Length - 1);
     }
 
