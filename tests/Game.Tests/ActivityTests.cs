@@ -277,6 +277,10 @@ public class ActivityTests
             string quick = Screen(p, "click fishing_ui_window/fish_saodang\nframes 30");
             string refused = Screen(p, "click main_saodang_ui_window/ok_type_2\nframes 30");
             Screen(p, "click charge__ui_window/btn_close\nframes 30\nclick main_saodang_ui_window/close_btn\nframes 30");
+            // Bait bought (diamonds): a role below VIP 1 has no purchase of it (1 + the VIP row's fishtimes, less one).
+            string bait = Window(Screen(p, "click fishing_ui_window/buybait\nframes 30"), "error_ui_window");
+            Assert.Contains("  label content: No bait purchases left today\\n[00ff00]Raise your VIP level for more\n", bait);
+            Screen(p, "click error_ui_window/okBtn\nframes 10");
             // Then the girl-protecting stages: the daily window opens them on the first girl's levels; her runs are
             // swept, and a second sweep is refused.
             string girls = Screen(p, "click fishing_ui_window/closebtn\nframes 30\nclick ico_actenter\nframes 60\n" +
