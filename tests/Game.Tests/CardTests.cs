@@ -59,6 +59,8 @@ public class CardTests
             // lines (the dungeon's monsters made, the arena's scene preloaded, StartRun.BackInTheCity), not frame counts.
             output = StartRun.RunUntil(Login("carder1") +
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\nscreen\n" +
+                "click cardInfo_ui_window/0_path\nframes 30\nscreen\nclick fuben_level_ui_window/btn_back\nframes 10\n" +
+                "click fuben_ui_window/back_btn/back_btn\nframes 20\n" +
                 "click cardInfo_ui_window/btn_zhaohun\nframes 5\nclick error_ui_window/okBtn\nframes 40\n" +
                 "click cardGet_ui_window/btn_certain\nframes 5\nclick cardInfo_ui_window/btn_AE\nframes 40\nscreen\n" +
                 "click cardInfo_ui_window/200101_0_1_cardEquip\nframes 30\n" +
@@ -106,7 +108,7 @@ public class CardTests
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 28, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 29, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -115,86 +117,90 @@ public class CardTests
         Assert.Contains("  label cardName: [ffffff]Shield Bearer\n", win);
         Assert.Contains("  label progessvalue: 5/5\n  button btn_zhaohun\n", win);
         Assert.Contains("  label callCoinValue: [ffffff]500[-]\n", win);
+        // The star-up ore's drop levels (its CopyId): Woods Edge open, the next two greyed; Woods Edge's touch opens it.
+        Assert.Contains("  button 0_path\n  label label: Woods Edge\n  label labelNo: [48b4f2]普通\n  button 1_path\n  label label: Bandit Camp\n"
+            + "  label labelNo: [d1ddec]Not open yet\n", win);
+        Assert.Contains("  label txt_level_title: Woods Edge\n", Window(screens[2], "fuben_level_ui_window"));
 
         // Called and worn: the window shows the owned card, its worn slot and the next star's cost.
         Assert.Contains("card: Ann called card 1103, 0 of 200001 and coins 500 left", log);
         Assert.Contains("card: Ann wore 200101 on card 1103 at 1, 6 left", log);
-        win = Window(screens[2], "cardInfo_ui_window");
+        win = Window(screens[3], "cardInfo_ui_window");
         Assert.Contains("  button 200101_0_1_cardEquip\n  button btn_jj\n  button btn_sx\n  label progessvalue: 0/10\n", win);
         Assert.Contains("  label callCoinValue: [ffffff]300[-]\n", win);
         Assert.DoesNotContain("btn_zhaohun", win);
         // The worn slot's details (EquipDescrib_ui_window): the piece, its level need, its count and OK (it closes).
-        win = Window(screens[3], "EquipDescrib_ui_window");
+        win = Window(screens[4], "EquipDescrib_ui_window");
         Assert.Contains("  label EquipName: [4be432]Blade Shard\n  label lv: Level 0\n", win);
         Assert.Contains("  button Btn\n  label Label: OK\n  button closebtn\n", win);
-        Assert.DoesNotContain("EquipDescrib_ui_window", screens[4]);
+        Assert.DoesNotContain("EquipDescrib_ui_window", screens[5]);
         // Its bonds' tip (fujiangbro_enter), with the way to the bonds' window.
-        win = Window(screens[3], "fujiangbro_tips_ui_window");
+        win = Window(screens[4], "fujiangbro_tips_ui_window");
         Assert.StartsWith("[window] fujiangbro_tips_ui_window\n  label label: Bonds\n", win);
         Assert.Contains("  button checkout\n  label label: Bonds\n  button closebtn\n", win);
 
         // All its slots worn, btn_jj advances it (CARD_ADV): the worn shard goes, the next advance's slot is empty
         // and the bag's shards can be worn again.
         Assert.Contains("card: Ann advanced card 1103 to 1", log);
-        win = Window(screens[4], "cardInfo_ui_window");
+        win = Window(screens[5], "cardInfo_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
         Assert.Contains("  label EquipName: [ffffff]Shield Bearer\n  label starLv: ★\n  label EquipName: [ffffff]Shield Bearer +1\n" +
-            "  label ppName: Score\n", Window(screens[4], "New_EquipAdvUp_ui_window"));
-        Assert.Contains("  label ppName: HP\n  label pre: 800\n  label now: 900\n", Window(screens[4], "New_EquipAdvUp_ui_window"));
+            "  label ppName: Score\n", Window(screens[5], "New_EquipAdvUp_ui_window"));
+        Assert.Contains("  label ppName: HP\n  label pre: 800\n  label now: 900\n", Window(screens[5], "New_EquipAdvUp_ui_window"));
         Assert.Contains("  button 200101_1_1_cardEquip\n  button btn_AE\n", win);
 
         // The star-up without its ore: refused, nothing taken, the star stays.
         Assert.Contains("card: Ann cannot star up card 1103: 0 of 200001 (needs 10), coins 500 (needs 300)", log);
         Assert.True(log.IndexOf("raised card", StringComparison.Ordinal) > log.IndexOf("cannot star up card 1103", StringComparison.Ordinal));
-        Assert.Contains("  label content: Not enough items\n", Window(screens[5], "error_ui_window"));
+        Assert.Contains("  label content: Not enough items\n", Window(screens[6], "error_ui_window"));
 
         // Back in the cards: none is callable any more, the others short of the ore spent.
-        win = Window(screens[6], "CardSys_ui_window");
+        win = Window(screens[7], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n", win);
         Assert.DoesNotContain("btn_zhaohuan", win);
         Assert.Contains("  label nameup: Young Guard\n  label progessvalue: 0/20\n", win);
-        Assert.Equal("", Window(screens[6], "error_ui_window"));
+        Assert.Equal("", Window(screens[7], "error_ui_window"));
 
         // The bonds: the Shield Wall (the Shield Bearer's alone) is activated at star 1 (FETTER_ACTIVE) and adds 5 %
         // of the role's HP; the Gate Guards wait for the Young Guard.
-        win = Window(screens[7], "fujiang_bro_ui_window");
+        win = Window(screens[8], "fujiang_bro_ui_window");
         Assert.Contains("  label txt_num: [0eef48]0/2\n  label txt_power: 0\n", win);
         Assert.Contains("  label txt_relation_name: Shield Wall\n", win);
         Assert.Contains("  label txt_cur_level: Life+5%\n  button btn_active\n  label btn_title: Activate\n", win);
         Assert.Contains("card: Ann activated bond 1 at star 1", log);
         Assert.DoesNotContain("bond 2", log);
-        win = Window(screens[8], "fujiang_bro_ui_window");
+        win = Window(screens[9], "fujiang_bro_ui_window");
         Assert.Contains("  label txt_num: [0eef48]1/2\n  label txt_power: 20\n", win);
         Assert.Contains("  label txt_ratio_root: [f6f5ff]+50[4be432](5%)\\n[f6f5ff]+0", win);
         Assert.Contains("  label txt_next_level: [a1a1a1]Next: Life+8%\n  button btn_active\n  label btn_title: Raise\n", win);
 
         // The formation's card choice (btn2, chelunzhan_sec_ui_window): the card taken into the first place; saved
         // (btn_one_set), it is placed (PHALANX_SET_CARD) and the window closes.
-        win = Window(screens[9], "chelunzhan_sec_ui_window");
+        win = Window(screens[10], "chelunzhan_sec_ui_window");
         Assert.StartsWith("[window] chelunzhan_sec_ui_window\n  button Hero_1103\n  label stars: ★\n", win);
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★\n  label name: Shield Bearer\n", win);
         Assert.Equal(2, log.Split("phalanx: Ann placed 1103,0,0").Length - 1);
-        Assert.Equal("", Window(screens[10], "chelunzhan_sec_ui_window"));
+        Assert.Equal("", Window(screens[11], "chelunzhan_sec_ui_window"));
 
         // The formation's first place holds the card and adds its share (10 % of 110).
         Assert.Contains("phalanx: Ann placed 1103,0,0", log);
-        win = Window(screens[10], "phalanx_ui_window");
+        win = Window(screens[11], "phalanx_ui_window");
         Assert.Contains("  label txt_add_power: 11\n", win);
         Assert.Contains("  button item1\n  label num: +10%\n  label star: ★\n  button item2\n", win);
 
         // The dungeon's start opens the card select, not the fight: one place open (the next at level 20).
-        win = Window(screens[11], "cardSelect_ui_window");
+        win = Window(screens[12], "cardSelect_ui_window");
         Assert.Contains("  button 0Hero\n  button 1Hero\n  label lockRoot: Lv20\n", win);
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★\n  label name: Shield Bearer\n", win);
-        Assert.Equal("", Window(screens[11], "play_ui_window"));
+        Assert.Equal("", Window(screens[12], "play_ui_window"));
         Assert.DoesNotContain("dungeon: Ann starts", log.Substring(0, log.IndexOf("card: Ann team 1: 1103", StringComparison.Ordinal)));
 
-        Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[12], "cardSelect_ui_window"));
+        Assert.Contains("  button 0Hero\n  label stars: ★\n  label name: Shield Bearer\n  button 1Hero\n", Window(screens[13], "cardSelect_ui_window"));
         // The touch raised the combat value event with the team's value before and after: its tip shows the card's 110.
-        Assert.Contains("\n  label offsetNum: 110\n", Window(screens[12], "combatVauleTips_ui_window"));
+        Assert.Contains("\n  label offsetNum: 110\n", Window(screens[13], "combatVauleTips_ui_window"));
         Assert.DoesNotContain("[Error] EventSys", output);
         Assert.Contains("dungeon: Ann starts 10101", log);
-        Assert.Contains("  label heroname: Ann\n", Window(screens[13], "play_ui_window"));
+        Assert.Contains("  label heroname: Ann\n", Window(screens[14], "play_ui_window"));
         // The level's coins (the server's value drop) fall with its bandits: picked up, each pile's amount floats
         // over the role (pick_label's gold).
         Assert.Matches(@"\[window\] play_ui_window\n(  .*\n)*  label gold: \+\d+G\n", string.Join("", screens, 14, 4));
@@ -205,46 +211,46 @@ public class CardTests
         Assert.Equal(3, log.Split("dungeon: Ann swept 10101 1 times").Length - 1);
         Assert.Contains("bag: Ann used 1 of gift 300001", log);
         Assert.Contains("card: Ann raised card 1103 to star 2, 0 of 200001 and coins 530 left", log);
-        Assert.Contains("  label content: Star up for 300 coins?\n", Window(screens[18], "error_ui_window"));
-        win = Window(screens[19], "cardInfo_ui_window");
+        Assert.Contains("  label content: Star up for 300 coins?\n", Window(screens[19], "error_ui_window"));
+        win = Window(screens[20], "cardInfo_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
         Assert.Contains("  label cardStar: ★★\n  label zdl: Combat 130\n", win);
         Assert.DoesNotContain("btn_sx", win);
         // Then the star-up's success window (New_CardStarUpSuc_ui_window): the card, its score and stats before and after.
-        win = Window(screens[20], "New_CardStarUpSuc_ui_window");
+        win = Window(screens[21], "New_CardStarUpSuc_ui_window");
         Assert.Contains("  label cardName: [ffffff]Shield Bearer +1\n", win);
         Assert.Contains("  label ppName: Score\n  label pre: 110\n  label now: 130\n  label ppName: HP\n  label pre: 900\n  label now: 1000\n", win);
         Assert.Contains("  label ppName: Defense\n  label pre: 40\n  label now: 45\n", win);
         Assert.DoesNotContain("[NO LABEL]", win);
 
         // The soul box is a VIP right (constant 10023, VIP level 1): the unpaid role's pavilion shows no SoulBoxBtn.
-        win = Window(screens[21], "lottery_ui_window");
+        win = Window(screens[22], "lottery_ui_window");
         Assert.DoesNotContain("SoulBoxBtn", win);
 
         // The arena's defence team (team_btn, the card select's state 7): the card taken in raises the defence
         // combat (DefCombat alone re-sums it; each module's change re-sums it too); back restores the team the
         // window opened with (an event of nothing: all re-summed), so the select opens again at the first value;
         // taken in and kept, the arena shows it.
-        int defence0 = int.Parse(Label(Window(screens[22], "pvp_main_ui_window"), "value"));
-        int defence1 = int.Parse(Label(Window(screens[23], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
-        int defence2 = int.Parse(Label(Window(screens[24], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
+        int defence0 = int.Parse(Label(Window(screens[23], "pvp_main_ui_window"), "value"));
+        int defence1 = int.Parse(Label(Window(screens[24], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
+        int defence2 = int.Parse(Label(Window(screens[25], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
         Assert.True(defence1 > defence0, defence0 + " " + defence1);
         Assert.Equal(defence0, defence2);
-        Assert.Equal(defence1, int.Parse(Label(Window(screens[25], "pvp_main_ui_window"), "value")));
+        Assert.Equal(defence1, int.Parse(Label(Window(screens[26], "pvp_main_ui_window"), "value")));
         Assert.Contains("card: Ann team 7: 1103\n", log);
         Assert.Contains("card: Ann team 7: \n", log);
 
         // The arena: Bob is the opponent; the challenge opens the card select with the card at its two stars, the
         // touch takes it into the arena's team (5), btn_fight sends the challenge and the fight window opens.
-        Assert.Contains("  label name: Bob\n", Window(screens[25], "pvp_main_ui_window"));
-        win = Window(screens[25], "cardSelect_ui_window");
+        Assert.Contains("  label name: Bob\n", Window(screens[26], "pvp_main_ui_window"));
+        win = Window(screens[26], "cardSelect_ui_window");
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★★\n  label name: Shield Bearer\n", win);
         Assert.Contains("card: Ann team 5: 1103", log);
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[26]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[27]);
         // hero_1 calls the card into the fight (it stays its time, constant 50016): the fight goes on.
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n", screens[27]);
-        Assert.DoesNotContain("[Exception]", screens[26] + screens[27]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n", screens[28]);
+        Assert.DoesNotContain("[Exception]", screens[27] + screens[28]);
     }
 }
