@@ -511,11 +511,18 @@ public class GuildTests
                 + "click main_ui_window/btn_guild\nframes 300\nclick main_ui_window/btn_guild\nframes 100\nclick guild_menu_ui_window/icon_go\nframes 100\n"
                 + "click Dradera3D_ui_window/4\nframes 250\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\n"
                 + "click Dradera3D_ui_window/4\nframes 60\nclick guildwar_main_ui_window/fight_btn\nframes 100";
-            StartRun.Send(a, string.Format(duel, "kingann"));
+            // Ann's war window, before the duels, holds the siege's guild ranking (damageRankBtn); its ReturnBtn goes back.
+            StartRun.Send(a, string.Format(duel, "kingann").Replace("click guildwar_main_ui_window/fight_btn", "click guildwar_main_ui_window/damageRankBtn\n"
+                + "frames 30\nscreen\nclick guildwar_rank_ui_window/ReturnBtn\nframes 10\nscreen\nclick guildwar_main_ui_window/fight_btn"));
             StartRun.Send(b, string.Format(duel, "kingbob"));
             StartRun.WaitFor(server, "guildwar: Ann of \"Lions\" enters the duels", 0, 180);
             StartRun.WaitFor(server, "guildwar: Bob of \"Tigers\" enters the duels", 0, 180);
             Assert.Contains("guildwar: duels \"Lions\" (red) against \"Tigers\" (black)", StartRun.Peek(server));
+            string[] ranked = StartRun.Peek(a).Split("> screen\n");
+            Assert.Matches(@"\[window\] guildwar_rank_ui_window\n(  .*\n)*  label rank: 1\n  label name: Lions\n  label numOrPos: 1\n  label damage: [1-9]\d*\n"
+                + @"(  .*\n)*  button ReturnBtn\n", ranked[1]);
+            Assert.Contains("[window] guildwar_main_ui_window\n", ranked[2]);
+            Assert.DoesNotContain("[window] guildwar_rank_ui_window", ranked[2]);
             // Bob's waiting area: his guild in blue, the other in red (its member counted once its entry reaches him), the scores.
             screen = Screen(b, "frames 60");
             Assert.Contains("[window] guildwar_battle_wait_ui_window", screen);
@@ -563,6 +570,8 @@ public class GuildTests
             Assert.Contains("[window] guildwar_lastweek_ui_window\n  button btn_back\n  button guild1\n  label guildName: " + first + "\n  label masterName: "
                 + won.Groups[1].Value + "\n  button guild2\n  label guildName: " + second + "\n  label masterName: " + (first == "Lions" ? "Bob" : "Ann") + "\n  button guild3\n", screen);
             Assert.DoesNotContain("[window] loading_ui_window", screen);
+            // Its ruleBtn opens the help box (the window sets no text of its own).
+            Assert.Contains("[window] helpInfo_ui_window\n", Screen(c, "click guildwar_lastweek_ui_window/ruleBtn\nframes 10"));
         }
         finally
         {
@@ -777,6 +786,11 @@ public class GuildTests
             Assert.Contains("label timeslabel: 4\n", screen);
             Assert.Contains("[window] wancheng_ui_window\n  button bgBtn\n  label label_BaoJi: \n  label txt_tips: \n  label txt: [ffffff]"
                 + thrown.Groups[1].Value + "\n", screen);
+            // The die's background throws it too: a second die of the day.
+            from = StartRun.Peek(server).Length;
+            StartRun.Send(b, "click wancheng_ui_window/bgBtn\nframes 10\nclick guild_treasuretower_ui_window/bgsazi");
+            StartRun.WaitFor(server, "guild: Bob throws ", from);
+            Assert.Contains("label timeslabel: 3\n", Screen(b, "frames 200"));
             // A die bought: Bob has no diamonds, the client refuses it (the charge window), nothing is sent.
             screen = Screen(b, "click wancheng_ui_window/bgBtn\nframes 10\nclick guild_treasuretower_ui_window/buyBtn\nframes 20");
             Assert.Contains("[window] BuyDiamond_ui_window\n  label DescribeLabel: Buy a die for 10 diamonds?\n  label CantBuy: Bought today: 0\n", screen);

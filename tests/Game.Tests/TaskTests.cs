@@ -161,7 +161,7 @@ public class TaskTests
         File.WriteAllText(clock, "0");
         Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         Process server = StartRun.StartProgram("GameServer", "", "ready");
-        string first, second, log;
+        string first, second, third, log;
         try
         {
             string data = StartRun.CopyData();
@@ -272,14 +272,15 @@ public class TaskTests
     /// One role reaches level 2 by a daily task's experience; a new role of the zone (level 1) then sees the main
     /// city's chase button, whose window shows the level it chases to and what each way gives and costs; the
     /// coins' way gives its experience for its coins, once a day. Its bag guide done first, the new role's chase
-    /// button also starts the chase guide, whose step carries a reward the server gives (CSGuideRewardReq).
+    /// button also starts the chase guide, whose step carries a reward the server gives (CSGuideRewardReq). A third
+    /// role's guide words are left by their return button, back to the main city.
     /// </summary>
     [Fact]
     public void ARoleBehindTheZonesHighestLevelChasesItForCoins()
     {
         string Login2(string user, string role) => Login.Replace("tasker", user).Replace("Tia", role);
         Process server = StartRun.StartProgram("GameServer", "", "ready");
-        string first, second, log;
+        string first, second, third, log;
         try
         {
             first = StartRun.Run(Login2("leader", "Lia") + "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\n" +
@@ -288,6 +289,11 @@ public class TaskTests
                 "click weapon_main_ui_window/tab3_btn\nframes 30\nclick weapon_main_ui_window/back_btn/back_btn\nframes 60\n" +
                 "click chaseLvl_btn\nframes 30\nscreen\nclick newplayerguidemaskbtn\nclick newplayerguidemaskbtn\nframes 30\nscreen\n" +
                 "click exp_find_ui_window/find1/btn\nframes 100\nscreen\n", StartRun.CopyData());
+            // Another role's chase guide: the words' returnbtn (a first touch ends their typing) leads back to the city.
+            third = StartRun.Run(Login2("returner", "Rex") + "click beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 30\n" +
+                "click weapon_main_ui_window/tab3_btn\nframes 30\nclick weapon_main_ui_window/back_btn/back_btn\nframes 60\n" +
+                "click chaseLvl_btn\nframes 30\nscreen\nclick guide_ui_window/returnbtn\nclick guide_ui_window/returnbtn\nframes 30\nscreen\n",
+                StartRun.CopyData());
         }
         finally
         {
@@ -318,6 +324,12 @@ public class TaskTests
         Assert.Contains("  label txt: [ffffff]50\n", Window(cai[4], "wancheng_ui_window"));
         Assert.Contains("  label lbl_money: 950\n", Window(cai[4], "main_ui_window"));
         Assert.Contains("  label label: For coins\n  label time: Left today: [f82b2b]0[ffffff]\n", Window(cai[4], "exp_find_ui_window"));
+        string[] rex = third.Replace("\r", "").Split("> screen\n");
+        Assert.Contains("  button returnbtn\n", Window(rex[2], "guide_ui_window"));
+        Assert.Contains("[window] exp_find_ui_window\n", rex[2]);
+        Assert.Equal("", Window(rex[3], "guide_ui_window"));
+        Assert.Equal("", Window(rex[3], "exp_find_ui_window"));
+        Assert.Contains("[window] juxianzhuang_ui_window\n", rex[3]);
         Assert.Contains("task: Cai chased 50 exp for 100 of 100000", log);
     }
 }
