@@ -1,5 +1,5 @@
 /// <summary> Function-open condition id. </summary>
 public static class EnumCondition
 {
-    public const int Mount = 1;
+    public const int Mount = 37;
 }

@@ -150,8 +150,9 @@ public class CombatTests
     /// the next skill's level 2 costs 400 coins, more than the 340 left: refused, the not-enough window opens; the two
     /// points spent are offered back for diamonds (add_point_btn, CSSkillBuyPoint), refused for want of them. The third
     /// skill is ranked up (advup_btn, CSAdvSkillReq: 100 coins and a point); its next rank's 300 coins are refused.
-    /// The first level once more, left idle until its 180 s run out: the lost fight's window shows the module to
-    /// strengthen with its grade (ResCombatGradeList), and its return goes back to the city.
+    /// The first level once more, left idle until its 180 s run out: the lost fight's window shows the modules to
+    /// strengthen with their grades (ResCombatGradeList), and its return goes back to the city, whose small chat
+    /// shows the ride button.
     /// </summary>
     [Fact]
     public void ADungeonIsFoughtWithSkillsWonSettledAndSwept()
@@ -253,12 +254,16 @@ public class CombatTests
         Assert.DoesNotContain("[window] play_ui_window\n", screens[8]);
 
         // The first level left idle: its 180 s ran out (the hero still standing), the loss is reported
-        // (CSPworldFinishReq, status 0) and the lose window shows the weakest module, the cards (none placed: grade C
-        // against the level's row); its return reports the loss again and goes back to the city, no error shown.
+        // (CSPworldFinishReq, status 0) and the lose window shows the three weakest modules of those open (functions
+        // 6, 33, 1, 3), each with its grade against the level's row: the cards (none placed), the guardian beasts
+        // (none) and the skills; its return reports the loss again and goes back to the city, no error shown. The
+        // small chat there shows the ride button (function 37).
         string lose = Window(screens[9], "lose_ui_window");
-        Assert.Contains("  label zdl_C: C\n  label label: Cards\n  button go1\n  button btn_return\n", lose);
+        Assert.Contains("  label zdl_C: C\n  label label: Cards\n  button go1\n  label zdl_C: C\n  label label: Guardian Beast\n" +
+            "  button go2\n  label zdl_B: B\n  label label: Skills\n  button go3\n  button btn_return\n", lose);
         Assert.Contains("dungeon: Kai lost 10101", log);
         Assert.Contains("[window] juxianzhuang_ui_window\n", screens[10]);
+        Assert.Contains("  button mount_btn\n", Window(screens[10], "main_chat_ui_window"));
         Assert.DoesNotContain("[window] error_ui_window\n", screens[10]);
 
         // The next level, its bandit chief: the attack button pressed three times within each step's input time
