@@ -16,6 +16,12 @@
 // past them (ERRNO_TIMES_LIMIT) or short of the price (ERRNO_DIAMOND_LESS). A chapter's star box (PWORLD_GETREWARD,
 // difficulty 1-4) gives its reward once, when every level of the chapter of that difficulty is cleared (two normal
 // levels, difficulty 1, and Bandit Camp's hard one, 2), listed in the data as the chapter's badges.
+// The elite levels (difficulty 4, ResMapList.paths59.json) share the day's elite runs: ten (CFuBenSys.SHRUA_BASE_TIME)
+// and those bought, listed in the data (shura_used_times, shura_buy_times); a start with none left is refused
+// (ERRNO_PWORLD_CHALLENGETIMES_LIMIT), a win or each sweep uses one. Their win brings Fire Runes, into the rune bag
+// (RuneFeature.Give: FUWEN_ADD). PWORLD_BUY_SWEEP_TIMES buys elite runs for diamonds (ResBuytimesList sys 4 by the
+// buys today, up to the VIP level's elitetimes, ResVIPList), refused past them (ERRNO_TIMES_LIMIT) or short of the
+// price (ERRNO_DIAMOND_LESS).
 using System;
 using System.Collections.Generic;
 
@@ -42,7 +48,17 @@ namespace GameServer
             { 10102, new Level { Chapter = 101, Consume = 6, Times = 5, Coins = 80, Exp = 30, Items = new[] { new[] { 200001, 1 } } } },
             // Bandit Camp's hard difficulty (ResMapList.revive.json)
             { 20102, new Level { Chapter = 101, Difficult = 2, Consume = 6, Times = 5, Coins = 100, Exp = 40, Items = new[] { new[] { 200001, 1 } } } },
+            // the elite levels (ResMapList.paths59.json)
+            { 40101, new Level { Chapter = 101, Difficult = Elite, Consume = 6, Times = EliteRuns, Coins = 100, Exp = 40, Items = new[] { new[] { RuneFeature.FireRune, 2 } } } },
+            { 40102, new Level { Chapter = 101, Difficult = Elite, Consume = 6, Times = EliteRuns, Coins = 150, Exp = 60, Items = new[] { new[] { RuneFeature.FireRune, 2 } } } },
         };
+
+        // the elite difficulty, the elite runs a day (CFuBenSys.SHRUA_BASE_TIME), the elite runs' price in diamonds
+        // by the buys today (ResBuytimesList sys 4) and the buys a day by VIP level (ResVIPList elitetimes, the VIP
+        // points each level needs)
+        const int Elite = 4, EliteRuns = 10;
+        static readonly int[] EliteRunPrices = { 20 };
+        static readonly int[] EliteBuys = { 1, 2, 3 }, VipPointNeed = { 0, 100, 500 };
 
         public class State
         {
@@ -56,6 +72,8 @@ namespace GameServer
             public int Revives;
             // chapter id -> its star boxes (difficulty 1-4) taken
             public Dictionary<int, bool[]> Boxes = new Dictionary<int, bool[]>();
+            // elite runs used and bought today
+            public int EliteUsed, EliteBought;
         }
 
         // chapter id -> its star boxes' rewards {id, count} by difficulty 1-4 (ResChapterList.combat.json)
@@ -74,6 +92,8 @@ namespace GameServer
             {
                 s.Day = today;
                 s.Fights.Clear();
+                s.EliteUsed = 0;
+                s.EliteBought = 0;
             }
             return s;
         }
@@ -100,6 +120,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_QUIT, Quit);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_REVIVE, Revive);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_GETREWARD, GetReward);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_BUY_SWEEP_TIMES, BuyEliteRuns);
             // The fight window's pause (and its end): nothing the server keeps changes.
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_PAUSE, call => call.Reply());
         }
@@ -110,6 +131,8 @@ namespace GameServer
             State s = Of(role);
             lock (s)
             {
+                rsp.shura_used_times = s.EliteUsed;
+                rsp.shura_buy_times = s.EliteBought;
                 Dictionary<int, tortador.PworldData> chapters = new Dictionary<int, tortador.PworldData>();
                 foreach (KeyValuePair<int, Level> l in Levels)
                 {
@@ -171,7 +194,7 @@ namespace GameServer
             {
                 int fights;
                 s.Fights.TryGetValue(id, out fights);
-                if (fights >= level.Times)
+                if (fights >= level.Times || (level.Difficult == Elite && s.EliteUsed >= EliteRuns + s.EliteBought))
                 {
                     Log.Line("dungeon: " + call.Role.Name + " has no fights left in " + id);
                     call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_CHALLENGETIMES_LIMIT);
@@ -216,7 +239,14 @@ namespace GameServer
             items.Add(new tortador.CSItem { id = BagFeature.Coin, num = level.Coins });
             foreach (int[] it in level.Items)
             {
-                BagFeature.Add(call.Role, it[0], it[1], changed);
+                if (RuneFeature.IsRune(it[0]))
+                {
+                    RuneFeature.Give(call, it[0], it[1]);
+                }
+                else
+                {
+                    BagFeature.Add(call.Role, it[0], it[1], changed);
+                }
                 items.Add(new tortador.CSItem { id = it[0], num = it[1] });
             }
         }
@@ -260,6 +290,10 @@ namespace GameServer
                         }
                     }
                     s.Cleared[req.mapID] = stars;
+                    if (level.Difficult == Elite)
+                    {
+                        s.EliteUsed++;
+                    }
                     Grant(call, level, body.pworldFinishRsp.dropItems, changed);
                     if (first)
                     {
@@ -302,7 +336,7 @@ namespace GameServer
             {
                 int fights;
                 s.Fights.TryGetValue(req.mapID, out fights);
-                if (fights + times > level.Times)
+                if (fights + times > level.Times || (level.Difficult == Elite && s.EliteUsed + times > EliteRuns + s.EliteBought))
                 {
                     call.Fail(tortador.CS_ERRNO.ERRNO_PWORLD_CHALLENGETIMES_LIMIT);
                     return;
@@ -328,6 +362,10 @@ namespace GameServer
                     BagFeature.Add(call.Role, BagFeature.Diamond, -diamonds, changed);
                 }
                 s.Fights[req.mapID] = fights + times;
+                if (level.Difficult == Elite)
+                {
+                    s.EliteUsed += times;
+                }
                 for (int i = 0; i < times; i++)
                 {
                     tortador.Sweep one = new tortador.Sweep { exp = level.Exp };
@@ -385,6 +423,43 @@ namespace GameServer
             {
                 BagFeature.PushChange(call, changed);
             }
+            call.Reply();
+        }
+
+        static void BuyEliteRuns(Call call)
+        {
+            int times = Math.Max(1, call.Body.pworldBuySweeptimesReq.times);
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                int points = BagFeature.Count(call.Role, StoreFeature.VipPoints), vip = 0;
+                while (vip + 1 < VipPointNeed.Length && VipPointNeed[vip + 1] <= points)
+                {
+                    vip++;
+                }
+                if (s.EliteBought + times > EliteBuys[vip])
+                {
+                    Log.Line("dungeon: " + call.Role.Name + " cannot buy more elite runs today");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_TIMES_LIMIT);
+                    return;
+                }
+                int price = 0;
+                for (int i = 0; i < times; i++)
+                {
+                    price += EliteRunPrices[Math.Min(s.EliteBought + i, EliteRunPrices.Length - 1)];
+                }
+                if (BagFeature.Count(call.Role, BagFeature.Diamond) < price)
+                {
+                    Log.Line("dungeon: " + call.Role.Name + " cannot buy an elite run for " + price + " diamonds");
+                    call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                    return;
+                }
+                BagFeature.Add(call.Role, BagFeature.Diamond, -price, changed);
+                s.EliteBought += times;
+            }
+            Log.Line("dungeon: " + call.Role.Name + " bought " + times + " elite runs");
+            BagFeature.PushChange(call, changed);
             call.Reply();
         }
 

@@ -399,6 +399,16 @@ namespace GameServer
     /// from the bag (Rune Dust, 60 experience each) and runes of the rune bag to a rune: the experience raises its
     /// level by the rune level table (its experience times the rune's costc); materials short are refused
     /// (ERRNO_ITEM_LESS), as is a feed of nothing. The dust goes through the bag (BAG_CHANGE) before the reply.
+    /// FUWEN_EQUIP_UP sockets bag runes into the holes of a slot (ResFuWenOpenList: four a slot, the hole of the rune's
+    /// attribute type, open from role level 1), the hole's rune back to the bag; FUWEN_EQUIP_DOWN takes one (or all of
+    /// a slot's, is_all) out to the bag under a new case. A socketed rune's case is 0, as the client keeps it.
+    /// FUWEN_COMPOSE_UNEQUIP combines three bag runes into the next (its id + 10, ResItemsList) for the next one's
+    /// coins (ResFuWenShuXingList gold), FUWEN_COMPOSE_EQUIP a socketed rune and two of the bag in its hole, each
+    /// missing one for the rune's value in diamonds when chosen (use_diamond), refused short of them
+    /// (ERRNO_DIAMOND_LESS), of coins (ERRNO_GOLD_LESS) or of runes (ERRNO_ITEM_LESS); `all` combines on while it can.
+    /// FUWEN_COMPOSE_ALL combines every three of a kind in the bag, level by level, while the coins last. The rune bag's
+    /// changes are pushed (FUWEN_DEL, FUWEN_ADD: the client moves no rune itself) and the coins (BAG_CHANGE) before
+    /// the reply. Give adds runes from elsewhere (a dungeon's reward) to the rune bag.
     /// </summary>
     public class RuneFeature : IFeature
     {
@@ -407,8 +417,16 @@ namespace GameServer
         // rune material id -> the experience one gives (its attr[0])
         static readonly Dictionary<int, int> Materials = new Dictionary<int, int> { { Dust, 60 } };
 
-        // rune id -> {its costc, the experience it gives when fed}
-        static readonly Dictionary<int, float[]> Runes = new Dictionary<int, float[]> { { FireRune, new[] { 1f, 30f } } };
+        // rune id -> {its costc, the experience it gives when fed, its attribute type (set: its hole), its value in
+        // diamonds (a combine's missing one), the coins combining three of the rune 10 below into it costs (gold)}
+        static readonly Dictionary<int, float[]> Runes = new Dictionary<int, float[]>
+        {
+            { FireRune, new[] { 1f, 30f, 1f, 20f, 0f } },
+            { FireRune + 10, new[] { 1f, 90f, 1f, 0f, 500f } },
+        };
+
+        // the role level each hole opens at (ResFuWenOpenList: slots 1-10, attribute types 1-4)
+        const int HoleLevel = 1;
 
         // rune level -> experience to the next (ResFuWenLevelList); the last level has no next
         static readonly int[] Levels = { 100, 150, 200 };
@@ -445,6 +463,290 @@ namespace GameServer
                 }
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FUWEN_STRENGTH, Strength);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FUWEN_EQUIP_UP, EquipUp);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FUWEN_EQUIP_DOWN, EquipDown);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FUWEN_COMPOSE_UNEQUIP, call => Compose(call, call.Body.fuwenComposeUnequip.compose,
+                0, 0, call.Body.fuwenComposeUnequip.use_diamond, call.Body.fuwenComposeUnequip.all));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FUWEN_COMPOSE_EQUIP, call => Compose(call, call.Body.fuwenComposeEquip.compose,
+                call.Body.fuwenComposeEquip.pos, call.Body.fuwenComposeEquip.index, call.Body.fuwenComposeEquip.use_diamond,
+                call.Body.fuwenComposeEquip.all));
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_FUWEN_COMPOSE_ALL, ComposeAll);
+        }
+
+        static int NewCase(State s)
+        {
+            int c = 1;
+            while (s.Bag.Exists(r => r.case_id == c))
+            {
+                c++;
+            }
+            return c;
+        }
+
+        static tortador.FuwenItem Item(tortador.fuwenPosInfo r)
+        {
+            return new tortador.FuwenItem { fuwen_id = r.fuwen_id, level = r.level, exp = r.exp, case_id = r.case_id };
+        }
+
+        /// <summary>Pushes the rune bag's changes: the runes gone (FUWEN_DEL), then those come (FUWEN_ADD).</summary>
+        static void PushRunes(Call call, List<tortador.FuwenItem> gone, List<tortador.FuwenItem> come)
+        {
+            if (gone.Count > 0)
+            {
+                tortador.SCPackageBody del = new tortador.SCPackageBody { fuwenDelPush = new tortador.SCfuwenDelPush() };
+                del.fuwenDelPush.fuwens.AddRange(gone);
+                call.Push(tortador.CS_CMD.SC_LOGIC_CMD_FUWEN_DEL, del);
+            }
+            if (come.Count > 0)
+            {
+                tortador.SCPackageBody add = new tortador.SCPackageBody { fuwenAddPush = new tortador.SCfuwenAddPush() };
+                add.fuwenAddPush.fuwens.AddRange(come);
+                call.Push(tortador.CS_CMD.SC_LOGIC_CMD_FUWEN_ADD, add);
+            }
+        }
+
+        /// <summary>Adds count runes of id to the role's rune bag (each its own case) and pushes them (FUWEN_ADD).</summary>
+        public static void Give(Call call, int id, int count)
+        {
+            State s = Of(call.Role);
+            List<tortador.FuwenItem> come = new List<tortador.FuwenItem>();
+            lock (s)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    tortador.fuwenPosInfo r = new tortador.fuwenPosInfo { fuwen_id = id, case_id = NewCase(s) };
+                    s.Bag.Add(r);
+                    come.Add(Item(r));
+                }
+            }
+            PushRunes(call, new List<tortador.FuwenItem>(), come);
+        }
+
+        public static bool IsRune(int id)
+        {
+            return Runes.ContainsKey(id);
+        }
+
+        static void EquipUp(Call call)
+        {
+            tortador.CSfuwenEquipUpReq req = call.Body != null ? call.Body.fuwenEquipUpReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.FuwenItem> gone = new List<tortador.FuwenItem>(), come = new List<tortador.FuwenItem>();
+            lock (s)
+            {
+                foreach (tortador.equipUpInfo up in req.equipUp)
+                {
+                    tortador.fuwenPosInfo rune = s.Bag.Find(r => r.fuwen_id == up.fuwen_id && r.case_id == up.case_id);
+                    float[] conf;
+                    if (rune == null || !Runes.TryGetValue(rune.fuwen_id, out conf) || (int)conf[2] != up.index ||
+                        up.pos < 1 || up.pos > 10 || call.Role.Level < HoleLevel)
+                    {
+                        Log.Line("rune: " + call.Role.Name + " cannot socket " + up.fuwen_id + " (case " + up.case_id + ") in slot " + up.pos + " hole " + up.index);
+                        call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                        return;
+                    }
+                }
+                foreach (tortador.equipUpInfo up in req.equipUp)
+                {
+                    tortador.fuwenPosInfo rune = s.Bag.Find(r => r.fuwen_id == up.fuwen_id && r.case_id == up.case_id);
+                    tortador.fuwenPosInfo old = s.Socketed.Find(r => r.pos == up.pos && r.index == up.index);
+                    if (old != null)
+                    {
+                        s.Socketed.Remove(old);
+                        old.pos = 0;
+                        old.index = 0;
+                        old.case_id = NewCase(s);
+                        s.Bag.Add(old);
+                        come.Add(Item(old));
+                    }
+                    s.Bag.Remove(rune);
+                    gone.Add(Item(rune));
+                    rune.pos = up.pos;
+                    rune.index = up.index;
+                    rune.case_id = 0;
+                    s.Socketed.Add(rune);
+                    Log.Line("rune: " + call.Role.Name + " socketed " + rune.fuwen_id + " in slot " + rune.pos + " hole " + rune.index);
+                }
+            }
+            PushRunes(call, gone, come);
+            call.Reply();
+        }
+
+        static void EquipDown(Call call)
+        {
+            tortador.CSfuwenEquipDownReq req = call.Body != null ? call.Body.fuwenEquipDownReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.FuwenItem> come = new List<tortador.FuwenItem>();
+            lock (s)
+            {
+                List<tortador.fuwenPosInfo> down = s.Socketed.FindAll(r => r.pos == req.pos && (req.is_all == 1 || r.index == req.index));
+                if (down.Count == 0)
+                {
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                foreach (tortador.fuwenPosInfo r in down)
+                {
+                    s.Socketed.Remove(r);
+                    Log.Line("rune: " + call.Role.Name + " took " + r.fuwen_id + " out of slot " + r.pos + " hole " + r.index);
+                    r.pos = 0;
+                    r.index = 0;
+                    r.case_id = NewCase(s);
+                    s.Bag.Add(r);
+                    come.Add(Item(r));
+                }
+            }
+            PushRunes(call, new List<tortador.FuwenItem>(), come);
+            call.Reply();
+        }
+
+        /// <summary>
+        /// Combines into rune id: three of the rune 10 below (in the hole pos/index, when given, and from the bag), the
+        /// missing ones for diamonds when chosen; with all, on while three of the bag and the coins allow.
+        /// </summary>
+        static void Compose(Call call, int id, int pos, int index, bool useDiamond, bool all)
+        {
+            float[] conf, from;
+            if (call.Role == null || !Runes.TryGetValue(id, out conf) || !Runes.TryGetValue(id - 10, out from))
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.FuwenItem> gone = new List<tortador.FuwenItem>(), come = new List<tortador.FuwenItem>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    tortador.fuwenPosInfo hole = null;
+                    if (pos > 0)
+                    {
+                        hole = s.Socketed.Find(r => r.pos == pos && r.index == index && r.fuwen_id == id - 10);
+                        if (hole == null)
+                        {
+                            call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                            return;
+                        }
+                    }
+                    List<tortador.fuwenPosInfo> have = s.Bag.FindAll(r => r.fuwen_id == id - 10);
+                    int need = hole != null ? 2 : 3;
+                    int diamonds = useDiamond ? Math.Max(0, need - have.Count) * (int)from[3] : 0;
+                    if (have.Count < need && !useDiamond)
+                    {
+                        Log.Line("rune: " + call.Role.Name + " cannot combine " + id + ": " + have.Count + " of " + (id - 10));
+                        call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                        return;
+                    }
+                    if (BagFeature.Count(call.Role, BagFeature.Diamond) < diamonds)
+                    {
+                        Log.Line("rune: " + call.Role.Name + " cannot combine " + id + ": " + diamonds + " diamonds, has " + BagFeature.Count(call.Role, BagFeature.Diamond));
+                        call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                        return;
+                    }
+                    if (BagFeature.Count(call.Role, BagFeature.Coin) < (int)conf[4])
+                    {
+                        Log.Line("rune: " + call.Role.Name + " cannot combine " + id + ": " + (int)conf[4] + " coins, has " + BagFeature.Count(call.Role, BagFeature.Coin));
+                        call.Fail(tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                        return;
+                    }
+                    if (diamonds > 0)
+                    {
+                        BagFeature.Add(call.Role, BagFeature.Diamond, -diamonds, changed);
+                    }
+                    do
+                    {
+                        foreach (tortador.fuwenPosInfo r in have.GetRange(0, Math.Min(need, have.Count)))
+                        {
+                            s.Bag.Remove(r);
+                            have.Remove(r);
+                            gone.Add(Item(r));
+                        }
+                        BagFeature.Add(call.Role, BagFeature.Coin, -(int)conf[4], changed);
+                        if (hole != null)
+                        {
+                            hole.fuwen_id = id;
+                            hole.level = 0;
+                            hole.exp = 0;
+                            hole = null;
+                        }
+                        else
+                        {
+                            tortador.fuwenPosInfo made = new tortador.fuwenPosInfo { fuwen_id = id, case_id = NewCase(s) };
+                            s.Bag.Add(made);
+                            come.Add(Item(made));
+                        }
+                        Log.Line("rune: " + call.Role.Name + " combined " + (id - 10) + " into " + id + (pos > 0 ? " in slot " + pos : "") + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+                        need = 3;
+                    }
+                    while (all && have.Count >= 3 && BagFeature.Count(call.Role, BagFeature.Coin) >= (int)conf[4]);
+                }
+            }
+            BagFeature.PushChange(call, changed);
+            PushRunes(call, gone, come);
+            call.Reply();
+        }
+
+        /// <summary>Combines every three runes of a kind in the bag into the next, lowest first, while the coins last.</summary>
+        static void ComposeAll(Call call)
+        {
+            if (call.Role == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.FuwenItem> gone = new List<tortador.FuwenItem>(), come = new List<tortador.FuwenItem>();
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (s)
+            {
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    List<int> ids = new List<int>(Runes.Keys);
+                    ids.Sort();
+                    foreach (int id in ids)
+                    {
+                        float[] next;
+                        if (!Runes.TryGetValue(id + 10, out next))
+                        {
+                            continue;
+                        }
+                        List<tortador.fuwenPosInfo> have = s.Bag.FindAll(r => r.fuwen_id == id);
+                        while (have.Count >= 3 && BagFeature.Count(call.Role, BagFeature.Coin) >= (int)next[4])
+                        {
+                            foreach (tortador.fuwenPosInfo r in have.GetRange(0, 3))
+                            {
+                                s.Bag.Remove(r);
+                                have.Remove(r);
+                                gone.Add(Item(r));
+                            }
+                            BagFeature.Add(call.Role, BagFeature.Coin, -(int)next[4], changed);
+                            tortador.fuwenPosInfo made = new tortador.fuwenPosInfo { fuwen_id = id + 10, case_id = NewCase(s) };
+                            s.Bag.Add(made);
+                            come.Add(Item(made));
+                            Log.Line("rune: " + call.Role.Name + " combined " + id + " into " + (id + 10) + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
+                        }
+                    }
+                }
+            }
+            if (come.Count == 0)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                return;
+            }
+            BagFeature.PushChange(call, changed);
+            PushRunes(call, gone, come);
+            call.Reply();
         }
 
         static void Strength(Call call)
