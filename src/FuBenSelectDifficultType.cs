@@ -1,5 +1,5 @@
-/// <summary> Dungeon difficulty selection. </summary>
+/// <summary> Dungeon difficulty selection: Sd, the elite (shura) difficulty, whose win uses one of the day's elite runs. </summary>
 public enum FuBenSelectDifficultType
 {
-    Sd = 0
+    Sd = 4
 }

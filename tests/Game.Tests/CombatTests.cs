@@ -422,4 +422,75 @@ public class CombatTests
         Assert.Contains("dungeon: Kai won 20102", log);
         Assert.Contains("[window] juxianzhuang_ui_window\n", screens[4]);
     }
+
+    /// <summary>
+    /// The elite levels: the dungeon list's btn_better (shown as the first chapter holds fightable difficulty-4
+    /// levels) shows the chapter's elite levels and the day's elite runs (10/10); Woods Edge's elite level is fought
+    /// (its run used: 9/10) and its win brings two Fire Runes into the rune bag (FUWEN_ADD). An elite run's buy
+    /// (add_shura_btn, PWORLD_BUY_SWEEP_TIMES) costs 20 diamonds: refused. The three Fire Runes are combined
+    /// (rune_sec_ui_window's btn_compose, FUWEN_COMPOSE_UNEQUIP: 500 coins) into a Fire Rune II.
+    /// </summary>
+    [Fact]
+    public void AnEliteLevelIsWonItsRunesCombinedAndARunBuyRefused()
+    {
+        System.Diagnostics.Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output;
+        string log;
+        try
+        {
+            output = StartRun.RunUntil(
+                "frames 3\nframes 200\nkey Space\nframes 30\n" +
+                "type UserName elite\nclick loginBtn\nframes 200\nclick btn_enter\nframes 300\n" +
+                "click item2\ntype input_name Eve\nclick btn_enter\nframes 600\n" +
+                "click teamfuben_btn\nframes 30\nclick fuben_ui_window/btn_better\nframes 30\nscreen\n" +
+                "click fuben_ui_window/Level1/btn\nframes 30\nscreen\n" +
+                "click fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\nclick play_ui_window/Autobtn\n" +
+                "#until dungeon: Eve won 40101\nframes 150\n" + StartRun.BackInTheCity +
+                "click teamfuben_btn\nframes 30\nscreen\nclick fuben_ui_window/btn_custom\nframes 10\nclick fuben_ui_window/btn_better\nframes 30\nclick fuben_ui_window/add_shura_btn\nframes 20\nscreen\n" +
+                "click BuyDiamond_ui_window/Buy/Btn\n#until dungeon: Eve cannot buy an elite run\nframes 10\nscreen\n" +
+                "click BuyDiamond_ui_window/cancel/Btn\nframes 10\nclick fuben_ui_window/back_btn\nframes 20\n" +
+                "click main_ui_window/btn_rune\nframes 30\nscreen\n" +
+                "click rune_main_ui_window/bagItem_0\nframes 20\nclick equip_tips_ui_window/composebtn\nframes 30\nscreen\n" +
+                "click rune_sec_ui_window/btn_compose\n#until rune: Eve combined 850001 into 850011\nframes 30\nscreen\n",
+                StartRun.CopyData(), maxFrames: 3000, server: server);
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] screens = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(screens.Length == 9, "screens: " + (screens.Length - 1) + "\n" + output);
+
+        // The elite tab: the chapter's two elite levels, the day's runs; Woods Edge's elite level window.
+        string list = Window(screens[1], "fuben_ui_window");
+        Assert.Contains("  button btn\n  button btn\n  button btn_custom\n  label btn_title: Normal\n  button btn_better\n  label btn_title: Elite\n", list);
+        Assert.Contains("  label num_label: 10/10\n  button add_shura_btn\n", list);
+        string level = Window(screens[2], "fuben_level_ui_window");
+        Assert.Contains("  label txt_level_title: Woods Edge\n", level);
+        Assert.Contains("  label txt_remain_time: Elite runs left: \n  label value: 10/10\n", level);
+        Assert.Contains("  button btn_diffcult1\n  label btn_title: Elite\n", level);
+
+        // Won on auto: a run used, the chapter's elite star box counts it, two Fire Runes came.
+        Assert.Contains("dungeon: Eve starts 40101", log);
+        Assert.Contains("  label txt_num3: 1/2\n", Window(screens[3], "fuben_ui_window"));
+        Assert.Contains("  label num_label: 9/10\n  button add_shura_btn\n", Window(screens[4], "fuben_ui_window"));
+
+        // The run's buy: its price and the buys of the day (VIP 0: one); bought without diamonds: refused.
+        Assert.Contains("  label DescribeLabel: Buy an elite run for 20 diamonds?\n  label CantBuy: Bought today: 0/1\n",
+            Window(screens[4], "BuyDiamond_ui_window"));
+        Assert.Contains("  label head: Not enough diamonds\n", Window(screens[5], "money_notenough_ui_window"));
+        Assert.DoesNotContain("bought 1 elite runs", log);
+
+        // Three Fire Runes in the rune bag, the three slots of the combine window filled (no diamonds), combined: one
+        // Fire Rune II left, 500 coins taken.
+        Assert.Contains("  button bagItem_0\n  label num: 1\n  button bagItem_1\n  label num: 1\n  button bagItem_2\n  label num: 1\n",
+            Window(screens[6], "rune_main_ui_window"));
+        string compose = Window(screens[7], "rune_sec_ui_window");
+        Assert.Contains("  button frame1\n  label label: \n  button frame2\n  label label: \n  button frame3\n  label label: \n", compose);
+        Assert.Contains("  label btn_title: 500\n  label value: 0\n", compose);
+        Assert.Contains("rune: Eve combined 850001 into 850011, coins 630", log);
+        string runes = Window(screens[8], "rune_main_ui_window");
+        Assert.Contains("  button bagItem_0\n  label num: 1\n  button tab_0\n", runes);
+        Assert.Contains("  label num_label: 630\n", runes);
+    }
 }
