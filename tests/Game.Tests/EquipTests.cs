@@ -169,9 +169,11 @@ public class EquipTests
         // Steel Helm with the higher stats, fully awakened.
         // Back in the city, the making window makes a sword and refuses a second short of ore, the country's weapon
         // workshop makes a blade for contribution, and a weapon series is unlocked and its weapon switched in (below). The HUD's btn_rune
-        // opens the runes: the slots' holes (closed below level 10) and the rune bag with the Fire Rune; its tips' upgradebtn opens its strengthen window with the Rune Dust (3).
+        // opens the runes: the slots' holes (open from level 1) and the rune bag with the Fire Rune; its tips' upgradebtn opens its strengthen window with the Rune Dust (3).
         // Strengthening with nothing picked is refused by the window (a tip, nothing asked); two dust picked
-        // (120 experience, CSfuwenStrengthReq) raise it to +1 with 20 of 150, its attack 20 -> 30.
+        // (120 experience, CSfuwenStrengthReq) raise it to +1 with 20 of 150, its attack 20 -> 30. Then the helm's
+        // attack hole: the rune socketed from its tips (FUWEN_EQUIP_UP: the rune bag's FUWEN_DEL) and taken out
+        // again from the hole's tips (FUWEN_EQUIP_DOWN: FUWEN_ADD).
         string log;
         string[] screens = Play("waker",
             "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/awakebtn\nframes 30\nscreen\n" +
@@ -197,7 +199,10 @@ public class EquipTests
             "click rune_main_ui_window/bagItem_0\nframes 20\nclick equip_tips_ui_window/upgradebtn\nframes 30\n" +
             "click rune_levelup_ui_window/btn_shengji\nframes 10\nscreen\n" +
             "click rune_levelup_ui_window/item_0\nframes 5\nclick rune_levelup_ui_window/item_0\nframes 60\nscreen\n" +
-            "click rune_levelup_ui_window/btn_shengji\nframes 100\nscreen\n", 16, out log);
+            "click rune_levelup_ui_window/btn_shengji\nframes 100\nscreen\n" +
+            "click rune_levelup_ui_window/back_btn\nframes 20\nclick rune_main_ui_window/topItem_2/icoTop\nframes 20\n" +
+            "click rune_main_ui_window/tab_1\nframes 10\nclick rune_main_ui_window/bagItem_0\nframes 20\nclick equip_tips_ui_window/equipbtn\nframes 60\nscreen\n" +
+            "click rune_main_ui_window/rune1/icon_rune\nframes 20\nclick equip_tips_ui_window/unequipbtn\nframes 60\nscreen\n", 18, out log);
         string win = Window(screens[1], "qianghua_new_ui_window");
         Assert.Contains("  label name: [4be432]Iron Helm\n  label label_star: ★★\n  label name: [3fa7ff]Steel Helm\n", win);
         Assert.Contains("  label stage_label: 1 star, stage 0\n", win);
@@ -279,9 +284,9 @@ public class EquipTests
         Assert.Contains("equip: Ann wears 820005 in slot 10", log);
         Assert.Contains("equip: Ann switched to weapon 820005, off-hand 820001", log);
 
-        // The runes: the helm's four holes closed below level 10, the Fire Rune in the rune bag.
+        // The runes: the main weapon's four holes open, the Fire Rune in the rune bag.
         win = Window(screens[13], "rune_main_ui_window");
-        Assert.Contains("  button frame\n  label level: \n  label label: Opens at level 10\n", win);
+        Assert.Contains("  button frame\n  label level: \n  label txt_title: Attack\n", win);
         Assert.Contains("  button bagItem_0\n  label num: 1\n", win);
 
         // Nothing picked: the tip, the rune unchanged, the server asked nothing.
@@ -298,7 +303,20 @@ public class EquipTests
         Assert.Contains("  label txt: [0eadef]Attack+30      \\n\n", win);
         Assert.Contains("  button item_0\n  label select_num: 1\n", win);
         Assert.Contains("rune: Ann strengthened 850001 to level 1 exp 20, 1 dust left", log);
-        Assert.Equal(1, log.Split("rune: Ann").Length - 1);
+        Assert.Equal(1, log.Split("FUWEN_STRENGTH").Length - 1);
+
+        // Socketed in the helm's attack hole: the hole shows it, the helm's rune score 30, the rune gone from the bag;
+        // taken out: the hole empty again, the rune back in the bag.
+        win = Window(screens[17], "rune_main_ui_window");
+        Assert.Contains("  label txt_name: [3fa7ff]Steel Helm\n  label num: 30\n  button icon_rune\n  button frame\n  label level: +1\n" +
+            "  label txt_name: [3fa7ff]Fire Rune\n", win);
+        Assert.DoesNotContain("bagItem_0", win);
+        Assert.Contains("  label txt_info: Rune socketed\n", Window(screens[17], "tips_ui_window"));
+        Assert.Contains("rune: Ann socketed 850001 in slot 1 hole 1", log);
+        win = Window(screens[18], "rune_main_ui_window");
+        Assert.Contains("  label txt_name: [3fa7ff]Steel Helm\n  label num: 0\n  button frame\n", win);
+        Assert.Contains("  button bagItem_0\n  label num: [05d300]+1\n", win);
+        Assert.Contains("rune: Ann took 850001 out of slot 1 hole 1", log);
     }
 
     [Fact]
