@@ -481,13 +481,12 @@ public class CombatTests
         Assert.Contains("  label head: Not enough diamonds\n", Window(screens[5], "money_notenough_ui_window"));
         Assert.DoesNotContain("bought 1 elite runs", log);
 
-        // Three Fire Runes in the rune bag, the three slots of the combine window filled (no diamonds), combined: one
-        // Fire Rune II left, 500 coins taken.
-        Assert.Contains("  button bagItem_0\n  label num: 1\n  button bagItem_1\n  label num: 1\n  button bagItem_2\n  label num: 1\n",
-            Window(screens[6], "rune_main_ui_window"));
+        // Three Fire Runes in the rune bag (one cell), the three slots of the combine window filled (no diamonds),
+        // combined: one Fire Rune II left, 500 coins taken.
+        Assert.Contains("  button bagItem_0\n  label num: 3\n  button tab_0\n", Window(screens[6], "rune_main_ui_window"));
         string compose = Window(screens[7], "rune_sec_ui_window");
         Assert.Contains("  button frame1\n  label label: \n  button frame2\n  label label: \n  button frame3\n  label label: \n", compose);
-        Assert.Contains("  label btn_title: 500\n  label value: 0\n", compose);
+        Assert.Contains("  label txt_compose_num: 1\n  label btn_title: 500\n  label value: 0\n", compose);
         Assert.Contains("rune: Eve combined 850001 into 850011, coins 630", log);
         string runes = Window(screens[8], "rune_main_ui_window");
         Assert.Contains("  button bagItem_0\n  label num: 1\n  button tab_0\n", runes);

@@ -401,14 +401,15 @@ namespace GameServer
     /// (ERRNO_ITEM_LESS), as is a feed of nothing. The dust goes through the bag (BAG_CHANGE) before the reply.
     /// FUWEN_EQUIP_UP sockets bag runes into the holes of a slot (ResFuWenOpenList: four a slot, the hole of the rune's
     /// attribute type, open from role level 1), the hole's rune back to the bag; FUWEN_EQUIP_DOWN takes one (or all of
-    /// a slot's, is_all) out to the bag under a new case. A socketed rune's case is 0, as the client keeps it.
+    /// a slot's, is_all) out to the bag. A socketed rune's case is 0, as the client keeps it.
     /// FUWEN_COMPOSE_UNEQUIP combines three bag runes into the next (its id + 10, ResItemsList) for the next one's
     /// coins (ResFuWenShuXingList gold), FUWEN_COMPOSE_EQUIP a socketed rune and two of the bag in its hole, each
     /// missing one for the rune's value in diamonds when chosen (use_diamond), refused short of them
     /// (ERRNO_DIAMOND_LESS), of coins (ERRNO_GOLD_LESS) or of runes (ERRNO_ITEM_LESS); `all` combines on while it can.
     /// FUWEN_COMPOSE_ALL combines every three of a kind in the bag, level by level, while the coins last. The rune bag's
     /// changes are pushed (FUWEN_DEL, FUWEN_ADD: the client moves no rune itself) and the coins (BAG_CHANGE) before
-    /// the reply. Give adds runes from elsewhere (a dungeon's reward) to the rune bag.
+    /// the reply. Give adds runes from elsewhere (a dungeon's reward) to the rune bag. Plain runes of a kind in the bag
+    /// share a case (the client's bag stacks them by case: one cell with their count); a strengthened one has its own.
     /// </summary>
     public class RuneFeature : IFeature
     {
@@ -483,6 +484,18 @@ namespace GameServer
             return c;
         }
 
+        /// <summary>
+        /// The case for rune r going into the bag: a plain rune (level and experience 0) shares the case of the plain
+        /// ones of its kind there (the client stacks a case's runes: one bag cell, its count), any other a case of its
+        /// own.
+        /// </summary>
+        static int CaseFor(State s, tortador.fuwenPosInfo r)
+        {
+            tortador.fuwenPosInfo same = r.level == 0 && r.exp == 0
+                ? s.Bag.Find(b => b != r && b.fuwen_id == r.fuwen_id && b.level == 0 && b.exp == 0) : null;
+            return same != null ? same.case_id : NewCase(s);
+        }
+
         static tortador.FuwenItem Item(tortador.fuwenPosInfo r)
         {
             return new tortador.FuwenItem { fuwen_id = r.fuwen_id, level = r.level, exp = r.exp, case_id = r.case_id };
@@ -514,7 +527,8 @@ namespace GameServer
             {
                 for (int i = 0; i < count; i++)
                 {
-                    tortador.fuwenPosInfo r = new tortador.fuwenPosInfo { fuwen_id = id, case_id = NewCase(s) };
+                    tortador.fuwenPosInfo r = new tortador.fuwenPosInfo { fuwen_id = id };
+                    r.case_id = CaseFor(s, r);
                     s.Bag.Add(r);
                     come.Add(Item(r));
                 }
@@ -560,7 +574,7 @@ namespace GameServer
                         s.Socketed.Remove(old);
                         old.pos = 0;
                         old.index = 0;
-                        old.case_id = NewCase(s);
+                        old.case_id = CaseFor(s, old);
                         s.Bag.Add(old);
                         come.Add(Item(old));
                     }
@@ -601,7 +615,7 @@ namespace GameServer
                     Log.Line("rune: " + call.Role.Name + " took " + r.fuwen_id + " out of slot " + r.pos + " hole " + r.index);
                     r.pos = 0;
                     r.index = 0;
-                    r.case_id = NewCase(s);
+                    r.case_id = CaseFor(s, r);
                     s.Bag.Add(r);
                     come.Add(Item(r));
                 }
@@ -682,7 +696,8 @@ namespace GameServer
                         }
                         else
                         {
-                            tortador.fuwenPosInfo made = new tortador.fuwenPosInfo { fuwen_id = id, case_id = NewCase(s) };
+                            tortador.fuwenPosInfo made = new tortador.fuwenPosInfo { fuwen_id = id };
+                            made.case_id = CaseFor(s, made);
                             s.Bag.Add(made);
                             come.Add(Item(made));
                         }
@@ -731,7 +746,8 @@ namespace GameServer
                                 gone.Add(Item(r));
                             }
                             BagFeature.Add(call.Role, BagFeature.Coin, -(int)next[4], changed);
-                            tortador.fuwenPosInfo made = new tortador.fuwenPosInfo { fuwen_id = id + 10, case_id = NewCase(s) };
+                            tortador.fuwenPosInfo made = new tortador.fuwenPosInfo { fuwen_id = id + 10 };
+                            made.case_id = CaseFor(s, made);
                             s.Bag.Add(made);
                             come.Add(Item(made));
                             Log.Line("rune: " + call.Role.Name + " combined " + id + " into " + (id + 10) + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
@@ -813,6 +829,11 @@ namespace GameServer
                     {
                         rune.exp -= (int)(Levels[rune.level] * conf[0]);
                         rune.level++;
+                    }
+                    if (req.pos <= 0 && s.Bag.Exists(r => r != rune && r.case_id == rune.case_id))
+                    {
+                        // fed out of a stack of plain runes: it leaves the stack under a case of its own
+                        rune.case_id = NewCase(s);
                     }
                     Log.Line("rune: " + call.Role.Name + " strengthened " + rune.fuwen_id + " to level " + rune.level + " exp " + rune.exp + ", " + BagFeature.Count(call.Role, Dust) + " dust left");
                 }
