@@ -1628,7 +1628,7 @@ public class WindowRoot : TortaDorMonoBehaviour
             }
             return;
         }
-        if (task.m_task.npcID > 0)
+        if (task.m_task.npcID > 0 && !(task.m_task.completeType == 80 && task.m_state == TaskStateType.TST_Accepted))
         {
             TaskSys.Instance.GoToNPC(task.m_task);
             return;
@@ -1689,6 +1689,9 @@ public class WindowRoot : TortaDorMonoBehaviour
                 return;
             case 83:   // gather: walk to the real-time objects of type param1 (caiji_ui_window: 9, the guild's ore)
                 EventSys.Instance.AddEvent(EEventType.CGG_HANDLE_MOVE_TO_RTMONSTER, param1, param1);
+                return;
+            case 80:   // collect: walk to the collection point param2 and gather it
+                EventSys.Instance.AddEvent(EEventType.CGG_HANDLE_MOVE_TO_COLLECTION, param2, null);
                 return;
         }
         zenrelin.Task task = taskId > 0 ? ResourceSys.Instance.GetEntry<zenrelin.ResTaskList>(taskId) as zenrelin.Task : null;

@@ -10,8 +10,8 @@ using Xunit;
 /// window shows the coins and experience, the coins reach the role, and the Guard's next task shows at once.
 /// The task's experience levels the role (the server by ResPlayerList): the level-up tip (tip_lvlup_ui_window)
 /// shows, and on closing it the function that opens at the new level (OpenFunctionAdvanceSys) shows its unlock tip.
-/// The Sage offers a collect task (his old chest, touched once the task is taken, is searched through the server),
-/// then a kill task (the first dungeon level's bandits).
+/// The Sage offers a collect task (his old chest, walked to from the task in the city's list once it is taken, is
+/// searched through the server), then a kill task (the first dungeon level's bandits).
 /// </summary>
 [Collection("Engine")]
 public class NpcTests
@@ -103,7 +103,8 @@ public class NpcTests
 
     /// <summary>
     /// A collect goal (completeType 80): the Sage's old chest, a collection point of the main city, does nothing to a
-    /// touch until his task is taken (CSTaskAcceptReq); then a touch walks the player to it and TaskCollectionSys asks
+    /// touch until his task is taken (CSTaskAcceptReq); then the task touched in the city's list walks the player to it
+    /// (CGG_HANDLE_MOVE_TO_COLLECTION, not to the Sage) and TaskCollectionSys asks
     /// the server what it holds (CS_LOGIC_CMD_COLLECTION): the collection window turns its wheel and shows the find, the
     /// server counts the collection and the task is reached; touched in the city's list it is handed in at the Sage.
     /// His next task is a kill goal: taken, touched unfinished in the list it finds nothing to hand in at the Sage; the bandits of the first dungeon level (teamfuben_btn, fb_1_1) killed in
@@ -116,7 +117,7 @@ public class NpcTests
         string log;
         string[] screens = Play(Login +
             "click Dradera3D_ui_window/11\nframes 60\nclick Dradera3D_ui_window/7\nframes 90\nscreen\n" +
-            "click task_npc_ui_window/btn_main\n#until task: Nia took 3003\nframes 10\nclick Dradera3D_ui_window/11\n#until [Log] 1/1\nframes 25\nscreen\nframes 35\nscreen\n" +
+            "click task_npc_ui_window/btn_main\n#until task: Nia took 3003\nframes 10\nclick taskitem3003\n#until [Log] 1/1\nframes 25\nscreen\nframes 35\nscreen\n" +
             "click taskitem3003\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
             "click wancheng_ui_window/bgBtn\nframes 10\nscreen\nclick task_npc_ui_window/btn_main\nframes 30\nscreen\n" +
             "click taskitem3004\nframes 60\nscreen\nclick task_npc_ui_window/btn_leave\nframes 30\nclick teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\n" +
@@ -129,8 +130,10 @@ public class NpcTests
             Window(screens[1], "task_npc_ui_window"));
         Assert.True(log.IndexOf("CS_LOGIC_CMD_COLLECTION", StringComparison.Ordinal) > log.IndexOf("task: Nia took 3003", StringComparison.Ordinal), log);
 
-        // Taken, the chest is searched: the wheel turns, the server counts it and the task is reached.
+        // Taken and touched in the list, the chest is searched (not the Sage's window): the wheel turns, the server
+        // counts it and the task is reached.
         Assert.Contains("  label title: Searching the old chest\n", Window(screens[2], "task_collection_ui_window"));
+        Assert.Equal("", Window(screens[2], "task_npc_ui_window"));
         Assert.Contains("  button taskitem3003\n  label label_content: [fabb25][fabb25][Main] The Old Chest\n" +
             "  label task_label: [0eef48]Search the old chest\n", Window(screens[2], "juxianzhuang_ui_window"));
         Assert.Contains("  label title: An old map of the city!\n", Window(screens[3], "task_collection_ui_window"));
