@@ -55,7 +55,7 @@ function PetSys.SendPetCallReq(itemID)
         end
         PetSys.OnPetsData(data)
         PetSys.m_curShowPetID = petID
-        T.AddEvent("RefreshFightPetData", petID)
+        T.AddEvent("InitFightPetData")
     end)
 end
 
@@ -163,7 +163,7 @@ function PetSys.SendPetFightReq(petID, cb)
     T.Send("pet_fight", { pet_id = petID }, function(data)
         if data then
             PetSys.OnPetsData(data)
-            T.AddEvent("RefreshFightPetData", petID)
+            T.AddEvent("InitFightPetData")
         end
         if cb then cb(data) end
     end)
