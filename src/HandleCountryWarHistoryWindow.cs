@@ -84,7 +84,7 @@ public class HandleCountryWarHistoryWindow : WindowRoot
 		// side from the group it shares.
 		bool isDeclare = IsDeclare(history, countryId);
 
-		SetDeclareIcon(GetTrans("icon"), isDeclare);
+		SetDeclareIcon(GetTrans(trans, "icon"), isDeclare);
 
 		string rightName1 = "";
 

@@ -160,6 +160,7 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_AREA_CMD_KING_STATUE_DAMAGE, StatueDamage);
             RegisterManage(d);
             RegisterCommand(d);
+            RegisterWar(d);
         }
 
         static Country Of(int sid, int country)
@@ -547,7 +548,7 @@ namespace GameServer
             tortador.SCCWarInfo war;
             lock (s_countries)
             {
-                war = Of(call.Role.Sid, call.Role.Country).War;
+                war = WarOf(Of(call.Role.Sid, call.Role.Country).War, call.Role);
             }
             call.Reply(new tortador.SCPackageBody { cwarInfo = war ?? new tortador.SCCWarInfo() });
         }

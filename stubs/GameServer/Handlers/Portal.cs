@@ -321,6 +321,32 @@ namespace GameServer
             }
         }
 
+        /// <summary>A blow of damage on role in its area: the hp left of what it entered with (-1: in no area).</summary>
+        public static long Hurt(Role role, long damage)
+        {
+            lock (s_areas)
+            {
+                int aid;
+                if (!s_areaOf.TryGetValue(role.Uid, out aid))
+                {
+                    return -1;
+                }
+                tortador.UnitDetailInfo unit = s_areas[aid][role.Uid];
+                unit.hp = Math.Max(0, unit.hp - damage);
+                return unit.hp;
+            }
+        }
+
+        /// <summary>The area connection of role in its area, or null.</summary>
+        public static Conn ConnOf(Role role)
+        {
+            lock (s_areas)
+            {
+                Conn conn;
+                return s_connOf.TryGetValue(role.Uid, out conn) ? conn : null;
+            }
+        }
+
         /// <summary>
         /// A reconnected area connection becomes its role's in the area it is in, or was in when its connection dropped;
         /// returns the area (0: none).

@@ -265,6 +265,10 @@ namespace GameServer
             {
                 return;
             }
+            if (room == null && CountryFeature.WarDamage(call))
+            {
+                return;
+            }
             if (room == null || req == null)
             {
                 call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
