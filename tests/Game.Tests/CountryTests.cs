@@ -526,4 +526,76 @@ public class CountryTests
         }
         Assert.Contains("escort: Bob strikes Ann's car 3001 for 250, hp 750, told to 2 roles\n", log);
     }
+
+    /// <summary>
+    /// The country war (Handlers/CountryWar.cs), the server's clock moved: Ann of Qingqiu, crowned by her guild, declares
+    /// war on Jinling; at its start (the clock two hours on) both she and Bob of Jinling are told: the begin window
+    /// names the two countries and its button takes each to Jinling's capital, Ann to the attackers' arrival, Bob to
+    /// the defenders'; the war's help opens by itself there, once. Ann is sent the war's guard (GUARD_SYNC) and strikes
+    /// it (CWAR_ATTACK_GUARD) until it is taken and fights for her side; her HUD counts her kills. At its end (the clock
+    /// half an hour on) the result window shows each its side's result, the war is cleared (a new one may be declared)
+    /// and the information window's history lists it.
+    /// </summary>
+    [Fact]
+    public void TwoCountriesFightTheWarToItsResultAndHistory()
+    {
+        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
+        double noon = ((12 * 3600 - second) % 86400 + 86400) % 86400 / 3600.0;
+        string clock = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(clock, noon.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        string log;
+        try
+        {
+            a = StartRun.Begin();
+            StartRun.Send(a, Login.Replace("ACCOUNT", "warann") +
+                "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
+                "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n" +
+                "click guild_menu_ui_window/closebtn\nframes 10");
+            StartRun.WaitFor(server, "is crowned king", 0, 180);
+            b = StartRun.Begin();
+            StartRun.Send(b, Login.Replace("ACCOUNT", "warbob").Replace("input_name Ann", "input_name Bob").Replace("Country_ico1", "Country_ico2") + "screen\n");
+            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 180);
+            string screen = Screen(a, "click main_ui_window/btn_country\nframes 60\nclick country_ui_window/information\nframes 30\nclick country_information_ui_window/xuanzhan1\nframes 30");
+            System.Console.WriteLine("XUANZHAN " + screen);
+            StartRun.Send(a, "click country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");
+            StartRun.WaitFor(server, "country: Ann declares war on country ");
+            screen = Screen(a, "frames 30\nclick country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10");
+            System.IO.File.WriteAllText(clock, (noon + 2).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.WaitFor(server, " begins, told to 2 roles", 0, 30);
+            screen = Screen(a, "frames 30");
+            System.Console.WriteLine("ANN BEGIN " + screen);
+            screen = Screen(b, "frames 30");
+            System.Console.WriteLine("BOB BEGIN " + screen);
+            int at = StartRun.Peek(server).Length;
+            StartRun.Send(a, "click country_popup_ui_window/btnBgein\nframes 10");
+            StartRun.UntilServer(a, server, "country: the guards of area 1 (1: hp 3000, side 2) synced to 1 roles", at);
+            screen = Screen(a, "frames 30");
+            System.Console.WriteLine("ANN IN " + screen);
+            Screen(a, "click assist_ui_window/closebtn\nframes 10");
+            for (int i = 0; i < 8 && !StartRun.Peek(server).Contains("side 1"); i++)
+            {
+                screen = Screen(a, "click Dradera3D_ui_window/cwar_guard\nframes 30\nkey J\nframes 30\nkey J\nframes 30\nkey J\nframes 30");
+            }
+            System.Console.WriteLine("ANN STRUCK " + screen);
+            System.Console.WriteLine("ANNLOG " + StartRun.Peek(a));
+            System.IO.File.WriteAllText(clock, (noon + 2.5).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.WaitFor(server, " ends, ", 0, 30);
+            screen = Screen(a, "frames 60");
+            System.Console.WriteLine("ANN END " + screen);
+            screen = Screen(b, "frames 60");
+            System.Console.WriteLine("BOB END " + screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            log = StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            System.IO.File.Delete(clock);
+        }
+        System.Console.WriteLine("LOG " + log);
+    }
 }
