@@ -529,12 +529,13 @@ public class CountryTests
 
     /// <summary>
     /// The country war (Handlers/CountryWar.cs), the server's clock moved: Ann of Qingqiu, crowned by her guild, declares
-    /// war on Jinling; at its start (the clock two hours on) both she and Bob of Jinling are told: the begin window
-    /// names the two countries and its button takes each to Jinling's capital, Ann to the attackers' arrival, Bob to
-    /// the defenders'; the war's help opens by itself there, once. Ann is sent the war's guard (GUARD_SYNC) and strikes
-    /// it (CWAR_ATTACK_GUARD) until it is taken and fights for her side; her HUD counts her kills. At its end (the clock
-    /// half an hour on) the result window shows each its side's result, the war is cleared (a new one may be declared)
-    /// and the information window's history lists it.
+    /// war on Jinling; at its start (the clock two hours on) she and Bob of Jinling are told: the begin window names the
+    /// two countries, and its button takes each to Jinling's capital, Ann to the attackers' arrival, Bob to the
+    /// defenders'; the war's help opens there by itself. The war's guard is sent to both (GUARD_SYNC); Ann strikes it
+    /// (CWAR_ATTACK_GUARD) until it is taken and fights for her side; her HUD shows her kills and the war's task. At its
+    /// end (the clock half an hour on) each is shown the result, Ann her side's victory and the treasury won, Bob his
+    /// defeat; back in the main city the war is cleared (Ann may declare again) and the information window's history
+    /// lists it; its help button opens the help.
     /// </summary>
     [Fact]
     public void TwoCountriesFightTheWarToItsResultAndHistory()
@@ -546,7 +547,6 @@ public class CountryTests
         Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
-        string log;
         try
         {
             a = StartRun.Begin();
@@ -554,48 +554,86 @@ public class CountryTests
                 "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
                 "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n" +
                 "click guild_menu_ui_window/closebtn\nframes 10");
-            StartRun.WaitFor(server, "is crowned king", 0, 180);
+            StartRun.WaitFor(server, "country: Ann is crowned king", 0, 180);
             b = StartRun.Begin();
             StartRun.Send(b, Login.Replace("ACCOUNT", "warbob").Replace("input_name Ann", "input_name Bob").Replace("Country_ico1", "Country_ico2") + "screen\n");
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 180);
             string screen = Screen(a, "click main_ui_window/btn_country\nframes 60\nclick country_ui_window/information\nframes 30\nclick country_information_ui_window/xuanzhan1\nframes 30");
-            System.Console.WriteLine("XUANZHAN " + screen);
+            Assert.Contains("[window] country_xinxi_ui_window\n  label name: Jinling\n", screen);
             StartRun.Send(a, "click country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");
-            StartRun.WaitFor(server, "country: Ann declares war on country ");
-            screen = Screen(a, "frames 30\nclick country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10");
+            StartRun.WaitFor(server, "country: Ann declares war on country 1, treasury 8000");
+            Screen(a, "frames 30\nclick country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10");
+
+            // Two hours on the war begins: both are told, and each is shown the begin window.
             System.IO.File.WriteAllText(clock, (noon + 2).ToString(System.Globalization.CultureInfo.InvariantCulture));
-            StartRun.WaitFor(server, " begins, told to 2 roles", 0, 30);
-            screen = Screen(a, "frames 30");
-            System.Console.WriteLine("ANN BEGIN " + screen);
-            screen = Screen(b, "frames 30");
-            System.Console.WriteLine("BOB BEGIN " + screen);
+            StartRun.WaitFor(server, "country: the war of country 3 on country 1 begins, told to 2 roles", 0, 30);
+            screen = TeamTests.Until(a, "frames 10", "[window] country_popup_ui_window");
+            Assert.Contains("[window] country_popup_ui_window\n  label name: Qingqiu\n  label labelMy: Mine\n  label name: Jinling\n", screen);
+            Assert.Contains("  button btnBgein\n  label label: To the war\n  button btn_close\n", Window(screen, "country_popup_ui_window"));
+            screen = TeamTests.Until(b, "frames 10", "[window] country_popup_ui_window");
+            Assert.Contains("[window] country_popup_ui_window\n  label name: Qingqiu\n  label name: Jinling\n  label labelMy: Mine\n", screen);
+
+            // Its button: Ann to Jinling's capital at the attackers' arrival, Bob at the defenders'; the guard is sent to
+            // each as it is ready there, and the war's help opens by itself.
             int at = StartRun.Peek(server).Length;
             StartRun.Send(a, "click country_popup_ui_window/btnBgein\nframes 10");
             StartRun.UntilServer(a, server, "country: the guards of area 1 (1: hp 3000, side 2) synced to 1 roles", at);
+            Assert.Contains("portal: Ann enters area 1 at 153.63,40.1,152.51\n", StartRun.Peek(server));
+            at = StartRun.Peek(server).Length;
+            StartRun.Send(b, "click country_popup_ui_window/btnBgein\nframes 10");
+            StartRun.UntilServer(b, server, "country: the guards of area 1 (1: hp 3000, side 2) synced to 1 roles", at);
+            Assert.Contains("portal: Bob enters area 1 at 29.18,43.32,26.24\n", StartRun.Peek(server));
             screen = Screen(a, "frames 30");
-            System.Console.WriteLine("ANN IN " + screen);
+            Assert.Contains("[window] assist_ui_window\n  label label_describe0: The war lasts 30 minutes from its start.\n", screen);
+            Assert.Contains("  button closebtn\n", Window(screen, "assist_ui_window"));
+            Assert.Contains("  label state_label: Jinling\n", Window(screen, "juxianzhuang_ui_window"));
+            Assert.Contains("  label killed_txt: 0\n", Window(screen, "juxianzhuang_ui_window"));
+            Assert.Contains("  label label_content: [fabb25][fabb25][War] Fight in the war\n  label task_label: [e0f1ff]Kill or fall once in the war\n", screen);
+            Assert.Contains("  button cwar_guard\n", Window(screen, "Dradera3D_ui_window"));
+
+            // Ann strikes the guard (three blows of its row's 1000): at 0 it is taken, synced to both at full hp on her side.
             Screen(a, "click assist_ui_window/closebtn\nframes 10");
-            for (int i = 0; i < 8 && !StartRun.Peek(server).Contains("side 1"); i++)
+            for (int i = 0; i < 8 && !StartRun.Peek(server).Contains("country: Ann strikes guard 1 for 1000, hp 3000, side 1"); i++)
             {
                 screen = Screen(a, "click Dradera3D_ui_window/cwar_guard\nframes 30\nkey J\nframes 30\nkey J\nframes 30\nkey J\nframes 30");
             }
-            System.Console.WriteLine("ANN STRUCK " + screen);
-            System.Console.WriteLine("ANNLOG " + StartRun.Peek(a));
+            StartRun.WaitFor(server, "country: Ann strikes guard 1 for 1000, hp 2000, side 2\n");
+            StartRun.WaitFor(server, "country: the guards of area 1 (1: hp 3000, side 1) synced to 2 roles");
+            Assert.Contains("  label heroname: [f82b2b]Gate Guard\n  label monster_lv_label: Lv.100\n", screen);
+
+            // Half an hour on the war ends, won by the attackers: the result windows.
             System.IO.File.WriteAllText(clock, (noon + 2.5).ToString(System.Globalization.CultureInfo.InvariantCulture));
-            StartRun.WaitFor(server, " ends, ", 0, 30);
-            screen = Screen(a, "frames 60");
-            System.Console.WriteLine("ANN END " + screen);
-            screen = Screen(b, "frames 60");
-            System.Console.WriteLine("BOB END " + screen);
+            StartRun.WaitFor(server, "country: the war of country 3 on country 1 ends, won by the attackers, 2000 of the treasury to the winner, told to 2 roles", 0, 30);
+            screen = TeamTests.Until(a, "frames 10", "[window] country_jiesuan_ui_window");
+            Assert.Contains("[window] country_jiesuan_ui_window\n  label label_top_title: Country War Result\n  label label_title: Victory\n"
+                + "  label label_countryname: Qingqiu\n  label label_countryname: Jinling\n  label label_describe: The enemy's capital is taken\n"
+                + "  label label_country_kill_num: 0\n  label label_country_award_num: 2000\n  label label_title: Fight in the war\n", screen);
+            Assert.Contains("  label label_title: Victory's reward\n  button item0\n  label num: 200\n  label label_finished: Earned\n", Window(screen, "country_jiesuan_ui_window"));
+            screen = TeamTests.Until(b, "frames 10", "[window] country_jiesuan_ui_window");
+            Assert.Contains("  label label_title: Defeat\n  label label_countryname: Jinling\n  label label_countryname: Qingqiu\n"
+                + "  label label_describe: Our capital is taken\n", Window(screen, "country_jiesuan_ui_window"));
+
+            // Ann, back in the main city (logged in again), finds the war cleared and kept in the history.
+            StartRun.Stop(a);
+            a = StartRun.Begin();
+            StartRun.Send(a, "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName warann\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\n"
+                + "click act_pop_ui_window/close_btn\nframes 10\nscreen\n");
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 180);
+            screen = Screen(a, "click main_ui_window/btn_country\nframes 60\nclick country_ui_window/information\nframes 30\nclick country_information_ui_window/btnhistory\nframes 30");
+            Assert.Matches(@"\[window\] country_history_ui_window\n  button bg1\n  button Item\n  label labelTime: \d+/\d+\n  label labelTime: Attack\n"
+                + @"  label name1: Qingqiu\n  label name1: Jinling\n  button closebtn\n", screen);
+            screen = Screen(a, "click country_history_ui_window/closebtn\nframes 10\nclick country_information_ui_window/btnhelp\nframes 30");
+            Assert.Contains("[window] assist_ui_window\n  label label_describe0: The war lasts 30 minutes from its start.\n", screen);
+            StartRun.Send(a, "click assist_ui_window/closebtn\nframes 10\nclick country_information_ui_window/xuanzhan1\nframes 30\nclick country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");
+            StartRun.WaitFor(server, "country: Ann declares war on country 1, treasury 8000", StartRun.Peek(server).IndexOf("ends, won by"));
         }
         finally
         {
             if (a != null) StartRun.Stop(a);
             if (b != null) StartRun.Stop(b);
-            log = StartRun.Stop(server);
+            StartRun.Stop(server);
             Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
             System.IO.File.Delete(clock);
         }
-        System.Console.WriteLine("LOG " + log);
     }
 }
