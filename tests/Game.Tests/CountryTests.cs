@@ -600,6 +600,8 @@ public class CountryTests
             StartRun.WaitFor(server, "country: Ann strikes guard 1 for 1000, hp 2000, side 2\n");
             StartRun.WaitFor(server, "country: the guards of area 1 (1: hp 3000, side 1) synced to 2 roles");
             Assert.Contains("  label heroname: [f82b2b]Gate Guard\n  label monster_lv_label: Lv.100\n", screen);
+            // Her area's heartbeat, asking as one at war, is told the capital is.
+            StartRun.UntilServer(a, server, "country: Ann's heartbeat in the war, at war");
 
             // Half an hour on the war ends, won by the attackers: the result windows.
             System.IO.File.WriteAllText(clock, (noon + 2.5).ToString(System.Globalization.CultureInfo.InvariantCulture));

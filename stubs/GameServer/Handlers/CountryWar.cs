@@ -9,7 +9,8 @@
 // client's RTCountryWarCreature.RefreshCreature); the guard is synced again to the roles in the capital. A blow of a
 // role of the war on a role of the other side in the capital (CHANLLENGE_NORMAL_ATTACK_DAMAGE, Pvp.cs hands it on)
 // takes the hp the role entered with; at 0 it is a kill and a death, counted for each and pushed to both
-// (SC_LOGIC_CMD_CWAR_KILL_OR_DEAD). The area's heartbeat tells whether the role's area is at war (areaStatus.in_cwar).
+// (SC_LOGIC_CMD_CWAR_KILL_OR_DEAD). The area's heartbeat of a role that finds itself at war tells whether its area is
+// (areaStatus.in_cwar).
 // At the end the attackers (group 1) win when they hold the guard whose row's own_win is 1; the loser's treasury pays
 // the winner the declaration's cost (501307, as much as it holds); both countries' online roles are told
 // (SC_LOGIC_CMD_CWAR_END: is_win for the attackers, each side's killers, the treasuries' change) and the war is
@@ -55,8 +56,13 @@ namespace GameServer
             });
             d.AddTo(tortador.CS_CMD.CS_AREA_CMD_HEARTBEAT, (call, body) =>
             {
+                // (asked by a role that finds itself in the war's capital)
                 Role role = PortalFeature.RoleOf(call);
-                body.areaStatus = new tortador.SCAreaStatus { in_cwar = role != null && Running(role.Sid, PortalFeature.AreaOf(call.Conn)) != null };
+                if (call.Body != null && call.Body.areaStatus != null)
+                {
+                    body.areaStatus = new tortador.SCAreaStatus { in_cwar = role != null && Running(role.Sid, PortalFeature.AreaOf(call.Conn)) != null };
+                    Log.Line("country: " + (role != null ? role.Name : "?") + "'s heartbeat in the war, " + (body.areaStatus.in_cwar ? "at war" : "no war"));
+                }
             });
             World world = d.World;
             s_warClock = new System.Threading.Timer(_ => { try { WarClock(world); } catch (Exception e) { Log.Line("country: war clock: " + e.Message); } }, null, 1000, 1000);
