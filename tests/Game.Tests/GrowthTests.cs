@@ -34,7 +34,7 @@ public class GrowthTests
         string output;
         try
         {
-            output = StartRun.RunUntil(Login(account) + commands, StartRun.CopyData());
+            output = StartRun.RunUntil(Login(account) + commands, StartRun.CopyData(), server: server);
         }
         finally
         {
@@ -386,5 +386,31 @@ public class GrowthTests
         Assert.Contains("  label txt_info: Sold 1 for 20 coins\n", Window(screens[10], "tips_ui_window"));
         Assert.Contains("  label num_label: 1070\n", Window(screens[10], "zuoqi_main_ui_window"));
         Assert.DoesNotContain("[NO LABEL]", string.Concat(screens));
+    }
+
+    [Fact]
+    public void TheFormationRisesToItsNextLevelWithTheSmallGiftsBooks()
+    {
+        // The Small Gift brings 310 formation books (410 in all); the place upgrade's ten, without its animation
+        // (skipAnim), raises every place to level 3 (360 books): upgradeBtn then shows the level's cost (50), and
+        // PHALANX_LEVEL_UP raises the formation to Goose Line with a fourth place.
+        string log;
+        string[] screens = Play("former",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nclick pricebag_ui_window/okbtn\nframes 100\n" +
+            "click wancheng_ui_window/bgBtn\nframes 10\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
+            "click main_ui_window/btn_phalanx\nframes 20\nclick phalanx_ui_window/upgradeBtn1\nframes 20\n" +
+            "click phalanx_upgrade_ui_window/skipAnim\nframes 5\nclick phalanx_upgrade_ui_window/btn/btn\n" +
+            "#until books 110\nframes 200\nclick phalanx_upgrade_ui_window/btn/btn\n#until books 50\nframes 200\nscreen\n" +
+            "click phalanx_ui_window/upgradeBtn\n#until raised the formation\nframes 10\nscreen\n",
+            2, out log);
+        string win = Window(screens[1], "phalanx_ui_window");
+        Assert.Contains("  label label1: Crane Wing\n  label num: [0eef48]9\n", win);
+        Assert.Contains("  button upgradeBtn\n  label cost: [f6f5ff]50\n", win);
+        Assert.DoesNotContain("upgradeBtn1", win);
+        Assert.Contains("phalanx: Ann raised the formation to level 2, books 0", log);
+        win = Window(screens[2], "phalanx_ui_window");
+        Assert.Contains("  label label1: Goose Line\n  label num: [0eef48]10\n", win);
+        Assert.Contains("  button item4\n  label label: \n  label num: +10%\n", win);
+        Assert.Contains("  button upgradeBtn1\n", win);
     }
 }

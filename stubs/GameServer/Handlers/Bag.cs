@@ -39,7 +39,7 @@ namespace GameServer
         // gift bag id -> its contents {item id, count}
         static readonly Dictionary<int, int[][]> Gifts = new Dictionary<int, int[][]>
         {
-            { 300001, new[] { new[] { 200001, 2 }, new[] { Coin, 100 } } },
+            { 300001, new[] { new[] { 200001, 2 }, new[] { Coin, 100 }, new[] { CardFeature.Book, 310 } } },
         };
 
         // random bag id -> the contents one of which each bag opened gives {item id, count} (equip2 part)

@@ -12,17 +12,18 @@
 // every card of it is owned at that star at least; the active bonds reach the client in INFO (fetterinfoRsp).
 // The card catalogue is the server's copy of tools/start-tables/rows/ResCardStarUpList.*.json,
 // ResCardEquipList.cards.json and ResCardRelationList.cards.json.
-// Formation: its part of the player's info at login (INFO, phalanxDataRsp): the formation's level (1), its places
-// (three, each with its level, experience and card; card 0 is an empty place), the place to upgrade next
+// Formation: its part of the player's info at login (INFO, phalanxDataRsp): the formation's level (1 at first), its places
+// (three at first, each with its level, experience and card; card 0 is an empty place), the place to upgrade next
 // (low_space: the first of the lowest level, 0 when all are at the top level) and the soul tier (beast, 1).
 // Placing cards (PHALANX_SET_CARD) puts each given card (owned, at most once; 0 empties) in its place and replies
 // all the places. Upgrading a place (PHALANX_SPACE_UP) must name low_space at its level; it takes the place
 // level's cost from the bag (formation books; short ERRNO_ITEM_LESS, pushed as BAG_CHANGE before the reply) and adds the
 // soul tier's experience; the level's need filled raises the place's level. Raising the places at once
 // (PHALANX_AUTO_SPACE_UP) makes up to ten such upgrades while the books last and replies each one's result (none
-// affordable: refused as one upgrade is). The catalogue is the server's copy of
-// tools/start-tables/rows/ResPhalanxSpaceList.growth.json (level -> cost item, its count, experience needed and
-// given).
+// affordable: refused as one upgrade is). The formation's next level (PHALANX_LEVEL_UP) once every place is at
+// the level's top takes the level's cost (short ERRNO_ITEM_LESS) and adds an empty place. The catalogue is the
+// server's copy of tools/start-tables/rows/ResPhalanxSpaceList.growth*.json (level -> cost item, its count,
+// experience needed and given) and ResPhalanxList.growth*.json (places, their top level, the next level's cost).
 using System;
 using System.Collections.Generic;
 
@@ -35,9 +36,17 @@ namespace GameServer
         {
             { 1, new[] { Book, 30, 100, 50 } },
             { 2, new[] { Book, 30, 100, 50 } },
+            { 3, new[] { Book, 30, 100, 50 } },
         };
 
-        const int TopLevel = 3, Places = 3;
+        // formation level -> {its places, their top level, the next level's cost item, its count}
+        static readonly Dictionary<int, int[]> Levels = new Dictionary<int, int[]>
+        {
+            { 1, new[] { 3, 3, Book, 50 } },
+            { 2, new[] { 4, 4, 0, 0 } },
+        };
+
+        const int Places = 3;
 
         /// <summary>The formation book, the places' cost.</summary>
         public const int Book = 100180;
@@ -70,6 +79,7 @@ namespace GameServer
         {
             public List<int> Cards;
             public List<tortador.phalanxSpace> Spaces;
+            public int Level = 1;
             public Dictionary<int, int> Star = new Dictionary<int, int>();
             public Dictionary<int, int> Adv = new Dictionary<int, int>();
             public SortedDictionary<int, int> Fetters = new SortedDictionary<int, int>();
@@ -99,7 +109,7 @@ namespace GameServer
             int low = 0;
             for (int i = 0; i < s.Spaces.Count; i++)
             {
-                if (s.Spaces[i].level < TopLevel && (low == 0 || s.Spaces[i].level < s.Spaces[low - 1].level))
+                if (s.Spaces[i].level < Levels[s.Level][1] && (low == 0 || s.Spaces[i].level < s.Spaces[low - 1].level))
                 {
                     low = i + 1;
                 }
@@ -168,6 +178,7 @@ namespace GameServer
                 State s = Of(role);
                 lock (s)
                 {
+                    rsp.level = s.Level;
                     rsp.spaces.AddRange(s.Spaces);
                     rsp.low_space = LowSpace(s);
                 }
@@ -215,6 +226,51 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PHALANX_SET_CARD, SetCard);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PHALANX_SPACE_UP, SpaceUp);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_PHALANX_AUTO_SPACE_UP, AutoSpaceUp);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_PHALANX_LEVEL_UP, LevelUp);
+        }
+
+        /// <summary>
+        /// The formation's next level (PHALANX_LEVEL_UP, from the level the request names): every place at the level's
+        /// top, the level's cost taken from the bag (short ERRNO_ITEM_LESS); a new empty place at level 1.
+        /// </summary>
+        static void LevelUp(Call call)
+        {
+            tortador.CSPhalanxLevelUpReq req = call.Body != null ? call.Body.phalanxLevelUpReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            lock (s)
+            {
+                int[] level = Levels[s.Level];
+                if (req.level != s.Level || !Levels.ContainsKey(s.Level + 1) || LowSpace(s) != 0)
+                {
+                    Log.Line("phalanx: " + call.Role.Name + " cannot raise the formation from level " + req.level + " (level " + s.Level + ", place " + LowSpace(s) + " to upgrade)");
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    int has = BagFeature.Count(call.Role, level[2]);
+                    if (has < level[3])
+                    {
+                        Log.Line("phalanx: " + call.Role.Name + " cannot raise the formation: " + has + " of " + level[2] + ", needs " + level[3]);
+                        call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                        return;
+                    }
+                    BagFeature.Add(call.Role, level[2], -level[3], changed);
+                }
+                s.Level++;
+                s.Spaces.Add(new tortador.phalanxSpace { card = new tortador.CardInfo_one { id = 0 }, level = 1, exp = 0 });
+                body.phalanxLevelUpRsp = new tortador.SCPhalanxLevelUpRsp { level = s.Level, low_space = LowSpace(s) };
+                Log.Line("phalanx: " + call.Role.Name + " raised the formation to level " + s.Level + ", books " + BagFeature.Count(call.Role, Book));
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(body);
         }
 
         /// <summary>Puts each given card in its place; a card not owned, named twice or a place out of range is refused.</summary>
