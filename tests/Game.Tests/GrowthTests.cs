@@ -413,4 +413,39 @@ public class GrowthTests
         Assert.Contains("  button item4\n  label label: \n  label num: +10%\n", win);
         Assert.Contains("  button upgradeBtn1\n", win);
     }
+
+    [Fact]
+    public void AWornSaddleIsAdvancedIntoAGoldOneAndPromoted()
+    {
+        // Two Worn Saddles resolved bring 6 Saddle Leathers. The worn Swift Saddle's tips offer its advance
+        // (jinjiebtn, its level-up row): mountEquipUp_ui_window's advance tab shows it and the Gilded Saddle it becomes
+        // for 3 leathers and 100 coins; btnJinJie (MEQUIP_AWAKE_UPGRADE 2) replaces it. The worn Gilded Saddle (quality
+        // 7) is offered the promotion (shengpin): the promotion tab, shengpinbtn (MEQUIP_PROMOTION) for 3 leathers
+        // makes it +1.
+        const string Resolve = "click zuoqi_main_ui_window/packItem_2\nframes 20\nclick equip_tips_ui_window/resolvebtn\nframes 20\n" +
+            "click error_ui_window/okBtn\n#until resolved into\nframes 20\nclick wancheng_ui_window/bgBtn\nframes 10\n";
+        string log;
+        string[] screens = Play("saddler",
+            "click main_ui_window/btn_mount\nframes 20\nclick zuoqi_main_ui_window/btn_pack_index\nframes 10\n" + Resolve + Resolve +
+            "click zuoqi_main_ui_window/equip1\nframes 20\nclick equip_tips_ui_window/jinjiebtn\nframes 30\nscreen\n" +
+            "click mountEquipUp_ui_window/btnJinJie\n#until advanced\nframes 20\nscreen\n" +
+            "click New_EquipAdvUp_ui_window/Btn\nframes 10\nclick mountEquipUp_ui_window/back_btn/back_btn\nframes 20\n" +
+            "click zuoqi_main_ui_window/equip1\nframes 20\nscreen\nclick equip_tips_ui_window/shengpin\nframes 30\n" +
+            "click mountEquipUp_ui_window/shengpinbtn\n#until promoted\nframes 20\nscreen\n",
+            4, out log);
+        string win = Window(screens[1], "mountEquipUp_ui_window");
+        Assert.Contains("  button tab2_btn\n", win);
+        Assert.Contains("  label name: [3fa7ff]Swift Saddle\n", win);
+        Assert.Contains("  label name: [3fa7ff]Gilded Saddle\n", win);
+        Assert.Contains("  label num: 100\n  button CostItem\n  label num: [d1ddec]6/3\n  label name: [4be432]Saddle Leather\n", win);
+        Assert.Contains("mount: Ann advanced 830101 into 830102, 3 of 830901 and coins 900 left", log);
+        Assert.Contains("  label EquipName: [ffe400]Gilded Saddle\n", Window(screens[2], "New_EquipAdvUp_ui_window"));
+        win = Window(screens[3], "equip_tips_ui_window");
+        Assert.Contains("  label label_name: [ffe400]Gilded Saddle\n", win);
+        Assert.Contains("  button unequipbtn\n  button shengpin\n", win);
+        Assert.Contains("mount: Ann promoted 830102 to +1, 0 of 830901 left", log);
+        win = Window(screens[4], "mountEquipUp_ui_window");
+        Assert.Contains("  label name: [ffe400]+1 Gilded Saddle\n", win);
+        Assert.Contains("  label pinjie: +1\n", win);
+    }
 }

@@ -15,8 +15,14 @@
 // new case), 2 takes the worn one off into the bag; the reply (mequipChangeRsp) deletes and adds the pieces moved.
 // MEQUIP_AWAKE_UPGRADE's action 4 sells a bag piece, MEQUIP_NEWSELL the pieces it lists, each for its row's price
 // in coins; MEQUIP_RESLOVE resolves a bag piece (by id and case, or all of the listed mount qualities) into its
-// row's materials (equipResolveRsp); a worn piece is neither sold nor resolved. Awakening (action 1) and promotion
-// (2) need pieces of quality 7 (orange) and up, which no role owns here: refused.
+// row's materials (equipResolveRsp); a worn piece is neither sold nor resolved. MEQUIP_AWAKE_UPGRADE's action 2
+// advances a worn piece with a level-up row (the Swift Saddle into the orange Gilded Saddle, mount quality 7): its
+// material and coins taken (short ERRNO_ITEM_LESS / ERRNO_GOLD_LESS, ERRNO_DIAMOND_LESS when the client asked to buy
+// the material), the piece replaced (mequipChangeRsp: the old deleted, the new added). MEQUIP_PROMOTION raises a worn
+// piece of mount quality 7 and up by one promotion level for its level's material (short refused the same way; it
+// always succeeds, rate 0), replied as a changed piece. The catalogue matches
+// tools/start-tables/rows/ResEquipLevelupList.growth58.json and ResEquipQualityList.growth58.json. Awakening
+// (action 1) is refused: no piece has an awakened form.
 using System;
 using System.Collections.Generic;
 
@@ -36,12 +42,26 @@ namespace GameServer
             public tortador.AttrAdv Quenched;
         }
 
-        const int Saddle = 830101, KeepPrice = 60, WornSaddle = 830001, Leather = 830901;
+        const int Saddle = 830101, KeepPrice = 60, WornSaddle = 830001, Leather = 830901, GildedSaddle = 830102;
+
+        // advance: piece -> {the piece it becomes, its mount quality, material, its count, coins}
+        static readonly Dictionary<int, int[]> Advances = new Dictionary<int, int[]>
+        {
+            { Saddle, new[] { GildedSaddle, 7, Leather, 3, 100 } },
+        };
+
+        // promotion level -> {material, its count} to the next level (the top level has no row)
+        static readonly Dictionary<int, int[]> Promotions = new Dictionary<int, int[]>
+        {
+            { 0, new[] { Leather, 3 } },
+        };
+
+        const int PromotionQuality = 7;
 
         /// <summary>The coins a piece sells for (its row's price).</summary>
         static int Price(int id)
         {
-            return id == Saddle ? 50 : id == WornSaddle ? 20 : 0;
+            return id == Saddle ? 50 : id == WornSaddle ? 20 : id == GildedSaddle ? 100 : 0;
         }
 
         static tortador.AttrAdv Attr(int id, int score, int hp, int attack, int defense)
@@ -117,12 +137,13 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_AWAKE_UPGRADE, AwakeUpgrade);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_NEWSELL, Sell);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_RESLOVE, Resolve);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_MEQUIP_PROMOTION, Promote);
         }
 
         /// <summary>A copy of the piece under another case (the client keys its pieces by id and case).</summary>
         static tortador.MEquip Moved(tortador.MEquip e, int caseId)
         {
-            tortador.MEquip m = new tortador.MEquip { mequip_id = e.mequip_id, equip_id = e.equip_id, case_id = caseId, pos = e.pos, mequip_quality = e.mequip_quality };
+            tortador.MEquip m = new tortador.MEquip { mequip_id = e.mequip_id, equip_id = e.equip_id, case_id = caseId, pos = e.pos, mequip_quality = e.mequip_quality, promotion_lev = e.promotion_lev };
             m.attrs.AddRange(e.attrs);
             return m;
         }
@@ -214,6 +235,11 @@ namespace GameServer
             tortador.CSMEquipAwakeUpgradeReq req = call.Body != null ? call.Body.mequipAwakeUpgradeReq : null;
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
             List<tortador.MEquip> sold = null;
+            if (call.Role != null && req != null && req.action == 2)
+            {
+                Advance(call, req);
+                return;
+            }
             if (call.Role != null && req != null && req.action == 4)
             {
                 sold = SellPieces(call, new List<int[]> { new[] { req.mequip_id, req.case_id } }, changed);
@@ -228,6 +254,92 @@ namespace GameServer
             tortador.SCPackageBody body = new tortador.SCPackageBody { mequipChangeRsp = new tortador.SCMEquipChangeRsp() };
             body.mequipChangeRsp.delMEquips.AddRange(sold);
             call.Reply(body);
+        }
+
+        /// <summary>Takes a material and coins from the bag; false (nothing taken, refused) when either is short.</summary>
+        static bool Pay(Call call, int item, int count, int coins, bool buy, List<tortador.BagItem> changed, string what)
+        {
+            lock (call.Role.Feature<BagFeature.State>())
+            {
+                int has = BagFeature.Count(call.Role, item), gold = BagFeature.Count(call.Role, BagFeature.Coin);
+                if (has < count || gold < coins)
+                {
+                    Log.Line("mount: " + call.Role.Name + " cannot " + what + ": " + has + " of " + item + " (needs " + count + "), coins " + gold + " (needs " + coins + ")");
+                    call.Fail(has < count ? (buy ? tortador.CS_ERRNO.ERRNO_DIAMOND_LESS : tortador.CS_ERRNO.ERRNO_ITEM_LESS) : tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                    return false;
+                }
+                BagFeature.Add(call.Role, item, -count, changed);
+                BagFeature.Add(call.Role, BagFeature.Coin, -coins, changed);
+            }
+            return true;
+        }
+
+        /// <summary>A worn piece's advance (action 2): its row's material and coins for the piece it becomes.</summary>
+        static void Advance(Call call, tortador.CSMEquipAwakeUpgradeReq req)
+        {
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCMEquipChangeRsp rsp = new tortador.SCMEquipChangeRsp();
+            lock (s)
+            {
+                tortador.MEquip e = s.Equips.Find(x => x.mequip_id == req.mequip_id && x.case_id == req.case_id);
+                int[] row;
+                if (e == null || e.case_id != 0 || !Advances.TryGetValue(e.mequip_id, out row))
+                {
+                    Log.Line("mount: " + call.Role.Name + " cannot advance " + req.mequip_id + " case " + req.case_id);
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                if (!Pay(call, row[2], row[3], row[4], req.is_diamond != 0, changed, "advance " + e.mequip_id))
+                {
+                    return;
+                }
+                tortador.MEquip to = Moved(e, 0);
+                to.mequip_id = to.equip_id = row[0];
+                to.mequip_quality = row[1];
+                s.Equips[s.Equips.IndexOf(e)] = to;
+                rsp.delMEquips.Add(e);
+                rsp.addMEquips.Add(to);
+                Log.Line("mount: " + call.Role.Name + " advanced " + e.mequip_id + " into " + to.mequip_id + ", " + BagFeature.Count(call.Role, row[2]) +
+                    " of " + row[2] + " and coins " + BagFeature.Count(call.Role, BagFeature.Coin) + " left");
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody { mequipChangeRsp = rsp });
+        }
+
+        /// <summary>A worn orange piece's promotion (MEQUIP_PROMOTION): its level's material for the next level.</summary>
+        static void Promote(Call call)
+        {
+            tortador.CSEquipPromotionReq req = call.Body != null ? call.Body.equipPromotionReq : null;
+            if (call.Role == null || req == null || req.id == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCMEquipChangeRsp rsp = new tortador.SCMEquipChangeRsp();
+            lock (s)
+            {
+                tortador.MEquip e = s.Equips.Find(x => x.mequip_id == req.id.equip_id && x.case_id == req.id.case_id);
+                int[] cost;
+                if (e == null || e.case_id != 0 || e.mequip_quality < PromotionQuality || !Promotions.TryGetValue(e.promotion_lev, out cost))
+                {
+                    Log.Line("mount: " + call.Role.Name + " cannot promote " + req.id.equip_id + " case " + req.id.case_id);
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                if (!Pay(call, cost[0], cost[1], 0, req.is_diamond != 0, changed, "promote " + e.mequip_id))
+                {
+                    return;
+                }
+                e.promotion_lev++;
+                e.promotion_rate = 0;
+                rsp.dataChange.Add(e);
+                Log.Line("mount: " + call.Role.Name + " promoted " + e.mequip_id + " to +" + e.promotion_lev + ", " + BagFeature.Count(call.Role, cost[0]) + " of " + cost[0] + " left");
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody { mequipChangeRsp = rsp });
         }
 
         static void Sell(Call call)
