@@ -253,10 +253,12 @@ public class CombatTests
         Assert.DoesNotContain("[window] play_ui_window\n", screens[8]);
 
         // The first level left idle: its 180 s ran out (the hero still standing), the loss is reported
-        // (CSPworldFinishReq, status 0) and the lose window shows the weakest module, the cards (none placed: grade C
-        // against the level's row); its return reports the loss again and goes back to the city, no error shown.
+        // (CSPworldFinishReq, status 0) and the lose window shows the weakest modules, those at 0: the ornaments (level 0)
+        // and the cards (none placed), grade C against the level's row; its return reports the loss again and goes back
+        // to the city, no error shown.
         string lose = Window(screens[9], "lose_ui_window");
-        Assert.Contains("  label zdl_C: C\n  label label: Cards\n  button go1\n  button btn_return\n", lose);
+        Assert.Contains("  label zdl_C: C\n  label label: Weapons\n  button go1\n  label zdl_C: C\n  label label: Cards\n  button go2\n" +
+            "  button btn_return\n", lose);
         Assert.Contains("dungeon: Kai lost 10101", log);
         Assert.Contains("[window] juxianzhuang_ui_window\n", screens[10]);
         Assert.DoesNotContain("[window] error_ui_window\n", screens[10]);

@@ -448,4 +448,32 @@ public class GrowthTests
         Assert.Contains("  label name: [ffe400]+1 Gilded Saddle\n", win);
         Assert.Contains("  label pinjie: +1\n", win);
     }
+
+    [Fact]
+    public void TheOrnamentsOpenFromTheBagAndOneIsStrengthenedToItsTop()
+    {
+        // The bag's step4 (EquipSystem, open from level 1) opens the ornaments: six at level 0 (CWS_INFO's shipin_Info),
+        // adding nothing. btn_final (SHIPIN_STRENGT) raises the Jade Pendant to +1 for 100 coins: its life counts, the
+        // ornaments' combat value 20. Pressed again at the top level: the tip, nothing asked. detailBtn lists the
+        // ornaments' attributes.
+        string log;
+        string[] screens = Play("jeweller",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/step4\nframes 30\nscreen\n" +
+            "click ornament_main_ui_window/btn_final\n#until strengthened\nframes 60\nscreen\n" +
+            "click ornament_main_ui_window/btn_final\nframes 10\nscreen\n" +
+            "click ornament_main_ui_window/detailBtn\nframes 20\nscreen\n",
+            4, out log);
+        string win = Window(screens[1], "ornament_main_ui_window");
+        Assert.Contains("  label value: 0\n  button equip1\n  button equip2\n", win);
+        Assert.Contains("  label weapon_name: [3fa7ff]Jade Pendant\n", win);
+        Assert.Contains("ornament: Ann strengthened 1001 to level 1, coins 900", log);
+        win = Window(screens[2], "ornament_main_ui_window");
+        Assert.Contains("  label value: 20\n  button equip1\n  label label: +1\n  label num: [4be432]+1\n", win);
+        Assert.Contains("  label weapon_name: [3fa7ff]Jade Pendant+1\n  label old_Num: [f6f5ff]Life: 200\n", win);
+        Assert.Contains("  label txt_info: Already at the top level\n", Window(screens[3], "tips_ui_window"));
+        Assert.Equal(1, log.Split("SHIPIN_STRENGT").Length - 1);
+        Assert.Contains("  label title_label: [d1ddec]Ornament attributes\n  label content: [d1ddec]Life:   [19d42b] +200\n",
+            Window(screens[4], "attr_tips_ui_window"));
+        Assert.DoesNotContain("[NO LABEL]", Window(screens[1], "ornament_main_ui_window") + Window(screens[2], "ornament_main_ui_window"));
+    }
 }
