@@ -415,13 +415,14 @@ public class GrowthTests
     }
 
     [Fact]
-    public void AWornSaddleIsAdvancedIntoAGoldOneAndPromoted()
+    public void AWornSaddleIsAdvancedIntoAGoldOnePromotedAndAwakened()
     {
         // Two Worn Saddles resolved bring 6 Saddle Leathers. The worn Swift Saddle's tips offer its advance
         // (jinjiebtn, its level-up row): mountEquipUp_ui_window's advance tab shows it and the Gilded Saddle it becomes
         // for 3 leathers and 100 coins; btnJinJie (MEQUIP_AWAKE_UPGRADE 2) replaces it. The worn Gilded Saddle (quality
         // 7) is offered the promotion (shengpin): the promotion tab, shengpinbtn (MEQUIP_PROMOTION) for 3 leathers
-        // makes it +1.
+        // makes it +1. The window's awakening tab (tab1; the tips offer none) shows it and its awakened form, the Dragon
+        // Saddle, for 200 coins; btn_awake (MEQUIP_AWAKE_UPGRADE 1) awakens it, fully (one stage).
         const string Resolve = "click zuoqi_main_ui_window/packItem_2\nframes 20\nclick equip_tips_ui_window/resolvebtn\nframes 20\n" +
             "click error_ui_window/okBtn\n#until resolved into\nframes 20\nclick wancheng_ui_window/bgBtn\nframes 10\n";
         string log;
@@ -431,8 +432,10 @@ public class GrowthTests
             "click mountEquipUp_ui_window/btnJinJie\n#until advanced\nframes 20\nscreen\n" +
             "click New_EquipAdvUp_ui_window/Btn\nframes 10\nclick mountEquipUp_ui_window/back_btn/back_btn\nframes 20\n" +
             "click zuoqi_main_ui_window/equip1\nframes 20\nscreen\nclick equip_tips_ui_window/shengpin\nframes 30\n" +
-            "click mountEquipUp_ui_window/shengpinbtn\n#until promoted\nframes 20\nscreen\n",
-            4, out log);
+            "click mountEquipUp_ui_window/shengpinbtn\n#until promoted\nframes 20\nscreen\n" +
+            "click New_EquipAdvUp_ui_window/Btn\nframes 10\nclick mountEquipUp_ui_window/tab1_btn\nframes 20\nscreen\n" +
+            "click mountEquipUp_ui_window/btn_awake\n#until awakened\nframes 20\nscreen\n",
+            6, out log);
         string win = Window(screens[1], "mountEquipUp_ui_window");
         Assert.Contains("  button tab2_btn\n", win);
         Assert.Contains("  label name: [3fa7ff]Swift Saddle\n", win);
@@ -447,6 +450,14 @@ public class GrowthTests
         win = Window(screens[4], "mountEquipUp_ui_window");
         Assert.Contains("  label name: [ffe400]+1 Gilded Saddle\n", win);
         Assert.Contains("  label pinjie: +1\n", win);
+        win = Window(screens[5], "mountEquipUp_ui_window");
+        Assert.Contains("  label name: [ffe400]+1 Gilded Saddle\n  label pinjie: +1\n  label label_star: ★★★\n  label name: [ffe400]+1 Dragon Saddle\n", win);
+        Assert.Contains("  label txt_num: [d1ddec]900/200\n  label name: [ffffff]Coins\n", win);
+        Assert.Contains("mount: Ann awakened 830102 into 830103, coins 700 left", log);
+        win = Window(screens[6], "mountEquipUp_ui_window");
+        Assert.Contains("  label stage_label: Fully awakened\n", win);
+        Assert.Contains("  button btn_awake_complete\n", win);
+        Assert.Contains("  label EquipName: [ffe400]+1 Dragon Saddle\n", Window(screens[6], "New_EquipAdvUp_ui_window"));
     }
 
     [Fact]

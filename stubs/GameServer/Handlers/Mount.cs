@@ -16,13 +16,16 @@
 // MEQUIP_AWAKE_UPGRADE's action 4 sells a bag piece, MEQUIP_NEWSELL the pieces it lists, each for its row's price
 // in coins; MEQUIP_RESLOVE resolves a bag piece (by id and case, or all of the listed mount qualities) into its
 // row's materials (equipResolveRsp); a worn piece is neither sold nor resolved. MEQUIP_AWAKE_UPGRADE's action 2
-// advances a worn piece with a level-up row (the Swift Saddle into the orange Gilded Saddle, mount quality 7): its
+// advances a worn piece with a level-up row (the Swift Saddle into the gold Gilded Saddle, mount quality 7): its
 // material and coins taken (short ERRNO_ITEM_LESS / ERRNO_GOLD_LESS, ERRNO_DIAMOND_LESS when the client asked to buy
 // the material), the piece replaced (mequipChangeRsp: the old deleted, the new added). MEQUIP_PROMOTION raises a worn
 // piece of mount quality 7 and up by one promotion level for its level's material (short refused the same way; it
 // always succeeds, rate 0), replied as a changed piece. The catalogue matches
-// tools/start-tables/rows/ResEquipLevelupList.growth58.json and ResEquipQualityList.growth58.json. Awakening
-// (action 1) is refused: no piece has an awakened form.
+// tools/start-tables/rows/ResEquipLevelupList.growth58.json and ResEquipQualityList.growth58.json. Action 1
+// awakens a worn piece of mount quality 7 and up with an awakened form by one stage for its row's material (the
+// Gilded Saddle: 200 coins, one stage): a stage short of the last is kept on the piece (mequip_awake, replied as a
+// changed piece); the last makes it its awakened form (the Dragon Saddle, stage 0; the old deleted, the new added).
+// The catalogue matches tools/start-tables/rows/ResItemsList.growth58.json (getequip, awake, equip).
 using System;
 using System.Collections.Generic;
 
@@ -57,6 +60,12 @@ namespace GameServer
         };
 
         const int PromotionQuality = 7;
+
+        // awakening: piece -> {its awakened form, its stages, material, its count}
+        static readonly Dictionary<int, int[]> Awakenings = new Dictionary<int, int[]>
+        {
+            { GildedSaddle, new[] { 830103, 1, BagFeature.Coin, 200 } },
+        };
 
         /// <summary>The coins a piece sells for (its row's price).</summary>
         static int Price(int id)
@@ -240,6 +249,11 @@ namespace GameServer
                 Advance(call, req);
                 return;
             }
+            if (call.Role != null && req != null && req.action == 1)
+            {
+                Awaken(call, req);
+                return;
+            }
             if (call.Role != null && req != null && req.action == 4)
             {
                 sold = SellPieces(call, new List<int[]> { new[] { req.mequip_id, req.case_id } }, changed);
@@ -268,8 +282,14 @@ namespace GameServer
                     call.Fail(has < count ? (buy ? tortador.CS_ERRNO.ERRNO_DIAMOND_LESS : tortador.CS_ERRNO.ERRNO_ITEM_LESS) : tortador.CS_ERRNO.ERRNO_GOLD_LESS);
                     return false;
                 }
-                BagFeature.Add(call.Role, item, -count, changed);
-                BagFeature.Add(call.Role, BagFeature.Coin, -coins, changed);
+                if (count > 0)
+                {
+                    BagFeature.Add(call.Role, item, -count, changed);
+                }
+                if (coins > 0)
+                {
+                    BagFeature.Add(call.Role, BagFeature.Coin, -coins, changed);
+                }
             }
             return true;
         }
@@ -307,7 +327,48 @@ namespace GameServer
             call.Reply(new tortador.SCPackageBody { mequipChangeRsp = rsp });
         }
 
-        /// <summary>A worn orange piece's promotion (MEQUIP_PROMOTION): its level's material for the next level.</summary>
+        /// <summary>A worn gold piece's awakening (action 1): one stage for its row's material, the last its awakened form.</summary>
+        static void Awaken(Call call, tortador.CSMEquipAwakeUpgradeReq req)
+        {
+            State s = Of(call.Role);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCMEquipChangeRsp rsp = new tortador.SCMEquipChangeRsp();
+            lock (s)
+            {
+                tortador.MEquip e = s.Equips.Find(x => x.mequip_id == req.mequip_id && x.case_id == req.case_id);
+                int[] row;
+                if (e == null || e.case_id != 0 || e.mequip_quality < PromotionQuality || !Awakenings.TryGetValue(e.mequip_id, out row))
+                {
+                    Log.Line("mount: " + call.Role.Name + " cannot awaken " + req.mequip_id + " case " + req.case_id);
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                bool coins = row[2] == BagFeature.Coin;
+                if (!Pay(call, coins ? 0 : row[2], coins ? 0 : row[3], coins ? row[3] : 0, req.is_diamond != 0, changed, "awaken " + e.mequip_id))
+                {
+                    return;
+                }
+                if (e.mequip_awake + 1 < row[1])
+                {
+                    e.mequip_awake++;
+                    rsp.dataChange.Add(e);
+                }
+                else
+                {
+                    tortador.MEquip to = Moved(e, 0);
+                    to.mequip_id = to.equip_id = row[0];
+                    s.Equips[s.Equips.IndexOf(e)] = to;
+                    rsp.delMEquips.Add(e);
+                    rsp.addMEquips.Add(to);
+                }
+                Log.Line("mount: " + call.Role.Name + " awakened " + e.mequip_id + (rsp.addMEquips.Count > 0 ? " into " + row[0] : " to stage " + e.mequip_awake) +
+                    ", coins " + BagFeature.Count(call.Role, BagFeature.Coin) + " left");
+            }
+            BagFeature.PushChange(call, changed);
+            call.Reply(new tortador.SCPackageBody { mequipChangeRsp = rsp });
+        }
+
+        /// <summary>A worn gold piece's promotion (MEQUIP_PROMOTION): its level's material for the next level.</summary>
         static void Promote(Call call)
         {
             tortador.CSEquipPromotionReq req = call.Body != null ? call.Body.equipPromotionReq : null;
