@@ -255,12 +255,12 @@ public class CombatTests
 
         // The first level left idle: its 180 s ran out (the hero still standing), the loss is reported
         // (CSPworldFinishReq, status 0) and the lose window shows the three weakest modules of those open (functions
-        // 6, 33, 1, 3), each with its grade against the level's row: the cards (none placed), the guardian beasts
-        // (none) and the skills; its return reports the loss again and goes back to the city, no error shown. The
-        // small chat there shows the ride button (function 37).
+        // 6, 33, 1, 3, 4), each with its grade against the level's row: the ornaments (level 0), the cards (none
+        // placed) and the guardian beasts (none); its return reports the loss again and goes back to the city, no error
+        // shown. The small chat there shows the ride button (function 37).
         string lose = Window(screens[9], "lose_ui_window");
-        Assert.Contains("  label zdl_C: C\n  label label: Cards\n  button go1\n  label zdl_C: C\n  label label: Guardian Beast\n" +
-            "  button go2\n  label zdl_B: B\n  label label: Skills\n  button go3\n  button btn_return\n", lose);
+        Assert.Contains("  label zdl_C: C\n  label label: Weapons\n  button go1\n  label zdl_C: C\n  label label: Cards\n" +
+            "  button go2\n  label zdl_C: C\n  label label: Guardian Beast\n  button go3\n  button btn_return\n", lose);
         Assert.Contains("dungeon: Kai lost 10101", log);
         Assert.Contains("[window] juxianzhuang_ui_window\n", screens[10]);
         Assert.Contains("  button mount_btn\n", Window(screens[10], "main_chat_ui_window"));

@@ -34,7 +34,7 @@ public class GrowthTests
         string output;
         try
         {
-            output = StartRun.RunUntil(Login(account) + commands, StartRun.CopyData());
+            output = StartRun.RunUntil(Login(account) + commands, StartRun.CopyData(), server: server);
         }
         finally
         {
@@ -397,5 +397,105 @@ public class GrowthTests
         Assert.Contains("  label txt_info: Sold 1 for 20 coins\n", Window(screens[10], "tips_ui_window"));
         Assert.Contains("  label num_label: 1070\n", Window(screens[10], "zuoqi_main_ui_window"));
         Assert.DoesNotContain("[NO LABEL]", string.Concat(screens));
+    }
+
+    [Fact]
+    public void TheFormationRisesToItsNextLevelWithTheSmallGiftsBooks()
+    {
+        // The Small Gift brings 310 formation books (410 in all); the place upgrade's ten, without its animation
+        // (skipAnim), raises every place to level 3 (360 books): upgradeBtn then shows the level's cost (50), and
+        // PHALANX_LEVEL_UP raises the formation to Goose Line with a fourth place.
+        string log;
+        string[] screens = Play("former",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/packItem_0\nframes 30\nclick pricebag_ui_window/okbtn\nframes 100\n" +
+            "click wancheng_ui_window/bgBtn\nframes 10\nclick weapon_main_ui_window/back_btn/back_btn\nframes 10\n" +
+            "click main_ui_window/btn_phalanx\nframes 20\nclick phalanx_ui_window/upgradeBtn1\nframes 20\n" +
+            "click phalanx_upgrade_ui_window/skipAnim\nframes 5\nclick phalanx_upgrade_ui_window/btn/btn\n" +
+            "#until books 110\nframes 200\nclick phalanx_upgrade_ui_window/btn/btn\n#until books 50\nframes 200\nscreen\n" +
+            "click phalanx_ui_window/upgradeBtn\n#until raised the formation\nframes 10\nscreen\n",
+            2, out log);
+        string win = Window(screens[1], "phalanx_ui_window");
+        Assert.Contains("  label label1: Crane Wing\n  label num: [0eef48]9\n", win);
+        Assert.Contains("  button upgradeBtn\n  label cost: [f6f5ff]50\n", win);
+        Assert.DoesNotContain("upgradeBtn1", win);
+        Assert.Contains("phalanx: Ann raised the formation to level 2, books 0", log);
+        win = Window(screens[2], "phalanx_ui_window");
+        Assert.Contains("  label label1: Goose Line\n  label num: [0eef48]10\n", win);
+        Assert.Contains("  button item4\n  label label: \n  label num: +10%\n", win);
+        Assert.Contains("  button upgradeBtn1\n", win);
+    }
+
+    [Fact]
+    public void AWornSaddleIsAdvancedIntoAGoldOnePromotedAndAwakened()
+    {
+        // Two Worn Saddles resolved bring 6 Saddle Leathers. The worn Swift Saddle's tips offer its advance
+        // (jinjiebtn, its level-up row): mountEquipUp_ui_window's advance tab shows it and the Gilded Saddle it becomes
+        // for 3 leathers and 100 coins; btnJinJie (MEQUIP_AWAKE_UPGRADE 2) replaces it. The worn Gilded Saddle (quality
+        // 7) is offered the promotion (shengpin): the promotion tab, shengpinbtn (MEQUIP_PROMOTION) for 3 leathers
+        // makes it +1. The window's awakening tab (tab1; the tips offer none) shows it and its awakened form, the Dragon
+        // Saddle, for 200 coins; btn_awake (MEQUIP_AWAKE_UPGRADE 1) awakens it, fully (one stage).
+        const string Resolve = "click zuoqi_main_ui_window/packItem_2\nframes 20\nclick equip_tips_ui_window/resolvebtn\nframes 20\n" +
+            "click error_ui_window/okBtn\n#until resolved into\nframes 20\nclick wancheng_ui_window/bgBtn\nframes 10\n";
+        string log;
+        string[] screens = Play("saddler",
+            "click main_ui_window/btn_mount\nframes 20\nclick zuoqi_main_ui_window/btn_pack_index\nframes 10\n" + Resolve + Resolve +
+            "click zuoqi_main_ui_window/equip1\nframes 20\nclick equip_tips_ui_window/jinjiebtn\nframes 30\nscreen\n" +
+            "click mountEquipUp_ui_window/btnJinJie\n#until advanced\nframes 20\nscreen\n" +
+            "click New_EquipAdvUp_ui_window/Btn\nframes 10\nclick mountEquipUp_ui_window/back_btn/back_btn\nframes 20\n" +
+            "click zuoqi_main_ui_window/equip1\nframes 20\nscreen\nclick equip_tips_ui_window/shengpin\nframes 30\n" +
+            "click mountEquipUp_ui_window/shengpinbtn\n#until promoted\nframes 20\nscreen\n" +
+            "click New_EquipAdvUp_ui_window/Btn\nframes 10\nclick mountEquipUp_ui_window/tab1_btn\nframes 20\nscreen\n" +
+            "click mountEquipUp_ui_window/btn_awake\n#until awakened\nframes 20\nscreen\n",
+            6, out log);
+        string win = Window(screens[1], "mountEquipUp_ui_window");
+        Assert.Contains("  button tab2_btn\n", win);
+        Assert.Contains("  label name: [3fa7ff]Swift Saddle\n", win);
+        Assert.Contains("  label name: [3fa7ff]Gilded Saddle\n", win);
+        Assert.Contains("  label num: 100\n  button CostItem\n  label num: [d1ddec]6/3\n  label name: [4be432]Saddle Leather\n", win);
+        Assert.Contains("mount: Ann advanced 830101 into 830102, 3 of 830901 and coins 900 left", log);
+        Assert.Contains("  label EquipName: [ffe400]Gilded Saddle\n", Window(screens[2], "New_EquipAdvUp_ui_window"));
+        win = Window(screens[3], "equip_tips_ui_window");
+        Assert.Contains("  label label_name: [ffe400]Gilded Saddle\n", win);
+        Assert.Contains("  button unequipbtn\n  button shengpin\n", win);
+        Assert.Contains("mount: Ann promoted 830102 to +1, 0 of 830901 left", log);
+        win = Window(screens[4], "mountEquipUp_ui_window");
+        Assert.Contains("  label name: [ffe400]+1 Gilded Saddle\n", win);
+        Assert.Contains("  label pinjie: +1\n", win);
+        win = Window(screens[5], "mountEquipUp_ui_window");
+        Assert.Contains("  label name: [ffe400]+1 Gilded Saddle\n  label pinjie: +1\n  label label_star: ★★★\n  label name: [ffe400]+1 Dragon Saddle\n", win);
+        Assert.Contains("  label txt_num: [d1ddec]900/200\n  label name: [ffffff]Coins\n", win);
+        Assert.Contains("mount: Ann awakened 830102 into 830103, coins 700 left", log);
+        win = Window(screens[6], "mountEquipUp_ui_window");
+        Assert.Contains("  label stage_label: Fully awakened\n", win);
+        Assert.Contains("  button btn_awake_complete\n", win);
+        Assert.Contains("  label EquipName: [ffe400]+1 Dragon Saddle\n", Window(screens[6], "New_EquipAdvUp_ui_window"));
+    }
+
+    [Fact]
+    public void TheOrnamentsOpenFromTheBagAndOneIsStrengthenedToItsTop()
+    {
+        // The bag's step4 (EquipSystem, open from level 1) opens the ornaments: six at level 0 (CWS_INFO's shipin_Info),
+        // adding nothing. btn_final (SHIPIN_STRENGT) raises the Jade Pendant to +1 for 100 coins: its life counts, the
+        // ornaments' combat value 20. Pressed again at the top level: the tip, nothing asked. detailBtn lists the
+        // ornaments' attributes.
+        string log;
+        string[] screens = Play("jeweller",
+            "click beibao\nframes 30\nclick weapon_main_ui_window/step4\nframes 30\nscreen\n" +
+            "click ornament_main_ui_window/btn_final\n#until strengthened\nframes 60\nscreen\n" +
+            "click ornament_main_ui_window/btn_final\nframes 10\nscreen\n" +
+            "click ornament_main_ui_window/detailBtn\nframes 20\nscreen\n",
+            4, out log);
+        string win = Window(screens[1], "ornament_main_ui_window");
+        Assert.Contains("  label value: 0\n  button equip1\n  button equip2\n", win);
+        Assert.Contains("  label weapon_name: [3fa7ff]Jade Pendant\n", win);
+        Assert.Contains("ornament: Ann strengthened 1001 to level 1, coins 900", log);
+        win = Window(screens[2], "ornament_main_ui_window");
+        Assert.Contains("  label value: 20\n  button equip1\n  label label: +1\n  label num: [4be432]+1\n", win);
+        Assert.Contains("  label weapon_name: [3fa7ff]Jade Pendant+1\n  label old_Num: [f6f5ff]Life: 200\n", win);
+        Assert.Contains("  label txt_info: Already at the top level\n", Window(screens[3], "tips_ui_window"));
+        Assert.Equal(1, log.Split("SHIPIN_STRENGT").Length - 1);
+        Assert.Contains("  label title_label: [d1ddec]Ornament attributes\n  label content: [d1ddec]Life:   [19d42b] +200\n",
+            Window(screens[4], "attr_tips_ui_window"));
+        Assert.DoesNotContain("[NO LABEL]", Window(screens[1], "ornament_main_ui_window") + Window(screens[2], "ornament_main_ui_window"));
     }
 }
