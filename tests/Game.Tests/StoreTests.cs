@@ -117,7 +117,8 @@ public class StoreTests
 
     /// <summary>
     /// The top bar's add_gold_btn opens the charge window (its packs from the diamond rows, the VIP progress);
-    /// buying a pack on the editor platform sends the GM command buy_diamond, which the server refuses: an error
+    /// its ico_pricebag (the role never charged) shows the first charge's gift (award 400010), whose get_label goes
+    /// back to the charge window; buying a pack on the editor platform sends the GM command buy_diamond, which the server refuses: an error
     /// window, the diamonds still 0. The charge window's btn_checkout opens the VIP window: the role's VIP
     /// level 0 with its points, and the rights of VIP 1, paged to VIP 2.
     /// </summary>
@@ -127,25 +128,31 @@ public class StoreTests
         string log;
         string[] s = Play("payer", "Pat",
             "click juxianzhuang_ui_window/add_gold_btn\n#until logic: CS_LOGIC_CMD_DIAMOND_UIINFO\nframes 30\nscreen\n" +
+            "click charge__ui_window/ico_pricebag\nframes 30\nscreen\nclick first_charge_ui_window/get_label\nframes 30\n" +
             "click charge__ui_window/DiamondItem0/btn_buy\n#until gm: Pat buy_diamond\nframes 30\nscreen\n" +
             "click error_ui_window/okBtn\nframes 30\nclick charge__ui_window/btn_checkout\nframes 60\nscreen\n" +
-            "click vip_ui_window/nextBtn\nframes 30\nscreen\n", 4, out log);
+            "click vip_ui_window/nextBtn\nframes 30\nscreen\n", 5, out log);
 
         string charge = Window(s[1], "charge__ui_window");
         Assert.Contains("  label label_grade: 0\n  label label_sign: Charge 100 more for VIP 1\n  label label_progress: 0/100\n", charge);
         Assert.Contains("  label Label: 60\n  label btn_buy: 6.0 yuan\n  button btn_buy\n  label Label: 300\n  label btn_buy: 30.0 yuan\n", charge);
 
-        Assert.Contains("  label content: The payment was not made\n", Window(s[2], "error_ui_window"));
-        Assert.Contains("  label num_label: 1000\n  button icon\n  label num_label: 0\n", Window(s[2], "charge__ui_window"));
+        Assert.Contains("[window] first_charge_ui_window\n  button item1\n  label lable: [ffffff]Coins\n  label num: 10000\n", s[2]);
+        Assert.Contains("  label lable: [4be432]Strengthening Stone\n  label num: 5\n", s[2]);
+        Assert.DoesNotContain("button item4", s[2]);
+        Assert.DoesNotContain("[window] first_charge_ui_window", s[3]);
+
+        Assert.Contains("  label content: The payment was not made\n", Window(s[3], "error_ui_window"));
+        Assert.Contains("  label num_label: 1000\n  button icon\n  label num_label: 0\n", Window(s[3], "charge__ui_window"));
         Assert.Contains("gm: Pat buy_diamond 2 refused, diamonds 0", log);
 
-        string vip = Window(s[3], "vip_ui_window");
+        string vip = Window(s[4], "vip_ui_window");
         Assert.Contains("  label label_viplevel: VIP level v0\n  label label_vipPrice: Charge 100 more for VIP 1\n  label num: 0/100\n", vip);
         Assert.Contains("  label label_title: VIP 1 rights\n", vip);
         Assert.Contains(": 1.The wanderer's store opens\n", vip);
         Assert.Contains(": 2.Buy stamina 4 times a day\n", vip);
         Assert.Contains(": 3.Up to 15 skill points\n", vip);
-        vip = Window(s[4], "vip_ui_window");
+        vip = Window(s[5], "vip_ui_window");
         Assert.Contains("  label label_title: VIP 2 rights\n", vip);
         Assert.Contains(": 1.Buy stamina 6 times a day\n", vip);
         Assert.Contains(": 2.Up to 20 skill points\n", vip);
