@@ -10,10 +10,10 @@ using Xunit;
 /// city's guild button, role A founds a guild in the create window (an empty name and diamonds it lacks are
 /// refused before anything reaches the server; coins found it); role B finds it in the guild list, views it,
 /// has a guild of the same name refused by the server, applies, and A accepts B from the check tab, so both
-/// show B among the members; A renames the guild and B's window shows the new name. Then its management: A sets the
+/// show B among the members and the menu's ranking lists the guild; A renames the guild and B's window shows the new name. Then its management: A sets the
 /// notice (B sees it), makes B vice leader from B's row, B lets newcomers in without review (A sees the condition), A
 /// makes B elder and hands him the lead, B kicks A (her guild window closes), A finds the guild by search and joins
-/// it with one key, leaves it (B's list drops her), B calls the world to join, A applies after B asks for review again, is rejected with all
+/// it with one key, leaves it (B's list drops her), B calls the world to join, A touches the call in her world chat and applies by it after B asks for review again, is rejected with all
 /// applicants at once, applies again and is accepted. With no king, the main city's king icon shows the guilds that
 /// vie for the throne (none in the role's country). From the main city's country button, a role sees its country with the server's treasury and buildings, donates (the treasury rises;
 /// a donation beyond its coins is refused), activates a peerage with the feats and picks its salary once.
@@ -148,6 +148,14 @@ public class GuildTests
             Assert.Equal("260", fight);
             screen = Screen(a, "click guild_menu_ui_window/menu/log\nframes 30");
             Assert.Contains("label content: [48b4f2]Bob[d1ddec] joined the guild", screen);
+            // The menu's icon_rank: the zone's guilds ranked (GUILD_LIST), Lions first with its two members; its btn_view
+            // shows the guild.
+            screen = Screen(a, "click guild_menu_ui_window/icon_rank\nframes 30");
+            Assert.Contains("[window] guild_rank_ui_window\n  button bg_blk\n  label rank: 1\n  label name: Lions\n  label lv: 1\n  label num: 2/20\n", screen);
+            Assert.Contains("  label heroname: Ann\n", screen);
+            screen = TeamTests.Until(a, "click guild_rank_ui_window/rank_1/btn_view", "[window] guild_lookup_ui_window");
+            Assert.Matches(@"\[window\] guild_lookup_ui_window\n(  .*\n)*  label label_name: Lions\n  label label_num: 2/20\n", screen);
+            Screen(a, "click guild_lookup_ui_window/close\nframes 10\nclick guild_rank_ui_window/btn_close\nframes 10");
             screen = Screen(b, "frames 30");
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n", screen);
             Assert.Contains("[window] juxianzhuang_ui_window", screen);
@@ -250,12 +258,19 @@ public class GuildTests
             screen = Screen(b, "frames 30");
             Assert.Contains("label txt_info: Recruit call sent", screen);
             Assert.DoesNotContain("[window] guild_join_ui_window", screen);
+            // A, in no guild, has the call in her world chat: touched, it shows the guild, its notice and the combat value
+            // asked (guild_tips2_ui_window).
+            Assert.Contains("A guild calls for members: touch to see", Screen(a, "click main_chat_ui_window/bg\nframes 30"));
+            screen = Screen(a, "click chat_ui_window/0_chat_content_item_World\nframes 30");
+            Assert.Contains("[window] guild_tips2_ui_window\n  button bg_blk\n  label label: ApplyGuild Tigers recruits\n"
+                + "  label content: Welcome\n  label combatvalue: [19d42b]100\n", screen);
 
             // B asks for review again; A's application is turned down with all others at once, her next accepted.
             StartRun.Send(b, "click guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/setBtn\nframes 30\n"
                 + "click guild_recruit_ui_window/checkbox\nclick guild_recruit_ui_window/saveBtn");
             StartRun.WaitFor(server, "guild: Bob sets the join condition of \"Tigers\": combat 100, audit 1");
-            StartRun.Send(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 30");
+            // A applies by the call's btn2.
+            StartRun.Send(a, "click guild_tips2_ui_window/btn2\nframes 30");
             StartRun.WaitFor(server, "guild: Ann applies to \"Tigers\"");
             screen = Screen(b, "frames 30\nclick guild_menu_ui_window/menu/check\nframes 30");
             Assert.Contains("label name_label: [f9f8ec]Ann", screen);
@@ -263,7 +278,8 @@ public class GuildTests
             StartRun.WaitFor(server, "guild: Bob rejects 1 applicants of \"Tigers\"");
             screen = Screen(b, "frames 30");
             Assert.DoesNotContain("label name_label: [f9f8ec]Ann", screen);
-            StartRun.Send(a, "frames 10\nclick guild_tips_ui_window/confirm1Btn\nframes 10\nclick guild_main_ui_window/btn_apply\nframes 30");
+            StartRun.Send(a, "frames 10\nclick guild_tips_ui_window/confirm1Btn\nframes 10\nclick chat_ui_window/btn_hide\nframes 20\n"
+                + "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 30");
             StartRun.WaitFor(server, "guild: Ann applies to \"Tigers\"", StartRun.Peek(server).IndexOf("rejects 1 applicants"));
             StartRun.Send(b, "frames 30\nclick guild_menu_ui_window/btn_pass");
             StartRun.WaitFor(server, "guild: Bob accepts Ann into \"Tigers\"");
