@@ -46,7 +46,8 @@ public class CardTests
         // server, nothing taken. Its bond is activated. The formation's btn1 places it. Owning a card, the
         // dungeon's start opens the card select: the card taken in (the team of the dungeon,
         // CARD_CHANGETEAMMEMBER), btn_fight starts the fight. The fight won, three sweeps of the level and the
-        // gift bag bring the ore the star-up costs: it succeeds. The treasure pavilion's soul box shows the week's
+        // gift bag bring the ore the star-up costs: it succeeds. The cards' btn_pack lists the card items, whose
+        // Blade Shards btn_more combines into a Blade Core. The treasure pavilion's soul box shows the week's
         // card and the day's items; its draw is refused without its diamonds. Bob, made first, ranks above Ann:
         // her arena challenge opens the card select too (the arena's team, 5), btn_fight starts the fight and
         // hero_1 calls the card in it.
@@ -90,7 +91,10 @@ public class CardTests
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\n" +
                 "click cardInfo_ui_window/btn_sx\nframes 5\nscreen\nclick error_ui_window/okBtn\nframes 40\nscreen\n" +
                 "frames 30\nscreen\nclick New_CardStarUpSuc_ui_window/Btn\nframes 10\n" +
-                "click cardInfo_ui_window/back_btn/back_btn\nframes 10\nclick CardSys_ui_window/back_btn/back_btn\nframes 5\n" +
+                "click cardInfo_ui_window/back_btn/back_btn\nframes 10\n" +
+                "click CardSys_ui_window/btn_pack\nframes 30\nscreen\nclick pack_ui_window/btn_more\nframes 30\n" +
+                "click Combain_ui_window/Btn\n#until bag: Ann combined\nframes 30\nscreen\nclick Combain_ui_window/bgBtn\nframes 10\n" +
+                "click pack_ui_window/back_btn/back_btn\nframes 10\nclick CardSys_ui_window/back_btn/back_btn\nframes 5\n" +
                 "click ico_baozang\nframes 30\nscreen\n" +
                 "click lottery_ui_window/back_btn/back_btn\nframes 5\n" +
                 "click main_ui_window/btn_arena\nframes 60\nscreen\nclick pvp_main_ui_window/team_btn\nframes 30\n" +
@@ -99,14 +103,14 @@ public class CardTests
                 "click cardSelect_ui_window/btn_fight\nframes 30\nclick pvp_main_ui_window/duel_btn_0\nframes 30\nscreen\n" +
                 "click cardSelect_ui_window/1103_cardSelectItem\nframes 20\nclick cardSelect_ui_window/btn_fight\n#until [Time] Preload GameScene\nframes 30\nscreen\n" +
                 "click pvp_play_ui_window/hero_1\nframes 60\nscreen\n",
-                StartRun.CopyData(), maxFrames: 3000);
+                StartRun.CopyData(), maxFrames: 3000, server: server);
         }
         finally
         {
             log = StartRun.Stop(server);
         }
         string[] screens = output.Replace("\r", "").Split("> screen\n");
-        Assert.True(screens.Length == 28, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.True(screens.Length == 30, "screens: " + (screens.Length - 1) + "\n" + output);
 
         string win = Window(screens[1], "CardSys_ui_window");
         Assert.Contains("  button 1103_cardSysItem\n  label label_star: ★\n  label nameup: Shield Bearer\n  label btn_zhaohuan: Call\n", win);
@@ -217,34 +221,46 @@ public class CardTests
         Assert.Contains("  label ppName: Defense\n  label pre: 40\n  label now: 45\n", win);
         Assert.DoesNotContain("[NO LABEL]", win);
 
+        // The cards' btn_pack: the card items (pack_ui_window, state 2: three tabs), the Blade Shards chosen first, whose
+        // btn_more combines three into a Blade Core (BAG_COMPOSE): the items and the coins follow (530 - 50).
+        win = Window(screens[21], "pack_ui_window");
+        Assert.StartsWith("[window] pack_ui_window\n  button bgBtn\n  button btn\n  button btn\n  button btn\n  button packItem_0\n", win);
+        Assert.Contains("  label name: Blade Shard\n", win);
+        Assert.Contains("  label miaoshu_noshuxing: 3 shards make a Blade Core.\n  button btn_sell\n  button btn_more\n  label Label: Combine\n", win);
+        Assert.Contains("bag: Ann combined 1 of 200102", log);
+        win = Window(screens[22], "pack_ui_window");
+        Assert.Contains("  label num_label: 480\n", win);
+        Assert.Contains("  button packItem_2\n", win);
+        Assert.DoesNotContain("button packItem_2\n", Window(screens[21], "pack_ui_window"));
+
         // The soul box is a VIP right (constant 10023, VIP level 1): the unpaid role's pavilion shows no SoulBoxBtn.
-        win = Window(screens[21], "lottery_ui_window");
+        win = Window(screens[23], "lottery_ui_window");
         Assert.DoesNotContain("SoulBoxBtn", win);
 
         // The arena's defence team (team_btn, the card select's state 7): the card taken in raises the defence
         // combat (DefCombat alone re-sums it; each module's change re-sums it too); back restores the team the
         // window opened with (an event of nothing: all re-summed), so the select opens again at the first value;
         // taken in and kept, the arena shows it.
-        int defence0 = int.Parse(Label(Window(screens[22], "pvp_main_ui_window"), "value"));
-        int defence1 = int.Parse(Label(Window(screens[23], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
-        int defence2 = int.Parse(Label(Window(screens[24], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
+        int defence0 = int.Parse(Label(Window(screens[24], "pvp_main_ui_window"), "value"));
+        int defence1 = int.Parse(Label(Window(screens[25], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
+        int defence2 = int.Parse(Label(Window(screens[26], "cardSelect_ui_window"), "bg_zdl").Replace("Combat ", ""));
         Assert.True(defence1 > defence0, defence0 + " " + defence1);
         Assert.Equal(defence0, defence2);
-        Assert.Equal(defence1, int.Parse(Label(Window(screens[25], "pvp_main_ui_window"), "value")));
+        Assert.Equal(defence1, int.Parse(Label(Window(screens[27], "pvp_main_ui_window"), "value")));
         Assert.Contains("card: Ann team 7: 1103\n", log);
         Assert.Contains("card: Ann team 7: \n", log);
 
         // The arena: Bob is the opponent; the challenge opens the card select with the card at its two stars, the
         // touch takes it into the arena's team (5), btn_fight sends the challenge and the fight window opens.
-        Assert.Contains("  label name: Bob\n", Window(screens[25], "pvp_main_ui_window"));
-        win = Window(screens[25], "cardSelect_ui_window");
+        Assert.Contains("  label name: Bob\n", Window(screens[27], "pvp_main_ui_window"));
+        win = Window(screens[27], "cardSelect_ui_window");
         Assert.Contains("  button 1103_cardSelectItem\n  label stars: ★★\n  label name: Shield Bearer\n", win);
         Assert.Contains("card: Ann team 5: 1103", log);
         Assert.Contains("arena: Ann (rank 2) challenges Bob (rank 1)", log);
         Assert.True(log.IndexOf("card: Ann team 5: 1103", StringComparison.Ordinal) < log.IndexOf("arena: Ann (rank 2) challenges", StringComparison.Ordinal));
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[26]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n  label self_level: 1\n  label enemy_name: Bob\n", screens[28]);
         // hero_1 calls the card into the fight (it stays its time, constant 50016): the fight goes on.
-        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n", screens[27]);
-        Assert.DoesNotContain("[Exception]", screens[26] + screens[27]);
+        Assert.Contains("[window] pvp_play_ui_window\n  label self_name: Ann\n", screens[29]);
+        Assert.DoesNotContain("[Exception]", screens[28] + screens[29]);
     }
 }
