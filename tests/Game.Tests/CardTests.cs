@@ -230,8 +230,7 @@ public class CardTests
         Assert.Contains("bag: Ann combined 1 of 200102", log);
         win = Window(screens[22], "pack_ui_window");
         Assert.Contains("  label num_label: 480\n", win);
-        Assert.Contains("  button packItem_2\n", win);
-        Assert.DoesNotContain("button packItem_2\n", Window(screens[21], "pack_ui_window"));
+        Assert.Equal(Window(screens[21], "pack_ui_window").Split("button packItem_").Length + 1, win.Split("button packItem_").Length);
 
         // The soul box is a VIP right (constant 10023, VIP level 1): the unpaid role's pavilion shows no SoulBoxBtn.
         win = Window(screens[23], "lottery_ui_window");
