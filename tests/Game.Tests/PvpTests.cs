@@ -36,7 +36,8 @@ public class PvpTests
     /// Bob until the server settles the fight: Bob's client shows the lost duel, Ann's the won one; each returns to the
     /// city from it, and they fight a second time, where Bob's dropped area connection connects again (its reconnect
     /// bound to the duel) and nobody strikes until the fight's time runs out and the challenged wins (each side ready
-    /// once a duel).
+    /// once a duel); Ann's lose window's btn_strong takes her back to the city into growing stronger and its resource
+    /// guide, whose way to diamonds is the charge window.
     /// </summary>
     [Fact]
     public void AChallengeIsAcceptedAndBothClientsFightThroughTheAreaServer()
@@ -162,7 +163,23 @@ public class PvpTests
             }
             Assert.Contains("[window] lose_ui_window", Until(a, "frames 10", "label loseLabel: You lost the duel to Bob"));
             Assert.Contains("[window] LevelEnd_ui_window", Until(b, "frames 60", "label winLabel: You won the duel"));
-            Assert.Contains("[window] main_ui_window", Until(a, "click lose_ui_window/btn_return", "[window] juxianzhuang_ui_window"));
+            // Ann's btn_strong takes her back to the city and opens growing stronger there (newzdl_ui_window): her combat
+            // value, the go-stronger rows' modules, the first one's combat value and ways; its ziyuan the resource guide.
+            screen = Until(a, "click lose_ui_window/btn_strong", "[window] newzdl_ui_window");
+            Assert.Contains("[window] juxianzhuang_ui_window", screen);
+            Assert.Contains("[window] newzdl_ui_window\n  label label_title: Equipment combat value: ", screen);
+            Assert.Contains("  button 0_newzdl_btn\n  label name: Equipment\n", screen);
+            Assert.Contains("  label name: Formation\n", screen);
+            Assert.Contains("  label tittle: Strengthen\n  label describe: Strengthen your weakest piece\n  button itembtn\n", screen);
+            screen = Screen(a, "click newzdl_ui_window/ziyuan\nframes 30");
+            Assert.Contains("[window] ResourceGuide_ui_window\n", screen);
+            Assert.Contains("  button 0_resource_btn\n  label label: Diamonds\n", screen);
+            Assert.Contains("  label tittle: Recharge\n  label describe: Charge diamonds\n  button itembtn\n", screen);
+            // Its way (itembtn) to diamonds is the charge window.
+            Assert.Contains("label label_progress: 0/100\n", Until(a, "click ResourceGuide_ui_window/0_strongitem/itembtn", "[window] charge__ui_window\n"));
+            screen = Screen(a, "click charge__ui_window/btn_close\nframes 10\nclick ResourceGuide_ui_window/btn_close\nframes 30");
+            Assert.DoesNotContain("[window] newzdl_ui_window", screen);
+            Assert.DoesNotContain("[window] ResourceGuide_ui_window", screen);
             Assert.Contains("[window] main_ui_window", Until(b, "click LevelEnd_ui_window/Exit_btn", "[window] juxianzhuang_ui_window"));
             Assert.DoesNotContain("already entering scene", StartRun.Peek(a) + StartRun.Peek(b));
         }
