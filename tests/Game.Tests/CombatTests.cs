@@ -372,14 +372,14 @@ public class CombatTests
             // The idle hero's fall takes its own time (the bandits' blows are random, 600 to 1200 frames seen): the
             // wait is for the server's loss, reported by the client as the hero falls. The hard level starts on auto
             // (kept from the levels before): it is turned off as the fight window shows at the end of the hero's
-            // entrance (InsceneOver, which logs the missing msgeverywhere_ui_window), so the hero strikes each bandit
-            // once at most (a crit takes 2347 of its 3000 HP); on auto for 60 frames after the monsters came, two
+            // entrance (InsceneOver, 28 of the game's frames after the monsters are made, nothing logged), so the
+            // hero strikes each bandit once at most (a crit takes 2347 of its 3000 HP); on auto for 60 frames after the monsters came, two
             // crits felled both.
             output = StartRun.RunUntil(ToTheFight.Replace("screen\n", "") +
                 "click play_ui_window/Autobtn\n" + StartRun.BackInTheCity +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n" + StartRun.BackInTheCity +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level2/btn\nframes 30\nscreen\n" +
-                "click fuben_level_ui_window/btn_level_up\n#until window not found: RT_Window msgeverywhere_ui_window\nclick play_ui_window/Autobtn\n" +
+                "click fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 30\nclick play_ui_window/Autobtn\n" +
                 "#until dungeon: Kai lost 20102\nframes 30\nscreen\n" +
                 "click LevelEnd_ui_window/Resurrection_btn\n#until dungeon: Kai revives in 20102\nframes 10\nscreen\nclick play_ui_window/Autobtn\n" + StartRun.BackInTheCity + "screen\n",
                 StartRun.CopyData(), maxFrames: 3000, server: server);
