@@ -10,10 +10,12 @@ using Xunit;
 /// city's guild button, role A founds a guild in the create window (an empty name and diamonds it lacks are
 /// refused before anything reaches the server; coins found it); role B finds it in the guild list, views it,
 /// has a guild of the same name refused by the server, applies, and A accepts B from the check tab, so both
-/// show B among the members and the menu's ranking lists the guild; A renames the guild and B's window shows the new name. Then its management: A sets the
+/// show B among the members and the menu's ranking lists the guild; A renames the guild and B's window shows the
+/// new name. Then its management: A sets the
 /// notice (B sees it), makes B vice leader from B's row, B lets newcomers in without review (A sees the condition), A
 /// makes B elder and hands him the lead, B kicks A (her guild window closes), A finds the guild by search and joins
-/// it with one key, leaves it (B's list drops her), B calls the world to join, A touches the call in her world chat and applies by it after B asks for review again, is rejected with all
+/// it with one key, leaves it (B's list drops her), B calls the world to join, A touches the call in her world chat
+/// and applies by it after B asks for review again, is rejected with all
 /// applicants at once, applies again and is accepted. With no king, the main city's king icon shows the guilds that
 /// vie for the throne (none in the role's country). From the main city's country button, a role sees its country with the server's treasury and buildings, donates (the treasury rises;
 /// a donation beyond its coins is refused), activates a peerage with the feats and picks its salary once.
