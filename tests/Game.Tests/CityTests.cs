@@ -90,4 +90,50 @@ public class CityTests
         // A move away from the born point (47.26, 47.92, 58.76), which the position sync also sends standing still.
         Assert.Matches(@"city: Bob moves to \((?!4725,4792,5876\))-?\d+,-?\d+,-?\d+\), sent to 1 roles", log);
     }
+    /// <summary>
+    /// The main window's own buttons: the task list folds (closeTaskBtn) and opens again (openTaskBtn); the voice
+    /// channel list (hostBtn) closes (closeChannelBtn) and gives the task list back; the settings button
+    /// (menuBtn_set) opens the role's portrait window; the layout switch (state_switch) has no fight layout in the
+    /// main city (a tip). The country button (btn_countryBorder) takes the role into its capital, where the switches
+    /// change the fight layout (the areas' auto fight Autobtn_wild, the medicine) for the leisure one and back.
+    /// </summary>
+    [Fact]
+    public void TheMainWindowsButtonsFoldItsListsAndSwitchItsLayoutInTheCapital()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null;
+        try
+        {
+            a = StartRun.Begin();
+            TeamTests.LogIn(a, "hudann", "Ann", 1);
+            string screen = TeamTests.Until(a, "click closeTaskBtn", "button openTaskBtn");
+            Assert.DoesNotContain("button taskitem", screen);
+            screen = TeamTests.Until(a, "click openTaskBtn", "button taskitem");
+            Assert.Contains("  button closeTaskBtn\n", screen);
+            screen = TeamTests.Until(a, "click hostBtn", "button closeChannelBtn");
+            Assert.DoesNotContain("button taskitem", screen);
+            screen = TeamTests.Until(a, "click closeChannelBtn", "button taskitem");
+            Assert.DoesNotContain("button closeChannelBtn", screen);
+            screen = TeamTests.Until(a, "click menuBtn_set", "[window] myid_ui_window");
+            Assert.Contains("[window] myid_ui_window\n  label lv_label: 1\n  label playerNameLabel: Ann\n", screen);
+            TeamTests.Until(a, "click myid_ui_window/btn_close\nclick state_switch", "label txt_info: No fight layout here");
+
+            // Into the capital: the fight layout, then the leisure one (state_switch1) and back (state_switch).
+            screen = TeamTests.Until(a, "click btn_countryBorder", "label state_label: Qingqiu");
+            StartRun.WaitFor(server, "portal: Ann enters area ");
+            screen = TeamTests.Until(a, "frames 10", "button Autobtn_wild");
+            Assert.Contains("  button state_switch1\n", screen);
+            Assert.Contains("  button medicine\n", screen);
+            screen = TeamTests.Until(a, "click state_switch1", "button state_switch\n");
+            Assert.DoesNotContain("button Autobtn_wild", screen);
+            Assert.DoesNotContain("button medicine", screen);
+            screen = TeamTests.Until(a, "click state_switch", "button state_switch1\n");
+            Assert.Contains("  button Autobtn_wild\n", screen);
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            StartRun.Stop(server);
+        }
+    }
 }
