@@ -226,6 +226,10 @@ public class TeamTests
             Until(b, "click teamMap_result_ui_window/btn_exit\nframes 60", "[window] main_ui_window");
             maps = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item40/btn_goahead\nframes 30");
             Assert.Contains("  label left_time: Entries today: 2\n", maps);
+            // A leaves by the map's bar (btn_quitTeamFuben), asked first: back to the city too.
+            screen = Until(a, "click juxianzhuang_ui_window/btn_quitTeamFuben", "[window] error_ui_window");
+            Assert.Contains("  label content: Leave the team map?\n", screen);
+            Until(a, "click error_ui_window/okBtn\nframes 60", "[window] main_ui_window");
         }
         finally
         {
