@@ -213,6 +213,12 @@ public class SocialTests
             Assert.Contains("label name: Bob", Window(Screen(a, "click rank_ui_window/btnSendFlower\nframes 60"), "sendflowers_ui_window"));
             StartRun.Send(a, "click sendflowers_ui_window/btn_close\nframes 10");
             StartRun.WaitFor(server, "rank 1 page 1: 1.Bob(1), 2.Ann(1)\n");
+            // Its look (btnWatch): Bob's role window (its top bar's back_btn closes it); its chat (btnChat): the chat
+            // window's private channel to Bob.
+            Assert.Contains("[window] check_main_ui_window\n", TeamTests.Until(a, "click rank_ui_window/btnWatch", "[window] check_main_ui_window"));
+            string chat = TeamTests.Until(a, "click check_main_ui_window/back_btn\nframes 10\nclick rank_ui_window/btnChat", "[window] chat_ui_window");
+            Assert.Contains("label txt_content: To Bob:", Window(chat, "chat_ui_window"));
+            StartRun.Send(a, "click chat_ui_window/btn_hide\nframes 10");
             // The arena tab in the arena's order; the countries' power tab: the zone's three countries by power.
             rank = Window(Screen(a, "click rank_ui_window/1_rankBtnGroupItem\nframes 30"), "rank_ui_window");
             Assert.Contains("label title_kind: Arena rank", rank);

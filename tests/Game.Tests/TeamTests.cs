@@ -151,8 +151,22 @@ public class TeamTests
             Assert.Contains("label txt_info: You joined the team", screen);
             screen = Screen(a, "frames 30");
             Assert.Matches(@"\[window\] troops_ui_window\n(  .*\n)*  label label_name: Ann\n(  .*\n)*  label label_name: Bob\n", screen);
-            Screen(b, "click troops_ui_window/leave_btn\nframes 60");
+            // A's card of Bob (his head in her team window) makes him the leader (btn_team_leader); his card of her,
+            // no longer hers to lead (a touch beside it, windowBG, closes it), gives it back; hers then puts him out (btn_team_kick).
+            screen = Until(a, "click troops_ui_window/member_20002/icon_head", "[window] watch_people_ui_window");
+            Assert.Contains("  button btn_team_kick\n  button btn_team_leader\n", screen);
+            Screen(a, "click watch_people_ui_window/btn_team_leader\nframes 30");
+            StartRun.WaitFor(server, "team: Ann makes Bob the leader of team 1", from);
+            screen = Until(a, "frames 30\nclick troops_ui_window/member_20002/icon_head", "[window] watch_people_ui_window");
+            Assert.DoesNotContain("btn_team", screen);
+            Assert.DoesNotContain("[window] watch_people_ui_window", Screen(a, "click watch_people_ui_window/windowBG\nframes 10"));
+            Until(b, "click troops_ui_window/member_20001/icon_head", "button btn_team_leader");
+            Screen(b, "click watch_people_ui_window/btn_team_leader\nframes 30");
+            StartRun.WaitFor(server, "team: Bob makes Ann the leader of team 1", from);
+            Until(a, "frames 30\nclick troops_ui_window/member_20002/icon_head", "button btn_team_kick");
+            Screen(a, "click watch_people_ui_window/btn_team_kick\nframes 30");
             StartRun.WaitFor(server, "team: Bob left team 1 (1 members)", from);
+            Until(b, "frames 10", "label txt_info: You were removed from the team");
 
             // B makes a team of its own: A's invite, past its 30 s wait, is refused for B's sake.
             Screen(b, "click troops_ui_window/create_btn\nframes 60");
@@ -237,7 +251,7 @@ public class TeamTests
             if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
         }
-        Assert.Equal(11, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
+        Assert.Equal(13, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
         Assert.Equal(2, log.Split("CS_LOGIC_CMD_TEAM_AUTO_MATCHING ").Length - 1);
     }
 

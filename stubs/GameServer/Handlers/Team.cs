@@ -355,6 +355,7 @@ namespace GameServer
             }
             t.Leader = req.target_id;
             call.Reply();
+            Log.Line("team: " + call.Role.Name + " makes " + t.Members.Find(m => m.Rid == req.target_id).Name + " the leader of team " + t.Tid);
             PushTo(call.World, t.Members.FindAll(m => m != call.Role), tortador.CS_CMD.SC_LOGIC_CMD_UPDATE_TEAM, DetailBody(call.World, t));
         }
 
