@@ -356,4 +356,64 @@ public class SocialTests
             StartRun.Stop(server);
         }
     }
+    /// <summary>
+    /// The country's card of an office holder: king Ann (crowned by founding Qingqiu's first guild) appoints Bob to
+    /// office 2; his office in her country window opens his card with her rights (appoint_dis): appointing anew
+    /// (btn_appoint: the office's appointment window) and the recall, which asks first and takes him out of office.
+    /// Made a commander in the management's commander tab, his row's card (commander_dis) appoints anew
+    /// (btn_appoint_Commander) or recalls him (btn_recall_Commander, asked first).
+    /// </summary>
+    [Fact]
+    public void TheKingsCardOfAnOfficeHolderAppointsAnewAndRecallsHim()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null, b = null;
+        try
+        {
+            a = StartRun.Begin();
+            b = StartRun.Begin();
+            TeamTests.LogIn(a, "officeann", "Ann", 1);
+            TeamTests.LogIn(b, "officebob", "Bob", 1);
+            StartRun.Send(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
+                + "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60");
+            StartRun.WaitFor(server, "country: Ann is crowned king of country 3");
+            TeamTests.Until(a, "click king_superior_ui_window/closebtn\nframes 10\nclick guild_menu_ui_window/closebtn\nframes 10\n"
+                + "click main_ui_window/btn_country\nframes 30\nclick country_ui_window/officer_2", "[window] country_appoint_ui_window");
+            StartRun.Send(a, "type country_appoint_ui_window/UserName 20002\nclick country_appoint_ui_window/affirmBtn\nframes 30");
+            StartRun.WaitFor(server, "country: king Ann appoints Bob to office 2");
+
+            string card = Window(TeamTests.Until(a, "frames 30\nclick country_ui_window/officer_2", "[window] watch_people_ui_window"), "watch_people_ui_window");
+            Assert.Contains("  label txt_name: Bob\n", card);
+            Assert.Contains("  button btn_appoint\n  button btn_recall\n", card);
+            Assert.DoesNotContain("btn_appoint_Commander", card);
+            string appoint = TeamTests.Until(a, "click watch_people_ui_window/btn_appoint", "[window] country_appoint_ui_window");
+            Assert.Contains("[window] country_appoint_ui_window\n  label name: Appoint\n", appoint);
+            Assert.DoesNotContain("[window] watch_people_ui_window", appoint);
+            string ask = TeamTests.Until(a, "click country_appoint_ui_window/btn_close\nframes 10\nclick country_ui_window/officer_2\nframes 30\n"
+                + "click watch_people_ui_window/btn_recall", "[window] custom_tips_ui_window");
+            Assert.Contains("[window] custom_tips_ui_window\n", ask);
+            StartRun.Send(a, "click custom_tips_ui_window/recallBtn\nframes 30");
+            StartRun.WaitFor(server, "country: Bob is recalled from office 2");
+
+            // Commander 2 by the management's commander tab; his row (commander_1) opens his card.
+            StartRun.Send(a, "frames 30\nclick country_ui_window/manage\nframes 60\nclick country_management_ui_window/commander\nframes 30\n"
+                + "click country_management_ui_window/appointment\nframes 30\ntype country_appoint_ui_window/UserName 20002\n"
+                + "click country_appoint_ui_window/affirmBtn\nframes 10");
+            StartRun.WaitFor(server, "country: Bob is now commander 2 of country 3");
+            card = Window(TeamTests.Until(a, "frames 50\nclick country_management_ui_window/commander_1/commanderItemBg", "[window] watch_people_ui_window"), "watch_people_ui_window");
+            Assert.Contains("  button btn_appoint_Commander\n  button btn_recall_Commander\n", card);
+            Assert.DoesNotContain("button btn_recall\n", card);
+            appoint = TeamTests.Until(a, "click watch_people_ui_window/btn_appoint_Commander", "[window] country_appoint_ui_window");
+            ask = TeamTests.Until(a, "click country_appoint_ui_window/btn_close\nframes 10\nclick country_management_ui_window/commander_1/commanderItemBg\nframes 30\n"
+                + "click watch_people_ui_window/btn_recall_Commander", "[window] error_ui_window");
+            StartRun.Send(a, "click error_ui_window/okBtn\nframes 30");
+            StartRun.WaitFor(server, "country: Bob is now commander 0 of country 3");
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            if (b != null) StartRun.Stop(b);
+            StartRun.Stop(server);
+        }
+    }
 }
