@@ -485,6 +485,9 @@ public class GuildTests
             }
             Assert.Matches(@"\n  label BossName: Demon King\n  label num: 9\d\.\d+%\n", screen);
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label txt_time: Revive in 00:00:\d\d\n  label txt_num: 50 diamonds\n", screen);
+            // The fight window's ranking folds (inside) and opens again (outside).
+            Assert.Contains("  button outside\n", Screen(a, "click play_ui_window/inside\nframes 5"));
+            Assert.Contains("  button inside\n", Screen(a, "click play_ui_window/outside\nframes 5"));
             // Her revive for diamonds asks first; she has none, so OK only tells her so.
             Assert.Contains("label content: Revive now for 50 diamonds?", Screen(a, "click guildwar_attackcity_wait_ui_window/btn_revive\nframes 10"));
             Assert.Contains("label txt_info: Not enough diamonds", Screen(a, "click error_ui_window/okBtn\nframes 10"));
