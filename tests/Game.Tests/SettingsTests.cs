@@ -8,7 +8,8 @@ using Xunit;
 /// (ico_head) opens the portrait window and its btn_set the settings window (set_ui_window), whose buttons click
 /// with the UI sound; musicBtn stops the music, a second touch starts it again and a third stops it; voiceBtn
 /// turns the sounds off, so the next button is silent. A second start on the same data folder keeps the choice:
-/// it logs in to the main city and opens the settings window without music or a button sound. What plays is read
+/// it logs in to the main city and opens the settings window without music or a button sound; its btn_out closes
+/// it, and the portrait window's btn_VIP opens the VIP window, its btn_kasi moves the role. What plays is read
 /// from the engine stand-in's audio log ("audio: play NAME", "audio: stop NAME").
 /// </summary>
 [Collection("Engine")]
@@ -25,7 +26,9 @@ public class SettingsTests
     const string Second =
         "frames 3\nframes 30\n" +
         "type UserName setter\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\n" +
-        "click ico_head\nframes 10\nclick myid_ui_window/btn_set\nframes 10\nscreen\n";
+        "click ico_head\nframes 10\nclick myid_ui_window/btn_set\nframes 10\nscreen\n" +
+        "click set_ui_window/btn_out\nframes 10\nclick myid_ui_window/btn_VIP\nframes 10\nscreen\n" +
+        "click vip_ui_window/btn_close\nframes 10\nclick myid_ui_window/btn_kasi\nframes 10\nscreen\n";
 
     /// <summary>The output between the echo of the command line COMMAND (its Nth) and the next command.</summary>
     static string After(string output, string command, int n = 1)
@@ -75,5 +78,13 @@ public class SettingsTests
         // The second start keeps both off: no music on login or in the city, no button sound in the settings window.
         Assert.Contains("[window] set_ui_window\n", second);
         Assert.DoesNotContain("audio: play", second);
+
+        // The settings window's btn_out closes it; the portrait window's btn_VIP opens the VIP window, and its btn_kasi
+        // takes the role out of a stuck spot to the main city's origin.
+        string vip = After(second, "screen", 2);
+        Assert.DoesNotContain("[window] set_ui_window\n", vip);
+        Assert.Contains("[window] vip_ui_window\n  label label_winTitle: VIP\n  label label_viplevel: VIP level v0\n", vip);
+        Assert.Contains("  label coordinates: (47,58)\n", vip);
+        Assert.Contains("  label coordinates: (0,0)\n", After(second, "screen", 3));
     }
 }
