@@ -85,6 +85,12 @@ public class BossTests
                 p++;
             }
 
+            // The waiting area's ranking folds (inside) and opens again (outside).
+            string folded = Window(TeamTests.Screen(a, "click worldbossWait_ui_window/inside\nframes 5"), "worldbossWait_ui_window");
+            Assert.Contains("  button outside\n", folded);
+            Assert.DoesNotContain("label harm: ", folded);
+            Assert.Contains("label harm: ", Window(TeamTests.Screen(a, "click worldbossWait_ui_window/outside\nframes 5"), "worldbossWait_ui_window"));
+
             // Fallen, the boss is not on: Bo goes back to the city, and the daily window's world boss takes him to its
             // waiting area, where the statue of the fight's first stands, but the server refuses his entering.
             TeamTests.Until(a, "click worldbossWait_ui_window/huicheng\nframes 200", "[window] juxianzhuang_ui_window");
