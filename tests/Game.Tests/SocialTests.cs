@@ -139,6 +139,10 @@ public class SocialTests
             Assert.Contains("label note: [e4f1ff]Next reward (reach place 10)", reward);
             Assert.Contains("label num: 1000", reward);
             StartRun.Send(b, "click charm_reward_ui_window/okBtn\nframes 10");
+            // The incense's store (btn_checkYuxiang): the escort leader's store, listed by the server.
+            TeamTests.Until(b, "click sendflowers_record_ui_window/btn_checkYuxiang", "[window] store_ui_window");
+            StartRun.WaitFor(server, "store: Bob shop 108 listed");
+            StartRun.Send(b, "click store_ui_window/back_btn/back_btn\nframes 10");
 
             // A deletes B in the list's delete mode; B's list loses A too.
             screen = Screen(a, "click sendflowers_ui_window/btn_close\nclick Friend_ui_window/DelFriend/btn_del\nframes 10\n"
@@ -255,6 +259,9 @@ public class SocialTests
             StartRun.WaitFor(server, "worship: Ann worships Bob (rank type 1, popularity 10), 100 coins\n");
             Assert.Contains("label lbl_money: 1100\n", screen);
             Assert.Contains("label name: [fe6d2d]Bob\n  label guild: \n  label num_renqi: 10\n  label num_mobai: 1\n", Window(screen, "worship_ui_window"));
+            // A touch on the first's spot looks Bob up (his role window; its back_btn closes it).
+            Assert.Contains("[window] check_main_ui_window\n", TeamTests.Until(a, "click worship_ui_window/player1", "[window] check_main_ui_window"));
+            StartRun.Send(a, "click check_main_ui_window/back_btn\nframes 10");
             screen = Screen(a, "click worship_ui_window/worshipBtn1\nframes 60");
             StartRun.WaitFor(server, "worship: Ann has worshipped today, refused\n");
             Assert.Contains("label content: No worships left today", Window(screen, "error_ui_window"));
