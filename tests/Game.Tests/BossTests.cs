@@ -90,6 +90,11 @@ public class BossTests
             Assert.Contains("  button outside\n", folded);
             Assert.DoesNotContain("label harm: ", folded);
             Assert.Contains("label harm: ", Window(TeamTests.Screen(a, "click worldbossWait_ui_window/outside\nframes 5"), "worldbossWait_ui_window"));
+            // Its rules (rule_btn): the world boss's page, the first's prize as the server pays it.
+            string rules = Window(TeamTests.Until(a, "click worldbossWait_ui_window/rule_btn", "[window] pvp_rule_ui_window"), "pvp_rule_ui_window");
+            Assert.Contains("  label worldBosstitle: World boss\n", rules);
+            Assert.Contains("  button award_icon_0\n  label award_value: [ffffff]Coins\n  label num: 500\n", rules);
+            StartRun.Send(a, "click pvp_rule_ui_window/btn_close\nframes 10");
 
             // Fallen, the boss is not on: Bo goes back to the city, and the daily window's world boss takes him to its
             // waiting area, where the statue of the fight's first stands, but the server refuses his entering.
