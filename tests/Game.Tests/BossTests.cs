@@ -95,6 +95,11 @@ public class BossTests
             Assert.Contains("  label worldBosstitle: World boss\n", rules);
             Assert.Contains("  button award_icon_0\n  label award_value: [ffffff]Coins\n  label num: 500\n", rules);
             StartRun.Send(a, "click pvp_rule_ui_window/btn_close\nframes 10");
+            // Its first card place (0Hero, open from level 1) opens the card select on the fight's team, which a new role
+            // has no card for: it says so.
+            Assert.Contains("  label content: No card to choose\n", TeamTests.Until(a, "click worldbossWait_ui_window/0Hero", "[window] error_ui_window"));
+            Assert.DoesNotContain("label content: [NO LABEL]", StartRun.Peek(a));
+            StartRun.Send(a, "click error_ui_window/okBtn\nframes 10");
 
             // Fallen, the boss is not on: Bo goes back to the city, and the daily window's world boss takes him to its
             // waiting area, where the statue of the fight's first stands, but the server refuses his entering.
