@@ -82,10 +82,12 @@ public class TeamTests
     /// inviting B pushes the invite to B, whose client (auto-join, as a player without a team starts) agrees:
     /// B gets the team's details and A the joiner, and both main-city panels show Ann and Bob. B then leaves
     /// from its team window, and A is told and shows itself alone. A's team invite window lists its friend online,
-    /// B, who is invited from there and joins again. Then the team maps: B, without a team, opens them
+    /// B, who is invited from there and joins again; the leader's card of a member (his head) hands the lead over and
+    /// back, then puts him out. Then the team maps: B, without a team, opens them
     /// from the daily window, and its map's card the team window's map tab, where matching waits until A's team is
     /// set to the map; A asks the team into the map, B agrees, and both enter it (the team's area) and see each other. They
-    /// fight the map's monsters to its end (the result window on both) and B finds an entry less today.
+    /// fight the map's monsters to its end (the result window on both) and B finds an entry less today; A leaves by the
+    /// map's bar.
     /// </summary>
     [Fact]
     public void ATeamIsMadeTheOtherInvitedJoinsAndLeaves()
