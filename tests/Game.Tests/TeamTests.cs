@@ -82,10 +82,12 @@ public class TeamTests
     /// inviting B pushes the invite to B, whose client (auto-join, as a player without a team starts) agrees:
     /// B gets the team's details and A the joiner, and both main-city panels show Ann and Bob. B then leaves
     /// from its team window, and A is told and shows itself alone. A's team invite window lists its friend online,
-    /// B, who is invited from there and joins again. Then the team maps: B, without a team, opens them
+    /// B, who is invited from there and joins again; the leader's card of a member (his head) hands the lead over and
+    /// back, then puts him out. Then the team maps: B, without a team, opens them
     /// from the daily window, and its map's card the team window's map tab, where matching waits until A's team is
     /// set to the map; A asks the team into the map, B agrees, and both enter it (the team's area) and see each other. They
-    /// fight the map's monsters to its end (the result window on both) and B finds an entry less today.
+    /// fight the map's monsters to its end (the result window on both) and B finds an entry less today; A leaves by the
+    /// map's bar.
     /// </summary>
     [Fact]
     public void ATeamIsMadeTheOtherInvitedJoinsAndLeaves()
@@ -151,8 +153,22 @@ public class TeamTests
             Assert.Contains("label txt_info: You joined the team", screen);
             screen = Screen(a, "frames 30");
             Assert.Matches(@"\[window\] troops_ui_window\n(  .*\n)*  label label_name: Ann\n(  .*\n)*  label label_name: Bob\n", screen);
-            Screen(b, "click troops_ui_window/leave_btn\nframes 60");
+            // A's card of Bob (his head in her team window) makes him the leader (btn_team_leader); his card of her,
+            // no longer hers to lead (a touch beside it, windowBG, closes it), gives it back; hers then puts him out (btn_team_kick).
+            screen = Until(a, "click troops_ui_window/member_20002/icon_head", "[window] watch_people_ui_window");
+            Assert.Contains("  button btn_team_kick\n  button btn_team_leader\n", screen);
+            Screen(a, "click watch_people_ui_window/btn_team_leader\nframes 30");
+            StartRun.WaitFor(server, "team: Ann makes Bob the leader of team 1", from);
+            screen = Until(a, "frames 30\nclick troops_ui_window/member_20002/icon_head", "[window] watch_people_ui_window");
+            Assert.DoesNotContain("btn_team", screen);
+            Assert.DoesNotContain("[window] watch_people_ui_window", Screen(a, "click watch_people_ui_window/windowBG\nframes 10"));
+            Until(b, "click troops_ui_window/member_20001/icon_head", "button btn_team_leader");
+            Screen(b, "click watch_people_ui_window/btn_team_leader\nframes 30");
+            StartRun.WaitFor(server, "team: Bob makes Ann the leader of team 1", from);
+            Until(a, "frames 30\nclick troops_ui_window/member_20002/icon_head", "button btn_team_kick");
+            Screen(a, "click watch_people_ui_window/btn_team_kick\nframes 30");
             StartRun.WaitFor(server, "team: Bob left team 1 (1 members)", from);
+            Until(b, "frames 10", "label txt_info: You were removed from the team");
 
             // B makes a team of its own: A's invite, past its 30 s wait, is refused for B's sake.
             Screen(b, "click troops_ui_window/create_btn\nframes 60");
@@ -226,6 +242,10 @@ public class TeamTests
             Until(b, "click teamMap_result_ui_window/btn_exit\nframes 60", "[window] main_ui_window");
             maps = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item40/btn_goahead\nframes 30");
             Assert.Contains("  label left_time: Entries today: 2\n", maps);
+            // A leaves by the map's bar (btn_quitTeamFuben), asked first: back to the city too.
+            screen = Until(a, "click juxianzhuang_ui_window/btn_quitTeamFuben", "[window] error_ui_window");
+            Assert.Contains("  label content: Leave the team map?\n", screen);
+            Until(a, "click error_ui_window/okBtn\nframes 60", "[window] main_ui_window");
         }
         finally
         {
@@ -233,7 +253,7 @@ public class TeamTests
             if (b != null) StartRun.Stop(b);
             log = StartRun.Stop(server);
         }
-        Assert.Equal(11, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
+        Assert.Equal(13, log.Split("CS_LOGIC_CMD_TEAM_MANAGE ").Length - 1);
         Assert.Equal(2, log.Split("CS_LOGIC_CMD_TEAM_AUTO_MATCHING ").Length - 1);
     }
 
