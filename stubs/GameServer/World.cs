@@ -192,11 +192,29 @@ namespace GameServer
             }
         }
 
+        /// <summary>The text the first client of an account logged in a second time is shown (ResTextList.push61.json).</summary>
+        public const int KickedText = 610001;
+
+        /// <summary>
+        /// The account's logic connection: a second login of the account tells the first connection why (KICKOFF),
+        /// and the role's friends learn that it is online.
+        /// </summary>
         public void SetLogicConn(ulong uid, Conn conn)
         {
+            Conn old;
             lock (Lock)
             {
+                m_logicConns.TryGetValue(uid, out old);
                 m_logicConns[uid] = conn;
+            }
+            if (old != null && old != conn)
+            {
+                Log.Line("logic: uid " + uid + " logged in again, the first connection kicked off");
+                Dispatcher.Push(old, tortador.CS_CMD.CS_LOGIC_CMD_KICKOFF, new tortador.SCPackageBody { kickoff = new tortador.SCKickoff { why_id = KickedText } });
+            }
+            else
+            {
+                FriendFeature.PushOnline(this, conn.Role, 1);
             }
         }
 
@@ -213,7 +231,12 @@ namespace GameServer
                         conn.Role.LogoutTime = (int)Now().ToUnixTimeSeconds();
                     }
                 }
+                else
+                {
+                    return;
+                }
             }
+            FriendFeature.PushOnline(this, conn.Role, 0);
         }
 
         /// <summary>The logic connection of an account that is online, or null.</summary>

@@ -37,19 +37,29 @@ public class LoginChainTests
     public void NewGuestCreatesItsRoleAndComesBackIntoTheMainCity()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
-        string first, second, log;
+        string first, second, log, kicked, back;
         try
         {
             string data = StartRun.CopyData();
             // The main city is entered once the server has answered and the load thread has read the tables (real
             // time): waited for by the game's log of its loading (StartRun.BackInTheCity), not counted in frames.
-            first = StartRun.RunUntil(FirstStart, data);
+            // The first start stays in the city while the second logs the account in again: the first is kicked off
+            // (KICKOFF), told why, and its okBtn takes it back to the login window.
+            Process kept = StartRun.Begin(data);
+            StartRun.Send(kept, FirstStart.Substring(0, FirstStart.IndexOf(StartRun.BackInTheCity)));
+            StartRun.UntilServer(kept, kept, "[DataEye] login ELE_MainCityLoading");
+            StartRun.Send(kept, "frames 100\nscreen");
             second = StartRun.RunUntil(SecondStart, data);
+            kicked = TeamTests.Until(kept, "frames 10", "label content: Your account has logged in elsewhere");
+            back = TeamTests.Until(kept, "click error_ui_window/okBtn", "[window] login_ui_window");
+            first = StartRun.Stop(kept);
         }
         finally
         {
             log = StartRun.Stop(server);
         }
+        Assert.Contains("[window] error_ui_window", kicked);
+        Assert.DoesNotContain("[window] juxianzhuang_ui_window", back);
 
         Assert.Contains("label name: S1", Screen(first, 0));
         Assert.Contains("label agreemLabel: I agree to the user terms", Screen(first, 0));

@@ -100,6 +100,16 @@ public class SocialTests
             screen = Screen(a, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk");
             Assert.Contains("label FriendNum: [26d4df]1/20", Window(screen, "Friend_ui_window"));
             Assert.Contains("label name: [f6f5ff]Bob[0eadef] LV.1", Window(screen, "Friend_ui_window"));
+            Assert.Contains("label online: online", Window(screen, "Friend_ui_window"));
+
+            // B's connection drops: A's list shows B offline (FRIENDS_ONLINE_PUSH); B reconnects by itself, online again.
+            int at = StartRun.Peek(server).Length;
+            StartRun.Send(b, "drop main");
+            StartRun.WaitFor(server, "friends: Bob offline\n", at);
+            const string reopen = "click Friend_ui_window/btn_hide\nframes 10\nclick main_ui_window/left/btn_friend_window\nframes 30";
+            Assert.Contains("label online: offline", Window(Screen(a, reopen), "Friend_ui_window"));
+            StartRun.UntilServer(b, server, "friends: Bob online\n", at);
+            Assert.Contains("label online: online", Window(Screen(a, reopen), "Friend_ui_window"));
 
             // A's portrait: a gift code is refused by the server (none exists); the rename window's second page lists
             // A's friends, and a rename card is sent to the ticked B (its diamonds: constant 310001, no row, 0).

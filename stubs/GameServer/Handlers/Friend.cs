@@ -10,6 +10,8 @@
 // day's first five roles, the receiver's charm raised and pushed SENDFLOWERS_RECEIVE_PUSH). Its flowers match
 // tools/start-tables/rows/ResSendFlowersList.social.json. A role's combat value in the lists is Combat.cs's.
 // The friends online (FRIENDS_ONLINES: the team dungeon room's invite list) are the role's friends with a connection.
+// A role's friends online are told when it logs in or out (FRIENDS_ONLINE_PUSH) and when its level changes, with its
+// level and combat value (FRIENDS_ATTR_PUSH).
 using System;
 using System.Collections.Generic;
 
@@ -106,6 +108,42 @@ namespace GameServer
             info.gname = "";
             info.is_online = world.OnlineConn(r) != null ? 1 : 0;
             return info;
+        }
+
+        /// <summary>Pushes body (cmd) to each friend of r who is online.</summary>
+        static void PushToFriends(World world, Role r, tortador.CS_CMD cmd, tortador.SCPackageBody body)
+        {
+            List<long> friends;
+            lock (s_lock)
+            {
+                friends = new List<long>(Of(r).Friends);
+            }
+            foreach (long rid in friends)
+            {
+                world.PushTo(world.RoleOf(r.Sid, rid), cmd, body);
+            }
+        }
+
+        /// <summary>Tells r's friends that r logged in (1) or out (0).</summary>
+        public static void PushOnline(World world, Role r, int online)
+        {
+            if (r != null)
+            {
+                Log.Line("friends: " + r.Name + (online == 1 ? " online" : " offline"));
+                PushToFriends(world, r, tortador.CS_CMD.SC_LOGIC_CMD_FRIENDS_ONLINE_PUSH, new tortador.SCPackageBody
+                {
+                    friendsOnlinePush = new tortador.SCFriendsOnlinePush { rid = r.Rid, is_online = online },
+                });
+            }
+        }
+
+        /// <summary>Tells r's friends its level and combat value.</summary>
+        public static void PushAttr(World world, Role r)
+        {
+            PushToFriends(world, r, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_ATTR_PUSH, new tortador.SCPackageBody
+            {
+                friendsAttrPush = new tortador.SCFriendsAttrPush { rid = r.Rid, level = r.Level, fight = Combat.Of(r) },
+            });
         }
 
         /// <summary>The charm a role's flowers gave it (the charm rank's value).</summary>

@@ -409,6 +409,7 @@ namespace GameServer
         public static void AddExp(Call call, int exp)
         {
             Role role = call.Role;
+            int level = role.Level;
             lock (role)
             {
                 role.Exp += exp;
@@ -439,6 +440,10 @@ namespace GameServer
             body.roleLevelChange.exp = (int)role.Exp;
             body.roleLevelChange.level = role.Level;
             call.Push(tortador.CS_CMD.CS_LOGIC_CMD_ROLE_LEVEL_CHANGE, body);
+            if (role.Level != level)
+            {
+                FriendFeature.PushAttr(call.World, role);
+            }
             if (offered)
             {
                 PushChanges(call);
