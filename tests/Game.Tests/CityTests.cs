@@ -7,7 +7,8 @@ using Xunit;
 /// creating its role by device commands: role A enters the city and stands there with its own character (its name
 /// label over it), beside the city's NPC; role B enters after it: the server lists A to B (SCActivityViewEnter) and tells A of B
 /// (SCActivityViewEnterNotify), so each sees the other's character (its name label, red for another country); B walks
-/// with the move joystick (device command stick), its moves reach the server (CSActivityViewMove) and are sent on to A.
+/// with the move joystick (device command stick), its moves reach the server (CSActivityViewMove) and are sent on to A;
+/// B rides its mount, and A is told (SC_LOGIC_CMD_MOUNT_CHANGE).
 /// </summary>
 [Collection("Engine")]
 public class CityTests
@@ -80,6 +81,17 @@ public class CityTests
             Assert.Contains("[window] country_map_render_texture_ui_window\n", walked);
             Assert.DoesNotContain("! no active object Move Joystick", StartRun.Peek(b));
             StartRun.WaitFor(server, "city: Bob moves to", StartRun.WaitFor(server, "city: Bob moves to", from));
+
+            // B activates its Swift Horse, makes it its favourite and rides it: A sees B on it (SC_LOGIC_CMD_MOUNT_CHANGE).
+            int seen = StartRun.Peek(a).Length;
+            Screen(b, "click main_ui_window/btn_mount\nframes 20\nclick zuoqi_main_ui_window/btn_equip\nframes 20\n" +
+                "click zuoqi_main_ui_window/btn_sheweipianhao\nframes 20\nclick zuoqi_main_ui_window/back_btn/back_btn\nframes 10\n" +
+                "click juxianzhuang_ui_window/mount_btn\nframes 120");
+            StartRun.WaitFor(server, "mount: Bob rides 2001, seen by 1 roles");
+            string rode = Screen(a, "frames 30");
+            // A's city takes B's mount (HandleMountSelectChange: B's mount built under him), his name still over him.
+            Assert.Matches(NameLabel("Bob"), rode);
+            Assert.DoesNotContain("Exception", StartRun.Peek(a).Substring(seen));
         }
         finally
         {

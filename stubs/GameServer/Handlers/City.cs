@@ -195,7 +195,7 @@ namespace GameServer
             }
         }
 
-        /// <summary>How another client sees the role: name, level, guild and where it stands (whole units, as the city takes them).</summary>
+        /// <summary>How another client sees the role: name, level, guild, the mount it rides and where it stands (whole units, as the city takes them).</summary>
         static tortador.SCActivityViewEnterNotify Seen(Role r)
         {
             tortador.SCActivityViewEnterNotify n = new tortador.SCActivityViewEnterNotify();
@@ -208,6 +208,7 @@ namespace GameServer
             n.y = (int)r.Y;
             n.z = (int)r.Z;
             n.pet_info = new tortador.PetTeamInfo();   // no pets: ScenePlayerManager compares a known role's pets with it
+            n.mount_id = MountFeature.Of(r).Riding;
             GuildFeature.Guild g = GuildFeature.Of(r);
             if (g != null)
             {

@@ -481,6 +481,19 @@ namespace GameServer
             }
             Log.Line("mount: " + call.Role.Name + " did " + req.action + " on mount " + req.mount_id + ", favourites " + string.Join(",", s.Loves));
             call.Reply();
+            if (req.action == 1 || req.action == 2)
+            {
+                // The others in the role's city view see it get on or off (SC_LOGIC_CMD_MOUNT_CHANGE).
+                List<Conn> others = CityFeature.Others(call.World, call.Role);
+                foreach (Conn c in others)
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.SC_LOGIC_CMD_MOUNT_CHANGE, new tortador.SCPackageBody
+                    {
+                        mountChangePush = new tortador.SCMountChangePush { rid = call.Role.Rid, mount_id = s.Riding },
+                    });
+                }
+                Log.Line("mount: " + call.Role.Name + " rides " + s.Riding + ", seen by " + others.Count + " roles");
+            }
         }
     }
 }
