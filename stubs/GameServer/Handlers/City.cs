@@ -158,6 +158,25 @@ namespace GameServer
             return Others(world, role, screen);
         }
 
+        /// <summary>The connections of the roles of zone sid now in the main city (screen 4).</summary>
+        internal static List<Conn> InMainCity(World world, int sid)
+        {
+            List<Conn> conns = new List<Conn>();
+            foreach (Role r in world.RolesOf(sid))
+            {
+                long screen;
+                Conn c = world.OnlineConn(r);
+                lock (s_views)
+                {
+                    if (c != null && s_sceneOf.TryGetValue(r.Rid, out screen) && screen == 4)
+                    {
+                        conns.Add(c);
+                    }
+                }
+            }
+            return conns;
+        }
+
         static List<Conn> Others(World world, Role role, long screen)
         {
             List<Conn> conns = new List<Conn>();

@@ -10,7 +10,8 @@
 // first of the ranking FirstPrize, the others Prize (BAG_CHANGE_PUSH). A fighter's death (WORLDBOSS_DEAD) keeps it
 // down for ReviveSeconds (row 800010), the time the INFO gives as left_fuhuo while it lasts; a revive
 // (WORLDBOSS_FUHUO) of type 1 (free) is taken once that time has passed, one of type 2 (bought) at once for
-// ReviveDiamonds diamonds (row 800011); too early or too few diamonds is refused.
+// ReviveDiamonds diamonds (row 800011); too early or too few diamonds is refused. At the boss's hour the roles in the
+// main city are told that it has begun (WORLDBOSS_START, the server's clock looked at each second).
 using System;
 using System.Collections.Generic;
 
@@ -32,6 +33,7 @@ namespace GameServer
         class Boss
         {
             public int Day = int.MinValue;
+            public int Started = int.MinValue;   // the day its begin was told
             public long Hp;
             public string LastShot = "";
             // The top fighter of the zone's last won fight (its statue), kept across days.
@@ -53,6 +55,39 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_DAMAGE, Damage);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_DEAD, Dead);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_FUHUO, Revive);
+            World world = d.World;
+            s_clock = new System.Threading.Timer(_ => { try { Clock(world); } catch (Exception e) { Log.Line("worldboss: clock: " + e.Message); } }, null, 1000, 1000);
+        }
+
+        static System.Threading.Timer s_clock;
+
+        /// <summary>Once a day, as the boss opens: WORLDBOSS_START to the roles in the main city.</summary>
+        static void Clock(World world)
+        {
+            foreach (Zone z in world.Zones)
+            {
+                Boss b = Of(z.Sid);
+                tortador.SCWorldBossStartRsp start = new tortador.SCWorldBossStartRsp();
+                lock (b)
+                {
+                    if (!IsOpen(b) || b.Started == b.Day)
+                    {
+                        continue;
+                    }
+                    b.Started = b.Day;
+                    start.hp_skill.AddRange(new int[] { 0, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2 });
+                    start.boss_lv = BossLevel;
+                    start.cur_boss_hp = b.Hp;
+                    start.start_time = StartHour * 3600;
+                    start.end_time = Length;
+                }
+                List<Conn> city = CityFeature.InMainCity(world, z.Sid);
+                foreach (Conn c in city)
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_START, new tortador.SCPackageBody { worldbossStartRsp = start });
+                }
+                Log.Line("worldboss: begins, told " + city.Count + " roles in the main city");
+            }
         }
 
         /// <summary>The zone's boss of today (a new one, full HP, at each new day).</summary>
