@@ -409,7 +409,7 @@ namespace GameServer
         public static void AddExp(Call call, int exp)
         {
             Role role = call.Role;
-            int level = role.Level;
+            int level = role.Level, top = WorldLevel(call.World, role);
             lock (role)
             {
                 role.Exp += exp;
@@ -444,6 +444,11 @@ namespace GameServer
             {
                 FriendFeature.PushAttr(call.World, role);
             }
+            if (role.Level > top)
+            {
+                // A new highest level of the zone: its roles' level chase follows.
+                PushChase(call.World, call.World.RolesOf(role.Sid));
+            }
             if (offered)
             {
                 PushChanges(call);
@@ -454,6 +459,17 @@ namespace GameServer
 
         public void Register(Dispatcher d)
         {
+            World world = d.World;
+            s_clock = new System.Threading.Timer(_ =>
+            {
+                // At the daily reset each role online is told its level chase of the new day.
+                int today = World.Today();
+                if (today != s_day && s_day != int.MinValue)
+                {
+                    world.Zones.ForEach(z => PushChase(world, world.RolesOf(z.Sid)));
+                }
+                s_day = today;
+            }, null, 1000, 1000);
             // The player's INFO at the city's entry: a login of the day, and the role's tasks.
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_INFO, (call, body) =>
             {
@@ -468,7 +484,7 @@ namespace GameServer
                 }
                 body.taskInfo = Info(call.Role);
                 RememberTold(call.Role);
-                body.find_exp = ChaseInfo(call);
+                body.find_exp = ChaseInfo(call.World, call.Role);
             });
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_INFO, call =>
             {
@@ -1058,10 +1074,10 @@ namespace GameServer
             // ---------------------------------------------------------------- the level chase
 
         /// <summary>The highest level among the roles of the caller's zone.</summary>
-        static int WorldLevel(Call call)
+        static int WorldLevel(World world, Role role)
         {
-            int top = call.Role.Level;
-            foreach (Role r in call.World.RolesOf(call.Role.Sid))
+            int top = role.Level;
+            foreach (Role r in world.RolesOf(role.Sid))
             {
                 top = Math.Max(top, r.Level);
             }
@@ -1079,13 +1095,13 @@ namespace GameServer
             return sum;
         }
 
-        static tortador.SCFindExpInfo ChaseInfo(Call call)
+        static tortador.SCFindExpInfo ChaseInfo(World world, Role role)
         {
-            State s = S(call.Role);
+            State s = S(role);
             tortador.SCFindExpInfo info = new tortador.SCFindExpInfo();
             lock (s)
             {
-                info.fall_out_level = WorldLevel(call);
+                info.fall_out_level = WorldLevel(world, role);
                 info.day_level = s.DayLevel;
                 foreach (KeyValuePair<int, int> used in s.Chased)
                 {
@@ -1093,6 +1109,22 @@ namespace GameServer
                 }
             }
             return info;
+        }
+
+        static System.Threading.Timer s_clock;
+        static int s_day = int.MinValue;
+
+        /// <summary>Each of the roles online its level chase (FIND_EXP_INFO).</summary>
+        static void PushChase(World world, List<Role> roles)
+        {
+            foreach (Role r in roles)
+            {
+                if (world.OnlineConn(r) != null)
+                {
+                    world.PushTo(r, tortador.CS_CMD.CS_LOGIC_CMD_FIND_EXP_INFO, new tortador.SCPackageBody { find_exp = ChaseInfo(world, r) });
+                }
+            }
+            Log.Line("task: level chase pushed to the roles online");
         }
 
         static void ChaseFind(Call call)
@@ -1112,8 +1144,8 @@ namespace GameServer
             {
                 int used;
                 s.Chased.TryGetValue(req.type, out used);
-                exp = (int)(ChaseExp(s, WorldLevel(call)) * way[2] / 100);
-                if (used >= way[3] || exp <= 0 || role.Level >= WorldLevel(call))
+                exp = (int)(ChaseExp(s, WorldLevel(call.World, role)) * way[2] / 100);
+                if (used >= way[3] || exp <= 0 || role.Level >= WorldLevel(call.World, role))
                 {
                     call.Fail(tortador.CS_ERRNO.ERRNO_TASK_REWARD_ALREADY_PICK);
                     return;
