@@ -637,6 +637,8 @@ public class GuildTests
             Assert.Contains("label label: Level2\n  label num: 0/2000\n", screen);
             Assert.Matches(@"label num: \[4be432\]4/5\n(  .*\n)*?  label num: 10\n", screen);
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n  label label0: 2\n", screen);
+            // The window's members who may still gain the guild experience by donating today: one of 25 has (GUILD_ADD_EXP_VALID_PUSH).
+            Assert.Contains("label num: [0eef48]24/25\n", screen);
             // One of 50 diamonds (EC_DiamondID's item), which Ann has none of: the charge window, nothing sent.
             screen = Screen(a, "click country_donate_ui_window/donate_2/donateBtn\nframes 30");
             Assert.Contains("[window] charge__ui_window", screen);

@@ -12,12 +12,15 @@
 // to the online members as GUILD_LEVEL_PUSH, and the row's guild contribution, item 100095, to the donor for the day's
 // first five, counted as the member's contribution; the guild info's donate_times), the members' logout time (0
 // while online) and combat value (Combat.cs) (the treasure
-// tower is GuildActivity.cs's, the dungeon GuildPworld.cs's), and the guild activities' pulls that a level-1 guild has
-// none of (the exp-valid list; the peach party is GuildPeach.cs's). A founding may crown its leader
+// tower is GuildActivity.cs's, the dungeon GuildPworld.cs's); the members who gained the guild experience today by
+// source, donation 1 and the dungeon 2 (GUILD_ADD_EXP_VALID, pushed to the online members as each gains it,
+// GUILD_ADD_EXP_VALID_PUSH; the peach party is GuildPeach.cs's). A founding may crown its leader
 // (CountryFeature.GuildFounded). Its management: jobs set (GUILD_PROMOT), the lead handed over (GUILD_TRANSFER),
 // members kicked (GUILD_KICK_MEMBER) or leaving (GUILD_QUIT), the guild dissolved (GUILD_DISSOLVE), each pushed to
 // the members it concerns; search (GUILD_SEARCH), one-key join (GUILD_ONE_KEY_ADD) and an application to a guild
-// without review joining at once; all applicants rejected (GUILD_REJECT_ALL); the notice (GUILD_SET_NOTICE), the
+// without review joining at once (an applicant accepted, founding or joining a guild leaves every guild's applicants,
+// their officers online told: GUILD_APPLICANT_DELETED); all applicants rejected (GUILD_REJECT_ALL, the other officers
+// online told: GUILD_APPLICANT_FLUSHED); the notice (GUILD_SET_NOTICE), the
 // join condition (GUILD_SET_ADD_CONDITION) and the recruit call to the zone's roles without a guild (GUILD_RECRUIT).
 // The guild's booty (what its dungeon's cities taken bring, GuildPworld.cs): listed (GUILD_ZLP_INFO), applied for by
 // a member (GUILD_ZLP_REQ) and given to an applicant by an officer (GUILD_ZLP_FEN: into its bag); each change is
@@ -63,6 +66,8 @@ namespace GameServer
             public List<tortador.GuildApplicant> Applicants = new List<tortador.GuildApplicant>();
             public List<tortador.GuildLog> Logs = new List<tortador.GuildLog>();
             public List<tortador.ZlpInfo> Booty = new List<tortador.ZlpInfo>();   // items, how many left, who applied
+            public int GainedDay;                                                   // the day of Gained
+            public Dictionary<int, HashSet<long>> Gained = new Dictionary<int, HashSet<long>>();   // by source, the members who gained it exp that day
 
             public Role LeaderRole
             {
@@ -119,7 +124,19 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ZLP_FEN, ShareBooty);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ADD_EXP_VALID, call =>
             {
-                call.Reply(new tortador.SCPackageBody { guildAddexpvalidRsp = new tortador.SCGuildAddexpvalidRsp() });
+                tortador.SCGuildAddexpvalidRsp rsp = new tortador.SCGuildAddexpvalidRsp();
+                Guild g = call.Role != null ? Of(call.Role) : null;
+                if (g != null)
+                {
+                    lock (s_guilds)
+                    {
+                        foreach (int source in GainedToday(g).Keys)
+                        {
+                            rsp.valids.Add(new tortador.AddExpValid { source = source, num = g.Gained[source].Count });
+                        }
+                    }
+                }
+                call.Reply(new tortador.SCPackageBody { guildAddexpvalidRsp = rsp });
             });
         }
 
@@ -263,6 +280,7 @@ namespace GameServer
                 g.Jobs[call.Role.Rid] = Leader;
                 s_guilds.Add(g);
                 call.Role.Feature<State>().Guild = g;
+                s_guilds.ForEach(o => DropApplicant(call.World, o, call.Role.Rid));
             }
             BagFeature.PushChange(call, changed);
             Log.Line("guild: " + call.Role.Name + " founds \"" + name + "\" (" + g.Id + ", rid " + call.Role.Rid + ")");
@@ -369,6 +387,7 @@ namespace GameServer
                 g.Contributed.TryGetValue(call.Role.Rid, out had);
                 g.Contributed[call.Role.Rid] = had + given;
                 GainExp(g, row[2]);
+                Gained(call.World, g, call.Role, 1);
                 push = new tortador.SCGuildLevelPush { level = g.Level, exp = (int)g.Exp };
                 Log.Line("guild: " + call.Role.Name + " donates " + row[1] + " of item " + row[0] + " to \"" + g.Name + "\", level " + g.Level + ", exp " + g.Exp + ", contribution " + given);
             }
@@ -377,6 +396,38 @@ namespace GameServer
             foreach (Conn c in Online(call.World, g, r => true))
             {
                 Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_LEVEL_PUSH, new tortador.SCPackageBody { guildLevelPush = push });
+            }
+        }
+
+        /// <summary>The members who gained the guild experience today, by source (donation 1, its dungeon 2).</summary>
+        static Dictionary<int, HashSet<long>> GainedToday(Guild g)
+        {
+            if (g.GainedDay != World.Today())
+            {
+                g.GainedDay = World.Today();
+                g.Gained.Clear();
+            }
+            return g.Gained;
+        }
+
+        /// <summary>Member r gained g experience from source: its members online are told how many did today.</summary>
+        public static void Gained(World world, Guild g, Role r, int source)
+        {
+            tortador.AddExpValid valid;
+            lock (s_guilds)
+            {
+                HashSet<long> rids;
+                if (!GainedToday(g).TryGetValue(source, out rids))
+                {
+                    g.Gained[source] = rids = new HashSet<long>();
+                }
+                rids.Add(r.Rid);
+                valid = new tortador.AddExpValid { source = source, num = rids.Count };
+            }
+            foreach (Conn c in Online(world, g, m => true))
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ADD_EXP_VALID_PUSH,
+                    new tortador.SCPackageBody { guildAddexpvalidPushRsp = new tortador.SCGuildAddexpvalidPushRsp { valid = valid } });
             }
         }
 
@@ -549,7 +600,7 @@ namespace GameServer
                     call.Fail(tortador.CS_ERRNO.ERRNO_ROLE_NOT_EXIST);
                     return;
                 }
-                g.Applicants.Remove(a);
+                DropApplicant(call.World, g, a.rid);
                 if (r.Feature<State>().Guild != null)
                 {
                     call.Fail(tortador.CS_ERRNO.ERROR_GUILD_ALREADY_MEMBER);
@@ -575,7 +626,7 @@ namespace GameServer
             List<Conn> members = Online(world, g, x => true);
             g.Members.Add(r);
             g.Jobs[r.Rid] = Member;
-            g.Applicants.RemoveAll(x => x.rid == r.Rid);
+            s_guilds.ForEach(o => DropApplicant(world, o, r.Rid));
             // The log is kept newest first, as the client reads it.
             tortador.GuildLog log = new tortador.GuildLog { op = LogNewer, name_1 = r.Name, time = (int)World.Now().ToUnixTimeSeconds() };
             g.Logs.Insert(0, log);
@@ -593,6 +644,19 @@ namespace GameServer
             {
                 Dispatcher.Push(newcomer, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_MINE_INFO,
                     new tortador.SCPackageBody { guildMineInfoRsp = Mine(r) });
+            }
+        }
+
+        /// <summary>Takes rid off g's applicants: its officers online are told (GUILD_APPLICANT_DELETED).</summary>
+        static void DropApplicant(World world, Guild g, long rid)
+        {
+            if (g.Applicants.RemoveAll(x => x.rid == rid) > 0)
+            {
+                foreach (Conn c in Online(world, g, r => g.Jobs[r.Rid] <= ViceLeader))
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_APPLICANT_DELETED,
+                        new tortador.SCPackageBody { guildApplicantDeleted = new tortador.SCGuildApplicantDeleted { rid = (int)rid } });
+                }
             }
         }
 
@@ -1067,6 +1131,10 @@ namespace GameServer
                 Log.Line("guild: " + call.Role.Name + " rejects " + g.Applicants.Count + " applicants of \"" + g.Name + "\"");
                 g.Applicants.Clear();
                 call.Reply();
+                foreach (Conn c in Online(call.World, g, r => g.Jobs[r.Rid] <= ViceLeader && r != call.Role))
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_GUILD_APPLICANT_FLUSHED, new tortador.SCPackageBody());
+                }
             }
         }
 

@@ -288,6 +288,7 @@ namespace GameServer
             }
             BagFeature.Add(call.Role, BagFeature.Coin, l.Coins, changed);
             GuildFeature.GainExp(g, l.GuildExp + quarters * l.QuarterExp);
+            GuildFeature.Gained(call.World, g, call.Role, 2);
             if (left == 0 && before > 0)
             {
                 foreach (int[] r in l.FinishReward)
