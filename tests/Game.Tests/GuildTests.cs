@@ -536,6 +536,9 @@ public class GuildTests
                 seenB += Screen(b, "frames 30");
                 seenA += Screen(a, "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10");
             }
+            // The duels' opening on the server's clock is pushed to the signed-up guilds' members online (GWAR_DUEL_UI_ENTER;
+            // its invitation shows only outside the war's windows).
+            StartRun.WaitFor(server, "guildwar: the duels open, ", 0, 120);
             Match won = Regex.Match(StartRun.Peek(server), @"guildwar: (Ann|Bob) wins the duel of Ann and Bob, ""Lions"" ([01]) : ([01]) ""Tigers"" in turn 1\n");
             Assert.True(won.Success);
             string first = won.Groups[1].Value == "Ann" ? "Lions" : "Tigers", second = first == "Lions" ? "Tigers" : "Lions";
@@ -927,6 +930,9 @@ public class GuildTests
             for (int i = 0; i < 8 && !screen.Contains("  label uname: [d1ddec]Ann\n"); i++) screen = Screen(b, "frames 5");
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label uname: \[d1ddec\]Bob\n  label guildname: <Lions>\n", screen);
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label uname: \[d1ddec\]Ann\n  label guildname: \[0095d3\]<Lions>\n", screen);
+            // The room's count: both of the guild in it, on each side (GWAR_SIEGE_ROLE_NUM as each enters).
+            Assert.Contains("  label txt_num: [19d42b]2/[d1ddec]2\n", screen);
+            Assert.Contains("  label txt_num: [19d42b]2/[d1ddec]2\n", Screen(a, "frames 10"));
         }
         finally
         {

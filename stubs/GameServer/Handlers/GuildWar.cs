@@ -11,6 +11,9 @@
 // each turn's time ends); the standings follow once the duels' time is over (GWAR_DUEL_RESULT: the last winner
 // first, then the losers of the later turns before those of the earlier, each by siege rank).
 // GWAR_CLIENT_UI answers all of these in one body (a past week's war is not kept: its asks get none).
+// Pushed: a guild's fighters in the siege as one enters (GWAR_SIEGE_ROLE_NUM), the guilds' damage ranks after each sync
+// (GWAR_SIEGE_GTOP), the boss's fall with the kill's duration to every fighter (GWAR_SIEGE_VICTORY; the syncs after it
+// carry that duration), and the duels' opening to the signed-up guilds' members online (GWAR_DUEL_UI_ENTER).
 using System;
 using System.Collections.Generic;
 
@@ -61,6 +64,8 @@ namespace GameServer
             public tortador.SCGWarDuelStatus Status;
             public tortador.SCGWarDuelResult Result;
             public int Decided;   // the duels' turns decided so far
+            public long KillSeconds;   // how long the siege's boss took to fall (0 while it stands)
+            public bool DuelsTold;     // the duels' opening pushed
         }
 
         static readonly Dictionary<int, War> s_wars = new Dictionary<int, War>();
@@ -91,6 +96,46 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_STATUS, call => call.Reply(new tortador.SCPackageBody { gwarDuelStatusRsp = DuelsOver(WarOf(call)) ? Run(WarOf(call)).Status : null }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_RESULT, call => call.Reply(new tortador.SCPackageBody { gwarDuelResultRep = DuelsOver(WarOf(call)) ? Run(WarOf(call)).Result : null }));
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_CLIENT_UI, ClientUi);
+            World world = d.World;
+            s_clock = new System.Threading.Timer(_ => { try { Clock(world); } catch (Exception e) { Log.Line("guildwar: clock: " + e.Message); } }, null, 1000, 1000);
+        }
+
+        static System.Threading.Timer s_clock;
+
+        /// <summary>As the duels open (5 minutes after the siege), the signed-up guilds' members online are invited.</summary>
+        static void Clock(World world)
+        {
+            List<Role> told = new List<Role>();
+            lock (s_wars)
+            {
+                foreach (War w in s_wars.Values)
+                {
+                    if (!w.DuelsTold && World.Now() >= w.Start.AddMinutes(SiegeMinutes + 5))
+                    {
+                        w.DuelsTold = true;
+                        w.Signed.ForEach(e => told.AddRange(e.Guild.Members));
+                    }
+                }
+            }
+            foreach (Role r in told)
+            {
+                world.PushTo(r, tortador.CS_CMD.CS_LOGIC_CMD_GWAR_DUEL_UI_ENTER, new tortador.SCPackageBody());
+            }
+            if (told.Count > 0)
+            {
+                Log.Line("guildwar: the duels open, " + told.Count + " members invited");
+            }
+        }
+
+        /// <summary>Pushes cmd with body to the online fighters of the entries.</summary>
+        static void ToFighters(World world, List<Entry> entries, tortador.CS_CMD cmd, tortador.SCPackageBody body)
+        {
+            List<Role> fighters = new List<Role>();
+            lock (s_wars)
+            {
+                entries.ForEach(e => fighters.AddRange(e.Fighters));
+            }
+            fighters.ForEach(r => world.PushTo(r, cmd, body));
         }
 
         static War WarOf(Call call)
@@ -215,6 +260,8 @@ namespace GameServer
                 return;
             }
             War w = WarOf(call);
+            List<Entry> room;
+            int num;
             lock (s_wars)
             {
                 if (g.Level < NeedLevel || World.Now() < w.Start || SiegeOver(w))
@@ -235,6 +282,8 @@ namespace GameServer
                     e.Fighters.Add(call.Role);
                 }
                 Log.Line("guildwar: " + call.Role.Name + " of \"" + g.Name + "\" enters the siege, " + e.Fighters.Count + " of the guild in it");
+                room = new List<Entry> { e };
+                num = e.Fighters.Count;
             }
             long fell;
             int inspired, relived;
@@ -252,6 +301,8 @@ namespace GameServer
                     boss_hp = BossLeft(w), screen = 1, dead_time = (int)fell, guild_inspire = inspired, relive_times = relived,
                 },
             });
+            ToFighters(call.World, room, tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_ROLE_NUM,
+                new tortador.SCPackageBody { gwarSiegeRoleNum = new tortador.SCGWarSiegeRoleNum { num = num } });
         }
 
         static void SiegeSync(Call call)
@@ -275,10 +326,32 @@ namespace GameServer
             {
                 Log.Line("guildwar: " + call.Role.Name + " did " + req.harm + " to the siege's boss, boss hp " + BossLeft(w));
             }
+            bool fell = false;
+            lock (s_wars)
+            {
+                if (BossLeft(w) == 0 && w.KillSeconds == 0)
+                {
+                    w.KillSeconds = Math.Max(1, (long)(World.Now() - w.Start).TotalSeconds);
+                    fell = true;
+                }
+            }
             call.Reply(new tortador.SCPackageBody
             {
-                gwarSiegeSyncRsp = new tortador.SCGWarSiegeSync { boss_hp = BossLeft(w), time = World.Now().ToUnixTimeSeconds() },
+                gwarSiegeSyncRsp = new tortador.SCGWarSiegeSync { boss_hp = BossLeft(w), time = w.KillSeconds },
             });
+            tortador.SCGWarSiegeGTop top = new tortador.SCGWarSiegeGTop { our_harm = BossHp - BossLeft(w), boss_level = 1 };
+            top.items.AddRange(GuildRank(w).items);
+            lock (s_wars)
+            {
+                top.my_rank = Ranked(w).FindIndex(x => x.Guild == g) + 1;
+            }
+            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_GTOP, new tortador.SCPackageBody { gwarSiegeGTopPush = top });
+            if (fell)
+            {
+                Log.Line("guildwar: the siege's boss falls after " + w.KillSeconds + " s");
+                ToFighters(call.World, w.Signed, tortador.CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_VICTORY,
+                    new tortador.SCPackageBody { gwarSiegeVictoryPush = new tortador.SCGWarSiegeVictory { time = w.KillSeconds } });
+            }
         }
 
         /// <summary>A fighter fell in the siege: the time counts for the revive's wait when it enters again.</summary>
