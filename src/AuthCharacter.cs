@@ -142,6 +142,7 @@ public class AuthCharacter : MonoBehaviour
         {
             TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.hero_creat_ui_window, false);
             GameRoot.GetGameSystem<LoginAuthSys>().asMgr.OnAccInfo(msg);
+            EventSys.Instance.AddEvent(EEventType.CreateCharacterSuc);
         });
     }
 

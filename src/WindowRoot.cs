@@ -1628,7 +1628,7 @@ public class WindowRoot : TortaDorMonoBehaviour
             }
             return;
         }
-        if (task.m_task.npcID > 0)
+        if (task.m_task.npcID > 0 && task.m_task.completeType != 80)
         {
             TaskSys.Instance.GoToNPC(task.m_task);
             return;
@@ -1686,6 +1686,9 @@ public class WindowRoot : TortaDorMonoBehaviour
             case (int)EGoAheadType.EGA_OpenGuildTransferWindow:
             case (int)EGoAheadType.EGA_OpenGuildLevelUI:
                 GuildSys.Instance.ShowGuildUI(true);
+                return;
+            case 80:   // collect: walk to the collection point param2 and collect there
+                EventSys.Instance.AddEvent(EEventType.CGG_HANDLE_MOVE_TO_COLLECTION, param2, null);
                 return;
             case 83:   // gather: walk to the real-time objects of type param1 (caiji_ui_window: 9, the guild's ore)
                 EventSys.Instance.AddEvent(EEventType.CGG_HANDLE_MOVE_TO_RTMONSTER, param1, param1);

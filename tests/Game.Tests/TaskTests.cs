@@ -13,7 +13,8 @@ using Xunit;
 /// That next task is a plot talk (completeType 62): touching it in the city's list walks to the Sage, whose plot
 /// plays in the plot window, paged by touch; its end is reported (TASK_TALKED), the task is reached, and touching it
 /// again hands it in at the Sage; the task after it shows. The Guard then offers a progress-bar collection (its point's
-/// actType 2): the herbs touched run the player's prepare bar and the collection window's bar, whose end asks the
+/// actType 2): the task touched in the city's list walks to the herbs and collects them (CGG_HANDLE_MOVE_TO_COLLECTION),
+/// running the player's prepare bar and the collection window's bar, whose end asks the
 /// server (CS_LOGIC_CMD_COLLECTION) for the herb found; the task is reached and handed in at the Guard.
 /// The daily tasks and the find-back cross the daily reset: the server's clock is moved a day on between two starts.
 /// The level chase: a role behind the zone's highest level buys part of the experience up to it.
@@ -66,7 +67,7 @@ public class TaskTests
             "click taskitem1003\nframes 150\nscreen\n" + Page + Page + "click plot_ui_window/dialog_bg\nframes 60\nscreen\n" +
             "click taskitem1003\nframes 60\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
             "click wancheng_ui_window/bgBtn\nframes 10\nclick Dradera3D_ui_window/3\nframes 90\nscreen\n" +
-            "click task_npc_ui_window/btn_main\nframes 30\nclick Dradera3D_ui_window/12\nframes 40\nscreen\nframes 40\nscreen\n" +
+            "click task_npc_ui_window/btn_main\nframes 30\nclick taskitem3005\nframes 40\nscreen\nframes 40\nscreen\n" +
             "frames 40\nclick taskitem3005\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
         Assert.True(screens.Length == 18, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
@@ -116,7 +117,7 @@ public class TaskTests
         Assert.Contains("  button taskitem1002\n  label label_content: [fabb25][fabb25][Main] The Forge\n" +
             "  label task_label: [e0f1ff]Combine a Blade Core\n", Window(screens[12], "juxianzhuang_ui_window"));
 
-        // The Guard now offers a progress-bar collection; taken, the herbs by the gate are touched: the player's
+        // The Guard now offers a progress-bar collection; taken, its task touched in the list walks to the herbs by the gate: the player's
         // prepare bar runs (its start and end shown to the city view), the collection window shows the bar, then
         // asks the server, which counts it and answers the herb found; the task is reached and handed in at the Guard.
         Assert.Contains("  label task_name: [f5f5f5]Herbs for the Guard\n", Window(screens[13], "task_npc_ui_window"));

@@ -55,7 +55,7 @@ function PetSys.SendPetCallReq(itemID)
         end
         PetSys.OnPetsData(data)
         PetSys.m_curShowPetID = petID
-        T.AddEvent("RefreshFightPetData", petID)
+        T.AddEvent("RefreshFightPetData")
     end)
 end
 
@@ -158,12 +158,13 @@ function OpenPetUIWindow()
     T.OpenLuaWindow("pet_feed_ui_window", 0)
 end
 
--- Sends petID to fight (the server keeps one fighting pet); the C# pet system respawns it.
+-- Sends petID to fight (the server keeps one fighting pet); the C# pet system reloads its fighting pets (no id: the
+-- whole list, InitDataFromLuaSystem), so the new one replaces the old.
 function PetSys.SendPetFightReq(petID, cb)
     T.Send("pet_fight", { pet_id = petID }, function(data)
         if data then
             PetSys.OnPetsData(data)
-            T.AddEvent("RefreshFightPetData", petID)
+            T.AddEvent("RefreshFightPetData")
         end
         if cb then cb(data) end
     end)
