@@ -270,8 +270,8 @@ public class TaskTests
     }
 
     /// <summary>
-    /// One role reaches level 2 by a daily task's experience; a new role of the zone (level 1) then sees the main
-    /// city's chase button, whose window shows the level it chases to and what each way gives and costs; the
+    /// One role reaches level 2 by a daily task's experience; a new role of the zone (level 1), in the city meanwhile, is
+    /// told (FIND_EXP_INFO) and sees the main city's chase button, whose window shows the level it chases to and what each way gives and costs; the
     /// coins' way gives its experience for its coins, once a day. Its bag guide done first, the new role's chase
     /// button also starts the chase guide, whose step carries a reward the server gives (CSGuideRewardReq).
     /// </summary>
@@ -281,24 +281,36 @@ public class TaskTests
         string Login2(string user, string role) => Login.Replace("tasker", user).Replace("Tia", role);
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         string first, second, log;
+        Process chaser = null;
         try
         {
+            // Cai is in the city as Lia reaches level 2: the zone's new highest level is pushed to him (FIND_EXP_INFO).
+            chaser = StartRun.Begin();
+            StartRun.Send(chaser, Login2("chaser", "Cai"));
+            StartRun.WaitFor(chaser, "label playerNameLabel: Cai", 0, 120);
             first = StartRun.Run(Login2("leader", "Lia") + "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\n" +
                 "click task_ui_window/btn_receive\nframes 100\nscreen\n", StartRun.CopyData());
-            second = StartRun.Run(Login2("chaser", "Cai") + "click beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 30\n" +
+            StartRun.WaitFor(server, "task: level chase pushed to the roles online");
+            StartRun.Send(chaser, "frames 30\nscreen\nclick beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 30\n" +
                 "click weapon_main_ui_window/tab3_btn\nframes 30\nclick weapon_main_ui_window/back_btn/back_btn\nframes 60\n" +
                 "click chaseLvl_btn\nframes 30\nscreen\nclick newplayerguidemaskbtn\nclick newplayerguidemaskbtn\nframes 30\nscreen\n" +
-                "click exp_find_ui_window/find1/btn\nframes 100\nscreen\n", StartRun.CopyData());
+                "click exp_find_ui_window/find1/btn\nframes 100\nscreen\n");
+            StartRun.Send(chaser, null);
+            second = StartRun.Finish(chaser, 180);
+            chaser = null;
         }
         finally
         {
+            if (chaser != null) StartRun.Stop(chaser);
             log = StartRun.Stop(server);
         }
         string[] lia = first.Replace("\r", "").Split("> screen\n");
         string[] cai = second.Replace("\r", "").Split("> screen\n");
-        Assert.True(lia.Length == 3 && cai.Length == 5, first + second);
+        Assert.True(lia.Length == 3 && cai.Length == 6, first + second);
         Assert.Contains("  label lbl_level: Lv.2\n", Window(lia[2], "main_ui_window"));
-        Assert.Contains("  button chaseLvl_btn\n", Window(cai[1], "juxianzhuang_ui_window"));
+        Assert.DoesNotContain("  button chaseLvl_btn\n", Window(cai[1], "juxianzhuang_ui_window"));
+        Assert.Contains("  button chaseLvl_btn\n", Window(cai[2], "juxianzhuang_ui_window"));
+        cai = cai[1..];
 
         // Level 1 to 2 needs 100 experience: the coins' way gives half for 100 coins, the diamonds' ways all and more.
         string chase = Window(cai[2], "exp_find_ui_window");
