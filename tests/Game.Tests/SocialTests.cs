@@ -51,7 +51,8 @@ public class SocialTests
     /// <summary>
     /// Friends and flowers: A looks a name up in the add-friend window (an unknown one is refused), invites B,
     /// B sees the invitation and accepts it, and both friend lists show the other; A gives B a flower from its
-    /// row, which shows in B's flower record with B's charm; A deletes B, who leaves both lists. From its portrait A
+    /// row, which shows in B's flower record with B's charm; B's dropped connection shows offline in A's list, and A's new
+    /// level in B's (the friends' pushes); A deletes B, who leaves both lists. From its portrait A
     /// has a gift code refused and sends its friend B a rename card; at the end B renames itself with the card and A
     /// for diamonds.
     /// </summary>
@@ -149,6 +150,14 @@ public class SocialTests
             Assert.Contains("label note: [e4f1ff]Next reward (reach place 10)", reward);
             Assert.Contains("label num: 1000", reward);
             StartRun.Send(b, "click charm_reward_ui_window/okBtn\nframes 10");
+
+            // A reaches level 2 by the day's login task: B's list shows it (FRIENDS_ATTR_PUSH).
+            StartRun.Send(a, "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\nclick task_ui_window/btn_receive\nframes 100\n"
+                + "click wancheng_ui_window/bgBtn\nframes 10\nclick task_ui_window/btn_close\nframes 10");
+            StartRun.WaitFor(server, "task: Ann handed in ");
+            screen = Screen(b, "frames 10\nclick sendflowers_record_ui_window/btn_yeqian1\nframes 30");
+            Assert.Contains("label name: [f6f5ff]Ann[0eadef] LV.2", Window(screen, "Friend_ui_window"));
+            Screen(b, "click Friend_ui_window/btn_yeqian2\nframes 30");
 
             // A deletes B in the list's delete mode; B's list loses A too.
             screen = Screen(a, "click sendflowers_ui_window/btn_close\nclick Friend_ui_window/DelFriend/btn_del\nframes 10\n"
