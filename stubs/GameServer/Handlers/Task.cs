@@ -464,9 +464,16 @@ namespace GameServer
             {
                 // At the daily reset each role online is told its level chase of the new day.
                 int today = World.Today();
-                if (today != s_day && s_day != int.MinValue)
+                try
                 {
-                    world.Zones.ForEach(z => PushChase(world, world.RolesOf(z.Sid)));
+                    if (today != s_day && s_day != int.MinValue)
+                    {
+                        world.Zones.ForEach(z => PushChase(world, world.RolesOf(z.Sid)));
+                    }
+                }
+                catch (Exception e)
+                {
+                    Log.Line("task: clock: " + e.Message);
                 }
                 s_day = today;
             }, null, 1000, 1000);
