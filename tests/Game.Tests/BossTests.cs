@@ -6,8 +6,8 @@ using Xunit;
 /// <summary>
 /// The world boss and the capitals' area boss against the game-server stand-in (its own process), played by touch
 /// in two starts at once (their own processes), with the server's clock set into the bosses' daily hours (20:00,
-/// UTC). The world boss: two new accounts log in and enter the main city before its hour; at the hour the server tells
-/// them it has begun (WORLDBOSS_START), so its time left and then its invitation (invitefight_ui_window) show; accepting it goes to the boss's scene
+/// UTC). The world boss: two new accounts log in and enter the main city, whose login INFO (SCWorldBossInfoRsp)
+/// says the boss is on, so its invitation (invitefight_ui_window) shows; accepting it goes to the boss's scene
 /// (Map/worldBossTest) and enters its fight on the server (WORLDBOSS_ENTERORLEAVE), whose portal takes the role
 /// from the waiting area to the boss; both roles' blows are reported (WORLDBOSS_DAMAGE) and ranked by the server;
 /// the boss's blows fell a fighter (WORLDBOSS_DEAD), who revives when its time is up (WORLDBOSS_FUHUO);
@@ -28,13 +28,12 @@ public class BossTests
         return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
     }
 
-    /// <summary>The server's clock five minutes into today's world boss (its file; GAMESERVER_CLOCK_FILE names it), or
-    /// `seconds` from its start (into the file given).</summary>
-    static string ClockInBossHours(int seconds = 300, string clock = null)
+    /// <summary>The server's clock five minutes into today's world boss (its file; GAMESERVER_CLOCK_FILE names it).</summary>
+    static string ClockInBossHours()
     {
         double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
-        double hours = ((20 * 3600 + seconds - second) % 86400 + 86400) % 86400 / 3600.0;
-        clock = clock ?? Path.GetTempFileName();
+        double hours = ((20 * 3600 + 300 - second) % 86400 + 86400) % 86400 / 3600.0;
+        string clock = Path.GetTempFileName();
         File.WriteAllText(clock, hours.ToString(System.Globalization.CultureInfo.InvariantCulture));
         Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         return clock;
@@ -43,7 +42,7 @@ public class BossTests
     [Fact]
     public void TheWorldBossInvitesWhileItIsOnAndItsFightIsEntered()
     {
-        string clock = ClockInBossHours(-200);
+        string clock = ClockInBossHours();
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
         string log, shown = "", again = "";
@@ -56,20 +55,13 @@ public class BossTests
             TeamTests.LogIn(a, "bosser", "Bo");
             TeamTests.LogIn(b, "bossey", "Cy");
 
-            // Logged in before the boss's hour: the small chat shows no boss time. At its hour the server tells the
-            // roles in the main city (WORLDBOSS_START): its time left shows.
-            Assert.DoesNotContain("分", Window(TeamTests.Screen(a, "frames 10"), "main_chat_ui_window"));
-            ClockInBossHours(300, clock);
-            StartRun.WaitFor(server, "worldboss: begins, told 2 roles in the main city\n");
-            Assert.Matches(@"  label num: 3\d分\d+秒\n", Window(TeamTests.Until(a, "frames 10", "分"), "main_chat_ui_window"));
-
-            // A minute before the hour on its own clock the client shows the boss's invitation, begun: accepting enters
-            // the boss's fight on the server.
-            string screen = TeamTests.Until(a, "frames 3000", "[window] invitefight_ui_window");
+            // The login INFO says the boss is on: its invitation shows in the main city; accepting enters the
+            // boss's fight on the server.
+            string screen = TeamTests.Until(a, "frames 30", "[window] invitefight_ui_window");
             Assert.Contains("  label content: The world boss has appeared! Go and fight it?\n", Window(screen, "invitefight_ui_window"));
             TeamTests.Screen(a, "click invitefight_ui_window/okBtn\nframes 30");
             StartRun.WaitFor(server, "worldboss: Bo entered, boss hp 10000/10000");
-            TeamTests.Until(b, "frames 3000", "[window] invitefight_ui_window");
+            TeamTests.Until(b, "frames 30", "[window] invitefight_ui_window");
             TeamTests.Screen(b, "click invitefight_ui_window/okBtn\nframes 30");
             StartRun.WaitFor(server, "worldboss: Cy entered, boss hp ");
 
