@@ -564,6 +564,9 @@ public class GuildTests
                 seenB += Screen(b, "frames 30");
                 seenA += Screen(a, "press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10");
             }
+            // The duels' opening on the server's clock is pushed to the signed-up guilds' members online (GWAR_DUEL_UI_ENTER;
+            // its invitation shows only outside the war's windows).
+            StartRun.WaitFor(server, "guildwar: the duels open, ", 0, 120);
             Match won = Regex.Match(StartRun.Peek(server), @"guildwar: (Ann|Bob) wins the duel of Ann and Bob, ""Lions"" ([01]) : ([01]) ""Tigers"" in turn 1\n");
             Assert.True(won.Success);
             string first = won.Groups[1].Value == "Ann" ? "Lions" : "Tigers", second = first == "Lions" ? "Tigers" : "Lions";
@@ -667,6 +670,8 @@ public class GuildTests
             Assert.Contains("label label: Level2\n  label num: 0/2000\n", screen);
             Assert.Matches(@"label num: \[4be432\]4/5\n(  .*\n)*?  label num: 10\n", screen);
             Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n  label label0: 2\n", screen);
+            // The window's members who may still gain the guild experience by donating today: one of 25 has (GUILD_ADD_EXP_VALID_PUSH).
+            Assert.Contains("label num: [0eef48]24/25\n", screen);
             // One of 50 diamonds (EC_DiamondID's item), which Ann has none of: the charge window, nothing sent.
             screen = Screen(a, "click country_donate_ui_window/donate_2/donateBtn\nframes 30");
             Assert.Contains("[window] charge__ui_window", screen);
@@ -960,6 +965,9 @@ public class GuildTests
             for (int i = 0; i < 8 && !screen.Contains("  label uname: [d1ddec]Ann\n"); i++) screen = Screen(b, "frames 5");
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label uname: \[d1ddec\]Bob\n  label guildname: <Lions>\n", screen);
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label uname: \[d1ddec\]Ann\n  label guildname: \[0095d3\]<Lions>\n", screen);
+            // The room's count: both of the guild in it, on each side (GWAR_SIEGE_ROLE_NUM as each enters).
+            Assert.Contains("  label txt_num: [19d42b]2/[d1ddec]2\n", screen);
+            Assert.Contains("  label txt_num: [19d42b]2/[d1ddec]2\n", Screen(a, "frames 10"));
         }
         finally
         {

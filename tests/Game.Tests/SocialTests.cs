@@ -50,9 +50,10 @@ public class SocialTests
 
     /// <summary>
     /// Friends and flowers: A looks a name up in the add-friend window (an unknown one is refused), sees B's details,
-    /// invites B, B refuses all invitations, then accepts the next, and both friend lists show the other; B's chat
-    /// button opens A's private chat to B; A gives B a flower from its row, which shows in B's flower record with B's
-    /// charm; A deletes B, who leaves both lists, and B accepts A's next invitation with all. From its portrait A
+    /// invites B, B refuses all invitations, then accepts the next, and both friend lists show the other; B's dropped
+    /// connection shows offline in A's list (the friends' pushes); B's chat button opens A's private chat to B; A gives
+    /// B a flower from its row, which shows in B's flower record with B's charm, and A's new level shows in B's list;
+    /// A deletes B, who leaves both lists, and B accepts A's next invitation with all. From its portrait A
     /// has a gift code refused and sends its friend B a rename card; at the end B renames itself with the card and A
     /// for diamonds.
     /// </summary>
@@ -111,6 +112,17 @@ public class SocialTests
             screen = Screen(a, "frames 30\nclick FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk");
             Assert.Contains("label FriendNum: [26d4df]1/20", Window(screen, "Friend_ui_window"));
             Assert.Contains("label name: [f6f5ff]Bob[0eadef] LV.1", Window(screen, "Friend_ui_window"));
+            Assert.Contains("label online: online", Window(screen, "Friend_ui_window"));
+
+            // B's connection drops: A's list shows B offline (FRIENDS_ONLINE_PUSH); B reconnects by itself, online again.
+            int at = StartRun.Peek(server).Length;
+            StartRun.Send(b, "drop main");
+            StartRun.WaitFor(server, "friends: Bob offline\n", at);
+            const string reopen = "click Friend_ui_window/btn_hide\nframes 10\nclick main_ui_window/left/btn_friend_window\nframes 30";
+            Assert.Contains("label online: offline", Window(Screen(a, reopen), "Friend_ui_window"));
+            StartRun.UntilServer(b, server, "friends: Bob online\n", at);
+            Assert.Contains("label online: online", Window(Screen(a, reopen), "Friend_ui_window"));
+
             // Bob's chat button opens the chat window's private tab to Bob; the screen beside the chat closes it.
             screen = Screen(a, "click Friend_ui_window/chat\nframes 30");
             Assert.Matches(@"\[window\] chat_ui_window\n(  .*\n)*  button 0_20002_private_chat_btnPrivate\n  label name: \[f6f5ff\]Bob\[48b4f2\]LV.1\n", screen);
@@ -160,6 +172,14 @@ public class SocialTests
             TeamTests.Until(b, "click sendflowers_record_ui_window/btn_checkYuxiang", "[window] store_ui_window");
             StartRun.WaitFor(server, "store: Bob shop 108 listed");
             StartRun.Send(b, "click store_ui_window/back_btn/back_btn\nframes 10");
+
+            // A reaches level 2 by the day's login task: B's list shows it (FRIENDS_ATTR_PUSH).
+            StartRun.Send(a, "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\nclick task_ui_window/btn_receive\nframes 100\n"
+                + "click wancheng_ui_window/bgBtn\nframes 10\nclick task_ui_window/btn_close\nframes 10");
+            StartRun.WaitFor(server, "task: Ann handed in ");
+            screen = Screen(b, "frames 10\nclick sendflowers_record_ui_window/btn_yeqian1\nframes 30");
+            Assert.Contains("label name: [f6f5ff]Ann[0eadef] LV.2", Window(screen, "Friend_ui_window"));
+            Screen(b, "click Friend_ui_window/btn_yeqian2\nframes 30");
 
             // A deletes B in the list's delete mode; B's list loses A too.
             screen = Screen(a, "click sendflowers_ui_window/btn_close\nclick Friend_ui_window/DelFriend/btn_del\nframes 10\n"

@@ -13,7 +13,8 @@ using Xunit;
 /// That next task is a plot talk (completeType 62): touching it in the city's list walks to the Sage, whose plot
 /// plays in the plot window, paged by touch; its end is reported (TASK_TALKED), the task is reached, and touching it
 /// again hands it in at the Sage; the task after it shows. The Guard then offers a progress-bar collection (its point's
-/// actType 2): the herbs touched run the player's prepare bar and the collection window's bar, whose end asks the
+/// actType 2): the task touched in the city's list walks to the herbs and collects them (CGG_HANDLE_MOVE_TO_COLLECTION),
+/// running the player's prepare bar and the collection window's bar, whose end asks the
 /// server (CS_LOGIC_CMD_COLLECTION) for the herb found; the task is reached and handed in at the Guard.
 /// The daily tasks and the find-back cross the daily reset: the server's clock is moved a day on between two starts.
 /// The level chase: a role behind the zone's highest level buys part of the experience up to it.
@@ -66,7 +67,7 @@ public class TaskTests
             "click taskitem1003\nframes 150\nscreen\n" + Page + Page + "click plot_ui_window/dialog_bg\nframes 60\nscreen\n" +
             "click taskitem1003\nframes 60\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
             "click wancheng_ui_window/bgBtn\nframes 10\nclick Dradera3D_ui_window/3\nframes 90\nscreen\n" +
-            "click task_npc_ui_window/btn_main\nframes 30\nclick Dradera3D_ui_window/12\nframes 40\nscreen\nframes 40\nscreen\n" +
+            "click task_npc_ui_window/btn_main\nframes 30\nclick taskitem3005\nframes 40\nscreen\nframes 40\nscreen\n" +
             "frames 40\nclick taskitem3005\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
         Assert.True(screens.Length == 18, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
@@ -116,7 +117,7 @@ public class TaskTests
         Assert.Contains("  button taskitem1002\n  label label_content: [fabb25][fabb25][Main] The Forge\n" +
             "  label task_label: [e0f1ff]Combine a Blade Core\n", Window(screens[12], "juxianzhuang_ui_window"));
 
-        // The Guard now offers a progress-bar collection; taken, the herbs by the gate are touched: the player's
+        // The Guard now offers a progress-bar collection; taken, its task touched in the list walks to the herbs by the gate: the player's
         // prepare bar runs (its start and end shown to the city view), the collection window shows the bar, then
         // asks the server, which counts it and answers the herb found; the task is reached and handed in at the Guard.
         Assert.Contains("  label task_name: [f5f5f5]Herbs for the Guard\n", Window(screens[13], "task_npc_ui_window"));
@@ -269,8 +270,8 @@ public class TaskTests
     }
 
     /// <summary>
-    /// One role reaches level 2 by a daily task's experience; a new role of the zone (level 1) then sees the main
-    /// city's chase button, whose window shows the level it chases to and what each way gives and costs; the
+    /// One role reaches level 2 by a daily task's experience; a new role of the zone (level 1), in the city meanwhile, is
+    /// told (FIND_EXP_INFO) and sees the main city's chase button, whose window shows the level it chases to and what each way gives and costs; the
     /// coins' way gives its experience for its coins, once a day. Its bag guide done first, the new role's chase
     /// button also starts the chase guide, whose step carries a reward the server gives (CSGuideRewardReq). A third
     /// role's guide words are left by their return button, back to the main city.
@@ -281,14 +282,23 @@ public class TaskTests
         string Login2(string user, string role) => Login.Replace("tasker", user).Replace("Tia", role);
         Process server = StartRun.StartProgram("GameServer", "", "ready");
         string first, second, third, log;
+        Process chaser = null;
         try
         {
+            // Cai is in the city as Lia reaches level 2: the zone's new highest level is pushed to him (FIND_EXP_INFO).
+            chaser = StartRun.Begin();
+            StartRun.Send(chaser, Login2("chaser", "Cai"));
+            StartRun.WaitFor(chaser, "label playerNameLabel: Cai", 0, 120);
             first = StartRun.Run(Login2("leader", "Lia") + "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\n" +
                 "click task_ui_window/btn_receive\nframes 100\nscreen\n", StartRun.CopyData());
-            second = StartRun.Run(Login2("chaser", "Cai") + "click beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 30\n" +
+            StartRun.WaitFor(server, "task: level chase pushed to the roles online");
+            StartRun.Send(chaser, "frames 30\nscreen\nclick beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 30\n" +
                 "click weapon_main_ui_window/tab3_btn\nframes 30\nclick weapon_main_ui_window/back_btn/back_btn\nframes 60\n" +
                 "click chaseLvl_btn\nframes 30\nscreen\nclick newplayerguidemaskbtn\nclick newplayerguidemaskbtn\nframes 30\nscreen\n" +
-                "click exp_find_ui_window/find1/btn\nframes 100\nscreen\n", StartRun.CopyData());
+                "click exp_find_ui_window/find1/btn\nframes 100\nscreen\n");
+            StartRun.Send(chaser, null);
+            second = StartRun.Finish(chaser, 180);
+            chaser = null;
             // Another role's chase guide: the words' returnbtn (a first touch ends their typing) leads back to the city.
             third = StartRun.Run(Login2("returner", "Rex") + "click beibao\nframes 30\nclick weapon_main_ui_window/tab2_btn\nframes 30\n" +
                 "click weapon_main_ui_window/tab3_btn\nframes 30\nclick weapon_main_ui_window/back_btn/back_btn\nframes 60\n" +
@@ -297,13 +307,16 @@ public class TaskTests
         }
         finally
         {
+            if (chaser != null) StartRun.Stop(chaser);
             log = StartRun.Stop(server);
         }
         string[] lia = first.Replace("\r", "").Split("> screen\n");
         string[] cai = second.Replace("\r", "").Split("> screen\n");
-        Assert.True(lia.Length == 3 && cai.Length == 5, first + second);
+        Assert.True(lia.Length == 3 && cai.Length == 6, first + second);
         Assert.Contains("  label lbl_level: Lv.2\n", Window(lia[2], "main_ui_window"));
-        Assert.Contains("  button chaseLvl_btn\n", Window(cai[1], "juxianzhuang_ui_window"));
+        Assert.DoesNotContain("  button chaseLvl_btn\n", Window(cai[1], "juxianzhuang_ui_window"));
+        Assert.Contains("  button chaseLvl_btn\n", Window(cai[2], "juxianzhuang_ui_window"));
+        cai = cai[1..];
 
         // Level 1 to 2 needs 100 experience: the coins' way gives half for 100 coins, the diamonds' ways all and more.
         string chase = Window(cai[2], "exp_find_ui_window");

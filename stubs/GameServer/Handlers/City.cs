@@ -158,6 +158,25 @@ namespace GameServer
             return Others(world, role, screen);
         }
 
+        /// <summary>The connections of the roles of zone sid now in the main city (screen 4).</summary>
+        internal static List<Conn> InMainCity(World world, int sid)
+        {
+            List<Conn> conns = new List<Conn>();
+            foreach (Role r in world.RolesOf(sid))
+            {
+                long screen;
+                Conn c = world.OnlineConn(r);
+                lock (s_views)
+                {
+                    if (c != null && s_sceneOf.TryGetValue(r.Rid, out screen) && screen == 4)
+                    {
+                        conns.Add(c);
+                    }
+                }
+            }
+            return conns;
+        }
+
         static List<Conn> Others(World world, Role role, long screen)
         {
             List<Conn> conns = new List<Conn>();
@@ -195,7 +214,7 @@ namespace GameServer
             }
         }
 
-        /// <summary>How another client sees the role: name, level, guild and where it stands (whole units, as the city takes them).</summary>
+        /// <summary>How another client sees the role: name, level, guild, the mount it rides and where it stands (whole units, as the city takes them).</summary>
         static tortador.SCActivityViewEnterNotify Seen(Role r)
         {
             tortador.SCActivityViewEnterNotify n = new tortador.SCActivityViewEnterNotify();
@@ -208,6 +227,7 @@ namespace GameServer
             n.y = (int)r.Y;
             n.z = (int)r.Z;
             n.pet_info = new tortador.PetTeamInfo();   // no pets: ScenePlayerManager compares a known role's pets with it
+            n.mount_id = MountFeature.Of(r).Riding;
             GuildFeature.Guild g = GuildFeature.Of(r);
             if (g != null)
             {
