@@ -562,7 +562,9 @@ public class CountryTests
             Assert.Contains("[window] country_xinxi_ui_window\n  label name: Jinling\n", screen);
             StartRun.Send(a, "click country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");
             StartRun.WaitFor(server, "country: Ann declares war on country 1, treasury 8000");
-            Screen(a, "frames 30\nclick country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10");
+            screen = Screen(a, "frames 30\nclick country_information_ui_window/closebtn\nclick country_ui_window/closebtn\nframes 10");
+            // The declaration's push scrolls in the city (system message 208).
+            Assert.Contains("[window] msgeverywhere_ui_window\n  label txt_notice: Qingqiu declares war on Jinling, at 14:00\n", screen);
 
             // Two hours on the war begins: both are told, and each is shown the begin window.
             System.IO.File.WriteAllText(clock, (noon + 2).ToString(System.Globalization.CultureInfo.InvariantCulture));
