@@ -198,7 +198,7 @@ public class SocialTests
                 + "click FriendAdd_ui_window/AddAllFriend\nframes 60");
             StartRun.WaitFor(server, "friends: Bob and Ann are friends\n", StartRun.WaitFor(server, "friends: Bob and Ann are friends\n"));
             Assert.Contains("label content: Ann is now your friend", Window(screen, "err_tips_ui_window"));
-            Assert.Contains("label name: [f6f5ff]Ann[0eadef] LV.1", Window(screen, "Friend_ui_window"));
+            Assert.Contains("label name: [f6f5ff]Ann[0eadef] LV.2", Window(screen, "Friend_ui_window"));
             StartRun.Send(b, "click FriendAdd_ui_window/Backup\nclick err_tips_ui_window/bg_blk\nframes 10");
 
             // B renames itself with the card A sent (confirmed in the error window), A for diamonds (constant
