@@ -603,14 +603,32 @@ public class CountryTests
             // Her area's heartbeat, asking as one at war, is told the capital is.
             StartRun.UntilServer(a, server, "country: Ann's heartbeat in the war, at war");
 
+            // Ann walks toward Bob's safe area and stops short of it; Bob, its tip closed, walks out of it to her (its
+            // leaving tip stops him). Her blows on him fell him: a kill for her, a death for him, each told.
+            Screen(a, "stick -1 -1 Move Joystick\nframes 640\nstick 0 0 Move Joystick");
+            Screen(b, "click assist_ui_window/closebtn\nframes 10\nclick tips_ui_window/bg_blk\nframes 10\nstick 1 1 Move Joystick\nframes 170\nstick 0 0 Move Joystick");
+            StartRun.Send(a, "stick -1 -1 Move Joystick\nframes 45\nstick 0 0 Move Joystick\nframes 5");
+            for (int i = 0; i < 6 && !StartRun.Peek(server).Contains("country: Ann kills Bob"); i++)
+            {
+                Screen(a, "click Dradera3D_ui_window/Bob\nframes 30\nkey J\nframes 30\nkey J\nframes 30");
+            }
+            StartRun.WaitFor(server, "country: Ann kills Bob in the war, kills 1, deaths 0\n");
+            screen = TeamTests.Until(a, "frames 10", "  label killed_txt: 1\n");
+            Assert.DoesNotContain("Kill or fall once in the war", screen);
+            screen = TeamTests.Until(b, "frames 10", "[window] country_resurgence_ui_window");
+            Assert.DoesNotContain("Kill or fall once in the war", screen);
+
             // Half an hour on the war ends, won by the attackers: the result windows.
             System.IO.File.WriteAllText(clock, (noon + 2.5).ToString(System.Globalization.CultureInfo.InvariantCulture));
             StartRun.WaitFor(server, "country: the war of country 3 on country 1 ends, won by the attackers, 2000 of the treasury to the winner, told to 2 roles", 0, 30);
             screen = TeamTests.Until(a, "frames 10", "[window] country_jiesuan_ui_window");
             Assert.Contains("[window] country_jiesuan_ui_window\n  label label_top_title: Country War Result\n  label label_title: Victory\n"
                 + "  label label_countryname: Qingqiu\n  label label_countryname: Jinling\n  label label_describe: The enemy's capital is taken\n"
-                + "  label label_country_kill_num: 0\n  label label_country_award_num: 2000\n  label label_title: Fight in the war\n", screen);
+                + "  label label_country_kill_num: 1\n  label label_country_award_num: 2000\n  label label_title: Fight in the war\n", screen);
             Assert.Contains("  label label_title: Victory's reward\n  button item0\n  label num: 200\n  label label_finished: Earned\n", Window(screen, "country_jiesuan_ui_window"));
+            // Behind its banner, the killers of each side: Ann's one kill.
+            screen = Screen(a, "click country_jiesuan_ui_window/bg2\nframes 30");
+            Assert.Contains("  label killnum: 1\n", Window(screen, "country_jiesuan_ui_window"));
             screen = TeamTests.Until(b, "frames 10", "[window] country_jiesuan_ui_window");
             Assert.Contains("  label label_title: Defeat\n  label label_countryname: Jinling\n  label label_countryname: Qingqiu\n"
                 + "  label label_describe: Our capital is taken\n", Window(screen, "country_jiesuan_ui_window"));

@@ -260,7 +260,9 @@ namespace GameServer
             foreach (tortador.DamageInfo di in req.damages)
             {
                 Role target = call.World.RoleOf(role.Sid, di.targetRid);
-                if (target == null || di.hpChanged <= 0 || Group(war, target.Country) == 0 || Group(war, target.Country) == Group(war, role.Country))
+                // (a fallen role, struck again, falls no second time)
+                if (target == null || di.hpChanged <= 0 || Group(war, target.Country) == 0 || Group(war, target.Country) == Group(war, role.Country)
+                    || PortalFeature.Hurt(target, 0) == 0)
                 {
                     continue;
                 }
