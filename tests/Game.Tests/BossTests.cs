@@ -14,6 +14,7 @@ using Xunit;
 /// the killing blow ends the fight (WORLDBOSS_END): the result window (worldBossVictory_ui_window) shows the killer
 /// and the ranking with each one's share of the boss's HP, and the fighters get their coins (BAG_CHANGE_PUSH). The
 /// boss fallen, the daily window's world boss takes a role to its waiting area, but the server refuses its entering.
+/// A role in the main city before the boss's hour is told at the hour that it has begun (WORLDBOSS_START).
 /// The results are read from the starts' screen output and the server's log.
 /// </summary>
 [Collection("Engine")]
@@ -28,12 +29,13 @@ public class BossTests
         return end < 0 ? screen.Substring(at) : screen.Substring(at, end + 1 - at);
     }
 
-    /// <summary>The server's clock five minutes into today's world boss (its file; GAMESERVER_CLOCK_FILE names it).</summary>
-    static string ClockInBossHours()
+    /// <summary>The server's clock five minutes into today's world boss (its file; GAMESERVER_CLOCK_FILE names it), or
+    /// `seconds` from its start (into the file given).</summary>
+    static string ClockInBossHours(int seconds = 300, string clock = null)
     {
         double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
-        double hours = ((20 * 3600 + 300 - second) % 86400 + 86400) % 86400 / 3600.0;
-        string clock = Path.GetTempFileName();
+        double hours = ((20 * 3600 + seconds - second) % 86400 + 86400) % 86400 / 3600.0;
+        clock = clock ?? Path.GetTempFileName();
         File.WriteAllText(clock, hours.ToString(System.Globalization.CultureInfo.InvariantCulture));
         Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         return clock;
@@ -152,6 +154,41 @@ public class BossTests
         Assert.Equal("", Window(waits[0], "worldBossVictory_ui_window"));
         // Bo's second visit: the statue of the first (END's top fighter, in his costume) stands with its NPC's name label.
         Assert.Contains("  button huicheng\n  label name: <color=#48b4f2>" + first + "</color>\n", again);
+    }
+
+    /// <summary>
+    /// The world boss's hour comes while a role is in the main city: logged in five minutes before it, the small chat
+    /// shows no boss time; at the hour on the server's clock the server tells the roles in the main city
+    /// (WORLDBOSS_START) and the small chat shows the boss's time left, the role not gone to its waiting area. (The
+    /// client's clock is the login's server time plus its frames, 1/30 s each: the server's clock moved on leaves it
+    /// behind, so its hour-bound views, the invitation and the daily window's world boss, are not read here.)
+    /// </summary>
+    [Fact]
+    public void TheWorldBossBeginsForTheRolesInTheMainCity()
+    {
+        string clock = ClockInBossHours(-300);
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null;
+        string before, begun;
+        try
+        {
+            a = StartRun.Begin();
+            TeamTests.LogIn(a, "bossee", "Di");
+            before = Window(TeamTests.Screen(a, "frames 10"), "main_chat_ui_window");
+            ClockInBossHours(2, clock);
+            StartRun.WaitFor(server, "worldboss: begins, told 1 roles in the main city\n");
+            begun = Window(TeamTests.Until(a, "frames 10", "分"), "main_chat_ui_window");
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            File.Delete(clock);
+        }
+        Assert.Contains("[window] main_chat_ui_window\n", before);
+        Assert.DoesNotContain("分", before);
+        Assert.Matches(@"  label num: 3\d分\d+秒\n", begun);
     }
 
     /// <summary>

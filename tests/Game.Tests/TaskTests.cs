@@ -272,7 +272,8 @@ public class TaskTests
     /// <summary>
     /// One role reaches level 2 by a daily task's experience; a new role of the zone (level 1), in the city meanwhile, is
     /// told (FIND_EXP_INFO) and sees the main city's chase button, whose window shows the level it chases to and what each way gives and costs; the
-    /// coins' way gives its experience for its coins, once a day. Its bag guide done first, the new role's chase
+    /// coins' way gives its experience for its coins, once a day: at the daily reset (the server's clock a day on) he is
+    /// told his chase of the new day, and the way is there again. Its bag guide done first, the new role's chase
     /// button also starts the chase guide, whose step carries a reward the server gives (CSGuideRewardReq). A third
     /// role's guide words are left by their return button, back to the main city.
     /// </summary>
@@ -280,8 +281,11 @@ public class TaskTests
     public void ARoleBehindTheZonesHighestLevelChasesItForCoins()
     {
         string Login2(string user, string role) => Login.Replace("tasker", user).Replace("Tia", role);
+        string clock = Path.GetTempFileName();
+        File.WriteAllText(clock, "0");
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         Process server = StartRun.StartProgram("GameServer", "", "ready");
-        string first, second, third, log;
+        string first, second, third, log, nextDay;
         Process chaser = null;
         try
         {
@@ -296,6 +300,12 @@ public class TaskTests
                 "click weapon_main_ui_window/tab3_btn\nframes 30\nclick weapon_main_ui_window/back_btn/back_btn\nframes 60\n" +
                 "click chaseLvl_btn\nframes 30\nscreen\nclick newplayerguidemaskbtn\nclick newplayerguidemaskbtn\nframes 30\nscreen\n" +
                 "click exp_find_ui_window/find1/btn\nframes 100\nscreen\n");
+            StartRun.WaitFor(chaser, "label time: Left today: [f82b2b]0", 0, 120);
+            // The server's clock a day on: at the daily reset Cai is told his chase of the new day (FIND_EXP_INFO).
+            int reset = StartRun.Peek(server).Length;
+            File.WriteAllText(clock, "24");
+            StartRun.WaitFor(server, "task: level chase pushed to the roles online", reset);
+            nextDay = Window(TeamTests.Until(chaser, "frames 10", "  label label: For coins\n  label time: Left today: [4be432]1"), "exp_find_ui_window");
             StartRun.Send(chaser, null);
             second = StartRun.Finish(chaser, 180);
             chaser = null;
@@ -309,10 +319,12 @@ public class TaskTests
         {
             if (chaser != null) StartRun.Stop(chaser);
             log = StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            File.Delete(clock);
         }
         string[] lia = first.Replace("\r", "").Split("> screen\n");
         string[] cai = second.Replace("\r", "").Split("> screen\n");
-        Assert.True(lia.Length == 3 && cai.Length == 6, first + second);
+        Assert.True(lia.Length == 3 && cai.Length >= 7, first + second);
         Assert.Contains("  label lbl_level: Lv.2\n", Window(lia[2], "main_ui_window"));
         Assert.DoesNotContain("  button chaseLvl_btn\n", Window(cai[1], "juxianzhuang_ui_window"));
         Assert.Contains("  button chaseLvl_btn\n", Window(cai[2], "juxianzhuang_ui_window"));
@@ -337,6 +349,8 @@ public class TaskTests
         Assert.Contains("  label txt: [ffffff]50\n", Window(cai[4], "wancheng_ui_window"));
         Assert.Contains("  label lbl_money: 950\n", Window(cai[4], "main_ui_window"));
         Assert.Contains("  label label: For coins\n  label time: Left today: [f82b2b]0[ffffff]\n", Window(cai[4], "exp_find_ui_window"));
+        // The next day the coins' way is there again, with the same experience (Cai's level at the day's start is 1).
+        Assert.Contains("  label label: For coins\n  label time: Left today: [4be432]1[ffffff]\n  label label2: Experience +50\n", nextDay);
         string[] rex = third.Replace("\r", "").Split("> screen\n");
         Assert.Contains("  button returnbtn\n", Window(rex[2], "guide_ui_window"));
         Assert.Contains("[window] exp_find_ui_window\n", rex[2]);
