@@ -69,7 +69,7 @@ public class LoadingState : BaseGameState
         // and the windows open in it close with it (the function windows are reopened when the city is
         // entered again: SceneBaseState.InitUI's RecoveryWindow).
         GameRoot.Instance.LeaveLastState();
-        TortaDorWindowMgr.Instance.CloseOpenedWindow();
+        TortaDorWindowMgr.Instance.CloseOpenedWindow(true);
 
         JalvoLiaStateType willState = GameRoot.Instance.GetWillStateType();
         string sceneName = GameRoot.Instance.GetCurSceneName();

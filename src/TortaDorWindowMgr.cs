@@ -558,9 +558,11 @@ public class TortaDorWindowMgr : MonoBehaviour
     /// Closes every open window (as before a scene change; LoadingState calls it as the state left
     /// leaves) but those kept always (the loading window), remembering the function windows
     /// (RT_Window) to reopen, unless ClearOpenedWindow took them off first; a scene's own windows
-    /// (fight windows, the scene window, the mini map) are opened by the scene again.
+    /// (fight windows, the scene window, the mini map) are opened by the scene again. Within a scene
+    /// (the role fallen in an area, a summon in the same scene) the scene window and the always-shown
+    /// windows stay: nothing opens them again there.
     /// </summary>
-    public void CloseOpenedWindow()
+    public void CloseOpenedWindow(bool sceneLeaves = false)
     {
         foreach (OpenedWindow covered in m_coveredList)
         {
@@ -575,7 +577,8 @@ public class TortaDorWindowMgr : MonoBehaviour
         for (int i = opened.Count - 1; i >= 0; i--)
         {
             WindowRoot root = opened[i];
-            if (root == null || !root.m_open || root.m_ressStorgeType == RessStorgeType.RST_Always)
+            if (root == null || !root.m_open || root.m_ressStorgeType == RessStorgeType.RST_Always
+                || (!sceneLeaves && IsMainCityWindow(root)))
             {
                 continue;
             }

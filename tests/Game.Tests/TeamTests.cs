@@ -86,7 +86,8 @@ public class TeamTests
     /// back, then puts him out. Then the team maps: B, without a team, opens them
     /// from the daily window, and its map's card the team window's map tab, where matching waits until A's team is
     /// set to the map; A asks the team into the map, B agrees, and both enter it (the team's area) and see each other. They
-    /// fight the map's monsters to its end (the result window on both) and B finds an entry less today; A leaves by the
+    /// fight the map's monsters; the chief's blows fell B, who stands, and his count-down box revives him at its end;
+    /// they fight on to the map's end (the result window on both) and B finds an entry less today; A leaves by the
     /// map's bar.
     /// </summary>
     [Fact]
@@ -217,13 +218,32 @@ public class TeamTests
             Assert.Contains("  label name: <color=#cedfe7>Bandit</color>\n", screen);
             Assert.Contains("  label name: <color=#cedfe7>Bandit</color>\n", Screen(b, "frames 1"));
             string bob = "";
-            for (int i = 0; i < 40 && !StartRun.Peek(server).Contains("teammap: area 10001 cleared map 1"); i++)
+            for (int i = 0; i < 40 && !StartRun.Peek(server).Contains("teammap: area 10001 batch 2 comes"); i++)
             {
                 Screen(a, "key J\nframes 30");
                 bob += Screen(b, "key J\nframes 30");
             }
             Assert.Matches(@"teammap: (Ann|Bob) fells monster 1 in area 10001, 20 coins\n(.*\n)*.*teammap: area 10001 batch 2 comes, 1 monsters\n", StartRun.Peek(server));
+            // Bob strikes no more: the chief's blows (RTMONSTER_CHANLLENGE_NORMAL_ATTACK_DAMAGE) are taken from his HP
+            // and pushed to the area, his own client too, until he falls. His count-down box (error_time_ui_window)
+            // keeps its OK greyed (a touch does nothing) until the count-down's end presses it: the free revive
+            // (CS_PVP_CMD_BATTLE_RELIVE), his HP full again, and his map window goes on.
+            screen = Until(b, "frames 30", "[window] error_time_ui_window");
             Assert.Contains("  label name: <color=#cedfe7>Bandit Chief</color>\n", bob);
+            Assert.Matches(@"teammap: a monster strikes Bob in area 10001, hp (\d+)\n(.*\n)*.*teammap: a monster strikes Bob in area 10001, hp 0, Bob falls\n", StartRun.Peek(server));
+            Assert.Contains("[window] error_time_ui_window\n  label content: You fell. You revive in 10 s\n  label time: 10\n  button okBtn\n", screen);
+            screen = Screen(b, "click error_time_ui_window/okBtn\nframes 30");
+            Assert.Matches(@"\[window\] error_time_ui_window\n  label content: You fell. You revive in [89] s\n", screen);
+            Assert.Contains("[window] juxianzhuang_ui_window\n", screen);
+            StartRun.UntilServer(b, server, "teammap: Bob revives in area 10001, hp ");
+            screen = Screen(b, "frames 30");
+            Assert.DoesNotContain("error_time_ui_window", screen);
+            Assert.Contains("  label level_name: Bandit Camp\n", screen);
+            for (int i = 0; i < 40 && !StartRun.Peek(server).Contains("teammap: area 10001 cleared map 1"); i++)
+            {
+                Screen(a, "key J\nframes 30");
+                bob += Screen(b, "key J\nframes 30");
+            }
             foreach (Process p in new[] { a, b })
             {
                 screen = Until(p, "frames 30", "[window] teamMap_result_ui_window");

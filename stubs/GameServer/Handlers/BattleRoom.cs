@@ -10,7 +10,8 @@
 // duel) is taken from the other's hp (known from the first report: its hp left plus the damage) and pushed to it; at
 // 0 the striker kills it instead: both are told (SC_PVP_CMD_BATTLE_KILL: killer, victim, the scores) and, at KillsToWin kills,
 // the battle ends with its result (SC_PVP_CMD_BATTLE_RESULT_PUSH: the winning team, the MVP, each fighter's kills and
-// deaths). A fallen fighter revives (CS_PVP_CMD_BATTLE_RELIVE: free, type 1; a paid revive has no price in the rows
+// deaths). A fallen fighter revives (CS_PVP_CMD_BATTLE_RELIVE; a role in no battle is handed on to TeamMap.cs: free,
+// type 1; a paid revive has no price in the rows
 // and is refused as by too few diamonds; a living one is refused ERRNO_NOT_DEADED): its hp is learned again from the
 // next damage on it and the other is told (SC_PVP_CMD_BATTLE_RELIVE). A fighter's ready is followed by the battle's end
 // (SC_PVP_CMD_BATTLE_COUNT_DOWN: BattleSeconds from the battle's start, in server seconds); at a request of the battle
@@ -257,6 +258,10 @@ namespace GameServer
             int side;
             Battle battle = BattleOf(call, out side);
             tortador.CSBattleRelive req = call.Body != null ? call.Body.battleRelive : null;
+            if (battle == null && TeamMapFeature.Relive(call))
+            {
+                return;
+            }
             if (battle == null || battle.Over || req == null)
             {
                 call.Fail(tortador.CS_ERRNO.ERRNO_BATTLE_NO_ROOM);

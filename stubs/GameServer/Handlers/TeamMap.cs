@@ -13,7 +13,9 @@
 // entering again). Each client fights its own copy: the killer reports the kill (RTMONSTER_FINISH; refused for a
 // monster not standing, ERRNO_AREA_RTMONSTER_ERROR), gets its drop (coins) and every role in the area is pushed it
 // (RTMONSTER_FINISH_PUSH, which fells it there too). The blows a monster deals a role (RTMONSTER_CHANLLENGE_NORMAL_
-// ATTACK_DAMAGE) are sent on to the others in the area (its _PUSH). A batch fallen, the next is pushed to the area
+// ATTACK_DAMAGE) are taken from the hp it entered the area with (Portal.cs) and pushed to the area, the role's own
+// client too (its _PUSH); at 0 the role falls, and revives free (CS_PVP_CMD_BATTLE_RELIVE, handed on by
+// BattleRoom.cs) at that hp, the others told. A batch fallen, the next is pushed to the area
 // (RTMONSTER_REFRESH_PUSH); the last fallen, each member gets the map's prize (its shown drop, 1 Iron Ore) and the
 // entries it used today (TEAM_PWROLD_FINISHED_PUSH, on its logic connection as the client registers it) and the run
 // ends. A member's entries are counted when its team enters (EntriesPerDay, the map's mapCount; TEAM_DETAILINFO
@@ -66,6 +68,7 @@ namespace GameServer
             public Dictionary<int, int> Alive = new Dictionary<int, int>();   // the monsters standing: id, seq
             public int Tid;
             public List<Role> Members;
+            public Dictionary<Role, int> Relives = new Dictionary<Role, int>();
         }
 
         static readonly Dictionary<int, Ask> s_asks = new Dictionary<int, Ask>();
@@ -399,7 +402,10 @@ namespace GameServer
             }
         }
 
-        /// <summary>The blows a monster dealt the caller's role, sent on to the others in its area.</summary>
+        /// <summary>
+        /// The blows a monster dealt the caller's role: taken from the hp it entered its area with (a fallen role is
+        /// struck no more) and pushed to the area, the role's own client too (it takes its hp only from the push).
+        /// </summary>
         static void Blows(Call call)
         {
             tortador.CSChanllengeNormalAttackDamage req = call.Body != null ? call.Body.chanllengeNormalAttackDamage : null;
@@ -414,15 +420,69 @@ namespace GameServer
             {
                 chanllengeNormalAttackDamage = new tortador.SCChanllengeNormalAttackDamage { rid = role.Rid, skill = req.skill },
             };
-            push.chanllengeNormalAttackDamage.damages.AddRange(req.damages);
-            call.Reply();
-            foreach (Conn c in PortalFeature.ConnsIn(aid))
+            long left = -1;
+            foreach (tortador.DamageInfo di in req.damages)
             {
-                if (c != call.Conn)
+                if (di.targetRid == role.Rid && di.hpChanged > 0 && PortalFeature.Hurt(role, 0) > 0)
                 {
-                    Dispatcher.Push(c, tortador.CS_CMD.CS_AREA_CMD_RTMONSTER_CHANLLENGE_NORMAL_ATTACK_DAMAGE_PUSH, push);
+                    left = PortalFeature.Hurt(role, di.hpChanged);
+                    push.chanllengeNormalAttackDamage.damages.Add(new tortador.DamageInfo { targetRid = role.Rid, hpChanged = di.hpChanged, curHP = left, isCrit = di.isCrit });
                 }
             }
+            call.Reply();
+            if (left < 0)
+            {
+                return;
+            }
+            Log.Line("teammap: a monster strikes " + role.Name + " in area " + aid + ", hp " + left + (left == 0 ? ", " + role.Name + " falls" : ""));
+            foreach (Conn c in PortalFeature.ConnsIn(aid))
+            {
+                Dispatcher.Push(c, tortador.CS_CMD.CS_AREA_CMD_RTMONSTER_CHANLLENGE_NORMAL_ATTACK_DAMAGE_PUSH, push);
+            }
+        }
+
+        /// <summary>
+        /// A fallen role of a team map revives (CS_PVP_CMD_BATTLE_RELIVE, which BattleRoom.cs hands on when the role has
+        /// no battle; false when the role is in no team map): free (type 1) only, with the hp it entered with; a living
+        /// one is refused (ERRNO_NOT_DEADED). The others in the area are told (SC_PVP_CMD_BATTLE_RELIVE).
+        /// </summary>
+        public static bool Relive(Call call)
+        {
+            tortador.CSBattleRelive req = call.Body != null ? call.Body.battleRelive : null;
+            Role role = PortalFeature.RoleOf(call);
+            Run run = RunOf(call);
+            if (req == null || run == null || role == null || PortalFeature.Hurt(role, 0) < 0)
+            {
+                return false;
+            }
+            if (PortalFeature.Hurt(role, 0) != 0)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_NOT_DEADED);
+                return true;
+            }
+            if (req.type != 1)
+            {
+                call.Fail(tortador.CS_ERRNO.ERRNO_DIAMOND_LESS);
+                return true;
+            }
+            List<Conn> others = new List<Conn>();
+            long hp = PortalFeature.Heal(role, others);
+            int times;
+            lock (s_asks)
+            {
+                run.Relives.TryGetValue(role, out times);
+                run.Relives[role] = ++times;
+            }
+            Log.Line("teammap: " + role.Name + " revives in area " + PortalFeature.AreaOf(call.Conn) + ", hp " + hp);
+            call.Reply(new tortador.SCPackageBody { battleRelive = new tortador.SCBattleRelive { total_relive_times = times } });
+            foreach (Conn other in others)
+            {
+                Dispatcher.Push(other, tortador.CS_CMD.SC_PVP_CMD_BATTLE_RELIVE, new tortador.SCPackageBody
+                {
+                    battleRelivePush = new tortador.SCBattleRelivePush { rid = role.Rid, type = req.type, invisible = req.invisible },
+                });
+            }
+            return true;
         }
 
         static void AskInfo(Call call)
