@@ -1,8 +1,8 @@
-/// <summary> Status of a goal. </summary>
+/// <summary> Status of a goal; a new goal is InActive until its first Process activates it (ActivateIfNot). </summary>
 public enum GoalStatusEnum
 {
-    Active = 0,
-    Completed = 1,
-    InActive = 2,
+    InActive = 0,
+    Active = 1,
+    Completed = 2,
     Failed = 3
 }

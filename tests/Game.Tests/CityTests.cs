@@ -106,12 +106,19 @@ public class CityTests
     /// The main window's own buttons: the task list folds (closeTaskBtn) and opens again (openTaskBtn); the voice
     /// channel list (hostBtn) closes (closeChannelBtn) and gives the task list back; the settings button
     /// (menuBtn_set) opens the role's portrait window; the layout switch (state_switch) has no fight layout in the
-    /// main city (a tip). The country button (btn_countryBorder) takes the role into its capital, where the switches
-    /// change the fight layout (the areas' auto fight Autobtn_wild, the medicine) for the leisure one and back.
+    /// main city (a tip). The country button (btn_countryBorder) takes the role into its capital (the server's clock at
+    /// 20:40, in the area boss's hour), where the areas' auto fight (Autobtn_wild) finds the boss, walks to it and
+    /// strikes it (AREA_CMD_BOSS_ADD_DAMAGE) until touched again; the switches change the fight layout (the auto fight,
+    /// the medicine) for the leisure one and back.
     /// </summary>
     [Fact]
     public void TheMainWindowsButtonsFoldItsListsAndSwitchItsLayoutInTheCapital()
     {
+        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
+        string clock = System.IO.Path.GetTempFileName();
+        double hours = ((20 * 3600 + 2400 - second) % 86400 + 86400) % 86400 / 3600.0;
+        System.IO.File.WriteAllText(clock, hours.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null;
         try
@@ -136,6 +143,13 @@ public class CityTests
             screen = TeamTests.Until(a, "frames 10", "button Autobtn_wild");
             Assert.Contains("  button state_switch1\n", screen);
             Assert.Contains("  button medicine\n", screen);
+            // Stepped back out of reach of the boss (at 0,0,2), the auto fight finds it (the target's bar), walks to it
+            // and strikes it; touched again, it stops.
+            int fought = StartRun.Peek(server).Length;
+            StartRun.Send(a, "stick 0 -1 Move Joystick\nframes 40\nstick 0 0 Move Joystick\nframes 10\nclick Autobtn_wild");
+            StartRun.UntilServer(a, server, "areaboss: Ann did ", fought);
+            Assert.Contains("  label heroname: [cedfe7]Mountain Lord\n", Screen(a, "frames 1"));
+            StartRun.Send(a, "click Autobtn_wild\nframes 10");
             screen = TeamTests.Until(a, "click state_switch1", "button state_switch\n");
             Assert.DoesNotContain("button Autobtn_wild", screen);
             Assert.DoesNotContain("button medicine", screen);
@@ -146,6 +160,8 @@ public class CityTests
         {
             if (a != null) StartRun.Stop(a);
             StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            System.IO.File.Delete(clock);
         }
     }
 }
