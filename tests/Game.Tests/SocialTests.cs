@@ -292,11 +292,15 @@ public class SocialTests
             // The first's reward box: the guild prize of its band.
             Assert.Contains("label title: Guild prize\n  label note: The guild of this place gets:\n  button ico\n  label num: Coins X10000\n",
                 Window(Screen(a, "click rank_ui_window/rewardbox\nframes 30"), "charm_reward_tips_ui_window"));
+            // The kinds' arrows move the kinds' row by one from where it rests (the level rank, where the window
+            // opened) and show the kind it comes to: left the arena's, then right the level's again.
+            TeamTests.Until(a, "click charm_reward_tips_ui_window/okBtn\nframes 10\nclick rank_ui_window/arrow_left", "label title_kind: Arena rank");
+            TeamTests.Until(a, "click rank_ui_window/arrow_right", "label title_kind: Level rank");
             Assert.DoesNotContain("Exception", StartRun.Peek(a));
 
             // The Statue Keeper's worship of the arena's top three (Bob first, made first): the first worship of
             // the day brings its 100 coins and Bob's popularity; a second the same day is refused.
-            string worship = Window(Screen(a, "click charm_reward_tips_ui_window/okBtn\nframes 10\nclick rank_ui_window/back_btn\nframes 30\nclick Dradera3D_ui_window/5\nframes 90"), "worship_ui_window");
+            string worship = Window(Screen(a, "click rank_ui_window/back_btn\nframes 30\nclick Dradera3D_ui_window/5\nframes 90"), "worship_ui_window");
             Assert.Contains("label name: [fe6d2d]Bob\n", worship);
             Assert.Contains("label name: [d335d1]Ann\n", worship);
             Assert.Contains("button worshipBtn1\n  label btn_title1: Free\n", worship);
