@@ -19,8 +19,8 @@ using Xunit;
 /// applicants at once, applies again and is accepted. With no king, the main city's king icon shows the guilds that
 /// vie for the throne (none in the role's country). From the main city's country button, a role sees its country with the server's treasury and buildings, donates (the treasury rises;
 /// a donation beyond its coins is refused), activates a peerage with the feats and picks its salary once.
-/// The throne, in two starts of one country: the first guild's founder is crowned; the other founder, a guild
-/// leader too, enrols in the king's campaign from the country's king button; the king declares war on another
+/// The throne, in two starts of one country: the first guild's founder is crowned; the other, an applicant to her
+/// guild until he founds his own (her applicants' tab drops him), a guild leader too, enrols in the king's campaign from the country's king button; the king declares war on another
 /// country from the war information, and the war's state reaches both (a second declaration is refused). Then the
 /// guild war: the territory's battleground opens the war window with the siege on, whose fight button signs each
 /// founder's guild up and takes the first into the siege: its waiting area (name label, count-down), the portal into
@@ -408,12 +408,23 @@ public class GuildTests
             StartRun.Send(b, LoginQingqiu("kingbob", "Bob"));
             StartRun.WaitFor(server, "country: Ann is crowned king of country 3", 0, 120);
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
-            StartRun.Send(b, Found("Tigers"));
+            // Bob applies to Lions first: Ann's applicants' tab holds him until he founds his own guild, when the
+            // server takes him off it (GUILD_APPLICANT_DELETED).
+            StartRun.Send(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply");
+            StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
+            Assert.Matches(@"label note: \[19d42b\]1\[d1ddec\] applicants wait\n(  .*\n)*  label name_label: \[f9f8ec\]Bob\n",
+                Screen(a, "frames 10\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/check\nframes 30"));
+            StartRun.Send(b, "frames 30\n" + Found("Tigers"));
             StartRun.WaitFor(server, "guild: Bob founds \"Tigers\"");
+            string screen = Screen(a, "frames 30");
+            Assert.Matches(@"\[window\] guild_menu_ui_window\n  label label: Lions\n", screen);
+            Assert.DoesNotContain("applicants wait", screen);
+            Assert.DoesNotContain("label name_label: [f9f8ec]Bob", screen);
+            Screen(a, "click guild_menu_ui_window/closebtn\nframes 10");
             Assert.Equal(1, Count(StartRun.Peek(server), "is crowned king"));
 
             // Ann holds the throne in both starts' country windows (pushed to B, online in the country).
-            string screen = Screen(a, "click main_ui_window/btn_country\nframes 60");
+            screen = Screen(a, "click main_ui_window/btn_country\nframes 60");
             Assert.Contains("label label: King\n  label title: \n  label name: Ann", screen);
             screen = Screen(b, "click main_ui_window/btn_country\nframes 60");
             Assert.Contains("label name: Ann", screen);
@@ -980,7 +991,7 @@ public class GuildTests
     /// <summary>
     /// The guild war's rewards and the siege's way home: the war window's award shows the rewards by place on both tabs;
     /// a founder signs her guild up from the territory's battleground, is taken through the
-    /// portal into the fight, leaves the siege back to the territory, and the territory's button back to the city
+    /// portal into the fight, felled, revived into the next, leaves it by the fight's leave back to the territory, and the territory's button back to the city
     /// leads to the main city (the siege's leave keeps the scene the territory was entered from).
     /// </summary>
     [Fact]
@@ -1001,12 +1012,17 @@ public class GuildTests
                 + "  button article1\n  label num: 3000\n  button GuildWarAwardItem1\n", screen);
             Assert.Contains("  button GuildWarAwardItem2\n  label name3: \n  button article1\n  label num: 3000\n",
                 Screen(a, "click guildwar_reward_ui_window/tab2\nframes 30"));
-            // (the waiting area's way back shows once the boss, by its own blows, has felled her)
+            // (the boss, by its own blows, fells her in her first fight; revived, the portal takes her into the next)
             StartRun.Send(a, "click guildwar_reward_ui_window/closebtn\nframes 30\nclick guildwar_main_ui_window/fight_btn\nframes 30");
             StartRun.UntilServer(a, server, "guildwar: Ann falls in the siege");
-            StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
-            TeamTests.Until(a, "frames 10", "[window] guildwar_attackcity_wait_ui_window\n");
-            screen = Screen(a, "click guildwar_attackcity_wait_ui_window/back_btn\nframes 300");
+            StartRun.UntilServer(a, server, "CS_LOGIC_CMD_GWAR_SIEGE_START", StartRun.Peek(server).IndexOf("guildwar: Ann falls in the siege"), 3000);
+            // That fight, entered from the waiting area's fight window, shows the boss's panel with its leave
+            // (ico_huicheng), touched before the boss's first blow: asked, it takes her back to the territory.
+            screen = Screen(a, "frames 1");
+            for (int i = 0; i < 60 && !screen.Contains("  button ico_huicheng\n"); i++) screen = Screen(a, "frames 1");
+            Assert.Matches(@"  label BossName: Demon King\n(  .*\n)*?  button ico_huicheng\n", screen);
+            Assert.Contains("label content: Leave the fight?", Screen(a, "press play_ui_window/ico_huicheng\nrelease play_ui_window/ico_huicheng"));
+            screen = Screen(a, "click error_ui_window/okBtn\nframes 300");
             StartRun.WaitFor(server, "guildwar: Ann leaves the siege");
             Assert.Contains("label state_label: the guild territory", screen);
             int from = StartRun.Peek(server).Length;
