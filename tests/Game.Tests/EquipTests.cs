@@ -147,7 +147,7 @@ public class EquipTests
         Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 220\\n[f6f5ff]Defense: 55\\n[f6f5ff]Score :  110\\n\n", win);
         Assert.Contains("  button item_0\n  label select_num: 1\n", win);
         Assert.Contains("  label num_label: 700\n", win);
-        Assert.Contains("equip: Ann strengthened 800001 to level 1 for 500 coins, coins 700", log);
+        Assert.Contains("equip: Ann strengthened 824001 to level 1 for 500 coins, coins 700", log);
 
         // The second stone costs 1000 (shown red): refused (the coins' window offers ways to get more), nothing
         // changes.
@@ -157,7 +157,7 @@ public class EquipTests
         Assert.Contains("  label cost_money: [f51414]1000\n", win);
         Assert.Contains("  label txt_num_title: [26d4df][f6f5ff]HP: 220\\n[f6f5ff]Defense: 55\\n[f6f5ff]Score :  110\\n\n", win);
         Assert.Contains("  label num_label: 700\n", win);
-        Assert.Contains("equip: Ann cannot strengthen 800001: 1000 coins, has 700", log);
+        Assert.Contains("equip: Ann cannot strengthen 824001: 1000 coins, has 700", log);
         Assert.DoesNotContain("to level 2", log);
     }
 
@@ -221,7 +221,7 @@ public class EquipTests
         string bag = Window(screens[2], "weapon_main_ui_window");
         Assert.Contains("  button equip1\n  label label_star: ★★\n", bag);
         Assert.Contains("  button packItem_2\n  label num: 2\n  button back_btn\n", bag);
-        Assert.Contains("equip: Ann awakened to 800002 stage 0", log);
+        Assert.Contains("equip: Ann awakened to 824002 stage 0", log);
 
         // The HUD's btn_dazao opens the making window on its first level menu (level 1; the level-20 one hidden)
         // and its first recipe: the Iron Sword for 2 Iron Ore (the 2 the awakening left) and 200 coins. Making it
@@ -358,14 +358,14 @@ public class EquipTests
         Assert.Contains("  button equip1\n  button equip2\n", bag);
         Assert.Contains("  button packItem_0\n  label label_star: ★★\n  button packItem_1\n  label num: 1\n  button packItem_2\n  label num: 7\n" +
             "  button packItem_3\n  label num: 2\n", bag);
-        Assert.Contains("equip: Ann took 800002 off slot 1 (case 1)", log);
+        Assert.Contains("equip: Ann took 824002 off slot 1 (case 1)", log);
 
         // Worn again: the slot's two stars, the helm gone from the bag, the score back up.
         bag = Window(screens[3], "weapon_main_ui_window");
         Assert.Contains("  label value: 320\n", bag);
         Assert.Contains("  button equip1\n  label label_star: ★★\n", bag);
         Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 7\n  button packItem_2\n  label num: 2\n", bag);
-        Assert.Contains("equip: Ann wears 800002 in slot 1", log);
+        Assert.Contains("equip: Ann wears 824002 in slot 1", log);
 
         // Resolved: asked first, then the helm gone and its 2 Iron Ore in the bag (2 -> 4) and the reward window.
         Assert.Contains("  label content: Resolve Steel Helm into 2 Iron Ore?\n", Window(screens[4], "error_ui_window"));
@@ -373,7 +373,7 @@ public class EquipTests
         bag = Window(screens[5], "weapon_main_ui_window");
         Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 7\n  button packItem_2\n  label num: 4\n", bag);
         Assert.Contains("  label txt: [ffffff]2\n  label name: Iron Ore\n", Window(screens[5], "wancheng_ui_window"));
-        Assert.Contains("equip: Ann resolved 800002 (case 2) into 1 materials", log);
+        Assert.Contains("equip: Ann resolved 824002 (case 2) into 1 materials", log);
 
         // Two swords made (400 coins), the first worn: the bag's equipment tab holds the second and the Wooden Sword.
         Assert.Contains("  label name: [26d4df]Iron Sword\n  label val: [f6b202]80\n", Window(screens[6], "new_weapon_get_ui_window"));

@@ -345,4 +345,47 @@ public class TaskTests
         Assert.Contains("[window] juxianzhuang_ui_window\n", rex[3]);
         Assert.Contains("task: Cai chased 50 exp for 100 of 100000", log);
     }
+
+    /// <summary>
+    /// The bounty order: bought for 100 coins in the escort leader's store (ico_store), the daily window's Bounty Orders
+    /// (campaign 32) open its window (xiangyaoling_use_ui_window) while its task can be taken: the order's name, its
+    /// count and its task's reward; btn takes the task (CSTaskAcceptReq) and the server takes the order. Opened again
+    /// with none left, btn opens the mall's buy window for the order instead and sends nothing.
+    /// </summary>
+    [Fact]
+    public void ABountyOrderBoughtForCoinsTakesItsTask()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output, log;
+        try
+        {
+            output = StartRun.RunUntil(Login.Replace("tasker", "bounty").Replace("Tia", "Bea") +
+                "click ico_store\n#until store: Bea shop 108 listed\nframes 30\nclick 3_storeItem\nframes 30\n" +
+                "click itemBuy_ui_window/BuyBtn\n#until store: Bea bought\nframes 30\nclick store_ui_window/back_btn/back_btn\nframes 30\n" +
+                "click ico_actenter\nframes 60\nclick daily_ui_window/tab1/btn\nframes 30\nscreen\nclick daily_ui_window/item32/btn_goahead\nframes 30\nscreen\n" +
+                "click xiangyaoling_use_ui_window/btn\n#until task: Bea took 3006\nframes 30\nscreen\n" +
+                "click ico_actenter\nframes 60\nclick daily_ui_window/tab1/btn\nframes 30\nclick daily_ui_window/item32/btn_goahead\nframes 30\nscreen\n" +
+                "click xiangyaoling_use_ui_window/btn\nframes 30\nscreen\n", StartRun.CopyData(), server: server);
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] s = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(s.Length == 7, output);
+        Assert.Contains("store: Bea bought 1 of 800001 for 100, coins 900", log);
+        Assert.Contains("  label label: Bounty Orders\n  label label: Coins and experience\n  label num: Any time\n", Window(s[2], "daily_ui_window"));
+
+        // The order's window: its name, the one held, its task's reward; btn takes the task with it.
+        Assert.Contains("  label title: Bounty Order\n  button item800001\n  label exp: [4be432]Coins:100\n  label number: 1\n",
+            Window(s[3], "xiangyaoling_use_ui_window"));
+        Assert.Contains("task: Bea took 3006 for a 800001", log);
+        Assert.Equal("", Window(s[4], "xiangyaoling_use_ui_window"));
+        Assert.Contains("  button taskitem3006\n  label label_content: [fabb25][fabb25][Main] Bounty on the Bandits\n" +
+            "  label task_label: [e0f1ff]Defeat bandits(0/2)\n", s[4]);
+
+        // None left: btn opens the mall's buy window for it instead (the mall sells no order: price 0).
+        Assert.Contains("  label number: 0\n", Window(s[5], "xiangyaoling_use_ui_window"));
+        Assert.Contains("  label lbl_item_name: Bounty Order\n  label lbl_price: 0\n", Window(s[6], "shopping_purchase_window"));
+    }
 }

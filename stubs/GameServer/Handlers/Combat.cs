@@ -23,7 +23,7 @@ namespace GameServer
         static readonly float[] Strength = { 1f, 1.1f, 1.2f, 1.3f };
         static readonly Dictionary<int, int> Items = new Dictionary<int, int>
         {
-            { 800001, 100 }, { 800002, 160 }, { 820005, 60 }, { 820006, 60 }, { 820007, 60 }, { 821001, 200 }, { 821002, 80 },
+            { 824001, 100 }, { 824002, 160 }, { 820005, 60 }, { 820006, 60 }, { 820007, 60 }, { 821001, 200 }, { 821002, 80 },
             { 822001, 900 }, { 822002, 850 }, { 822003, 800 },
         };
         // weapon -> its set (ResItemsList): the swords 1, the spear 2, the pistols 3, the hammer 4

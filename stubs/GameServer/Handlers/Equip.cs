@@ -22,10 +22,10 @@ namespace GameServer
 {
     public class EquipFeature : IFeature
     {
-        public const int Helm = 800001;
+        public const int Helm = 824001;
 
         // equipment id -> its cost factor (costc)
-        static readonly Dictionary<int, float> Costc = new Dictionary<int, float> { { Helm, 1f }, { 800002, 1.2f }, { 820001, 1f } };
+        static readonly Dictionary<int, float> Costc = new Dictionary<int, float> { { Helm, 1f }, { 824002, 1.2f }, { 820001, 1f } };
 
         // strengthening material id -> the experience one gives (its attr[0])
         static readonly Dictionary<int, int> Stones = new Dictionary<int, int> { { 209001, 100 } };
@@ -33,7 +33,7 @@ namespace GameServer
         // equipment id -> {its next form, its stages, then its materials {item id, count}...}
         static readonly Dictionary<int, int[][]> Awake = new Dictionary<int, int[][]>
         {
-            { Helm, new[] { new[] { 800002, 1 }, new[] { 200001, 3 } } },
+            { Helm, new[] { new[] { 824002, 1 }, new[] { 200001, 3 } } },
         };
 
         // strength level -> {experience to the next level, coins for it}; the last level has no next

@@ -21,14 +21,14 @@ namespace GameServer
         // equipment id -> its sell price in coins (ResItemsList price)
         static readonly Dictionary<int, int> Prices = new Dictionary<int, int>
         {
-            { 800001, 50 }, { 800002, 120 }, { 820001, 50 }, { 820005, 50 }, { 820006, 50 }, { 820007, 50 },
+            { 824001, 50 }, { 824002, 120 }, { 820001, 50 }, { 820005, 50 }, { 820006, 50 }, { 820007, 50 },
             { 821001, 100 }, { 821002, 60 }, { 822001, 500 }, { 822002, 500 }, { 822003, 500 },
         };
 
         // equipment id -> its materials when resolved {item id, count} (ResItemsList deequip)
         static readonly Dictionary<int, int[][]> Resolves = new Dictionary<int, int[][]>
         {
-            { 800002, new[] { new[] { 200001, 2 } } },   // Steel Helm: 2 Iron Ore
+            { 824002, new[] { new[] { 200001, 2 } } },   // Steel Helm: 2 Iron Ore
         };
 
         public void Register(Dispatcher d)

@@ -29,7 +29,7 @@ namespace GameServer
         // title id -> {its condition type, param_1, param_2}
         static readonly Dictionary<int, int[]> Titles = new Dictionary<int, int[]>
         {
-            { 301, new[] { 2, 800002, 0 } },
+            { 301, new[] { 2, 824002, 0 } },
             { 302, new[] { 1, 200101, 10 } },
         };
 

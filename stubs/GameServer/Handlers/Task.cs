@@ -12,7 +12,8 @@
 //   its kind a dungeon's finish reports killed while it is taken (PWORLD_FINISH's killMonsterIDs; Dungeon.cs
 //   answers it, this feature adds its part: the progress pushed before that reply);
 // - branch tasks are offered at their NPC (canAccept; pushed with progress -1 once the task before them is
-//   handed in) and taken with TASK_ACCEPT (refused with ERRNO_TASK_NO_TASK when not offered);
+//   handed in) and taken with TASK_ACCEPT (refused with ERRNO_TASK_NO_TASK when not offered); a task taken with an
+//   item (its row's acceptItem: the bounty order's task) takes one from the bag (refused with ERRNO_ITEM_LESS);
 // - TASK_COMMIT hands a task in: refused with ERRNO_TASK_NO_FINISH while its goal is not reached, else its
 //   reward reaches the role (items through the bag, pushed as BAG_CHANGE; experience pushed as
 //   ROLE_LEVEL_CHANGE) and the task it opens is pushed (TASK_CHANGE) before the reply;
@@ -47,7 +48,7 @@
 //   daily window's activity 41 counts the week's errands handed in (DAY_ACTIVE_INFO, ACTIVE_TIMES_CHANGE).
 // The escort's task (EscortFeature.TaskId) is Escort.cs's: its part of the task list, its accept and hand-in; the
 // guild collection's task line is GuildActivity.cs's: its part of the task list, its hand-in.
-// The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json and *.npc.json. The server's
+// The catalogue is the server's own copy of tools/start-tables/rows/*.tasks.json, *.npc.json and *.bounty59.json. The server's
 // clock (World.Now) is the machine's, plus the hours written in the file named by the environment variable
 // GAMESERVER_CLOCK_FILE (read at each request), so that a run can cross the daily reset.
 using System;
@@ -92,6 +93,7 @@ namespace GameServer
             public int Exp;
             public int[][] Items;     // {item id, count}
             public int Next;          // the task it opens when handed in
+            public int Order;         // the item one of which taking it costs (its row's acceptItem; 0: none)
         }
 
         static readonly Def[] Defs =
@@ -106,6 +108,7 @@ namespace GameServer
             new Def { Id = 3004, Type = 1, Pre = 3003, Goal = GoalKill, Param = 30001, Times = 2, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3002, Type = 1, Pre = 3001, Goal = GoalTalk, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3005, Type = 1, Pre = 1003, Goal = GoalCollect, Param = 5, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
+            new Def { Id = 3006, Type = 1, Goal = GoalKill, Param = 30001, Times = 2, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } }, Order = 800001 },
             new Def { Id = 4001, Type = 6, Goal = GoalRounds, Times = 3, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 4002, Type = 7, Goal = GoalKill, Param = 30001, Times = 2, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 50 } } },
             new Def { Id = 4101, Type = 10, Goal = GoalWeekErrands, Times = 3, Items = new int[0][] },
@@ -610,6 +613,7 @@ namespace GameServer
             }
             State s = S(call.Role);
             Def d = Find(req.id);
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
             lock (s)
             {
                 if (d == null || d.Type != 1 || !Current(s).Contains(d) || s.Accepted.Contains(d.Id))
@@ -617,9 +621,23 @@ namespace GameServer
                     call.Fail(tortador.CS_ERRNO.ERRNO_TASK_NO_TASK);
                     return;
                 }
+                if (d.Order > 0 && BagFeature.Count(call.Role, d.Order) <= 0)
+                {
+                    Log.Line("task: " + call.Role.Name + " has no " + d.Order + " to take " + d.Id);
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    return;
+                }
+                if (d.Order > 0)
+                {
+                    BagFeature.Add(call.Role, d.Order, -1, changed);
+                }
                 s.Accepted.Add(d.Id);
             }
-            Log.Line("task: " + call.Role.Name + " took " + d.Id);
+            Log.Line("task: " + call.Role.Name + " took " + d.Id + (d.Order > 0 ? " for a " + d.Order : ""));
+            if (changed.Count > 0)
+            {
+                BagFeature.PushChange(call, changed);
+            }
             PushChanges(call);
             call.Reply();
         }
