@@ -10,7 +10,8 @@
 //   refused with ERRNO_TASK_NO_TASK when no task taken wants that type; ROLE_STATUS_CHANGE: a collection's
 //   prepare bar shown to the others in the city view as VIEW_STATUS), or, for a kill, by the monsters of
 //   its kind a dungeon's finish reports killed while it is taken (PWORLD_FINISH's killMonsterIDs; Dungeon.cs
-//   answers it, this feature adds its part: the progress pushed before that reply);
+//   answers it, this feature adds its part: the progress pushed before that reply), or, for a dungeon goal, by a
+//   win of its level reported there while it is taken;
 // - branch tasks are offered at their NPC (canAccept; pushed with progress -1 once the task before them is
 //   handed in) and taken with TASK_ACCEPT (refused with ERRNO_TASK_NO_TASK when not offered);
 // - TASK_COMMIT hands a task in: refused with ERRNO_TASK_NO_FINISH while its goal is not reached, else its
@@ -72,6 +73,8 @@ namespace GameServer
         public const int GoalCollect = 80;
         // Kill Times monsters Param in the dungeons while the task is taken (the client's rows: completeType 24).
         public const int GoalKill = 24;
+        // Win the dungeon level Param while the task is taken (the client's completeType 1, TCT_Dungeon).
+        public const int GoalDungeon = 1;
         // The rounds of a loop task handed in (the loop's main task, type 6).
         public const int GoalRounds = 0;
         // The week's errands handed in this week (the week's task, type 10; its row's completeType is 0).
@@ -106,6 +109,7 @@ namespace GameServer
             new Def { Id = 3004, Type = 1, Pre = 3003, Goal = GoalKill, Param = 30001, Times = 2, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3002, Type = 1, Pre = 3001, Goal = GoalTalk, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 3005, Type = 1, Pre = 1003, Goal = GoalCollect, Param = 5, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
+            new Def { Id = 3006, Type = 1, Pre = 3005, Goal = GoalDungeon, Param = 10101, Times = 1, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 4001, Type = 6, Goal = GoalRounds, Times = 3, Exp = 100, Items = new[] { new[] { BagFeature.Coin, 100 } } },
             new Def { Id = 4002, Type = 7, Goal = GoalKill, Param = 30001, Times = 2, Exp = 50, Items = new[] { new[] { BagFeature.Coin, 50 } } },
             new Def { Id = 4101, Type = 10, Goal = GoalWeekErrands, Times = 3, Items = new int[0][] },
@@ -273,6 +277,7 @@ namespace GameServer
                     return s.Talked.Contains(d.Param) ? d.Times : 0;
                 case GoalCollect:
                 case GoalKill:
+                case GoalDungeon:
                     int n;
                     s.Collected.TryGetValue(d.Id, out n);
                     return Math.Min(n, d.Times);
@@ -510,13 +515,14 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_TASK_TALKED, Talked);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_COLLECTION, Collect);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_ROLE_STATUS_CHANGE, StatusChange);
-            // A dungeon's finish (Dungeon.cs answers it): the monsters it killed count for the kill tasks taken.
+            // A dungeon's finish (Dungeon.cs answers it): the monsters it killed count for the kill tasks taken, a win
+            // for the dungeon tasks taken that want its level.
             d.AddTo(tortador.CS_CMD.CS_LOGIC_CMD_PWORLD_FINISH, (call, body) =>
             {
                 tortador.CSPworldFinishReq req = call.Body != null ? call.Body.pworldFinishReq : null;
                 if (call.Role != null && req != null)
                 {
-                    Killed(call, req.killMonsterIDs);
+                    Killed(call, req.killMonsterIDs, req.status == 1 ? req.mapID : 0);
                 }
             });
             // The daily window's activities: the tasks' part of the answer (Activity.cs answers it).
@@ -712,16 +718,26 @@ namespace GameServer
             call.Reply();
         }
 
-        /// <summary>Monsters killed: each counts for the kill tasks taken that want its kind (their progress pushed).</summary>
-        static void Killed(Call call, List<int> monsters)
+        /// <summary>Monsters killed: each counts for the kill tasks taken that want its kind; a level won (0: none) for
+        /// the dungeon tasks taken that want it (their progress pushed).</summary>
+        static void Killed(Call call, List<int> monsters, int won)
         {
             State s = S(call.Role);
             int counted = 0;
+            bool pushed = false;
             lock (s)
             {
                 foreach (int id in s.Accepted)
                 {
                     Def d = Find(id);
+                    if (d.Goal == GoalDungeon && won == d.Param && Progress(call.Role, s, d) < d.Times)
+                    {
+                        int w;
+                        s.Collected.TryGetValue(id, out w);
+                        s.Collected[id] = w + 1;
+                        Log.Line("task: " + call.Role.Name + " won " + won + " for " + id);
+                        pushed = true;
+                    }
                     if (d.Goal != GoalKill)
                     {
                         continue;
@@ -741,6 +757,9 @@ namespace GameServer
             if (counted > 0)
             {
                 Log.Line("task: " + call.Role.Name + " killed " + counted + " for tasks");
+            }
+            if (counted > 0 || pushed)
+            {
                 PushChanges(call);
             }
         }
