@@ -71,7 +71,7 @@ public class TaskTests
             "click wancheng_ui_window/bgBtn\nframes 10\nclick Dradera3D_ui_window/3\nframes 90\nscreen\n" +
             "click task_npc_ui_window/btn_main\nframes 30\nclick taskitem3005\nframes 40\nscreen\nframes 40\nscreen\n" +
             "frames 40\nclick taskitem3005\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
-            "click wancheng_ui_window/bgBtn\nframes 10\nclick Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_main\n#until task: Tia took 3006\nframes 30\nscreen\n" +
+            "click wancheng_ui_window/bgBtn\nframes 10\nclick Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_main\n#until task: Tia took 3007\nframes 30\nscreen\n" +
             "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\n" +
             "click play_ui_window/skill1Btn\n" + StartRun.BackInTheCity + "screen\nclick task_npc_ui_window/btn_input_block_reward\nframes 60\nscreen\n" +
             "click taskitem3006\nframes 90\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
@@ -143,14 +143,14 @@ public class TaskTests
         Assert.Contains("  label task_name: [f5f5f5]The Woods Road\n", Window(screens[18], "task_npc_ui_window"));
         Assert.Contains("  button taskitem3006\n  label label_content: [fabb25][fabb25][Main] The Woods Road\n" +
             "  label task_label: [e0f1ff]Clear the Bamboo Woods\n", Window(screens[19], "juxianzhuang_ui_window"));
-        Assert.Contains("task: Tia won 10101 for 3006", log);
+        Assert.Contains("task: Tia won 10101 for 3007", log);
         Assert.Contains("  label task_label: [0eef48]Clear the Bamboo Woods\n", Window(screens[20], "juxianzhuang_ui_window"));
         Assert.Equal("[window] task_npc_ui_window\n  button btn_input_block\n  button btn_input_block_reward\n",
             Window(screens[20], "task_npc_ui_window"));
         Assert.Equal("", Window(screens[21], "task_npc_ui_window"));
-        Assert.DoesNotContain("handed in 3006", log.Substring(0, log.IndexOf("TASK_COMMIT", log.IndexOf("task: Tia won 10101", StringComparison.Ordinal), StringComparison.Ordinal)));
+        Assert.DoesNotContain("handed in 3007", log.Substring(0, log.IndexOf("TASK_COMMIT", log.IndexOf("task: Tia won 10101", StringComparison.Ordinal), StringComparison.Ordinal)));
         Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n", Window(screens[22], "wancheng_ui_window"));
-        Assert.Contains("task: Tia handed in 3006, coins 1", log);
+        Assert.Contains("task: Tia handed in 3007, coins 1", log);
     }
 
     /// <summary>A touch on the plot window: the first ends a line's typing or turns the page, a second (ignored while
