@@ -74,7 +74,7 @@ public class TaskTests
             "click wancheng_ui_window/bgBtn\nframes 10\nclick Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_main\n#until task: Tia took 3007\nframes 30\nscreen\n" +
             "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\n" +
             "click play_ui_window/skill1Btn\n" + StartRun.BackInTheCity + "screen\nclick task_npc_ui_window/btn_input_block_reward\nframes 60\nscreen\n" +
-            "click taskitem3006\nframes 90\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
+            "click taskitem3007\nframes 90\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
         Assert.True(screens.Length == 23, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The server's list: the first main task, 5 of 7 ore held, in the city's list and in the window, where
@@ -141,7 +141,7 @@ public class TaskTests
         // city, its entry shows the window's handed-in part (type 1 is in constant 501009's list), whose blank around
         // (btn_input_block_reward) closes it, handing nothing in; the task is handed in at the Guard.
         Assert.Contains("  label task_name: [f5f5f5]The Woods Road\n", Window(screens[18], "task_npc_ui_window"));
-        Assert.Contains("  button taskitem3006\n  label label_content: [fabb25][fabb25][Main] The Woods Road\n" +
+        Assert.Contains("  button taskitem3007\n  label label_content: [fabb25][fabb25][Main] The Woods Road\n" +
             "  label task_label: [e0f1ff]Clear the Bamboo Woods\n", Window(screens[19], "juxianzhuang_ui_window"));
         Assert.Contains("task: Tia won 10101 for 3007", log);
         Assert.Contains("  label task_label: [0eef48]Clear the Bamboo Woods\n", Window(screens[20], "juxianzhuang_ui_window"));
