@@ -15,6 +15,11 @@
 // bag in a slot (the piece there goes to the bag under a new case id, in the reply); EQUIP_SWAP_WEAPON swaps the
 // main (9) and off-hand (10) weapons, refused without both (a PVP or Snatch swap turns the role's flag for
 // that fight kind, sent in INFO's swaps).
+// Advancing (EQUIP_ADVANCE, qh60 part) makes a worn piece with a level-up row its next piece (the Gilded Helm the
+// Dragon Helm) for the row's material and coins; short refused (ERRNO_ITEM_LESS, ERRNO_GOLD_LESS). Promotion
+// (EQUIP_PROMOTION) raises a worn piece of gold and up one level for its level's material (the rows the mount
+// equipment's promotion shares: 0 -> +1 for 3 Saddle Leathers, +1 the top); it always succeeds (rate 0); short
+// refused (ERRNO_ITEM_LESS; ERRNO_DIAMOND_LESS when the client asked to buy it), as is the top level.
 using System;
 using System.Collections.Generic;
 
@@ -35,6 +40,14 @@ namespace GameServer
         {
             { Helm, new[] { new[] { 800002, 1 }, new[] { 200001, 3 } } },
         };
+
+        // equipment id -> {the piece it becomes, its material, the material's count, coins} (rows/ResEquipLevelupList.qh60.json)
+        static readonly Dictionary<int, int[]> Advances = new Dictionary<int, int[]> { { 800003, new[] { 800004, 200001, 3, 100 } } };
+
+        // promotion level -> {material, its count} to the next level (rows/ResEquipQualityList.growth58.json: the
+        // Saddle Leathers; the top level has no row); the pieces of gold (quality 7) and up, the only ones promoted
+        static readonly Dictionary<int, int[]> Promotions = new Dictionary<int, int[]> { { 0, new[] { 830901, 3 } } };
+        static readonly HashSet<int> Gold = new HashSet<int> { 800003, 800004 };
 
         // strength level -> {experience to the next level, coins for it}; the last level has no next
         static readonly int[][] Upgrade = { new[] { 100, 500 }, new[] { 100, 1000 }, new[] { 200, 2000 }, new[] { 200, 3000 } };
@@ -91,6 +104,8 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_ACTIVE, Unlock);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_CLOTH, Wear);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_SWAP_WEAPON, Swap);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_ADVANCE, Advance);
+            d.On(tortador.CS_CMD.CS_LOGIC_CMD_EQUIP_PROMOTION, Promote);
             // A refusal for too few coins (ERRNO_GOLD_LESS) makes the client ask the money tree's shakes left to
             // offer it: until the money tree has a feature of its own, a role with none left.
             d.Fallback(tortador.CS_CMD.CS_LOGIC_CMD_SHAKEMONEY_UIINFO, call =>
@@ -402,6 +417,93 @@ namespace GameServer
             BagFeature.PushChange(call, changed);
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.equipAwakeRsp = new tortador.SCEquipAwakeRsp { equip_id = e.equip_id, awake = e.awake, case_id = 0 };
+            call.Reply(body);
+        }
+
+        /// <summary>A worn piece's advance (QiangHuaNewUIWindow.EquipJinjieReq): its row's material and coins for the
+        /// piece it becomes.</summary>
+        static void Advance(Call call)
+        {
+            tortador.CSEquipAdvanceReq req = call.Body != null ? call.Body.equipAdvanceReq : null;
+            if (call.Role == null || req == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.Equip e;
+            lock (call.Role.Feature<State>())
+            {
+                e = Worn(call.Role).Find(w => w.equip_id == req.equip_id);
+                int[] row;
+                if (e == null || !Advances.TryGetValue(e.equip_id, out row))
+                {
+                    Log.Line("equip: " + call.Role.Name + " cannot advance " + req.equip_id);
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    int has = BagFeature.Count(call.Role, row[1]), gold = BagFeature.Count(call.Role, BagFeature.Coin);
+                    if (has < row[2] || gold < row[3])
+                    {
+                        Log.Line("equip: " + call.Role.Name + " cannot advance " + e.equip_id + ": " + has + " of " + row[1] + ", coins " + gold);
+                        call.Fail(has < row[2] ? tortador.CS_ERRNO.ERRNO_ITEM_LESS : tortador.CS_ERRNO.ERRNO_GOLD_LESS);
+                        return;
+                    }
+                    BagFeature.Add(call.Role, row[1], -row[2], changed);
+                    BagFeature.Add(call.Role, BagFeature.Coin, -row[3], changed);
+                    Log.Line("equip: " + call.Role.Name + " advanced " + e.equip_id + " into " + row[0] + ", " + BagFeature.Count(call.Role, row[1]) +
+                        " of " + row[1] + " and coins " + BagFeature.Count(call.Role, BagFeature.Coin) + " left");
+                }
+                e.equip_id = row[0];
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.equipAdvanceRsp = new tortador.SCEquipAdvanceRsp { equip_id = e.equip_id };
+            call.Reply(body);
+        }
+
+        /// <summary>A worn gold piece's promotion (QiangHuaNewUIWindow.EquipShengPinReq): its level's material for the
+        /// next level.</summary>
+        static void Promote(Call call)
+        {
+            tortador.CSEquipPromotionReq req = call.Body != null ? call.Body.equipPromotionReq : null;
+            if (call.Role == null || req == null || req.id == null)
+            {
+                call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.Equip e;
+            lock (call.Role.Feature<State>())
+            {
+                e = req.id.case_id == 0 ? Worn(call.Role).Find(w => w.equip_id == req.id.equip_id) : null;
+                int[] cost;
+                if (e == null || !Gold.Contains(e.equip_id) || !Promotions.TryGetValue(e.promotion_lev, out cost))
+                {
+                    Log.Line("equip: " + call.Role.Name + " cannot promote " + req.id.equip_id + (e != null ? " at +" + e.promotion_lev : ""));
+                    call.Fail(tortador.CS_ERRNO.COMMON_ERROR);
+                    return;
+                }
+                lock (call.Role.Feature<BagFeature.State>())
+                {
+                    int has = BagFeature.Count(call.Role, cost[0]);
+                    if (has < cost[1])
+                    {
+                        Log.Line("equip: " + call.Role.Name + " cannot promote " + e.equip_id + ": " + has + " of " + cost[0]);
+                        call.Fail(req.is_diamond != 0 ? tortador.CS_ERRNO.ERRNO_DIAMOND_LESS : tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                        return;
+                    }
+                    BagFeature.Add(call.Role, cost[0], -cost[1], changed);
+                    e.promotion_lev++;
+                    e.promotion_radio = 0;
+                    Log.Line("equip: " + call.Role.Name + " promoted " + e.equip_id + " to +" + e.promotion_lev + ", " + BagFeature.Count(call.Role, cost[0]) + " of " + cost[0] + " left");
+                }
+            }
+            BagFeature.PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.equipPromotionRsp = new tortador.SCEquipPromotionRsp { promotion = e.promotion_lev, radio = e.promotion_radio };
             call.Reply(body);
         }
     }

@@ -8,7 +8,8 @@
 // refused with a material short (ERRNO_ITEM_LESS) or the coins (ERRNO_GOLD_LESS).
 // A piece of the making window comes with an advanced attribute (refine) of its recipe's, the role's n-th make of
 // it the n-th in turn (equip45 part: the Iron Sword's, tools/start-tables/rows/ResEquipInfoList.equip45.json).
-// The recipes are the server's copy of tools/start-tables/rows/ResComposeList.forge.json, .rows.json and .windows59.json.
+// The recipes are the server's copy of tools/start-tables/rows/ResComposeList.forge.json, .rows.json, .windows59.json and
+// .qh60.json.
 using System;
 using System.Collections.Generic;
 
@@ -34,6 +35,8 @@ namespace GameServer
             { 823006, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Ring
             { 823007, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Boots
             { 823008, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Bracer
+            // qh60 part: a gold helm of level 1 (the strengthen window's advance and grade tabs)
+            { 800003, new[] { new[] { 0, 7 }, new[] { 200101, 2 }, new[] { BagFeature.Coin, 200 } } },   // Gilded Helm
         };
 
         // equipment id -> the advanced attributes its makes come with, in turn (ResEquipInfoList rows)
