@@ -162,6 +162,83 @@ public class EquipTests
     }
 
     [Fact]
+    public void AGoldHelmMadeAndWornIsAdvancedAndPromoted()
+    {
+        // A Worn Saddle resolved brings 3 Saddle Leathers; the making window's gold armour of level 1 (subMenu_5) makes a
+        // Gilded Helm (2 Blade Shards, 200 coins), worn from its pop-up. Logged in again (the server's pieces: a piece
+        // the client makes from its id alone counts as +1), its tips offer the advance and the grade (gold and up):
+        // jinjiebtn opens the strengthen window's advance tab: the helm and the Dragon Helm it becomes, for 3 Iron Ore
+        // (CostItem: its information) and 100 coins; jinjieCheckbox turns off buying what is short; btnJinJie
+        // (EQUIP_ADVANCE) makes it the Dragon Helm. The grade tab (tab4): +1 for 3 Saddle Leathers (SPCostItem: its
+        // information); shengpinbtn (EQUIP_PROMOTION) makes it +1, the rows' top: a second press is refused.
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output, log;
+        try
+        {
+            string data = StartRun.CopyData();
+            output = StartRun.RunUntil(Login("gilder") + "click main_ui_window/btn_mount\nframes 20\nclick zuoqi_main_ui_window/btn_pack_index\nframes 10\n" +
+                "click zuoqi_main_ui_window/packItem_2\nframes 20\nclick equip_tips_ui_window/resolvebtn\nframes 20\nclick error_ui_window/okBtn\n#until resolved into\n" +
+                "frames 20\nclick wancheng_ui_window/bgBtn\nframes 10\nclick zuoqi_main_ui_window/back_btn/back_btn\nframes 20\n" +
+                "click main_ui_window/btn_dazao\nframes 30\nclick dazao_ui_window/subMenu_5\nframes 20\nclick dazao_ui_window/equipItem_0\nframes 10\n" +
+                "click dazao_ui_window/btn_compose\n#until forge: Ann made 800003\nframes 40\nclick new_weapon_get_ui_window/btn2\n#until equip: Ann wears 800003\n",
+                data, server: server) +
+                StartRun.RunUntil("frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 300\nclick beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nscreen\n" +
+                "click equip_tips_ui_window/jinjiebtn\nframes 30\nclick qianghua_new_ui_window/CostItem\nframes 30\nscreen\n" +
+                "click EquipDescrib_ui_window/closebtn\nframes 10\nclick qianghua_new_ui_window/jinjieCheckbox\nframes 10\nscreen\n" +
+                "click qianghua_new_ui_window/btnJinJie\n#until equip: Ann advanced\nframes 30\nscreen\n" +
+                "click New_EquipAdvUp_ui_window/Btn\nframes 10\nclick qianghua_new_ui_window/tab4_btn\nframes 30\nclick qianghua_new_ui_window/SPCostItem\nframes 30\nscreen\n" +
+                "click EquipDescrib_ui_window/closebtn\nframes 10\nclick qianghua_new_ui_window/shengpinCheckbox\nframes 10\n" +
+                "click qianghua_new_ui_window/shengpinbtn\n#until equip: Ann promoted\nframes 30\nscreen\n" +
+                "click New_EquipAdvUp_ui_window/Btn\nframes 10\nclick qianghua_new_ui_window/shengpinbtn\n#until equip: Ann cannot promote\nframes 10\n",
+                data, server: server);
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] screens = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + output);
+        Assert.Contains("mount: Ann resolved into 3 leathers", log);
+        Assert.Contains("forge: Ann made 800003", log);
+
+        // The worn gold helm's tips: the advance and the grade offered.
+        string win = Window(screens[1], "equip_tips_ui_window");
+        Assert.Contains("  label label_name: [ffe400]Gilded Helm\n", win);
+        Assert.Contains("  button jinjiebtn\n  button unequipbtn\n  button shengpin\n", win);
+
+        // The advance tab: all four tabs, the helm and the Dragon Helm, the coins, the ore held and needed; the ore's
+        // information.
+        win = Window(screens[2], "qianghua_new_ui_window");
+        Assert.Contains("  button tab1_btn\n  button tab2_btn\n  button tab3_btn\n  button tab4_btn\n  button equip1\n", win);
+        Assert.Contains("  label name: [ffe400]Gilded Helm\n", win);
+        Assert.Contains("  label name: [ffe400]Dragon Helm\n", win);
+        Assert.Contains("  label num: 100\n  button CostItem\n  label num: [d1ddec]5/3\n  label name: [ffffff]Iron Ore\n  button jinjieCheckbox\n  label num: \n  button btnJinJie\n", win);
+        Assert.Contains("  label EquipName: [ffffff]Iron Ore\n", Window(screens[2], "EquipDescrib_ui_window"));
+        Assert.Contains("  button jinjieCheckbox\n  button btnJinJie\n", Window(screens[3], "qianghua_new_ui_window"));
+
+        // Advanced: the ore and coins taken, the helm the Dragon Helm (no further row: the piece alone).
+        Assert.Contains("equip: Ann advanced 800003 into 800004, 2 of 200001 and coins 700 left", log);
+        Assert.Contains("  label EquipName: [ffe400]Gilded Helm\n  label starLv: ★★★\n  label EquipName: [ffe400]Dragon Helm\n  label ppName: HP:\n  label pre: 400\n  label now: 600\n",
+            Window(screens[4], "New_EquipAdvUp_ui_window"));
+        Assert.DoesNotContain("button btnJinJie", Window(screens[4], "qianghua_new_ui_window"));
+
+        // The grade tab: the helm and +1, the leathers held and needed, the rate; the leather's information.
+        win = Window(screens[5], "qianghua_new_ui_window");
+        Assert.Contains("  label name: [ffe400]+1 Dragon Helm\n", win);
+        Assert.Contains("  button SPCostItem\n  label num: [d1ddec]3/3\n  label name: [4be432]Saddle Leather\n  label label: 0%\n  button shengpinCheckbox\n  label num: \n  button shengpinbtn\n", win);
+        Assert.Contains("  label EquipName: [4be432]Saddle Leather\n", Window(screens[5], "EquipDescrib_ui_window"));
+
+        // Promoted: the leathers taken, +1; its checkbox off. At the rows' top a press is refused.
+        Assert.Contains("equip: Ann promoted 800004 to +1, 0 of 830901 left", log);
+        win = Window(screens[6], "qianghua_new_ui_window");
+        Assert.Contains("  label name: [ffe400]+1 Dragon Helm\n  label level: [fe6d2d]Lv.1\n", win);
+        Assert.Contains("  button shengpinCheckbox\n  button shengpinbtn\n", win);
+        Assert.Contains("  label EquipName: [ffe400]+1 Dragon Helm\n", Window(screens[6], "New_EquipAdvUp_ui_window"));
+        Assert.Contains("equip: Ann cannot promote 800004 at +1", log);
+        Assert.Equal(1, log.Split("promoted 800004").Length - 1);
+    }
+
+    [Fact]
     public void AWornHelmIsAwakenedAWeaponForgedASpearUnlockedAndSwitchedInAndARuneStrengthenedWithDust()
     {
         // The Iron Helm's tips open the awaken tab: the helm and its next form (Steel Helm), its stage and its
