@@ -220,7 +220,8 @@ namespace GameServer
                 }
                 s.Unworn.Remove(piece);
                 tortador.Equip old = worn.Find(w => w.pos == req.pos);
-                tortador.Equip e = new tortador.Equip { equip_id = piece.equip_id, pos = req.pos, strength_level = piece.strength_level, exp = piece.exp, awake = piece.awake };
+                tortador.Equip e = new tortador.Equip { equip_id = piece.equip_id, pos = req.pos, strength_level = piece.strength_level, exp = piece.exp, awake = piece.awake,
+                    promotion_lev = piece.promotion_lev, promotion_radio = piece.promotion_radio };
                 if (old != null)
                 {
                     worn.Remove(old);
@@ -238,7 +239,8 @@ namespace GameServer
                         rsp.level = e.strength_level;
                         rsp.exp = e.exp;
                     }
-                    s.Unworn.Add(new tortador.UEquip { equip_id = old.equip_id, case_id = rsp.case_id, strength_level = old.strength_level, exp = old.exp, awake = old.awake });
+                    s.Unworn.Add(new tortador.UEquip { equip_id = old.equip_id, case_id = rsp.case_id, strength_level = old.strength_level, exp = old.exp, awake = old.awake,
+                        promotion_lev = old.promotion_lev, promotion_radio = old.promotion_radio });
                 }
                 e.refine.AddRange(piece.refine);
                 worn.Add(e);
