@@ -180,7 +180,7 @@ public class EquipTests
                 "click zuoqi_main_ui_window/packItem_2\nframes 20\nclick equip_tips_ui_window/resolvebtn\nframes 20\nclick error_ui_window/okBtn\n#until resolved into\n" +
                 "frames 20\nclick wancheng_ui_window/bgBtn\nframes 10\nclick zuoqi_main_ui_window/back_btn/back_btn\nframes 20\n" +
                 "click main_ui_window/btn_dazao\nframes 30\nclick dazao_ui_window/subMenu_5\nframes 20\nclick dazao_ui_window/equipItem_0\nframes 10\n" +
-                "click dazao_ui_window/btn_compose\n#until forge: Ann made 800003\nframes 40\nclick new_weapon_get_ui_window/btn2\n#until equip: Ann wears 800003\n",
+                "click dazao_ui_window/btn_compose\n#until forge: Ann made 824003\nframes 40\nclick new_weapon_get_ui_window/btn2\n#until equip: Ann wears 824003\n",
                 data, server: server) +
                 StartRun.RunUntil("frames 30\nclick loginBtn\nframes 100\nclick btn_enter\nframes 300\nclick beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nscreen\n" +
                 "click equip_tips_ui_window/jinjiebtn\nframes 30\nclick qianghua_new_ui_window/CostItem\nframes 30\nscreen\n" +
@@ -199,7 +199,7 @@ public class EquipTests
         string[] screens = output.Replace("\r", "").Split("> screen\n");
         Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + output);
         Assert.Contains("mount: Ann resolved into 3 leathers", log);
-        Assert.Contains("forge: Ann made 800003", log);
+        Assert.Contains("forge: Ann made 824003", log);
 
         // The worn gold helm's tips: the advance and the grade offered.
         string win = Window(screens[1], "equip_tips_ui_window");
@@ -217,7 +217,7 @@ public class EquipTests
         Assert.Contains("  button jinjieCheckbox\n  button btnJinJie\n", Window(screens[3], "qianghua_new_ui_window"));
 
         // Advanced: the ore and coins taken, the helm the Dragon Helm (no further row: the piece alone).
-        Assert.Contains("equip: Ann advanced 800003 into 800004, 2 of 200001 and coins 700 left", log);
+        Assert.Contains("equip: Ann advanced 824003 into 824004, 2 of 200001 and coins 700 left", log);
         Assert.Contains("  label EquipName: [ffe400]Gilded Helm\n  label starLv: ★★★\n  label EquipName: [ffe400]Dragon Helm\n  label ppName: HP:\n  label pre: 400\n  label now: 600\n",
             Window(screens[4], "New_EquipAdvUp_ui_window"));
         Assert.DoesNotContain("button btnJinJie", Window(screens[4], "qianghua_new_ui_window"));
@@ -229,13 +229,13 @@ public class EquipTests
         Assert.Contains("  label EquipName: [4be432]Saddle Leather\n", Window(screens[5], "EquipDescrib_ui_window"));
 
         // Promoted: the leathers taken, +1; its checkbox off. At the rows' top a press is refused.
-        Assert.Contains("equip: Ann promoted 800004 to +1, 0 of 830901 left", log);
+        Assert.Contains("equip: Ann promoted 824004 to +1, 0 of 830901 left", log);
         win = Window(screens[6], "qianghua_new_ui_window");
         Assert.Contains("  label name: [ffe400]+1 Dragon Helm\n  label level: [fe6d2d]Lv.1\n", win);
         Assert.Contains("  button shengpinCheckbox\n  button shengpinbtn\n", win);
         Assert.Contains("  label EquipName: [ffe400]+1 Dragon Helm\n", Window(screens[6], "New_EquipAdvUp_ui_window"));
-        Assert.Contains("equip: Ann cannot promote 800004 at +1", log);
-        Assert.Equal(1, log.Split("promoted 800004").Length - 1);
+        Assert.Contains("equip: Ann cannot promote 824004 at +1", log);
+        Assert.Equal(1, log.Split("promoted 824004").Length - 1);
     }
 
     [Fact]

@@ -42,12 +42,12 @@ namespace GameServer
         };
 
         // equipment id -> {the piece it becomes, its material, the material's count, coins} (rows/ResEquipLevelupList.qh60.json)
-        static readonly Dictionary<int, int[]> Advances = new Dictionary<int, int[]> { { 800003, new[] { 800004, 200001, 3, 100 } } };
+        static readonly Dictionary<int, int[]> Advances = new Dictionary<int, int[]> { { 824003, new[] { 824004, 200001, 3, 100 } } };
 
         // promotion level -> {material, its count} to the next level (rows/ResEquipQualityList.growth58.json: the
         // Saddle Leathers; the top level has no row); the pieces of gold (quality 7) and up, the only ones promoted
         static readonly Dictionary<int, int[]> Promotions = new Dictionary<int, int[]> { { 0, new[] { 830901, 3 } } };
-        static readonly HashSet<int> Gold = new HashSet<int> { 800003, 800004 };
+        static readonly HashSet<int> Gold = new HashSet<int> { 824003, 824004 };
 
         // strength level -> {experience to the next level, coins for it}; the last level has no next
         static readonly int[][] Upgrade = { new[] { 100, 500 }, new[] { 100, 1000 }, new[] { 200, 2000 }, new[] { 200, 3000 } };

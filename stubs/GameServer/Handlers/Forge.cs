@@ -36,7 +36,7 @@ namespace GameServer
             { 823007, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Boots
             { 823008, new[] { new[] { 0, 5 }, new[] { 200101, 1 }, new[] { BagFeature.Coin, 100 } } },   // Cloth Bracer
             // qh60 part: a gold helm of level 1 (the strengthen window's advance and grade tabs)
-            { 800003, new[] { new[] { 0, 7 }, new[] { 200101, 2 }, new[] { BagFeature.Coin, 200 } } },   // Gilded Helm
+            { 824003, new[] { new[] { 0, 7 }, new[] { 200101, 2 }, new[] { BagFeature.Coin, 200 } } },   // Gilded Helm
         };
 
         // equipment id -> the advanced attributes its makes come with, in turn (ResEquipInfoList rows)
