@@ -620,10 +620,19 @@ public class CountryTests
             screen = TeamTests.Until(b, "frames 10", "[window] country_resurgence_ui_window");
             Assert.DoesNotContain("Kill or fall once in the war", screen);
 
-            // Half an hour on the war ends, won by the attackers: the result windows.
+            // Ann leaves the game and comes back before the war's end: she is in the main city, her kill told by the war's
+            // information.
+            StartRun.Stop(a);
+            a = StartRun.Begin();
+            StartRun.Send(a, "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName warann\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\n"
+                + "click act_pop_ui_window/close_btn\nframes 10\nscreen\n");
+            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 180);
+
+            // Half an hour on the war ends, won by the attackers: the result windows, Ann's in the main city with her kill.
             System.IO.File.WriteAllText(clock, (noon + 2.5).ToString(System.Globalization.CultureInfo.InvariantCulture));
             StartRun.WaitFor(server, "country: the war of country 3 on country 1 ends, won by the attackers, 2000 of the treasury to the winner, told to 2 roles", 0, 30);
             screen = TeamTests.Until(a, "frames 10", "[window] country_jiesuan_ui_window");
+            Assert.Contains("  label state_label: the main city\n", Window(screen, "juxianzhuang_ui_window"));
             Assert.Contains("[window] country_jiesuan_ui_window\n  label label_top_title: Country War Result\n  label label_title: Victory\n"
                 + "  label label_countryname: Qingqiu\n  label label_countryname: Jinling\n  label label_describe: The enemy's capital is taken\n"
                 + "  label label_country_kill_num: 1\n  label label_country_award_num: 2000\n  label label_title: Fight in the war\n", screen);
@@ -635,12 +644,7 @@ public class CountryTests
             Assert.Contains("  label label_title: Defeat\n  label label_countryname: Jinling\n  label label_countryname: Qingqiu\n"
                 + "  label label_describe: Our capital is taken\n", Window(screen, "country_jiesuan_ui_window"));
 
-            // Ann, back in the main city (logged in again), finds the war cleared and kept in the history.
-            StartRun.Stop(a);
-            a = StartRun.Begin();
-            StartRun.Send(a, "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName warann\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\n"
-                + "click act_pop_ui_window/close_btn\nframes 10\nscreen\n");
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 180);
+            // Back in the main city, Ann finds the war cleared and kept in the history.
             screen = Screen(a, "click main_ui_window/btn_country\nframes 60\nclick country_ui_window/information\nframes 30\nclick country_information_ui_window/btnhistory\nframes 30");
             Assert.Matches(@"\[window\] country_history_ui_window\n  button bg1\n  button Item\n  label labelTime: \d+/\d+\n  label labelTime: Attack\n"
                 + @"  label name1: Qingqiu\n  label name1: Jinling\n  button closebtn\n", screen);
