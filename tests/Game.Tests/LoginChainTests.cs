@@ -6,8 +6,9 @@ using Xunit;
 /// The login chain as a player runs it: the game-server stand-in and the start are processes of their own,
 /// the start takes device commands. A first start skips the cut scene, signs in a new guest, picks the
 /// server from the server list, enters it, has an empty name refused, creates the role "Carol" and enters
-/// the main city; a second start on the same data folder reads the user agreement's pages from the login window, then
-/// goes straight back into the main city with the role.
+/// the main city; a second start on the same data folder reads the user agreement's pages from the login window,
+/// closes the server notice that popped up and opens it again (gongGaoBtn), then goes straight back into the main city
+/// with the role.
 /// </summary>
 [Collection("Engine")]
 public class LoginChainTests
@@ -21,6 +22,7 @@ public class LoginChainTests
 
     const string SecondStart = "frames 30\nclick loginBtn\nframes 100\nclick agreemLabel\nframes 30\nscreen\n" +
         "click user_agreement_ui_window/btnNext\nframes 10\nscreen\nclick user_agreement_ui_window/btnOK\nframes 10\n" +
+        "click login_notice_ui_window/btn_sure\nframes 10\nscreen\nclick gongGaoBtn\nframes 30\nscreen\n" +
         "click btn_enter\n" + StartRun.BackInTheCity + "screen\n";
 
     /// <summary>The text the n-th `screen` command printed (n from 0).</summary>
@@ -63,6 +65,14 @@ public class LoginChainTests
 
         Assert.Contains("label name: S1", Screen(first, 0));
         Assert.Contains("label agreemLabel: I agree to the user terms", Screen(first, 0));
+        // The notices from the notice address (setting 9, the stand-in's update-http/): the login's public notice,
+        // and the server notices that pop up once on the server page; gongGaoBtn opens them again.
+        Assert.Contains("[window] user_notice_ui_window\n  label window_name: Notice\n" +
+            "  label text: Welcome to the test server.\n", Screen(first, 0));
+        Assert.Contains("[window] login_notice_ui_window\n", Screen(first, 0));
+        Assert.DoesNotContain("login_notice_ui_window", Screen(second, 2));
+        Assert.Contains("[window] login_notice_ui_window\n  button bg\n  button 0_scrollItem_left\n" +
+            "  label title2: Server open\n  label scrollItem_right: The test server is open.\n", Screen(second, 3));
         // The login window's agreemLabel opens the user agreement on its first page of two; btnNext turns it.
         Assert.Contains("[window] user_agreement_ui_window\n  label window_name: User agreement\n", Screen(second, 0));
         Assert.Contains("  label page: 1/2\n  button btnNext\n", Screen(second, 0));
@@ -76,7 +86,7 @@ public class LoginChainTests
         Assert.Contains("[window] hero_creat_ui_window", refused);
         Assert.Matches(@"label label: You join (Jinling|Chiyan|Qingqiu)\n", refused);
 
-        foreach (string city in new string[] { Screen(first, 2), Screen(second, 2) })
+        foreach (string city in new string[] { Screen(first, 2), Screen(second, 4) })
         {
             Assert.Contains("[window] juxianzhuang_ui_window", city);
             Assert.Contains("label playerNameLabel: Carol", city);
