@@ -12,7 +12,7 @@ using Xunit;
 /// has a guild of the same name refused by the server, applies, and A accepts B from the check tab, so both
 /// show B among the members and the menu's ranking lists the guild; A renames the guild and B's window shows the
 /// new name. Then its management: A sets the
-/// notice (B sees it), makes B vice leader from B's row, B lets newcomers in without review (A sees the condition), A
+/// notice (B sees it), makes B vice leader from B's row, B rejects a third role's application and A's applicants' tab empties, B lets newcomers in without review (A sees the condition), A
 /// makes B elder and hands him the lead, B kicks A (her guild window closes), A finds the guild by search and joins
 /// it with one key, leaves it (B's list drops her), B calls the world to join, A touches the call in her world chat
 /// and applies by it after B asks for review again, is rejected with all
@@ -195,6 +195,17 @@ public class GuildTests
             screen = Screen(a, "frames 30");
             Assert.Contains("label txt_info: Job set", screen);
             Assert.Contains("label name_label: [f9f8ec]Bob\n  label grade_label: [f9f8ec]1\n  label duty_label: [f9f8ec]Vice leader\n", screen);
+            // Cid applies (a third start: his login and application); Ann's applicants' tab shows him. Bob, vice leader,
+            // rejects all applicants at once: Ann's tab is emptied too (GUILD_APPLICANT_FLUSHED).
+            StartRun.Run(Login("guildcid", "Cid") + "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 30\n");
+            StartRun.WaitFor(server, "guild: Cid applies to \"Tigers\"");
+            Assert.Contains("label name_label: [f9f8ec]Cid", Screen(a, "click guild_menu_ui_window/menu/check\nframes 30"));
+            StartRun.Send(b, "frames 30\nclick guild_menu_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_guild\nframes 60\n"
+                + "click guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/refuseBtn");
+            StartRun.WaitFor(server, "guild: Bob rejects 1 applicants of \"Tigers\"");
+            screen = Screen(a, "frames 30");
+            Assert.DoesNotContain("applicants wait", screen);
+            Assert.DoesNotContain("label name_label: [f9f8ec]Cid", screen);
 
             // B, vice leader now, has the applicants' tab: he lets newcomers of 100 combat value in without review;
             // A's condition window shows it.
@@ -282,7 +293,7 @@ public class GuildTests
             Assert.DoesNotContain("label name_label: [f9f8ec]Ann", screen);
             StartRun.Send(a, "frames 10\nclick guild_tips_ui_window/confirm1Btn\nframes 10\nclick chat_ui_window/btn_hide\nframes 20\n"
                 + "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 30");
-            StartRun.WaitFor(server, "guild: Ann applies to \"Tigers\"", StartRun.Peek(server).IndexOf("rejects 1 applicants"));
+            StartRun.WaitFor(server, "guild: Ann applies to \"Tigers\"", StartRun.Peek(server).LastIndexOf("rejects 1 applicants"));
             StartRun.Send(b, "frames 30\nclick guild_menu_ui_window/btn_pass");
             StartRun.WaitFor(server, "guild: Bob accepts Ann into \"Tigers\"");
 
@@ -501,7 +512,8 @@ public class GuildTests
             StartRun.Send(a, string.Concat(System.Linq.Enumerable.Repeat("press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10\n", 8)));
             StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
             StartRun.WaitFor(server, " to the siege's boss, boss hp ");
-            Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp 9\d\d\d\d\n", StartRun.Peek(server));
+            // (a blow or two of ~1000 a fight, the boss's 5000 HP: it stands)
+            Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp [1-9]\d*\n", StartRun.Peek(server));
             // The portal moved her alone: the siege makes her scene self from her fight player (no second self).
             Assert.DoesNotContain("CPortal.Transfer", StartRun.Peek(a));
             StartRun.UntilServer(a, server, "guildwar: Ann falls in the siege");
@@ -512,7 +524,7 @@ public class GuildTests
             {
                 screen = Screen(a, "frames 10");
             }
-            Assert.Matches(@"\n  label BossName: Demon King\n  label num: 9\d\.\d+%\n", screen);
+            Assert.Matches(@"\n  label BossName: Demon King\n  label num: [1-9]\d?(\.\d+)?%\n", screen);
             Assert.Matches(@"\[window\] guildwar_attackcity_wait_ui_window\n(  .*\n)*  label txt_time: Revive in 00:00:\d\d\n  label txt_num: 50 diamonds\n", screen);
             // The fight window's ranking folds (inside) and opens again (outside).
             Assert.Contains("  button outside\n", Screen(a, "click play_ui_window/inside\nframes 5"));
@@ -979,6 +991,27 @@ public class GuildTests
             // The room's count: both of the guild in it, on each side (GWAR_SIEGE_ROLE_NUM as each enters).
             Assert.Contains("  label txt_num: [19d42b]2/[d1ddec]2\n", screen);
             Assert.Contains("  label txt_num: [19d42b]2/[d1ddec]2\n", Screen(a, "frames 10"));
+            // They strike the boss in turn, each as his fight begins (a blow or two of ~1000 before its first blow fells
+            // a level-1 fighter, against its 5000 HP), until it falls. Its fall is pushed to both (GWAR_SIEGE_VICTORY):
+            // the siege ends for them in its result window, their guild first, the kill's duration (the server's, from
+            // the siege's start) and the guild's damage.
+            for (int turn = 0; turn < 10 && !StartRun.Peek(server).Contains("guildwar: the siege's boss falls after "); turn++)
+            {
+                Process p = turn % 2 == 0 ? a : b;
+                for (int i = 0; i < 3000 && Screen(p, "frames 0").Contains("[window] guildwar_attackcity_wait_ui_window"); i++) { }
+                int from = StartRun.Peek(server).Length;
+                StartRun.Send(p, string.Concat(System.Linq.Enumerable.Repeat("press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10\n", 8)));
+                StartRun.UntilServer(p, server, (p == a ? "Ann" : "Bob") + " did ", from);
+            }
+            Assert.Matches(@"guildwar: (Ann|Bob) did \d+ to the siege's boss, boss hp 0\n", StartRun.Peek(server));
+            int kill = int.Parse(Regex.Match(StartRun.Peek(server), @"the siege's boss falls after (\d+) s").Groups[1].Value);
+            foreach (Process p in new[] { a, b })
+            {
+                screen = TeamTests.Until(p, "frames 10", "[window] guildwar_attackcity_result_ui_window");
+                Assert.Contains("[window] guildwar_attackcity_result_ui_window\n  label txt_content: The siege is over: your guild placed\n"
+                    + "  label txt_rank: Your guild's rank: 1\n  label txt_fighttime: Fight time: " + kill / 60 + " min " + kill % 60 + " s\n"
+                    + "  label txt_harm: [27e739]100%\n  button btn_ok\n", screen);
+            }
         }
         finally
         {
