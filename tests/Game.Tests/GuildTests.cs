@@ -512,7 +512,7 @@ public class GuildTests
             StartRun.Send(a, string.Concat(System.Linq.Enumerable.Repeat("press play_ui_window/attackBtn\nrelease play_ui_window/attackBtn\nframes 10\n", 8)));
             StartRun.WaitFor(server, "CS_LOGIC_CMD_GWAR_SIEGE_START");
             StartRun.WaitFor(server, " to the siege's boss, boss hp ");
-            // (a blow or two of ~1000 a fight, the boss's 5000 HP: it stands)
+            // (one blow or two before the boss's fells her, 945 and 1417: at most 2362 of its 2500 HP; it stands)
             Assert.Matches(@"guildwar: Ann did \d+ to the siege's boss, boss hp [1-9]\d*\n", StartRun.Peek(server));
             // The portal moved her alone: the siege makes her scene self from her fight player (no second self).
             Assert.DoesNotContain("CPortal.Transfer", StartRun.Peek(a));
@@ -959,7 +959,8 @@ public class GuildTests
     public void TwoMembersOfAGuildInTheSiegesWaitingAreaSeeEachOthersNameLabel()
     {
         // Ann founds Lions, Bob joins it; both sign in to the siege from the territory's battleground: Bob, come
-        // second into its waiting area (the view of the room), sees Ann there with her name label and guild.
+        // second into its waiting area (the view of the room), sees Ann there with her name label and guild. They fell
+        // its boss in turn: both see the siege's result.
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
         try
@@ -991,10 +992,10 @@ public class GuildTests
             // The room's count: both of the guild in it, on each side (GWAR_SIEGE_ROLE_NUM as each enters).
             Assert.Contains("  label txt_num: [19d42b]2/[d1ddec]2\n", screen);
             Assert.Contains("  label txt_num: [19d42b]2/[d1ddec]2\n", Screen(a, "frames 10"));
-            // They strike the boss in turn, each as his fight begins (a blow or two of ~1000 before its first blow fells
-            // a level-1 fighter, against its 5000 HP), until it falls. Its fall is pushed to both (GWAR_SIEGE_VICTORY):
-            // the siege ends for them in its result window, their guild first, the kill's duration (the server's, from
-            // the siege's start) and the guild's damage.
+            // They strike the boss in turn, each as his fight begins (one blow or two, 945 and 1417, before its first
+            // blow fells a level-1 fighter, against its 2500 HP), until it falls. Its fall is pushed to both
+            // (GWAR_SIEGE_VICTORY): the siege ends for them in its result window, their guild first, the kill's
+            // duration (the server's, from the siege's start) and the guild's damage.
             for (int turn = 0; turn < 10 && !StartRun.Peek(server).Contains("guildwar: the siege's boss falls after "); turn++)
             {
                 Process p = turn % 2 == 0 ? a : b;

@@ -25,7 +25,7 @@ namespace GameServer
         // Monday), the guild level the war takes (800718), the siege boss (800714, ResMonsterList's HP).
         const int SiegeMinutes = 60;
         const int NeedLevel = 1;
-        const long BossHp = 5000;
+        const long BossHp = 2500;
         // ResConstantList.guild43.json: an inspire's diamonds (800712) and the inspires a fighter may buy (800719);
         // ResConstantList.guildwar.json: the revive's wait (800713); a revive in it takes the client's 50 diamonds
         // (CGuildWarSys.m_reviveDiamondCost, which no row sets).
