@@ -22,6 +22,9 @@ public class LoginState : BaseGameState
     {
         base.Leave();
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.login_ui_window, false);
+        // The server notice shown over the server page closes with it (as GameRoot's logout closes it), so it is
+        // not among the windows the city reopens.
+        TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.login_notice_ui_window, false);
     }
 
     public override JalvoLiaStateType GetStateType()
