@@ -532,7 +532,8 @@ public class CountryTests
     /// war on Jinling; at its start (the clock two hours on) she and Bob of Jinling are told: the begin window names the
     /// two countries, and its button takes each to Jinling's capital, Ann to the attackers' arrival, Bob to the
     /// defenders'; the war's help opens there by itself. The war's guard is sent to both (GUARD_SYNC); Ann strikes it
-    /// (CWAR_ATTACK_GUARD) until it is taken and fights for her side; her HUD shows her kills and the war's task. At its
+    /// (CWAR_ATTACK_GUARD) until it is taken and fights for her side; her HUD shows her kills and the war's task; its
+/// return button takes her to her own capital, whose Courier leads to the main city. At its
     /// end (the clock half an hour on) each is shown the result, Ann her side's victory and the treasury won, Bob his
     /// defeat; back in the main city the war is cleared (Ann may declare again) and the information window's history
     /// lists it; its help button opens the help.
@@ -620,13 +621,16 @@ public class CountryTests
             screen = TeamTests.Until(b, "frames 10", "[window] country_resurgence_ui_window");
             Assert.DoesNotContain("Kill or fall once in the war", screen);
 
-            // Ann leaves the game and comes back before the war's end: she is in the main city, her kill told by the war's
-            // information.
-            StartRun.Stop(a);
-            a = StartRun.Begin();
-            StartRun.Send(a, "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName warann\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\n"
-                + "click act_pop_ui_window/close_btn\nframes 10\nscreen\n");
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 180);
+            // Ann touches the HUD's return button: its prepare done, she goes through her own capital's portal to Qingqiu;
+            // there its Courier takes her to the main city before the war's end.
+            at = StartRun.Peek(server).Length;
+            StartRun.Send(a, "press juxianzhuang_ui_window/huicheng\nrelease juxianzhuang_ui_window/huicheng\nframes 10");
+            StartRun.UntilServer(a, server, "portal: Ann enters area 3", at);
+            Assert.Contains("area: input 12 of Ann in area 1", StartRun.Peek(server).Substring(at));
+            screen = TeamTests.Until(a, "frames 10", "  button 1063\n");
+            Assert.Contains("  label state_label: Qingqiu\n", Window(screen, "juxianzhuang_ui_window"));
+            StartRun.Send(a, "click Dradera3D_ui_window/1063\nframes 90\nclick transfer_npc_ui_window/btn_go3\nframes 10");
+            StartRun.UntilServer(a, server, "city: Ann enters", at);
 
             // Half an hour on the war ends, won by the attackers: the result windows, Ann's in the main city with her kill.
             System.IO.File.WriteAllText(clock, (noon + 2.5).ToString(System.Globalization.CultureInfo.InvariantCulture));
