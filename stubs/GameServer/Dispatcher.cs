@@ -3,7 +3,7 @@
 // dispatcher finds every IFeature of this program at start, so a new feature adds its file and
 // nothing else. A request nobody handles is answered with COMMON_DISPATCHER_NO_SUCH_CMD. Fallback
 // answers hold only until a feature registers the command with On; AddTo lets a feature put its part
-// into another feature's reply (e.g. the player's INFO at login).
+// into another feature's reply (e.g. the player's INFO at login), After a step of its own after each request.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -134,6 +134,17 @@ namespace GameServer
             }
         }
 
+        private List<LogicHandler> m_after = new List<LogicHandler>();
+
+        /// <summary>
+        /// A feature's step after each request to the logic server is handled and answered (e.g. telling others
+        /// what the request changed of its role).
+        /// </summary>
+        public void After(LogicHandler h)
+        {
+            m_after.Add(h);
+        }
+
         /// <summary>A Lua request (CS_LOGIC_CMD_CLIENT_LUA) by its inner command.</summary>
         public void OnLua(string luaCmd, LogicHandler h)
         {
@@ -211,6 +222,10 @@ namespace GameServer
                 if (!call.Replied)
                 {
                     call.Reply();
+                }
+                foreach (LogicHandler after in m_after)
+                {
+                    after(call);
                 }
             }
             else

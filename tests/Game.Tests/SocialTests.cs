@@ -52,7 +52,8 @@ public class SocialTests
     /// Friends and flowers: A looks a name up in the add-friend window (an unknown one is refused), sees B's details,
     /// invites B, B refuses all invitations, then accepts the next, and both friend lists show the other; B's dropped
     /// connection shows offline in A's list (the friends' pushes); B's chat button opens A's private chat to B; A gives
-    /// B a flower from its row, which shows in B's flower record with B's charm, and A's new level shows in B's list;
+    /// B a flower from its row, which shows in B's flower record with B's charm, and A's new level and then its power
+    /// raised by its mount show in B's list;
     /// A deletes B, who leaves both lists, and B accepts A's next invitation with all. From its portrait A
     /// has a gift code refused and sends its friend B a rename card; at the end B renames itself with the card and A
     /// for diamonds.
@@ -179,6 +180,12 @@ public class SocialTests
             StartRun.WaitFor(server, "task: Ann handed in ");
             screen = Screen(b, "frames 10\nclick sendflowers_record_ui_window/btn_yeqian1\nframes 30");
             Assert.Contains("label name: [f6f5ff]Ann[0eadef] LV.2", Window(screen, "Friend_ui_window"));
+            // A activates its Swift Horse: its power rises without a level, and B's list shows it (FRIENDS_ATTR_PUSH).
+            StartRun.Send(a, "click main_ui_window/btn_mount\nframes 20\nclick zuoqi_main_ui_window/btn_equip\nframes 20\n"
+                + "click zuoqi_main_ui_window/back_btn/back_btn\nframes 10");
+            StartRun.WaitFor(server, "friends: Ann's level 2 and power 300 told\n");
+            screen = Screen(b, "click Friend_ui_window/btn_yeqian2\nframes 30\nclick sendflowers_record_ui_window/btn_yeqian1\nframes 30");
+            Assert.Contains("label Attark: Power 300", Window(screen, "Friend_ui_window"));
             Screen(b, "click Friend_ui_window/btn_yeqian2\nframes 30");
 
             // A deletes B in the list's delete mode; B's list loses A too.

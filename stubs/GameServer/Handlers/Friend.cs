@@ -10,8 +10,9 @@
 // day's first five roles, the receiver's charm raised and pushed SENDFLOWERS_RECEIVE_PUSH). Its flowers match
 // tools/start-tables/rows/ResSendFlowersList.social.json. A role's combat value in the lists is Combat.cs's.
 // The friends online (FRIENDS_ONLINES: the team dungeon room's invite list) are the role's friends with a connection.
-// A role's friends online are told when it logs in or out (FRIENDS_ONLINE_PUSH) and when its level changes, with its
-// level and combat value (FRIENDS_ATTR_PUSH).
+// A role's friends online are told when it logs in or out (FRIENDS_ONLINE_PUSH), and its level and combat value
+// (FRIENDS_ATTR_PUSH) when its level changes and after each request of the role that changed its combat value (the
+// value last told is kept from its login on).
 using System;
 using System.Collections.Generic;
 
@@ -45,6 +46,7 @@ namespace GameServer
             public int UsedTimes;
             public int Times99;
             public List<int> SentToday = new List<int>();
+            public int Fight;   // the combat value its friends were last told (at its login, at each FRIENDS_ATTR_PUSH)
         }
 
         static readonly object s_lock = new object();
@@ -62,6 +64,29 @@ namespace GameServer
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SENDFLOWERS_OPP_RECEIVE, FlowersOf);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_SENDFLOWERS_SEND, SendFlower);
             d.On(tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_ONLINES, Onlines);
+            d.After(FightChanged);
+        }
+
+        /// <summary>
+        /// After each request of a role with friends: the combat value the request changed (wearing, strengthening,
+        /// skills, cards, mounts, pets...) is told to its friends online.
+        /// </summary>
+        static void FightChanged(Call call)
+        {
+            Role r = call.Role;
+            int told;
+            lock (s_lock)
+            {
+                if (r == null || Of(r).Friends.Count == 0)
+                {
+                    return;
+                }
+                told = Of(r).Fight;
+            }
+            if (Combat.Of(r) != told)
+            {
+                PushAttr(call.World, r);
+            }
         }
 
         static void Onlines(Call call)
@@ -140,9 +165,15 @@ namespace GameServer
         /// <summary>Tells r's friends its level and combat value.</summary>
         public static void PushAttr(World world, Role r)
         {
+            int fight = Combat.Of(r);
+            lock (s_lock)
+            {
+                Of(r).Fight = fight;
+            }
+            Log.Line("friends: " + r.Name + "'s level " + r.Level + " and power " + fight + " told");
             PushToFriends(world, r, tortador.CS_CMD.CS_LOGIC_CMD_FRIENDS_ATTR_PUSH, new tortador.SCPackageBody
             {
-                friendsAttrPush = new tortador.SCFriendsAttrPush { rid = r.Rid, level = r.Level, fight = Combat.Of(r) },
+                friendsAttrPush = new tortador.SCFriendsAttrPush { rid = r.Rid, level = r.Level, fight = fight },
             });
         }
 
@@ -166,6 +197,7 @@ namespace GameServer
             lock (s_lock)
             {
                 State s = Of(call.Role);
+                s.Fight = Combat.Of(call.Role);
                 foreach (long rid in s.Friends)
                 {
                     Role f = call.World.RoleOf(call.Role.Sid, rid);
