@@ -286,4 +286,71 @@ public class LuaScriptTests : IClassFixture<LuaGame>
         // The friend window's invite (off a phone: a Lua command) is answered from the role's count.
         Assert.Contains("lua: Lua invited friends, 1 in all", log);
     }
+
+    // The pet models made in the city that a touch finds (pet_cub, pet_owl), after the commands.
+    static string Pets(System.Diagnostics.Process p, string commands, string text)
+    {
+        TeamTests.Until(p, commands, text);
+        int at = StartRun.Peek(p).Length;
+        TeamTests.Screen(p, "click pet_cub\nclick pet_owl");
+        return StartRun.Peek(p).Substring(at);
+    }
+
+    // A second pet, by touch from the start: the Gold Rush's Cub Whistle calls the Cub; the wheel (one spin a day) is
+    // spun day after day, the server's clock moved on a day between spins, until it draws the Owl Whistle. The Owl
+    // called from the bag replaces the Cub as the fighting pet (the HUD's lbl_pet, the one pet made in the city), and
+    // the pet window's btn_fight sends the Cub back.
+    [Fact]
+    public void TheWheelsOwlReplacesTheFightingCubAndThePetWindowSendsTheCubBack()
+    {
+        string clock = Path.GetTempFileName();
+        File.WriteAllText(clock, "0");
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        System.Diagnostics.Process server = StartRun.StartProgram("GameServer", "", "ready");
+        System.Diagnostics.Process p = null;
+        string wheel = "", tip = "", cub, owl, back, log;
+        try
+        {
+            p = StartRun.Begin();
+            TeamTests.LogIn(p, "pet" + Guid.NewGuid().ToString("N").Substring(0, 8), "Pet");
+            TeamTests.Until(p, "click main_ui_window/btn_activity", "label lbl_reward_1: Cub Whistle x1");
+            cub = Pets(p, "click activity_base_ui_window/btn_pick_1\nframes 30\nclick activity_base_ui_window/btn_close\nclick beibao\nframes 30\n"
+                + "click weapon_main_ui_window/packItem_0\nframes 30\nclick equip_tips_ui_window/usebtn\nframes 30\nclick weapon_main_ui_window/back_btn",
+                "label lbl_pet: Cub Lv.1 ATK 100");
+            for (int day = 0; day < 40 && !wheel.Contains("  label slot_5: Owl Whistle x1 *\n"); day++)
+            {
+                File.WriteAllText(clock, (24 * day).ToString());
+                TeamTests.Until(p, "click main_ui_window/btn_zhuanpan", "label lbl_spins: 1");
+                wheel = TeamTests.Until(p, "click zhuanpan_ui_window/btn_spin", "label lbl_spins: 0");
+                StartRun.Send(p, "click zhuanpan_ui_window/btn_close");
+            }
+            Assert.Contains("  label slot_5: Owl Whistle x1 *\n", wheel);
+            // The bag holds what the wheel gave: the Owl Whistle is found by its tip.
+            StartRun.Send(p, "click beibao\nframes 30");
+            for (int i = 0; i < 6 && !tip.Contains("  label label_name: [3fa7ff]Owl Whistle\n"); i++)
+            {
+                tip = TeamTests.Screen(p, "click weapon_main_ui_window/packItem_" + i + "\nframes 30");
+            }
+            owl = Pets(p, "click equip_tips_ui_window/usebtn\nframes 30\nclick weapon_main_ui_window/back_btn", "label lbl_pet: Owl Lv.1 ATK 80");
+            // The pet window shows the Owl called; its next page, the Cub, is sent to fight.
+            Assert.Contains("  label lbl_pet_name: Owl\n", TeamTests.Until(p, "click main_ui_window/btn_pet", "label lbl_pet_name: Owl"));
+            back = Pets(p, "click pet_feed_ui_window/btn_next\nframes 10\nclick pet_feed_ui_window/btn_fight", "label lbl_pet: Cub Lv.1 ATK 100");
+        }
+        finally
+        {
+            if (p != null) StartRun.Stop(p);
+            log = StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            File.Delete(clock);
+        }
+        // One pet is made in the city, the fighting one: each call and btn_fight replace it.
+        Assert.Contains("! no active object pet_owl\n", cub);
+        Assert.DoesNotContain("! no active object pet_cub\n", cub);
+        Assert.Contains("! no active object pet_cub\n", owl);
+        Assert.DoesNotContain("! no active object pet_owl\n", owl);
+        Assert.Contains("! no active object pet_owl\n", back);
+        Assert.DoesNotContain("! no active object pet_cub\n", back);
+        Assert.Equal(2, log.Split("CS_LOGIC_CMD_CLIENT_LUA-pet_call").Length - 1);
+        Assert.Equal(1, log.Split("CS_LOGIC_CMD_CLIENT_LUA-pet_fight").Length - 1);
+    }
 }
