@@ -288,4 +288,53 @@ public class StoreTests
         Assert.Contains("  button beibao\n", Window(s[5], "juxianzhuang_ui_window"));
         Assert.Contains("  button btn_more\n", Window(s[5], "main_chat_ui_window"));
     }
+
+    /// <summary>
+    /// An orange piece drawn: the day's free gold draw, a day at a time (the server's clock moved on a day and the
+    /// role logged in again, its INFO giving the day's free draw), until it brings the Gilded Helm (a quality-7 piece, about one draw in
+    /// six): the result stops at equipGet_ui_window with the helm, whose btn_certain closes it and puts the helm
+    /// in the result's slot; the helm is then a piece of the bag.
+    /// </summary>
+    [Fact]
+    public void AnOrangePieceDrawnShowsItsWindowBeforeTheResult()
+    {
+        string clock = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(clock, "0");
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        Process p = null;
+        string drawn = "", result = "", tip = "", log;
+        try
+        {
+            string data = StartRun.CopyData(), account = "orange" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            for (int day = 0; day < 40 && !drawn.Contains("[window] equipGet_ui_window\n"); day++)
+            {
+                if (p != null) StartRun.Stop(p);
+                System.IO.File.WriteAllText(clock, (24 * day).ToString());
+                p = StartRun.Begin(data);
+                TeamTests.LogIn(p, account, day == 0 ? "Ora" : null);
+                TeamTests.Until(p, "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold", "label cost_value_one: Free");
+                drawn = TeamTests.Until(p, "click lottery_sec_ui_window/draw_one", "label label_tips: You drew:");
+            }
+            result = TeamTests.Until(p, "click equipGet_ui_window/btn_certain", "Gilded Helm\n");
+            StartRun.Send(p, "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/bg\nframes 30\nclick lottery_ui_window/back_btn/back_btn\nframes 30\nclick beibao\nframes 30");
+            for (int i = 0; i < 6 && !tip.Contains("Gilded Helm\n"); i++)
+            {
+                tip = TeamTests.Screen(p, "click weapon_main_ui_window/packItem_" + i + "\nframes 30");
+            }
+        }
+        finally
+        {
+            if (p != null) StartRun.Stop(p);
+            log = StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            System.IO.File.Delete(clock);
+        }
+        Assert.Contains("  label label_star: ★★\n  label label: Gilded Helm\n  label value: 200\n", Window(drawn, "equipGet_ui_window"));
+        Assert.Contains("  label label_tips: You drew:\n  label num: 1000\n[window] equipGet_ui_window\n", drawn);
+        Assert.Equal("", Window(result, "equipGet_ui_window"));
+        Assert.Contains("  button item\n  label name: [ffe400]Gilded Helm\n  label label_star: ★★\n", Window(result, "lotteryResult_ui_window"));
+        Assert.Contains("  label label_name: [ffe400]+1 Gilded Helm\n", tip);
+        Assert.Matches("draw: Ora drew 1 of type 1 for free, first 1 of 824003, coins 1000", log);
+    }
 }

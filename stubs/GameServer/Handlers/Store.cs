@@ -15,7 +15,8 @@
 // The treasure pavilion (lottery): each role's free gold draws of the day and when the next is free, in the
 // login INFO and DRAW_INFO (with the soul box's card of the week); a draw (DRAW_DO) is free when one is due,
 // else costs its price (gold draws in coins, the others in diamonds; ten draws at 9 tenths), and brings items
-// drawn from the pool's rows by their weights to the bag, pushed as BAG_CHANGE before the reply.
+// drawn from the pool's rows by their weights to the bag, pushed as BAG_CHANGE before the reply (a piece of
+// equipment drawn comes as a piece, pushed as EQUIP_GET_PUSH).
 using System;
 using System.Collections.Generic;
 
@@ -192,15 +193,29 @@ namespace GameServer
 
         // The pavilion: free gold draws a day and their cooldown, the prices (ResConstantList.store.json), the soul
         // box's card of the week (ResCardStateList.store.json), and the pool's rows a draw takes each item from
-        // by its weight: {item, count, weight}.
+        // by its weight: {item, count, weight}; the Gilded Helm (824003, an orange piece: type 80, quality 7) is given as
+        // a piece of equipment (unworn, pushed as EQUIP_GET_PUSH), the others to the bag.
         const int FreeGoldDraws = 1, FreeGoldCooldown = 600, GoldDrawPrice = 100, DiamondDrawPrice = 280, SoulCardOfWeek = 30106;
-        static readonly int[][] DrawPool = { new[] { 200211, 1, 10 }, new[] { 200201, 2, 30 }, new[] { 200001, 3, 60 } };
+        static readonly int[][] DrawPool = { new[] { 200211, 1, 10 }, new[] { 200201, 2, 30 }, new[] { 200001, 3, 60 }, new[] { 824003, 1, 20 } };
+        static readonly HashSet<int> DrawnPieces = new HashSet<int> { 824003 };
         static readonly Random s_draw = new Random();
 
         public class Draws
         {
             public int FreeUsed;
             public int NextFree;
+            public int Day;
+
+            /// <summary>The free draws used today (a new day on the server's clock starts them again).</summary>
+            public int UsedToday()
+            {
+                if (Day != World.Today())
+                {
+                    Day = World.Today();
+                    FreeUsed = 0;
+                }
+                return FreeUsed;
+            }
         }
 
         /// <summary>One row of the pool, drawn by the rows' weights.</summary>
@@ -244,7 +259,7 @@ namespace GameServer
             {
                 body.drawInfo = new tortador.SCDrawInfoRsp
                 {
-                    goldFreeSec = d.NextFree, goldFreeTimes = d.FreeUsed, diamondFreeSec = Now() + 86400, cardOdd = 0,
+                    goldFreeSec = d.NextFree, goldFreeTimes = d.UsedToday(), diamondFreeSec = Now() + 86400, cardOdd = 0,
                 };
             }
             body.casketInfo = SoulBox();
@@ -269,13 +284,14 @@ namespace GameServer
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.drawDo = new tortador.SCDrawDoRsp();
             int count = req.isBatch == 1 ? 10 : 1;
+            tortador.SCEquipGetPush pieces = new tortador.SCEquipGetPush();
             string paid;
             lock (d)
             {
                 bool free = req.type == 1 && req.isFree == 1 && req.isBatch == 0;
                 if (free)
                 {
-                    if (d.FreeUsed >= FreeGoldDraws || Now() < d.NextFree)
+                    if (d.UsedToday() >= FreeGoldDraws || Now() < d.NextFree)
                     {
                         call.Fail(tortador.CS_ERRNO.ERRNO_DRAW_NO_FREE_TIMES);
                         return;
@@ -304,12 +320,31 @@ namespace GameServer
                 for (int i = 0; i < count; i++)
                 {
                     int[] it = DrawOne();
-                    BagFeature.Add(call.Role, it[0], it[1], changed);
+                    if (DrawnPieces.Contains(it[0]))
+                    {
+                        EquipFeature.State s = call.Role.Feature<EquipFeature.State>();
+                        lock (s)
+                        {
+                            tortador.EquipItem got = new tortador.EquipItem { equip_id = it[0], case_id = ++s.LastCase };
+                            s.Unworn.Add(new tortador.UEquip { equip_id = got.equip_id, case_id = got.case_id });
+                            pieces.items.Add(got);
+                        }
+                    }
+                    else
+                    {
+                        BagFeature.Add(call.Role, it[0], it[1], changed);
+                    }
                     body.drawDo.items.Add(new tortador.DrawResultItem { id = it[0], num = it[1] });
                 }
             }
             Log.Line("draw: " + call.Role.Name + " drew " + count + " of type " + req.type + " for " + paid + ", first " + body.drawDo.items[0].num + " of " + body.drawDo.items[0].id + ", coins " + BagFeature.Count(call.Role, BagFeature.Coin));
             BagFeature.PushChange(call, changed);
+            if (pieces.items.Count > 0)
+            {
+                tortador.SCPackageBody push = new tortador.SCPackageBody();
+                push.equipGetPush = pieces;
+                call.Push(tortador.CS_CMD.SC_LOGIC_CMD_EQUIP_GET_PUSH, push);
+            }
             call.Reply(body);
         }
 
