@@ -235,6 +235,8 @@ public class GrowthTests
         // An upgrade's tip and its bar run from the server's answer (PHALANX_SPACE_UP), whose handling logs the
         // formation's DataEye event: waited for, not counted in frames.
         const string Upgraded = "#until [DataEye] join \n";
+        // A Gilded Helm of the ten draws (about one draw in six) stops their result at equipGet_ui_window until its btn_certain.
+        string Orange = string.Concat(System.Linq.Enumerable.Repeat("click equipGet_ui_window/btn_certain\nframes 30\n", 10));
         string log;
         string[] screens = Play("grower2",
             "click main_ui_window/btn_phalanx\nframes 20\nscreen\n" +
@@ -244,7 +246,7 @@ public class GrowthTests
             "click phalanx_upgrade_ui_window/btn1\nframes 20\nscreen\n" +
             "click money_notenough_ui_window/bg_blk\nframes 10\nclick phalanx_upgrade_ui_window/closebtn\nframes 10\n" +
             "click phalanx_ui_window/back_btn/back_btn\nframes 10\n" +
-            "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold\nframes 30\nclick lottery_sec_ui_window/draw_ten\nframes 300\n" +
+            "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold\nframes 30\nclick lottery_sec_ui_window/draw_ten\nframes 300\n" + Orange +
             "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/bg\nframes 30\nclick lottery_ui_window/back_btn/back_btn\nframes 30\n" +
             "click main_ui_window/btn_mount\nframes 20\nscreen\n" +
             "click zuoqi_main_ui_window/btn_equip\nframes 20\nscreen\n" +

@@ -248,7 +248,8 @@ public class StoreTests
     /// <summary>
     /// The main city's ico_baozang opens the treasure pavilion: one free gold draw today. The gold draw
     /// (CSDrawDoReq) shows its item, drawn from the pool's rows by weight, in the result window (free, the coins
-    /// still 1000); the next gold draw costs 100 coins and shows its item of the pool, the coins at 900. Leaving the
+    /// still 1000); the next gold draw costs 100 coins and shows its item of the pool, the coins at 900 (a Gilded Helm
+    /// drawn shows equipGet_ui_window first, whose btn_certain goes on). Leaving the
     /// pavilion gives back the city's window and the small chat that the draws closed.
     /// </summary>
     [Fact]
@@ -257,18 +258,21 @@ public class StoreTests
         string log;
         // (the pavilion's data comes with the login's INFO, waited for with the city, so ico_baozang opens it at once:
         // its DRAW_INFO is asked only when that is missing; a result shows its items 3.85 s after the draw's answer)
+        // (a Gilded Helm drawn, about one draw in six, stops the result at equipGet_ui_window until its btn_certain)
+        const string Orange = "click equipGet_ui_window/btn_certain\nframes 30\n";
         string[] s = Play("drawer", "Dee",
             "click ico_baozang\nframes 30\nclick lottery_ui_window/btn_gold\nframes 30\nscreen\n" +
-            "click lottery_sec_ui_window/draw_one\n#until draw: Dee drew 1 of type 1\nframes 170\nscreen\n" +
-            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\n#until draw: Dee drew 1 of type 1\nframes 170\nscreen\n" +
-            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_ten\n#until draw: Dee drew 10 of type 1\nframes 270\nscreen\n" +
+            "click lottery_sec_ui_window/draw_one\n#until draw: Dee drew 1 of type 1\nframes 170\n" + Orange + "screen\n" +
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_one\n#until draw: Dee drew 1 of type 1\nframes 170\n" + Orange + "screen\n" +
+            "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/draw_ten\n#until draw: Dee drew 10 of type 1\nframes 270\n" +
+            string.Concat(System.Linq.Enumerable.Repeat(Orange, 10)) + "screen\n" +
             "click lotteryResult_ui_window/btn_certain\nframes 30\nclick lottery_sec_ui_window/bg\nframes 30\nclick lottery_ui_window/back_btn/back_btn\nframes 30\nscreen\n", 5, out log);
 
         Assert.Contains("  label goldFreeSec: Free draws 1/1\n", Window(s[1], "lottery_ui_window"));
         Assert.Contains("  label oneFreeSec: Free draws 1/1\n  label label: One draw\n  label cost_value_one: Free\n", Window(s[1], "lottery_sec_ui_window"));
 
         string result = Window(s[2], "lotteryResult_ui_window");
-        const string pool = @"  button item\n  label name: (\[4be432\]Spirit Bead|\[ffffff\]Healing Herb\n  label num: 2|\[ffffff\]Iron Ore\n  label num: 3)\n";
+        const string pool = @"  button item\n  label name: (\[4be432\]Spirit Bead|\[ffffff\]Healing Herb\n  label num: 2|\[ffffff\]Iron Ore\n  label num: 3|\[ffe400\]Gilded Helm\n  label label_star: ★★)\n";
         Assert.Matches(@"  label label_tips: You drew:\n  label num: 1000\n" + pool, result);
 
         result = Window(s[3], "lotteryResult_ui_window");
@@ -276,8 +280,8 @@ public class StoreTests
         Assert.Contains("  label oneFreeSec: No free draws left today\n  label label: One draw\n  label cost_value_one: 100\n", Window(s[3], "lottery_sec_ui_window"));
         Assert.Contains("  label num_label: 900\n", Window(s[3], "lottery_sec_ui_window"));
 
-        Assert.Matches("draw: Dee drew 1 of type 1 for free, first (1 of 200211|2 of 200201|3 of 200001), coins 1000", log);
-        Assert.Matches("draw: Dee drew 1 of type 1 for 100 coins, first (1 of 200211|2 of 200201|3 of 200001), coins 900", log);
+        Assert.Matches("draw: Dee drew 1 of type 1 for free, first (1 of 200211|2 of 200201|3 of 200001|1 of 824003), coins 1000", log);
+        Assert.Matches("draw: Dee drew 1 of type 1 for 100 coins, first (1 of 200211|2 of 200201|3 of 200001|1 of 824003), coins 900", log);
         // Ten gold draws for the 900 coins left: each item in its slot of the ten.
         result = Window(s[4], "lotteryResult_ui_window");
         Assert.Contains("  label label_tips: Your ten draws:\n", result);
