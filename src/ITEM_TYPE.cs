@@ -1,4 +1,4 @@
-/// <summary> Item type (the type column of the item table). Weapon fragments are 5, strengthening material 7 (opens the strengthen window), price bags 11, timed award packs 19 (told apart by their get time), gems 20, treasure maps 26 (TreasureMapSys.IsTreasureMap) and equipment 80; type 90 fragments are named by number only. </summary>
+/// <summary> Item type (the type column of the item table). Weapon fragments are 5, strengthening material 7 (opens the strengthen window), price bags 11, random bags 12 and choice bags 14 (as the bag and PackWindow open them), task items 18, timed award packs 19 (told apart by their get time), gems 20, treasure maps 26 (TreasureMapSys.IsTreasureMap) and equipment 80; type 90 fragments are named by number only. </summary>
 public enum ITEM_TYPE
 {
     TYPE_MATERIAL = 1,
@@ -8,13 +8,13 @@ public enum ITEM_TYPE
     TYPE_WeaponDebris = 5,
     TYPE_StoreGive = 6,
     TYPE_StrongMaterial = 7,
-    TYPE_RandomBag = 8,
+    TYPE_RandomBag = 12,
     TYPE_ChunjieHongbao = 9,
     TYPE_ForUse = 10,
     TYPE_FixBag = 11,
-    TYPE_WeaPonSLBag = 12,
+    TYPE_WeaPonSLBag = 14,
     TYPE_NewWeaponGetUICase = 13,
-    TYPE_AcceptTask = 14,
+    TYPE_AcceptTask = 18,
     TYPE_Pet = 15,
     TYPE_PetSkill = 16,
     TYPE_17 = 17,

@@ -8,8 +8,10 @@ public class WeaponBagItem
         public const int DEBRIS = 5;
         public const int FUWEN = 9;
         public const int SPECIAL = 10;
-        public const int BAG_SELECT_PRICE_GIFT = 11;
-        public const int TASK_ITEM = 14;
+        // A choice bag is kind 14, as PackWindow opens it; kind 11, a price bag, opens in the bag's gift window
+        // (WeaponMainUIWindow.OnBagClicked) and never reaches the tips.
+        public const int BAG_SELECT_PRICE_GIFT = 14;
+        public const int TASK_ITEM = 18;
         public const int PET_CALL = 15;
         public const int TREASURE_MAP = 26;
         public const int BAG_GIFT = 21;

@@ -94,4 +94,43 @@ public class BagTests
         Assert.Contains("bag: Ann combined 2 of 200102", log);
         Assert.Contains("bag: Ann cannot combine 0 of 200102", log);
     }
+
+    /// <summary>
+    /// The choice bag: a Weapon Chest (kind 14) bought for 300 coins in the escort leader's store; its tips in the bag
+    /// offer usebtn, which opens its window (price_select_ui_window) with its three weapons; the Twin Pistols are
+    /// chosen and taken (BAG_COMPOSE, then BAG_GIFT_USE with the weapon): the chest goes, the pistols come as a piece.
+    /// </summary>
+    [Fact]
+    public void AChoiceBagGivesTheWeaponChosen()
+    {
+        Process server = StartRun.StartProgram("GameServer", "", "ready");
+        string output, log;
+        try
+        {
+            output = StartRun.RunUntil(Commands.Substring(0, Commands.IndexOf("click beibao")).Replace("bagger", "chooser") +
+                "click ico_store\n#until store: Ann shop 108 listed\nframes 30\nclick 4_storeItem\nframes 30\n" +
+                "click itemBuy_ui_window/BuyBtn\n#until store: Ann bought\nframes 30\nclick store_ui_window/back_btn/back_btn\nframes 30\n" +
+                "click beibao\nframes 30\nscreen\nclick weapon_main_ui_window/packItem_0\nframes 30\nscreen\n" +
+                "click equip_tips_ui_window/usebtn\nframes 30\nscreen\nclick price_select_ui_window/scrollRoot/clothes_show_item1\nframes 10\n" +
+                "click price_select_ui_window/selectReqBtn\n#until bag: Ann chose\nframes 60\nscreen\n", StartRun.CopyData(), server: server);
+        }
+        finally
+        {
+            log = StartRun.Stop(server);
+        }
+        string[] s = output.Replace("\r", "").Split("> screen\n");
+        Assert.True(s.Length == 6, output);
+        Assert.Contains("store: Ann bought 1 of 300201 for 300, coins 700", log);
+        string tips = Window(s[3], "equip_tips_ui_window");
+        Assert.Contains("  label label_name: [3fa7ff]Weapon Chest\n", tips);
+        Assert.Contains("  button usebtn\n", tips);
+        Assert.Contains("  label title: [3fa7ff]Weapon Chest\n  button clothes_show_item0\n  label name: [ffffff]Iron Spear\n" +
+            "  label txt_weapon_kind: Spear\n  button clothes_show_item1\n  label name: [ffffff]Twin Pistols\n" +
+            "  label txt_weapon_kind: Pistols\n  button clothes_show_item2\n  label name: [ffffff]Iron Hammer\n",
+            Window(s[4], "price_select_ui_window"));
+        Assert.Contains("bag: Ann chose 820006 from choice bag 300201", log);
+        Assert.Equal("", Window(s[5], "price_select_ui_window"));
+        Assert.Contains("  label txt_info: Received [3fa7ff]Twin Pistols X1\n", Window(s[5], "tips_ui_window"));
+        Assert.Contains("  button packItem_0\n  label label_star: ★\n  button packItem_1\n", Window(s[5], "weapon_main_ui_window"));
+    }
 }

@@ -1,7 +1,8 @@
 // Stand-in of the game's servers: the logic server's bag. It keeps each role's items (id -> count, coins
 // being item 100000 and diamonds 100030) and answers from them: the bag's contents (BAG_DATA_REQ), selling
 // items for coins (BAG_SELL_REQ, BAG_BATCH_SELL_REQ), using a gift bag (BAG_GIFT_USE: the bag goes, its
-// contents come) and combining items by a compose rule (BAG_COMPOSE: its costs go, the product comes). Each
+// contents come; a choice bag gives the one weapon chosen, as a piece) and combining items by a compose rule
+// (BAG_COMPOSE: its costs go, the product comes). Each
 // change is pushed to the client as CS_LOGIC_CMD_BAG_CHANGE_PUSH with the items' new counts, before the
 // reply. The catalogue (prices, gift contents, compose rules, the bag a new role starts with) is the
 // server's own copy of the rows the client ships (tools/start-tables/rows/*.bag.json; the prices of every
@@ -48,6 +49,11 @@ namespace GameServer
             { 300101, new[] { new[] { 200001, 2 }, new[] { 200101, 3 }, new[] { Coin, 150 } } },
         };
 
+        // choice bag id -> the weapons one of which is chosen (CSBagGiftUseReq.weapon; choice59 part)
+        static readonly Dictionary<int, int[]> ChoiceBags = new Dictionary<int, int[]>
+        {
+            { 300201, new[] { 820005, 820006, 820007 } },
+        };
         static readonly Random Draws = new Random();
 
         // product id -> its costs {item id, count}, coins last
@@ -242,6 +248,11 @@ namespace GameServer
                 RandomBagUse(call, req);
                 return;
             }
+            if (call.Role != null && req != null && ChoiceBags.ContainsKey(req.id))
+            {
+                ChoiceBagUse(call, req);
+                return;
+            }
             if (call.Role == null || req == null || !Gifts.TryGetValue(req.id, out contents))
             {
                 call.Fail(tortador.CS_ERRNO.ERROR_GIFT_BAG_NOT_EXIST);
@@ -309,6 +320,41 @@ namespace GameServer
             call.Reply(body);
         }
 
+        /// <summary>Uses a choice bag the role has: it goes, and the weapon chosen among its own comes as a piece.</summary>
+        static void ChoiceBagUse(Call call, tortador.CSBagGiftUseReq req)
+        {
+            if (Array.IndexOf(ChoiceBags[req.id], req.weapon) < 0)
+            {
+                call.Fail(tortador.CS_ERRNO.ERROR_GIFT_BAG_NOT_EXIST);
+                return;
+            }
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            tortador.SCPackageBody push = new tortador.SCPackageBody();
+            push.equipGetPush = new tortador.SCEquipGetPush();
+            lock (call.Role.Feature<State>())
+            {
+                if (Count(call.Role, req.id) < 1)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    return;
+                }
+                Add(call.Role, req.id, -1, changed);
+            }
+            EquipFeature.State s = call.Role.Feature<EquipFeature.State>();
+            lock (s)
+            {
+                tortador.EquipItem got = new tortador.EquipItem { equip_id = req.weapon, case_id = ++s.LastCase };
+                s.Unworn.Add(new tortador.UEquip { equip_id = got.equip_id, case_id = got.case_id });
+                push.equipGetPush.items.Add(got);
+            }
+            Log.Line("bag: " + call.Role.Name + " chose " + req.weapon + " from choice bag " + req.id);
+            PushChange(call, changed);
+            call.Push(tortador.CS_CMD.SC_LOGIC_CMD_EQUIP_GET_PUSH, push);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.bagGiftUseRsp = new tortador.SCBagGiftUseRsp();
+            body.bagGiftUseRsp.items.Add(new tortador.CSItem { id = req.weapon, num = 1 });
+            call.Reply(body);
+        }
         /// <summary>Makes num of a product from its compose rule; refused unless every cost is had num times.</summary>
         static void Compose(Call call)
         {
@@ -318,6 +364,18 @@ namespace GameServer
             if (call.Role != null && req != null && ForgeFeature.Makes(req.id))
             {
                 ForgeFeature.Make(call, req);
+                return;
+            }
+            // a choice bag is whole: the compose asked before its use from the bag (HandleWeaponSelectPriceBag's
+            // m_needCompose) makes nothing, and holds only while the role has the bag
+            if (call.Role != null && req != null && ChoiceBags.ContainsKey(req.id))
+            {
+                if (Count(call.Role, req.id) < 1)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    return;
+                }
+                call.Reply();
                 return;
             }
             if (call.Role == null || req == null || !Composes.TryGetValue(req.id, out costs))

@@ -98,6 +98,7 @@ namespace GameServer
                         new Goods { ItemID = 200201, Num = 5, Price = 20 * 5, Currency = BagFeature.Coin },     // Healing Herb
                         new Goods { ItemID = 200202, Num = 1, Price = 5000, Currency = BagFeature.Coin },       // Jade Seal
                         new Goods { ItemID = 800001, Num = 1, Price = 100, Currency = BagFeature.Coin },        // Bounty Order
+                        new Goods { ItemID = 300201, Num = 1, Price = 300, Currency = BagFeature.Coin },        // Weapon Chest
                     }
                 }
             },
