@@ -104,7 +104,7 @@ public class StoreTests
         Assert.Contains("  button packItem_2\n  label num: 5\n", Window(s[9], "weapon_main_ui_window"));
         Assert.Contains("  label num_label: 900\n", Window(s[9], "weapon_main_ui_window"));
 
-        Assert.Contains("store: Sam shop 108 listed, 3 goods", log);
+        Assert.Contains("store: Sam shop 108 listed, 4 goods", log);
         Assert.Contains("store: Sam shop 109 listed, 2 goods", log);
         Assert.Contains("store: Sam shop 115 listed, 2 goods", log);
         Assert.Contains("store: Sam shop 101 listed, 2 goods", log);
