@@ -137,8 +137,19 @@ public static class StartRun
         info.RedirectStandardError = true;
         info.StandardOutputEncoding = Encoding.UTF8;
         info.StandardErrorEncoding = Encoding.UTF8;
+        // The game server's clock stands at noon (UTC) when it starts, unless the test names its own clock
+        // (GAMESERVER_CLOCK_FILE): the bosses' hour (20:00) and the daily reset (5:00) come only to the tests that ask.
+        string clock = null;
+        if (project == "GameServer" && string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAMESERVER_CLOCK_FILE")))
+        {
+            clock = Path.GetTempFileName();
+            File.WriteAllText(clock, (12 - DateTime.UtcNow.TimeOfDay.TotalHours).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            info.Environment["GAMESERVER_CLOCK_FILE"] = clock;
+        }
         Process p = new Process();
         p.StartInfo = info;
+        if (clock != null) p.Exited += (s, e) => File.Delete(clock);
+        p.EnableRaisingEvents = clock != null;
         StringBuilder output = new StringBuilder();
         StringBuilder errors = new StringBuilder();
         p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };

@@ -235,7 +235,7 @@ namespace GameServer
                 }
                 if (all)
                 {
-                    Run run = new Run { Map = ask.Map, Start = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), Tid = t.Tid, Members = members };
+                    Run run = new Run { Map = ask.Map, Start = World.Now().ToUnixTimeSeconds(), Tid = t.Tid, Members = members };
                     Spawn(run, 1);
                     s_runs[t.Tid] = run;
                     foreach (Role m in members)
