@@ -340,13 +340,7 @@ namespace GameServer
                 }
                 Add(call.Role, req.id, -1, changed);
             }
-            EquipFeature.State s = call.Role.Feature<EquipFeature.State>();
-            lock (s)
-            {
-                tortador.EquipItem got = new tortador.EquipItem { equip_id = req.weapon, case_id = ++s.LastCase };
-                s.Unworn.Add(new tortador.UEquip { equip_id = got.equip_id, case_id = got.case_id });
-                push.equipGetPush.items.Add(got);
-            }
+            push.equipGetPush.items.Add(EquipFeature.GivePiece(call.Role, req.weapon));
             Log.Line("bag: " + call.Role.Name + " chose " + req.weapon + " from choice bag " + req.id);
             PushChange(call, changed);
             call.Push(tortador.CS_CMD.SC_LOGIC_CMD_EQUIP_GET_PUSH, push);

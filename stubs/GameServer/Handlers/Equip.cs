@@ -76,6 +76,18 @@ namespace GameServer
             public int SellQuality, StrengthQuality;
         }
 
+        /// <summary>Gives the role an unworn piece of equipment id; gives the piece as EQUIP_GET_PUSH tells it.</summary>
+        public static tortador.EquipItem GivePiece(Role role, int id)
+        {
+            State s = role.Feature<State>();
+            lock (s)
+            {
+                tortador.EquipItem got = new tortador.EquipItem { equip_id = id, case_id = ++s.LastCase };
+                s.Unworn.Add(new tortador.UEquip { equip_id = id, case_id = got.case_id });
+                return got;
+            }
+        }
+
         /// <summary>The pieces the role wears, the Iron Helm and the Wooden Sword on first use.</summary>
         public static List<tortador.Equip> Worn(Role role)
         {
@@ -182,8 +194,7 @@ namespace GameServer
                 int gift;
                 if (SeriesGift.TryGetValue(req.weapon_type, out gift))
                 {
-                    got = new tortador.EquipItem { equip_id = gift, case_id = ++s.LastCase };
-                    s.Unworn.Add(new tortador.UEquip { equip_id = gift, case_id = got.case_id });
+                    got = GivePiece(call.Role, gift);
                 }
                 Log.Line("equip: " + call.Role.Name + " unlocked weapon series " + req.weapon_type + " for " + cost + " diamonds" + (got != null ? ", got " + got.equip_id : ""));
             }

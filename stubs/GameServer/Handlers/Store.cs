@@ -323,13 +323,7 @@ namespace GameServer
                     int[] it = DrawOne();
                     if (DrawnPieces.Contains(it[0]))
                     {
-                        EquipFeature.State s = call.Role.Feature<EquipFeature.State>();
-                        lock (s)
-                        {
-                            tortador.EquipItem got = new tortador.EquipItem { equip_id = it[0], case_id = ++s.LastCase };
-                            s.Unworn.Add(new tortador.UEquip { equip_id = got.equip_id, case_id = got.case_id });
-                            pieces.items.Add(got);
-                        }
+                        pieces.items.Add(EquipFeature.GivePiece(call.Role, it[0]));
                     }
                     else
                     {
