@@ -93,7 +93,7 @@ public class CardTests
                 "click main_ui_window/btn_card\nframes 20\nclick CardSys_ui_window/1103_cardSysItem\nframes 20\n" +
                 "click cardInfo_ui_window/btn_sx\nframes 5\nscreen\nclick error_ui_window/okBtn\nframes 40\nscreen\n" +
                 "frames 30\nscreen\nclick New_CardStarUpSuc_ui_window/Btn\nframes 10\n" +
-                "click cardInfo_ui_window/back_btn/back_btn\nframes 10\n" +
+                "click cardInfo_ui_window/btnClose\nframes 10\n" +
                 "click CardSys_ui_window/btn_pack\nframes 30\nscreen\nclick pack_ui_window/btn_more\nframes 30\n" +
                 "click Combain_ui_window/Btn\n#until bag: Ann combined\nframes 30\nscreen\nclick Combain_ui_window/bgBtn\nframes 10\n" +
                 "click pack_ui_window/back_btn/back_btn\nframes 10\nclick CardSys_ui_window/back_btn/back_btn\nframes 5\n" +
@@ -227,8 +227,10 @@ public class CardTests
         Assert.Contains("  label ppName: Defense\n  label pre: 40\n  label now: 45\n", win);
         Assert.DoesNotContain("[NO LABEL]", win);
 
-        // The cards' btn_pack: the card items (pack_ui_window, state 2: three tabs), the Blade Shards chosen first, whose
-        // btn_more combines three into a Blade Core (BAG_COMPOSE): the items and the coins follow (530 - 50).
+        // The card's btnClose closed it. The cards' btn_pack: the card items (pack_ui_window, state 2: three tabs), the
+        // Blade Shards chosen first, whose btn_more combines three into a Blade Core (BAG_COMPOSE): the items and the
+        // coins follow (530 - 50).
+        Assert.Equal("", Window(screens[22], "cardInfo_ui_window"));
         win = Window(screens[22], "pack_ui_window");
         Assert.StartsWith("[window] pack_ui_window\n  button bgBtn\n  button btn\n  button btn\n  button btn\n  button packItem_0\n", win);
         Assert.Contains("  label name: Blade Shard\n", win);

@@ -89,8 +89,11 @@ public class GuildTests
             StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
 
-            // A's guild button opens the (empty) guild list, whose createBtn opens the create window at its prices.
-            string screen = Screen(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30");
+            // A's guild button opens the (empty) guild list (its btn_title closes it), whose createBtn opens the create
+            // window at its prices.
+            string screen = Screen(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_title\nframes 10");
+            Assert.DoesNotContain("[window] guild_main_ui_window", screen);
+            screen = Screen(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30");
             Assert.Contains("[window] guild_main_ui_window", screen);
             Assert.Matches(@"\[window\] guild_create_ui_window\n(  .*\n)*  button btn_gold\n  label num: 500\n  button btn_diamond\n  label num: 100\n", screen);
 
@@ -125,7 +128,10 @@ public class GuildTests
             screen = Screen(b, "click guild_lookup_ui_window/close\nframes 10\nclick guild_main_ui_window/createBtn\nframes 30\n"
                 + "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 30");
             Assert.Contains("label content: The guild name is taken", screen);
-            Screen(b, "click error_ui_window/okBtn\nframes 10");
+            // The create window's back closes it, back to the list.
+            screen = Screen(b, "click error_ui_window/okBtn\nframes 10\nclick guild_create_ui_window/back\nframes 10");
+            Assert.DoesNotContain("[window] guild_create_ui_window", screen);
+            Assert.Contains("[window] guild_main_ui_window", screen);
             Assert.Equal(2, Count(StartRun.Peek(server), "CS_LOGIC_CMD_GUILD_CREATE "));
             Assert.Equal(1, Count(StartRun.Peek(server), "guild: Ann founds"));
 
