@@ -561,9 +561,11 @@ public class GuildTests
                 + "click main_ui_window/btn_guild\nframes 300\nclick main_ui_window/btn_guild\nframes 100\nclick guild_menu_ui_window/icon_go\nframes 100\n"
                 + "click Dradera3D_ui_window/4\nframes 250\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/closebtn\nframes 10\n"
                 + "click Dradera3D_ui_window/4\nframes 60\nclick guildwar_main_ui_window/fight_btn\nframes 100";
-            // Ann's war window, before the duels, holds the siege's guild ranking (damageRankBtn); its ReturnBtn goes back.
+            // Ann's war window, before the duels, holds the siege's guild ranking (damageRankBtn); its ReturnBtn goes back,
+            // and so does its background (bg_blk).
             StartRun.Send(a, string.Format(duel, "kingann").Replace("click guildwar_main_ui_window/fight_btn", "click guildwar_main_ui_window/damageRankBtn\n"
-                + "frames 30\nscreen\nclick guildwar_rank_ui_window/ReturnBtn\nframes 10\nscreen\nclick guildwar_main_ui_window/fight_btn"));
+                + "frames 30\nscreen\nclick guildwar_rank_ui_window/ReturnBtn\nframes 10\nscreen\nclick guildwar_main_ui_window/damageRankBtn\n"
+                + "frames 30\nclick guildwar_rank_ui_window/bg_blk\nframes 10\nscreen\nclick guildwar_main_ui_window/fight_btn"));
             StartRun.Send(b, string.Format(duel, "kingbob"));
             StartRun.WaitFor(server, "guildwar: Ann of \"Lions\" enters the duels", 0, 180);
             StartRun.WaitFor(server, "guildwar: Bob of \"Tigers\" enters the duels", 0, 180);
@@ -573,6 +575,8 @@ public class GuildTests
                 + @"(  .*\n)*  button ReturnBtn\n", ranked[1]);
             Assert.Contains("[window] guildwar_main_ui_window\n", ranked[2]);
             Assert.DoesNotContain("[window] guildwar_rank_ui_window", ranked[2]);
+            Assert.Contains("[window] guildwar_main_ui_window\n", ranked[3]);
+            Assert.DoesNotContain("[window] guildwar_rank_ui_window", ranked[3]);
             // Bob's waiting area: his guild in blue, the other in red (its member counted once its entry reaches him), the scores.
             screen = Screen(b, "frames 60");
             Assert.Contains("[window] guildwar_battle_wait_ui_window", screen);
