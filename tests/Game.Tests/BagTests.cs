@@ -97,8 +97,9 @@ public class BagTests
 
     /// <summary>
     /// The choice bag: a Weapon Chest (kind 14) bought for 300 coins in the escort leader's store; its tips in the bag
-    /// offer usebtn, which opens its window (price_select_ui_window) with its three weapons; the Twin Pistols are
-    /// chosen and taken (BAG_COMPOSE, then BAG_GIFT_USE with the weapon): the chest goes, the pistols come as a piece.
+    /// offer usebtn, which opens its window (price_select_ui_window) with its three weapons and 3 Blade Shards (their
+    /// count on the row); the Twin Pistols are chosen and taken (BAG_COMPOSE, then BAG_GIFT_USE with the weapon): the
+    /// chest goes, the pistols come as a piece.
     /// </summary>
     [Fact]
     public void AChoiceBagGivesTheWeaponChosen()
@@ -126,7 +127,9 @@ public class BagTests
         Assert.Contains("  button usebtn\n", tips);
         Assert.Contains("  label title: [3fa7ff]Weapon Chest\n  button clothes_show_item0\n  label name: [ffffff]Iron Spear\n" +
             "  label txt_weapon_kind: Spear\n  button clothes_show_item1\n  label name: [ffffff]Twin Pistols\n" +
-            "  label txt_weapon_kind: Pistols\n  button clothes_show_item2\n  label name: [ffffff]Iron Hammer\n",
+            "  label txt_weapon_kind: Pistols\n  button clothes_show_item2\n  label name: [ffffff]Iron Hammer\n" +
+            "  label txt_weapon_kind: Hammer\n  button clothes_show_item3\n  label name: [4be432]Blade Shard\n  label txt_weapon_kind: \n" +
+            "  label num: 3\n",
             Window(s[4], "price_select_ui_window"));
         Assert.Contains("bag: Ann chose 820006 from choice bag 300201", log);
         Assert.Equal("", Window(s[5], "price_select_ui_window"));

@@ -120,7 +120,8 @@ public class StoreTests
     /// its ico_pricebag (the role never charged) shows the first charge's gift (award 400010), whose get_label goes
     /// back to the charge window; buying a pack on the editor platform sends the GM command buy_diamond, which the server refuses: an error
     /// window, the diamonds still 0. The charge window's btn_checkout opens the VIP window: the role's VIP
-    /// level 0 with its points, and the rights of VIP 1, paged to VIP 2.
+    /// level 0 with its points, and the rights of VIP 1 with its gift (the Jade Robe, a costume, by its name, and
+    /// coins), paged to VIP 2.
     /// </summary>
     [Fact]
     public void AChargeEndsUnpaidAndTheVipWindowShowsTheLevelAndItsRights()
@@ -152,6 +153,7 @@ public class StoreTests
         Assert.Contains(": 1.The wanderer's store opens\n", vip);
         Assert.Contains(": 2.Buy stamina 4 times a day\n", vip);
         Assert.Contains(": 3.Up to 15 skill points\n", vip);
+        Assert.Contains("  button frame\n  label name: Jade Robe\n  label num: 1\n  button frame\n  label name: \n  label num: 5000\n", vip);
         vip = Window(s[5], "vip_ui_window");
         Assert.Contains("  label label_title: VIP 2 rights\n", vip);
         Assert.Contains(": 1.Buy stamina 6 times a day\n", vip);
@@ -195,7 +197,7 @@ public class StoreTests
     /// <summary>
     /// The top bar's add_coin_btn opens the gold tree: 2 free shakes today (VIP 0); each shake (CSRequestShakeReq)
     /// brings its gold (100, then 120) to the coins; with none left the shake buttons are gone and no third
-    /// shake reaches the server.
+    /// shake reaches the server. A touch on its background (btn_bg) closes it.
     /// </summary>
     [Fact]
     public void TheGoldTreeIsShakenForGoldUntilTheDaysShakesAreUsed()
@@ -205,7 +207,7 @@ public class StoreTests
             "click juxianzhuang_ui_window/add_coin_btn\n#until logic: CS_LOGIC_CMD_SHAKEMONEY_UIINFO\nframes 30\nscreen\n" +
             "click yaoqianshu_ui_window/btn_one\n#until goldtree: Sue shook\nframes 80\nscreen\n" +
             "click yaoqianshu_ui_window/btn_one\n#until goldtree: Sue shook\nframes 80\nscreen\n" +
-            "click yaoqianshu_ui_window/btn_one\nframes 30\nscreen\n", 4, out log);
+            "click yaoqianshu_ui_window/btn_one\nframes 30\nscreen\nclick yaoqianshu_ui_window/btn_bg\nframes 30\nscreen\n", 5, out log);
 
         string tree = Window(s[1], "yaoqianshu_ui_window");
         Assert.Contains("  label txt_times: 2/2\n  label txt_diamond_num: Free\n  label txt_gold_num: 100\n  button btn_one\n", tree);
@@ -223,6 +225,8 @@ public class StoreTests
 
         Assert.Contains("! no active object btn_one under yaoqianshu_ui_window", s[3]);
         Assert.Contains("  label num_label: 1220\n", Window(s[4], "yaoqianshu_ui_window"));
+        Assert.Equal("", Window(s[5], "yaoqianshu_ui_window"));
+        Assert.Contains("[window] juxianzhuang_ui_window\n", s[5]);
         Assert.Contains("goldtree: Sue shook 1 for 100 coins, coins 1100, 1 shaken today", log);
         Assert.Contains("goldtree: Sue shook 1 for 120 coins, coins 1220, 2 shaken today", log);
         Assert.DoesNotContain("3 shaken today", log);

@@ -1,8 +1,8 @@
 // Stand-in of the game's servers: the logic server's bag. It keeps each role's items (id -> count, coins
 // being item 100000 and diamonds 100030) and answers from them: the bag's contents (BAG_DATA_REQ), selling
 // items for coins (BAG_SELL_REQ, BAG_BATCH_SELL_REQ), using a gift bag (BAG_GIFT_USE: the bag goes, its
-// contents come; a choice bag gives the one weapon chosen, as a piece) and combining items by a compose rule
-// (BAG_COMPOSE: its costs go, the product comes). Each
+// contents come; a choice bag gives the one weapon chosen, as a piece, or the items chosen) and combining
+// items by a compose rule (BAG_COMPOSE: its costs go, the product comes). Each
 // change is pushed to the client as CS_LOGIC_CMD_BAG_CHANGE_PUSH with the items' new counts, before the
 // reply. The catalogue (prices, gift contents, compose rules, the bag a new role starts with) is the
 // server's own copy of the rows the client ships (tools/start-tables/rows/*.bag.json; the prices of every
@@ -53,6 +53,12 @@ namespace GameServer
         static readonly Dictionary<int, int[]> ChoiceBags = new Dictionary<int, int[]>
         {
             { 300201, new[] { 820005, 820006, 820007 } },
+        };
+
+        // choice bag id -> its choices that come into the bag {item id, count} (bagstore part)
+        static readonly Dictionary<int, int[][]> ChoiceBagItems = new Dictionary<int, int[][]>
+        {
+            { 300201, new[] { new[] { 200101, 3 } } },
         };
         static readonly Random Draws = new Random();
 
@@ -323,6 +329,13 @@ namespace GameServer
         /// <summary>Uses a choice bag the role has: it goes, and the weapon chosen among its own comes as a piece.</summary>
         static void ChoiceBagUse(Call call, tortador.CSBagGiftUseReq req)
         {
+            int[][] items;
+            int[] item = ChoiceBagItems.TryGetValue(req.id, out items) ? Array.Find(items, it => it[0] == req.weapon) : null;
+            if (item != null)
+            {
+                ChoiceBagItemUse(call, req, item);
+                return;
+            }
             if (Array.IndexOf(ChoiceBags[req.id], req.weapon) < 0)
             {
                 call.Fail(tortador.CS_ERRNO.ERROR_GIFT_BAG_NOT_EXIST);
@@ -347,6 +360,28 @@ namespace GameServer
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.bagGiftUseRsp = new tortador.SCBagGiftUseRsp();
             body.bagGiftUseRsp.items.Add(new tortador.CSItem { id = req.weapon, num = 1 });
+            call.Reply(body);
+        }
+
+        /// <summary>Uses a choice bag the role has for one of its bag item choices {item id, count}: they come into the bag.</summary>
+        static void ChoiceBagItemUse(Call call, tortador.CSBagGiftUseReq req, int[] item)
+        {
+            List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            lock (call.Role.Feature<State>())
+            {
+                if (Count(call.Role, req.id) < 1)
+                {
+                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
+                    return;
+                }
+                Add(call.Role, req.id, -1, changed);
+                Add(call.Role, item[0], item[1], changed);
+            }
+            Log.Line("bag: " + call.Role.Name + " chose " + item[1] + " of " + item[0] + " from choice bag " + req.id);
+            PushChange(call, changed);
+            tortador.SCPackageBody body = new tortador.SCPackageBody();
+            body.bagGiftUseRsp = new tortador.SCBagGiftUseRsp();
+            body.bagGiftUseRsp.items.Add(new tortador.CSItem { id = item[0], num = item[1] });
             call.Reply(body);
         }
         /// <summary>Makes num of a product from its compose rule; refused unless every cost is had num times.</summary>
