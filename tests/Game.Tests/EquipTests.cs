@@ -250,7 +250,7 @@ public class EquipTests
         // Strengthening with nothing picked is refused by the window (a tip, nothing asked); two dust picked
         // (120 experience, CSfuwenStrengthReq) raise it to +1 with 20 of 150, its attack 20 -> 30. Then the helm's
         // attack hole: the rune socketed from its tips (FUWEN_EQUIP_UP: the rune bag's FUWEN_DEL) and taken out
-        // again from the hole's tips (FUWEN_EQUIP_DOWN: FUWEN_ADD).
+        // again from the hole's tips (FUWEN_EQUIP_DOWN: FUWEN_ADD), and socketed again for the helm's tips below.
         string log;
         string[] screens = Play("waker",
             "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/awakebtn\nframes 30\nscreen\n" +
@@ -264,7 +264,7 @@ public class EquipTests
             "click dazaochenggong_ui_window/btnOK\nframes 10\nclick gongfang_ui_window/btn_compose\nframes 10\nclick gongfang_ui_window/btn_jilu\nframes 30\nscreen\n" +
             "click tips_ui_window/bg_blk\nframes 5\nclick dazaojilu_ui_window/closebtn\nframes 5\nclick gongfang_ui_window/btn_close\nframes 5\nclick country_ui_window/closebtn\nframes 10\n" +
             "click menuBtn_skill\nframes 30\nclick first_skill_ui_window/btn_unlock2\nframes 30\nclick weapon_unlock_ui_window/unlockbtn\nframes 60\nscreen\n" +
-            "click money_notenough_ui_window/bg_blk\nframes 10\nclick weapon_unlock_ui_window/closebtn\nframes 10\n" +
+            "click money_notenough_ui_window/bg_blk\nframes 10\nclick weapon_unlock_ui_window/bg\nframes 10\n" +
             "click first_skill_ui_window/btn_unlock1\nframes 30\nscreen\n" +
             "click weapon_unlock_ui_window/unlockbtn\nframes 60\nscreen\n" +
             "click tip_unlock_ui_window/btn_ok\nframes 10\nscreen\n" +
@@ -279,7 +279,12 @@ public class EquipTests
             "click rune_levelup_ui_window/btn_shengji\nframes 100\nscreen\n" +
             "click rune_levelup_ui_window/back_btn\nframes 20\nclick rune_main_ui_window/topItem_2/icoTop\nframes 20\n" +
             "click rune_main_ui_window/tab_1\nframes 10\nclick rune_main_ui_window/bagItem_0\nframes 20\nclick equip_tips_ui_window/equipbtn\nframes 60\nscreen\n" +
-            "click rune_main_ui_window/rune1/icon_rune\nframes 20\nclick equip_tips_ui_window/unequipbtn\nframes 60\nscreen\n", 18, out log);
+            "click rune_main_ui_window/rune1/icon_rune\nframes 20\nclick equip_tips_ui_window/unequipbtn\nframes 60\nscreen\n" +
+            "click rune_main_ui_window/bagItem_0\nframes 20\nclick equip_tips_ui_window/equipbtn\nframes 60\n" +
+            "click rune_main_ui_window/left_root/icon_equip\nframes 30\nscreen\n" +
+            "click ToolTips_ui_window/bg_close\nframes 10\nclick rune_main_ui_window/back_btn\nframes 20\n" +
+            "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nscreen\n" +
+            "click equip_tips_ui_window/closebtn\nframes 10\nclick weapon_main_ui_window/detailBtn\nframes 30\nscreen\n", 21, out log);
         string win = Window(screens[1], "qianghua_new_ui_window");
         Assert.Contains("  label name: [4be432]Iron Helm\n  label label_star: ★★\n  label name: [3fa7ff]Steel Helm\n", win);
         Assert.Contains("  label stage_label: 1 star, stage 0\n", win);
@@ -335,7 +340,8 @@ public class EquipTests
         Assert.Equal(1, log.Split("WORKSHOP_COMPOSE").Length - 1);
 
         // The pistols' series first (the dual weapon, never free by the constant): its unlock window shows its price
-        // from its row, red for a role with no diamonds, and the server refuses it for them: the not-enough window.
+        // from its row, red for a role with no diamonds, and the server refuses it for them: the not-enough window;
+        // the unlock window's background (bg) closes it.
         win = Window(screens[8], "weapon_unlock_ui_window");
         Assert.Contains("  label note: Ranged\n  label cost_value: [f51414]200\n", win);
         Assert.Contains("  label head: Not enough diamonds\n", Window(screens[8], "money_notenough_ui_window"));
@@ -394,6 +400,21 @@ public class EquipTests
         Assert.Contains("  label txt_name: [3fa7ff]Steel Helm\n  label num: 0\n  button frame\n", win);
         Assert.Contains("  button bagItem_0\n  label num: [05d300]+1\n", win);
         Assert.Contains("rune: Ann took 850001 out of slot 1 hole 1", log);
+
+        // Socketed again, the helm's icon in the rune window opens its item tips: its combat value with the rune's,
+        // level and stars, and beside them its socketed runes; the bag's helm tips show its stars by the icon and in
+        // the star row with its awakening stage, and the socketed rune; the bag's detailBtn the role's attributes.
+        win = Window(screens[19], "ToolTips_ui_window");
+        Assert.Contains("  label txt_name: [3fa7ff]Steel Helm\n", win);
+        Assert.Contains("  label zdl: 190\n  label labelType: [48b4f2]Type: Helm\n  label labelLevel: Level 1\n  label label_star: ★★\n", win);
+        Assert.Contains("  label AwakeBuffItem: [19d42b]\\n[ffffff]An awakened steel helm.\n", win);
+        Assert.Contains("  label fuwen_title: Runes\n  label txt_FuwenTaoZhuang: [f6b202]Attack: 30\n", win);
+        win = Window(screens[20], "equip_tips_ui_window");
+        Assert.Contains("  label labelLevel: [fabb25]Level:[-]1\n  label label_star: ★★\n", win);
+        Assert.Contains("  label AwakeItem: \n  label label_star: ★★\n  label label_stage: Stars 2, stage 0\n", win);
+        Assert.Contains("  label txt_FuwenTaoZhuang: [3fa7ff][1 Lv]+30Attack\\n\n", win);
+        win = Window(screens[21], "attr_tips_ui_window");
+        Assert.Contains("  label title_label: [d1ddec]Role attributes\n  label content: [d1ddec]Attack:   [19d42b] +965\n", win);
     }
 
     [Fact]
