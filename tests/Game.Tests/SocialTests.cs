@@ -114,6 +114,10 @@ public class SocialTests
             Assert.Contains("label FriendNum: [26d4df]1/20", Window(screen, "Friend_ui_window"));
             Assert.Contains("label name: [f6f5ff]Bob[0eadef] LV.1", Window(screen, "Friend_ui_window"));
             Assert.Contains("label online: online", Window(screen, "Friend_ui_window"));
+            // Bob's look (his row's checkout): his details window (ARENA_OPPONENT_INFO type 7), closed by its back_btn.
+            screen = Screen(a, "click Friend_ui_window/checkout\nframes 30");
+            Assert.Matches(@"\[window\] check_main_ui_window\n(  .*\n)*  label fujiang_tittle: Cards\n", screen);
+            StartRun.Send(a, "click check_main_ui_window/back_btn/back_btn\nframes 10");
 
             // B's connection drops: A's list shows B offline (FRIENDS_ONLINE_PUSH); B reconnects by itself, online again.
             int at = StartRun.Peek(server).Length;
@@ -173,6 +177,12 @@ public class SocialTests
             TeamTests.Until(b, "click sendflowers_record_ui_window/btn_checkYuxiang", "[window] store_ui_window");
             StartRun.WaitFor(server, "store: Bob shop 108 listed");
             StartRun.Send(b, "click store_ui_window/back_btn/back_btn\nframes 10");
+            // The record's black list tab (btn_yeqian3) closes it on the friend window's black list, empty; the
+            // friend window's flower tab opens the record again.
+            screen = Screen(b, "click sendflowers_record_ui_window/btn_yeqian3\nframes 30");
+            Assert.Contains("label FriendNum1: Black list\n  label FriendNum: [26d4df]0/20\n", Window(screen, "Friend_ui_window"));
+            Assert.Equal("", Window(screen, "sendflowers_record_ui_window"));
+            StartRun.Send(b, "click Friend_ui_window/btn_yeqian2\nframes 30");
 
             // A reaches level 2 by the day's login task: B's list shows it (FRIENDS_ATTR_PUSH).
             StartRun.Send(a, "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\nclick task_ui_window/btn_receive\nframes 100\n"
@@ -307,7 +317,10 @@ public class SocialTests
 
             // The Statue Keeper's worship of the arena's top three (Bob first, made first): the first worship of
             // the day brings its 100 coins and Bob's popularity; a second the same day is refused.
-            string worship = Window(Screen(a, "click rank_ui_window/back_btn\nframes 30\nclick Dradera3D_ui_window/5\nframes 90"), "worship_ui_window");
+            // The rank window's backBtn closes it.
+            string city = Screen(a, "click rank_ui_window/backBtn\nframes 30\nclick Dradera3D_ui_window/5\nframes 90");
+            Assert.DoesNotContain("[window] rank_ui_window", city);
+            string worship = Window(city, "worship_ui_window");
             Assert.Contains("label name: [fe6d2d]Bob\n", worship);
             Assert.Contains("label name: [d335d1]Ann\n", worship);
             Assert.Contains("button worshipBtn1\n  label btn_title1: Free\n", worship);
@@ -339,7 +352,7 @@ public class SocialTests
     /// <summary>
     /// Mail: a guild's leader writes a guild mail from the guild window; with no other member it is refused;
     /// once B is a member it is sent, and B finds it in its mailbox at its next login (the mail comes with the
-    /// player's info), opens it and reads it; then B takes the attachments of the server's welcome mail into its bag.
+    /// player's info), opens it and reads it (the touch beside it); then B takes the attachments of the server's welcome mail into its bag.
     /// </summary>
     [Fact]
     public void AGuildMailReachesTheOtherMemberAtItsNextLogin()
@@ -394,7 +407,8 @@ public class SocialTests
             string mail = Window(screen, "Email_notice_ui_window");
             Assert.Contains("label txt_title_name: Hello\n", mail);
             Assert.Contains("label txt_content: Meet at noon\n", mail);
-            screen = Screen(b, "click Email_notice_ui_window/btn_yes\nframes 30");
+            // The touch beside it (btn_bg) marks a plain unread mail read, as btn_yes does.
+            screen = Screen(b, "click Email_notice_ui_window/btn_bg\nframes 30");
             StartRun.WaitFor(server, "mail: Bob reads mail 3\n");
             Assert.DoesNotContain("[window] Email_notice_ui_window", screen);
             Assert.Contains("button btn_emailwarn", Window(screen, "main_chat_ui_window"));
