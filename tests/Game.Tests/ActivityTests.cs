@@ -156,7 +156,7 @@ public class ActivityTests
         Assert.Matches(@"portal: Gil enters area [123] at 0,0,0\n", log);
         Assert.Contains("[window] task_collection_ui_window\n", dig[2]);
         Assert.Contains("  label title: Digging for treasure\n", Window(dig[2], "task_collection_ui_window"));
-        Assert.Contains("  label txt: [ffffff]500\n  label name: Coins\n  label txt: [ffffff]2\n  label name: Iron Ore\n", Window(dig[3], "wancheng_ui_window"));
+        Assert.Contains("  label txt: [ffffff]500\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x500\n  label txt: [ffffff]2\n  label name: Iron Ore\n", Window(dig[3], "wancheng_ui_window"));
         Assert.Equal("", Window(dig[3], "new_wabao_ui_window"));
         Assert.Contains("treasure: Gil digs up 2 goods, coins 1760, maps left 0", log);
 

@@ -82,7 +82,8 @@ public class EquipTests
 
         bag = Window(screens[3], "weapon_main_ui_window");
         Assert.Equal("", Window(screens[3], "pricebag_ui_window"));
-        Assert.Contains("  label txt: [ffffff]2\n  label name: Strengthening Stone\n  label txt: [ffffff]200\n  label name: Coins\n" +
+        Assert.Contains("  label txt: [ffffff]2\n  label name: Strengthening Stone\n  label label_content: [d1ddec]Strengthening Stone [19d42b]x2\n" +
+            "  label txt: [ffffff]200\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x200\n" +
             "  label txt: [ffffff]1\n  label name: Lucky Chest\n", Window(screens[3], "wancheng_ui_window"));
         Assert.Contains("  button packItem_0\n  label num: 1\n  button packItem_1\n  label num: 1\n  button packItem_2\n  label num: 2\n" +
             "  button packItem_3\n  label num: 7\n  button packItem_4\n  label num: 5\n  button back_btn\n", bag);

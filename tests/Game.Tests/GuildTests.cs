@@ -364,7 +364,7 @@ public class GuildTests
             Assert.Matches(@"\[window\] country_ui_window\n(  .*\n)*  label label: 1020\n  label label: 10100\n", screen);
             Assert.Contains("label num: [4be432]10100", screen);
             Assert.Contains("[window] wancheng_ui_window\n  button bgBtn\n  label label_BaoJi: \n  label txt_tips: \n" +
-                "  label txt: [ffffff]20\n  label name: Feats\n  label txt: [ffffff]100\n  label name: Treasury\n", screen);
+                "  label txt: [ffffff]20\n  label name: Feats\n  label label_content: [d1ddec]Feats [19d42b]x20\n  label txt: [ffffff]100\n  label name: Treasury\n", screen);
 
             // One of 2000 coins is more than Ann has: refused, nothing reaches the server.
             screen = Screen(a, "click country_donate_ui_window/donate_2/donateBtn\nframes 30");
