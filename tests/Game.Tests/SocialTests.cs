@@ -422,7 +422,7 @@ public class SocialTests
             screen = Screen(b, "click Email_notice_ui_window/btn_yes\nframes 60");
             StartRun.WaitFor(server, "mail: Bob reads mail " + welcome.Groups[1].Value.Substring(10) + " and takes 2 attachments\n");
             string reward = Window(screen, "wancheng_ui_window");
-            Assert.Contains("label txt: [ffffff]200\n  label name: Coins\n  label txt: [ffffff]3\n  label name: Iron Ore\n", reward);
+            Assert.Contains("label txt: [ffffff]200\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x200\n  label txt: [ffffff]3\n  label name: Iron Ore\n", reward);
             Assert.Contains("label num_label: 1200\n", Window(screen, "juxianzhuang_ui_window"));
             Assert.DoesNotContain("button btn_emailwarn", Window(screen, "main_chat_ui_window"));
             screen = Screen(b, "click wancheng_ui_window/bgBtn\nclick Email_ui_window/btn_close\nframes 30\nclick beibao\nframes 30");

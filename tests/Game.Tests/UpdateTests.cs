@@ -127,7 +127,7 @@ public class UpdateTests
             Assert.DoesNotContain("download_complete", again);
             Assert.Contains("  label download: Downloaded 0.00%\n", again);
             Assert.Contains("  label download_complete: Download complete\n", anew);
-            Assert.Contains("  label txt: [ffffff]5000\n  label name: Coins\n  label txt: [ffffff]2\n  label name: Spirit Bead\n", reward);
+            Assert.Contains("  label txt: [ffffff]5000\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x5000\n  label txt: [ffffff]2\n  label name: Spirit Bead\n", reward);
             Assert.Contains("  button download_btn\n", anew);
             Assert.DoesNotContain("  button download_btn\n", reward);
             Assert.Contains("label playerNameLabel: Lou", later);
