@@ -57,6 +57,9 @@ public class GrowthTests
         string log;
         string[] screens = Play("grower",
             "click beibao\nframes 30\nclick weapon_main_ui_window/equip1\nframes 30\nclick equip_tips_ui_window/awakebtn\nframes 30\n" +
+            "click qianghua_new_ui_window/icon_equip0\nframes 20\nclick EquipDescrib_ui_window/Btn\nframes 60\nscreen\n" +
+            "click EquipDescrib_ui_window/0_path\nframes 60\nscreen\nclick fuben_level_ui_window/btn_back\nframes 20\n" +
+            "click fuben_ui_window/back_btn/back_btn\nframes 30\nclick EquipDescrib_ui_window/bgBtn\nframes 20\n" +
             "click qianghua_new_ui_window/btn_awake\nframes 100\n" +
             "click weapon_main_ui_window/step5\nframes 30\nclick title_enter_ui_window/btn_enter\nframes 30\nscreen\n" +
             "click title_main_ui_window/btn_activate\nframes 30\nscreen\n" +
@@ -69,47 +72,58 @@ public class GrowthTests
             "click clothes_main_ui_window/btn_strong\nframes 60\nscreen\n" +
             "click clothes_main_ui_window/btn_strong\nframes 30\nscreen\n" +
             "click ico_head\nframes 10\nscreen\n",
-            11, out log);
-        string win = Window(screens[1], "title_main_ui_window");
+            13, out log);
+        // The awakening's material (icon_equip0, the Iron Ore) opens its details; Btn (text 450) its way to get it: the
+        // levels of its CopyId, Woods Edge open, Bandit Camp and its hard level greyed; Woods Edge touched opens the
+        // dungeon window at that level.
+        string win = Window(screens[1], "EquipDescrib_ui_window");
+        Assert.Contains("  button Btn\n  label Label: Get it\n", win);
+        Assert.Contains("  label title: [ffffff]Iron Ore\n  button 0_path\n  label label: [26d4df]Bamboo Woods Woods Edge[0eef48] 普通\n" +
+            "  button 1_path\n  label label: [a1a1a1]Bamboo Woods Bandit Camp 普通\n  button 2_path\n  label label: [a1a1a1]Bamboo Woods Bandit Camp 精英\n" +
+            "  button backBtn\n  button item1\n", win);
+        Assert.Equal("", Window(screens[1], "fuben_ui_window"));
+        Assert.Contains("  label txt_level_title: Woods Edge\n", Window(screens[2], "fuben_level_ui_window"));
+
+        win = Window(screens[3], "title_main_ui_window");
         Assert.Contains("  label label: [ffffff]([05d300]0[ffffff]/6)\n", win);
         Assert.Contains("  label label: Own a Steel Helm\n  label name_tip: Steel Helm\n", win);
         Assert.Contains("  button btn_activate\n", win);
 
-        win = Window(screens[2], "title_main_ui_window");
+        win = Window(screens[4], "title_main_ui_window");
         Assert.Contains("  label label: [ffffff]([05d300]1[ffffff]/6)\n", win);
         Assert.DoesNotContain("btn_activate", win);
         Assert.Contains("  button btn_equip\n", win);
-        Assert.Contains("  label value: 30\n", Window(screens[2], "title_enter_ui_window"));
+        Assert.Contains("  label value: 30\n", Window(screens[4], "title_enter_ui_window"));
         Assert.Contains("title: Ann activated 301", log);
 
-        win = Window(screens[3], "title_main_ui_window");
+        win = Window(screens[5], "title_main_ui_window");
         Assert.DoesNotContain("btn_equip", win);
         Assert.Contains("  label txt_equiped: Worn\n", win);
         Assert.Contains("  label label_cur: Worn\n", win);
         Assert.Contains("title: Ann wears 301", log);
-        Assert.Contains("  label attr_left: Max HP +[05d300]50\n", Window(screens[3], "title_enter_ui_window"));
+        Assert.Contains("  label attr_left: Max HP +[05d300]50\n", Window(screens[5], "title_enter_ui_window"));
 
         // Too few shards: the need in red, nothing to activate; the server was asked nothing for it.
-        win = Window(screens[4], "title_main_ui_window");
+        win = Window(screens[6], "title_main_ui_window");
         Assert.Contains("  label label: Hold 10 Blade Shards\n", win);
         Assert.Contains("  label name: [f6b202]Blade Shard\n  label num: [ff0e0e]7[f6b202]/10\n", win);
         Assert.DoesNotContain("btn_activate", win);
         Assert.DoesNotContain("activate 302", log);
         Assert.DoesNotContain("activated 302", log);
         // The title tab's btn_attr: the worn titles' score and attributes.
-        Assert.Contains("  label txt_score: 30\n  label attr_left: Max HP +[05d300]50\n", Window(screens[5], "title_tips_ui_window"));
+        Assert.Contains("  label txt_score: 30\n  label attr_left: Max HP +[05d300]50\n", Window(screens[7], "title_tips_ui_window"));
 
         // The fashion tab: the profession's starter costume worn, the costumes' combat value (the soul at
         // level 1: its score 50 by the level's 1000/1000).
-        win = Window(screens[6], "clothes_main_ui_window");
+        win = Window(screens[8], "clothes_main_ui_window");
         Assert.Contains("  label name: Ann Lv.1\n  label value: 50\n  button ico\n  label name: Longnv\n", win);
         Assert.Contains("  button 0_clothesShowItem\n  label name: Longnv\n  label clothes_wear: Worn\n", win);
         // The worn costume's icon opens its tips.
         Assert.Contains("  label label_name: [ffffff]Longnv\n  button closebtn\n  label zdl: 0\n  label labelType: [26d4df]Costume\n",
-            Window(screens[7], "equip_tips_ui_window"));
+            Window(screens[9], "equip_tips_ui_window"));
 
         // The soul's strengthen tab: level 1, its factor 100 % and the next 120 %, for 300 coins and 2 Iron Ore.
-        win = Window(screens[8], "clothes_main_ui_window");
+        win = Window(screens[10], "clothes_main_ui_window");
         Assert.Contains("  label lv: LV.1\n", win);
         Assert.Contains("  label num: [f6f5ff]100%\n", win);
         Assert.Contains("  label num: [0de244]120%\n", win);
@@ -117,7 +131,7 @@ public class GrowthTests
 
         // Strengthened (AVATAR_STRENGTH): level 2, the coins and ore gone, the combat value up; the next
         // level's 800 coins shown red.
-        win = Window(screens[9], "clothes_main_ui_window");
+        win = Window(screens[11], "clothes_main_ui_window");
         Assert.Contains("  label value: 60\n", win);
         Assert.Contains("  label lv: LV.2\n", win);
         Assert.Contains("  label num: [f51414]800\n  button money2\n  label name: [cedfe7]Iron Ore\n  label num: [f51414]0[26d4df]/2\n", win);
@@ -125,12 +139,12 @@ public class GrowthTests
         Assert.Contains("avatar: Ann strengthened to 2, coins 700", log);
 
         // Too few coins: the window offers the gold tree and asks the server nothing; the level stays.
-        Assert.Equal("", Window(screens[9], "yaoqianshu_ui_window"));
-        Assert.Contains("[window] yaoqianshu_ui_window\n", screens[10]);
-        Assert.Contains("  label lv: LV.2\n", Window(screens[10], "clothes_main_ui_window"));
+        Assert.Equal("", Window(screens[11], "yaoqianshu_ui_window"));
+        Assert.Contains("[window] yaoqianshu_ui_window\n", screens[12]);
+        Assert.Contains("  label lv: LV.2\n", Window(screens[12], "clothes_main_ui_window"));
         Assert.DoesNotContain("strengthened to 3", log);
 
-        win = Window(screens[11], "myid_ui_window");
+        win = Window(screens[13], "myid_ui_window");
         Assert.Contains("  label lv_label: 1\n  label playerNameLabel: Ann\n", win);
         Assert.Contains("  label value: S1\n  label value: Not in a guild\n", win);
     }
@@ -442,35 +456,75 @@ public class GrowthTests
         string[] screens = Play("saddler",
             "click main_ui_window/btn_mount\nframes 20\nclick zuoqi_main_ui_window/btn_pack_index\nframes 10\n" + Resolve + Resolve +
             "click zuoqi_main_ui_window/equip1\nframes 20\nclick equip_tips_ui_window/jinjiebtn\nframes 30\nscreen\n" +
+            "click mountEquipUp_ui_window/CostItem\nframes 20\nclick EquipDescrib_ui_window/Btn\nframes 60\nscreen\n" +
+            "click EquipDescrib_ui_window/backBtn\nframes 40\nclick EquipDescrib_ui_window/bgBtn\nframes 20\n" +
             "click mountEquipUp_ui_window/btnJinJie\n#until advanced\nframes 20\nscreen\n" +
             "click New_EquipAdvUp_ui_window/Btn\nframes 10\nclick mountEquipUp_ui_window/back_btn/back_btn\nframes 20\n" +
             "click zuoqi_main_ui_window/equip1\nframes 20\nscreen\nclick equip_tips_ui_window/shengpin\nframes 30\n" +
             "click mountEquipUp_ui_window/shengpinbtn\n#until promoted\nframes 20\nscreen\n" +
             "click New_EquipAdvUp_ui_window/Btn\nframes 10\nclick mountEquipUp_ui_window/tab1_btn\nframes 20\nscreen\n" +
+            "click mountEquipUp_ui_window/icon_equip0\nframes 20\nclick EquipDescrib_ui_window/Btn\nframes 60\nscreen\n" +
+            "click EquipDescrib_ui_window/combainBtn\n#until combined 1 of 200102\nframes 40\nscreen\n" +
+            "click EquipDescrib_ui_window/combainBtn\n#until combined 1 of 200102\nframes 40\nclick EquipDescrib_ui_window/combainBtn\nframes 20\nscreen\n" +
+            "click err_tips_ui_window/bg_blk\nframes 10\nclick EquipDescrib_ui_window/200101_equipItem\nframes 60\nscreen\n" +
+            "click EquipDescrib_ui_window/item1\nframes 60\nclick EquipDescrib_ui_window/backBtn\nframes 40\nclick EquipDescrib_ui_window/bgBtn\nframes 20\n" +
             "click mountEquipUp_ui_window/btn_awake\n#until awakened\nframes 20\nscreen\n",
-            6, out log);
+            11, out log);
         string win = Window(screens[1], "mountEquipUp_ui_window");
         Assert.Contains("  button tab2_btn\n", win);
         Assert.Contains("  label name: [3fa7ff]Swift Saddle\n", win);
         Assert.Contains("  label name: [3fa7ff]Gilded Saddle\n", win);
         Assert.Contains("  label num: 100\n  button CostItem\n  label num: [d1ddec]6/3\n  label name: [4be432]Saddle Leather\n", win);
         Assert.Contains("mount: Ann advanced 830101 into 830102, 3 of 830901 and coins 900 left", log);
-        Assert.Contains("  label EquipName: [ffe400]Gilded Saddle\n", Window(screens[2], "New_EquipAdvUp_ui_window"));
-        win = Window(screens[3], "equip_tips_ui_window");
+        // The material (CostItem) opens its details; Btn (text 450) its way to get it: the level of its CopyId, Bandit
+        // Camp's hard level, greyed while the role can't fight it.
+        win = Window(screens[2], "EquipDescrib_ui_window");
+        Assert.Contains("  label EquipName: [4be432]Saddle Leather\n", win);
+        Assert.Contains("  button Btn\n  label Label: Get it\n", win);
+        Assert.Contains("  label title: [4be432]Saddle Leather\n  button 0_path\n  label label: [a1a1a1]Bamboo Woods Bandit Camp 精英\n" +
+            "  button backBtn\n  button item1\n", win);
+        Assert.DoesNotContain("1_path", win);
+        Assert.Equal("", Window(screens[3], "EquipDescrib_ui_window"));
+        Assert.Contains("  label EquipName: [ffe400]Gilded Saddle\n", Window(screens[3], "New_EquipAdvUp_ui_window"));
+        win = Window(screens[4], "equip_tips_ui_window");
         Assert.Contains("  label label_name: [ffe400]Gilded Saddle\n", win);
         Assert.Contains("  button unequipbtn\n  button shengpin\n", win);
         Assert.Contains("mount: Ann promoted 830102 to +1, 0 of 830901 left", log);
-        win = Window(screens[4], "mountEquipUp_ui_window");
+        win = Window(screens[5], "mountEquipUp_ui_window");
         Assert.Contains("  label name: [ffe400]+1 Gilded Saddle\n", win);
         Assert.Contains("  label pinjie: +1\n", win);
-        win = Window(screens[5], "mountEquipUp_ui_window");
-        Assert.Contains("  label name: [ffe400]+1 Gilded Saddle\n  label pinjie: +1\n  label label_star: ★★★\n  label name: [ffe400]+1 Dragon Saddle\n", win);
-        Assert.Contains("  label txt_num: [d1ddec]900/200\n  label name: [ffffff]Coins\n", win);
-        Assert.Contains("mount: Ann awakened 830102 into 830103, coins 700 left", log);
         win = Window(screens[6], "mountEquipUp_ui_window");
+        Assert.Contains("  label name: [ffe400]+1 Gilded Saddle\n  label pinjie: +1\n  label label_star: ★★★\n  label name: [ffe400]+1 Dragon Saddle\n", win);
+        Assert.Contains("  button icon_equip0\n  label label_star: \n  label txt_num: [f51414]0[d1ddec]/1\n  label name: [4be432]Blade Core\n", win);
+        // The awakening's material, a Blade Core, opens its details; Btn its recipe (ResComposeList: 3 Blade Shards, 50
+        // coins): combainBtn combines one (BAG_COMPOSE), twice; the third, with one shard left, is refused by the window
+        // with its tip, the server asked nothing. The shard (its input, 200101_equipItem) shows its own way one step
+        // deeper, the trace row its two steps.
+        win = Window(screens[7], "EquipDescrib_ui_window");
+        Assert.Contains("  label EquipName: [4be432]Blade Core\n", win);
+        Assert.Contains("  label equiplabel_num: [f6b202]Owned: [f51414]0[f6b202]\n", win);
+        Assert.Contains("  label title: [4be432]Blade Core\n  button 200101_equipItem\n  label input_equip_cost_1: [19d42b]7/[48b4f2]3\n" +
+            "  label cost_gold: [ffffff]50[-]\n  button combainBtn\n", win);
+        Assert.DoesNotContain("0_path", win);
+        win = Window(screens[8], "EquipDescrib_ui_window");
+        Assert.Contains("  label equiplabel_num: [f6b202]Owned: [19d42b]1[f6b202]\n", win);
+        Assert.Contains("  label input_equip_cost_1: [19d42b]4/[48b4f2]3\n", win);
+        Assert.Contains("  label name: [4be432]Blade Core X1\n", win);
+        Assert.Equal(2, log.Split("bag: Ann combined 1 of 200102").Length - 1);
+        Assert.DoesNotContain("cannot combine", log);
+        Assert.Contains("  label content: Not enough Blade Shard to combine\n", Window(screens[9], "err_tips_ui_window"));
+        win = Window(screens[9], "EquipDescrib_ui_window");
+        Assert.Contains("  label equiplabel_num: [f6b202]Owned: [19d42b]2[f6b202]\n", win);
+        Assert.Contains("  label input_equip_cost_1: [f51414]1/[48b4f2]3\n", win);
+        win = Window(screens[10], "EquipDescrib_ui_window");
+        Assert.Contains("  label nothing_label: \n", win);
+        Assert.Contains("  button backBtn\n  button item1\n  button item2\n", win);
+        Assert.DoesNotContain("combainBtn", win);
+        Assert.Contains("mount: Ann awakened 830102 into 830103, coins 800 left", log);
+        win = Window(screens[11], "mountEquipUp_ui_window");
         Assert.Contains("  label stage_label: Fully awakened\n", win);
         Assert.Contains("  button btn_awake_complete\n", win);
-        Assert.Contains("  label EquipName: [ffe400]+1 Dragon Saddle\n", Window(screens[6], "New_EquipAdvUp_ui_window"));
+        Assert.Contains("  label EquipName: [ffe400]+1 Dragon Saddle\n", Window(screens[11], "New_EquipAdvUp_ui_window"));
     }
 
     [Fact]

@@ -2,7 +2,7 @@
 // being item 100000 and diamonds 100030) and answers from them: the bag's contents (BAG_DATA_REQ), selling
 // items for coins (BAG_SELL_REQ, BAG_BATCH_SELL_REQ), using a gift bag (BAG_GIFT_USE: the bag goes, its
 // contents come; a choice bag gives the one weapon chosen, as a piece) and combining items by a compose rule
-// (BAG_COMPOSE: its costs go, the product comes). Each
+// (BAG_COMPOSE: its costs go, the product comes; no count named, one). Each
 // change is pushed to the client as CS_LOGIC_CMD_BAG_CHANGE_PUSH with the items' new counts, before the
 // reply. The catalogue (prices, gift contents, compose rules, the bag a new role starts with) is the
 // server's own copy of the rows the client ships (tools/start-tables/rows/*.bag.json; the prices of every
@@ -378,24 +378,26 @@ namespace GameServer
                 return;
             }
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
+            // EquipDescribWindow's combainBtn names no count (absent on the wire, 0): one, as its note of the piece got says
+            int num = req.num > 0 ? req.num : 1;
             lock (call.Role.Feature<State>())
             {
                 foreach (int[] c in costs)
                 {
-                    if (req.num <= 0 || Count(call.Role, c[0]) < c[1] * req.num)
+                    if (num <= 0 || Count(call.Role, c[0]) < c[1] * num)
                     {
-                        Log.Line("bag: " + call.Role.Name + " cannot combine " + req.num + " of " + req.id + ": " + Count(call.Role, c[0]) + " of " + c[0] + " for " + c[1] * req.num);
+                        Log.Line("bag: " + call.Role.Name + " cannot combine " + req.num + " of " + req.id + ": " + Count(call.Role, c[0]) + " of " + c[0] + " for " + c[1] * num);
                         call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
                         return;
                     }
                 }
                 foreach (int[] c in costs)
                 {
-                    Add(call.Role, c[0], -c[1] * req.num, changed);
+                    Add(call.Role, c[0], -c[1] * num, changed);
                 }
-                Add(call.Role, req.id, req.num, changed);
+                Add(call.Role, req.id, num, changed);
             }
-            Log.Line("bag: " + call.Role.Name + " combined " + req.num + " of " + req.id);
+            Log.Line("bag: " + call.Role.Name + " combined " + num + " of " + req.id);
             PushChange(call, changed);
             call.Reply();
         }

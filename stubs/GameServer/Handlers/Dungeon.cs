@@ -46,8 +46,8 @@ namespace GameServer
         {
             { 10101, new Level { Chapter = 101, Consume = 6, Times = 5, Coins = 50, Exp = 20, Items = new[] { new[] { 200001, 2 } } } },
             { 10102, new Level { Chapter = 101, Consume = 6, Times = 5, Coins = 80, Exp = 30, Items = new[] { new[] { 200001, 1 } } } },
-            // Bandit Camp's hard difficulty (ResMapList.revive.json)
-            { 20102, new Level { Chapter = 101, Difficult = 2, Consume = 6, Times = 5, Coins = 100, Exp = 40, Items = new[] { new[] { 200001, 1 } } } },
+            // Bandit Camp's hard difficulty (ResMapList.revive.json), its win also a Saddle Leather (its CopyId)
+            { 20102, new Level { Chapter = 101, Difficult = 2, Consume = 6, Times = 5, Coins = 100, Exp = 40, Items = new[] { new[] { 200001, 1 }, new[] { 830901, 1 } } } },
             // the elite levels (ResMapList.paths59.json)
             { 40101, new Level { Chapter = 101, Difficult = Elite, Consume = 6, Times = EliteRuns, Coins = 100, Exp = 40, Items = new[] { new[] { RuneFeature.FireRune, 2 } } } },
             { 40102, new Level { Chapter = 101, Difficult = Elite, Consume = 6, Times = EliteRuns, Coins = 150, Exp = 60, Items = new[] { new[] { RuneFeature.FireRune, 2 } } } },

@@ -23,7 +23,7 @@
 // always succeeds, rate 0), replied as a changed piece. The catalogue matches
 // tools/start-tables/rows/ResEquipLevelupList.growth58.json and ResEquipQualityList.growth58.json. Action 1
 // awakens a worn piece of mount quality 7 and up with an awakened form by one stage for its row's material (the
-// Gilded Saddle: 200 coins, one stage): a stage short of the last is kept on the piece (mequip_awake, replied as a
+// Gilded Saddle: a Blade Core, one stage): a stage short of the last is kept on the piece (mequip_awake, replied as a
 // changed piece); the last makes it its awakened form (the Dragon Saddle, stage 0; the old deleted, the new added).
 // The catalogue matches tools/start-tables/rows/ResItemsList.growth58.json (getequip, awake, equip).
 using System;
@@ -45,7 +45,7 @@ namespace GameServer
             public tortador.AttrAdv Quenched;
         }
 
-        const int Saddle = 830101, KeepPrice = 60, WornSaddle = 830001, Leather = 830901, GildedSaddle = 830102;
+        const int Saddle = 830101, KeepPrice = 60, WornSaddle = 830001, Leather = 830901, GildedSaddle = 830102, BladeCore = 200102;
 
         // advance: piece -> {the piece it becomes, its mount quality, material, its count, coins}
         static readonly Dictionary<int, int[]> Advances = new Dictionary<int, int[]>
@@ -64,7 +64,7 @@ namespace GameServer
         // awakening: piece -> {its awakened form, its stages, material, its count}
         static readonly Dictionary<int, int[]> Awakenings = new Dictionary<int, int[]>
         {
-            { GildedSaddle, new[] { 830103, 1, BagFeature.Coin, 200 } },
+            { GildedSaddle, new[] { 830103, 1, BladeCore, 1 } },
         };
 
         /// <summary>The coins a piece sells for (its row's price).</summary>
