@@ -63,16 +63,17 @@ public class GrowthTests
             "click qianghua_new_ui_window/btn_awake\nframes 100\n" +
             "click weapon_main_ui_window/step5\nframes 30\nclick title_enter_ui_window/btn_enter\nframes 30\nscreen\n" +
             "click title_main_ui_window/btn_activate\nframes 30\nscreen\n" +
-            "click title_main_ui_window/btn_equip\nframes 30\nscreen\n" +
+            "click title_main_ui_window/btn_equip\nframes 30\nscreen\nclick title_main_ui_window/btn_hide\nframes 30\n" +
             "click title_main_ui_window/titleItem_5\nframes 10\nscreen\n" +
             "click title_main_ui_window/btn_back\nframes 10\nclick title_enter_ui_window/btn_attr\nframes 20\nscreen\n" +
             "click title_tips_ui_window/closebtn\nframes 10\nclick title_enter_ui_window/step2\nframes 30\nscreen\n" +
             "click clothes_main_ui_window/bottom_frame/ico\nframes 30\nscreen\nclick equip_tips_ui_window/bg_blk\nframes 10\n" +
+            "click clothes_main_ui_window/detailBtn\nframes 20\nscreen\nclick attr_tips_ui_window/closebtn\nframes 10\n" +
             "click clothes_main_ui_window/btn_strong_index\nframes 30\nscreen\n" +
             "click clothes_main_ui_window/btn_strong\nframes 60\nscreen\n" +
             "click clothes_main_ui_window/btn_strong\nframes 30\nscreen\n" +
             "click ico_head\nframes 10\nscreen\n",
-            13, out log);
+            14, out log);
         // The awakening's material (icon_equip0, the Iron Ore) opens its details; Btn (text 450) its way to get it: the
         // levels of its CopyId, Woods Edge open, Bandit Camp and its hard level greyed; Woods Edge touched opens the
         // dungeon window at that level.
@@ -82,6 +83,8 @@ public class GrowthTests
             "  button 1_path\n  label label: [a1a1a1]Bamboo Woods Bandit Camp 普通\n  button 2_path\n  label label: [a1a1a1]Bamboo Woods Bandit Camp 精英\n" +
             "  button backBtn\n  button item1\n", win);
         Assert.Equal("", Window(screens[1], "fuben_ui_window"));
+        // The awakening's attributes to unlock (a row of attrlabel) under their title (jihuo, text 103030).
+        Assert.Contains("  label attrlabel: \n  label jihuo: [a1a1a1][To unlock]\\n\n", Window(screens[1], "qianghua_new_ui_window"));
         Assert.Contains("  label txt_level_title: Woods Edge\n", Window(screens[2], "fuben_level_ui_window"));
 
         win = Window(screens[3], "title_main_ui_window");
@@ -101,6 +104,8 @@ public class GrowthTests
         Assert.Contains("  label txt_equiped: Worn\n", win);
         Assert.Contains("  label label_cur: Worn\n", win);
         Assert.Contains("title: Ann wears 301", log);
+        // btn_hide hides the worn title (TITLE_HIDE).
+        Assert.Contains("title: Ann hides the worn title", log);
         Assert.Contains("  label attr_left: Max HP +[05d300]50\n", Window(screens[5], "title_enter_ui_window"));
 
         // Too few shards: the need in red, nothing to activate; the server was asked nothing for it.
@@ -116,14 +121,16 @@ public class GrowthTests
         // The fashion tab: the profession's starter costume worn, the costumes' combat value (the soul at
         // level 1: its score 50 by the level's 1000/1000).
         win = Window(screens[8], "clothes_main_ui_window");
-        Assert.Contains("  label name: Ann Lv.1\n  label value: 50\n  button ico\n  label name: Longnv\n", win);
+        Assert.Contains("  label name: Ann Lv.1\n  label value: 50\n  button detailBtn\n  button ico\n  label name: Longnv\n", win);
         Assert.Contains("  button 0_clothesShowItem\n  label name: Longnv\n  label clothes_wear: Worn\n", win);
         // The worn costume's icon opens its tips.
         Assert.Contains("  label label_name: [ffffff]Longnv\n  button closebtn\n  label zdl: 0\n  label labelType: [26d4df]Costume\n",
             Window(screens[9], "equip_tips_ui_window"));
+        // The costumes' detailBtn: their attributes (attr_tips_ui_window, text 400025).
+        Assert.Contains("  label title_label: [d1ddec]Costume attributes\n", Window(screens[10], "attr_tips_ui_window"));
 
         // The soul's strengthen tab: level 1, its factor 100 % and the next 120 %, for 300 coins and 2 Iron Ore.
-        win = Window(screens[10], "clothes_main_ui_window");
+        win = Window(screens[11], "clothes_main_ui_window");
         Assert.Contains("  label lv: LV.1\n", win);
         Assert.Contains("  label num: [f6f5ff]100%\n", win);
         Assert.Contains("  label num: [0de244]120%\n", win);
@@ -131,7 +138,7 @@ public class GrowthTests
 
         // Strengthened (AVATAR_STRENGTH): level 2, the coins and ore gone, the combat value up; the next
         // level's 800 coins shown red.
-        win = Window(screens[11], "clothes_main_ui_window");
+        win = Window(screens[12], "clothes_main_ui_window");
         Assert.Contains("  label value: 60\n", win);
         Assert.Contains("  label lv: LV.2\n", win);
         Assert.Contains("  label num: [f51414]800\n  button money2\n  label name: [cedfe7]Iron Ore\n  label num: [f51414]0[26d4df]/2\n", win);
@@ -139,12 +146,12 @@ public class GrowthTests
         Assert.Contains("avatar: Ann strengthened to 2, coins 700", log);
 
         // Too few coins: the window offers the gold tree and asks the server nothing; the level stays.
-        Assert.Equal("", Window(screens[11], "yaoqianshu_ui_window"));
-        Assert.Contains("[window] yaoqianshu_ui_window\n", screens[12]);
-        Assert.Contains("  label lv: LV.2\n", Window(screens[12], "clothes_main_ui_window"));
+        Assert.Equal("", Window(screens[12], "yaoqianshu_ui_window"));
+        Assert.Contains("[window] yaoqianshu_ui_window\n", screens[13]);
+        Assert.Contains("  label lv: LV.2\n", Window(screens[13], "clothes_main_ui_window"));
         Assert.DoesNotContain("strengthened to 3", log);
 
-        win = Window(screens[13], "myid_ui_window");
+        win = Window(screens[14], "myid_ui_window");
         Assert.Contains("  label lv_label: 1\n  label playerNameLabel: Ann\n", win);
         Assert.Contains("  label value: S1\n  label value: Not in a guild\n", win);
     }
@@ -539,8 +546,9 @@ public class GrowthTests
             "click beibao\nframes 30\nclick weapon_main_ui_window/step4\nframes 30\nscreen\n" +
             "click ornament_main_ui_window/btn_final\n#until strengthened\nframes 60\nscreen\n" +
             "click ornament_main_ui_window/btn_final\nframes 10\nscreen\n" +
-            "click ornament_main_ui_window/detailBtn\nframes 20\nscreen\n",
-            4, out log);
+            "click ornament_main_ui_window/detailBtn\nframes 20\nscreen\n" +
+            "click attr_tips_ui_window/closebtn\nframes 10\nclick ornament_main_ui_window/btn_return\nframes 20\nscreen\n",
+            5, out log);
         string win = Window(screens[1], "ornament_main_ui_window");
         Assert.Contains("  label value: 0\n  button equip1\n  button equip2\n", win);
         Assert.Contains("  label weapon_name: [3fa7ff]Jade Pendant\n", win);
@@ -553,5 +561,7 @@ public class GrowthTests
         Assert.Contains("  label title_label: [d1ddec]Ornament attributes\n  label content: [d1ddec]Life:   [19d42b] +200\n",
             Window(screens[4], "attr_tips_ui_window"));
         Assert.DoesNotContain("[NO LABEL]", Window(screens[1], "ornament_main_ui_window") + Window(screens[2], "ornament_main_ui_window"));
+        // btn_return closes the ornaments.
+        Assert.Equal("", Window(screens[5], "ornament_main_ui_window"));
     }
 }

@@ -146,6 +146,7 @@ namespace GameServer
                 {
                     s.Hide = req.hide;
                 }
+                Log.Line("title: " + call.Role.Name + (req.hide == 1 ? " hides" : " shows") + " the worn title");
                 call.Reply();
             });
         }
