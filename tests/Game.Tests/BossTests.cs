@@ -47,7 +47,7 @@ public class BossTests
         string clock = ClockInBossHours();
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
-        string log, shown = "", again = "";
+        string log, shown = "", again = "", hidden = "", unhidden = "";
         string[] results = new string[2];
         string[] waits = new string[2];
         try
@@ -66,8 +66,10 @@ public class BossTests
             for (int i = 0; i < 200 && !tunnel.Contains("[window] yun_ui_window\n"); i++) tunnel = TeamTests.Screen(a, "frames 5");
             Assert.Contains("[window] yun_ui_window\n", tunnel);
             StartRun.WaitFor(server, "worldboss: Bo entered, boss hp 10000/10000");
+            // Cy closes his invitation (closeBtn) and goes by the daily window's world boss instead.
             TeamTests.Until(b, "frames 30", "[window] invitefight_ui_window");
-            TeamTests.Screen(b, "click invitefight_ui_window/okBtn\nframes 30");
+            Assert.DoesNotContain("[window] invitefight_ui_window", TeamTests.Screen(b, "click invitefight_ui_window/closeBtn\nframes 5"));
+            TeamTests.Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item31/btn_goahead\nframes 30");
             StartRun.WaitFor(server, "worldboss: Cy entered, boss hp ");
 
             // Both fight it: their blows are reported and ranked until its HP is gone; the killing blow ends the
@@ -90,6 +92,9 @@ public class BossTests
                 p++;
             }
 
+            // invisible_btn hides the other role (Cy's model, touchable beside the statue's) and shows him again.
+            hidden = Window(TeamTests.Screen(a, "click worldbossWait_ui_window/invisible_btn\nframes 10"), "Dradera3D_ui_window");
+            unhidden = Window(TeamTests.Screen(a, "click worldbossWait_ui_window/invisible_btn\nframes 10"), "Dradera3D_ui_window");
             // The waiting area's ranking folds (inside) and opens again (outside).
             string folded = Window(TeamTests.Screen(a, "click worldbossWait_ui_window/inside\nframes 5"), "worldbossWait_ui_window");
             Assert.Contains("  button outside\n", folded);
@@ -145,6 +150,10 @@ public class BossTests
         Assert.True(top >= next && Math.Abs(top + next - 100) < 0.02, results[0]);
         Assert.Contains(ranks.Value, results[1]);
         Assert.StartsWith("[window] worldBossVictory_ui_window\n  label name: " + kill.Groups[1].Value + "\n", results[1]);
+        // The ranking's titles, and each one's prize with its count (bum): the first's 500 coins, the other's 200.
+        Assert.Contains("  label titleRank: Rank\n  label titleName: Name\n  label titleDamge: Damage\n", results[0]);
+        Assert.Contains("  button ico0\n  label bum: 500\n", results[first == "Bo" ? 0 : 1]);
+        Assert.Contains("  button ico0\n  label bum: 200\n", results[first == "Bo" ? 1 : 0]);
 
         // Back in the waiting area, its window shows the ranking; the first got 500 coins, the other 200.
         int firstAt = first == "Bo" ? 0 : 1;
@@ -152,6 +161,13 @@ public class BossTests
         Assert.Contains("  label num_label: 1500\n", waits[firstAt]);
         Assert.Contains("  label num_label: 1200\n", waits[1 - firstAt]);
         Assert.Equal("", Window(waits[0], "worldBossVictory_ui_window"));
+        // The waiting area shows the role's head (level, name, VIP, HP, power) and the ranking's titles.
+        Assert.Matches(@"  label lv_label_main: 1\n  label playerNameLabel: Bo\n  label VIP_Num: 0\n  label HPnum: 100%\n  label label_zdl: \d+\n  button invisible_btn\n",
+            Window(waits[0], "worldbossWait_ui_window"));
+        Assert.Contains("  label playerNameLabel: Cy\n", Window(waits[1], "worldbossWait_ui_window"));
+        Assert.Contains("  label titleRank: Rank\n  label titleName: Name\n  label titleDamge: Damage\n", Window(waits[0], "worldbossWait_ui_window"));
+        Assert.Equal(2, unhidden.Split("  button longnv_01\n").Length - 1);
+        Assert.Equal(1, hidden.Split("  button longnv_01\n").Length - 1);
         // Bo's second visit: the statue of the first (END's top fighter, in his costume) stands with its NPC's name label.
         Assert.Contains("  button huicheng\n  label name: <color=#48b4f2>" + first + "</color>\n", again);
     }
@@ -225,9 +241,12 @@ public class BossTests
             }
             // The daily window's area boss opens the area bosses' window: the boss, its hour and place.
             string screen = TeamTests.Until(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item38/btn_goahead\nframes 30", "[window] wildboss_ui_window");
-            Assert.Contains("[window] wildboss_ui_window\n  button nameItem_0\n  label cardName: [ff9c00]Mountain Lord\n", screen);
+            Assert.Contains("[window] wildboss_ui_window\n  button bg_blk\n  button nameItem_0\n  label cardName: [ff9c00]Mountain Lord\n", screen);
             Assert.Contains("  label label_time_info: 20:00\n", screen);
             Assert.Contains("  label label_place_info: In the capitals\n", screen);
+            // Its background (bg_blk) closes it; the daily window opens it again.
+            Assert.DoesNotContain("[window] wildboss_ui_window", TeamTests.Screen(b, "click wildboss_ui_window/bg_blk\nframes 10"));
+            TeamTests.Until(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item38/btn_goahead\nframes 30", "[window] wildboss_ui_window");
             TeamTests.Until(a, ToCapital, "label name: [ffd800]Mountain Lord[-]");
             // Bob's "Go" (btn_campaign) walks him to the boss: to the main city's transfer NPC (the Courier, NPC 1,
             // SceneNPCType.MainCityTransfer), through the portal into his capital, where the boss shows.
@@ -235,8 +254,8 @@ public class BossTests
             TeamTests.Until(b, "click wildboss_ui_window/btn_campaign\nframes 100", "label name: [ffd800]Mountain Lord[-]");
             string walked = StartRun.Peek(server).Substring(walk);
             Assert.Contains("portal: Bob asks the way to area 3\n", walked);
-            screen = TeamTests.Until(b, "click Dradera3D_ui_window/bandit\nframes 10", "label HPnum: 100%");
-            Assert.Contains("  label heroname: [cedfe7]Mountain Lord\n", screen);
+            screen = TeamTests.Until(b, "click Dradera3D_ui_window/bandit\nframes 10", "  label heroname: [cedfe7]Mountain Lord\n");
+            Assert.Contains("  label HPnum: 100%\n", screen);
             for (int i = 0; i < 12 && !StartRun.Peek(server).Contains(", it falls\n"); i++)
             {
                 TeamTests.Screen(a, "key J\nframes 30");

@@ -254,6 +254,12 @@ namespace GameServer
             call.Push(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_NOTIFYRANK, mine);
             foreach (Conn c in inside)
             {
+                // the others' own places, which the blow may have moved (the result shows the prizes of the place)
+                if (c.Role.Rid != call.Role.Rid)
+                {
+                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_NOTIFYRANK,
+                        new tortador.SCPackageBody { worldbossrankRsp = new tortador.SCWorldBossRankRsp { my_rank = RankOf(ranks, c.Role) } });
+                }
                 Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_HPSYN, hp);
                 Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_TOPRANK, top);
             }
