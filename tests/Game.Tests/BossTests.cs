@@ -255,7 +255,9 @@ public class BossTests
             string walked = StartRun.Peek(server).Substring(walk);
             Assert.Contains("portal: Bob asks the way to area 3\n", walked);
             screen = TeamTests.Until(b, "click Dradera3D_ui_window/bandit\nframes 10", "  label heroname: [cedfe7]Mountain Lord\n");
-            Assert.Contains("  label HPnum: 100%\n", screen);
+            Assert.Matches(@"  label heroname: \[cedfe7\]Mountain Lord\n(  label .*\n)*?  label HPnum: 100%\n", screen);
+            // Bob's own HP shows on his head (player_info), apart from the boss's.
+            Assert.Matches(@"  label VIP_Num: 0\n  label HPnum: \d+%\n", screen);
             for (int i = 0; i < 12 && !StartRun.Peek(server).Contains(", it falls\n"); i++)
             {
                 TeamTests.Screen(a, "key J\nframes 30");

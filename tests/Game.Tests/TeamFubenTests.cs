@@ -182,10 +182,13 @@ public class TeamFubenTests
 
             // B's client is held back (no frames) while A waits for it (10 s, constant 250014): A's time-out names B not
             // loaded (TWORLD_LOADING_TIMEOUT) and A fights on alone (Autobtn) until the room clears its first floor.
+            // A's fight window counts the wait down (team_fuben_wait_time, from timeLabel's first second).
+            string waiting = "";
             for (int i = 0; i < 40 && !StartRun.Peek(server).Contains("teamfuben: Ann waits no more for Bob"); i++)
             {
-                TeamTests.Screen(a, "frames 60");
+                waiting += Window(TeamTests.Screen(a, "frames 60"), "play_ui_window");
             }
+            Assert.Matches(@"  label team_fuben_wait_time: 00:0\d\n  label timeLabel: 00:5\n", waiting);
             for (int i = 0; i < 20 && !Window(TeamTests.Screen(a, "frames 30"), "play_ui_window").Contains("  button Autobtn\n"); i++)
             {
             }
@@ -254,12 +257,14 @@ public class TeamFubenTests
     public void AQuickJoinWithNoOpenRoomIsRefusedALeftRoomClosesAndAFightIsQuit()
     {
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
-        Process a = null;
+        Process a = null, d = null;
         string log;
         try
         {
             a = StartRun.Begin();
+            d = StartRun.Begin();
             TeamTests.LogIn(a, "tfcid", "Cid");
+            TeamTests.LogIn(d, "tfdee", "Dee");
             OpenTeamDungeon(a);
             string refused = TeamTests.Until(a, "click juxianzhuang_team_ui_window/btn_join", "label content: No open room to join");
             TeamTests.Screen(a, "click juxianzhuang_team_ui_window/btn_creat\nframes 10");
@@ -288,9 +293,33 @@ public class TeamFubenTests
             string back = Window(OpenTeamDungeon(a, "  label time: Runs 1/2\n"), "juxianzhuang_team_ui_window");
             Assert.Contains("  label time: Runs 1/2\n", back);
             Assert.Contains("  label nopo_label: No rooms\n", back);
+
+            // A room of two: Dee joins, readies and Cid starts; Dee leaves the fight midway, and Cid's fight window
+            // shows her left (team_friend_root's txt_status).
+            TeamTests.Screen(a, "frames 150\nclick juxianzhuang_team_ui_window/btn_creat\nframes 10");
+            TeamTests.Until(a, "click team_tips_ui_window/btn_ok", "[window] myteam_ui_window");
+            OpenTeamDungeon(d, "  label unfull: Members 1/2\n");
+            TeamTests.Until(d, "click juxianzhuang_team_ui_window/joinbtn", "[window] myteam_ui_window");
+            TeamTests.Until(d, "click myteam_ui_window/go_fight", "label btn_title: Not ready");
+            StartRun.WaitFor(server, "teamfuben: Dee is ready in room 3");
+            TeamTests.Screen(a, "frames 30\nclick myteam_ui_window/go_fight\nframes 30");
+            StartRun.WaitFor(server, "teamfuben: room 3 of Cid starts with Dee");
+            string fight = "";
+            for (int i = 0; i < 60 && !fight.Contains("  label txt_name: Dee\n"); i++)
+            {
+                TeamTests.Screen(d, "frames 30");
+                fight = Window(TeamTests.Screen(a, "frames 30"), "play_ui_window");
+            }
+            TeamTests.Until(d, "frames 30", "  button TeamFuben_exitGameBtn\n");
+            TeamTests.Until(d, "click play_ui_window/TeamFuben_exitGameBtn\nframes 10\nclick error_ui_window/okBtn\nframes 60", "[window] main_ui_window");
+            StartRun.WaitFor(server, "teamfuben: Dee quit the fight of room 3");
+            fight = Window(TeamTests.Until(a, "frames 30", "  label txt_status: "), "play_ui_window");
+            Assert.Contains("  label txt_name: Dee\n", fight);
+            Assert.Contains("  label txt_status: Left\n", fight);
         }
         finally
         {
+            if (d != null) StartRun.Stop(d);
             if (a != null) StartRun.Stop(a);
             log = StartRun.Stop(server);
         }
