@@ -142,7 +142,8 @@ public class CombatTests
     /// wins it on its own. The first fight is paused and resumed (pause_ui_window), a second one of the first level
     /// paused and quit (CSPworldQuitReq); the chapter's first star box is taken once (CSPworldGetrewardReq), the
     /// top bar's stamina held shows its tip. The first level is swept once (CSPworldSweepReq: its rewards, the bandits' two ores, in the sweep
-    /// window); ten sweeps want more stamina than the role has and are refused with the not-enough window.
+    /// window); ten sweeps want more stamina than the role has and are refused with the not-enough window; the level
+    /// window's background (btn_bg) closes it.
     /// Then the skills: the main city's skill button opens the weapon page (the sword's series unlocked, three more
     /// locked), the sword's card its skill page (a skill's damage now and at the next level, its rank list); the
     /// attack (Slash) is raised twice (CSLevupSkillReq: the server
@@ -164,7 +165,7 @@ public class CombatTests
         {
             output = StartRun.RunUntil(ToTheFight +
                 "click play_ui_window/pauseBtn\nframes 10\nscreen\nframes 60\nclick pause_ui_window/ContinueButton\nframes 10\n" +
-                "click play_ui_window/skill1Btn\nframes 10\nscreen\nframes 50\nscreen\n#until dungeon: Kai won 10101\nframes 150\nscreen\n" + StartRun.BackInTheCity +
+                "click play_ui_window/skill1Btn\nframes 10\nscreen\nframes 50\nscreen\n#until dungeon: Kai won 10101\nframes 300\nscreen\n" + StartRun.BackInTheCity +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\n" +
                 "click play_ui_window/pauseBtn\nframes 10\nclick pause_ui_window/ExitButton\n" + StartRun.BackInTheCity + "screen\n" +
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\n" +
@@ -179,7 +180,7 @@ public class CombatTests
                 "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\n" +
                 "click fuben_level_ui_window/btn_saodang\n#until dungeon: Kai swept 10101 1 times\nframes 30\nscreen\n" +
                 "click fuben_saodang_ui_window/btn_close\nframes 30\nclick fuben_level_ui_window/btn_saodang_ten\nframes 30\nscreen\n" +
-                "click money_notenough_ui_window/bg_blk\nframes 5\nclick fuben_level_ui_window/btn_back\nframes 5\n" +
+                "click money_notenough_ui_window/bg_blk\nframes 5\nclick fuben_level_ui_window/btn_bg\nframes 5\n" +
                 "click fuben_ui_window/icon_box1\n#until dungeon: Kai takes chapter 101's box 1\nframes 10\npress fuben_ui_window/physic_power/icon\nframes 40\nscreen\n" +
                 "release fuben_ui_window/physic_power/icon\nframes 5\nclick wancheng_ui_window/bgBtn\nframes 10\nclick fuben_ui_window/icon_box1\nframes 30\n" +
                 "click menuBtn_skill\nframes 30\nscreen\nclick first_skill_ui_window/weapon_card0\nframes 30\n" +
@@ -200,9 +201,10 @@ public class CombatTests
         string[] screens = output.Replace("\r", "").Split("> screen\n");
         Assert.True(screens.Length == 23, "screens: " + (screens.Length - 1) + "\n" + output);
 
-        // The list, the level and the fight window.
-        Assert.Contains("  label txt_title: Bamboo Woods\n", Window(screens[1], "fuben_ui_window"));
+        // The list (the chapter's page, FuBenItem1: its name and text), the level and the fight window.
+        Assert.Contains("  label txt_title: Bamboo Woods\n  label txt_title_info: Bandits hide among the bamboo.\n", Window(screens[1], "fuben_ui_window"));
         string level = Window(screens[2], "fuben_level_ui_window");
+        Assert.StartsWith("[window] fuben_level_ui_window\n  button btn_bg\n", level);
         Assert.Contains("  label txt_level_title: Woods Edge\n", level);
         Assert.Contains("  label txt_title: Clear within 120 s\n", level);
         Assert.Contains("dungeon: Kai starts 10101", log);
@@ -246,6 +248,9 @@ public class CombatTests
         string end = Window(screens[7], "LevelEnd_ui_window");
         Assert.Contains("  label text: [00FF00]Clear the level\n  label num: [48b4f2]x10\n", end);
         Assert.Contains("  label text: [00FF00]Keep 50% of your HP\n  label num: [48b4f2]x10\n", end);
+        // Its exit button counts down to the way back (itme).
+        Assert.Matches(@"  button Exit_btn\n  label label: Leave\n  label itme: \([0-5]\)\n", end);
+        Assert.DoesNotContain("sign_Label", end);
 
         // The first level again, paused and quit (ExitButton, CSPworldQuitReq): back in the city unsettled, its 6
         // stamina spent.
@@ -298,6 +303,7 @@ public class CombatTests
         // Both levels cleared: the chapter's first star box gives its 100 coins once (the window shows them, a
         // second touch sends nothing); the held stamina icon shows its tip.
         Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n", Window(screens[15], "wancheng_ui_window"));
+        Assert.DoesNotContain("[window] fuben_level_ui_window\n", screens[15]);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "takes chapter 101's box 1"));
         Assert.Contains("  label tipsMessage: Now: ", Window(screens[15], "physicPower_ui_window"));
 
@@ -409,6 +415,7 @@ public class CombatTests
         Assert.Contains("dungeon: Kai lost 20102", log);
         string end = Window(screens[2], "LevelEnd_ui_window");
         Assert.Contains("  button Resurrection_btn\n  label label: Revive free\n", end);
+        Assert.Contains("  label sign_Label: [f82b2b]Paused\n", end);
         Assert.DoesNotContain("[window] play_ui_window\n", screens[2]);
 
         // Revived: the fight window back, the hero at full HP, the clock still running (no time-out).

@@ -9,7 +9,8 @@ using Xunit;
 /// (CSTaskAcceptReq); its goal is to talk to the Guard, where btn_commit hands it in (CSTaskCommitReq): the reward
 /// window shows the coins and experience, the coins reach the role, and the Guard's next task shows at once.
 /// The task's experience levels the role (the server by ResPlayerList): the level-up tip (tip_lvlup_ui_window)
-/// shows, and on closing it the function that opens at the new level (OpenFunctionAdvanceSys) shows its unlock tip.
+/// shows, and on closing it the function that opens at the new level (OpenFunctionAdvanceSys) shows its unlock tip,
+/// closed by the cover around it (exit_cover).
 /// The Sage offers a collect task (his old chest, walked to from the task in the city's list once it is taken, is
 /// searched through the server), then a kill task (the first dungeon level's bandits).
 /// </summary>
@@ -53,7 +54,7 @@ public class NpcTests
             "click Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_leave\nframes 30\n" +
             "click Dradera3D_ui_window/2\nframes 90\nscreen\nclick task_npc_ui_window/btn_main\n#until task: Nia took 3001\nframes 10\n" +
             "click Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
-            "click tip_lvlup_ui_window/Btn\nframes 30\nscreen\nclick tip_unlock_ui_window/btn_ok\nframes 30\n" +
+            "click tip_lvlup_ui_window/Btn\nframes 30\nscreen\nclick tip_unlock_ui_window/exit_cover\nframes 30\n" +
             "click wancheng_ui_window/bgBtn\nframes 60\nscreen\n" +
             "click task_npc_ui_window/btn_input_block\nframes 30\nclick Dradera3D_ui_window/2\nframes 3\nscreen\n", out log);
         Assert.True(screens.Length == 8, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
@@ -87,6 +88,8 @@ public class NpcTests
         Assert.Equal("", Window(screens[5], "tip_lvlup_ui_window"));
         Assert.Contains("  label skill_name: [d1ddec]Fishing\n  label content: Cast a line at the city's pond.\n  label btn_ok: OK\n",
             Window(screens[5], "tip_unlock_ui_window"));
+        Assert.StartsWith("[window] tip_unlock_ui_window\n  button exit_cover\n", Window(screens[5], "tip_unlock_ui_window"));
+        Assert.Equal("", Window(screens[6], "tip_unlock_ui_window"));
 
         // The Guard's own task shows at once; the handed-in one leaves the city's list.
         Assert.Contains("  label task_name: [f5f5f5]The Guard's Errand\n  label task_info: [ffffff]Tell the Smith I thank him.\n",

@@ -17,7 +17,7 @@ using Xunit;
 /// running the player's prepare bar and the collection window's bar, whose end asks the
 /// server (CS_LOGIC_CMD_COLLECTION) for the herb found; the task is reached and handed in at the Guard. His next, a
 /// dungeon goal (completeType 1), is reached by winning the first level; the city's entry then shows the NPC window's
-/// handed-in part, closed by the blank around it (btn_input_block_reward).
+/// handed-in part, closed by its btn_ok (as by the blank around it, btn_input_block_reward).
 /// The daily tasks and the find-back cross the daily reset: the server's clock is moved a day on between two starts.
 /// The level chase: a role behind the zone's highest level buys part of the experience up to it.
 /// </summary>
@@ -73,7 +73,7 @@ public class TaskTests
             "frames 40\nclick taskitem3005\nframes 90\nscreen\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n" +
             "click wancheng_ui_window/bgBtn\nframes 10\nclick Dradera3D_ui_window/3\nframes 90\nscreen\nclick task_npc_ui_window/btn_main\n#until task: Tia took 3007\nframes 30\nscreen\n" +
             "click teamfuben_btn\nframes 30\nclick fuben_ui_window/Level1/btn\nframes 30\nclick fuben_level_ui_window/btn_level_up\n#until [Time] Init Monster\nframes 60\n" +
-            "click play_ui_window/skill1Btn\n" + StartRun.BackInTheCity + "screen\nclick task_npc_ui_window/btn_input_block_reward\nframes 60\nscreen\n" +
+            "click play_ui_window/skill1Btn\n" + StartRun.BackInTheCity + "screen\nclick task_npc_ui_window/btn_ok\nframes 60\nscreen\n" +
             "click taskitem3007\nframes 90\nclick task_npc_ui_window/btn_commit\nframes 60\nscreen\n", out log);
         Assert.True(screens.Length == 23, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
@@ -138,14 +138,14 @@ public class TaskTests
         Assert.Contains("task: Tia handed in 3005, coins 1500, exp +50", log);
 
         // The Guard then offers a dungeon goal (completeType 1): taken, the first level won counts for it; back in the
-        // city, its entry shows the window's handed-in part (type 1 is in constant 501009's list), whose blank around
-        // (btn_input_block_reward) closes it, handing nothing in; the task is handed in at the Guard.
+        // city, its entry shows the window's handed-in part (type 1 is in constant 501009's list), whose btn_ok (as the
+        // blank around, btn_input_block_reward) closes it, handing nothing in; the task is handed in at the Guard.
         Assert.Contains("  label task_name: [f5f5f5]The Woods Road\n", Window(screens[18], "task_npc_ui_window"));
         Assert.Contains("  button taskitem3007\n  label label_content: [fabb25][fabb25][Main] The Woods Road\n" +
             "  label task_label: [e0f1ff]Clear the Bamboo Woods\n", Window(screens[19], "juxianzhuang_ui_window"));
         Assert.Contains("task: Tia won 10101 for 3007", log);
         Assert.Contains("  label task_label: [0eef48]Clear the Bamboo Woods\n", Window(screens[20], "juxianzhuang_ui_window"));
-        Assert.Equal("[window] task_npc_ui_window\n  button btn_input_block\n  button btn_input_block_reward\n",
+        Assert.Equal("[window] task_npc_ui_window\n  button btn_input_block\n  button btn_input_block_reward\n  button btn_ok\n",
             Window(screens[20], "task_npc_ui_window"));
         Assert.Equal("", Window(screens[21], "task_npc_ui_window"));
         Assert.DoesNotContain("handed in 3007", log.Substring(0, log.IndexOf("TASK_COMMIT", log.IndexOf("task: Tia won 10101", StringComparison.Ordinal), StringComparison.Ordinal)));

@@ -178,16 +178,18 @@ public class TeamTests
             screen = Screen(a, "click troops_ui_window/near_player_btn\nframes 60\nclick troops_ui_window/invite_player_btn\nframes 30");
             Assert.Contains("label content: That player is in a team already", screen);
 
-            // The team maps: B leaves its team and opens them from the daily window (Team Maps); the map's card
+            // The team maps: B leaves its team, closes the team window by its title (btn_title) and opens them from
+            // the daily window (Team Maps); the map's card
             // opens its team window on the map tab, whose match button (TEAM_AUTO_MATCHING) finds no team of the
             // map yet: B waits, asking again every 5 s, until A sets its team to the map (joinMap_btn), and joins
             // it. A asks the team into the map (enterMap_btn,
             // TEAM_PWORLD_START_ASK); B is asked and agrees (TEAM_PWORLD_ASK_REACT): both enter the team's area.
             Screen(a, "click error_ui_window/okBtn\nframes 10\nclick troops_ui_window/form_team_btn\nframes 30");
-            Screen(b, "click troops_ui_window/leave_btn\nframes 30\nclick troops_ui_window/closebtn\nframes 10");
+            Screen(b, "click troops_ui_window/leave_btn\nframes 30\nclick troops_ui_window/btn_title\nframes 10");
             StartRun.WaitFor(server, "team: Bob left team 2 (0 members)");
             string maps = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/item40/btn_goahead\nframes 30");
             Assert.Contains("  label map_name: Bandit Camp\n", maps);
+            Assert.DoesNotContain("[window] troops_ui_window\n", maps);
             Assert.Contains("  label left_time: Entries today: 3\n", maps);
             screen = Screen(b, "click team_map_ui_window/map_item_0\nframes 30\nclick troops_ui_window/match_btn\nframes 60");
             StartRun.WaitFor(server, "team: Bob waits for a team (purpose 1)");
