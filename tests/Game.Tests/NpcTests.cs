@@ -77,7 +77,7 @@ public class NpcTests
         Assert.Contains("task: Nia took 3001", log);
 
         // The reward window, the coins on the top bar, and the new level with its tip (stamina 50 of a cap one higher).
-        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]100\n  label name: Experience\n",
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x100\n  label txt: [ffffff]100\n  label name: Experience\n",
             Window(screens[4], "wancheng_ui_window"));
         Assert.Contains("  label lbl_level: Lv.2\n  label lbl_vip: VIP0\n  label lbl_money: 1100\n", Window(screens[4], "main_ui_window"));
         Assert.Contains("task: Nia handed in 3001, coins 1100, exp +100", log);
@@ -146,7 +146,7 @@ public class NpcTests
         Assert.Equal("", Window(screens[4], "task_collection_ui_window"));
         Assert.Contains("  label task_name: [f5f5f5]The Old Chest\n  label task_info: [ffffff]My map! Thank you.\n",
             Window(screens[4], "task_npc_ui_window"));
-        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n",
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x100\n  label txt: [ffffff]50\n  label name: Experience\n",
             Window(screens[5], "wancheng_ui_window"));
         Assert.Contains("task: Nia handed in 3003, coins 1100, exp +50", log);
         Assert.DoesNotContain("taskitem3003", Window(screens[5], "juxianzhuang_ui_window"));
@@ -170,7 +170,7 @@ public class NpcTests
         // Back in the city, touched in the list: handed in at the Sage.
         Assert.Contains("  label task_name: [f5f5f5]Bandits in the Woods\n  label task_info: [ffffff]The road is safe again.\n",
             Window(screens[10], "task_npc_ui_window"));
-        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n",
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x100\n  label txt: [ffffff]50\n  label name: Experience\n",
             Window(screens[11], "wancheng_ui_window"));
         Assert.Contains("task: Nia handed in 3004, coins 1280, exp +50", log);
     }

@@ -94,7 +94,7 @@ public class TaskTests
             Window(screens[4], "task_ui_window"));
 
         // Handed in: the reward window, the coins on the top bar, and the next task in the window.
-        Assert.Contains("  label txt: [ffffff]200\n  label name: Coins\n  label txt: [ffffff]300\n  label name: Experience\n",
+        Assert.Contains("  label txt: [ffffff]200\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x200\n  label txt: [ffffff]300\n  label name: Experience\n",
             Window(screens[5], "wancheng_ui_window"));
         Assert.Contains("  label lbl_money: 1300\n", Window(screens[5], "main_ui_window"));
         Assert.Contains("  label label_name: [ffffff]The Sage's Tale  [f82b2b]0[ffffff]/1\n", Window(screens[5], "task_ui_window"));
@@ -133,7 +133,7 @@ public class TaskTests
         Assert.Contains("  label task_label: [0eef48]Pick herbs\n", Window(screens[15], "juxianzhuang_ui_window"));
         Assert.Contains("task: Tia status 2 action 1", log);
         Assert.Contains("  label task_info: [ffffff]That eases it.\n", Window(screens[16], "task_npc_ui_window"));
-        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label txt: [ffffff]50\n", Window(screens[17], "wancheng_ui_window"));
+        Assert.Contains("  label txt: [ffffff]100\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x100\n  label txt: [ffffff]50\n", Window(screens[17], "wancheng_ui_window"));
         Assert.DoesNotContain("taskitem3005", Window(screens[17], "juxianzhuang_ui_window"));
         Assert.Contains("task: Tia handed in 3005, coins 1500, exp +50", log);
 
@@ -226,7 +226,7 @@ public class TaskTests
             Window(day1[2], "tips_fuben_ui_window"));
 
         // Handed in: its reward, and it stays listed as done for the day, without its button.
-        Assert.Contains("  label txt: [ffffff]50\n  label name: Coins\n  label txt: [ffffff]100\n  label name: Experience\n",
+        Assert.Contains("  label txt: [ffffff]50\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x50\n  label txt: [ffffff]100\n  label name: Experience\n",
             Window(day1[3], "wancheng_ui_window"));
         tab = Window(day1[3], "task_ui_window");
         Assert.Contains(Commit0, tab);
@@ -239,7 +239,7 @@ public class TaskTests
         // The Merchant's round (its two bandits) fought in the first level: done, and handed in at the Sage
         // (btn_commit): its reward, and the next round is shown to do.
         Assert.Contains("  label task_label: [0eef48]Merchant's errand(2/2)\n", Window(day1[6], "juxianzhuang_ui_window"));
-        Assert.Contains("  label txt: [ffffff]50\n  label name: Coins\n  label txt: [ffffff]50\n  label name: Experience\n",
+        Assert.Contains("  label txt: [ffffff]50\n  label name: Coins\n  label label_content: [d1ddec]Coins [19d42b]x50\n  label txt: [ffffff]50\n  label name: Experience\n",
             Window(day1[7], "wancheng_ui_window"));
         Assert.Contains("  label task_label: [e0f1ff]Merchant's errand(0/2)\n", Window(day1[7], "juxianzhuang_ui_window"));
         Assert.Contains("task: Tia handed in 4002", log);
