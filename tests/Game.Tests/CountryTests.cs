@@ -528,6 +528,46 @@ public class CountryTests
     }
 
     /// <summary>
+    /// A war declared in the day's last hour (the server's clock at 23:05 from the login on): the client holds the war
+    /// on its declaration's day, and so does the server: the information window counts down to 23:30, when it begins.
+    /// </summary>
+    [Fact]
+    public void AWarDeclaredInTheDaysLastHourIsPendingAndBeginsThen()
+    {
+        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
+        double late = ((23 * 3600 + 300 - second) % 86400 + 86400) % 86400 / 3600.0;
+        string clock = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(clock, late.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
+        Process a = null;
+        try
+        {
+            a = StartRun.Begin();
+            StartRun.Send(a, Login.Replace("ACCOUNT", "lateann") +
+                "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
+                "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n" +
+                "click guild_menu_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_country\nframes 60\nclick country_ui_window/information\nframes 30\n" +
+                "click country_information_ui_window/xuanzhan1\nframes 30\nclick country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");
+            StartRun.WaitFor(server, "country: Ann declares war on country 1, treasury 8000", 0, 180);
+            string screen = Screen(a, "frames 30");
+            Assert.Matches(@"label labelWarTime: War begins in 00:2\d:\d\d\n", Window(screen, "country_information_ui_window"));
+
+            // At 23:30 the war begins: Ann is told and shown the begin window.
+            System.IO.File.WriteAllText(clock, (late + 25 / 60.0).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.WaitFor(server, "country: the war of country 3 on country 1 begins, told to 1 roles", 0, 30);
+            TeamTests.Until(a, "frames 10", "[window] country_popup_ui_window");
+        }
+        finally
+        {
+            if (a != null) StartRun.Stop(a);
+            StartRun.Stop(server);
+            Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
+            System.IO.File.Delete(clock);
+        }
+    }
+
+    /// <summary>
     /// The country war (Handlers/CountryWar.cs), the server's clock moved: Ann of Qingqiu, crowned by her guild, declares
     /// war on Jinling; at its start (the clock two hours on) she and Bob of Jinling are told: the begin window names the
     /// two countries, and its button takes each to Jinling's capital, Ann to the attackers' arrival, Bob to the

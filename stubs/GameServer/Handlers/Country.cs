@@ -21,7 +21,7 @@
 // the election runs, each vote beyond the VIP level's free ones (none at VIP 0) for the diamonds of
 // rows/ResBuytimesList.capital.json's sys 21 by the votes bought, refused with ERRNO_DIAMOND_LESS). War: the king declares war on another country (CWAR_DECLARE, once
 // while a war is pending, for the treasury cost of ResConstantList.guild.json's 501307 when the treasury holds
-// 501306); the war, starting at the second full hour after, is pushed to both countries' online roles
+// 501306); the war, starting at the second full hour after on the declaration's day, is pushed to both countries' online roles
 // (CWAR_DECLARE_PUSH) and answers CWAR_INFO (with the role's kills and deaths and the guards once it is fought,
 // CountryWar.cs); a country's view (COUNTRY_VIEW) shows its power, treasury and king.
 // A capital whose country has a king shows his statue to the roles entering it (AREA_CMD_ENTER's kingStatueEnter), and
@@ -586,9 +586,18 @@ namespace GameServer
                 c.Treasury -= DeclareCost;
                 LogTreasury(c, 3, -DeclareCost);
                 long now = World.Now().ToUnixTimeSeconds();
+                // The war begins at the second full hour after, on the declaration's day: the client holds it there (its
+                // minute of the day, CountryWarSys.WarInfo, added to today's midnight, GetClientWarTime; zone 0). One
+                // that would begin the next day begins at 23:30, fought by midnight, or declared later at the next minute
+                // (in the day's last minute at once).
+                long start = (now / 3600 + 2) * 3600, midnight = (now / 86400 + 1) * 86400;
+                if (start >= midnight)
+                {
+                    start = Math.Min(Math.Max(midnight - WarSeconds, (now / 60 + 1) * 60), midnight - 60);
+                }
                 war = new tortador.SCCWarInfo
                 {
-                    declare = call.Role.Country, bedeclare = req.target, status = 1, gm_war_time = (int)((now / 3600 + 2) * 3600),
+                    declare = call.Role.Country, bedeclare = req.target, status = 1, gm_war_time = (int)start,
                 };
                 war.groups.Add(new tortador.CWarCountryGroup { country = call.Role.Country, group = 1 });
                 war.groups.Add(new tortador.CWarCountryGroup { country = req.target, group = 2 });

@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: the country war (the rest of CountryFeature, Country.cs, which takes the
 // declaration). The war's clock (each second): at the war's start (its gm_war_time, the second full hour after the
-// declaration) both countries' online roles are told (SC_LOGIC_CMD_CWAR_BEGIN) and the declared country's capital
+// declaration on its day, Country.cs) both countries' online roles are told (SC_LOGIC_CMD_CWAR_BEGIN) and the declared country's capital
 // (area bedeclare, CountryWarSys.CountryWarZoneType) holds the war's guards (rows/ResCWarGuardList.cwar.json), first
 // its defenders' (group 2); 30 minutes later (the client's own length, CountryWarSys.CountryWarBeginPush) it ends.
 // A role ready in the war's capital (its area's CHANLLENGE_READY) is sent the guards (SC_LOGIC_CMD_CWAR_GUARD_SYNC on
