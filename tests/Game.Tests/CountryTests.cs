@@ -151,7 +151,7 @@ public class CountryTests
                 "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
                 "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n" +
                 "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_3/goahead\nframes 20\n" +
-                "click country_donate_ui_window/donate_1/donateBtn\nframes 30\nclick wancheng_ui_window/bgBtn\nclick country_donate_ui_window/backBtn\nframes 10\n" +
+                "click country_donate_ui_window/donate_1/donateBtn\nframes 30\nclick wancheng_ui_window/bgBtn\nclick country_donate_ui_window/btn\nframes 10\n" +
                 "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_8/goahead\nframes 60\n");
             StartRun.WaitFor(server, "logic: CS_LOGIC_CMD_ESCORT_PROTECT_INFO", 0, 180);
             unguarded = Screen(cid, "frames 30");
@@ -174,6 +174,9 @@ public class CountryTests
             StartRun.Send(ann, "frames 60\nclick yabiao_ui_window/btn_reward\nframes 10");
             StartRun.WaitFor(server, "escort: Ann is rewarded ");
             StartRun.Send(ann, "frames 50\nscreen\n");
+            // Again at the Escort Master: the help icon, then the guard window of the guilds guarding the departures.
+            StartRun.Send(ann, "click Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/ico_problem\nframes 30\nscreen\n"
+                + "click helpInfo_ui_window/closeBtn\nframes 10\nclick yabiao_ui_window/exit\nframes 60\nscreen\n");
             StartRun.Send(ann, null);
             string output = StartRun.Finish(ann, 120);
             screens = output.Replace("\r", "").Split("> screen\n");
@@ -194,19 +197,20 @@ public class CountryTests
             Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", null);
             System.IO.File.Delete(clock);
         }
-        Assert.True(screens.Length == 7, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
+        Assert.True(screens.Length == 9, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // Cid's guard window: his country's departure (item_3, 20:00) unguarded, then guarded by his guild.
         Assert.Contains("  label start_time: 20:00\n  label guild: \n", Window(unguarded, "guild_husong_ui_window"));
+        Assert.DoesNotContain("[window] country_donate_ui_window", unguarded);
         Assert.Contains("  label start_time: 20:00\n  label guild: Lions\n", Window(guarded, "guild_husong_ui_window"));
         Assert.Contains("escort: \"Lions\" guards departure 3\n", log);
 
         // The role's car from the server: quality 1 (the White Cart), the day's departure, 300 coins at that quality,
         // the refresh's and the insurance's prices in diamonds, the guild guarding; the escort is offered (btn_start).
-        Assert.Equal("[window] yabiao_ui_window\n  button closebtn\n  label num: 20:00\n  label horse_name: White Cart\n"
+        Assert.Equal("[window] yabiao_ui_window\n  button closebtn\n  button ico_problem\n  label num: 20:00\n  label horse_name: White Cart\n"
             + "  label label: Diamonds:\n  label num: 20\n  button btn_refresh\n  label label_desc: Insured cargo is paid in full if robbed\n"
             + "  button reward_item1\n  label num: 300\n  label num: 50\n  button btn_insurance\n  label time: Lions\n"
-            + "  button btn_guard\n  button btn_start\n", Window(screens[1], "yabiao_ui_window"));
+            + "  button btn_guard\n  button exit\n  button btn_start\n", Window(screens[1], "yabiao_ui_window"));
         Assert.Contains("logic: CS_LOGIC_CMD_ESCORT_INFO ", log);
 
         // A refresh for 20 diamonds the role lacks: the server refuses it, the money window offers the recharge, the
@@ -242,6 +246,13 @@ public class CountryTests
         Assert.Matches(@"escort: 3 roles told of Ann's car \d+\n", log);
         Assert.Contains("  label name: <color=#cedfe7>[Qingqiu]Ann's White Cart</color>\n", Window(road, "juxianzhuang_ui_window"));
         Assert.Contains("  button monster_biaoche_jin\n", Window(road, "Dradera3D_ui_window"));
+
+        // The escort window's help icon opens the help box (no text set); its exit, the guard window: Cid's guild guards
+        // the day's departure.
+        Assert.Contains("[window] helpInfo_ui_window\n  button bg_blk\n", screens[7]);
+        Assert.DoesNotContain("[window] guild_husong_ui_window", screens[7]);
+        Assert.Contains("  label start_time: 20:00\n  label guild: Lions\n", Window(screens[8], "guild_husong_ui_window"));
+        Assert.DoesNotContain("[window] helpInfo_ui_window", screens[8]);
     }
 
     /// <summary>Sends the commands, then `screen`, and returns that screen (the next command's echo ends it).</summary>
@@ -352,7 +363,12 @@ public class CountryTests
             at = StartRun.Peek(server).Length;
             StartRun.Send(a, "frames 30\nclick juxianzhuang_ui_window/retun_maincity\nframes 10");
             StartRun.UntilServer(a, server, "city: Ann enters, sees", at);
-            StartRun.Send(a, "frames 30\nclick main_ui_window/btn_country\nframes 60\nclick country_ui_window/salary\nframes 10");
+            // Her king icon opens the vote, where her declaration's button opens its editor, titled.
+            TeamTests.Until(a, "frames 30\nclick main_ui_window/surpeior_icon", "[window] king_vote_ui_window");
+            screen = Screen(a, "click king_vote_ui_window/Btn_leftdecl\nframes 30");
+            Assert.Contains("[window] guild_announce_ui_window\n  button bg_blk\n  label label: Declaration\n", screen);
+            StartRun.Send(a, "click guild_announce_ui_window/bg_blk\nframes 10\nclick king_vote_ui_window/btn_hide\nframes 10\n"
+                + "click main_ui_window/btn_country\nframes 60\nclick country_ui_window/salary\nframes 10");
             StartRun.WaitFor(server, "country: king Ann picks the office's salary, 1 of item 810001");
             screen = Screen(a, "frames 20");
             Assert.Contains("label btn_title: Salary picked\n", Window(screen, "country_ui_window"));
@@ -366,6 +382,12 @@ public class CountryTests
             screen = Screen(c, "click money_notenough_ui_window/bg_blk\nframes 10\nclick king_vote_ui_window/btn_hide\nframes 10\n"
                 + "click main_ui_window/btn_country\nframes 60");
             Assert.Contains("  button officer_2\n  label label: Chancellor\n  label title: \n  label name: Cid\n", Window(screen, "country_ui_window"));
+            // Cid's card in Ann's window: its recall asks first; the touch beside the question closes it.
+            screen = TeamTests.Until(a, "click country_ui_window/officer_2\nframes 30", "[window] watch_people_ui_window");
+            screen = Screen(a, "click watch_people_ui_window/btn_recall\nframes 30");
+            Assert.Contains("[window] custom_tips_ui_window\n  label label: Recall\n  label desc_label: Recall Chancellor from office?\n", screen);
+            screen = Screen(a, "click custom_tips_ui_window/bg_blk\nframes 10");
+            Assert.DoesNotContain("[window] custom_tips_ui_window", screen);
 
             // The management lists the two offices; the treasury window hands out a tenth of the treasury by the offices'
             // shares (5% each), once: the button then waits a day.
@@ -380,13 +402,14 @@ public class CountryTests
             screen = Screen(a, "frames 50");
             Assert.Contains("  label level: Commander 1\n  label job_name: King\n  label player_name: Ann\n", Window(screen, "country_management_ui_window"));
             Assert.Contains("  label level: Commander 2\n  label job_name: Chancellor\n  label player_name: Cid\n", Window(screen, "country_management_ui_window"));
-            StartRun.Send(a, "click country_management_ui_window/closebtn\nframes 10\nclick country_ui_window/technology\nframes 60\n"
+            StartRun.Send(a, "click country_management_ui_window/bg_blk\nframes 10\nclick country_ui_window/technology\nframes 60\n"
                 + "click country_financial_ui_window/salary\nframes 60\nclick country_financial_ui_window/fafang\nframes 30\nclick error_ui_window/okBtn\nframes 10");
             StartRun.WaitFor(server, "country: Cid is paid ");
             screen = Screen(a, "frames 50");
             Assert.Matches(@"country: king Ann hands out \d+ coins of the treasury", StartRun.Peek(server));
             Assert.Contains("  label position: Chancellor\n  label name: Cid\n", Window(screen, "country_financial_ui_window"));
             Assert.Matches(@"  button fafang\n  label time: \d+", Window(screen, "country_financial_ui_window"));
+            Assert.DoesNotContain("[window] country_management_ui_window", screen);
 
             // Cid resigns (his own office asks first) and takes the main palace's contribution reward, once a day.
             screen = Screen(c, "click country_ui_window/officer_2\nframes 30");
@@ -398,13 +421,16 @@ public class CountryTests
             screen = Screen(c, "frames 50\nclick wancheng_ui_window/bgBtn\nframes 10\nclick zhudian_ui_window/btnGetReward\nframes 30");
             Assert.Contains("  label labelRewardCount: 0/1\n", Window(screen, "zhudian_ui_window"));
             Assert.Equal(1, StartRun.Peek(server).Split("CS_LOGIC_CMD_COUNTRY_CONTRIBUTION_REWARD").Length - 1);
-            Screen(c, "click zhudian_ui_window/btn_close\nframes 10\nclick country_ui_window/closebtn\nframes 10");
+            screen = Screen(c, "click zhudian_ui_window/helpBtn\nframes 30");
+            Assert.Contains("[window] helpInfo_ui_window\n  button bg_blk\n  label title: Main Palace\n  label content: Yesterday's prosperity sets the palace's level;", screen);
+            Screen(c, "click helpInfo_ui_window/closeBtn\nframes 10\nclick zhudian_ui_window/btn_close\nframes 10\nclick country_ui_window/closebtn\nframes 10");
 
             // The command channel (the chat's command tab): king Ann takes speaker seat 1 (asked first in error_sec_ui_window)
             // and, a speaker, sets Cid commander (the appointment window); Cid sees her seat and his, by name, and steps down.
-            screen = Screen(a, "click country_financial_ui_window/closebtn\nframes 10\nclick country_ui_window/closebtn\nframes 10\n"
+            screen = Screen(a, "click country_financial_ui_window/bg_blk\nframes 10\nclick country_ui_window/closebtn\nframes 10\n"
                 + "click main_chat_ui_window/btn_more\nframes 30\nclick chat_ui_window/btn_command\nframes 30\nclick chat_command_ui_window/spoker_1\nframes 30");
             Assert.Contains("  label topCotent: Take this speaker's seat?\n  button YesBtn\n", Window(screen, "error_sec_ui_window"));
+            Assert.DoesNotContain("[window] country_financial_ui_window", screen);
             StartRun.Send(a, "click error_sec_ui_window/YesBtn\nframes 60");
             StartRun.WaitFor(server, "country: Ann takes speaker seat 1");
             StartRun.Send(a, "click chat_command_ui_window/commander_1\nframes 30\ntype country_appoint_ui_window/commanderID 20003\n"
@@ -503,7 +529,7 @@ public class CountryTests
             StartRun.WaitFor(server, "country: Bob strikes king Ann's statue for 1000, hp 99000, pushed to 1 roles");
             screen = Screen(b, "frames 30");
             Assert.Contains("  label heroname: [f82b2b]Ann Lv.1\n", screen);
-            Assert.Matches(@"label HPnum: 9\d%\n", screen);
+            Assert.Matches(@"label HPnum: 9\d%\n  label zdl: \d+\n  label topBarVipRoot: V0\n", screen);
 
             // Then to the car, struck until it is robbed (four blows of ResCarList's 250).
             StartRun.Send(b, "stick -1 1 Move Joystick\nframes 5\nstick 0 0 Move Joystick\nframes 10");
