@@ -21,9 +21,9 @@
 // the election runs, each vote beyond the VIP level's free ones (none at VIP 0) for the diamonds of
 // rows/ResBuytimesList.capital.json's sys 21 by the votes bought, refused with ERRNO_DIAMOND_LESS). War: the king declares war on another country (CWAR_DECLARE, once
 // while a war is pending, for the treasury cost of ResConstantList.guild.json's 501307 when the treasury holds
-// 501306); the war, starting at the second full hour after on the declaration's day, is pushed to both countries' online roles
-// (CWAR_DECLARE_PUSH) and answers CWAR_INFO (with the role's kills and deaths and the guards once it is fought,
-// CountryWar.cs); a country's view (COUNTRY_VIEW) shows its power, treasury and king.
+// 501306); the war, starting at the second full hour after on the declaration's day, is pushed to both countries'
+// online roles (CWAR_DECLARE_PUSH) and answers CWAR_INFO (with the role's kills and deaths and the guards once it is
+// fought, CountryWar.cs); a country's view (COUNTRY_VIEW) shows its power, treasury and king.
 // A capital whose country has a king shows his statue to the roles entering it (AREA_CMD_ENTER's kingStatueEnter), and
 // to those in it at his crowning (SC_AREA_CMD_KING_STATUE_ENTER).
 // A role of another country strikes it there (AREA_CMD_KING_STATUE_DAMAGE): its HP, kept by the country until a new

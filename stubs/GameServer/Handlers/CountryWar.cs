@@ -1,8 +1,9 @@
 // Stand-in of the game's servers: the country war (the rest of CountryFeature, Country.cs, which takes the
 // declaration). The war's clock (each second): at the war's start (its gm_war_time, the second full hour after the
-// declaration on its day, Country.cs) both countries' online roles are told (SC_LOGIC_CMD_CWAR_BEGIN) and the declared country's capital
-// (area bedeclare, CountryWarSys.CountryWarZoneType) holds the war's guards (rows/ResCWarGuardList.cwar.json), first
-// its defenders' (group 2); 30 minutes later (the client's own length, CountryWarSys.CountryWarBeginPush) it ends.
+// declaration on its day, Country.cs) both countries' online roles are told (SC_LOGIC_CMD_CWAR_BEGIN) and the
+// declared country's capital (area bedeclare, CountryWarSys.CountryWarZoneType) holds the war's guards
+// (rows/ResCWarGuardList.cwar.json), first its defenders' (group 2); 30 minutes later (the client's own length,
+// CountryWarSys.CountryWarBeginPush) it ends.
 // A role ready in the war's capital (its area's CHANLLENGE_READY) is sent the guards (SC_LOGIC_CMD_CWAR_GUARD_SYNC on
 // the area connection: id, hp, side); a blow on a guard (CS_LOGIC_CMD_CWAR_ATTACK_GUARD, the damage the client
 // counts, its row's hp_per) takes its hp, and at 0 the guard is taken: it changes side, its hp full again (the
