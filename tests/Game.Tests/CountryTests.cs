@@ -73,7 +73,7 @@ public class CountryTests
         Assert.True(screens.Length == 11, "screens: " + (screens.Length - 1) + "\n" + string.Join("> screen\n", screens));
 
         // The main city's Courier: the transfer window's main-city section.
-        Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
+        Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  button btn_input_block\n  label task_name: Courier\n"
             + "  label label: The road to the capital is open.\n  button btn_go1\n  button btn_go2\n  button btn_go6\n", Window(screens[1], "transfer_npc_ui_window"));
 
         // Its button: the capital of country 3 (area 3) asked for and entered; the city's view left; the capital's
@@ -90,7 +90,7 @@ public class CountryTests
         Assert.Matches(@"\[window\] Dradera3D_ui_window\n  button 1063\n", screens[2]);
 
         // The capital's Courier: the capital's section, whose button leads back to the main city.
-        Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n"
+        Assert.Equal("[window] transfer_npc_ui_window\n  button bg\n  button btn_input_block\n  label task_name: Courier\n"
             + "  label label: The main city is a step away.\n  button btn_go3\n  button btn_go2\n  button btn_go6\n", Window(screens[3], "transfer_npc_ui_window"));
         int back = log.IndexOf("area: CS_CHANLLENGE_QUIT", inCapital, StringComparison.Ordinal);
         Assert.True(back > 0, log);
@@ -502,7 +502,7 @@ public class CountryTests
             StartRun.Send(b, Login.Replace("ACCOUNT", "robbob").Replace("input_name Ann", "input_name Bob").Replace("Country_ico1", "Country_ico2") + "screen\n");
             StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 180);
             string screen = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/tab2/btn\nframes 30\nclick daily_ui_window/item33/btn_goahead\nframes 30");
-            Assert.Contains("[window] transfer_npc_ui_window\n  button bg\n  label task_name: Courier\n  label label: Which country's capital?\n"
+            Assert.Contains("[window] transfer_npc_ui_window\n  button bg\n  button btn_input_block\n  label task_name: Courier\n  label label: Which country's capital?\n"
                 + "  button btn_go4\n  label txt: Go to Chiyan\n  button btn_go5\n  label txt: Go to Qingqiu\n", screen);
             // (the walk through the border takes several of the server's answers)
             int at = StartRun.Peek(server).Length;
