@@ -326,24 +326,20 @@ namespace GameServer
             call.Reply(body);
         }
 
-        /// <summary>Uses a choice bag the role has: it goes, and the weapon chosen among its own comes as a piece.</summary>
+        /// <summary>
+        /// Uses a choice bag the role has: it goes, and the weapon chosen among its own comes as a piece, or the items
+        /// chosen among its bag item choices {item id, count} come into the bag.
+        /// </summary>
         static void ChoiceBagUse(Call call, tortador.CSBagGiftUseReq req)
         {
             int[][] items;
             int[] item = ChoiceBagItems.TryGetValue(req.id, out items) ? Array.Find(items, it => it[0] == req.weapon) : null;
-            if (item != null)
-            {
-                ChoiceBagItemUse(call, req, item);
-                return;
-            }
-            if (Array.IndexOf(ChoiceBags[req.id], req.weapon) < 0)
+            if (item == null && Array.IndexOf(ChoiceBags[req.id], req.weapon) < 0)
             {
                 call.Fail(tortador.CS_ERRNO.ERROR_GIFT_BAG_NOT_EXIST);
                 return;
             }
             List<tortador.BagItem> changed = new List<tortador.BagItem>();
-            tortador.SCPackageBody push = new tortador.SCPackageBody();
-            push.equipGetPush = new tortador.SCEquipGetPush();
             lock (call.Role.Feature<State>())
             {
                 if (Count(call.Role, req.id) < 1)
@@ -352,36 +348,27 @@ namespace GameServer
                     return;
                 }
                 Add(call.Role, req.id, -1, changed);
-            }
-            push.equipGetPush.items.Add(EquipFeature.GivePiece(call.Role, req.weapon));
-            Log.Line("bag: " + call.Role.Name + " chose " + req.weapon + " from choice bag " + req.id);
-            PushChange(call, changed);
-            call.Push(tortador.CS_CMD.SC_LOGIC_CMD_EQUIP_GET_PUSH, push);
-            tortador.SCPackageBody body = new tortador.SCPackageBody();
-            body.bagGiftUseRsp = new tortador.SCBagGiftUseRsp();
-            body.bagGiftUseRsp.items.Add(new tortador.CSItem { id = req.weapon, num = 1 });
-            call.Reply(body);
-        }
-
-        /// <summary>Uses a choice bag the role has for one of its bag item choices {item id, count}: they come into the bag.</summary>
-        static void ChoiceBagItemUse(Call call, tortador.CSBagGiftUseReq req, int[] item)
-        {
-            List<tortador.BagItem> changed = new List<tortador.BagItem>();
-            lock (call.Role.Feature<State>())
-            {
-                if (Count(call.Role, req.id) < 1)
+                if (item != null)
                 {
-                    call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);
-                    return;
+                    Add(call.Role, item[0], item[1], changed);
                 }
-                Add(call.Role, req.id, -1, changed);
-                Add(call.Role, item[0], item[1], changed);
             }
-            Log.Line("bag: " + call.Role.Name + " chose " + item[1] + " of " + item[0] + " from choice bag " + req.id);
+            tortador.SCPackageBody push = null;
+            if (item == null)
+            {
+                push = new tortador.SCPackageBody();
+                push.equipGetPush = new tortador.SCEquipGetPush();
+                push.equipGetPush.items.Add(EquipFeature.GivePiece(call.Role, req.weapon));
+            }
+            Log.Line("bag: " + call.Role.Name + " chose " + (item != null ? item[1] + " of " : "") + req.weapon + " from choice bag " + req.id);
             PushChange(call, changed);
+            if (push != null)
+            {
+                call.Push(tortador.CS_CMD.SC_LOGIC_CMD_EQUIP_GET_PUSH, push);
+            }
             tortador.SCPackageBody body = new tortador.SCPackageBody();
             body.bagGiftUseRsp = new tortador.SCBagGiftUseRsp();
-            body.bagGiftUseRsp.items.Add(new tortador.CSItem { id = item[0], num = item[1] });
+            body.bagGiftUseRsp.items.Add(new tortador.CSItem { id = req.weapon, num = item != null ? item[1] : 1 });
             call.Reply(body);
         }
         /// <summary>Makes num of a product from its compose rule; refused unless every cost is had num times.</summary>
@@ -419,7 +406,7 @@ namespace GameServer
             {
                 foreach (int[] c in costs)
                 {
-                    if (num <= 0 || Count(call.Role, c[0]) < c[1] * num)
+                    if (Count(call.Role, c[0]) < c[1] * num)
                     {
                         Log.Line("bag: " + call.Role.Name + " cannot combine " + req.num + " of " + req.id + ": " + Count(call.Role, c[0]) + " of " + c[0] + " for " + c[1] * num);
                         call.Fail(tortador.CS_ERRNO.ERRNO_ITEM_LESS);

@@ -202,7 +202,6 @@ namespace GameServer
             Boss b = Of(call.Role.Sid);
             int damage = call.Body.worldbossdamageReq != null ? call.Body.worldbossdamageReq.damage : 0;
             List<Conn> inside = new List<Conn>();
-            tortador.SCPackageBody mine;
             tortador.SCPackageBody top;
             tortador.SCPackageBody hp;
             tortador.SCPackageBody end = null;
@@ -226,7 +225,6 @@ namespace GameServer
                 b.Damage[call.Role.Rid] = had + taken;
                 ranks = Ranking(b);
                 Log.Line("worldboss: " + call.Role.Name + " did " + taken + ", boss hp " + b.Hp + ", rank " + RankOf(ranks, call.Role).rank);
-                mine = new tortador.SCPackageBody { worldbossrankRsp = new tortador.SCWorldBossRankRsp { my_rank = RankOf(ranks, call.Role) } };
                 top = new tortador.SCPackageBody { worldbosstoprankRsp = new tortador.SCWorldBossTopRankRsp() };
                 top.worldbosstoprankRsp.ranks.AddRange(ranks.GetRange(0, Math.Min(10, ranks.Count)));
                 hp = new tortador.SCPackageBody { worldbossHpsynRsp = new tortador.SCWorldBossHPsynRsp { left_hp = b.Hp } };
@@ -251,15 +249,11 @@ namespace GameServer
                 }
             }
             call.Reply();
-            call.Push(tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_NOTIFYRANK, mine);
             foreach (Conn c in inside)
             {
-                // the others' own places, which the blow may have moved (the result shows the prizes of the place)
-                if (c.Role.Rid != call.Role.Rid)
-                {
-                    Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_NOTIFYRANK,
-                        new tortador.SCPackageBody { worldbossrankRsp = new tortador.SCWorldBossRankRsp { my_rank = RankOf(ranks, c.Role) } });
-                }
+                // each one's own place, which the blow may have moved (the result shows the prizes of the place)
+                Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_NOTIFYRANK,
+                    new tortador.SCPackageBody { worldbossrankRsp = new tortador.SCWorldBossRankRsp { my_rank = RankOf(ranks, c.Role) } });
                 Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_HPSYN, hp);
                 Dispatcher.Push(c, tortador.CS_CMD.CS_LOGIC_CMD_WORLDBOSS_TOPRANK, top);
             }
