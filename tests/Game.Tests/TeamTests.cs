@@ -210,7 +210,7 @@ public class TeamTests
             // In the map: its bar (name, time left) and the team mate.
             screen = Screen(a, "frames 60");
             Assert.Contains("  label level_name: Bandit Camp\n  label label_time: ", screen);
-            Assert.Matches(@"\[window\] juxianzhuang_ui_window\n  label name: (<color=#\w+>)?Bob(</color>)?\n", screen);
+            Assert.Matches(@"\[window\] juxianzhuang_ui_window\n(  label name: .*\n)*  label name: (<color=#\w+>)?Bob(</color>)?\n", screen);
 
             // The fight: the bandit (batch 1 of the map's monsters) stands before both (listed by the enter reply);
             // both strike (key J), a monster's fall is reported by its striker (RTMONSTER_FINISH) and pushed to the
@@ -226,7 +226,8 @@ public class TeamTests
                 bob += Screen(b, "key J\nframes 30");
             }
             Assert.Matches(@"teammap: (Ann|Bob) fells monster 1 in area 10001, 20 coins\n(.*\n)*.*teammap: area 10001 batch 2 comes, 1 monsters\n", StartRun.Peek(server));
-            // Bob strikes no more: the chief's blows (RTMONSTER_CHANLLENGE_NORMAL_ATTACK_DAMAGE) are taken from his HP
+            // Bob strikes no more: his client's chief goes for the nearest role, of equals (both stand at the map's born
+            // spot) his own, and its blows (RTMONSTER_CHANLLENGE_NORMAL_ATTACK_DAMAGE) are taken from his HP
             // and pushed to the area, his own client too, until he falls. His count-down box (error_time_ui_window)
             // keeps its OK greyed (a touch does nothing) until the count-down's end presses it: the free revive
             // (CS_PVP_CMD_BATTLE_RELIVE), his HP full again, and his map window goes on.
