@@ -114,11 +114,7 @@ public class CityTests
     [Fact]
     public void TheMainWindowsButtonsFoldItsListsAndSwitchItsLayoutInTheCapital()
     {
-        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
-        string clock = System.IO.Path.GetTempFileName();
-        double hours = ((20 * 3600 + 2400 - second) % 86400 + 86400) % 86400 / 3600.0;
-        System.IO.File.WriteAllText(clock, hours.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        string clock = StartRun.ClockFile(20 * 3600 + 2400);
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null;
         try

@@ -32,6 +32,11 @@ public class CountryTests
         // the activities' pop-up closed (open over the city it keeps the joystick hidden)
         "click act_pop_ui_window/close_btn\nframes 10\n";
 
+    /// <summary>From the city, the role founds the guild Lions (for gold); the first guild's leader is crowned king.</summary>
+    const string FoundsLions =
+        "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
+        "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n";
+
     /// <summary>The lines the screen command printed for the open window NAME (empty when it is not open).</summary>
     static string Window(string screen, string name)
     {
@@ -133,10 +138,7 @@ public class CountryTests
     public void TheEscortSetsOffArrivesAndItsRewardReachesTheRole()
     {
         // The server's clock: noon, in the escort's hours (5:00 to the day's last departure at 20:00).
-        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
-        string clock = System.IO.Path.GetTempFileName();
-        System.IO.File.WriteAllText(clock, (((12 * 3600 - second) % 86400 + 86400) % 86400 / 3600.0).ToString(System.Globalization.CultureInfo.InvariantCulture));
-        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        string clock = StartRun.ClockFile(12 * 3600);
         string log;
         string[] screens;
         string road, unguarded, guarded;
@@ -148,8 +150,7 @@ public class CountryTests
             // guard his country's departure (the guild activities' guard: item_3's btn_activate, confirmed).
             cid = StartRun.Begin();
             StartRun.Send(cid, Login.Replace("ACCOUNT", "escortcid").Replace("input_name Ann", "input_name Cid") +
-                "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
-                "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n" +
+                FoundsLions +
                 "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_3/goahead\nframes 20\n" +
                 "click country_donate_ui_window/donate_1/donateBtn\nframes 30\nclick wancheng_ui_window/bgBtn\nclick country_donate_ui_window/btn\nframes 10\n" +
                 "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_8/goahead\nframes 60\n");
@@ -482,10 +483,7 @@ public class CountryTests
     [Fact]
     public void AnEnemyRoleCrossesTheBorderIntoACapitalStrikesTheStatueAndRobsTheEscortCar()
     {
-        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
-        string clock = System.IO.Path.GetTempFileName();
-        System.IO.File.WriteAllText(clock, (((12 * 3600 - second) % 86400 + 86400) % 86400 / 3600.0).ToString(System.Globalization.CultureInfo.InvariantCulture));
-        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        string clock = StartRun.ClockFile(12 * 3600);
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
         string log;
@@ -493,8 +491,7 @@ public class CountryTests
         {
             a = StartRun.Begin();
             StartRun.Send(a, Login.Replace("ACCOUNT", "robann") +
-                "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
-                "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n" +
+                FoundsLions +
                 "click guild_menu_ui_window/closebtn\nframes 10\nclick Dradera3D_ui_window/8\nframes 90\nclick yabiao_ui_window/btn_start\nframes 30\n" +
                 "click error_ui_window/okBtn\nframes 60");
             StartRun.WaitFor(server, "escort: Ann's car 3001 sets off", 0, 180);
@@ -560,19 +557,14 @@ public class CountryTests
     [Fact]
     public void AWarDeclaredInTheDaysLastHourIsPendingAndBeginsThen()
     {
-        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
-        double late = ((23 * 3600 + 300 - second) % 86400 + 86400) % 86400 / 3600.0;
-        string clock = System.IO.Path.GetTempFileName();
-        System.IO.File.WriteAllText(clock, late.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        string clock = StartRun.ClockFile(23 * 3600 + 300);
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null;
         try
         {
             a = StartRun.Begin();
             StartRun.Send(a, Login.Replace("ACCOUNT", "lateann") +
-                "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
-                "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n" +
+                FoundsLions +
                 "click guild_menu_ui_window/closebtn\nframes 10\nclick main_ui_window/btn_country\nframes 60\nclick country_ui_window/information\nframes 30\n" +
                 "click country_information_ui_window/xuanzhan1\nframes 30\nclick country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");
             StartRun.WaitFor(server, "country: Ann declares war on country 1, treasury 8000", 0, 180);
@@ -580,7 +572,7 @@ public class CountryTests
             Assert.Matches(@"label labelWarTime: War begins in 00:2\d:\d\d\n", Window(screen, "country_information_ui_window"));
 
             // At 23:30 the war begins: Ann is told and shown the begin window.
-            System.IO.File.WriteAllText(clock, (late + 25 / 60.0).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.MoveClock(clock, 25 / 60.0);
             StartRun.WaitFor(server, "country: the war of country 3 on country 1 begins, told to 1 roles", 0, 30);
             TeamTests.Until(a, "frames 10", "[window] country_popup_ui_window");
         }
@@ -607,19 +599,14 @@ public class CountryTests
     [Fact]
     public void TwoCountriesFightTheWarToItsResultAndHistory()
     {
-        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
-        double noon = ((12 * 3600 - second) % 86400 + 86400) % 86400 / 3600.0;
-        string clock = System.IO.Path.GetTempFileName();
-        System.IO.File.WriteAllText(clock, noon.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        string clock = StartRun.ClockFile(12 * 3600);
         Process server = StartRun.StartProgram("GameServer", "", "ready", 300);
         Process a = null, b = null;
         try
         {
             a = StartRun.Begin();
             StartRun.Send(a, Login.Replace("ACCOUNT", "warann") +
-                "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n" +
-                "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\nclick king_superior_ui_window/closebtn\nframes 10\n" +
+                FoundsLions +
                 "click guild_menu_ui_window/closebtn\nframes 10");
             StartRun.WaitFor(server, "country: Ann is crowned king", 0, 180);
             b = StartRun.Begin();
@@ -634,7 +621,7 @@ public class CountryTests
             Assert.Contains("[window] msgeverywhere_ui_window\n  label txt_notice: Qingqiu declares war on Jinling, at 14:00\n", screen);
 
             // Two hours on the war begins: both are told, and each is shown the begin window.
-            System.IO.File.WriteAllText(clock, (noon + 2).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.MoveClock(clock, 2);
             StartRun.WaitFor(server, "country: the war of country 3 on country 1 begins, told to 2 roles", 0, 30);
             screen = TeamTests.Until(a, "frames 10", "[window] country_popup_ui_window");
             Assert.Contains("[window] country_popup_ui_window\n  label name: Qingqiu\n  label labelMy: Mine\n  label name: Jinling\n", screen);
@@ -699,7 +686,7 @@ public class CountryTests
             StartRun.UntilServer(a, server, "city: Ann enters", at);
 
             // Half an hour on the war ends, won by the attackers: the result windows, Ann's in the main city with her kill.
-            System.IO.File.WriteAllText(clock, (noon + 2.5).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            StartRun.MoveClock(clock, 0.5);
             StartRun.WaitFor(server, "country: the war of country 3 on country 1 ends, won by the attackers, 2000 of the treasury to the winner, told to 2 roles", 0, 30);
             screen = TeamTests.Until(a, "frames 10", "[window] country_jiesuan_ui_window");
             Assert.Contains("  label state_label: the main city\n", Window(screen, "juxianzhuang_ui_window"));

@@ -120,6 +120,26 @@ public static class StartRun
     }
 
     /// <summary>
+    /// A clock file for the game server that stands at secondOfDay (UTC) now; GAMESERVER_CLOCK_FILE names it for the
+    /// servers started after this (the test clears it and deletes the file at its end).
+    /// </summary>
+    public static string ClockFile(int secondOfDay)
+    {
+        double second = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % 86400;
+        string clock = Path.GetTempFileName();
+        File.WriteAllText(clock, (((secondOfDay - second) % 86400 + 86400) % 86400 / 3600.0).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Environment.SetEnvironmentVariable("GAMESERVER_CLOCK_FILE", clock);
+        return clock;
+    }
+
+    /// <summary>Moves the clock of a clock file on by the hours given.</summary>
+    public static void MoveClock(string clock, double hours)
+    {
+        System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
+        File.WriteAllText(clock, (double.Parse(File.ReadAllText(clock), invariant) + hours).ToString(invariant));
+    }
+
+    /// <summary>
     /// Starts the built program of the solution's project (e.g. "start", "GameServer") with the arguments and,
     /// when readyText is given, waits until its output shows it; its output is collected; Stop (or Finish) ends it.
     /// </summary>
