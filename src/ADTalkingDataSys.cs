@@ -9,7 +9,7 @@ public class ADTalkingDataSys : ISystem
     public static ADTalkingDataSys Instance = null;           //为方便技能系统使用
 
     /// <summary>
-    /// The Android app id is passed to the plugin for every legal platform. The channel name is
+    /// The iOS app id is passed to the plugin on iOS, the Android app id elsewhere. The channel name is
     /// sent alongside it.
     /// </summary>
     private const string APK_APP_ID = "YOUR_TALKINGDATA_ANDROID_APP_ID";
@@ -49,7 +49,7 @@ public class ADTalkingDataSys : ISystem
     {
         if (CheckLegal())
         {
-            ADTalkingDataPlugin.Init(APK_APP_ID, GameRoot.Instance.GetChannelName());
+            ADTalkingDataPlugin.Init(Application.platform == RuntimePlatform.IPhonePlayer ? IOS_APP_ID : APK_APP_ID, GameRoot.Instance.GetChannelName());
         }
     }
 
