@@ -124,7 +124,7 @@ public class AnimFrameCtl : MonoBehaviour
             }
             else
             {
-                play_time += 0.96f;
+                play_time += 0.096f;
             }
         }
         
