@@ -93,7 +93,7 @@ public class AnimMgr : TortaDorMonoBehaviour {
         if (!m_isPause) {
             // Elapsed time is scaled by the animator speed, so at speed 2 one real second counts
             // as two clip seconds; paused frames add nothing and no callbacks fire.
-            m_playAnimTime += Time.deltaTime * m_animator.speed;
+            m_playAnimTime += Time.deltaTime * m_speed;
             UpdateCheckDelegate();
         }
     }
@@ -349,10 +349,10 @@ public class AnimMgr : TortaDorMonoBehaviour {
 
                 AnimMgrDelegate cb = GetAnimDelegate();
                 if (cb != null) {
-                    // The delegate is cleared only after it has been invoked, so a callback that
-                    // sets a new delegate for the same clip name loses it to ResetDelegate.
-                    cb();
+                    // The delegate is cleared before it is invoked, so a callback that sets a
+                    // new delegate for the same clip name keeps it.
                     ResetDelegate();
+                    cb();
                 }
 
                 // Advancing the last name here means a looping clip whose time stays above its
