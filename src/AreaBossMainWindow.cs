@@ -197,10 +197,13 @@ public class AreaBossMainWindow : WindowRoot
                 break;
             case "btn_campaign":
                 {
-                    // Relies on m_curBossInfo being set; InitWindowDetail selects row 0 on open,
+                    // m_curBossInfo is set when InitWindowDetail selects row 0 on open,
                     // but if no boss exists it stays null.
-                    EventSys.Instance.AddEventNow(EEventType.CGG_HANDLE_MOVE_TO_RTMONSTER,
-                        m_curBossInfo.m_posID, RTObjectMainMgr.RTObjectType.RTAreaBoss);
+                    if (m_curBossInfo != null)
+                    {
+                        EventSys.Instance.AddEventNow(EEventType.CGG_HANDLE_MOVE_TO_RTMONSTER,
+                            m_curBossInfo.m_posID, RTObjectMainMgr.RTObjectType.RTAreaBoss);
+                    }
                     InitWindow(false);
                 }
                 break;
