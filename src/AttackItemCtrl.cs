@@ -444,11 +444,12 @@ public class AttackItemCtrl : MonoBehaviour
 			this.m_creatureRotation = this.m_fightLogicScript.transform.localEulerAngles;
 			this.m_creaturePos = this.m_fightLogicScript.transform.localPosition;
 		}
+		this.m_buffList.Clear();
 		if (null != buffIdList)
 		{
 			for (int l = 0; l < buffIdList.Count; l++)
 			{
-				// Buff ids are appended, not replaced. Any id present ties this effect to
+				// Buff ids replace those of earlier uses. Any id present ties this effect to
 				// BuffFxClear and BuffFxTimeRefresh events for that buff.
 				this.m_buffList.Add(buffIdList[l]);
 			}
@@ -679,9 +680,12 @@ public class AttackItemCtrl : MonoBehaviour
 		{
 			this.isPauseFrame = true;
 			this.HandlePause(true);
-			// Lifetime grows by the full pause duration, so a hit stop does not shorten the
-			// effect.
-			this.m_destroyTime += duration;
+			// A timed lifetime grows by the full pause duration, so a hit stop does not shorten
+			// the effect; a lifetime of -1 (no timed removal) stays.
+			if (-1f != this.m_destroyTime)
+			{
+				this.m_destroyTime += duration;
+			}
 		}
 	}
 
