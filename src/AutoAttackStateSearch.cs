@@ -133,9 +133,8 @@ public class AutoAttackStateSearch : AutoAttackState
                 if (monsterTarget != null && monsterTarget.m_monsterData.m_quality >= Constants.BOSS_MIN_QUALITY)
                 {
                     AutoAttackState.m_target = inDistanceList[i];
-                    // Returns the rotation found so far, not the boss direction; the caller faces
-                    // it anyway.
-                    return best_rotation;
+                    // Returns the boss direction; the caller faces it.
+                    return temp_rotation;
                 }
 
                 int temp_num = GetDirectionMonsterNum(self_pos, temp_rotation, inDistanceList);
@@ -152,6 +151,7 @@ public class AutoAttackStateSearch : AutoAttackState
                     if(temp_angle < min_enemy_angle)
                     {
                         AutoAttackState.m_target = inDistanceList[i];
+                        best_rotation = temp_rotation;
                         min_enemy_angle = temp_angle;
                     }
                 }
