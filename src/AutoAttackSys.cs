@@ -97,6 +97,7 @@ public class AutoAttackSys : ISystem
                     // 施放技能
                     es.AddEventNow(EEventType.UI_Msg_Attack, SkillMessageType.ReleaseSkillBtn, null);
                     AutoAttackStateAttack.m_isInSkillAction = false;
+                    m_hasChargetStart = false;
                 }
             }, useTime);
         });
