@@ -184,14 +184,14 @@ public class AwardItemSys : ISystem
         {
             for (int i = 0, count = _list.Count; i < count; i++)
             {
-                // The loop finds the latest opentime, but the method always returns 0.
+                // The loop finds the latest opentime, which the method returns.
                 if (_list[i].opentime > _result)
                 {
                     _result = _list[i].opentime;
                 }
             }
         }
-        return 0;
+        return _result;
     }
 
     /// <summary>
