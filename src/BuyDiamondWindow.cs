@@ -146,8 +146,8 @@ public class BuyDiamondWindow : WindowRoot
                 tortador.CSPworldBuyPower buy_req = new CSPworldBuyPower();
                 buy_req.is_fall = (int)0;
                 pkg.pworldBuyPower = buy_req;
-                // A package is built here but null is passed as the request body.
-                SendNetRequest(CS_CMD.CS_LOGIC_CMD_PWORLD_BUY_POWER, null, delegate(tortador.SCPackage msg)
+                // The built package is passed as the request body.
+                SendNetRequest(CS_CMD.CS_LOGIC_CMD_PWORLD_BUY_POWER, pkg, delegate(tortador.SCPackage msg)
                 {
                     WindowRoot.ShowTips(TextData.GetText(183007));
                     PlayPreSound();
