@@ -132,7 +132,7 @@ public class CAttCheckSys : ISystem
         int buffAtk = (int)attData.GetFloatAttributeValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.BuffEffect);
         info.base_atk = 0;
         info.buff_atk_value = buffAtk;
-        info.buff_atk_per = (int)attData.GetFloatAttributeValue(CreatureAttributeType.BuffDamageAdd, CreatureAttributeValueType.Total) * 100;
+        info.buff_atk_per = (int)(attData.GetFloatAttributeValue(CreatureAttributeType.BuffDamageAdd, CreatureAttributeValueType.Total) * 100);
         int baseAtk = (int)attData.GetFloatAttributeValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.Original);
         // list_atk is positional, with 17 slots, one per attack source, and zeros fill the unused
         // ones. Adding or removing a slot shifts every later one.
@@ -185,7 +185,7 @@ public class CAttCheckSys : ISystem
         {
             for (int i = 0; i < m_finishSendLs.Count; i++)
             {
-                if (m_finishSendLs[i].base_atk < info.base_atk)//最大的保留下来
+                if (m_finishSendLs[i].list_atk[0] < info.list_atk[0])//最大的保留下来
                 {
                     m_finishSendLs.RemoveAt(i);
                     m_finishSendLs.Add(info);
