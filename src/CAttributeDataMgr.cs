@@ -1226,9 +1226,9 @@ public class CAttributeDataMgr
 	
 	public static void AddAndInitSkillList(PlayerData playerData, EquipData main_weapon, EquipData off_weapon, List<SkillInfo> mainweaponSkills, List<SkillInfo> secondaryweaponSkills)
 	{
-		// main_weapon must not be null. The secondary weapon's skills are added only when that
+		// The set defaults to 1 when main_weapon is null. The secondary weapon's skills are added only when that
 		// weapon is available, using that weapon's own set.
-		int set = main_weapon.m_tableData.set;
+		int set = main_weapon != null ? main_weapon.m_tableData.set : 1;
 		playerData.m_skill_tree_list = new System.Collections.Generic.List<PSkillSys.PSkillTree>();
 		PSkillSys.Instance.InitSkillWithSkillList(playerData.m_skill_tree_list, mainweaponSkills, set);
 		if(EquipSys.CheckEquipAvailable(off_weapon))
