@@ -163,7 +163,7 @@ public class CAutoFocusTarget
 				}
 				else
 				{
-					result = null;
+					continue;
 				}
 			}
 			else if (num2 <= EquipSys.Instance.GetCurrentWeaponAttackDistance() && num2 < num)
