@@ -248,7 +248,7 @@ public class CBuffSys :  ISystem
 	
 	/// <summary>
 	/// Called when weapons change: drops the creature's buffs tied to weapon type `type`, or whose
-	/// damage type matches the weapon type now in use, and then removes pending buffs for the
+	/// damage type does not match the weapon type now in use, and then removes pending buffs for the
 	/// current main weapon set.
 	/// </summary>
 	public void HandleWeaponTypeBuff(int type, Creature creature)
@@ -262,7 +262,7 @@ public class CBuffSys :  ISystem
 				// Step back so the element that moved into slot i is still checked.
 				i--;
 			}
-			else if(data.m_carrierCreature == creature && CheckBuffSuitCurUseWeaponType(data, false))
+			else if(data.m_carrierCreature == creature && !CheckBuffSuitCurUseWeaponType(data, false))
 			{
 				RemoveCurrentBuff(data, false);
 				i--;
@@ -747,7 +747,7 @@ public class CBuffSys :  ISystem
 
 		for(int i = 0;i < m_efficientBuffList.Count;i++)
 		{
-			if(isInPeerless)
+			if(isInPeerless && m_efficientBuffList[i].m_buff.m_startTime != 0f)
 			{
 				// Pushing start time forward by each frame's delta keeps duration from running out
 				// while in peerless mode.
@@ -3299,7 +3299,7 @@ public class CBuffSys :  ISystem
 			if (buffObject.m_buffState)
 			{
 				// 百分比需要重新设置下
-				if (buffObject.m_buff.m_growUpType == (int)BuffAttributeChangeType.Percent)
+				if (buffObject.m_buff.m_effectValueType == (int)BuffValueType.Percent)
 				{
 					if (buffObject.m_buff.m_effectValueType == (int)BuffValueType.Percent)
 					{
@@ -3370,7 +3370,7 @@ public class CBuffSys :  ISystem
 				}
 				else
 				{
-					data.MinusAttrValue(type, CreatureAttributeValueType.BuffEffect, buffData.m_buff.m_buffEffectMiscValue[0], changeType, buffData.m_buff.m_id, buffData.m_fromCreature.m_rid, buffData.m_carrierCreature.m_rid);
+					data.MinusAttrValue(type, CreatureAttributeValueType.BuffEffect, buffData.m_buff.m_buffEffectMiscValue[0] * buffData.m_buff.m_skillLevel + buffData.m_buff.m_buffEffectMiscValue[1], changeType, buffData.m_buff.m_id, buffData.m_fromCreature.m_rid, buffData.m_carrierCreature.m_rid);
 				}
 
 				buffData.m_buffState = false;
@@ -4190,7 +4190,7 @@ public class CBuffSys :  ISystem
 				InitPlayerAttributPercent(buff, creatureData, CreatureAttributeType.BuffDamageAdd);
 				break;
 			//暴击率
-			case (int)BuffEffectIdType.BEIDT_CritValueRate:
+			case (int)BuffEffectIdType.BEIdT_ChangeCritRate:
 				InitPlayerAttributPercent(buff, creatureData, CreatureAttributeType.CritRate);
 				break;
 			//闪避率
@@ -4386,9 +4386,8 @@ public class CBuffSys :  ISystem
                 for (int i = 1; i <= tempCards[j].star_level; i++)
                 {
                     var resStar = (CardStar)ResourceSys.Instance.GetEntry<ResCardStarUpList>(new CardStarID(tempCards[j].id, i));
-                    // Card star skills are added to m_defaultAttributeBuff, not to the target list
-                    // used below.
-                    m_defaultAttributeBuff.AddRange(resStar.skill);
+                    // Card star skills are added to the target list used below.
+                    m_targetCreatureBuffList.AddRange(resStar.skill);
                 }
             }
         }
@@ -4810,9 +4809,8 @@ public class CBuffSys :  ISystem
         }
 
         List<BuffData> buffDatas = targetCreature.m_initBuffList;
-        // Walked forwards while RemoveCurrentBuff removes entries, so the next entry is skipped
-        // after each removal.
-        for (int i = 0; i < buffDatas.Count; i++)
+        // Walked backwards because RemoveCurrentBuff removes entries from this list.
+        for (int i = buffDatas.Count - 1; i >= 0; i--)
         {
             if (buffDatas[i].m_buff.m_buffkind == (int) BuffKind.BK_DEBUFF)
             {
