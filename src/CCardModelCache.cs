@@ -189,12 +189,15 @@ public class CCardModelCache
 
     public static void ClearAll()
     {
-        // Each card is cleared while still in the dictionary, so assets shared between cached
-        // cards are not removed here; UnloadUnusedAssets afterwards frees whatever is no longer
-        // referenced.
-        foreach (KeyValuePair<int, CCardCache> pair in m_cacheDic)
+        // Each card is taken out of the dictionary before it is cleared, so an asset shared between
+        // cached cards is removed with the last card that holds it; UnloadUnusedAssets afterwards
+        // frees whatever is no longer referenced.
+        List<int> ids = new List<int>(m_cacheDic.Keys);
+        foreach (int cardID in ids)
         {
-            ClearCardCache(pair.Value);
+            CCardCache card = m_cacheDic[cardID];
+            m_cacheDic.Remove(cardID);
+            ClearCardCache(card);
         }
         m_cacheDic.Clear();
         Resources.UnloadUnusedAssets();
