@@ -211,8 +211,8 @@ public partial class CCardSys : ISystem
                 m_selectCountryEnableCardDic.Add(country, new List<CCard>());
                 firstInit = true;
             }
-            // m_cardNumRefresh is a single flag, so a rebuild for one country clears it and other
-            // cached countries stay stale until the next change.
+            // m_cardNumRefresh is a single flag; every cached country is dropped when the owned
+            // list changes, so each one is rebuilt on its next lookup.
             if (firstInit || m_cardNumRefresh)
             {
                 m_selectCountryEnableCardDic[country].Clear();
@@ -836,6 +836,7 @@ public partial class CCardSys : ISystem
         }
         _enableCardList.Add(card);
         m_cardNumRefresh = true;
+        m_selectCountryEnableCardDic.Clear();
 
         if(card.m_wakeUpSort != 0 || card.m_wakeUpInputTime != 0)
         {
