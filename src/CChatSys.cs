@@ -253,8 +253,8 @@ public partial class CChatSys : ISystem
 
     private void InitPrivateChat()
     {
-        // When the file read fails, all_private_record stays null and nothing is restored.
-        // AddSaveFileData has no null check and relies on it being set.
+        // When the file read fails, all_private_record starts as an empty record set and nothing
+        // is restored. AddSaveFileData has no null check and relies on it being set.
         PrivateChatReadFile();
         if(all_private_record == null) return;
         for (int i = 0; i < all_private_record.record_private.Count; i++)
@@ -1366,7 +1366,7 @@ public partial class CChatSys : ISystem
             List<CChatSys.CGMMessageItem> deleteMsgList = new List<CChatSys.CGMMessageItem>();
             for (int i = 0; i < m_gmSystemMsgLisg.Count; i++)
             {
-                if (m_gmSystemMsgLisg[i].m_msg.time_end >= nCurrentTime && nCurrentTime >= m_gmSystemMsgLisg[i].m_msg.time_begin)
+                if (m_gmSystemMsgLisg[i].m_msg.time_end >= nCurrentTime && nCurrentTime >= m_gmSystemMsgLisg[i].m_msg.time_begin && m_gmSystemMsgLisg[i].m_msg.interval > 0)
                 {
                     if (m_gmSystemMsgLisg[i].m_lastTime == 0)
                     {
@@ -1517,8 +1517,8 @@ public partial class CChatSys : ISystem
     }
 
     /// <summary>
-    /// A missing file starts a new empty record set. A read error leaves all_private_record as it
-    /// was, possibly null.
+    /// A missing file starts a new empty record set. A read error also starts a new empty record
+    /// set.
     /// </summary>
     private void PrivateChatReadFile()
     {
@@ -1540,6 +1540,7 @@ public partial class CChatSys : ISystem
         catch (Exception e)
         {
             Debug.LogError(e.ToString());
+            all_private_record = new PrivateChatSave();
             return;
         }
     }
@@ -2159,7 +2160,9 @@ public partial class CChatSys : ISystem
             RTVoiceChatSys.Instance.SpeakerState = false;
         }
         m_playAudio.clip = AudioClip.Create("playRecordClip", outLen, 1, SAMPLES_RATE, false, false);
-        m_playAudio.clip.SetData(decodeBytes, 0);
+        float[] clipData = new float[outLen];
+        Array.Copy(decodeBytes, clipData, outLen);
+        m_playAudio.clip.SetData(clipData, 0);
         m_playAudio.mute = false;
         m_playAudio.Play();
     }
@@ -2702,13 +2705,16 @@ public partial class CChatSys : ISystem
 
     #region 位置链接
     /// <summary>
-    /// Expects "content=...map(x,z)..." once the link marker is removed. A missing part throws.
+    /// Expects "content=...map(x,z)..." once the link marker is removed. A missing part returns
+    /// the text without the marker.
     /// </summary>
     public string GetPosMsg(string msg_space)
     {
         string[] contents = msg_space.Replace(m_posLink, "").Split('=');//content和poslink字段
         string[] poss = contents[contents.Length - 1].Split('(');
+        if (poss.Length < 2) return msg_space.Replace(m_posLink, "");
         string[] posXZ = poss[1].Split(',');
+        if (posXZ.Length < 2) return msg_space.Replace(m_posLink, "");
         string[] posZ = posXZ[1].Split(')');
         string poslinks = TextData.GetText(EnumText.CHATSYS_POSLINK, poss[0], posXZ[0], posZ[0]);
         return TortaDorString.LinkString(contents[0], poslinks);

@@ -207,4 +207,18 @@ public class ChatTests
             StartRun.Stop(server);
         }
     }
+
+    /// <summary>
+    /// A message that holds the position link's marker but no place after it (a player may type the marker) shows
+    /// as its text without the marker: the receivers' chat reads it as a link only when "=", "(" and "," follow.
+    /// </summary>
+    [Fact]
+    public void AMessageWithTheLinkMarkerButNoPlaceShowsAsItsText()
+    {
+        CChatSys chat = new UnityEngine.GameObject("CChatSys").AddComponent<CChatSys>();
+
+        Assert.Equal("meet me there", chat.GetPosMsg("meet me" + CChatSys.m_posLink + " there"));
+        Assert.Equal("content=map(7", chat.GetPosMsg("content=map(7" + CChatSys.m_posLink));
+        UnityEngine.Object.Destroy(chat.gameObject);
+    }
 }
