@@ -171,8 +171,11 @@ public class CClothesSys : ISystem
             m_timeOut = msg.timeout;
             InitAvatarData((int)msg.avatar, msg.own, msg.unactive, msg.timeown);
         }
-        // Reads msg fields outside the null check, so a call with the default null argument
-        // reaches these lines with no message.
+        // A call with the default null argument keeps the existing data.
+        if (msg == null)
+        {
+            return;
+        }
         m_clothesGemLevel = msg.pos_lev;
         ReadWingStaticData();
         m_curWingExp = msg.wing_exp;
@@ -994,8 +997,9 @@ public class CClothesSys : ISystem
         }
         for (int i = 0; i < nextLevelInfo.strongcost.Count; i++)
         {
-            // Throws if a cost item is not in the bag, since num is read without a null check.
-            if (PackSys.CreateInstance().GetItemByID(nextLevelInfo.strongcost[i].id).num < nextLevelInfo.strongcost[i].num)
+            // A cost item that is not in the bag counts as not enough.
+            BagItem costItem = PackSys.CreateInstance().GetItemByID(nextLevelInfo.strongcost[i].id);
+            if (costItem == null || costItem.num < nextLevelInfo.strongcost[i].num)
             {
                 return false;
             }
@@ -1441,8 +1445,9 @@ public class CClothesSys : ISystem
         ResWingItem item = GameRoot.GetGameSystem<CClothesSys>().GetNextWingItem();
         if (item == null)
             return false;
-        // Throws if the cost item is not in the bag, since num is read without a null check.
-        if (PackSys.CreateInstance().GetItemByID(item.costid).num < item.neednum)
+        // A cost item that is not in the bag counts as not enough.
+        BagItem costItem = PackSys.CreateInstance().GetItemByID(item.costid);
+        if (costItem == null || costItem.num < item.neednum)
             return false;
         return true;
     }
