@@ -79,7 +79,7 @@ public class CCombo
 		if (m_nextAttackIndex != 0)
 		{
 			CCombo temp = CComboMgr.GetCombValue(m_id, m_nextAttackIndex, m_skill.m_level);
-			if (m_skill.m_level >= temp.m_triggerSkillLevel)//只有达到技能id基础上的要求，才可达到继续攻击的条件
+			if (temp != null && m_skill.m_level >= temp.m_triggerSkillLevel)//只有达到技能id基础上的要求，才可达到继续攻击的条件
 			{
 				m_nextAttack = temp;
 				m_totalTime += m_nextAttack.m_totalTime;
