@@ -72,6 +72,7 @@ public class CComboMgr
      static public void Reset()
     {
         m_comboDictionary.Clear();
+        m_hasInit = false;
 
         foreach (var pair in m_skillMap)
         {
