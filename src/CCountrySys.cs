@@ -2430,7 +2430,8 @@ public class CCountrySys : ISystem
             if (msg != null && msg.body != null && msg.body.countryWorkshopInfoRsp != null)
             {
                 countryWorkshop = msg.body.countryWorkshopInfoRsp;
-                onSend(msg);
+                if (onSend != null)
+                    onSend(msg);
             }
         });
     }
@@ -2461,7 +2462,8 @@ public class CCountrySys : ISystem
             {
                 DataEyeSys.Instance.onEventClick(DataEyeEvent_click.DataEye_CountryAccessoriesMake);
             }
-            onSend(msg);
+            if (onSend != null)
+                onSend(msg);
         });
     }
 
@@ -2474,7 +2476,8 @@ public class CCountrySys : ISystem
     {
         CNetSys.Instance.SendNetMsg(CS_CMD.CS_LOGIC_CMD_COUNTRY_COMPOSE_INFO, null, delegate(SCPackage msg)
         {
-            onSend(msg);
+            if (onSend != null)
+                onSend(msg);
         });
     }
 
@@ -2486,7 +2489,8 @@ public class CCountrySys : ISystem
     {
         CNetSys.Instance.SendNetMsg(CS_CMD.CS_LOGIC_CMD_COUNTRY_BUILDING_INFO, null, delegate(SCPackage msg)
         {
-            onSend(msg);
+            if (onSend != null)
+                onSend(msg);
         });
     }
 
