@@ -91,12 +91,14 @@ public class CCutSceneTimer : ISystem
                 CDebug.LogError(e.ToString());
             }
 
-            // A callback may have removed events, leaving index i beyond the list end.
-            if (i >= m_timerEventList.Count) // 在Callback中移除了 可能会引起溢出
+            // A callback may have removed events, so the event is looked up again before removal.
+            int idx = m_timerEventList.IndexOf(te);
+            if (idx < 0) // 在Callback中移除了 可能会引起溢出
             {
                 break;
             }
-            m_timerEventList.RemoveAt(i);
+            m_timerEventList.RemoveAt(idx);
+            i = idx;
         }
     }
 
