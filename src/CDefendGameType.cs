@@ -87,8 +87,8 @@ public class CDefendGameType : CBaseGameType
             m_curMonsterBornTime = GameRoot.m_gameTime;
             int maxPass = GameTargetManager.CreateInstance().GetMaxPass();
 
-            // Intermediate batches count down one refresh interval; on the last batch the timer
-            // shows what is left of the level limit, e.g. 300 - 5*30 = 150.
+            // Intermediate batches count down one refresh interval; on the last batch n the timer
+            // shows what is left of the level limit after n - 1 intervals, e.g. batch 6: 300 - 5*30 = 150.
             if (GameTargetManager.CreateInstance().GetMaxBatch(m_state.pass) != m_state.batch)
             {
                 GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_LevelLimitTime, m_refreshMonsterInterval, 1);
@@ -97,7 +97,7 @@ public class CDefendGameType : CBaseGameType
             {
                 int limitTime =
                     GameRoot.GetGameSystem<CFuBenSys>().getCurrentFightLevelData().m_timeLimit;
-                GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_LevelLimitTime,(float)(limitTime - m_state.batch * m_refreshMonsterInterval),0);
+                GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_LevelLimitTime,(float)(limitTime - (m_state.batch - 1) * m_refreshMonsterInterval),0);
             }
             HandleDelayApearDefendMonster(duration);
         }
