@@ -192,9 +192,9 @@ public class CDownLoadUpdateFile
 		}
 		catch (Exception){
 			// Any failure, including a 10000 ms timeout, ends as NETERROR, which the thread resets
-			// when the network returns.
+			// when the network returns; a failure caused by Stop closing the streams stays STOP.
 			CloseReq();
-			m_downLoadStatus = EnumDownLoadStatus.EDLS_NETERROR;
+			m_downLoadStatus = m_stop ? EnumDownLoadStatus.EDLS_STOP : EnumDownLoadStatus.EDLS_NETERROR;
 		}
 	}
 	
