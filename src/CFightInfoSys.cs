@@ -169,20 +169,22 @@ public class CFightInfoSys : ISystem
 		}
 		else 
 		{
+			bool found = false;
 			for(int i=0; i<m_finishLevelData.m_npcIDList.Count;i++)
 			{
 				if (m_finishLevelData.m_npcIDList[i].ID == id)
 				{
 					m_finishLevelData.m_npcIDList[i].hp = hp;
+					found = true;
 				}
-				else
-				{
-					NPCInfo npc = new NPCInfo();
-					npc.ID = id;
-					npc.hp = hp;
-					m_finishLevelData.m_npcIDList.Add(npc);
-				}
-			}			
+			}
+			if (!found)
+			{
+				NPCInfo npc = new NPCInfo();
+				npc.ID = id;
+				npc.hp = hp;
+				m_finishLevelData.m_npcIDList.Add(npc);
+			}
 		}
         CheckById(Constants.FuBenConditions.FUBEN_NPC_HP);
 	}
@@ -1067,12 +1069,12 @@ public class CFightInfoSys : ISystem
 
 				for (int i = 0; i < m_finishLevelData.m_npcIDList.Count; i++)
 				{
-					// The first NPC below the threshold removes the condition; a later NPC below
-					// it would then throw on the index lookup.
+					// The first NPC below the threshold removes the condition and ends the check.
 					if (m_finishLevelData.m_npcIDList[i].hp < int.Parse(levelInfo.m_levelCondition[conditionId[id] - 1].value))
 					{
 						EventSys.Instance.AddEventNow(EEventType.FuBenRefreshCondition, conditionId[id], false);
 						conditionId.Remove(id);
+						break;
 					}
 				}
 				break;
