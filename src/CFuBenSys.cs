@@ -1028,6 +1028,10 @@ public class CFuBenSys : ISystem
 				if (!_arrange_levelList[keyIndex][m_selectDiffcult].m_condition_finish[j])
 				{
 					_arrange_levelList[keyIndex][m_selectDiffcult].m_condition_finish[j] = statusData.m_condition_finish[j];
+					if (statusData.m_condition_finish[j])
+					{
+						stageStarNumChange = true;
+					}
 				}
 				tmp = tmp && _arrange_levelList[keyIndex][m_selectDiffcult].m_condition_finish[j];
 				if (statusData.m_condition_finish[j] && statusData.m_condition_finish[j] != _arrange_levelList[keyIndex][m_selectDiffcult].m_condition_finish[j])
@@ -1578,11 +1582,12 @@ public class CFuBenSys : ISystem
 	public int findMaxChapterIndexOfCustom()
 	{
         // While assets are still downloading, the reported chapter is capped at 2.
+        int maxChapter = _chapterList.Count;
         if (!DownLoadSys.Instance.CheckIsAssetsReady())
         {
-            return 2;
+            maxChapter = Math.Min(2, maxChapter);
         }
-		for (int j = _chapterList.Count - 1; j >= 0; j--)
+		for (int j = maxChapter - 1; j >= 0; j--)
 		{
 			if (_chapterList[j].m_limitLevel <= CAccMgr.Instance.Level)
 			{
