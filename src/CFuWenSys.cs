@@ -190,6 +190,7 @@ public class CFuWenSys : ISystem
             // Material items keep m_baseData null, so code that reads m_baseData must check for
             // null first.
             m_itemInfo = ResourceSys.Instance.GetEntry<zenrelin.ResItemsList>(id) as zenrelin.ResItem;
+            m_baseData = null;
             if (m_itemInfo != null && m_itemInfo.type != ((int)ITEM_TYPE.TYPE_MATERIAL))
             {
                 m_baseData = ObjectPool.PopObject<CFuWenBase>();
@@ -296,6 +297,7 @@ public class CFuWenSys : ISystem
         }
         public void Init(int holeIndex, int id = 0, int level = 0, int exp = 0, int caseID = 0, EquipPos pos = EquipPos.None)
         {
+            m_data = null;
             if (id != 0)
             {
                 m_data = new CFuWenData(id, level, exp, caseID, pos);
@@ -2084,6 +2086,8 @@ public class CFuWenSys : ISystem
                 AddItemToHoleMap(m_holeMap, item.pos, item.index, item.fuwen_id, item.level, item.exp, item.case_id);
             }
             //加载背包铭文信息
+            m_bagDataDic.Clear();
+            m_fuWenBagIDSortList.Clear();
             for (int i = 0; i < body.unequipInfo.Count; i++)
             {
                 tortador.fuwenPosInfo item = body.unequipInfo[i];
@@ -2638,12 +2642,11 @@ public class CFuWenSys : ISystem
         while (exp > 0)
         {
             levelData = GetResFuBenLevel(level);
-            // A level above the player's level stops the climb. One step is undone and its cost is
-            // added back to exp, so remainExp holds the exp that exceeds what the player's level
-            // allows. The end of the table just stops without undoing.
+            // The end of the table or a level above the player's level stops the climb. One step is
+            // undone and its cost is added back to exp, so remainExp holds the exp that exceeds
+            // what the table and the player's level allow.
             if (levelData == null || levelData.level > CAccMgr.Instance.Level)
             {
-                if (levelData == null) break;
                 level--;
                 levelData = GetResFuBenLevel(level);
                 maxExp = levelData.exp * ed.m_itemInfo.costc;
@@ -2763,7 +2766,7 @@ public class CFuWenSys : ISystem
     /// </summary>
     public bool CheckRedPoint(EquipPos pos)
     {
-        if (!EquipSys.Instance.CheckHasEquipInPos(pos))
+        if (!EquipSys.Instance.CheckHasEquipInPos(pos) || !m_holeMap.ContainsKey(pos))
         {
             return false;
         }
