@@ -56,8 +56,7 @@ public class CKingStatueCreature : CRTPVPPlayer
 
 		m_speed = 6.525f;
 
-        // The Avatar lookup below dereferences pData even when this call returns null, so the
-        // statue must already be registered in the king statue manager before Init runs.
+        // This call returns null when the statue is not yet registered in the king statue manager.
         CRTPVPPlayerData pData = KingStatueSys.Instance.m_kingStatueMgr.GetPlayerByRid(this.m_rid);
 
         if (pData != null)
@@ -65,9 +64,9 @@ public class CKingStatueCreature : CRTPVPPlayer
             m_fight = pData.Fight;
         }
 
-        // When the avatar entry is missing, Init returns early and the shadow node is left as it
-        // is.
-        if ((ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>(pData.Avatar) as zenrelin.ResAvatar) == null)
+        // When the player data or the avatar entry is missing, Init returns early and the shadow
+        // node is left as it is.
+        if (pData == null || (ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>(pData.Avatar) as zenrelin.ResAvatar) == null)
         {
             return;
         }
