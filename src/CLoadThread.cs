@@ -26,6 +26,9 @@ public class CLoadThread
 		if (m_isInRun)
 			return;
 
+		if (m_thread != null && m_thread.IsAlive)
+			m_thread.Join();
+
 		m_isInRun = true;
 		m_netCBDone = false;
 		m_quit = false;
