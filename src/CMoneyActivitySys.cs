@@ -352,7 +352,7 @@ public class CMoneyActivitySys : ISystem
                     TimerSys.Instance.AddTimerEventByLeftTime(() =>
                     {
                         GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_BeautyActivityMainWindowRefresh, m_activityType);
-                        GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_checkMainCityRedPoint, EnumFunctionID.Rescue, checkRedPointOfSouthNorth());
+                        GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_checkMainCityRedPoint, EnumFunctionID.Rescue, checkRedPointOfJiuMei());
                     }, cdTime);
                 }
                 break;
@@ -392,7 +392,7 @@ public class CMoneyActivitySys : ISystem
                     TimerSys.Instance.AddTimerEventByLeftTime(() =>
                     {
                         GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_BeautyActivityMainWindowRefresh, m_activityType);
-                        GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_checkMainCityRedPoint, EnumFunctionID.Rescue, checkRedPointOfSouthNorth());
+                        GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_checkMainCityRedPoint, EnumFunctionID.Rescue, checkRedPointOfJiuMei());
 
                     }, leftTime);
                 }
@@ -520,8 +520,8 @@ public class CMoneyActivitySys : ISystem
         return false;
     }
     /// <summary>
-    /// Events of the previous weekday run until 5 AM today. DayOfWeek gives Sunday as 0, so day 1
-    /// (Monday) maps back to 7.
+    /// Events of the previous weekday run until 5 AM today. Day 1 (Monday) maps back to 7, and
+    /// day 0 (Sunday, as DayOfWeek gives it) to 6.
     /// </summary>
     private bool checkLastDayFiveIsArrive(string containDays,int day,int hour)
     {
@@ -529,6 +529,10 @@ public class CMoneyActivitySys : ISystem
         if (day == 1)
         {
             lastDay = 7;
+        }
+        else if (day == 0)
+        {
+            lastDay = 6;
         }
         else
         {
