@@ -979,11 +979,12 @@ public class CNetSys : ISystem
     {
         tortador.CDLoginData clientData = new tortador.CDLoginData();
         clientData.zid = -1;
+        FileStream fs = null;
         try
         {
             // OpenOrCreate makes an empty file on first run. That zero length leaves the default
             // record with zid -1.
-            FileStream fs = new FileStream(Application.persistentDataPath + "/EncryloginEx.bytes", System.IO.FileMode.OpenOrCreate);
+            fs = new FileStream(Application.persistentDataPath + "/EncryloginEx.bytes", System.IO.FileMode.OpenOrCreate);
 
             if (fs.Length > 0)
             {
@@ -1003,6 +1004,13 @@ public class CNetSys : ISystem
         }
         catch (System.Exception)
         {
+        }
+        finally
+        {
+            if (fs != null)
+            {
+                fs.Close();
+            }
         }
 
         return clientData;
@@ -1304,6 +1312,11 @@ public class CNetSys : ISystem
         }, 10f);
         refreshLoginToken(delegate(bool conected, ulong UID)
         {
+            if (!conected)
+            {
+                m_showError = true;
+                return;
+            }
             // First entry, with no saved page or zid, asks for page-sized data starting at -1.
             // Otherwise a type-1 request asks for the saved zid's server only.
             if (m_stClientData.m_zPage <= 0 || m_stClientData.zid < 0) //第一次进入取当前zid所在页
@@ -1967,6 +1980,12 @@ public class CNetSys : ISystem
                    m_isPVPReconnect = false;
                    RealTimePVPSys.Instance.OnReconnect();
                    CCountryBorderPVPSys.Instance.NetReConnectReset();
+                   var replays = new List<ReConnectSucCallBack>(m_PVPreConnectSucCallBack.Values);
+                   m_PVPreConnectSucCallBack.Clear();
+                   foreach (var replay in replays)
+                   {
+                       replay();
+                   }
                }
            }
            else
@@ -3438,6 +3457,18 @@ public class CNetSys : ISystem
                 }
                 CTeamFuBenSys.TeamFubenPause(true);
                 TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.reconnect_ui_window, RessType.RT_Window, true, 0, "", null);
+            }
+            else if (!canAbandon)
+            {
+                string str = GetCMDString(msg.head.cmd, null, msg);
+
+                if (m_reConnectSucCallBack.ContainsKey(str) == false)
+                {
+                    m_reConnectSucCallBack.Add(str, delegate()
+                    {
+                        ReSendMsg(msg.head.seq);
+                    });
+                }
             }
         } else
         {
