@@ -174,7 +174,7 @@ public class NewPlayerGuideStepConditionClickButton : NewPlayerGuideStepConditio
         if (NewPlayerGuideSys.Instance.IsExecuteIDSpecial(m_ID))
         {
             Transform btn = NewPlayerGuideSys.Instance.GetSpecialBtn(m_ID, 2);
-            if (btn == null)
+            if (btn == null || NullUtil.IsNull(npgtd))
                 return false;
             return npgtd.GetStringParam(0) == btn.name;
         }
