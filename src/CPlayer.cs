@@ -12,6 +12,8 @@ public class CPlayer : Creature
 
     int m_invisibleSeq;
 
+    bool m_inSceneHandlerAdded;
+
     static PlayerData _selfInstance;
 
     static Transform trans;
@@ -115,12 +117,15 @@ public class CPlayer : Creature
 
             CAutoFocusTarget.m_friendIncludeSelfTarget.Add(this.gameObject);
 
-            // A new handler is added on each Init call and none is removed here, so repeated Init
-            // calls stack handlers.
-            GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.PlayerInScene, delegate (EEventType eventid, System.Object p1, System.Object p2)
+            // The handler is added once per component and removed in OnDestroy.
+            if (!m_inSceneHandlerAdded)
             {
-                Insecen();
-            });
+                m_inSceneHandlerAdded = true;
+                GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.PlayerInScene, delegate (EEventType eventid, System.Object p1, System.Object p2)
+                {
+                    Insecen();
+                });
+            }
 
             trans = base.transform;
             m_rid = CAccMgr.Instance.RID;
@@ -136,6 +141,10 @@ public class CPlayer : Creature
 
     void OnDestroy()
     {
+        if (EventSys.Instance != null)
+        {
+            EventSys.Instance.RemoveHander(this);
+        }
         base.OnDestroy();
     }
 
@@ -290,8 +299,11 @@ public class CPlayer : Creature
     public void OnPlayerInStealth()
     {
         // Must run before the swap. If it ran after, the snapshot would record the stealth shader
-        // as the "original".
-        InitRenderer();
+        // as the "original". While already stealthed, the existing snapshot is kept.
+        if (!m_isStealth)
+        {
+            InitRenderer();
+        }
         Shader stealth = Shader.Find("TortaDor/Charater-Stealth-Transparent");
         foreach (var kvp in m_startRenderDic)
         {
@@ -682,8 +694,8 @@ public class CPlayer : Creature
             && RealTimePVPSys.Instance != null
             && RealTimePVPSys.Instance.CheckIsRTPVPState())
         {
-            // ~NameToLayer inverts a layer index, not a layer bit mask.
-            bool ishappencrash = TortaDorTools.CheckHasCollider(m_currentTrans, 0.6f, ~LayerMask.NameToLayer("Ground"), "ColliderBox");
+            // The mask covers every layer except "Ground".
+            bool ishappencrash = TortaDorTools.CheckHasCollider(m_currentTrans, 0.6f, ~(1 << LayerMask.NameToLayer("Ground")), "ColliderBox");
             if (ishappencrash)
             {
                 m_currentTrans.position = m_playSkillStartPos;
@@ -707,7 +719,7 @@ public class CPlayer : Creature
         else if(GetSelfTransform() != null)
         {
             // 如果玩家有骑乘，取骑乘的位置
-            if (GetSelf().m_player.MountSo != null)
+            if (GetSelf().m_player != null && GetSelf().m_player.MountSo != null)
             {
                 return GetSelf().m_player.MountSo.transform.localPosition;
             }

@@ -875,7 +875,7 @@ public class PetSys : ISystem {
         // The pet is first placed one unit lower on each axis. If a collider is found within 1.5
         // units, it is moved back to the requested position.
         trans.position = pos - new Vector3(1, 1, 1);
-        if (TortaDorTools.CheckHasCollider(trans, 1.5f, ~LayerMask.NameToLayer("Ground"), "ColliderBox")) {
+        if (TortaDorTools.CheckHasCollider(trans, 1.5f, ~(1 << LayerMask.NameToLayer("Ground")), "ColliderBox")) {
             trans.position = pos;
         }
 

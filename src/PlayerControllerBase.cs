@@ -894,7 +894,7 @@ public class PlayerControllerBase : FightLogic
 
         CharacterController component = base.m_currentTrans.GetComponent<CharacterController>();
         float radius = component.radius;
-        bool hasCollider = TortaDorTools.CheckHasCollider(base.m_currentTrans, radius * 2f, ~LayerMask.NameToLayer("Ground"), "ColliderBox");
+        bool hasCollider = TortaDorTools.CheckHasCollider(base.m_currentTrans, radius * 2f, ~(1 << LayerMask.NameToLayer("Ground")), "ColliderBox");
         if (hasCollider)
         {
             return false;
@@ -920,7 +920,7 @@ public class PlayerControllerBase : FightLogic
                     {
                         Vector3 push = direction.normalized * (overlap + overlap > 1f ? 1.5f : 2f);
                         base.m_currentTrans.position += push;
-                        if (TortaDorTools.CheckHasCollider(base.m_currentTrans, radius * 2f, ~LayerMask.NameToLayer("Ground"), "ColliderBox"))
+                        if (TortaDorTools.CheckHasCollider(base.m_currentTrans, radius * 2f, ~(1 << LayerMask.NameToLayer("Ground")), "ColliderBox"))
                         {
                             base.m_currentTrans.position -= push;
                         }
@@ -929,7 +929,7 @@ public class PlayerControllerBase : FightLogic
                     {
                         Vector3 pushOffset = direction.normalized * (overlap + 0.5f);
                         base.m_currentTrans.position = collider.transform.position + pushOffset;
-                        if (TortaDorTools.CheckHasCollider(base.m_currentTrans, radius * 2f, ~LayerMask.NameToLayer("Ground"), "ColliderBox"))
+                        if (TortaDorTools.CheckHasCollider(base.m_currentTrans, radius * 2f, ~(1 << LayerMask.NameToLayer("Ground")), "ColliderBox"))
                         {
                             base.m_currentTrans.position = collider.transform.position - pushOffset;
                         }

@@ -109,7 +109,7 @@ public abstract class SceneObjectBehavior
         var resuslt = false;
         if (transform.gameObject.layer != LayerMask.NameToLayer("SkillIngoreBlock"))
         {
-            Collider[] arrayColiders = Physics.OverlapSphere(transform.position + transform.forward, 0.65f, ~LayerMask.NameToLayer("Ground"));
+            Collider[] arrayColiders = Physics.OverlapSphere(transform.position + transform.forward, 0.65f, ~(1 << LayerMask.NameToLayer("Ground")));
             for (int i = 0; i < arrayColiders.Length; ++i)
             {
                 if ((arrayColiders[i].transform).CompareTag("ColliderBox"))
