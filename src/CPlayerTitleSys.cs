@@ -339,7 +339,7 @@ public class CPlayerTitleSys : ISystem
     /// <summary>
     /// Returns true only for an unearned title whose condition is currently met; this drives the
     /// red dot. param_1 and param_2 mean different things per type:
-    /// SpecialStarNumAllEquipAchieveNum requires an exact count match, while the others use &gt;=.
+    /// the count-based types use &gt;=.
     /// Peerage never activates from the client.
     /// </summary>
     public bool CheckTitleDataCanActivate(CTitleData data)
@@ -388,7 +388,7 @@ public class CPlayerTitleSys : ISystem
     			result = false;
     			break;
     		case TitleType.SpecialStarNumAllEquipAchieveNum:
-    			result = EquipSys.Instance.GetReachSpecialStarNumEquipNum(data.m_resData.param_2) == data.m_resData.param_1;
+    			result = EquipSys.Instance.GetReachSpecialStarNumEquipNum(data.m_resData.param_2) >= data.m_resData.param_1;
     			break;
     	}
     	
@@ -634,10 +634,10 @@ public class CPlayerTitleSys : ISystem
     	// getTime reaches 259200.
     	if((title.m_resData.time * m_SecondPerDay - (curTime - title.m_getTime)) <= 0)
     	{
-    		// The attribute total is pushed before OnDisableLimitTimeTitle clears m_isGet, so the
-    		// sum passed here still includes the expiring title.
-    		CAttributeDataMgr.AddTitleAddAttr(CPlayer.GetSelf(), GetAllTitleAttr());
+    		// The attribute total is pushed after OnDisableLimitTimeTitle clears m_isGet, so the
+    		// sum passed here no longer includes the expiring title.
     		OnDisableLimitTimeTitle(tmpTitleID);
+    		CAttributeDataMgr.AddTitleAddAttr(CPlayer.GetSelf(), GetAllTitleAttr());
     		
     		// If the expired title was the equipped one, the player falls back to no title (ID 0).
     		// m_isOutTime tells the UI to show the expired-title text.
