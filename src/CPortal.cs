@@ -164,6 +164,15 @@ public class CPortal : TortaDorMonoBehaviour
         // For an object without CPlayer, only the effects play; no move or callback is scheduled.
         if (!CheckIsNeedToTransfer(gb))
         {
+            TimerSys.Instance.AddTimerEventByLeftTime(() =>
+            {
+                ResetImageEffect();
+                if ((null != gb) && (null != creature))
+                {
+                    creature.CreatureState = Creature.CreatureGameState.CGS_Idle;
+                }
+                m_isTranfering = false;
+            }, m_tranferNeedTime);
             return;
         }
         if (m_transferBeforeCallBack != null)
