@@ -181,8 +181,8 @@ public class CRTPVPPlayer : Creature
             m_fight = creatureGrapher.Fight;
         }
 
-		ResAvatar avatarResouce = ResourceSys.Instance.GetEntry<ResAvatarList>(creatureGrapher.Avatar) as ResAvatar;
-		if (null == avatarResouce)
+		ResAvatar avatarResouce = null != creatureGrapher ? ResourceSys.Instance.GetEntry<ResAvatarList>(creatureGrapher.Avatar) as ResAvatar : null;
+		if (null != creatureGrapher && null == avatarResouce)
 		{
 			return;
 		}
