@@ -958,9 +958,8 @@ public class CRTPVPPlayerData
     {
         m_player = player;
         m_playerController = ctr;
-        // This assigns m_rtPlayer, not the CPlayer passed in, so the controller gets the runtime
-        // player, which may still be null.
-        m_playerController.m_creature = m_rtPlayer;
+        // The controller is bound to the CPlayer passed in.
+        m_playerController.m_creature = m_player;
         m_gb = gb;
         m_createLoadingController.CurGB = gb;
         m_transferPoint = rmi;
