@@ -90,6 +90,10 @@ public class CRTPVPPlayerMgr
 	private void AddPlayerData(CRTPVPPlayerData pd, long rid)
 	{
 		TortaDorTools.PvpDebug(rid, pd.m_index);
+		foreach (List<long> groupRids in m_groupDic.Values)
+		{
+			groupRids.Remove(rid);
+		}
 		// A rid already present is fully removed first, so re-adding replaces its data instead of
 		// throwing on the duplicate dictionary key.
 		if (m_playerKeyList.Contains(rid))
@@ -483,14 +487,14 @@ public class CRTPVPPlayerMgr
 		{
 			for (int i = 0; i < kvp.Value.Count; i++)
 			{
-				// Only entries with a game object are taken, yet m_rtPlayer is added even when
-				// null, so for the local player the list can hold null.
+				// Only entries with a game object are taken; the local player's creature is
+				// m_player and everyone else's is m_rtPlayer.
 				if (m_playersDic.ContainsKey(kvp.Value[i])
 					&& m_playersDic[kvp.Value[i]].m_gb != null)
 				{
 					if (includeSafeArea || !m_playersDic[kvp.Value[i]].m_isInSafeArea)
 					{
-						creatures.Add(m_playersDic[kvp.Value[i]].m_rtPlayer);
+						creatures.Add(m_playersDic[kvp.Value[i]].m_isSelf ? m_playersDic[kvp.Value[i]].m_player as Creature : m_playersDic[kvp.Value[i]].m_rtPlayer);
 					}
 				}
 			}
