@@ -666,6 +666,7 @@ public partial class CSPackageBodyWrap
 		}
 
 		tortador.CSPackageBody obj = (tortador.CSPackageBody)o;
+		LuaScriptMgr.PushObject(L, null); // the body holds no chatTeam field
 		return 1;
 	}
 
