@@ -641,13 +641,12 @@ public class CSendFlowersSys : ISystem
         {
             m_sortFlowersItemList.Add(m_recv_flower_Info1[j]);
         }
-        // Only one entry is removed, so 32 or more inputs still leave more than 30 in the list.
+        // One entry is chosen and removed here; any further excess is trimmed from the end below.
         if (m_sortFlowersItemList.Count > 30)
         {
-            if (m_recv_flower_Info1.Count > 0)
+            if (m_recv_flower_Info1.Count > 0 && UnClickFlower.Count > 0)
             {
-                // Reads the last unclicked item without a count check, so it throws when every
-                // gift has been clicked.
+                // Compares the last unclicked item with the last clicked one.
                 if (UnClickFlower[UnClickFlower.Count - 1].time > m_recv_flower_Info1[m_recv_flower_Info1.Count - 1].time)
                 {
                     m_sortFlowersItemList.RemoveAt(29);
@@ -661,6 +660,10 @@ public class CSendFlowersSys : ISystem
             {
                 m_sortFlowersItemList.RemoveAt(29);
             }
+        }
+        if (m_sortFlowersItemList.Count > 30)
+        {
+            m_sortFlowersItemList.RemoveRange(30, m_sortFlowersItemList.Count - 30);
         }
     }
 

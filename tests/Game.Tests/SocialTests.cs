@@ -495,4 +495,26 @@ public class SocialTests
             StartRun.Stop(server);
         }
     }
+
+    /// <summary>
+    /// A flower record of more than 30 gifts, every one already thanked, is cut to 30 with the latest first when the
+    /// server's data comes in (the cut looked for an unthanked gift and threw, and took off only one).
+    /// </summary>
+    [Fact]
+    public void AFlowerRecordOfMoreThanThirtyThankedGiftsIsCutToThirty()
+    {
+        CSendFlowersSys flowers = new UnityEngine.GameObject("CSendFlowersSys").AddComponent<CSendFlowersSys>();
+        tortador.SCSendflowersDataRsp data = new tortador.SCSendflowersDataRsp();
+        for (int i = 0; i < 32; i++)
+        {
+            data.recv_flowers.Add(new tortador.FlowerRecvInfo { flower_id = 1, time = 1000 + i, rebase = 1 });
+        }
+
+        flowers.SaveNetFlowersData(data);
+
+        System.Collections.Generic.List<tortador.FlowerRecvInfo> kept = flowers.getSortFlowerItemList();
+        Assert.Equal(30, kept.Count);
+        Assert.Equal(1031, kept[0].time);
+        UnityEngine.Object.Destroy(flowers.gameObject);
+    }
 }
