@@ -234,6 +234,7 @@ public class CSkill
 		}
 
         //技能释放时候的时间慢放
+		m_bulletTime = null;
 		if (disPlayRes.BulletTime.Last != 0)
 		{
 			m_bulletTime = new BulletTime(disPlayRes.BulletTime);
