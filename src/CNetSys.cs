@@ -1991,6 +1991,11 @@ public class CNetSys : ISystem
            else
            {
                m_stPVPNetState.InputData(DNetSysInputPVPDisconnected);
+               // A failed connect is reported to the caller's connect callback with false.
+               if (m_PVPConnectedCallBack != null)
+               {
+                   m_PVPConnectedCallBack(false, 0);
+               }
            }
        },
        PVPRecvPack, GetPVPConnectReq());

@@ -345,12 +345,16 @@ public class CSoloPvpSys : ISystem
         m_isWaitState = false;
         m_isBattleBegin = false;
         // The result handler is registered through the connect call. StartFight runs only when the
-        // connection succeeds; on failure m_isInFight stays true.
+        // connection succeeds; on failure m_isInFight is cleared again.
         RealTimePVPSys.Instance.CreateConnect(ip, port, delegate(bool isConnected)
             {
                 if (isConnected)
                 {
                     StartFight(bi, di, selfInviter);
+                }
+                else
+                {
+                    m_isInFight = false;
                 }
             }, RegPvpNetMsg);
     }
