@@ -17,10 +17,10 @@ public class CTrapCreature : Creature {
         m_isStandUp = false;
         m_isDie = false;
 
-        // Clearing first keeps lists from a previous use of this component when the monster data
-        // has none.
-        m_buffTriggerList.Clear();
-        m_dropTrapId.Clear();
+        // New empty lists replace those of a previous use of this component, so none carry over
+        // when the monster data has none; the monster data's own lists are left as they are.
+        m_buffTriggerList = new List<int>();
+        m_dropTrapId = new List<int>();
 
         m_type = type;
         
