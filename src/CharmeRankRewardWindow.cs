@@ -125,8 +125,8 @@ public class CharmeRankRewardWindow : WindowRoot
             return;
         }
 
-        // Builds a rank-range note. With neighbouring tier ids 10 and 20 it reads "9-20", taking
-        // the previous id minus one as the start.
+        // Builds a rank-range note. With neighbouring tier ids 10 and 20 it reads "11-20", taking
+        // the previous id plus one as the start.
         str = str + "(" + TextData.GetText(400263);
         // Index 0 is only reached through tier 1 here, so the index - 1 lookups below are not used
         // for the first entry.
@@ -149,7 +149,7 @@ public class CharmeRankRewardWindow : WindowRoot
             }
             else
             {
-                str = str + (rankList[index - 1] - 1) + "-" + rankList[index] + TextData.GetText(400264) + ")";
+                str = str + (rankList[index - 1] + 1) + "-" + rankList[index] + TextData.GetText(400264) + ")";
             }
         }
         SetLabel(trans, str);
