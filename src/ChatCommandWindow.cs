@@ -125,6 +125,9 @@ public class ChatCommandWindow : WindowRoot
     private void SetCommanderInfo()
     {
         SetActive(m_hostRoot, false);
+        SetActive(m_spoker_1, true);
+        SetActive(m_spoker_2, true);
+        SetActive(m_commander, true);
         for (int i = 0; i < 3; ++i)
         {
             RefreshCommander(i);
