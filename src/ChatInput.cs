@@ -885,6 +885,7 @@ public class ChatInput : ChatInputBase
                 {
                     SetInputType(GetLastInputType());
                 }
+                m_lastChatType = type;
             }
             TortaDorUITools.SetActive(btn_record, true);
             TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.chat_command_ui_window, false);
