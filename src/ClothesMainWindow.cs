@@ -98,7 +98,10 @@ public class ClothesMainWindow : TopBarRoot
 				csgl.Clear ();
 				showItemIndex = 0;
 				csgl.Add (new CScrollGet (0, m_clothesDic.Count, null));
-				m_scrollView.GetScrollView (csgl, false);
+				if (m_scrollView != null)
+				{
+					m_scrollView.GetScrollView (csgl, false);
+				}
 			}
 		});
 
