@@ -93,9 +93,10 @@ public class CombainWindow : WindowRoot
                     for (int i = 0; i < compose.cost.Count; i++)
                     {
                         BagItem item = PackSys.CreateInstance().GetItemByID(compose.cost[i].id);
-                        // Each material is checked against the total for the chosen batch count;
-                        // the first one short stops the request, with gold getting its own prompt.
-                        if (compose.cost[i].num * m_curNum > item.num)
+                        // Each material is checked against the total for the chosen batch count, one
+                        // at least (a count of 0 is refused too); the first one short stops the
+                        // request, with gold getting its own prompt.
+                        if (compose.cost[i].num * Math.Max(m_curNum, 1) > item.num)
                         {
                             if (compose.cost[i].id != (int)ConstantsData.GetValue(EnumConstants.EC_CoinID))//金币不足用另外的弹出窗口
                                 ShowTips("[f51414]" + TextData.GetText(EnumText.ET_WS_NOTMETIAL));
@@ -265,8 +266,8 @@ public class CombainWindow : WindowRoot
             for (int i = 0; i < compositem.cost.Count; i++)
             {
                 // Only entries with a positive count and an id other than 100000 count toward the
-                // visible input slots; every entry, including that id, still limits m_maxNum
-                // below.
+                // visible input slots; every entry with a positive count, including that id,
+                // still limits m_maxNum below.
                 if (compositem.cost[i].num > 0 && compositem.cost[i].id != 100000)
                 {
                     cost_count++;
@@ -276,7 +277,7 @@ public class CombainWindow : WindowRoot
                 // Integer division gives whole batches per material: owning 7 with a cost of 3
                 // yields 2, and taking the minimum across materials makes the scarcest one the cap
                 // on m_maxNum.
-                item_num = item_num / compositem.cost[i].num;
+                item_num = compositem.cost[i].num > 0 ? item_num / compositem.cost[i].num : int.MaxValue;
                 max_num = Math.Min(max_num, item_num);
             }
             m_maxNum = max_num;

@@ -81,18 +81,18 @@ public class BagTests
         Bag(screens[6], 7, 5, 0, 1120);
 
         // The fragments (now first): 7 make two Blade Cores at 3 each (100 coins each); with 1 left none can be
-        // made, and the server refuses the combine.
+        // made, and the window refuses the combine with its tip, asking nothing of the server.
         Assert.Contains("  label label_value_center: 1/2\n", Window(screens[6], "Combain_ui_window"));
         Bag(screens[7], 2, 1, 5, 1020);
         Assert.Contains("  label label_value_center: 0/0\n", Window(screens[7], "Combain_ui_window"));
         Assert.Equal("", Window(screens[7], "error_ui_window"));
-        Assert.Contains("  label content: Not enough items\n", Window(screens[8], "error_ui_window"));
+        Assert.Contains("  label txt_info: [f51414]Not enough materials\n", Window(screens[8], "tips_ui_window"));
         Bag(screens[8], 2, 1, 5, 1020);
 
         Assert.Contains("bag: Ann sold 2 of 200001, coins 1020", log);
         Assert.Contains("bag: Ann used 1 of gift 300001", log);
         Assert.Contains("bag: Ann combined 2 of 200102", log);
-        Assert.Contains("bag: Ann cannot combine 0 of 200102", log);
+        Assert.DoesNotContain("bag: Ann cannot combine", log);
     }
 
     /// <summary>
