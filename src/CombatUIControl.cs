@@ -1933,15 +1933,15 @@ public class CombatUIControl
 			}
 			else if ((CCardSys.Instance != null && CCardSys.Instance.GetCanCallCardLs(PVPTeam.self).Count == 0) || GameState.GetGameType() == GameType.TYPE_GuildWarBattle || (RealTimePVPSys.Instance != null && RealTimePVPSys.Instance.CheckIsSolo()))
 			{
-				if (!this.m_cdGrayActiveList.Contains(this.m_skill4Root))
+				if (!this.m_cdGrayActiveList.Contains(this.m_skill4Btn))
 				{
 					this.SetGray(this.m_skill4Btn, true, false, false, string.Empty);
-					this.m_cdGrayActiveList.Remove(this.m_skill4Btn);
+					this.m_cdGrayActiveList.Add(this.m_skill4Btn);
 				}
 				if (!this.m_cdGrayActiveList.Contains(this.m_skill9Btn))
 				{
 					this.SetGray(this.m_skill9Btn, true, false, false, string.Empty);
-					this.m_cdGrayActiveList.Remove(this.m_skill9Btn);
+					this.m_cdGrayActiveList.Add(this.m_skill9Btn);
 				}
 				this.m_isCanCallCard = false;
 				this.SetClickable(this.m_skill4Root, false);
@@ -1950,10 +1950,10 @@ public class CombatUIControl
 			else
 			{
 				this.m_isCanCallCard = true;
-				if (this.m_cdGrayActiveList.Contains(this.m_skill4Root))
+				if (this.m_cdGrayActiveList.Contains(this.m_skill4Btn))
 				{
 					this.SetGray(this.m_skill4Btn, false, false, false, string.Empty);
-					this.m_cdGrayActiveList.Remove(this.m_skill4Root);
+					this.m_cdGrayActiveList.Remove(this.m_skill4Btn);
 				}
 				if (this.m_cdGrayActiveList.Contains(this.m_skill9Btn))
 				{
