@@ -98,8 +98,8 @@ public class CommonAnimatorController{
 	}
 	
 	/// <summary>
-	/// Removes every banner model under BannerPos and every tracked wing effect. The list is not
-	/// cleared here, so its entries point at destroyed objects until ShowWingFX clears it.
+	/// Removes every banner model under BannerPos and every tracked wing effect, then clears the
+	/// list.
 	/// </summary>
 	private void HideWing()
 	{
@@ -113,6 +113,7 @@ public class CommonAnimatorController{
         {
             ResourceAdaptImp.Instance.Destroy(RessType.RT_SkillItem, m_wingFxTransList[i].gameObject, m_parentMgr);
         }
+        m_wingFxTransList.Clear();
 	}
 	
 	/// <summary>
