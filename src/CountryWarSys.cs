@@ -158,9 +158,8 @@ public class CountryWarSys : ISystem
     public bool CheckCountryCreatureDependence(int selfID, int deathID)
     {
         zenrelin.ResCWarGuard resCWarGuard = GetResCWarGuard(selfID);
-        // The lock list is checked for selfID, not deathID, so deathID has no effect on the
-        // result.
-        if (resCWarGuard != null && resCWarGuard.@lock.Contains(selfID))
+        // The lock list is checked for deathID, the creature that just died.
+        if (resCWarGuard != null && resCWarGuard.@lock.Contains(deathID))
         {
             return true;
         }
