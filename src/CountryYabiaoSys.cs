@@ -40,6 +40,11 @@ public class CountryYaBiaoSys : ISystem
                 }
             }
         }
+        if (resList == null)
+        {
+            timeSec = 0;
+            return null;
+        }
         // After the last departure of the day it wraps to the first one tomorrow: its time plus
         // the seconds left until midnight.
         timeSec = (int)UnityEngine.Time.realtimeSinceStartup + resList[0].time + (86400 - nowSec);
@@ -137,6 +142,7 @@ public class CountryYaBiaoSys : ISystem
         base.Reset();
         m_hasPullData = false;
         m_data = null;
+        _carData = null;
         m_lastCarId = 0;
         m_checkTime = -3f;
     }
@@ -341,6 +347,10 @@ public class CountryYaBiaoSys : ISystem
         if (msg.body.escortUserNotify != null)
         {
             m_data = msg.body.escortUserNotify;
+            if (_carData != null && _carData.m_uid != m_data.car_id)
+            {
+                _carData = null;
+            }
             if (m_data.car_id != 0)
             {
                 m_lastCarId = m_data.car_id;
