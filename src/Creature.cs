@@ -625,7 +625,8 @@ public class Creature : TortaDorMonoBehaviour
 					m_fightLogic.ClearAttack(false);
 				}
 				CreatureState = CreatureGameState.CGS_Dizziness;
-				m_fightLogic.ClearMeshDisappear();
+				if (m_fightLogic != null)
+					m_fightLogic.ClearMeshDisappear();
 			}
 		}
 	}
@@ -657,7 +658,8 @@ public class Creature : TortaDorMonoBehaviour
                     m_fightLogic.ClearAttack(false);
                 }
                 CreatureState = CreatureGameState.CGS_Frozen;
-                m_fightLogic.ClearMeshDisappear();
+                if (m_fightLogic != null)
+                    m_fightLogic.ClearMeshDisappear();
             }
         }
     }
@@ -1109,7 +1111,7 @@ public class Creature : TortaDorMonoBehaviour
                     {
                         pos.y = m_stropEndObj.transform.position.y;
                     }
-                    m_currentTrans.localPosition = pos;
+                    m_currentTrans.position = pos;
                 }
                 else
                 {
@@ -1760,7 +1762,6 @@ public class Creature : TortaDorMonoBehaviour
         if (m_creatureData.m_currentHP <= 0
             && !RealTimePVPSys.Instance.CheckIsRTPVPState() 
             && !HandleResubuff()
-            && m_resurrectBuffNum == 0
         )
         {
             HandleDeath();
@@ -4200,9 +4201,8 @@ public class Creature : TortaDorMonoBehaviour
         for (int i = 0; i < m_initBuffList.Count; ++i)
         {
             BuffData buffObj = m_initBuffList[i];
-            // Returns at the first buff without the online condition, so buffs after it are not
-            // checked.
-            if (!CBuffSys.Instance.IsInCondition(buffObj.m_buff.mConditions, (int)CBuffSys.CBuffConditionType.CBCT_OnLine, this)) return;
+            // Buffs without the online condition are skipped.
+            if (!CBuffSys.Instance.IsInCondition(buffObj.m_buff.mConditions, (int)CBuffSys.CBuffConditionType.CBCT_OnLine, this)) continue;
             AddTriggerTempBuff(buffObj, this, this, this, this);
         }
     }
