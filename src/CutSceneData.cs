@@ -190,9 +190,8 @@ public class CutSceneData
     public List<CutSceneStoryboardData> m_storyboardData;
     public CutSceneData()
     {
-        // m_startTime is still 0 here, so the start is stored as the absolute game time scaled by
-        // 10.
-        m_startTime = GetCurTime();
+        // The start is stored as the unscaled game time, in the same units GetCurTime subtracts.
+        m_startTime = (int)GameRoot.m_gameTime;
         m_storyboardData = new List<CutSceneStoryboardData>();
     }
 
