@@ -1159,6 +1159,8 @@ public class CutSceneSys: ISystem
             }
         };
 
+        m_loadfxList.Add(m_suduxian_02);
+
         CutSceneStoryboardEvent sbe_3_16 = new CutSceneStoryboardEvent(index);
         sbe_3_16.m_td = new CutSceneTriggerData_BoxCollider("dian6");
         CutSceneMonsterData cmd_4 = new CutSceneMonsterData(
@@ -3300,6 +3302,10 @@ public class CutSceneSys: ISystem
                 return false;
             }
             go = AddMonsterObject(md.m_id, md.m_lv, md.m_type, md.m_talkID, md.m_resName, md.m_goName, md.m_parentName, md.m_pos, md.m_rot, md.m_scale);
+            if(go == null)
+            {
+                return false;
+            }
         }
 
         // A cached object that is later destroyed stays in m_gos. Unity then compares it as null,
