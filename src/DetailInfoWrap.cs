@@ -16,7 +16,7 @@ public class DetailInfoWrap
     /// <summary>
     /// Each entry maps a Lua-visible name to its getter and setter. A null setter makes the field
     /// read-only from scripts. Here that covers cards, team, the four weapon-skill lists,
-    /// new_equips, shipin, allAvatars, fuwenInfo and avatar_own. Only names listed here can be
+    /// new_equips, shipin, allAvatars, pet, fuwenInfo and avatar_own. Only names listed here can be
     /// reached by scripts, whatever getters exist below.
     /// </summary>
     static LuaField[] fields = new LuaField[]
@@ -37,6 +37,7 @@ public class DetailInfoWrap
         new LuaField("new_equips", get_new_equips, null),
         new LuaField("shipin", get_shipin, null),
         new LuaField("allAvatars", get_allAvatars, null),
+        new LuaField("pet", get_pet, null),
         new LuaField("fuwenInfo", get_fuwenInfo, null),
         new LuaField("titleInfo", get_titleInfo, set_titleInfo),
         new LuaField("battleInfo", get_battleInfo, set_battleInfo),
