@@ -796,6 +796,12 @@ public partial class DiamondChargeWindow : TopBarRoot
                 case "btn_inquiry1":
                     TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.ChargeInquiry_ui_window);
                     break;
+                case "btn1":
+                    RefreshTab(1);
+                    break;
+                case "btn2":
+                    RefreshTab(2);
+                    break;
                 case "btn3":
                     RefreshTab(3);
                     break;
