@@ -2613,6 +2613,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
         }
         m_UICtrl.UpdateCommon();
         UpdatePickupPopup();
+        UpdateMonsterChat();
         UpdateCD();
     }
 
@@ -3298,6 +3299,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
         {
             //查找第一个/e
             int needLength = needComputePart.IndexOf("/e");
+            bool matched = false;
             for (int iii = 0; iii < m_emotionIdList.Count; iii++)
             {
                 string emotionIdStr = m_emotionIdList[iii];
@@ -3418,8 +3420,14 @@ public class DradeRaZhuangWindow : SceneBaseWindow
                     // continues after this code.
                     hadComputePart = hadComputePart + "    ";
                     needComputePart = getTwoSplitStringOfLast(needComputePart, emotionIdStr);
+                    matched = true;
                     break;
                 }
+            }
+            if (!matched)
+            {
+                hadComputePart = hadComputePart + needComputePart.Substring(0, needLength + 2);
+                needComputePart = needComputePart.Substring(needLength + 2);
             }
         }
 
