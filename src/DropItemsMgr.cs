@@ -193,7 +193,7 @@ public class DropItemsMgr : ISystem
             {
                 // Custom and advance each get an equal share of ItemTotalNum divided by the number
                 // of qualities present, and bosses get the remainder. Without a boss, the
-                // remainder is never assigned to any list.
+                // remainder goes to the last quality present.
                 m_BeautyCustomDropTotalNum = ItemTotalNum / m_BeautyRatioNum;
             }
             if (m_advanceNum != 0)
@@ -203,6 +203,14 @@ public class DropItemsMgr : ISystem
             if (m_bossNum != 0)
             {
                 m_BeautyBossDropTotalNum = ItemTotalNum - m_BeautyCustomDropTotalNum - m_BeautyAdvanceDropTotalNum;
+            }
+            else if (m_advanceNum != 0)
+            {
+                m_BeautyAdvanceDropTotalNum = ItemTotalNum - m_BeautyCustomDropTotalNum;
+            }
+            else if (m_customNum != 0)
+            {
+                m_BeautyCustomDropTotalNum = ItemTotalNum;
             }
 
             //选出带精和普物品
@@ -1042,10 +1050,10 @@ public class DropItemsMgr : ISystem
                 RateDropItem temp_item = drops[i];
                 if (temp_item.numFix > 0)
                 {
-                    // Like DoRateDrop, this changes the shared table entry in place, so repeated
-                    // drops build on the last adjusted amount.
+                    // Like DoRateDrop, this adjusts a copy, so the shared table entry keeps its
+                    // amount.
                     float fix = (m_random.random(2)*2-1) * 0.05f * temp_item.num;
-                    temp_item.num += (int)fix;
+                    temp_item = NewShowitem(temp_item.id, temp_item.num + (int)fix);
                 }
 
                 if (temp_item.id == 100000) //gold
@@ -1096,9 +1104,8 @@ public class DropItemsMgr : ISystem
                     // random(2)*2-1 picks -1 or +1, so a fixed ±5% of num is applied, truncated
                     // toward zero; e.g. num 100 becomes 95 or 105.
                     float fix = (m_random.random(2) * 2 - 1) * 0.05f * item.num;
-                    // This adds to the table entry itself, because the item is not copied, so with
-                    // numFix set the quantity keeps drifting each time it drops.
-                    item.num += (int)fix;
+                    // The adjusted amount goes on a copy, so the table entry keeps its quantity.
+                    item = NewShowitem(item.id, item.num + (int)fix);
                 }
 
                 if (item.id == 100000) //gold
@@ -1349,9 +1356,8 @@ public class DropItemsMgr : ISystem
             }
         }
 
-        // Returns the planned total, not the amount actually assigned, so HandleValueDrop
-        // subtracts the planned share even when num is zero and nothing was placed in the
-        // dictionary.
-        return totalNum;
+        // Returns the planned total when there is at least one monster to place it on, and 0
+        // otherwise, so HandleValueDrop does not subtract a share that was never placed.
+        return num > 0 ? totalNum : 0;
     }
 }
