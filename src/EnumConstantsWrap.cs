@@ -221,7 +221,7 @@ public class EnumConstantsWrap
         new LuaEnum("GuildPeachPartyPerEatTime", EnumConstants.GuildPeachPartyPerEatTime),
         new LuaEnum("GuildPeachPartyLastTime", EnumConstants.GuildPeachPartyLastTime),
         new LuaEnum("PrimaryPeachPartyExpCount", EnumConstants.PrimaryPeachPartyExpCount),
-        new LuaEnum("MediumPeachPartyExpCount", EnumConstants.PrimaryPeachPartyExpCount),
+        new LuaEnum("MediumPeachPartyExpCount", EnumConstants.MediumPeachPartyExpCount),
         new LuaEnum("AdvancePeachPartyExpCount", EnumConstants.AdvancePeachPartyExpCount),
         new LuaEnum("PrimaryPeachPartyDiamond", EnumConstants.PrimaryPeachPartyDiamond),
         new LuaEnum("MediumPeachPartyDiamond", EnumConstants.MediumPeachPartyDiamond),
