@@ -74,6 +74,7 @@ public class EnumFunctionIDWrap
         new LuaEnum("GuildPeachParty", EnumFunctionID.GuildPeachParty),
         new LuaEnum("Country", EnumFunctionID.Country),
         new LuaEnum("DailyActivity", EnumFunctionID.DailyActivity),
+        new LuaEnum("Team", EnumFunctionID.Team),
         new LuaEnum("Max", EnumFunctionID.Max),
         new LuaEnum("CGG_BELOW", EnumFunctionID.CGG_BELOW),
         new LuaEnum("MeiliWorship", EnumFunctionID.MeiliWorship),
