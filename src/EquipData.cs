@@ -510,10 +510,10 @@ public class EquipData
 		// The copied score is overwritten by CalcScore below.
 		m_score = ed.m_score;
 
-		_m_baseAttr = new EquipAttribute(ed.m_baseAttr);
-		_m_strengthAttr = new EquipAttribute(ed.m_strengthAttr);
-		_m_totalAttr = new EquipAttribute(ed.m_totalAttr);
-		_m_awakeAttr = new EquipAttribute(ed.m_awakeAttr);
+		_m_baseAttr = ed.m_baseAttr == null ? new EquipAttribute() : new EquipAttribute(ed.m_baseAttr);
+		_m_strengthAttr = ed.m_strengthAttr == null ? new EquipAttribute() : new EquipAttribute(ed.m_strengthAttr);
+		_m_totalAttr = ed.m_totalAttr == null ? new EquipAttribute() : new EquipAttribute(ed.m_totalAttr);
+		_m_awakeAttr = ed.m_awakeAttr == null ? new EquipAttribute() : new EquipAttribute(ed.m_awakeAttr);
 		_m_advAttr = new EquipAttribute();//成长属性
 		_m_totalAttrNoAdv = new EquipAttribute();//不带成长总属性
 
