@@ -370,8 +370,8 @@ public class EquipDescribWindow : WindowRoot
         {
             Transform temp = m_itemTracTransList[i];
             temp.gameObject.name = "item" + (i + 1);
-            // Relies on the scroll view returning no more cells than m_pathItemLs holds.
-            ResItem item = m_pathItemLs[i];
+            // Cells past the end of m_pathItemLs, which can shrink while this waits, are skipped.
+            ResItem item = i < m_pathItemLs.Count ? m_pathItemLs[i] : null;
             if (item != null)
             {
                 SetActive(temp, true);
@@ -1063,6 +1063,10 @@ public class EquipDescribWindow : WindowRoot
     /// </summary>
     private void HandleBackBtn()
     {
+        if (m_pathRoot <= 0)
+        {
+            return;
+        }
         SetActive(rightTrans, true);
         SetActive(GetTrans("firstrow"), false);
         // tempItem is not used after this line.
