@@ -454,7 +454,7 @@ public class EquipSys : ISystem {
         for (int i = 1; i <= (int)EquipPos.SecondaryWeapon; ++i)
         {
             if (!m_equipDatas.ContainsKey(i))
-                AddEquipedEquip(0, i, 0, 1, PROMONTION_INIT_RATES, 0);
+                AddEquipedEquip(0, i, 0, 0, PROMONTION_INIT_LEVEL, PROMONTION_INIT_RATES, 0);
         }
 
         if (m_activedWeapons == null)
@@ -907,8 +907,8 @@ public class EquipSys : ISystem {
         int secondaryScore = 0;
         if (secondaryWeapon != null && CheckEquipAvailable(secondaryWeapon))
             secondaryScore = secondaryWeapon.m_score;
-        // This assumes m_equipDatas[0] exists, which OnReqEquipData ensures. Unlike
-        // AddNeedRemindEquip, this path does not create m_remindEquipDatas.
+        // This assumes m_equipDatas[0] exists, which OnReqEquipData ensures. Like
+        // AddNeedRemindEquip, this path creates m_remindEquipDatas when needed.
         for (int i = 0; i < m_equipDatas[(int)EquipPos.Unequiped].Count; ++i)
         {
             EquipData ed = m_equipDatas[(int)EquipPos.Unequiped][i];
@@ -926,6 +926,8 @@ public class EquipSys : ISystem {
         if ((bestEquip.m_score > mainScore && (mainWeapon == null || !CheckEquipAvailable(mainWeapon) || mainWeapon.m_tableData == null || bestEquip.m_tableData.set != mainWeapon.m_tableData.set)) ||
             (bestEquip.m_score > secondaryScore && (secondaryWeapon == null || !CheckEquipAvailable(secondaryWeapon) || secondaryWeapon.m_tableData == null || bestEquip.m_tableData.set != secondaryWeapon.m_tableData.set)))
         {
+            if (m_remindEquipDatas == null)
+                m_remindEquipDatas = new List<EquipData>();
             m_remindEquipDatas.Add(bestEquip);
             CheckHasBetterEquip();
         }
@@ -2271,15 +2273,14 @@ public class EquipSys : ISystem {
                         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.new_weapon_get_ui_window, true);
                     }
                 }
-
-                // The wait flag is cleared only when the window was actually shown. If not, it
-                // stays set and blocks later pop-ups until Reset.
-                m_hasNewWeaponWindowWait = false;
             }
             // Marked as reminded so the slot scan in CheckHasBetterEquip does not offer the same
             // item again.
             ed.m_remind = true;
         }
+        // The wait flag is cleared whether or not the window was shown, so later pop-ups are not
+        // blocked.
+        m_hasNewWeaponWindowWait = false;
         RemoveNeedRemindEquip();
     }
 
@@ -2523,8 +2524,8 @@ public class EquipSys : ISystem {
     }
 
     /// <summary>
-    /// This filters on ed.m_pos. AddUnEquipedEquip sets m_pos to Unequiped for every bag item, so
-    /// these checks match only if m_pos is changed elsewhere.
+    /// This filters on the table position, because AddUnEquipedEquip sets m_pos to Unequiped for
+    /// every bag item.
     /// </summary>
     public void GetUnequipedWeaponsBySet(ref List<EquipData> weapons, int set)
     {
@@ -2538,7 +2539,7 @@ public class EquipSys : ISystem {
             EquipData ed = m_equipDatas[(int)EquipPos.Unequiped][i];
             if (ed == null)
                 continue;
-            if (ed.m_pos == (int)EquipPos.MainWeapon || ed.m_pos == (int)EquipPos.SecondaryWeapon)
+            if (ed.m_tableData != null && (ed.m_tableData.pos == (int)EquipPos.MainWeapon || ed.m_tableData.pos == (int)EquipPos.SecondaryWeapon))
             {
                 if (ed.m_tableData.set == set)
                     weapons.Add(ed);
@@ -2553,7 +2554,7 @@ public class EquipSys : ISystem {
             EquipData ed = m_equipDatas[(int)EquipPos.Unequiped][i];
             if (ed == null)
                 continue;
-            if (ed.m_pos == (int)EquipPos.MainWeapon || ed.m_pos == (int)EquipPos.SecondaryWeapon)
+            if (ed.m_tableData != null && (ed.m_tableData.pos == (int)EquipPos.MainWeapon || ed.m_tableData.pos == (int)EquipPos.SecondaryWeapon))
                 weapons.Add(ed);
         }
     }
