@@ -781,7 +781,7 @@ public class EquipTipsUIWindow : WindowRoot
             {
                 return;
             }
-            ResItem equip2 = EquipSys.GetEquipConfig(m_item.m_equip.m_tableData.deequip[1].id);
+            ResItem equip2 = m_item.m_equip.m_tableData.deequip.Count > 1 ? EquipSys.GetEquipConfig(m_item.m_equip.m_tableData.deequip[1].id) : null;
             // Without a second configured output, the output gathered from advanced attributes is
             // named instead, if there is any.
             if (equip2 == null)
@@ -1372,6 +1372,10 @@ public class EquipTipsUIWindow : WindowRoot
             {
                 SetActive(m_composeBtnTrans, true);
                 SetActive(GetTrans(m_composeBtnTrans, "arrow"), EquipSys.Instance.CheckCanCompound(m_item));
+            }
+            if (m_item.m_type == WeaponBagItem.TASK_ITEM)
+            {
+                SetActive(m_useBtnTrans, true);
             }
         }
         else if (m_item.m_type == WeaponBagItem.FUWEN_DEBRIS)
@@ -2101,13 +2105,18 @@ public class EquipTipsUIWindow : WindowRoot
 
     void RefreshWeaponAwake(Transform trans, int transIndex, ResItem equipConfig)
     {
+        RefreshWeaponAwake(trans, transIndex, equipConfig, m_item.m_equip);
+    }
+
+    private void RefreshWeaponAwake(Transform trans, int transIndex, ResItem equipConfig, EquipData equipData)
+    {
         Transform starTrans = GetTrans(trans, "label_star");
         SetActive(starTrans, true);
         SetLabel(starTrans, WindowRoot.GetEquipStarText(equipConfig.star));
 
 
         Transform aweakTrans = GetTrans(trans, "label_stage");
-        SetLabel(aweakTrans, TextData.GetText(2000240, equipConfig.star.ToString(), m_item.m_equip.m_awake.ToString()));
+        SetLabel(aweakTrans, TextData.GetText(2000240, equipConfig.star.ToString(), equipData.m_awake.ToString()));
     }
 
     // 觉醒等级颜色
@@ -3287,13 +3296,18 @@ public class EquipTipsUIWindow : WindowRoot
     }
     void RefreshMountEquipAwake(Transform trans, int transIndex, ResItem equipConfig)
     {
+        RefreshMountEquipAwake(trans, transIndex, equipConfig, m_item.m_equip);
+    }
+
+    private void RefreshMountEquipAwake(Transform trans, int transIndex, ResItem equipConfig, EquipData equipData)
+    {
         Transform starTrans = GetTrans(trans, "label_star");
         SetActive(starTrans, true);
         SetLabel(starTrans, WindowRoot.GetEquipStarText(equipConfig.star));
 
 
         Transform aweakTrans = GetTrans(trans, "label_stage");
-        SetLabel(aweakTrans, TextData.GetText(2000240, equipConfig.star.ToString(), m_item.m_equip.m_awake.ToString()));
+        SetLabel(aweakTrans, TextData.GetText(2000240, equipConfig.star.ToString(), equipData.m_awake.ToString()));
         SetLabel(GetTrans(trans, "label_style"), TextData.GetText(2000507));
     }
     void RefreshMountEquipAdvAttr(Transform trans, int transIndex, EquipData equip)
@@ -3498,7 +3512,7 @@ public class EquipTipsUIWindow : WindowRoot
         sList.Add(new CScrollGet(0, 1, (trans, transIndex) =>
         {
             RefreshWeaponIcon(trans, transIndex, m_item.m_equip);
-            RefreshWeaponAwake(trans, transIndex, equip);
+            RefreshWeaponAwake(trans, transIndex, equip, m_item.m_equip);
         }));
         // 装备属性
         sList.Add(new CScrollGet(1, 1, (trans, transIndex) =>
@@ -3527,7 +3541,7 @@ public class EquipTipsUIWindow : WindowRoot
         {
             sList.Add(new CScrollGet(2, 1, (trans, transIndex) =>
             {
-                RefreshWeaponAwake(trans, transIndex, equip);
+                RefreshWeaponAwake(trans, transIndex, equip, equipData);
             }));
             //觉醒属性
             sList.Add(new CScrollGet(3, 1, (trans, transIndex) =>
@@ -3584,7 +3598,7 @@ public class EquipTipsUIWindow : WindowRoot
         sList.Add(new CScrollGet(0, 1, (trans, transIndex) =>
         {
             RefreshMountEquipIcon(trans, transIndex, m_item.m_equip);
-            RefreshWeaponAwake(trans, transIndex, equip);
+            RefreshWeaponAwake(trans, transIndex, equip, m_item.m_equip);
         }));
         // 装备属性
         sList.Add(new CScrollGet(1, 1, (trans, transIndex) =>
@@ -3595,7 +3609,7 @@ public class EquipTipsUIWindow : WindowRoot
         // 装备星级
         sList.Add(new CScrollGet(2, 1, (trans, transIndex) =>
         {
-            RefreshMountEquipAwake(trans, transIndex, equip);
+            RefreshMountEquipAwake(trans, transIndex, equip, m_item.m_equip);
         }));
         sList.Add(new CScrollGet(3, 1, (trans, transIndex) =>
         {
