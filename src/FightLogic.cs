@@ -1603,14 +1603,29 @@ public class FightLogic : TortaDorMonoBehaviour
     {
         float firstTime = float.PositiveInfinity;
         Creature waitDelCreature = null ;
+        List<Creature> deadList = new List<Creature>();
 
         foreach (var v in calledEnemyTimeDic)
         {
+            if (v.Key == null)
+            {
+                deadList.Add(v.Key);
+                continue;
+            }
             if (v.Value < firstTime)
             {
                 firstTime = v.Value;
                 waitDelCreature = v.Key;
             }
+        }
+
+        for (int i = 0; i < deadList.Count; i++)
+        {
+            calledEnemyTimeDic.Remove(deadList[i]);
+        }
+        if (waitDelCreature != null)
+        {
+            calledEnemyTimeDic.Remove(waitDelCreature);
         }
 
         EventSys.Instance.AddEventNow(EEventType.HideCallEnemy , waitDelCreature , null);
@@ -1947,7 +1962,7 @@ public class FightLogic : TortaDorMonoBehaviour
         Vector3 ss = m_posMoveTarget.transform.position - m_currentTrans.transform.position;
         m_posMoveTargetPos = m_posMoveTarget.transform.position - ss.normalized;
 
-        if (CanMoveToTargetPos(m_posMoveTargetPos))
+        if (!CanMoveToTargetPos(m_posMoveTargetPos))
         {
             m_currentTrans.position = m_posMoveTargetPos + new Vector3(0, 0.3f, 0);
             m_currentTrans.LookAt(m_posMoveTarget.transform.position);
@@ -2038,7 +2053,7 @@ public class FightLogic : TortaDorMonoBehaviour
         switch (type)
         {
             case (int)WarningType.WS_Rectangle:
-                pos = new Vector3(selectTargetTrans.position.x, selectTargetTrans.position.y + 0.1f, m_currentTrans.position.z);
+                pos = new Vector3(selectTargetTrans.position.x, selectTargetTrans.position.y + 0.1f, selectTargetTrans.position.z);
                 scale = new Vector3(scaleX, 1, scaleY);
                 InitWarningObject(pos, selectTargetTrans.rotation, scale, "Warning_Rectangle", warningEndTime - warningStartTime);
                 break;
