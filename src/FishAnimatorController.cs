@@ -48,6 +48,7 @@ public class FishAnimatorController : BaseAnimatorController
             DisableOldFish(); 
             ChangeState(m_currentObject, false);
             InitFishGrod(index);
+            m_fishGrodIndex = index;
             ChangeState(m_currentObject, true);
             UpFishGrodOrWeaponState(m_currentObject);
         } 
