@@ -57,6 +57,7 @@ public class FollowCamera : TortaDorMonoBehaviour
     private float m_alphaValue;
     private Shader m_initShader;
     private Dictionary <GameObject, Shader> alphaHideDic = new Dictionary<GameObject, Shader>();
+    private Dictionary <GameObject, Shader[]> alphaHideShaderDic = new Dictionary<GameObject, Shader[]>();
     private bool m_isNoNeedFollowHero = false;
     private const float MainCityCameraDistacne = 10f;
     private float m_endChangeAngleTime = 0f;
@@ -212,9 +213,11 @@ public class FollowCamera : TortaDorMonoBehaviour
     {
         // 拉镜头
         if (data.m_cameraAngleType == 1) {
-            // This is an instant yaw turn around the target. The shared m_CameraEulerAngles are
-            // not updated here.
+            // This is an instant yaw turn around the target. The shared static pose is updated
+            // so UpdateCamera keeps it.
             transform.RotateAround (target.transform.position, Vector3.up, data.m_cameraAngle);
+            m_CameraPosition = this.transform.position;
+            m_CameraEulerAngles = this.transform.eulerAngles;
         }
         // 转镜头
         else if (data.m_cameraAngleType == 2) {
@@ -435,11 +438,15 @@ public class FollowCamera : TortaDorMonoBehaviour
         }
 
         
-        // Only the first material's shader is stored, and only on first fade, so a restore puts
-        // that one shader on every material. Fading the same object again does not overwrite the
-        // stored original.
+        // Each material's shader is stored, only on first fade, so a restore puts back every
+        // original shader. Fading the same object again does not overwrite the stored originals.
         if (!alphaHideDic.ContainsKey (targetObject)) {
             alphaHideDic.Add (targetObject, targetObjectMaterial [0].shader);
+            Shader[] savedShaders = new Shader [targetObjectMaterial.Length];
+            for (int i = 0; i < targetObjectMaterial.Length; i++) {
+                savedShaders [i] = targetObjectMaterial [i].shader;
+            }
+            alphaHideShaderDic [targetObject] = savedShaders;
         }
         
         Shader transparent = Shader.Find ("Transparent/Diffuse");
@@ -462,18 +469,28 @@ public class FollowCamera : TortaDorMonoBehaviour
                     // materials.
                     length = objectRenderer.sharedMaterials.Length;
                     for (int i = 0; i < length; i++) {
-                        objectRenderer.sharedMaterials [i].shader = alphaHideDic [targetObject];
+                        objectRenderer.sharedMaterials [i].shader = GetSavedShader (targetObject, i);
                     }
                 }
             } else {
                 length = renderer.sharedMaterials.Length;
                 for (int i = 0; i < length; i++) {
-                    renderer.sharedMaterials [i].shader = alphaHideDic [targetObject];
+                    renderer.sharedMaterials [i].shader = GetSavedShader (targetObject, i);
                 }
             }
             // The entry is removed so the next fade stores the shader again.
             alphaHideDic.Remove (targetObject);
+            alphaHideShaderDic.Remove (targetObject);
         }
+    }
+
+    private Shader GetSavedShader (GameObject targetObject, int index)
+    {
+        Shader[] saved;
+        if (alphaHideShaderDic.TryGetValue (targetObject, out saved) && index < saved.Length) {
+            return saved [index];
+        }
+        return alphaHideDic [targetObject];
     }
 
     void Update ()
@@ -780,9 +797,8 @@ public class FollowCamera : TortaDorMonoBehaviour
                 } else {
                     followTarget = GetFollowTarget ();
                 }
-                // RealTimePVPSys.Instance is used here without the null check the other branches
-                // have.
-                if (followTarget != null && GameRoot.Instance.GetCurStateType () != JalvoLiaStateType.MainCityState && !RealTimePVPSys.Instance.CheckIsCountryBorder()) {
+                // RealTimePVPSys.Instance is null-checked here as in the other branches.
+                if (followTarget != null && GameRoot.Instance.GetCurStateType () != JalvoLiaStateType.MainCityState && (RealTimePVPSys.Instance == null || !RealTimePVPSys.Instance.CheckIsCountryBorder())) {
                     target = followTarget;
                     m_cameraMoveSpeed = 5F;
                     HandleShakeCamera (0, 0);
