@@ -149,10 +149,17 @@ public class FriendPlayerCtrl : PlayerController
     IEnumerator DelayShowFriendPeerlessCamera()
     {
         // The coroutine waits until UpdateAttack has picked an attack, because m_currAttack is
-        // filled in by GotoFirstAttack.
-        while (m_currAttack == null)
+        // filled in by GotoFirstAttack, or until the key is cleared because no combo matched.
+        while (m_currAttack == null && m_pressAttackKey != "")
         {
             yield return new WaitForSeconds(Time.deltaTime);
+        }
+
+        if (m_currAttack == null)
+        {
+            fty.AddEventNow(EEventType.FriendHelpFightEnd, null);
+            ResourceAdaptImp.Instance.DestroyQuick(RessType.RT_Hero, gameObject);
+            yield break;
         }
 
         // The attack timer starts here. Until then, m_startSkillTime stays at float.MaxValue,
