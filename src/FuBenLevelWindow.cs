@@ -520,6 +520,7 @@ public class FuBenLevelWindow : WindowRoot
             else
             {
                 InitWindow(false);
+                return;
             }
         }
         else
