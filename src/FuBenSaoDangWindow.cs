@@ -275,6 +275,10 @@ public class FuBenSaoDangWindow : WindowRoot
         while (m_bHaveHideList[showSpecialResultIndex] == 0 )
         {
             showSpecialResultIndex++;
+            if (showSpecialResultIndex >= m_curSaoDangTimes)
+            {
+                return;
+            }
         }
         if (m_bHaveHideList[showSpecialResultIndex] > 0)
         {
@@ -315,7 +319,11 @@ public class FuBenSaoDangWindow : WindowRoot
                             SetActive(GetTrans(trans, "drop" + (i + 1)), true);
                             SetSprite(GetTrans(GetTrans(trans, "drop" + (i + 1)), "icon_drop"), itemdata.icon);
                             SetLabel(GetTrans(GetTrans(trans, "drop" + (i + 1)), "txt_num"), itemList[i].num);
+                            SetItemQulity(GetTrans(GetTrans(trans, "drop" + (i + 1)), "square_quality"), itemdata);
+                            
+                            InitToolShowItem(GetTrans(trans, "drop" + (i + 1)), itemdata, false, m_scrollView);
                             CheckGemIsCanShow(GetTrans(trans, "drop" + (i + 1)), itemdata, true, GetTrans(GetTrans(trans, "drop" + (i + 1)), "icon_drop"));
+                            m_needToolTipTouchTransList.Add(GetTrans(trans, "drop" + (i + 1)));
                         }
                     }
                 }
