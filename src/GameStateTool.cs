@@ -1187,7 +1187,7 @@ public class GameStateTool
             // points carry their own type.
             InitCreture(m_playerGB, reqMapItem, null, PointType.PT_Player);
             //目前只有国战有这么做
-            if (RealTimePVPSys.Instance.CheckIsCountryBorder())
+            if (RealTimePVPSys.Instance != null && RealTimePVPSys.Instance.CheckIsCountryBorder())
             {
                 TortaDorTools.GetOrAddComponent<NavMeshAgent>(m_playerGB);
                 TortaDorTools.GetOrAddComponent<SceneCountrySelf>(m_playerGB);
@@ -1410,13 +1410,13 @@ public class GameStateTool
                 }
             }
 
-            // Helpers become card creatures on their own team, which is always self. They are not
+            // Helpers become card creatures on the team given by team_id. They are not
             // registered or positioned here, so with a null map item they stay where the prefab
             // puts them.
             if (monsterData.m_type == (sbyte)MonsterData.MonsterType.MT_HELPER)
             {
                 CCardCreture creature = TortaDorTools.GetOrAddComponent<CCardCreture>(gb);
-                creature.Init(monsterData, PVPTeam.self);
+                creature.Init(monsterData, team_id);
                 gb.tag = "CardCreature";
 
                 gb.transform.localScale = Vector3.one * monsterData.m_modelScale;
