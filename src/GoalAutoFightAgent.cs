@@ -246,6 +246,7 @@ public class GoalAutoFightAgent : GoalCompsite
                 }
                 else if (m_targetTrans != null && m_targetTrans.gameObject != null && TortaDorTools.GetComponent<Creature>(m_targetTrans.gameObject).CreatureState == Creature.CreatureGameState.CGS_Death)
                 {
+                    m_targetTrans = null;
                     StartSearch();
                 }
             }
@@ -265,7 +266,7 @@ public class GoalAutoFightAgent : GoalCompsite
             if (!CheckTargetInPatrolRange(m_trans.gameObject, patrolDistance, m_centerPoint))
             {
                 PopSubGoal(0);
-                GoalMovePos gmp = new GoalMovePos(m_trans, m_centerPoint, true);
+                GoalMovePos gmp = new GoalMovePos(m_trans, m_centerPoint, false);
                 PushSubGoalFront(0, gmp);
                 if (m_controller != null)
                 {
