@@ -117,7 +117,7 @@ public class AutoAttackStateMove : AutoAttackState
 							} 
 						}
                         selfTrans.LookAt(new Vector3(target_point.x, selfTrans.position.y, target_point.z));
-                        if (AutoAttackSys.instance.GetPlayerCtrl().m_isSkillMove)
+                        if (AutoAttackSys.instance.GetPlayerCtrl().m_isSkillMove && AutoAttackSys.instance.GetPlayerCtrl().GetCurrrentSkill() != null)
                         {
                             agent.speed = AutoAttackSys.instance.GetPlayerCtrl().GetCurrrentSkill().m_moveSpeed;
                         }

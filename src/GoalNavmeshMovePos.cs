@@ -169,7 +169,7 @@ public class GoalNavmeshMovePos : GoalBase
                 m_needInitDirection = true;
             }
             playerCtrl.m_creature.m_quaternion = m_trans.rotation;
-            if (playerCtrl.m_isSkillMove)
+            if (playerCtrl.m_isSkillMove && playerCtrl.GetCurrrentSkill() != null)
             {
                 m_navAgent.speed = playerCtrl.GetCurrrentSkill().m_moveSpeed;
             }
