@@ -74,9 +74,11 @@ public class GoalPlayerSimpleAttack : GoalBase
             {
                 if (list[0] is Transform)
                 {
-                    // Only the transform is swapped here; the target's controller and creature
-                    // stay those of the earlier target, unlike RefreshTarget.
+                    // The transform is swapped together with the target's controller and creature,
+                    // as in RefreshTarget.
                     m_targetTrans = list[0] as Transform;
+                    m_targetController = m_targetTrans.GetComponent<FightLogic>();
+                    m_targetCreature = m_targetTrans.GetComponent<Creature>();
                 }
             }
         }
