@@ -734,20 +734,21 @@ public partial class GuildSys : ISystem
 		}
 		if (m_data != null && (m_data.m_guildInfo != null))
 		{
-			// The rank written here is the position within this filtered batch plus one, so index
-			// 0 becomes rank 1. The menu window is refreshed only when that value differs from the
-			// stored rank.
+			// The rank written here is the position in m_guilds once this filtered batch is
+			// appended, plus one, so index 0 becomes rank 1. The menu window is refreshed only
+			// when that value differs from the stored rank.
 			for (int i = 0; i < guilds.Count; i++)
 			{
 				if (m_data.m_guildInfo.id == guilds[i].id)
 				{
-					if (m_data.m_guildInfo.rank != i + 1)
+					int rank = m_guilds.Count + i + 1;
+					if (m_data.m_guildInfo.rank != rank)
 					{
-						m_data.m_guildInfo.rank = i + 1;
+						m_data.m_guildInfo.rank = rank;
 						HandleGuildMenuWindow window = this.GetGuildMenuWindow();
 						if (window != null)
 						{
-							window.RefreshGuildRank(i + 1);
+							window.RefreshGuildRank(rank);
 						}
 						break;
 					}
