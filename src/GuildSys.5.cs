@@ -274,12 +274,14 @@ public partial class GuildSys : ISystem
 						this.m_guilds.Clear();
 					}
 					this.AddGuilds(msg1.body.guildListRsp.items);
-					// The offset is only clamped here, never advanced, unlike OnPulledGuildList
-					// which adds the received count.
+					// The offset is clamped and then advanced by the received count, as in
+					// OnPulledGuildList.
 					if (this.m_curPulledGuildOff < 0)
 					{
 						this.m_curPulledGuildOff = 0;
 					}
+					this.m_guildNum = msg1.body.guildListRsp.g_num;
+					this.m_curPulledGuildOff += msg1.body.guildListRsp.items.Count;
 					this.RefreshGuildMainWindow(this.m_guilds, false);
 				}, 10);
 			}
