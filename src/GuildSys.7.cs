@@ -642,9 +642,9 @@ public partial class GuildSys : ISystem {
 
     public bool CanTreasureRedPoint()
     {
-        // This only returns false when both the level is too low and m_data is null; otherwise
+        // This returns false when the level is too low or m_data is null; otherwise
         // m_data is dereferenced next.
-        if (CAccMgr.Instance.Level < OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.GongHuiSystem) && m_data == null)
+        if (CAccMgr.Instance.Level < OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.GongHuiSystem) || m_data == null)
         {
             return false;
         }
