@@ -191,6 +191,7 @@ public partial class GuildSys : ISystem
     // m_curState：0 默认，1 开始吃桃，2 已经吃桃，3 从吃桃状态站起来
     private int m_eatEventId = -1;
     private int m_evtId = -1;
+    private int m_squatEventId = -1;
     private void FindPosToEatPeach()  //搜索旗帜随机位置方法
     {
         if (null == SceneManager.Instance.player || null == SceneManager.Instance.player.transform)
@@ -254,14 +255,15 @@ public partial class GuildSys : ISystem
     }
 
     /// <summary>
-    /// Cancels both pending timers first so a late progress or squat timer cannot restart the cycle
+    /// Cancels the pending timers first so a late progress or squat timer cannot restart the cycle
     /// after it has ended.
     /// </summary>
     void EndEatPeach()
     {
         TimerSys.Instance.RemoveTimerEvt(m_eatEventId);
         TimerSys.Instance.RemoveTimerEvt(m_evtId);
-        m_eatEventId = m_evtId = -1;
+        TimerSys.Instance.RemoveTimerEvt(m_squatEventId);
+        m_eatEventId = m_evtId = m_squatEventId = -1;
         
         EventSys.Instance.AddEventNow(EEventType.GuildEatOnePeachFinish, false);
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.task_collection_ui_window, false);
@@ -322,7 +324,7 @@ public partial class GuildSys : ISystem
         }
         
         //下蹲动作延迟0.2
-        TimerSys.Instance.AddTimerEventByLeftTime(() =>
+        m_squatEventId = TimerSys.Instance.AddTimerEventByLeftTime(() =>
         {
             SendMinePeachPartyState(1);
             m_curState = 1;
