@@ -359,7 +359,8 @@ public class GuildWarWaitRoot : WindowRoot
         // Object types with no prefab case leave go null and get no label.
         if (!NullUtil.IsNull(go))
         {
-            go.name = so.SceneObjectType.ToString()+"_"+so.GetID().rid;
+            if (so.SceneObjectType != SceneObjectType.Self)
+                go.name = so.SceneObjectType.ToString()+"_"+so.GetID().rid;
             AddNameLabel(so, go.transform);
         }
     }
@@ -414,16 +415,21 @@ public class GuildWarWaitRoot : WindowRoot
                 ut.onFinished.Clear();
                 ut.onFinished.Add(new EventDelegate(() =>
                 {
-                    // Removed by id, so if a newer bubble was stored under the same id, this
-                    // removes that entry instead.
+                    // Removed by id; a bubble replaced by a newer one is destroyed before its
+                    // tween ends, so this removes only this bubble's own entry.
                     if (m_playerChatDic.ContainsKey(so.GetID()))
                         m_playerChatDic.Remove(so.GetID());
                     GameObject.Destroy(playerChatGB);
                 }));
             }
             SceneObjectLabel label = new SceneObjectLabel(so, playerChatGB.transform, null, null);
-            // Add throws if this character already has a bubble still showing, since the key is
-            // the character's id.
+            // A bubble this character still has showing is replaced, since the key is the
+            // character's id.
+            if (m_playerChatDic.ContainsKey(so.GetID()))
+            {
+                GameObject.Destroy(m_playerChatDic[so.GetID()].m_nameTrans.gameObject);
+                m_playerChatDic.Remove(so.GetID());
+            }
             m_playerChatDic.Add(so.GetID(), label);
         }
     }
@@ -533,7 +539,7 @@ public class GuildWarWaitRoot : WindowRoot
                             // A line break in the measured text puts the icon on a later line: y
                             // drops by half the block height and x follows the text after the
                             // break, less 34.
-                            if (splitStr.Contains("\n"))
+                            if (splitStr.Contains("\n") && splitStr.IndexOf("\n") < substr.Length)
                             {
                                 pos = Vector2.zero;
                                 pos.y -= subPrintedSize.y / 2;
@@ -785,7 +791,7 @@ public class GuildWarWaitRoot : WindowRoot
         {
             // In a guild war battle, self and members of the same guild get one name colour and
             // everyone else another.
-            if (so.SceneObjectType == SceneObjectType.Self || so.GetGuildName().Equals(GuildSys.Instance.GetGuildName()))
+            if (so.SceneObjectType == SceneObjectType.Self || (so.GetGuildName() != null && so.GetGuildName().Equals(GuildSys.Instance.GetGuildName())))
             {
                 TortaDorUITools.SetLabel(GetTrans(trans, "uname"), "[48b4f2]" + nameL);
             }
