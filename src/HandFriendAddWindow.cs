@@ -137,6 +137,10 @@ public class HandFriendAddWindow : WindowRoot
         }
         CSPackageBody body = new CSPackageBody();
         body.friendsRespond = new CSFriendsInviteRespond();
+        if (index >= m_friendInviteList.Count)
+        {
+            return;
+        }
         body.friendsRespond.rids.Add(m_friendInviteList[index].rid);
         body.friendsRespond.respond = 0;
         int deleteId = m_friendInviteList[index].rid;
@@ -449,7 +453,7 @@ public class HandFriendAddWindow : WindowRoot
 
     public Transform GetAddBtnForGuide(int index)
     {
-        if (m_friendInviteList == null || index >= m_friendInviteList.Count)
+        if (m_searchList == null || index >= m_searchList.Count)
             return null;
         string name = m_searchName + index;
         Transform tran = GetTrans(name);
