@@ -225,8 +225,9 @@ public class EquipDescribWindow : WindowRoot
                     if (ss != null && ss.Length > 0)
                     {
                         // The row's name prefix before the first '_' is the slot index ("0_path"
-                        // gives 0); it indexes m_copyIDLs, and a non-numeric prefix throws.
-                        copyIndex = int.Parse(ss[0]);
+                        // gives 0); slots count only the levels of m_copyIDLs that have data, as
+                        // in InitPathRoot, and a non-numeric prefix throws.
+                        copyIndex = GetPathListIndex(int.Parse(ss[0]));
                     }
                     if(m_copyIDLs != null && m_copyIDLs.Count > copyIndex)
                     {
@@ -854,6 +855,20 @@ public class EquipDescribWindow : WindowRoot
         }
     }
 
+    private int GetPathListIndex(int slotIndex)
+    {
+        for (int i = 0; m_copyIDLs != null && i < m_copyIDLs.Count; ++i)
+        {
+            if (CFuBenSys.Instance.getLevelDataById(m_copyIDLs[i]) != null)
+            {
+                if (slotIndex == 0)
+                    return i;
+                slotIndex--;
+            }
+        }
+        return int.MaxValue;
+    }
+
     /// <summary>
     /// 初始化路线节点
     /// </summary>
@@ -1255,19 +1270,25 @@ public class EquipDescribWindow : WindowRoot
     /// </summary>
     public Transform GetCanFightTrans(int levelID)
     {
-        // Slot indices match m_copyIDLs only when no level was skipped in InitPathRoot.
+        // Slots count only the levels of m_copyIDLs that have data, as in InitPathRoot.
         if (m_copyIDLs.Contains(levelID))
         {
+            int slot = 0;
             for (int i = 0; i < m_copyIDLs.Count; ++i)
             {
+                if (CFuBenSys.Instance.getLevelDataById(m_copyIDLs[i]) == null)
+                {
+                    continue;
+                }
                 if (m_copyIDLs[i]==levelID)
                 {
-                    Transform aTrans = GetTrans(i + "_path");
+                    Transform aTrans = GetTrans(slot + "_path");
                     if (aTrans.GetComponent<Collider>() != null && aTrans.GetComponent<Collider>().enabled)
                     {
                         return aTrans;
                     }
                 }
+                slot++;
             }
         }
 
