@@ -399,7 +399,7 @@ public class HandleCardSelectWindow : TopBarRoot
                     CCardSys.CCard card = CCardSys.Instance.GetEnableCardByID(cardIds[i]);
                     // A null slot means no free unlocked slot was left. Such cards are skipped, so
                     // the lineup never grows past m_openPos.
-                    Transform trans = GetCurrentTrans(card, false);
+                    Transform trans = (DownLoadSys.Instance.CheckIsAssetsReady() || DownLoadSys.Instance.CheckCanClickCard(card.m_id)) ? GetCurrentTrans(card, false) : null;
                     //如果可以显示，说明是初始化的卡牌，防止之前排序改变而被隐藏的卡牌被重复添加
                     if (trans != null)
                     {
@@ -867,8 +867,12 @@ public class HandleCardSelectWindow : TopBarRoot
             return;
         }
         // Confirming keeps the current lineup, so the backup is dropped and a later close will not
-        // roll it back.
-        m_selectLBaks.Clear();
+        // roll it back. States 21 and 10 drop it here; the others drop it in BeginGame once the
+        // fight starts, so a warning that keeps the window open leaves the backup for back.
+        if (m_state == 21 || m_state == 10)
+        {
+            m_selectLBaks.Clear();
+        }
 
         // State 21 and state 10 leave before the empty-slot check and the stamina check. State 10
         // only runs the C# OK callback.
@@ -931,8 +935,15 @@ public class HandleCardSelectWindow : TopBarRoot
             return;
         }
 
-        // Assumes a team is saved for m_state; the indexer throws if there is none.
-        CCardSys.Instance.UpdateCurrentFightCard(CCardSys.Instance.m_cardTeamList[m_state]);
+        m_selectLBaks.Clear();
+        // States 10 and 16 use the team saved for state 1 when they have none of their own; other
+        // states assume a team is saved for m_state.
+        int teamState = m_state;
+        if ((teamState == 10 || teamState == 16) && (!CCardSys.Instance.m_cardTeamList.ContainsKey(teamState) || CCardSys.Instance.m_cardTeamList[teamState].Count == 0))
+        {
+            teamState = 1;
+        }
+        CCardSys.Instance.UpdateCurrentFightCard(CCardSys.Instance.m_cardTeamList[teamState]);
         if (m_friendClickIndex != -1)
         {
             // Index 0 is the mystery helper while the player has not used it yet. A friend who
