@@ -196,7 +196,7 @@ public class HandleConstellationMainWindow : WindowRoot
                 }
                 curr_ctl_ind++;
                 centerOnChild.CenterOn(GetTrans("constellation_" + (curr_ctl_ind + 1)));
-                if (ConstellationSys.Instance.m_constellationList[curr_ctl_ind].level > 0)
+                if (curr_ctl_ind < ConstellationSys.Instance.m_constellationList.Count && ConstellationSys.Instance.m_constellationList[curr_ctl_ind].level > 0)
                 {
                     ShowToUpgradeConstellation (GetTrans("constellation_" + (curr_ctl_ind+1)).gameObject, "constellation_" + (curr_ctl_ind+1));
                 }
@@ -447,8 +447,8 @@ public class HandleConstellationMainWindow : WindowRoot
         // "[48b4f2]x120"; another label format would make int.Parse throw.
         int curGoldCount = int.Parse(trans.GetComponent<UILabel>().text.Substring(9));
         long playGoldCount = PackSys.CreateInstance().GetMoney();
-        // Blue when the shown cost is at or above the player's money, red otherwise.
-        string str_color = curGoldCount >= playGoldCount ? "[48b4f2]" : "[f51414]";
+        // Red when the shown cost is above the player's money, blue otherwise.
+        string str_color = curGoldCount > playGoldCount ? "[f51414]" : "[48b4f2]";
         SetLabel(trans, str_color + "x" + curGoldCount);
     }
 
