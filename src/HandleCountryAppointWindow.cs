@@ -258,12 +258,12 @@ public class HandleCountryAppointWindow : WindowRoot
                 return;
             }
 
-            // This pattern strips non-digits only to test that some digit exists. int.Parse still
-            // runs on the raw text, so mixed input such as "12a" throws.
+            // This pattern strips non-digits only to test that some digit exists. The raw text must
+            // still parse as an int, otherwise the tip is shown.
             string value = Regex.Replace(content, @"[^\d]*", "");
-            if (!string.IsNullOrEmpty(value))
+            int id;
+            if (!string.IsNullOrEmpty(value) && int.TryParse(content, out id))
             {
-                int id = int.Parse(content);
 
                 if (id == CAccMgr.Instance.RID)
                 {
