@@ -333,10 +333,10 @@ public class HandleCountryDonateWindow : WindowRoot
                  return;
              var getItemList = dic[index].m_getItemList;
              List<RewardItem> list = new List<RewardItem>();
-             // This compares the country donation count with the guild reward limit constant, not
-             // CountryDonateTime. Items, drops and merit are granted only while the count is below
-             // that limit; the treasury reward is always added.
-             bool isStateAwardLeave = (CCountrySys.Instance.DonateTime < (int)ConstantsData.GetValue(EnumConstants.GuildDonateRewardCount));
+             // This compares the country donation count with CountryDonateTime. Items, drops and
+             // merit are granted only while the count is below that limit; the treasury reward is
+             // always added.
+             bool isStateAwardLeave = (CCountrySys.Instance.DonateTime < (int)ConstantsData.GetValue(EnumConstants.CountryDonateTime));
              if (isStateAwardLeave)
              {
                  for (int i = 0; i < getItemList.Count; i++)
@@ -366,7 +366,7 @@ public class HandleCountryDonateWindow : WindowRoot
              DataEyeSys.Instance.onEventCountryDonate(index);
              // Equality is tested, not >=, so the red-point event fires only on the donation that
              // brings the count exactly to the limit.
-             if (CCountrySys.Instance.DonateTime == (int)ConstantsData.GetValue(EnumConstants.GuildDonateRewardCount))
+             if (CCountrySys.Instance.DonateTime == (int)ConstantsData.GetValue(EnumConstants.CountryDonateTime))
                  EventSys.Instance.AddEvent(EEventType.Dradera_Msg_RefreshRedPoint);
          },
         () =>
