@@ -574,9 +574,10 @@ public class HandleCountryTreasuryWindow : WindowRoot
             addNum = salary - data.salary;
         }
 
-        if (m_distributedSalary + addNum > 100)
+        if (addNum > 0 && m_distributedSalary + addNum > 100)
         {
             salary = data.salary + (100 - m_distributedSalary);
+            addNum = salary - data.salary;
         }
 
         data.salary = salary;
