@@ -307,7 +307,9 @@ public class HandleDownLoadTipsWindow : WindowRoot
         }
         else if (name == "NoBtn")
         {
-            // No runs no callback and only closes the window.
+            // The decline callback runs before the window closes.
+            if (m_noCallBack != null)
+                m_noCallBack();
             InitWindow(false);
             return;
         }
