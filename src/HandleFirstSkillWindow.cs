@@ -76,8 +76,8 @@ public class HandleFirstSkillWindow:
     }
 
 	/// <summary>
-	/// Runs on open and again on every focus. Card transforms are created only the first time;
-	/// after that the card-to-skill-tree map is cleared and rebuilt onto the same transforms.
+	/// Runs on open and again on every focus. Card transforms are created only for displayable
+	/// weapons that have none yet; the card-to-skill-tree map is cleared and rebuilt onto them.
 	/// </summary>
 	private void InitWindowDetial()
 	{
@@ -123,11 +123,11 @@ public class HandleFirstSkillWindow:
 				canDisplayWeaponIndex.Add(i);
 			}
 		}
-		// Cards are cloned only while none exist, so their number is fixed by how many weapons
-		// were displayable on the first open.
-		if (m_scrollTrans.Count == 0)
+		// Cards are cloned only for displayable weapons that have no card yet, so existing cards
+		// are kept and the count grows as more weapons become displayable.
+		if (m_scrollTrans.Count < canDisplayWeaponIndex.Count)
 		{
-			for(int i = 0 ; i < canDisplayWeaponIndex.Count ; i++)
+			for(int i = m_scrollTrans.Count ; i < canDisplayWeaponIndex.Count ; i++)
 			{
 				GameObject tmpGB = NGUITools.AddChild(uiGridTrans.gameObject, m_weaponGB);
 				m_scrollTrans.Add(tmpGB.transform);
