@@ -795,8 +795,8 @@ public class HandleFuWenMainWindow : TopBarRoot
     private void HandleClickComposeAll()
     {
         {
-            // The scan works on m_bagDataList, so only the runes of the bag tab now on screen are
-            // counted.
+            // The scan works on the full bag list, so runes of every type are counted whatever tab
+            // is on screen.
             int nowGold = PackSys.CreateInstance().GetItemByID(100000).num;
             int needGoldToCompose = 0;
             bool haveWishCompose = false;
@@ -814,9 +814,10 @@ public class HandleFuWenMainWindow : TopBarRoot
             // Levels 1..composeLimitLevel each get a bucket; a bag entry whose gemlevel falls
             // outside that range throws KeyNotFoundException, and a repeated item ID in one level
             // throws on SortedList.Add.
-            for (int i = 0; i < m_bagDataList.Count; i++)
+            List<CFuWenSys.CBagData> allBagDataList = CFuWenSys.Instance.GetBagDataListByType(0);
+            for (int i = 0; i < allBagDataList.Count; i++)
             {
-                canComposeGemList[m_bagDataList[i].m_item.gemlevel].Add(m_bagDataList[i].m_item.ID,m_bagDataList[i].m_num);
+                canComposeGemList[allBagDataList[i].m_item.gemlevel].Add(allBagDataList[i].m_item.ID,allBagDataList[i].m_num);
             }
 
             // Levels are walked upward so runes produced at level i are added to level i+1 and can
