@@ -283,9 +283,9 @@ public class HandleGongfangWindow : WindowRoot
 		
 		m_MenuScrollView.StopScroll();
 		
-		// Selects the first row after rebuilding so the detail panel always shows an item; this
-		// needs at least one row in equipItemTrans.
-		Transform equip0 = equipItemTrans[0];
+		// Selects the first row after rebuilding so the detail panel shows an item when at least
+		// one row exists in equipItemTrans.
+		Transform equip0 = equipItemTrans.Count > 0 ? equipItemTrans[0] : null;
 		if(equip0!=null)
 		{
 			IsClickEquipItem(equip0.gameObject);
@@ -415,6 +415,7 @@ public class HandleGongfangWindow : WindowRoot
 		Transform labelname = GetTrans(itemContent, "labelname");
 
 		nowSelectEquipData = new EquipData(nowSelectCompose.ID);
+		if(nowSelectEquipData.m_tableData == null) return;
 		
 		//加载图标和品质
 		LoadIcon(ico, nowSelectEquipData.m_tableData.icon);
