@@ -191,9 +191,16 @@ public class HandleGuildBootyApplyWindow : WindowRoot {
 		int uid = (int)booty.reqRole[transIndex];
 		GuildMember member = GuildSys.Instance.GetGuildMember(uid);
 
-		// A member who has left the guild leaves the row's other labels unchanged.
+		// A member who has left the guild gets a row with blank labels and no assign button or VIP.
 		if (NullUtil.IsNull(member))
+		{
+			SetLabel(rank, transIndex + 1);
+			SetLabel(level, "");
+			SetLabel(name, "");
+			SetActive(GetTrans(trans, "btnAlloc"), false);
+			SetActive(vip, false);
 			return;
+		}
 
 		SetLabel(rank, transIndex + 1);
 		SetLabel(level, "Lv." + member.level);
