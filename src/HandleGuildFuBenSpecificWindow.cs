@@ -52,7 +52,7 @@ public class HandleGuildFuBenSpecificWindow : TopBarRoot
         InitCamera(open);
         base.InitWindow(open, state);
 
-        if (TortaDorWindowMgr.Instance.CheckWindowOpen(TortaDorWindowEnum.play_ui_window))
+        if (open && TortaDorWindowMgr.Instance.CheckWindowOpen(TortaDorWindowEnum.play_ui_window))
         {
             InitWindow(false);
             return;
