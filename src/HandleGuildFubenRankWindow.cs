@@ -130,7 +130,7 @@ public class HandleGuildFubenRankWindow : WindowRoot
 			m_scrollView = new TortaDorScollView(GetTrans("scroll_view_root"), m_cscList, ScrollViewDirection.SVD_Vertical);
 		}
 		levelIndex = GetMapId (levelIndex);
-		m_guildSingleLevelRankList = m_guildFuBenRankList [levelIndex].records;
+		m_guildSingleLevelRankList = m_guildFuBenRankList.Count > 0 ? m_guildFuBenRankList [levelIndex].records : new List<GuildMapRecord> ();
 		List<CScrollGet> scroll_s = new List<CScrollGet> ();
 		// Must be reset before GetScrollView, which starts calling itemShow for the new list.
 		showItemIndex = 0;
