@@ -301,7 +301,7 @@ public class HandleGuildFubenResultRewardWindow : WindowRoot
             GuildReward tmp = tmpFinishReward[i];
             if (!tmpStageRewardList.ContainsKey(tmp.id))
             {
-                tmpStageRewardList.Add(tmp.id, tmp);
+                tmpStageRewardList.Add(tmp.id, CloneReward(tmp));
             }
             else
             {
@@ -339,8 +339,8 @@ public class HandleGuildFubenResultRewardWindow : WindowRoot
     List<GuildReward> HandleFinishReward(float oldPercent, float curPercent)
     {
         List<GuildReward> tmpRes = new List<GuildReward>();
-        // The list returned is the level's own list; adding to an entry's num changes data held by
-        // m_curLevel.
+        // The list returned is the level's own list; the caller copies an entry before adding to
+        // its num, so m_curLevel's data is not changed.
         if (oldPercent < 100.0f && curPercent >= 100.0f)//city attack finish can get the reward of the city
         {
             tmpRes = m_curLevel.m_finishRewardList;
@@ -360,7 +360,7 @@ public class HandleGuildFubenResultRewardWindow : WindowRoot
         {
             if(!tmpRes.ContainsKey(m_curLevel.m_stageRewardList[i].id))
             {
-                tmpRes.Add(m_curLevel.m_stageRewardList[i].id, m_curLevel.m_stageRewardList[i]);
+                tmpRes.Add(m_curLevel.m_stageRewardList[i].id, CloneReward(m_curLevel.m_stageRewardList[i]));
             }
             else
             {
@@ -368,6 +368,14 @@ public class HandleGuildFubenResultRewardWindow : WindowRoot
             }
         }
         return tmpRes;
+    }
+
+    private GuildReward CloneReward(GuildReward src)
+    {
+        GuildReward tmp = new GuildReward();
+        tmp.id = src.id;
+        tmp.num = src.num;
+        return tmp;
     }
 
     /// <summary>
