@@ -89,11 +89,12 @@ public class HandleGuildMemberOpWindow : WindowRoot
 
         // 背景半高
         int height = mSprites[0].height >> 1;
+        this.HideGO();
         for (int i = 0; i < this.m_btnCount; i++)
         {
             GameObject item = null;
             // Buttons and lines are pooled and reused by index. Extras from an earlier, longer
-            // call are not hidden here, only in HideGO when the window closes.
+            // call are hidden by HideGO above before the needed ones are shown again.
             if (this.m_btns.Count >= i + 1)
             {
                 item = this.m_btns[i].gameObject;
