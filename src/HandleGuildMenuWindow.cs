@@ -840,7 +840,8 @@ public class HandleGuildMenuWindow : WindowRoot
 		SetLabel(trans5, text + TortaDorTools.GetTimeStr(data.atime));
 		SetActive(trans6, transIndex % 2 == 0);
 		// Sex 1 shows the male sign. Any other value shows the female sign.
-		if (((ResAvatar)m_resourceSys.GetEntry<ResAvatarList>(data.avatar)).sex == 1)
+		ResAvatar resAvatar = (ResAvatar)m_resourceSys.GetEntry<ResAvatarList>(data.avatar);
+		if (resAvatar != null && resAvatar.sex == 1)
 		{
 			SetLabel(trans7, "[26d4df]♂");
 		}
