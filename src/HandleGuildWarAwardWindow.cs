@@ -191,10 +191,10 @@ class HandleGuildWarAwardWindow : WindowRoot
 		//根据点击名进行切换
 		string name = gb.name;
 		//根据父节点判断需不需要截取名字
-		if(gb.transform.parent.name.Contains(m_prefabName))
+		if(gb.transform.parent.name.Contains(m_prefabName) && name.StartsWith(m_prefabName))
 		{
 			//截取点击的数目
-			name.Substring(m_prefabName.Length,name.Length-m_prefabName.Length);
+			name = name.Substring(m_prefabName.Length,name.Length-m_prefabName.Length);
 		}
 		
 		switch (name)
