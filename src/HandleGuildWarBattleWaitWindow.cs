@@ -378,6 +378,7 @@ public class HandleGuildWarBattleWaitWindow : GuildWarWaitRoot
 
             if (x.m_round == y.m_round)
             {
+                if ((x.m_report == null) == (y.m_report == null)) return 0;
                 return x.m_report == null ? -1 : 1;
             }
 
