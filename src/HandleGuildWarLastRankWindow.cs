@@ -62,9 +62,8 @@ public class HandleGuildWarLastRankWindow : WindowRoot
     {
         // 0 means the player's guild is not in last week's duel result.
         m_myRank = 0;
-        // The result is fetched only once per window instance; later openings reuse the first
-        // value even if the system's data changed.
-        if (NullUtil.IsNull(m_PKWarAllResLast))
+        // The result is fetched again whenever the system's data differs from the cached value.
+        if (NullUtil.IsNull(m_PKWarAllResLast) || m_PKWarAllResLast != CGuildWarSys.Instance.m_gwDuelResult_last)
         {
             m_PKWarAllResLast = CGuildWarSys.Instance.m_gwDuelResult_last;
             if (NullUtil.IsNull(m_PKWarAllResLast))
