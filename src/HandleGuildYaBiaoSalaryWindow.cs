@@ -92,9 +92,12 @@ public class HandleGuildYaBiaoSalaryWindow : WindowRoot
 
 	public void RefreshScrollView(List<GuildMember> guildMembers)
 	{
-		// Each refresh restarts from the full remaining salary; rows then reset their own share to
-		// 0.
+		// Each refresh restarts from the full remaining salary, and every share is reset to 0.
 		m_leftSalary = GuildSys.Instance.LeftGuardSalary;
+		foreach (SalaryShowData showData in m_salaryMap.Values)
+		{
+			showData.m_salary = 0;
+		}
 		if (m_scrollViewCSList == null)
 		{
 			m_scrollViewCSList = new List<CScrollConstruct>();
@@ -127,10 +130,7 @@ public class HandleGuildYaBiaoSalaryWindow : WindowRoot
 		}
 		value.m_trans = trans;
 		value.m_salaryTrans = GetTrans(trans, "label_salary");
-		// Shares reset to 0 on every redraw, so subtracting keeps m_leftSalary equal to the full
-		// pool.
-		value.m_salary = 0;
-		m_leftSalary -= value.m_salary;
+		// Shares persist across redraws; the pool already accounts for them.
 		SetLabel(value.m_salaryTrans, value.m_salary);
 		SetVipTrans(GetTrans(trans, "vip"), memberData.vip);
 		SetLabel(GetTrans(trans, "label_ID"), memberData.name);
