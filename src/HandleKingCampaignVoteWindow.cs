@@ -91,6 +91,8 @@ public class HandleKingCampaignVoteWindow : WindowRoot
 
         m_challengerRid = 0;
 
+        m_state = 0;
+
         // Cancels a delayed refresh still pending from a vote, so it cannot fire after the window
         // is closed.
         TimerSys.Instance.RemoveTimerEvt(m_refreshEvt);
@@ -99,9 +101,9 @@ public class HandleKingCampaignVoteWindow : WindowRoot
     private void InitWindowDetail(int state, bool focre = false)
     {
         GetDataFromDataPool();
-        // With no entries at all the window closes itself instead of drawing. InitWindow(false)
+        // With fewer than two entries the window closes itself instead of drawing. InitWindow(false)
         // runs ClearData and cancels any pending refresh.
-        if (m_data == null || m_data.infos.Count <= 0)
+        if (InvalidDataCheck())
         {
             InitWindow(false);
             return;
