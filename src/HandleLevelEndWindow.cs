@@ -111,6 +111,7 @@ public class HandleLevelEndWindow : WindowRoot
 
             // The countdown stays off until all drop icons are shown.
             m_canCountdown = false;
+            m_countdownTime = 5;
 
             InitWindowDetail(state);
         }
@@ -530,6 +531,8 @@ public class HandleLevelEndWindow : WindowRoot
         this.SetActive(GetTrans(GetTrans("defeat_window"), "item"), true);
         m_windowType = LevelEndWindowType.defeat_window;
         m_showTextNum = 8;
+        m_levelGainGold = 0;
+        m_starDropDic.Clear();
         SaveDropData(msg);
         int gainExp = msg.exp;
         this.SetLabel(GetTrans(GetTrans("fail_Gain_gold"), "txt_gold_value"), "x" + m_levelGainGold);
