@@ -117,11 +117,11 @@ public class HandleLotteryResultWindow : WindowRoot
                 else if (LotterySys.Instance.CheckHasHalfDiamond())
                 {
                     SetSprite(GetTrans("ico_again"), "ico_hud_diamond");
-                    SetLabel(GetTrans(GetTrans("btn_again"), "label_num"), LotterySys.Instance.GetDiamondDrawTenPrice() / 2);
+                    SetLabel(GetTrans(GetTrans("btn_again"), "label_num"), LotterySys.Instance.GetDiamondDrawPrice() / 2);
                 }
                 else
                 {
-                    SetLabel(GetTrans(GetTrans("btn_again"), "label_num"), LotterySys.Instance.GetDiamondDrawTenPrice());
+                    SetLabel(GetTrans(GetTrans("btn_again"), "label_num"), LotterySys.Instance.GetDiamondDrawPrice());
                 }
             }
         });
@@ -152,7 +152,8 @@ public class HandleLotteryResultWindow : WindowRoot
         SetLabel(GetTrans("label_certain"), TextData.GetText(EnumText.ET_LotterySure));
         // Reads the stone count for the current week once when the window is created; a type 3
         // draw reads it again after its reveal.
-        stoneNum = PackSys.CreateInstance().GetItem(GetTipsItem(LotterySys.Instance.GetWeekId()).ID).m_own;
+        ResItem tipsItem = GetTipsItem(LotterySys.Instance.GetWeekId());
+        if (tipsItem != null) stoneNum = PackSys.CreateInstance().GetItem(tipsItem.ID).m_own;
         InitHandler();
     }
 
@@ -522,6 +523,10 @@ public class HandleLotteryResultWindow : WindowRoot
         {
             m_curTargetTrans = CreateGameObject(fxName);
         }
+        else
+        {
+            return;
+        }
         switch (fxName)
         {
             case "fx_choujiang_tong":
@@ -582,7 +587,8 @@ public class HandleLotteryResultWindow : WindowRoot
             // shows the new total.
             if (body.drawDo.type == 3)
             {
-                stoneNum = PackSys.CreateInstance().GetItem(GetTipsItem(LotterySys.Instance.GetWeekId()).ID).m_own;
+                ResItem tipsItem = GetTipsItem(LotterySys.Instance.GetWeekId());
+                if (tipsItem != null) stoneNum = PackSys.CreateInstance().GetItem(tipsItem.ID).m_own;
                 SetLabel(m_stoneNum, stoneNum);
             }
             
