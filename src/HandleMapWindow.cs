@@ -1235,14 +1235,14 @@ class HandleMapWindow : WindowRoot
     }
   
     /// <summary>
-    /// Retries the build every frame until the player object exists, for when the window was opened
-    /// before the player spawned.
+    /// Retries the build every frame until the player object exists and has a level above 0, for
+    /// when the window was opened before the player spawned.
     /// </summary>
     void UpdateToGetPlayerInstance()
     {
         if (isPlayerInstanceInit) return;
 
-        if (SceneManager.Instance != null && SceneManager.Instance.player != null)
+        if (SceneManager.Instance != null && SceneManager.Instance.player != null && GetPlayerLevel() > 0)
         {
             isPlayerInstanceInit = true;
             InitWindowDetail(true);
