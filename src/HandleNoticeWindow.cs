@@ -69,7 +69,7 @@ public class HandleNoticeWindow : WindowRoot
         	// The web view is hidden while the guide window is open, and the notice window does
         	// not open.
         	WindowRoot wr =TortaDorWindowMgr.Instance.GetWindowRoot(TortaDorWindowEnum.guide_ui_window);
-        	if(wr && wr.m_open)
+        	if(open && wr && wr.m_open)
        		{
                 if(GetWebView() != null)
                 {
