@@ -191,6 +191,8 @@ public class HandleOneKeyFinishWindow : WindowRoot
 		// without showing a price.
 		if (curLoopTimes >= needLoopTimes)
 		{
+			m_srcList.Clear ();
+			SetTaskRewardList ();
 			int taskId = m_curTask.ID;
 			string title = TextData.GetText (EnumText.ET_CompleteTask, new string[] { m_curTask.taskName });
 			UITempDataPool.InsetData (EnumUITempData.ETD_RewardData, new RewardData(title, GetRewardList()));
@@ -262,6 +264,8 @@ public class HandleOneKeyFinishWindow : WindowRoot
 
 		if (curLoopTimes >= needLoopTimes)
 		{
+			m_srcList.Clear();
+			TaskSys.Instance.GetTaskReward(m_curTask, task.m_star, -1, m_srcList);
 			int taskId = m_curTask.ID;
 			string title = TextData.GetText (EnumText.ET_CompleteTask, new string[] { m_curTask.taskName });
 			UITempDataPool.InsetData (EnumUITempData.ETD_RewardData, new RewardData(title, GetRewardList()));
@@ -363,17 +367,19 @@ public class HandleOneKeyFinishWindow : WindowRoot
 					tortador.CSPackageBody msgToServer = new tortador.CSPackageBody();
 					msgToServer.taskOneKeyFinishReq = new tortador.CSTaskOneKeyFinishReq();
 					msgToServer.taskOneKeyFinishReq.id = m_curTask.ID;
+					zenrelin.Task sentTask = m_curTask;
+					Action afterCallback = m_afterCallback;
 					CNetSys.Instance.SendNetMsg(tortador.CS_CMD.CS_LOGIC_CMD_TASK_ONEKEY_FINISH, msgToServer, delegate(tortador.SCPackage msg) { 
 						// A nonzero errno leaves the window open and sends no callback.
 						if (msg.head.errno == 0)
 						{
-							string title = TextData.GetText (EnumText.ET_CompleteTask, new string[] { m_curTask.taskName });
+							string title = TextData.GetText (EnumText.ET_CompleteTask, new string[] { sentTask.taskName });
 
 							UITempDataPool.InsetData (EnumUITempData.ETD_RewardData, new RewardData(title, m_rewardList));
-							TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.wancheng_ui_window, true, m_curTask.ID);
+							TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.wancheng_ui_window, true, sentTask.ID);
 							
-							if (m_afterCallback != null)
-								m_afterCallback();
+							if (afterCallback != null)
+								afterCallback();
 							
 							InitWindow(false);
 						}
