@@ -329,6 +329,7 @@ public class HandlePVPMainWindow :TopBarRoot
         int _rank = 1073741824;
         zenrelin.Arenaprize2 final_data = null;
         int count = 0;
+        if (data != null)
         foreach (KeyValuePair<object, IExtensible> _data in data_dict)
         {
             zenrelin.Arenaprize2 temp_data = _data.Value as zenrelin.Arenaprize2;
@@ -343,9 +344,9 @@ public class HandlePVPMainWindow :TopBarRoot
             }
             ++count;
             // The 1073741824 sentinel means "no bracket found yet". If no ID reaches the current
-            // rank, the entry seen when count equals Count - 1 is taken as the fallback. That is
+            // rank, the entry seen when count equals Count is taken as the fallback. That is
             // the last entry, because the matching break skips the increment.
-            if (count == data_dict.Count - 1 && _rank == 1073741824)
+            if (count == data_dict.Count && _rank == 1073741824)
             {
                 _rank = temp_data.ID;
             }
@@ -353,7 +354,7 @@ public class HandlePVPMainWindow :TopBarRoot
 
         // The lookup key is _rank. If the table is empty, it stays at the 1073741824 sentinel and
         // the lookup may return null, which the loop below treats as "hide every item slot".
-        final_data = resSys.GetEntry<zenrelin.ResArenaprize2List>(_rank) as zenrelin.Arenaprize2;
+        final_data = data == null ? null : resSys.GetEntry<zenrelin.ResArenaprize2List>(_rank) as zenrelin.Arenaprize2;
 
 
         Transform root_trans = GetTrans("self_info");

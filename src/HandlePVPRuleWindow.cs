@@ -476,9 +476,9 @@ public class HandlePVPRuleWindow : WindowRoot
 			}
 
 			index++;
-			// When no prize ID is at or above the rank, the second-to-last table entry is taken as
-			// a fallback; this depends on dictionary order.
-			if (index == (itemList.Count - 1) && prize == 1073741824) {
+			// When no prize ID is at or above the rank, the last table entry is taken as a
+			// fallback; this depends on dictionary order.
+			if (index == itemList.Count && prize == 1073741824) {
 				prize = rewardBag.ID;
 			}
 		}
