@@ -164,7 +164,8 @@ public class HandlePVPRecordWindow : WindowRoot
         }
 
         SetActive(GetTrans("txt_no_record"), false);
-        // This reverses in place the list that PVPSys holds, before the item count is set.
+        // This reverses a copy of the list that PVPSys holds, before the item count is set.
+        m_data = new List<tortador.Record>(m_data);
         m_data.Reverse();
         m_scrollView.InitItemCount(m_data.Count, true);
     }
