@@ -206,13 +206,15 @@ public class HandlePVPResultWindow : WindowRoot
             }
             // Buff items with the same id are added into the prize counts before the amounts are
             // shown.
+            double[] nums = new double[items.Count];
             for (int i = 0; i < items.Count; i++)
             {
+                nums[i] = items[i].num;
                 for (int j = 0; j < itemBuff.Count; j++) 
                 {              
                     if (items[i].id == itemBuff[j].id) 
                     {
-                        items[i].num += itemBuff[j].num;
+                        nums[i] += itemBuff[j].num;
                     }
                 }
             }
@@ -233,12 +235,12 @@ public class HandlePVPResultWindow : WindowRoot
                 // hidden and then slot 0.
                 for (; idx < 2; idx++)
                 { 
-                    if (items.Count > idx && items[idx].num > 0)
+                    if (items.Count > idx && nums[idx] > 0)
                     {
                         zenrelin.ResItem resItem = (zenrelin.ResItem)res.GetEntry<zenrelin.ResItemsList>(items[idx].id);
                         tmp++;
                         SetActive(GetTrans("win_award_" + tmp), true);                    
-                        SetLabel(GetTrans("win_item_" + tmp), ((Int32)(items[idx].num*m_MultipleNum)));
+                        SetLabel(GetTrans("win_item_" + tmp), ((Int32)(nums[idx]*m_MultipleNum)));
                         if (HasIcon1(resItem.ID))
                         {
                             SetSprite(GetTrans("win_item_icon_" + tmp), resItem.icon1);
@@ -279,12 +281,12 @@ public class HandlePVPResultWindow : WindowRoot
                 { 
                     // On a loss, items with count 0 are still shown. Only a missing item leaves a
                     // slot free.
-                    if (items.Count > idx && items[idx].num >= 0)
+                    if (items.Count > idx && nums[idx] >= 0)
                     {
                         zenrelin.ResItem resItem = (zenrelin.ResItem)res.GetEntry<zenrelin.ResItemsList>(items[idx].id);
                         tmp++;
                         SetActive(GetTrans("lose_award_" + tmp), true);                    
-                        SetLabel(GetTrans("lose_item_" + tmp), ((Int32)(items[idx].num*m_MultipleNum)));
+                        SetLabel(GetTrans("lose_item_" + tmp), ((Int32)(nums[idx]*m_MultipleNum)));
                         if (HasIcon1(resItem.ID))
                         {
                             SetSprite(GetTrans("lose_item_icon_" + tmp), resItem.icon1);
