@@ -375,11 +375,17 @@ public class HandlePVPRuleWindow : WindowRoot
             }
             prizeID.type = 3;
             string strLevel = "";
-            // For a one-wide band the entry is looked up by the player's own rank; otherwise by
-            // the band's upper bound, e.g. bounds 10 and 20 give key 20 and text 11-20.
+            // For a one-wide band the entry is looked up by the player's own rank; past every band
+            // by the highest lower bound; otherwise by the band's upper bound, e.g. bounds 10 and
+            // 20 give key 20 and text 11-20.
             if (maxRank - minRank == 1)
             {
                 prizeID.rank = rank;
+                strLevel += rank;
+            }
+            else if (maxRank == 1073741824)
+            {
+                prizeID.rank = minRank;
                 strLevel += rank;
             }
             else
