@@ -473,8 +473,8 @@ public class HandleLevelEndWindow : WindowRoot
     }
     void sortDropListByQuality()
     {
-        // Bubble sort, highest quality first; equal qualities keep their order. Each item id must
-        // have an entry in the item table, or the quality lookup fails.
+        // Bubble sort, highest quality first; equal qualities keep their order. An item id with no
+        // entry in the item table sorts below every item that has one.
         if (m_levelDropitemList.Count > 0)
         {
             for (int i = 0; i < m_levelDropitemList.Count - 1; i++)
@@ -484,7 +484,7 @@ public class HandleLevelEndWindow : WindowRoot
                     ResourceSys resSys = GameRoot.GetGameSystem<ResourceSys>();
                     ResItem resItem2 = (ResItem)resSys.GetEntry<ResItemsList>(m_levelDropitemList[j + 1].id);
                     ResItem resItem1 = (ResItem)resSys.GetEntry<ResItemsList>(m_levelDropitemList[j].id);
-                    if (resItem2.quality > resItem1.quality)
+                    if (resItem2 != null && (resItem1 == null || resItem2.quality > resItem1.quality))
                     {
                         CSItem item1 = m_levelDropitemList[j];
                         m_levelDropitemList[j] = m_levelDropitemList[j + 1];

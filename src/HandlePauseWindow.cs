@@ -182,9 +182,9 @@ public class HandlePauseWindow : WindowRoot
                     zenrelin.ResItem itemConfig2 = (zenrelin.ResItem)rs.GetEntry<zenrelin.ResItemsList>(m_levelDropitemList[j].id);
 
                     // Bubble sort by descending quality, swapping only on strictly greater, so
-                    // items of equal quality keep their drop order. It reads itemConfig.quality
-                    // without a null check, so every remaining id needs an entry in ResItemsList.
-                    if (itemConfig1.quality > itemConfig2.quality)
+                    // items of equal quality keep their drop order. An id with no entry in
+                    // ResItemsList sorts below every item that has one.
+                    if (itemConfig1 != null && (itemConfig2 == null || itemConfig1.quality > itemConfig2.quality))
                     {
                         tmpItem = m_levelDropitemList[j];
                         m_levelDropitemList[j] = m_levelDropitemList[j + 1];
