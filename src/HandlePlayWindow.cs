@@ -3269,7 +3269,7 @@ public class HandlePlayWindow : WindowRoot
 			trans.localScale = Vector3.one;
 			m_GuildFuBenGBList.Add(creature, trans);
 
-			m_GuildFuBenGBProgressList.Add(creature, 0);
+			m_GuildFuBenGBProgressList[creature] = 0;
 		}
 		else
 		{
@@ -4229,6 +4229,8 @@ public class HandlePlayWindow : WindowRoot
             }
             else
             {
+                SetActive(GetTrans("selfNoRankDesc"), false);
+                SetActive(GetTrans("selfRankItem"), true);
                 SetActive(GetTrans("itemSelf"), true);
 
                 WorldBossSys.CWbRank rankData = new WorldBossSys.CWbRank();
