@@ -209,8 +209,8 @@ public class HandlePlotWindow : WindowRoot
         }
         m_lastSpeakMonsterID = monsterID;
         m_monster = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResMonsterList>(monsterID) as ResMonster;
-        // Returning here keeps the previous m_monster as null. BeginTypeWriter then reads its name
-        // for dialog1.
+        // Returning here keeps the previous m_monster as null. BeginTypeWriter then shows an empty
+        // name for dialog1.
         if (m_monster == null)//此怪物在资源表不存在
             return;
 
@@ -294,6 +294,8 @@ public class HandlePlotWindow : WindowRoot
         }
         m_lastSpeakMonsterID = monsterID;
         m_monster = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResMonsterList>(monsterID) as ResMonster;
+        if (m_monster == null)//此怪物在资源表不存在
+            return;
         //剧情表中的monster不再是monsterID,而是修改为NPCID，需要分别处理
         if (m_nowSpeaking == 1)
         {
@@ -576,7 +578,7 @@ public class HandlePlotWindow : WindowRoot
         {
             dialog = GetTrans("dialog1");
             SetAllActive(GetTrans("dialog1"), true);
-            SetLabel(GetTrans(dialog, "label_name"), m_monster.name);
+            SetLabel(GetTrans(dialog, "label_name"), m_monster != null ? m_monster.name : "");
             SetActive(GetTrans("dialog0"), false);
         }
         if (dialog != null)
