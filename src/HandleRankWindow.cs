@@ -554,8 +554,10 @@ public class HandleRankWindow : TopBarRoot
                 if (IsCountryRank(m_rstate) || index < rankInfoList.Count)
                 {
                     ShowAvatar(IsCountryRank(m_rstate) ? null : rankInfoList[index], selectedPlayerData.data);
-                    InitHeroCards();
-                    InitPlayerName();
+                    if (selectedPlayerData.data != null)
+                        InitHeroCards();
+                    if (selectedPlayerData.base_data != null)
+                        InitPlayerName();
 
                     selectedRankNumber = index;
                     selectedRankTrans = rankTrans;
@@ -573,8 +575,9 @@ public class HandleRankWindow : TopBarRoot
                         }
                     }
 
-                    // This dereferences the response without the null check used above.
-                    SetWatchPeopleDataRoleInfo(msg.body.arenaOpponentInfoRsp, rank_rsp, index);
+                    // The role info is filled only when the response carries it.
+                    if (msg.body != null && msg.body.arenaOpponentInfoRsp != null && msg.body.arenaOpponentInfoRsp.basicInfo != null)
+                        SetWatchPeopleDataRoleInfo(msg.body.arenaOpponentInfoRsp, rank_rsp, index);
                 }
             },
             () =>
@@ -1152,9 +1155,13 @@ public class HandleRankWindow : TopBarRoot
                         SetLoadItem(trans);
                     }
                 }
-                else
+                else if (index < crankList.Count)
                 {
                     InitCountryItem(trans, crankList[index], index, state);
+                }
+                else if (index == crankList.Count)
+                {
+                    SetLoadItem(trans);
                 }
             }
         );
