@@ -96,13 +96,13 @@ public class HandleRegisterWindow : WindowRoot
     {
         if (checkUserNameLegal())
         {
-            TortaDorWindowMgr.Instance.SetWindowStatus( TortaDorWindowEnum.wait_ui_window, RessType.RT_CommonWindow, true );
             if ( string.IsNullOrEmpty( m_firstPwd ) || m_firstPwd.Contains( " " ) )
             {
-                // This tip does not stop the call below; Register still runs with the password as
-                // entered.
+                // This tip stops the call below; Register does not run with this password.
                 ShowTips( 120007 );
+                return;
             }
+            TortaDorWindowMgr.Instance.SetWindowStatus( TortaDorWindowEnum.wait_ui_window, RessType.RT_CommonWindow, true );
             LantaVexSDKSys.Register(m_userName, m_firstPwd, "");
         }
     }
