@@ -1593,8 +1593,8 @@ public class HandleSecondSkillWindow : TopBarRoot
 
                 if (NewPlayerGuideSys.Instance.IsNeedTrigger(NewPlayerGuideConditionType.SkillLevelUp))
                 {
-                    // This reads SkillLevUpRsp in a rank-up response, which carries SkillAdvRsp.
-                    NewPlayerGuideSys.Instance.Trigger(NewPlayerGuideConditionType.SkillLevelUp, skill.m_id.ToString(), msg.body.SkillLevUpRsp.lev.ToString());
+                    // A rank-up response carries SkillAdvRsp, so its level is passed.
+                    NewPlayerGuideSys.Instance.Trigger(NewPlayerGuideConditionType.SkillLevelUp, skill.m_id.ToString(), msg.body.SkillAdvRsp.lev.ToString());
                 }
             }, true, new NetMsgSpecialFailCallBack(HandleError), true, false, null, false);
     }
