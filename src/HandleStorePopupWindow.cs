@@ -116,6 +116,7 @@ public class HandleStorePopupWindow : WindowRoot
         else
         {
             InitWindow(false);
+            return;
         }
         if (m_storeTrans == null)
         {
