@@ -354,11 +354,16 @@ public class HandleTaskResultWindow : WindowRoot
 			}else
             {
                 // Female characters use the outfit row offset by 1000, e.g. id 5001 reads row
-                // 6001.
+                // 6001; professions 3 and 4 add one more.
                 int avatarCsvId = itemID;
                 if(CAccMgr.Instance.Sex == 2 /*女*/)
                 {
                     avatarCsvId = itemID + 1000;
+                }
+
+                if (CAccMgr.Instance.Profession == 3 || CAccMgr.Instance.Profession == 4)
+                {
+                    avatarCsvId += 1;
                 }
 
                 ResAvatar avatarData = resSys.GetEntry<ResAvatarList>(avatarCsvId) as ResAvatar;
