@@ -378,6 +378,13 @@ public class HandleTaskWindow : TopBarRoot {
 			SetActive (GetTrans ("Activeness_Root"), false);
 			SetActive( GetTrans("checkin") , false );
 			SetActive (GetTrans ("helpBtn"), false);
+			// The monthly-card task is shown as an already-claimed card when the player does not
+			// have it. It is counted before the pool is sized, so it always has a slot.
+			if(m_state == 3 && (int)TaskSys.Instance.HasTask(TaskSys.Instance.m_yuekaTaskID) <= 0) {
+				pickIdList.Add( TaskSys.Instance.m_yuekaTaskID );
+				pickNum ++;
+			}
+			count										+= pickNum;
 			// The pooled cards are only ever grown. When the pool is already large enough it is
 			// reset, and the extra cards are hidden in the loop below.
 			if (m_taskTransList == null || m_taskTransList.Count < count) {
@@ -394,13 +401,6 @@ public class HandleTaskWindow : TopBarRoot {
 				GetTrans (m_taskTransList [i], "btn_receive").GetComponent<UIDragCamera> ().draggableCamera = m_taskScrollView.getDraggableCamera ();
 			}
 
-			// The monthly-card task is shown as an already-claimed card when the player does not
-			// have it. It is added after the card count was taken, so when the card pool is
-			// exactly full it can index past the pool.
-			if(m_state == 3 && (int)TaskSys.Instance.HasTask(TaskSys.Instance.m_yuekaTaskID) <= 0) {
-				pickIdList.Add( TaskSys.Instance.m_yuekaTaskID );
-				pickNum ++;
-			}
 		} else if (m_state == 4) {
 			SetActive (GetTrans ("task_scroll_root"), true);
 			SetActive (GetTrans ("activeness_scroll_root"), false);
