@@ -721,7 +721,7 @@ public class HandleTeamMainWindow : WindowRoot
             // the cooldown ends.
             if (key < 0 && invitedTeamList.GetValue(i) < curTime)
             {// 申请冷却已过的队伍
-                SetGray(GetTrans(GetTrans(itemParentTrans, "teamItem_" + (-key)), "apply_btn"), false, true);
+                SetGray(GetTrans(FindTeamItemTrans(itemParentTrans, -key), "apply_btn"), false, true);
                 // Removing during a forward loop: stepping i and count back by one keeps the next
                 // entry from being skipped and the loop from reading past the end.
                 invitedTeamList.RemoveAt(i);
@@ -729,6 +729,21 @@ public class HandleTeamMainWindow : WindowRoot
                 --count;
             }
         }
+    }
+
+    // Finds a team item by tid; item names also carry the zone suffix ("teamItem_<tid>_<zid>").
+    private Transform FindTeamItemTrans(Transform parent, long tid)
+    {
+        string prefix = "teamItem_" + tid + "_";
+        for (int i = 0, count = parent.childCount; i < count; ++i)
+        {
+            Transform child = parent.GetChild(i);
+            if (child.name.StartsWith(prefix))
+            {
+                return child;
+            }
+        }
+        return null;
     }
 
     void SetupNearPlayerWindow()
