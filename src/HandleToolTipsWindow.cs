@@ -763,7 +763,7 @@ public class HandleToolTipsWindow : WindowRoot
         {
             if (lp.x >= 0)
             {
-                float height = TortaDorWindowMgr.Instance.GetScreenHeight() / 2 - (lp.x + realWidth);
+                float height = TortaDorWindowMgr.Instance.GetScreenWidth() / 2 - (lp.x + realWidth);
                 if (height < 0)
                 {
                     lp.x += (height);
