@@ -249,10 +249,13 @@ public class HandleTransferTipWindow : WindowRoot
 				SetActive(m_timeTrans, false);	
 			}
 		}
-		// Runs on both open and close, so m_countdown and m_CountDownCB must be set again before
+		// Runs on close, so m_countdown and m_CountDownCB must be set again before
 		// every open; m_timeLeft is not cleared here and is zeroed in OnDisable instead.
-		m_countdown = 0;
-		m_CountDownCB = null;
+		if(!open)
+		{
+			m_countdown = 0;
+			m_CountDownCB = null;
+		}
 		
 		InitEvtHandle();
 	}
