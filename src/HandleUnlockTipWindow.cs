@@ -100,6 +100,8 @@ public class HandleUnlockTipWindow : WindowRoot
                 PSkillSys.PSkill skill = PSkillSys.Instance.GetSkillById(skill_id);
                 NewPassiveSkillDescID skill_desc_id = new NewPassiveSkillDescID(PSkillSys.Instance.m_currentTree.m_id, skill.m_index, skill.m_adv);
                 NewPassiveSkillDesc skill_desc = (NewPassiveSkillDesc)res.GetEntry<NewResPassiveSkillDescList>(skill_desc_id);
+                if (skill_desc == null)
+                    return;
 
                 Transform skill_root = GetTrans("skill");
                 SetActive(skill_root, true);
