@@ -427,9 +427,9 @@ public class HandleVipWindow :TopBarRoot
         }
         else if (TaskSys.Instance.CheckIDFinished(taskID))
         {
-            SetLabel(GetTrans(subtrans1, "btn_title"), TextData.GetText(2828));//已领取状态
-            SetGray(subtrans1, false, true);
-            SetActive(GetTrans("fx_lingqu_vip_price_enter_week"), true);
+            SetLabel(GetTrans(subtrans1, "btn_title"), TextData.GetText(2843));//已领取状态
+            SetGray(subtrans1, true, true);
+            SetActive(GetTrans("fx_lingqu_vip_price_enter_week"), false);
         }
         else if (TaskSys.Instance.CheckIDComplete(taskID))
         {
@@ -439,9 +439,9 @@ public class HandleVipWindow :TopBarRoot
         }
         else
         {
-            SetLabel(GetTrans(subtrans1, "btn_title"), TextData.GetText(2843));//无法领取状态
-            SetGray(subtrans1, true, true);
-            SetActive(GetTrans("fx_lingqu_vip_price_enter_week"), false);
+            SetLabel(GetTrans(subtrans1, "btn_title"), TextData.GetText(2828));//无法领取状态
+            SetGray(subtrans1, false, true);
+            SetActive(GetTrans("fx_lingqu_vip_price_enter_week"), true);
         }
 
 	}
