@@ -3232,8 +3232,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
                 tween.onFinished.Add(new EventDelegate(() =>
                 {
                     // The label is dropped from the chat map before its object is destroyed when
-                    // the tween ends. A second bubble for the same object before then would hit an
-                    // existing key in Add.
+                    // the tween ends. A second bubble for the same object before then replaces it.
                     if (m_playerChatDic.ContainsKey(so.GetID()))
                     {
                         m_playerChatDic.Remove(so.GetID());
@@ -3243,6 +3242,11 @@ public class DradeRaZhuangWindow : SceneBaseWindow
             }
 
             SceneObjectLabel cutData = new SceneObjectLabel(so, playerChatGB.transform);
+            if (m_playerChatDic.ContainsKey(so.GetID()))
+            {
+                GameObject.Destroy(m_playerChatDic[so.GetID()].m_nameTrans.gameObject);
+                m_playerChatDic.Remove(so.GetID());
+            }
             m_playerChatDic.Add(so.GetID(), cutData);
         }
     }
@@ -3333,7 +3337,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
                         NGUIText.WrapText(getLastStr, out computeStr1, true);
                         Vector2 lastStrSize = NGUIText.CalculatePrintedSize(computeStr1);
 
-                        if (computeStr1.Contains("\n"))
+                        if (computeStr1.Contains("\n") && computeStr1.IndexOf("\n") < hadComputePart.Length)
                         {
                             selfComputePoint = Vector2.zero;
                             selfComputePoint.y = selfComputePoint.y - lastStrSize.y / 2;

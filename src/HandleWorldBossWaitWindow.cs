@@ -713,8 +713,7 @@ public class HandleWorldBossWaitWindow : TopBarRoot
                 tweener.enabled = true;
                 tweener.onFinished.Clear();
                 // When the tween ends, the bubble removes its own entry and destroys itself. A
-                // second message for the same object while a bubble is still shown would make Add
-                // throw on the duplicate key.
+                // second message for the same object replaces the bubble still shown.
                 tweener.onFinished.Add(new EventDelegate(delegate () {
 					if(m_playerChatDic.ContainsKey(so.GetID())){
 						m_playerChatDic.Remove(so.GetID());
@@ -724,6 +723,13 @@ public class HandleWorldBossWaitWindow : TopBarRoot
             }
 
 			SceneObjectLabel newSceneInfo = new SceneObjectLabel(so,playerChatGB.transform,null,null);
+			if(m_playerChatDic.ContainsKey(so.GetID())){
+				SceneObjectLabel oldChat = m_playerChatDic[so.GetID()];
+				m_playerChatDic.Remove(so.GetID());
+				if(!NullUtil.IsNull(oldChat.m_nameTrans)){
+					GameObject.Destroy(oldChat.m_nameTrans.gameObject);
+				}
+			}
 			m_playerChatDic.Add(so.GetID(), newSceneInfo);
 		}
 	}
@@ -828,10 +834,10 @@ public class HandleWorldBossWaitWindow : TopBarRoot
 					string subString = getTwoSplitStringOfLast(wait2Compute, emtionIdStr);
 					NGUIText.WrapText(finalStr+subString, out string1, true);
 					Vector2 string1Size = NGUIText.CalculatePrintedSize(string1);
-					// Text up to the next emoticon wraps onto a second line. The y value moves
-					// down by half the wrapped height, then back up 15, which is half a 30-unit
-					// line.
-					if(string1.Contains("\n"))
+					// A break that falls before this emoticon puts it on the second line. The y
+					// value moves down by half the wrapped height, then back up 15, which is half
+					// a 30-unit line. A break after it leaves it on the first line (else branch).
+					if(string1.Contains("\n") && string1.IndexOf("\n") < finalStr.Length)
 					{
 						computeStrPos = Vector2.zero;
 						computeStrPos.y -= string1Size.y / 2f;
