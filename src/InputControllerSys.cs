@@ -475,7 +475,7 @@ public class InputControllerSys : ISystem
                     AddDelayButtonUp(name, EFFECT_TIME);
                 }               
             }
-            else if (m_isChargeSkillStart)
+            else if (name == m_skill2String && m_isChargeSkillStart)
             {
                 zenrelin.ResInputController controller = GetResInputControllerByID(Skill2_OperateID);
                 HandleOpertate(controller, false);
@@ -893,7 +893,7 @@ public class InputControllerSys : ISystem
                         useBtnName = inputController.btnname[1];
                     }
                     // Sets the charge state on press and clears it on release. While it is set,
-                    // releasing any key ends the charge.
+                    // releasing the skill-2 key ends the charge.
                     m_isChargeSkillStart = isClick;
                     SendTouchMessage(new OperateItem(inputController.windowname, useBtnName), isClick);
                 }
