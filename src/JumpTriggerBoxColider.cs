@@ -50,7 +50,7 @@ public class JumpTriggerBoxColider : TortaDorMonoBehaviour
     private void UpdatePlayerPosition()
     {
         // 如果是有暂停 就不增加帧数
-        if (!isJumping || GameState.GetLevelStateType() == GameState.ELevelStateType.Level_Pause)
+        if (!isJumping || null == player || GameState.GetLevelStateType() == GameState.ELevelStateType.Level_Pause)
             return;
 
         frameCount++;
@@ -78,6 +78,7 @@ public class JumpTriggerBoxColider : TortaDorMonoBehaviour
             // UI and turns height correction back on.
             isJumping = false;
             frameCount = 0;
+            player = null;
             SetWeaponActive(true);
             EventSys.Instance.AddEventNow(EEventType.AutoAttackSearchDoor, (object)true, null);
             EventSys.Instance.AddEventNow(EEventType.UI_Msg_BoomTimeUI, (object)true, (object)true);
