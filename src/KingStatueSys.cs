@@ -101,8 +101,8 @@ public class KingStatueSys : ISystem
                 EventSys.Instance.AddEventNow(EEventType.Country_PlayerAddOrUpdateHP,pData, pData.IsShowHP);
 
 				// Death is driven by the synced HP, so any HP at or below zero counts as a fall.
-				// m_rtPlayer is assumed to exist by this point.
-				if (pData.m_playerData.m_currentHP <= 0)
+				// m_rtPlayer may not exist yet if the statue has not been spawned.
+				if (pData.m_playerData.m_currentHP <= 0 && pData.m_rtPlayer != null)
 				{
 					pData.m_rtPlayer.HandleDeath ();
 				}
