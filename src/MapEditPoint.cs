@@ -507,6 +507,10 @@ public class MapEditPoint : MonoBehaviour
                 return true;
             case tools.MapData.PointType.PT_Door:
             case tools.MapData.PointType.PT_RTTeamFubenDoor:
+                if (m_viewGB != null)
+                {
+                    DestroyImmediate(m_viewGB);
+                }
                 // Level chooses the door prefab: 0 and any unknown value give the plain door, 1 to
                 // 4 give the variants.
                 switch (m_level)
@@ -540,7 +544,11 @@ public class MapEditPoint : MonoBehaviour
             case tools.MapData.PointType.PT_DynamicBarrier:
                 m_name = "DynamicBarrier";
                 {
-                    // Levels outside 0 to 7 load nothing and leave m_viewGB as it was.
+                    if (m_viewGB != null)
+                    {
+                        DestroyImmediate(m_viewGB);
+                    }
+                    // Levels outside 0 to 7 load nothing, so the point shows no preview.
                     switch (m_level)
                     {
                         case 0:
@@ -772,7 +780,7 @@ public class MapEditPoint : MonoBehaviour
             // A portal must own its id in m_portalDic before a view is made. A duplicate returns
             // false so OnDrawGizmos restores the previous id.
             case tools.MapData.PointType.PT_Portal:
-                if (m_portalDic.ContainsKey(_m_id))
+                if (m_portalDic.ContainsKey(_m_id) && m_portalDic[_m_id] != transform)
                 {
                     return false;
                 }
@@ -867,8 +875,11 @@ public class MapEditPoint : MonoBehaviour
                 return true;
 			case tools.MapData.PointType.PT_Country_NPC_Point:
 				string path = "Prefab/Player/";
-				// For ids outside 1 to 8 the path stays the bare folder and m_name keeps its
-				// earlier value.
+				if (m_viewGB != null)
+				{
+					DestroyImmediate(m_viewGB);
+				}
+				// For ids outside 1 to 8 nothing is loaded and m_name keeps its earlier value.
 				switch(m_id)
 				{
 				case 1:
@@ -904,12 +915,19 @@ public class MapEditPoint : MonoBehaviour
 					path += "yuhu_shenfo";
 					break;
 				}
-				m_viewGB = LoadView(path);
+				if (path != "Prefab/Player/")
+				{
+					m_viewGB = LoadView(path);
+				}
                 UpdateGroup();
                 return true;
 			case tools.MapData.PointType.PT_Country_Camera:
 				// Builds a plain camera instead of loading a prefab, so _m_scale and m_editScale
 				// have no effect on it.
+				if (m_viewGB != null)
+				{
+					DestroyImmediate(m_viewGB);
+				}
 				m_viewGB = new GameObject("CountryCamera");
                 Camera camera = m_viewGB.AddComponent<Camera>();
 				m_viewGB.transform.parent = transform;
