@@ -65,13 +65,13 @@ public class BossAIController : AIController {
     }
 
     // Wall checks run only every CHECK_TIME_LIMIT seconds. The ray starts 1 unit up and points
-    // away from the target for 3 units; only a non-trigger "ColliderBox" counts as a wall.
+    // toward the target for 3 units; only a non-trigger "ColliderBox" counts as a wall.
     if (m_checkInterval > CHECK_TIME_LIMIT) {
       m_checkInterval = 0f;
       bool isHitWall = false;
       if (m_targetTrans != null) {
         float distance = (m_currentTrans.position - m_targetTrans.position).magnitude;
-        Vector3 checkRelativeSpeed = (m_currentTrans.position - m_targetTrans.position).normalized;
+        Vector3 checkRelativeSpeed = (m_targetTrans.position - m_currentTrans.position).normalized;
         Vector3 heightAdjust = new Vector3(0, 1, 0);
         RaycastHit[] hitArr = Physics.RaycastAll(m_currentTrans.position + heightAdjust, checkRelativeSpeed, 3);
         for (int i = 0; hitArr != null && i < hitArr.Length; i++) {

@@ -51,9 +51,9 @@ public class MeleeAIController : AIController
                 if (m_targetTrans != null)
                {
                     float dis = (m_currentTrans.position - m_targetTrans.position).magnitude;
-                    // The ray points from the target toward this monster, so it looks behind the
+                    // The ray points from this monster toward the target, so it looks ahead of the
                     // monster, 3 units long and 1 unit above its feet.
-                    Vector3 dir = (m_currentTrans.position - m_targetTrans.position).normalized;
+                    Vector3 dir = (m_targetTrans.position - m_currentTrans.position).normalized;
                     RaycastHit[] hres = Physics.RaycastAll(m_currentTrans.position + new Vector3(0, 1, 0), dir, 3.0f);
                     if (hres != null)
                     {

@@ -135,9 +135,9 @@ public class RangedAIController : AIController
 
                 if (m_targetTrans != null)
                 {
-                    //得到神兵指向怪物的射线
+                    //得到怪物指向神兵的射线
                     float distance = Vector3.Magnitude(m_currentTrans.position - m_targetTrans.position);
-                    Vector3 direction = (m_currentTrans.position - m_targetTrans.position).normalized;
+                    Vector3 direction = (m_targetTrans.position - m_currentTrans.position).normalized;
                     RaycastHit[] hits = Physics.RaycastAll(m_currentTrans.position + new Vector3(0, 1, 0), direction, 3f);
                     if (hits != null)
                     {
