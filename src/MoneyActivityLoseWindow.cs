@@ -112,6 +112,14 @@ public class MoneyActivityLoseWindow : WindowRoot
 			// strongest. Card btnN shows entry N-1, and button goN later reads the same index, so
 			// both sides depend on this order.
 			smallIndex = FindLowFightSys(showNum);
+			if (!m_cardPosSaved)
+			{
+				m_btn1Pos = GetTrans("btn1").localPosition;
+				m_btn2Pos = GetTrans("btn2").localPosition;
+				m_cardPosSaved = true;
+			}
+			GetTrans("btn1").localPosition = m_btn1Pos;
+			GetTrans("btn2").localPosition = m_btn2Pos;
 			for(int i = 1; i <= smallIndex.Count; i++)
 			{
 				string cardOne = cards + i;
@@ -190,16 +198,19 @@ public class MoneyActivityLoseWindow : WindowRoot
 			SceneManager.Instance.ReturnLastScene();
 			break;
 
-		// goN indexes smallIndex directly. This works only while hidden cards cannot be clicked,
-		// since a list with fewer than N entries would throw.
+		// goN reads entry N-1 of smallIndex and does nothing when the list has fewer than N
+		// entries.
 		case "go1":
-			DealGOBtnClick(smallIndex[0]);
+			if (smallIndex.Count > 0)
+				DealGOBtnClick(smallIndex[0]);
 			break;
 		case "go2":
-			DealGOBtnClick(smallIndex[1]);
+			if (smallIndex.Count > 1)
+				DealGOBtnClick(smallIndex[1]);
 			break;
 		case "go3":
-			DealGOBtnClick(smallIndex[2]);
+			if (smallIndex.Count > 2)
+				DealGOBtnClick(smallIndex[2]);
 			break;
 		case "btn_strong":
 			// Unlike btn_return, team stage does not return early here. It still falls through to
@@ -568,6 +579,11 @@ public class MoneyActivityLoseWindow : WindowRoot
 	/// buttons.
 	/// </summary>
 	List<int> smallIndex = new List<int>();
+
+	// Prefab positions of btn1 and btn2, taken before the first layout change.
+	private Vector3 m_btn1Pos;
+	private Vector3 m_btn2Pos;
+	private bool m_cardPosSaved = false;
 
 	private class FightInfo
 	{
