@@ -418,7 +418,7 @@ public class MoneyActivityMainWindow : TopBarRoot
         }
 
         // The opening-day text is built from m_dayStart through timeNumberToChinese.
-        SetLabel(GetTrans(trans, "tipOpenDesc"), "[d1ddec]" + TextData.GetText(3319) + "\n" + TextData.GetText(400209) + timeNumberToChinese(data.m_dayStart) +TextData.GetText(400210));
+        SetLabel(GetTrans(trans, "tipOpenDesc"), "[d1ddec]" + TextData.GetText(type == ActivityType.Activity_Gold ? 3318 : (type == ActivityType.Activity_Equip ? 3417 : 3319)) + "\n" + TextData.GetText(400209) + timeNumberToChinese(data.m_dayStart) +TextData.GetText(400210));
     }
 
 
