@@ -63,6 +63,8 @@ public class MoneyActivityVictoryWindow : WindowRoot
 	private void InitWindowDetail()
 	{
         m_isPlayAnimation = false;
+        m_countdownTime = 5;
+        m_canCountdown = false;
         m_vipRollBeginTime = float.MaxValue;
         m_bShouldVipNumRollBegin = false;
         SetActive(GetTrans("mulitple"), false);
@@ -162,10 +164,9 @@ public class MoneyActivityVictoryWindow : WindowRoot
 			CSItem cSItem = new CSItem();
 			cSItem.id = 100000;
 			cSItem.num = m_levelGainGold;
-			m_levelDropitemList.Add(cSItem);
-			// The fixed reward line is appended after the drops have been gathered, so it sits at
-			// index 0 only when no item drops came in. m_addNum holds the raw count that
-			// ShowItemCountRoll rolls from.
+			m_levelDropitemList.Insert(0, cSItem);
+			// The fixed reward line is placed at index 0, ahead of the item drops, so it fills
+			// slot 1. m_addNum holds the raw count that ShowItemCountRoll rolls from.
 			m_addNum = m_levelGainGold;
 		}
 		else if (m_fightType == FightType.TYPE_Activity_Exp)
@@ -173,7 +174,7 @@ public class MoneyActivityVictoryWindow : WindowRoot
 			CSItem cSItem = new CSItem();
 			cSItem.id = 100040;
 			cSItem.num = m_levelGainExp;
-			m_levelDropitemList.Add(cSItem);
+			m_levelDropitemList.Insert(0, cSItem);
 			m_addNum = m_levelGainExp;
 		}else if(m_levelDropitemList.Count >= 1){
             m_addNum = m_levelDropitemList[0].num;
@@ -263,6 +264,7 @@ public class MoneyActivityVictoryWindow : WindowRoot
 	private void showVictoryFirstAction(SCPworldFinishRsp msg)
 	{
 		m_starDropDic.Clear();
+        m_starNum = 0;
         CMoneyActivitySys.CMoneyActivityItem item = GameRoot.GetGameSystem<CMoneyActivitySys>().getCurActivityItem();
         Transform count = GetTrans("count");
         // Condition text is indexed by the server's starCond position into m_levelCondition. The
@@ -293,9 +295,8 @@ public class MoneyActivityVictoryWindow : WindowRoot
                         m_starDropDic[msg.starCond[i].items.id] += msg.starCond[i].items.num;
                     }
                 }
-                // The star count only increases and is never reset in this class, so
-                // showVictoryStarAction sees the total across every ShowVictory call on this
-                // instance.
+                // The star count is reset at the start of each result, so
+                // showVictoryStarAction sees only the stars of this ShowVictory call.
                 m_starNum++;
             }
         }
@@ -482,8 +483,8 @@ public class MoneyActivityVictoryWindow : WindowRoot
 			if (m_levelDropitemList.Count > 0)
 			{
 				// The bonus is taken from the first drop entry only. In money or exp stages this
-				// is the gold or exp line, but only when no other drops were merged before it. For
-				// example, 20% of 1500 gives 300, with the fraction truncated toward zero.
+				// is the gold or exp line. For example, 20% of 1500 gives 300, with the fraction
+				// truncated toward zero.
 				m_vipAddNum = (int)(bI.bonusValue * m_levelDropitemList[0].num/ 100f);
 			}
 		}
