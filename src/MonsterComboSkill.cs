@@ -531,6 +531,14 @@ public class PMonsterSkillSys : ISystem
         }
 
         //QTE
+        if (m_qteSkill.data != null && m_qteSkill.data.m_id == id)
+        {
+            return m_qteSkill.data.m_level;
+        }
+        if (m_dodgeSkill.data != null && m_dodgeSkill.data.m_id == id)
+        {
+            return m_dodgeSkill.data.m_level;
+        }
         ResourceSys resouceSys = GameRoot.GetGameSystem<ResourceSys>();
         zenrelin.ResCombo combo = (zenrelin.ResCombo)resouceSys.GetEntryFromMap("skill_weapon_map", id);
 
