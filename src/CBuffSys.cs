@@ -3301,10 +3301,7 @@ public class CBuffSys :  ISystem
 				// 百分比需要重新设置下
 				if (buffObject.m_buff.m_effectValueType == (int)BuffValueType.Percent)
 				{
-					if (buffObject.m_buff.m_effectValueType == (int)BuffValueType.Percent)
-					{
-						data.MinusAttrValue(type, CreatureAttributeValueType.BuffEffect, buffObject.m_buffChangeValue, changeType, buffObject.m_buff.m_id, buffObject.m_fromCreature.m_rid, buffObject.m_carrierCreature.m_rid);
-					}
+					data.MinusAttrValue(type, CreatureAttributeValueType.BuffEffect, buffObject.m_buffChangeValue, changeType, buffObject.m_buff.m_id, buffObject.m_fromCreature.m_rid, buffObject.m_carrierCreature.m_rid);
 				}
 
 				buffObject.m_buffState = false;
