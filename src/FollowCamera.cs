@@ -56,8 +56,7 @@ public class FollowCamera : TortaDorMonoBehaviour
     private float m_boomTimeDuration = 0.0f;
     private float m_alphaValue;
     private Shader m_initShader;
-    private Dictionary <GameObject, Shader> alphaHideDic = new Dictionary<GameObject, Shader>();
-    private Dictionary <GameObject, Shader[]> alphaHideShaderDic = new Dictionary<GameObject, Shader[]>();
+    private Dictionary <GameObject, Shader[]> alphaHideDic = new Dictionary<GameObject, Shader[]>();
     private bool m_isNoNeedFollowHero = false;
     private const float MainCityCameraDistacne = 10f;
     private float m_endChangeAngleTime = 0f;
@@ -441,12 +440,11 @@ public class FollowCamera : TortaDorMonoBehaviour
         // Each material's shader is stored, only on first fade, so a restore puts back every
         // original shader. Fading the same object again does not overwrite the stored originals.
         if (!alphaHideDic.ContainsKey (targetObject)) {
-            alphaHideDic.Add (targetObject, targetObjectMaterial [0].shader);
             Shader[] savedShaders = new Shader [targetObjectMaterial.Length];
             for (int i = 0; i < targetObjectMaterial.Length; i++) {
                 savedShaders [i] = targetObjectMaterial [i].shader;
             }
-            alphaHideShaderDic [targetObject] = savedShaders;
+            alphaHideDic.Add (targetObject, savedShaders);
         }
         
         Shader transparent = Shader.Find ("Transparent/Diffuse");
@@ -480,17 +478,14 @@ public class FollowCamera : TortaDorMonoBehaviour
             }
             // The entry is removed so the next fade stores the shader again.
             alphaHideDic.Remove (targetObject);
-            alphaHideShaderDic.Remove (targetObject);
         }
     }
 
     private Shader GetSavedShader (GameObject targetObject, int index)
     {
-        Shader[] saved;
-        if (alphaHideShaderDic.TryGetValue (targetObject, out saved) && index < saved.Length) {
-            return saved [index];
-        }
-        return alphaHideDic [targetObject];
+        // A material past the stored ones gets the first stored shader.
+        Shader[] saved = alphaHideDic [targetObject];
+        return saved [index < saved.Length ? index : 0];
     }
 
     void Update ()
