@@ -56,7 +56,7 @@ public class CityTests
         {
             a = StartRun.Begin();
             StartRun.Send(a, Login("cityann", "Ann"));
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.UntilShown(a, "label playerNameLabel: Ann");
             StartRun.WaitFor(server, "city: Ann enters, sees 0 roles");
 
             // A's own character stands in the city, its name over it.
@@ -68,7 +68,7 @@ public class CityTests
             // B comes in: the server lists A to B and tells A of B, whose name label then shows in A's city.
             b = StartRun.Begin();
             StartRun.Send(b, Login("citybob", "Bob"));
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
             StartRun.WaitFor(server, "city: Bob enters, sees 1 roles");
             Assert.Matches(NameLabel("Bob"), ScreenUntil(a, NameLabel("Bob")));
             Assert.Matches(NameLabel("Ann"), ScreenUntil(b, NameLabel("Ann")));

@@ -277,8 +277,8 @@ public class CountryTests
             b = StartRun.Begin();
             StartRun.Send(a, Login.Replace("ACCOUNT", "throneann") + "screen\n");
             StartRun.Send(b, Login.Replace("ACCOUNT", "thronebob").Replace("input_name Ann", "input_name Bob") + "screen\n");
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(a, "label playerNameLabel: Ann");
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
             Assert.DoesNotContain("[window] king_superior_ui_window", Screen(b, "frames 1"));
 
             // Ann founds the first guild of Qingqiu: crowned; Bob, online in Qingqiu, is shown the new king.
@@ -294,7 +294,7 @@ public class CountryTests
             // Cid of Qingqiu logs in after it: the crowning he missed shows once he is in the city.
             c = StartRun.Begin();
             StartRun.Send(c, Login.Replace("ACCOUNT", "thronecid").Replace("input_name Ann", "input_name Cid") + "screen\n");
-            StartRun.WaitFor(c, "label playerNameLabel: Cid", 0, 120);
+            StartRun.UntilShown(c, "label playerNameLabel: Cid");
             screen = Screen(c, "frames 60");
             Assert.Contains("[window] king_superior_ui_window\n  button bg\n  label label: Ann is crowned king of Qingqiu\n", screen);
 
@@ -497,7 +497,7 @@ public class CountryTests
             StartRun.WaitFor(server, "escort: Ann's car 3001 sets off", 0, 180);
             b = StartRun.Begin();
             StartRun.Send(b, Login.Replace("ACCOUNT", "robbob").Replace("input_name Ann", "input_name Bob").Replace("Country_ico1", "Country_ico2") + "screen\n");
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 180);
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
             string screen = Screen(b, "click ico_actenter\nframes 30\nclick daily_ui_window/tab2/btn\nframes 30\nclick daily_ui_window/item33/btn_goahead\nframes 30");
             Assert.Contains("[window] transfer_npc_ui_window\n  button bg\n  button btn_input_block\n  label task_name: Courier\n  label label: Which country's capital?\n"
                 + "  button btn_go4\n  label txt: Go to Chiyan\n  button btn_go5\n  label txt: Go to Qingqiu\n", screen);
@@ -611,7 +611,7 @@ public class CountryTests
             StartRun.WaitFor(server, "country: Ann is crowned king", 0, 180);
             b = StartRun.Begin();
             StartRun.Send(b, Login.Replace("ACCOUNT", "warbob").Replace("input_name Ann", "input_name Bob").Replace("Country_ico1", "Country_ico2") + "screen\n");
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 180);
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
             string screen = Screen(a, "click main_ui_window/btn_country\nframes 60\nclick country_ui_window/information\nframes 30\nclick country_information_ui_window/xuanzhan1\nframes 30");
             Assert.Contains("[window] country_xinxi_ui_window\n  label name: Jinling\n", screen);
             StartRun.Send(a, "click country_xinxi_ui_window/duel_btn\nframes 10\nclick error_ui_window/okBtn");

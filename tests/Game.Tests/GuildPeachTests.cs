@@ -40,14 +40,14 @@ public class GuildPeachTests
             b = StartRun.Begin();
             StartRun.Send(a, Login("peachann", "Ann"));
             StartRun.Send(b, Login("peachbob", "Bob"));
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.UntilShown(a, "label playerNameLabel: Ann");
             StartRun.Send(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
                 + "type guild_create_ui_window/input Lions\nclick guild_create_ui_window/btn_gold\nframes 60\n"
                 + "click guild_menu_ui_window/menu/activity\nframes 20\nclick guild_menu_ui_window/menu_3/goahead\nframes 20\n"
                 + "click country_donate_ui_window/donate_1/donateBtn\nframes 30\nclick wancheng_ui_window/bgBtn\nclick country_donate_ui_window/backBtn\nframes 10\n"
                 + "click guild_menu_ui_window/closebtn\nframes 10");
             StartRun.WaitFor(server, "guild: Ann donates 100 of item 100000 to \"Lions\", level 2, exp 0, contribution 10");
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
             StartRun.Send(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 10");
             StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
             StartRun.Send(a, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/check\nframes 30\n"

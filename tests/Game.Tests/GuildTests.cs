@@ -86,8 +86,8 @@ public class GuildTests
             b = StartRun.Begin();
             StartRun.Send(a, Login("guildann", "Ann"));
             StartRun.Send(b, Login("guildbob", "Bob"));
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(a, "label playerNameLabel: Ann");
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
 
             // A's guild button opens the (empty) guild list (its btn_title closes it), whose createBtn opens the create
             // window at its prices.
@@ -313,7 +313,7 @@ public class GuildTests
             StartRun.Stop(a);
             a = StartRun.Begin();
             StartRun.Send(a, "frames 3\nframes 200\nkey Space\nframes 30\ntype UserName guildann\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\nscreen\n");
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.UntilShown(a, "label playerNameLabel: Ann");
             // (The first touch after a login only fetches her guild, GuildSys.ShowMainGuildWindow; the second opens it.)
             screen = Screen(a, "frames 100\nclick main_ui_window/btn_guild\nframes 300\nclick main_ui_window/btn_guild\nframes 300");
             Assert.Matches(@"label name_label: \[f9f8ec\]Bob\n(  .*\n)*?  label register_label: \[f9f8ec\]20\d\d-\d\d-\d\d \d\d:\d\d\n  label contribution_label: \[f9f8ec\]10\n", screen);
@@ -335,7 +335,7 @@ public class GuildTests
         {
             a = StartRun.Begin();
             StartRun.Send(a, Login("countryann", "Ann", "item1"));
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.UntilShown(a, "label playerNameLabel: Ann");
 
             // No king yet: the main city's king icon shows the guilds that vie for the throne, none in her country.
             string screen = Screen(a, "click main_ui_window/surpeior_icon\nframes 60");
@@ -424,7 +424,7 @@ public class GuildTests
             StartRun.Send(a, LoginQingqiu("kingann", "Ann") + Found("Lions"));
             StartRun.Send(b, LoginQingqiu("kingbob", "Bob"));
             StartRun.WaitFor(server, "country: Ann is crowned king of country 3", 0, 120);
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
             // Bob applies to Lions first: Ann's applicants' tab holds him until he founds his own guild, when the
             // server takes him off it (GUILD_APPLICANT_DELETED).
             StartRun.Send(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply");
@@ -651,11 +651,11 @@ public class GuildTests
             b = StartRun.Begin();
             StartRun.Send(a, LoginQingqiu("landann", "Ann"));
             StartRun.Send(b, Login("landbob", "Bob"));
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.UntilShown(a, "label playerNameLabel: Ann");
             StartRun.Send(a, Found("Lions"));
             StartRun.WaitFor(server, "guild: Ann founds \"Lions\"");
             // Bob joins (the convene call at the end reaches him).
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
             StartRun.Send(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply\nframes 10");
             StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
             StartRun.Send(a, "click main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/check\nframes 30\n"
@@ -980,7 +980,7 @@ public class GuildTests
             StartRun.Send(a, LoginQingqiu("siegeann", "Ann") + Found("Lions"));
             StartRun.Send(b, LoginQingqiu("siegebob", "Bob"));
             StartRun.WaitFor(server, "guild: Ann founds \"Lions\"", 0, 120);
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
             StartRun.Send(b, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/btn_apply");
             StartRun.WaitFor(server, "guild: Bob applies to \"Lions\"");
             StartRun.Send(a, "frames 10\nclick main_ui_window/btn_guild\nframes 30\nclick guild_menu_ui_window/menu/check\nframes 30\nclick guild_menu_ui_window/btn_pass");

@@ -69,8 +69,8 @@ public class SocialTests
             b = StartRun.Begin();
             Login(a, "socann", "Ann");
             Login(b, "socbob", "Bob");
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(a, "label playerNameLabel: Ann");
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
 
             // The HUD's friend button opens the friend window; its add button the add-friend window, whose
             // second tab searches by name: a name no role has is refused.
@@ -259,10 +259,10 @@ public class SocialTests
             // B's role is made first.
             b = StartRun.Begin();
             Login(b, "rankbob", "Bob");
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
             a = StartRun.Begin();
             Login(a, "rankann", "Ann");
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
+            StartRun.UntilShown(a, "label playerNameLabel: Ann");
 
             // The main city names the next function (fishing, level 2); its foreshow opens it in pre_tip_ui_window.
             string next = Screen(a, "click juxianzhuang_ui_window/foreshow\nframes 30");
@@ -366,8 +366,8 @@ public class SocialTests
             b = StartRun.Begin(bData);
             Login(a, "mailann", "Ann");
             Login(b, "mailbob", "Bob");
-            StartRun.WaitFor(a, "label playerNameLabel: Ann", 0, 120);
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(a, "label playerNameLabel: Ann");
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
 
             // A founds a guild; its mail to the guild has no one to receive it yet.
             StartRun.Send(a, "click main_ui_window/btn_guild\nframes 60\nclick guild_main_ui_window/createBtn\nframes 30\n"
@@ -397,7 +397,7 @@ public class SocialTests
             StartRun.Stop(b);
             b = StartRun.Begin(bData);
             StartRun.Send(b, "frames 3\nframes 200\nclick loginBtn\nframes 200\nclick btn_enter\nframes 600\nscreen");
-            StartRun.WaitFor(b, "label playerNameLabel: Bob", 0, 120);
+            StartRun.UntilShown(b, "label playerNameLabel: Bob");
             screen = Screen(b, "click main_chat_ui_window/btn_emailwarn\nframes 30");
             string box = Window(screen, "Email_ui_window");
             Assert.Contains("button EmailItem_3\n  label txt_send_name: Ann\n  label txt_title_name: Hello\n", box);

@@ -240,6 +240,22 @@ public static class StartRun
         }
     }
 
+    /// <summary>
+    /// For starts begun with Begin: once the commands sent before have run, runs 30 frames and a `screen` at a time until
+    /// the output from `from` on holds text (a login's loads, on a busy machine, outlast the frames its commands give).
+    /// </summary>
+    public static void UntilShown(Process p, string text, int from = 0, int maxFrames = 1800)
+    {
+        for (int ran = 0; ; ran += 30)
+        {
+            int at = Peek(p).Length;
+            Send(p, ran == 0 ? "frames 0" : "frames 30\nscreen\nframes 0");
+            WaitFor(p, "> frames 0\n", at, 300);
+            if (Peek(p).IndexOf(text, from, StringComparison.Ordinal) >= 0) return;
+            if (ran >= maxFrames) throw new TimeoutException("no \"" + text + "\" within " + maxFrames + " frames:\n" + Peek(p));
+        }
+    }
+
     /// <summary>What the program has printed so far (standard output).</summary>
     public static string Peek(Process p)
     {

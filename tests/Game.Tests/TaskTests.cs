@@ -313,7 +313,7 @@ public class TaskTests
             // Cai is in the city as Lia reaches level 2: the zone's new highest level is pushed to him (FIND_EXP_INFO).
             chaser = StartRun.Begin();
             StartRun.Send(chaser, Login2("chaser", "Cai"));
-            StartRun.WaitFor(chaser, "label playerNameLabel: Cai", 0, 120);
+            StartRun.UntilShown(chaser, "label playerNameLabel: Cai");
             first = StartRun.Run(Login2("leader", "Lia") + "click btn_task\nframes 30\nclick task_ui_window/daily\nframes 30\n" +
                 "click task_ui_window/btn_receive\nframes 100\nscreen\n", StartRun.CopyData());
             StartRun.WaitFor(server, "task: level chase pushed to the roles online");
