@@ -2710,11 +2710,12 @@ public partial class CChatSys : ISystem
     /// </summary>
     public string GetPosMsg(string msg_space)
     {
-        string[] contents = msg_space.Replace(m_posLink, "").Split('=');//content和poslink字段
+        string text = msg_space.Replace(m_posLink, "");
+        string[] contents = text.Split('=');//content和poslink字段
         string[] poss = contents[contents.Length - 1].Split('(');
-        if (poss.Length < 2) return msg_space.Replace(m_posLink, "");
+        if (poss.Length < 2) return text;
         string[] posXZ = poss[1].Split(',');
-        if (posXZ.Length < 2) return msg_space.Replace(m_posLink, "");
+        if (posXZ.Length < 2) return text;
         string[] posZ = posXZ[1].Split(')');
         string poslinks = TextData.GetText(EnumText.CHATSYS_POSLINK, poss[0], posXZ[0], posZ[0]);
         return TortaDorString.LinkString(contents[0], poslinks);

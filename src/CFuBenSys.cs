@@ -851,6 +851,24 @@ public class CFuBenSys : ISystem
 		}
 	}
 
+	/// <summary>
+	/// A path window's buttons stand only for the levels with data, in the list's order: the index in levelIds of the
+	/// button's level, or int.MaxValue when no level stands at that button.
+	/// </summary>
+	public int GetPathLevelIndex(List<int> levelIds, int buttonIndex)
+	{
+		for (int i = 0; levelIds != null && i < levelIds.Count; i++)
+		{
+			if (getLevelDataById(levelIds[i]) != null)
+			{
+				if (buttonIndex == 0)
+					return i;
+				buttonIndex--;
+			}
+		}
+		return int.MaxValue;
+	}
+
 	//根据副本ID返回章节信息
 	public CFuBenChapter getChapterDataById(int chapterIndex)
 	{

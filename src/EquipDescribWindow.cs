@@ -227,7 +227,7 @@ public class EquipDescribWindow : WindowRoot
                         // The row's name prefix before the first '_' is the slot index ("0_path"
                         // gives 0); slots count only the levels of m_copyIDLs that have data, as
                         // in InitPathRoot, and a non-numeric prefix throws.
-                        copyIndex = GetPathListIndex(int.Parse(ss[0]));
+                        copyIndex = CFuBenSys.Instance.GetPathLevelIndex(m_copyIDLs, int.Parse(ss[0]));
                     }
                     if(m_copyIDLs != null && m_copyIDLs.Count > copyIndex)
                     {
@@ -853,20 +853,6 @@ public class EquipDescribWindow : WindowRoot
                 SetActive(m_itemTracTransList[i], active);
             }
         }
-    }
-
-    private int GetPathListIndex(int slotIndex)
-    {
-        for (int i = 0; m_copyIDLs != null && i < m_copyIDLs.Count; ++i)
-        {
-            if (CFuBenSys.Instance.getLevelDataById(m_copyIDLs[i]) != null)
-            {
-                if (slotIndex == 0)
-                    return i;
-                slotIndex--;
-            }
-        }
-        return int.MaxValue;
     }
 
     /// <summary>

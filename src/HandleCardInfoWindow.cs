@@ -241,7 +241,7 @@ public class HandleCardInfoWindow : TopBarRoot {
 			if (null != lsData && lsData.Length > 0) {
 				// Path buttons are named "<index>_path". The prefix counts only the levels of
 				// m_copyIDls that have data, in the same order InitPath assigned the buttons.
-				int lsIndex = GetPathListIndex(int.Parse(lsData [0]));
+				int lsIndex = GameRoot.GetGameSystem<CFuBenSys>().GetPathLevelIndex(m_copyIDls, int.Parse(lsData [0]));
 				if (m_copyIDls != null && m_copyIDls.Count > lsIndex 
 					&& GameRoot.GetGameSystem<CFuBenSys>().checkLevelCanFightByLevelId(m_copyIDls[lsIndex])) {
 					TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.fuben_ui_window, true, m_copyIDls[lsIndex]);
@@ -1434,17 +1434,6 @@ public class HandleCardInfoWindow : TopBarRoot {
 	}
 
 	private List<int> m_copyIDls = new List<int>();
-
-	private int GetPathListIndex(int buttonIndex) {
-		for (int i = 0; m_copyIDls != null && i < m_copyIDls.Count; i ++) {
-			if (null != GameRoot.GetGameSystem<CFuBenSys>().getLevelDataById (m_copyIDls[i])) {
-				if (buttonIndex == 0)
-					return i;
-				buttonIndex --;
-			}
-		}
-		return int.MaxValue;
-	}
 
 	private void InitPath() {
 		bool enable = false;
