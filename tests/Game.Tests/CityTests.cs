@@ -121,6 +121,9 @@ public class CityTests
         {
             a = StartRun.Begin();
             TeamTests.LogIn(a, "hudann", "Ann", 1);
+            // The task list is built a while after the city shows (DelayShowTaskScrollView); a build still pending
+            // when the list is folded opens it again, so the fold waits for the list as a player does.
+            TeamTests.Until(a, "frames 1", "button taskitem");
             string screen = TeamTests.Until(a, "click closeTaskBtn", "button openTaskBtn");
             Assert.DoesNotContain("button taskitem", screen);
             screen = TeamTests.Until(a, "click openTaskBtn", "button taskitem");
