@@ -967,6 +967,7 @@ public class MountEquipUpWindow : TopBarRoot
             if (newEquip == null)
             {
                 InitWindow(false, 1);
+                return;
             }
             SelectMountEquip = newEquip;
 
@@ -1796,6 +1797,10 @@ public class MountEquipUpWindow : TopBarRoot
     {
         int qLevel = SelectMountEquip.m_promotionLv;
         ResEquipQuality quality = ResourceSys.Instance.GetEntry<ResEquipQualityList>(qLevel) as ResEquipQuality;
+        if (quality == null)
+        {
+            return new KeyValuePair<string, string>();
+        }
         for (int i = 0; i < quality.cost.Count; i++)
         {
             int needId = quality.cost[i].id;
