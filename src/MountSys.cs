@@ -916,9 +916,9 @@ public class MountSys : ISystem
         }
         if (mountPush.love_mounts_id != null && mountPush.love_mounts_id.Count > 0)
         {
-            // The list is appended to, not replaced, so repeated pushes can add duplicate
-            // favourite ids. PullMountData then overwrites it with the push's own list.
-            LoveMountsId.AddRange(mountPush.love_mounts_id);
+            // The list is replaced with a copy of the push's list, so repeated pushes do not add
+            // duplicate favourite ids. PullMountData then overwrites it with the push's own list.
+            LoveMountsId = new List<int>(mountPush.love_mounts_id);
         }
     }
 
@@ -1788,6 +1788,7 @@ public class MountSys : ISystem
         public void Init(int mountID, long rid, GameObject ownerGB, GameObject selfGB)
         {
             m_resID = mountID;
+            m_ownerRid = rid;
             m_ownerGB = ownerGB;
             m_selfGB = selfGB;
         }
