@@ -271,9 +271,9 @@ public class MoveCameraEvent : TortaDorMonoBehaviour
 		}
 		else
 		{
-			// Unpausing sets speed to 1, not m_playAnimSpeed, so a sped-up animation resumes at
-			// normal speed while Update still times it with the scaled length.
-			m_animator.speed = 1.0f;
+			// Unpausing restores m_playAnimSpeed, so playback matches the scaled length that
+			// Update times it with.
+			m_animator.speed = m_playAnimSpeed;
 		}
 	}
 
