@@ -878,8 +878,8 @@ public class MultiPlayerPVPBaseSys : ISystem {
         /// <param name="time"></param>
         /// <returns></returns>
         public bool CheckNeedDispear(float time) {
-            // When there is no scene object, the entry is dropped at once.
-            if (m_rtpd.m_gb == null) {
+            // When there is no player data or scene object, the entry is dropped at once.
+            if (m_rtpd == null || m_rtpd.m_gb == null) {
                 return true;
             }
             m_leftTime -= time;
