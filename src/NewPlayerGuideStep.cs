@@ -136,7 +136,10 @@ public class NewPlayerGuideStep
                 if (int.TryParse(str, out id))
                 {
                     zenrelin.ResGuideStepCondition step = m_resSys.GetEntry<zenrelin.ResGuideStepConditionList>(id) as zenrelin.ResGuideStepCondition;
-                    NullUtil.IsNull(step);
+                    if (NullUtil.IsNull(step))
+                    {
+                        continue;
+                    }
 
                     NewPlayerGuideStepCondition npgsc = NewPlayerGuideTypeUtil.ToConditionObject(step.type);
                     npgsc.Init(step);
