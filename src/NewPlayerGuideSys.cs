@@ -98,8 +98,8 @@ public class NewPlayerGuideSys : ISystem
 	bool m_isWaitSrv;
 
 	/// <summary>
-	/// Set while a guide reward request is in flight. Triggering is blocked until the success reply
-	/// arrives.
+	/// Set while a guide reward request is in flight. Triggering is blocked until the reply arrives
+	/// or the request fails.
 	/// </summary>
 	bool m_isWaitAddItem;
 
@@ -664,9 +664,9 @@ public class NewPlayerGuideSys : ISystem
 				var executeID = 0;
 				if(i != 0)
 				{
-					if(preSteps.Count > i)
+					if(preSteps.Count > 0)
 					{
-						executeID = preSteps[i-1].m_step.GetExecuteID();
+						executeID = preSteps[preSteps.Count-1].m_step.GetExecuteID();
 					}
 				}
 				var resGuideID = GetPreStepModule(rgID.ModuleID, p);
@@ -956,7 +956,8 @@ public class NewPlayerGuideSys : ISystem
 	}
 
 	/// <summary>
-	/// Marks each listed module finished by appending "module,0,". The list is parsed locally on
+	/// Marks each listed module finished: its saved pair's step becomes 0, or "module,0," is
+	/// appended when it has none. The list is parsed locally on
 	/// success, not pulled again. An empty list runs the action right away; otherwise the action is
 	/// never invoked here.
 	/// </summary>
@@ -970,10 +971,28 @@ public class NewPlayerGuideSys : ISystem
 			}
 			return;
 		}
-		var value = m_syncData;
-		for(int i = 0; i < modules.Count; i++)
+		var split = m_syncData.Split(',');
+		var appendModules = new List<int>(modules);
+		for(int j = 0; j + 1 < split.Length; j += 2)
 		{
-			value = value + modules[i] + "," + 0 + ",";
+			int mID;
+			if(int.TryParse(split[j], out mID) && modules.Contains(mID))
+			{
+				split[j + 1] = "0";
+				appendModules.Remove(mID);
+			}
+		}
+		var value = "";
+		for(int j = 0; j < split.Length; j++)
+		{
+			if(!split[j].Equals(""))
+			{
+				value = value + split[j] + ",";
+			}
+		}
+		for(int i = 0; i < appendModules.Count; i++)
+		{
+			value = value + appendModules[i] + "," + 0 + ",";
 		}
 		var body = new CSPackageBody();
 		body.clientstoreSetReq = new CSClientStoreSetReq();
@@ -1312,6 +1331,7 @@ public class NewPlayerGuideSys : ISystem
 		GameRoot.GetGameSystem<CNetSys>().SendNetMsg(tortador.CS_CMD.CS_LOGIC_CMD_GUIDE_REWARD, body, (msg)=>{
 			m_isWaitAddItem = false;
 		}, ()=>{
+			m_isWaitAddItem = false;
 		}, false, false, null, false);
 	}
 
