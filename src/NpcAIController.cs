@@ -379,6 +379,13 @@ public class NpcAIController : AIController
             if (hitTrans.tag.Equals("Enemy"))
             {
                 m_attackTarget = hitTrans.gameObject;
+                m_attackTargetCreature = hitTrans.GetComponent<Creature>();
+                CharacterController chaCtrl = hitTrans.GetComponent<CharacterController>();
+                m_attackTargetScale = chaCtrl != null ? chaCtrl.radius * hitTrans.localScale.z : 0;
+            }
+            if (m_attackTarget == null)
+            {
+                return;
             }
             float distance = GetDistance(m_currentTrans.position, m_attackTarget.transform.position);
             if (distance >= m_monsterData.m_minAttackDistance && distance <= m_monsterData.m_maxAttackDistance * SAFE_DISTANCE)
