@@ -40,6 +40,7 @@ public class OpenFunctionAdvanceSys : ISystem
     int m_lastCallHeroLv;
     bool m_hasInitData = false;
     List<int> m_forbitFunctionIDLs = new List<int>();
+    Dictionary<int, int> m_configLevelDic = new Dictionary<int, int>();                  //配置原始等级
     /// <summary>
     /// Highest level whose unlock hint has been shown, kept on the server under client store type
     /// 3. -1 means the server value has not arrived yet, and CheckHasNewFunctionOpen returns null
@@ -142,6 +143,9 @@ public class OpenFunctionAdvanceSys : ISystem
                     break;
             }
             openFunctionCfg.text = openFunctionCfg.text.Replace("\\n", "\n");
+            if (!m_configLevelDic.ContainsKey(openFunctionCfg.ID))
+                m_configLevelDic[openFunctionCfg.ID] = openFunctionCfg.ConditionLevel;
+            openFunctionCfg.ConditionLevel = m_configLevelDic[openFunctionCfg.ID];
             if (m_forbitFunctionIDLs.Contains(openFunctionCfg.ID))
             {
                 // 101 is used as a level no player reaches, so forbidden features never count as
