@@ -1257,7 +1257,7 @@ public class PSkillSys : ISystem
                 bool bRst = true;
                 for(int j = 0; j < tree.m_skillList.Length; j++)
                 {
-                    if(tree.m_skillList[j].data.m_adv < adv)
+                    if(tree.m_skillList[j].data != null && tree.m_skillList[j].data.m_adv < adv)
                     {
                         bRst = false;
                         break;
