@@ -90,7 +90,7 @@ public class PVPState : BaseGameState
         // then finds or creates a fresh one.
         if (GetAutoAddRoot() != null)
         {
-            GameObject.Destroy(GetAutoAddRoot());
+            GameObject.DestroyImmediate(GetAutoAddRoot());
         }
 
         //卡牌每次PVP前先随机，开战后均不变
