@@ -47,6 +47,7 @@ public class PackInfoWindow : WindowRoot
                 if (lvtemp == null)
                 {
                     m_index++;
+                    SetActive(GetTrans("frame"+t), false);
                     continue;
                 }
                 
@@ -77,9 +78,8 @@ public class PackInfoWindow : WindowRoot
                         SetLabel(GetTrans(tf,"label"), TortaDorString.LinkString(new object[]{"[88999e]",cptemp.m_name," ",lvtemp.m_name, GetChapterHard(lvtemp.m_difficult)}));
                     }
             }
-            // Hides the remaining frames up to three, counting from how many stages passed the
-            // level check.
-            for (int j = i; j < 3; j++)
+            // Hides the remaining frames up to three, counting from the number of listed stages.
+            for (int j = m_copyIDLs.Count; j < 3; j++)
             {
                 SetActive(GetTrans("frame"+j ), false);
             }
