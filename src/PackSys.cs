@@ -12,13 +12,14 @@ public class PackSys
     public bool m_isNeedDelayRefresh
     {
         get{ return _m_isNeedDelayRefresh;}
-        // Setting this property, to either value, replays every queued push but does not clear the
-        // queue, so pushes replayed here are replayed again by showDelayBagChangeData.
+        // Setting this property, to either value, replays every queued push and then clears the
+        // queue, so pushes replayed here are not replayed again by showDelayBagChangeData.
         set 
         {
             _m_isNeedDelayRefresh=value;
             for(int i=0;i<m_saveBagChangeDataList.Count;i++)
                 showBagChange(m_saveBagChangeDataList[i]);
+            m_saveBagChangeDataList.Clear();
         }
     }
 
