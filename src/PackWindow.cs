@@ -106,7 +106,7 @@ public class PackWindow : TopBarRoot
             if(m_ChooseItem.type==5||m_ChooseItem.type==90)
             {
                 Compose compose = GetItemByDebrisID(m_ChooseItem.ID);
-                if (compose.debris == 1)
+                if (compose != null && compose.debris == 1)
                 {
                     CombainWindow.InitByItem((ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((object)(compose.ID)));
                     TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.Combain_ui_window, true,2);
