@@ -26,8 +26,9 @@ public class PetMoveToTargetState : BaseFightState {
 		switch (msg) {
 			case StateMessage.SvrInputPos: {
 				if (objects != null && objects.Length > 0) {
-					m_targetCreature = (Creature)objects[0];
-					m_targetGB = m_targetCreature.gameObject;
+					m_initPos = (Vector3)objects[0];
+					float speed = objects.Length > 1 ? (float)objects[1] : CalculateSpeed();
+					m_stateMachine.m_petController.NavAgentToPos(m_initPos, speed);
 				}
 				break;
 			}
