@@ -68,6 +68,7 @@ public class PetSkillState : BaseFightState {
 				// Small offsets of 0.2 or less are snapped immediately.
 				m_stateMachine.m_petController.transform.position = m_needDelaySyncPos;
 				m_needDelaySyncPos = Vector3.zero;
+				m_needDelaySync = false;
 			}
 		}
 	}
