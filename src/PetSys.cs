@@ -169,7 +169,7 @@ public class PetSys : ISystem {
                 // first
                 CreateMainActivePet(() => {
                     SendPetChangeToSvr(m_curActPet);
-                    if (RealTimePVPSys.Instance.CheckIsCountryBorder()) {
+                    if (m_curActPet != null && RealTimePVPSys.Instance.CheckIsCountryBorder()) {
                         string tips = TextData.GetText(2000931, m_curActPet.m_petData.m_name);
                         WindowRoot.ShowTips(tips);
                         CChatSys.Instance.AddChatSystemChannelInfo(tips);
@@ -537,9 +537,8 @@ public class PetSys : ISystem {
                 m_curActPet = CreatePetObject(petData, RootTrans, SelfGB);
 
                 EventSys.Instance.AddEventNow(EEventType.Pet_UpScene, m_curActPet);
-                // The index is always set to 0 here, even if a pet later in the list was the one
-                // spawned because earlier ones were cooling down.
-                m_curActivePetIndex = 0;
+                // The index is set to the list position of the pet that was actually spawned.
+                m_curActivePetIndex = newActPetIdx;
                 if (createCB != null) {
                     createCB();
                 }
@@ -596,6 +595,10 @@ public class PetSys : ISystem {
 
             m_curActPet = CreatePetObject(petData, RootTrans, SelfGB);
             SendPetChangeToSvr(m_curActPet);
+            if (m_curActPet == null) {
+                return;
+            }
+
             m_curActivePetIndex = sort;
             EventSys.Instance.AddEventNow(EEventType.Pet_UpScene, m_curActPet);
 
