@@ -209,8 +209,16 @@ public class PhalanxSys : ISystem
     public void LevelUpPhalanxPos(NetMsgCallBack onSend = null, NetMsgFailCallBack onSendFailed = null, bool needPopError = true)
     {
         // low_space names the slot the server will upgrade next. When it is 0, GetCanUpgradePos
-        // returns null and sp.level would throw.
+        // returns null and no request is sent.
         tortador.phalanxSpace sp = GetCanUpgradePos();
+        if (sp == null)
+        {
+            if (onSendFailed != null)
+            {
+                onSendFailed();
+            }
+            return;
+        }
 
         tortador.CSPackageBody body = new tortador.CSPackageBody();
         body.phalanxSpaceUpReq = new tortador.CSPhalanxSpaceUpReq();
@@ -1231,7 +1239,7 @@ public class PhalanxSys : ISystem
         }
 
         // 阵法位置
-        zenrelin.ResPhalanxSpace resInfo = GetPhalanxPosConfig(m_data.level);
+        zenrelin.ResPhalanxSpace resInfo = GetPhalanxPosConfig(upgradeInfo.level);
         tortador.BagItem item2 = PackSys.CreateInstance().GetItemByID(resInfo.prop);
         if (item2 == null)
         {
