@@ -253,7 +253,6 @@ public partial class PhalanxWindow : TopBarRoot
 		tortador.phalanxSpace canUpgradePos = PhalanxSys.Instance.GetCanUpgradePos();
 		if (canUpgradePos == null)
 		{
-			this.OnUpgrade1Clicked();
 			return;
 		}
 		TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.phalanx_upgrade_ui_window, true, 0, "");
