@@ -1937,6 +1937,7 @@ public class PlayerController : PlayerControllerBase
             {
                 m_arrow.transform.gameObject.SetActive(false);
                 m_arrowIsEnabled = false;
+                return;
             }
 
             //门动画
