@@ -205,12 +205,12 @@ public class PlayerData : CreatureData
             // read as float. CompareCreatureValue uses the same rule.
             if (GetIntAttribute((int)CreatureAttributeType.MaxNum, i) == 1)
             {
-                // The values are written into this object, not into playerData.
-                SetValue((CreatureAttributeType)i, CreatureAttributeValueType.Total, GetDoubleAttribute(i, (int)CreatureAttributeType.MaxNum));
+                // The values are written into playerData.
+                playerData.SetValue((CreatureAttributeType)i, CreatureAttributeValueType.Total, GetDoubleAttribute(i, (int)CreatureAttributeType.MaxNum));
             }
             else
             {
-                SetValue((CreatureAttributeType)i, CreatureAttributeValueType.Total, GetFloatAttribute(i, (int)CreatureAttributeType.MaxNum));
+                playerData.SetValue((CreatureAttributeType)i, CreatureAttributeValueType.Total, GetFloatAttribute(i, (int)CreatureAttributeType.MaxNum));
             }
         }
     }
