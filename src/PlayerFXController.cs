@@ -61,9 +61,11 @@ public class PlayerFXController
             }
             else
             {
-                // Every refused call appends the rid again, so the same rid can sit in the unshown
-                // list more than once.
-                this.AddUnShowObject(rid);
+                // A refused rid is queued once, however often it is checked.
+                if (!m_unShowObjectList.Contains(rid))
+                {
+                    this.AddUnShowObject(rid);
+                }
                 return false;
             }     
         }
@@ -230,8 +232,7 @@ public class PlayerFXController
                 }
             }
         }
-        // Also drops the rid from the waiting list; Remove takes only the first copy if it was
-        // queued twice.
+        // Also drops the rid from the waiting list.
         if (m_unShowObjectList.Contains(rid))
         {
             this.DeleteUnShowObject(rid);
