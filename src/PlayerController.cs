@@ -923,7 +923,7 @@ public class PlayerController : PlayerControllerBase
         List<BuffData> locBuffList = m_creature.m_initBuffList;
         for (int i = 0; i < m_currentSkillBuffList.Count; ++i)
         {
-            for (int j = locBuffList.Count - 1; j > 0; --j)
+            for (int j = locBuffList.Count - 1; j >= 0; --j)
             {
                 if (locBuffList[j].m_buff.m_id == m_currentSkillBuffList[i])
                 {

@@ -474,9 +474,8 @@ public class PlayerMonsterAIController : FightLogic
         List<BuffData> initBuffList = this.m_creature.m_initBuffList;
         for (int i = 0; i < this.m_currentSkillBuffList.Count; i++)
         {
-            // Walks backwards so Remove does not shift entries still to be visited. The loop stops
-            // at j > 0, so index 0 is never checked.
-            for (int j = initBuffList.Count - 1; j > 0; j--)
+            // Walks backwards so Remove does not shift entries still to be visited.
+            for (int j = initBuffList.Count - 1; j >= 0; j--)
             {
                 if (initBuffList[j].m_buff.m_id == this.m_currentSkillBuffList[i] && !CBuffSys.Instance.IsInCondition(initBuffList[j].m_buff.mConditions, 1, this.m_creature))
                 {
