@@ -329,7 +329,11 @@ public class PortraitSys : ISystem
         ShowExchangeResultWindow(desStr);
         // GetPortraitActiveCodeWindow can return null if the code window has been closed in the
         // meantime.
-        GetPortraitActiveCodeWindow().ClearInputCode();
+        var window = GetPortraitActiveCodeWindow();
+        if (!NullUtil.IsNull(window))
+        {
+            window.ClearInputCode();
+        }
     }
 
     void ShowExchangeResultWindow(string desStr)
