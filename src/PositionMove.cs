@@ -36,8 +36,8 @@ public class PositionMove
     public void Init(ResSkillPositionMove posMove)
     {
         m_targetType = posMove.Type;
-        // These times are scaled by VALUE_RATIO, not TIME_RATIO as in the other event classes.
-        m_startTime = posMove.StartTime * Constants.VALUE_RATIO;
-        m_endTime = posMove.EndTime * Constants.VALUE_RATIO;
+        // These times are scaled by TIME_RATIO, as in the other event classes.
+        m_startTime = posMove.StartTime * Constants.TIME_RATIO;
+        m_endTime = posMove.EndTime * Constants.TIME_RATIO;
     }
 }
