@@ -1025,6 +1025,10 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                                 // Buys only the shortfall, the needed count minus the owned count,
                                 // for each cost entry.
                                 int num = PackSys.CreateInstance().GetItemByID((int)config.ID).num;
+                                if (ri.equip[i].num - num <= 0)
+                                {
+                                    continue;
+                                }
                                 m_canClickAwakeBtn = Time.realtimeSinceStartup + diffAwakeTime;
                                 // m_jxBuyItem marks that a purchase should trigger an awaken, and
                                 // for how long. It also blocks clicks, as seen in
@@ -1451,10 +1455,15 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         {
             addExp = stepExp - m_curStepUseExp;
         }
-        // The int cast truncates toward zero. Slices under 1 exp add nothing, and the step only
-        // finishes once the clamp above hands over the exact remainder.
-        m_curStepUseExp += (int)addExp;
-        m_qhEquip.m_curExp += (int)addExp;
+        // The int cast truncates toward zero. Slices under 1 exp still move by 1 in the step's
+        // direction, and the step finishes once the clamp above hands over the exact remainder.
+        int addInt = (int)addExp;
+        if (addInt == 0)
+        {
+            addInt = stepExp > 0 ? 1 : -1;
+        }
+        m_curStepUseExp += addInt;
+        m_qhEquip.m_curExp += addInt;
         m_qhEquip.m_fullExp = Mathf.Round(m_qhEquip.m_upgradeConfig.exp * m_qhEquip.m_equipConfig.costc);
 
         // Keeps levelling up the preview while exp fills the bar. It stops at the top level, where
