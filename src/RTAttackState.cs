@@ -56,7 +56,7 @@ public class RTAttackState : RTAIBaseState
 
     /// <summary>
     /// Either an invalid target or leaving the chase range leads to Return; the range check runs
-    /// even after the data check has failed.
+    /// only after the data check has passed.
     /// </summary>
     public override RTAIBaseState CheckNextState()
     {
@@ -67,7 +67,7 @@ public class RTAttackState : RTAIBaseState
             nextState = this.m_controller.GetStateByType(RTObjectAI.StateType.Return);
         }
 
-        if (!this.CheckInChaseRange())
+        else if (!this.CheckInChaseRange())
         {
             nextState = this.m_controller.GetStateByType(RTObjectAI.StateType.Return);
         }
