@@ -257,6 +257,7 @@ public class RTObjectAI : FightLogic
         if (skillIndex == 0)
         {
             m_creature.CreatureState = Creature.CreatureGameState.CGS_Idle;
+            m_currentSkill = null;
         }
         else if (this.m_skillDic.ContainsKey(skillIndex))
         {
