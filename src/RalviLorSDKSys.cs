@@ -17,10 +17,10 @@ public class RalviLorSDKSys
     };
 
     /// <summary>
-    /// Created during static initialisation, so the platform name must already be resolvable when
-    /// any member of this class is first touched.
+    /// Created on first use by an Android-only method, so the platform name must be resolvable
+    /// when such a method is first called.
     /// </summary>
-    private static AndroidJavaClass m_ajc = new AndroidJavaClass(Version.Instance.getMSDKPlatformName());
+    private static AndroidJavaClass m_ajc = null;
 
     public static void login()
     {
