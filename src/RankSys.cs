@@ -74,8 +74,10 @@ public class RankSys : ISystem
         {
             SCRankShowInfoRsp single = new SCRankShowInfoRsp();
             Dictionary<int, SCRankShowInfoRsp> dataPage = m_rankDataDic[type].m_pages;
-            for (int i = 1; i <= dataPage.Count; i++)
+            for (int i = 1; i <= m_rankDataDic[type].GetCurPage(); i++)
             {
+                if (!dataPage.ContainsKey(i))
+                    continue;
                 single.my_rank = dataPage[i].my_rank;
                 single.rank_type = dataPage[i].rank_type;
                 single.infos.AddRange(dataPage[i].infos);
@@ -243,7 +245,7 @@ public class RankSys : ISystem
     }
 
     /// <summary>
-    /// m_data is set only when the first response is page 1. Otherwise it stays null and
+    /// m_data holds the latest page 1 response. Until one arrives it stays null and
     /// GetDataByType returns null.
     /// </summary>
     public class RankData
@@ -274,6 +276,8 @@ public class RankSys : ISystem
             if(data.rank_page < m_pages.Count)
                 m_pages.Clear();
             m_pages[data.rank_page] = data;
+            if (data.rank_page == 1)
+                m_data = data;
         }
 
         /// <summary>
