@@ -288,6 +288,7 @@ public class RealTimeMonsterSys : ISystem
         int aOffSet = int.MaxValue;
         int aTmpOffset;
         int aNearestAreaCode = -1;
+        bool aFound = false;
         foreach (int areaCode in areaCodeSet)
         {
             // Skips the cell recorded on the previous search, so repeated searches from the same
@@ -308,17 +309,19 @@ public class RealTimeMonsterSys : ISystem
             {
                 aOffSet = aTmpOffset;
                 aNearestAreaCode = areaCode;
+                aFound = true;
             }
         }
         // If every candidate was skipped, falls back to the remembered cell. It stays -1 when
         // nothing was remembered, and then selfPos is returned unchanged.
-        if (aNearestAreaCode < 0)
+        if (!aFound && m_lastFindAreaCode != -1)
         {
             aNearestAreaCode = m_lastFindAreaCode;
+            aFound = true;
         }
-        // A cell with negative x packs to a negative int, so this test treats such cells as "not
-        // found". Only cells with non-negative x lead to a returned position.
-        if (aNearestAreaCode >= 0)
+        // Any found or remembered cell leads to a returned position, including cells with
+        // negative x, which pack to a negative int.
+        if (aFound)
         {
             // Remembers the caller's own cell, not the chosen one. The next search skips that cell
             // as a candidate.
