@@ -215,9 +215,8 @@ public class RealTimeTeamFubenSys : ISystem
                 RTObject rtObj = RealTimeMonsterSys.Instance.GetRTCreatureByObjID(
                     (RTObjectMainMgr.RTObjectType)itemList[i].type,
                     new RTObjectID(itemList[i].type, itemList[i].m_id, itemList[i].seq));
-                // rtObj is used without a null check, so a creature that is not found would throw
-                // here.
-                if (rtObj.m_fightLogic is RTObjectAI)
+                // A creature that is not found on the client is skipped.
+                if (rtObj != null && rtObj.m_fightLogic is RTObjectAI)
                 {
                     (rtObj.m_fightLogic as RTObjectAI).HandleChatPop();
                 }
@@ -688,9 +687,8 @@ public class RealTimeTeamFubenSys : ISystem
         {
             return;
         }
-        // This uses plain local time without the server delta, unlike the remaining-time
-        // calculation.
-        int delayTime = TimerSys.Instance.GetCurrentDateTime() - m_fubenStartTime;
+        // This uses local time plus the server delta, like the remaining-time calculation.
+        int delayTime = TimerSys.Instance.GetCurrentDateTime() + m_fightSvrTimeDelta - m_fubenStartTime;
 
         // Ready countdown is the configured wait minus the seconds already passed since the start.
         // Example: wait 10, started 3 seconds ago gives 7. If the value is zero or less, as on a
