@@ -634,15 +634,15 @@ public class SceneBaseWindow : TopBarRoot
         {
             var label = m_nameLabels.GetValue(i);
             if (label == null)
-                return;
+                continue;
 
             var so = label.m_so;
             var trans = label.m_nameTrans;
             if (so == null)
-                return;
+                continue;
             var cc = so.transform.GetComponent<CharacterController>();
             if (cc == null)
-                return;
+                continue;
 
             SetCharacterNameLabel(so.transform, trans, cc, hideNames);
         }
