@@ -7,14 +7,17 @@ public class SceneBuilding : SceneObject
 {
     //建筑数据
     SceneBuildingData m_data;
+    bool m_handlersAdded;
     //初始化
     public void Init(SceneBuildingData data, SceneObjectID objectId)
     {
         base.Init(objectId);
         m_type = SceneObjectType.Building;
         m_data = data;
-        // The handlers are registered on every Init and are not removed here, so a reused building
-        // gets handlers added twice.
+        // The handlers are registered once per building, so a reused building does not add them
+        // twice; TortaDorMonoBehaviour.OnDestroy removes them.
+        if (m_handlersAdded) return;
+        m_handlersAdded = true;
         EventSys.Instance.AddHander(EEventType.AreaCollider, (EEventType eventId, object p1, object p2) =>
         {
             HandleAreaCollider((bool)p1, (zenrelin.ResSceneCollider)p2);
