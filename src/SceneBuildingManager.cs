@@ -83,6 +83,10 @@ public class SceneBuildingManager : SceneObjectManager
 		sceneObjectId.type = SceneObjectIDType.Building;
 		
 		GameObject go = CreateObject(buildingRes.model, data.m_ID.ToString(), rootTrans, worldPos, Vector3.one, Vector3.one);
+		if(go == null)
+		{
+			return null;
+		}
 
 		//创建边境传送门的SceneBuilding对象
 		SceneBuilding sb = go.GetOrAddComponent<SceneBuilding>();
