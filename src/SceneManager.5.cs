@@ -788,7 +788,7 @@ public partial class SceneManager : ISystem
 					// The facing is saved per scene instead.
 					SyncMountPosition(false);
 					SceneMountManager sceneMount = (m_sceneObjectMgrArray[10] as SceneMountManager);
-					if (sceneMount.SelfData.m_mountInfo.m_selfGB != null)
+					if (sceneMount.SelfData != null && sceneMount.SelfData.m_mountInfo.m_selfGB != null)
 					{
 						SaveLastDir(sceneMount.SelfData.m_mountInfo.m_selfGB.transform.eulerAngles, GetSceneName(m_curSceneType));
 					}
