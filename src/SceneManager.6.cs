@@ -434,6 +434,10 @@ public partial class SceneManager : ISystem {
 			return x.rank - y.rank;
 		});
 
+		arena.Sort(( TopthreeInfo x, TopthreeInfo y )=>{
+			return x.rank - y.rank;
+		});
+
 		List<MapData.ReqMapItem> meiliStatue = new List<MapData.ReqMapItem>();
 		for (int i = 0; i < LoadingState.m_reqmap.m_mapItemList.Count; ++i)
 		{
