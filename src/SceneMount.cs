@@ -122,17 +122,8 @@ public class SceneMount : SceneObject
 
         m_characterController = transform.GetComponent<CharacterController>();
 
-        // Handlers are added here and never removed in this class, so calling Init twice adds them
-        // twice.
-        EventSys.Instance.AddHander(EEventType.UI_Msg_HideOrShowOtherPeople, (EEventType eventid, System.Object p1, System.Object p2) =>
-        {
-            // The local player's own mount is never hidden by this toggle.
-            if (m_data.m_mountInfo.m_ownerRid != CAccMgr.Instance.RID)
-            {
-                m_isShow = (bool)p1;
-                EnableSelf(m_isShow);
-            }
-        });
+        // Handlers added here are removed in Release.
+        EventSys.Instance.AddHander(EEventType.UI_Msg_HideOrShowOtherPeople, HandleHideOrShowOtherPeople);
 
         m_isShow = SceneManager.Instance.IsShowPlayer();
 
@@ -156,6 +147,16 @@ public class SceneMount : SceneObject
         EventSys.Instance.AddHander(EEventType.Dradera_Msg_StopSearchPath, this.HandleStop);
 
         EventSys.Instance.AddHander(EEventType.Dradera_Msg_JoystickEnable, JoystickEnableOrNot);
+    }
+
+    private void HandleHideOrShowOtherPeople(EEventType eventid, System.Object p1, System.Object p2)
+    {
+        // The local player's own mount is never hidden by this toggle.
+        if (m_data.m_mountInfo.m_ownerRid != CAccMgr.Instance.RID)
+        {
+            m_isShow = (bool)p1;
+            EnableSelf(m_isShow);
+        }
     }
 
     public void InitSpeed()
@@ -261,6 +262,11 @@ public class SceneMount : SceneObject
     }
     public override void Release()
     {
+        EventSys.Instance.RemoveHander(this);
+        if (EasyJoystick.On_JoystickMove != null && EasyJoystick.On_JoystickMove.Target == (object)this)
+        {
+            RemoveEasyJoyStickFunction();
+        }
         // Leave runs at once, before base release tears the object down.
         ActivationBehaviorImmediate(SceneObjectBehaviorType.MountLeave, null, true, null);
         base.Release();
