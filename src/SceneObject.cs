@@ -24,6 +24,7 @@ public class SceneObject : TortaDorMonoBehaviour {
 	List<ExcuteObject> m_behaviorWaitForActive = new List<ExcuteObject>();
 	protected List<SceneObjectBehavior> m_tempCanExecBehavior = new List<SceneObjectBehavior>();
 	public ExcuteObject m_curExcuteObj = new ExcuteObject();
+	private bool m_curLastExcuted = false;
 	protected internal List<Vector3> m_positions;
 	private SceneObjectID m_objId;
 
@@ -368,6 +369,7 @@ public class SceneObject : TortaDorMonoBehaviour {
 			centerAction();
 		}
 		m_behaviorSlostsArray[(int)sobmt].Execute();
+		m_curLastExcuted = false;
 		m_curExcuteObj = new ExcuteObject();
 		m_curExcuteObj.type = sobmt;
 		m_curExcuteObj.cb = action;
@@ -423,6 +425,7 @@ public class SceneObject : TortaDorMonoBehaviour {
 					if (m_behaviorSlostsArray[(int)m_behaviorSlotsKeys[i]].m_isEnd)
 					{
 						m_behaviorSlostsArray[(int)m_behaviorSlotsKeys[i]].LastExcute();
+						m_curLastExcuted = true;
 						if (!NullUtil.IsNull(m_curExcuteObj.cb))
 						{
 							m_curExcuteObj.cb();
@@ -435,12 +438,16 @@ public class SceneObject : TortaDorMonoBehaviour {
 				else
 				{
 					// Reached when the behaviour had already ended (for example forced by
-					// ActivationBehaviorImmediate). LastExcute and the callback run again on each
-					// call that finds it ended until another behaviour replaces it.
-					m_behaviorSlostsArray[(int)m_behaviorSlotsKeys[i]].LastExcute();
-					if (!NullUtil.IsNull(m_curExcuteObj.cb))
+					// ActivationBehaviorImmediate). LastExcute and the callback run only if they
+					// have not already run for this behaviour.
+					if (!m_curLastExcuted)
 					{
-						m_curExcuteObj.cb();
+						m_curLastExcuted = true;
+						m_behaviorSlostsArray[(int)m_behaviorSlotsKeys[i]].LastExcute();
+						if (!NullUtil.IsNull(m_curExcuteObj.cb))
+						{
+							m_curExcuteObj.cb();
+						}
 					}
 					break;
 				}
@@ -451,6 +458,7 @@ public class SceneObject : TortaDorMonoBehaviour {
 			ExcuteObject obj = m_behaviorWaitForActive[0];
 			m_behaviorSlostsArray[(int)obj.type].Execute();
 			m_curExcuteObj = m_behaviorWaitForActive[0];
+			m_curLastExcuted = false;
 			m_behaviorWaitForActive.RemoveAt(0);
 			return;
 		}
@@ -484,6 +492,7 @@ public class SceneObject : TortaDorMonoBehaviour {
 			});
 			SceneObjectBehavior sob = m_tempCanExecBehavior[0];
 			sob.Execute();
+			m_curLastExcuted = false;
 			// Writes into the existing ExcuteObject rather than creating a new one; the callback
 			// is cleared so an automatic transition never re-runs an earlier caller's callback.
 			m_curExcuteObj.type = sob.m_behaviorType;
