@@ -239,6 +239,7 @@ public class SceneCountrySelf : SceneSelf
                         m_navMeshAgent.SetDestination(m_positions[0]);
 
                         m_desPos = m_positions[0];
+                        m_needRemovePos = false;
                     }
                 }
 

@@ -77,6 +77,7 @@ public class SceneObjectBehaviorPlayerMove : SceneObjectBehavior
                     if (TortaDorTools.Get2DDistance(new Vector3(m_player.m_positions[0].x, transform.position.y, m_player.m_positions[0].z), transform.position, TortaDorTools.AxleType.y) <= sslf.NavAgent.stoppingDistance || m_needRemovePos)
                     {
                         m_player.m_positions.RemoveAt(0);
+                        m_needRemovePos = false;
                     }
                     if (m_player.m_positions.Count == 0)
                     {
