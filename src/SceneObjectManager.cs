@@ -414,9 +414,10 @@ public class SceneObjectManager
                 return;
             }
 
-            // Assumes the root still has an Animator; without one, GetComponent returns null and
-            // this call throws.
-            if (gb.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("idle"))
+            // Without an Animator on the root there is no idle state to wait for, so the Animators
+            // in the hierarchy are disabled at once.
+            Animator rootAnimator = gb.GetComponent<Animator>();
+            if (rootAnimator == null || rootAnimator.GetCurrentAnimatorStateInfo(0).IsName("idle"))
             {
                 Animator[] animatorArray = gb.GetComponentsInChildren<Animator>();
                 for (int i = 0; animatorArray != null && i < animatorArray.Length; i++)
