@@ -236,9 +236,10 @@ public class PlayerLoadingController : CreatureLoadingController
 
         List<Transform> boneTfList = new List<Transform>();
         // Bones are matched by name; equip bones with no same-named bone on the current model are
-        // left out of the new bone list.
+        // bound to its root bone, so the new bone list stays aligned with the mesh.
         for (int j = 0; j < equipRenderer.bones.Length; j++)
         {
+            int boneCount = boneTfList.Count;
             for (int i = 0; i < bones.Length; i++)
             {
                 if (equipRenderer.bones[j].name == bones[i].name)
@@ -249,6 +250,10 @@ public class PlayerLoadingController : CreatureLoadingController
                     boneTfList.Add(bones[i]);
                     break;
                 }
+            }
+            if (boneTfList.Count == boneCount)
+            {
+                boneTfList.Add(oldRenderer.rootBone != null ? oldRenderer.rootBone : m_instanceObject.m_GameObject.transform);
             }
         }
         // The animator avatar must be swapped together with the mesh and bones so the animation

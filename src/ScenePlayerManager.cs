@@ -523,10 +523,11 @@ public class ScenePlayerManager : SceneObjectManager
                 return;
 
             List<Transform> boneList = new List<Transform>();
-            // Bones are matched by name. Bones missing on the existing skeleton are skipped, which
-            // leaves the bone array shorter than the source mesh expects.
+            // Bones are matched by name. Bones missing on the existing skeleton are bound to its
+            // root bone, so the bone array stays aligned with the source mesh.
             for (int j = 0; j < thatMesh.bones.Length; j++)
             {
+                int boneCount = boneList.Count;
                 for (int k = 0; k < myBones.Length; k++)
                 {
                     if (thatMesh.bones[j].name == myBones[k].name)
@@ -537,6 +538,10 @@ public class ScenePlayerManager : SceneObjectManager
                         boneList.Add(myBones[k]);
                         break;
                     }
+                }
+                if (boneList.Count == boneCount)
+                {
+                    boneList.Add(myMesh != null && myMesh.rootBone != null ? myMesh.rootBone : heroTranform);
                 }
             }
 

@@ -167,9 +167,10 @@ public class SceneSelfManager : SceneObjectManager
             List<Transform> bones = new List<Transform>();
             // Each clothing bone is matched by name against the current hierarchy, and the first
             // match takes the clothing bone's local pose. Clothing bones with no matching name are
-            // left out, so the bones array can be shorter than the mesh expects.
+            // bound to the player's root bone, so the bones array stays aligned with the mesh.
             for (int i = 0; i < clothRender.bones.Length; i++)
             {
+                int boneCount = bones.Count;
                 for (int j = 0; j < trans.Length; j++)
                 {
                     if (clothRender.bones[i].name == trans[j].name)
@@ -180,6 +181,10 @@ public class SceneSelfManager : SceneObjectManager
                         bones.Add(trans[j]);
                         break;
                     }
+                }
+                if (bones.Count == boneCount)
+                {
+                    bones.Add(playerRender.rootBone != null ? playerRender.rootBone : m_self.transform);
                 }
             }
 
