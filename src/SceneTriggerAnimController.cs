@@ -28,7 +28,7 @@ public class SceneTriggerAnimController : SceneTriggerController
 	public bool                         m_isPlayed;
 
 	/// <summary>
-	/// Latches the first MoveCameraEnd so the end sequence runs at most once per Init.
+	/// Latches the first matching MoveCameraEnd so the end sequence runs at most once per Init.
 	/// </summary>
 	public bool                         m_isCameraAnimEnd;
 
@@ -67,9 +67,8 @@ public class SceneTriggerAnimController : SceneTriggerController
 		});
 		EventSys.Instance.AddHander(EEventType.MoveCameraEnd, (EEventType eventId, object p1, object p2) =>
 		{
-			// Only the first camera-end event counts, even if it names another animation, because
-			// the flag is set before the name check in HandleCameraAnimEnd.
-			if(!m_isCameraAnimEnd)
+			// Only the first camera-end event naming this trigger's animation counts.
+			if(!m_isCameraAnimEnd && (string)p1 == m_targetCameraAnim)
 			{
 				m_isCameraAnimEnd = true;
 
