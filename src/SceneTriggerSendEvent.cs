@@ -28,7 +28,7 @@ public class SceneTriggerSendEvent : SceneTriggerController
 			HandleLevlAgain();
 		});
 		
-		// Reacts to any camera-end event whatever animation it names, and hides its box each time.
+		// Reacts to the camera-end event that names its own target animation, and hides its box then.
 		EventSys.Instance.AddHander(EEventType.MoveCameraEnd, delegate(EEventType eventId, object p1, object p2){
 			
 			HandleCameraAnimEnd((string)p1);
@@ -60,6 +60,11 @@ public class SceneTriggerSendEvent : SceneTriggerController
 	/// <param name="animName">Animation name.</param>
 	private void HandleCameraAnimEnd(string animName)
 	{
+		if (animName != m_targetCameraAnim)
+		{
+			return;
+		}
+
 		// 显示场景物件
 		SceneTriggerSys.Instance.SetPlayerStartPos(false);
 
