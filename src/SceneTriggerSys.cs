@@ -367,6 +367,8 @@ public class SceneTriggerSys : ISystem {
                 float currDis = TortaDorTools.Get2DDistance(m_renderSetting[i].m_trans.position, player.position,
                     TortaDorTools.AxleType.y);
                 if (currDis < distance) {
+                    if (renderController != null)
+                        renderController.RenderSetting = false;
                     renderController = m_renderSetting[i];
                     distance = currDis;
                 } else {
