@@ -313,7 +313,8 @@ public class SkillCollision : MonoBehaviour
 
     /// <summary>
     /// Runs every physics step while a target stays inside the volume. Unlike OnTriggerEnter it
-    /// needs an owner creature and a SkillItemCtrl, and it skips the low-level protection check.
+    /// needs an owner creature and a SkillItemCtrl, and it applies the low-level protection only in
+    /// country-border battles, as FightLogic does.
     /// </summary>
     void OnTriggerStay(Collider other)
     {
@@ -341,6 +342,11 @@ public class SkillCollision : MonoBehaviour
         }
 
         if (CheckIsInStealth(other.transform))
+        {
+            return;
+        }
+
+        if (RealTimePVPSys.Instance.CheckIsCountryBorder() && CheckRTPlayerInProtectByLowLevel(other.transform))
         {
             return;
         }
@@ -406,7 +412,7 @@ public class SkillCollision : MonoBehaviour
             m_skillItemCtrl.HandleSkillDamage(targetObject.gameObject, this);
         }
 
-        TriggerBuff(targetObject);
+        TriggerBuff(targetObject.gameObject.name == "MeshRenderer" && targetObject.transform.parent != null ? targetObject.transform.parent.gameObject : targetObject);
 
         // The raw collider object is recorded, not the redirected parent, and this is what the hit
         // cap in CheckIsCanCollision compares against.
