@@ -351,6 +351,7 @@ public class TaskNPCWindow : WindowRoot
                     }
                 }
             );
+            m_rewardPriceBag = priceBag;
             string description = TextData.GetText(EnumText.ET_CompleteTask, task.taskName);
             UITempDataPool.InsetData(EnumUITempData.ETD_RewardData, new RewardData(description, item_list));
 
@@ -475,11 +476,12 @@ public class TaskNPCWindow : WindowRoot
             }
         }
 
-        // m_rewardPriceBag is read here but is not assigned anywhere in this class, so it remains
-        // whatever it was set to before.
+        // m_rewardPriceBag is set by the commit callback that runs above, from the committed
+        // task's rewards, and cleared once its window is shown.
         if(m_rewardPriceBag != null)
         {
             HandlePriceBagWindow.InitData(m_rewardPriceBag);
+            m_rewardPriceBag = null;
             TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.pricebag_ui_window, true, (int)EPriceBagState.PBS_Normal);
         }
     }
