@@ -175,6 +175,7 @@ public class TeamFubenMainWindow : TopBarRoot
         if (entry == null)
         {
             this.InitWindow(false, 0);
+            return;
         }
         // There are at most three reward slots. Slots beyond the entry's item count are hidden.
         for (int i = 0; i < 3; i++)
