@@ -430,7 +430,7 @@ public class TeamFubenWindow : WindowRoot
 			}
 			CSPackageBody kickBody = new CSPackageBody();
 			kickBody.tworldRoomKickReq = new CSTWorldRoomKick();
-			kickBody.tworldRoomKickReq.rid = CTeamFuBenSys.Instance.m_joinRoom.others[0].rid;
+			kickBody.tworldRoomKickReq.rid = (CTeamFuBenSys.Instance.m_joinRoom.others.Count > 1 && CTeamFuBenSys.Instance.m_joinRoom.others[0].rid == CTeamFuBenSys.Instance.m_joinRoom.leader) ? CTeamFuBenSys.Instance.m_joinRoom.others[1].rid : CTeamFuBenSys.Instance.m_joinRoom.others[0].rid;
 			WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_TWORLD_KICK, kickBody, delegate(SCPackage msg)
 			{
 				this.m_memberIsReady = false;
