@@ -233,6 +233,8 @@ public class TortadorMultiplyLimitScrollView
 		if (getList.Count <= 0)
 		{
 			m_itemStructDic.Clear();
+			m_listCount = 0;
+			m_isResetCameraPosition = false;
 			return;
 		}
 		InitItemPosDic(getList);
