@@ -149,7 +149,7 @@ public class VipSys : ISystem {
         if (curLv > oldLv)
         {
             DiamondChargeWindow.m_oldVip = oldLv;
-            CheckOpenNewStore(curLv);
+            CheckOpenNewStore(oldLv, curLv);
             GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_VipLvUp, null, null);
 
             TortaDorWindowMgr.Instance.GetCurWindowRoot();
@@ -180,20 +180,20 @@ public class VipSys : ISystem {
     }
 
     /// <summary>
-    /// Each store tier is announced only when the current level lacks it and the new level has it.
+    /// Each store tier is announced only when the old level lacks it and the new level has it.
     /// Store tiers are ordered by shopopen: 102, then 103, then 104.
     /// </summary>
-    void CheckOpenNewStore(int newLv)
+    void CheckOpenNewStore(int oldLv, int newLv)
     {
-        if (!CheckOpenLv2Store() && CheckOpenLv2Store(newLv))
+        if (!CheckOpenLv2Store(oldLv) && CheckOpenLv2Store(newLv))
         {
             GameRoot.GetGameSystem<EventSys>().AddEventNow(EEventType.UI_Msg_OpenNewFunction, OpenNewFunction.OpenStoreLv2);
         }
-        if (!CheckOpenLv3Store() && CheckOpenLv3Store(newLv))
+        if (!CheckOpenLv3Store(oldLv) && CheckOpenLv3Store(newLv))
         {
             GameRoot.GetGameSystem<EventSys>().AddEventNow(EEventType.UI_Msg_OpenNewFunction, OpenNewFunction.OpenStoreLv3);
         }
-        if (!CheckOpenLv4Store() && CheckOpenLv4Store(newLv))
+        if (!CheckOpenLv4Store(oldLv) && CheckOpenLv4Store(newLv))
         {
             GameRoot.GetGameSystem<EventSys>().AddEventNow(EEventType.UI_Msg_OpenNewFunction, OpenNewFunction.OpenStoreLv4);
         }
