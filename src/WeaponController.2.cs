@@ -234,13 +234,15 @@ public class WeaponController : TortaDorMonoBehaviour
             AnimatorStateInfo currentStateInfo = m_animator.GetCurrentAnimatorStateInfo(0);
 
             m_animator.Play(name, 0, 0);
+            m_animator.Update(0f);
+            currentStateInfo = m_animator.GetCurrentAnimatorStateInfo(0);
 
 
-            // The state info was read before Play, so the length is that of the previous clip.
-            // With a length of 1.0 and m_time of 0.5 the speed becomes 2. If m_time is zero the
-            // division is by zero.
+            // The state info is read again after Play, so the length is that of the new clip.
+            // With a length of 1.0 and m_time of 0.5 the speed becomes 2. If m_time is not
+            // positive the given speed is used.
             float animLength = currentStateInfo.length;
-            m_animSpeed = animLength / m_time;
+            m_animSpeed = m_time > 0f ? animLength / m_time : speed;
             m_animator.speed = m_animSpeed;
         }
     }

@@ -142,7 +142,7 @@ namespace UnityEngine
         float StateSeconds()
         {
             float from = Math.Max(m_StateStart, m_SpeedChangeTime);
-            float before = m_SpeedChangeTime > m_StateStart ? m_TimeBeforeSpeedChange : 0f;
+            float before = m_SpeedChangeTime >= m_StateStart ? m_TimeBeforeSpeedChange : 0f;
             return before + (Time.time - from) * m_Speed;
         }
 
@@ -193,6 +193,13 @@ namespace UnityEngine
             m_SpeedChangeTime = Time.time;
             m_TimeBeforeSpeedChange = 0f;
             m_StartOffset = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime;
+        }
+
+        // Plays deltaTime seconds more of the state at its speed (a Play is taken at once here).
+        public void Update(float deltaTime)
+        {
+            m_TimeBeforeSpeedChange = StateSeconds() + deltaTime * m_Speed;
+            m_SpeedChangeTime = Time.time;
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
