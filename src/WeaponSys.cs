@@ -85,10 +85,10 @@ public class WeaponSys
 
         for (int i = 0; i < rsp.infos.Count; i++)
         {
-            // CreateInstance may return null; a null is added once to the owned list and later
-            // loops dereference entries.
+            // CreateInstance may return null; such a result is not added to the owned list, since
+            // later loops dereference entries.
             w = Weapon.CreateInstance(rsp.infos[i].id, rsp.infos[i].lev);
-            if (!m_OwnWeaponList.Contains(w))
+            if (w != null && !m_OwnWeaponList.Contains(w))
             {
                 m_OwnWeaponList.Add(w);
             }           
