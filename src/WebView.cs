@@ -119,7 +119,7 @@ public class WebView : MonoBehaviour
     private string GetCustomerServiceUrl()
     {
         string actionUrl = "";
-        if (Application.platform == RuntimePlatform.Android)
+        if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
             actionUrl += "http://support.example/mobile_client.index.php?";
         }
