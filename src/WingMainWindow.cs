@@ -194,6 +194,8 @@ public class WingMainWindow : TopBarRoot
     private void InitData()
     {
         m_useWingScrollIndex = CClothesSys.Instance.GetUseWingIndex();
+        // Selection timers left from the last visit may have run after closing, so the count starts afresh.
+        m_setCurrentShow = 0;
         // The local hide choice starts from the server's, which closing the window compares it with.
         m_hideSelfWing = CClothesSys.Instance.m_wingHide;
     }
@@ -257,11 +259,11 @@ public class WingMainWindow : TopBarRoot
                 m_setTransformTimer = -1;
                 return;
             }
-            // The new item is scaled up to 1.1 below; the old item's highlight is turned off here.
+            // The new item is scaled up to 1.1 below; the old item's highlight and scale are reset here.
             if (m_currentSelectTrans != null)
             {
                 SetActive(GetTrans(m_currentSelectTrans, "hight_light"), false);
-                trans.localScale = Vector3.one;
+                m_currentSelectTrans.localScale = Vector3.one;
             }
             m_currentSelectTrans = trans;
             m_currentSelectIndex = index;
