@@ -651,10 +651,10 @@ public class WorldBossSys : ISystem
         if (m_lastChangeStateHPRate - currentHpRate >= changehp)
         {
             m_lastChangeStateHPRate = currentHpRate;
-            // Unlike ResetBossData, this index has no minus one and no range check. It relies on
-            // m_bossDefStateLs having enough entries for every step the HP can fall through.
-            int index = (int)((1 - currentHpRate) / changehp + 0.5f);
-            EnumBossDefState targetState = (EnumBossDefState)m_bossDefStateLs[index];
+            // As in ResetBossData, this index takes the minus one, and any result outside the
+            // phase list falls back to ES_None.
+            int index = (int)((1 - currentHpRate) / changehp + 0.5f) - 1;
+            EnumBossDefState targetState = (index >= 0 && index < m_bossDefStateLs.Count) ? (EnumBossDefState)m_bossDefStateLs[index] : EnumBossDefState.ES_None;
             if (targetState != m_currentBossDefState)
             {
                 m_currentBossDefState = targetState;

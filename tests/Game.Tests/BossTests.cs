@@ -128,6 +128,8 @@ public class BossTests
         }
         // No screen of the fight (the waiting area's times while the boss is on and after a fall) shows a missing text.
         Assert.DoesNotContain("[NO LABEL]", shown);
+        // Nor throws: the boss's defence phase is read from the server's list at each tenth of its HP lost, its fall too.
+        Assert.DoesNotContain("[Exception]", shown);
         Assert.Contains("  label activityBeginTime: The world boss ends in ", shown);
         Assert.Contains("  label resurrectionLabel: Revive in: ", shown);
         Assert.Matches(@"worldboss: (Bo|Cy) falls, down for 10 s\n(.*\n)*.*worldboss: \1 revives\n", log);

@@ -75,7 +75,7 @@ namespace GameServer
                         continue;
                     }
                     b.Started = b.Day;
-                    start.hp_skill.AddRange(new int[] { 0, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2 });
+                    start.hp_skill.AddRange(new int[] { 1, 2, 1, 2, 1, 2, 1, 2, 1, 2 });
                     start.boss_lv = BossLevel;
                     start.cur_boss_hp = b.Hp;
                     start.start_time = StartHour * 3600;
@@ -158,7 +158,7 @@ namespace GameServer
                 info.boss_lv = IsOpen(b) ? BossLevel : 0;
                 info.cur_boss_hp = b.Hp;
                 info.max_hp = (int)MaxHp;
-                info.hp_skill.AddRange(new int[] { 0, 1, 2, 1, 2, 1, 2, 1, 2, 1, 2 });
+                info.hp_skill.AddRange(new int[] { 1, 2, 1, 2, 1, 2, 1, 2, 1, 2 });
                 info.ranks.AddRange(ranks.GetRange(0, Math.Min(10, ranks.Count)));
                 info.my_rank = RankOf(ranks, role);
                 info.infos = b.First;
