@@ -96,6 +96,7 @@ public class WorshipWindow : TopBarRoot
 	private List<WorshipInfo> worshipInfoList = new List<WorshipInfo>();
 	private int m_worshipType = 0;
 	private Camera playerRootCamera;
+	private bool m_worshipHandlerAdded = false;
 	private Vector3 SecondPlayerRotation = new Vector3(-0.365f, -31.188f, -1.3904f);
 	private Vector3 ThirdPlayerRotation = new Vector3(-3.465f, 28.188f, -1.3904f);
 	private WorshipCodeLevel[] m_codeLevels = new WorshipCodeLevel[3];
@@ -104,9 +105,16 @@ public class WorshipWindow : TopBarRoot
 	
 	private void InitWindowDetail ()
 	{
-		EventSys.Instance.AddHander (EEventType.WorshipInfoUpate, (EEventType eventId, object p1, object p2) => {
-			WorshipInfoUpate((int)p1);
-		});
+		if (!m_worshipHandlerAdded)
+		{
+			m_worshipHandlerAdded = true;
+			EventSys.Instance.AddHander (EEventType.WorshipInfoUpate, (EEventType eventId, object p1, object p2) => {
+				if (m_open)
+				{
+					WorshipInfoUpate((int)p1);
+				}
+			});
+		}
 		m_worshipType = (int)WorshipSys.Instance.worshipType;
 		top3List = WorshipSys.Instance.GetWorshipTopInfoByType (WorshipSys.Instance.worshipType);
 		worshipInfoList = WorshipSys.Instance.GetWorshipInfoByType (WorshipSys.Instance.worshipType);
@@ -601,7 +609,7 @@ public class WorshipWindow : TopBarRoot
 		NGUITools.SetActive (rewardtipPrefab, true);
 		// The worship count was already raised in the response handler, so this reads the row for
 		// the action just done.
-		WorshipDatas.WorshipData worsData = GetWorshipDataByID (WorshipSys.Instance.m_worshipTimes [m_worshipType], (int)WorshipSys.Instance.worshipType);
+		WorshipDatas.WorshipData worsData = GetWorshipDataByID (WorshipSys.Instance.m_worshipTimes [m_worshipType], 1);
 		zenrelin.ResItem data = (zenrelin.ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResItemsList>(worsData.m_itemList[0].m_id);
 		string tempInfo = rewartText + worsData.m_itemList[0].m_num;
 		SetLabel (rewardtipPrefab.transform, tempInfo);
