@@ -1832,9 +1832,12 @@ public class WrapSys : ISystem{
                 var idx = returnAward.reward.FindIndex(x => x.id == avatarTask.reward[i].id);
                 if (idx != -1)
                 {
-                    // This adds into the reward object shared with the table entry, so its num
-                    // grows on every call.
-                    returnAward.reward[idx].num += avatarTask.reward[i].num;
+                    // The sum goes into a new item, so the reward object shared with the table
+                    // entry keeps its num.
+                    zenrelin.Item merged = new zenrelin.Item();
+                    merged.id = returnAward.reward[idx].id;
+                    merged.num = returnAward.reward[idx].num + avatarTask.reward[i].num;
+                    returnAward.reward[idx] = merged;
                 }
                 else
                 {
@@ -2097,7 +2100,7 @@ public class WrapSys : ISystem{
             if (userDataList[i].netData.rid != CAccMgr.Instance.RID && !FriendSys.instance.InBlackList((int)userDataList[i].netData.rid))//XXX阁下不能把自己当成当前的队友
                 teammates = TortaDorString.LinkString(teammates, '{',
                     "rid = ", userDataList[i].netData.rid,
-                    ",name = \"", userDataList[i].netData.name, '"',
+                    ",name = \"", userDataList[i].netData.name.Replace("\\", "\\\\").Replace("\"", "\\\""), '"',
                     ",isFriend = ", FriendSys.instance.IsInFriendList((int)userDataList[i].netData.rid) ? 1 : 0,
                     ",icon = \"", userDataList[i].avatar == null ? "" : userDataList[i].avatar.head1, '"',
                     ",isOtherServer = ",userDataList[i].netData.zid==CAccMgr.Instance.ZID?0:1,'}',
