@@ -54,9 +54,8 @@ public class YYBTLogSys : MonoBehaviour
 		Dictionary<string,string> headDict = new Dictionary<string, string>();
 		headDict.Add("Authorization",hmac);
 		headDict.Add("Content-Length",bytes.Length.ToString());
-		// The header name carries a trailing colon, so it is sent as a key literally named
-		// "Content-Type:".
-		headDict.Add("Content-Type:","text/json");
+		// The header is sent under the name "Content-Type".
+		headDict.Add("Content-Type","text/json");
 
 		WWW www = new WWW(url,bytes,headDict);
 		CABLoadSys.Instance.StartWWW(www,(string txt) =>{
@@ -106,7 +105,7 @@ public class YYBTLogSys : MonoBehaviour
 		Dictionary<string,string> headDict = new Dictionary<string, string>();
 		headDict.Add("Authorization",hmac);
 		headDict.Add("Content-Length",bytes.Length.ToString());
-		headDict.Add("Content-Type:","text/json");
+		headDict.Add("Content-Type","text/json");
 		
 		WWW www = new WWW(url,bytes,headDict);
 		CABLoadSys.Instance.StartWWW(www,(string txt) =>{
