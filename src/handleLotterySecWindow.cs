@@ -80,7 +80,11 @@ public class HandleLotterySecWindow : TopBarRoot
 			if(m_currentLotteryType == 2)
 			{
 				HandleHalfDiamondDiable();
-				if(LotterySys.Instance.CheckHasTongbao())
+				if(LotterySys.Instance.CheckDiamondFree())
+				{
+					HandleDiamondFree();
+				}
+				else if(LotterySys.Instance.CheckHasTongbao())
 				{
 					Transform cost_one = GetTrans(m_oneRootTrans,"cost_one");
 					SetActive(GetTrans(GetTrans("onece"),"redpoint"),true);
