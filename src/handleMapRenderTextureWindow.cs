@@ -586,7 +586,7 @@ public class HandleMapRenderTextureWindow : WindowRoot
                 dictBossState.Add(id, false);
             }
         }
-        return dictBoss[id];
+        return dictBoss.ContainsKey(id) ? dictBoss[id] : null;
     }
     #endregion
 
