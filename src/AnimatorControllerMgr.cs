@@ -424,14 +424,14 @@ public class AnimatorControllerMgr : TortaDorMonoBehaviour {
         {
             GameObject rssType = (GameObject)ResourceMgr.GetInstantiateAsset(type, aocName1, RessStorgeType.RST_Never);
 
-			Animator animator = (Animator)rssType.GetComponent<Animator>();
+			Animator animator = rssType.GetComponent<Animator>();
             AnimatorOverrideController aoController = new AnimatorOverrideController();
             aoController.runtimeAnimatorController = animator.runtimeAnimatorController;
             m_saveAOController.Add(aocName1, aoController);
             ResourceAdaptImp.Instance.Destroy(type, rssType);
         }
 
-        return m_saveAOController[aocName1] as AnimatorOverrideController;
+        return m_saveAOController[aocName1];
 
     }
 

@@ -138,7 +138,7 @@ public class AutoAttackSys : ISystem
     {
         m_hasChargetStart = false;
         m_player = player;
-        m_charactorCtrl = (m_player as CPlayer).transform.GetComponent<CharacterController>();
+        m_charactorCtrl = m_player.transform.GetComponent<CharacterController>();
         m_lookingDoor = false;                      // 是否正在查找门
         m_isPlayerCtrl = false;                     // 是否玩家控制 
         m_isFriendHelping = false;                  // 是否在好友助战中

@@ -144,7 +144,7 @@ public class BuyDiamondWindow : WindowRoot
 
                 tortador.CSPackageBody pkg = new CSPackageBody();
                 tortador.CSPworldBuyPower buy_req = new CSPworldBuyPower();
-                buy_req.is_fall = (int)0;
+                buy_req.is_fall = 0;
                 pkg.pworldBuyPower = buy_req;
                 // The built package is passed as the request body.
                 SendNetRequest(CS_CMD.CS_LOGIC_CMD_PWORLD_BUY_POWER, pkg, delegate(tortador.SCPackage msg)

@@ -330,7 +330,7 @@ public class CAccMgr : ISystem
         TimerSys.Instance.UTCZone = -Info.timezone;
         m_isKickedOff = false;
         m_registTime = Info.rtime;
-        m_openServerTime =(int) Info.open_date;
+        m_openServerTime = Info.open_date;
 		TaskSys.Instance.SetActivityNeedRequest(true);
         // With onlyUserInfo set, the fields and the clock are refreshed, but no network handlers,
         // guide hook or crash-report role id are registered.

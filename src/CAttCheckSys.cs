@@ -136,7 +136,7 @@ public class CAttCheckSys : ISystem
         int baseAtk = (int)attData.GetFloatAttributeValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.Original);
         // list_atk is positional, with 17 slots, one per attack source, and zeros fill the unused
         // ones. Adding or removing a slot shifts every later one.
-        info.list_atk.Add((int)baseAtk);
+        info.list_atk.Add(baseAtk);
         info.list_atk.Add(0);//增幅 <<太高等级会溢出
         // Each part is truncated to int before summing, so 10.6 three times gives 30, not 31.
         int card = (int)attData.GetFloatAttributeValue(CreatureAttributeType.PhysicalAttack, CreatureAttributeValueType.CardWeaponAttribute) +

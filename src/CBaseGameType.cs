@@ -349,7 +349,7 @@ public class CBaseGameType
         {
             MapData.ReqMapItem item = reqMap.m_mapItemList[index];
             // Point type 1 is compared as an int, not an enum name.
-            if ((int)item.m_pointType == 1 && batch == item.m_batch && pass == item.m_pass)
+            if (item.m_pointType == 1 && batch == item.m_batch && pass == item.m_pass)
             {
                 result.Add(item);
             }
@@ -415,7 +415,7 @@ public class CBaseGameType
         for (int index = 0; index < reqMap.m_mapItemList.Count; index++)
         {
             // Point type 7 makes the camera use the map's pose. The roll angle is always 0.
-            if ((int)reqMap.m_mapItemList[index].m_pointType == 7)
+            if (reqMap.m_mapItemList[index].m_pointType == 7)
             {
                 FollowCamera.m_CameraPosition = new Vector3(reqMap.m_CameraPosition.x, reqMap.m_CameraPosition.y, reqMap.m_CameraPosition.z);
                 FollowCamera.m_CameraEulerAngles = new Vector3(reqMap.m_CameraEulerAngles.x, reqMap.m_CameraEulerAngles.y, 0f);

@@ -212,11 +212,11 @@ public class CBuffAttrCalculate
         {
             if (buf.m_effectValueType == 0)
             {
-                table.m_maxHPRate += (float)buf.m_buffEffectMiscValue[1];
+                table.m_maxHPRate += buf.m_buffEffectMiscValue[1];
             }
             else
             {
-                table.m_maxHP += (double)buf.m_buffEffectMiscValue[1];
+                table.m_maxHP += buf.m_buffEffectMiscValue[1];
             }
         }
     }
@@ -227,11 +227,11 @@ public class CBuffAttrCalculate
         {
             if (buf.m_effectValueType == 0)
             {
-                table.m_physicAttackerAddRate += (float)buf.m_buffEffectMiscValue[1];
+                table.m_physicAttackerAddRate += buf.m_buffEffectMiscValue[1];
             }
             else
             {
-                table.m_attack += (float)buf.m_buffEffectMiscValue[1];
+                table.m_attack += buf.m_buffEffectMiscValue[1];
             }
         }
     }
@@ -242,11 +242,11 @@ public class CBuffAttrCalculate
         {
             if (buf.m_effectValueType == 0)
             {
-                table.m_defenseRate += (float)buf.m_buffEffectMiscValue[1];
+                table.m_defenseRate += buf.m_buffEffectMiscValue[1];
             }
             else
             {
-                table.m_defense += (float)buf.m_buffEffectMiscValue[1];
+                table.m_defense += buf.m_buffEffectMiscValue[1];
             }
         }
     }
@@ -257,11 +257,11 @@ public class CBuffAttrCalculate
         {
             if (buf.m_effectValueType == 0)
             {
-                table.m_magicDefenseRate += (float)buf.m_buffEffectMiscValue[1];
+                table.m_magicDefenseRate += buf.m_buffEffectMiscValue[1];
             }
             else
             {
-                table.m_magicDefense += (float)buf.m_buffEffectMiscValue[1];
+                table.m_magicDefense += buf.m_buffEffectMiscValue[1];
             }
         }
     }
@@ -272,11 +272,11 @@ public class CBuffAttrCalculate
         {
             if (buf.m_effectValueType == 0)
             {
-                table.m_critRate += (float)buf.m_buffEffectMiscValue[1];
+                table.m_critRate += buf.m_buffEffectMiscValue[1];
             }
             else
             {
-                table.m_crit += (float)buf.m_buffEffectMiscValue[1];
+                table.m_crit += buf.m_buffEffectMiscValue[1];
             }
         }
     }
@@ -287,11 +287,11 @@ public class CBuffAttrCalculate
         {
             if (buf.m_effectValueType == 0)
             {
-                table.m_hitRate += (float)buf.m_buffEffectMiscValue[1];
+                table.m_hitRate += buf.m_buffEffectMiscValue[1];
             }
             else
             {
-                table.m_hit += (float)buf.m_buffEffectMiscValue[1];
+                table.m_hit += buf.m_buffEffectMiscValue[1];
             }
         }
     }
@@ -302,11 +302,11 @@ public class CBuffAttrCalculate
         {
             if (buf.m_effectValueType == 0)
             {
-                table.m_dodgeRate += (float)buf.m_buffEffectMiscValue[1];
+                table.m_dodgeRate += buf.m_buffEffectMiscValue[1];
             }
             else
             {
-                table.m_dodge += (float)buf.m_buffEffectMiscValue[1];
+                table.m_dodge += buf.m_buffEffectMiscValue[1];
             }
         }
     }
@@ -315,7 +315,7 @@ public class CBuffAttrCalculate
     {
         if (buf.m_duration == float.PositiveInfinity && buf.m_effectRate == 1f && buf.m_effectValueType == 0)
         {
-            table.m_attackedDamagedAddRate += (float)buf.m_buffEffectMiscValue[1];
+            table.m_attackedDamagedAddRate += buf.m_buffEffectMiscValue[1];
         }
     }
 
@@ -329,17 +329,17 @@ public class CBuffAttrCalculate
         {
             if (buf.m_damageType == 0)
             {
-                table.m_attackerDamagedAddRate += (float)buf.m_buffEffectMiscValue[1];
+                table.m_attackerDamagedAddRate += buf.m_buffEffectMiscValue[1];
             }
             else
             {
                 if (buf.m_damageType == 1)
                 {
-                    table.m_physicAttackerAddRate += (float)buf.m_buffEffectMiscValue[1];
+                    table.m_physicAttackerAddRate += buf.m_buffEffectMiscValue[1];
                 }
                 else
                 {
-                    table.m_magicAttackerAddRate += (float)buf.m_buffEffectMiscValue[1];
+                    table.m_magicAttackerAddRate += buf.m_buffEffectMiscValue[1];
                 }
             }
         }
@@ -349,7 +349,7 @@ public class CBuffAttrCalculate
     {
         if (buf.m_duration == float.PositiveInfinity && buf.m_effectRate == 1f && buf.m_effectValueType == 0)
         {
-            table.m_dodgeRate += (float)buf.m_buffEffectMiscValue[1];
+            table.m_dodgeRate += buf.m_buffEffectMiscValue[1];
         }
     }
 
@@ -357,7 +357,7 @@ public class CBuffAttrCalculate
     {
         if (buf.m_duration == float.PositiveInfinity && buf.m_effectRate == 1f && buf.m_effectValueType == 0)
         {
-            table.m_hitRate += (float)buf.m_buffEffectMiscValue[1];
+            table.m_hitRate += buf.m_buffEffectMiscValue[1];
         }
     }
 
@@ -365,7 +365,7 @@ public class CBuffAttrCalculate
     {
         if (buf.m_duration == float.PositiveInfinity && buf.m_effectRate == 1f && buf.m_effectValueType == 0)
         {
-            table.m_critRate += (float)buf.m_buffEffectMiscValue[1];
+            table.m_critRate += buf.m_buffEffectMiscValue[1];
         }
     }
 
@@ -373,7 +373,7 @@ public class CBuffAttrCalculate
     {
         if (buf.m_duration == float.PositiveInfinity && buf.m_effectRate == 1f && buf.m_effectValueType == 0)
         {
-            table.m_moveSpeedRate += (float)buf.m_buffEffectMiscValue[1];
+            table.m_moveSpeedRate += buf.m_buffEffectMiscValue[1];
         }
     }
 
@@ -381,7 +381,7 @@ public class CBuffAttrCalculate
     {
         if (buf.m_duration == float.PositiveInfinity && buf.m_effectRate == 1f && buf.m_effectValueType == 0)
         {
-            table.m_hurtSuperArmorRate += (float)buf.m_buffEffectMiscValue[1];
+            table.m_hurtSuperArmorRate += buf.m_buffEffectMiscValue[1];
         }
     }
 

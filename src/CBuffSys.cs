@@ -1031,8 +1031,8 @@ public class CBuffSys :  ISystem
                 }
             }
         }
-        if ((int) buff.m_effectType == (int) BuffEffectType.BET_Dizziness ||
-           (int) buff.m_effectType == (int) BuffEffectType.BET_Frozen)
+        if (buff.m_effectType == (int) BuffEffectType.BET_Dizziness ||
+            buff.m_effectType == (int) BuffEffectType.BET_Frozen)
         {
             if (buffObject.m_carrierCreature == null)
             {
@@ -1066,7 +1066,7 @@ public class CBuffSys :  ISystem
         // Diminishing returns on repeated crowd control. With the defaults pre 3 and total 7: hit
         // counts 1 to 3 keep the full duration, hits 4 to 6 get 3/7, 2/7 and 1/7 of it, and hit 7
         // sets duration 0 and instead applies subConstantBuffId. The cycle then repeats.
-        if (subBuffTypes.IndexOf((int) buff.m_effectType) != -1)
+        if (subBuffTypes.IndexOf(buff.m_effectType) != -1)
         {
             int tempccTimes = buff.m_ccTimes - 1;
             tempccTimes %= subConstantTotal;
@@ -1082,7 +1082,7 @@ public class CBuffSys :  ISystem
                 else
                 {
                     // 减少时间
-                    float subTime = (float) (subConstantTotal - tempccTimes - 1)/
+                    float subTime = (subConstantTotal - tempccTimes - 1) /
                                     (float) subConstantTotal;
                     buff.m_duration = buff.m_resBuff.duration * Constants.TIME_RATIO *
                                       subTime;
@@ -1534,7 +1534,7 @@ public class CBuffSys :  ISystem
 					// that buff's duration.
 					if(buff.m_effectType != 4)
 					{
-						AddFx(buffObject, fxName, buff.m_duration, parent, pos, (int)particle.m_pos);
+						AddFx(buffObject, fxName, buff.m_duration, parent, pos, particle.m_pos);
 					}
 					else
 					{
@@ -1543,7 +1543,7 @@ public class CBuffSys :  ISystem
 							var tempBuff = new CBuff((int)buff.m_buffEffectMiscValue[z]);
 							if(tempBuff != null)
 							{
-								AddFx(buffObject, fxName, tempBuff.m_duration, parent, pos, (int)particle.m_pos);
+								AddFx(buffObject, fxName, tempBuff.m_duration, parent, pos, particle.m_pos);
 							}
 						}
 					}
@@ -2617,7 +2617,7 @@ public class CBuffSys :  ISystem
 			{
 				// Against non-players: 1 + k × (attacker - target) / attacker, clamped between the
 				// 806029 and 806028 constants, then scaled by 806092.
-				var temp = ConstantNumValue.Float1.m_value + ConstantsData_806027 * (obj.m_fromCreature.m_fight - obj.m_carrierCreature.m_fight) / (float)obj.m_fromCreature.m_fight;
+				var temp = ConstantNumValue.Float1.m_value + ConstantsData_806027 * (obj.m_fromCreature.m_fight - obj.m_carrierCreature.m_fight) / obj.m_fromCreature.m_fight;
 				temp = Mathf.Min(temp, ConstantsData_806028);
 				temp = Mathf.Max(temp, ConstantsData_806029);
 				temp *= ConstantsData_806092;
@@ -4881,7 +4881,7 @@ public class CBuffSys :  ISystem
 						}
 						else
 						{
-							float subTime = (float)(subConstantTotal - tempccTimes - 1) / (float)subConstantTotal;
+							float subTime = (subConstantTotal - tempccTimes - 1) / (float)subConstantTotal;
 							bd.m_buff.m_duration = bd.m_buff.m_resBuff.duration * Constants.TIME_RATIO * subTime;
 						}
 					}

@@ -1567,7 +1567,7 @@ public partial class CCardSys : ISystem
         {
             GameRoot.GetGameSystem<CNetSys>().SendNetMsg(CS_CMD.CS_LOGIC_CMD_CARD_DATA_ONE, null, (SCPackage msg) =>
             {
-                if ((int)msg.head.errno == 0)
+                if (msg.head.errno == 0)
                 {
                     InitCard(msg.body.cardData_one_Rsp);
                     TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.CardSys_ui_window, true);
@@ -1585,7 +1585,7 @@ public partial class CCardSys : ISystem
         {
             GameRoot.GetGameSystem<CNetSys>().SendNetMsg(CS_CMD.CS_LOGIC_CMD_CARD_DATA_ONE, null, (SCPackage msg) =>
             {
-                if ((int)msg.head.errno == 0)
+                if (msg.head.errno == 0)
                 {
                     InitCard(msg.body.cardData_one_Rsp);
                 }

@@ -206,7 +206,7 @@ public partial class CChatSys : ISystem
             m_roleId = (int)CAccMgr.Instance.RID;
             m_senderName = CAccMgr.Instance.Name;
             m_roleLevel = CAccMgr.Instance.Level;
-            m_vipLv = (int)VipSys.Instance.GetVipLv();
+            m_vipLv = VipSys.Instance.GetVipLv();
             m_country = roleInfo.m_country;
             m_countryJob = CCountrySys.Instance.GetCurrentJob();
             m_content = msg;

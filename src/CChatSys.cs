@@ -2007,7 +2007,7 @@ public partial class CChatSys : ISystem
             labelCmp.text = msg;
             labelCmp.UpdateNGUIText();
         }
-        return (int)(Mathf.Ceil((float)labelCmp.localSize.y / RowNumPixel));
+        return (int)(Mathf.Ceil(labelCmp.localSize.y / RowNumPixel));
         #endregion
     }
     #endregion 聊天表情
@@ -2402,7 +2402,7 @@ public partial class CChatSys : ISystem
         if(msg.body.chatSetSpoker.index == 1 || msg.body.chatSetSpoker.index == 2)
         {
             spokerList[msg.body.chatSetSpoker.index - 1] = msg.body.chatSetSpoker.spoker;
-            EventSys.Instance.AddEvent(EEventType.UI_Msg_ChangeCommander, (int)(msg.body.chatSetSpoker.index - 1));
+            EventSys.Instance.AddEvent(EEventType.UI_Msg_ChangeCommander, msg.body.chatSetSpoker.index - 1);
         }
     }
 

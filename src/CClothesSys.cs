@@ -153,10 +153,10 @@ public class CClothesSys : ISystem
                 avtStatus = msg.body.avatarNotifygetRsp.is_active;
                 // A notified time of 0 is treated as not owned; any other value marks the avatar
                 // as owned.
-                updateClothesStatus(msg.body.avatarNotifygetRsp.id, (int)msg.body.avatarNotifygetRsp.timeown, msg.body.avatarNotifygetRsp.time == 0 ? 0 : 1, wearStatus, avtStatus);
+                updateClothesStatus(msg.body.avatarNotifygetRsp.id, msg.body.avatarNotifygetRsp.timeown, msg.body.avatarNotifygetRsp.time == 0 ? 0 : 1, wearStatus, avtStatus);
             }
             else
-                updateClothesStatus(msg.body.avatarNotifygetRsp.id, (int)msg.body.avatarNotifygetRsp.timeown, 1, wearStatus, avtStatus);
+                updateClothesStatus(msg.body.avatarNotifygetRsp.id, msg.body.avatarNotifygetRsp.timeown, 1, wearStatus, avtStatus);
         }
     }
     /// <summary>
@@ -169,7 +169,7 @@ public class CClothesSys : ISystem
         if (msg != null)
         {
             m_timeOut = msg.timeout;
-            InitAvatarData((int)msg.avatar, msg.own, msg.unactive, msg.timeown);
+            InitAvatarData(msg.avatar, msg.own, msg.unactive, msg.timeown);
         }
         // A call with the default null argument keeps the existing data.
         if (msg == null)
@@ -189,7 +189,7 @@ public class CClothesSys : ISystem
         
         // Wing order must be set before the level, because SetWingCurrentLevel looks up the level
         // with the current order and falls back to quality 0 when no entry exists.
-        SetWingCurrentLevel((int)msg.wing_lev);
+        SetWingCurrentLevel(msg.wing_lev);
         if (msg.wing_use==0)
         {
             SetUseWing(m_curWearWingID.level, m_curWearWingID.quality);
@@ -197,7 +197,7 @@ public class CClothesSys : ISystem
         {
             // A nonzero wing_use is a level; its quality is taken as level / 10, e.g. 35 gives
             // quality 3.
-            SetUseWing((int)msg.wing_use, (int)msg.wing_use / 10);
+            SetUseWing(msg.wing_use, msg.wing_use / 10);
         }
 
 

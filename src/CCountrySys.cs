@@ -2202,7 +2202,7 @@ public class CCountrySys : ISystem
         FightType fightType = CFightInfoSys.Instance.getFightType();
 
         //非战斗状态下可弹出
-        if ((int)fightType == 0 ||RealTimePVPSys.Instance.CheckIsCountryBorder())
+        if (fightType == 0 ||RealTimePVPSys.Instance.CheckIsCountryBorder())
         {
             if (m_State != JalvoLiaStateType.LoadingState)
             {

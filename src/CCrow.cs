@@ -55,7 +55,7 @@ public class CCrow : TortaDorMonoBehaviour
             // Speed grows linearly: it starts at 10 and reaches 10 + 7 × 5 = 45 units per second
             // at the 5-second cutoff.
             this.m_speed += this.m_accelerate * Time.deltaTime;
-            base.transform.Translate((Vector3) ((this.m_direction * this.m_speed) * Time.deltaTime));
+            base.transform.Translate((this.m_direction * this.m_speed) * Time.deltaTime);
             // The clip length is read each frame, so once fly is playing this stays true and
             // Play("fly") is called every frame.
             if (this.m_playTime >= currentAnimatorStateInfo.length)

@@ -97,7 +97,7 @@ public class CDefendGameType : CBaseGameType
             {
                 int limitTime =
                     GameRoot.GetGameSystem<CFuBenSys>().getCurrentFightLevelData().m_timeLimit;
-                GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_LevelLimitTime,(float)(limitTime - (m_state.batch - 1) * m_refreshMonsterInterval),0);
+                GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_LevelLimitTime, limitTime - (m_state.batch - 1) * m_refreshMonsterInterval, 0);
             }
             HandleDelayApearDefendMonster(duration);
         }

@@ -2746,7 +2746,7 @@ public class CFuWenSys : ISystem
                     CBagData bagData = GetBagDataByID(new CFuWenBagID(data.m_data.m_baseData.m_ID, data.m_data.m_baseData.m_caseID));
                     if (bagData != null)
                     {
-                        if ((int)bagData.m_item.gemlevel < m_fuwenLimitLevel && bagData.m_num >= 2)
+                        if (bagData.m_item.gemlevel < m_fuwenLimitLevel && bagData.m_num >= 2)
                         {
                             return true;
                         }
@@ -2811,7 +2811,7 @@ public class CFuWenSys : ISystem
             CBagData bagData = GetBagDataByID(new CFuWenBagID(data.m_data.m_baseData.m_ID, data.m_data.m_baseData.m_caseID));
             if (bagData != null)
             {
-                if ((int)bagData.m_item.gemlevel < m_fuwenLimitLevel && bagData.m_num >= 2)
+                if (bagData.m_item.gemlevel < m_fuwenLimitLevel && bagData.m_num >= 2)
                 {
                     return true;
                 }
@@ -2895,7 +2895,7 @@ public class CFuWenSys : ISystem
                         {
                             // A better rune must match the hole's type and have a strictly higher
                             // gem level.
-                            if (item.m_bagData.m_data.m_baseData.m_attrType == data.m_holeIndex && (int)item.m_bagData.m_item.gemlevel > data.m_data.m_itemInfo.gemlevel)
+                            if (item.m_bagData.m_data.m_baseData.m_attrType == data.m_holeIndex && item.m_bagData.m_item.gemlevel > data.m_data.m_itemInfo.gemlevel)
                             {
                                 return true;
                             }

@@ -163,7 +163,7 @@ public class CGoldTreeSys : ISystem {
 		for(int i= 0;i<length;i++)  
 		{  
 			// Index stays in [i, length-1]; for example i=2, length=5 picks from 2 to 4.
-			int index = (int)(i+Random.Range(1, 1000)%(length-i));  
+			int index = i + Random.Range(1, 1000) % (length - i);  
 			int temp = array[i];  
 			array[i] = array[index];  
 			array[index] = temp;  

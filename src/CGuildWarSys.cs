@@ -838,7 +838,7 @@ public class CGuildWarSys : ISystem
 
         CSPackageBody data = new CSPackageBody();
         data.gwarSiegeSyncReq = new CSGWarSiegeSync();
-        data.gwarSiegeSyncReq.harm = (int)m_syncTotalDamage;
+        data.gwarSiegeSyncReq.harm = m_syncTotalDamage;
 
         GameRoot.GetGameSystem<CNetSys>().SendNetMsg(CS_CMD.CS_LOGIC_CMD_GWAR_SIEGE_SYNC, data, (msg) =>
         {
@@ -993,7 +993,7 @@ public class CGuildWarSys : ISystem
         // Inspire count only increases, so an older push cannot lower it.
         if (m_inspireTimes < inspriteData.inspire)
         {
-            m_inspireTimes = (int)inspriteData.inspire;
+            m_inspireTimes = inspriteData.inspire;
             GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.GuildWar_UI_Msg_UpdateAttackCityInspire, null, null);
         }
     }
@@ -1033,7 +1033,7 @@ public class CGuildWarSys : ISystem
 
     private void HandleAttackCitySyncPeopleNum(SCGWarSiegeRoleNum msg)
     {
-        m_roomPeopleNum = (int)msg.num;
+        m_roomPeopleNum = msg.num;
         GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.GuildWar_UI_Msg_UpdateAttackCityPeopleNum, null, null);
     }
 
@@ -1727,7 +1727,7 @@ public class CGuildWarSys : ISystem
         AnimatorControllerMgr animmgr = TortaDorTools.GetOrAddComponent<AnimatorControllerMgr>(monster);
         animmgr.m_isSelf = false;
         animmgr.m_wingAdv = enemyInfo.detailInfo.wing.adv;
-        animmgr.m_wingLev = (int)enemyInfo.detailInfo.wing.lev;
+        animmgr.m_wingLev = enemyInfo.detailInfo.wing.lev;
         animmgr.m_wingHide = enemyInfo.detailInfo.wing.hide;
         animmgr.m_clothesHoleLevel = enemyInfo.detailInfo.avatar.pos_lev;
         animmgr.m_fuwenDragFxName = CFuWenSys.CheckDragBuffFxName(enemyInfo.detailInfo);
@@ -2325,7 +2325,7 @@ public class CGuildWarSys : ISystem
         {
             if (msg.body.gwarGMTimeRep.time != 0)
             {
-                GMStartGuildWar((int)msg.body.gwarGMTimeRep.time);
+                GMStartGuildWar(msg.body.gwarGMTimeRep.time);
             }
             OpenGuildWarMainWindow();
         }, null);
@@ -2847,8 +2847,8 @@ public class CGuildWarSys : ISystem
         m_curSyncGameState = state;
 
         System.DateTime datetime = TimerSys.Instance.GetCurrentDate();
-        int hour = (int)m_battleStartTime / 3600;
-        int minute = (int)(m_battleStartTime - hour * 3600) / 60;
+        int hour = m_battleStartTime / 3600;
+        int minute = (m_battleStartTime - hour * 3600) / 60;
         int second = 0;
         System.DateTime dataTime = new DateTime(datetime.Year, datetime.Month, datetime.Day, hour, minute, second);
         int inputTimeUtc = (int)(dataTime.ToUniversalTime() - new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
@@ -2874,8 +2874,8 @@ public class CGuildWarSys : ISystem
         //每一幕的总时间
         int totalWaitTime = m_battleSceneChangeTime + (5 - 0) * (m_battlePrepareTime + m_battleFightTime);
         System.DateTime datetime = TimerSys.Instance.GetCurrentDate();
-        int hour = (int)m_battleStartTime/3600;
-        int minute = (int)(m_battleStartTime - hour*3600)/60;
+        int hour = m_battleStartTime / 3600;
+        int minute = (m_battleStartTime - hour * 3600) / 60;
         int second = 0;
         
         System.DateTime dataTime = new DateTime(datetime.Year, datetime.Month, datetime.Day, hour, minute, second);
@@ -2943,8 +2943,8 @@ public class CGuildWarSys : ISystem
                                     if (m_curSyncGameStateChange == SynGameStateChange.GoToFightToFight)
                                     {
                                         //时间到，按双方血量比例判定胜负
-                                        float ownHpRatio = (float)((float)CPlayer.GetSelf().m_currentHP / (float)CPlayer.GetSelf().m_maxHP) * 100;
-                                        float hpRatio = (float)((float)m_curEnemyCreature.m_creatureData.m_currentHP / (float)m_curEnemyCreature.m_creatureData.m_maxHP) * 100;
+                                        float ownHpRatio = (float)(CPlayer.GetSelf().m_currentHP / (float)CPlayer.GetSelf().m_maxHP) * 100;
+                                        float hpRatio = (float)(m_curEnemyCreature.m_creatureData.m_currentHP / (float)m_curEnemyCreature.m_creatureData.m_maxHP) * 100;
                                         m_curRoundResult_ownWin = ownHpRatio >= hpRatio ? true : false;
                                         if (m_curRoundResult_ownWin)
                                         {
@@ -3426,9 +3426,9 @@ public class CGuildWarSys : ISystem
 
         // The server's position picks which born point and which red/black score belong to us.
         // TeamOne is red and TeamSec is black.
-        m_ownBornType = (BattleBornType)msg.pos;
+        m_ownBornType = msg.pos;
 
-        m_battleRoomIndex = (int)msg.screen;
+        m_battleRoomIndex = msg.screen;
 
         #region 对战情报解析
         if (msg.opponents != null)
@@ -3573,8 +3573,8 @@ public class CGuildWarSys : ISystem
         {
             if (msg != null && m_enemyGuildEnterData != null && m_ownGuildEnterData != null)
             {
-                UpdateBattlePeopleNum(BattleBornType.ES_TeamOne, (int)msg.red);
-                UpdateBattlePeopleNum(BattleBornType.ES_TeamSec, (int)msg.black);
+                UpdateBattlePeopleNum(BattleBornType.ES_TeamOne, msg.red);
+                UpdateBattlePeopleNum(BattleBornType.ES_TeamSec, msg.black);
                 GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.GuildWar_UI_Msg_UpdateBattleGuildInfo, null, null);
             }
         }
@@ -3705,7 +3705,7 @@ public class CGuildWarSys : ISystem
     }
     public void SaveOpponentInfo(SCGWarDuelGetOpponents msg)
     {
-        m_curEnemyRid = (int)msg.rid;
+        m_curEnemyRid = msg.rid;
         m_curFightEnemyInfo = new SnatchPlayerInfo();
         m_curFightEnemyInfo.basicInfo = msg.detail.basicInfo;
         m_curFightEnemyInfo.detailInfo = msg.detail.detailInfo;
@@ -3741,7 +3741,7 @@ public class CGuildWarSys : ISystem
         defender_player.record.name = EzRandomRobot.RandomName(ezRom, avatarData.sex + 6);
         // Robot ids are negative, so they never clash with real role ids.
         defender_player.record.rid = -ezRom.random(int.MaxValue);
-        defender_player.detailInfo = EzRandomRobot.RandomRobotDetail(ezRom, data, (int)data.leveldown, (int)data.leveltop, (int)defender_player.record.level, (int)defender_player.record.avatar);
+        defender_player.detailInfo = EzRandomRobot.RandomRobotDetail(ezRom, data, data.leveldown, data.leveltop, defender_player.record.level, defender_player.record.avatar);
         defender_player.record.fight = EzRandomRobot.CaculateCombatValue(defender_player);
         defender_player.record.gid = 0;
         defender_player.record.gname = "";
@@ -3813,7 +3813,7 @@ public class CGuildWarSys : ISystem
         // Wednesday (3) minus 3 days is Sunday, plus 1 is Monday.
         weekStart = new System.DateTime(weekStart.Year, weekStart.Month, weekStart.Day);
         double dayOfWeek = (int)weekStart.DayOfWeek;
-        if ((int)weekStart.DayOfWeek == 0)
+        if (weekStart.DayOfWeek == 0)
         {
             dayOfWeek = 7;
         }
@@ -3991,7 +3991,7 @@ public class CGuildWarSys : ISystem
         System.DateTime weekStart = TimerSys.Instance.GetCurrentDate();
         weekStart = new System.DateTime(weekStart.Year, weekStart.Month, weekStart.Day);
         double dayOfWeek = (int)weekStart.DayOfWeek;
-        if ((int)weekStart.DayOfWeek == 0)
+        if (weekStart.DayOfWeek == 0)
         {
             dayOfWeek = 7;
         }

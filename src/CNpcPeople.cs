@@ -77,7 +77,7 @@ public class CNpcPeople:Creature
         int monsterID = ((MonsterData)GameTargetManager.CreateInstance().GetNPC().m_creatureData).m_ID;
         // HP percent is truncated, e.g. 333 of 1000 HP gives 33. Cast to double first so the
         // division keeps its fraction.
-        int monsterPercent = (int)((double)GameTargetManager.CreateInstance().GetNPC().m_creatureData.m_currentHP / GameTargetManager.CreateInstance().GetNPC().m_creatureData.m_maxHP * 100);
+        int monsterPercent = (int)(GameTargetManager.CreateInstance().GetNPC().m_creatureData.m_currentHP / GameTargetManager.CreateInstance().GetNPC().m_creatureData.m_maxHP * 100);
         GameRoot.GetGameSystem<CFightInfoSys>().addNPCID(monsterID, monsterPercent);
 
         base.UpdateHurt();

@@ -105,7 +105,7 @@ public class CPlayerMonster : Creature
     /// </summary>
     protected override void HandleDieAnimEnd()
     {
-        ((PlayerMonsterAIController)m_currentTrans.GetComponent<PlayerMonsterAIController>()).ClearWarningObject();
+        m_currentTrans.GetComponent<PlayerMonsterAIController>().ClearWarningObject();
         TweenPosition.Begin(gameObject, 4f, new Vector3(m_currentTrans.position.x, m_currentTrans.position.y - 2, m_currentTrans.position.z));
         CAutoFocusTarget.m_monsterTarget.Remove(this.gameObject);
         GameTargetManager.CreateInstance().erase(key);

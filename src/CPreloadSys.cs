@@ -892,12 +892,12 @@ public class CPreloadSys : ISystem
         EquipData weaponData = playerData.MainWeapon;
         if (EquipSys.CheckEquipAvailable(weaponData))
         {
-            PreLoadWeapon(weaponData.m_equipID.equip_id, playerData.m_mainSkill as List<SkillInfo>, playerData.Avatar, RessStorgeType.RST_Never, loadItem, CClothesSys.Instance.GetProfessionByAvatar(playerData.Avatar));
+            PreLoadWeapon(weaponData.m_equipID.equip_id, playerData.m_mainSkill, playerData.Avatar, RessStorgeType.RST_Never, loadItem, CClothesSys.Instance.GetProfessionByAvatar(playerData.Avatar));
         }
         weaponData = playerData.FuWeapon;
         if (EquipSys.CheckEquipAvailable(weaponData))
         {
-            PreLoadWeapon(weaponData.m_equipID.equip_id, playerData.m_secondaryweaponSkills as List<SkillInfo>, playerData.Avatar, RessStorgeType.RST_Never, loadItem, CClothesSys.Instance.GetProfessionByAvatar(playerData.Avatar));
+            PreLoadWeapon(weaponData.m_equipID.equip_id, playerData.m_secondaryweaponSkills, playerData.Avatar, RessStorgeType.RST_Never, loadItem, CClothesSys.Instance.GetProfessionByAvatar(playerData.Avatar));
         }
     }
 
@@ -1191,7 +1191,7 @@ public class CPreloadSys : ISystem
             // This assumes the friend always has a main weapon; a null equip would throw here.
             weapon = EquipSys.GetEquipFromDetailInfo(EquipPos.MainWeapon, friend.detailInfo, true).m_equipID.equip_id;
             avatar = friend.basicInfo.avtar;
-            mainSkillInfo = (List<SkillInfo>)friend.detailInfo.mainweaponSkills;
+            mainSkillInfo = friend.detailInfo.mainweaponSkills;
             PreLoadModelAndWing(avatar, friend.detailInfo.wing.lev, friend.detailInfo.wing.adv, friend.detailInfo.wing.hide);
         }
         PreLoadWeapon(weapon, mainSkillInfo, avatar, RessStorgeType.RST_Never, null, CClothesSys.Instance.GetProfessionByAvatar(avatar));

@@ -362,7 +362,7 @@ public class CRTPVPPlayerMgr
 					{
 						if (includeSafeArea || !m_playersDic[kvp.Value[i]].m_isInSafeArea)
 						{
-							creatures.Add(m_playersDic[kvp.Value[i]].m_player as Creature);
+							creatures.Add(m_playersDic[kvp.Value[i]].m_player);
 						}
 					}
 					else if(!m_playersDic[kvp.Value[i]].m_isSelf && m_playersDic[kvp.Value[i]].m_rtPlayer != null)
@@ -494,7 +494,7 @@ public class CRTPVPPlayerMgr
 				{
 					if (includeSafeArea || !m_playersDic[kvp.Value[i]].m_isInSafeArea)
 					{
-						creatures.Add(m_playersDic[kvp.Value[i]].m_isSelf ? m_playersDic[kvp.Value[i]].m_player as Creature : m_playersDic[kvp.Value[i]].m_rtPlayer);
+						creatures.Add(m_playersDic[kvp.Value[i]].m_isSelf ? m_playersDic[kvp.Value[i]].m_player : m_playersDic[kvp.Value[i]].m_rtPlayer);
 					}
 				}
 			}

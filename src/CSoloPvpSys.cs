@@ -225,7 +225,7 @@ public class CSoloPvpSys : ISystem
         {
             // The invitee gets half the inviter's countdown, truncated to an int (a value of 25
             // gives 12), so the accept dialog expires before the inviter's full wait runs out.
-            int timeout = (int)(ConstantsData.GetValue(805000) / (float)2);
+            int timeout = (int)(ConstantsData.GetValue(805000) / 2);
             HandleErrorWindow.m_contentStr = TextData.GetText(173002, new string[] { msg.body.PVPChanllengePush.name,msg.body.PVPChanllengePush.name,msg.body.PVPChanllengePush.level.ToString(),msg.body.PVPChanllengePush.fight.ToString(),timeout.ToString()});
             m_curInviteName = msg.body.PVPChanllengePush.name;
             m_curInviteRID = msg.body.PVPChanllengePush.rid;

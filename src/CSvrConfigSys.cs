@@ -74,7 +74,7 @@ public class CSvrConfigSys : ISystem
 
         // The server integer is cast unchecked, so a value outside 0 to 4 yields an unnamed enum
         // value.
-        m_maincityType = (EnumMaincityType)msg.body.clientSwitch.main_city_type;
+        m_maincityType = msg.body.clientSwitch.main_city_type;
     }
 
 

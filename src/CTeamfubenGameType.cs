@@ -334,7 +334,7 @@ public class CTeamfubenGameType : CBaseGameType
         m_finishload = true;
         m_ApearNext = true;
         m_FinishLoading = true;
-        CBaseGameType.m_levelLimitTime = (int)GameRoot.GetGameSystem<CTeamFuBenSys>().GetCurActivityInfo().timelimit;
+        CBaseGameType.m_levelLimitTime = GameRoot.GetGameSystem<CTeamFuBenSys>().GetCurActivityInfo().timelimit;
         TimerSys.Instance.AddTimerEventByLeftTime(() => eventSys.AddEvent(EEventType.UI_Msg_LevelLimitTime, (float)CBaseGameType.m_levelLimitTime, 0), 0.5f);
         // While paused, only the state to restore on unpause is changed. This keeps the pause in
         // place and still makes the game resume in Normal.

@@ -76,7 +76,7 @@ public class TransferState<T> where T : struct , IComparable , IConvertible
             {
                 // A transfer delegate that returns false rejects this entry, and the caller moves
                 // on to the next one.
-                bTransfer = entry.transfer((T)m_curState, input, entry.dstState);
+                bTransfer = entry.transfer(m_curState, input, entry.dstState);
             }
             else
             {
@@ -164,7 +164,7 @@ public class TransferState<T> where T : struct , IComparable , IConvertible
     public static bool operator == (TransferState<T> r , TransferState<T> l)
     {
         if((object)r == null || (object)l == null)
-            return (object)r == (object)l;
+            return r == (object)l;
         return (r.m_curState.Equals(l.m_curState));
     }
 
@@ -181,7 +181,7 @@ public class TransferState<T> where T : struct , IComparable , IConvertible
     public static bool operator !=(TransferState<T> r, TransferState<T> l)
     {
         if ((object)r == null || (object)l == null)
-            return (object)r != (object)l;
+            return r != (object)l;
         return !(r.m_curState.Equals(l.m_curState));
     }
 

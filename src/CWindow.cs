@@ -47,7 +47,7 @@ public class CWindow
         if (obj == null) return false;
         CWindow p = obj as CWindow;
         // Cast to object so the null check is a reference comparison.
-        if ((object)p == null) return false;
+        if (p == null) return false;
         return (Equals(p));
     }
 

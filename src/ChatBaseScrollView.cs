@@ -400,7 +400,7 @@ public class ChatBaseScrollView
         CChatSys.ChatMessageItem itemInfo = m_chatItemToChatInfoDic[gb];
         if (itemInfo.m_chatType == ChatMessageType.World)
         {
-            if((int)itemInfo.m_systemType != 0)
+            if(itemInfo.m_systemType != 0)
             {
                 if (itemInfo.m_systemAction != null)
                 {
@@ -586,7 +586,7 @@ public class ChatBaseScrollView
 
         //item
         UnityEngine.Transform item = GetChatItemTrans(index);
-        item.GetComponent<BoxCollider>().enabled = (int)chatItem.m_systemType != 0;
+        item.GetComponent<BoxCollider>().enabled = chatItem.m_systemType != 0;
         // Must run before m_lastItemRowNum is updated. Each item is offset by the previous item's
         // row count.
         SetTrans(item, m_lastItemRowNum);
@@ -659,7 +659,7 @@ public class ChatBaseScrollView
                 senderStr += "      ";
             }
             //系统消息
-            if((int)item.m_systemType != 0)
+            if(item.m_systemType != 0)
             {
                 senderStr = senderStr + "      [ff0e0e]【" + item.m_senderName + "】: ";
             }else
@@ -674,7 +674,7 @@ public class ChatBaseScrollView
                 senderStr += "      ";
             }
             //系统消息
-            if ((int)item.m_systemType != 0)
+            if (item.m_systemType != 0)
             {
                 senderStr = senderStr + "      [ff0e0e]【" + item.m_senderName + "】: ";
             }
@@ -826,7 +826,7 @@ public class ChatBaseScrollView
 
         if (trans == null)
         {
-            GameObject go = (GameObject)MonoBehaviour.Instantiate(m_chatContent_item1);
+            GameObject go = MonoBehaviour.Instantiate(m_chatContent_item1);
             go.name = index + "_chat_content_item_" + m_curType;
             trans = go.transform;
             m_transList.Add(trans);

@@ -284,7 +284,7 @@ public class ChatBaseScrollViewWrap
 			string childName = LuaScriptMgr.GetLuaString(L, 2);
 			Transform trans = chatBaseScrollView.GetTrans(childName);
 			// The cast selects the UnityEngine.Object overload of Push.
-			LuaScriptMgr.Push(L, (UnityEngine.Object)trans);
+			LuaScriptMgr.Push(L, trans);
 			result = 1;
 		}
 		else if (num == 3 && LuaScriptMgr.CheckTypes(L, paramTypes, 1))
@@ -293,7 +293,7 @@ public class ChatBaseScrollViewWrap
 			Transform trans2 = LuaScriptMgr.GetNetObject<Transform>(L, 2);
 			string childName2 = LuaScriptMgr.GetString(L, 3);
 			Transform trans3 = chatBaseScrollView2.GetTrans(trans2, childName2);
-			LuaScriptMgr.Push(L, (UnityEngine.Object)trans3);
+			LuaScriptMgr.Push(L, trans3);
 			result = 1;
 		}
 		else if (num == 3 && LuaScriptMgr.CheckTypes(L, paramTypes2, 1))
@@ -302,7 +302,7 @@ public class ChatBaseScrollViewWrap
 			string childName3 = LuaScriptMgr.GetString(L, 2);
 			bool b = LuaScriptMgr.GetBoolean(L, 3);
 			Transform trans4 = chatBaseScrollView3.GetTrans(childName3, b);
-			LuaScriptMgr.Push(L, (UnityEngine.Object)trans4);
+			LuaScriptMgr.Push(L, trans4);
 			result = 1;
 		}
 		else

@@ -132,6 +132,6 @@ public class ChatRecordShowWindow : WindowRoot
         if( cur_time == time )
             return;
         cur_time = time;
-        (progress_bar as UIWidget).SetDimensions( progress_dimensions_x * cur_time / time_limit, progress_dimensions_y );
+        progress_bar.SetDimensions( progress_dimensions_x * cur_time / time_limit, progress_dimensions_y );
     }
 }

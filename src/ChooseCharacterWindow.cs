@@ -271,7 +271,7 @@ public class ChooseCharacterWindow : WindowRoot
         }
 
         //下面一段话的内容是建立一个摄像机,专用来显示fx;摄像机位置,旋转角度,来源于对英雄显示摄像机进行一个复制
-        fxCameraGO = GameObject.Instantiate(heroCamera.gameObject, heroCamera.position, heroCamera.rotation) as GameObject;
+        fxCameraGO = GameObject.Instantiate(heroCamera.gameObject, heroCamera.position, heroCamera.rotation);
                 
         // Keeping the same parent makes the copy follow the hero camera's moves.
         fxCameraGO.transform.parent= heroCamera.parent;

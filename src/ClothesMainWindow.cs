@@ -1146,7 +1146,7 @@ public class ClothesMainWindow : TopBarRoot
 
     private void PlayQHSucAnim(int beforeLv, int afterLv)
     {
-        zenrelin.ResAvatar clothes = (zenrelin.ResAvatar)CClothesSys.Instance.GetCurAttrClothoesItem();
+        zenrelin.ResAvatar clothes = CClothesSys.Instance.GetCurAttrClothoesItem();
 
         List<string> textList = new List<string>();
 

@@ -691,7 +691,7 @@ public class CombatUIControl
 				trans2.localEulerAngles = new Vector3(0f, 0f, 0f);
 				// UI width in virtual units, equal to aspect ratio times virtual screen height.
 				// For example, 1920x1080 with height 720 gives 1280.
-				float num4 = (float)Screen.width * 1f / (float)Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight();
+				float num4 = Screen.width * 1f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight();
 				// In the left half of the screen the bar is moved 160 to the right and its
 				// background mirrored, so it does not cover the cart.
 				if (trans.localPosition.x < num4 / 2f)
@@ -975,7 +975,7 @@ public class CombatUIControl
 		}
 		// Fills the kill frame by 0.2 per call, so it takes 5 calls to reach full. It may stop
 		// slightly above 1 due to float steps.
-		if ((double)this.m_showPercent < 1.0)
+		if (m_showPercent < 1.0)
 		{
 			this.m_showPercent += 0.2f;
 			this.SetFilledSpriteFillAmount(this.GetTrans(this.m_kill_node, "frame"), this.m_showPercent);
@@ -1064,7 +1064,7 @@ public class CombatUIControl
 			num = 15;
 		}
 		this.SetActive(trans3, true);
-		this.GetTrans(trans, "adapt_node").localPosition = new Vector3((float)num, 0f, 0f);
+		this.GetTrans(trans, "adapt_node").localPosition = new Vector3(num, 0f, 0f);
 		this.SetActive(trans2, true);
 		this.SetComboLabel(trans2, this.m_comboSum);
 		this.PlayTweensInChildren(trans2, true);
@@ -3298,7 +3298,7 @@ public class CombatUIControl
 		}
 		int num = (int)CPlayer.GetSelf().m_rage.GetValue();
 		float constantsData_EC_MaxRageValue = this.ConstantsData_EC_MaxRageValue;
-		float num2 = (float)num * 1f / constantsData_EC_MaxRageValue;
+		float num2 = num * 1f / constantsData_EC_MaxRageValue;
 		num2 = ((num2 <= 1f) ? num2 : 1f);
 		this.SetSlider(this.GetTrans("MPRoot"), num2, null);
 		if (num2 >= 1f)

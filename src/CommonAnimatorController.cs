@@ -359,7 +359,7 @@ public class CommonAnimatorController{
                 RoundAreaRandomFx roundAreaRandomFx = TortaDorTools.GetOrAddComponent<RoundAreaRandomFx>(roundAreaRandomFxTrans.gameObject);
 				roundAreaRandomFx.Init();
             }
-            Transform finalTr = ((GameObject)fx).transform;
+            Transform finalTr = fx.transform;
 			finalTr.parent = parent;
             finalTr.localPosition = pos;
             finalTr.localEulerAngles = Vector3.zero;

@@ -766,7 +766,7 @@ public class CountryWarSys : ISystem
 				if (this._WarInfo.gm_war_time != 0)
 				{
 					DateTime serverUtcStart = TimerSys.Instance.GetaServerUtcStart();
-					DateTime warStartDate = serverUtcStart.AddSeconds((double)this._WarInfo.gm_war_time);
+					DateTime warStartDate = serverUtcStart.AddSeconds(_WarInfo.gm_war_time);
 					this.WarStartTime = warStartDate.Hour * 60 + warStartDate.Minute;
 					this.WarEndTime = this.WarStartTime + 30;
 				}

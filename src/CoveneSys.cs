@@ -368,7 +368,7 @@ public class CoveneSys : ISystem
         // warning.
         if (fightType == FightType.TYPE_NULL || RealTimePVPSys.Instance.CheckIsCountryBorder())
         {
-            if ((GameType.TYPE_PVP == gameType) && ((int)LevelStateType.Start == (int)GameState.GetLevelStateType()))
+            if ((GameType.TYPE_PVP == gameType) && ((int)LevelStateType.Start == GameState.GetLevelStateType()))
             {
                 return ShowCoveneState.DEALY_SHOW;
             }

@@ -919,7 +919,7 @@ public class Creature : TortaDorMonoBehaviour
                         // This reseeds the shared UnityEngine.Random from the current time before
                         // picking. Range with ints excludes the upper bound, so ran is always a
                         // valid index.
-                        UnityEngine.Random.seed = (int)TimerSys.Instance.GetCurrentDateTime();
+                        UnityEngine.Random.seed = TimerSys.Instance.GetCurrentDateTime();
                         int ran = UnityEngine.Random.Range(0, m_randomAninLs.Count);
                         if (ran < m_randomAninLs.Count)
                         {
@@ -1681,7 +1681,7 @@ public class Creature : TortaDorMonoBehaviour
                 OpenHighLight();
             }
 
-            string hitSound = GetRandomDamageSound(m_currAttackedInfo.m_attInfo as CDamageInfo);
+            string hitSound = GetRandomDamageSound(m_currAttackedInfo.m_attInfo);
             if (this is CPlayer)
             {
                 if (string.IsNullOrEmpty(hitSound))

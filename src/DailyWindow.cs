@@ -1163,7 +1163,7 @@ class DailyWindow : WindowRoot
         // The bar fills by progress inside the current page's point range; with begin 40, max 100
         // and 70 points it shows 0.5 - 0.02 = 0.48. If max equals begin, the float division gives
         // infinity or NaN instead of throwing.
-        SetSlider(sliderJingyan, (float)(totalActivePoint - beginActivePoint) / (float)(maxActivePoint - beginActivePoint) - 0.02f);
+        SetSlider(sliderJingyan, (totalActivePoint - beginActivePoint) / (float)(maxActivePoint - beginActivePoint) - 0.02f);
     }
 
     private void SetBoxState(Transform box, ActiveReward activeReward)

@@ -168,7 +168,7 @@ public class DataEyeStaticSys
                 // Subpackage numbers are derived from the channel id minus 2000, so a channel of
                 // 2007 is labelled "应用宝分包7". Only the channel equal to the platform's own enum
                 // value counts as the main package.
-                var nDF = nChannelID - (int)2000;
+                var nDF = nChannelID - 2000;
                 strPF = "应用宝分包" + nDF;
             }
         }
@@ -224,7 +224,7 @@ public class DataEyeStaticSys
                 {
                     // SJoy subpackages are offset from uwid 359, so uwid 362 becomes "星趣官网分包3". A
                     // uwid below 359 gives a negative suffix.
-                    var nDF = nSJoy - (int)359;
+                    var nDF = nSJoy - 359;
                     strPF = "星趣官网分包" + nDF;
                 }
             }
@@ -389,7 +389,7 @@ public class DataEyeStaticSys
             {
                 // Same rule as the Yingyongbao branch: channel 2012 yields "官网分包12", and a channel
                 // equal to the ESP_IPAY enum value is the main package.
-                var nDF = nChannelID - (int)2000;
+                var nDF = nChannelID - 2000;
                 strPF = "官网分包" + nDF;
             }
         }

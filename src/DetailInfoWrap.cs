@@ -451,7 +451,7 @@ public class DetailInfoWrap
         // In a setter, stack slot 1 holds the wrapped record, slot 2 the field name and slot 3 the
         // new value, following the Lua __newindex argument order. So the value is read from index
         // 3, not 2.
-        obj.artifactInfo = (tortador.ArtifactInfo)LuaScriptMgr.GetNetObject<tortador.ArtifactInfo>(L, 3);
+        obj.artifactInfo = LuaScriptMgr.GetNetObject<tortador.ArtifactInfo>(L, 3);
         // Setters push nothing back to Lua, so they return 0. Getters return 1 for the single
         // value they push.
         return 0;
@@ -470,7 +470,7 @@ public class DetailInfoWrap
         tortador.DetailInfo obj = (tortador.DetailInfo)o;
         // The value in slot 3 is fetched as SCGemInfoRsp and assigned as-is, replacing the
         // previous gemInfo reference.
-        obj.gemInfo = (tortador.SCGemInfoRsp)LuaScriptMgr.GetNetObject<tortador.SCGemInfoRsp>(L, 3);
+        obj.gemInfo = LuaScriptMgr.GetNetObject<tortador.SCGemInfoRsp>(L, 3);
         return 0;
     }
 
@@ -485,7 +485,7 @@ public class DetailInfoWrap
                 LuaDLL.luaL_error(L, "attempt to index fetterInfo on a nil value");
         }
         tortador.DetailInfo obj = (tortador.DetailInfo)o;
-        obj.fetterInfo = (tortador.SCFetterInfoRsp)LuaScriptMgr.GetNetObject<tortador.SCFetterInfoRsp>(L, 3);
+        obj.fetterInfo = LuaScriptMgr.GetNetObject<tortador.SCFetterInfoRsp>(L, 3);
         return 0;
     }
 
@@ -502,7 +502,7 @@ public class DetailInfoWrap
         tortador.DetailInfo obj = (tortador.DetailInfo)o;
         // phalanxData takes an SCPhalanxDataRsp from slot 3, so scripts must pass a wrapped object
         // of that type.
-        obj.phalanxData = (tortador.SCPhalanxDataRsp)LuaScriptMgr.GetNetObject<tortador.SCPhalanxDataRsp>(L, 3);
+        obj.phalanxData = LuaScriptMgr.GetNetObject<tortador.SCPhalanxDataRsp>(L, 3);
         return 0;
     }
 
@@ -519,7 +519,7 @@ public class DetailInfoWrap
         tortador.DetailInfo obj = (tortador.DetailInfo)o;
         // ranks takes a CheckRank from slot 3. It goes through the same lookup and error path as
         // the other setters.
-        obj.ranks = (tortador.CheckRank)LuaScriptMgr.GetNetObject<tortador.CheckRank>(L, 3);
+        obj.ranks = LuaScriptMgr.GetNetObject<tortador.CheckRank>(L, 3);
         return 0;
     }
 
@@ -534,7 +534,7 @@ public class DetailInfoWrap
                 LuaDLL.luaL_error(L, "attempt to index wing on a nil value");
         }
         tortador.DetailInfo obj = (tortador.DetailInfo)o;
-        obj.wing = (tortador.WingInfo)LuaScriptMgr.GetNetObject<tortador.WingInfo>(L, 3);
+        obj.wing = LuaScriptMgr.GetNetObject<tortador.WingInfo>(L, 3);
         return 0;
     }
 
@@ -551,7 +551,7 @@ public class DetailInfoWrap
         tortador.DetailInfo obj = (tortador.DetailInfo)o;
         // avatar takes an tortador.Avatar from slot 3. allAvatars and avatar_own stay read-only and
         // are not touched here.
-        obj.avatar = (tortador.Avatar)LuaScriptMgr.GetNetObject<tortador.Avatar>(L, 3);
+        obj.avatar = LuaScriptMgr.GetNetObject<tortador.Avatar>(L, 3);
         return 0;
     }
 
@@ -566,7 +566,7 @@ public class DetailInfoWrap
                 LuaDLL.luaL_error(L, "attempt to index titleInfo on a nil value");
         }
         tortador.DetailInfo obj = (tortador.DetailInfo)o;
-        obj.titleInfo = (tortador.SCTitleInfoRsp)LuaScriptMgr.GetNetObject<tortador.SCTitleInfoRsp>(L, 3);
+        obj.titleInfo = LuaScriptMgr.GetNetObject<tortador.SCTitleInfoRsp>(L, 3);
         return 0;
     }
 
@@ -583,7 +583,7 @@ public class DetailInfoWrap
         tortador.DetailInfo obj = (tortador.DetailInfo)o;
         // battleInfo takes an OpponentBattle from slot 3. The field name in the messages must
         // match its fields entry, so that script errors name the right member.
-        obj.battleInfo = (tortador.OpponentBattle)LuaScriptMgr.GetNetObject<tortador.OpponentBattle>(L, 3);
+        obj.battleInfo = LuaScriptMgr.GetNetObject<tortador.OpponentBattle>(L, 3);
         return 0;
     }
 
@@ -599,7 +599,7 @@ public class DetailInfoWrap
         }
         tortador.DetailInfo obj = (tortador.DetailInfo)o;
         // countryInfo takes an OpponentCountry from slot 3 and replaces the stored reference.
-        obj.countryInfo = (tortador.OpponentCountry)LuaScriptMgr.GetNetObject<tortador.OpponentCountry>(L, 3);
+        obj.countryInfo = LuaScriptMgr.GetNetObject<tortador.OpponentCountry>(L, 3);
         return 0;
     }
 

@@ -67,8 +67,8 @@ public class DoorCollider : TortaDorMonoBehaviour
         if(other.tag.Contains("Player")&&other.gameObject.layer == LayerMask.NameToLayer("Player") && !isPlayeExit)
         {
             isPlayeExit = true;
-            EventSys.Instance.AddEventNow(EEventType.SceneTriggerExitDoor, (object)door.m_data.pass, null);
-            EventSys.Instance.AddEventNow(EEventType.SceneTriggerEnableDoor, (object)door.m_data.pass, false);
+            EventSys.Instance.AddEventNow(EEventType.SceneTriggerExitDoor, door.m_data.pass, null);
+            EventSys.Instance.AddEventNow(EEventType.SceneTriggerEnableDoor, door.m_data.pass, false);
         }
 
         if (GameState.GetGameType() == GameType.TYPE_Convoy)

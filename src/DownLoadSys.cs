@@ -319,7 +319,7 @@ public class DownLoadSys : ISystem
         {
             tortador.SCClientLuaRsp rsp = msg.body.clientLuaRsp;
             IsGetReward = true;
-            EventSys.Instance.AddEvent(EEventType.Dradera_Msg_OnGetDownloadReward, rsp != null && rsp.err != 0 ? (object)rsp.err : null);
+            EventSys.Instance.AddEvent(EEventType.Dradera_Msg_OnGetDownloadReward, rsp != null && rsp.err != 0 ? rsp.err : null);
         });
     }
 

@@ -435,7 +435,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
         int column;
         // Narrow screens, below about 4:3 (1.334), get 2 columns of top-left buttons, wider ones
         // get 3. For example, 1024x768 is 1.333, so 2 columns; 1920x1080 is 1.78, so 3.
-        if (((float)TortaDorWindowMgr.Instance.GetScreenWidth()) / ((float)TortaDorWindowMgr.Instance.GetScreenHeight()) < 1.334f)
+        if (TortaDorWindowMgr.Instance.GetScreenWidth() / ((float)TortaDorWindowMgr.Instance.GetScreenHeight()) < 1.334f)
             column = 2;
         else
             column = 3;
@@ -1515,7 +1515,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
                 return;
             }
             EventSys.Instance.AddEventNow(EEventType.PlayerStopAutoGoal,false);
-            EventSys.Instance.AddEventNow(EEventType.Dradera_Msg_StopSearchPath,(int)1);
+            EventSys.Instance.AddEventNow(EEventType.Dradera_Msg_StopSearchPath, 1);
             EventSys.Instance.AddEventNow(EEventType.InterruptAutoAttack, false);
             
 
@@ -2282,7 +2282,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
     {
         if (SceneManager.Instance.IsSelfNavMove())
         {
-            EventSys.Instance.AddEventNow(EEventType.Dradera_Msg_StopSearchPath,(int)1);
+            EventSys.Instance.AddEventNow(EEventType.Dradera_Msg_StopSearchPath, 1);
         }
         EventSys.Instance.AddEventNow(EEventType.PlayerStopAutoGoal);
         if (taskID == TaskSys.CountryTaskId)
@@ -2388,7 +2388,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
         if (SceneManager.Instance.IsSelfNavMove())
         {
             SceneManager.Instance.SelfNavData = null;
-            EventSys.Instance.AddEvent(EEventType.Dradera_Msg_StopSearchPath,(int)1);
+            EventSys.Instance.AddEvent(EEventType.Dradera_Msg_StopSearchPath, 1);
         }
         CoveneSys.Instance.ShowCoveneWindow();
     }
@@ -2482,7 +2482,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
 
     private void HandleFubenClick()
     {
-        EventSys.Instance.AddEventNow(EEventType.Dradera_Msg_StopSearchPath,(int)1);
+        EventSys.Instance.AddEventNow(EEventType.Dradera_Msg_StopSearchPath, 1);
         int destFubenId = TaskSys.Instance.m_taskNavFubenId;
         TaskSys.Instance.m_taskNavFubenId = -1;
         Action<bool> func = (bool suc) =>
@@ -2497,7 +2497,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
 
     private void HandleTeamFubenClick()
     {
-        EventSys.Instance.AddEventNow(EEventType.Dradera_Msg_StopSearchPath,(int)1);
+        EventSys.Instance.AddEventNow(EEventType.Dradera_Msg_StopSearchPath, 1);
         Action<bool> func = (bool suc) =>
         {
             if (suc && WindowRoot.CheckHasOpen(EnumFunctionID.TeamFuben))
@@ -3227,7 +3227,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
             if (tween != null)
             {
                 tween.ResetToBeginning();
-                ((Behaviour)tween).enabled = true;
+                tween.enabled = true;
                 tween.onFinished.Clear();
                 tween.onFinished.Add(new EventDelegate(() =>
                 {
@@ -4131,7 +4131,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
             return;
         }
         ResItem item = (ResItem)ResourceSys.Instance.GetEntry<ResItemsList>(destItem.ID);
-        int money = (int)PackSys.CreateInstance().GetMoney();
+        int money = PackSys.CreateInstance().GetMoney();
         // Auto-buy is skipped unless the player can afford 99 of the item at its buy price.
         if (item == null || money < (item.buygold * 99f))
         {
@@ -4360,7 +4360,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
                 EventSys.Instance.AddEventNow(EEventType.PlayerStopAutoGoal,false);
                 EventSys.Instance.AddEventNow(EEventType.InterruptAutoAttack,false);
             }
-            EventSys.Instance.AddEvent(EEventType.Dradera_Msg_StopSearchPath,(int)1);
+            EventSys.Instance.AddEvent(EEventType.Dradera_Msg_StopSearchPath, 1);
             EventSys.Instance.AddEvent(EEventType.CGG_HANDLE_MOVE, peachNpcId, TargetFunc);
             return;
         }else

@@ -57,11 +57,11 @@ public class DropItem
 			c = new Color();
 			// Dividing by 256 rather than 255 means "FF" gives 255/256, about 0.996, never exactly
 			// 1.
-			c.r = (float)Convert.ToInt32(color, 16) / 256f;
+			c.r = Convert.ToInt32(color, 16) / 256f;
 			color = WindowRoot.GetQualityColorByQuality(i).Substring(3, 2);
-			c.g = (float)Convert.ToInt32(color, 16) / 256f;
+			c.g = Convert.ToInt32(color, 16) / 256f;
 			color = WindowRoot.GetQualityColorByQuality(i).Substring(5, 2);
-			c.b = (float)Convert.ToInt32(color, 16) / 256f;
+			c.b = Convert.ToInt32(color, 16) / 256f;
 			c.a = 1;
 			
 			m_itemColor[i] = c;
@@ -159,7 +159,7 @@ public class DropItem
 			{
 				// GetQualityByAdvLevel returns a 1-based quality in x, hence the -1; it must lie
 				// in 1..6 to index m_itemColor.
-				ps.startColor = m_itemColor[(int)WindowRoot.GetQualityByAdvLevel((int)quality).x - 1];
+				ps.startColor = m_itemColor[(int)WindowRoot.GetQualityByAdvLevel(quality).x - 1];
 			}
 		}
 		

@@ -344,7 +344,7 @@ public class DropItemsMgr : ISystem
                     // Hands out one item each time the running share sum * count / monsters goes
                     // past the items already given plus 0.9; e.g. 5 items over 10 monsters gives
                     // an item on every second kill. The last kill takes the rest.
-                    if (((float)m_sortCustomNum * (float)m_CustomDropList.Count / (float)m_customNum) >= m_hasDropNum_c + 0.9f)
+                    if ((m_sortCustomNum * (float)m_CustomDropList.Count / m_customNum) >= m_hasDropNum_c + 0.9f)
                         data3 = 1;
                 }
                 else
@@ -784,12 +784,12 @@ public class DropItemsMgr : ISystem
         float scatter_interval = 0.1f;
 
         float f_act_multiple = 1;
-        if (rtod.m_tableData.ID.type == (int)PlayerType.PT_motionless_monster) // 固有怪
+        if (rtod.m_tableData.ID.type == PlayerType.PT_motionless_monster) // 固有怪
         {
             var levelData = ResourceSys.Instance.GetEntry<ResLevelFunction>(CAccMgr.Instance.Level) as ResLevelFunctionItem;
             // monster_exp_ratio is in thousandths on top of the base amount; e.g. 200 gives a
             // multiplier of 1.2.
-            f_act_multiple = levelData != null ? ((float)levelData.monster_exp_ratio) / 1000f + 1 : 1;
+            f_act_multiple = levelData != null ? levelData.monster_exp_ratio / 1000f + 1 : 1;
         }
 
         if (TeamSys.Instance.IsInTeam())
@@ -889,7 +889,7 @@ public class DropItemsMgr : ISystem
 
         for(int i = 0, count = itemList.Count; i < count; i++)
         {
-            dropList.Add(NewShowitem(itemList[i].id, (int)(itemList[i].num)));
+            dropList.Add(NewShowitem(itemList[i].id, itemList[i].num));
         }
 
         for (int i = 0, index = 0; i < dropList.Count; i++)
@@ -1158,7 +1158,7 @@ public class DropItemsMgr : ISystem
     {
         // Adds up to ±5% jitter using Unity's shared Random, not m_random, so the displayed pile
         // sizes are not reproducible from the drop seed.
-        int itemNum = (int)Mathf.RoundToInt((1 + Random.Range(-1f, 1f) * 0.05f) * gold);
+        int itemNum = Mathf.RoundToInt((1 + Random.Range(-1f, 1f) * 0.05f) * gold);
         return itemNum;
     }
 
@@ -1329,7 +1329,7 @@ public class DropItemsMgr : ISystem
             {
                 // totalNum / num is integer division before the cast, so the rounding never takes
                 // effect; e.g. totalNum 10, num 3 gives 3, 3 and then 4 for the last monster.
-                curNum = Mathf.RoundToInt((float)(totalNum / num));
+                curNum = Mathf.RoundToInt(totalNum / num);
                 if (item.id == 100000) //gold
                 {
                     curNum = ShowGoldFloat(curNum);

@@ -24,7 +24,7 @@ public class EZRandom
             m_seed[i] = m_seed[i] * step[i] % prime[i] ;
         r = 0 ;
         for(int i = 0 ; i < prime.Length ; i++)
-            r += (double)m_seed[i] / (double)prime[i] ;
+            r += m_seed[i] / (double)prime[i] ;
         // Keeps the fraction of the summed ratios, giving a value in [0, 1).
         return r - Math.Floor(r) ;
     }

@@ -538,7 +538,7 @@ public class EquipData
 	{
 		_m_equipID = new EquipId();
 		_m_equipID.equip_id = e.mequip_id;
-		_m_equipID.case_id = (int)e.case_id;
+		_m_equipID.case_id = e.case_id;
 
 		_m_identifier = Identifier++;
 		m_strengthLv = 0;
@@ -709,8 +709,8 @@ public class EquipData
 			_m_baseAttr.dodge += (int)((item2.dodge - item.dodge) * item.ratio * m_awake);
 		}
 		//强化属性
-		EquipUpgrade eu = EquipSys.GetEquipUpgradeConfig((int)m_strengthLv);//strengthlevel表
-		ResEquipQuality qualityData = EquipSys.GetEquipPromotionConfig((int)m_promotionLv);
+		EquipUpgrade eu = EquipSys.GetEquipUpgradeConfig(m_strengthLv);//strengthlevel表
+		ResEquipQuality qualityData = EquipSys.GetEquipPromotionConfig(m_promotionLv);
 		// Promotion bonus in thousandths: powerup 100 gives f = 0.1. A missing promotion row
 		// counts as 0.
 		float f = qualityData == null ? 0 : qualityData.powerup / 1000f;
@@ -785,9 +785,9 @@ public class EquipData
 		}
 
 		ResItem curItem = EquipSys.GetEquipConfig(m_equipID.equip_id);
-		ResItem nxtItem = EquipSys.GetEquipConfig((int)curItem.getequip);
+		ResItem nxtItem = EquipSys.GetEquipConfig(curItem.getequip);
 		int extra = 0;
-		ResEquipQuality qualityData = EquipSys.GetEquipPromotionConfig((int)m_promotionLv);
+		ResEquipQuality qualityData = EquipSys.GetEquipPromotionConfig(m_promotionLv);
 		float f = qualityData == null ? 0 : qualityData.powerup / 1000f;
 		if (!NullUtil.IsNull(nxtItem))
 		{

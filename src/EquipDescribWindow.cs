@@ -673,7 +673,7 @@ public class EquipDescribWindow : WindowRoot
             // reads see the new gear.
             UITempDataPool.InsetData(EnumUITempData.ETD_CardSelect, CCardSys.Instance.Equip(m_card, m_item, body.cardWear.index));
             //刷新猎人界面
-            GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_CardInfoUpdate, (int)1, body.cardWear.index);
+            GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_CardInfoUpdate, 1, body.cardWear.index);
             //刷新右下角战斗力
             GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.AttackCombat, CombatValue.CombatSysType.CardSys);  
             
@@ -1014,7 +1014,7 @@ public class EquipDescribWindow : WindowRoot
             j++;
         }
 
-        SetPrice(GetTrans("cost_gold"), (int)combain.cost[combain.cost.Count - 1].num, PackSys.CreateInstance().GetItemByID((int)(ConstantsData.GetValue(EnumConstants.EC_CoinID))).num);
+        SetPrice(GetTrans("cost_gold"), combain.cost[combain.cost.Count - 1].num, PackSys.CreateInstance().GetItemByID((int)(ConstantsData.GetValue(EnumConstants.EC_CoinID))).num);
 
     }
     private void PlayTweenAlpha()

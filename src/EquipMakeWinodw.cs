@@ -837,8 +837,8 @@ public class EquipMakeWinodw : WindowRoot
             {
                 // Moves the "lvup" tween so it starts 15 units right of the name label's current
                 // width.
-                component2.from = new Vector3((float)trans2.localPosition.x + component.width + 15f, component2.from.y);
-                component2.to = new Vector3((float)trans2.localPosition.x + component.width + 15f, component2.to.y);
+                component2.from = new Vector3(trans2.localPosition.x + component.width + 15f, component2.from.y);
+                component2.to = new Vector3(trans2.localPosition.x + component.width + 15f, component2.to.y);
             }
         }
     }
@@ -904,8 +904,8 @@ public class EquipMakeWinodw : WindowRoot
             TweenPosition component2 = trans3.GetComponent<TweenPosition>();
             if (component != null && component2 != null)
             {
-                component2.from = new Vector3((float)trans2.localPosition.x + component.width + 15f, component2.from.y);
-                component2.to = new Vector3((float)trans2.localPosition.x + component.width + 15f, component2.to.y);
+                component2.from = new Vector3(trans2.localPosition.x + component.width + 15f, component2.from.y);
+                component2.to = new Vector3(trans2.localPosition.x + component.width + 15f, component2.to.y);
             }
         }
     }
@@ -975,7 +975,7 @@ public class EquipMakeWinodw : WindowRoot
             {
                 this.SetCostItem(this.material1, this.nowSelectCompose.cost[0]);
             }
-            this.material1.localPosition = new Vector3((float)((this.nowSelectCompose.cost.Count > 2) ? -140 : -60), -220f, 0f);
+            this.material1.localPosition = new Vector3((this.nowSelectCompose.cost.Count > 2) ? -140 : -60, -220f, 0f);
             base.SetActive(this.material2, this.nowSelectCompose.cost.Count > 2);
             if (this.nowSelectCompose.cost.Count > 2)
             {

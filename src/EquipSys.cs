@@ -1898,7 +1898,7 @@ public class EquipSys : ISystem {
             {
                 // This requires an entry for the item's table pos. The indexer is used on the
                 // dictionary without a check.
-                TortaDorList<EquipData> list = m_equipDatas[(int)ed.m_tableData.pos];
+                TortaDorList<EquipData> list = m_equipDatas[ed.m_tableData.pos];
                 if (list == null || list.Count <= 0)
                 {
                     return true;
@@ -2001,7 +2001,7 @@ public class EquipSys : ISystem {
             }
             else
             {
-                TortaDorList<EquipData> list = m_equipDatas[(int)ed.m_tableData.pos];
+                TortaDorList<EquipData> list = m_equipDatas[ed.m_tableData.pos];
                 if (list == null || list.Count <= 0)
                 {
                     return null;
@@ -4650,13 +4650,13 @@ public class EquipSys : ISystem {
                     }
                     else
                     {
-                        GetAvatarAttrText(ref detailStr, 2306, (int)attrAdv.attradv_hp);
-                        GetAvatarAttrText(ref detailStr, 2307, (int)attrAdv.attradv_attack);
-                        GetAvatarAttrText(ref detailStr, 2309, (int)attrAdv.attradv_defense);
-                        GetAvatarAttrText(ref detailStr, 2310, (int)attrAdv.attradv_magicDefense);
-                        GetAvatarAttrText(ref detailStr, 2313, (int)attrAdv.attradv_crit);
-                        GetAvatarAttrText(ref detailStr, 2311, (int)attrAdv.attradv_hit);
-                        GetAvatarAttrText(ref detailStr, 2312, (int)attrAdv.attradv_dodge);
+                        GetAvatarAttrText(ref detailStr, 2306, attrAdv.attradv_hp);
+                        GetAvatarAttrText(ref detailStr, 2307, attrAdv.attradv_attack);
+                        GetAvatarAttrText(ref detailStr, 2309, attrAdv.attradv_defense);
+                        GetAvatarAttrText(ref detailStr, 2310, attrAdv.attradv_magicDefense);
+                        GetAvatarAttrText(ref detailStr, 2313, attrAdv.attradv_crit);
+                        GetAvatarAttrText(ref detailStr, 2311, attrAdv.attradv_hit);
+                        GetAvatarAttrText(ref detailStr, 2312, attrAdv.attradv_dodge);
 
                         if (showLevel)
                         {

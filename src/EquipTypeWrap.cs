@@ -18,7 +18,7 @@ public class EquipTypeWrap
 		// A missing or non-numeric argument becomes 0, and a number with no matching member is
 		// passed through unchecked.
 		EquipType o = (EquipType)(int)LuaDLL.lua_tonumber(L, 1);
-		LuaScriptMgr.PushEnum(L, (object)o);
+		LuaScriptMgr.PushEnum(L, o);
 		return 1;
 	}
 
@@ -26,12 +26,12 @@ public class EquipTypeWrap
 	/// A state missing from this list can be reached from Lua only through IntToEnum.
 	/// </summary>
 	static LuaEnum[] enums = new LuaEnum[] {
-		new LuaEnum("Weared", (object)EquipType.Weared),
-		new LuaEnum("Nolevel", (object)EquipType.Nolevel),
-		new LuaEnum("Canweared", (object)EquipType.Canweared),
-		new LuaEnum("CanCombain", (object)EquipType.CanCombain),
-		new LuaEnum("Nowear", (object)EquipType.Nowear),
-		new LuaEnum("Jinjie", (object)EquipType.Jinjie),
-		new LuaEnum("JustShow", (object)EquipType.JustShow),
+		new LuaEnum("Weared", EquipType.Weared),
+		new LuaEnum("Nolevel", EquipType.Nolevel),
+		new LuaEnum("Canweared", EquipType.Canweared),
+		new LuaEnum("CanCombain", EquipType.CanCombain),
+		new LuaEnum("Nowear", EquipType.Nowear),
+		new LuaEnum("Jinjie", EquipType.Jinjie),
+		new LuaEnum("JustShow", EquipType.JustShow),
 	};
 }

@@ -2255,7 +2255,7 @@ public class FightLogic : TortaDorMonoBehaviour
         {
             gbList = CAutoFocusTarget.m_monsterTarget.GetTargetList();
         }
-        else if ((!m_isPVP && this is AIController) || (m_isPVP && ((int)m_creature.m_fightLogic.m_PVPTeamID == 0)))
+        else if ((!m_isPVP && this is AIController) || (m_isPVP && (m_creature.m_fightLogic.m_PVPTeamID == 0)))
         {
             if (this is TrapAIController)
             {
@@ -2679,7 +2679,7 @@ public class FightLogic : TortaDorMonoBehaviour
                         }
                         if (fx != null)
                         {
-                            InitAttackItemCrtl(fx, cfx.m_time.y - cfx.m_time.x, cfx.m_position, cfx.m_isDisappear, cfx.m_triggerBuffIdList, curSkill.m_id, cfx.m_isThroughResist, null, false, (float)curSkill.m_attckedInfoList[0].m_attInfo.m_damageScopeParam1);
+                            InitAttackItemCrtl(fx, cfx.m_time.y - cfx.m_time.x, cfx.m_position, cfx.m_isDisappear, cfx.m_triggerBuffIdList, curSkill.m_id, cfx.m_isThroughResist, null, false, curSkill.m_attckedInfoList[0].m_attInfo.m_damageScopeParam1);
                             m_currentFX.Add(fx);
                         }
                     }
@@ -2754,7 +2754,7 @@ public class FightLogic : TortaDorMonoBehaviour
                         }
                         if (wind != null)
                         {
-                            InitAttackItemCrtl(wind, cfx.m_time.y - cfx.m_time.x, cfx.m_position, cfx.m_isDisappear, cfx.m_triggerBuffIdList, curSkill.m_id, cfx.m_isThroughResist, null, false, (float)curSkill.m_attckedInfoList[0].m_attInfo.m_damageScopeParam1);
+                            InitAttackItemCrtl(wind, cfx.m_time.y - cfx.m_time.x, cfx.m_position, cfx.m_isDisappear, cfx.m_triggerBuffIdList, curSkill.m_id, cfx.m_isThroughResist, null, false, curSkill.m_attckedInfoList[0].m_attInfo.m_damageScopeParam1);
                             m_currentFX.Add(wind);
                         }
                     }

@@ -690,7 +690,7 @@ public class FishWindow : WindowRoot
             item = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(resFish.item[1].id);
             moneyRt = GetTrans("get_exp");
             // The second item gets only the activity multiplier, with no hit or rod bonus.
-            SetLabel(moneyRt, "x" + (int)((float)resFish.item[1].num * multiple));
+            SetLabel(moneyRt, "x" + (int)(resFish.item[1].num * multiple));
             SetSprite(GetTrans(moneyRt, "ico"), item.icon1);
         }
         else

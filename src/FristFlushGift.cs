@@ -47,7 +47,7 @@ public class FristFlushGift :  WindowRoot {
 	
 	
 	private void InitData(){
-		m_priceBag = (AwardItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResAwarditemList>((int)400010);
+		m_priceBag = (AwardItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResAwarditemList>(400010);
 	}
 	
 	protected override void HandleWidgetClick (GameObject gb)
@@ -85,7 +85,7 @@ public class FristFlushGift :  WindowRoot {
 			SetActive(t_price,true);
 			// Each reward id is tried in order as an item, then a card, then an equipment, then an
 			// avatar; the first lookup that finds an entry decides how the slot is drawn.
-			ResItem item = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((int)m_priceBag.item[i].id);
+			ResItem item = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(m_priceBag.item[i].id);
 			if(item != null){
 				SetQulity(GetTrans(t_price,"quality"),item.quality);
 				SetLabel(GetTrans(t_price,"lable"),GetQualityColorByQuality(item.quality)+ item.name);
@@ -94,9 +94,9 @@ public class FristFlushGift :  WindowRoot {
 				InitToolShowItem(t_price,item);
 				CheckGemIsCanShow(t_price, item, true, GetTrans(t_price,"icon"));
 			}else{
-				CardState card = (CardState)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResCardStateList>((int)m_priceBag.item[i].id);
+				CardState card = (CardState)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResCardStateList>(m_priceBag.item[i].id);
 				if( card != null){
-					ResItem cardItem = (ResItem) GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((int)card.itermid);
+					ResItem cardItem = (ResItem) GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(card.itermid);
 					// Only the last card found among the rewards is kept, so it is the one the
 					// card model uses.
 					m_currentCard = card;
@@ -127,7 +127,7 @@ public class FristFlushGift :  WindowRoot {
 							modelID += 1000;
 						}
 						
-						ResAvatar avatar = (ResAvatar)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResAvatarList>((int)modelID);
+						ResAvatar avatar = (ResAvatar)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResAvatarList>(modelID);
 						if(avatar != null){
 							SetSprite(GetTrans(t_price,"icon"),avatar.icon);
 							SetQulity(GetTrans(t_price,"quality"),0);
@@ -199,7 +199,7 @@ public class FristFlushGift :  WindowRoot {
 		// does nothing, so only the newest request builds the model.
 		m_currentSeq ++;
 		int seq = m_currentSeq;
-		ResMonster monster= (ResMonster)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResMonsterList>((int)m_currentCard.monsterID);
+		ResMonster monster= (ResMonster)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResMonsterList>(m_currentCard.monsterID);
         CABLoadSys cmdInstance = CABLoadSys.Instance;
         cmdInstance.StartLoadAync(monster.modelPath,RessType.RT_MonsterPrefab,()=>{
 			if(seq == m_currentSeq){
@@ -213,7 +213,7 @@ public class FristFlushGift :  WindowRoot {
 		if(rotate != null){
 			rotate.enabled = false;
 		}
-		GameObject cardGB = (GameObject)(Instantiate(CCardModelCache.GetCardModelByID((int)m_currentCard.ID).m_modelGB));
+		GameObject cardGB = Instantiate(CCardModelCache.GetCardModelByID(m_currentCard.ID).m_modelGB);
 		ParticleSystem[] particles = cardGB.GetComponentsInChildren<ParticleSystem>();
 		for (int i = 0; particles != null && i < particles.Length; i++) {
 			// Particle speed, size and gravity are scaled by the same modlesize as the model, so

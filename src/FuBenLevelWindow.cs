@@ -1053,7 +1053,7 @@ public class FuBenLevelWindow : WindowRoot
         GameRoot.GetGameSystem<CFuBenSys>().setSelectDiffcult(m_curDiffcult);
 
         int t_times = GameRoot.GetGameSystem<CFuBenSys>().getCurSaoDangTimes();
-        int t_coupon = (int)PackSys.CreateInstance().GetItemByID(100080).num;
+        int t_coupon = PackSys.CreateInstance().GetItemByID(100080).num;
 
         t_req.mapID = m_levelDiffList[m_curDiffcult].m_ID;
         t_req.sweepTimes = t_times;

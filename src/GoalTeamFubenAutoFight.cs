@@ -248,7 +248,7 @@ public class GoalTeamFubenAutoFight : GoalCompsite
                     float nearestDis = TortaDorTools.Get2MonsterDis(m_trans, nearestTarget.transform);
                     if (nearestDis < targetDis * 1/2f)
                     {
-                        PlayerControllerBase controller = m_controller as PlayerControllerBase;
+                        PlayerControllerBase controller = m_controller;
                         if (controller.TargetCreature != null)
                         {
                             controller.ClearLockTarget();

@@ -655,7 +655,7 @@ public partial class GuildSys : ISystem
 		{
             if (type == GuildMenuType.Collect) {
                 ret.m_openCondStr = TextData.GetText(2000697);
-            } else if (m_data == null || m_data.m_guildInfo == null || 0 == (int)lvCon)
+            } else if (m_data == null || m_data.m_guildInfo == null || 0 == lvCon)
 			{
 				ret.m_openCondStr = "";
 			}
@@ -1027,7 +1027,7 @@ public partial class GuildSys : ISystem
 	public bool CheckPermissionCanSendMailByGuildTitle(GuildTitleType title)
 	{
 		// Title 0 and Max are not real titles and have no row in the job table.
-		if ((int)title == 0 || (title == GuildTitleType.Max))
+		if (title == 0 || (title == GuildTitleType.Max))
 		{
 			return false;
 		}
@@ -1037,7 +1037,7 @@ public partial class GuildSys : ISystem
 
 	public bool CheckHasSendMailTimeByGuildTitle(GuildTitleType title)
 	{
-		if ((int)title == 0 || (title == GuildTitleType.Max))
+		if (title == 0 || (title == GuildTitleType.Max))
 		{
 			return false;
 		}

@@ -546,7 +546,7 @@ public partial class GuildSys : ISystem
             CGuildFuBenLevel level = getLevelByLevelID(response.mapID);
             // The server sends schedules as whole percent values, and these are divided by 100
             // before being stored. The stage number passed is m_ID % m_pullGuildNum.
-            updateGuildFuBenLevel(level.m_cityIndex, level.m_ID % m_pullGuildNum, (float)response.curr_map_schedule / 100.0f, (long)response.boss_hp);
+            updateGuildFuBenLevel(level.m_cityIndex, level.m_ID % m_pullGuildNum, (float)response.curr_map_schedule / 100.0f, response.boss_hp);
             UpdateCityStatus(level.m_cityIndex, (int)CGuildFuBenLevelStatus.Attack, (float)response.curr_city_schedule / 100.0f);
             GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.UI_Msg_GuildFuBenLevelFresh, level.m_cityIndex);
         }

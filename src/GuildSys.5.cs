@@ -1002,7 +1002,7 @@ public partial class GuildSys : ISystem
 	public void ReqGuildAddExpValid()
 	{
 		tortador.CSPackageBody cSPackageBody = new tortador.CSPackageBody();
-		CNetSys.Instance.SendNetMsg(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ADD_EXP_VALID, cSPackageBody, new NetMsgCallBack(this.OnReqGuildAddExpValid), (NetMsgFailCallBack)null, true, false, (CNetSendOption)null, true, false, (NetMsgFailCallBack)null);
+		CNetSys.Instance.SendNetMsg(tortador.CS_CMD.CS_LOGIC_CMD_GUILD_ADD_EXP_VALID, cSPackageBody, new NetMsgCallBack(this.OnReqGuildAddExpValid), null, true, false, null, true, false, null);
 	}
 
 }

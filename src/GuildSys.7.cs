@@ -19,7 +19,7 @@ public partial class GuildSys : ISystem {
 		}
 		foreach(KeyValuePair<int, CGuildFuBenLevel> item in Instance.getAllLevelList())
 		{
-			CGuildFuBenLevel level =  item.Value as CGuildFuBenLevel;
+			CGuildFuBenLevel level =  item.Value;
 			if(level.m_openLevel <= guildLevel)
 			{
 				

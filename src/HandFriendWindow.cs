@@ -6,22 +6,22 @@ using tortador;
 public class HandFriendWindow : WindowRoot
 {
     private Vector3 m_vec = new Vector3(0.0f, 106f, 0.0f);
-    private GameObject m_friendItem = (GameObject) null;
+    private GameObject m_friendItem = null;
     private string m_prefabName = "FriendItem";
-    private TortaDorLimitScrollView m_scrollView = (TortaDorLimitScrollView) null;
+    private TortaDorLimitScrollView m_scrollView = null;
     private List<FriendInfo> m_friendList = new List<FriendInfo>();
     private List<FriendInfo> m_blackList = new List<FriendInfo>();
     private int m_chooseIndex = 0;
     private bool m_isInFriendListView = true;
     private Vector3 m_centPos = new Vector3(714f, -242f);
     private Vector3 m_rightPos = new Vector3(850.8f, -242f);
-    private Transform frientTempItem = (Transform) null;
+    private Transform frientTempItem = null;
     private bool m_DeleteStyle = false;
     private string lastName = "btn_yeqian1";
     public static bool m_isShowFlowersWindow = false;
-    private Transform m_yeqian1 = (Transform) null;
-    private Transform m_yeqian3 = (Transform) null;
-    private Transform bannum = (Transform) null;
+    private Transform m_yeqian1 = null;
+    private Transform m_yeqian3 = null;
+    private Transform bannum = null;
 
     public override void InitWindow(bool open = true, int state = 0)
     {
@@ -35,7 +35,7 @@ public class HandFriendWindow : WindowRoot
     protected override void ClearMemory()
     {
         base.ClearMemory();
-        if (!((UnityEngine.Object) this.m_scrollView != (UnityEngine.Object) null))
+        if (!(m_scrollView != null))
             return;
         this.m_scrollView.ClearAndDestoryFromMemory();
     }
@@ -47,7 +47,7 @@ public class HandFriendWindow : WindowRoot
         this.m_yeqian3 = this.GetTrans("btn_yeqian3");
         this.bannum = this.GetTrans("FriendNum");
         this.m_friendItem = (GameObject) ResourceMgr.InitAsset(RessType.RT_UIItem, this.m_prefabName, RessStorgeType.RST_Never, null);
-        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_RefreshFriendList, (EventSysCallBack) ((eventID, p1, p2) =>
+        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_RefreshFriendList, (eventID, p1, p2) =>
         {
             // While the flower record window is shown, list refreshes are suppressed so they do
             // not overwrite the hidden panel layout.
@@ -55,31 +55,31 @@ public class HandFriendWindow : WindowRoot
                 return;
             this.lastName = "btn_yeqian1";
             this.refreshWindow();
-        }));
-        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_ReachFlowerWindow, (EventSysCallBack) ((eventID, p1, p2) =>
+        });
+        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_ReachFlowerWindow, (eventID, p1, p2) =>
         {
             this.InitWindowDetail();
             // The flower layout is applied half a second later, after InitWindowDetail has rebuilt
             // the friend list.
             this.Invoke("ReachFlowerWindow", 0.5f);
-        }));
-        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_FriendWindowClose, (EventSysCallBack) ((eventID, p1, p2) =>
+        });
+        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_FriendWindowClose, (eventID, p1, p2) =>
         {
             // Only replays the slide-in tween when the flower record window exists and is active;
             // the first tweener under move_root is used.
-            if ((UnityEngine.Object) GameObject.Find("sendflowers_record_ui_window") == (UnityEngine.Object) null || !GameObject.Find("sendflowers_record_ui_window").activeSelf)
+            if (GameObject.Find("sendflowers_record_ui_window") == null || !GameObject.Find("sendflowers_record_ui_window").activeSelf)
                 return;
             UITweener[] componentsInChildren = TortaDorUITools.GetTrans(GameObject.Find("sendflowers_record_ui_window").transform, "move_root").GetComponentsInChildren<UITweener>();
             componentsInChildren[0].ResetToBeginning();
             componentsInChildren[0].Play(true);
-        }));
-        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_RefreshFriendAddTips, (EventSysCallBack) ((eventID, p1, p2) =>
+        });
+        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_RefreshFriendAddTips, (eventID, p1, p2) =>
         {
             if (HandFriendWindow.m_isShowFlowersWindow)
                 return;
             this.SetActive(this.GetTrans("ico_friends"), FriendSys.instance.CheckRedPoint());
-        }));
-        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_RefreshBlackList, (EventSysCallBack) ((eventID, p1, p2) =>
+        });
+        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_RefreshBlackList, (eventID, p1, p2) =>
         {
             if (HandFriendWindow.m_isShowFlowersWindow)
                 return;
@@ -87,9 +87,9 @@ public class HandFriendWindow : WindowRoot
             // click on the blacklist tab does not match lastName and refreshes again.
             this.lastName = "bte_yeqian3";
             this.RefreshBlackListWindow(true);
-        }));
+        });
         // Registered with an empty handler, so this event has no effect on this window.
-        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_FlowerNewMsg, (EventSysCallBack) ((eventID, p1, p2) => {}));
+        GameRoot.GetGameSystem<EventSys>().AddHander(EEventType.UI_Msg_FlowerNewMsg, (eventID, p1, p2) => { });
     }
 
     protected override void HandleWidgetClick(GameObject gb)
@@ -97,11 +97,11 @@ public class HandFriendWindow : WindowRoot
         if (!this.CheckBtnCanClick(gb, false))
             return;
         base.HandleWidgetClick(gb);
-        if ((UnityEngine.Object) gb == (UnityEngine.Object) null)
+        if (gb == null)
             return;
         // The first switch keys on the parent's name because these buttons are child widgets of
         // the named containers; the second switch below still runs on the widget's own name.
-        string name = ((UnityEngine.Object) gb.transform.parent).name;
+        string name = gb.transform.parent.name;
         switch (name)
         {
             case "AddFriend":
@@ -122,17 +122,17 @@ public class HandFriendWindow : WindowRoot
                 RalviLorSDKSys.Invite();
                 break;
         }
-        CRoleInfo roleInfo = (CRoleInfo) null;
+        CRoleInfo roleInfo = null;
         string str;
-        switch (str = ((UnityEngine.Object) gb).name)
+        switch (str = gb.name)
         {
             case "btn_yeqian3":
                 this.SetActive(this.GetTrans("TemanFB"), false);
                 // Clicking the already-selected tab does nothing, which avoids rebuilding and
                 // resetting scroll.
-                if (((UnityEngine.Object) gb).name.Equals(this.lastName))
+                if (gb.name.Equals(this.lastName))
                     break;
-                this.lastName = ((UnityEngine.Object) gb).name;
+                this.lastName = gb.name;
                 this.SetLabel(this.GetTrans("FriendNum1"), "");
                 this.RefreshBlackListWindow(true);
                 break;
@@ -140,7 +140,7 @@ public class HandFriendWindow : WindowRoot
                 // The parent is named "FriendItem" plus the row index, so Substring(10) drops the
                 // ten-character prefix; for "FriendItem7" the index is 7. Renaming the prefab rows
                 // breaks this parse.
-                int index1 = int.Parse(((UnityEngine.Object) gb.transform.parent).name.Substring(10));
+                int index1 = int.Parse(gb.transform.parent.name.Substring(10));
                 // The same del_btn is reused by both tabs: on the blacklist tab it unblocks, on
                 // the friend tab it deletes a friend.
                 if (!this.m_isInFriendListView)
@@ -154,7 +154,7 @@ public class HandFriendWindow : WindowRoot
                 // before the reply arrives makes the tip and removal use a different row.
                 this.m_chooseIndex = index1;
                 body.friendsDel.rid = this.m_friendList[this.m_chooseIndex].rid;
-                WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_FRIENDS_DEL, body, (NetMsgCallBack) (msg =>
+                WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_FRIENDS_DEL, body, msg =>
                 {
                     WindowRoot.ShowTips(TextData.GetText(EnumText.ET_DELFRIENDSUCCEED, this.m_friendList[this.m_chooseIndex].name));
                     // The list is only rebuilt when the local removal succeeds; the success tip is
@@ -162,12 +162,12 @@ public class HandFriendWindow : WindowRoot
                     if (!FriendSys.getInstance().DelFriend(this.m_friendList[this.m_chooseIndex].rid))
                         return;
                     this.refreshWindow(false);
-                }), (NetMsgFailCallBack) null, true, false, true);
+                }, null, true, false, true);
                 break;
             case "checkout":
                 // Here the row is the grandparent of the clicked widget because the button sits
                 // under "menuico"; the same ten-character prefix is stripped.
-                this.m_chooseIndex = int.Parse(((UnityEngine.Object) gb.transform.parent.parent).name.Substring(10));
+                this.m_chooseIndex = int.Parse(gb.transform.parent.parent.name.Substring(10));
                 GameRoot.GetGameSystem<PVPSys>().OpenPvpInfoWin(0, this.m_friendList[this.m_chooseIndex].rid, 0);
                 break;
             case "flower":
@@ -188,10 +188,10 @@ public class HandFriendWindow : WindowRoot
                 }
                 int levelByFunction = OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower);
                 HandleErrTipsWindow.m_contentStr = TextData.GetText(400041) + levelByFunction.ToString() + TextData.GetText(400042);
-                TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.err_tips_ui_window, RessType.RT_CommonWindow, true, 0, "", (System.Action) null);
+                TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.err_tips_ui_window, RessType.RT_CommonWindow, true, 0, "", null);
                 break;
             case "chat":
-                int index3 = int.Parse(((UnityEngine.Object) gb.transform.parent.parent).name.Substring(10));
+                int index3 = int.Parse(gb.transform.parent.parent.name.Substring(10));
                 this.m_chooseIndex = index3;
                 HandlePVPInfoWindow.m_id = this.m_friendList[index3].rid;
                 roleInfo = new CRoleInfo(this.m_friendList[index3].rid, this.m_friendList[index3].name, this.m_friendList[index3].level, this.m_friendList[index3].avatar, 1, this.m_friendList[index3].vip);
@@ -203,9 +203,9 @@ public class HandFriendWindow : WindowRoot
                 TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.chat_ui_window, true, 1, "");
                 break;
             case "pk":
-                int index4 = int.Parse(((UnityEngine.Object) gb.transform.parent.parent).name.Substring(10));
+                int index4 = int.Parse(gb.transform.parent.parent.name.Substring(10));
                 this.m_chooseIndex = index4;
-                CSoloPvpSys.Instance.ReqSingleChallengeInvite(this.m_friendList[index4].rid, this.m_friendList[index4].name, 0, (NetMsgCallBack) (msg => this.InitWindow(false, 0)));
+                CSoloPvpSys.Instance.ReqSingleChallengeInvite(this.m_friendList[index4].rid, this.m_friendList[index4].name, 0, msg => this.InitWindow(false, 0));
                 break;
             case "label_btn":
                 // On mobile the SDK invite is used; elsewhere a client Lua request asks for one
@@ -218,17 +218,17 @@ public class HandFriendWindow : WindowRoot
                 CSPackageBody body1 = new CSPackageBody();
                 body1.clientLuaReq = new CSClientLuaReq();
                 body1.clientLuaReq.cmd = "invite_fk";
-                body1.clientLuaReq.body = "{count=" + (object) 1 + "}";
-                CNetSys.Instance.SendNetMsg(CS_CMD.CS_LOGIC_CMD_CLIENT_LUA, body1, (NetMsgCallBack) (msg => {}), (NetMsgFailCallBack) null, true, false, (CNetSendOption) null, true, false, (NetMsgFailCallBack) null);
+                body1.clientLuaReq.body = "{count=" + 1 + "}";
+                CNetSys.Instance.SendNetMsg(CS_CMD.CS_LOGIC_CMD_CLIENT_LUA, body1, msg => { }, null, true, false, null, true, false, null);
                 break;
             case "bg":
             case "btn_hide":
                 this.InitWindow(false, 0);
                 break;
             case "btn_yeqian1":
-                if (((UnityEngine.Object) gb).name.Equals(this.lastName))
+                if (gb.name.Equals(this.lastName))
                     break;
-                this.lastName = ((UnityEngine.Object) gb).name;
+                this.lastName = gb.name;
                 this.refreshWindow();
                 break;
             case "btn_yeqian2":
@@ -237,7 +237,7 @@ public class HandFriendWindow : WindowRoot
                 // that pauses list refresh events.
                 if (CAccMgr.Instance.Level >= OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower))
                 {
-                    this.lastName = ((UnityEngine.Object) gb).name;
+                    this.lastName = gb.name;
                     this.SetActive(this.GetTrans(this.GetTrans("yeqian"), "ico_flower"), false);
                     this.SetActive(this.bannum, false);
                     this.SetActive(this.GetTrans("DelFriend"), false);
@@ -254,7 +254,7 @@ public class HandFriendWindow : WindowRoot
                 }
                 int levelByFunction1 = OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower);
                 HandleErrTipsWindow.m_contentStr = TextData.GetText(400041) + levelByFunction1.ToString() + TextData.GetText(400042);
-                TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.err_tips_ui_window, RessType.RT_CommonWindow, true, 0, "", (System.Action) null);
+                TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.err_tips_ui_window, RessType.RT_CommonWindow, true, 0, "", null);
                 break;
         }
     }
@@ -264,7 +264,7 @@ public class HandFriendWindow : WindowRoot
         FriendSys.instance.SendBlackListRoleIsOnLineReq();
         this.lastName = "btn_yeqian1";
         // Passing true on this event on every open.
-        GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.PlayHasFlower99FX, (object) true, (TortaDorCallBack) null);
+        GameRoot.GetGameSystem<EventSys>().AddEvent(EEventType.PlayHasFlower99FX, true, null);
         this.SetActive(this.GetTrans("TipsLabel"), true);
         this.SetLabel(this.GetTrans("FriendNum1"), "");
         this.SetActive(this.GetTrans(this.GetTrans("yeqian"), "ico_flower"), GameRoot.GetGameSystem<CSendFlowersSys>().checkNeedRedPoint());
@@ -314,22 +314,22 @@ public class HandFriendWindow : WindowRoot
         }
         this.SetActive(this.GetTrans("ico_friends"), FriendSys.instance.CheckRedPoint());
         this.m_friendList = FriendSys.getInstance().GetFriendList();
-        if ((UnityEngine.Object) this.m_scrollView == (UnityEngine.Object) null)
+        if (m_scrollView == null)
         {
             this.m_scrollView = TortaDorTools.GetOrAddComponent<TortaDorLimitScrollView>(this.GetTrans("ScrollView").gameObject);
-            this.m_scrollView.Init(this.GetTrans("ScrollView"), this.m_friendItem, null, null, null, new Vector2(754f, 110f), new Vector2(1f, (float) 5), LimitScrollViewDirection.SVD_Vertical, true, (ScrollViewPosition) null, 0.0f);
+            this.m_scrollView.Init(this.GetTrans("ScrollView"), this.m_friendItem, null, null, null, new Vector2(754f, 110f), new Vector2(1f, 5), LimitScrollViewDirection.SVD_Vertical, true, null, 0.0f);
         }
-        this.m_scrollView.SetInitItemCall((InitItemCall) ((trans, index) =>
+        this.m_scrollView.SetInitItemCall((trans, index) =>
         {
             // Row names carry the list index so click handlers can recover it with Substring(10);
             // keep this prefix in step with those parses.
-            trans.name = "FriendItem" + (object) index;
+            trans.name = "FriendItem" + index;
             int num1 = this.m_friendList[index].level;
             // Levels of zero or below are shown as 1.
             if (num1 <= 0)
                 num1 = 1;
-            this.SetLabel(this.GetTrans(trans, "name"), TortaDorString.LinkString(new object[] { (object) "[f6f5ff]", (object) this.m_friendList[index].name, (object) "[0eadef]", (object) " LV.", (object) num1 }));
-            this.SetLabel(this.GetTrans(trans, "Attark"), TextData.GetText(EnumText.ET_FightPower) + (object) this.m_friendList[index].fight);
+            this.SetLabel(this.GetTrans(trans, "name"), TortaDorString.LinkString(new object[] { "[f6f5ff]", m_friendList[index].name, "[0eadef]", " LV.", num1 }));
+            this.SetLabel(this.GetTrans(trans, "Attark"), TextData.GetText(EnumText.ET_FightPower) + m_friendList[index].fight);
             this.SetActive(this.GetTrans(trans, "unban_btn"), false);
             if (this.m_DeleteStyle)
             {
@@ -346,9 +346,9 @@ public class HandFriendWindow : WindowRoot
             }
             this.SetSprite(this.GetTrans(trans, "Icoframe"), this.GetHeadByAvatar(this.m_friendList[index].avatar, false));
             this.SetLabel(this.GetTrans(trans, "online"), this.m_friendList[index].is_online == 1 ? TextData.GetText(4010) : TextData.GetText(4011));
-            this.SetLabel(this.GetTrans(trans, "rid"), TortaDorString.LinkString(new object[] { (object) "ID: ", (object) this.m_friendList[index].rid }));
+            this.SetLabel(this.GetTrans(trans, "rid"), TortaDorString.LinkString(new object[] { "ID: ", m_friendList[index].rid }));
             this.SetSprite(this.GetTrans(trans, "country"), this.GetCountryIcon(this.m_friendList[index].country));
-        }));
+        });
         // With no friends the add button is centred at x=0 and delete mode is forced off;
         // otherwise it sits at x=178 beside the delete button.
         if (this.m_friendList.Count == 0)
@@ -393,28 +393,28 @@ public class HandFriendWindow : WindowRoot
         this.m_blackList = FriendSys.instance.GetBlackList();
         this.SetActive(this.bannum, true);
         this.SetLabel(this.GetTrans("FriendNum1"), TextData.GetText(1100018));
-        this.SetLabel(this.bannum, "[26d4df]" + (object) this.m_blackList.Count + "/" + (object) FriendSys.instance.GetMaxFriendNum());
-        if ((UnityEngine.Object) this.m_scrollView == (UnityEngine.Object) null)
+        this.SetLabel(this.bannum, "[26d4df]" + m_blackList.Count + "/" + FriendSys.instance.GetMaxFriendNum());
+        if (m_scrollView == null)
         {
             this.m_scrollView = TortaDorTools.GetOrAddComponent<TortaDorLimitScrollView>(this.GetTrans("ScrollView").gameObject);
             // If this tab creates the scroll view first it uses a 788x114 cell instead of the
             // friend tab's 754x110, and that size stays for both tabs.
-            this.m_scrollView.Init(this.GetTrans("ScrollView"), this.m_friendItem, null, null, null, (Vector2) new Vector3(788f, 114f, 0.0f), new Vector2(1f, (float) 5), LimitScrollViewDirection.SVD_Vertical, true, (ScrollViewPosition) null, 0.0f);
+            this.m_scrollView.Init(this.GetTrans("ScrollView"), this.m_friendItem, null, null, null, (Vector2) new Vector3(788f, 114f, 0.0f), new Vector2(1f, 5), LimitScrollViewDirection.SVD_Vertical, true, null, 0.0f);
         }
-        this.m_scrollView.SetInitItemCall((InitItemCall) ((trans, index) =>
+        this.m_scrollView.SetInitItemCall((trans, index) =>
         {
-            trans.name = "FriendItem" + (object) index;
+            trans.name = "FriendItem" + index;
             int num1 = this.m_blackList[index].level;
             if (num1 <= 0)
                 num1 = 1;
-            this.SetLabel(this.GetTrans(trans, "name"), TortaDorString.LinkString(new object[] { (object) "[f6f5ff]", (object) this.m_blackList[index].name, (object) "[0eadef]", (object) " LV.", (object) num1 }));
-            this.SetLabel(this.GetTrans(trans, "Attark"), TextData.GetText(EnumText.ET_FightPower) + (object) this.m_blackList[index].fight);
+            this.SetLabel(this.GetTrans(trans, "name"), TortaDorString.LinkString(new object[] { "[f6f5ff]", m_blackList[index].name, "[0eadef]", " LV.", num1 }));
+            this.SetLabel(this.GetTrans(trans, "Attark"), TextData.GetText(EnumText.ET_FightPower) + m_blackList[index].fight);
             this.SetActive(this.GetTrans(trans, "unban_btn"), true);
             this.SetActive(this.GetTrans(trans, "del_btn"), true);
             this.SetLabel(this.GetTrans(this.GetTrans(trans, "del_btn"), "label"), TextData.GetText(1100016));
             this.SetActive(this.GetTrans(trans, "menuico"), false);
             this.SetSprite(this.GetTrans(trans, "Icoframe"), this.GetHeadByAvatar(this.m_blackList[index].avatar, false));
-            this.SetLabel(this.GetTrans(trans, "rid"), TortaDorString.LinkString(new object[] { (object) "ID: ", (object) this.m_blackList[index].rid }));
+            this.SetLabel(this.GetTrans(trans, "rid"), TortaDorString.LinkString(new object[] { "ID: ", m_blackList[index].rid }));
             this.SetSprite(this.GetTrans(trans, "country"), this.GetCountryIcon(this.m_blackList[index].country));
             // Online state comes from FriendSys's blacklist query sent in InitWindowDetail, not
             // from the entry.
@@ -422,14 +422,14 @@ public class HandFriendWindow : WindowRoot
                 this.SetLabel(this.GetTrans(trans, "online"), TextData.GetText(4010));
             else
                 this.SetLabel(this.GetTrans(trans, "online"), TextData.GetText(4011));
-        }));
+        });
         this.m_scrollView.InitItemCount(this.m_blackList.Count, isResetScrollPosition);
     }
 
     private void SetTitle()
     {
         this.SetLabel(this.GetTrans("FriendNum1"), TextData.GetText(1100017));
-        this.SetLabel(this.GetTrans("FriendNum"), "[26d4df]" + (object) FriendSys.getInstance().GetFriendList().Count + "/" + (object) FriendSys.getInstance().GetMaxFriendNum());
+        this.SetLabel(this.GetTrans("FriendNum"), "[26d4df]" + FriendSys.getInstance().GetFriendList().Count + "/" + FriendSys.getInstance().GetMaxFriendNum());
     }
 
     private void ReachFlowerWindow()
@@ -453,7 +453,7 @@ public class HandFriendWindow : WindowRoot
         CSSendflowersOppreceiveReq oppreceiveReq = new CSSendflowersOppreceiveReq();
         oppreceiveReq.rid = CChatSys.Instance.getCurSelectRoleInfoFromOther().m_roleId;
         body.sendflowersOppreceiveReq = oppreceiveReq;
-        WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_SENDFLOWERS_OPP_RECEIVE, body, (NetMsgCallBack) (msg =>
+        WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_SENDFLOWERS_OPP_RECEIVE, body, msg =>
         {
             GameRoot.GetGameSystem<CSendFlowersSys>().setRetAvatarId(msg.body.sendflowersOppreceiveRsp.avatar);
             GameRoot.GetGameSystem<CSendFlowersSys>().setCharmValue(msg.body.sendflowersOppreceiveRsp.curcharm_value);
@@ -462,10 +462,10 @@ public class HandFriendWindow : WindowRoot
             GameRoot.GetGameSystem<CSendFlowersSys>().setShowDataList(msg.body.sendflowersOppreceiveRsp.info);
             // The reply's level is written back into the cached friend entry and the row label so
             // both show the server value.
-            this.m_friendList[this.m_chooseIndex].level = (int) msg.body.sendflowersOppreceiveRsp.level;
-            this.SetLabel(this.GetTrans(this.frientTempItem, "name"), "[f6f5ff]" + this.m_friendList[this.m_chooseIndex].name + "[0eadef] LV." + (object) this.m_friendList[this.m_chooseIndex].level);
+            this.m_friendList[this.m_chooseIndex].level = msg.body.sendflowersOppreceiveRsp.level;
+            this.SetLabel(this.GetTrans(this.frientTempItem, "name"), "[f6f5ff]" + this.m_friendList[this.m_chooseIndex].name + "[0eadef] LV." + m_friendList[m_chooseIndex].level);
             TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.sendflowers_ui_window, true, 1, "");
-        }), (NetMsgFailCallBack) (() => GameRoot.GetGameSystem<CSendFlowersSys>().setNetErr()), true, false, true);
+        }, () => GameRoot.GetGameSystem<CSendFlowersSys>().setNetErr(), true, false, true);
     }
 
     private void RemoveBlacklist(int rid)
@@ -474,11 +474,11 @@ public class HandFriendWindow : WindowRoot
         CSFriendsUnblack friendsUnblack = new CSFriendsUnblack();
         friendsUnblack.rid = rid;
         body.friendsUnblack = friendsUnblack;
-        WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_FRIENDS_UNBLACK, body, (NetMsgCallBack) (msg =>
+        WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_FRIENDS_UNBLACK, body, msg =>
         {
             // Local removal happens only after the server confirms the unblock.
             FriendSys.instance.RemoveBlackList(rid);
             this.RefreshBlackListWindow(false);
-        }), (NetMsgFailCallBack) null, true, false, true);
+        }, null, true, false, true);
     }
 }

@@ -269,7 +269,7 @@ public class HandleCardGetWindow : WindowRoot
         GameObject gb = null;
         if (cardCache != null)
         {
-            gb = Instantiate(cardCache.m_modelGB) as GameObject;
+            gb = Instantiate(cardCache.m_modelGB);
         }
 
         yield return new WaitForEndOfFrame();

@@ -825,7 +825,7 @@ public class HandleCardInfoWindow : TopBarRoot {
 			return;
 		}
 
-		GameObject lsCardModel = (GameObject)UnityEngine.Object.Instantiate (m_cardCache.m_modelGB);
+		GameObject lsCardModel = UnityEngine.Object.Instantiate(m_cardCache.m_modelGB);
 		TortaDorTools.InitMonsterAnimator (lsCardModel, lsCardModel.name, PlayerAnimatorType.UI);
 		ParticleSystem[] lsChildParticals = lsCardModel.GetComponentsInChildren<ParticleSystem> ();
 		for (int i = 0; lsChildParticals != null && i < lsChildParticals.Length; i ++) {

@@ -183,43 +183,43 @@ public class HandleCardTuPuWindow : WindowRoot
 		case CardRelationProperty.HP:
 		{
 			getString = TextData.GetText(2306);
-			getValue += (int)m_currentCard.m_maxHP.m_wakeUpBasicValue;
+			getValue += m_currentCard.m_maxHP.m_wakeUpBasicValue;
 			break;
 		}
 		case CardRelationProperty.Attack:
 		{
 			getString = TextData.GetText(2308);
-			getValue += (int)m_currentCard.m_attack.m_wakeUpBasicValue;
+			getValue += m_currentCard.m_attack.m_wakeUpBasicValue;
 			break;
 		}
 		case CardRelationProperty.PhysicDefend:
 		{
 			getString = TextData.GetText(2309);
-			getValue += (int)m_currentCard.m_defense.m_wakeUpBasicValue;
+			getValue += m_currentCard.m_defense.m_wakeUpBasicValue;
 			break;
 		}
 		case CardRelationProperty.MagicDefend:
 		{
 			getString = TextData.GetText(2310);
-			getValue += (int)m_currentCard.m_magicDefense.m_wakeUpBasicValue;
+			getValue += m_currentCard.m_magicDefense.m_wakeUpBasicValue;
 			break;
 		}
 		case CardRelationProperty.Hit:
 		{
 			getString = TextData.GetText(2311);
-			getValue += (int)m_currentCard.m_hit.m_wakeUpBasicValue;
+			getValue += m_currentCard.m_hit.m_wakeUpBasicValue;
 			break;
 		}
 		case CardRelationProperty.Dodge:
 		{
 			getString = TextData.GetText(2312);
-			getValue += (int)m_currentCard.m_dodge.m_wakeUpBasicValue;
+			getValue += m_currentCard.m_dodge.m_wakeUpBasicValue;
 			break;
 		}
 		case CardRelationProperty.Crit:
 		{
 			getString = TextData.GetText(2313);
-			getValue += (int)m_currentCard.m_crit.m_wakeUpBasicValue;
+			getValue += m_currentCard.m_crit.m_wakeUpBasicValue;
 			break;
 		}
 		}
@@ -412,7 +412,7 @@ public class HandleCardTuPuWindow : WindowRoot
         if (comp != null)
             comp.enabled = false;
 
-        GameObject model = (GameObject)GameObject.Instantiate(CCardModelCache.GetCardModelByID(m_currentCard.m_id).m_modelGB);
+        GameObject model = GameObject.Instantiate(CCardModelCache.GetCardModelByID(m_currentCard.m_id).m_modelGB);
 		var particleSystskem = model.GetComponentsInChildren<ParticleSystem>();
 		// Particle speed, size and gravity are scaled by the model size, so effects match the
 		// scaled model. A size of 1.5 makes each half again as large.

@@ -113,7 +113,7 @@ public class HandleCardWindow : TopBarRoot
 
         // On screens narrower than 1.4 (width over height), for example 1024x768 where the ratio
         // is 1.33, both background sprites are fixed at 720 high.
-        if (1.4f > ((float)width / (float)height))
+        if (1.4f > (width / (float)height))
         {
             Transform background = GetTrans(GetTrans("background_ui_root"), "bg");
             Transform background1 = GetTrans(GetTrans("background_ui_root"), "bg1");
@@ -559,9 +559,9 @@ public class HandleCardWindow : TopBarRoot
             {
                 SetGray(GetTrans(trans, "head"), true);
                 SetActive(GetTrans(trans, "btn_zhaohuan"), false);
-                int haveFragLeft = (int)PackSys.CreateInstance().GetItemByID(card.m_starUpItem.ID).num;
+                int haveFragLeft = PackSys.CreateInstance().GetItemByID(card.m_starUpItem.ID).num;
                 SetSpriteSlider(GetTrans(GetTrans(trans, "slider"), "progressbar"),
-                    (float)haveFragLeft * 1.0f / (float)card.m_starUpItemNum);
+                    haveFragLeft * 1.0f / card.m_starUpItemNum);
                 SetLabel(GetTrans(trans, "progessvalue"), haveFragLeft + "/" + card.m_starUpItemNum);
             }
         }

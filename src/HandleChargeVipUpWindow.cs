@@ -90,7 +90,7 @@ public class HandleChargeVipUpWindow : WindowRoot
             {
                 awardItemId = VipSys.Instance.FFPriceBagId;
             }
-            AwardItem aI = (AwardItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResAwarditemList>((int)awardItemId);
+            AwardItem aI = (AwardItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResAwarditemList>(awardItemId);
             if (VipSys.Instance.GetVipLv() >= aI.openviplevel && CAccMgr.Instance.Level >= aI.openlevel)
             {
                 bool exists = false;
@@ -198,7 +198,7 @@ public class HandleChargeVipUpWindow : WindowRoot
         if (priceBagIndex >= 0)
         {
             //礼包数据
-            ResItem priceBagItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((int)m_priceBagList[priceBagIndex].awardItem.ID);
+            ResItem priceBagItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(m_priceBagList[priceBagIndex].awardItem.ID);
             HandlePriceBagWindow.InitData(priceBagItem,delegate() {
                 RefreshData();
                 // After a pack is handled, packs still in the VIP list come first, and each group
@@ -228,7 +228,7 @@ public class HandleChargeVipUpWindow : WindowRoot
     private void SetPriceBagData(Transform trans,int index)
     {
         Transform trans_done = GetTrans(trans,"done");
-        ResItem priceBagItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((int)m_priceBagList[index].awardItem.ID);
+        ResItem priceBagItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(m_priceBagList[index].awardItem.ID);
         SetLabel(trans.Find("label"), GetQualityColorByQuality(priceBagItem.quality) + priceBagItem.name);
         SetSprite(trans.Find("ico"), priceBagItem.icon);
         SetQulity(trans.Find("quality"), priceBagItem.quality);

@@ -316,7 +316,7 @@ public class HandleChaseLvlWindow : WindowRoot
 
                     PopupItem item = new PopupItem();
                     item.m_WindowEnum = TortaDorWindowEnum.wancheng_ui_window;
-                    item.p2 = (object)0;
+                    item.p2 = 0;
                     PopupWindowManager.getinstance().PushWindow(item);
                 }
             });

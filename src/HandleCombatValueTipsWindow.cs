@@ -184,7 +184,7 @@ public class HandleCombatValueTipsWindow : WindowRoot
 
         if (time >= 0)
         {
-            int offsetNum = (int)((float)(m_newCombatValue - m_oldCombatValue) * time / 1f);
+            int offsetNum = (int)((m_newCombatValue - m_oldCombatValue) * time / 1f);
 
             m_currentCombatValue = m_oldCombatValue + offsetNum;
 

@@ -649,27 +649,27 @@ public class HandleConstellationMainWindow : WindowRoot
             SetLabel(GetTrans(GetTrans("btn_quality_root"), "title"), TextData.GetText(4224));
             SetLabel(GetTrans(GetTrans("btn_quality_root"), "label"), TextData.GetText(4214));
 
-            ResItem item = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((int)use_cons.cost[0].id);
+            ResItem item = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(use_cons.cost[0].id);
             string str_color = "[48b4f2]";
             if (item != null)
             {
                 SetSprite(GetTrans(GetTrans("btn_quality_root"), "ico"), item.icon1);
             }
             // Red count when the player has less than the cost.
-            if (PackSys.CreateInstance().GetItemByID((int)use_cons.cost[0].id).num < use_cons.cost[0].num)
+            if (PackSys.CreateInstance().GetItemByID(use_cons.cost[0].id).num < use_cons.cost[0].num)
             {
                 str_color = "[f51414]";
             }
             SetLabel(GetTrans(GetTrans("btn_quality_root"), "num"), str_color + "x" + use_cons.cost[0].num);
 
-            item = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((int)use_cons.cost[1].id);
+            item = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(use_cons.cost[1].id);
             str_color = "[48b4f2]";
             if (item != null)
             {
                 SetSprite(GetTrans(GetTrans("btn_quality_root"), "GIco"), item.icon1);
 
             }
-            if (PackSys.CreateInstance().GetItemByID((int)use_cons.cost[1].id).num < use_cons.cost[1].num)
+            if (PackSys.CreateInstance().GetItemByID(use_cons.cost[1].id).num < use_cons.cost[1].num)
             {
                 str_color = "[f51414]";
             }
@@ -686,25 +686,25 @@ public class HandleConstellationMainWindow : WindowRoot
             SetLabel(GetTrans(GetTrans("btn_once_root"), "label"), TextData.GetText(4211));
             SetLabel(GetTrans(GetTrans("btn_ten_times_root"), "label"), TextData.GetText(4212));
 
-            ResItem item = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((int)use_cons.cost[0].id);
+            ResItem item = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(use_cons.cost[0].id);
             string str_color = "[48b4f2]";
             if (item != null)
             {
                 SetSprite(GetTrans(GetTrans("btn_once_root"), "ico"), item.icon1);
             }
-            if (PackSys.CreateInstance().GetItemByID((int)use_cons.cost[0].id).num < use_cons.cost[0].num)
+            if (PackSys.CreateInstance().GetItemByID(use_cons.cost[0].id).num < use_cons.cost[0].num)
             {
                 str_color = "[f51414]";
             }
             SetLabel(GetTrans(GetTrans("btn_once_root"), "num"), str_color + "x" + use_cons.cost[0].num);
 
-            item = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((int)use_cons.cost[1].id);
+            item = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(use_cons.cost[1].id);
             str_color = "[48b4f2]";
             if (item != null)
             {
                 SetSprite(GetTrans(GetTrans("btn_once_root"), "GIco"), item.icon1);
             }
-            if (PackSys.CreateInstance().GetItemByID((int)use_cons.cost[1].id).num < use_cons.cost[1].num)
+            if (PackSys.CreateInstance().GetItemByID(use_cons.cost[1].id).num < use_cons.cost[1].num)
             {
                 str_color = "[f51414]";
             }
@@ -954,7 +954,7 @@ public class HandleConstellationMainWindow : WindowRoot
                         SetLabel(GetTrans(GetTrans(constellationTrans, "btn_unlock_root"), "label"), (ctl_cons_info.cost[0].num).ToString() + TextData.GetText(4213));
 
                         // 解锁星座消耗物品.
-                        ResItem item = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((int)ctl_cons_info.cost[0].id);
+                        ResItem item = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(ctl_cons_info.cost[0].id);
                         if (item != null)
                         {
                             SetSprite(GetTrans(GetTrans(constellationTrans, "btn_unlock_root"), "ico"), item.icon1);
@@ -1543,7 +1543,7 @@ public class HandleConstellationMainWindow : WindowRoot
             // Normal hits are the exp left after crits, in units of one item's exp, rounded up;
             // crits give 5x or 2x. E.g. 1000 exp, 100 per item, one 5x and one 2x:
             // (1000-500-200)/100 = 3 normal hits.
-            normal_num = Mathf.CeilToInt((float)(use_exp - min_exp * 5 * red_crit_num - min_exp * 2 * gold_crit_num) / (float)min_exp);
+            normal_num = Mathf.CeilToInt((use_exp - min_exp * 5 * red_crit_num - min_exp * 2 * gold_crit_num) / (float)min_exp);
             // Picks kinds in random order until each count is used up; a roll whose kind is
             // already used up just draws again.
             while (normal_num + gold_crit_num + red_crit_num > 0)
@@ -1687,7 +1687,7 @@ public class HandleConstellationMainWindow : WindowRoot
                 // The level is read before ConstellationSys.ConstellationLvUp runs further down,
                 // which is why it is taken first and compared with the reply.
                 int prev_lv = (index == 0 ? use_constellation.level : ConstellationSys.Instance.m_constellationList[index - 1].level);
-                int cur_lv = (int)msg.body.artifactRefiningRsp.lev;
+                int cur_lv = msg.body.artifactRefiningRsp.lev;
                 // Exp value before this upgrade, in the same star-plus-fraction form as
                 // GetEndExpLv, for GetPrevIndex.
                 m_expUpPrevExpLv = use_constellation.level % 10 + ConstellationSys.Instance.data.cur_exp / (float)use_constellation.expupgrade;

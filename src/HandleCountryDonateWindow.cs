@@ -145,7 +145,7 @@ public class HandleCountryDonateWindow : WindowRoot
     {
         // Looks up the guild level row to get the member cap, which is the denominator of the "can
         // gain exp" count. It returns 0 if the row is missing.
-        var temp = GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResGuildList>((int)GuildSys.Instance.m_data.m_guildInfo.level);
+        var temp = GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResGuildList>(GuildSys.Instance.m_data.m_guildInfo.level);
         if (!(temp == null))
         {
             zenrelin.ResGuild resData = (temp as zenrelin.ResGuild);
@@ -245,7 +245,7 @@ public class HandleCountryDonateWindow : WindowRoot
     void SetGuildInfo()
     {
         var gon = GuildSys.Instance.m_data.m_guildInfo;
-        var temp2 = GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResGuildList>((int)gon.level);
+        var temp2 = GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResGuildList>(gon.level);
         // Number of guild level rows, used as the top level.
         var ctt = ResourceSys.Instance.GetTable<zenrelin.ResGuildList>().Count;
 

@@ -286,7 +286,7 @@ public class HandleCountryManagement : WindowRoot
         // Visible tabs are packed left to right 116 units apart starting at -135, so hidden tabs
         // leave no gap. Example: three visible tabs sit at -135, -19 and 97.
         int idx = 0;
-        for (int i = 0; i <= (int)(menu.childCount - 1); i++)
+        for (int i = 0; i <= menu.childCount - 1; i++)
         {
             GameObject child = menu.GetChild(i).gameObject;
             if(child.activeSelf)
@@ -299,7 +299,7 @@ public class HandleCountryManagement : WindowRoot
 
     private void SelectMenu(GameObject go)
     {
-        for (int i = 0; i <= (int)(menu.childCount - 1); i++)
+        for (int i = 0; i <= menu.childCount - 1; i++)
         {
             GameObject child = menu.GetChild(i).gameObject;
             if (child.activeSelf)
@@ -309,7 +309,7 @@ public class HandleCountryManagement : WindowRoot
         }
         // Every open panel is hidden here, so each On...Clicked handler must turn its own panel
         // back on after calling SelectMenu.
-        for (int i = 0; i <= (int)(container.childCount - 1); i++)
+        for (int i = 0; i <= container.childCount - 1; i++)
         {
             GameObject child = container.GetChild(i).gameObject;
             if (child.activeSelf)
@@ -568,7 +568,7 @@ public class HandleCountryManagement : WindowRoot
     public void OnOutgoingClick()
     {
         int comander_type = CCountrySys.Instance.GetMyComanderTypeByRid(0);
-        CCountrySys.Instance.OnChangeCommander((long)CAccMgr.Instance.RID, 5, comander_type);
+        CCountrySys.Instance.OnChangeCommander(CAccMgr.Instance.RID, 5, comander_type);
     }
 
     private void OnCommanderItemClick(GameObject gb)
@@ -619,7 +619,7 @@ public class HandleCountryManagement : WindowRoot
                 TortaDorUITools.SetActive(TortaDorUITools.GetTrans(transform, "appoint_dis"), false);
                 TortaDorUITools.SetActive(TortaDorUITools.GetTrans(transform, "custom_dis"), false);
             };
-            hwpw.InitWatchState((long)CAccMgr.Instance.RID, member.rid);
+            hwpw.InitWatchState(CAccMgr.Instance.RID, member.rid);
         });
     }
 

@@ -322,7 +322,7 @@ public class HandleCountryPeerageWindow : TopBarRoot
                 // levelUpFeat is assumed to be non-zero here. With 0 the currentFeat < levelUpFeat
                 // check fails for any feat of zero or more, so this line is never reached with a
                 // zero divisor. For example, 300/1200 fills the slider to 0.25.
-                m_expTrans.GetComponent<UISlider>().value = (float)currentFeat / (float)levelUpFeat;
+                m_expTrans.GetComponent<UISlider>().value = currentFeat / (float)levelUpFeat;
             }
             else
             {
@@ -380,7 +380,7 @@ public class HandleCountryPeerageWindow : TopBarRoot
                 SetActive(salaryItem, true);
                 // The addition is scaled by 0.1 before it is shown as a percentage, so an addition
                 // of 150 displays as "15%". The fraction is truncated by the int cast.
-                SetLabel(salaryItem, TextData.GetText(2000081, new string[] { TortaDorString.LinkString((int)((float)addition * 0.1f), "%") }));
+                SetLabel(salaryItem, TextData.GetText(2000081, new string[] { TortaDorString.LinkString((int)(addition * 0.1f), "%") }));
             }
             else
             {

@@ -295,7 +295,7 @@ public class HandleCountryUIWindow : WindowRoot
 			return;
 		}
 		HandleGongfangWindow.isFirstClick = CCountrySys.Instance.CheckCountryFirstClick(MyType+2);
-		CCountrySys.Instance.GetWorkshopInfo((int)MyType, delegate (SCPackage msg)
+		CCountrySys.Instance.GetWorkshopInfo(MyType, delegate (SCPackage msg)
 			                                                 {
 					TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.gongfang_ui_window, true,MyType);
 				});

@@ -146,12 +146,12 @@ public class HandleCountryYaBiaoWindow : WindowRoot
     {
         // Cast with "as": a null or other-typed m_data throws at info.is_safe below rather than
         // here.
-        tortador.SCEscortUserInfo info = CountryYaBiaoSys.Instance.m_data as tortador.SCEscortUserInfo;
+        tortador.SCEscortUserInfo info = CountryYaBiaoSys.Instance.m_data;
 
         m_curDepartureRes = CountryYaBiaoSys.Instance.GetNextDepartureTimeRes(out m_nextDepartureTime);
         string guildName = GuildSys.Instance.GetYabiaoGuardGuildName(m_curDepartureRes.ID);
 
-        SetLabel(m_transDepatureTime, TortaDorTools.GetTimeStrHourMin((float)m_curDepartureRes.time));
+        SetLabel(m_transDepatureTime, TortaDorTools.GetTimeStrHourMin(m_curDepartureRes.time));
 
         SetLabel(m_transInsuranceDesc, TextData.GetText(2000232));
         SetLabel(m_transInsuranceMoney, (int)ConstantsData.GetValue(501321));
@@ -428,7 +428,7 @@ public class HandleCountryYaBiaoWindow : WindowRoot
                 {
                     if (m_actionOnStartYaBiao != null)
                     {
-                        tortador.SCEscortUserInfo info = CountryYaBiaoSys.Instance.m_data as tortador.SCEscortUserInfo;
+                        tortador.SCEscortUserInfo info = CountryYaBiaoSys.Instance.m_data;
 
                         // A run without insurance or below quality 5 needs confirmation first;
                         // only a fully prepared run starts at once.
@@ -533,7 +533,7 @@ public class HandleCountryYaBiaoWindow : WindowRoot
         }
         else
         {
-            content = TextData.GetText(2000675, ((int)num).ToString(), ((outvalue - num) * 10).ToString());
+            content = TextData.GetText(2000675, num.ToString(), ((outvalue - num) * 10).ToString());
         }
         HandleErrorWindow.m_contentStr = content;
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true);
@@ -564,13 +564,13 @@ public class HandleCountryYaBiaoWindow : WindowRoot
     {
         base.UpdatePerSecond();
 
-        tortador.SCEscortUserInfo info = CountryYaBiaoSys.Instance.m_data as tortador.SCEscortUserInfo;
+        tortador.SCEscortUserInfo info = CountryYaBiaoSys.Instance.m_data;
 
         if (Time.realtimeSinceStartup > m_nextDepartureTime)
         {
             m_curDepartureRes = CountryYaBiaoSys.Instance.GetNextDepartureTimeRes(out m_nextDepartureTime);
 
-            SetLabel(m_transDepatureTime, TortaDorTools.GetTimeStrHourMin((float)m_curDepartureRes.time));
+            SetLabel(m_transDepatureTime, TortaDorTools.GetTimeStrHourMin(m_curDepartureRes.time));
             // Insurance state is reapplied because buying may reset with each departure slot.
             SetGray(m_transInsuranceBtn, info.is_safe);
 
@@ -605,7 +605,7 @@ public class HandleCountryYaBiaoWindow : WindowRoot
 
     public void OnStartGuardSuccess()
     {
-        tortador.SCEscortUserInfo info = CountryYaBiaoSys.Instance.m_data as tortador.SCEscortUserInfo;
+        tortador.SCEscortUserInfo info = CountryYaBiaoSys.Instance.m_data;
         string guildName = GuildSys.Instance.GetYabiaoGuardGuildName(m_curDepartureRes.ID);
         SetLabel(m_transGuardian, guildName);
         SetGray(m_transInsuranceBtn, info.is_safe);

@@ -252,7 +252,7 @@ public class HandleFirstSaoDangWindow : WindowRoot
             return;
         }
 
-        SCFishDataRsp fishData = (SCFishDataRsp)SceneManager.Instance.GetFishData();
+        SCFishDataRsp fishData = SceneManager.Instance.GetFishData();
         Fishbonus aTopPrize = (Fishbonus)ResourceSys.Instance.GetEntry<ResFishbonusList>(fishData.target.rewardID);
 
         SetLabel(title, TextData.GetText(69051));
@@ -365,7 +365,7 @@ public class HandleFirstSaoDangWindow : WindowRoot
 
     void DealFishST()
     {
-        SCFishDataRsp fishData = (SCFishDataRsp)SceneManager.Instance.GetFishData();
+        SCFishDataRsp fishData = SceneManager.Instance.GetFishData();
 
         // The check uses the diamond price even when a coupon is held, so a player short of
         // diamonds cannot sweep with only a coupon.

@@ -7,8 +7,8 @@ public class HandleFriendInfoWindow : WindowRoot
     /// <summary>
     /// Holds the last opened instance so the static RefreshData can reach it.
     /// </summary>
-    private static HandleFriendInfoWindow m_instance = (HandleFriendInfoWindow) null;
-    private FriendInfo m_oppentInfo = (FriendInfo) null;
+    private static HandleFriendInfoWindow m_instance = null;
+    private FriendInfo m_oppentInfo = null;
 
     public override void InitWindow(bool open = true, int state = 0)
     {
@@ -20,7 +20,7 @@ public class HandleFriendInfoWindow : WindowRoot
             this.InitWindowDetail();
         }
         else
-            this.m_oppentInfo = (FriendInfo) null;
+            this.m_oppentInfo = null;
     }
 
     /// <summary>
@@ -28,7 +28,7 @@ public class HandleFriendInfoWindow : WindowRoot
     /// </summary>
     public static void RefreshData(SCFriendsSearch opponentInfo)
     {
-        if (!((UnityEngine.Object) HandleFriendInfoWindow.m_instance != (UnityEngine.Object) null) || !HandleFriendInfoWindow.m_instance.gameObject.activeSelf)
+        if (!(m_instance != null) || !HandleFriendInfoWindow.m_instance.gameObject.activeSelf)
             return;
         HandleFriendInfoWindow.m_instance.m_oppentInfo = opponentInfo.result[0];
         HandleFriendInfoWindow.m_instance.InitWindowDetail();
@@ -39,10 +39,10 @@ public class HandleFriendInfoWindow : WindowRoot
         if (!this.CheckBtnCanClick(gb, false))
             return;
         base.HandleWidgetClick(gb);
-        if ((UnityEngine.Object) gb == (UnityEngine.Object) null)
+        if (gb == null)
             return;
         string str;
-        switch (str = ((UnityEngine.Object) gb).name)
+        switch (str = gb.name)
         {
             case "close_btn":
             case "bg_blk":
@@ -52,14 +52,14 @@ public class HandleFriendInfoWindow : WindowRoot
                 CSPackageBody body = new CSPackageBody();
                 body.friendsAdd = new CSFriendsAdd();
                 body.friendsAdd.rid = this.m_oppentInfo.rid;
-                GameRoot.GetGameSystem<CNetSys>().SendNetMsg(CS_CMD.CS_LOGIC_CMD_FRIENDS_ADD, body, (NetMsgCallBack) (msg =>
+                GameRoot.GetGameSystem<CNetSys>().SendNetMsg(CS_CMD.CS_LOGIC_CMD_FRIENDS_ADD, body, msg =>
                 {
                     // A nonzero error code is left to the special fail callback, which shows the
                     // text for that code.
                     if (msg.head.errno != 0)
                         return;
                     WindowRoot.ShowTips(TextData.GetText(EnumText.ET_SENDINVITEFINISHED));
-                }), true, (NetMsgSpecialFailCallBack) (msg => WindowRoot.ShowTips(TextData.GetText((EnumText) msg.head.errno))), false, false, (CNetSendOption) null, false, false, (NetMsgFailCallBack) null);
+                }, true, msg => WindowRoot.ShowTips(TextData.GetText((EnumText)msg.head.errno)), false, false, null, false, false, null);
                 // The popup closes right after sending, without waiting for the reply.
                 this.InitWindow(false, 0);
                 break;
@@ -74,8 +74,8 @@ public class HandleFriendInfoWindow : WindowRoot
         // Nothing is drawn until a search result has arrived through RefreshData.
         if (this.m_oppentInfo == null)
             return;
-        this.SetLabel(this.GetTrans("fight_label"), "[f7d729]" + (object) this.m_oppentInfo.fight);
-        this.SetLabel(this.GetTrans("rid_label"), "[48b4f2]" + (object) this.m_oppentInfo.rid);
+        this.SetLabel(this.GetTrans("fight_label"), "[f7d729]" + m_oppentInfo.fight);
+        this.SetLabel(this.GetTrans("rid_label"), "[48b4f2]" + m_oppentInfo.rid);
         // Guild rows are hidden when the player has no guild name.
         if (string.IsNullOrEmpty(this.m_oppentInfo.gname))
         {
@@ -103,7 +103,7 @@ public class HandleFriendInfoWindow : WindowRoot
             this.SetLabel(this.GetTrans("VIP_NUM"), (object) this.m_oppentInfo.vip);
         }
         this.SetSprite(this.GetTrans("headIcon"), this.GetHeadByAvatar(this.m_oppentInfo.avatar, false));
-        this.SetLabel(this.GetTrans("player_level"), "[48b4f2]" + (object) this.m_oppentInfo.level);
+        this.SetLabel(this.GetTrans("player_level"), "[48b4f2]" + m_oppentInfo.level);
         this.SetLabel(this.GetTrans("name_label"), "[48b4f2]" + this.m_oppentInfo.name);
     }
 }

@@ -916,7 +916,7 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
         string expcHash = "[05d300]" + TextData.GetText(185033) + ": " + curlevel + " (" + pre_UseExp + "/" + full_Exp + ")";
         SetLabel(runeExp, expcHash);
         // With no level config fullExp is 0, so this ratio is not a finite fraction.
-        float useExpPercent = (float)m_selectQHFuWen.m_curExp / (float)m_selectQHFuWen.m_fullExp;
+        float useExpPercent = m_selectQHFuWen.m_curExp / m_selectQHFuWen.m_fullExp;
         SetSlider(slider, useExpPercent);
 
     }

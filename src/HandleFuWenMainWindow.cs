@@ -914,7 +914,7 @@ public class HandleFuWenMainWindow : TopBarRoot
                 // appears as 2 followed by the unit text.
                 if (needGoldToCompose > 10000)
                 {
-                    num = ((int)needGoldToCompose / 10000) + TextData.GetText(400140);
+                    num = (needGoldToCompose / 10000) + TextData.GetText(400140);
                 }
                 else
                 {

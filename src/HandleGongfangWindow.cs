@@ -265,8 +265,8 @@ public class HandleGongfangWindow : WindowRoot
 				else
 				{
 					//这个变换=克隆装备预制体
-					Transform equipItem = 
-					((GameObject)GameObject.Instantiate(EquipShowItemPre.gameObject)).transform;
+					Transform equipItem =
+                    GameObject.Instantiate(EquipShowItemPre.gameObject).transform;
 					
 					//获取或者添加当前游戏对象的组件
 					TortaDorTools.GetOrAddComponent<UIDragCamera>(equipItem.gameObject).draggableCamera
@@ -353,13 +353,13 @@ public class HandleGongfangWindow : WindowRoot
 		if(Version.Instance.IsLvNumberFormat())
 		{
 			SetLabel(GetTrans(trans, "txt_present"),
-            	TextData.GetText(400034)+(int)equipData.m_tableData.equiplevel + WindowRoot.GetQualityTextByQuality((int)equipData.m_tableData.quality) 
+            	TextData.GetText(400034)+ equipData.m_tableData.equiplevel + WindowRoot.GetQualityTextByQuality(equipData.m_tableData.quality) 
 	             + WindowRoot.GetEquipTypeText((EquipPos)equipData.m_tableData.pos, (EquipWeaponType)equipData.m_tableData.set));
 		}
 		else  
 		{
 			SetLabel(GetTrans(trans, "txt_present"),
-                (int)equipData.m_tableData.equiplevel  + TextData.GetText(400034)+ WindowRoot.GetQualityTextByQuality((int)equipData.m_tableData.quality) 
+                equipData.m_tableData.equiplevel + TextData.GetText(400034)+ WindowRoot.GetQualityTextByQuality(equipData.m_tableData.quality) 
 	             + WindowRoot.GetEquipTypeText((EquipPos)equipData.m_tableData.pos, (EquipWeaponType)equipData.m_tableData.set));
 		}
 

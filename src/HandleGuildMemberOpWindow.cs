@@ -101,7 +101,7 @@ public class HandleGuildMemberOpWindow : WindowRoot
             }
             else
             {
-                item = UnityEngine.Object.Instantiate(this.m_btn.gameObject) as GameObject;
+                item = UnityEngine.Object.Instantiate(this.m_btn.gameObject);
                 this.m_btns.Add(item.transform);
 
                 // The "btn<i>" name is parsed back in OnBtnClicked to give the index passed to
@@ -130,7 +130,7 @@ public class HandleGuildMemberOpWindow : WindowRoot
                 }
                 else
                 {
-                    itemLine = UnityEngine.Object.Instantiate(this.m_line.gameObject) as GameObject;
+                    itemLine = UnityEngine.Object.Instantiate(this.m_line.gameObject);
                     this.m_lines.Add(itemLine.transform);
 
                     itemLine.name = "line" + i;

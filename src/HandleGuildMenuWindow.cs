@@ -407,7 +407,7 @@ public class HandleGuildMenuWindow : WindowRoot
 			}
 			// Fill ratio is exp over the level's requirement, for example 250 / 1000 = 0.25. The
 			// bar sprite is hidden at 0 exp.
-			m_slider.GetComponent<UISlider>().value = (float)guildInfo.exp / (float)resGuild.exp;
+			m_slider.GetComponent<UISlider>().value = guildInfo.exp / (float)resGuild.exp;
 			SetActive(m_guildExp, guildInfo.exp > 0);
 			SetLabel(m_guildBoss, guildInfo.leader_name);
 			SetLabel(m_guildRankNum, guildInfo.rank);

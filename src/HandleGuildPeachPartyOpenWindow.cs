@@ -139,9 +139,9 @@ public class HandleGuildPeachPartyOpenWindow : WindowRoot
             // Items are named open0..open2; index i picks the matching award and cost constants by
             // offset from the first enum value.
             Transform item = GetTrans(TortaDorString.LinkString("open", i));
-            SetLabel(GetTrans(item, "num"), GetShowNumber((int)ConstantsData.GetValue((EnumConstants)(EnumConstants.penny_peach_award + i)) * peachexpNum));
+            SetLabel(GetTrans(item, "num"), GetShowNumber((int)ConstantsData.GetValue(EnumConstants.penny_peach_award + i) * peachexpNum));
 
-            SetLabel(GetTrans(GetTrans(item, "button"), "btn_title"), (int)ConstantsData.GetValue((EnumConstants)(EnumConstants.penny_need_item + i)));
+            SetLabel(GetTrans(GetTrans(item, "button"), "btn_title"), (int)ConstantsData.GetValue(EnumConstants.penny_need_item + i));
             SetGray(GetTrans(item, "button"), !open, false);
 
             if (!open)
@@ -202,7 +202,7 @@ public class HandleGuildPeachPartyOpenWindow : WindowRoot
         // The tier index is the last character of the parent name ("open0" gives 0); this only
         // works for single-digit names.
         int index = int.Parse(transName.Substring(transName.Length - 1));
-        int needNum = (int)ConstantsData.GetValue((EnumConstants)(EnumConstants.penny_need_item + index));
+        int needNum = (int)ConstantsData.GetValue(EnumConstants.penny_need_item + index);
         int haveItemCount = 0;
         int itemID = 0;
 

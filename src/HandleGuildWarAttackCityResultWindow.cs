@@ -35,8 +35,8 @@ public class HandleGuildWarAttackCityResultWindow : WindowRoot
 									                            // Seconds split into minutes and seconds, e.g. 135
 									                            // gives 2 and 15.
 									                            int k = (int)CGuildWarSys.Instance.GetKillBossUseTime();
-									                            int m = (int)(k / 60);
-									                            int n = (int)(k % 60);
+									                            int m = k / 60;
+									                            int n = k % 60;
 																SetLabel(GetTrans("txt_fighttime"),TextData.GetText(160090,m.ToString(),n.ToString()));
 																SetLabel(GetTrans("txt_harm"),"[27e739]"+CGuildWarSys.Instance.GetOwnGuildDamage());
 															}														
@@ -101,8 +101,8 @@ public class HandleGuildWarAttackCityResultWindow : WindowRoot
 		}
 		
 		int k = (int)CGuildWarSys.Instance.GetKillBossUseTime();
-		int m = (int)(k / 60);
-		int n = (int)(k % 60);
+		int m = k / 60;
+		int n = k % 60;
 		SetLabel(GetTrans("txt_fighttime"),TextData.GetText(160090,m.ToString(),n.ToString()));
 		SetLabel(GetTrans("txt_harm"),"[27e739]"+CGuildWarSys.Instance.GetOwnGuildDamage());
 		

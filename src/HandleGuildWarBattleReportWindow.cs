@@ -346,7 +346,7 @@ public class HandleGuildWarBattleReportWindow : WindowRoot
             {
                 // The pool is empty, so a new row is made; its name carries the index it was first
                 // made for, which may differ from later reuse.
-                GameObject tempCreate = (GameObject)Instantiate(m_record_item);
+                GameObject tempCreate = Instantiate(m_record_item);
 
                 tempCreate.name = m_recordItemName + "_" + idx;
 
@@ -365,7 +365,7 @@ public class HandleGuildWarBattleReportWindow : WindowRoot
             }
             else
             {
-                GameObject tempCreate = (GameObject)Instantiate(m_record_line_item);
+                GameObject tempCreate = Instantiate(m_record_line_item);
 
                 tempCreate.name = m_recordItemName + "_line_" + idx;
 

@@ -59,7 +59,7 @@ public class HandleGuildWarBattleWaitWindow : GuildWarWaitRoot
     {
         base.CreateWindow();
         //调整左右的锚点,这里默认是1136*640，需要根据实际情况进行调整
-        float w = (float)Screen.width * 1f / (float)Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight();
+        float w = Screen.width * 1f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight();
         this.GetTrans("anchor_left").localPosition = new Vector3(-w / 2, this.GetTrans("anchor_left").localPosition.y, this.GetTrans("anchor_left").localPosition.z);
         this.GetTrans("anchor_right").localPosition = new Vector3(w / 2, this.GetTrans("anchor_right").localPosition.y, this.GetTrans("anchor_right").localPosition.z);
 
@@ -526,7 +526,7 @@ public class HandleGuildWarBattleWaitWindow : GuildWarWaitRoot
             }
             else
             {
-                GameObject gb = (GameObject)GameObject.Instantiate(m_record_item);
+                GameObject gb = GameObject.Instantiate(m_record_item);
                 gb.name = m_recordItemName + "_" + idx;
                 froceTrans = gb.transform;
             }
@@ -543,7 +543,7 @@ public class HandleGuildWarBattleWaitWindow : GuildWarWaitRoot
             }
             else
             {
-                GameObject gb = (GameObject)GameObject.Instantiate(m_record_line_item);
+                GameObject gb = GameObject.Instantiate(m_record_line_item);
                 gb.name = m_recordItemName + "_line_" + idx;
                 froceTrans = gb.transform;
             }

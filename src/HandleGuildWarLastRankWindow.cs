@@ -177,7 +177,7 @@ public class HandleGuildWarLastRankWindow : WindowRoot
         if (m_guidNameTransDic.ContainsKey(gb.transform))
         {
             int guildID = m_guidNameTransDic[gb.transform];
-            CGuildWarSys.Instance.ViewGuid((int)m_PKWarAllResLast.result[guildID].gid, 0);
+            CGuildWarSys.Instance.ViewGuid(m_PKWarAllResLast.result[guildID].gid, 0);
         }
         else if (m_leaderNameTransDic.ContainsKey(gb.transform))
         {

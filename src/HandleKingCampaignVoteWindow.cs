@@ -518,7 +518,7 @@ public class HandleKingCampaignVoteWindow : WindowRoot
                 if (msg == null || msg.body == null || msg.body.countryKingElectVoteRsp == null)
                     return;
 
-                tortador.SCCountryKingElectVoteRsp rspMsg = msg.body.countryKingElectVoteRsp as tortador.SCCountryKingElectVoteRsp;
+                tortador.SCCountryKingElectVoteRsp rspMsg = msg.body.countryKingElectVoteRsp;
                 if (rspMsg.is_success)
                 {
                     WindowRoot.ShowTips(TextData.GetText(2000337));
@@ -592,7 +592,7 @@ public class HandleKingCampaignVoteWindow : WindowRoot
                 if (rmsg == null || rmsg.body == null || rmsg.body.countryKingElectVoteInfoRsp == null)
                     return;
 
-                tortador.SCCountryKingElectVoteInfoRsp msg = rmsg.body.countryKingElectVoteInfoRsp as tortador.SCCountryKingElectVoteInfoRsp;
+                tortador.SCCountryKingElectVoteInfoRsp msg = rmsg.body.countryKingElectVoteInfoRsp;
 
                 // The reply is stored in the shared pool first, because InitWindowDetail reads
                 // m_data back from there.
@@ -750,7 +750,7 @@ public class HandleKingCampaignVoteWindow : WindowRoot
     {
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.guild_announce_ui_window, RessType.RT_Window, show, 0, "", delegate ()
         {
-            HandleGuildAnnounceWindow window = TortaDorUITools.GetGuildAnnounceWindow() as HandleGuildAnnounceWindow;
+            HandleGuildAnnounceWindow window = TortaDorUITools.GetGuildAnnounceWindow();
 
             if (NullUtil.IsNull(window))
             {

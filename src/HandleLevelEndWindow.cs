@@ -1446,7 +1446,7 @@ public class HandleLevelEndWindow : WindowRoot
                         }
                     }
                     GameRoot.GetGameSystem<CFightInfoSys>().resetFightType();
-                    EventSys.Instance.AddEventNow(EEventType.LevelFail, (object)DataEyeSys.EnumLevelFailError.ELTE_PlayerDie);
+                    EventSys.Instance.AddEventNow(EEventType.LevelFail, DataEyeSys.EnumLevelFailError.ELTE_PlayerDie);
                     SceneManager.Instance.ReturnLastScene();
                 }
                 break;
@@ -1491,7 +1491,7 @@ public class HandleLevelEndWindow : WindowRoot
                         {
                             return;
                         }
-                        EventSys.Instance.AddEvent(EEventType.LevelNext, (object)nextData.m_stage);
+                        EventSys.Instance.AddEvent(EEventType.LevelNext, nextData.m_stage);
                     }, 2.0f);
 
                 }
@@ -1586,7 +1586,7 @@ public class HandleLevelEndWindow : WindowRoot
         WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_PWORLD_REVIVE, null, (SCPackage msg) =>
             {
                 // 剔除[F591D3]符号
-                string price = ((UILabel)GetTrans(GetTrans("btn_revive"), "1_re").GetComponent<UILabel>()).text;
+                string price = GetTrans(GetTrans("btn_revive"), "1_re").GetComponent<UILabel>().text;
                 // The label text may carry an NGUI colour tag such as "[F591D3]"; only the part
                 // after the last ']' is sent as the price.
                 if(price.Contains("]"))

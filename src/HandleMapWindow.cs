@@ -1732,7 +1732,7 @@ class HandleMapWindow : WindowRoot
     /// </summary>
     GameObject InstantiateChild(GameObject prefab, Transform parent)
     {
-        GameObject newNode = Instantiate(prefab) as GameObject;
+        GameObject newNode = Instantiate(prefab);
         newNode.transform.parent = parent;
         newNode.transform.localPosition = Vector3.zero;
         newNode.transform.localRotation = Quaternion.identity;
@@ -1795,8 +1795,8 @@ class HandleMapWindow : WindowRoot
 
 		Vector3 mapLocalPos = map.transform.localPosition;
 		mapLocalPos.z = 0;
-		int mapWidth = (int)map.GetComponent<UIWidget>().width;
-        int mapHeight = (int)map.GetComponent<UIWidget>().height;
+		int mapWidth = map.GetComponent<UIWidget>().width;
+        int mapHeight = map.GetComponent<UIWidget>().height;
 		// Despite its name, this is the texture's lower-left corner, assuming a centred pivot. The
 		// integer halving drops half a unit on odd sizes.
 		Vector3 mapCenterPos = new Vector3(mapLocalPos.x - mapWidth / 2, mapLocalPos.y - mapHeight / 2, 0);

@@ -421,7 +421,7 @@ public class HandlePVPPlayWindow : WindowRoot
 		int num2 = 90 - num;
 		// Compares server-clock elapsed seconds with local elapsed seconds. If they drift apart by
 		// more than 25, the clock stops updating and the time-out never fires.
-		if ((float)(TimerSys.Instance.GetCurrentDateTime() - m_realStartTime - num) > 25f)
+		if (TimerSys.Instance.GetCurrentDateTime() - m_realStartTime - num > 25f)
 		{
 			return;
 		}
@@ -589,14 +589,14 @@ public class HandlePVPPlayWindow : WindowRoot
 		float num = 0f;
 		// Assumes m_maxHP is non-zero; a zero would give infinity or NaN and corrupt both bar
 		// values.
-		float num2 = (float)m_self.m_creatureData.m_currentHP / (float)m_self.m_creatureData.m_maxHP;
+		float num2 = m_self.m_creatureData.m_currentHP / (float)m_self.m_creatureData.m_maxHP;
 		m_selfTargetHpBg = num2;
 		num = m_selfCurrHpBg - m_selfTargetHpBg;
 		// The drain speed of the trailing bar grows with the gap between the shown and the target
 		// fraction. With base 0.3 and both coefficients 0.2, a gap of 0.5 gives 0.3*0.7/0.9, about
 		// 0.233 per second, and a gap of 0 gives 0.3*0.2/0.8 = 0.075.
 		m_selfCurrSpeed = m_baseSpeed * (num + m_speedCoef2) / (1f + (num - 1f) * m_speedCoef1);
-		num2 = (float)m_enemy.m_creatureData.m_currentHP / (float)m_enemy.m_creatureData.m_maxHP;
+		num2 = m_enemy.m_creatureData.m_currentHP / (float)m_enemy.m_creatureData.m_maxHP;
 		// Runs before the enemy target is updated, so the summon check sees the new HP fraction
 		// while the bars still hold the old one.
 		CheckHPTrigger(num2);
@@ -611,7 +611,7 @@ public class HandlePVPPlayWindow : WindowRoot
 
 	private void ReSetHp()
 	{
-		float num = (float)m_enemy.m_creatureData.m_currentHP / (float)m_enemy.m_creatureData.m_maxHP;
+		float num = m_enemy.m_creatureData.m_currentHP / (float)m_enemy.m_creatureData.m_maxHP;
 		m_enemyCurrHpBg = num;
 		m_enemyTargetHpBg = num;
 		m_enemyCurrSpeed = 0f;
@@ -832,9 +832,9 @@ public class HandlePVPPlayWindow : WindowRoot
 		Vector3 vector = camera.WorldToScreenPoint(position);
 		// Scales screen pixels to the UI's fixed reference height. The y value is first flipped so
 		// that it is measured down from the top of the screen.
-		vector.x = (vector.x + position_offset.x) * Constants.SCREEN_HEIGHT / (float)Screen.height;
-		vector.y = 0f - ((float)Screen.height - vector.y);
-		vector.y = (vector.y + position_offset.y) * Constants.SCREEN_HEIGHT / (float)Screen.height;
+		vector.x = (vector.x + position_offset.x) * Constants.SCREEN_HEIGHT / Screen.height;
+		vector.y = 0f - (Screen.height - vector.y);
+		vector.y = (vector.y + position_offset.y) * Constants.SCREEN_HEIGHT / Screen.height;
 		vector.z = 0f;
 		trans.localPosition = vector;
 		return true;

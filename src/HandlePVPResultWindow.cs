@@ -353,7 +353,7 @@ public class HandlePVPResultWindow : WindowRoot
                 zenrelin.ResItem resItem = (zenrelin.ResItem)res.GetEntry<zenrelin.ResItemsList>(items1[idx].id);
                 tmp++;
                 SetActive(GetTrans(own, "win_award_" + tmp), true);
-                SetLabel(GetTrans(own, "win_item_" + tmp), ((Int32)(items1[idx].num * CTeamFuBenSys.Instance.m_rewardsTimes)));
+                SetLabel(GetTrans(own, "win_item_" + tmp), items1[idx].num * CTeamFuBenSys.Instance.m_rewardsTimes);
                 SetLabel(GetTrans(own, "describe_" + tmp), resItem.name + "：");
                 if (HasIcon1(resItem.ID))
                 {
@@ -397,7 +397,7 @@ public class HandlePVPResultWindow : WindowRoot
                     tmp++;
                     SetActive(GetTrans(friend, "win_award_" + tmp), true);
                     SetLabel(GetTrans(friend, "describe_" + tmp), resItem.name + "：");
-                    SetLabel(GetTrans(friend, "win_item_" + tmp), ((Int32)(items2[idx].num * CTeamFuBenSys.Instance.m_rewardsTimes)));
+                    SetLabel(GetTrans(friend, "win_item_" + tmp), items2[idx].num * CTeamFuBenSys.Instance.m_rewardsTimes);
                     if (HasIcon1(resItem.ID))
                     {
                         SetSprite(GetTrans(friend, "win_item_icon_" + tmp), resItem.icon1);

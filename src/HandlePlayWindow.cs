@@ -632,7 +632,7 @@ public class HandlePlayWindow : WindowRoot
         // Extra screen width beyond a 1136-unit design width, spread over three. With a 16:9
         // screen and a virtual height of 640, the width is about 1137.8, so (1137.8 - 1136) / 3 is
         // about 0.6. On narrower screens the value is negative.
-        float adjustValue = ((float)Screen.width * 1.0f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight() - 1136)/3;
+        float adjustValue = (Screen.width * 1.0f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight() - 1136)/3;
 
         Transform skill2Btn = GetTrans(GetTrans("bottom_left"), "bt_left");
         skill2Btn.localPosition = new Vector3(skill2Btn.localPosition.x + adjustValue, skill2Btn.localPosition.y, skill2Btn.localPosition.z);
@@ -1030,11 +1030,11 @@ public class HandlePlayWindow : WindowRoot
         UIEventListener.Get(GetTrans("skill4Btn").gameObject).onClick = HandleClickCall;
         UIEventListener.Get(GetTrans("skill9Btn").gameObject).onClick = HandleClickCall;
 
-        UIWidget resBlood = (UIWidget)GetTrans("Residualblood").GetComponent<UISprite>();
+        UIWidget resBlood = GetTrans("Residualblood").GetComponent<UISprite>();
         // The low-health overlay is sized to cover the whole virtual screen for the current aspect
         // ratio.
-        resBlood.width = (int)((float)Screen.width * 1.0f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight());
-        resBlood.height = (int)(TortaDorWindowMgr.Instance.GetScreenHeight());
+        resBlood.width = (int)(Screen.width * 1.0f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight());
+        resBlood.height = TortaDorWindowMgr.Instance.GetScreenHeight();
     }
 
     private Transform m_nameRoot = null;
@@ -1362,7 +1362,7 @@ public class HandlePlayWindow : WindowRoot
 
             VirtualScreen vScreen = GetTrans("virtualScreen").GetComponent<VirtualScreen>();
             vScreen.virtualHeight = TortaDorWindowMgr.Instance.GetScreenHeight();
-            vScreen.virtualWidth = ((float)Screen.width * 1.0f / Screen.height)*vScreen.virtualHeight;
+            vScreen.virtualWidth = (Screen.width * 1.0f / Screen.height)*vScreen.virtualHeight;
         }
 
         Vector2 v2 = Vector2.zero;
@@ -4893,7 +4893,7 @@ public class HandlePlayWindow : WindowRoot
         {
             Vector3 tempV3 = Vector3.zero;
             tempV3.x = 10;
-            tempV3.y = (int)(TortaDorWindowMgr.Instance.GetScreenHeight() / 2) - 90;
+            tempV3.y = TortaDorWindowMgr.Instance.GetScreenHeight() / 2 - 90;
             GetTrans("BatchWidget").localPosition = tempV3;
         }
     }
@@ -5152,7 +5152,7 @@ public class HandlePlayWindow : WindowRoot
         }
         else
         {
-            dirType = (int)((float)Quaternion.LookRotation(new Vector3(-x, 0, -y)).eulerAngles.y / 45 + 0.5f) % 8;
+            dirType = (int)(Quaternion.LookRotation(new Vector3(-x, 0, -y)).eulerAngles.y / 45 + 0.5f) % 8;
         }
         SetDir(rootTrans, dirType);
     }
@@ -5221,7 +5221,7 @@ public class HandlePlayWindow : WindowRoot
             float hpFloat = currentHP*1.0f/maxHP;
             SetFillSprite(GetTrans(GetTrans("HeroRoot"), "HPValue"), hpFloat);
 
-            SetLabel(GetTrans(GetTrans("HeroRoot"), "HPnum"), "[f9f8ec]" + (int)((float)currentHP / (float)maxHP * 1.0f * 100) + "%");
+            SetLabel(GetTrans(GetTrans("HeroRoot"), "HPnum"), "[f9f8ec]" + (int)(currentHP / (float)maxHP * 1.0f * 100) + "%");
 
 
 
@@ -5558,7 +5558,7 @@ public class HandlePlayWindow : WindowRoot
                     SetActive(dropList[i].transform, false);
                     SetActive(dropList[i].transform, true);
 
-                    int dropNum = (int)( GameRoot.GetGameSystem<CMoneyActivitySys>().getCurActivityItem().m_dropNum / 40);
+                    int dropNum = GameRoot.GetGameSystem<CMoneyActivitySys>().getCurActivityItem().m_dropNum / 40;
 
                     GameRoot.GetGameSystem<DropItemsMgr>().AddExpDropItem(dropList[i].transform.position, dropNum);
                 }

@@ -263,10 +263,10 @@ public class HandlePortraitInfoWindow : WindowRoot
                 break;
             case "btn_yirong":
                 // 开免费捏脸
-                GameRoot.GetGameSystem<EventSys>().AddEventNow(EEventType.OpenCreateCharacterWindow, false, (int)2);
+                GameRoot.GetGameSystem<EventSys>().AddEventNow(EEventType.OpenCreateCharacterWindow, false, 2);
                 // Both the event and the window status are sent with mode values 2 and 1. These
                 // are passed through unchanged.
-                TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.hero_creat_ui_window, true, (int)1);
+                TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.hero_creat_ui_window, true, 1);
                 break;
             case "btn_kasi":
                 OnKaSiClicked();

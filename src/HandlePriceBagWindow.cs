@@ -412,7 +412,7 @@ public class HandlePriceBagWindow : WindowRoot
         SetQulity(trans.Find("quality"), equip.quality);
         SetLabel(trans.Find("name"), GetQualityColorByQuality(equip.quality) + equip.name);
         SetLabel(trans.Find("num"), "[0eef48]X" + GetShowNumber(num));
-		InitToolShowItemClick(trans.Find("frame"), equip, equip == null, (TortaDorScollView)null, m_scrollView);
+		InitToolShowItemClick(trans.Find("frame"), equip, equip == null, null, m_scrollView);
 	}
 
     void SetMountDataToUI(UnityEngine.Transform trans,ResMount mount, int num, int time)

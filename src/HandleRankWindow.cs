@@ -494,7 +494,7 @@ public class HandleRankWindow : TopBarRoot
                 }
                 return;
             }
-            rid = (int)rank_rsp.countryInfos[index].rid;
+            rid = rank_rsp.countryInfos[index].rid;
         }
         else
         {
@@ -508,7 +508,7 @@ public class HandleRankWindow : TopBarRoot
         SetActive(m_characterRootTrans, true);
         // A fresh watch data object is made for every selection. Its role info is filled only when
         // the player data response arrives.
-        watchData = new CWatchPeopleData((Transform)null, null, m_rankScrollView.getDraggableCamera().transform);
+        watchData = new CWatchPeopleData(null, null, m_rankScrollView.getDraggableCamera().transform);
         RequestPlayerData(rid, index, rank_rsp, rankTrans);
     }
 
@@ -657,7 +657,7 @@ public class HandleRankWindow : TopBarRoot
 
         if (selectedPlayerData.data.avatar != null)
         {
-            ResAvatar avatarData = (ResAvatar)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResAvatarList>((int)selectedPlayerData.data.avatar.id);
+            ResAvatar avatarData = (ResAvatar)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResAvatarList>(selectedPlayerData.data.avatar.id);
             if (avatarData != null)
             {
                 modelName = avatarData.prefeb;
@@ -798,7 +798,7 @@ public class HandleRankWindow : TopBarRoot
         SetActive(GetTrans(trans, "stars"), false);
         SetActive(GetTrans(trans, "icon"), true);
         SetActive(GetTrans(trans, "quality"), true);
-        CardState rcs = (CardState)ResourceSys.Instance.GetEntry<ResCardStateList>((int)carInfo.id);
+        CardState rcs = (CardState)ResourceSys.Instance.GetEntry<ResCardStateList>(carInfo.id);
         SetSprite(GetTrans(trans, "icon"), rcs.icon);
         SetCardQulity(GetTrans(trans, "quality"), carInfo.adv_level);
         SetActive(GetTrans(trans, "star_level"), true);
@@ -848,7 +848,7 @@ public class HandleRankWindow : TopBarRoot
     void HandleAddFriend()
     {
         // The local player must reach the friend system level, and a player cannot add themselves.
-        if (CAccMgr.Instance.Level >= (int)OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.FriendSystem))
+        if (CAccMgr.Instance.Level >= OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.FriendSystem))
         {
             if (watchData.m_selectRoleInfo.m_roleId == CAccMgr.Instance.RID)
             {
@@ -859,7 +859,7 @@ public class HandleRankWindow : TopBarRoot
         }
         else
         {
-            int lvNum = (int)OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.FriendSystem);
+            int lvNum = OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.FriendSystem);
             string str = TextData.GetText(3729, new string[] {lvNum.ToString() });
             WindowRoot.ShowTips(str);
         }
@@ -878,7 +878,7 @@ public class HandleRankWindow : TopBarRoot
 
     void HandleBtnChat()
     {
-        if (CAccMgr.Instance.Level >= (int)OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.ChatSystem))/*聊天*/
+        if (CAccMgr.Instance.Level >= OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.ChatSystem))/*聊天*/
         {
             if (watchData.m_selectRoleInfo.m_roleId == CAccMgr.Instance.RID)
             {
@@ -893,7 +893,7 @@ public class HandleRankWindow : TopBarRoot
         }
         else
         {
-            int lvNum = (int)OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.ChatSystem);
+            int lvNum = OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.ChatSystem);
             HandleErrTipsWindow.m_contentStr = TextData.GetText(400043) + lvNum + TextData.GetText(400042);
             TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.err_tips_ui_window, RessType.RT_CommonWindow, true, 0);
         }
@@ -903,7 +903,7 @@ public class HandleRankWindow : TopBarRoot
     {
         // Both the local player and the target must reach the send flower level. If only the
         // target falls short, a separate message is shown.
-        if (CAccMgr.Instance.Level >= (int)OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower) && watchData.m_selectRoleInfo.m_roleLevel >= (int)OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower))
+        if (CAccMgr.Instance.Level >= OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower) && watchData.m_selectRoleInfo.m_roleLevel >= OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower))
         {
             if (watchData.m_selectRoleInfo.m_roleId == (int)GameRoot.GetGameSystem<CAccMgr>().RID)
             {
@@ -912,14 +912,14 @@ public class HandleRankWindow : TopBarRoot
             }
             sendSaveSenfFlowerWindowInfoReq();
         }
-        else if (CAccMgr.Instance.Level >= (int)OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower) && watchData.m_selectRoleInfo.m_roleLevel < (int)OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower))
+        else if (CAccMgr.Instance.Level >= OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower) && watchData.m_selectRoleInfo.m_roleLevel < OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower))
         {
             HandleErrTipsWindow.m_contentStr = TextData.GetText(400040);
             TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.err_tips_ui_window, RessType.RT_CommonWindow, true, 0);
         }
         else
         {
-            int lvNum = (int)OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower);
+            int lvNum = OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.SendFlower);
             HandleErrTipsWindow.m_contentStr = TextData.GetText(400041) + lvNum + TextData.GetText(400042);
             TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.err_tips_ui_window, RessType.RT_CommonWindow, true, 0);
         }
@@ -929,7 +929,7 @@ public class HandleRankWindow : TopBarRoot
 
     void HandleBtnBlock() /*拉黑*/
     {
-        int lvNum = (int)OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.ChatSystem);
+        int lvNum = OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.ChatSystem);
         if (CAccMgr.Instance.Level >= lvNum)
         {
             // The block list is capped by the maximum friend count.
@@ -1330,8 +1330,8 @@ public class HandleRankWindow : TopBarRoot
             // The prize follows the row position plus one, not the rank value.
             int charmRank = transIndex + 1;
             int charmId = GameRoot.GetGameSystem<CSendFlowersSys>().getFlowerPrizeRankIdByIndex(charmRank);
-            ResFlowersPrize resFlowPrize = (ResFlowersPrize)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResFlowersPrizeList>((int)charmId);
-            ResItem resItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((int)resFlowPrize.prizeitem[0].id);
+            ResFlowersPrize resFlowPrize = (ResFlowersPrize)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResFlowersPrizeList>(charmId);
+            ResItem resItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(resFlowPrize.prizeitem[0].id);
             SetSprite(GetTrans(charmTrans, "ico"), resItem.icon);
             InitToolShowItem(GetTrans(charmTrans, "frame"),resItem,false);
 

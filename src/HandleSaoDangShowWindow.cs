@@ -613,7 +613,7 @@ public class HandleSaoDangShowWindow : WindowRoot
             FishTask fish = (FishTask)ResourceSys.Instance.GetEntry<ResFishTaskList>(Fish_SaoDang_list[showCustomResultIndex]);
             ResItem itemInfo = (ResItem)ResourceSys.Instance.GetEntry<ResItemsList>(fish.itemid);
             SetSprite(GetTrans(GetTrans(trans, "drop1"), "drop_icon"), itemInfo.icon);
-            SetLabel(GetTrans(GetTrans(trans, "drop1"), "txt_num"), ((int)fish.item[0].num) * multTime);
+            SetLabel(GetTrans(GetTrans(trans, "drop1"), "txt_num"), fish.item[0].num * multTime);
             SetItemQulity(GetTrans(GetTrans(trans, "drop1"), "square_quality"), itemInfo);
             InitToolShowItem(GetTrans(trans, "drop1"), itemInfo, false, m_scrollView);
             m_needToolTipTouchTransList.Add(GetTrans(trans, "drop1"));
@@ -623,11 +623,11 @@ public class HandleSaoDangShowWindow : WindowRoot
             // (construct 1), not the fish-detail layout.
             if (fish.ID == 10011)
             {
-                gold += (int)fish.item[0].num;
+                gold += fish.item[0].num;
             }
             if (fish.ID == 10012)
             {
-                diamond += (int)fish.item[0].num;
+                diamond += fish.item[0].num;
             }
         }
     }

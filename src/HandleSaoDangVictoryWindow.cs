@@ -347,7 +347,7 @@ public class HandleSaoDangVictoryWindow : WindowRoot
                         }
                         else
                         {
-                            num = (int)(saoDangItemList[i].num + vipItemPlus[i].num);
+                            num = saoDangItemList[i].num + vipItemPlus[i].num;
                         }
                         
                     }

@@ -153,7 +153,7 @@ public class HandleStarUpSucWindow : WindowRoot
             Destroy(m_modelParentTrans.GetChild(i).gameObject);
         }
         CCardModelCache.CCardCache card = CCardModelCache.GetCardModelByID(m_currentCard.m_id);
-        GameObject model = (GameObject)Instantiate(card.m_modelGB);
+        GameObject model = Instantiate(card.m_modelGB);
         if (model == null)
         {
             return;

@@ -636,7 +636,7 @@ public class HandleStoreWindow : TopBarRoot
 				this.SetClickable(this.GetTrans("btn_refresh"), false);
 				GameRoot.GetGameSystem<CNetSys>().SendNetMsg(CS_CMD.CS_LOGIC_CMD_SHOP_PAYUPDATA, cSPackageBody, delegate (SCPackage msg)
 				{
-					if ((int)msg.head.errno == 0)
+					if (msg.head.errno == 0)
 					{
 						this.PlayUISound(EnumUISounds.ES_Read);
 						// The store data is rebuilt from the response, and the window is reopened

@@ -125,7 +125,7 @@ public class HandleStroeItemBuyWindow : WindowRoot
         // The shown price is floored after the VIP discount, e.g. price 150 with discount 0.9
         // shows 135, and 155 * 0.9 = 139.5 shows 139.
         int hasNum = PackSys.CreateInstance().GetItemByID(m_storeItem.m_currencyItem.ID).num;
-        SetPrice(GetTrans("price"), Mathf.FloorToInt((float)m_storeItem.m_price *
+        SetPrice(GetTrans("price"), Mathf.FloorToInt(m_storeItem.m_price *
             StoreSys.GetVIPDiscount(m_storeItem.m_shopID)), hasNum);
 
         SetLabel(GetTrans("price_label"), TextData.GetText(EnumText.ET_StoreBuyNum, 

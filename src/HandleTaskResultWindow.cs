@@ -470,7 +470,7 @@ public class HandleTaskResultWindow : WindowRoot
                 {
                     break;
                 }
-                (GetTrans(m_transList[i], "contents").GetComponent<UIWidget>() as UIRect).alpha = 0f;
+                GetTrans(m_transList[i], "contents").GetComponent<UIWidget>().alpha = 0f;
                 SetRewardData(m_transList[i], m_reward_data.m_itemList[i].m_id, m_reward_data.m_itemList[i].m_num);
 
 				if(m_isExpeditionAward && ExpeditionMultTime>1){

@@ -815,16 +815,16 @@ public class HandleTaskWindow : TopBarRoot {
             switch (trans.name)
             {
                 case "task":
-                    m_state = (int)ETaskType.ET_Manual;
+                    m_state = ETaskType.ET_Manual;
                     break;
                 case "daily":
-                    m_state = (int)ETaskType.ET_Active;
+                    m_state = ETaskType.ET_Active;
                     break;
                 case "award":
-                    m_state = (int)ETaskType.ET_VIP;
+                    m_state = ETaskType.ET_VIP;
                     break;
                 case "mainline":
-                    m_state = (int)ETaskType.ET_Mainline;
+                    m_state = ETaskType.ET_Mainline;
                     break;
             }
 			InitTaskView();
@@ -884,13 +884,13 @@ public class HandleTaskWindow : TopBarRoot {
 	private void InitTaskView() {
 		// The task scroll view is shared by the main, manual and VIP tabs, and it is created
 		// lazily.
-		if(	m_state == (int)ETaskType.ET_Manual ||
-			m_state == (int)ETaskType.ET_VIP ||
-			m_state == (int)ETaskType.ET_Mainline) {
+		if(	m_state == ETaskType.ET_Manual ||
+			m_state == ETaskType.ET_VIP ||
+			m_state == ETaskType.ET_Mainline) {
 			if(m_taskScrollView == null) {
 				m_taskScrollView			= new TortaDorScollView( GetTrans("task_scroll_root") , m_taskGB, m_taskScale, ScrollViewDirection.SVD_Vertical);
 			}
-		} else if(m_state == (int)ETaskType.ET_Active) {
+		} else if(m_state == ETaskType.ET_Active) {
 			if(m_actScrollView == null) {
 				m_actScrollView				= new TortaDorScollView( GetTrans("activeness_scroll_root") , m_actGB, m_actScale, ScrollViewDirection.SVD_Vertical );
 			}
@@ -995,7 +995,7 @@ public class HandleTaskWindow : TopBarRoot {
 			SendReceiveReward( task.ID );
 		} else {
             UITempDataPool.InsetData(EnumUITempData.ETD_RewardData, new RewardData(titleStr, itemList));
-            if (m_state != (int)ETaskType.ET_VIP)
+            if (m_state != ETaskType.ET_VIP)
             {
                 HandleTaskResultWindow.m_isTaskOpen         = true;
             }

@@ -181,9 +181,9 @@ public class HandleTitleEnterWindow : TopBarRoot
 		int num = component.width + component2.width;
 		// Centres the background plus name pair on the anchor. Example: bg width 40, name width
 		// 100 gives a total of 140, so bg sits at anchor.x - (70 + 20) = anchor.x - 90.
-		trans5.localPosition = new Vector3(trans3.localPosition.x - (float)(num / 2 + component.width / 2), trans5.localPosition.y, trans5.localPosition.z);
+		trans5.localPosition = new Vector3(trans3.localPosition.x - (num / 2 + component.width / 2), trans5.localPosition.y, trans5.localPosition.z);
 		// The name starts right where the background ends.
-		trans4.localPosition = new Vector3(trans5.localPosition.x + (float)component.width, trans4.localPosition.y, trans4.localPosition.z);
+		trans4.localPosition = new Vector3(trans5.localPosition.x + component.width, trans4.localPosition.y, trans4.localPosition.z);
 	}
 
 	private void InitRightWindow()

@@ -248,7 +248,7 @@ public class HandleVipWindow :TopBarRoot
 			SetActive(GetTrans ("label_vipPrice"), true);
 			SetLabel(GetTrans ("label_vipPrice"), TextData.GetText(EnumText.ET_VipLvDesc, new string[]{CIAPSys.GetOffNum().ToString(),nextVipLv.ToString()}));
 			SetSlider (GetTrans ("ico_vip_progressbar"), 
-			           VipSys.Instance.GetVipExp()*1f/(float)nextVip.pointneed,GetTrans("fx_jindutiao_vip"));
+			           VipSys.Instance.GetVipExp()*1f/ nextVip.pointneed, GetTrans("fx_jindutiao_vip"));
 			SetLabel (GetTrans(GetTrans("vipExSlider"), "num"), 
 			          VipSys.Instance.GetVipExp()+"/"+nextVip.pointneed);
 		}

@@ -119,7 +119,7 @@ public class HandleZhuDianWindow : WindowRoot
 		// The bar shows full on the first open day or when yesterday's value is 0, which also
 		// avoids dividing by zero. Otherwise the full mark is yesterday/3/0.77, e.g. 900 gives
 		// about 389.6, so 300 fills about 77%.
-		SetFillSprite(sliderPro, openday <= 1 || CCountrySys.Instance.mainPalaceInfo.yesterday_prosperity == 0 ? 1 : (float)(CCountrySys.Instance.mainPalaceInfo.prosperity) / (CCountrySys.Instance.mainPalaceInfo.yesterday_prosperity / 3f / 0.77f));
+		SetFillSprite(sliderPro, openday <= 1 || CCountrySys.Instance.mainPalaceInfo.yesterday_prosperity == 0 ? 1 : CCountrySys.Instance.mainPalaceInfo.prosperity / (CCountrySys.Instance.mainPalaceInfo.yesterday_prosperity / 3f / 0.77f));
 		RefreshReward();
 	}
 

@@ -1072,7 +1072,7 @@ public class InputControllerSys : ISystem
         // 0.99, which does not allow Peerless.
         int curRage = (int)CPlayer.GetSelf().m_rage.GetValue();
         float maxRage = ConstantsData.GetValue(EnumConstants.EC_MaxRageValue);
-        if(((float)curRage/maxRage) >= 1.0f)
+        if((curRage / maxRage) >= 1.0f)
         {
             m_isCanPeerless = true;
         }

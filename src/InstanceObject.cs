@@ -28,7 +28,7 @@ public class InstanceObject
     /// </summary>
     public void Destroy()
     {
-        if ((object)m_ressKey != null && ResourceMgr.IsNeedFreeRessType(m_ressKey.m_type))
+        if (m_ressKey != null && ResourceMgr.IsNeedFreeRessType(m_ressKey.m_type))
         {
             ResourceAdaptImp.Instance.DestroyInstance(this);
             return;

@@ -80,8 +80,8 @@ public class JumpTriggerBoxColider : TortaDorMonoBehaviour
             frameCount = 0;
             player = null;
             SetWeaponActive(true);
-            EventSys.Instance.AddEventNow(EEventType.AutoAttackSearchDoor, (object)true, null);
-            EventSys.Instance.AddEventNow(EEventType.UI_Msg_BoomTimeUI, (object)true, (object)true);
+            EventSys.Instance.AddEventNow(EEventType.AutoAttackSearchDoor, true, null);
+            EventSys.Instance.AddEventNow(EEventType.UI_Msg_BoomTimeUI, true, true);
 
             //[jinshansi] 切换结束后恢复矫正脚底
             var actor = GameTargetManager.CreateInstance().GetPlayer() as CPlayer;
@@ -125,10 +125,10 @@ public class JumpTriggerBoxColider : TortaDorMonoBehaviour
         player.m_fightLogic.ClearAttack(false);
         ChangePlayerRoation(this.player);
         EventSys.Instance.AddEventNow(EEventType.UI_Msg_BoomTimeUI, null, null);
-        EventSys.Instance.AddEventNow(EEventType.AutoAttackSearchDoor, (object)false, null);
+        EventSys.Instance.AddEventNow(EEventType.AutoAttackSearchDoor, false, null);
         EventSys.Instance.AddEventNow(EEventType.ClearPressWhenPlayAnim, null, null);
         player.SetCreatureState(Creature.CreatureGameState.CGS_Fight_Jump);
-        EventSys.Instance.AddEventNow(EEventType.MoveCamera, "jinshansi_tiaoyue", (object)false);
+        EventSys.Instance.AddEventNow(EEventType.MoveCamera, "jinshansi_tiaoyue", false);
         // Cached here so that frames 5 and 60 can switch the scene collider box off and on; if it
         // is not found, those steps do nothing.
         m_gameObject = GameObject.Find("ColliderBox");

@@ -271,10 +271,10 @@ public class LoginWindow : WindowRoot
         // The .png extension is added only to the main texture path. The alpha path is loaded
         // without it.
         path += ".png";
-        logo.mainTexture = (UnityEngine.Texture)ResourceUtil.Load((string)path);
+        logo.mainTexture = (UnityEngine.Texture)ResourceUtil.Load(path);
         // The alpha channel comes from a separate texture bound to the material's "_AlphaTex"
         // slot.
-        logo.material.SetTexture("_AlphaTex", (UnityEngine.Texture)ResourceUtil.Load((string)Alpha));
+        logo.material.SetTexture("_AlphaTex", (UnityEngine.Texture)ResourceUtil.Load(Alpha));
     }
 
     void InitWindowDetail()

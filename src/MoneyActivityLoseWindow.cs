@@ -261,11 +261,11 @@ public class MoneyActivityLoseWindow : WindowRoot
 		}
 		for (int i = 0; i < finishLevelData.m_useWeaponIDList.Count; i++)
 		{
-			activityFinishReq.weaponsets.Add((int)finishLevelData.m_useWeaponIDList[i]);
+			activityFinishReq.weaponsets.Add(finishLevelData.m_useWeaponIDList[i]);
 		}
 		for (int i = 0; i < finishLevelData.m_activedTrapIDList.Count; i++)
 		{
-			activityFinishReq.triggeredTrapIDs.Add((int)finishLevelData.m_activedTrapIDList[i]);
+			activityFinishReq.triggeredTrapIDs.Add(finishLevelData.m_activedTrapIDList[i]);
 		}
 		
 		// The hash of the map file is sent along with the result.
@@ -283,7 +283,7 @@ public class MoneyActivityLoseWindow : WindowRoot
 		foreach(KeyValuePair<int,int> kvp in finishLevelData.m_singleLevelKillMonsterIDs)
 		{
 			// Only the dictionary values, the monster IDs, are sent. The keys are dropped.
-			activityFinishReq.killMonsterIDs.Add((int)kvp.Value);
+			activityFinishReq.killMonsterIDs.Add(kvp.Value);
 		}
 		
 		// Activity reports are always sent with status 0, a loss.
@@ -322,11 +322,11 @@ public class MoneyActivityLoseWindow : WindowRoot
 		}
 		for (int i = 0; i < finishLevelData.m_useWeaponIDList.Count; i++)
 		{
-			finishReq.weaponsets.Add((int)finishLevelData.m_useWeaponIDList[i]);
+			finishReq.weaponsets.Add(finishLevelData.m_useWeaponIDList[i]);
 		}
 		for (int i = 0; i < finishLevelData.m_activedTrapIDList.Count; i++)
 		{
-			finishReq.triggeredTrapIDs.Add((int)finishLevelData.m_activedTrapIDList[i]);
+			finishReq.triggeredTrapIDs.Add(finishLevelData.m_activedTrapIDList[i]);
 		}
 
 		curLevelData = GameRoot.GetGameSystem<CFuBenSys>().getLevelDataById(finishReq.mapID);
@@ -343,7 +343,7 @@ public class MoneyActivityLoseWindow : WindowRoot
 		
 		foreach(KeyValuePair<int,int> kvp in finishLevelData.m_singleLevelKillMonsterIDs)
 		{
-			finishReq.killMonsterIDs.Add((int)kvp.Value);
+			finishReq.killMonsterIDs.Add(kvp.Value);
 		}
 		
 		// Status 0 covers player death, NPC death and timeout, and Level_Complete sends 1. Any

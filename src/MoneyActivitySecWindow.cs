@@ -75,7 +75,7 @@ public class MoneyActivitySecWindow : WindowRoot
     {
         if (null == trans)
             return;
-        UIWidget tw=trans.GetComponent<UIWidget>() as UIWidget;
+        UIWidget tw=trans.GetComponent<UIWidget>();
         if(null!=tw)
         {
             if (isGray)

@@ -202,7 +202,7 @@ public class MoneyActivityVictoryWindow : WindowRoot
     // 为每个道具图标增加动画效果
     private IEnumerator showRewardIcon(int index, Transform dropTrans)
     {
-        ResourceSys resourceSys = GameRoot.GetGameSystem<ResourceSys>() as ResourceSys;
+        ResourceSys resourceSys = GameRoot.GetGameSystem<ResourceSys>();
         Transform itemTrans;
         ResItem item;
         for (int i = 0; i < index; i++)

@@ -846,7 +846,7 @@ public class MountEquipUpWindow : TopBarRoot
                 {
                     for (int i = positionsList.Count; i < ddValue; ++i)
                     {
-                        GameObject newGapObj = (GameObject)(UnityEngine.Object.Instantiate(gapTrans.gameObject));
+                        GameObject newGapObj = UnityEngine.Object.Instantiate(gapTrans.gameObject);
                         if (newGapObj != null)
                         {
                             positionsList.Add(newGapObj);

@@ -50,7 +50,7 @@ public class NPCPassDoorColider : TortaDorMonoBehaviour
     {
       return;
     }
-    CNPCPassDoor obj = (CNPCPassDoor)transform.GetComponent<CNPCPassDoor>();
+    CNPCPassDoor obj = transform.GetComponent<CNPCPassDoor>();
     if (obj.IsPassed.m_value)
     {
       return;

@@ -46,7 +46,7 @@ public class NetBinaryWriter
             return;
         }
         // Null is written as length zero and reads back as an empty array.
-        PushUInt16((UInt16)0);
+        PushUInt16(0);
     }
 
     /**

@@ -23,22 +23,22 @@ public class  SockAddr_In
     /// c# IP address 4 byte
     /// </summary>
     public Byte[] sin_addr = {
-        (byte)0,
-        (byte)0,
-        (byte)0,
-        (byte)0
+        0,
+        0,
+        0,
+        0
     };
     /// <summary>
     /// Eight zero bytes bring the total to 16: 2 + 2 + 4 + 8.
     /// </summary>
     public Byte[] sin_zero = {
-        (byte)0,
-        (byte)0,
-        (byte)0,
-        (byte)0    ,
-        (byte)0,
-        (byte)0,
-        (byte)0,
-        (byte)0
+        0,
+        0,
+        0,
+        0    ,
+        0,
+        0,
+        0,
+        0
     };
 }

@@ -448,7 +448,7 @@ public class OpenFunctionAdvanceSys : ISystem
             }
             return;
         }
-        WindowRoot destWinRoot = TortaDorWindowMgr.Instance.GetWindowRoot((TortaDorWindowEnum)winType, currentFunctionAdvanceConfig.luawindow);
+        WindowRoot destWinRoot = TortaDorWindowMgr.Instance.GetWindowRoot(winType, currentFunctionAdvanceConfig.luawindow);
         // The target window must exist and its camera must be active, otherwise the effect would
         // point at a hidden UI.
         if (destWinRoot == null || !destWinRoot.m_cameraStruct.m_camera.isActiveAndEnabled)

@@ -44,7 +44,7 @@ public class PSkillSys : ISystem
             m_weaponIcon = ws_info.skill_icon;
             m_attackType = ws_info.text1;
             m_hardness = ws_info.text2;
-            for (int i=0;i<(int)6;i++)
+            for (int i=0;i< 6; i++)
             {
                 m_skillList[i] = new PPSkill();
             }
@@ -70,7 +70,7 @@ public class PSkillSys : ISystem
             int npcID = (data.m_index == QTE_INDEX) ? 0 : m_id;
             NewPassiveSkillDescID id = new NewPassiveSkillDescID(npcID, data.m_index, data.m_adv+1); //读取QTE技能表
             NewPassiveSkillDesc data2 = (NewPassiveSkillDesc)ResourceSys.Instance.GetEntry<NewResPassiveSkillDescList>(id);
-            if((data2 != null) && (data.m_level == (int)data2.Levellocked))
+            if((data2 != null) && (data.m_level == data2.Levellocked))
             {
                 return false;
             }
@@ -115,7 +115,7 @@ public class PSkillSys : ISystem
             NewPassiveSkillDesc data = (NewPassiveSkillDesc)res_sys.GetEntry<NewResPassiveSkillDescList>(id);
             if(data != null)
             {
-                if(skill.m_level != (int)data.Levellocked)
+                if(skill.m_level != data.Levellocked)
                 {
                     return false;
                 }
@@ -163,7 +163,7 @@ public class PSkillSys : ISystem
                         for (int j = 1; j < skillData.m_level; ++j)
                         {
                             PlayerSkillLevelUp pslu = PSkillSys.Instance.GetPlayerSkillLevelUp(j);
-                            m_totalPoint += pslu.skill[(int)skillData.m_index].costPoint;
+                            m_totalPoint += pslu.skill[skillData.m_index].costPoint;
                         }
                     }
                     // 加上进阶所消耗的技能点数
@@ -672,7 +672,7 @@ public class PSkillSys : ISystem
                 GameRoot.GetGameSystem<EventSys>().AddEventNow(EEventType.UI_Msg_OnSkillPointChange, Instance.m_remainSkillPoint);
                 UpdateSkillPointsBg();
             }
-        , (int)(60 * 3)
+        , 60 * 3
         );
     }
 
@@ -833,7 +833,7 @@ public class PSkillSys : ISystem
                     //有强化技能的话，skillID = skillID+adv
                     if (skill_list[j].id % 10 != skill_list[j].adv)
                     {
-                        skillID = skill_list[j].id + (int)skill_list[j].adv;
+                        skillID = skill_list[j].id + skill_list[j].adv;
                     }
                     else
                     {
@@ -927,7 +927,7 @@ public class PSkillSys : ISystem
 
     int KeyToIndex(string key)
     {
-        for (int i = 0; i < (int)6; i++)
+        for (int i = 0; i < 6; i++)
         {
             if (key == index_to_key[i])
             {
@@ -1192,7 +1192,7 @@ public class PSkillSys : ISystem
         int maxLevel = int.MaxValue;
         for (int i = skillLevel; i <= skill_max_level; i++)
         {
-            PlayerSkillLevelUp info = PSkillSys.Instance.GetPlayerSkillLevelUp((int)(i + 1));
+            PlayerSkillLevelUp info = PSkillSys.Instance.GetPlayerSkillLevelUp(i + 1);
             if (info != null)
             {
                 if (CAccMgr.Instance.Level >= info.skill[skillIndex].level)

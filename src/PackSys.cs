@@ -727,7 +727,7 @@ public class PackSys
 
 	private bool checkIsCardByID(int id)
 	{
-		ResItem tmp1 = ResourceSys.Instance.GetEntry<ResItemsList>((int)id) as ResItem;
+		ResItem tmp1 = ResourceSys.Instance.GetEntry<ResItemsList>(id) as ResItem;
 		if(tmp1 == null)
 		{
 			return false;

@@ -108,7 +108,7 @@ public class PackWindow : TopBarRoot
                 Compose compose = GetItemByDebrisID(m_ChooseItem.ID);
                 if (compose != null && compose.debris == 1)
                 {
-                    CombainWindow.InitByItem((ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((object)(compose.ID)));
+                    CombainWindow.InitByItem((ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(compose.ID));
                     TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.Combain_ui_window, true,2);
                 }
             }
@@ -141,7 +141,7 @@ public class PackWindow : TopBarRoot
                 body.bagGiftUseReq = bagGiftUseReq;
                 WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_BAG_GIFT_USE, body, (SCPackage msg) =>
                 {
-                    ResItem resItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((object)(m_ChooseItem.ID));
+                    ResItem resItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(m_ChooseItem.ID);
                     WindowRoot.ShowTips(TextData.GetText(2949, resItem.attr[0].ToString()));
                     RefreshWindow();
                     return;
@@ -403,14 +403,14 @@ public class PackWindow : TopBarRoot
                 for (int i = 0; i < pb.item.Count; i++)
                 {
                     //判断普通道具
-                    ResItem cardItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((object)(pb.item[i].id));
+                    ResItem cardItem = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(pb.item[i].id);
                     if (cardItem != null)
                     {
                         awardDesc += cardItem.name + " X" + pb.item[i].num + "\n";
                         continue;
                     }
                     //判断卡牌状态
-                    CardState cardState = (CardState)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResCardStateList>((object)(pb.item[i].id));
+                    CardState cardState = (CardState)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResCardStateList>(pb.item[i].id);
                     if (cardState != null)
                     {
                         // A card-state reward is always shown as X1, whatever its num.
@@ -433,7 +433,7 @@ public class PackWindow : TopBarRoot
                     {
                         avatarID += 1000;
                     }
-                    ResAvatar avatarItem = (ResAvatar)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResAvatarList>((object)(avatarID));
+                    ResAvatar avatarItem = (ResAvatar)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResAvatarList>(avatarID);
                     if (avatarItem != null)
                     {
                         awardDesc += avatarItem.name + " X" + pb.item[i].num + "\n";

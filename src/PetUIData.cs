@@ -56,17 +56,17 @@ public class PetUIData
 		// Each stat splits the rolled value into its guaranteed minimum, scaled by a, and the
 		// rolled surplus, divided by b, then scales by the level row and adds the base. With a=1,
 		// b=2, min 10, rolled 20, level HP 3, base 50: (10+5)*3+50 = 95.
-		m_HP = (int)(((float)petInfo.minHP * CONSTANT_a + (float)(petInfo.HP - petInfo.minHP) / CONSTANT_b) * (float)entry.HP) + m_petCfg.HP;
-		m_attack = (int)(((float)petInfo.minatk * CONSTANT_a + (float)(petInfo.attack - petInfo.minatk) / CONSTANT_b) * (float)entry.attack) + m_petCfg.attack;
-		m_defense = (int)(((float)petInfo.mindef * CONSTANT_a + (float)(petInfo.defense - petInfo.mindef) / CONSTANT_b) * (float)entry.defense) + m_petCfg.defense;
-		m_magicDefense = (int)(((float)petInfo.minmgd * CONSTANT_a + (float)(petInfo.magicDefense - petInfo.minmgd) / CONSTANT_b) * (float)entry.magicDefense) + m_petCfg.magicDefense;
+		m_HP = (int)((petInfo.minHP * CONSTANT_a + (petInfo.HP - petInfo.minHP) / CONSTANT_b) * entry.HP) + m_petCfg.HP;
+		m_attack = (int)((petInfo.minatk * CONSTANT_a + (petInfo.attack - petInfo.minatk) / CONSTANT_b) * entry.attack) + m_petCfg.attack;
+		m_defense = (int)((petInfo.mindef * CONSTANT_a + (petInfo.defense - petInfo.mindef) / CONSTANT_b) * entry.defense) + m_petCfg.defense;
+		m_magicDefense = (int)((petInfo.minmgd * CONSTANT_a + (petInfo.magicDefense - petInfo.minmgd) / CONSTANT_b) * entry.magicDefense) + m_petCfg.magicDefense;
 		m_fight += m_petCfg.score;
 		// Only the part above the configured base is weighted here; the base itself is already
 		// counted through score.
-		m_fight += (int)((float)(m_HP - m_petCfg.HP) * CONSTANT_hp);
-		m_fight += (int)((float)(m_attack - m_petCfg.attack) * CONSTANT_attack);
-		m_fight += (int)((float)(m_defense - m_petCfg.defense) * CONSTANT_def);
-		m_fight += (int)((float)(m_magicDefense - m_petCfg.magicDefense) * CONSTANT_mag);
+		m_fight += (int)((m_HP - m_petCfg.HP) * CONSTANT_hp);
+		m_fight += (int)((m_attack - m_petCfg.attack) * CONSTANT_attack);
+		m_fight += (int)((m_defense - m_petCfg.defense) * CONSTANT_def);
+		m_fight += (int)((m_magicDefense - m_petCfg.magicDefense) * CONSTANT_mag);
 		// Random skills are looked up in the pet skill table and inborn skills in the general
 		// skill table, so the two loops are not interchangeable.
 		for (int i = 0; i < petInfo.random_skills.Count; i++)

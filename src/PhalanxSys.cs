@@ -181,7 +181,7 @@ public class PhalanxSys : ISystem
     void OnLevelUpPhalanx(tortador.SCPackage msg, NetMsgCallBack onSend)
     {
         // Local data changes only on success. On an error code the callback is not invoked either.
-        if ((int)msg.head.errno == (int)tortador.ERROR_CODE.ERROR_OK)
+        if (msg.head.errno == (int)tortador.ERROR_CODE.ERROR_OK)
         {
             m_data.level = msg.body.phalanxLevelUpRsp.level;
             m_data.low_space = msg.body.phalanxLevelUpRsp.low_space;
@@ -241,7 +241,7 @@ public class PhalanxSys : ISystem
     //手动升级阵法位置后返回
     void OnLevelUpPhalanxPos(tortador.SCPackage msg, NetMsgCallBack onSend)
     {
-        if ((int)msg.head.errno == (int)tortador.ERROR_CODE.ERROR_OK)
+        if (msg.head.errno == (int)tortador.ERROR_CODE.ERROR_OK)
         {
             // space_id is 1-based, while spaces is a 0-based list.
             m_data.spaces[msg.body.phalanxSpaceUpRsp.space_id-1].level = msg.body.phalanxSpaceUpRsp.level;
@@ -373,7 +373,7 @@ public class PhalanxSys : ISystem
 
     void OnChangePhalanxCard(tortador.SCPackage msg, NetMsgCallBack onSend)
     {
-        if ((int)msg.head.errno == (int)tortador.ERROR_CODE.ERROR_OK)
+        if (msg.head.errno == (int)tortador.ERROR_CODE.ERROR_OK)
         {
             // The server reply is the full slot list, so it replaces local slots outright rather
             // than merging.
@@ -639,7 +639,7 @@ public class PhalanxSys : ISystem
                 continue;
             }
 
-            CCardSys.CCard tmpCard = CCardSys.Instance.GetEnableCardByID((int)tmpPhalanx.card.id);
+            CCardSys.CCard tmpCard = CCardSys.Instance.GetEnableCardByID(tmpPhalanx.card.id);
             if (tmpCard == null)
             {
                 continue;
@@ -705,7 +705,7 @@ public class PhalanxSys : ISystem
             // cards are not in the local card list.
             if (isSelf)
             {
-                tmpCard = CCardSys.Instance.GetEnableCardByID((int)tmpPhalanx.card.id);
+                tmpCard = CCardSys.Instance.GetEnableCardByID(tmpPhalanx.card.id);
             }
             else
             {

@@ -400,7 +400,7 @@ public class PhalanxUpgradeWindow : WindowRoot
 
         // Start and end values are captured before the response is applied, because applying it
         // changes m_curPosData.
-        float fromProgress = (float)m_curPosData.exp / (float)data.need_exp;
+        float fromProgress = m_curPosData.exp / (float)data.need_exp;
         int curExp = m_curPosData.exp;
 
         int fromLevel = m_curPosData.level;
@@ -420,7 +420,7 @@ public class PhalanxUpgradeWindow : WindowRoot
                 // This is read after the response is applied, so m_curPosData.level already holds
                 // the new level.
                 ResPhalanxSpace nextData = PhalanxSys.GetPhalanxPosConfig(m_curPosData.level);
-                toProgress = (float)psur.exp / (float)nextData.need_exp;
+                toProgress = psur.exp / (float)nextData.need_exp;
                 exp1 = data.need_exp - curExp + psur.exp;
                 exp2 = -1;
                 // The slider animation raises the combat event itself on a level-up, so the
@@ -429,7 +429,7 @@ public class PhalanxUpgradeWindow : WindowRoot
             }
             else
             {
-                toProgress = (float)psur.exp / (float)data.need_exp;
+                toProgress = psur.exp / (float)data.need_exp;
                 exp1 = psur.exp - curExp;
                 exp2 = -1;
             }
@@ -454,7 +454,7 @@ public class PhalanxUpgradeWindow : WindowRoot
 
         ResPhalanxSpace data = PhalanxSys.GetPhalanxPosConfig(m_curPosData.level);
 
-        float fromProgress = (float)m_curPosData.exp / (float)data.need_exp;
+        float fromProgress = m_curPosData.exp / (float)data.need_exp;
         int curExp = m_curPosData.exp;
 
         int fromLevel = m_curPosData.level;
@@ -480,13 +480,13 @@ public class PhalanxUpgradeWindow : WindowRoot
                     // The response has been applied by this point, so this config is for the new
                     // level.
                     ResPhalanxSpace nextData = PhalanxSys.GetPhalanxPosConfig(m_curPosData.level);
-                    toProgress = (float)msg.body.phalanxSpaceUpRsp.exp / (float)nextData.need_exp;
+                    toProgress = msg.body.phalanxSpaceUpRsp.exp / (float)nextData.need_exp;
                     exp1 = data.need_exp - curExp + msg.body.phalanxSpaceUpRsp.exp;
                     exp2 = -1;
                 }
                 else
                 {
-                    toProgress = (float)msg.body.phalanxSpaceUpRsp.exp / (float)data.need_exp;
+                    toProgress = msg.body.phalanxSpaceUpRsp.exp / (float)data.need_exp;
                     exp1 = msg.body.phalanxSpaceUpRsp.exp - curExp;
                     exp2 = -1;
                 }

@@ -99,7 +99,7 @@ public partial class PhalanxWindow : TopBarRoot
 	{
 		Transform trans = this.GetTrans("right");
 		int num = TortaDorWindowMgr.Instance.GetScreenWidth() / 2;
-		trans.transform.localPosition = new Vector3((float)num, trans.transform.localPosition.y, trans.transform.localPosition.z);
+		trans.transform.localPosition = new Vector3(num, trans.transform.localPosition.y, trans.transform.localPosition.z);
 	}
 	private void OnUpgradePhalanxPosSuc(EEventType eventId, object param1, object param2)
 	{
@@ -452,7 +452,7 @@ public partial class PhalanxWindow : TopBarRoot
 		// hidden below.
 		while (this.GetTrans("lineRoot").childCount < this.m_currentPhaTransLs.Count - 1)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.m_lineGB) as GameObject;
+			GameObject gameObject = UnityEngine.Object.Instantiate(this.m_lineGB);
 			gameObject.transform.parent = this.GetTrans("lineRoot");
 			gameObject.transform.localScale = Vector3.one;
 			NGUITools.SetLayer(gameObject, base.gameObject.layer);
@@ -539,7 +539,7 @@ public partial class PhalanxWindow : TopBarRoot
 			// shows 25 plus the suffix.
 			if (num >= 100000)
 			{
-				num = Convert.ToInt32((float)num * 0.0001f);
+				num = Convert.ToInt32(num * 0.0001f);
 				text = TortaDorString.LinkString(new object[]
 				{
 					text,
@@ -662,7 +662,7 @@ public partial class PhalanxWindow : TopBarRoot
 		BagItem itemByID = PackSys.CreateInstance().GetItemByID(phalanxConfig.costid);
 		if (itemByID.num >= 100000)
 		{
-			int num = Convert.ToInt32((float)itemByID.num * 0.0001f);
+			int num = Convert.ToInt32(itemByID.num * 0.0001f);
 			this.SetLabel(this.m_moneyNum, TortaDorString.LinkString(new object[]
 			{
 				num,
@@ -686,7 +686,7 @@ public partial class PhalanxWindow : TopBarRoot
 		UIWidget component4 = transform.GetComponent<UIWidget>();
 		// Centres the combat block on upgradeBtn1: half of the width difference, shifted by 35.
 		int num2 = num - component4.width >> 1;
-		Vector3 localPosition = new Vector3(transform.transform.localPosition.x - (float)num2 + 35f, trans.transform.localPosition.y, trans.transform.localPosition.z);
+		Vector3 localPosition = new Vector3(transform.transform.localPosition.x - num2 + 35f, trans.transform.localPosition.y, trans.transform.localPosition.z);
 		trans.transform.localPosition = localPosition;
 	}
 	private void RefreshAllCardRX()

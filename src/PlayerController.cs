@@ -304,7 +304,7 @@ public class PlayerController : PlayerControllerBase
 
         // For the self team, suit, equipment, title and formation buffs are built from the data
         // returned by PVPSys.GetEnemyInfo.
-        if ((int)m_PVPTeamID == (int)PVPTeam.self)
+        if (m_PVPTeamID == (int)PVPTeam.self)
         {
             PVPSys.EnemyInfo locEnemyInfo = GameRoot.GetGameSystem<PVPSys>().GetEnemyInfo();
             ResEquipSuitBuff locPlayerSuitBuff = EquipSys.Instance.GetElsePlayerEquipSuitBuffItem(locEnemyInfo.data);

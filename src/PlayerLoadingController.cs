@@ -141,8 +141,8 @@ public class PlayerLoadingController : CreatureLoadingController
         // Hurt level is the country job times 100, so job 3 gives 300.
         rtpvpPlayer.m_hurtLevel = m_playerData.m_countryJob*100;
         m_crtPlayer = rtpvpPlayer;
-        m_crtPlayer.m_sex = CClothesSys.Instance.GetSexByAvatar((int)(m_playerData.Avatar));
-        m_crtPlayer.m_profession = CClothesSys.Instance.GetProfessionByAvatar((int)(m_playerData.Avatar));
+        m_crtPlayer.m_sex = CClothesSys.Instance.GetSexByAvatar(m_playerData.Avatar);
+        m_crtPlayer.m_profession = CClothesSys.Instance.GetProfessionByAvatar(m_playerData.Avatar);
         if (isReuse)
         {
             rtpvpPlayer.UpdateData(oldPvpPlayerData);

@@ -616,7 +616,7 @@ public class PlayerMonsterAIController : FightLogic
         this.m_offsetPoint = new Vector3(zero.x, 0f, zero.y);
         this.m_currentMoveBeginTime = GameRoot.m_gameTime;
         // Integer Range(2, 4) gives a 2 or 3 second move segment before the next re-pick.
-        this.m_currentMoveDuration = (float)UnityEngine.Random.Range(2, 4);
+        this.m_currentMoveDuration = UnityEngine.Random.Range(2, 4);
         this.SetQuaterniton(this.m_currentTrans.position, this.m_targetTrans.position + this.m_offsetPoint);
     }
 
@@ -925,7 +925,7 @@ public class PlayerMonsterAIController : FightLogic
         this.m_startTime = GameRoot.m_gameTime;
         // Random.Range(int, int) excludes the upper bound, so Range(0, 1) always yields 0 and the
         // delay is always zero.
-        this.m_delay = (float)UnityEngine.Random.Range(0, 1);
+        this.m_delay = UnityEngine.Random.Range(0, 1);
         int num2;
         // Picks slots 0..3 until it lands on an available skill or slot 3, the normal attack. Slot
         // 3 always ends the loop, so it terminates even if every skill is on cooldown.

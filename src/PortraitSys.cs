@@ -312,15 +312,15 @@ public class PortraitSys : ISystem
                 if (rspBody.changeCodeRsp.items[i].num >= 0)
                 {
                     item = (zenrelin.ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResItemsList>(rspBody.changeCodeRsp.items[i].id);
-                    if (item.type == (int)EnumItemType.EIT_Title)
+                    if (item.type == EnumItemType.EIT_Title)
                         break;
                 }
             }
             // The item is checked again after the loop, because it may still hold the last
             // non-title item looked up.
-            if(item!=null&&item.type==(int)EnumItemType.EIT_Title)
+            if(item!=null&&item.type== EnumItemType.EIT_Title)
             {
-                HandlePriceBagWindow.InitData((zenrelin.ResItem)item);
+                HandlePriceBagWindow.InitData(item);
                 TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.pricebag_ui_window, true, 0, "");
                 return;
             }

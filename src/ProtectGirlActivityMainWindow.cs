@@ -207,7 +207,7 @@ public class ProtectGirlActivityMainWindow : TopBarRoot
                 // text.
                 string _name = labelName.GetComponent<UILabel>().text;
                 SetLabel(labelName, "[d1ddec]" + _name);
-                if (GameRoot.GetGameSystem<CMoneyActivitySys>().CheckTypeInCD((ActivityType)(i + ActivityType.Activity_ProectGirlOne)))
+                if (GameRoot.GetGameSystem<CMoneyActivitySys>().CheckTypeInCD(i + ActivityType.Activity_ProectGirlOne))
                 {
                     SetActive(GetTrans("txt_cd_time" + (i + 1)), true);
                     m_InshowCDTimeList[i] = true;

@@ -1024,7 +1024,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                             {
                                 // Buys only the shortfall, the needed count minus the owned count,
                                 // for each cost entry.
-                                int num = PackSys.CreateInstance().GetItemByID((int)config.ID).num;
+                                int num = PackSys.CreateInstance().GetItemByID(config.ID).num;
                                 if (ri.equip[i].num - num <= 0)
                                 {
                                     continue;
@@ -1081,7 +1081,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 ResItem config = EquipSys.GetEquipConfig(cfgId);
                 if (needNum != 0 && config != null)
                 {
-                    hasItemNum = PackSys.CreateInstance().GetItemByID((int)config.ID).num;
+                    hasItemNum = PackSys.CreateInstance().GetItemByID(config.ID).num;
                     if (hasItemNum < needNum)
                     {
                         totalPrice += price * (needNum - hasItemNum);
@@ -1111,7 +1111,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 ResItem config = EquipSys.GetEquipConfig(cfgId);
                 if (needNum != 0 && config != null)
                 {
-                    hasItemNum = PackSys.CreateInstance().GetItemByID((int)config.ID).num;
+                    hasItemNum = PackSys.CreateInstance().GetItemByID(config.ID).num;
                     if (hasItemNum < needNum)
                     {
                         return new KeyValuePair<string, string>(cfgId.ToString(), (needNum - hasItemNum).ToString());
@@ -3026,7 +3026,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         Transform nameTrans = GetTrans(itemTrans, "name");
         LoadIcon(iconTrans, m_jinjieResItem.icon);
         SetQulity(frameTrans, m_jinjieResItem.quality);
-        int nowNum = PackSys.CreateInstance().GetItemByID((int)m_nowLevelupConfig.cost[0].id).num;
+        int nowNum = PackSys.CreateInstance().GetItemByID(m_nowLevelupConfig.cost[0].id).num;
         SetLabel(numTrans, GetNumStr(nowNum, m_nowLevelupConfig.cost[0].num));
         string name = WindowRoot.GetqulityColor(m_jinjieResItem.quality) + m_jinjieResItem.name;
         SetLabel(nameTrans, name);
@@ -3047,7 +3047,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             SetActive(labelWarnTrans, false);
         }
         Transform numNodeTrans = GetTrans(coinTrans, "num");
-        nowNum = PackSys.CreateInstance().GetItemByID((int)ec.cost[1].id).num;
+        nowNum = PackSys.CreateInstance().GetItemByID(ec.cost[1].id).num;
         // The coin count turns red unless the player owns strictly more than the cost.
         string colorStr = (nowNum > ec.cost[1].num == true) ? "" : "[f51414]";
         SetLabel(numNodeTrans, TortaDorString.LinkString(colorStr, ec.cost[1].num));
@@ -3734,7 +3734,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         }
         else
         {
-            hasNum = PackSys.CreateInstance().GetItemByID((int)ec.ID).num;
+            hasNum = PackSys.CreateInstance().GetItemByID(ec.ID).num;
         }
         if (hasNum >= needNum)
         {
@@ -3909,7 +3909,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         Transform nameTrans = GetTrans(itemTrans, "name");
         LoadIcon(iconTrans, ri.icon);
         SetQulity(frameTrans, ri.quality);
-        int nowNum = PackSys.CreateInstance().GetItemByID((int)rq.cost[0].id).num;
+        int nowNum = PackSys.CreateInstance().GetItemByID(rq.cost[0].id).num;
         SetLabel(numTrans, GetNumStr(nowNum, rq.cost[0].num));
         string name = WindowRoot.GetqulityColor(ri.quality) + ri.name;
         SetLabel(nameTrans, name);

@@ -11,7 +11,7 @@ using System;
 /// </summary>
 public class RTBusinessCarMgr : RTBaseObjectMgr
 {
-	protected	TortaDorDictionary<int, RTBusinessCarData>	m_carObjDataMap	= new TortaDorDictionary<int, RTBusinessCarData>( ( Action<int, RTBusinessCarData> )null, ( Action<int, RTBusinessCarData> )null );
+	protected	TortaDorDictionary<int, RTBusinessCarData>	m_carObjDataMap	= new TortaDorDictionary<int, RTBusinessCarData>(null, null);
 	private		float									createTime		= float.MaxValue;
 	private		List<RTBusinessCarData>					m_createList	= new List<RTBusinessCarData>();
 
@@ -383,9 +383,9 @@ public class RTBusinessCarMgr : RTBaseObjectMgr
 			RTBusinessCarData	data = m_createList[ count - 1 ];
 			m_createList.RemoveAt( count - 1 );
 
-			CPreloadSys.Instance.AddRTPVPLoadItem ( ( RTObjectData )data, () =>
+			CPreloadSys.Instance.AddRTPVPLoadItem (data, () =>
 			{
-				CreateObject ( ( RTObjectData )data );
+				CreateObject (data);
 			});
 		}
 	}
@@ -464,7 +464,7 @@ public class RTBusinessCarMgr : RTBaseObjectMgr
 			}
 
 			// All renderers start disabled.
-			SkinnedMeshRenderer[]	objs = game_obj.GetComponentsInChildren<SkinnedMeshRenderer>( true ) as SkinnedMeshRenderer[];
+			SkinnedMeshRenderer[]	objs = game_obj.GetComponentsInChildren<SkinnedMeshRenderer>( true );
 			foreach ( SkinnedMeshRenderer ob in objs )
 			{
 				ob.enabled = false;

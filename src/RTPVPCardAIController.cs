@@ -59,11 +59,11 @@ public class RTPVPCardAIController : CardAIController
             return;
         }
 
-        if ((GetDistance(m_currentTrans.position, m_castTarget.transform.position, m_castTargetScale)) > (float)(m_castDistance))
+        if ((GetDistance(m_currentTrans.position, m_castTarget.transform.position, m_castTargetScale)) > m_castDistance)
         {
             ChangeAIState(AI_State.AS_MoveToPosition);
         }
-        else if ((GetDistance(m_currentTrans.position, m_castTarget.transform.position, m_castTargetScale)) <= (float)(m_castDistance))
+        else if ((GetDistance(m_currentTrans.position, m_castTarget.transform.position, m_castTargetScale)) <= m_castDistance)
         {
             ChangeAIState(AI_State.AS_AttackHero);
         }

@@ -258,7 +258,7 @@ public class RankSys : ISystem
 
         public RankData(SCRankShowInfoRsp data)
         {
-            m_type = (RankEnum)data.rank_type;
+            m_type = data.rank_type;
             if (data.rank_page == 1)
             { 
                 m_data = data;

@@ -168,7 +168,7 @@ public class RealTimePVPSys : ISystem
             m_isInWar = true;
             // Restarting the heartbeat clock here means the first heartbeat goes out
             // PVP_HEARTBEAT_TIME after connecting, not at once.
-            m_lastSendTime = (long)TimerSys.Instance.GetCurrentDateTime();
+            m_lastSendTime = TimerSys.Instance.GetCurrentDateTime();
 
             connectCallBack(isConnected);
         });
@@ -677,11 +677,11 @@ public class RealTimePVPSys : ISystem
                 CountryWarSys.Instance.CountryWarStart = false;
                 CountryWarSys.Instance.WarEndProcess();
             }
-            m_lastSendTime = (long)TimerSys.Instance.GetCurrentDateTime();
+            m_lastSendTime = TimerSys.Instance.GetCurrentDateTime();
             m_isSendHeartBeatIng = false;
         }, (msg) =>
         {
-            m_lastSendTime = (long)TimerSys.Instance.GetCurrentDateTime();
+            m_lastSendTime = TimerSys.Instance.GetCurrentDateTime();
             m_isSendHeartBeatIng = false;
         }, 
                        null, false, false, new CNetSendOption(3000, true, 10000));

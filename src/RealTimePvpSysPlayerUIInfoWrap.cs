@@ -23,7 +23,7 @@ public class RealTimePvpSysPlayerUIInfoWrap
         // checks accept.
         if (count == 1 && LuaScriptMgr.CheckTypes(L, types0, 1))
         {
-            tortador.ChanllengeObjectScore arg0 = (tortador.ChanllengeObjectScore)LuaScriptMgr.GetNetObject<tortador.ChanllengeObjectScore>(L, 1);
+            tortador.ChanllengeObjectScore arg0 = LuaScriptMgr.GetNetObject<tortador.ChanllengeObjectScore>(L, 1);
             RealTimePvpSysPlayerUIInfo obj = new RealTimePvpSysPlayerUIInfo(arg0);
             LuaScriptMgr.PushObject(L, obj);
             // The return value tells Lua how many results were pushed: here one, the new object.
@@ -31,7 +31,7 @@ public class RealTimePvpSysPlayerUIInfoWrap
         }
         else if (count == 1 && LuaScriptMgr.CheckTypes(L, types1, 1))
         {
-            tortador.ChanllengeObject arg0 = (tortador.ChanllengeObject)LuaScriptMgr.GetNetObject<tortador.ChanllengeObject>(L, 1);
+            tortador.ChanllengeObject arg0 = LuaScriptMgr.GetNetObject<tortador.ChanllengeObject>(L, 1);
             RealTimePvpSysPlayerUIInfo obj = new RealTimePvpSysPlayerUIInfo(arg0);
             LuaScriptMgr.PushObject(L, obj);
             return 1;

@@ -39,7 +39,7 @@ public class RoundAreaRandomFx : MonoBehaviour
     // false when init_num is 0.
     for (int i = 0; i < init_num; i++)
     {
-      GameObject obj = (GameObject)GameObject.Instantiate(FxObject);
+      GameObject obj = GameObject.Instantiate(FxObject);
       if (obj == null)
       {
         m_available = false;
@@ -87,7 +87,7 @@ public class RoundAreaRandomFx : MonoBehaviour
       // spawns, one each second.
       if (m_showTime - 1 - delay > m_dropNum * Interval && (m_showTime - 1 - delay) <= time)
       {
-        GameObject fx = (GameObject)GameObject.Instantiate(FxObject);
+        GameObject fx = GameObject.Instantiate(FxObject);
         float dis = UnityEngine.Random.Range(0f, radius);
         // The angles for x and z are drawn separately, so points do not lie on one circle of
         // radius dis.

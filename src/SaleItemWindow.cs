@@ -36,7 +36,7 @@ public class SaleItemWindow : WindowRoot
 	}
 	public static void InitWithId(int id)
 	{
-		m_item = (zenrelin.ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>((object)(id));
+		m_item = (zenrelin.ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(id);
 	}
 	public void InitWindowDetail()
 	{

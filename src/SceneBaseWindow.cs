@@ -239,7 +239,7 @@ public class SceneBaseWindow : TopBarRoot
             // The name label camera is a copy of the main camera with input, audio and overlay
             // parts disabled so it does not duplicate them. It clears depth only and draws one
             // depth above, so labels render over the scene.
-            GameObject gameObject = UnityEngine.Object.Instantiate(Camera.main.gameObject, Camera.main.transform.position, Camera.main.transform.rotation) as UnityEngine.GameObject;
+            GameObject gameObject = UnityEngine.Object.Instantiate(Camera.main.gameObject, Camera.main.transform.position, Camera.main.transform.rotation);
             if (gameObject == null)
                 return;
             UICamera uiCamera = gameObject.GetComponent<UICamera>();
@@ -697,7 +697,7 @@ public class SceneBaseWindow : TopBarRoot
                         null,
                         (SCPackage msg) =>
                         {
-                            if ((int)msg.head.errno == 0)
+                            if (msg.head.errno == 0)
                             {
                                 LotterySys.Instance.InitData(msg.body.drawInfo);
                                 LotterySys.Instance.InitSoulBoxData(msg.body.casketInfo);
@@ -733,7 +733,7 @@ public class SceneBaseWindow : TopBarRoot
                         body,
                         (SCPackage msg) =>
                         {
-                            if ((int)msg.head.errno == 0)
+                            if (msg.head.errno == 0)
                             {
                                 StoreSys.Instance.InitData(enumStoreType, msg.body.ShopPayUpdateRsp.shop);
                                 TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.store_ui_window, true, (int)enumStoreType);
@@ -837,7 +837,7 @@ public class SceneBaseWindow : TopBarRoot
 			// from its table data.
 			if(so.MountNow && so.MountSo != null)
 			{
-				so_trans = so.MountSo.transform as Transform;
+				so_trans = so.MountSo.transform;
 				if(so.MountSo.m_data.m_tableData != null)
 					headOffsetY = so.MountSo.m_data.m_tableData.headOffsetY;
 			}
@@ -1373,7 +1373,7 @@ public class SceneBaseWindow : TopBarRoot
 			var headOffsetY = 0;
 			if(so.m_so.MountNow && so.m_so.MountSo != null)
 			{
-				trans = so.m_so.MountSo.transform as Transform;
+				trans = so.m_so.MountSo.transform;
 				if(so.m_so.MountSo.m_data.m_tableData != null)
 					headOffsetY = so.m_so.MountSo.m_data.m_tableData.headOffsetY;
 			}

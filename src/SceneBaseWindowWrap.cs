@@ -305,7 +305,7 @@ public class SceneBaseWindowWrap
         }
 
         SceneBaseWindow obj = (SceneBaseWindow)o;
-        obj.m_luaCallBackMgr = (CLuaCallBackMgr)LuaScriptMgr.GetNetObject<CLuaCallBackMgr>(L, 3);
+        obj.m_luaCallBackMgr = LuaScriptMgr.GetNetObject<CLuaCallBackMgr>(L, 3);
         return 0;
     }
 

@@ -69,7 +69,7 @@ public class SceneCountrySelf : SceneSelf
         {
             EventSys.Instance.AddEventNow(EEventType.CGG_CHECK_NAV_SUCCESSFUL, true);
         }
-        else if (distance > (float)ConstantsData_501609 && MountSys.Instance.SelfEquipMount && !MountSys.Instance.m_selfOnMount)
+        else if (distance > ConstantsData_501609 && MountSys.Instance.SelfEquipMount && !MountSys.Instance.m_selfOnMount)
         {
             MountSys.Instance.PrepareMountAndCB(() =>
             {

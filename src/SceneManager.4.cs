@@ -903,7 +903,7 @@ public partial class SceneManager : ISystem
                 id.rid = data.m_ID;
                 // Entries that are not ScenePlayerData are looked up as monsters.
                 id.type = (data is ScenePlayerData) ?
-                    (SceneObjectIDType)(data as ScenePlayerData).m_ObjectIdType : SceneObjectIDType.Monster;
+                    (data as ScenePlayerData).m_ObjectIdType : SceneObjectIDType.Monster;
                 SceneObject so = m_sceneObjectMgrArray[(int)SceneObjectType.Player].GetSceneObject(id);
 
                 if (!NullUtil.IsNull(so))

@@ -146,11 +146,11 @@ public partial class SceneManager : ISystem
 				SceneObject so = null;
 				if (beSelfCountry)
 				{
-					so = sceneCollectionManager.CreateCollectionObject((int)collectionInfo.ID, sceneCollectionRoot);
+					so = sceneCollectionManager.CreateCollectionObject(collectionInfo.ID, sceneCollectionRoot);
 				}
 				else
 				{
-					so = sceneCollectionManager.CreateCollectionShowObject((int)collectionInfo.ID, sceneCollectionRoot);
+					so = sceneCollectionManager.CreateCollectionShowObject(collectionInfo.ID, sceneCollectionRoot);
 				}
 				// The event fires with the created object, which may be null if the manager
 				// returned nothing.
@@ -569,7 +569,7 @@ public partial class SceneManager : ISystem
 			ResNPC hongBaoInfo = item.Value as ResNPC;
 			if (hongBaoInfo.openSystem == (int)type)
 			{
-				return (int)hongBaoInfo.ID;
+				return hongBaoInfo.ID;
 			}
 		}
 

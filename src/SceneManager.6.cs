@@ -696,7 +696,7 @@ public partial class SceneManager : ISystem {
 		}
 		else if (m_lastSceneType == SceneType.CountryEnemyWangCheng)
 		{
-			int mapID = (int)CCountryBorderPVPSys.Instance.CountryMapID;
+			int mapID = CCountryBorderPVPSys.Instance.CountryMapID;
 			// A zero enemy map ID means there is no enemy camp to go to, so the player returns to
 			// the main city.
 			if (mapID == 0)

@@ -55,7 +55,7 @@ public class SceneNPCManager : SceneObjectManager
             // 明确世界boss出生位置
             worldPos = SceneManager.Instance.m_worldBossNPCPoint;
             sid.type = SceneObjectIDType.WorldBossFirst;
-			sex = (int)firstMan.m_sex;
+			sex = firstMan.m_sex;
         }
         else
         {

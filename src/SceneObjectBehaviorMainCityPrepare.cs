@@ -56,7 +56,7 @@ public class SceneObjectBehaviorMainCityPrepare : SceneObjectBehavior
                     data = UITempDataPool.GetData(EnumUITempData.ETD_CollectionData) as TaskCollectionWindow.CollectShowData;
                     if (data != null)
                     {
-                        this.m_animaTime = ((float) data.collectTime) * 0.001f;
+                        this.m_animaTime = data.collectTime * 0.001f;
                     }
                     else
                     {

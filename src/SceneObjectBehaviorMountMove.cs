@@ -168,7 +168,7 @@ public class SceneObjectBehaviorMountMove : SceneObjectBehavior
             }
             else
             {
-                this.m_curTrans.position += (Vector3)((from * this.m_mount.m_data.m_moveSpeed) * Time.deltaTime);
+                this.m_curTrans.position += (from * this.m_mount.m_data.m_moveSpeed) * Time.deltaTime;
             }
             // A mount that moved less than 0.01 since the last sample also drops its waypoint, so
             // a blocked remote mount does not stall forever.

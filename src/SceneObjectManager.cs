@@ -330,7 +330,7 @@ public class SceneObjectManager
     {
         if (m_objects.ContainsKey(id))
         {
-            return (SceneObject) m_objects[id];
+            return m_objects[id];
         }
 
         return null;

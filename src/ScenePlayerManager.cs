@@ -101,7 +101,7 @@ public class ScenePlayerManager : SceneObjectManager
 				            // This divides m_winLev, not m_wingUse as in the other branches. For
 				            // example, m_winLev 45 with m_wingUse 20 stores level 20 and advance
 				            // 4.
-				            objSp.m_data.m_winAdv = (int) data.m_winLev/10;
+				            objSp.m_data.m_winAdv = data.m_winLev / 10;
 				        }
 
 				        objSp.m_data.m_wingHide = data.m_wingHide;
@@ -276,7 +276,7 @@ public class ScenePlayerManager : SceneObjectManager
             else
             {
                 animatorCtrl.m_wingLev = data.m_wingUse;
-                animatorCtrl.m_wingAdv = (int)animatorCtrl.m_wingLev / 10;
+                animatorCtrl.m_wingAdv = animatorCtrl.m_wingLev / 10;
             }
             animatorCtrl.m_wingHide = data.m_wingHide;
             animatorCtrl.m_clothesHoleLevel = data.m_clothesHoleLevel;
@@ -441,7 +441,7 @@ public class ScenePlayerManager : SceneObjectManager
                     else
                     {
                         animatorCtrl.m_wingLev = playerData.m_wingUse;
-				        animatorCtrl.m_wingAdv = (int)animatorCtrl.m_wingLev/10;
+				        animatorCtrl.m_wingAdv = animatorCtrl.m_wingLev / 10;
                     }
 				    animatorCtrl.m_wingHide = playerData.m_wingHide;
 				    animatorCtrl.RefreshWing();                    

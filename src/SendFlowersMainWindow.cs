@@ -338,7 +338,7 @@ public class SendFlowersMainWindow : WindowRoot
 			Vector3 val2 = Vector3.zero;
 			if (m_curItemRowNum == 2)
 			{
-				if (num > (float)m_scrollViewMoveHeight)
+				if (num > m_scrollViewMoveHeight)
 				{
 					val2.y += m_infoScrollViewScale2.y;
 					val -= val2;
@@ -347,7 +347,7 @@ public class SendFlowersMainWindow : WindowRoot
 			}
 			else
 			{
-				if (num > (float)m_scrollViewMoveHeight)
+				if (num > m_scrollViewMoveHeight)
 				{
 					val2.y += m_infoScrollViewScale1.y;
 					val -= val2;
@@ -363,9 +363,9 @@ public class SendFlowersMainWindow : WindowRoot
 		Vector3 dragCameraStartPos = m_dragCameraStartPos;
 		// Moves the camera down by the overflow beyond 150, plus 24. For example, a total of 200
 		// shifts it 74 below its start.
-		if (m_totalScrollViewHeight > (float)m_scrollViewMoveHeight)
+		if (m_totalScrollViewHeight > m_scrollViewMoveHeight)
 		{
-			dragCameraStartPos.y = m_dragCameraStartPos.y - (m_totalScrollViewHeight - (float)m_scrollViewMoveHeight);
+			dragCameraStartPos.y = m_dragCameraStartPos.y - (m_totalScrollViewHeight - m_scrollViewMoveHeight);
 			m_draggableCamera.transform.localPosition = dragCameraStartPos + new Vector3(0f, 24f, 0f);
 		}
 	}
@@ -472,13 +472,13 @@ public class SendFlowersMainWindow : WindowRoot
 		}
 		else
 		{
-			GameObject val2 = (GameObject)Object.Instantiate(m_flowerContent_item1);
+			GameObject val2 = Object.Instantiate(m_flowerContent_item1);
 			val2.name = "flower_content_item_x" + idx;
 			val = val2.transform;
 		}
 		// A throwaway copy is used to measure how many lines the text wraps to, so the pooled
 		// item's label is not disturbed while measuring.
-		GameObject val3 = (GameObject)Object.Instantiate(m_flowerContent_item1);
+		GameObject val3 = Object.Instantiate(m_flowerContent_item1);
 		int num7 = computeMsgLabelNum(val3.transform, txt);
 		Object.Destroy(val3);
 		m_curItemRowNum = num7;
@@ -494,7 +494,7 @@ public class SendFlowersMainWindow : WindowRoot
 			}
 			else
 			{
-				GameObject val4 = (GameObject)Object.Instantiate(m_flowerContent_item2);
+				GameObject val4 = Object.Instantiate(m_flowerContent_item2);
 				val4.name = "flower_content_item_x" + idx;
 				val = val4.transform;
 			}

@@ -109,7 +109,7 @@ public class SendFlowersRecordWindow : WindowRoot
             tempDesc = TextData.GetText(3708);
         }
        //头像 
-        SetSprite(GetTrans(trans, "ico_head"), GetHeadByAvatar((int)m_dataList[index].avatar));
+        SetSprite(GetTrans(trans, "ico_head"), GetHeadByAvatar(m_dataList[index].avatar));
         //发送者信息
         long date = GameRoot.GetGameSystem<TimerSys>().GetCurrentDateTimeLong();
         // The current time is narrowed to int before the elapsed time is worked out.

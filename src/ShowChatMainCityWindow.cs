@@ -417,7 +417,7 @@ public class ShowChatMainCityWindow : SmallChatWindowRoot
         DateTime dt = TimerSys.Instance.GetCurrentDate();
         // Seconds since local midnight, compared with the two configured guotan windows; outside
         // both windows the time stays 0 and the label is hidden.
-        float CurseSeconds = (float)((float)dt.Hour * 3600 + (float)dt.Minute * 60 + (float)dt.Second);
+        float CurseSeconds = (float)((float)dt.Hour * 3600 + (float)dt.Minute * 60 + dt.Second);
         int time = 0;
         if (ConstantsData.GetValue(501202) < CurseSeconds && CurseSeconds < ConstantsData.GetValue(501203))
         {

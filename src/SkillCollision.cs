@@ -111,7 +111,7 @@ public class SkillCollision : MonoBehaviour
         //属于普通玩家碰到炮塔
         if ((c is CKingStatueCreature) && (m_creature is CPlayer))
         {
-            if ((int)m_creature.m_creatureData.m_level < ConstantsData_501521)
+            if (m_creature.m_creatureData.m_level < ConstantsData_501521)
             {
                 return true;
             }
@@ -160,7 +160,7 @@ public class SkillCollision : MonoBehaviour
                 {
                     if (m_creature is RTAreaBoss)
                     {
-                        if ((int)data.Level < ConstantsData_501733)
+                        if (data.Level < ConstantsData_501733)
                         {
                             return true;
                         }

@@ -448,7 +448,7 @@ public class StoreSys : ISystem
                 {
                     if (msg.head.errno == 0 && msg.body != null && msg.body.ShopPayUpdateRsp != null)
                     {
-                        Instance.InitData((EnumStoreType)enumStoreType, msg.body.ShopPayUpdateRsp.shop);
+                        Instance.InitData(enumStoreType, msg.body.ShopPayUpdateRsp.shop);
                         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.store_ui_window, true, (int)enumStoreType, "");
                     }
                 }, null, true, false, true);

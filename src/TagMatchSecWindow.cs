@@ -307,7 +307,7 @@ public class TagMatchSecWindow : TopBarRoot
         {
             // Dots are centred around the last one: with three dots dX is -1, -0.5, 0, giving x of
             // -55, -35, -15.
-            float dX = (float)(i - (m_redPointsLs.Count - 1)) * 1.0f / 2.0f;
+            float dX = (i - (m_redPointsLs.Count - 1)) * 1.0f / 2.0f;
             m_redPointsLs[i].localPosition = new Vector3(dX * 40 - 15, -10.6f, 0f);
 
             UISprite uiSprite = m_redPointsLs[i].GetComponent<UISprite>();

@@ -356,7 +356,7 @@ public class TargetSelectSys : ISystem
                 }
                 else
                 {
-                    hpPercent = (int)((double)rtObj.m_monsterData.m_currentHP / rtObj.m_monsterData.m_maxHP * 100);
+                    hpPercent = (int)(rtObj.m_monsterData.m_currentHP / rtObj.m_monsterData.m_maxHP * 100);
                 }
 
                 if (hpPercent < minHPPercent)

@@ -529,7 +529,7 @@ public class TaskNPCSys : ISystem
                         rewardNum = rewardEntry.item[0].num;
                         if (resTaskItem.reward != null && resTaskItem.reward.Count > 0)
                         {
-                            rewardNum = (int)((float)rewardNum * (float)resTaskItem.reward[0]);
+                            rewardNum = (int)(rewardNum * (float)resTaskItem.reward[0]);
                         }
                     }
                 }
@@ -555,7 +555,7 @@ public class TaskNPCSys : ISystem
                     if (rewardNum >= 100000)
                     {
                         reward = TortaDorString.LinkString("[4be432]", resItem.name, ":",
-                        (float)rewardNum * 0.0001f, TextData.GetText(400140));
+                        rewardNum * 0.0001f, TextData.GetText(400140));
                     }
                     else
                     {
@@ -1281,7 +1281,7 @@ public class TaskNPCSys : ISystem
     /// <param name="finishedTask">前置任务配置项</param>
     private void GiveRewardAfterTalk(zenrelin.Task finishedTask)
     {
-        CPlotSys.Instance.InitNPCTalkPlot((int)finishedTask.param_2);
+        CPlotSys.Instance.InitNPCTalkPlot(finishedTask.param_2);
     }
 
     private void HandleOpenFunction(EnumFunctionID sysID)

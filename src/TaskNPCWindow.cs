@@ -454,7 +454,7 @@ public class TaskNPCWindow : WindowRoot
         PlayRewardSectionScaleAnima(false);
 
         //防掉线优化
-        if(msg != null && msg.head != null && (int)msg.head.errno == (int)ERROR_CODE.ERROR_SUCCESS)
+        if(msg != null && msg.head != null && msg.head.errno == (int)ERROR_CODE.ERROR_SUCCESS)
         {
             TaskNPCSys.Instance.WaitDequeue();
             TaskSys.Instance.ReceiveAward(commitId);
@@ -523,7 +523,7 @@ public class TaskNPCWindow : WindowRoot
     private static void HandleSilentlyCommitSuccess(SCPackage msg, int commitId)
     {
         // Unlike HandleCommitSuccess, msg and its head are used without a null check.
-        if ((int)msg.head.errno == (int)ERROR_CODE.ERROR_SUCCESS) {
+        if (msg.head.errno == (int)ERROR_CODE.ERROR_SUCCESS) {
             TaskNPCSys.Instance.WaitDequeue();
             TaskSys.Instance.ReceiveAward(commitId);
         }
@@ -1168,7 +1168,7 @@ public class TaskNPCWindow : WindowRoot
         model.transform.parent = m_modelTrans;
         // A talk0 of 0 means scale 1. Otherwise it is a ratio through VALUE_RATIO. talk1 and talk2
         // are stored in thousandths, so 1500 becomes 1.5.
-        model.transform.localScale = Vector3.one * (rm.talk0 == 0 ? 1.0f : (float)rm.talk0 * Constants.VALUE_RATIO);
+        model.transform.localScale = Vector3.one * (rm.talk0 == 0 ? 1.0f : rm.talk0 * Constants.VALUE_RATIO);
         model.transform.localEulerAngles = new Vector3(0, (float)rm.talk2 / 1000, 0);
         model.transform.localPosition = new Vector3(0, (float)rm.talk1 / 1000, 0);
         if((int)EMonsterIDType.ED_WOLF == monsterID)

@@ -25,7 +25,7 @@ public class TaskRTMonsterSys : ISystem
 	{
 		get
 		{
-			if ((Object)_taskCollectionWinodw == (Object)null)
+			if (_taskCollectionWinodw == null)
 			{
 				_taskCollectionWinodw = (TaskCollectionWindow)TortaDorWindowMgr.Instance.GetWindowRoot(TortaDorWindowEnum.task_collection_ui_window, "");
 			}
@@ -89,7 +89,7 @@ public class TaskRTMonsterSys : ISystem
 		// most once.
 		TaskCollectionWindow.m_collectSuccessCb = null;
 		SoundManager.instance.StopPlaySounds(EnumUISounds.ES_Collect_During);
-		if (isSuc && !((Object)m_targetMonster == (Object)null))
+		if (isSuc && !(m_targetMonster == null))
 		{
 			if (m_targetMonster.m_rtType == RTObjectMainMgr.RTObjectType.GiftBox)
 			{

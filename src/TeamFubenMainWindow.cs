@@ -133,7 +133,7 @@ public class TeamFubenMainWindow : TopBarRoot
         int startIDIndexByType = CTeamFuBenSys.Instance.GetStartIDIndexByType(fightType);
         for (int i = 1; i <= 4; i++)
         {
-            Activity entry = (Activity) gameSystem.GetEntry<ResActivityList>((object) (i + startIDIndexByType));
+            Activity entry = (Activity) gameSystem.GetEntry<ResActivityList>(i + startIDIndexByType);
             // A tier with no activity entry hides both its normal button and its locked button.
             if (entry == null)
             {
@@ -171,7 +171,7 @@ public class TeamFubenMainWindow : TopBarRoot
         // limit. For example, a limit of 5 with 2 used shows "3/5".
         base.SetLabel(base.GetTrans("time"), TextData.GetText(0x1415) + (ConstantsData.GetValue(0x3d092) - times) + "/" + ConstantsData.GetValue(0x3d092));
         ResourceSys gameSystem = GameRoot.GetGameSystem<ResourceSys>();
-        Activity entry = (Activity) gameSystem.GetEntry<ResActivityList>((object) CTeamFuBenSys.Instance.GetSelectActivityID());
+        Activity entry = (Activity) gameSystem.GetEntry<ResActivityList>(CTeamFuBenSys.Instance.GetSelectActivityID());
         if (entry == null)
         {
             this.InitWindow(false, 0);
@@ -182,7 +182,7 @@ public class TeamFubenMainWindow : TopBarRoot
         {
             if (i < entry.item.Count)
             {
-                this.InitItem(base.GetTrans("item" + (i + 1)), (ResItem) gameSystem.GetEntry<ResItemsList>((object) entry.item[i].id));
+                this.InitItem(base.GetTrans("item" + (i + 1)), (ResItem) gameSystem.GetEntry<ResItemsList>(entry.item[i].id));
             }
             else
             {
@@ -193,7 +193,7 @@ public class TeamFubenMainWindow : TopBarRoot
         // The level range ends one below the next activity's levellimit. For example, limits of 30
         // and 40 show "Lv.30 - Lv.39". The last tier instead shows only its lower bound with a
         // suffix text.
-        Activity activity2 = (Activity) gameSystem.GetEntry<ResActivityList>((object) (CTeamFuBenSys.Instance.GetSelectActivityID() + 1));
+        Activity activity2 = (Activity) gameSystem.GetEntry<ResActivityList>(CTeamFuBenSys.Instance.GetSelectActivityID() + 1);
         if (activity2 != null)
         {
             str = "  Lv." + entry.levellimit + " - Lv." + (activity2.levellimit - 1);
@@ -411,7 +411,7 @@ public class TeamFubenMainWindow : TopBarRoot
                                 CSPackageBody body = new CSPackageBody {
                                     tworldRoomCreateReq = new CSTWorldRoomCreate()
                                 };
-                                Activity entry = (Activity) ResourceSys.Instance.GetEntry<ResActivityList>((object) CTeamFuBenSys.Instance.GetSelectActivityID());
+                                Activity entry = (Activity) ResourceSys.Instance.GetEntry<ResActivityList>(CTeamFuBenSys.Instance.GetSelectActivityID());
                                 if (entry == null)
                                 {
                                     return;
@@ -585,7 +585,7 @@ public class TeamFubenMainWindow : TopBarRoot
     {
         TeamFubenType fightType = CTeamFuBenSys.Instance.GetFightType();
         int startIDIndexByType = CTeamFuBenSys.Instance.GetStartIDIndexByType(fightType);
-        Activity entry = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResActivityList>((object) (startIDIndexByType + index)) as Activity;
+        Activity entry = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResActivityList>(startIDIndexByType + index) as Activity;
         // Locked tiers stay clickable through their "btn_locked" buttons. Those clicks end here
         // with a tip about the required level.
         if (entry.levellimit > CAccMgr.Instance.Level)

@@ -654,7 +654,7 @@ public class TeamFubenWindow : WindowRoot
 		{
 			// m_curShowItemNum is never reset here, so it keeps counting across opens.
 			this.m_curShowItemNum++;
-			this.addMsgItem_sociaty(i, false, (float)this.m_sociatyMsgList.Count);
+			this.addMsgItem_sociaty(i, false, m_sociatyMsgList.Count);
 		}
 		this.ToBottom();
 	}
@@ -662,11 +662,11 @@ public class TeamFubenWindow : WindowRoot
 	private void ToBottom()
 	{
 		Vector3 localPosition = this.m_dragCameraStartPos;
-		if (this.m_totalScrollViewHeight > (float)this.m_scrollViewMoveHeight)
+		if (this.m_totalScrollViewHeight > m_scrollViewMoveHeight)
 		{
 			// Moves the camera down by the overflow so the newest line is shown; for example a
 			// total height of 400 against 344 moves it 56 units below the start position.
-			localPosition.y = this.m_dragCameraStartPos.y - (this.m_totalScrollViewHeight - (float)this.m_scrollViewMoveHeight);
+			localPosition.y = this.m_dragCameraStartPos.y - (this.m_totalScrollViewHeight - m_scrollViewMoveHeight);
 		}
 		TweenPosition.Begin(this.m_draggableCamera.transform.gameObject, 0.5f, localPosition);
 	}
@@ -716,7 +716,7 @@ public class TeamFubenWindow : WindowRoot
 	{
 		// Each message adds its rows times RowNumPixel to the total height, which drives both
 		// scroll bar visibility and ToBottom.
-		this.m_totalScrollViewHeight += (float)(this.RowNumPixel * RowNum);
+		this.m_totalScrollViewHeight += this.RowNumPixel * RowNum;
 		if (this.m_totalScrollViewHeight <= this.m_dragCameraVisibleSize.y)
 		{
 			base.SetActive(this.m_scrollBarTrans, false);
@@ -807,12 +807,12 @@ public class TeamFubenWindow : WindowRoot
 			{
 				if (idx != 0)
 				{
-					this.m_lastItemPos.y = this.m_lastItemPos.y - (float)this.RowNumPixel * (float)this.m_lastItemRowNum;
+					this.m_lastItemPos.y = this.m_lastItemPos.y - RowNumPixel * (float)this.m_lastItemRowNum;
 				}
 			}
 			else if (this.m_curShowItemNum != 1)
 			{
-                this.m_lastItemPos.y = this.m_lastItemPos.y - (float)this.RowNumPixel * (float)this.m_lastItemRowNum;
+                this.m_lastItemPos.y = this.m_lastItemPos.y - RowNumPixel * (float)this.m_lastItemRowNum;
 			}
 		}
 		localPosition.y = this.m_lastItemPos.y;
@@ -841,7 +841,7 @@ public class TeamFubenWindow : WindowRoot
 		base.SetLabel(this.txt_test_content, txt);
 		// Row count is the measured label height over 32 pixels per row, rounded up, so a label 40
 		// high takes 2 rows.
-		int result = (int)Mathf.Ceil(this.txt_test_content.GetComponent<UILabel>().localSize.y / (float)this.RowNumPixel);
+		int result = (int)Mathf.Ceil(this.txt_test_content.GetComponent<UILabel>().localSize.y / RowNumPixel);
 		base.SetActive(this.txt_test_content, false);
 		return result;
 	}

@@ -204,7 +204,7 @@ public class TortaDorLimitScrollView : MonoBehaviour
         int needItems = Mathf.Min(m_itemCount, (m_visibleLines + 2) * m_columns);
         while (m_items.Count < needItems && m_itemPrefab != null)
         {
-            GameObject gb = Instantiate(m_itemPrefab) as GameObject;
+            GameObject gb = Instantiate(m_itemPrefab);
             gb.name = m_itemPrefab.name;
             Transform trans = gb.transform;
             trans.parent = m_itemParentTrans;

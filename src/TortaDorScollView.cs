@@ -458,7 +458,7 @@ public class TortaDorScollView
         {
             return null;
         }
-        GameObject gb = Object.Instantiate(prefab) as GameObject;
+        GameObject gb = Object.Instantiate(prefab);
         gb.name = prefab.name;
         Transform trans = gb.transform;
         trans.parent = m_itemParentTrans;

@@ -918,7 +918,7 @@ public class TortaDorWindowMgr : MonoBehaviour
         {
             return false;
         }
-        Behaviour camera = uiOnly ? (Behaviour)root.m_cameraStruct.m_uicamera : root.m_cameraStruct.m_camera;
+        Behaviour camera = uiOnly ? root.m_cameraStruct.m_uicamera : root.m_cameraStruct.m_camera;
         if (camera == null || (!on && !camera.enabled))
         {
             return false;

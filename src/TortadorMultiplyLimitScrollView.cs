@@ -373,12 +373,12 @@ public class TortadorMultiplyLimitScrollView
 		Vector3 result = Vector3.zero;
 		if (m_direction == ScrollViewDirection.SVD_Horizontal)
 		{
-			result.x = (float)m_sideNumbersList[keyIndex] * (m_scaleList[keyIndex].x + m_scaleList[lastKeyIndex].x) / 2f + lastItemPos.x;
+			result.x = m_sideNumbersList[keyIndex] * (m_scaleList[keyIndex].x + m_scaleList[lastKeyIndex].x) / 2f + lastItemPos.x;
 			result.y = lastItemPos.y;
 		}
 		else
 		{
-			result.y = (float)(-m_sideNumbersList[keyIndex]) * (m_scaleList[keyIndex].y + m_scaleList[lastKeyIndex].y) / 2f + lastItemPos.y;
+			result.y = -m_sideNumbersList[keyIndex] * (m_scaleList[keyIndex].y + m_scaleList[lastKeyIndex].y) / 2f + lastItemPos.y;
 			result.x = lastItemPos.x;
 		}
 		return result;
@@ -604,7 +604,7 @@ public class TortadorMultiplyLimitScrollView
 				}
 				else
 				{
-					GameObject newItem = (GameObject)UnityEngine.Object.Instantiate(m_gbList[itemStruct.m_itemType]);
+					GameObject newItem = UnityEngine.Object.Instantiate(m_gbList[itemStruct.m_itemType]);
 					spareItemTransform = newItem.transform;
 				}
 				m_hasUsedTransListHash[itemStruct.m_itemType].Add(spareItemTransform);
@@ -800,9 +800,9 @@ public class TortadorMultiplyLimitScrollView
 		// float.
 		float num = Screen.width * screenHeight / Screen.height;
 		float x = 0.5f + (component.center.x + a.x - component.size.x / 2f) / num;
-		float y = 0.5f + (component.center.y + a.y - component.size.y / 2f) / (float)screenHeight;
+		float y = 0.5f + (component.center.y + a.y - component.size.y / 2f) / screenHeight;
 		float width = component.size.x / num;
-		float height = component.size.y / (float)screenHeight;
+		float height = component.size.y / screenHeight;
 		m_cameraRect = new Rect(x, y, width, height);
 		float height2 = m_cameraRect.height;
 		if (m_cameraRect != m_camera.rect)
@@ -878,7 +878,7 @@ public class TortadorMultiplyLimitScrollView
 		// band.
 		if (m_rootTrans.localPosition.z > -3000f)
 		{
-			m_rootTrans.localPosition += new Vector3(0f, 0f, -3000f + -500f * (float)m_scrollViewId);
+			m_rootTrans.localPosition += new Vector3(0f, 0f, -3000f + -500f * m_scrollViewId);
 		}
 		m_camera.nearClipPlane = -0.5f;
 		m_camera.farClipPlane = 0.5f;

@@ -60,7 +60,7 @@ public class TreasureMapWindow : WindowRoot
         }
         InitToolShowItemClick(m_itemTrans, res, false);
         SetItemQulity(GetTrans(m_itemTrans, "quality"), res);
-        SetLabel(m_nameTrans, TortaDorString.LinkString(GetQualityColorByQuality((int)res.quality), res.name));
+        SetLabel(m_nameTrans, TortaDorString.LinkString(GetQualityColorByQuality(res.quality), res.name));
         SetLabel(GetTrans(m_itemTrans, "num"), PackSys.CreateInstance().GetSPItemCountByID(m_itemID));
         LoadIcon(GetTrans(m_itemTrans, "icon"), res.icon);
     }

@@ -585,7 +585,7 @@ public class TriggerController : TortaDorMonoBehaviour
     {
         SetPlayPos(m_triggerData.m_animNode, true);
         AutoAttackSys.instance.ClearAutoAttackTarget();
-        EventSys.Instance.AddEventNow(EEventType.SceneTriggerInCutSceneAnim, (object)true, null);
+        EventSys.Instance.AddEventNow(EEventType.SceneTriggerInCutSceneAnim, true, null);
         EventSys.Instance.AddEventNow(EEventType.TriggerSceneAnimStart, m_triggerData.m_pass, m_triggerData.m_batch);
         EventSys.Instance.AddEventNow(EEventType.SceneTriggerHideFightUI, false);
         EventSys.Instance.AddEventNow(EEventType.ClearPressWhenPlayAnim);

@@ -313,7 +313,7 @@ public class Weapon
 
     public static  bool operator ==(Weapon obj, Weapon obj1)
     {
-        if ((object)obj == (object)obj1)
+        if (obj == (object)obj1)
         {
             return true;
         }
@@ -388,7 +388,7 @@ public class Weapon
 
         // The tier row is looked up by type and requested level, so every type needs a row for
         // every reachable level.
-        ResWeaponStrongId wskID = new ResWeaponStrongId((int)responseWeapon.type, level);
+        ResWeaponStrongId wskID = new ResWeaponStrongId(responseWeapon.type, level);
         ResWeaponStrong upGrade = (ResWeaponStrong)ResourceSys.Instance.GetEntry<ResWeaponStrongList>(wskID);
 
         if (upGrade == null)

@@ -157,7 +157,7 @@ public class WeaponMainUIWindow : TopBarRoot
         m_combatValue = GetTrans(GetTrans("zdl_root"), "value");
         // Detects a 4:3 screen by comparing ratios rounded to two decimals. For example, 1024x768
         // gives "1.33" on both sides and moves the combat root.
-        if (((float)Screen.width / (float)Screen.height).ToString("f2") == (4f / 3f).ToString("f2"))
+        if ((Screen.width / (float)Screen.height).ToString("f2") == (4f / 3f).ToString("f2"))
         {
             temTransZdl_root.localPosition = new Vector3(-279f, -260f, 0f);
         }

@@ -37,7 +37,7 @@ public class WeaponUnlockUIWindow : WindowRoot
     {
         m_weapon = ed;
         m_pos = ep;
-        m_weaponType = (int)ed.m_tableData.set;
+        m_weaponType = ed.m_tableData.set;
     }
 
     public override void InitWindow(bool open = true, int state = 0)

@@ -232,7 +232,7 @@ public class WebView : MonoBehaviour
         if (box == null)
             return Vector4.zero;
 
-        Vector2 half = new Vector2((float)GameRoot.screen_width, (float)GameRoot.screen_height);
+        Vector2 half = new Vector2(GameRoot.screen_width, GameRoot.screen_height);
 
         // 适配了分辨率加入的调整
         if (root != null)

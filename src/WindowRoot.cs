@@ -982,7 +982,7 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             if (errCallBack != null)
             {
-                errCallBack((CS_ERRNO)msg.head.errno);
+                errCallBack(msg.head.errno);
             }
         }, canAbandon, isCbkAfterErrorWindow, null, needPopErrWindow);
     }
@@ -1455,7 +1455,7 @@ public class WindowRoot : TortaDorMonoBehaviour
             UIEventListener.Get(trans.gameObject).onClick = null;
             return;
         }
-        object shown = equip != null && tipsType == TipsEnum.TE_Equip ? (object)equip : item;
+        object shown = equip != null && tipsType == TipsEnum.TE_Equip ? equip : item;
         CToolTipsItem tips = new CToolTipsItem(tipsType, shown, item.name, item.quality, item.icon, trans, scrollView, null);
         UIEventListener.Get(trans.gameObject).onClick = (gb) => ShowToolTips(tips);
     }
@@ -3088,7 +3088,7 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             return;
         }
-        UIEventListener.Get(trans.gameObject).onClick = tips == null ? (UIEventListener.VoidDelegate)null : (gb) => ShowToolTips(tips);
+        UIEventListener.Get(trans.gameObject).onClick = tips == null ? null : (gb) => ShowToolTips(tips);
     }
 
     /// <summary>
@@ -3110,7 +3110,7 @@ public class WindowRoot : TortaDorMonoBehaviour
     public void InitAvatarTipsItem(Transform trans, tortador.Avatar avatar, bool isNull = false,
         TortaDorScollView scrollView = null, TortaDorLimitScrollView limitScrollView = null)
     {
-        zenrelin.ResAvatar res = avatar != null ? ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>((int)avatar.id) as zenrelin.ResAvatar : null;
+        zenrelin.ResAvatar res = avatar != null ? ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>(avatar.id) as zenrelin.ResAvatar : null;
         if (isNull || res == null)
         {
             SetTipsClick(trans, null);
@@ -3204,7 +3204,7 @@ public class WindowRoot : TortaDorMonoBehaviour
     /// </summary>
     public string GetAvatarDesc(tortador.Avatar avatar)
     {
-        zenrelin.ResAvatar res = avatar != null ? ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>((int)avatar.id) as zenrelin.ResAvatar : null;
+        zenrelin.ResAvatar res = avatar != null ? ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>(avatar.id) as zenrelin.ResAvatar : null;
         if (res == null)
         {
             return "";
@@ -3223,7 +3223,7 @@ public class WindowRoot : TortaDorMonoBehaviour
         {
             return "";
         }
-        zenrelin.ResAvatar res = ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>((int)detail.avatar.id) as zenrelin.ResAvatar;
+        zenrelin.ResAvatar res = ResourceSys.Instance.GetEntry<zenrelin.ResAvatarList>(detail.avatar.id) as zenrelin.ResAvatar;
         if (res == null)
         {
             return "";

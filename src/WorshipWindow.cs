@@ -73,7 +73,7 @@ public class WorshipWindow : TopBarRoot
 		// This is the screen width in UI units, taken from the aspect ratio times the UI height.
 		// For example, 1920x1080 with a UI height of 640 gives about 1137.8, so the anchors sit at
 		// ±568.9.
-		float screenWidth = (float)Screen.width * 1.0f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight ();
+		float screenWidth = Screen.width * 1.0f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight ();
 		GetTrans ("anchor_left").localPosition = new Vector3 (-screenWidth / 2, GetTrans ("anchor_left").localPosition.y, GetTrans ("anchor_left").localPosition.z);
 		GetTrans ("anchor_right").localPosition = new Vector3 (screenWidth / 2, GetTrans ("anchor_right").localPosition.y, GetTrans ("anchor_right").localPosition.z);
 		// Wing models made after load are moved onto the hero layer so the model camera draws
@@ -506,7 +506,7 @@ public class WorshipWindow : TopBarRoot
 	{
 		var worip = GetNextWorshipData(2, type);
 		var worip1 = GetNextWorshipData(1, type);
-		int vipLv = (int)VipSys.Instance.GetVipLv ();
+		int vipLv = VipSys.Instance.GetVipLv();
 		bool egg = false;
 		// The egg button turns gray only while fewer than 3 throws are used and the next throw
 		// needs a higher VIP level than the player has. At 3 or more uses it is never grayed here.
@@ -758,7 +758,7 @@ public class WorshipWindow : TopBarRoot
 			List<EquipData> m_allEquipDatas = new List<EquipData> ();
 			for (int i = 0; i< targetInfo.new_equips.Count; i++) 
 			{
-				var equip = targetInfo.new_equips[i] as Equip;
+				var equip = targetInfo.new_equips[i];
 				EquipData eData = new EquipData (equip.equip_id, 0, equip.strength_level, equip.promotion_lev, equip.promotion_radio, 0 , null);
 				m_allEquipDatas.Add (eData);
 			}
@@ -837,7 +837,7 @@ public class WorshipWindow : TopBarRoot
 		aniMgr.m_isInScene = true;
 		if (personInfo != null)
 		{
-			aniMgr.m_level = (int)personInfo.level;
+			aniMgr.m_level = personInfo.level;
 			aniMgr.m_wingAdv = personInfo.wingadv;
 			aniMgr.m_wingLev = personInfo.winglev;
 			aniMgr.m_clothesHoleLevel = personInfo.avatar_pos;

@@ -1392,7 +1392,7 @@ public class WrapSys : ISystem{
     {
         // Width over height, for example 1920 / 1080 gives about 1.78. The float casts avoid
         // integer division.
-        return (float)Screen.width / (float)Screen.height;
+        return Screen.width / (float)Screen.height;
     }
 
     public void SetLabelWidth(Transform trans, int width)
@@ -1590,7 +1590,7 @@ public class WrapSys : ISystem{
     public void PVPSys_OpenPvpInfoWin(int rid)
     {
         // The rid is already an int, so the cast does nothing. The first argument is always 0.
-        GameRoot.GetGameSystem<PVPSys>().OpenPvpInfoWin(0, (int)rid);
+        GameRoot.GetGameSystem<PVPSys>().OpenPvpInfoWin(0, rid);
     }
 
     
@@ -2022,7 +2022,7 @@ public class WrapSys : ISystem{
 
     public List<zenrelin.ResItem> PetSys_GetPetSkillItem()
     {
-        var list = PackSys.CreateInstance().GetItemByType((int)zenrelin.EnumItemType.SKILL_ITEM);
+        var list = PackSys.CreateInstance().GetItemByType(EnumItemType.SKILL_ITEM);
         // Sorts by quality from high to low. The list returned by GetItemByType is sorted in
         // place.
         list.Sort((zenrelin.ResItem a, zenrelin.ResItem b) => { return b.quality - a.quality; });

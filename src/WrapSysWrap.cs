@@ -3475,7 +3475,7 @@ public class WrapSysWrap
 		UnityEngine.Component o = obj.Mono_GetComponent(arg0, arg1);
 		// The cast selects the Push overload for UnityEngine.Object. Without it, the Component
 		// would take a different overload.
-		LuaScriptMgr.Push(L, (UnityEngine.Object)o);
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 

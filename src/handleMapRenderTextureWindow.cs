@@ -753,7 +753,7 @@ public class HandleMapRenderTextureWindow : WindowRoot
     {
         // Local position, rotation and scale are reset after parenting, so the copy sits at the
         // parent's origin at unit scale.
-        GameObject go = Instantiate(prefab) as GameObject;
+        GameObject go = Instantiate(prefab);
         go.transform.parent = parent;
         go.transform.localPosition = Vector3.zero;
         go.transform.localRotation = Quaternion.identity;

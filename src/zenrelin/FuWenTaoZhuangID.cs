@@ -38,7 +38,7 @@ namespace zenrelin
 
     public bool Equals(FuWenTaoZhuangID obj)
     {
-      return ((object)obj != null) && obj.suitID == suitID && obj.sort == sort;
+      return (obj != null) && obj.suitID == suitID && obj.sort == sort;
     }
 
     public override bool Equals(object obj)

@@ -67,7 +67,7 @@ namespace zenrelin
 
 		AwardItemItem a = obj as AwardItemItem;
 		// Cast to object so the null check cannot be routed through any overloaded operator.
-		if ((System.Object)a == null)
+		if (a == null)
 		{
 			return false;
 		}

@@ -54,7 +54,7 @@ namespace zenrelin
 
     public bool Equals(ResCWarAwardID obj)
     {
-      return ((object)obj != null) && obj.type == type && obj.level == level && obj.id == id && obj.index == index;
+      return (obj != null) && obj.type == type && obj.level == level && obj.id == id && obj.index == index;
     }
 
     public override bool Equals(object obj)

@@ -157,7 +157,7 @@ namespace zenrelin
 
     public bool Equals(CardWakeUpID obj)
     {
-      return ((object)obj != null) && obj.card == card && obj.wakeSort == wakeSort;
+      return (obj != null) && obj.card == card && obj.wakeSort == wakeSort;
     }
 
     public override bool Equals(object obj)

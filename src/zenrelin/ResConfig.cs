@@ -438,7 +438,7 @@ namespace zenrelin
             ResLevelContributionID p = obj as ResLevelContributionID;
             // The cast to object forces a reference comparison, so no user-defined == operator is
             // used.
-            if ((object)p == null)
+            if (p == null)
                 return false;
 
             return Equals(p);

@@ -70,7 +70,7 @@ namespace zenrelin
 		{
 			// Casting to object makes the null test a reference comparison, whatever operators the
 			// type may define.
-			return ((object)obj != null) && (obj.quality == quality) && (obj.star == star) && (obj.equiplevel == equiplevel);
+			return (obj != null) && (obj.quality == quality) && (obj.star == star) && (obj.equiplevel == equiplevel);
 		}
 
 		public override bool Equals(object obj)
@@ -81,7 +81,7 @@ namespace zenrelin
 			}
 			// Any non-null object of another type gives null here and so compares unequal.
 			ResEquipSuitBuffID p = obj as ResEquipSuitBuffID;
-			if ((object)p == null)
+			if (p == null)
 			{
 				return false;
 			}

@@ -127,7 +127,7 @@ namespace zenrelin
 
     public bool Equals(ResMountWeaponID obj)
     {
-      return ((object)obj != null) && obj.weaponSet == weaponSet && obj.mountID == mountID;
+      return (obj != null) && obj.weaponSet == weaponSet && obj.mountID == mountID;
     }
 
     public override bool Equals(object obj)

@@ -27,7 +27,7 @@ namespace zenrelin
         /// m_value. Set values through the property rather than replacing the holder, so the holder
         /// stays the single store.
         /// </summary>
-        private EvalueInit _leveldown = new EvalueInit((int) 0);
+        private EvalueInit _leveldown = new EvalueInit(0);
         /// <summary>
         /// The ProtoMember numbers are wire tags. Renumbering or reusing one makes tables that are
         /// already serialized decode into the wrong fields.
@@ -43,7 +43,7 @@ namespace zenrelin
         /// IsRequired = true makes protobuf-net write the field even when it is 0. Decoding data
         /// that lacks a required field fails instead of silently defaulting.
         /// </summary>
-        private EvalueInit _leveltop = new EvalueInit((int) 0);
+        private EvalueInit _leveltop = new EvalueInit(0);
         /// <summary>
         /// TwosComplement encodes the value as a plain varint. Negative values still round-trip but
         /// take ten bytes on the wire.
@@ -91,7 +91,7 @@ namespace zenrelin
               }    
           }
         
-        private EvalueInit _avatarlevel = new EvalueInit((int) 0);
+        private EvalueInit _avatarlevel = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"avatarlevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int avatarlevel
         {
@@ -99,7 +99,7 @@ namespace zenrelin
             set { _avatarlevel.m_value = value; }
         }
         
-        private EvalueInit _qualitydown = new EvalueInit((int) 0);
+        private EvalueInit _qualitydown = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"qualitydown", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int qualitydown
         {
@@ -107,7 +107,7 @@ namespace zenrelin
             set { _qualitydown.m_value = value; }
         }
         
-        private EvalueInit _qualitytop = new EvalueInit((int) 0);
+        private EvalueInit _qualitytop = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"qualitytop", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int qualitytop
         {
@@ -115,7 +115,7 @@ namespace zenrelin
             set { _qualitytop.m_value = value; }
         }
         
-        private EvalueInit _stardown = new EvalueInit((int) 0);
+        private EvalueInit _stardown = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"stardown", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int stardown
         {
@@ -123,7 +123,7 @@ namespace zenrelin
             set { _stardown.m_value = value; }
         }
         
-        private EvalueInit _startop = new EvalueInit((int) 0);
+        private EvalueInit _startop = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name=@"startop", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int startop
         {
@@ -131,7 +131,7 @@ namespace zenrelin
             set { _startop.m_value = value; }
         }
         
-        private EvalueInit _equipleveldown = new EvalueInit((int) 0);
+        private EvalueInit _equipleveldown = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name=@"equipleveldown", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int equipleveldown
         {
@@ -139,7 +139,7 @@ namespace zenrelin
             set { _equipleveldown.m_value = value; }
         }
         
-        private EvalueInit _equipleveltop = new EvalueInit((int) 0);
+        private EvalueInit _equipleveltop = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(11, IsRequired = true, Name=@"equipleveltop", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int equipleveltop
         {
@@ -175,7 +175,7 @@ namespace zenrelin
               }    
           }
         
-        private EvalueInit _weaponleveldown = new EvalueInit((int) 0);
+        private EvalueInit _weaponleveldown = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(13, IsRequired = true, Name=@"weaponleveldown", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int weaponleveldown
         {
@@ -183,7 +183,7 @@ namespace zenrelin
             set { _weaponleveldown.m_value = value; }
         }
         
-        private EvalueInit _weaponleveltop = new EvalueInit((int) 0);
+        private EvalueInit _weaponleveltop = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(14, IsRequired = true, Name=@"weaponleveltop", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int weaponleveltop
         {
@@ -218,7 +218,7 @@ namespace zenrelin
               }    
           }
         
-        private EvalueInit _equiplevel1 = new EvalueInit((int) 0);
+        private EvalueInit _equiplevel1 = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(16, IsRequired = true, Name=@"equiplevel1", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int equiplevel1
         {
@@ -226,7 +226,7 @@ namespace zenrelin
             set { _equiplevel1.m_value = value; }
         }
         
-        private EvalueInit _equiplevel2 = new EvalueInit((int) 0);
+        private EvalueInit _equiplevel2 = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(17, IsRequired = true, Name=@"equiplevel2", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int equiplevel2
         {
@@ -234,7 +234,7 @@ namespace zenrelin
             set { _equiplevel2.m_value = value; }
         }
         
-        private EvalueInit _wingadv = new EvalueInit((int) 0);
+        private EvalueInit _wingadv = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(18, IsRequired = true, Name=@"wingadv", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int wingadv
         {
@@ -242,7 +242,7 @@ namespace zenrelin
             set { _wingadv.m_value = value; }
         }
         
-        private EvalueInit _winglevel = new EvalueInit((int) 0);
+        private EvalueInit _winglevel = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(19, IsRequired = true, Name=@"winglevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int winglevel
         {
@@ -250,7 +250,7 @@ namespace zenrelin
             set { _winglevel.m_value = value; }
         }
         
-        private EvalueInit _cardstatedown = new EvalueInit((int) 0);
+        private EvalueInit _cardstatedown = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(20, IsRequired = true, Name=@"cardstatedown", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int cardstatedown
         {
@@ -258,7 +258,7 @@ namespace zenrelin
             set { _cardstatedown.m_value = value; }
         }
         
-        private EvalueInit _cardstatetop = new EvalueInit((int) 0);
+        private EvalueInit _cardstatetop = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(21, IsRequired = true, Name=@"cardstatetop", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int cardstatetop
         {
@@ -266,7 +266,7 @@ namespace zenrelin
             set { _cardstatetop.m_value = value; }
         }
         
-        private EvalueInit _constellid = new EvalueInit((int) 0);
+        private EvalueInit _constellid = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(22, IsRequired = true, Name=@"constellid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int constellid
         {
@@ -274,7 +274,7 @@ namespace zenrelin
             set { _constellid.m_value = value; }
         }
         
-        private EvalueInit _constellbottom = new EvalueInit((int) 0);
+        private EvalueInit _constellbottom = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(23, IsRequired = true, Name=@"constellbottom", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int constellbottom
         {
@@ -282,7 +282,7 @@ namespace zenrelin
             set { _constellbottom.m_value = value; }
         }
         
-        private EvalueInit _constelltop = new EvalueInit((int) 0);
+        private EvalueInit _constelltop = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(24, IsRequired = true, Name=@"constelltop", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int constelltop
         {
@@ -290,7 +290,7 @@ namespace zenrelin
             set { _constelltop.m_value = value; }
         }
         
-        private EvalueInit _skillleveldown = new EvalueInit((int) 0);
+        private EvalueInit _skillleveldown = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(25, IsRequired = true, Name=@"skillleveldown", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int skillleveldown
         {
@@ -298,7 +298,7 @@ namespace zenrelin
             set { _skillleveldown.m_value = value; }
         }
         
-        private EvalueInit _skillleveltop = new EvalueInit((int) 0);
+        private EvalueInit _skillleveltop = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(26, IsRequired = true, Name=@"skillleveltop", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int skillleveltop
         {
@@ -306,7 +306,7 @@ namespace zenrelin
             set { _skillleveltop.m_value = value; }
         }
         
-        private EvalueInit _gemslevel = new EvalueInit((int) 0);
+        private EvalueInit _gemslevel = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(27, IsRequired = true, Name=@"gemslevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int gemslevel
         {
@@ -314,7 +314,7 @@ namespace zenrelin
             set { _gemslevel.m_value = value; }
         }
         
-        private EvalueInit _gemsnum = new EvalueInit((int) 0);
+        private EvalueInit _gemsnum = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(28, IsRequired = true, Name=@"gemsnum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int gemsnum
         {
@@ -370,7 +370,7 @@ namespace zenrelin
         /// ID is stored through EvalueInit like the other int columns. It defaults to 0 until set
         /// or decoded.
         /// </summary>
-        private EvalueInit _ID = new EvalueInit((int) 0);
+        private EvalueInit _ID = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int ID
         {
@@ -440,7 +440,7 @@ namespace zenrelin
         /// <summary>
         /// Every column is required, so a row missing any of the twelve tags fails to decode.
         /// </summary>
-        private EvalueInit _ID = new EvalueInit((int) 0);
+        private EvalueInit _ID = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int ID
         {
@@ -448,7 +448,7 @@ namespace zenrelin
             set { _ID.m_value = value; }
         }
         
-        private EvalueInit _skill = new EvalueInit((int) 0);
+        private EvalueInit _skill = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"skill", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int skill
         {
@@ -456,7 +456,7 @@ namespace zenrelin
             set { _skill.m_value = value; }
         }
         
-        private EvalueInit _card = new EvalueInit((int) 0);
+        private EvalueInit _card = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"card", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int card
         {
@@ -464,7 +464,7 @@ namespace zenrelin
             set { _card.m_value = value; }
         }
         
-        private EvalueInit _equip = new EvalueInit((int) 0);
+        private EvalueInit _equip = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"equip", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int equip
         {
@@ -472,7 +472,7 @@ namespace zenrelin
             set { _equip.m_value = value; }
         }
         
-        private EvalueInit _weapon = new EvalueInit((int) 0);
+        private EvalueInit _weapon = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"weapon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int weapon
         {
@@ -480,7 +480,7 @@ namespace zenrelin
             set { _weapon.m_value = value; }
         }
         
-        private EvalueInit _jewel = new EvalueInit((int) 0);
+        private EvalueInit _jewel = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"jewel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int jewel
         {
@@ -488,7 +488,7 @@ namespace zenrelin
             set { _jewel.m_value = value; }
         }
         
-        private EvalueInit _kylin = new EvalueInit((int) 0);
+        private EvalueInit _kylin = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"kylin", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int kylin
         {
@@ -496,7 +496,7 @@ namespace zenrelin
             set { _kylin.m_value = value; }
         }
         
-        private EvalueInit _phalanx = new EvalueInit((int) 0);
+        private EvalueInit _phalanx = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"phalanx", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int phalanx
         {
@@ -504,7 +504,7 @@ namespace zenrelin
             set { _phalanx.m_value = value; }
         }
         
-        private EvalueInit _wing = new EvalueInit((int) 0);
+        private EvalueInit _wing = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name=@"wing", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int wing
         {
@@ -512,7 +512,7 @@ namespace zenrelin
             set { _wing.m_value = value; }
         }
         
-        private EvalueInit _avatar = new EvalueInit((int) 0);
+        private EvalueInit _avatar = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name=@"avatar", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int avatar
         {
@@ -520,7 +520,7 @@ namespace zenrelin
             set { _avatar.m_value = value; }
         }
         
-        private EvalueInit _pet = new EvalueInit((int) 0);
+        private EvalueInit _pet = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(11, IsRequired = true, Name=@"pet", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int pet
         {
@@ -528,7 +528,7 @@ namespace zenrelin
             set { _pet.m_value = value; }
         }
         
-        private EvalueInit _rune = new EvalueInit((int) 0);
+        private EvalueInit _rune = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(12, IsRequired = true, Name=@"rune", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int rune
         {
@@ -568,7 +568,7 @@ namespace zenrelin
     {
         public First() {}
         
-        private EvalueInit _id = new EvalueInit((int) 0);
+        private EvalueInit _id = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int id
         {
@@ -576,7 +576,7 @@ namespace zenrelin
             set { _id.m_value = value; }
         }
         
-        private EvalueInit _num = new EvalueInit((int) 0);
+        private EvalueInit _num = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int num
         {
@@ -596,7 +596,7 @@ namespace zenrelin
     {
         public Nor() {}
         
-        private EvalueInit _id = new EvalueInit((int) 0);
+        private EvalueInit _id = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int id
         {
@@ -604,7 +604,7 @@ namespace zenrelin
             set { _id.m_value = value; }
         }
         
-        private EvalueInit _num = new EvalueInit((int) 0);
+        private EvalueInit _num = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int num
         {
@@ -628,14 +628,14 @@ namespace zenrelin
         /// RMB is an int, so the price cannot carry a fraction unless the data stores it in a
         /// smaller unit.
         /// </summary>
-        private EvalueInit _RMB = new EvalueInit((int) 0);
+        private EvalueInit _RMB = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"RMB", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int RMB
         {
             get { return _RMB.m_value; }
             set { _RMB.m_value = value; }
         }
-        private EvalueInit _diamond = new EvalueInit((int) 0);
+        private EvalueInit _diamond = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"diamond", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int diamond
         {
@@ -646,21 +646,21 @@ namespace zenrelin
         /// The f and nor prefixes pair with the VIPfir and VIPnor fields below. Each pair is a
         /// separate count, and none is derived from another.
         /// </summary>
-        private EvalueInit _fRewardnum = new EvalueInit((int) 0);
+        private EvalueInit _fRewardnum = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"fRewardnum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int fRewardnum
         {
             get { return _fRewardnum.m_value; }
             set { _fRewardnum.m_value = value; }
         }
-        private EvalueInit _norRewardnum = new EvalueInit((int) 0);
+        private EvalueInit _norRewardnum = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"norRewardnum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int norRewardnum
         {
             get { return _norRewardnum.m_value; }
             set { _norRewardnum.m_value = value; }
         }
-        private EvalueInit _showRank = new EvalueInit((int) 0);
+        private EvalueInit _showRank = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"showRank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int showRank
         {
@@ -671,21 +671,21 @@ namespace zenrelin
         /// HasLimit is an int, not a bool. It is written on the wire even when 0 because it is
         /// required.
         /// </summary>
-        private EvalueInit _HasLimit = new EvalueInit((int) 0);
+        private EvalueInit _HasLimit = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"HasLimit", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int HasLimit
         {
             get { return _HasLimit.m_value; }
             set { _HasLimit.m_value = value; }
         }
-        private EvalueInit _VIPfirNum = new EvalueInit((int) 0);
+        private EvalueInit _VIPfirNum = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"VIPfirNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int VIPfirNum
         {
             get { return _VIPfirNum.m_value; }
             set { _VIPfirNum.m_value = value; }
         }
-        private EvalueInit _VIPnorNum = new EvalueInit((int) 0);
+        private EvalueInit _VIPnorNum = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"VIPnorNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int VIPnorNum
         {
@@ -705,7 +705,7 @@ namespace zenrelin
     {
         public DiamondInfo() {}
         
-        private EvalueInit _ID = new EvalueInit((int) 0);
+        private EvalueInit _ID = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int ID
         {
@@ -751,7 +751,7 @@ namespace zenrelin
             get { return _AZ; }
             set { _AZ = value; }
         }
-        private EvalueInit _perDayGive = new EvalueInit((int) 0);
+        private EvalueInit _perDayGive = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"perDayGive", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int perDayGive
         {
@@ -768,14 +768,14 @@ namespace zenrelin
             get { return _ProductID; }
             set { _ProductID = value; }
         }
-        private EvalueInit _gifts_id = new EvalueInit((int) 0);
+        private EvalueInit _gifts_id = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"gifts_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int gifts_id
         {
             get { return _gifts_id.m_value; }
             set { _gifts_id.m_value = value; }
         }
-        private EvalueInit _PublicGiftsID = new EvalueInit((int) 0);
+        private EvalueInit _PublicGiftsID = new EvalueInit(0);
         [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name=@"PublicGiftsID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int PublicGiftsID
         {
@@ -785,7 +785,7 @@ namespace zenrelin
         /// <summary>
         /// Rewardnum is separate from the per-platform fRewardnum and norRewardnum in DiamondItem.
         /// </summary>
-        private EvalueInit _Rewardnum = new EvalueInit ((int) 0);
+        private EvalueInit _Rewardnum = new EvalueInit (0);
         [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name = @"Rewardnum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public int Rewardnum
         {

@@ -794,7 +794,7 @@ namespace zenrelin
             AvatarID p = obj as AvatarID;
             // The cast to object forces a reference comparison with null, so no user-defined ==
             // operator on AvatarID can take part in the check.
-            if ((object)p == null)
+            if (p == null)
             {
                 return false;
             }
