@@ -10,7 +10,7 @@ using System.Net;
 public class CDownLoadUpdateFile
 {
 	//已下载多少
-	public long m_hasDownLoadBits;
+	public long m_hasDownLoadBytes;
 
 	public Action<long> DeleteFileAction;
 	
@@ -74,7 +74,7 @@ public class CDownLoadUpdateFile
 	public void BeginDownLoad()
 	{
 		m_stop = false;
-		m_hasDownLoadBits = 0;
+		m_hasDownLoadBytes = 0;
 		
 		long hasDownLoad = 0;
 		if (_curFileStream != null)
@@ -131,7 +131,7 @@ public class CDownLoadUpdateFile
 			{
 				// The offset is cast to int, so resume points must stay within int range.
 				_webRequest.AddRange((int)hasDownLoad);
-				m_hasDownLoadBits += hasDownLoad;	
+				m_hasDownLoadBytes += hasDownLoad;	
 			}
 	
 			if (m_downLoadStatus == EnumDownLoadStatus.EDLS_Init) {
@@ -154,7 +154,7 @@ public class CDownLoadUpdateFile
 			while (intSize > 0 && !m_stop)
 			{
 				_curFileStream.Write(btContent, 0, intSize);
-				m_hasDownLoadBits += intSize;
+				m_hasDownLoadBytes += intSize;
 
 				intSize = _reqStream.Read(btContent, 0, 1024*1024);
 			}
@@ -180,7 +180,7 @@ public class CDownLoadUpdateFile
 					{
 						// The count given includes any resumed part, not just this session's
 						// bytes.
-						DeleteFileAction(m_hasDownLoadBits);
+						DeleteFileAction(m_hasDownLoadBytes);
 					}
 					// Deleting the file makes the next attempt start from nothing instead of
 					// resuming bad data.

@@ -184,7 +184,7 @@ public class DownLoadSys : ISystem
             for (int i = 0; i < m_downLoadFiles.Count; ++i)
             {
                 total += Math.Max(1, m_packageFiles[i].m_length);
-                done += Math.Min(m_downLoadFiles[i].m_hasDownLoadBits, Math.Max(1, m_packageFiles[i].m_length));
+                done += Math.Min(m_downLoadFiles[i].m_hasDownLoadBytes, Math.Max(1, m_packageFiles[i].m_length));
             }
             return total <= 0 ? 0f : (float)done / total;
         }

@@ -97,8 +97,8 @@ public class UpdateBase : TortaDorMonoBehaviour
 		HandleUpdateWindow root = TortaDorWindowMgr.Instance.GetWindowRoot(TortaDorWindowEnum.update_ui_window) as HandleUpdateWindow;
         string hasDownLoadStr = "0";
         // Size is in bytes; for example 5242880 bytes shows as "5.00".
-        string totalZapzizeStr = (System.Convert.ToDouble(m_UpdateInfo.size * 1.0f / 1024 / 1024)).ToString("0.00"); 
-        root.SetText(UpdateSys.GetUpdateTxt(IDMaxDefine.SYSTEM_MAX_ENUM.UPDATE_PROGRESS) + hasDownLoadStr + "M/" + totalZapzizeStr + "M    (" + m_currentIndex + "/" + m_totalIndex + ")");
+        string totalZipSizeStr = (System.Convert.ToDouble(m_UpdateInfo.size * 1.0f / 1024 / 1024)).ToString("0.00"); 
+        root.SetText(UpdateSys.GetUpdateTxt(IDMaxDefine.SYSTEM_MAX_ENUM.UPDATE_PROGRESS) + hasDownLoadStr + "M/" + totalZipSizeStr + "M    (" + m_currentIndex + "/" + m_totalIndex + ")");
         root.SetProgress(0);
 		//临时文件地址
 		string tempPath = m_downloadPath + m_UpdateInfo.name + ".zip";
@@ -116,9 +116,9 @@ public class UpdateBase : TortaDorMonoBehaviour
             while (downLoadFile.m_downLoadStatus == CDownLoadUpdateFile.EnumDownLoadStatus.EDLS_NONE)
             {
                 // Download fills the first 70% of the bar, for example half the bytes gives 0.35.
-                root.SetProgress((downLoadFile.m_hasDownLoadBits*0.7f)/m_UpdateInfo.size);
-                hasDownLoadStr = (System.Convert.ToDouble(downLoadFile.m_hasDownLoadBits * 1.0f / 1024 / 1024)).ToString("0.00"); 
-                root.SetText(UpdateSys.GetUpdateTxt(IDMaxDefine.SYSTEM_MAX_ENUM.UPDATE_PROGRESS) + " " + hasDownLoadStr + "M/" + totalZapzizeStr + "M    (" + m_currentIndex + "/" + m_totalIndex + ")");
+                root.SetProgress((downLoadFile.m_hasDownLoadBytes*0.7f)/m_UpdateInfo.size);
+                hasDownLoadStr = (System.Convert.ToDouble(downLoadFile.m_hasDownLoadBytes * 1.0f / 1024 / 1024)).ToString("0.00"); 
+                root.SetText(UpdateSys.GetUpdateTxt(IDMaxDefine.SYSTEM_MAX_ENUM.UPDATE_PROGRESS) + " " + hasDownLoadStr + "M/" + totalZipSizeStr + "M    (" + m_currentIndex + "/" + m_totalIndex + ")");
                 yield return new WaitForSeconds(Time.deltaTime);
             }
 			if (downLoadFile.m_downLoadStatus == CDownLoadUpdateFile.EnumDownLoadStatus.EDLS_SUCCESS)
@@ -132,7 +132,7 @@ public class UpdateBase : TortaDorMonoBehaviour
                     // Unzipping fills the remaining 30% on top of the 70% from the download.
                     root.SetProgress(0.7f+unzipFile.m_rate * 0.3f);
                     hasDownLoadStr = (System.Convert.ToDouble(unzipFile.m_rate * unzipFile.m_totalSize / 1024f / 1024f)).ToString("0.0"); 
-                    totalZapzizeStr = (System.Convert.ToDouble(unzipFile.m_totalSize / 1024f / 1024f)).ToString("0.0");
+                    totalZipSizeStr = (System.Convert.ToDouble(unzipFile.m_totalSize / 1024f / 1024f)).ToString("0.0");
                     root.SetText(UpdateSys.GetUpdateTxt(IDMaxDefine.SYSTEM_MAX_ENUM.UPDATE_UPZIP) + "    (" + m_currentIndex + "/" + m_totalIndex + ")");
                     yield return new WaitForSeconds(Time.deltaTime);
                 }
