@@ -413,14 +413,14 @@ public class HandleCardTuPuWindow : WindowRoot
             comp.enabled = false;
 
         GameObject model = GameObject.Instantiate(CCardModelCache.GetCardModelByID(m_currentCard.m_id).m_modelGB);
-		var particleSystskem = model.GetComponentsInChildren<ParticleSystem>();
+		var particleSystems = model.GetComponentsInChildren<ParticleSystem>();
 		// Particle speed, size and gravity are scaled by the model size, so effects match the
 		// scaled model. A size of 1.5 makes each half again as large.
-		for (int i = 0; particleSystskem != null && i < particleSystskem.Length; i++)
+		for (int i = 0; particleSystems != null && i < particleSystems.Length; i++)
 		{
-			particleSystskem[i].startSpeed *= m_currentCard.m_modelSize;
-			particleSystskem[i].startSize *= m_currentCard.m_modelSize;
-			particleSystskem[i].gravityModifier *= m_currentCard.m_modelSize;
+			particleSystems[i].startSpeed *= m_currentCard.m_modelSize;
+			particleSystems[i].startSize *= m_currentCard.m_modelSize;
+			particleSystems[i].gravityModifier *= m_currentCard.m_modelSize;
 		}
         Transform trans = model.transform;
         SetActive(trans, true);
