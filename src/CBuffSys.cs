@@ -966,21 +966,19 @@ public class CBuffSys :  ISystem
         if (buffData.m_carrierCreature != null)
         {
             var creatureBuffs = buffData.m_carrierCreature.m_initBuffList;
-            // Despite its name, this flag is true when a buff with the same id already exists,
-            // meaning no add is needed.
-            var isNeedAdd = false;
+            var isAlreadyAdded = false;
             
             // 如果没有此状态的话就添加
             for (int i = 0; i < creatureBuffs.Count; i++)
             {
                 if (creatureBuffs[i].m_buff.m_id == buffData.m_buff.m_id)
                 {
-                    isNeedAdd = true;
+                    isAlreadyAdded = true;
                     break;
                 }
             }
 
-            if (!isNeedAdd)
+            if (!isAlreadyAdded)
             {
                 buffData.m_carrierCreature.m_initBuffList.Add(buffData);
             }

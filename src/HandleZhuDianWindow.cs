@@ -142,20 +142,18 @@ public class HandleZhuDianWindow : WindowRoot
 	
 	private void SetRewardTime()
 	{
-		// Despite its name this holds elapsed seconds since the last collection; the remaining
-		// time is OnlineCD minus it.
-		int leftTime = TimerSys.Instance.GetCurrentDateTime() - CCountrySys.Instance.mainPalaceInfo.last_reward_time;
+		int elapsedTime = TimerSys.Instance.GetCurrentDateTime() - CCountrySys.Instance.mainPalaceInfo.last_reward_time;
 		if(CCountrySys.Instance.rewardOnlineCount - CCountrySys.Instance.mainPalaceInfo.reward_times <= 0)
 		{
 			SetLabel(btn_title_rewrdTime, TextData.GetText(2843));
 			return;
 		}
-		if(leftTime > CCountrySys.Instance.OnlineCD)
+		if(elapsedTime > CCountrySys.Instance.OnlineCD)
 		{
 			SetLabel(btn_title_rewrdTime, TextData.GetText(2844));
 			return;
 		}
-		SetLabel(btn_title_rewrdTime, TextData.GetText(2004024, new string[]{TortaDorTools.GetTimeStrMinSec(CCountrySys.Instance.OnlineCD - leftTime)}));
+		SetLabel(btn_title_rewrdTime, TextData.GetText(2004024, new string[]{TortaDorTools.GetTimeStrMinSec(CCountrySys.Instance.OnlineCD - elapsedTime)}));
 	}
 
 	protected override void HandleWidgetClick(GameObject gb)
