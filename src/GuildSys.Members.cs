@@ -310,15 +310,15 @@ public partial class GuildSys : ISystem
 	/// </summary>
 	public int GetGuildJobNum(int job)
 	{
-		int num = 0;
+		int memberCount = 0;
 		for (int i = 0; i < m_data.m_guildMembers.Count; i++)
 		{
 			if (m_data.m_guildMembers[i].job == job)
 			{
-				num++;
+				memberCount++;
 			}
 		}
-		return num;
+		return memberCount;
 	}
 
 	private void SortGuildMember()
