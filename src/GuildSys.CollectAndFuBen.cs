@@ -286,7 +286,7 @@ public partial class GuildSys : ISystem
 
     public string GetGuildCollectOpenTimeStr(bool isMenu)
     {
-        string str = string.Empty;
+        string openTimeStr = string.Empty;
         if (m_data.m_guildInfo != null && m_guildOpenTimeID >= 0)
         {
             // m_guildOpenTimeID >= 0 guarantees collect_time_id is a valid index here.
@@ -295,28 +295,28 @@ public partial class GuildSys : ISystem
             {
                 if (IsGuildCollectOpen())
                 {
-                    str = TortaDorString.LinkString("[0eef48]", TextData.GetText(EnumText.ET_HaveInStarHeart));
+                    openTimeStr = TortaDorString.LinkString("[0eef48]", TextData.GetText(EnumText.ET_HaveInStarHeart));
                 }
                 else if (m_isGuildCollectOpenedToday)
                 {
-                    str = TortaDorString.LinkString("[f82b2b]", TextData.GetText(EnumText.ET_GuildCollectHaveEnded));
+                    openTimeStr = TortaDorString.LinkString("[f82b2b]", TextData.GetText(EnumText.ET_GuildCollectHaveEnded));
                 }
                 else
                 {
-                    str = TortaDorString.LinkString("[0eef48]", TextData.GetText(EnumText.ET_OpenWill, TortaDorTools.GetTimeStrHourMin(openTime)));
+                    openTimeStr = TortaDorString.LinkString("[0eef48]", TextData.GetText(EnumText.ET_OpenWill, TortaDorTools.GetTimeStrHourMin(openTime)));
                 }
             }
             else
             {
-                str = TortaDorString.LinkString("[0eef48]", TextData.GetText(EnumText.ET_WillOpenedCountDown, TortaDorTools.GetTimeStrHourMin(openTime)));
+                openTimeStr = TortaDorString.LinkString("[0eef48]", TextData.GetText(EnumText.ET_WillOpenedCountDown, TortaDorTools.GetTimeStrHourMin(openTime)));
             }
         }
         else
         {
             if (isMenu)
-                str = TortaDorString.LinkString("[0eef48]", TextData.GetText(EnumText.ET_MeunLevelDayLimit), "-/-");
+                openTimeStr = TortaDorString.LinkString("[0eef48]", TextData.GetText(EnumText.ET_MeunLevelDayLimit), "-/-");
         }
-        return str;
+        return openTimeStr;
     }
     public bool CanSetGuildCollect()
     {
@@ -446,9 +446,9 @@ public partial class GuildSys : ISystem
         _chapterList.Clear();
         _levelList.Clear();
         int chapterNum = 1;
-        foreach (System.Collections.Generic.KeyValuePair<object, ProtoBuf.IExtensible> obj in data)
+        foreach (System.Collections.Generic.KeyValuePair<object, ProtoBuf.IExtensible> row in data)
         {
-            CGuildFuBenLevel tmpLevel = new CGuildFuBenLevel(obj.Value as zenrelin.ResGongHuiMap);
+            CGuildFuBenLevel tmpLevel = new CGuildFuBenLevel(row.Value as zenrelin.ResGongHuiMap);
             // The level key is cityIndex * keyNum + stage. For example, if keyNum were 100, city 3
             // stage 2 would be 302. UpdateLevelStatus and the touched-city lookups build their
             // keys the same way.
