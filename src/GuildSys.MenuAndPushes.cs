@@ -221,7 +221,7 @@ public partial class GuildSys : ISystem
 	{
 		// The tip id defaults to the plain-disband message; the dissolve branch picks among three
 		// ids, and any other command (a quit) shows its own id.
-		int num = 2000820;
+		int tipId = 2000820;
 		if (msg0.head.cmd == tortador.CS_CMD.CS_LOGIC_CMD_GUILD_DISSOLVE)
 		{
 			if (HandleGuildTipsWindow.m_saveGuild)
@@ -231,21 +231,21 @@ public partial class GuildSys : ISystem
 				// with exp at or above); otherwise it reports the other outcome.
 				if (string.IsNullOrEmpty(this.m_cachedSaveGuildInfo.name) || this.m_data.m_guildInfo.level > this.m_cachedSaveGuildInfo.level || (this.m_data.m_guildInfo.level == this.m_cachedSaveGuildInfo.level && this.m_data.m_guildInfo.exp >= this.m_cachedSaveGuildInfo.exp))
 				{
-					num = 2000821;
+					tipId = 2000821;
 				}
 				else
 				{
-					num = 2000822;
+					tipId = 2000822;
 				}
 			}
 			else
 			{
-				num = 2000820;
+				tipId = 2000820;
 			}
 		}
 		else
 		{
-			num = 2000832;
+			tipId = 2000832;
 		}
 		// Local state is torn down before the server is asked for the new guild id, so the pull
 		// below sees an empty guild and the main city is shown before the tip.
@@ -253,7 +253,7 @@ public partial class GuildSys : ISystem
 		this.ResetGuildData(false);
 		EventSys.Instance.AddEvent(EEventType.RefreshCoveneBtnActive, null, null);
 		TortaDorWindowMgr.Instance.ReturnToMainCity();
-		WindowRoot.ShowTips(num);
+		WindowRoot.ShowTips(tipId);
 		this.PullGuildID(delegate(tortador.SCPackage msg)
 		{
 			this.m_data.m_guildID = msg.body.guildMineInfoRsp.gid;
@@ -703,18 +703,18 @@ public partial class GuildSys : ISystem
 		{
 			CChatSys.Instance.AddWorldOtherSysMsgItem(SystemMsgType.SystemMsg_Guild, delegate
 			{
-				string text = msg.body.guildRecuritPush.notice;
+				string recruitNotice = msg.body.guildRecuritPush.notice;
 				// An empty notice falls back to a default recruit text.
-				if (text.Equals(""))
+				if (recruitNotice.Equals(""))
 				{
-					text = TextData.GetText(EnumText.ET_Guild363);
+					recruitNotice = TextData.GetText(EnumText.ET_Guild363);
 				}
 				int conditionLevelByFunction = OpenFunctionAdvanceSys.Instance.GetConditionLevelByFunction(EnumFunctionID.GongHuiSystem);
 				// Players below the guild unlock level get a tip with the required level instead
 				// of the join prompt.
 				if (CAccMgr.Instance.Level >= conditionLevelByFunction)
 				{
-					this.ShowGuildTips2Window(msg.body.guildRecuritPush.name, text, msg.body.guildRecuritPush.fight, delegate
+					this.ShowGuildTips2Window(msg.body.guildRecuritPush.name, recruitNotice, msg.body.guildRecuritPush.fight, delegate
 					{
 						if (this.CheckCombatValue(msg.body.guildRecuritPush.fight))
 						{
@@ -822,16 +822,16 @@ public partial class GuildSys : ISystem
 			// has not sent one, so windows can list all unlockable items.
 			for (int i = 0; i < this.m_guildBootiesID.Count; i++)
 			{
-				bool flag = false;
+				bool hasEntry = false;
 				for (int j = 0; j < this.m_data.m_bootyData.Count; j++)
 				{
 					if (this.m_guildBootiesID[i] == this.m_data.m_bootyData[j].itemid)
 					{
-						flag = true;
+						hasEntry = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!hasEntry)
 				{
 					tortador.ZlpInfo zlpInfo = new tortador.ZlpInfo();
 					zlpInfo.itemid = this.m_guildBootiesID[i];
@@ -930,16 +930,16 @@ public partial class GuildSys : ISystem
 				{
 					for (int i = 0; i < this.m_guildBootiesID.Count; i++)
 					{
-						bool flag = false;
+						bool hasEntry = false;
 						for (int j = 0; j < this.m_data.m_bootyData.Count; j++)
 						{
 							if (this.m_guildBootiesID[i] == this.m_data.m_bootyData[j].itemid)
 							{
-								flag = true;
+								hasEntry = true;
 								break;
 							}
 						}
-						if (!flag)
+						if (!hasEntry)
 						{
 							tortador.ZlpInfo zlpInfo = new tortador.ZlpInfo();
 							zlpInfo.itemid = this.m_guildBootiesID[i];
@@ -954,17 +954,17 @@ public partial class GuildSys : ISystem
 				for (int k = 0; k < msg.body.guildZlpInfoRsp.items.Count; k++)
 				{
 					tortador.ZlpInfo zlpInfo = msg.body.guildZlpInfoRsp.items[k];
-					bool flag2 = false;
+					bool replaced = false;
 					for (int l = 0; l < this.m_data.m_bootyData.Count; l++)
 					{
 						if (this.m_data.m_bootyData[l].itemid == zlpInfo.itemid)
 						{
 							this.m_data.m_bootyData[l] = zlpInfo;
-							flag2 = true;
+							replaced = true;
 							break;
 						}
 					}
-					if (!flag2)
+					if (!replaced)
 					{
 						this.m_data.m_bootyData.Add(zlpInfo);
 					}
