@@ -455,11 +455,11 @@ public partial class GuildSys : ISystem {
             if (NullUtil.IsNull(wnd))
                 return;
             wnd.ShowLingQuEffect(floor);
-            Dictionary<object, global::ProtoBuf.IExtensible> list = GameRoot.GetGameSystem<ResourceSys>().GetTable<ResCangbaogeList>();
+            Dictionary<object, global::ProtoBuf.IExtensible> cangbaogeTable = GameRoot.GetGameSystem<ResourceSys>().GetTable<ResCangbaogeList>();
             HandleTaskResultWindow.m_cbk = delegate(int id) {
                 PackSys.CreateInstance().showDelayBagChangeData();
             };
-            foreach (var item in list)
+            foreach (var item in cangbaogeTable)
             {
                 ResCangbaoge entry = item.Value as ResCangbaoge;
                 if (entry.type == 2)
@@ -469,8 +469,8 @@ public partial class GuildSys : ISystem {
                     {
                         // The type 2 table row is the floor chest; its amounts scale by the
                         // constant at 220020 + floor - 1, so floor 1 reads 220020.
-                        RewardItem entry1 = new RewardItem(entry.reward[i].id, (int)(entry.reward[i].num * ConstantsData.GetValue(220020 + floor - 1)), 0);
-                        rewardList.Add(entry1);
+                        RewardItem rewardItem = new RewardItem(entry.reward[i].id, (int)(entry.reward[i].num * ConstantsData.GetValue(220020 + floor - 1)), 0);
+                        rewardList.Add(rewardItem);
                     }
                     UITempDataPool.InsetData(EnumUITempData.ETD_RewardData, new RewardData(TextData.GetText(EnumText.ET_Guild438,
                         new string[] { TortaDorTools.GetChineseNumeric(floor) }), rewardList));
@@ -489,8 +489,8 @@ public partial class GuildSys : ISystem {
             return;
         if (show)
         {
-            Dictionary<object, global::ProtoBuf.IExtensible> list = GameRoot.GetGameSystem<ResourceSys>().GetTable<ResCangbaogeList>();
-            foreach (var item in list)
+            Dictionary<object, global::ProtoBuf.IExtensible> cangbaogeTable = GameRoot.GetGameSystem<ResourceSys>().GetTable<ResCangbaogeList>();
+            foreach (var item in cangbaogeTable)
             {
                 ResCangbaoge entry = item.Value as ResCangbaoge;
                 if (entry.type == 2)
@@ -501,11 +501,11 @@ public partial class GuildSys : ISystem {
                     for (int i = 0; i < entry.reward.Count; i++)
                     {
                         var reward = entry.reward[i];
-                        ResItem item1 = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(reward.id) as ResItem;
-                        iconList.Add(item1.icon); qualityList.Add(item1.quality); 
+                        ResItem resItem = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(reward.id) as ResItem;
+                        iconList.Add(resItem.icon); qualityList.Add(resItem.quality); 
                         // Uses the same scaling as ReceiveAward so the preview matches what is
                         // paid.
-                        nameList.Add(item1.name + " x" + (int)(reward.num * ConstantsData.GetValue(220020 + floor - 1)));
+                        nameList.Add(resItem.name + " x" + (int)(reward.num * ConstantsData.GetValue(220020 + floor - 1)));
                     }
                 
                     wnd.ShowRewardTips(show, iconList, qualityList, nameList);
@@ -563,7 +563,7 @@ public partial class GuildSys : ISystem {
             // is paid and shown.
             int cangBaoGeIndex = m_data.m_diceData.diceGridInfos[m_data.m_diceData.currGrid];
             ResCangbaoge cangBaoge = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResCangbaogeList>(cangBaoGeIndex) as ResCangbaoge;
-            ResItem item1 = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(cangBaoge.reward[0].id) as ResItem;
+            ResItem resItem = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(cangBaoge.reward[0].id) as ResItem;
             float coefficient = -1f;
             int finalReward = -1;
             // Layers 4 and above all use the floor-4 coefficient; finalReward truncates, e.g. num
@@ -588,7 +588,7 @@ public partial class GuildSys : ISystem {
                     finalReward = (int)(cangBaoge.reward[0].num * coefficient);
                     break;
             }
-            ShowResultWindow(item1.ID, finalReward, true, delegate (object param1, object params2) {
+            ShowResultWindow(resItem.ID, finalReward, true, delegate (object param1, object params2) {
                 DelayDisplayLoad();
                 RefreshTimes();
                 OnCloseRewardWindow();
