@@ -698,14 +698,14 @@ public partial class SceneManager : ISystem
 		PlayerMoveFunc(msg.body.viewMoveRsp.rid, new Vector3(msg.body.viewMoveRsp.x, msg.body.viewMoveRsp.y, msg.body.viewMoveRsp.z));
 	}
 
-	private void PlayerMoveFunc(long rid, Vector3 vector)
+	private void PlayerMoveFunc(long rid, Vector3 serverPos)
 	{
 		SceneObject go = GetObjectByRid(rid);
 		if (go != null)
 		{
 			// Server coordinates arrive scaled by 100 and are divided back into world units here,
 			// e.g. a server x of 2550 becomes 25.5.
-			m_sceneObjectMgrArray[(int)go.SceneObjectType].PlayerMove(go.GetID(), new Vector3(vector.x/100.0f, vector.y/100.0f, vector.z/100.0f));
+			m_sceneObjectMgrArray[(int)go.SceneObjectType].PlayerMove(go.GetID(), new Vector3(serverPos.x/100.0f, serverPos.y/100.0f, serverPos.z/100.0f));
 		}
 	}
 
