@@ -199,18 +199,18 @@ public class CComboMgr
     static public void RemoveOtherCombo()
     {
         // Keys are collected first because removing from a Dictionary while enumerating it throws.
-        List<string> list = new List<string>();
+        List<string> keysToRemove = new List<string>();
         foreach (var pair in m_comboDictionary)
         {
             if (pair.Key != "self")
             {
-                list.Add(pair.Key);
+                keysToRemove.Add(pair.Key);
             }
         }
 
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < keysToRemove.Count; i++)
         {
-            m_comboDictionary.Remove(list[i]);
+            m_comboDictionary.Remove(keysToRemove[i]);
         }
     }
 
@@ -285,11 +285,11 @@ public class CComboMgr
         var resourceSys = GameRoot.GetGameSystem<ResourceSys>();
         var comboResList = resourceSys.GetTable<ResComBoList>();
 
-        var enumerator = comboResList.GetEnumerator();
+        var rowEnumerator = comboResList.GetEnumerator();
         CCombo retCombo = null;
-        while (enumerator.MoveNext())
+        while (rowEnumerator.MoveNext())
         {
-            ResCombo resCombo = (ResCombo)enumerator.Current.Value;
+            ResCombo resCombo = (ResCombo)rowEnumerator.Current.Value;
 
             if (resCombo.Begin == 1)
             {
@@ -338,10 +338,10 @@ public class CComboMgr
             m_comboDictionary[name].Clear();
         }
 
-        var enumerator = comboResList.GetEnumerator();
-        while (enumerator.MoveNext())
+        var rowEnumerator = comboResList.GetEnumerator();
+        while (rowEnumerator.MoveNext())
         {
-            ResCombo resCombo = (ResCombo)enumerator.Current.Value;
+            ResCombo resCombo = (ResCombo)rowEnumerator.Current.Value;
              
             if (resCombo.Begin == 1)
             {
