@@ -519,10 +519,10 @@ public partial class SceneManager : ISystem {
 		}
 
 		GameObject ac = new GameObject(name);
-		Transform transform = ac.transform;
-		transform.parent = m_sceneObjectRoots[SceneObjectType.Collider].transform;
-		transform.position = pos;
-		transform.eulerAngles = rot;
+		Transform colliderTrans = ac.transform;
+		colliderTrans.parent = m_sceneObjectRoots[SceneObjectType.Collider].transform;
+		colliderTrans.position = pos;
+		colliderTrans.eulerAngles = rot;
 		ac.layer = LayerMask.NameToLayer(layer);
 		BoxCollider bc = ac.AddComponent<BoxCollider>();
 		// The box is a trigger only, so it reports entering without blocking movement.
