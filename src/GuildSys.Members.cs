@@ -768,8 +768,7 @@ public partial class GuildSys : ISystem
 			return false;
 		}
 		// Not being in a guild counts as a reason to show the dot, since the player can join one.
-		bool ret = !CheckHasJoinGuild() || CheckApplyRedPoint() || this.CanBootyRedPoint() || this.CheckGuildFubenRedPoint() || CheckDonateRedPoint() || this.CanTreasureRedPoint() || CheckYabiaoRedPoint();
-		return ret;
+		return !CheckHasJoinGuild() || CheckApplyRedPoint() || this.CanBootyRedPoint() || this.CheckGuildFubenRedPoint() || CheckDonateRedPoint() || this.CanTreasureRedPoint() || CheckYabiaoRedPoint();
 	}
 
 	public bool CheckPeachPartyRedPoint() {
