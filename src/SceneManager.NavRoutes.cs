@@ -633,19 +633,19 @@ public partial class SceneManager : ISystem
         if (null == go)
         {
             go = new GameObject("MainCameraGB");
-            GameObject go1 = new GameObject("Main Camera");
-            go1.transform.parent = go.transform;
-            TortaDorTools.GetOrAddComponent<Camera>(go1);
+            GameObject mainCameraGo = new GameObject("Main Camera");
+            mainCameraGo.transform.parent = go.transform;
+            TortaDorTools.GetOrAddComponent<Camera>(mainCameraGo);
         }
 
         FollowCamera storeFollowCameraComponent = TortaDorTools.GetOrAddComponent<FollowCamera>(go);
         storeFollowCameraComponent.Init();
 
-        List<tools.MapData.ReqMapItem> arr = new List<tools.MapData.ReqMapItem>();
-        GetMapItem(ref arr, PointType.PT_Camera);
+        List<tools.MapData.ReqMapItem> cameraPoints = new List<tools.MapData.ReqMapItem>();
+        GetMapItem(ref cameraPoints, PointType.PT_Camera);
         // With no camera points in the map data, nothing below runs and the FollowCamera keeps
         // whatever Init set.
-        if (arr.Count <= 0)
+        if (cameraPoints.Count <= 0)
         {
             return;
         }
