@@ -83,8 +83,8 @@ public partial class CChatSys : ISystem
             }
             else
             {
-                System.Collections.Generic.List<UnityEngine.Vector2> tmp = new System.Collections.Generic.List<UnityEngine.Vector2>();
-                m_EmotionPosDic.Add(emotionIdStr, tmp);
+                System.Collections.Generic.List<UnityEngine.Vector2> posList = new System.Collections.Generic.List<UnityEngine.Vector2>();
+                m_EmotionPosDic.Add(emotionIdStr, posList);
                 m_EmotionPosDic[emotionIdStr].Add(pos);
             }
         }
