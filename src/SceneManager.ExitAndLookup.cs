@@ -758,17 +758,17 @@ public partial class SceneManager : ISystem {
             HandleMountStausSelfChange(false, false);
 		}
 		Transform fxfeichuan = TortaDorUITools.GetTrans(scene.transform, "fx_feichuantexiao");
-		Transform fx1 = TortaDorUITools.GetTrans(scene.transform, "feichuandian");
-		Transform body2 = TortaDorUITools.GetTrans(scene.transform, "SceneHuaGuoShan_zhanjian_01");
-		Transform body2_1 = TortaDorUITools.GetTrans(scene.transform, "SceneHuaGuoShan_zhanjian_01_diaoqiao");
-		Animator aminatorFz = body2.GetComponent<Animator>();
+		Transform airshipPoint = TortaDorUITools.GetTrans(scene.transform, "feichuandian");
+		Transform warship = TortaDorUITools.GetTrans(scene.transform, "SceneHuaGuoShan_zhanjian_01");
+		Transform warshipDrawbridge = TortaDorUITools.GetTrans(scene.transform, "SceneHuaGuoShan_zhanjian_01_diaoqiao");
+		Animator aminatorFz = warship.GetComponent<Animator>();
 		SceneObjectID npcId = new SceneObjectID();
 		npcId.rid = 11;
 		npcId.type = SceneObjectIDType.OtherNPC;
-		(Instance.GetManager <SceneNPCManager>().GetSceneObject(npcId) as SceneNPC).ChangeSelfParentRoot(fx1, false);
+		(Instance.GetManager <SceneNPCManager>().GetSceneObject(npcId) as SceneNPC).ChangeSelfParentRoot(airshipPoint, false);
 		// The NPC and the player are parented to the airship point so they move with its
 		// animation.
-		selfMgr.ChangeSelfParentRoot(fx1);
+		selfMgr.ChangeSelfParentRoot(airshipPoint);
 
 		//添加视野动画同步组件
 		GameObject camera = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_Hero, "CameraAnimatorMgr",RessStorgeType.RST_Never);
@@ -782,7 +782,7 @@ public partial class SceneManager : ISystem {
 		// point.
 		camera.AddComponent<MoveCameraEvent>().Init(selfMgr.m_self.transform);
 		selfMgr.AddTransform(camera.transform);
-		TortaDorUITools.SetActive(body2_1,false);
+		TortaDorUITools.SetActive(warshipDrawbridge,false);
 
 		TortaDorUITools.SetActive(fxfeichuan,true);
 		//播放视野动画
