@@ -94,10 +94,10 @@ public partial class GuildSys : ISystem {
 			}
 			ResItem oldItem = GameRoot.GetGameSystem<ResourceSys> ().GetEntry<ResItemsList> (selfApplied) as ResItem;
 			ResItem newItem = GameRoot.GetGameSystem<ResourceSys> ().GetEntry<ResItemsList> (itemID) as ResItem;
-			int index1 = GetBootyRank (selfApplied, (int)CAccMgr.Instance.RID);
+			int selfRank = GetBootyRank (selfApplied, (int)CAccMgr.Instance.RID);
 			ShowGuildTipsWindow (true,
 				TextData.GetText (EnumText.ET_Guild422),
-				TextData.GetText (EnumText.ET_Guild421, new string[]{ oldItem.name, TortaDorTools.GetChineseNumeric (index1), newItem.name }),
+				TextData.GetText (EnumText.ET_Guild421, new string[]{ oldItem.name, TortaDorTools.GetChineseNumeric (selfRank), newItem.name }),
 				delegate() {
 				SendApplyBooty (itemID, delegate(SCPackage msg) {
 					ShowGuildTipsWindow (false);
