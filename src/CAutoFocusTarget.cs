@@ -99,15 +99,15 @@ public class CAutoFocusTarget
 		}
 		List<GameObject> list = new List<GameObject>();
 		CheckTargetLegal();
-		float num = EquipSys.Instance.GetCurrentWeaponAttackDistance();
-		Creature component = selfTrans.GetComponent<Creature>();
-		if (component != null)
+		float attackDistance = EquipSys.Instance.GetCurrentWeaponAttackDistance();
+		Creature creature = selfTrans.GetComponent<Creature>();
+		if (creature != null)
 		{
-			num = component.GetCurrentWeaponAttackDistance();
+			attackDistance = creature.GetCurrentWeaponAttackDistance();
 		}
 		for (int i = 0; i < m_gbList.Count; i++)
 		{
-			if (TortaDorTools.Get2MonsterDis(selfTrans, m_gbList[i].transform) > num || selfTrans.GetComponent<Creature>() == null)
+			if (TortaDorTools.Get2MonsterDis(selfTrans, m_gbList[i].transform) > attackDistance || selfTrans.GetComponent<Creature>() == null)
 			{
 				continue;
 			}
@@ -141,23 +141,23 @@ public class CAutoFocusTarget
 	private GameObject GetNearestGB(List<GameObject> gbList, Transform selfTrans)
 	{
 		GameObject result = null;
-		float num = float.MaxValue;
+		float nearestDistance = float.MaxValue;
 		for (int i = 0; i < gbList.Count; i++)
 		{
-			Creature component = gbList[i].GetComponent<Creature>();
-			if (component is RTAreaBoss && (component as RTAreaBoss).IsSelfTreasureMonster())
+			Creature creature = gbList[i].GetComponent<Creature>();
+			if (creature is RTAreaBoss && (creature as RTAreaBoss).IsSelfTreasureMonster())
 			{
 				result = gbList[i];
 				break;
 			}
-			float num2 = TortaDorTools.Get2MonsterDis(selfTrans, gbList[i].transform);
-			if (component is CTrapCreature)
+			float distance = TortaDorTools.Get2MonsterDis(selfTrans, gbList[i].transform);
+			if (creature is CTrapCreature)
 			{
 				continue;
 			}
-			if (component is CBroken)
+			if (creature is CBroken)
 			{
-				if (gbList[i].GetComponent<CBroken>().m_brokenData.m_type == 1 && num2 <= 3f)
+				if (gbList[i].GetComponent<CBroken>().m_brokenData.m_type == 1 && distance <= 3f)
 				{
 					result = gbList[i];
 				}
@@ -166,10 +166,10 @@ public class CAutoFocusTarget
 					continue;
 				}
 			}
-			else if (num2 <= EquipSys.Instance.GetCurrentWeaponAttackDistance() && num2 < num)
+			else if (distance <= EquipSys.Instance.GetCurrentWeaponAttackDistance() && distance < nearestDistance)
 			{
 				result = gbList[i];
-				num = num2;
+				nearestDistance = distance;
 			}
 		}
 		return result;
@@ -189,13 +189,13 @@ public class CAutoFocusTarget
 		}
 		if (gameObject != null)
 		{
-			Vector3 vector = gameObject.transform.position - selfTrans.position;
+			Vector3 direction = gameObject.transform.position - selfTrans.position;
 			// Zeroing y keeps the facing level, so a height difference does not tilt the
 			// character.
-			vector.y = 0f;
-			if (vector.sqrMagnitude > 1E-05f)
+			direction.y = 0f;
+			if (direction.sqrMagnitude > 1E-05f)
 			{
-				result = Quaternion.LookRotation(vector);
+				result = Quaternion.LookRotation(direction);
 			}
 			else
 			{
@@ -221,8 +221,8 @@ public class CAutoFocusTarget
 	/// </summary>
 	public Quaternion GetNumAccurateRotation(Transform selfTrans, float skillDis, Transform targetTrans = null)
 	{
-		int num = 0;
-		float num2 = 360f;
+		int maxMonsterCount = 0;
+		float minAngle = 360f;
 		Quaternion rotation = selfTrans.rotation;
 		Vector3 position = selfTrans.position;
 		Quaternion result = rotation;
@@ -242,27 +242,27 @@ public class CAutoFocusTarget
 		}
 		for (int j = 0; j < list.Count; j++)
 		{
-			Creature component = list[j].GetComponent<Creature>();
-			if (component is CBroken || component is CTrapCreature)
+			Creature creature = list[j].GetComponent<Creature>();
+			if (creature is CBroken || creature is CTrapCreature)
 			{
 				continue;
 			}
-			Vector3 vector = list[j].transform.position - position;
-			vector.y = 0f;
-			Quaternion quaternion = Quaternion.LookRotation(vector);
+			Vector3 direction = list[j].transform.position - position;
+			direction.y = 0f;
+			Quaternion quaternion = Quaternion.LookRotation(direction);
 			// Broken objects and traps cannot be aimed at, but they still add to this count.
 			int directionMonsterNum = GetDirectionMonsterNum(position, quaternion, list);
-			if (directionMonsterNum > num)
+			if (directionMonsterNum > maxMonsterCount)
 			{
-				num = directionMonsterNum;
+				maxMonsterCount = directionMonsterNum;
 				result = quaternion;
 			}
-			else if (directionMonsterNum == num)
+			else if (directionMonsterNum == maxMonsterCount)
 			{
-				float num3 = Quaternion.Angle(Quaternion.LookRotation(list[j].transform.position - position), rotation);
-				if (num3 < num2)
+				float angle = Quaternion.Angle(Quaternion.LookRotation(list[j].transform.position - position), rotation);
+				if (angle < minAngle)
 				{
-					num2 = num3;
+					minAngle = angle;
 				}
 			}
 		}
@@ -271,17 +271,17 @@ public class CAutoFocusTarget
 
 	private int GetDirectionMonsterNum(Vector3 pos, Quaternion rotation, List<GameObject> inDistanceList)
 	{
-		int num = 0;
+		int monsterCount = 0;
 		for (int i = 0; i < inDistanceList.Count; i++)
 		{
-			Vector3 vector = inDistanceList[i].transform.position - pos;
-			vector.y = 0f;
-			if (Quaternion.Angle(Quaternion.LookRotation(vector), rotation) <= 30f)
+			Vector3 direction = inDistanceList[i].transform.position - pos;
+			direction.y = 0f;
+			if (Quaternion.Angle(Quaternion.LookRotation(direction), rotation) <= 30f)
 			{
-				num++;
+				monsterCount++;
 			}
 		}
-		return num;
+		return monsterCount;
 	}
 
 	/// <summary>
@@ -304,22 +304,22 @@ public class CAutoFocusTarget
 	/// </summary>
 	public GameObject GetCenterTargetObject(Transform selfTrans, float skillDis)
 	{
-		float num = float.MaxValue;
+		float minDistanceSum = float.MaxValue;
 		GameObject result = null;
 		CheckTargetLegal();
 		if (GameState.GetLevelStateType() != GameState.ELevelStateType.Level_MonsterStandBy)
 		{
 			for (int i = 0; i < m_gbList.Count; i++)
 			{
-				Creature component = m_gbList[i].GetComponent<Creature>();
-				if (component is CBroken || component is CTrapCreature || TortaDorTools.Get2MonsterDis(selfTrans, m_gbList[i].transform) > skillDis)
+				Creature creature = m_gbList[i].GetComponent<Creature>();
+				if (creature is CBroken || creature is CTrapCreature || TortaDorTools.Get2MonsterDis(selfTrans, m_gbList[i].transform) > skillDis)
 				{
 					continue;
 				}
 				float circleMonsterNum = GetCircleMonsterNum(m_gbList[i], m_gbList);
-				if (circleMonsterNum < num)
+				if (circleMonsterNum < minDistanceSum)
 				{
-					num = circleMonsterNum;
+					minDistanceSum = circleMonsterNum;
 					result = m_gbList[i];
 				}
 			}
@@ -329,15 +329,14 @@ public class CAutoFocusTarget
 
 	private float GetCircleMonsterNum(GameObject center, List<GameObject> targetObject)
 	{
-		float num = 0f;
+		float distanceSum = 0f;
 		for (int i = 0; i < targetObject.Count; i++)
 		{
 			if (center != targetObject[i])
 			{
-				float num2 = TortaDorTools.Get2MonsterDis(center.transform, targetObject[i].transform);
-				num += num2;
+				distanceSum += TortaDorTools.Get2MonsterDis(center.transform, targetObject[i].transform);
 			}
 		}
-		return num;
+		return distanceSum;
 	}
 }
