@@ -98,8 +98,8 @@ public partial class PhalanxWindow : TopBarRoot
 	private void SetAlign()
 	{
 		Transform trans = this.GetTrans("right");
-		int num = TortaDorWindowMgr.Instance.GetScreenWidth() / 2;
-		trans.transform.localPosition = new Vector3(num, trans.transform.localPosition.y, trans.transform.localPosition.z);
+		int halfScreenWidth = TortaDorWindowMgr.Instance.GetScreenWidth() / 2;
+		trans.transform.localPosition = new Vector3(halfScreenWidth, trans.transform.localPosition.y, trans.transform.localPosition.z);
 	}
 	private void OnUpgradePhalanxPosSuc(EEventType eventId, object param1, object param2)
 	{
@@ -139,20 +139,17 @@ public partial class PhalanxWindow : TopBarRoot
 		this.SetSprite(this.GetTrans("money"), PhalanxSys.Instance.PhalanxBookIcoStr);
 		this.m_scrollViewRootNode = this.GetTrans("scroll_view_root");
 		this.m_scrollViewCS = new List<CScrollConstruct>();
-		Transform transform = this.GetTrans("attr1");
-		this.SetActive(transform, false);
+		Transform attr1Trans = this.GetTrans("attr1");
+		this.SetActive(attr1Trans, false);
 		// Template order here fixes the type indices 0, 1, 2 used by the CScrollGet entries in
 		// RefreshScrollView.
-		CScrollConstruct item = new CScrollConstruct(transform.gameObject, this.m_attrScale, 1, null);
-		this.m_scrollViewCS.Add(item);
-		Transform transform2 = this.GetTrans("attr2title");
-		this.SetActive(transform2, false);
-		CScrollConstruct item2 = new CScrollConstruct(transform2.gameObject, this.m_attrScale, 1, null);
-		this.m_scrollViewCS.Add(item2);
-		Transform transform3 = this.GetTrans("state");
-		this.SetActive(transform3, false);
-		CScrollConstruct item3 = new CScrollConstruct(transform3.gameObject, this.m_attrScale, 1, null);
-		this.m_scrollViewCS.Add(item3);
+		this.m_scrollViewCS.Add(new CScrollConstruct(attr1Trans.gameObject, this.m_attrScale, 1, null));
+		Transform attr2TitleTrans = this.GetTrans("attr2title");
+		this.SetActive(attr2TitleTrans, false);
+		this.m_scrollViewCS.Add(new CScrollConstruct(attr2TitleTrans.gameObject, this.m_attrScale, 1, null));
+		Transform stateTrans = this.GetTrans("state");
+		this.SetActive(stateTrans, false);
+		this.m_scrollViewCS.Add(new CScrollConstruct(stateTrans.gameObject, this.m_attrScale, 1, null));
 	}
 	private void InitAttrTextMap()
 	{
@@ -307,14 +304,14 @@ public partial class PhalanxWindow : TopBarRoot
 		int count = this.m_currentPhaTransLs.Count;
 		this.m_currentPhaTransLs.Clear();
 		List<int> list = new List<int>();
-		string[] array = curPhalanx.orderList.Split(new char[]
+		string[] orderParts = curPhalanx.orderList.Split(new char[]
 		{
 			','
 		});
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < orderParts.Length; i++)
 		{
 			int item = 0;
-			if (int.TryParse(array[i], out item))
+			if (int.TryParse(orderParts[i], out item))
 			{
 				list.Add(item);
 			}
@@ -493,71 +490,71 @@ public partial class PhalanxWindow : TopBarRoot
 			float x = (item1.localPosition.x + item2.localPosition.x) / 2f + 0f;
 			float y = (item1.localPosition.y + item2.localPosition.y) / 2f + 0f;
 			line.localPosition = new Vector3(x, y);
-			float num = Mathf.Sqrt((item1.localPosition - item2.localPosition).sqrMagnitude);
-			this.ResetSpriteSize(line.GetChild(0), new Vector2(num, 44f));
+			float distance = Mathf.Sqrt((item1.localPosition - item2.localPosition).sqrMagnitude);
+			this.ResetSpriteSize(line.GetChild(0), new Vector2(distance, 44f));
 			Transform trans = this.GetTrans(line, "Plane");
 			if (trans != null)
 			{
-				trans.localScale = new Vector3(num, trans.localScale.y, trans.localScale.z);
+				trans.localScale = new Vector3(distance, trans.localScale.y, trans.localScale.z);
 			}
-			float num2 = item1.localPosition.x - item2.localPosition.x;
-			float num3 = item1.localPosition.y - item2.localPosition.y;
+			float dx = item1.localPosition.x - item2.localPosition.x;
+			float dy = item1.localPosition.y - item2.localPosition.y;
 			// A vertical pair keeps zero rotation; otherwise the angle comes from Atan2(dx, dy) in
 			// degrees (57.29578 per radian).
-			if (num2 == 0f)
+			if (dx == 0f)
 			{
 				line.localEulerAngles = Vector3.zero;
 			}
 			else
 			{
-				line.localEulerAngles = new Vector3(0f, 0f, -Mathf.Atan2(num2, num3) * 57.29578f);
+				line.localEulerAngles = new Vector3(0f, 0f, -Mathf.Atan2(dx, dy) * 57.29578f);
 			}
 		}
 	}
 	private void RefreshUpgradeBtn()
 	{
-		// flag: no slot upgradable; flag2: all slots at max level. The level-up button shows only
+		// noPosUpgradable: no slot upgradable; allPosMaxLevel: all slots at max level. The level-up button shows only
 		// when no slot is upgradable and levels are not maxed.
-		bool flag = PhalanxSys.Instance.GetCanUpgradePos() == null;
-		bool flag2 = PhalanxSys.Instance.GetCurAllPosLevel() == PhalanxSys.Instance.GetPhalanxAllMaxlevel();
-		this.SetActive(this.m_upgradeBtn1, !flag || flag2);
-		this.SetActive(this.m_upgradeBtn, flag && !flag2);
-		if (flag && !flag2)
+		bool noPosUpgradable = PhalanxSys.Instance.GetCanUpgradePos() == null;
+		bool allPosMaxLevel = PhalanxSys.Instance.GetCurAllPosLevel() == PhalanxSys.Instance.GetPhalanxAllMaxlevel();
+		this.SetActive(this.m_upgradeBtn1, !noPosUpgradable || allPosMaxLevel);
+		this.SetActive(this.m_upgradeBtn, noPosUpgradable && !allPosMaxLevel);
+		if (noPosUpgradable && !allPosMaxLevel)
 		{
-			int num = PhalanxSys.Instance.GetNeedItemCount();
+			int needItemCount = PhalanxSys.Instance.GetNeedItemCount();
 			int hasNeedItemCount = PhalanxSys.Instance.GetHasNeedItemCount();
-			string text = "";
-			if (num <= hasNeedItemCount)
+			string costText = "";
+			if (needItemCount <= hasNeedItemCount)
 			{
-				text = "[f6f5ff]";
+				costText = "[f6f5ff]";
 			}
 			else
 			{
-				text = "[f82b2b]";
+				costText = "[f82b2b]";
 			}
 			// Counts of 100000 or more are shown in units of 10000 with a suffix text: 250000
 			// shows 25 plus the suffix.
-			if (num >= 100000)
+			if (needItemCount >= 100000)
 			{
-				num = Convert.ToInt32(num * 0.0001f);
-				text = TortaDorString.LinkString(new object[]
+				needItemCount = Convert.ToInt32(needItemCount * 0.0001f);
+				costText = TortaDorString.LinkString(new object[]
 				{
-					text,
-					num,
+					costText,
+					needItemCount,
 					TextData.GetText(400140)
 				});
 			}
 			else
 			{
-				text = TortaDorString.LinkString(new object[]
+				costText = TortaDorString.LinkString(new object[]
 				{
-					text,
-					num
+					costText,
+					needItemCount
 				});
 			}
-			this.SetLabel(this.m_constNum, text);
+			this.SetLabel(this.m_constNum, costText);
 		}
-		else if (flag2)
+		else if (allPosMaxLevel)
 		{
 			this.SetLabel(this.m_upgradeLabel, TextData.GetText(101023));
 			this.SetBtnGrayAndUnClick(this.m_upgradeBtn1, true);
@@ -662,10 +659,10 @@ public partial class PhalanxWindow : TopBarRoot
 		BagItem itemByID = PackSys.CreateInstance().GetItemByID(phalanxConfig.costid);
 		if (itemByID.num >= 100000)
 		{
-			int num = Convert.ToInt32(itemByID.num * 0.0001f);
+			int shownCount = Convert.ToInt32(itemByID.num * 0.0001f);
 			this.SetLabel(this.m_moneyNum, TortaDorString.LinkString(new object[]
 			{
-				num,
+				shownCount,
 				TextData.GetText(400140)
 			}));
 		}
@@ -678,15 +675,15 @@ public partial class PhalanxWindow : TopBarRoot
 	private void SetCombatValuePos()
 	{
 		Transform trans = this.GetTrans("zdl");
-		UIWidget component = this.GetTrans(trans, "bg1").GetComponent<UIWidget>();
-		UIWidget component2 = this.GetTrans(trans, "bg").GetComponent<UIWidget>();
-		UIWidget component3 = this.GetTrans(trans, "txt_add_power").GetComponent<UIWidget>();
-		int num = component.width + component2.width + component3.width;
-		Transform transform = this.GetTrans("upgradeBtn1");
-		UIWidget component4 = transform.GetComponent<UIWidget>();
+		UIWidget bg1Widget = this.GetTrans(trans, "bg1").GetComponent<UIWidget>();
+		UIWidget bgWidget = this.GetTrans(trans, "bg").GetComponent<UIWidget>();
+		UIWidget powerWidget = this.GetTrans(trans, "txt_add_power").GetComponent<UIWidget>();
+		int combatWidth = bg1Widget.width + bgWidget.width + powerWidget.width;
+		Transform upgradeBtnTrans = this.GetTrans("upgradeBtn1");
+		UIWidget btnWidget = upgradeBtnTrans.GetComponent<UIWidget>();
 		// Centres the combat block on upgradeBtn1: half of the width difference, shifted by 35.
-		int num2 = num - component4.width >> 1;
-		Vector3 localPosition = new Vector3(transform.transform.localPosition.x - num2 + 35f, trans.transform.localPosition.y, trans.transform.localPosition.z);
+		int offset = combatWidth - btnWidget.width >> 1;
+		Vector3 localPosition = new Vector3(upgradeBtnTrans.transform.localPosition.x - offset + 35f, trans.transform.localPosition.y, trans.transform.localPosition.z);
 		trans.transform.localPosition = localPosition;
 	}
 	private void RefreshAllCardRX()
