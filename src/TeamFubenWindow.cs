@@ -92,11 +92,11 @@ public class TeamFubenWindow : WindowRoot
 		this.m_chatContent_item2 = (GameObject)ResourceMgr.InitAsset(RessType.RT_UIItem, "team_chat_content2_item", RessStorgeType.RST_Never, null);
 		// Both scroll layouts use the second chat prefab, while new items are made from the first
 		// one in addMsgItem_sociaty.
-		CScrollConstruct item = new CScrollConstruct(this.m_chatContent_item2, this.m_infoScrollViewScale1, 1, null);
-		CScrollConstruct item2 = new CScrollConstruct(this.m_chatContent_item2, this.m_infoScrollViewScale2, 1, null);
+		CScrollConstruct scale1Construct = new CScrollConstruct(this.m_chatContent_item2, this.m_infoScrollViewScale1, 1, null);
+		CScrollConstruct scale2Construct = new CScrollConstruct(this.m_chatContent_item2, this.m_infoScrollViewScale2, 1, null);
 		this.m_cscList.Clear();
-		this.m_cscList.Add(item);
-		this.m_cscList.Add(item2);
+		this.m_cscList.Add(scale1Construct);
+		this.m_cscList.Add(scale2Construct);
 		this.m_rootTrans = base.GetTrans("scroll_view_root");
 		this.txt_test_content = base.GetTrans("txt_test_content");
 		EventSys.Instance.AddHander(EEventType.TeamFuben_UI_MSG, new EventSysCallBack(this.TeamFubenEventHandle));
@@ -131,12 +131,12 @@ public class TeamFubenWindow : WindowRoot
 		}
 		case TeamFubenEvent.QuiteTeam:
 		{
-			int num = (int)param2;
+			int quitCode = (int)param2;
 			// In the leader's view only code 1 posts a chat line and clears the member; in the
 			// member's view codes 1 and 2 show different tips and close the window.
 			if (this.window_state == 0)
 			{
-				if (num == 1)
+				if (quitCode == 1)
 				{
 					this.m_sociatyMsgList.Add(TextData.GetText(5143, new string[]
 					{
@@ -150,13 +150,13 @@ public class TeamFubenWindow : WindowRoot
 					this.ToBottom();
 				}
 			}
-			else if (num == 2)
+			else if (quitCode == 2)
 			{
 				WindowRoot.ShowTips(TextData.GetText(5144));
 				CTeamFuBenSys.Instance.m_joinRoom = null;
 				this.InitWindow(false, 0);
 			}
-			else if (num == 1)
+			else if (quitCode == 1)
 			{
 				WindowRoot.ShowTips(TextData.GetText(5145));
 				CTeamFuBenSys.Instance.m_joinRoom = null;
@@ -167,20 +167,20 @@ public class TeamFubenWindow : WindowRoot
 		case TeamFubenEvent.MemberChatConent:
 		{
 			SCTWorldRoomChatPush sCTWorldRoomChatPush = (SCTWorldRoomChatPush)param2;
-			string text = "";
+			string senderName = "";
 			// If no member matches the rid, the sender name stays empty and the line is still
 			// posted.
 			for (int i = 0; i < CTeamFuBenSys.Instance.m_joinRoom.others.Count; i++)
 			{
 				if (sCTWorldRoomChatPush.rid == CTeamFuBenSys.Instance.m_joinRoom.others[i].rid)
 				{
-					text = CTeamFuBenSys.Instance.m_joinRoom.others[i].name;
+					senderName = CTeamFuBenSys.Instance.m_joinRoom.others[i].name;
 				}
 			}
 			this.m_sociatyMsgList.Add(string.Concat(new string[]
 			{
 				"[u]",
-				text,
+				senderName,
 				"[/u]:",
 				sCTWorldRoomChatPush.msg
 			}));
@@ -443,24 +443,24 @@ public class TeamFubenWindow : WindowRoot
 
 		case "ico_select":
 		{
-			string text = this.m_txtInputText.text;
+			string inputText = this.m_txtInputText.text;
 			// Empty input, or input that contains text 400316, is refused before any request is
 			// sent.
-			if (text.Equals("") || text.Contains(TextData.GetText(400316)))
+			if (inputText.Equals("") || inputText.Contains(TextData.GetText(400316)))
 			{
 				WindowRoot.ShowTips(TextData.GetText(400317));
 				return;
 			}
 			CSPackageBody body = new CSPackageBody();
 			body.tworldRoomChatReq = new CSTWorldRoomChat();
-			body.tworldRoomChatReq.msg = CChatSys.Instance.replaceDisableString(text);
+			body.tworldRoomChatReq.msg = CChatSys.Instance.replaceDisableString(inputText);
 			WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_TWORLD_CHAT, body, delegate(SCPackage msg)
 			{
 				this.m_txtInputText.text = "";
 				this.m_txtInput.value = "";
 				// The local echo runs the same replaceDisableString filter as the request, so the
 				// sender sees the text that was sent.
-				this.m_sociatyMsgList.Add("[cedfe7][u]" + CAccMgr.Instance.Name + ":[/u]" + CChatSys.Instance.replaceDisableString(text));
+				this.m_sociatyMsgList.Add("[cedfe7][u]" + CAccMgr.Instance.Name + ":[/u]" + CChatSys.Instance.replaceDisableString(inputText));
 				this.addMsgItem_sociaty(this.m_sociatyMsgList.Count - 1, true, 1f);
 				this.ToBottom();
 			}, null, true, false, true);
@@ -598,20 +598,20 @@ public class TeamFubenWindow : WindowRoot
 		base.Update();
 		if (this.m_scrollBarTrans != null)
 		{
-			UIScrollBar component = this.m_scrollBarTrans.GetComponent<UIScrollBar>();
+			UIScrollBar scrollBar = this.m_scrollBarTrans.GetComponent<UIScrollBar>();
 			// Bar size is visible height over total content height; for example a drag box 344
 			// high with a visible height of 344 gives 1 / (1 + 1) = 0.5.
-			component.barSize = 1f / (this.m_dragBox.height / this.m_dragCameraVisibleSize.y + 1f);
+			scrollBar.barSize = 1f / (this.m_dragBox.height / this.m_dragCameraVisibleSize.y + 1f);
 			// The camera moves down as the chat scrolls, so the distance below the drag box origin
 			// over the box height gives the scroll fraction, clamped to 0..1 below.
-			component.value = (this.m_dragBox.y - this.m_draggableCamera.transform.localPosition.y) / this.m_dragBox.height;
-			if (component.value > 1f)
+			scrollBar.value = (this.m_dragBox.y - this.m_draggableCamera.transform.localPosition.y) / this.m_dragBox.height;
+			if (scrollBar.value > 1f)
 			{
-				component.value = 1f;
+				scrollBar.value = 1f;
 			}
-			if (component.value < 0f)
+			if (scrollBar.value < 0f)
 			{
-				component.value = 0f;
+				scrollBar.value = 0f;
 			}
 		}
 	}
@@ -688,28 +688,28 @@ public class TeamFubenWindow : WindowRoot
 				this.m_scrollView.setDragCameraTouched(false);
 			}
 		}
-		Transform transform = null;
-		string text = this.m_sociatyMsgList[idx];
-		int num = this.computeMsgLabelNum(text);
-		this.m_curItemRowNum = num;
+		Transform itemTrans = null;
+		string msgText = this.m_sociatyMsgList[idx];
+		int rowNum = this.computeMsgLabelNum(msgText);
+		this.m_curItemRowNum = rowNum;
 		// Pooled items are reused from the end of the list before a new copy is instantiated.
 		if (this.m_unusedTrans.Count > 0)
 		{
-			transform = this.m_unusedTrans[this.m_unusedTrans.Count - 1];
-			NGUITools.SetActive(transform.gameObject, true);
+			itemTrans = this.m_unusedTrans[this.m_unusedTrans.Count - 1];
+			NGUITools.SetActive(itemTrans.gameObject, true);
 			this.m_unusedTrans.RemoveAt(this.m_unusedTrans.Count - 1);
 		}
 		else
 		{
-			transform = UnityEngine.Object.Instantiate(this.m_chatContent_item1).transform;
+			itemTrans = UnityEngine.Object.Instantiate(this.m_chatContent_item1).transform;
 		}
-		transform.name = "chat_content_item_x" + idx;
+		itemTrans.name = "chat_content_item_x" + idx;
 		bool nextLine = false;
-		this.SetTrans(transform, true, isAdd, idx, nextLine);
-		this.ShowChatContent(transform, text);
-		this.m_lastItemRowNum = num;
-		this.updateScrollBarPara(idx, num);
-		return num;
+		this.SetTrans(itemTrans, true, isAdd, idx, nextLine);
+		this.ShowChatContent(itemTrans, msgText);
+		this.m_lastItemRowNum = rowNum;
+		this.updateScrollBarPara(idx, rowNum);
+		return rowNum;
 	}
 
 	private void updateScrollBarPara(int idx, int RowNum)
@@ -732,10 +732,9 @@ public class TeamFubenWindow : WindowRoot
 
 	private void ShowChatContent(Transform trans, string msg)
 	{
-		string text = msg;
-		UILabel component = base.GetTrans(trans, "txt_content").GetComponent<UILabel>();
-		component.width = 400;
-		base.SetLabel(base.GetTrans(trans, "txt_content"), text);
+		UILabel contentLabel = base.GetTrans(trans, "txt_content").GetComponent<UILabel>();
+		contentLabel.width = 400;
+		base.SetLabel(base.GetTrans(trans, "txt_content"), msg);
 	}
 
 	private void InitChat()
@@ -773,8 +772,7 @@ public class TeamFubenWindow : WindowRoot
 	{
 		this.m_scrollBarTrans = base.GetTrans("scroll_bar");
 		base.SetActive(this.m_scrollBarTrans, false);
-		BoxCollider component = this.m_draggableCamera.transform.GetComponent<BoxCollider>();
-		this.m_dragCameraVisibleSize = component.size;
+		this.m_dragCameraVisibleSize = this.m_draggableCamera.transform.GetComponent<BoxCollider>().size;
 	}
 
 	private void SetTrans(Transform trans, bool nextLine, bool isAdd, int idx, bool bEmontionScrollDelta)
