@@ -164,8 +164,7 @@ public class PlayerMonsterAIController : FightLogic
         this.m_targetGB = null;
         this.m_targetTrans = null;
         this.m_targetCreature = null;
-        CPlayerMonster component = base.gameObject.GetComponent<CPlayerMonster>();
-        this.m_pmData = component.m_pmData;
+        this.m_pmData = base.gameObject.GetComponent<CPlayerMonster>().m_pmData;
         // The attack ranges from data are always overridden with fixed values, in world units on
         // the XZ plane.
         this.m_pmData.m_minAttackDistance = 1.9f;
@@ -189,9 +188,9 @@ public class PlayerMonsterAIController : FightLogic
         if (GameState.GetLevelStateType() == GameState.ELevelStateType.Level_PVPLose)
         {
             this.m_aniState = 1;
-            AnimMgr component = base.GetComponent<AnimMgr>();
-            component.PlayVictory(1f);
-            component.PlayVictoryEnd = null;
+            AnimMgr animMgr = base.GetComponent<AnimMgr>();
+            animMgr.PlayVictory(1f);
+            animMgr.PlayVictoryEnd = null;
         }
         // Pause and player or NPC death freeze the AI in idle. The attack is cleared once, on
         // entering that state.
@@ -704,11 +703,11 @@ public class PlayerMonsterAIController : FightLogic
         {
             string key = this.m_coolDownSkillDic.GetKey(i);
             EvalueVector2 value = this.m_coolDownSkillDic[key];
-            float num = value.x;
-            num -= Time.deltaTime;
-            if (num > 0f)
+            float remainingTime = value.x;
+            remainingTime -= Time.deltaTime;
+            if (remainingTime > 0f)
             {
-                this.tempDic.Add(key, new EvalueVector2(num, value.y));
+                this.tempDic.Add(key, new EvalueVector2(remainingTime, value.y));
             }
         }
         // Swaps the two dictionaries instead of allocating a new one, so the old table is cleared
@@ -898,26 +897,26 @@ public class PlayerMonsterAIController : FightLogic
         this.SetTransRotate(base.transform);
         // Slots 0-2 mark skills "1"-"3" off cooldown. Slot 3 stays false and only acts as the
         // loop's stop value below.
-        bool[] array = new bool[4];
-        int num = 0;
+        bool[] skillReady = new bool[4];
+        int readyCount = 0;
         if (this.CheckCanPlaySkill("1"))
         {
-            array[0] = true;
-            num++;
+            skillReady[0] = true;
+            readyCount++;
         }
         if (this.CheckCanPlaySkill("2"))
         {
-            array[1] = true;
-            num++;
+            skillReady[1] = true;
+            readyCount++;
         }
         if (this.CheckCanPlaySkill("3"))
         {
-            num++;
-            array[2] = true;
+            readyCount++;
+            skillReady[2] = true;
         }
         // With no skill off cooldown, or while the delay from the last pick is still running, fall
         // back to a normal attack.
-        if (num == 0 || GameRoot.m_gameTime - this.m_startTime < this.m_delay)
+        if (readyCount == 0 || GameRoot.m_gameTime - this.m_startTime < this.m_delay)
         {
             this.HandleEvent(SkillMessageType.NormalAttack);
             return;
@@ -926,13 +925,13 @@ public class PlayerMonsterAIController : FightLogic
         // Random.Range(int, int) excludes the upper bound, so Range(0, 1) always yields 0 and the
         // delay is always zero.
         this.m_delay = UnityEngine.Random.Range(0, 1);
-        int num2;
+        int slot;
         // Picks slots 0..3 until it lands on an available skill or slot 3, the normal attack. Slot
         // 3 always ends the loop, so it terminates even if every skill is on cooldown.
-        for (num2 = UnityEngine.Random.Range(0, 4); !array[num2] && num2 != 3; num2 = UnityEngine.Random.Range(0, 4))
+        for (slot = UnityEngine.Random.Range(0, 4); !skillReady[slot] && slot != 3; slot = UnityEngine.Random.Range(0, 4))
         {
         }
-        switch (num2)
+        switch (slot)
         {
             case 0:
                 this.HandleEvent(SkillMessageType.Skill01);
@@ -951,11 +950,11 @@ public class PlayerMonsterAIController : FightLogic
 
     protected void SetTransRotate(Transform selfTrans)
     {
-        Vector3 vector = this.m_targetGB.transform.position - selfTrans.position;
-        vector.y = 0f;
-        if (vector.sqrMagnitude > 1E-05f)
+        Vector3 direction = this.m_targetGB.transform.position - selfTrans.position;
+        direction.y = 0f;
+        if (direction.sqrMagnitude > 1E-05f)
         {
-            Quaternion value = Quaternion.LookRotation(vector);
+            Quaternion value = Quaternion.LookRotation(direction);
             selfTrans.transform.rotation = value;
         }
     }
@@ -1022,18 +1021,18 @@ public class PlayerMonsterAIController : FightLogic
 
     private void UpdateAttack()
     {
-        bool flag = true;
+        bool isInputBlocked = true;
         if (this.m_currAttack == null)
         {
-            flag = false;
+            isInputBlocked = false;
         }
         else if (this.m_currAttack != null && this.m_currAttack.m_skill != null)
         {
             // Input is blocked during the hard-time window. The end is pulled 0.1 s earlier so the
             // next attack can queue just before the window closes.
-            flag = this.IsInTime(this.m_animMgr.m_playAnimTime, this.m_currAttack.m_skill.m_hardTime.x, this.m_currAttack.m_skill.m_hardTime.y - 0.1f);
+            isInputBlocked = this.IsInTime(this.m_animMgr.m_playAnimTime, this.m_currAttack.m_skill.m_hardTime.x, this.m_currAttack.m_skill.m_hardTime.y - 0.1f);
         }
-        if (this.m_pressAttackKey != "" && !flag)
+        if (this.m_pressAttackKey != "" && !isInputBlocked)
         {
             // A key that differs from the current trigger, or a combo with no next link, starts a
             // fresh combo instead of continuing.
