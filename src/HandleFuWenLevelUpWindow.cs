@@ -192,10 +192,10 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
         {
             return;
         }
-        int flag = (int)param1;
-        // The flag is a bit set of qualities picked in the tips window and is stored on the rune
+        int qualityMask = (int)param1;
+        // qualityMask is a bit set of qualities picked in the tips window and is stored on the rune
         // system.
-        CFuWenSys.Instance.m_strength_quality = flag;//flag为settings的index
+        CFuWenSys.Instance.m_strength_quality = qualityMask;//qualityMask为settings的index
 
         m_exp = 0;
         bool hasQualityItem = false;
@@ -219,7 +219,7 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
             FuWenBagItemSelect bi = m_bagItems[i];
             if (bi.m_data != null)
             {
-                if (CheckQuality(bi.m_data.m_itemInfo.quality, flag))
+                if (CheckQuality(bi.m_data.m_itemInfo.quality, qualityMask))
                 {
                     hasQualityItem = true;
                     for (int j = 0; j < bi.m_num; j++)
@@ -241,7 +241,7 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
             }
             else if (bi.m_item != null)
             {
-                if (CheckQuality(bi.m_item.quality, flag))
+                if (CheckQuality(bi.m_item.quality, qualityMask))
                 {
                     hasQualityItem = true;
                     for (int j = 0; j < bi.m_num; j++)
@@ -264,7 +264,7 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
 
         // Materials of the chosen quality existed but none could be added, so the rune is already
         // at its exp cap.
-        if (flag != 0 && hasQualityItem && m_exp <= 0)
+        if (qualityMask != 0 && hasQualityItem && m_exp <= 0)
         {
             if(qReachLimitLevel)
             {
@@ -304,21 +304,21 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
     }
 
     //Right Bag Window
-    bool CheckQuality( int quality, int flag )
+    bool CheckQuality( int quality, int qualityMask )
     {
-        if ((flag & 1) != 0 && quality == 0)
+        if ((qualityMask & 1) != 0 && quality == 0)
         {
             return true;
         }
-        if ((flag & 2) != 0 && quality == 1)
+        if ((qualityMask & 2) != 0 && quality == 1)
         {
             return true;
         }
-        if ((flag & 4) != 0 && quality == 3)
+        if ((qualityMask & 4) != 0 && quality == 3)
         {
             return true;
         }
-        if ((flag & 8) != 0 && quality == 5)//紫色是5
+        if ((qualityMask & 8) != 0 && quality == 5)//紫色是5
         {
             return true;
         }
@@ -331,10 +331,10 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
     /// </summary>
     int GetProvideExp(FuWenBagItemSelect bi, bool select) //拿到记录中，某个物品可以提供的exp
     {
-        int num = 0;
+        int itemExp = 0;
         if (bi.m_data != null)
         {
-            num = CFuWenSys.CalcExpProvide(bi.m_data, true);
+            itemExp = CFuWenSys.CalcExpProvide(bi.m_data, true);
         }
         else
         {
@@ -342,18 +342,18 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
             // 0.
             if (bi.m_item.attr.Count > 0)
             {
-                num = bi.m_item.attr[0];
+                itemExp = bi.m_item.attr[0];
             }
             else
             {
-                num = 0;
+                itemExp = 0;
             }
         }
         if (select)
         {
-            return num;
+            return itemExp;
         }
-        return -num;
+        return -itemExp;
     }
 
     void SetExp( FuWenBagItemSelect bi, int addNum )
@@ -377,27 +377,27 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
             return;
         }
 
-        int num = 0;//one item可以提供的exp
+        int itemExp = 0;//one item可以提供的exp
         if (bi.m_data != null)
         {
-            num = CFuWenSys.CalcExpProvide(bi.m_data, true);
+            itemExp = CFuWenSys.CalcExpProvide(bi.m_data, true);
         }
         else
         {
             if (bi.m_item.attr.Count > 0)
             {
-                num = bi.m_item.attr[0];
+                itemExp = bi.m_item.attr[0];
             }
             else
             {
-                num = 0;
+                itemExp = 0;
             }
         }
         // Recompute the delta from the clamped count so a clamped add does not queue exp that was
         // never selected.
         addNum = bi.m_selectNum - oldPreSelectNum;
-        m_exp += (addNum) * num;
-        AddExpToDeque(addNum * num);
+        m_exp += (addNum) * itemExp;
+        AddExpToDeque(addNum * itemExp);
 
         // During a hold the coroutine has no clicked transform of its own, so the target is
         // rebuilt from the "item_" prefix and the held index under the same parent.
@@ -615,8 +615,7 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
                     m_isPressing = 1;
                     m_isPressHappen = true;
                     // Bag cells are named "item_N", so the index begins at character 5.
-                    int num = int.Parse(pressName.Substring(5));
-                    m_pressIndex = num;
+                    m_pressIndex = int.Parse(pressName.Substring(5));
                     m_clickOrPressTrans = pressObj.m_GameObject.transform;
                     if (m_pressAddCor != null)
                     {
@@ -640,8 +639,7 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
                     // name and holding it removes items.
                     Transform trans = pressObj.m_GameObject.transform.parent;
                     m_clickOrPressTrans = trans;
-                    int num = int.Parse(trans.gameObject.name.Substring(5));
-                    m_pressIndex = num;
+                    m_pressIndex = int.Parse(trans.gameObject.name.Substring(5));
                     if (m_pressAddCor != null)
                     {
                         StopCoroutine(m_pressAddCor);
@@ -1260,10 +1258,10 @@ public class HandleFuWenLevelUpWindow : TopBarRoot
             {
                 // Materials come from every configured item of an upgrade type, with the count
                 // taken from the pack.
-                int num = PackSys.CreateInstance().GetItemByID(itemList[i].ID).num;
+                int ownedCount = PackSys.CreateInstance().GetItemByID(itemList[i].ID).num;
                 FuWenBagItemSelect bagItem = new FuWenBagItemSelect();
                 bagItem.m_item = itemList[i];
-                bagItem.m_num = num;
+                bagItem.m_num = ownedCount;
                 bagItem.m_selectNum = 0;
                 m_bagItems.Add(bagItem);
             }
