@@ -1029,16 +1029,16 @@ class HandleMapWindow : WindowRoot
     /// </summary>
     void SetMapColliderOn(int key)
     {
-        Dictionary<int, GameObject>.Enumerator enumerator = dictMapColliderRoot.GetEnumerator();
-        while (enumerator.MoveNext())
+        Dictionary<int, GameObject>.Enumerator colliderRootEnum = dictMapColliderRoot.GetEnumerator();
+        while (colliderRootEnum.MoveNext())
         {
-            if (enumerator.Current.Key == key)
+            if (colliderRootEnum.Current.Key == key)
             {
-                SetActive(enumerator.Current.Value, true);
+                SetActive(colliderRootEnum.Current.Value, true);
             }
             else
             {
-                SetActive(enumerator.Current.Value, false);
+                SetActive(colliderRootEnum.Current.Value, false);
             }
         }
     }
@@ -1219,10 +1219,10 @@ class HandleMapWindow : WindowRoot
 
     void ClearSendPointDataAndTag()
     {
-        Dictionary<int, GameObject>.Enumerator enumerator = dictMapItem.GetEnumerator();
-        while (enumerator.MoveNext())
+        Dictionary<int, GameObject>.Enumerator mapItemEnum = dictMapItem.GetEnumerator();
+        while (mapItemEnum.MoveNext())
         {
-            GameObject item = enumerator.Current.Value;
+            GameObject item = mapItemEnum.Current.Value;
             // Any tag other than mapSendPointTag takes the item out of the teleport tap check.
             item.tag = "huoyanshan_04";
             SendPointData data = item.GetComponent<SendPointData>();
@@ -1622,16 +1622,16 @@ class HandleMapWindow : WindowRoot
 
     void ShowOrHideMonsters(int idx)
     {
-        Dictionary<int, UnityEngine.Transform>.Enumerator enumerator = dictMonsterList.GetEnumerator();
-        while (enumerator.MoveNext())
+        Dictionary<int, UnityEngine.Transform>.Enumerator monsterEnum = dictMonsterList.GetEnumerator();
+        while (monsterEnum.MoveNext())
         {
-            if (enumerator.Current.Key == idx)
+            if (monsterEnum.Current.Key == idx)
             {
-                SetActive(enumerator.Current.Value, true);
+                SetActive(monsterEnum.Current.Value, true);
             }
             else
             {
-                SetActive(enumerator.Current.Value, false);
+                SetActive(monsterEnum.Current.Value, false);
             }
         }
     }
@@ -1689,10 +1689,10 @@ class HandleMapWindow : WindowRoot
 
         if (dictMapItem.Count >= 0)
         {
-            Dictionary<int, UnityEngine.GameObject>.Enumerator enumerator = dictMapItem.GetEnumerator();
-            while (enumerator.MoveNext())
+            Dictionary<int, UnityEngine.GameObject>.Enumerator mapItemEnum = dictMapItem.GetEnumerator();
+            while (mapItemEnum.MoveNext())
             {
-                enumerator.Current.Value.SetActive(false);
+                mapItemEnum.Current.Value.SetActive(false);
             }
         }
 
@@ -2558,17 +2558,17 @@ class HandleMapWindow : WindowRoot
 
     private void WorldMap_SetCountryBottomText(Transform parent, string childTransName, CountryType type)
     {
-        Transform text = GetTrans(parent, childTransName);
+        Transform textTrans = GetTrans(parent, childTransName);
         string content = "";
         if (type == CountryType.SelfCountry)
         {
             content = TortaDorString.LinkString(new object[] { "[FFFF00]", TextData.GetText(2000661) });
-            SetLabel(text, content);
+            SetLabel(textTrans, content);
         }
         else if (type == CountryType.EnemyCountry)
         {
             content = TortaDorString.LinkString(new object[] { "[f82b2b]", TextData.GetText(2000662) });
-            SetLabel(text, content);
+            SetLabel(textTrans, content);
         }
     }
 
