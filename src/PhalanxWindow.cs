@@ -125,14 +125,14 @@ public partial class PhalanxWindow : TopBarRoot
 		this.m_moneyNum = this.GetTrans(this.GetTrans("money"), "num");
 		this.m_manzuoFX = this.GetTrans("fx_manzuo_ui");
 		this.m_shengjiFX = this.GetTrans("fx_shengji");
-		Transform trans2 = this.GetTrans("itemRoot");
-		int childCount = trans2.childCount;
+		Transform itemRootTrans = this.GetTrans("itemRoot");
+		int childCount = itemRootTrans.childCount;
 		// Sized childCount + 1 so slots are addressed 1..childCount by their "itemN" names; index
 		// 0 stays null.
 		this.m_itemTrans = new Transform[childCount + 1];
 		for (int i = 1; i <= childCount; i++)
 		{
-			this.m_itemTrans[i] = this.GetTrans(trans2, "item" + i);
+			this.m_itemTrans[i] = this.GetTrans(itemRootTrans, "item" + i);
 		}
 		this.SetActive(this.m_upgradeBtn, true);
 		this.SetSprite(this.GetTrans(this.m_upgradeBtn, "money"), PhalanxSys.Instance.PhalanxBookIcoStr);
@@ -354,19 +354,19 @@ public partial class PhalanxWindow : TopBarRoot
 			Transform fxTrans = this.GetTrans(this.m_newPosFxRoot, fxName);
 			if (fxTrans == null)
 			{
-				GameObject gameObject = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, "fx_kaikong", RessStorgeType.RST_Never, false, this);
-				if (gameObject == null)
+				GameObject fxGO = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, "fx_kaikong", RessStorgeType.RST_Never, false, this);
+				if (fxGO == null)
 				{
 					// If the effect asset fails to load, the remaining effects are skipped and
 					// nothing is hidden later.
 					yield break;
 				}
-				fxTrans = gameObject.transform;
+				fxTrans = fxGO.transform;
 				fxTrans.name = fxName;
 				fxTrans.parent = this.m_newPosFxRoot;
 				fxTrans.localEulerAngles = Vector3.zero;
 				fxTrans.localScale = Vector3.one;
-				NGUITools.SetLayer(gameObject, base.gameObject.layer);
+				NGUITools.SetLayer(fxGO, base.gameObject.layer);
 			}
 			fxTrans.localPosition = transList[i].localPosition;
 			this.SetActive(fxTrans, true);
@@ -386,54 +386,54 @@ public partial class PhalanxWindow : TopBarRoot
 		{
 			if (i <= this.m_currentPhaTransLs.Count)
 			{
-				Transform transform = this.m_currentPhaTransLs[i - 1];
-				Transform trans = this.GetTrans(transform, "fujiang");
-				Transform trans2 = this.GetTrans(transform, "none");
+				Transform posTrans = this.m_currentPhaTransLs[i - 1];
+				Transform cardTrans = this.GetTrans(posTrans, "fujiang");
+				Transform noneTrans = this.GetTrans(posTrans, "none");
 				tortador.phalanxSpace phalanxPos = PhalanxSys.Instance.GetPhalanxPos(i);
 				if (phalanxPos != null)
 				{
 					if (phalanxPos.card == null || phalanxPos.card.id == 0)
 					{
-						this.SetActive(trans, false);
-						this.SetActive(trans2, true);
-						Transform trans3 = this.GetTrans(trans2, "label");
-						this.SetLabel(trans3, "");
-						Transform trans4 = this.GetTrans(trans2, "num");
+						this.SetActive(cardTrans, false);
+						this.SetActive(noneTrans, true);
+						Transform noneLabelTrans = this.GetTrans(noneTrans, "label");
+						this.SetLabel(noneLabelTrans, "");
+						Transform noneNumTrans = this.GetTrans(noneTrans, "num");
 						ResPhalanxSpace phalanxPosConfig = PhalanxSys.GetPhalanxPosConfig(phalanxPos.level);
 						if (phalanxPosConfig != null)
 						{
 							// addition is stored in tenths of a percent: 25 shows "+2.5%".
-							this.SetLabel(trans4, "+" + phalanxPosConfig.addition * 0.1f + "%");
+							this.SetLabel(noneNumTrans, "+" + phalanxPosConfig.addition * 0.1f + "%");
 						}
 					}
 					else
 					{
-						this.SetActive(trans, true);
-						this.SetActive(trans2, false);
+						this.SetActive(cardTrans, true);
+						this.SetActive(noneTrans, false);
 						CCardSys.CCard enableCardByID = CCardSys.Instance.GetEnableCardByID(phalanxPos.card.id);
 						if (enableCardByID != null)
 						{
-							Transform trans5 = this.GetTrans(trans, "ico");
-							this.LoadIcon(trans5, enableCardByID.m_icon);
-							Transform trans6 = this.GetTrans(trans, "quality");
-							this.SetCardQulity(trans6, enableCardByID.m_advLevel, false);
-							Transform trans7 = this.GetTrans(trans, "num");
+							Transform icoTrans = this.GetTrans(cardTrans, "ico");
+							this.LoadIcon(icoTrans, enableCardByID.m_icon);
+							Transform qualityTrans = this.GetTrans(cardTrans, "quality");
+							this.SetCardQulity(qualityTrans, enableCardByID.m_advLevel, false);
+							Transform numTrans = this.GetTrans(cardTrans, "num");
 							ResPhalanxSpace phalanxPosConfig2 = PhalanxSys.GetPhalanxPosConfig(phalanxPos.level);
 							if (phalanxPosConfig2 != null)
 							{
-								this.SetLabel(trans7, "+" + phalanxPosConfig2.addition * 0.1f + "%");
+								this.SetLabel(numTrans, "+" + phalanxPosConfig2.addition * 0.1f + "%");
 							}
-							Transform trans8 = this.GetTrans(trans, "star");
-							this.SetLabel(trans8, WindowRoot.GetEquipStarText(enableCardByID.m_starLevel));
+							Transform starTrans = this.GetTrans(cardTrans, "star");
+							this.SetLabel(starTrans, WindowRoot.GetEquipStarText(enableCardByID.m_starLevel));
 							if (enableCardByID.m_wakeUpSort > 0)
 							{
 								// Awakened cards get effect config 190027 with variant 2*sort+1
 								// (sort 2 gives 5), scaled by frame width relative to 70.
-								this.AddFXForEquip(trans, (int)ConstantsData.GetValue(190027), 2 * enableCardByID.m_wakeUpSort + 1, this.GetTrans(trans, "frame").GetComponent<UISprite>().localSize.x / 70f, 101);
+								this.AddFXForEquip(cardTrans, (int)ConstantsData.GetValue(190027), 2 * enableCardByID.m_wakeUpSort + 1, this.GetTrans(cardTrans, "frame").GetComponent<UISprite>().localSize.x / 70f, 101);
 							}
 							else
 							{
-								this.AddFXForEquip(trans, 0, 0, 1f, 4);
+								this.AddFXForEquip(cardTrans, 0, 0, 1f, 4);
 							}
 						}
 					}
@@ -449,10 +449,10 @@ public partial class PhalanxWindow : TopBarRoot
 		// hidden below.
 		while (this.GetTrans("lineRoot").childCount < this.m_currentPhaTransLs.Count - 1)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.m_lineGB);
-			gameObject.transform.parent = this.GetTrans("lineRoot");
-			gameObject.transform.localScale = Vector3.one;
-			NGUITools.SetLayer(gameObject, base.gameObject.layer);
+			GameObject lineGO = UnityEngine.Object.Instantiate(this.m_lineGB);
+			lineGO.transform.parent = this.GetTrans("lineRoot");
+			lineGO.transform.localScale = Vector3.one;
+			NGUITools.SetLayer(lineGO, base.gameObject.layer);
 		}
 		for (int i = 0; i < this.m_currentPhaTransLs.Count - 1; i++)
 		{
@@ -582,16 +582,16 @@ public partial class PhalanxWindow : TopBarRoot
 		list.Add(0);
 		for (int i = 1; i <= 8; i++)
 		{
-			Transform trans2 = this.GetTrans(trans, "label" + i);
+			Transform labelTrans = this.GetTrans(trans, "label" + i);
 			string nextAttr1Text = this.GetNextAttr1Text(phalanxConfig, list[i - 1]);
 			if (nextAttr1Text.Equals(""))
 			{
-				this.SetActive(trans2, false);
+				this.SetActive(labelTrans, false);
 			}
 			else
 			{
-				this.SetActive(trans2, true);
-				this.SetLabel(trans2, nextAttr1Text);
+				this.SetActive(labelTrans, true);
+				this.SetLabel(labelTrans, nextAttr1Text);
 			}
 			// m_attrIndex is static shared state walked by GetNextAttr1Text and reset to 0 once
 			// all labels are filled.
@@ -631,19 +631,19 @@ public partial class PhalanxWindow : TopBarRoot
 	}
 	private void RefreshAttr2(Transform trans, int transIndex)
 	{
-		Transform trans2 = this.GetTrans(trans, "label1");
-		Transform trans3 = this.GetTrans(trans, "label2");
-		Transform trans4 = this.GetTrans(trans, "label3");
+		Transform label1Trans = this.GetTrans(trans, "label1");
+		Transform label2Trans = this.GetTrans(trans, "label2");
+		Transform label3Trans = this.GetTrans(trans, "label3");
 		List<PhalanxSys.PhalanxText> phalanxText = PhalanxSys.Instance.GetPhalanxText(0);
-		this.SetLabel(trans2, phalanxText[transIndex].m_text[0]);
-		this.SetLabel(trans3, phalanxText[transIndex].m_text[1]);
-		this.SetLabel(trans4, phalanxText[transIndex].m_text[2]);
-		Rect rect = TortaDorUITools.GetRect(trans2);
+		this.SetLabel(label1Trans, phalanxText[transIndex].m_text[0]);
+		this.SetLabel(label2Trans, phalanxText[transIndex].m_text[1]);
+		this.SetLabel(label3Trans, phalanxText[transIndex].m_text[2]);
+		Rect rect = TortaDorUITools.GetRect(label1Trans);
 		// Stacks label2 and label3 7 units below the bottom of the label above, so multi-line
 		// texts do not overlap.
-		trans3.localPosition = new Vector3(trans3.localPosition.x, rect.center.y - rect.height * 0.5f - 7f);
-		rect = TortaDorUITools.GetRect(trans3);
-		trans4.localPosition = new Vector3(trans3.localPosition.x, rect.center.y - rect.height * 0.5f - 7f);
+		label2Trans.localPosition = new Vector3(label2Trans.localPosition.x, rect.center.y - rect.height * 0.5f - 7f);
+		rect = TortaDorUITools.GetRect(label2Trans);
+		label3Trans.localPosition = new Vector3(label2Trans.localPosition.x, rect.center.y - rect.height * 0.5f - 7f);
 	}
 	private void RefreshOther()
 	{
