@@ -178,18 +178,18 @@ public class CAutoFocusTarget
 	public Quaternion GetAttackRotation(Transform selfTrans, Transform targetTrans = null)
 	{
 		Quaternion result;
-		GameObject gameObject = null;
+		GameObject targetGO = null;
 		if (targetTrans != null)
 		{
-			gameObject = targetTrans.gameObject;
+			targetGO = targetTrans.gameObject;
 		}
 		else
 		{
-			gameObject = GetTargetGB(selfTrans);
+			targetGO = GetTargetGB(selfTrans);
 		}
-		if (gameObject != null)
+		if (targetGO != null)
 		{
-			Vector3 direction = gameObject.transform.position - selfTrans.position;
+			Vector3 direction = targetGO.transform.position - selfTrans.position;
 			// Zeroing y keeps the facing level, so a height difference does not tilt the
 			// character.
 			direction.y = 0f;
