@@ -194,10 +194,10 @@ public class AttackItemCtrl : MonoBehaviour
 				Transform trans = TortaDorUITools.GetTrans(this.m_curTrans, "diban");
 				if (trans != null)
 				{
-					MeshRenderer component = trans.GetComponent<MeshRenderer>();
-					if (component != null)
+					MeshRenderer meshRenderer = trans.GetComponent<MeshRenderer>();
+					if (meshRenderer != null)
 					{
-						component.enabled = false;
+						meshRenderer.enabled = false;
 					}
 				}
 			}
@@ -255,18 +255,18 @@ public class AttackItemCtrl : MonoBehaviour
 	protected void DisableSelf()
 	{
 		this.m_hurtList.Clear();
-		Transform transform = this.m_curTrans;
-		if (null == transform)
+		Transform fxRoot = this.m_curTrans;
+		if (null == fxRoot)
 		{
 			return;
 		}
 		// Climb to the nearest ancestor tagged "Fx", the root of the pooled effect, and detach it
 		// before handing it back to the resource pool.
-		while (null != transform.parent && transform.tag != "Fx")
+		while (null != fxRoot.parent && fxRoot.tag != "Fx")
 		{
-			transform = transform.parent;
+			fxRoot = fxRoot.parent;
 		}
-		transform.parent = null;
+		fxRoot.parent = null;
 		// Restores the layer saved in Init for friend-player effects. -1 means the layer was never
 		// changed.
 		if (-1 != this.m_oldLayer)
@@ -276,12 +276,12 @@ public class AttackItemCtrl : MonoBehaviour
 		// Unpause before pooling so a reused instance does not start with frozen particles or
 		// animators.
 		this.HandlePause(false);
-		ResourceAdaptImp.Instance.Destroy(RessType.RT_SkillItem, transform.gameObject, null);
+		ResourceAdaptImp.Instance.Destroy(RessType.RT_SkillItem, fxRoot.gameObject, null);
 		// Pooled "gong_" effects get the z of their "fx_zhizipian_01" colliders set back to 1.01
 		// so the next use starts from the same place.
-		if (transform.name.Contains("gong_"))
+		if (fxRoot.name.Contains("gong_"))
 		{
-			BoxCollider[] componentsInChildren = transform.GetComponentsInChildren<BoxCollider>(true);
+			BoxCollider[] componentsInChildren = fxRoot.GetComponentsInChildren<BoxCollider>(true);
 			for (int i = 0; i < componentsInChildren.Length; i++)
 			{
 				if (componentsInChildren[i].name.Contains("fx_zhizipian_01"))
@@ -504,40 +504,40 @@ public class AttackItemCtrl : MonoBehaviour
 				this.m_creatureRotation = this.m_fightLogicScript.transform.localEulerAngles;
 				this.m_creaturePos = this.m_fightLogicScript.transform.localPosition;
 			}
-			Creature component = hitOB.GetComponent<Creature>();
-			if (this.m_fightLogicScript.DoSkillDamage(component, hitOB, this.m_creatureRotation, this.m_creaturePos, null, this.m_skillId, true) != null)
+			Creature hitCreature = hitOB.GetComponent<Creature>();
+			if (this.m_fightLogicScript.DoSkillDamage(hitCreature, hitOB, this.m_creatureRotation, this.m_creaturePos, null, this.m_skillId, true) != null)
 			{
 				if (this.m_destoryAfterHit)
 				{
-					Transform transform = this.m_curTrans;
+					Transform fxRoot = this.m_curTrans;
 					// This climb has no null-parent stop, so the effect is expected to sit under
 					// an "Fx"-tagged root. Init sets that tag on itself.
-					while (transform.tag != "Fx")
+					while (fxRoot.tag != "Fx")
 					{
-						transform = transform.parent;
+						fxRoot = fxRoot.parent;
 					}
-					ResourceAdaptImp.Instance.Destroy(RessType.RT_SkillItem, transform.gameObject, null);
+					ResourceAdaptImp.Instance.Destroy(RessType.RT_SkillItem, fxRoot.gameObject, null);
 					return;
 				}
 				// In country-border PVP each effect hurts at most three distinct targets. When it
 				// is full and the local player is the caster, the player's current target takes
 				// over slot 0.
-				if (RealTimePVPSys.Instance.CheckIsCountryBorder() && !this.m_hurtList.Contains(component.m_rid))
+				if (RealTimePVPSys.Instance.CheckIsCountryBorder() && !this.m_hurtList.Contains(hitCreature.m_rid))
 				{
 					if (this.m_hurtList.Count >= 3)
 					{
 						if (this.m_creature.m_rid == CAccMgr.Instance.RID)
 						{
 							Creature targetCreature = (this.m_creature.m_fightLogic as PlayerController).TargetCreature;
-							if (targetCreature != null && targetCreature.m_rid == component.m_rid)
+							if (targetCreature != null && targetCreature.m_rid == hitCreature.m_rid)
 							{
-								this.m_hurtList[0] = component.m_rid;
+								this.m_hurtList[0] = hitCreature.m_rid;
 							}
 						}
 					}
 					else
 					{
-						this.m_hurtList.Add(component.m_rid);
+						this.m_hurtList.Add(hitCreature.m_rid);
 					}
 				}
 			}
@@ -546,9 +546,9 @@ public class AttackItemCtrl : MonoBehaviour
 
 	public bool CheckLegal(GameObject hitOB)
 	{
-		Creature component = hitOB.GetComponent<Creature>();
+		Creature hitCreature = hitOB.GetComponent<Creature>();
 		// Missing creatures, minerals and dead creatures can never be hit.
-		if (null == component || component is RTMineral || component.CreatureState == Creature.CreatureGameState.CGS_Death)
+		if (null == hitCreature || hitCreature is RTMineral || hitCreature.CreatureState == Creature.CreatureGameState.CGS_Death)
 		{
 			return false;
 		}
@@ -556,18 +556,18 @@ public class AttackItemCtrl : MonoBehaviour
 		// recorded, a new target is accepted only if it is the local caster's current target.
 		if (RealTimePVPSys.Instance.CheckIsRTPVPState() && this.m_creature != null)
 		{
-			CRTPVPPlayerData playerByRid = RealTimePVPSys.Instance.m_data.GetPlayerByRid(component.m_rid);
-			CRTPVPPlayerData playerByRid2 = RealTimePVPSys.Instance.m_data.GetPlayerByRid(this.m_creature.m_rid);
-			if (playerByRid != null && playerByRid2 != null && playerByRid.m_group == playerByRid2.m_group)
+			CRTPVPPlayerData hitPlayerData = RealTimePVPSys.Instance.m_data.GetPlayerByRid(hitCreature.m_rid);
+			CRTPVPPlayerData casterPlayerData = RealTimePVPSys.Instance.m_data.GetPlayerByRid(this.m_creature.m_rid);
+			if (hitPlayerData != null && casterPlayerData != null && hitPlayerData.m_group == casterPlayerData.m_group)
 			{
 				return false;
 			}
-			if (playerByRid != null && playerByRid2 != null && !this.m_hurtList.Contains(component.m_rid) && this.m_hurtList.Count >= 3)
+			if (hitPlayerData != null && casterPlayerData != null && !this.m_hurtList.Contains(hitCreature.m_rid) && this.m_hurtList.Count >= 3)
 			{
-				if (playerByRid2.m_rid == CAccMgr.Instance.RID)
+				if (casterPlayerData.m_rid == CAccMgr.Instance.RID)
 				{
 					Creature targetCreature = (this.m_creature.m_fightLogic as PlayerController).TargetCreature;
-					if (targetCreature != null && targetCreature.m_rid == component.m_rid)
+					if (targetCreature != null && targetCreature.m_rid == hitCreature.m_rid)
 					{
 						return true;
 					}
@@ -593,19 +593,19 @@ public class AttackItemCtrl : MonoBehaviour
 			string a = (string)p2;
 			if (a == "Enemy")
 			{
-				Transform transform = this.m_curTrans;
-				if (null == transform)
+				Transform fxRoot = this.m_curTrans;
+				if (null == fxRoot)
 				{
 					return;
 				}
-				while (null != transform.parent && transform.tag != "Fx")
+				while (null != fxRoot.parent && fxRoot.tag != "Fx")
 				{
-					transform = transform.parent;
+					fxRoot = fxRoot.parent;
 				}
 				// When the charge ends with "Enemy", only effects whose root sits under an
 				// "Enemy"-tagged parent and match the skill id are removed. With no tag, any
 				// effect with that skill id is removed.
-				if (null != transform.parent && transform.parent.CompareTag(a) && this.m_skillId == id)
+				if (null != fxRoot.parent && fxRoot.parent.CompareTag(a) && this.m_skillId == id)
 				{
 					this.DisableSelf();
 				}
