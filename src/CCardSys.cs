@@ -1614,27 +1614,27 @@ public partial class CCardSys : ISystem
 
     public int GetEnableCardNumByStar(int starLevel)
     {
-        int num = 0;
+        int cardCount = 0;
         for(int i=0;i<_enableCardList.Count;i++)
         {
             if(_enableCardList[i].m_starLevel>=starLevel)
             {
-                num++;
+                cardCount++;
             }
         }
-        return num;
+        return cardCount;
     }
     public int GetEnableCardNumByQuality(int wakeSort)
     {
-        int num = 0;
+        int cardCount = 0;
         for (int i = 0; i < _enableCardList.Count; i++)
         {
             if (_enableCardList[i].m_wakeUpSort >= wakeSort)
             {
-                num++;
+                cardCount++;
             }
         }
-        return num;
+        return cardCount;
     }
     //武将战斗力排序算法，计算敌方队伍武将战斗力用
     public static List<CCard> GetTotalCombatValueTeamList(List<CardInfo_one> cardLs,int level)
