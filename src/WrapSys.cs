@@ -1966,17 +1966,17 @@ public class WrapSys : ISystem{
         List<int> ids = new List<int>();
         List<int> nums = new List<int>();
         int id = -1;
-        int num = -1;
+        int count = -1;
         int size = 0;
         // A trailing id without a num is dropped. A pair that fails to parse is skipped, and the
         // pairs after it are still read.
         for (int i = 0; i + 1 < itemStrings.Length; i += 2)//不足2个会被舍去
         {
-            if (int.TryParse(itemStrings[i], out id) && int.TryParse(itemStrings[i + 1], out num))
+            if (int.TryParse(itemStrings[i], out id) && int.TryParse(itemStrings[i + 1], out count))
             {
                 size++;
                 ids.Add(id);
-                nums.Add(num);
+                nums.Add(count);
             }
         }
         var ri = new List<RewardItem>();
