@@ -1248,7 +1248,7 @@ public class PSkillSys : ISystem
 
     public int CheckWeaponAdvCount(int adv)
     {
-        int num = 0;
+        int weaponCount = 0;
         for(int i = 0; i < Instance.m_weaponList.Count; i++)
         {
             PSkillTree tree = Instance.m_weaponList[i];
@@ -1265,16 +1265,15 @@ public class PSkillSys : ISystem
                 }
                 if (bRst)
                 {
-                    num++;
+                    weaponCount++;
                 }
             }
         }
-        return num;
+        return weaponCount;
     }
 
     public bool CheckWeaponAdvCondition(int weaponNum, int adv)
     {
-        int num = CheckWeaponAdvCount(adv);
-        return weaponNum <= num;
+        return weaponNum <= CheckWeaponAdvCount(adv);
     }
 }
