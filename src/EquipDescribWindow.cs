@@ -253,17 +253,17 @@ public class EquipDescribWindow : WindowRoot
                                 Compose resItem = CombainWindow.GetComposeByDebrisID(m_pathItemLs[m_pathRoot - 1].ID);
                                 if (resItem != null && m_isNeedGetTargetNum)
                                 {
-                                    int num = 0;
+                                    int costNum = 0;
                                     // If the material appears several times in the cost list, the
                                     // last match wins.
                                     for (int i = 0; i < resItem.cost.Count; i++)
                                     {
                                         if (resItem.cost[i].id == debrisID)
                                         {
-                                            num = resItem.cost[i].num;
+                                            costNum = resItem.cost[i].num;
                                         }
                                     }
-                                    GameRoot.GetGameSystem<CFuBenSys>().saveWantItemNum(num * m_ifNeedCount);
+                                    GameRoot.GetGameSystem<CFuBenSys>().saveWantItemNum(costNum * m_ifNeedCount);
                                 }
                             }
                             CFuBenSys.Instance.m_wantNotice = true;
@@ -488,12 +488,12 @@ public class EquipDescribWindow : WindowRoot
 
     private void SetEquipLabelNum()
     {
-        int num = 0;
+        int unequippedCount = 0;
         // While an enhance window item is set, the count shown is the unequipped copies; if that
         // is zero it falls back to the raw bag count.
         if (QiangHuaNewUIWindow.m_item != null)
         {
-            num = EquipSys.Instance.GetUnEquipedEquipNum(m_item.ID, QiangHuaNewUIWindow.m_item.m_equip);
+            unequippedCount = EquipSys.Instance.GetUnEquipedEquipNum(m_item.ID, QiangHuaNewUIWindow.m_item.m_equip);
         }
         Transform numTrans = null;
         if (m_item.type == 1)
@@ -504,9 +504,9 @@ public class EquipDescribWindow : WindowRoot
         {
             numTrans = GetTrans(new2Trans, "equiplabel_num");
         }
-        if (num > 0)
+        if (unequippedCount > 0)
         {
-            SetItemOwnZeroRedLabel(numTrans, num);
+            SetItemOwnZeroRedLabel(numTrans, unequippedCount);
         }
         else
         {
@@ -649,10 +649,10 @@ public class EquipDescribWindow : WindowRoot
         body.cardWear.eid = m_item.ID;
 
         // Without a stored slot index, nothing is sent and the window just closes.
-        object obj = UITempDataPool.GetData(EnumUITempData.ETD_CardEquipIndex);
-        if(obj != null)
+        object slotIndex = UITempDataPool.GetData(EnumUITempData.ETD_CardEquipIndex);
+        if(slotIndex != null)
         {
-            body.cardWear.index = (int)obj;
+            body.cardWear.index = (int)slotIndex;
         }
         else
         {
@@ -942,20 +942,20 @@ public class EquipDescribWindow : WindowRoot
         LoadIcon(GetTrans("output_equip_ico"), item.icon);
         SetItemQulity(GetTrans("output_equip_frame"), item);
         Compose combain = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResComposeList>(item.ID) as Compose;
-        int num = 0;
+        int materialCount = 0;
         List<int> combainIdLs = new List<int>();
         // The last cost entry is the gold price, so only the entries before it are material slots.
         for (int i = 0; i < combain.cost.Count - 1; ++i)
         {
             if (combain.cost[i].num > 0)
             {
-                num++;
+                materialCount++;
             }
         }
         bool isBg = true;
         // One material uses the centre slot 1 with no backgrounds, two use slots 0 and 2, and
         // three use all three; combainIdLs maps the material order to those slot numbers.
-        switch (num)
+        switch (materialCount)
         {
             case 1:
                 SetActive(GetTrans("input_0"), false);
