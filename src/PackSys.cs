@@ -296,7 +296,7 @@ public class PackSys
     //合成
     public bool CheckCanCombain(int itemID)
     {
-        bool flag = true;
+        bool canCombine = true;
 
         Compose compose =GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResComposeList>(itemID) as Compose;
         if (compose == null)
@@ -313,13 +313,13 @@ public class PackSys
             {
                 if (compose.cost[j].num > srcItem.num)
                 {
-                    flag = false;
+                    canCombine = false;
                     break;
                 }
             }
         }
 
-        return flag;
+        return canCombine;
     }
     //合成数量
     public int CheckCanCombainNum(int itemID)
