@@ -244,13 +244,13 @@ public class HandleCountryYaBiaoWindow : WindowRoot
         ResItem resItem;
         // Refresh items are used before diamonds; the label shows the item count when any are
         // held, otherwise the diamond price.
-        int num = PackSys.CreateInstance().GetItemByID(40068).num;
-        if (num > 0)
+        int refreshItemCount = PackSys.CreateInstance().GetItemByID(40068).num;
+        if (refreshItemCount > 0)
         {
             m_diamondRefresh = false;
             resItem = ResourceSys.Instance.GetEntry<ResItemsList>(40068) as ResItem;
             SetLabel(m_transRefreshLabel, resItem.name + ":");
-            SetLabel(m_transRefreshMoney, num);
+            SetLabel(m_transRefreshMoney, refreshItemCount);
 
             if (resItem != null)
             {
@@ -518,22 +518,22 @@ public class HandleCountryYaBiaoWindow : WindowRoot
         }
 
         string content = "";
-        int num = PackSys.CreateInstance().GetItemByID(40068).num;
+        int refreshItemCount = PackSys.CreateInstance().GetItemByID(40068).num;
         float outvalue = ConstantsData.GetValue(501736);
         // Prompt text depends on items held against the required count from constants: enough,
         // none, or short. When short, the missing count times 10 is shown, e.g. 3 held of 5 gives
         // 20.
-        if (num >= outvalue)
+        if (refreshItemCount >= outvalue)
         {
             content = TextData.GetText(2000817);
         }
-        else if (num <= 0)
+        else if (refreshItemCount <= 0)
         {
             content = TextData.GetText(2000818);
         }
         else
         {
-            content = TextData.GetText(2000675, num.ToString(), ((outvalue - num) * 10).ToString());
+            content = TextData.GetText(2000675, refreshItemCount.ToString(), ((outvalue - refreshItemCount) * 10).ToString());
         }
         HandleErrorWindow.m_contentStr = content;
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true);
