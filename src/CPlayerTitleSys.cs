@@ -1057,15 +1057,15 @@ public class CPlayerTitleSys : ISystem
 	#region window_show_num
 	public int GetActiveNum(List<int> list)
 	{
-		int num = 0;
+		int activeCount = 0;
 		for(int i = 0; i < list.Count; i ++)
 		{
 			CTitleData data = GetTitleDataByID(list[i]);
 			if(data != null && data.m_isGet)
-				num++;
+				activeCount++;
 		}
 		
-		return num;
+		return activeCount;
 	}
 
 	public string GetSingleActiveNumStr(List<int> list)
