@@ -147,12 +147,12 @@ public static class TortaDorUITools
         {
             return;
         }
-        Transform num = GetTrans(trans, "num");
-        if (num == null)
+        Transform labelTrans = GetTrans(trans, "num");
+        if (labelTrans == null)
         {
-            num = GetTrans(trans, "label");
+            labelTrans = GetTrans(trans, "label");
         }
-        SetLabel(num != null ? num : trans, vipLevel.ToString());
+        SetLabel(labelTrans != null ? labelTrans : trans, vipLevel.ToString());
     }
 
     /// <summary>
