@@ -57,10 +57,10 @@ public class PetMoveToTargetState : BaseFightState {
 			m_curPlayerSpeed = 6.525f;
 			if (MountSys.Instance.EquipMountID != 0)
 			{
-				SceneObject obj = SceneManager.Instance.GetMountByRid(CAccMgr.Instance.RID);
-				if (obj != null)
+				SceneObject mount = SceneManager.Instance.GetMountByRid(CAccMgr.Instance.RID);
+				if (mount != null)
 				{
-					m_curPlayerSpeed = (obj as SceneMount).m_data.m_ConstantSpeed;
+					m_curPlayerSpeed = (mount as SceneMount).m_data.m_ConstantSpeed;
 				}
 			}
 
