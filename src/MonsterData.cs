@@ -284,11 +284,11 @@ public class MonsterData : CreatureData
         if (string.IsNullOrEmpty(order))
             return;
 
-        string[] array = order.Split(',');
-        for (int i = 0; i < array.Length; ++i)
+        string[] orderParts = order.Split(',');
+        for (int i = 0; i < orderParts.Length; ++i)
         {
             int result = 0;
-            if (int.TryParse(array[i], out result))
+            if (int.TryParse(orderParts[i], out result))
             {
                 list.Add(result);
             }
