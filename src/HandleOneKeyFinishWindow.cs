@@ -131,25 +131,25 @@ public class HandleOneKeyFinishWindow : WindowRoot
 		for (int i = 0, iMax = m_srcList.Count; i < iMax; i++) 
 		{
 			int id = m_srcList[i].id;
-			int num = m_srcList[i].num;
+			int count = m_srcList[i].num;
 			// Past the level cap, experience rewards are turned into gold before merging. With a
 			// ratio of 0.5, 300 experience becomes 150 gold and is added to any gold entry already
 			// present.
 			if (id == 100040 && CAccMgr.Instance.Level >= m_playerLevelLimit)
 			{
 				id = 100000;
-				num = (int)(num * m_ratioEXPToGold);
+				count = (int)(count * m_ratioEXPToGold);
 			}
 			// Entries with the same id are summed into one RewardItem, so two gold drops of 100
 			// and 50 show as a single 150.
 			if (!rewardDic.TryGetValue (id, out item))
 			{
-				item = new RewardItem (id, num);
+				item = new RewardItem (id, count);
 				rewardDic.Add (id, item);
 			}
 			else
 			{
-				item.m_num += num;
+				item.m_num += count;
 			}
 		}
 
