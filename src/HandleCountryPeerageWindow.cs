@@ -361,14 +361,14 @@ public class HandleCountryPeerageWindow : TopBarRoot
                 zenrelin.ResItem item = ResourceSys.Instance.GetEntry<ResItemsList>(items[i].id) as ResItem;
                 string salaryName = "salary" + i;
                 Transform trans = GetTrans(m_salary, salaryName);
-                string num = items[i].num.ToString();
+                string countText = items[i].num.ToString();
                 // Item 100000 gets a shortened number display through GetShowNumber with the
                 // 1000000 threshold. Every other item shows its raw count.
                 if (items[i].id == 100000)
                 {
-                    num = GetShowNumber(items[i].num, 1000000);
+                    countText = GetShowNumber(items[i].num, 1000000);
                 }
-                SetLabel(GetTrans(trans, "num"), num);
+                SetLabel(GetTrans(trans, "num"), countText);
                 SetSprite(GetTrans(trans, "strengh"), item.icon1);
             }
 
