@@ -2398,7 +2398,7 @@ public class DradeRaZhuangWindow : SceneBaseWindow
     }
 
     // 初始化金疮药
-    private void InitMedicineItem(int num = 0)
+    private void InitMedicineItem(int labelCount = 0)
     {
         int medicineID = (int)ConstantsData.GetValue(EnumConstants.CountryMedicineItemID);
         m_medicineNum = PackSys.CreateInstance().GetItemByID(medicineID).num;
@@ -2409,9 +2409,9 @@ public class DradeRaZhuangWindow : SceneBaseWindow
         int tNum = m_medicineNum;
         // A non-zero argument overrides the bag count on the label, while the bag count is still
         // stored in m_medicineNum.
-        if (num != 0)
+        if (labelCount != 0)
         {
-            tNum = num;
+            tNum = labelCount;
         }
         if (tNum <= 0)
         {
