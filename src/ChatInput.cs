@@ -207,9 +207,9 @@ public class ChatInput : ChatInputBase
             // flag is cleared first so the later release finds nothing to do.
             if (chat_voice_time >= 10)//自动到10s结束录音
             {
-                Transform obj = TortaDorUITools.GetTrans(record_root, "btn_normal");
-                TortaDorUITools.SetSprite(obj, "btn_chat_press1");
-                TortaDorUITools.SetLabel(TortaDorUITools.GetTrans(obj, "txt"), TextData.GetText(5165));
+                Transform normalBtn = TortaDorUITools.GetTrans(record_root, "btn_normal");
+                TortaDorUITools.SetSprite(normalBtn, "btn_chat_press1");
+                TortaDorUITools.SetLabel(TortaDorUITools.GetTrans(normalBtn, "txt"), TextData.GetText(5165));
                 SetRecordWindowType(ChatRecordShowWindow.RecordShowType.INITWINDOWFALSE);
                 CChatSys.Instance.StopRecord();
                 chat_voice_needUpdate = false;
