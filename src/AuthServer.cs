@@ -99,7 +99,7 @@ public class AuthServer
         {
             return;
         }
-        int num = CNetSys.Instance.GetTotalNumOfServer();
+        int serverCount = CNetSys.Instance.GetTotalNumOfServer();
 
         int pageID = CNetSys.Instance.GetServerPageID(m_lastServer.sid);
 
