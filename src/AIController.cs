@@ -521,21 +521,21 @@ public class AIController : FightLogic
 			{
 				return;
 			}
-			int num = m_monsterData.m_nearSkillOrder[m_nearSkillIndex];
+			int skillIndex = m_monsterData.m_nearSkillOrder[m_nearSkillIndex];
 			if (forceAttack && m_creature.m_rageType > 0)
 			{
 				// Only runs when the near order holds a nonzero entry; an order made only of zeros
 				// would loop here forever, since this loop has no exit check of its own.
-				while (num == 0)
+				while (skillIndex == 0)
 				{
 					m_nearSkillIndex++;
 					m_nearSkillIndex %= m_monsterData.m_nearSkillOrder.Count;
-					num = m_monsterData.m_nearSkillOrder[m_nearSkillIndex];
+					skillIndex = m_monsterData.m_nearSkillOrder[m_nearSkillIndex];
 				}
 			}
 			// The index moves on after every pick, pauses included, and wraps with modulo. For
 			// example, with 3 entries the indices run 0, 1, 2, 0.
-			setCurrentSkill(num);
+			setCurrentSkill(skillIndex);
 			m_nearSkillIndex++;
 			m_nearSkillIndex %= m_monsterData.m_nearSkillOrder.Count;
 		}
@@ -545,23 +545,23 @@ public class AIController : FightLogic
 			{
 				return;
 			}
-			int num2 = m_monsterData.m_farSkillOrder[m_farSkillIndex];
+			int skillIndex = m_monsterData.m_farSkillOrder[m_farSkillIndex];
 			if (forceAttack && m_creature.m_rageType > 0)
 			{
-				while (num2 == 0)
+				while (skillIndex == 0)
 				{
 					m_farSkillIndex++;
 					m_farSkillIndex %= m_monsterData.m_farSkillOrder.Count;
-					num2 = m_monsterData.m_farSkillOrder[m_farSkillIndex];
+					skillIndex = m_monsterData.m_farSkillOrder[m_farSkillIndex];
 					// The far loop stops after one step even if it lands on another zero, so a
 					// forced far attack skips at most one pause entry.
-					if (num2 == 0)
+					if (skillIndex == 0)
 					{
 						break;
 					}
 				}
 			}
-			setCurrentSkill(num2);
+			setCurrentSkill(skillIndex);
 			m_farSkillIndex++;
 			m_farSkillIndex %= m_monsterData.m_farSkillOrder.Count;
 		}
@@ -642,45 +642,45 @@ public class AIController : FightLogic
 
 	private void HandleIngoreBlock()
 	{
-		CharacterController component = m_currentTrans.GetComponent<CharacterController>();
-		if (!(component != null))
+		CharacterController controller = m_currentTrans.GetComponent<CharacterController>();
+		if (!(controller != null))
 		{
 			return;
 		}
-		float radius = component.radius;
-		Collider[] array = Physics.OverlapSphere(m_currentTrans.position, 1f);
-		bool flag = false;
+		float radius = controller.radius;
+		Collider[] nearbyColliders = Physics.OverlapSphere(m_currentTrans.position, 1f);
+		bool nearColliderBox = false;
 		int i;
-		for (i = 0; i < array.Length; i++)
+		for (i = 0; i < nearbyColliders.Length; i++)
 		{
-			if (array[i].gameObject.CompareTag("ColliderBox"))
+			if (nearbyColliders[i].gameObject.CompareTag("ColliderBox"))
 			{
-				flag = true;
+				nearColliderBox = true;
 				break;
 			}
 		}
 		// Checks for player overlap only within this foe's own controller radius.
-		Collider[] array2 = Physics.OverlapSphere(m_currentTrans.position, radius);
-		for (i = 0; i < array2.Length; i++)
+		Collider[] overlapColliders = Physics.OverlapSphere(m_currentTrans.position, radius);
+		for (i = 0; i < overlapColliders.Length; i++)
 		{
-			if (array2[i].gameObject.layer != LayerMask.NameToLayer("Player") || !(array2[i].GetComponent<CharacterController>() != null))
+			if (overlapColliders[i].gameObject.layer != LayerMask.NameToLayer("Player") || !(overlapColliders[i].GetComponent<CharacterController>() != null))
 			{
 				continue;
 			}
-			float radius2 = array2[i].GetComponent<CharacterController>().radius;
-			if (TortaDorTools.Get2DDistance(m_currentTrans.position, array2[i].transform.position, TortaDorTools.AxleType.y) < radius + radius2)
+			float playerRadius = overlapColliders[i].GetComponent<CharacterController>().radius;
+			if (TortaDorTools.Get2DDistance(m_currentTrans.position, overlapColliders[i].transform.position, TortaDorTools.AxleType.y) < radius + playerRadius)
 			{
 				// Near a ColliderBox, the overlap is handled by the special placement routine,
 				// since pushing in front of the player could enter the wall.
-				if (flag)
+				if (nearColliderBox)
 				{
-					SpecailProcessPlayPos(radius, radius + radius2, "Player");
+					SpecailProcessPlayPos(radius, radius + playerRadius, "Player");
 					return;
 				}
-				Vector3 vector = array2[i].transform.forward;
+				Vector3 playerForward = overlapColliders[i].transform.forward;
 				// Places the foe in front of the player by the larger of the two controller radii.
-				float num = ((!(radius2 > radius)) ? radius : radius2);
-				m_currentTrans.position = array2[i].transform.position + vector.normalized * num;
+				float pushDistance = ((!(playerRadius > radius)) ? radius : playerRadius);
+				m_currentTrans.position = overlapColliders[i].transform.position + playerForward.normalized * pushDistance;
 				return;
 			}
 		}
@@ -713,20 +713,20 @@ public class AIController : FightLogic
 		{
 			// Picks a random point on a circle of the given radius around the target. For example,
 			// with radius 1.5 and x = 0.9, y = ±1.2.
-			Vector2 vector = Vector2.zero;
-			vector.x = Random.Range(0f - redius, redius);
-			vector.y = Mathf.Sqrt(redius * redius - vector.x * vector.x);
-			vector.y = ((Random.Range(0, 2) == 1) ? vector.y : (0f - vector.y));
-			m_offsetPoint = new Vector3(vector.x, 0f, vector.y);
+			Vector2 circlePoint = Vector2.zero;
+			circlePoint.x = Random.Range(0f - redius, redius);
+			circlePoint.y = Mathf.Sqrt(redius * redius - circlePoint.x * circlePoint.x);
+			circlePoint.y = ((Random.Range(0, 2) == 1) ? circlePoint.y : (0f - circlePoint.y));
+			m_offsetPoint = new Vector3(circlePoint.x, 0f, circlePoint.y);
 		}
 		else
 		{
-			Vector2 vector2 = new Vector2(m_currentTrans.position.x, m_currentTrans.position.z);
-			Vector2 vector3 = new Vector2(m_targetTrans.position.x, m_targetTrans.position.z);
+			Vector2 selfPos = new Vector2(m_currentTrans.position.x, m_currentTrans.position.z);
+			Vector2 targetPos = new Vector2(m_targetTrans.position.x, m_targetTrans.position.z);
 			// For any angle other than 360, the offset is the point the given radius from the
 			// target, on the line toward this foe.
-			Vector2 vector4 = Vector2.MoveTowards(vector3, vector2, redius);
-			m_offsetPoint = new Vector3(vector4.x - vector3.x, 0f, vector4.y - vector3.y);
+			Vector2 offsetPos = Vector2.MoveTowards(targetPos, selfPos, redius);
+			m_offsetPoint = new Vector3(offsetPos.x - targetPos.x, 0f, offsetPos.y - targetPos.y);
 		}
 		m_lastChooseMoveTime = GameRoot.m_gameTime;
 		SetQuaterniton(m_currentTrans.position, m_targetTrans.position + m_offsetPoint);
@@ -746,9 +746,9 @@ public class AIController : FightLogic
 			Vector3 lhs = (m_currentTrans.position - targerTrans.position).normalized;
 			// Of the left and right headings, takes the one whose rotation moves the
 			// away-from-target direction the least.
-			float num = Mathf.Acos(Vector3.Dot(lhs, rationToMoveDetail * lhs));
-			float num2 = Mathf.Acos(Vector3.Dot(lhs, rationToMoveDetail2 * lhs));
-			if (num < num2)
+			float turnAngle = Mathf.Acos(Vector3.Dot(lhs, rationToMoveDetail * lhs));
+			float turnAngle2 = Mathf.Acos(Vector3.Dot(lhs, rationToMoveDetail2 * lhs));
+			if (turnAngle < turnAngle2)
 			{
 				result = rationToMoveDetail;
 			}
@@ -768,20 +768,20 @@ public class AIController : FightLogic
 		if (targerTrans != null)
 		{
 			_ = (m_currentTrans.position - targerTrans.position).normalized;
-			RaycastHit[] array = Physics.RaycastAll(m_currentTrans.position + new Vector3(0f, 1f, 0f), quaternion * m_currentTrans.TransformDirection(Vector3.forward), 3f);
-			bool flag = false;
-			for (int i = 0; array != null && i < array.Length; i++)
+			RaycastHit[] hits = Physics.RaycastAll(m_currentTrans.position + new Vector3(0f, 1f, 0f), quaternion * m_currentTrans.TransformDirection(Vector3.forward), 3f);
+			bool isBlocked = false;
+			for (int i = 0; hits != null && i < hits.Length; i++)
 			{
-				RaycastHit raycastHit = array[i];
+				RaycastHit raycastHit = hits[i];
 				if (raycastHit.transform.tag.Equals("ColliderBox") && !raycastHit.transform.GetComponent<Collider>().isTrigger)
 				{
-					flag = true;
+					isBlocked = true;
 					break;
 				}
 			}
 			// Doubling past ±360 ends the recursion. 15 stops after 480, so at most six levels
 			// deep.
-			if (flag && angel < 360 && angel > -360)
+			if (isBlocked && angel < 360 && angel > -360)
 			{
 				quaternion = GetRationToMoveDetail(targerTrans, angel + angel);
 			}
@@ -810,15 +810,15 @@ public class AIController : FightLogic
 	{
 		pos1.y = 0f;
 		pos2.y = 0f;
-		float num = offset;
+		float distanceOffset = offset;
 		// An offset of zero means the distance is measured to the target's controller edge: radius
 		// times the z scale is taken off.
-		if (num == 0f)
+		if (distanceOffset == 0f)
 		{
-			CharacterController component = m_targetGB.GetComponent<CharacterController>();
-			num = ((!(component != null)) ? 0f : (component.radius * m_targetGB.transform.localScale.z));
+			CharacterController controller = m_targetGB.GetComponent<CharacterController>();
+			distanceOffset = ((!(controller != null)) ? 0f : (controller.radius * m_targetGB.transform.localScale.z));
 		}
-		return (pos2 - pos1).magnitude - num;
+		return (pos2 - pos1).magnitude - distanceOffset;
 	}
 
 	protected void ChangeAIState(AI_State state)
@@ -949,14 +949,14 @@ public class AIController : FightLogic
 	public GameObject GetNearestGB(List<GameObject> gbList, Transform selfTrans)
 	{
 		GameObject result = null;
-		float num = float.MaxValue;
+		float nearestDistance = float.MaxValue;
 		for (int i = 0; i < gbList.Count; i++)
 		{
-			float num2 = Vector3.Magnitude(gbList[i].transform.position - selfTrans.position);
-			if (num2 < num)
+			float distance = Vector3.Magnitude(gbList[i].transform.position - selfTrans.position);
+			if (distance < nearestDistance)
 			{
 				result = gbList[i];
-				num = num2;
+				nearestDistance = distance;
 			}
 		}
 		return result;
