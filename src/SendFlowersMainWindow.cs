@@ -174,19 +174,19 @@ public class SendFlowersMainWindow : WindowRoot
 		{
 			roleId = GameRoot.GetGameSystem<CSendFlowersSys>().getRetCurRoleId();
 		}
-		bool flag = GameRoot.GetGameSystem<CSendFlowersSys>().CheckIsSend(roleId);
+		bool hasSent = GameRoot.GetGameSystem<CSendFlowersSys>().CheckIsSend(roleId);
 		Dictionary<int, CSendFlowersSys.CFlowerItem> datalist = GameRoot.GetGameSystem<CSendFlowersSys>().getDatalist();
 		// Tier i reads datalist key 100+i, so the keys must run 101..Count without gaps or the
 		// indexer throws.
 		for (int i = 1; i <= datalist.Count; i++)
 		{
 			Transform trans = GetTrans("item" + i);
-			int num = 100 + i;
-			if (vipLv < datalist[num].m_VipLevel)
+			int flowerKey = 100 + i;
+			if (vipLv < datalist[flowerKey].m_VipLevel)
 			{
-				SetLabel(GetTrans(trans, "txt_flower_num"), TextData.GetText(3705 + i) + "[f51414](" + TextData.GetText(3711, datalist[num].m_VipLevel.ToString()) + ")");
+				SetLabel(GetTrans(trans, "txt_flower_num"), TextData.GetText(3705 + i) + "[f51414](" + TextData.GetText(3711, datalist[flowerKey].m_VipLevel.ToString()) + ")");
 				SetActive(GetTrans(trans, "btn_choose" + i), false);
-				SetLabel(GetTrans(GetTrans(trans, "ico_lock"), "txt_lock"), TextData.GetText(3711, datalist[num].m_VipLevel.ToString()));
+				SetLabel(GetTrans(GetTrans(trans, "ico_lock"), "txt_lock"), TextData.GetText(3711, datalist[flowerKey].m_VipLevel.ToString()));
 				SetGray(GetTrans(trans, "ico_flower"), true);
 				SetActive(GetTrans(trans, "songhuaFx"), false);
 			}
@@ -195,22 +195,22 @@ public class SendFlowersMainWindow : WindowRoot
 				SetLabel(GetTrans(trans, "txt_flower_num"), TextData.GetText(3705 + i));
 				SetGray(GetTrans(trans, "ico_flower"), false);
 				SetActive(GetTrans(trans, "btn_choose" + i), true);
-				zenrelin.ResItem resItem = (zenrelin.ResItem)(object)GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResItemsList>(datalist[num].m_costId);
+				zenrelin.ResItem resItem = (zenrelin.ResItem)(object)GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResItemsList>(datalist[flowerKey].m_costId);
 				SetSprite(GetTrans(trans, "ico_money"), resItem.icon1);
 				SetActive(GetTrans(trans, "ico_money"), true);
-				SetLabel(GetTrans(trans, "txt_money_num"), datalist[num].m_costNum);
+				SetLabel(GetTrans(trans, "txt_money_num"), datalist[flowerKey].m_costNum);
 				SetActive(GetTrans(trans, "songhuaFx"), true);
 			}
 			// The reward is shown only while rewarded sends remain and this role has not yet been
 			// sent to today.
-			if (remainTimes > 0 && !flag)
+			if (remainTimes > 0 && !hasSent)
 			{
 				SetActive(GetTrans(trans, "txt_noreward"), false);
 				SetActive(GetTrans(trans, "reward"), true);
-				zenrelin.ResItem resItem2 = (zenrelin.ResItem)(object)GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResItemsList>(datalist[num].m_reward[0].id);
+				zenrelin.ResItem resItem2 = (zenrelin.ResItem)(object)GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResItemsList>(datalist[flowerKey].m_reward[0].id);
 				SetLabel(GetTrans(trans, "reward"), TextData.GetText(3710));
 				SetSprite(GetTrans(trans, "ico_power"), resItem2.icon1);
-				SetLabel(GetTrans(trans, "txt_power_num"), "X" + datalist[num].m_reward[0].num);
+				SetLabel(GetTrans(trans, "txt_power_num"), "X" + datalist[flowerKey].m_reward[0].num);
 				// The last tier is never grayed here, so it stays sendable even after the role has
 				// been sent to. This matches sendFlowersToOther, which lets flower 3 through.
 				if (i != datalist.Count)
@@ -237,14 +237,14 @@ public class SendFlowersMainWindow : WindowRoot
 			{
 				continue;
 			}
-			// With flag true, SetButton grays the button and disables it; the money label effect
+			// With hasSent true, SetButton grays the button and disables it; the money label effect
 			// is saved once and then cleared.
-			SetButton(GetTrans(trans, "btn_choose" + i), flag);
-			if (flag)
+			SetButton(GetTrans(trans, "btn_choose" + i), hasSent);
+			if (hasSent)
 			{
-				UILabel component = GetTrans(GetTrans(trans, "btn_choose" + i), "txt_money_num").GetComponent<UILabel>();
-				m_sendEffectBak = ((m_sendEffectBak != 0) ? m_sendEffectBak : component.effectStyle);
-				component.effectStyle = UILabel.Effect.None;
+				UILabel moneyLabel = GetTrans(GetTrans(trans, "btn_choose" + i), "txt_money_num").GetComponent<UILabel>();
+				m_sendEffectBak = ((m_sendEffectBak != 0) ? m_sendEffectBak : moneyLabel.effectStyle);
+				moneyLabel.effectStyle = UILabel.Effect.None;
 			}
 		}
 		Transform trans2 = GetTrans("item3");
@@ -267,16 +267,16 @@ public class SendFlowersMainWindow : WindowRoot
 	private void initWindowPara()
 	{
 		recieverName = GameRoot.GetGameSystem<CSendFlowersSys>().getSendName();
-		string text = "";
-		int num = 0;
+		string senderName = "";
+		int senderLevel = 0;
 		int retAvatarId = GameRoot.GetGameSystem<CSendFlowersSys>().getRetAvatarId();
 		int charmValue = GameRoot.GetGameSystem<CSendFlowersSys>().getCharmValue();
-		text = GameRoot.GetGameSystem<CSendFlowersSys>().getSendName();
-		num = GameRoot.GetGameSystem<CSendFlowersSys>().getSenderLevel();
+		senderName = GameRoot.GetGameSystem<CSendFlowersSys>().getSendName();
+		senderLevel = GameRoot.GetGameSystem<CSendFlowersSys>().getSenderLevel();
 		Transform trans = GetTrans("bg_title");
-		SetLabel(GetTrans(trans, "name"), text);
-		SetLabel(GetTrans(trans, "text"), num);
-		TextData.GetText(3705, text);
+		SetLabel(GetTrans(trans, "name"), senderName);
+		SetLabel(GetTrans(trans, "text"), senderLevel);
+		TextData.GetText(3705, senderName);
 		SetSprite(GetTrans(trans, "ico_head"), GetHeadByAvatar(retAvatarId));
 		SetLabel(GetTrans("txt_floInfo"), TextData.GetText(400267) + charmValue + string.Empty);
 		showRecordFlowers();
@@ -328,7 +328,7 @@ public class SendFlowersMainWindow : WindowRoot
 		m_itemStartPosList[0] = new Vector2(0f, 71f);
 		m_itemStartPosList[1] = new Vector2(0f, 71f);
 		m_lastItemPos = m_itemStartPosList[0];
-		float num = 0f;
+		float listHeight = 0f;
 		// The val accumulated in this loop is never applied; scrolling to the end is done by
 		// ToBottom.
 		for (int i = 0; i < m_showDataList.Count; i++)
@@ -338,21 +338,21 @@ public class SendFlowersMainWindow : WindowRoot
 			Vector3 val2 = Vector3.zero;
 			if (m_curItemRowNum == 2)
 			{
-				if (num > m_scrollViewMoveHeight)
+				if (listHeight > m_scrollViewMoveHeight)
 				{
 					val2.y += m_infoScrollViewScale2.y;
 					val -= val2;
 				}
-				num += m_infoScrollViewScale2.y;
+				listHeight += m_infoScrollViewScale2.y;
 			}
 			else
 			{
-				if (num > m_scrollViewMoveHeight)
+				if (listHeight > m_scrollViewMoveHeight)
 				{
 					val2.y += m_infoScrollViewScale1.y;
 					val -= val2;
 				}
-				num += m_infoScrollViewScale1.y;
+				listHeight += m_infoScrollViewScale1.y;
 			}
 		}
 		ToBottom();
@@ -420,42 +420,42 @@ public class SendFlowersMainWindow : WindowRoot
 		long currentDateTimeLong = GameRoot.GetGameSystem<TimerSys>().GetCurrentDateTimeLong();
 		// Seconds in 28 days, 7 days, 1 day, 1 hour and 1 minute. The largest unit that fits is
 		// shown, e.g. 90000 s becomes "1" plus the day text.
-		int num = 2419200;
-		int num2 = 604800;
-		int num3 = 86400;
-		int num4 = 3600;
-		int num5 = 60;
-		string text = string.Empty;
+		int secondsPerFourWeeks = 2419200;
+		int secondsPerWeek = 604800;
+		int secondsPerDay = 86400;
+		int secondsPerHour = 3600;
+		int secondsPerMinute = 60;
+		string timeText = string.Empty;
 		// The current time is truncated to int before subtracting, so both values are treated as
 		// seconds on the same clock.
-		int num6 = (int)currentDateTimeLong - m_showDataList[idx].time;
-		if (num6 / num >= 1)
+		int elapsedSeconds = (int)currentDateTimeLong - m_showDataList[idx].time;
+		if (elapsedSeconds / secondsPerFourWeeks >= 1)
 		{
-			text = num6 / num + TextData.GetText(400269);
+			timeText = elapsedSeconds / secondsPerFourWeeks + TextData.GetText(400269);
 		}
-		else if (num6 / num2 >= 1)
+		else if (elapsedSeconds / secondsPerWeek >= 1)
 		{
-			text = num6 / num2 + TextData.GetText(400270);
+			timeText = elapsedSeconds / secondsPerWeek + TextData.GetText(400270);
 		}
-		else if (num6 / num3 >= 1)
+		else if (elapsedSeconds / secondsPerDay >= 1)
 		{
-			text = num6 / num3 + TextData.GetText(400271);
+			timeText = elapsedSeconds / secondsPerDay + TextData.GetText(400271);
 		}
-		else if (num6 / num4 >= 1)
+		else if (elapsedSeconds / secondsPerHour >= 1)
 		{
-			text = num6 / num4 + TextData.GetText(400272);
+			timeText = elapsedSeconds / secondsPerHour + TextData.GetText(400272);
 		}
-		else if (num6 / num5 >= 1)
+		else if (elapsedSeconds / secondsPerMinute >= 1)
 		{
-			text = num6 / num5 + TextData.GetText(400273);
+			timeText = elapsedSeconds / secondsPerMinute + TextData.GetText(400273);
 		}
-		else if (num6 == 0)
+		else if (elapsedSeconds == 0)
 		{
-			text = TextData.GetText(400274);
+			timeText = TextData.GetText(400274);
 		}
 		else
 		{
-			text = num6 + TextData.GetText(400275);
+			timeText = elapsedSeconds + TextData.GetText(400275);
 		}
 		if (m_showDataList[idx].rid == CAccMgr.Instance.RID)
 		{
@@ -463,7 +463,7 @@ public class SendFlowersMainWindow : WindowRoot
 			// text; this changes the shared list item in place.
 			m_showDataList[idx].name = TextData.GetText(400276);
 		}
-		string txt = m_showDataList[idx].name + TextData.GetText(400277) + "[0eef48]" + recieverName + "[f6f5ff]" + TextData.GetText(400278) + WindowRoot.GetColorStrByFlowerIndex(m_showDataList[idx].flower_id) + TextData.GetText(3705 + m_showDataList[idx].flower_id) + "[f6f5ff] ( " + text + " )";
+		string txt = m_showDataList[idx].name + TextData.GetText(400277) + "[0eef48]" + recieverName + "[f6f5ff]" + TextData.GetText(400278) + WindowRoot.GetColorStrByFlowerIndex(m_showDataList[idx].flower_id) + TextData.GetText(3705 + m_showDataList[idx].flower_id) + "[f6f5ff] ( " + timeText + " )";
 		if (m_canUseTransListHash_row1.Count > 0)
 		{
 			val = m_canUseTransListHash_row1[0];
@@ -479,10 +479,10 @@ public class SendFlowersMainWindow : WindowRoot
 		// A throwaway copy is used to measure how many lines the text wraps to, so the pooled
 		// item's label is not disturbed while measuring.
 		GameObject val3 = Object.Instantiate(m_flowerContent_item1);
-		int num7 = computeMsgLabelNum(val3.transform, txt);
+		int rowNum = computeMsgLabelNum(val3.transform, txt);
 		Object.Destroy(val3);
-		m_curItemRowNum = num7;
-		if (num7 == 2)
+		m_curItemRowNum = rowNum;
+		if (rowNum == 2)
 		{
 			// The one-row item taken earlier goes back to its pool when the text needs the two-row
 			// prefab.
@@ -506,8 +506,8 @@ public class SendFlowersMainWindow : WindowRoot
 		}
 		SetTrans(val, true, isAdd, idx);
 		ShowItemContent(val, txt);
-		m_lastItemRowNum = num7;
-		updateScrollBarPara(idx, num7);
+		m_lastItemRowNum = rowNum;
+		updateScrollBarPara(idx, rowNum);
 	}
 
 	private void SetTrans(Transform trans, bool nextLine, bool isAdd, int idx)
@@ -586,9 +586,8 @@ public class SendFlowersMainWindow : WindowRoot
 
 	private int computeMsgLabelNum(Transform trans, string msg)
 	{
-		string text = msg;
 		int result = 1;
-		SetLabel(GetTrans(trans, "txt_content"), text);
+		SetLabel(GetTrans(trans, "txt_content"), msg);
 		// A label taller than 35 counts as two lines. Only one or two rows are supported, so
 		// longer text still gets the two-row item.
 		if (GetTrans(trans, "txt_content").GetComponent<UILabel>().localSize.y > 35f)
@@ -600,15 +599,13 @@ public class SendFlowersMainWindow : WindowRoot
 
 	private void ShowItemContent(Transform trans, string msg)
 	{
-		string text = msg;
-		SetLabel(GetTrans(trans, "txt_content"), text);
+		SetLabel(GetTrans(trans, "txt_content"), msg);
 	}
 
 	private void initScrollBarPara()
 	{
 		m_totalScrollViewHeight = 0f;
-		BoxCollider component = m_draggableCamera.transform.GetComponent<BoxCollider>();
-		m_dragCameraVisibleSize = component.size;
+		m_dragCameraVisibleSize = m_draggableCamera.transform.GetComponent<BoxCollider>().size;
 	}
 
 	private void updateScrollBarPara(int idx, int RowNum)
