@@ -297,14 +297,14 @@ public class HandleStoreWindow : TopBarRoot
 			List<Transform> scrollView = this.m_canntDragScrollView.GetScrollView(this.m_currentStore.m_storeItemList.Count, resetPos, 0);
 			// A zero drag scale stops the camera from scrolling this grid.
 			this.m_canntDragScrollView.getDraggableCamera().scale = Vector2.zero;
-			for (int num = 0; num < scrollView.Count; num++)
+			for (int itemIndex = 0; itemIndex < scrollView.Count; itemIndex++)
 			{
-				Transform trans = scrollView[num];
+				Transform trans = scrollView[itemIndex];
 				this.SetActive(this.GetTrans(trans, "left"), false);
 				this.SetActive(this.GetTrans(trans, "right"), false);
 				// Display indices are 1-based. They end up in the item's object name and are read
 				// back when buying.
-				this.InitStoreItem(this.m_currentStore.m_storeItemList[num], trans, num + 1);
+				this.InitStoreItem(this.m_currentStore.m_storeItemList[itemIndex], trans, itemIndex + 1);
 			}
 		}
 		else
@@ -316,17 +316,17 @@ public class HandleStoreWindow : TopBarRoot
 				this.m_canDragScrollView = new TortaDorScollView(this.GetTrans("canDragScrollView"), this.m_canDragCSC, ScrollViewDirection.SVD_Vertical, null, false);
 			}
 			List<CScrollGet> list_CSG_cScrollGets = new List<CScrollGet>();
-			int num2 = 3;
-			// The list is split into full rows of num2 items plus one shorter row for the
-			// leftover. For example, 10 items give num4 = 3 full rows and num3 = 1 leftover item.
-			int num3 = this.m_currentStore.m_storeItemList.Count % num2;
-			int num4 = this.m_currentStore.m_storeItemList.Count / num2;
-			int num5 = 0;
-			num5 = 0;
-			while (num5 < num4)
+			int itemsPerRow = 3;
+			// The list is split into full rows of itemsPerRow items plus one shorter row for the
+			// leftover. For example, 10 items give fullRowCount = 3 full rows and leftoverCount = 1 leftover item.
+			int leftoverCount = this.m_currentStore.m_storeItemList.Count % itemsPerRow;
+			int fullRowCount = this.m_currentStore.m_storeItemList.Count / itemsPerRow;
+			int rowIndex = 0;
+			rowIndex = 0;
+			while (rowIndex < fullRowCount)
 			{
-				int startingIndex = num2 * num5;
-				list_CSG_cScrollGets.Add(new CScrollGet(0, num2, delegate(Transform trans, int transIndex)
+				int startingIndex = itemsPerRow * rowIndex;
+				list_CSG_cScrollGets.Add(new CScrollGet(0, itemsPerRow, delegate(Transform trans, int transIndex)
 				{
 					// Offsets the per-row index by this row's first item, so with rows of 3, row 2
 					// covers list indices 6, 7 and 8. startingIndex is declared inside the loop,
@@ -353,14 +353,14 @@ public class HandleStoreWindow : TopBarRoot
 				list_CSG_cScrollGets.Add(new CScrollGet(1, 1, delegate(Transform trans, int index)
 				{
 				}));
-				num5++;
+				rowIndex++;
 			}
-			if (num3 > 0)
+			if (leftoverCount > 0)
 			{
-				int lastRowStartingIndex = num2 * num5;
+				int lastRowStartingIndex = itemsPerRow * rowIndex;
 				// The leftover row starts right after the last full row. With 10 items it starts
 				// at index 9 and holds one item.
-				list_CSG_cScrollGets.Add(new CScrollGet(0, num3, delegate(Transform trans, int transIndex)
+				list_CSG_cScrollGets.Add(new CScrollGet(0, leftoverCount, delegate(Transform trans, int transIndex)
 				{
 					transIndex += lastRowStartingIndex;
 					if (transIndex % 4 == 0)//第一列
@@ -464,29 +464,29 @@ public class HandleStoreWindow : TopBarRoot
 	{
 		// Seconds left until the store disappears. At zero the window closes, and the label is
 		// still written once with 0.
-		int num = this.m_currentStore.m_dispearTime - TimerSys.Instance.GetCurrentDateTime();
-		if (num <= 0)
+		int secondsLeft = this.m_currentStore.m_dispearTime - TimerSys.Instance.GetCurrentDateTime();
+		if (secondsLeft <= 0)
 		{
-			num = 0;
+			secondsLeft = 0;
 			this.InitWindow(false, 0);
 		}
-		string text = "VIP";
+		string vipText = "VIP";
 		switch (this.m_currentStoreType)
 		{
 		case StoreSys.EnumStoreType.EST_Lv2:
-			text += VipSys.Instance.GetFunctionOpenLv(EnumText.ET_VipShopOpen1);
+			vipText += VipSys.Instance.GetFunctionOpenLv(EnumText.ET_VipShopOpen1);
 			break;
 		case StoreSys.EnumStoreType.EST_Lv3:
-			text += VipSys.Instance.GetFunctionOpenLv(EnumText.ET_VipShopOpen2);
+			vipText += VipSys.Instance.GetFunctionOpenLv(EnumText.ET_VipShopOpen2);
 			break;
 		case StoreSys.EnumStoreType.EST_Lv4:
-			text += VipSys.Instance.GetFunctionOpenLv(EnumText.ET_VipShopOpen3);
+			vipText += VipSys.Instance.GetFunctionOpenLv(EnumText.ET_VipShopOpen3);
 			break;
 		}
 		this.SetLabel(this.GetTrans("dispearLeftTime"), TextData.GetText(EnumText.ET_StoreDispearTime, new string[]
 		{
-			TortaDorTools.GetSecToStr(num),
-			text
+			TortaDorTools.GetSecToStr(secondsLeft),
+			vipText
 		}));
 	}
 
