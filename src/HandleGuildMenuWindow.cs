@@ -307,23 +307,23 @@ public class HandleGuildMenuWindow : WindowRoot
 		// RemoveObjectInstance calls in ClearMemory.
 		m_memberScrollViewItem = (ResourceMgr.InitAsset(RessType.RT_UIItem, m_memberScrollViewItemName) as GameObject);
 		m_memberScrollViewCSCList = new List<CScrollConstruct>();
-		CScrollConstruct item = new CScrollConstruct(m_memberScrollViewItem, m_memberScrollViewScale, 1, MemberItemShow);
-		m_memberScrollViewCSCList.Add(item);
+		CScrollConstruct memberConstruct = new CScrollConstruct(m_memberScrollViewItem, m_memberScrollViewScale, 1, MemberItemShow);
+		m_memberScrollViewCSCList.Add(memberConstruct);
 		m_memberScrollViewRootNode = GetTrans("member_scroll_view_root");
 		m_approvalScrollViewItem = (ResourceMgr.InitAsset(RessType.RT_UIItem, m_approvalScrollViewItemName) as GameObject);
 		m_approvalScrollViewCSCList = new List<CScrollConstruct>();
-		CScrollConstruct item2 = new CScrollConstruct(m_approvalScrollViewItem, m_approvalScrollViewScale, 1);
-		m_approvalScrollViewCSCList.Add(item2);
+		CScrollConstruct approvalConstruct = new CScrollConstruct(m_approvalScrollViewItem, m_approvalScrollViewScale, 1);
+		m_approvalScrollViewCSCList.Add(approvalConstruct);
 		m_approvalScrollViewRootNode = GetTrans("approval_scroll_view_root");
 		m_menuScrollViewItem = (ResourceMgr.InitAsset(RessType.RT_UIItem, m_menuScrollViewItemName) as GameObject);
 		m_menuScrollViewCSCList = new List<CScrollConstruct>();
-		CScrollConstruct item3 = new CScrollConstruct(m_menuScrollViewItem, m_menuScrollViewScale, 2);
-		m_menuScrollViewCSCList.Add(item3);
+		CScrollConstruct menuConstruct = new CScrollConstruct(m_menuScrollViewItem, m_menuScrollViewScale, 2);
+		m_menuScrollViewCSCList.Add(menuConstruct);
 		m_menuScrollViewRootNode = GetTrans("menu_scroll_view_root");
 		m_logScrollViewItem = (ResourceMgr.InitAsset(RessType.RT_UIItem, m_logScrollViewItemName) as GameObject);
 		m_logScrollViewCSCList = new List<CScrollConstruct>();
-		CScrollConstruct item4 = new CScrollConstruct(m_logScrollViewItem, m_logScrollViewScale, 1);
-		m_logScrollViewCSCList.Add(item4);
+		CScrollConstruct logConstruct = new CScrollConstruct(m_logScrollViewItem, m_logScrollViewScale, 1);
+		m_logScrollViewCSCList.Add(logConstruct);
 		m_logScrollViewRootNode = GetTrans("log_scroll_view_root");
 		// Maps each tab name to a pair: the tab button (Key) and its content panel (Value).
 		// SetBtns and the click handlers rely on these exact keys.
@@ -464,12 +464,12 @@ public class HandleGuildMenuWindow : WindowRoot
 	/// </summary>
 	public void RefreshAnnounce(string announce)
 	{
-		string text = announce;
-		if (text.Equals(""))
+		string announceText = announce;
+		if (announceText.Equals(""))
 		{
-			text = TextData.GetText(EnumText.ET_Guild363);
+			announceText = TextData.GetText(EnumText.ET_Guild363);
 		}
-		SetLabel(m_announceContext, text);
+		SetLabel(m_announceContext, announceText);
 	}
 
 	/// <summary>
@@ -506,18 +506,18 @@ public class HandleGuildMenuWindow : WindowRoot
 		trans.name = "menu_" + (int)menuData.m_type;
 		SetLabel(trans6, menuData.m_name);
 		SetSprite(trans7, menuData.m_ico);
-		GuildSys.GuildActivityCheckData obj = GuildSys.Instance.CheckGuildActivity(menuData.m_type);
-		SetLabel(trans4, obj.m_timeStr);
-		SetActive(GetTrans(trans, "hint"), obj.m_isRedPoint);
-		SetActive(trans3, obj.m_isGohead);
-		SetLabel(trans3, obj.m_btnText);
-		SetActive(trans2, !obj.m_isOpen);
-		SetLabel(trans2, obj.m_openCondStr);
-		SetGray(trans, !obj.m_isOpen);
-		SetLabel(trans5, obj.m_content);
-		SetActive(GetTrans(trans, "otherText"), obj.m_otherActive);
-		SetLabel(GetTrans(trans, "otherText"), obj.m_otherText);
-		SetActive(GetTrans(trans, "look"), obj.m_isLook);
+		GuildSys.GuildActivityCheckData activityCheck = GuildSys.Instance.CheckGuildActivity(menuData.m_type);
+		SetLabel(trans4, activityCheck.m_timeStr);
+		SetActive(GetTrans(trans, "hint"), activityCheck.m_isRedPoint);
+		SetActive(trans3, activityCheck.m_isGohead);
+		SetLabel(trans3, activityCheck.m_btnText);
+		SetActive(trans2, !activityCheck.m_isOpen);
+		SetLabel(trans2, activityCheck.m_openCondStr);
+		SetGray(trans, !activityCheck.m_isOpen);
+		SetLabel(trans5, activityCheck.m_content);
+		SetActive(GetTrans(trans, "otherText"), activityCheck.m_otherActive);
+		SetLabel(GetTrans(trans, "otherText"), activityCheck.m_otherText);
+		SetActive(GetTrans(trans, "look"), activityCheck.m_isLook);
 		// This is a second guard for Collect on that platform when the switch is off, so the item
 		// is hidden even if it is in the list.
 		if (Version.Instance.IsIDNPlatform() && menuData.m_type == GuildMenuType.Collect && !FunctionSwitchSys.Instance.GetFuntionByEnum(EnumFunctionSwitch.Switch_Collect))
@@ -692,11 +692,11 @@ public class HandleGuildMenuWindow : WindowRoot
 	/// </summary>
 	private void SetBtns(string btnName)
 	{
-		using (Dictionary<string, KeyValuePair<Transform, Transform>>.Enumerator enumerator = m_menuBtns.GetEnumerator())
+		using (Dictionary<string, KeyValuePair<Transform, Transform>>.Enumerator btnEnumerator = m_menuBtns.GetEnumerator())
 		{
-			while (enumerator.MoveNext())
+			while (btnEnumerator.MoveNext())
 			{
-				KeyValuePair<string, KeyValuePair<Transform, Transform>> current = enumerator.Current;
+				KeyValuePair<string, KeyValuePair<Transform, Transform>> current = btnEnumerator.Current;
 				if (current.Key == btnName)
 				{
 					SetActive(GetTrans(current.Value.Key, "select"));
@@ -762,17 +762,17 @@ public class HandleGuildMenuWindow : WindowRoot
 		Transform trans9 = GetTrans(trans, "bg_NOGRAY");
 		Transform trans10 = GetTrans(trans, "gender");
 		Transform trans11 = GetTrans(trans, "VIPRoot");
-		string text = "[f9f8ec]";
-		SetLabel(trans2, text + data.name);
-		SetLabel(trans3, text + data.level);
+		string colorPrefix = "[f9f8ec]";
+		SetLabel(trans2, colorPrefix + data.name);
+		SetLabel(trans3, colorPrefix + data.level);
 		// Job values of 5 and above are all labelled as a plain member.
 		if (data.job >= 5)
 		{
-			SetLabel(trans4, text + TextData.GetText(GuildSys.m_titleTextMap[GuildTitleType.Member]));
+			SetLabel(trans4, colorPrefix + TextData.GetText(GuildSys.m_titleTextMap[GuildTitleType.Member]));
 		}
 		else
 		{
-			SetLabel(trans4, text + TextData.GetText(GuildSys.m_titleTextMap[(GuildTitleType)data.job]));
+			SetLabel(trans4, colorPrefix + TextData.GetText(GuildSys.m_titleTextMap[(GuildTitleType)data.job]));
 		}
 		// For the local player, the live combat value replaces the server value and is written
 		// back into the list entry.
@@ -780,9 +780,9 @@ public class HandleGuildMenuWindow : WindowRoot
 		{
 			data.fight = CombatValue.GetCurrentTotalAttackCombat();
 		}
-		SetLabel(trans5, text + data.fight);
-		SetLabel(trans6, text + TortaDorTools.GetTimeStr(data.logout_time));
-		SetLabel(trans8, text + data.contribute);
+		SetLabel(trans5, colorPrefix + data.fight);
+		SetLabel(trans6, colorPrefix + TortaDorTools.GetTimeStr(data.logout_time));
+		SetLabel(trans8, colorPrefix + data.contribute);
 		// The pass button appears only for members whose job number is above the viewer's, and
 		// only when the viewer's job is 2 or lower.
 		SetActive(trans7, data.job > myData.job && myData.job <= 2);
@@ -833,11 +833,11 @@ public class HandleGuildMenuWindow : WindowRoot
 		Transform trans6 = GetTrans(trans, "bg");
 		Transform trans7 = GetTrans(trans, "gender");
 		Transform trans8 = GetTrans(trans, "VIPRoot");
-		string text = "[f9f8ec]";
-		SetLabel(trans2, text + data.name);
-		SetLabel(trans3, text + data.level);
-		SetLabel(trans4, text + data.fight);
-		SetLabel(trans5, text + TortaDorTools.GetTimeStr(data.atime));
+		string colorPrefix = "[f9f8ec]";
+		SetLabel(trans2, colorPrefix + data.name);
+		SetLabel(trans3, colorPrefix + data.level);
+		SetLabel(trans4, colorPrefix + data.fight);
+		SetLabel(trans5, colorPrefix + TortaDorTools.GetTimeStr(data.atime));
 		SetActive(trans6, transIndex % 2 == 0);
 		// Sex 1 shows the male sign. Any other value shows the female sign.
 		ResAvatar resAvatar = (ResAvatar)m_resourceSys.GetEntry<ResAvatarList>(data.avatar);
@@ -857,8 +857,7 @@ public class HandleGuildMenuWindow : WindowRoot
 		if (count > 0)
 		{
 			SetActive(m_approvalNote);
-			string text = "[19d42b]" + count + "[d1ddec]" + TextData.GetText(EnumText.ET_Guild342);
-			SetLabel(m_approvalNote, text);
+			SetLabel(m_approvalNote, "[19d42b]" + count + "[d1ddec]" + TextData.GetText(EnumText.ET_Guild342));
 		}
 		else
 		{
@@ -963,8 +962,8 @@ public class HandleGuildMenuWindow : WindowRoot
 		{
 			// The row's world position is turned into screen coordinates through the member view's
 			// own camera, so the popup can be placed next to the row.
-			Vector3 obj = m_memberScrollView.getDraggableCamera().camera.WorldToScreenPoint(trans.position);
-			m_onMemberItemClicked(id, obj);
+			Vector3 screenPos = m_memberScrollView.getDraggableCamera().camera.WorldToScreenPoint(trans.position);
+			m_onMemberItemClicked(id, screenPos);
 		}
 	}
 
@@ -1012,10 +1011,10 @@ public class HandleGuildMenuWindow : WindowRoot
 		Transform trans4 = GetTrans(trans, "bg");
 		// The default log text is the first name in blue followed by the template for this
 		// operation. The branches below then fill in the #STR0# and #STR1# placeholders.
-		string text = TortaDorString.LinkString("[48b4f2]", guildLog.name_1, "[d1ddec]");
+		string logText = TortaDorString.LinkString("[48b4f2]", guildLog.name_1, "[d1ddec]");
 		GuildLogType guildLogType = (GuildLogType)guildLog.op;
-		string text2 = TextData.GetText(GuildSys.m_logTextMap[guildLogType]);
-		text = TortaDorString.LinkString(text, text2);
+		string logTemplate = TextData.GetText(GuildSys.m_logTextMap[guildLogType]);
+		logText = TortaDorString.LinkString(logText, logTemplate);
 		if (guildLogType == GuildLogType.promote_up || guildLogType == GuildLogType.promote_down)
 		{
 			if (int.TryParse(guildLog.name_2, out int result))
@@ -1026,44 +1025,44 @@ public class HandleGuildMenuWindow : WindowRoot
 				{
 					result--;
 				}
-				string text3 = TextData.GetText(GuildSys.m_titleTextMap[(GuildTitleType)result]);
+				string titleText = TextData.GetText(GuildSys.m_titleTextMap[(GuildTitleType)result]);
 				string oldValue = "#STR0#";
-				text = text.Replace(oldValue, text3);
+				logText = logText.Replace(oldValue, titleText);
 			}
 		}
 		else if (guildLogType == GuildLogType.transferLeader || guildLogType == GuildLogType.dice_3 || guildLogType == GuildLogType.dice_4 || guildLogType == GuildLogType.log15)
 		{
 			string oldValue2 = "#STR0#";
-			text = text.Replace(oldValue2, "[48b4f2]" + guildLog.name_2);
+			logText = logText.Replace(oldValue2, "[48b4f2]" + guildLog.name_2);
 		}
 		else if (guildLogType == GuildLogType.pworld_pass_map || guildLogType == GuildLogType.pworld_pass_city || guildLogType == GuildLogType.log14)
 		{
 			string oldValue3 = "#STR0#";
 			// These types rebuild the text from the bare template, without the blue name prefix.
-			text = text2.Replace(oldValue3, guildLog.name_1);
+			logText = logTemplate.Replace(oldValue3, guildLog.name_1);
 		}
 		else if (guildLogType == GuildLogType.log16)
 		{
 			string oldValue4 = "#STR0#";
 			string oldValue5 = "#STR1#";
-			text = text2.Replace(oldValue4, guildLog.name_1).Replace(oldValue5, guildLog.name_2);
+			logText = logTemplate.Replace(oldValue4, guildLog.name_1).Replace(oldValue5, guildLog.name_2);
 		}
 		else if (guildLogType == GuildLogType.transfer_auto)
 		{
 			string oldValue6 = "#STR0#";
-			text = text2.Replace(oldValue6, guildLog.name_1);
+			logText = logTemplate.Replace(oldValue6, guildLog.name_1);
 		}
 		else if (guildLogType == GuildLogType.digGoldMine)
 		{
 			string oldValue7 = "#STR0#";
 			string oldValue8 = "#STR1#";
-			text = text2.Replace(oldValue7, guildLog.name_1).Replace(oldValue8, guildLog.name_2);
+			logText = logTemplate.Replace(oldValue7, guildLog.name_1).Replace(oldValue8, guildLog.name_2);
 		}
 		else if (guildLogType == GuildLogType.digMineColorFull)
 		{
-			text = text2;
+			logText = logTemplate;
 		}
-		SetLabel(trans2, text);
+		SetLabel(trans2, logText);
 		// The log time is converted before formatting, and shown as, for example, "2020/01/05
 		// 14:30".
 		DateTime time = TortaDorTools.ConvertIntDateTime(guildLog.time);
