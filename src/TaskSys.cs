@@ -2297,7 +2297,7 @@ public class TaskSys : ISystem
     {
         _cachedDailyTask.Clear();
         List<DailyStatus> daily = DailySys.Instance.m_pushDatas;
-        int num = 0;
+        int shownCount = 0;
         for (int i = 0, imax = daily.Count; i < imax; i++)
         {
             DailyStatus ds = daily[i];
@@ -2331,7 +2331,7 @@ public class TaskSys : ISystem
                     taskStatus.m_state = TaskStateType.TST_Accepted;
                     taskInfo.priority = ds.m_res.priority;
                     _cachedDailyTask.Add(taskStatus);
-                    if (++num >= m_maxDailyActTask)
+                    if (++shownCount >= m_maxDailyActTask)
                     {
                         break;
                     }
@@ -2584,7 +2584,7 @@ public class TaskSys : ISystem
         ResTaskItem itemParam = ResourceSys.Instance.GetEntry<ResTaskItemsList>(new TaskItemID(type, quality)) as ResTaskItem;
         if (itemParam != null)
         {
-            int id, num;
+            int id, count;
             ResLevelReward levelParam = ResourceSys.Instance.GetEntry<ResLevelRewardList>(new ResLevelRewardID(itemParam.rewardBase, level)) as ResLevelReward;
             if (levelParam != null)
             {
@@ -2595,24 +2595,24 @@ public class TaskSys : ISystem
                     if (i >= itemParam.reward.Count)
                         break;
                     id = levelParam.item[i].id;
-                    num = (int)(levelParam.item[i].num * itemParam.reward[i]);
+                    count = (int)(levelParam.item[i].num * itemParam.reward[i]);
                     if (id == 100040 && level >= CAccMgr.Instance.LevelMax)
                     {
                         //单独提出经验如果满级转换成银币
                         id = 100000;
-                        num = (int)(num * m_ratioEXPToGold);
+                        count = (int)(count * m_ratioEXPToGold);
                         // Converted experience merges into an existing entry for id 100000 instead
                         // of adding a second one.
                         rateDropItem = result.Find(x => x.id == id);
                         if (rateDropItem != null)
                         {
-                            rateDropItem.num += num;
+                            rateDropItem.num += count;
                             continue;
                         }
                     }
                     rateDropItem = new RateDropItem();
                     rateDropItem.id = id;
-                    rateDropItem.num = num;
+                    rateDropItem.num = count;
                     result.Add(rateDropItem);
                 }
                 //国家任务奖励
@@ -2627,22 +2627,22 @@ public class TaskSys : ISystem
             for (int i = 0; i < taskInfo.reward.Count; ++i)
             {
                 int id = taskInfo.reward[i].id;
-                int num = taskInfo.reward[i].num;
+                int count = taskInfo.reward[i].num;
                 if (id == 100040 && level >= CAccMgr.Instance.LevelMax)
                 {
                     //单独提出经验如果满级转换成银币
                     id = 100000;
-                    num = (int)(num * m_ratioEXPToGold);
+                    count = (int)(count * m_ratioEXPToGold);
                     rateDropItem = result.Find(x => x.id == id);
                     if (rateDropItem != null)
                     {
-                        rateDropItem.num += num;
+                        rateDropItem.num += count;
                         continue;
                     }
                 }
                 rateDropItem = new RateDropItem();
                 rateDropItem.id = id;
-                rateDropItem.num = num;
+                rateDropItem.num = count;
                 result.Add(rateDropItem);
                 //国家任务奖励
                 result.AddRange(GetCountryDropItem(taskInfo, level, quality, false));
@@ -2678,21 +2678,21 @@ public class TaskSys : ISystem
             if (type < 0)
             {
                 int id = tmpItem.id;
-                int num = tmpItem.num;
+                int count = tmpItem.num;
                 if (id == 100040 && level >= CAccMgr.Instance.LevelMax)
                 {//单独提出经验如果满级转换成银币
                     id = 100000;
-                    num = (int)(num * m_ratioEXPToGold);
+                    count = (int)(count * m_ratioEXPToGold);
                     item = result.Find(x => x.id == id);
                     if (item != null)
                     {
-                        item.num += num;
+                        item.num += count;
                         continue;
                     }
                 }
                 item = new RateDropItem();
                 item.id = id;
-                item.num = num;
+                item.num = count;
                 result.Add(item);
             }
             else
@@ -2700,7 +2700,7 @@ public class TaskSys : ISystem
                 ResTaskItem itemParam = ResourceSys.Instance.GetEntry<ResTaskItemsList>(new TaskItemID(type, quality)) as ResTaskItem;
                 if (itemParam != null)
                 {
-                    int id, num;
+                    int id, count;
                     ResLevelReward levelParam = ResourceSys.Instance.GetEntry<ResLevelRewardList>(new ResLevelRewardID(itemParam.rewardBase, level)) as ResLevelReward;
                     if (levelParam != null)
                     {
@@ -2709,22 +2709,22 @@ public class TaskSys : ISystem
                             if (i >= itemParam.reward.Count)
                                 break;
                             id = levelParam.item[i].id;
-                            num = (int)(levelParam.item[i].num * itemParam.reward[i]);
+                            count = (int)(levelParam.item[i].num * itemParam.reward[i]);
                             if (id == 100040 && level >= CAccMgr.Instance.LevelMax)
                             {
                                 //单独提出经验如果满级转换成银币
                                 id = 100000;
-                                num = (int)(num * m_ratioEXPToGold);
+                                count = (int)(count * m_ratioEXPToGold);
                                 item = result.Find(x => x.id == id);
                                 if (item != null)
                                 {
-                                    item.num += num;
+                                    item.num += count;
                                     continue;
                                 }
                             }
                             item = new RateDropItem();
                             item.id = id;
-                            item.num = num;
+                            item.num = count;
                             result.Add(item);
                         }
                     }
