@@ -128,9 +128,9 @@ public class HandleMountMainWindow : TopBarRoot
 		UnityEngine.Transform trans = GetTrans(base.transform, "mountCamera");
 		// Moves the model and its camera 6000 units down so the 3D preview stays out of view of
 		// the UI scene.
-		UnityEngine.Vector3 vector = new UnityEngine.Vector3(0f, -6000f, 0f);
-		modelTrans.transform.localPosition += vector;
-		trans.transform.localPosition += vector;
+		UnityEngine.Vector3 hideOffset = new UnityEngine.Vector3(0f, -6000f, 0f);
+		modelTrans.transform.localPosition += hideOffset;
+		trans.transform.localPosition += hideOffset;
 		btn_sheweipianhao = GetTrans(base.transform, "btn_sheweipianhao");
 		btn_equip = GetTrans(base.transform, "btn_equip");
 		UnityEngine.Transform trans2 = GetTrans(base.transform, "enableRoot");
@@ -250,10 +250,10 @@ public class HandleMountMainWindow : TopBarRoot
 	public void ItemShow(UnityEngine.Transform trans, int key_index, int index)
 	{
 		UnityEngine.Transform trans2 = GetTrans(trans, "txt_present");
-		int num = MountSys.Instance.MountIds[index];
+		int mountId = MountSys.Instance.MountIds[index];
 		MountItem value = null;
-		MountSys.Instance.MountItems.TryGetValue(num, out value);
-		trans.gameObject.name = num + "_mountShowItem";
+		MountSys.Instance.MountItems.TryGetValue(mountId, out value);
+		trans.gameObject.name = mountId + "_mountShowItem";
 		if (value == null || value.m_mountCfg == null)
 		{
 			return;
@@ -284,7 +284,7 @@ public class HandleMountMainWindow : TopBarRoot
 		}
 		else
 		{
-			SetMountItemLimitTime(num);
+			SetMountItemLimitTime(mountId);
 		}
 		UnityEngine.Transform trans3 = GetTrans(trans, "txt_notice");
 		SetActive(trans3, value.limitTime != 0L || value.activeTime != 0);
@@ -501,10 +501,10 @@ public class HandleMountMainWindow : TopBarRoot
 	/// </summary>
 	private int GetIndexFromName(string name)
 	{
-		string[] array = name.Split('_');
-		if (array.Length != 0)
+		string[] nameParts = name.Split('_');
+		if (nameParts.Length != 0)
 		{
-			return int.Parse(array[0]);
+			return int.Parse(nameParts[0]);
 		}
 		return -1;
 	}
@@ -686,13 +686,11 @@ public class HandleMountMainWindow : TopBarRoot
 		int quality = (int)param2;
 		if (quality == 105)
 		{
-			int flag = (int)param1;
-			SellSelectQualityItem(flag);
+			SellSelectQualityItem((int)param1);
 		}
 		else if (quality == 4)
 		{
-			int num = (int)param1;
-			ResolveEquip(num);
+			ResolveEquip((int)param1);
 		}
 	}
 
@@ -803,9 +801,9 @@ public class HandleMountMainWindow : TopBarRoot
 		};
 	}
 
-	private void SellSelectQualityItem(int flag)
+	private void SellSelectQualityItem(int qualityMask)
 	{
-		MountSys.Instance.m_sell_quality = flag;
+		MountSys.Instance.m_sell_quality = qualityMask;
 		List<EquipData> equips = new List<EquipData>();
 		int equipNum = 0;
 		int money = 0;
@@ -815,7 +813,7 @@ public class HandleMountMainWindow : TopBarRoot
 			EquipData equipData = MountSys.Instance.unmequips[i];
 			// The sell filter checks the table quality through CheckQuality. Resolve, by contrast,
 			// compares m_mountEquipQuality directly against the mapped codes.
-			if (equipData != null && CheckQuality(equipData.m_tableData.quality, flag))
+			if (equipData != null && CheckQuality(equipData.m_tableData.quality, qualityMask))
 			{
 				equips.Add(equipData);
 				equipNum++;
@@ -967,21 +965,21 @@ public class HandleMountMainWindow : TopBarRoot
 	/// Bit 1 matches raw quality 0. Bits 2, 4 and 8 match when the advance-level mapping gives a
 	/// tier x of 2, 3 or 4.
 	/// </summary>
-	private bool CheckQuality(int quality, int flag)
+	private bool CheckQuality(int quality, int qualityMask)
 	{
-		if ((flag & 1) != 0 && quality == 0)
+		if ((qualityMask & 1) != 0 && quality == 0)
 		{
 			return true;
 		}
-		if ((flag & 2) != 0 && TortaDorUITools.GetQualityByAdvLevel(quality).x == 2f)
+		if ((qualityMask & 2) != 0 && TortaDorUITools.GetQualityByAdvLevel(quality).x == 2f)
 		{
 			return true;
 		}
-		if ((flag & 4) != 0 && TortaDorUITools.GetQualityByAdvLevel(quality).x == 3f)
+		if ((qualityMask & 4) != 0 && TortaDorUITools.GetQualityByAdvLevel(quality).x == 3f)
 		{
 			return true;
 		}
-		if ((flag & 8) != 0 && TortaDorUITools.GetQualityByAdvLevel(quality).x == 4f)
+		if ((qualityMask & 8) != 0 && TortaDorUITools.GetQualityByAdvLevel(quality).x == 4f)
 		{
 			return true;
 		}
