@@ -229,8 +229,8 @@ public class CCountryBorderPVPSys : MultiPlayerPVPBaseSys
     {
         // Monster maps are IDs 11 to 13, that is country 1 to 3 plus 10; 10, 14 and any other
         // value return false.
-        int num = countryId - 10;
-        return (num >= 1 && num <= 3);
+        int country = countryId - 10;
+        return (country >= 1 && country <= 3);
     }
 
 
