@@ -46,11 +46,11 @@ public class CBuffAttrCalculate
         {
             list.AddRange(wingAndClothesAddBuffID);
         }
-        List<int> list2 = new List<int>();
-        PhalanxSys.Instance.GetBuffs(ref list2);
-        if (list2 != null)
+        List<int> phalanxBuffs = new List<int>();
+        PhalanxSys.Instance.GetBuffs(ref phalanxBuffs);
+        if (phalanxBuffs != null)
         {
-            list.AddRange(list2);
+            list.AddRange(phalanxBuffs);
         }
         if (GameRoot.GetGameSystem<CCardSys>() != null)
         {
@@ -59,24 +59,23 @@ public class CBuffAttrCalculate
         }
         if (FunctionSwitchSys.Instance.GetFuntionByEnum(EnumFunctionSwitch.Switch_Pet))
         {
-            List<int> list3 = new List<int>();
+            List<int> petBuffs = new List<int>();
             LuaSystemRoot luaSystem = GameRoot.Instance.GetLuaSystem("PetSys_skill");
             // The pet id comes from Lua as a double. Zero means no current pet.
-            int num = (int)luaSystem.GetLuaDoubleData("GetCurPetID", new object[0]);
-            if (num != 0)
+            int petId = (int)luaSystem.GetLuaDoubleData("GetCurPetID", new object[0]);
+            if (petId != 0)
             {
                 System.Collections.Hashtable luaTableData = luaSystem.GetLuaTableData("GetOpenSkillList", new object[]
 				{
-					num
+					petId
 				});
                 foreach (object current in luaTableData.Values)
                 {
                     // Lua numbers arrive as boxed doubles, so they are unboxed to double before
                     // the cast to int.
-                    int item = (int)((double)current);
-                    list3.Add(item);
+                    petBuffs.Add((int)((double)current));
                 }
-                list.AddRange(list3);
+                list.AddRange(petBuffs);
             }
         }
         List<int> curEquipTitleBufList = CPlayerTitleSys.Instance.GetCurEquipTitleBufList();
@@ -116,11 +115,11 @@ public class CBuffAttrCalculate
         // detailInfo is dereferenced here without the null check used just above.
         List<int> cardBufList = CBuffAttrCalculate.GetCardBufList(CCardSys.GetTotalCombatValueTeamList(detailInfo.cards, level));
         list.AddRange(cardBufList);
-        List<int> list2 = new List<int>();
-        PhalanxSys.Instance.GetBuffs(detailInfo, ref list2);
-        if (list2 != null)
+        List<int> phalanxBuffs = new List<int>();
+        PhalanxSys.Instance.GetBuffs(detailInfo, ref phalanxBuffs);
+        if (phalanxBuffs != null)
         {
-            list.AddRange(list2);
+            list.AddRange(phalanxBuffs);
         }
         FunctionSwitchSys.Instance.GetFuntionByEnum(EnumFunctionSwitch.Switch_Pet);
         List<int> titleBufListOther = CPlayerTitleSys.GetTitleBufListOther(detailInfo);
