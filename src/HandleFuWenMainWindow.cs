@@ -837,7 +837,7 @@ public class HandleFuWenMainWindow : TopBarRoot
                         if (gemID.Value >= 3)
                         {
                             haveWishCompose = true;
-                            int num = 0;
+                            int composeCount = 0;
                             // Each step uses three runes and makes one. With 7 runes, j runs 7
                             // then 4, giving two combines and leaving one rune over.
                             for (int j = gemID.Value; j >= 3; j -= 3)
@@ -848,7 +848,7 @@ public class HandleFuWenMainWindow : TopBarRoot
                                 if (needGoldToCompose + fuWenShuXingRes.gold <= nowGold)
                                 {
                                     needGoldToCompose += fuWenShuXingRes.gold;
-                                    num++;
+                                    composeCount++;
                                     // getNewGem tracks the net change shown afterward: three
                                     // source runes taken off a result entry (removed when three or
                                     // fewer remain), plus one of the next rune.
@@ -884,11 +884,11 @@ public class HandleFuWenMainWindow : TopBarRoot
                             //left add right plus composed gem
                             if (canComposeGemList[i+1].ContainsKey(gemID.Key + 10))
                             {
-                                canComposeGemList[i + 1][gemID.Key + 10] +=  num;
+                                canComposeGemList[i + 1][gemID.Key + 10] +=  composeCount;
                             }
                             else
                             {
-                                canComposeGemList[i + 1].Add(gemID.Key + 10, num);
+                                canComposeGemList[i + 1].Add(gemID.Key + 10, composeCount);
                             }
                         }
                     }
@@ -909,19 +909,19 @@ public class HandleFuWenMainWindow : TopBarRoot
             if (needGoldToCompose != 0)
             {
 
-                string num = "";
+                string goldText = "";
                 // Amounts above 10000 are shown in units of 10000 using integer division, so 25000
                 // appears as 2 followed by the unit text.
                 if (needGoldToCompose > 10000)
                 {
-                    num = (needGoldToCompose / 10000) + TextData.GetText(400140);
+                    goldText = (needGoldToCompose / 10000) + TextData.GetText(400140);
                 }
                 else
                 {
-                    num = needGoldToCompose+"";
+                    goldText = needGoldToCompose+"";
                 }
 
-                HandleErrorWindow.m_contentStr = TextData.GetText(100518, num);
+                HandleErrorWindow.m_contentStr = TextData.GetText(100518, goldText);
                 HandleErrorWindow.m_okCallBack = delegate(object p1, object p2)
                 {
                     SendComposeAllReq();
