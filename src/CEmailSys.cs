@@ -209,21 +209,21 @@ public class CEmailSys : ISystem
     public ResEmailItem GetEmailTextTitle(int textId, List<string> paraList)
     {
         ResEmailItem res = ResourceSys.Instance.GetEntry<ResEmailList>(textId) as ResEmailItem;
-        ResEmailItem text = new ResEmailItem();
+        ResEmailItem filledEmail = new ResEmailItem();
         if (res == null)
         {
-            text.ID = textId;
-            text.name = "";
-            text.title = "";
-            text.content = "";
-            return text;
+            filledEmail.ID = textId;
+            filledEmail.name = "";
+            filledEmail.title = "";
+            filledEmail.content = "";
+            return filledEmail;
         }
-        text.ID = res.ID;
-        text.day = res.day;
-        text.name = FillParam(res.name, paraList);
-        text.title = FillParam(res.title, paraList);
-        text.content = FillParam(res.content, paraList);
-        return text;
+        filledEmail.ID = res.ID;
+        filledEmail.day = res.day;
+        filledEmail.name = FillParam(res.name, paraList);
+        filledEmail.title = FillParam(res.title, paraList);
+        filledEmail.content = FillParam(res.content, paraList);
+        return filledEmail;
     }
 
     private static string FillParam(string str, List<string> paraList)
