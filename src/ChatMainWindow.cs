@@ -107,12 +107,12 @@ public class ChatMainWindow : WindowRoot
         this.m_chatContent_item1 = (GameObject)ResourceMgr.InitAsset(RessType.RT_UIItem, "chat_content1_item",RessStorgeType.RST_Never);
         this.m_private_chat_btn = (GameObject)ResourceMgr.InitAsset(RessType.RT_UIItem, "private_chat_btn",RessStorgeType.RST_Never);
         this.m_private_chat_item = (GameObject)ResourceMgr.InitAsset(RessType.RT_UIItem, "chat_item_private",RessStorgeType.RST_Never);
-        CScrollConstruct item = new CScrollConstruct(this.m_chatContent_item1, this.m_infoScrollViewScale, 1, null);
+        CScrollConstruct chatConstruct = new CScrollConstruct(this.m_chatContent_item1, this.m_infoScrollViewScale, 1, null);
         this.m_cscList.Clear();
-        this.m_cscList.Add(item);
-        CScrollConstruct item2 = new CScrollConstruct(this.m_private_chat_item, this.m_infoScrollViewScale, 1, null);
+        this.m_cscList.Add(chatConstruct);
+        CScrollConstruct privateConstruct = new CScrollConstruct(this.m_private_chat_item, this.m_infoScrollViewScale, 1, null);
         this.m_cscList_private_item.Clear();
-        this.m_cscList_private_item.Add(item2);
+        this.m_cscList_private_item.Add(privateConstruct);
         String name = GameRoot.GetGameSystem<CAccMgr>().Name;
 
 
@@ -887,13 +887,13 @@ public class ChatMainWindow : WindowRoot
                 {
                     if (this.m_chatItemToChatInfoDic.ContainsKey(gb.transform.parent.gameObject))
                     {
-                        CChatSys.ChatMessageItem item11 = this.m_chatItemToChatInfoDic[gb.transform.parent.gameObject];
+                        CChatSys.ChatMessageItem chatItem = this.m_chatItemToChatInfoDic[gb.transform.parent.gameObject];
                         // Only type 2 messages carry voice. Starting one resets any horn already
                         // pulsing before this row's horn starts.
-                        if (item11.m_type == 2)
+                        if (chatItem.m_type == 2)
                         {
                             this.ResetAlphaTween();
-                            CChatSys.Instance.PlayClipData(item11.m_voice, item11.voice_length, item11.voice_time);
+                            CChatSys.Instance.PlayClipData(chatItem.m_voice, chatItem.voice_length, chatItem.voice_time);
                             this.alphaTween = this.GetTrans(gb.transform, "horn_record").GetComponent<TweenAlpha>();
                             this.PlayAlphaTween();
                         }
@@ -1348,37 +1348,37 @@ public class ChatMainWindow : WindowRoot
         if (this.m_scrollBarTrans != null)
         {
             Rect dragBox = this.m_dragBox;
-            UIScrollBar component = this.m_scrollBarTrans.GetComponent<UIScrollBar>();
+            UIScrollBar scrollBar = this.m_scrollBarTrans.GetComponent<UIScrollBar>();
             if (this.m_curType == ChatMessageType.Private)
             {
                 // Bar size is visible / (overflow + visible). For example, an overflow of 300 with
                 // a visible height of 300 gives 1 / (1 + 1) = 0.5.
-                component.barSize = 1f / (this.m_dragBox.height / this.m_private_item_dragCameraVisibleSize.y + 1f);
+                scrollBar.barSize = 1f / (this.m_dragBox.height / this.m_private_item_dragCameraVisibleSize.y + 1f);
                 // The value is how far the camera has moved from its start as a fraction of the
                 // overflow, clamped to 0..1 because overscroll can push it outside that range.
-                component.value = (this.m_dragBox.y - this.camera_private_item.transform.localPosition.y) / this.m_dragBox.height;
-                if (component.value > 1f)
+                scrollBar.value = (this.m_dragBox.y - this.camera_private_item.transform.localPosition.y) / this.m_dragBox.height;
+                if (scrollBar.value > 1f)
                 {
-                    component.value = 1f;
+                    scrollBar.value = 1f;
                 }
-                if (component.value < 0f)
+                if (scrollBar.value < 0f)
                 {
-                    component.value = 0f;
+                    scrollBar.value = 0f;
                 }
             }
             else
             {
                 // Same formula as the private branch, using the main list's camera and visible
                 // size.
-                component.barSize = 1f / (this.m_dragBox.height / this.m_dragCameraVisibleSize.y + 1f);
-                component.value = (this.m_dragBox.y - this.m_draggableCamera.transform.localPosition.y) / this.m_dragBox.height;
-                if (component.value > 1f)
+                scrollBar.barSize = 1f / (this.m_dragBox.height / this.m_dragCameraVisibleSize.y + 1f);
+                scrollBar.value = (this.m_dragBox.y - this.m_draggableCamera.transform.localPosition.y) / this.m_dragBox.height;
+                if (scrollBar.value > 1f)
                 {
-                    component.value = 1f;
+                    scrollBar.value = 1f;
                 }
-                if (component.value < 0f)
+                if (scrollBar.value < 0f)
                 {
-                    component.value = 0f;
+                    scrollBar.value = 0f;
                 }
             }
         }
@@ -1557,10 +1557,10 @@ public class ChatMainWindow : WindowRoot
             int showCount = 0;
             for (int i = 0; i < this.private_scroll_item_trans.childCount; ++i)
             {
-                Transform item1 = this.private_scroll_item_trans.GetChild(i);
-                if (item1.gameObject.activeSelf)
+                Transform childTrans = this.private_scroll_item_trans.GetChild(i);
+                if (childTrans.gameObject.activeSelf)
                 {
-                    item1.name = showCount + "_chat_content_item_Private_x";
+                    childTrans.name = showCount + "_chat_content_item_Private_x";
                     showCount ++;
                 }
             }
