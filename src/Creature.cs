@@ -1525,17 +1525,17 @@ public class Creature : TortaDorMonoBehaviour
             }
             else if (fightType == FightType.TYPE_Activity_Protect_Girl && activityType == 5 && m_currAttackedInfo.m_AttackerCreatureData is PlayerData && !(m_currAttackedInfo.m_AttackerCreatureData is PlayerMonsterData) && GameState.GetGameType() == GameType.TYPE_BeautyGirl2)
             {
-                // num counts fighting cards of country 4 in steps of ConstantNumValue.Int1. Damage
-                // is multiplied by num + Int1: with Int1 at 1, two such cards triple it.
-                int num = 0;
+                // countryCardBonus counts fighting cards of country 4 in steps of ConstantNumValue.Int1. Damage
+                // is multiplied by countryCardBonus + Int1: with Int1 at 1, two such cards triple it.
+                int countryCardBonus = 0;
                 for (int i = 0; i < CCardSys.Instance.GetCurrentFightCardLs(PVPTeam.self).Count; i++)
                 {
                     if (CCardSys.Instance.GetEnableCardByID(CCardSys.Instance.GetCurrentFightCardLs(PVPTeam.self)[i]).m_country == 4)
                     {
-                        num += ConstantNumValue.Int1.m_value;
+                        countryCardBonus += ConstantNumValue.Int1.m_value;
                     }
                 }
-                attackValue = (num + ConstantNumValue.Int1.m_value) * CAttackDamageCaculate.Instance.CalculateDamageValue(m_currAttackedInfo, this, false);
+                attackValue = (countryCardBonus + ConstantNumValue.Int1.m_value) * CAttackDamageCaculate.Instance.CalculateDamageValue(m_currAttackedInfo, this, false);
             }
             else if (RealTimePVPSys.Instance != null && RealTimePVPSys.Instance.CheckIsRTPVPState())
             {
@@ -3797,17 +3797,17 @@ public class Creature : TortaDorMonoBehaviour
             return null;
         }
         monster.SetActive(true);
-        Transform obj = monster.transform;
+        Transform itemTrans = monster.transform;
         // Parented only to take the offset, then detached unless follow is set, so the effect
         // stays where it appeared.
-        obj.parent = parent;
-        obj.localPosition = postion;
-        obj.localEulerAngles = Vector3.zero;
+        itemTrans.parent = parent;
+        itemTrans.localPosition = postion;
+        itemTrans.localEulerAngles = Vector3.zero;
 
-        if (!follow) obj.parent = null;
+        if (!follow) itemTrans.parent = null;
 
         TortaDorTools.SetActive(monster, true);
-        AttackItemCtrl atkItemCtrl = obj.GetComponent<AttackItemCtrl>();
+        AttackItemCtrl atkItemCtrl = itemTrans.GetComponent<AttackItemCtrl>();
         if (atkItemCtrl == null)
             atkItemCtrl = monster.AddComponent<AttackItemCtrl>();
         atkItemCtrl.Init(null, time);
@@ -3927,25 +3927,25 @@ public class Creature : TortaDorMonoBehaviour
 			if (CPlotSys.Instance.CheckIsPlayingPlot())
 				return;
 
-            GameObject obj = ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, "fx_qte_tishi_juese_01", RessStorgeType.RST_Never) as GameObject;
-            if (obj != null)
+            GameObject markerObject = ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, "fx_qte_tishi_juese_01", RessStorgeType.RST_Never) as GameObject;
+            if (markerObject != null)
             {
-                Transform objTransform = obj.transform;
+                Transform markerTrans = markerObject.transform;
                 float boxCollHeight = collider.bounds.size.y;
                 float scale = transform.localScale.y;
                 float realHeight = boxCollHeight * scale;
                 // Example: a collider height of 2 and y scale of 1.5 put the marker 3.7 above the
                 // feet.
                 Vector3 postion = new Vector3(transform.position.x, transform.position.y + realHeight + 0.7f, transform.position.z);
-                objTransform.position = postion;
-                objTransform.localEulerAngles = Vector3.zero;
+                markerTrans.position = postion;
+                markerTrans.localEulerAngles = Vector3.zero;
 
-                objTransform.parent = m_currentTrans;
-                TortaDorTools.GetOrAddComponent<EffectController>(obj).Init(this);
-                WindowRoot.SetLayer(obj, LayerMask.NameToLayer("Enemy"));
-                NGUITools.SetActive(obj, true);
+                markerTrans.parent = m_currentTrans;
+                TortaDorTools.GetOrAddComponent<EffectController>(markerObject).Init(this);
+                WindowRoot.SetLayer(markerObject, LayerMask.NameToLayer("Enemy"));
+                NGUITools.SetActive(markerObject, true);
 
-                ParticleSystem[] particleList = obj.GetComponentsInChildren<ParticleSystem>();
+                ParticleSystem[] particleList = markerObject.GetComponentsInChildren<ParticleSystem>();
                 for (int i = 0; i < particleList.Length; ++i)
                 {
                     if (particleList[i].gameObject != null)
