@@ -157,8 +157,8 @@ public class HandleGuildShopWindow : TopBarRoot {
 
             SetActive(item, true);
             ZlpInfo booty = data[index];
-            Transform num1 = GetTrans(item, "label1");
-            Transform num2 = GetTrans(item, "label2");
+            Transform countLabel = GetTrans(item, "label1");
+            Transform applicantLabel = GetTrans(item, "label2");
             Transform ico = GetTrans(item, "ico");
             Transform quality = GetTrans(item, "quality");
             Transform apply = GetTrans(item, "apply");
@@ -178,8 +178,8 @@ public class HandleGuildShopWindow : TopBarRoot {
 			}
 			
             SetActive(checkout, booty.reqRole.Count > 0);
-            SetLabel(num1, booty.num);
-            SetLabel(num2, booty.reqRole.Count );
+            SetLabel(countLabel, booty.num);
+            SetLabel(applicantLabel, booty.reqRole.Count );
             int itemId = booty.itemid;
             ResItem itemData = m_ressys.GetEntry<ResItemsList>(itemId) as ResItem;
             LoadIcon(ico, itemData.icon);
