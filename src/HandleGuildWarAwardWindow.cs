@@ -373,8 +373,8 @@ class HandleGuildWarAwardWindow : WindowRoot
 		// Slots past the award count are hidden; awards beyond the child count are not shown.
 		for(int index = 0;index < trans.childCount;++index)
 		{
-			int num = index + 1;
-			Transform T = GetTrans(trans, "article" + num);
+			int articleNo = index + 1;
+			Transform T = GetTrans(trans, "article" + articleNo);
 			//有则现实
 			if(index < award.Count)
 			{
