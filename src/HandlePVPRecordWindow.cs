@@ -179,7 +179,7 @@ public class HandlePVPRecordWindow : WindowRoot
         if (m_data.Count <= i) {
             return;
         }
-        Transform obj = null;
+        Transform boxTrans = null;
         int curr = 0;
 
         // Picks one of four layouts: type 1 with status 1 is box_1 and other statuses are box_2;
@@ -206,40 +206,40 @@ public class HandlePVPRecordWindow : WindowRoot
             SetActive(GetTrans(trans, "box_" + j.ToString()), j == curr);
         }
 
-        obj = GetTrans(trans, "box_" + curr);
+        boxTrans = GetTrans(trans, "box_" + curr);
 
         // An unchanged rank hides both arrows. A changed rank gets text and an arrow only in box_1
         // (up, green) or box_4 (down, red).
         if (m_data[i].oldrank == m_data[i].newrank) 
         {
-            SetLabel(GetTrans(obj, "ranking_value"), TextData.GetText(EnumText.ET_PVPRankNoChange));
-            SetLabel(GetTrans(obj, "value"), m_data[i].newrank);
-            SetActive(GetTrans(obj, "arrow_red"), false);
-            SetActive(GetTrans(obj, "arrow_grn"), false);
+            SetLabel(GetTrans(boxTrans, "ranking_value"), TextData.GetText(EnumText.ET_PVPRankNoChange));
+            SetLabel(GetTrans(boxTrans, "value"), m_data[i].newrank);
+            SetActive(GetTrans(boxTrans, "arrow_red"), false);
+            SetActive(GetTrans(boxTrans, "arrow_grn"), false);
         }
         else if (curr == 1) //赢
         {
             // The change is shown without a sign. For example, old rank 50 and new rank 42 show 8.
-            SetLabel(GetTrans(obj, "ranking_value"), TextData.GetText(EnumText.ET_PVPRanking, new string[1] { Math.Abs(m_data[i].oldrank - m_data[i].newrank).ToString() }));
-            SetLabel(GetTrans(obj, "value"), m_data[i].newrank);
-            SetActive(GetTrans(obj, "arrow_grn"), true);
+            SetLabel(GetTrans(boxTrans, "ranking_value"), TextData.GetText(EnumText.ET_PVPRanking, new string[1] { Math.Abs(m_data[i].oldrank - m_data[i].newrank).ToString() }));
+            SetLabel(GetTrans(boxTrans, "value"), m_data[i].newrank);
+            SetActive(GetTrans(boxTrans, "arrow_grn"), true);
         }
         else if (curr == 4)
         {
-            SetLabel(GetTrans(obj, "ranking_value"), TextData.GetText(EnumText.ET_PVPDeRanking, new string[1] { Math.Abs(m_data[i].oldrank - m_data[i].newrank).ToString() }));
-            SetLabel(GetTrans(obj, "value"), m_data[i].newrank);
-            SetActive(GetTrans(obj, "arrow_red"), true);
+            SetLabel(GetTrans(boxTrans, "ranking_value"), TextData.GetText(EnumText.ET_PVPDeRanking, new string[1] { Math.Abs(m_data[i].oldrank - m_data[i].newrank).ToString() }));
+            SetLabel(GetTrans(boxTrans, "value"), m_data[i].newrank);
+            SetActive(GetTrans(boxTrans, "arrow_red"), true);
         }
             
         Transform t1;
-        t1 = GetTrans(obj, "player_icon");
+        t1 = GetTrans(boxTrans, "player_icon");
         // The gray flag is true exactly when status is 1 (box_1 or box_3).
         SetGray(t1, (curr == 1 || curr == 3), false);
-        SetLabel(GetTrans(obj, "label_time"), "(" + GetTimeStr(m_data[i].time) + ")");
+        SetLabel(GetTrans(boxTrans, "label_time"), "(" + GetTimeStr(m_data[i].time) + ")");
         SetSprite(t1, GetHeadByAvatar(m_data[i].avtar, false));
 
-        SetLabel(GetTrans(obj, "player_level"), m_data[i].opponentLevel);
-        SetLabel(GetTrans(obj, "player_name"), m_data[i].opponentName);
+        SetLabel(GetTrans(boxTrans, "player_level"), m_data[i].opponentLevel);
+        SetLabel(GetTrans(boxTrans, "player_name"), m_data[i].opponentName);
     }
     /// <summary>
     /// 1v1的记录相关的
@@ -282,16 +282,16 @@ public class HandlePVPRecordWindow : WindowRoot
             hashOne = (Hashtable)records[i.ToString()];
             child = m_transList[tmp];
 
-            int flag = (Int32)(double)hashOne["flag"];
-            // A flag of 2 is a win and 1 is a loss. Any other value is treated as a tie.
-            if (flag == 2)//胜利
+            int fightResult = (Int32)(double)hashOne["flag"];
+            // A fightResult of 2 is a win and 1 is a loss. Any other value is treated as a tie.
+            if (fightResult == 2)//胜利
             {
                 SetActive(GetTrans(child, "win"), true);
                 SetActive(GetTrans(child, "lose"), false);
                 SetActive(GetTrans(child, "ping"), false);
                 child1 = GetTrans(child, "win");
             }
-            else if (flag == 1)//失败
+            else if (fightResult == 1)//失败
             {
                 SetActive(GetTrans(child, "win"), false);
                 SetActive(GetTrans(child, "lose"), true);
@@ -316,11 +316,11 @@ public class HandlePVPRecordWindow : WindowRoot
             SetLabel(GetTrans(child1, "player_level"), opp_level);
 			
             //说明语句
-            if (flag == 2)//胜利
+            if (fightResult == 2)//胜利
             {
                 SetLabel(GetTrans(child1, "fight_result"), TextData.GetText(EnumText.ET_PVP_Win, new string[1] { (string)hashOne["opp_name"] }));
             }
-            else if (flag == 1)//失败
+            else if (fightResult == 1)//失败
             {
                 SetLabel(GetTrans(child1, "fight_result"), TextData.GetText(EnumText.ET_PVP_Lose, new string[1] { (string)hashOne["opp_name"] }));
             }
@@ -345,7 +345,7 @@ public class HandlePVPRecordWindow : WindowRoot
             // At stage level 21, or on a loss while at own level 21, the level-21 text is shown
             // with the full ELO. Otherwise the stage name is shown with ELO % 100. For example,
             // 1437 shows 37.
-            if ((flag == 1 && (int)Wo_level == 21) || (change_elo == 21))
+            if ((fightResult == 1 && (int)Wo_level == 21) || (change_elo == 21))
             {
                 SetLabel(GetTrans(child2, "name"), TextData.GetText(EnumText.PVP_1v1_Level21));
                 SetLabel(GetTrans(child2, "result"), before_elo_score);
@@ -357,14 +357,14 @@ public class HandlePVPRecordWindow : WindowRoot
             }
 
 
-            if (flag == 2)//胜利
+            if (fightResult == 2)//胜利
             {
                 SetActive(GetTrans(child2, "Rise"), true);
                 SetActive(GetTrans(child2, "decline"), false);
                 //变化ELO分
                 SetActive(GetTrans(child2, "result1"), true);
             }
-            else if (flag == 1)//失败
+            else if (fightResult == 1)//失败
             {
                 SetActive(GetTrans(child2, "Rise"), false);
                 SetActive(GetTrans(child2, "decline"), true);
