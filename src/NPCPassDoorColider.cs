@@ -50,14 +50,14 @@ public class NPCPassDoorColider : TortaDorMonoBehaviour
     {
       return;
     }
-    CNPCPassDoor obj = transform.GetComponent<CNPCPassDoor>();
-    if (obj.IsPassed.m_value)
+    CNPCPassDoor passDoor = transform.GetComponent<CNPCPassDoor>();
+    if (passDoor.IsPassed.m_value)
     {
       return;
     }
     // Mark the door passed before spawning so that a re-entry during this frame's events cannot
     // open it again.
-    obj.SetIsPassed(true);
+    passDoor.SetIsPassed(true);
     GameRoot.GetGameSystem<EventSys>().AddEventNow(EEventType.NPCMoveIsReady, false);   //打完怪且碰到了一扇门，NPCmove功能结束
     createMonster();
     enterTime++;
@@ -65,7 +65,7 @@ public class NPCPassDoorColider : TortaDorMonoBehaviour
     GameRoot.GetGameSystem<EventSys>().AddEventNow(EEventType.UI_Msg_UpdatePlayerHP, false);
 
     // The last door of a pass is the one whose batch equals the highest door batch for that pass.
-    if (obj.m_data.batch == GameTargetManager.CreateInstance().GetNPCPassDoorMaxBatch(obj.m_data.pass))//关卡最后一波怪： 设定怪物出生时间，npc跳出并关门
+    if (passDoor.m_data.batch == GameTargetManager.CreateInstance().GetNPCPassDoorMaxBatch(passDoor.m_data.pass))//关卡最后一波怪： 设定怪物出生时间，npc跳出并关门
     {
       EventSys tEvent = GameRoot.GetGameSystem<EventSys>();
       if (AutoAttackSys.instance.m_currentAAT != AutoAttackSys.AutoAttackType.AAT_None)
@@ -89,7 +89,7 @@ public class NPCPassDoorColider : TortaDorMonoBehaviour
       }
     }
     // Unregister the door and turn off its trigger so no later contact reaches this method.
-    GameTargetManager.CreateInstance().RemoveNPCPassDoor(obj.m_data.pass, obj.m_data.batch);     //门从GameTargetManager移除
+    GameTargetManager.CreateInstance().RemoveNPCPassDoor(passDoor.m_data.pass, passDoor.m_data.batch);     //门从GameTargetManager移除
     transform.GetComponent<BoxCollider>().enabled = false;
   }
 
