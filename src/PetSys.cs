@@ -689,12 +689,12 @@ public class PetSys : ISystem {
             float defense = isPhysic ? pet.m_petData.m_physicalDefense : pet.m_petData.m_magicDefense;
             // Damage reduction ratio from defense: defense / (defense + k1 * level + k2). For
             // example, defense 300, k1 10, level 20 and k2 100 give 300 / 600 = 0.5.
-            float num1 = defense / (defense + ConstantsData_501824 * pet.m_petData.m_level + ConstantsData_501825);
+            float reduceRatio = defense / (defense + ConstantsData_501824 * pet.m_petData.m_level + ConstantsData_501825);
             // Shares a fraction of the master's damage with the pet, reduced by defense and the
             // attacked-damage buff. For example, damage 1000, share 0.2, ratio 0.5 and buff 0.1
             // give 1000 * 0.2 * 0.4 = 80. With the default damage of -1 the result is negative.
-            float num2 = damage * ConstantsData_501807 * (1 - num1 - pet.m_petData.m_buffAttackedDamageAdd);
-            pet.SyncDamaged(Mathf.CeilToInt(num2));
+            float sharedDamage = damage * ConstantsData_501807 * (1 - reduceRatio - pet.m_petData.m_buffAttackedDamageAdd);
+            pet.SyncDamaged(Mathf.CeilToInt(sharedDamage));
         }
     }
 
@@ -864,16 +864,16 @@ public class PetSys : ISystem {
 
     private GameObject CreateGameObject(string model, string name, Transform rootTrans, Vector3 pos,
         Vector3 scale, Vector3 rotation) {
-        GameObject obj =
+        GameObject petObject =
             (GameObject) ResourceMgr.GetInstantiateAsset(RessType.RT_Pet, model, RessStorgeType.RST_Never,
                 false);
 
-        if (obj == null) {
+        if (petObject == null) {
             CDebug.LogError("no this model " + model);
             return null;
         }
 
-        Transform trans = obj.transform;
+        Transform trans = petObject.transform;
 
         // The pet is first placed one unit lower on each axis. If a collider is found within 1.5
         // units, it is moved back to the requested position.
@@ -885,7 +885,7 @@ public class PetSys : ISystem {
         trans.parent = rootTrans;
         trans.localScale = scale;
         trans.localEulerAngles = rotation;
-        return obj;
+        return petObject;
     }
 
     /// <summary>
@@ -1015,13 +1015,13 @@ public class PetSys : ISystem {
     private void HandlePassiveSkill(ref PetData petData) {
         // 处理低等级被动技能
         for (int i = petData.m_passiveSkils.Count - 1; i >= 0; i--) {
-            ResPetSkill item = (ResPetSkill) ResourceSys.Instance.GetEntry<ResPetSkillList>(petData
+            ResPetSkill skill = (ResPetSkill) ResourceSys.Instance.GetEntry<ResPetSkillList>(petData
                 .m_passiveSkils[i]);
             for (int j = petData.m_passiveSkils.Count - 1; j >= 0; j--) {
-                ResPetSkill item2 =
+                ResPetSkill otherSkill =
                     (ResPetSkill) ResourceSys.Instance.GetEntry<ResPetSkillList>(
                         petData.m_passiveSkils[j]);
-                if (item.series == item2.series && item.stage < item2.stage) {
+                if (skill.series == otherSkill.series && skill.stage < otherSkill.stage) {
                     petData.m_passiveSkils.RemoveAt(i);
                     break;
                 }
