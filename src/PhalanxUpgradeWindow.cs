@@ -765,10 +765,10 @@ public class PhalanxUpgradeWindow : WindowRoot
         }
 
         Transform label = GetTrans(item, "label");
-        Transform num = GetTrans(item, "num");
+        Transform additionLabel = GetTrans(item, "num");
         // The config value is in tenths of a percent, so 25 shows as "+2.5%".
         string addition = TortaDorString.LinkString("+", data.addition * 0.1f, "%");
-        SetLabel(num, addition);
+        SetLabel(additionLabel, addition);
     }
 
     /// <summary>
