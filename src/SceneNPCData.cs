@@ -40,8 +40,8 @@ public class SceneNPCData : SceneObjectData
         m_monsterID = rn.monsterID;
         // The spawn point is picked at random from bornPos, so the row needs at least one entry or
         // indexing throws.
-        int num = Random.Range(0, rn.bornPos.Count);
-        m_pos = Vector3Util.Vector3(rn.bornPos[num]);
+        int bornIndex = Random.Range(0, rn.bornPos.Count);
+        m_pos = Vector3Util.Vector3(rn.bornPos[bornIndex]);
         m_scale = rn.scale;
         m_sound = rn.sound;
         m_chatContent = rn.chatContent;
