@@ -623,11 +623,11 @@ public class ScenePlayerManager : SceneObjectManager
         /// </summary>
         public void ShowOrHidenPlayers(bool state)
         {
-            var enumerator = m_objects.GetEnumerator();
+            var playerEnumerator = m_objects.GetEnumerator();
             ScenePlayer scenePlayer = null;
-            while (enumerator.MoveNext())
+            while (playerEnumerator.MoveNext())
             {
-                scenePlayer = enumerator.Current.Value as ScenePlayer;
+                scenePlayer = playerEnumerator.Current.Value as ScenePlayer;
                 if (scenePlayer != null) scenePlayer.ShowOrHidenPlayer(state); 
             }
         }
@@ -637,11 +637,11 @@ public class ScenePlayerManager : SceneObjectManager
         /// </summary>
         public void ShowOrHidePlayerBlobShadows(bool state)
         {
-            var enumerator = m_objects.GetEnumerator();
+            var playerEnumerator = m_objects.GetEnumerator();
             ScenePlayer scenePlayer = null;
-            while (enumerator.MoveNext())
+            while (playerEnumerator.MoveNext())
             {
-                scenePlayer = enumerator.Current.Value as ScenePlayer;
+                scenePlayer = playerEnumerator.Current.Value as ScenePlayer;
                 if (scenePlayer != null)
                 {
                     scenePlayer.ShowOrHideBlobShadow(state);
@@ -657,8 +657,8 @@ public class ScenePlayerManager : SceneObjectManager
             SceneObjectID id = new SceneObjectID();
             id.rid = rid;
             id.type = SceneObjectIDType.Player;
-            SceneObject obj;
-            if (!m_objects.TryGetValue(id, out obj))
+            SceneObject sceneObject;
+            if (!m_objects.TryGetValue(id, out sceneObject))
             {
                 return;
             }
@@ -667,16 +667,16 @@ public class ScenePlayerManager : SceneObjectManager
             // animation running.
             if (stateData == 1)
             {
-                (obj as ScenePlayer).StartMainCityPrepare(-1, false);
+                (sceneObject as ScenePlayer).StartMainCityPrepare(-1, false);
             }
         }
 
         public void DestroyPet(SceneObjectID key)
         {
-            SceneObject obj;
+            SceneObject sceneObject;
             // Pets are keyed by the master's rid. They are removed only if the master is still
             // tracked here.
-            if (m_objects.TryGetValue(key, out obj))
+            if (m_objects.TryGetValue(key, out sceneObject))
             {
                 PetSys.Instance.DestroyObjectByMasterID(key.rid);
             }
