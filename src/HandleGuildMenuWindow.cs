@@ -752,27 +752,27 @@ public class HandleGuildMenuWindow : WindowRoot
 	{
 		// The "member_" prefix plus the role id is parsed back by OnMemberItemClicked.
 		trans.name = "member_" + data.rid;
-		Transform trans2 = GetTrans(trans, "name_label");
-		Transform trans3 = GetTrans(trans, "grade_label");
-		Transform trans4 = GetTrans(trans, "duty_label");
-		Transform trans5 = GetTrans(trans, "fighting_label");
-		Transform trans6 = GetTrans(trans, "register_label");
-		Transform trans7 = GetTrans(trans, "btn_pass_NOGRAY");
-		Transform trans8 = GetTrans(trans, "contribution_label");
-		Transform trans9 = GetTrans(trans, "bg_NOGRAY");
-		Transform trans10 = GetTrans(trans, "gender");
-		Transform trans11 = GetTrans(trans, "VIPRoot");
+		Transform nameLabel = GetTrans(trans, "name_label");
+		Transform gradeLabel = GetTrans(trans, "grade_label");
+		Transform dutyLabel = GetTrans(trans, "duty_label");
+		Transform fightingLabel = GetTrans(trans, "fighting_label");
+		Transform registerLabel = GetTrans(trans, "register_label");
+		Transform passBtn = GetTrans(trans, "btn_pass_NOGRAY");
+		Transform contributionLabel = GetTrans(trans, "contribution_label");
+		Transform bgStripe = GetTrans(trans, "bg_NOGRAY");
+		Transform genderTrans = GetTrans(trans, "gender");
+		Transform vipRoot = GetTrans(trans, "VIPRoot");
 		string colorPrefix = "[f9f8ec]";
-		SetLabel(trans2, colorPrefix + data.name);
-		SetLabel(trans3, colorPrefix + data.level);
+		SetLabel(nameLabel, colorPrefix + data.name);
+		SetLabel(gradeLabel, colorPrefix + data.level);
 		// Job values of 5 and above are all labelled as a plain member.
 		if (data.job >= 5)
 		{
-			SetLabel(trans4, colorPrefix + TextData.GetText(GuildSys.m_titleTextMap[GuildTitleType.Member]));
+			SetLabel(dutyLabel, colorPrefix + TextData.GetText(GuildSys.m_titleTextMap[GuildTitleType.Member]));
 		}
 		else
 		{
-			SetLabel(trans4, colorPrefix + TextData.GetText(GuildSys.m_titleTextMap[(GuildTitleType)data.job]));
+			SetLabel(dutyLabel, colorPrefix + TextData.GetText(GuildSys.m_titleTextMap[(GuildTitleType)data.job]));
 		}
 		// For the local player, the live combat value replaces the server value and is written
 		// back into the list entry.
@@ -780,26 +780,26 @@ public class HandleGuildMenuWindow : WindowRoot
 		{
 			data.fight = CombatValue.GetCurrentTotalAttackCombat();
 		}
-		SetLabel(trans5, colorPrefix + data.fight);
-		SetLabel(trans6, colorPrefix + TortaDorTools.GetTimeStr(data.logout_time));
-		SetLabel(trans8, colorPrefix + data.contribute);
+		SetLabel(fightingLabel, colorPrefix + data.fight);
+		SetLabel(registerLabel, colorPrefix + TortaDorTools.GetTimeStr(data.logout_time));
+		SetLabel(contributionLabel, colorPrefix + data.contribute);
 		// The pass button appears only for members whose job number is above the viewer's, and
 		// only when the viewer's job is 2 or lower.
-		SetActive(trans7, data.job > myData.job && myData.job <= 2);
+		SetActive(passBtn, data.job > myData.job && myData.job <= 2);
 		// Even rows get the background stripe, so row 0, 2, 4 and so on are striped.
-		SetActive(trans9, transIndex % 2 == 0);
-		SetActive(trans10, false);
-		SetActive(trans10);
+		SetActive(bgStripe, transIndex % 2 == 0);
+		SetActive(genderTrans, false);
+		SetActive(genderTrans);
 		ResAvatar resAvatar = (ResAvatar)m_resourceSys.GetEntry<ResAvatarList>(data.avatar);
 		if (resAvatar != null)
 		{
-			SetGender(trans10, resAvatar.sex);
+			SetGender(genderTrans, resAvatar.sex);
 		}
-		SetVipTrans(trans11, data.vip);
+		SetVipTrans(vipRoot, data.vip);
 		// Members with a logout time above 0 are greyed out, so online members are expected to
 		// have 0.
 		SetGray(trans, data.logout_time > 0);
-		SetGray(trans11, data.logout_time > 0);
+		SetGray(vipRoot, data.logout_time > 0);
 	}
 
 	public void RefreshApprovalScrollView(List<GuildApplicant> guildApplicants, GuildMineInfo mInfo, bool isPushed = false)
@@ -826,30 +826,30 @@ public class HandleGuildMenuWindow : WindowRoot
 	{
 		// The "approval_" prefix plus the role id is parsed back by OnMemberItemClicked.
 		trans.name = "approval_" + data.rid;
-		Transform trans2 = GetTrans(trans, "name_label");
-		Transform trans3 = GetTrans(trans, "grade_label");
-		Transform trans4 = GetTrans(trans, "fighting_label");
-		Transform trans5 = GetTrans(trans, "register_label");
-		Transform trans6 = GetTrans(trans, "bg");
-		Transform trans7 = GetTrans(trans, "gender");
-		Transform trans8 = GetTrans(trans, "VIPRoot");
+		Transform nameLabel = GetTrans(trans, "name_label");
+		Transform gradeLabel = GetTrans(trans, "grade_label");
+		Transform fightingLabel = GetTrans(trans, "fighting_label");
+		Transform registerLabel = GetTrans(trans, "register_label");
+		Transform bgStripe = GetTrans(trans, "bg");
+		Transform genderLabel = GetTrans(trans, "gender");
+		Transform vipRoot = GetTrans(trans, "VIPRoot");
 		string colorPrefix = "[f9f8ec]";
-		SetLabel(trans2, colorPrefix + data.name);
-		SetLabel(trans3, colorPrefix + data.level);
-		SetLabel(trans4, colorPrefix + data.fight);
-		SetLabel(trans5, colorPrefix + TortaDorTools.GetTimeStr(data.atime));
-		SetActive(trans6, transIndex % 2 == 0);
+		SetLabel(nameLabel, colorPrefix + data.name);
+		SetLabel(gradeLabel, colorPrefix + data.level);
+		SetLabel(fightingLabel, colorPrefix + data.fight);
+		SetLabel(registerLabel, colorPrefix + TortaDorTools.GetTimeStr(data.atime));
+		SetActive(bgStripe, transIndex % 2 == 0);
 		// Sex 1 shows the male sign. Any other value shows the female sign.
 		ResAvatar resAvatar = (ResAvatar)m_resourceSys.GetEntry<ResAvatarList>(data.avatar);
 		if (resAvatar != null && resAvatar.sex == 1)
 		{
-			SetLabel(trans7, "[26d4df]♂");
+			SetLabel(genderLabel, "[26d4df]♂");
 		}
 		else
 		{
-			SetLabel(trans7, "[f51414]♀");
+			SetLabel(genderLabel, "[f51414]♀");
 		}
-		SetVipTrans(trans8, data.vip);
+		SetVipTrans(vipRoot, data.vip);
 	}
 
 	private void SetApprovalNote(int count)
@@ -1006,9 +1006,9 @@ public class HandleGuildMenuWindow : WindowRoot
 		GuildLog guildLog = m_guildLogs[transIndex];
 		// The "log_" prefix with the row index.
 		trans.name = "log_" + transIndex;
-		Transform trans2 = GetTrans(trans, "content");
-		Transform trans3 = GetTrans(trans, "time");
-		Transform trans4 = GetTrans(trans, "bg");
+		Transform contentLabel = GetTrans(trans, "content");
+		Transform timeLabel = GetTrans(trans, "time");
+		Transform bgStripe = GetTrans(trans, "bg");
 		// The default log text is the first name in blue followed by the template for this
 		// operation. The branches below then fill in the #STR0# and #STR1# placeholders.
 		string logText = TortaDorString.LinkString("[48b4f2]", guildLog.name_1, "[d1ddec]");
@@ -1062,12 +1062,12 @@ public class HandleGuildMenuWindow : WindowRoot
 		{
 			logText = logTemplate;
 		}
-		SetLabel(trans2, logText);
+		SetLabel(contentLabel, logText);
 		// The log time is converted before formatting, and shown as, for example, "2020/01/05
 		// 14:30".
 		DateTime time = TortaDorTools.ConvertIntDateTime(guildLog.time);
-		SetLabel(trans3, $"{time:yyyy/MM/dd HH:mm}");
-		SetActive(trans4, transIndex % 2 == 0);
+		SetLabel(timeLabel, $"{time:yyyy/MM/dd HH:mm}");
+		SetActive(bgStripe, transIndex % 2 == 0);
 	}
 
 	private void SelectedLogItem(Transform trans, int index)
