@@ -529,13 +529,13 @@ public class CDoor : TortaDorMonoBehaviour
 				}
 				else if (this.m_state.pass < pass)
 				{
-					bool flag		= true;
-					bool flag1		= false;
-					for (int num	= 1; num <= maxBatch; num += 1)
+					bool allWavesEmpty		= true;
+					bool bossFillsStage		= false;
+					for (int batch	= 1; batch <= maxBatch; batch += 1)
 					{
-						// flag stays true only if every wave from 1 to maxBatch of the current
+						// allWavesEmpty stays true only if every wave from 1 to maxBatch of the current
 						// stage has no monster left.
-						flag		= (flag && !GameTargetManager.CreateInstance().Find(PointType.PT_Monster, this.m_state.pass, num).GetEnumerator().MoveNext());
+						allWavesEmpty		= (allWavesEmpty && !GameTargetManager.CreateInstance().Find(PointType.PT_Monster, this.m_state.pass, batch).GetEnumerator().MoveNext());
 					}
 					// A boss counts as filling the stage on its own when it is in stage 1, or in
 					// stage 2 when stage 1 has no monsters.
@@ -552,10 +552,10 @@ public class CDoor : TortaDorMonoBehaviour
 					if (this.m_state.pass == singleBoss
 					    && GameTargetManager.CreateInstance().GetBoss().Count > 0)
 					{
-						flag1 = true;
+						bossFillsStage = true;
 						CBaseGameType.m_isHaveBossInFirstPass = true;
 					}
-					if (flag || flag1)
+					if (allWavesEmpty || bossFillsStage)
 					{
 						if (SceneTriggerSys.Instance.HasCurrentTypeSceneTrigger(ezSceneTriggerType.ezSceneTriggerType_AllMonsterKilled, this.m_state.pass))
 						{
