@@ -590,11 +590,11 @@ public class CTeamfubenGameType : CBaseGameType
     {
         if (brokenTrans != null) {
             // Every pass whose box matches the broken transform gets its reward drop.
-            foreach (KeyValuePair<int, UnityEngine.Transform> keyValuePair in m_rewardBoxDic)
+            foreach (KeyValuePair<int, UnityEngine.Transform> rewardBox in m_rewardBoxDic)
             {
-                if (keyValuePair.Value == brokenTrans)
+                if (rewardBox.Value == brokenTrans)
                 {
-                    PlayRewardEffect(keyValuePair.Key, brokenTrans.position);
+                    PlayRewardEffect(rewardBox.Key, brokenTrans.position);
                 }
             }
         }
