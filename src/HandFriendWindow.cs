@@ -324,11 +324,11 @@ public class HandFriendWindow : WindowRoot
             // Row names carry the list index so click handlers can recover it with Substring(10);
             // keep this prefix in step with those parses.
             trans.name = "FriendItem" + index;
-            int num1 = this.m_friendList[index].level;
+            int level = this.m_friendList[index].level;
             // Levels of zero or below are shown as 1.
-            if (num1 <= 0)
-                num1 = 1;
-            this.SetLabel(this.GetTrans(trans, "name"), TortaDorString.LinkString(new object[] { "[f6f5ff]", m_friendList[index].name, "[0eadef]", " LV.", num1 }));
+            if (level <= 0)
+                level = 1;
+            this.SetLabel(this.GetTrans(trans, "name"), TortaDorString.LinkString(new object[] { "[f6f5ff]", m_friendList[index].name, "[0eadef]", " LV.", level }));
             this.SetLabel(this.GetTrans(trans, "Attark"), TextData.GetText(EnumText.ET_FightPower) + m_friendList[index].fight);
             this.SetActive(this.GetTrans(trans, "unban_btn"), false);
             if (this.m_DeleteStyle)
@@ -404,10 +404,10 @@ public class HandFriendWindow : WindowRoot
         this.m_scrollView.SetInitItemCall((trans, index) =>
         {
             trans.name = "FriendItem" + index;
-            int num1 = this.m_blackList[index].level;
-            if (num1 <= 0)
-                num1 = 1;
-            this.SetLabel(this.GetTrans(trans, "name"), TortaDorString.LinkString(new object[] { "[f6f5ff]", m_blackList[index].name, "[0eadef]", " LV.", num1 }));
+            int level = this.m_blackList[index].level;
+            if (level <= 0)
+                level = 1;
+            this.SetLabel(this.GetTrans(trans, "name"), TortaDorString.LinkString(new object[] { "[f6f5ff]", m_blackList[index].name, "[0eadef]", " LV.", level }));
             this.SetLabel(this.GetTrans(trans, "Attark"), TextData.GetText(EnumText.ET_FightPower) + m_blackList[index].fight);
             this.SetActive(this.GetTrans(trans, "unban_btn"), true);
             this.SetActive(this.GetTrans(trans, "del_btn"), true);
