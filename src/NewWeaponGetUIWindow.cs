@@ -117,8 +117,8 @@ public class NewWeaponGetUIWindow : WindowRoot
         
         // The anchor must use this window's own camera, which is set up in InitCamera before
         // CreateWindow runs.
-        UIAnchor component = this.GetTrans("animation_ui_roo").GetComponent<UIAnchor>();
-        component.uiCamera = this.m_cameraStruct.m_camera;
+        UIAnchor anchor = this.GetTrans("animation_ui_roo").GetComponent<UIAnchor>();
+        anchor.uiCamera = this.m_cameraStruct.m_camera;
     }
 
     protected override void HandleWidgetClick(GameObject gb)
@@ -133,13 +133,13 @@ public class NewWeaponGetUIWindow : WindowRoot
             return;
         }
 
-        string obj = gb.name;
-        if (obj == "closebtn")
+        string btnName = gb.name;
+        if (btnName == "closebtn")
         {
             this.OnCloseBtnClicked();
             return;
         }
-        if (!(obj == "btn2"))
+        if (!(btnName == "btn2"))
         {
             return;
         }
