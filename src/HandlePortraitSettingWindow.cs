@@ -290,12 +290,12 @@ public class HandlePortraitSettingWindow : WindowRoot
 		int index = -1;
 		if (Int32.TryParse(name, out index))
 		{
-			int num = -1;
-			if (Int32.TryParse(parent.name.Substring(4), out num))
+			int itemNumber = -1;
+			if (Int32.TryParse(parent.name.Substring(4), out itemNumber))
 			{
 				if (!NullUtil.IsNull(m_onItemClicked))
 				{
-					m_onItemClicked(index * 2 + num - 1);
+					m_onItemClicked(index * 2 + itemNumber - 1);
 				}
 			}
 		}
