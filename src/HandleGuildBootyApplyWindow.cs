@@ -323,8 +323,8 @@ public class HandleGuildBootyApplyWindow : WindowRoot {
 		int  m = time / 60;
 		int  s = time % 60;
 
-		string text = string.Format("{0:00}:{1:00}",m, s);
-		SetLabel(m_time, "[19d42b]" + TextData.GetText(EnumText.ET_Guild419, text));
+		string timeText = string.Format("{0:00}:{1:00}",m, s);
+		SetLabel(m_time, "[19d42b]" + TextData.GetText(EnumText.ET_Guild419, timeText));
 	}
     #endregion 
 }
