@@ -177,9 +177,9 @@ public class PackWindow : TopBarRoot
             // Cells are named prefab name + "_" + index, so this skips the underscore too. For
             // example, "packItem_12" skips 9 characters and parses 12.
             int length = m_prefab.name.Length + 1;
-			int num = int.Parse(strBerryConfigName.Substring(length, strBerryConfigName.Length - length));
-			zenrelin.ResItem item = fillList[num];
-			m_SelectItemIndex = num;
+			int itemIndex = int.Parse(strBerryConfigName.Substring(length, strBerryConfigName.Length - length));
+			zenrelin.ResItem item = fillList[itemIndex];
+			m_SelectItemIndex = itemIndex;
 			InitItemDetailBody(item);
             ChangeFocus(item, gb.transform);
         }
@@ -284,8 +284,8 @@ public class PackWindow : TopBarRoot
             bool isBPrice = checkItemIsPriceBag(b.ID);	//判断ItemB是否为道具包
             if (isAPrice && isBPrice)
             {
-                int flag = a.type.CompareTo(b.type);
-                if (flag != 0) return flag;
+                int typeOrder = a.type.CompareTo(b.type);
+                if (typeOrder != 0) return typeOrder;
             }
             else 
             {
