@@ -135,15 +135,15 @@ public class FriendSys : ISystem
 		// unmatched here and gets a placeholder.
 		for (i = 0; i < body.assisted.Count; i++)
 		{
-			int num = 0;
+			int matchedRid = 0;
 			for (int j = 0; j < m_FriendUseList.Count; j++)
 			{
 				if (m_FriendUseList[j].rid == body.assisted[i])
 				{
-					num = m_FriendUseList[j].rid;
+					matchedRid = m_FriendUseList[j].rid;
 				}
 			}
-			if (num == 0)
+			if (matchedRid == 0)
 			{
 				FriendInfo friendInfo = new FriendInfo();
 				friendInfo.rid = body.assisted[i];
@@ -396,23 +396,23 @@ public class FriendSys : ISystem
 	/// </summary>
 	public string GetFriendListLua()
 	{
-		string text = "{\n";
+		string lua = "{\n";
 		for (int i = 0; i < m_FriendList.Count; i++)
 		{
 			FriendInfo friendInfo = m_FriendList[i];
-			text += "{";
-			text = text + "rid = " + friendInfo.rid + ",";
-			text = text + "level = " + friendInfo.level + ",";
-			text = text + "name = '" + EscapeLuaString(friendInfo.name) + "',";
-			text = text + "fight = " + friendInfo.fight + ",";
-			text = text + "avatar = " + friendInfo.avatar + ",";
-			text = text + "vip = " + friendInfo.vip + ",";
-			text = text + "gid = " + friendInfo.gid + ",";
-			text = text + "gname = '" + EscapeLuaString(friendInfo.gname) + "',";
-			text = text + "is_online = " + friendInfo.is_online + ",";
-			text += "},\n";
+			lua += "{";
+			lua = lua + "rid = " + friendInfo.rid + ",";
+			lua = lua + "level = " + friendInfo.level + ",";
+			lua = lua + "name = '" + EscapeLuaString(friendInfo.name) + "',";
+			lua = lua + "fight = " + friendInfo.fight + ",";
+			lua = lua + "avatar = " + friendInfo.avatar + ",";
+			lua = lua + "vip = " + friendInfo.vip + ",";
+			lua = lua + "gid = " + friendInfo.gid + ",";
+			lua = lua + "gname = '" + EscapeLuaString(friendInfo.gname) + "',";
+			lua = lua + "is_online = " + friendInfo.is_online + ",";
+			lua += "},\n";
 		}
-		return text + " count = " + m_FriendList.Count + "}";
+		return lua + " count = " + m_FriendList.Count + "}";
 	}
 
 	private static string EscapeLuaString(string value)
@@ -740,9 +740,9 @@ public class FriendSys : ISystem
 	/// </summary>
 	public int GetUseFriendCount()
 	{
-		int num = m_FriendUseList.Count;
-		num = (m_TainerUsed ? (num + 1) : num);
-		return Mathf.Min(num, GetMaxAssisFriend());
+		int useCount = m_FriendUseList.Count;
+		useCount = (m_TainerUsed ? (useCount + 1) : useCount);
+		return Mathf.Min(useCount, GetMaxAssisFriend());
 	}
 
 	/// <summary>
