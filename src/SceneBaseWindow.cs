@@ -225,8 +225,8 @@ public class SceneBaseWindow : TopBarRoot
             TortaDorTools.SetLayerRecursive(this.m_nameRoot, 31);
             // Shifting left then right by one clears the top bit, removing layer 31 from the main
             // camera now that the name root was moved to that layer.
-            int num = Camera.main.cullingMask << 1;
-            Camera.main.cullingMask = num >> 1;
+            int shiftedMask = Camera.main.cullingMask << 1;
+            Camera.main.cullingMask = shiftedMask >> 1;
         }
 
         if (this.m_nameLabelCam != null)
@@ -256,11 +256,11 @@ public class SceneBaseWindow : TopBarRoot
             Behaviour behaviour = (Behaviour)gameObject.GetComponent("FlareLayer");
             if (behaviour != null)
                 behaviour.enabled = false;
-            Camera component = gameObject.GetComponent<Camera>();
-            component.clearFlags = CameraClearFlags.Depth;
-            component.cullingMask = 1 << this.m_nameRoot.gameObject.layer;
-            component.depth = Camera.main.depth + 1.0f;
-			component.name = "NameLabelCam";
+            Camera labelCamera = gameObject.GetComponent<Camera>();
+            labelCamera.clearFlags = CameraClearFlags.Depth;
+            labelCamera.cullingMask = 1 << this.m_nameRoot.gameObject.layer;
+            labelCamera.depth = Camera.main.depth + 1.0f;
+			labelCamera.name = "NameLabelCam";
             // The main camera stops drawing this window's layer so labels are not drawn twice.
             Camera.main.cullingMask &= ~(1 << this.gameObject.layer);
             this.m_nameLabelCam = gameObject.transform;
