@@ -471,14 +471,14 @@ public class SoundManager : ISystem
         // Expired keys are gathered first and removed afterwards, because removing entries from a
         // Dictionary while enumerating it throws.
         m_needRemoveKeyLs.Clear();
-        using ( var enumerator = m_repetSoundDic.GetEnumerator() )
+        using ( var soundIter = m_repetSoundDic.GetEnumerator() )
         {
-            while ( enumerator.MoveNext() )
+            while ( soundIter.MoveNext() )
             {
                 // A key expires once at least 0.1 s of game time has passed since it was added.
-                if ( GameRoot.m_gameTime - enumerator.Current.Value >= MAX_REPET_TIME )
+                if ( GameRoot.m_gameTime - soundIter.Current.Value >= MAX_REPET_TIME )
                 {
-                    m_needRemoveKeyLs.Add( enumerator.Current.Key );
+                    m_needRemoveKeyLs.Add( soundIter.Current.Key );
                 }
             }
         }
