@@ -183,10 +183,10 @@ public class ProtectGirlActivityMainWindow : TopBarRoot
         list.Add(GetTrans(gameObject.transform, "item3"));
 
         ResourceSys _resSys = GameRoot.GetGameSystem<ResourceSys>();
-        string[] list1 = new string[3];
-        list1[0] = (_resSys.GetEntry<ResTextList>(3308) as ResText).text;      
-		list1[1]= (_resSys.GetEntry<ResTextList>(3309) as ResText).text;
-        list1[2] = (_resSys.GetEntry<ResTextList>(3310) as ResText).text;
+        string[] girlTexts = new string[3];
+        girlTexts[0] = (_resSys.GetEntry<ResTextList>(3308) as ResText).text;      
+		girlTexts[1]= (_resSys.GetEntry<ResTextList>(3309) as ResText).text;
+        girlTexts[2] = (_resSys.GetEntry<ResTextList>(3310) as ResText).text;
         for (int i = 0; i < list.Count; i++)
         {
             Transform transform = list[i];
