@@ -383,20 +383,20 @@ public class HandleLotteryResultWindow : WindowRoot
     private void InitTopWarnTips(int type)
     {
         ResItem resItem = null;
-        string num = "";
+        string moneyText = "";
         bool bShenmiTip = false;
         switch ((DrawTypeEnum)type)
         {
             case DrawTypeEnum.Gold_one:
             case DrawTypeEnum.Gold_ten:
                 resItem = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(100000) as ResItem;
-                num = GetShowNumber(PackSys.CreateInstance().GetMoney(), 1000000);
+                moneyText = GetShowNumber(PackSys.CreateInstance().GetMoney(), 1000000);
                 break;
             case DrawTypeEnum.Diamond_one:
             case DrawTypeEnum.Diamond_ten_card:
             case DrawTypeEnum.Diamond_ten_equip:
                 resItem = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(100030) as ResItem;
-                num = GetShowNumber(PackSys.CreateInstance().GetDiamond(true), 1000000);
+                moneyText = GetShowNumber(PackSys.CreateInstance().GetDiamond(true), 1000000);
                 break;
             case DrawTypeEnum.Vip_lottery:
                 bShenmiTip = true;
@@ -412,7 +412,7 @@ public class HandleLotteryResultWindow : WindowRoot
         else
         {
             UnityEngine.Transform shenmiTips = GetTrans("shenmi_tips2");
-            SetLabel(GetTrans(shenmiTips,"num"),num);
+            SetLabel(GetTrans(shenmiTips,"num"),moneyText);
             SetSprite(GetTrans(shenmiTips,"icon"), resItem.icon1);
         }
 
