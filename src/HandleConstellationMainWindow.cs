@@ -825,22 +825,22 @@ public class HandleConstellationMainWindow : WindowRoot
         {
             return null;
         }
-        GameObject obj = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, "constellation", RessStorgeType.RST_Never, false, this) as GameObject;
-        if (obj == null)
+        GameObject totem = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, "constellation", RessStorgeType.RST_Never, false, this) as GameObject;
+        if (totem == null)
         {
             return null;
         }
-        SetParentAndReset(obj.transform, GetTrans("scroll_view_grid"));
-        obj.name = "constellation_" + index;
+        SetParentAndReset(totem.transform, GetTrans("scroll_view_grid"));
+        totem.name = "constellation_" + index;
         // Panels are laid out one m_pageWidth apart, matching the grid cell width set in
         // CreateWindow.
-        obj.transform.localPosition = new Vector3(m_pageWidth * (index - 1), 0, 0);
+        totem.transform.localPosition = new Vector3(m_pageWidth * (index - 1), 0, 0);
         GameObject model = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, GetModelName(), RessStorgeType.RST_Never, true,this) as GameObject;
         if (model == null)
         {
             return null;
         }
-        SetParentAndReset(model.transform, GetTrans(obj.transform, "model"));
+        SetParentAndReset(model.transform, GetTrans(totem.transform, "model"));
         WindowRoot.SetLayer(model, m_modelLayer);
         Animator animator = model.GetComponentInChildren<Animator>();
         if (animator != null)
@@ -858,7 +858,7 @@ public class HandleConstellationMainWindow : WindowRoot
             star.transform.name = "star" + q;
             sparkle.transform.parent = star.transform;
             sparkle.transform.localPosition = Vector3.zero;
-            SetParentAndReset(star.transform, GetTrans(obj.transform, "star"));
+            SetParentAndReset(star.transform, GetTrans(totem.transform, "star"));
             Animation anim = GetTrans(star.transform, "star").GetComponent<Animation>();
             // Odd and even stars use different twinkle clips so neighbours do not blink together.
             if (q % 2 == 1)
@@ -879,10 +879,10 @@ public class HandleConstellationMainWindow : WindowRoot
                     return null;
                 }
                 bar.transform.name = "bar" + q;
-                SetParentAndReset(bar.transform, GetTrans(obj.transform, "progressbar"));
+                SetParentAndReset(bar.transform, GetTrans(totem.transform, "progressbar"));
             }
         }
-        return obj.transform;
+        return totem.transform;
     }
 
     private string GetModelName()
@@ -1613,12 +1613,12 @@ public class HandleConstellationMainWindow : WindowRoot
         }
     }
 
-    private void GenExpTipGameObject(string text)
+    private void GenExpTipGameObject(string tipText)
     {
         GameObject exp_tip = ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, "constellation_exp_tip", RessStorgeType.RST_Never, false,this) as GameObject;
         SetActive(exp_tip.transform, true);
         SetParentAndReset(exp_tip.transform, m_expTipRoot);
-        SetLabel(GetTrans(exp_tip.transform, "valueLabel"), text);
+        SetLabel(GetTrans(exp_tip.transform, "valueLabel"), tipText);
         PlayTweensInChildren(exp_tip.transform);
         // Each new tip gets a higher panel depth so it draws above older ones; depth goes back to
         // 10 once every tip has finished.
