@@ -406,30 +406,30 @@ public class MountEquipUpWindow : TopBarRoot
     /// "--", and isNew shows bare green numbers for the "after" column. The table description is
     /// added at the end.
     /// </summary>
-    private void GetAttr(ref string text, EquipData ed, bool isDescrip = false, bool isNew = false)
+    private void GetAttr(ref string attrText, EquipData ed, bool isDescrip = false, bool isNew = false)
     {
         if (ed == null || !EquipSys.CheckEquipAvailable(ed) || ed.m_tableData == null)
         {
-            text = "";
+            attrText = "";
             return;
         }
-        text = "[26d4df]";//字体颜色
+        attrText = "[26d4df]";//字体颜色
         if (ed.m_totalAttrNoAdv.hp > 0)//血量
         {
             if (!isDescrip)
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.hp, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.hp, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1014, ": ", ed.m_totalAttrNoAdv.hp.ToString()), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1014, ": ", ed.m_totalAttrNoAdv.hp.ToString()), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.attack > 0)//攻击
@@ -438,16 +438,16 @@ public class MountEquipUpWindow : TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.attack, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.attack, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1016, ": ", ed.m_totalAttrNoAdv.attack.ToString()), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1016, ": ", ed.m_totalAttrNoAdv.attack.ToString()), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.defense > 0)//防御
@@ -456,16 +456,16 @@ public class MountEquipUpWindow : TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.defense, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.defense, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1018, ": ", ed.m_totalAttrNoAdv.defense.ToString()), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1018, ": ", ed.m_totalAttrNoAdv.defense.ToString()), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.magicDefense > 0)//魔防
@@ -474,16 +474,16 @@ public class MountEquipUpWindow : TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.magicDefense, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.magicDefense, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1019, ": ", ed.m_totalAttrNoAdv.magicDefense.ToString()), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1019, ": ", ed.m_totalAttrNoAdv.magicDefense.ToString()), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.crit > 0)//暴击
@@ -492,16 +492,16 @@ public class MountEquipUpWindow : TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.crit, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.crit, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1021, ": ", ed.m_totalAttrNoAdv.crit.ToString()), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1021, ": ", ed.m_totalAttrNoAdv.crit.ToString()), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.hit > 0)//命中
@@ -510,16 +510,16 @@ public class MountEquipUpWindow : TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.hit, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.hit, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1020, ": ", ed.m_totalAttrNoAdv.hit.ToString()), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1020, ": ", ed.m_totalAttrNoAdv.hit.ToString()), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.dodge > 0)//闪避
@@ -528,16 +528,16 @@ public class MountEquipUpWindow : TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.dodge, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.dodge, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1015, ": ", ed.m_totalAttrNoAdv.dodge.ToString()), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1015, ": ", ed.m_totalAttrNoAdv.dodge.ToString()), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
 
@@ -547,71 +547,71 @@ public class MountEquipUpWindow : TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_score, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_score, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(3182), " :  ", ed.m_score, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(3182), " :  ", ed.m_score, "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip);
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip);
             }
         }
 
-        text = text + ed.m_tableData.esdescrib;
+        attrText = attrText + ed.m_tableData.esdescrib;
     }
 
-    private void GetAttrNum(ref string text, EquipData ed)
+    private void GetAttrNum(ref string attrText, EquipData ed)
     {
         if (ed == null)
         {
-            text = "";
+            attrText = "";
             return;
         }
 
-        text = NumGreen;//字体颜色
+        attrText = NumGreen;//字体颜色
         if (ed.m_totalAttrNoAdv.hp > 0)//血量
         {
-            text = text + ed.m_totalAttrNoAdv.hp;
-            text = text + "\n";
+            attrText = attrText + ed.m_totalAttrNoAdv.hp;
+            attrText = attrText + "\n";
         }
         if (ed.m_totalAttrNoAdv.attack > 0)//攻击
         {
-            text = text + ed.m_totalAttrNoAdv.attack;
-            text = text + "\n";
+            attrText = attrText + ed.m_totalAttrNoAdv.attack;
+            attrText = attrText + "\n";
         }
         if (ed.m_totalAttrNoAdv.defense > 0)//防御
         {
-            text = text + ed.m_totalAttrNoAdv.defense;
-            text = text + "\n";
+            attrText = attrText + ed.m_totalAttrNoAdv.defense;
+            attrText = attrText + "\n";
         }
         if (ed.m_totalAttrNoAdv.magicDefense > 0)//魔防
         {
-            text = text + ed.m_totalAttrNoAdv.magicDefense;
-            text = text + "\n";
+            attrText = attrText + ed.m_totalAttrNoAdv.magicDefense;
+            attrText = attrText + "\n";
         }
         if (ed.m_totalAttrNoAdv.crit > 0)//必爆
         {
-            text = text + ed.m_totalAttrNoAdv.crit;
-            text = text + "\n";
+            attrText = attrText + ed.m_totalAttrNoAdv.crit;
+            attrText = attrText + "\n";
         }
         if (ed.m_totalAttrNoAdv.hit > 0)//命中
         {
-            text = text + ed.m_totalAttrNoAdv.hit;
-            text = text + "\n";
+            attrText = attrText + ed.m_totalAttrNoAdv.hit;
+            attrText = attrText + "\n";
         }
         if (ed.m_totalAttrNoAdv.dodge > 0)//闪避
         {
-            text = text + ed.m_totalAttrNoAdv.dodge;
-            text = text + "\n";
+            attrText = attrText + ed.m_totalAttrNoAdv.dodge;
+            attrText = attrText + "\n";
         }
 
         if (ed.m_score > 0)
         {
-            text = text + ed.m_score;
-            text = text + "\n";
+            attrText = attrText + ed.m_score;
+            attrText = attrText + "\n";
         }
     }
 
@@ -631,11 +631,11 @@ public class MountEquipUpWindow : TopBarRoot
 
     }
 
-    bool GetAwakeAttr(ref string text, EquipData nowEquipData)
+    bool GetAwakeAttr(ref string attrText, EquipData nowEquipData)
     {
         if (nowEquipData == null)
         {
-            text = "";
+            attrText = "";
             return false;
         }
         // Works on a copy with awake raised by one and recalculated, so the preview never changes
@@ -644,40 +644,40 @@ public class MountEquipUpWindow : TopBarRoot
         awEquipData.m_awake += 1;//觉醒一级进行显示
         awEquipData.CalcAttr();
         awEquipData.CalcScore();
-        text = NumGreen;//字体颜色
+        attrText = NumGreen;//字体颜色
 
         if (awEquipData.m_totalAttrNoAdv.hp > 0)//血量
         {
-            text = TortaDorString.LinkString(text, NumGreen, awEquipData.m_totalAttrNoAdv.hp, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, awEquipData.m_totalAttrNoAdv.hp, "\n");
         }
         if (awEquipData.m_totalAttrNoAdv.attack > 0)//攻击
         {
-            text = TortaDorString.LinkString(text, NumGreen, awEquipData.m_totalAttrNoAdv.attack, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, awEquipData.m_totalAttrNoAdv.attack, "\n");
         }
         if (awEquipData.m_totalAttrNoAdv.defense > 0)//防御
         {
-            text = TortaDorString.LinkString(text, NumGreen, awEquipData.m_totalAttrNoAdv.defense, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, awEquipData.m_totalAttrNoAdv.defense, "\n");
         }
         if (awEquipData.m_totalAttrNoAdv.magicDefense > 0)//魔防
         {
-            text = TortaDorString.LinkString(text, NumGreen, awEquipData.m_totalAttrNoAdv.magicDefense, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, awEquipData.m_totalAttrNoAdv.magicDefense, "\n");
         }
         if (awEquipData.m_totalAttrNoAdv.crit > 0)//暴击
         {
-            text = TortaDorString.LinkString(text, NumGreen, awEquipData.m_totalAttrNoAdv.crit, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, awEquipData.m_totalAttrNoAdv.crit, "\n");
         }
         if (awEquipData.m_totalAttrNoAdv.hit > 0)//命中
         {
-            text = TortaDorString.LinkString(text, NumGreen, awEquipData.m_totalAttrNoAdv.hit, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, awEquipData.m_totalAttrNoAdv.hit, "\n");
         }
         if (awEquipData.m_totalAttrNoAdv.dodge > 0)//闪避
         {
-            text = TortaDorString.LinkString(text, NumGreen, awEquipData.m_totalAttrNoAdv.dodge, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, awEquipData.m_totalAttrNoAdv.dodge, "\n");
         }
 
         if (awEquipData.m_score > 0)
         {
-            text = TortaDorString.LinkString(text, NumGreen, awEquipData.m_score, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, awEquipData.m_score, "\n");
         }
 
         return true;
@@ -1351,16 +1351,16 @@ public class MountEquipUpWindow : TopBarRoot
     /// </summary>
     string GetNumStr(int nowNum, int needNum)
     {
-        string text = "";
+        string numStr = "";
         if (nowNum >= needNum)
         {
-            text = TortaDorString.LinkString("[d1ddec]", nowNum, "/", needNum);
+            numStr = TortaDorString.LinkString("[d1ddec]", nowNum, "/", needNum);
         }
         else
         {
-            text = TortaDorString.LinkString("[f51414]", nowNum, "[d1ddec]", "/", needNum);
+            numStr = TortaDorString.LinkString("[f51414]", nowNum, "[d1ddec]", "/", needNum);
         }
-        return text;
+        return numStr;
     }
 
 
