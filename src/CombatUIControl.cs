@@ -80,14 +80,14 @@ public class CombatUIControl
 		{
 			this.SetActive(this.GetTrans("peerlessRoot"), true);
 		}
-		int num = 0;
+		int vipLevel = 0;
 		if (!CutSceneSys.Instance.CheckIsInCutScene())
 		{
-			num = VipSys.Instance.GetVipLv();
+			vipLevel = VipSys.Instance.GetVipLv();
 		}
 		// VIP level stays 0 during a cut scene, so the cut scene never shows the real account's
 		// VIP badge.
-		windowRoot.SetVipTrans(this.GetTrans("VIPRoot"), num, true);
+		windowRoot.SetVipTrans(this.GetTrans("VIPRoot"), vipLevel, true);
 		this.InitFx();
 		this.UpdateRage();
 		this.InitAutoEffect();
@@ -160,26 +160,26 @@ public class CombatUIControl
 		{
 			return;
 		}
-		// flag marks the "player-side" style (taken damage, parry, immune). It picks the label
+		// isPlayerSideStyle marks the "player-side" style (taken damage, parry, immune). It picks the label
 		// child and turns off the double-damage marker.
-		bool flag = false;
-		bool flag2 = mCreature.m_creatureData is PlayerMonsterData;
+		bool isPlayerSideStyle = false;
+		bool isPlayerMonster = mCreature.m_creatureData is PlayerMonsterData;
 		// isBoss and isPlayer are never set to true in this method, so the two branches that test
 		// them are never taken.
 		bool isBoss = false;
 		bool isPlayer = false;
 		// True when the current boss is itself a player-controlled monster. In that case hits on
 		// PlayerData targets fall through to later branches.
-		bool flag3 = this.m_bossCreature != null && this.m_bossCreature.m_creatureData is PlayerMonsterData;
-		bool flag4 = mCreature.m_creatureData is PlayerData;
-		bool flag5 = mDamagePop.m_attacker is PetCreature;
+		bool isBossPlayerMonster = this.m_bossCreature != null && this.m_bossCreature.m_creatureData is PlayerMonsterData;
+		bool isPlayerTarget = mCreature.m_creatureData is PlayerData;
+		bool isPetAttack = mDamagePop.m_attacker is PetCreature;
 		if (GameState.GetGameType() == GameType.TYPE_GuildWarBattle)
 		{
 			if (mCreature.m_creatureData is PlayerMonsterData)
 			{
 				if (mDamagePop.mIsParry)
 				{
-					flag = true;
+					isPlayerSideStyle = true;
 					// Prefab name and damageType are always assigned together. damageType is the
 					// pool key, and a mismatched pair would hand back a popup built from a
 					// different prefab.
@@ -194,12 +194,12 @@ public class CombatUIControl
 			}
 			else
 			{
-				flag = true;
+				isPlayerSideStyle = true;
 				this.m_damagePopupPrefabName = "PlayerDamageLabel";
 				mDamagePop.damageType = 2;
 			}
 		}
-		else if (RealTimePVPSys.Instance.CheckIsRTPVPState() && mCreature is CRTPVPPlayer && !mDamagePop.m_addBlood && !flag5 && !mDamagePop.mIsParry)
+		else if (RealTimePVPSys.Instance.CheckIsRTPVPState() && mCreature is CRTPVPPlayer && !mDamagePop.m_addBlood && !isPetAttack && !mDamagePop.mIsParry)
 		{
 			this.m_damagePopupPrefabName = "DamageLabel_pvp";
 			mDamagePop.damageType = 4;
@@ -214,12 +214,12 @@ public class CombatUIControl
 			this.m_damagePopupPrefabName = "bloodReturn";
 			mDamagePop.damageType = 1;
 		}
-		else if (flag2 && isBoss && mDamagePop.mIsCardCreature)
+		else if (isPlayerMonster && isBoss && mDamagePop.mIsCardCreature)
 		{
 			this.m_damagePopupPrefabName = "cardCreatureDamageLabel";
 			mDamagePop.damageType = 3;
 		}
-		else if (flag2 && (isBoss || isPlayer))
+		else if (isPlayerMonster && (isBoss || isPlayer))
 		{
 			if (!mDamagePop.mIsParry)
 			{
@@ -232,9 +232,9 @@ public class CombatUIControl
 				mDamagePop.damageType = 2;
 			}
 		}
-		else if ((flag4 && !flag3 && !flag5) || mCreature.type == PointType.PT_NPC)
+		else if ((isPlayerTarget && !isBossPlayerMonster && !isPetAttack) || mCreature.type == PointType.PT_NPC)
 		{
-			flag = true;
+			isPlayerSideStyle = true;
 			this.m_damagePopupPrefabName = "PlayerDamageLabel";
 			mDamagePop.damageType = 2;
 		}
@@ -256,32 +256,32 @@ public class CombatUIControl
 		Transform damagePopup = this.GetDamagePopup(mDamagePop.damageType).transform;
 		string descText = "BackAttack_label";
 		this.SetActive(damagePopup, true);
-		if (flag2 && mDamagePop.mIsParry)
+		if (isPlayerMonster && mDamagePop.mIsParry)
 		{
-			flag = true;
+			isPlayerSideStyle = true;
 		}
 		// In real-time PVP this overrides every earlier choice: any target that is not a PVP
 		// player or RT object gets the player-side style.
 		if (RealTimePVPSys.Instance.CheckIsRTPVPState())
 		{
-			flag = (!(mCreature is CRTPVPPlayer) && !(mCreature is RTObject));
+			isPlayerSideStyle = (!(mCreature is CRTPVPPlayer) && !(mCreature is RTObject));
 		}
-		if (flag)
+		if (isPlayerSideStyle)
 		{
-			string text;
-			// text is the label child name, used only when the hit was parried or missed (negative
+			string labelName;
+			// labelName is the label child name, used only when the hit was parried or missed (negative
 			// damage).
 			if (mDamagePop.mIsCardCreature && !mDamagePop.mIsParry)
 			{
-				text = "Player_Miss_label";
+				labelName = "Player_Miss_label";
 			}
 			else if (mDamagePop.misImmune == 3)
 			{
-				text = "immuse_label";
+				labelName = "immuse_label";
 			}
 			else
 			{
-				text = "Parry_label";
+				labelName = "Parry_label";
 			}
 			// A parry with 0 damage shows only the parry word. A parry with damage shows the word,
 			// a space, then the number, for example "<parry> 120".
@@ -295,7 +295,7 @@ public class CombatUIControl
 				{
 					mDamagePop.mShowText = this.parryStr + " " + mDamagePop.mDamage.ToString();
 				}
-				descText = text;
+				descText = labelName;
 			}
 			else if (mDamagePop.mDamage < 0)
 			{
@@ -315,7 +315,7 @@ public class CombatUIControl
 				{
 					mDamagePop.mShowText = "miss";
 				}
-				descText = text;
+				descText = labelName;
 			}
 			else if (mDamagePop.mDamage > 0)
 			{
@@ -415,7 +415,7 @@ public class CombatUIControl
 		this.SetLabel(trans, mDamagePop.mShowText);
 		Transform trans3 = this.GetTrans(trans, "double");
 		// The double-damage marker applies only to enemy-side labels with positive damage.
-		if (trans3 != null && !flag && mDamagePop.mDamage > 0)
+		if (trans3 != null && !isPlayerSideStyle && mDamagePop.mDamage > 0)
 		{
 			if (mDamagePop.mIsCollapse)
 			{
@@ -631,8 +631,8 @@ public class CombatUIControl
 	{
 		// Anchors at the collider's midpoint: (height * scaleY + 0.5) / 2 above the pivot. A
 		// GameObject with no root BoxCollider throws here.
-		float num = creature.transform.GetComponent<BoxCollider>().size.y * creature.transform.localScale.y + 0.5f;
-		Vector3 pos = creature.transform.position + new Vector3(0f, num / 2f, 0f);
+		float height = creature.transform.GetComponent<BoxCollider>().size.y * creature.transform.localScale.y + 0.5f;
+		Vector3 pos = creature.transform.position + new Vector3(0f, height / 2f, 0f);
 		trans.localPosition = this.WorldToScreenPos(pos);
 	}
 
@@ -663,8 +663,8 @@ public class CombatUIControl
 		}
 		else if (creature.m_fightLogic != null && creature.m_fightLogic is BeautyGrilBrokenAIController && !(creature is ShanZhaiDoorCreature) && !(creature is NoBoneCreatureBroken) && !(creature is CMonster))
 		{
-			float num = creature.m_characterController.height * creature.transform.localScale.x + 0.5f;
-			Vector3 pos2 = creature.transform.position + new Vector3(0f, num / 2f, 0f);
+			float height = creature.m_characterController.height * creature.transform.localScale.x + 0.5f;
+			Vector3 pos2 = creature.transform.position + new Vector3(0f, height / 2f, 0f);
 			trans.localPosition = this.WorldToScreenPos(pos2);
 		}
 		else if (creature.m_fightLogic != null && creature is ShanZhaiDoorCreature)
@@ -672,8 +672,8 @@ public class CombatUIControl
 			BoxCollider componentInChildren2 = creature.transform.GetComponentInChildren<BoxCollider>();
 			if (componentInChildren2 != null)
 			{
-				float num2 = componentInChildren2.size.y * creature.transform.localScale.y + 0.5f;
-				Vector3 pos3 = creature.transform.position + new Vector3(0f, num2 / 2f, 0f);
+				float height = componentInChildren2.size.y * creature.transform.localScale.y + 0.5f;
+				Vector3 pos3 = creature.transform.position + new Vector3(0f, height / 2f, 0f);
 				trans.localPosition = this.WorldToScreenPos(pos3);
 			}
 		}
@@ -684,17 +684,17 @@ public class CombatUIControl
 			{
 				// Siege-cart bars sit 1 unit above the top of the collider, then get clamped so
 				// they stay on screen.
-				float num3 = componentInChildren3.size.y * creature.transform.localScale.y + 1f;
-				Vector3 pos4 = creature.transform.position + new Vector3(0f, num3, 0f);
+				float offsetY = componentInChildren3.size.y * creature.transform.localScale.y + 1f;
+				Vector3 pos4 = creature.transform.position + new Vector3(0f, offsetY, 0f);
 				trans.localPosition = this.WorldToScreenPos(pos4);
 				Transform trans2 = this.GetTrans(trans, "progressbg");
 				trans2.localEulerAngles = new Vector3(0f, 0f, 0f);
 				// UI width in virtual units, equal to aspect ratio times virtual screen height.
 				// For example, 1920x1080 with height 720 gives 1280.
-				float num4 = Screen.width * 1f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight();
+				float uiWidth = Screen.width * 1f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight();
 				// In the left half of the screen the bar is moved 160 to the right and its
 				// background mirrored, so it does not cover the cart.
-				if (trans.localPosition.x < num4 / 2f)
+				if (trans.localPosition.x < uiWidth / 2f)
 				{
 					trans.localPosition = new Vector3(trans.localPosition.x + 160f, trans.localPosition.y, trans.localPosition.z);
 					trans2.localEulerAngles = new Vector3(0f, 180f, 0f);
@@ -704,35 +704,35 @@ public class CombatUIControl
 				{
 					trans.localPosition = new Vector3(160f, trans.localPosition.y, trans.localPosition.z);
 				}
-				if (trans.localPosition.x > num4)
+				if (trans.localPosition.x > uiWidth)
 				{
-					trans.localPosition = new Vector3(num4, trans.localPosition.y, trans.localPosition.z);
+					trans.localPosition = new Vector3(uiWidth, trans.localPosition.y, trans.localPosition.z);
 				}
 			}
 		}
 		else if (creature.m_fightLogic != null && creature is CPlayerMonster)
 		{
-			float num5 = creature.m_characterController.height * creature.transform.localScale.x + 0.3f;
-			Vector3 pos5 = creature.transform.position + new Vector3(0f, num5, 0f);
+			float offsetY = creature.m_characterController.height * creature.transform.localScale.x + 0.3f;
+			Vector3 pos5 = creature.transform.position + new Vector3(0f, offsetY, 0f);
 			trans.localPosition = this.WorldToScreenPos(pos5);
 		}
 		else if (creature.m_fightLogic != null && creature is RTCountryWarCreature)
 		{
 			if (creature.m_characterController != null)
 			{
-				float num6 = creature.m_characterController.height + 0.5f;
+				float offsetY = creature.m_characterController.height + 0.5f;
 				if ((creature as RTCountryWarCreature).m_rtCountryCreatureData.m_ID.m_resID.id == 1)
 				{
-					num6 = creature.m_characterController.height / 2f + 0.5f;
+					offsetY = creature.m_characterController.height / 2f + 0.5f;
 				}
-				Vector3 pos6 = creature.transform.position + new Vector3(0f, num6, 0f);
+				Vector3 pos6 = creature.transform.position + new Vector3(0f, offsetY, 0f);
 				trans.localPosition = this.WorldToScreenPos(pos6);
 			}
 		}
 		else if (creature.m_fightLogic != null && creature is CKingStatueCreature && creature.m_characterController != null)
 		{
-			float num7 = creature.m_characterController.height / 2f + 0.5f;
-			Vector3 pos7 = creature.transform.position + new Vector3(0f, num7, 0f);
+			float offsetY = creature.m_characterController.height / 2f + 0.5f;
+			Vector3 pos7 = creature.transform.position + new Vector3(0f, offsetY, 0f);
 			trans.localPosition = this.WorldToScreenPos(pos7);
 		}
 		else if (creature.m_fightLogic != null && !(creature.m_fightLogic is TrapAIController))
@@ -787,46 +787,46 @@ public class CombatUIControl
 		}
 		Transform transform = gameObject.transform;
 		this.SetActive(transform, true);
-		Transform transform2;
+		Transform labelTrans;
 		// ID 100040 is shown as green "EXP" text on the item child, at 0.75 scale. Any other ID
 		// uses the gold child.
 		if (item.m_item.ID == 100040)
 		{
-			transform2 = this.GetTrans(transform, "item");
-			if (transform2 != null)
+			labelTrans = this.GetTrans(transform, "item");
+			if (labelTrans != null)
 			{
-				this.SetActive(transform2, true);
+				this.SetActive(labelTrans, true);
 				this.SetActive(this.GetTrans(transform, "gold"), false);
-				TweenAlpha component = transform2.GetComponent<TweenAlpha>();
-				this.m_windowRoot.SetTextMesh(transform2, TortaDorString.LinkString(new object[]
+				TweenAlpha alphaTween = labelTrans.GetComponent<TweenAlpha>();
+				this.m_windowRoot.SetTextMesh(labelTrans, TortaDorString.LinkString(new object[]
 				{
 					"<color=#19d42b>EXP",
 					item.m_showText,
 					"</color>"
-				}), false, true, component, null, false);
+				}), false, true, alphaTween, null, false);
 				// The EXP activity slows all three tweens to 1 s.
 				if (GameState.m_currentGameType == GameType.TYPE_ActivityExp)
 				{
-					transform2.GetComponent<TweenPosition>().duration = 1f;
-					transform2.GetComponent<TweenScale>().duration = 1f;
-					transform2.GetComponent<TweenAlpha>().duration = 1f;
+					labelTrans.GetComponent<TweenPosition>().duration = 1f;
+					labelTrans.GetComponent<TweenScale>().duration = 1f;
+					labelTrans.GetComponent<TweenAlpha>().duration = 1f;
 				}
 			}
 		}
 		else
 		{
-			transform2 = this.GetTrans(transform, "gold");
-			if (transform2 != null)
+			labelTrans = this.GetTrans(transform, "gold");
+			if (labelTrans != null)
 			{
-				this.SetActive(transform2, true);
-				TweenAlpha component2 = transform2.GetComponent<TweenAlpha>();
+				this.SetActive(labelTrans, true);
+				TweenAlpha alphaTween = labelTrans.GetComponent<TweenAlpha>();
 				this.SetActive(this.GetTrans(transform, "item"), false);
-				this.m_windowRoot.SetTextMesh(transform2, item.m_showText, false, true, component2, null, false);
+				this.m_windowRoot.SetTextMesh(labelTrans, item.m_showText, false, true, alphaTween, null, false);
 			}
 		}
-		// transform2 may be null if the prefab lacks the child. PlayTweensInChildren tolerates
+		// labelTrans may be null if the prefab lacks the child. PlayTweensInChildren tolerates
 		// null.
-		this.PlayTweensInChildren(transform2, true);
+		this.PlayTweensInChildren(labelTrans, true);
 		Transform trans = this.GetTrans("PickupPopupList");
 		if (trans != null)
 		{
@@ -841,43 +841,43 @@ public class CombatUIControl
 		{
 			transform.localScale = Vector3.one;
 		}
-		Vector3 vector = Vector3.zero;
+		Vector3 worldPos = Vector3.zero;
 		if (isGuildPeachParty)
 		{
 			if (SceneManager.Instance.player != null)
 			{
-				vector = SceneManager.Instance.player.transform.position;
+				worldPos = SceneManager.Instance.player.transform.position;
 			}
 		}
 		else if (CPlayer.GetSelf() != null && CPlayer.GetSelf().m_player != null)
 		{
-			vector = CPlayer.GetSelf().m_player.transform.position;
+			worldPos = CPlayer.GetSelf().m_player.transform.position;
 		}
 		// Random offset around the player: each of sin and cos uses its own random angle, so the
 		// result is not a point on a circle. x and z each fall in [-2, 2]. y stays 0 except for
 		// EXP or in that window.
-		float num = 0f;
-		float num2 = 0f;
-		float num3 = 0f;
+		float offsetX = 0f;
+		float offsetZ = 0f;
+		float offsetY = 0f;
 		if (TortaDorWindowMgr.Instance.CheckWindowOpen(TortaDorWindowEnum.juxianzhuang_ui_window, string.Empty))
 		{
-			num = Mathf.Sin(UnityEngine.Random.Range(0f, 6.28318548f));
-			num3 = Mathf.Cos(UnityEngine.Random.Range(0f, 6.28318548f)) * 2f;
+			offsetX = Mathf.Sin(UnityEngine.Random.Range(0f, 6.28318548f));
+			offsetY = Mathf.Cos(UnityEngine.Random.Range(0f, 6.28318548f)) * 2f;
 		}
 		else
 		{
-			num = Mathf.Sin(UnityEngine.Random.Range(0f, 6.28318548f)) * 2f;
-			num2 = Mathf.Cos(UnityEngine.Random.Range(0f, 6.28318548f)) * 2f;
-			num3 = 0f;
+			offsetX = Mathf.Sin(UnityEngine.Random.Range(0f, 6.28318548f)) * 2f;
+			offsetZ = Mathf.Cos(UnityEngine.Random.Range(0f, 6.28318548f)) * 2f;
+			offsetY = 0f;
 			if (item.m_item.ID == 100040)
 			{
-				num3 = Mathf.Cos(UnityEngine.Random.Range(0f, 6.28318548f)) * 2f;
+				offsetY = Mathf.Cos(UnityEngine.Random.Range(0f, 6.28318548f)) * 2f;
 			}
 		}
-		Vector3 b = new Vector3(num, num3, num2);
-		vector += b;
-		transform.localPosition = this.WorldToScreenPos(vector);
-		this.m_pickupPopupList.Add(new PickupPopup(transform, vector, GameRoot.m_gameTime));
+		Vector3 b = new Vector3(offsetX, offsetY, offsetZ);
+		worldPos += b;
+		transform.localPosition = this.WorldToScreenPos(worldPos);
+		this.m_pickupPopupList.Add(new PickupPopup(transform, worldPos, GameRoot.m_gameTime));
 	}
 
 	private void HideComoPopup()
@@ -917,13 +917,13 @@ public class CombatUIControl
 	/// </summary>
 	public void CheckComboPopup(bool is_punched = false)
 	{
-		float num = 1.2f;
+		float comboDuration = 1.2f;
 		if (RealTimePVPSys.Instance.CheckIsCountryBorder())
 		{
-			num = this.ConstantsData_CountryComboDuration;
+			comboDuration = this.ConstantsData_CountryComboDuration;
 		}
 		// Non-short-circuit |, so the time check is always evaluated even when is_punched is true.
-		if ((GameRoot.m_gameTime - this.m_comboLastTime >= num && this.m_comboSum != 0) | is_punched)
+		if ((GameRoot.m_gameTime - this.m_comboLastTime >= comboDuration && this.m_comboSum != 0) | is_punched)
 		{
 			GameRoot.GetGameSystem<CFightInfoSys>().updateStrikeNum(this.m_comboSum);
 			this.m_comboSum = 0;
@@ -988,12 +988,12 @@ public class CombatUIControl
 		{
 			return;
 		}
-		UISprite component = trans.GetComponent<UISprite>();
-		if (null == component)
+		UISprite sprite = trans.GetComponent<UISprite>();
+		if (null == sprite)
 		{
 			return;
 		}
-		component.fillAmount = fillAmount;
+		sprite.fillAmount = fillAmount;
 	}
 
 	/// <summary>
@@ -1052,19 +1052,19 @@ public class CombatUIControl
 			this.SetActive(this.GetTrans(trans, "First_show"), false);
 		}
 		this.m_comboSum++;
-		int num = 0;
+		int offsetX = 0;
 		// Moves the adapt node right as the digit count grows: 15 for 10 to 99 hits, 30 for 100 or
 		// more.
 		if (this.m_comboSum > 99)
 		{
-			num = 30;
+			offsetX = 30;
 		}
 		else if (this.m_comboSum > 9)
 		{
-			num = 15;
+			offsetX = 15;
 		}
 		this.SetActive(trans3, true);
-		this.GetTrans(trans, "adapt_node").localPosition = new Vector3(num, 0f, 0f);
+		this.GetTrans(trans, "adapt_node").localPosition = new Vector3(offsetX, 0f, 0f);
 		this.SetActive(trans2, true);
 		this.SetComboLabel(trans2, this.m_comboSum);
 		this.PlayTweensInChildren(trans2, true);
@@ -1101,10 +1101,10 @@ public class CombatUIControl
 
 	public void SetComboLabel(Transform trans, int sum)
 	{
-		// num is a tier from 1 to 5 (for example 23 hits gives 23/10+1 = 3) but is not used. The
+		// comboTier is a tier from 1 to 5 (for example 23 hits gives 23/10+1 = 3) but is not used. The
 		// label shows m_comboSum rather than the sum argument.
-		int num = sum / 10 + 1;
-		num = ((num <= 5) ? num : 5);
+		int comboTier = sum / 10 + 1;
+		comboTier = ((comboTier <= 5) ? comboTier : 5);
 		this.SetLabel(this.GetTrans(trans, "Label"), this.m_comboSum.ToString());
 		this.SetActiveBloodBG(this.GetTrans(trans, "Blood_bg"));
 	}
@@ -1143,22 +1143,22 @@ public class CombatUIControl
 
 	public void SetActiveBloodBG(Transform trans)
 	{
-		// Random.Range with int arguments excludes the upper bound, so num is 1, 2 or 3, and
+		// Random.Range with int arguments excludes the upper bound, so bgIndex is 1, 2 or 3, and
 		// exactly one of the three blood backgrounds is shown.
-		int num = UnityEngine.Random.Range(1, 4);
-		if (num == 1)
+		int bgIndex = UnityEngine.Random.Range(1, 4);
+		if (bgIndex == 1)
 		{
 			this.SetActive(this.GetTrans(trans, "Sprite1"), true);
 			this.SetActive(this.GetTrans(trans, "Sprite2"), false);
 			this.SetActive(this.GetTrans(trans, "Sprite3"), false);
 		}
-		else if (num == 2)
+		else if (bgIndex == 2)
 		{
 			this.SetActive(this.GetTrans(trans, "Sprite1"), false);
 			this.SetActive(this.GetTrans(trans, "Sprite2"), true);
 			this.SetActive(this.GetTrans(trans, "Sprite3"), false);
 		}
-		else if (num == 3)
+		else if (bgIndex == 3)
 		{
 			this.SetActive(this.GetTrans(trans, "Sprite1"), false);
 			this.SetActive(this.GetTrans(trans, "Sprite2"), false);
@@ -1280,13 +1280,13 @@ public class CombatUIControl
 				return;
 			}
 			this.SetActive(transform, true);
-			UIWidget component = transform.GetComponent<UIWidget>();
-			if (component != null)
+			UIWidget widget = transform.GetComponent<UIWidget>();
+			if (widget != null)
 			{
-				component.alpha = 1f;
+				widget.alpha = 1f;
 				// The size is reset because HandleChangeBuffIcon swaps sprites between slots and
 				// may have left a slot at a different size.
-				component.SetDimensions(34, 34);
+				widget.SetDimensions(34, 34);
 			}
 			this.LoadIcon(transform, buff.m_buffico);
 			if (buffkind == 0)
@@ -1315,9 +1315,9 @@ public class CombatUIControl
 			}
 			else
 			{
-				TweenScale component2 = transform.GetComponent<TweenScale>();
-				component2.ResetToBeginning();
-				component2.enabled = true;
+				TweenScale scaleTween = transform.GetComponent<TweenScale>();
+				scaleTween.ResetToBeginning();
+				scaleTween.enabled = true;
 			}
 		}
 	}
@@ -1397,21 +1397,21 @@ public class CombatUIControl
 	/// </summary>
 	private void ChangeBuffTransform(Transform tran1, Transform tran2)
 	{
-		int num = 0;
-		int num2 = 0;
-		foreach (KeyValuePair<int, Transform> keyValuePair in this.m_buffIconDic)
+		int buffId1 = 0;
+		int buffId2 = 0;
+		foreach (KeyValuePair<int, Transform> iconEntry in this.m_buffIconDic)
 		{
-			if (keyValuePair.Value == tran1)
+			if (iconEntry.Value == tran1)
 			{
-				num = keyValuePair.Key;
+				buffId1 = iconEntry.Key;
 			}
-			if (keyValuePair.Value == tran2)
+			if (iconEntry.Value == tran2)
 			{
-				num2 = keyValuePair.Key;
+				buffId2 = iconEntry.Key;
 			}
 		}
-		this.m_buffIconDic[num2] = tran1;
-		this.m_buffIconDic[num] = tran2;
+		this.m_buffIconDic[buffId2] = tran1;
+		this.m_buffIconDic[buffId1] = tran2;
 	}
 
 	/// <summary>
@@ -1420,18 +1420,18 @@ public class CombatUIControl
 	/// </summary>
 	private int GetCurrentBuffId(Transform tran)
 	{
-		int num = 0;
+		int buffId = 0;
 		int result = 0;
-		foreach (KeyValuePair<int, Transform> keyValuePair in this.m_buffIconDic)
+		foreach (KeyValuePair<int, Transform> iconEntry in this.m_buffIconDic)
 		{
-			if (keyValuePair.Value == tran)
+			if (iconEntry.Value == tran)
 			{
-				num = keyValuePair.Key;
+				buffId = iconEntry.Key;
 			}
 		}
 		for (int i = 0; i < this.m_buffList.Count; i++)
 		{
-			if (this.m_buffList[i].m_id == num)
+			if (this.m_buffList[i].m_id == buffId)
 			{
 				result = this.m_buffList[i].m_buffkind;
 			}
@@ -1446,11 +1446,11 @@ public class CombatUIControl
 	private void ChangeCurrentBuffTransform(Transform trans1, Transform trans2)
 	{
 		int key = 0;
-		foreach (KeyValuePair<int, Transform> keyValuePair in this.m_buffIconDic)
+		foreach (KeyValuePair<int, Transform> iconEntry in this.m_buffIconDic)
 		{
-			if (keyValuePair.Value == trans2)
+			if (iconEntry.Value == trans2)
 			{
-				key = keyValuePair.Key;
+				key = iconEntry.Key;
 			}
 		}
 		if (this.m_buffIconDic.ContainsKey(key))
@@ -1472,12 +1472,12 @@ public class CombatUIControl
 			Transform trans2 = this.GetTrans(this.GetTrans("smallBuffRoot"), "smallBuffIcon" + (i - 1));
 			if (!(trans == null) && !(trans2 == null))
 			{
-				UISprite component = trans.GetComponent<UISprite>();
-				UISprite component2 = trans2.GetComponent<UISprite>();
-				string spriteName = component.spriteName;
+				UISprite sprite = trans.GetComponent<UISprite>();
+				UISprite prevSprite = trans2.GetComponent<UISprite>();
+				string spriteName = sprite.spriteName;
 				bool activeSelf = TortaDorUITools.GetTrans(trans, "bg_grn").gameObject.activeSelf;
 				bool enabled = trans.GetComponent<UITweener>().enabled;
-				this.LoadIcon(trans, component2.spriteName);
+				this.LoadIcon(trans, prevSprite.spriteName);
 				trans.GetComponent<UITweener>().ResetToBeginning();
 				trans.GetComponent<UITweener>().enabled = trans2.GetComponent<UITweener>().enabled;
 				trans.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 1f);
@@ -1493,9 +1493,9 @@ public class CombatUIControl
 				this.ChangeBuffTransform(trans, trans2);
 				if (i - 1 == startIndex)
 				{
-					TweenScale component3 = trans2.GetComponent<TweenScale>();
-					component3.ResetToBeginning();
-					component3.enabled = true;
+					TweenScale scaleTween = trans2.GetComponent<TweenScale>();
+					scaleTween.ResetToBeginning();
+					scaleTween.enabled = true;
 					trans.GetComponent<TweenScale>().enabled = false;
 				}
 			}
@@ -1675,8 +1675,8 @@ public class CombatUIControl
 		list.Add(this.GetTrans(trans, "label"));
 		list.Add(this.GetTrans(trans, "bg"));
 		this.m_cdCoversTransChilds.Add(trans, list);
-		CharacterController component = trans.GetComponent<CharacterController>();
-		this.m_cdCoversTransControl.Add(trans, component);
+		CharacterController controller = trans.GetComponent<CharacterController>();
+		this.m_cdCoversTransControl.Add(trans, controller);
 	}
 
 	private Transform m_skill4Lock
@@ -1787,13 +1787,13 @@ public class CombatUIControl
 		return this.m_strToIntDic[str];
 	}
 
-	private string TranslateIntToStr(int num)
+	private string TranslateIntToStr(int value)
 	{
-		if (!this.m_intToStrDic.ContainsKey(num))
+		if (!this.m_intToStrDic.ContainsKey(value))
 		{
-			this.m_intToStrDic.Add(num, num.ToString());
+			this.m_intToStrDic.Add(value, value.ToString());
 		}
-		return this.m_intToStrDic[num];
+		return this.m_intToStrDic[value];
 	}
 
 	/// <summary>
@@ -1803,80 +1803,80 @@ public class CombatUIControl
 	/// </summary>
 	private void UpdateCDList()
 	{
-		CPlayer component = CPlayer.GetSelf().m_player;
-		if (component == null || component.m_fightLogic == null)
+		CPlayer player = CPlayer.GetSelf().m_player;
+		if (player == null || player.m_fightLogic == null)
 		{
 			return;
 		}
-		TortaDorDictionary<string, EvalueVector2> coolDownSkillDic = (component.m_fightLogic as PlayerController).m_coolDownSkillDic;
+		TortaDorDictionary<string, EvalueVector2> coolDownSkillDic = (player.m_fightLogic as PlayerController).m_coolDownSkillDic;
 		for (int i = 0; i < coolDownSkillDic.Count; i++)
 		{
 			string key = coolDownSkillDic.GetKey(i);
 			EvalueVector2 value = coolDownSkillDic.GetValue(i);
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int coverIndex = 0;
+			int btnIndex = 0;
+			int slotIndex = 0;
 			// With the secondary weapon, keys 1 to 4 map to slots 6 to 9 and defense (5) stays on
 			// slot 5. Other keys give 0 and are skipped.
 			if (this.m_IsMainWeapon)
 			{
-				num3 = this.TranslateStrToInt(key);
+				slotIndex = this.TranslateStrToInt(key);
 			}
 			else
 			{
 				switch (key)
 				{
 				case "1":
-					num3 = 6;
+					slotIndex = 6;
 					break;
 				case "2":
-					num3 = 7;
+					slotIndex = 7;
 					break;
 				case "3":
-					num3 = 8;
+					slotIndex = 8;
 					break;
 				case "4":
-					num3 = 9;
+					slotIndex = 9;
 					break;
 				case "5":
-					num3 = 5;
+					slotIndex = 5;
 					break;
 				}
 			}
-			num = num3;
-			num2 = num3;
+			coverIndex = slotIndex;
+			btnIndex = slotIndex;
 			// Key "10" (weapon swap) always uses the extra slot 11 added in InitCDBtnInfo.
 			if (key.Equals("10"))
 			{
-				num = 11;
-				num2 = 11;
+				coverIndex = 11;
+				btnIndex = 11;
 			}
-			if (num > 0)
+			if (coverIndex > 0)
 			{
-				Transform trans = this.m_cdBtnTrans[num2];
-				Transform trans2 = this.m_cdCoversTrans[num];
+				Transform trans = this.m_cdBtnTrans[btnIndex];
+				Transform trans2 = this.m_cdCoversTrans[coverIndex];
 				this.SetCD(trans2, value, false, true);
 				// Gray is applied once per button and tracked in m_cdGrayActiveList, so SetGray is
 				// not called every frame.
 				if (!this.m_cdGrayActiveList.Contains(trans))
 				{
-					this.SetGray(trans, true, false, false, this.m_cdBtnTransName[num2]);
+					this.SetGray(trans, true, false, false, this.m_cdBtnTransName[btnIndex]);
 					this.m_cdGrayActiveList.Add(trans);
 				}
 			}
 		}
 		for (int j = 1; j <= 5; j++)
 		{
-			int num4 = j;
+			int slotIndex = j;
 			if (!this.m_IsMainWeapon)
 			{
 				if (j == 5)
 				{
-					num4 = 5;
+					slotIndex = 5;
 				}
 				else
 				{
-					num4 = j + 5;
+					slotIndex = j + 5;
 				}
 			}
 			if (!coolDownSkillDic.ContainsKey(this.TranslateIntToStr(j)))
@@ -1898,11 +1898,11 @@ public class CombatUIControl
 						this.SetActive(this.GetTrans("defenseEnergy"), true);
 					}
 				}
-				this.SetActive(this.m_cdCoversTrans[num4], false);
-				Transform item = this.m_cdBtnTrans[num4];
+				this.SetActive(this.m_cdCoversTrans[slotIndex], false);
+				Transform item = this.m_cdBtnTrans[slotIndex];
 				if (this.m_cdGrayActiveList.Contains(item))
 				{
-					this.SetGray(item, false, false, false, this.m_cdBtnTransName[num4]);
+					this.SetGray(item, false, false, false, this.m_cdBtnTransName[slotIndex]);
 					this.m_cdGrayActiveList.Remove(item);
 				}
 			}
@@ -1981,35 +1981,35 @@ public class CombatUIControl
 		{
 			return;
 		}
-		string text = null;
-		int num = int.Parse(key);
+		string btnName = null;
+		int btnIndex = int.Parse(key);
 		if (this.m_IsMainWeapon)
 		{
-			// A key beyond btns leaves text null. GetTrans then receives null, and the effect is
+			// A key beyond btns leaves btnName null. GetTrans then receives null, and the effect is
 			// attached to whatever comes back.
-			if (num < CombatUIControl.btns.Length)
+			if (btnIndex < CombatUIControl.btns.Length)
 			{
-				text = CombatUIControl.btns[num];
+				btnName = CombatUIControl.btns[btnIndex];
 			}
 		}
 		else
 		{
-			switch (num)
+			switch (btnIndex)
 			{
 			case 5:
 				break;
 			case 10:
 				break;
 			default:
-				num += 5;
+				btnIndex += 5;
 				break;
 			}
-			if (num < CombatUIControl.btns.Length)
+			if (btnIndex < CombatUIControl.btns.Length)
 			{
-				text = CombatUIControl.btns[num];
+				btnName = CombatUIControl.btns[btnIndex];
 			}
 		}
-		Transform trans = this.GetTrans(text);
+		Transform trans = this.GetTrans(btnName);
 		TortaDorTools.AddFx("fx_jineng_lengque", 0.55f, trans, Vector3.zero);
 	}
 
@@ -2023,30 +2023,30 @@ public class CombatUIControl
 		{
 			return;
 		}
-		string text = tranName;
-		if (text == string.Empty)
+		string nodeName = tranName;
+		if (nodeName == string.Empty)
 		{
-			text = trans.name;
+			nodeName = trans.name;
 		}
-		bool flag = false;
+		bool isCached = false;
 		for (int i = 0; i < this.m_grayedNodeKeys.Count; i++)
 		{
-			if (this.m_grayedNodeKeys[i] == text)
+			if (this.m_grayedNodeKeys[i] == nodeName)
 			{
 				if (this.m_grayedNode[this.m_grayedNodeKeys[i]] != gray)
 				{
 					this.SetGray_(trans, gray, Untouched);
-					this.m_grayedNode[text] = gray;
+					this.m_grayedNode[nodeName] = gray;
 				}
-				flag = true;
+				isCached = true;
 				break;
 			}
 		}
-		if (!flag)
+		if (!isCached)
 		{
 			this.SetGray_(trans, gray, Untouched);
-			this.m_grayedNode.Add(text, gray);
-			this.m_grayedNodeKeys.Add(text);
+			this.m_grayedNode.Add(nodeName, gray);
+			this.m_grayedNodeKeys.Add(nodeName);
 		}
 	}
 
@@ -2063,8 +2063,7 @@ public class CombatUIControl
 		}
 		if (gray)
 		{
-			UIWidget component = trans.GetComponent<UIWidget>();
-			this.SetGray(component, true);
+			this.SetGray(trans.GetComponent<UIWidget>(), true);
 			UIWidget[] componentsInChildren = trans.GetComponentsInChildren<UIWidget>(true);
 			for (int i = 0; i < componentsInChildren.Length; i++)
 			{
@@ -2084,8 +2083,7 @@ public class CombatUIControl
 		}
 		else
 		{
-			UIWidget component2 = trans.GetComponent<UIWidget>();
-			this.SetGray(component2, false);
+			this.SetGray(trans.GetComponent<UIWidget>(), false);
 			UIWidget[] componentsInChildren2 = trans.GetComponentsInChildren<UIWidget>(true);
 			for (int j = 0; j < componentsInChildren2.Length; j++)
 			{
@@ -2208,12 +2206,12 @@ public class CombatUIControl
 				Transform trans2 = this.GetTrans(trans, "defenseBtn");
 				if (trans2 != null)
 				{
-					BoxCollider component = trans2.GetComponent<BoxCollider>();
-					if (isEnable && component.enabled)
+					BoxCollider collider = trans2.GetComponent<BoxCollider>();
+					if (isEnable && collider.enabled)
 					{
 						return;
 					}
-					component.enabled = isEnable;
+					collider.enabled = isEnable;
 				}
 			}
 		}
@@ -2233,25 +2231,25 @@ public class CombatUIControl
 		Transform trans = this.GetTrans("bt_right");
 		for (int i = 0; i < consumeSkillList.Count; i++)
 		{
-			int num = 0;
+			int skillSlot = 0;
 			if (consumeSkillList[i].m_skillKey != "5")
 			{
 				if (consumeSkillList[i].m_weaponType == 1)
 				{
-					num = int.Parse(consumeSkillList[i].m_skillKey) + 5;
+					skillSlot = int.Parse(consumeSkillList[i].m_skillKey) + 5;
 				}
 				else
 				{
-					num = int.Parse(consumeSkillList[i].m_skillKey);
+					skillSlot = int.Parse(consumeSkillList[i].m_skillKey);
 				}
-				consumeSkillList[i].m_uiButtonRoot = "skill" + num + "Root";
-				consumeSkillList[i].m_uiButtonConver = "skill" + num + "Cover";
+				consumeSkillList[i].m_uiButtonRoot = "skill" + skillSlot + "Root";
+				consumeSkillList[i].m_uiButtonConver = "skill" + skillSlot + "Cover";
 				// The energy node name ends with the charge count, for example "skill2energy3" for
 				// 3 charges, so the prefab needs a variant for each count.
 				consumeSkillList[i].m_energyBtn = string.Concat(new object[]
 				{
 					"skill",
-					num,
+					skillSlot,
 					"energy",
 					consumeSkillList[i].m_totalConsumeTime
 				});
@@ -2326,20 +2324,20 @@ public class CombatUIControl
 			Transform transform = this.m_dropTipGb.transform;
 			transform.parent = ((this.m_drop_tip_root != null) ? this.m_drop_tip_root : this.m_windowRoot.transform);
 		}
-		Transform transform2 = this.m_dropTipGb.transform;
-		transform2.localPosition = Vector3.zero;
-		transform2.localScale = Vector3.one;
-		if (info != null && transform2 != null)
+		Transform tipTrans = this.m_dropTipGb.transform;
+		tipTrans.localPosition = Vector3.zero;
+		tipTrans.localScale = Vector3.one;
+		if (info != null && tipTrans != null)
 		{
-			this.SetActive(transform2, true);
-			this.SetSprite(this.GetTrans(transform2, "icon"), info.m_item.icon);
-			this.SetLabel(this.GetTrans(transform2, "name"), info.m_name);
-			this.m_windowRoot.SetItemQulity(this.GetTrans(transform2, "quality"), info.m_item);
-			this.m_windowRoot.CheckGemIsCanShow(transform2, info.m_item, true, null);
-			this.PlayTweensInChildren(transform2, true);
+			this.SetActive(tipTrans, true);
+			this.SetSprite(this.GetTrans(tipTrans, "icon"), info.m_item.icon);
+			this.SetLabel(this.GetTrans(tipTrans, "name"), info.m_name);
+			this.m_windowRoot.SetItemQulity(this.GetTrans(tipTrans, "quality"), info.m_item);
+			this.m_windowRoot.CheckGemIsCanShow(tipTrans, info.m_item, true, null);
+			this.PlayTweensInChildren(tipTrans, true);
 			TimerSys.Instance.AddTimerEventByLeftTime(delegate
 			{
-				this.SetActive(transform2, false);
+				this.SetActive(tipTrans, false);
 			}, 2f);
 		}
 	}
@@ -2431,13 +2429,13 @@ public class CombatUIControl
 	/// </summary>
 	private void HandleConsumeSkillChangeWeapon(bool isAutoAttack = false, bool isMain = false)
 	{
-		bool flag = false;
+		bool hasSecondaryDefense = false;
 		Transform trans = this.GetTrans("defenseRoot");
 		for (int i = 0; i < this.m_consumeSkillList.Count; i++)
 		{
 			if (this.m_consumeSkillList[i].m_skillKey == "5" && this.m_consumeSkillList[i].m_weaponSet == EquipSys.Instance.GetCurSecondaryWeaponSet())
 			{
-				flag = true;
+				hasSecondaryDefense = true;
 			}
 			this.m_consumeSkillList[i].m_currentConsumeTime = this.m_consumeSkillList[i].m_totalConsumeTime;
 			this.m_consumeSkillList[i].m_recoveryValue = 0f;
@@ -2449,12 +2447,12 @@ public class CombatUIControl
 					// "skill7Root" gives "7". Digits below 5 add 5 and digits above subtract 5,
 					// moving the skill between main and secondary slots.
 					string str = this.m_consumeSkillList[i].m_uiButtonRoot.Substring(5, 1);
-					int num = int.Parse(str);
-					if (num < 5)
+					int slotDigit = int.Parse(str);
+					if (slotDigit < 5)
 					{
 						str = (int.Parse(str) + 5).ToString();
 					}
-					else if (num > 5)
+					else if (slotDigit > 5)
 					{
 						str = (int.Parse(str) - 5).ToString();
 					}
@@ -2481,7 +2479,7 @@ public class CombatUIControl
 			}
 			this.ChangeConsumeSkillValue(this.m_consumeSkillList[i], true);
 		}
-		if (flag)
+		if (hasSecondaryDefense)
 		{
 			this.SetActive(this.GetTrans(trans, "defenseEnergy"), true);
 		}
@@ -2614,8 +2612,8 @@ public class CombatUIControl
 			string path = string.Format("skill{0}Btn", i.ToString());
 			Transform trans = TortaDorUITools.GetTrans(this.GetTrans(path), "btn_bg");
 			string spriteName = trans.GetComponent<UISprite>().spriteName;
-			int num = i + 5;
-			string path2 = string.Format("skill{0}Btn", num.ToString());
+			int secondarySlot = i + 5;
+			string path2 = string.Format("skill{0}Btn", secondarySlot.ToString());
 			Transform trans2 = TortaDorUITools.GetTrans(this.GetTrans(path2), "btn_bg");
 			string spriteName2 = trans2.GetComponent<UISprite>().spriteName;
 			this.LoadIcon(trans, spriteName2);
@@ -2623,15 +2621,15 @@ public class CombatUIControl
 			Transform transform = null;
 			if (this.IsHasConsumeSkill(i))
 			{
-				int num2 = 0;
+				int consumeTime = 0;
 				for (int j = 0; j < this.m_consumeSkillList.Count; j++)
 				{
 					if (this.m_consumeSkillList[j].m_skillKey == i.ToString())
 					{
-						num2 = this.m_consumeSkillList[j].m_totalConsumeTime;
+						consumeTime = this.m_consumeSkillList[j].m_totalConsumeTime;
 					}
 				}
-				string path3 = string.Format("skill{0}energy{1}", i.ToString(), num2.ToString());
+				string path3 = string.Format("skill{0}energy{1}", i.ToString(), consumeTime.ToString());
 				Transform trans3 = this.GetTrans(string.Format("skill{0}Root", i.ToString()));
 				if (trans3 != null)
 				{
@@ -3296,12 +3294,12 @@ public class CombatUIControl
 			this.SetActive(this.GetTrans("fx_nuqiman"), false);
 			return;
 		}
-		int num = (int)CPlayer.GetSelf().m_rage.GetValue();
+		int rage = (int)CPlayer.GetSelf().m_rage.GetValue();
 		float constantsData_EC_MaxRageValue = this.ConstantsData_EC_MaxRageValue;
-		float num2 = num * 1f / constantsData_EC_MaxRageValue;
-		num2 = ((num2 <= 1f) ? num2 : 1f);
-		this.SetSlider(this.GetTrans("MPRoot"), num2, null);
-		if (num2 >= 1f)
+		float rageRatio = rage * 1f / constantsData_EC_MaxRageValue;
+		rageRatio = ((rageRatio <= 1f) ? rageRatio : 1f);
+		this.SetSlider(this.GetTrans("MPRoot"), rageRatio, null);
+		if (rageRatio >= 1f)
 		{
 			if (!this.isRage)
 			{
@@ -3485,10 +3483,10 @@ public class CombatUIControl
 			this.SetActive(this.GetTrans("wbchangeWeaponBtn"), true);
 			this.SetActive(this.GetTrans("changeWeaponCover"), false);
 			this.SetGray(this.GetTrans("changeWeaponBtn"), false, false, false, string.Empty);
-			UISprite component = transform.GetComponent<UISprite>();
-			if (component != null)
+			UISprite sprite = transform.GetComponent<UISprite>();
+			if (sprite != null)
 			{
-				component.spriteName = iconName;
+				sprite.spriteName = iconName;
 			}
 		}
 	}
@@ -3632,8 +3630,8 @@ public class CombatUIControl
 		PSkillSys.PSkill pskill = null;
 		if (CutSceneSys.Instance.CheckIsInCutScene())
 		{
-			Creature component = GameObject.Find("Player").GetComponent<Creature>();
-			pskill = PSkillSys.Instance.GetSkillByWeaponAndKey(component.m_creatureData.m_skill_tree_list, weaponSet, "6");
+			Creature playerCreature = GameObject.Find("Player").GetComponent<Creature>();
+			pskill = PSkillSys.Instance.GetSkillByWeaponAndKey(playerCreature.m_creatureData.m_skill_tree_list, weaponSet, "6");
 		}
 		else
 		{
@@ -3661,8 +3659,8 @@ public class CombatUIControl
 			PSkillSys.PSkill pskill;
 			if (CutSceneSys.Instance.CheckIsInCutScene())
 			{
-				Creature component = GameObject.Find("Player").GetComponent<Creature>();
-				pskill = PSkillSys.Instance.GetSkillByWeaponAndKey(component.m_creatureData.m_skill_tree_list, weapon_id, (i - start_index + 1).ToString());
+				Creature playerCreature = GameObject.Find("Player").GetComponent<Creature>();
+				pskill = PSkillSys.Instance.GetSkillByWeaponAndKey(playerCreature.m_creatureData.m_skill_tree_list, weapon_id, (i - start_index + 1).ToString());
 			}
 			else
 			{
@@ -3678,10 +3676,10 @@ public class CombatUIControl
 					this.SetActive(this.GetTrans(trans2, "skill" + i + "Lock"), true);
 					this.SetActive(this.GetTrans(trans2, "label"), true);
 					this.SetLabel(this.GetTrans(trans2, "label"), "Lv." + PSkillSys.Instance.skill_unlock_level[i - start_index + 1]);
-					CapsuleCollider component2 = this.GetTrans(trans2, "skill" + i + "Btn").GetComponent<CapsuleCollider>();
-					if (component2 != null)
+					CapsuleCollider collider = this.GetTrans(trans2, "skill" + i + "Btn").GetComponent<CapsuleCollider>();
+					if (collider != null)
 					{
-						component2.enabled = false;
+						collider.enabled = false;
 					}
 				}
 				else
@@ -3690,10 +3688,10 @@ public class CombatUIControl
 					this.LoadIcon(this.GetTrans(trans2, "btn_bg"), pskill.m_icon);
 					this.SetActive(this.GetTrans(trans2, "label"), false);
 					this.SetActive(this.GetTrans(trans2, "skill" + i + "Lock"), false);
-					CapsuleCollider component3 = this.GetTrans(trans2, "skill" + i + "Btn").GetComponent<CapsuleCollider>();
-					if (component3 != null)
+					CapsuleCollider collider = this.GetTrans(trans2, "skill" + i + "Btn").GetComponent<CapsuleCollider>();
+					if (collider != null)
 					{
-						component3.enabled = true;
+						collider.enabled = true;
 					}
 				}
 			}
@@ -3726,36 +3724,36 @@ public class CombatUIControl
 			Transform trans = this.GetTrans("bt_right");
 			for (int i = 0; i < 2; i++)
 			{
-				int num = 4;
+				int slot = 4;
 				if (i == 1)
 				{
-					num = 9;
+					slot = 9;
 				}
 				string iconName = comboByWeaponAndKey.m_skill.m_iconName;
-				string path = string.Format("skill{0}Btn", num);
+				string path = string.Format("skill{0}Btn", slot);
 				Transform transform = this.GetTrans(path).FindChild("btn_bg");
-				Transform trans2 = this.GetTrans(trans, string.Format("skill{0}Root", num));
+				Transform trans2 = this.GetTrans(trans, string.Format("skill{0}Root", slot));
 				if (CAccMgr.Instance.Level >= ConstantsData.GetValue(EnumConstants.EC_CardOpenTeamCount1Lv) || CutSceneSys.Instance.CheckIsInCutScene())
 				{
 					this.SetActive(this.GetTrans(trans2, "label"), false);
-					this.SetActive(this.GetTrans("skill" + num + "Lock"), false);
+					this.SetActive(this.GetTrans("skill" + slot + "Lock"), false);
 					this.SetActive(transform, true);
-					UISprite component = transform.GetComponent<UISprite>();
-					if (component != null)
+					UISprite sprite = transform.GetComponent<UISprite>();
+					if (sprite != null)
 					{
-						component.spriteName = iconName;
+						sprite.spriteName = iconName;
 					}
 				}
 				else
 				{
 					this.SetActive(transform, false);
-					this.SetActive(this.GetTrans("skill" + num + "Lock"), true);
+					this.SetActive(this.GetTrans("skill" + slot + "Lock"), true);
 					this.SetActive(this.GetTrans(trans2, "label"), true);
 					this.SetLabel(this.GetTrans(trans2, "label"), "Lv." + ConstantsData.GetValue(EnumConstants.EC_CardOpenTeamCount1Lv).ToString());
-					UISprite component2 = transform.GetComponent<UISprite>();
-					if (component2 != null)
+					UISprite sprite = transform.GetComponent<UISprite>();
+					if (sprite != null)
 					{
-						component2.spriteName = iconName;
+						sprite.spriteName = iconName;
 					}
 				}
 			}
@@ -3801,12 +3799,12 @@ public class CombatUIControl
 
 	public void HandleWidgetClick(GameObject gb)
 	{
-		string text = gb.name;
-		if (text.Contains("fujiang"))
+		string btnName = gb.name;
+		if (btnName.Contains("fujiang"))
 		{
-			text = "fujiang";
+			btnName = "fujiang";
 		}
-		switch (text)
+		switch (btnName)
 		{
 		case "skill1Btn":
 		case "skill6Btn":
@@ -3823,7 +3821,7 @@ public class CombatUIControl
 			this.AddButtonEffect("fx_jinengdianji_ui", gb.transform);
 			if (null != GameState.instance && CutSceneSys.Instance.CheckIsInCutScene())
 			{
-				EventSys.Instance.AddEvent(EEventType.CutSceneTrigger, CutSceneTriggerType.ClickUI, new CutSceneTriggerData_ClickUI(text));
+				EventSys.Instance.AddEvent(EEventType.CutSceneTrigger, CutSceneTriggerType.ClickUI, new CutSceneTriggerData_ClickUI(btnName));
 			}
 			break;
 		case "skill4Btn":
@@ -3835,7 +3833,7 @@ public class CombatUIControl
 			this.AddButtonEffect("fx_jinengdianji_ui", gb.transform);
 			break;
 		case "peerlessBtn":
-			this.HandleClickPeerlessBtn(text, gb);
+			this.HandleClickPeerlessBtn(btnName, gb);
 			break;
 		case "wbAutobtn":
 		case "Autobtn":
@@ -3844,7 +3842,7 @@ public class CombatUIControl
 				return;
 			}
 			this.HandleAutoBtn();
-			this.m_windowRoot.TriggerNewPlayerGuideBtn(text);
+			this.m_windowRoot.TriggerNewPlayerGuideBtn(btnName);
 			SoundManager.instance.PlayDelayCommonSounds(EnumCommonSounds.ES_BtnClick, 1f);
 			break;
 		case "AutoReleasebtn":
@@ -3854,7 +3852,7 @@ public class CombatUIControl
 			}
 			this.HandleAutoReleaseBtn();
 			this.SetAutoAttackEffect();
-			this.m_windowRoot.TriggerNewPlayerGuideBtn(text);
+			this.m_windowRoot.TriggerNewPlayerGuideBtn(btnName);
 			break;
 		case "changeWeaponBtn":
 		case "wbchangeWeaponBtn":
@@ -3862,7 +3860,7 @@ public class CombatUIControl
 			{
 				return;
 			}
-			this.OnChangeWeaponBtnClick(text);
+			this.OnChangeWeaponBtnClick(btnName);
 			break;
 		case "defenseBtn":
 			if (!this.CheckCanClickBtn())
@@ -4024,26 +4022,26 @@ public class CombatUIControl
 
 	public void SetStarsBtnStarNum()
 	{
-		string text = "ico_btn";
-		int num = 0;
+		string namePrefix = "ico_btn";
+		int reachedCount = 0;
 		for (int i = 1; i <= 3; i++)
 		{
 			if (this.fubenConditon[i].reach)
 			{
-				num++;
+				reachedCount++;
 			}
 		}
 		for (int j = 1; j <= 3; j++)
 		{
-			if (j <= num)
+			if (j <= reachedCount)
 			{
-				this.SetSprite(this.GetTrans(this.stars_selected, text + j), "btn_fighttask2");
-				this.SetSprite(this.GetTrans(this.stars_unselected, text + j), "btn_fighttask2");
+				this.SetSprite(this.GetTrans(this.stars_selected, namePrefix + j), "btn_fighttask2");
+				this.SetSprite(this.GetTrans(this.stars_unselected, namePrefix + j), "btn_fighttask2");
 			}
 			else
 			{
-				this.SetSprite(this.GetTrans(this.stars_selected, text + j), "btn_fighttask3");
-				this.SetSprite(this.GetTrans(this.stars_unselected, text + j), "btn_fighttask3");
+				this.SetSprite(this.GetTrans(this.stars_selected, namePrefix + j), "btn_fighttask3");
+				this.SetSprite(this.GetTrans(this.stars_unselected, namePrefix + j), "btn_fighttask3");
 			}
 		}
 	}
