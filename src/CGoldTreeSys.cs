@@ -70,9 +70,9 @@ public class CGoldTreeSys : ISystem {
         CGoldBuyTimeData t_buyTimeData_temp = null;
 		foreach (System.Collections.Generic.KeyValuePair<BuytimesID,CGoldBuyTimeData> kvp in m_buyTimeList)
 		{
-			BuytimesID key1 = kvp.Key;
+			BuytimesID rowKey = kvp.Key;
             t_buyTimeData_temp = m_buyTimeList[kvp.Key];
-			if(key1.sys == buyTimeId.sys && key1.num == buyTimeId.num)
+			if(rowKey.sys == buyTimeId.sys && rowKey.num == buyTimeId.num)
 			{
 				return m_buyTimeList[kvp.Key];
 			}
