@@ -290,32 +290,32 @@ public class EquipMakeWinodw : WindowRoot
         {
             return;
         }
-        bool flag = false;
+        bool anyLit = false;
         for (int i = 1; i <= 4; i++)
         {
-            Transform trans2 = base.GetTrans(trans, TortaDorString.LinkString("subMenu_", levelIndex + i));
+            Transform subMenuTrans = base.GetTrans(trans, TortaDorString.LinkString("subMenu_", levelIndex + i));
             if (this.currMakeType == MakeType.Equip)
             {
-                bool flag2 = this.CheckShowRedPoint(EquipSys.Instance.EquipComposeMenuDic[levelIndex + i]);
-                if (flag2)
+                bool showRed = this.CheckShowRedPoint(EquipSys.Instance.EquipComposeMenuDic[levelIndex + i]);
+                if (showRed)
                 {
-                    flag = true;
+                    anyLit = true;
                 }
-                base.SetActive(base.GetTrans(trans2, "ico_new"), flag2);
+                base.SetActive(base.GetTrans(subMenuTrans, "ico_new"), showRed);
             }
             else
             {
                 // Mount recipes are fetched per menu level, not per sub-menu, so all four sub-rows
                 // get the same result.
-                bool flag3 = this.CheckCanCombain(EquipSys.Instance.GetMountComposes(levelIndex));
-                if (flag3)
+                bool canCombine = this.CheckCanCombain(EquipSys.Instance.GetMountComposes(levelIndex));
+                if (canCombine)
                 {
-                    flag = true;
+                    anyLit = true;
                 }
-                base.SetActive(base.GetTrans(trans2, "ico_new"), flag3);
+                base.SetActive(base.GetTrans(subMenuTrans, "ico_new"), canCombine);
             }
         }
-        base.SetActive(base.GetTrans(trans, "menuIco_new"), flag);
+        base.SetActive(base.GetTrans(trans, "menuIco_new"), anyLit);
     }
 
     public override void InitWindow(bool open = true, int state = 1)
@@ -564,8 +564,7 @@ public class EquipMakeWinodw : WindowRoot
         // Expects "tab_" followed by an integer. A non-numeric suffix makes int.Parse throw.
         if (name.Contains("tab_") && name.Length > 4)
         {
-            int num = int.Parse(name.Substring(4));
-            this.currMakeType = (MakeType)num;
+            this.currMakeType = (MakeType)int.Parse(name.Substring(4));
             base.SetActive(base.GetTrans(this.selectTab, "bg2"), false);
             this.selectTab = go.transform;
             base.SetActive(base.GetTrans(this.selectTab, "bg2"), true);
@@ -663,22 +662,22 @@ public class EquipMakeWinodw : WindowRoot
     private void SelectEq()
     {
         // Offset 8 skips the "subMenu_" prefix.
-        int num = int.Parse(this.selectSubMenu.name.Substring(8));
-        int num2 = (num % 10 % 2 != 0) ? 1 : 0;
-        int num3 = 0;
-        if (num2 != 0)
+        int subMenuId = int.Parse(this.selectSubMenu.name.Substring(8));
+        int oddSubIndex = (subMenuId % 10 % 2 != 0) ? 1 : 0;
+        int selectIndex = 0;
+        if (oddSubIndex != 0)
         {
             for (int i = 0; i < this.nowEquipComposes.Count; i++)
             {
                 EquipData equipData = new EquipData(this.nowEquipComposes[i].ID);
                 if (equipData.m_tableData.set == EquipSys.Instance.GetMainWeaponSet())
                 {
-                    num3 = i;
+                    selectIndex = i;
                     break;
                 }
             }
         }
-        Transform trans = base.GetTrans(this.m_EquipScrollView.m_itemParentTrans, "equipItem_" + num3);
+        Transform trans = base.GetTrans(this.m_EquipScrollView.m_itemParentTrans, "equipItem_" + selectIndex);
         if (trans != null)
         {
             this.IsClickEquipItem(trans.gameObject);
@@ -733,19 +732,18 @@ public class EquipMakeWinodw : WindowRoot
             else
             {
                 List<CScrollGet> list = new List<CScrollGet>();
-                int num = int.Parse(this.selectSubMenu.name.Substring(8));
-                int num2 = num % 10;
+                int subMenuId = int.Parse(this.selectSubMenu.name.Substring(8));
+                int subIndex = subMenuId % 10;
                 if (this.currMakeType == MakeType.Equip)
                 {
-                    this.nowEquipComposes = EquipSys.Instance.EquipComposeMenuDic[num];
+                    this.nowEquipComposes = EquipSys.Instance.EquipComposeMenuDic[subMenuId];
                     list.Add(new CScrollGet(0, this.nowEquipComposes.Count, new InitBatchCallBack(this.RefreshEequipItem)));
                 }
                 else
                 {
                     // Mount recipes are keyed by menu level, so the sub-index digit is stripped.
                     // For example, 34 becomes 30.
-                    int num3 = num - num2;
-                    this.nowEquipComposes = EquipSys.Instance.GetMountComposes(num3);
+                    this.nowEquipComposes = EquipSys.Instance.GetMountComposes(subMenuId - subIndex);
                     list.Add(new CScrollGet(0, this.nowEquipComposes.Count, new InitBatchCallBack(this.RefreshMountEequipItem)));
                 }
                 Transform itemParentTrans = this.m_EquipScrollView.m_itemParentTrans;
@@ -827,18 +825,18 @@ public class EquipMakeWinodw : WindowRoot
         base.SetActive(base.GetTrans(trans, "ico_new"), this.CheckShowRedPoint(compose));
         // "panel" covers recipes above the player's level.
         base.SetActive(base.GetTrans(trans, "panel"), equipData.m_tableData.equiplevel > CAccMgr.Instance.Level);
-        bool flag = this.CheckShowBetterdPoint(compose);
-        base.SetActive(trans3, flag);
-        if (flag)
+        bool showBetter = this.CheckShowBetterdPoint(compose);
+        base.SetActive(trans3, showBetter);
+        if (showBetter)
         {
-            UILabel component = trans2.GetComponent<UILabel>();
-            TweenPosition component2 = trans3.GetComponent<TweenPosition>();
-            if (component != null && component2 != null)
+            UILabel nameLabel = trans2.GetComponent<UILabel>();
+            TweenPosition lvupTween = trans3.GetComponent<TweenPosition>();
+            if (nameLabel != null && lvupTween != null)
             {
                 // Moves the "lvup" tween so it starts 15 units right of the name label's current
                 // width.
-                component2.from = new Vector3(trans2.localPosition.x + component.width + 15f, component2.from.y);
-                component2.to = new Vector3(trans2.localPosition.x + component.width + 15f, component2.to.y);
+                lvupTween.from = new Vector3(trans2.localPosition.x + nameLabel.width + 15f, lvupTween.from.y);
+                lvupTween.to = new Vector3(trans2.localPosition.x + nameLabel.width + 15f, lvupTween.to.y);
             }
         }
     }
@@ -896,16 +894,16 @@ public class EquipMakeWinodw : WindowRoot
         // CheckMountEquipRedPoint.
         base.SetActive(base.GetTrans(trans, "ico_new"), false);
         base.SetActive(base.GetTrans(trans, "panel"), equipData.m_tableData.equiplevel > CAccMgr.Instance.Level);
-        bool flag = EquipSys.CheckMountEquipRedPoint(compose);
-        base.SetActive(trans3, flag);
-        if (flag)
+        bool showRedPoint = EquipSys.CheckMountEquipRedPoint(compose);
+        base.SetActive(trans3, showRedPoint);
+        if (showRedPoint)
         {
-            UILabel component = trans2.GetComponent<UILabel>();
-            TweenPosition component2 = trans3.GetComponent<TweenPosition>();
-            if (component != null && component2 != null)
+            UILabel nameLabel = trans2.GetComponent<UILabel>();
+            TweenPosition lvupTween = trans3.GetComponent<TweenPosition>();
+            if (nameLabel != null && lvupTween != null)
             {
-                component2.from = new Vector3(trans2.localPosition.x + component.width + 15f, component2.from.y);
-                component2.to = new Vector3(trans2.localPosition.x + component.width + 15f, component2.to.y);
+                lvupTween.from = new Vector3(trans2.localPosition.x + nameLabel.width + 15f, lvupTween.from.y);
+                lvupTween.to = new Vector3(trans2.localPosition.x + nameLabel.width + 15f, lvupTween.to.y);
             }
         }
     }
@@ -929,16 +927,16 @@ public class EquipMakeWinodw : WindowRoot
         base.SetQulity(trans2, this.nowSelectEquipData.m_tableData.quality);
         base.SetLabel(trans5, TortaDorString.LinkString(WindowRoot.GetqulityColor(this.nowSelectEquipData.m_tableData.quality), this.nowSelectEquipData.m_tableData.name));
         base.SetLabel(trans4, this.GetAttr(this.nowSelectEquipData));
-        string text = "";
+        string buffRemark = "";
         if (this.nowSelectEquipData.m_tableData.buff != null && this.nowSelectEquipData.m_tableData.buff.Count > 0)
         {
             ResBuff resBuff = ResourceSys.Instance.GetEntry<ResBuffList>(this.nowSelectEquipData.m_tableData.buff[0]) as ResBuff;
             if (resBuff != null)
             {
-                text = resBuff.remark;
+                buffRemark = resBuff.remark;
             }
         }
-        base.SetLabel(trans3, text);
+        base.SetLabel(trans3, buffRemark);
         if (this.nowSelectEquipData.m_tableData.type == 80)
         {
             base.InitToolClickEquip(this.itemTrans, this.nowSelectEquipData, null, null);
@@ -961,15 +959,15 @@ public class EquipMakeWinodw : WindowRoot
     {
         if (this.nowSelectCompose != null && this.nowSelectCompose.cost != null && this.nowSelectCompose.cost.Count > 0)
         {
-            int num = PackSys.CreateInstance().GetItemByID((int)ConstantsData.GetValue(EnumConstants.EC_CoinID)).num;
-            int num2 = this.nowSelectCompose.cost[this.nowSelectCompose.cost.Count - 1].num;
-            if (num >= num2)
+            int coinCount = PackSys.CreateInstance().GetItemByID((int)ConstantsData.GetValue(EnumConstants.EC_CoinID)).num;
+            int coinCost = this.nowSelectCompose.cost[this.nowSelectCompose.cost.Count - 1].num;
+            if (coinCount >= coinCost)
             {
-                base.SetLabel(this.cost_gold, this.GetShowNumber(num2, 100000));
+                base.SetLabel(this.cost_gold, this.GetShowNumber(coinCost, 100000));
             }
             else
             {
-                base.SetLabel(this.cost_gold, "[f82b2b]" + this.GetShowNumber(num2, 100000));
+                base.SetLabel(this.cost_gold, "[f82b2b]" + this.GetShowNumber(coinCost, 100000));
             }
             if (this.nowSelectCompose.cost.Count > 1)
             {
@@ -1079,76 +1077,76 @@ public class EquipMakeWinodw : WindowRoot
     /// </summary>
     private string GetAttr(EquipData ed)
     {
-        string text = "";
+        string attrText = "";
         if (ed == null)
         {
-            return text;
+            return attrText;
         }
-        text = "";
+        attrText = "";
         if (ed.m_totalAttr.hp > 0)
         {
-            text += TextData.GetText(1014, new string[]
+            attrText += TextData.GetText(1014, new string[]
             {
                 ": ",
                 ed.m_totalAttr.hp.ToString()
             });
-            text += "  ";
+            attrText += "  ";
         }
         if (ed.m_totalAttr.attack > 0)
         {
-            text += TextData.GetText(1016, new string[]
+            attrText += TextData.GetText(1016, new string[]
             {
                 ": ",
                 ed.m_totalAttr.attack.ToString()
             });
-            text += "  ";
+            attrText += "  ";
         }
         if (ed.m_totalAttr.defense > 0)
         {
-            text += TextData.GetText(1018, new string[]
+            attrText += TextData.GetText(1018, new string[]
             {
                 ": ",
                 ed.m_totalAttr.defense.ToString()
             });
-            text += "  ";
+            attrText += "  ";
         }
         if (ed.m_totalAttr.magicDefense > 0)
         {
-            text += TextData.GetText(1019, new string[]
+            attrText += TextData.GetText(1019, new string[]
             {
                 ": ",
                 ed.m_totalAttr.magicDefense.ToString()
             });
-            text += "  ";
+            attrText += "  ";
         }
         if (ed.m_totalAttr.crit > 0)
         {
-            text += TextData.GetText(1021, new string[]
+            attrText += TextData.GetText(1021, new string[]
             {
                 ": ",
                 ed.m_totalAttr.crit.ToString()
             });
-            text += "  ";
+            attrText += "  ";
         }
         if (ed.m_totalAttr.hit > 0)
         {
-            text += TextData.GetText(1020, new string[]
+            attrText += TextData.GetText(1020, new string[]
             {
                 ": ",
                 ed.m_totalAttr.hit.ToString()
             });
-            text += "  ";
+            attrText += "  ";
         }
         if (ed.m_totalAttr.dodge > 0)
         {
-            text += TextData.GetText(1015, new string[]
+            attrText += TextData.GetText(1015, new string[]
             {
                 ": ",
                 ed.m_totalAttr.dodge.ToString()
             });
-            text += "  ";
+            attrText += "  ";
         }
-        return text;
+        return attrText;
     }
 
     /// <summary>
@@ -1234,7 +1232,7 @@ public class EquipMakeWinodw : WindowRoot
         if (this.uiBgTrans != null)
         {
             TortaDorTools.GetOrAddComponent<UIPanel>(this.uiBgTrans.gameObject);
-            int num = TortaDorWindowMgr.Instance.getUnusedLayer(2, this.m_currentTrans, null);
+            int layer = TortaDorWindowMgr.Instance.getUnusedLayer(2, this.m_currentTrans, null);
             Transform transform = base.GetTrans(this.uiBgTrans, "fxCamera");
             if (transform == null)
             {
@@ -1245,16 +1243,16 @@ public class EquipMakeWinodw : WindowRoot
                 transform.localScale = Vector3.one;
             }
             base.SetActive(transform, true);
-            Camera orAddComponent = TortaDorTools.GetOrAddComponent<Camera>(transform.gameObject);
-            UICamera orAddComponent2 = TortaDorTools.GetOrAddComponent<UICamera>(transform.gameObject);
-            WindowRoot.SetLayer(this.uiBgTrans.gameObject, num);
-            if (orAddComponent != null)
+            Camera fxCamera = TortaDorTools.GetOrAddComponent<Camera>(transform.gameObject);
+            UICamera fxUICamera = TortaDorTools.GetOrAddComponent<UICamera>(transform.gameObject);
+            WindowRoot.SetLayer(this.uiBgTrans.gameObject, layer);
+            if (fxCamera != null)
             {
-                orAddComponent.enabled = true;
-                TortaDorTools.SetCameraDepth(orAddComponent, this.m_cameraStruct.m_depth + 2);
-                orAddComponent.cullingMask = (1 << num);
-                orAddComponent2.eventReceiverMask = (1 << num);
-                orAddComponent2.enabled = true;
+                fxCamera.enabled = true;
+                TortaDorTools.SetCameraDepth(fxCamera, this.m_cameraStruct.m_depth + 2);
+                fxCamera.cullingMask = (1 << layer);
+                fxUICamera.eventReceiverMask = (1 << layer);
+                fxUICamera.enabled = true;
             }
             base.SetActive(this.uiBgTrans, false);
             base.SetActive(this.uiBgTrans, true);
