@@ -1945,8 +1945,8 @@ public class EquipTipsUIWindow : WindowRoot
         // Only one comma is inserted, before the last three digits. Example: 12345 becomes
         // "12,345".
         if (score >= 1000) {
-            string num = score.ToString();
-            SetLabel(cofightValue, num.Insert(num.Length - 3, ","));
+            string scoreText = score.ToString();
+            SetLabel(cofightValue, scoreText.Insert(scoreText.Length - 3, ","));
         }else
         {
             SetLabel(cofightValue, score);
@@ -2005,15 +2005,15 @@ public class EquipTipsUIWindow : WindowRoot
         // not unlocked.
         if (equipConfig.pos == 9 && m_selfOpenState != PACKAGE_SHOW_ATTR_ONLY)
         {
-            string text = "";
-            text = text + LinkString("[fabb25]", TextData.GetText(2000016, GetEquipTypeText((EquipPos)equipConfig.pos, (EquipWeaponType)equipConfig.set), LinkString("+",
+            string skillText = "";
+            skillText = skillText + LinkString("[fabb25]", TextData.GetText(2000016, GetEquipTypeText((EquipPos)equipConfig.pos, (EquipWeaponType)equipConfig.set), LinkString("+",
                 CombatValue.GetTotalSkillCobatBySet(equipConfig.set).ToString()
                 )), "[-]");
             if (!EquipSys.Instance.CheckHasUnlockWeapon((EquipWeaponType)equipConfig.set))
             {
-                text = text + LinkString(" ", "[f82b2b]", "[", TextData.GetText(400019), "][-]");
+                skillText = skillText + LinkString(" ", "[f82b2b]", "[", TextData.GetText(400019), "][-]");
             }
-            SetLabel(attrSkillFight, text);
+            SetLabel(attrSkillFight, skillText);
             SetActive(attrSkillFight, true);
         }
         else
@@ -2194,12 +2194,12 @@ public class EquipTipsUIWindow : WindowRoot
         }
 
         SetLabel(trans, awakeAttrStr.TrimEnd());
-        string text = WindowRoot.GetqulityColor(equipConfig.quality);
-        if (!string.IsNullOrEmpty(text))
+        string qualityColor = WindowRoot.GetqulityColor(equipConfig.quality);
+        if (!string.IsNullOrEmpty(qualityColor))
         {
             // Colour tags look like "[rrggbb]". Characters 1 to 6 are the hex colour used for
             // unlocked dots.
-            m_awakeColor = TortaDorTools.HexToColor(text.Substring(1, 6));
+            m_awakeColor = TortaDorTools.HexToColor(qualityColor.Substring(1, 6));
         }
 
         // Counted before the trailing newline is trimmed, so there is one dot per line. The first
@@ -2249,7 +2249,7 @@ public class EquipTipsUIWindow : WindowRoot
                 return a.m_itemInfo.gemlevel - b.m_itemInfo.gemlevel;
             });
             int itemCount = m_fuwenItemInfo.m_fuwenList.Count;
-            string text = "";
+            string runeText = "";
             for (int i = 0; i < itemCount; i++)
             {
                 CFuWenSys.CFuWenData fuwenItem = m_fuwenItemInfo.m_fuwenList[i];
@@ -2263,14 +2263,14 @@ public class EquipTipsUIWindow : WindowRoot
                 }
                 AttrData attr = new AttrData();
                 CFuWenSys.CopyBaseAttrFromResFuWenShuXing(ref attr, fuwenItem.m_baseData.m_attList[0], fuwenItem.m_baseData.m_level);
-                text += LinkString(WindowRoot.GetqulityColor(fuwenItem.m_itemInfo.quality), "[", fuwenItem.m_itemInfo.gemlevel, TextData.GetText(400779), "]" + GetAttrNameBase(attr, 0));
+                runeText += LinkString(WindowRoot.GetqulityColor(fuwenItem.m_itemInfo.quality), "[", fuwenItem.m_itemInfo.gemlevel, TextData.GetText(400779), "]" + GetAttrNameBase(attr, 0));
             }
             for (int i = itemCount; i < 4; i++)
             {
                 Transform transRune = GetTrans(trans, "rune" + (i + 1));
                 SetActive(transRune, false);
             }
-            SetLabel(GetTrans(trans, "txt_FuwenTaoZhuang"), text);
+            SetLabel(GetTrans(trans, "txt_FuwenTaoZhuang"), runeText);
         }
         else
         {
@@ -2330,16 +2330,16 @@ public class EquipTipsUIWindow : WindowRoot
     /// </summary>
     string GetUnActivedAdAttr(int star)
     {
-        string text = "[" + "a1a1a1" + "]";
+        string tipText = "[" + "a1a1a1" + "]";
         for (int i = 1; i <= 5; i++)
         {
             if (star < i * EquipSys.Instance.RedRefineStart)
             {
-                text = text + TextData.GetText(2000508, (i * EquipSys.Instance.RedRefineStart).ToString(),"1");
+                tipText = tipText + TextData.GetText(2000508, (i * EquipSys.Instance.RedRefineStart).ToString(),"1");
                 break;
             }
         }
-        return text;
+        return tipText;
     }
     #endregion
 
@@ -2388,8 +2388,8 @@ public class EquipTipsUIWindow : WindowRoot
 
             LoadIcon(icon, m_item.m_item.icon);
             SetLabel(typeLabel, TextData.GetText(103051) + WindowRoot.GetItemTypeText((ITEM_TYPE)m_item.m_item.type));
-            int num = PackSys.CreateInstance().GetItemByID(m_item.m_item.ID).num;
-            SetLabel(numlabel, "[0eadef]" + TextData.GetText(400629) + "[4be432]" + NumAutoColor(num) + "[0eadef]" + TextData.GetText(400628));
+            int heldCount = PackSys.CreateInstance().GetItemByID(m_item.m_item.ID).num;
+            SetLabel(numlabel, "[0eadef]" + TextData.GetText(400629) + "[4be432]" + NumAutoColor(heldCount) + "[0eadef]" + TextData.GetText(400628));
         }
         CheckGemIsCanShow(icon, null, false, icon);
     }
@@ -2421,15 +2421,15 @@ public class EquipTipsUIWindow : WindowRoot
         }
     }
 
-    string NumAutoColor(int num)
+    string NumAutoColor(int count)
     {
-        if (num == 0)
+        if (count == 0)
         {
-            return "[f51414]" + num.ToString();
+            return "[f51414]" + count.ToString();
         }
         else
         {
-            return "[19d42b]" + num.ToString();
+            return "[19d42b]" + count.ToString();
         }
     }
 
@@ -2494,8 +2494,8 @@ public class EquipTipsUIWindow : WindowRoot
 
         if (m_item.m_avatar.score >= 1000)
         {
-            string num = m_item.m_avatar.score.ToString();
-            SetLabel(zdl, num.Insert(num.Length - 3, ","));
+            string scoreText = m_item.m_avatar.score.ToString();
+            SetLabel(zdl, scoreText.Insert(scoreText.Length - 3, ","));
         }
         else{
             SetLabel(zdl, m_item.m_avatar.score);
@@ -2696,8 +2696,7 @@ public class EquipTipsUIWindow : WindowRoot
         {
             string attrTempStr1 = "";
             EquipData weapon = EquipSys.Instance.GetEquipedEquip((int)CFuWenSys.Instance.m_select_pos);
-            string text = CFuWenSys.GetBaseAttrText(m_item.m_fuwen, CFuWenSys.Instance.m_select_pos, weapon, m_item.m_fuwen.m_baseData.m_level, false);
-            attrTempStr1 = attrTempStr1 + text;
+            attrTempStr1 = attrTempStr1 + CFuWenSys.GetBaseAttrText(m_item.m_fuwen, CFuWenSys.Instance.m_select_pos, weapon, m_item.m_fuwen.m_baseData.m_level, false);
             SetLabel(GetTrans(trans, "AttrLabel"), attrTempStr1);
             int attrItemCount = new Regex("\n").Matches(attrTempStr1).Count;
             Transform dianGridTrans = GetTrans(trans, "DianGrild");
@@ -2730,8 +2729,8 @@ public class EquipTipsUIWindow : WindowRoot
             {
                 suitName = TextData.GetText(185024);
             }
-            string text = "[" + "ffe1ad" + "]" + "[" + suitName + "]" + "\n";
-            SetLabel(GetTrans(trans, "title"), text);
+            string titleText = "[" + "ffe1ad" + "]" + "[" + suitName + "]" + "\n";
+            SetLabel(GetTrans(trans, "title"), titleText);
             if (fuWen.m_baseData.m_taoZhuangAttrList.Count > 0)
             {
                 for (int i = 0; i < fuWen.m_baseData.m_taoZhuangAttrList[0].Runeid.Count; ++i)
@@ -2784,44 +2783,44 @@ public class EquipTipsUIWindow : WindowRoot
     string GetAttrNameBase(AttrData attr, int curLevel, string changeFlagStr = "\n")
     {
         ResFuWenLevel res = CFuWenSys.GetResFuBenLevel(curLevel);
-        string text = "";
-        int num = 0;
+        string attrText = "";
+        int value = 0;
         if (attr.m_maxHP > 0)
         {
-            num = (int)(attr.m_maxHP * res.maxHP);
-            text += LinkString("+", num, TextData.GetText(185039, "", ""), changeFlagStr);
+            value = (int)(attr.m_maxHP * res.maxHP);
+            attrText += LinkString("+", value, TextData.GetText(185039, "", ""), changeFlagStr);
         }
         if (attr.m_attack > 0)
         {
-            num = (int)(attr.m_attack * res.attack);
-            text += LinkString("+", num, TextData.GetText(185040, "", ""), changeFlagStr);
+            value = (int)(attr.m_attack * res.attack);
+            attrText += LinkString("+", value, TextData.GetText(185040, "", ""), changeFlagStr);
         }
         if (attr.m_defense > 0)
         {
-            num = (int)(attr.m_defense * res.defense);
-            text += LinkString("+", num, TextData.GetText(185041, "", ""), changeFlagStr);
+            value = (int)(attr.m_defense * res.defense);
+            attrText += LinkString("+", value, TextData.GetText(185041, "", ""), changeFlagStr);
         }
         if (attr.m_magicDefense > 0)
         {
-            num = (int)(attr.m_magicDefense * res.magicDefense);
-            text += LinkString("+", num, TextData.GetText(185042, "", ""), changeFlagStr);
+            value = (int)(attr.m_magicDefense * res.magicDefense);
+            attrText += LinkString("+", value, TextData.GetText(185042, "", ""), changeFlagStr);
         }
         if (attr.m_crit > 0)
         {
-            num = (int)(attr.m_crit * res.crit);
-            text += LinkString("+", num, TextData.GetText(185043, "", ""), changeFlagStr);
+            value = (int)(attr.m_crit * res.crit);
+            attrText += LinkString("+", value, TextData.GetText(185043, "", ""), changeFlagStr);
         }
         if (attr.m_hit > 0)
         {
-            num = (int)(attr.m_hit * res.hit);
-            text += LinkString("+", num, TextData.GetText(185044, "", ""), changeFlagStr);
+            value = (int)(attr.m_hit * res.hit);
+            attrText += LinkString("+", value, TextData.GetText(185044, "", ""), changeFlagStr);
         }
         if (attr.m_dodge > 0)
         {
-            num = (int)(attr.m_dodge * res.dodge);
-            text += LinkString("+", num, TextData.GetText(185045, "", ""), changeFlagStr);
+            value = (int)(attr.m_dodge * res.dodge);
+            attrText += LinkString("+", value, TextData.GetText(185045, "", ""), changeFlagStr);
         }
-        return text;
+        return attrText;
     }
     #endregion
 
@@ -2862,8 +2861,8 @@ public class EquipTipsUIWindow : WindowRoot
 
         if (m_item.m_wing.score >= 1000)
         {
-            string num = m_item.m_wing.score.ToString();
-            SetLabel(cofightValue, num.Insert(num.Length - 3, ","));
+            string scoreText = m_item.m_wing.score.ToString();
+            SetLabel(cofightValue, scoreText.Insert(scoreText.Length - 3, ","));
         }
         else {
             SetLabel(cofightValue, m_item.m_wing.score);
@@ -3211,8 +3210,8 @@ public class EquipTipsUIWindow : WindowRoot
         }
         if (score >= 1000)
         {
-            string num = score.ToString();
-            SetLabel(cofightValue, num.Insert(num.Length - 3, ","));
+            string scoreText = score.ToString();
+            SetLabel(cofightValue, scoreText.Insert(scoreText.Length - 3, ","));
         }
         else
         {
@@ -3670,7 +3669,7 @@ public class EquipTipsUIWindow : WindowRoot
 
     void RefreshSuitBuffDesc(Transform trans, int transIndex)
     {
-        string text = "";
+        string descText = "";
         ResBuff buff;
         ResEquipSuitBuffID nextSuitBuffId = new ResEquipSuitBuffID();
         // A config without an ID shows no current suit. The next target is then quality 7, star 0,
@@ -3687,11 +3686,11 @@ public class EquipTipsUIWindow : WindowRoot
             buff = ResourceSys.Instance.GetEntry<ResBuffList>(m_suiBuffConfig.addbuff) as ResBuff;
             if (buff != null)
             {
-                text = text + "[fe6d2d]" + TextData.GetText(103057, m_suiBuffConfig.name, "[0eef48]");
-                text = text + "[e0f1ff]" + TextData.GetText(400074) + m_suiBuffConfig.score + TextData.GetText(400751) + m_suiBuffConfig.attack + TextData.GetText(400752) + m_suiBuffConfig.maxHP;
-                text = text + "\n" + m_suiBuffConfig.describeRemark;
-                text = text + "\n[26d4df]" + TextData.GetText(103059, buff.remark);
-                text = text + "[0eef48]" + TextData.GetText(400075) + m_suiBuffConfig.describe + "(10/10)";
+                descText = descText + "[fe6d2d]" + TextData.GetText(103057, m_suiBuffConfig.name, "[0eef48]");
+                descText = descText + "[e0f1ff]" + TextData.GetText(400074) + m_suiBuffConfig.score + TextData.GetText(400751) + m_suiBuffConfig.attack + TextData.GetText(400752) + m_suiBuffConfig.maxHP;
+                descText = descText + "\n" + m_suiBuffConfig.describeRemark;
+                descText = descText + "\n[26d4df]" + TextData.GetText(103059, buff.remark);
+                descText = descText + "[0eef48]" + TextData.GetText(400075) + m_suiBuffConfig.describe + "(10/10)";
             }
             // The next suit caps quality at 7. Below 15 stars the star goes up by one; at 15 the
             // level goes up by 10 instead. Example: star 15, level 40 gives star 15, level 50.
@@ -3718,10 +3717,10 @@ public class EquipTipsUIWindow : WindowRoot
             buff = ResourceSys.Instance.GetEntry<ResBuffList>(nextSuitBuff.addbuff) as ResBuff;
             if (buff != null)
             {
-                text = text + "[fe6d2d]" + "\n\n" + TextData.GetText(103058, nextSuitBuff.name, "[fabb25]");
-                text = text + "[88999e]" + TextData.GetText(400076) + nextSuitBuff.score + "[88999e]" + TextData.GetText(400751) + nextSuitBuff.attack + "[88999e]" + TextData.GetText(400752) + nextSuitBuff.maxHP;
-                text = text + "\n" + nextSuitBuff.describeRemark;
-                text = text + "\n" + TextData.GetText(103059, buff.remark);
+                descText = descText + "[fe6d2d]" + "\n\n" + TextData.GetText(103058, nextSuitBuff.name, "[fabb25]");
+                descText = descText + "[88999e]" + TextData.GetText(400076) + nextSuitBuff.score + "[88999e]" + TextData.GetText(400751) + nextSuitBuff.attack + "[88999e]" + TextData.GetText(400752) + nextSuitBuff.maxHP;
+                descText = descText + "\n" + nextSuitBuff.describeRemark;
+                descText = descText + "\n" + TextData.GetText(103059, buff.remark);
                 int curCount = EquipSys.Instance.GetSelfEquipSuitBuffEquipCount(nextSuitBuffId);
                 // When another player's details are set, the count is taken from their gear
                 // instead of the player's own.
@@ -3729,13 +3728,13 @@ public class EquipTipsUIWindow : WindowRoot
                 {
                     curCount = EquipSys.Instance.GetElseEquipSuitBuffEquipCount(nextSuitBuffId, m_ElsePlayDetailinfo);
                 }
-                text = text + TextData.GetText(400077) + nextSuitBuff.describe + "[f51414](" + curCount + "/10)";
+                descText = descText + TextData.GetText(400077) + nextSuitBuff.describe + "[f51414](" + curCount + "/10)";
             }
         }
         UILabel label = trans.GetComponent<UILabel>();
         label.spacingY = 10;
         label.fontSize = 16;
-        SetLabel(trans, text);
+        SetLabel(trans, descText);
     }
 
     void SetBtmDesc()
@@ -3762,7 +3761,7 @@ public class EquipTipsUIWindow : WindowRoot
 
     void RefreshFuWenDragBuffDesc(Transform trans, int transIndex)
     {
-        string text = "";
+        string descText = "";
         ResFuWenNumBuff fuwenCurBuff = CFuWenSys.GetResFuWenNumBuff(m_fuwenDragBuffID);
         if (fuwenCurBuff == null)
         {
@@ -3770,33 +3769,33 @@ public class EquipTipsUIWindow : WindowRoot
         }
         else
         {
-            text = text + TextData.GetText(185059, fuwenCurBuff.name) + "\n";
+            descText = descText + TextData.GetText(185059, fuwenCurBuff.name) + "\n";
             int count = CFuWenSys.Instance.GetSelfSameQualityFuWenNum(fuwenCurBuff.condition);
-            text = text + "[05d300]" + TextData.GetText(185061, count.ToString(), fuwenCurBuff.number.ToString(), fuwenCurBuff.condition.ToString()) + "\n";
+            descText = descText + "[05d300]" + TextData.GetText(185061, count.ToString(), fuwenCurBuff.number.ToString(), fuwenCurBuff.condition.ToString()) + "\n";
             AttrData attr = CFuWenSys.ResFuWenNumBufTransferAttrData(fuwenCurBuff);
             string attrText = CFuWenSys.GetAttrNameBase(attr, 0, 0, false, "\n", false, "+");
-            text = text + attrText;
-            text = text + "\n";
-            text = text + fuwenCurBuff.describe;
-            text = text + "\n" + "\n";
+            descText = descText + attrText;
+            descText = descText + "\n";
+            descText = descText + fuwenCurBuff.describe;
+            descText = descText + "\n" + "\n";
             SetLabel(GetTrans(GetTrans(m_btmDescTrans, "zdl"), "value"), fuwenCurBuff.score);
         }
         // The next tier is read by ID+1 and is only shown when it exists.
         ResFuWenNumBuff fuwenCurBuff1 = CFuWenSys.GetResFuWenNumBuff(m_fuwenDragBuffID + 1);
         if (fuwenCurBuff1 != null)
         {
-            text = text + TextData.GetText(185060, fuwenCurBuff1.name) + "\n";
+            descText = descText + TextData.GetText(185060, fuwenCurBuff1.name) + "\n";
             int count = CFuWenSys.Instance.GetSelfSameQualityFuWenNum(fuwenCurBuff1.condition);
-            text = text + "[a1a1a1]" + TextData.GetText(185061, "[ff0e0e]" + count.ToString() + "[a1a1a1]", fuwenCurBuff1.number.ToString(), fuwenCurBuff1.condition.ToString()) + "\n";
+            descText = descText + "[a1a1a1]" + TextData.GetText(185061, "[ff0e0e]" + count.ToString() + "[a1a1a1]", fuwenCurBuff1.number.ToString(), fuwenCurBuff1.condition.ToString()) + "\n";
             AttrData attr = CFuWenSys.ResFuWenNumBufTransferAttrData(fuwenCurBuff1);
             string attrText = CFuWenSys.GetAttrNameBase(attr, 0, 0, false, "\n", false, "+");
-            text = text + attrText;
-            text = text + "\n";
-            text = text + fuwenCurBuff1.describe;
+            descText = descText + attrText;
+            descText = descText + "\n";
+            descText = descText + fuwenCurBuff1.describe;
         }
         UILabel label = trans.GetComponent<UILabel>();
         label.spacingY = 8;
-        SetLabel(trans, text);
+        SetLabel(trans, descText);
     }
     #endregion
     #endregion
