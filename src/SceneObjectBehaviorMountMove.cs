@@ -122,17 +122,17 @@ public class SceneObjectBehaviorMountMove : SceneObjectBehavior
         else
         {
             Vector3 movement = this.m_curTrans.TransformDirection(Vector3.forward * this.m_mount.m_data.m_moveSpeed);
-            Vector3 vector3 = movement * Time.deltaTime;
+            Vector3 step = movement * Time.deltaTime;
             // This overwrites the step above. Lerp from zero by deltaTime gives the same value as
             // movement multiplied by deltaTime while deltaTime is at most 1.
-            vector3 = Vector3.Lerp(Vector3.zero, movement, Time.deltaTime);
+            step = Vector3.Lerp(Vector3.zero, movement, Time.deltaTime);
             if (this.m_characterController == null)
             {
                 this.m_characterController = this.m_mount.GetComponent<CharacterController>();
             }
-            if (!this.CheckHitCollider(vector3))
+            if (!this.CheckHitCollider(step))
             {
-                this.m_characterController.Move(vector3);
+                this.m_characterController.Move(step);
             }
             // Driving ends once the speed is below 0.1 in either direction.
             if (Mathf.Abs(this.m_mount.m_data.m_moveSpeed) < 0.1)
@@ -159,11 +159,11 @@ public class SceneObjectBehaviorMountMove : SceneObjectBehavior
             this.m_curTrans.LookAt(new Vector3(position.x, position.y, position.z));
             Vector3 from = position - this.m_curTrans.position;
             from.Normalize();
-            Vector3 vector3 = from * this.m_mount.m_data.m_moveSpeed * Time.deltaTime;
-            bool flag = false;
-            if (vector3.magnitude > Vector3.Distance(position, this.transform.position))
+            Vector3 step = from * this.m_mount.m_data.m_moveSpeed * Time.deltaTime;
+            bool reachedWaypoint = false;
+            if (step.magnitude > Vector3.Distance(position, this.transform.position))
             {
-                flag = true;
+                reachedWaypoint = true;
                 this.m_curTrans.position = position;
             }
             else
@@ -172,11 +172,11 @@ public class SceneObjectBehaviorMountMove : SceneObjectBehavior
             }
             // A mount that moved less than 0.01 since the last sample also drops its waypoint, so
             // a blocked remote mount does not stall forever.
-            if (!flag)
+            if (!reachedWaypoint)
             {
-                flag = Vector3.Distance(this.m_lastPos, this.m_curTrans.position) < 0.01;
+                reachedWaypoint = Vector3.Distance(this.m_lastPos, this.m_curTrans.position) < 0.01;
             }
-            if (flag)
+            if (reachedWaypoint)
             {
                 this.m_mount.m_positions.RemoveAt(0);
                 if (this.m_mount.m_positions.Count == 0)
@@ -201,19 +201,19 @@ public class SceneObjectBehaviorMountMove : SceneObjectBehavior
     private void UpdateMountOthersInCountry()
     {
         Vector3 movement = this.m_curTrans.TransformDirection(Vector3.forward * this.m_mount.m_data.m_moveSpeed);
-        Vector3 vector3 = movement * Time.deltaTime;
+        Vector3 step = movement * Time.deltaTime;
         if (this.m_mount.m_data.m_mountInfo.m_creature is CPlayer)
         {
-            if (!this.CheckHitCollider(vector3))
+            if (!this.CheckHitCollider(step))
             {
-                this.m_characterController.Move(vector3);
+                this.m_characterController.Move(step);
             }
         }
         else if (this.m_mount.m_data.m_mountInfo.m_creature is CRTPVPPlayer)
         {
-            bool flag = false;
-            float num = Vector3.Magnitude(vector3);
-            RaycastHit[] hitArray = Physics.RaycastAll(this.m_curTrans.position + new Vector3(0f, 1f, 0f), vector3, num + 1f);
+            bool blocked = false;
+            float stepLength = Vector3.Magnitude(step);
+            RaycastHit[] hitArray = Physics.RaycastAll(this.m_curTrans.position + new Vector3(0f, 1f, 0f), step, stepLength + 1f);
             for (int i = 0; (hitArray != null) && (i < hitArray.Length); i++)
             {
                 RaycastHit hit = hitArray[i];
@@ -221,14 +221,14 @@ public class SceneObjectBehaviorMountMove : SceneObjectBehavior
                 {
                     if (hit.transform.name.Contains("ColliderBox") && !hit.transform.GetComponent<Collider>().isTrigger)
                     {
-                        flag = true;
+                        blocked = true;
                         break;
                     }
                 }
             }
-            if (!flag)
+            if (!blocked)
             {
-                this.m_mount.transform.position += vector3;
+                this.m_mount.transform.position += step;
             }
         }
     }
@@ -291,10 +291,10 @@ public class SceneObjectBehaviorMountMove : SceneObjectBehavior
             // Navigation counts as successful if the mount has stopped within m_navStopDistance
             // plus 1.3 of the destination, or if it is still moving and IsNavSuccessful reports
             // success.
-            bool flag2 = Vector3.Distance(this.m_lastPos, pos) < 0.001f;
-            bool flag = Vector3.Distance(new Vector3(m_mount.DesPos.x, pos.y, m_mount.DesPos.z), pos) < (m_mount.m_navStopDistance + 1.3f);
+            bool hasStopped = Vector3.Distance(this.m_lastPos, pos) < 0.001f;
+            bool nearDestination = Vector3.Distance(new Vector3(m_mount.DesPos.x, pos.y, m_mount.DesPos.z), pos) < (m_mount.m_navStopDistance + 1.3f);
 
-            bool flag3 = (flag2 && flag) || !flag2 && m_mount.IsNavSuccessful();
+            bool navSucceeded = (hasStopped && nearDestination) || !hasStopped && m_mount.IsNavSuccessful();
             if (this.m_mount.NavAgent.enabled)
             {
                 m_mount.NavAgent.Stop();
@@ -308,7 +308,7 @@ public class SceneObjectBehaviorMountMove : SceneObjectBehavior
                 // effect.
                 TimerSys.Instance.AddFrameEvtByLeftFrame(() =>
                 {
-                    EventSys.Instance.AddEventNow(EEventType.CGG_CHECK_NAV_SUCCESSFUL, flag3, null);
+                    EventSys.Instance.AddEventNow(EEventType.CGG_CHECK_NAV_SUCCESSFUL, navSucceeded, null);
                 }, 2);
             }
             // IsNavLook is cleared, so a later EndExecute skips this block.
