@@ -176,14 +176,14 @@ public class HandleTitleEnterWindow : TopBarRoot
 		Transform trans3 = base.GetTrans(trans, "anchor");
 		Transform trans4 = base.GetTrans(trans2, "name");
 		Transform trans5 = base.GetTrans(trans2, "bg");
-		UIWidget component = trans5.GetComponent<UIWidget>();
-		UIWidget component2 = trans4.GetComponent<UIWidget>();
-		int num = component.width + component2.width;
+		UIWidget bgWidget = trans5.GetComponent<UIWidget>();
+		UIWidget nameWidget = trans4.GetComponent<UIWidget>();
+		int totalWidth = bgWidget.width + nameWidget.width;
 		// Centres the background plus name pair on the anchor. Example: bg width 40, name width
 		// 100 gives a total of 140, so bg sits at anchor.x - (70 + 20) = anchor.x - 90.
-		trans5.localPosition = new Vector3(trans3.localPosition.x - (num / 2 + component.width / 2), trans5.localPosition.y, trans5.localPosition.z);
+		trans5.localPosition = new Vector3(trans3.localPosition.x - (totalWidth / 2 + bgWidget.width / 2), trans5.localPosition.y, trans5.localPosition.z);
 		// The name starts right where the background ends.
-		trans4.localPosition = new Vector3(trans5.localPosition.x + component.width, trans4.localPosition.y, trans4.localPosition.z);
+		trans4.localPosition = new Vector3(trans5.localPosition.x + bgWidget.width, trans4.localPosition.y, trans4.localPosition.z);
 	}
 
 	private void InitRightWindow()
@@ -208,10 +208,10 @@ public class HandleTitleEnterWindow : TopBarRoot
 		List<CScrollConstruct> list = new List<CScrollConstruct>();
 		// Two row templates: index 0 has zero height and index 1 is 32 high. The CScrollGet
 		// entries below point to them by index.
-		CScrollConstruct item = new CScrollConstruct(this.m_attrPrefabTrans.gameObject, new Vector2(311f, 0f), 1, null);
-		CScrollConstruct item2 = new CScrollConstruct(this.m_attr1PrefabTrans.gameObject, new Vector2(311f, 32f), 1, null);
-		list.Add(item);
-		list.Add(item2);
+		CScrollConstruct buffRowTemplate = new CScrollConstruct(this.m_attrPrefabTrans.gameObject, new Vector2(311f, 0f), 1, null);
+		CScrollConstruct attrRowTemplate = new CScrollConstruct(this.m_attr1PrefabTrans.gameObject, new Vector2(311f, 32f), 1, null);
+		list.Add(buffRowTemplate);
+		list.Add(attrRowTemplate);
 		// The scroll view is built only once and reused on later refreshes; ClearMemory destroys
 		// it.
 		if (this.m_totalAttrScrollView == null)
@@ -251,94 +251,87 @@ public class HandleTitleEnterWindow : TopBarRoot
 		buffAttrTable.m_dodge = 0f;
 		buffAttrTable.m_crit = 0f;
 		buffAttrTable.m_hit = 0f;
-		List<string> list2 = new List<string>();
+		List<string> attrLines = new List<string>();
 		// Stats that are zero or below are left out, so the list holds 0 to 7 entries.
 		if (allTitleAttr.m_maxHP > 0)
 		{
-			string item = TextData.GetText(188014, new string[]
+			attrLines.Add(TextData.GetText(188014, new string[]
 			{
 				"[05d300]" + allTitleAttr.m_maxHP
-			});
-			list2.Add(item);
+			}));
 		}
 		if (allTitleAttr.m_attack > 0)
 		{
-			string item2 = TextData.GetText(188012, new string[]
+			attrLines.Add(TextData.GetText(188012, new string[]
 			{
 				"[05d300]" + allTitleAttr.m_attack
-			});
-			list2.Add(item2);
+			}));
 		}
 		if (allTitleAttr.m_defense > 0)
 		{
-			string item3 = TextData.GetText(188015, new string[]
+			attrLines.Add(TextData.GetText(188015, new string[]
 			{
 				"[05d300]" + allTitleAttr.m_defense
-			});
-			list2.Add(item3);
+			}));
 		}
 		if (allTitleAttr.m_magicDefense > 0)
 		{
-			string item4 = TextData.GetText(188016, new string[]
+			attrLines.Add(TextData.GetText(188016, new string[]
 			{
 				"[05d300]" + allTitleAttr.m_magicDefense
-			});
-			list2.Add(item4);
+			}));
 		}
 		if (allTitleAttr.m_dodge > 0)
 		{
-			string item5 = TextData.GetText(188017, new string[]
+			attrLines.Add(TextData.GetText(188017, new string[]
 			{
 				"[05d300]" + allTitleAttr.m_dodge
-			});
-			list2.Add(item5);
+			}));
 		}
 		if (allTitleAttr.m_crit > 0)
 		{
-			string item6 = TextData.GetText(188013, new string[]
+			attrLines.Add(TextData.GetText(188013, new string[]
 			{
 				"[05d300]" + allTitleAttr.m_crit
-			});
-			list2.Add(item6);
+			}));
 		}
 		if (allTitleAttr.m_hit > 0)
 		{
-			string item7 = TextData.GetText(188018, new string[]
+			attrLines.Add(TextData.GetText(188018, new string[]
 			{
 				"[05d300]" + allTitleAttr.m_hit
-			});
-			list2.Add(item7);
+			}));
 		}
 		// Two stats per row, rounded up. Example: 5 stats give 3 rows, and the last row's right
 		// side stays empty.
-		int num = list2.Count / 2;
-		if (list2.Count > num * 2)
+		int rowCount = attrLines.Count / 2;
+		if (attrLines.Count > rowCount * 2)
 		{
-			num++;
+			rowCount++;
 		}
-		// Template 1 with num rows; each row index i shows entries 2i and 2i+1.
-		CScrollGet item8 = new CScrollGet(1, num, delegate(Transform trans, int transIndex)
+		// Template 1 with rowCount rows; each row index i shows entries 2i and 2i+1.
+		CScrollGet statRows = new CScrollGet(1, rowCount, delegate(Transform trans, int transIndex)
 		{
 			string left = string.Empty;
 			string right = string.Empty;
 			// Bounds checks leave a side blank when the count is odd or the list is empty.
-			if (list2.Count > 2 * transIndex)
+			if (attrLines.Count > 2 * transIndex)
 			{
-				left = list2[2 * transIndex];
+				left = attrLines[2 * transIndex];
 			}
-			if (list2.Count > 2 * transIndex + 1)
+			if (attrLines.Count > 2 * transIndex + 1)
 			{
-				right = list2[2 * transIndex + 1];
+				right = attrLines[2 * transIndex + 1];
 			}
 			this.BaseAttrItemShow(trans, left, right);
 		});
-		list.Add(item8);
+		list.Add(statRows);
 		// A single buff-text row uses template 0, placed after the stat rows.
-		CScrollGet item9 = new CScrollGet(0, 1, delegate(Transform trans, int transIndex)
+		CScrollGet buffRow = new CScrollGet(0, 1, delegate(Transform trans, int transIndex)
 		{
 			this.BuffAttrItemShow(trans, TortaDorUITools.GetBuffAttributeShowStr(buffAttrTable, true));
 		});
-		list.Add(item9);
+		list.Add(buffRow);
 		return list;
 	}
 
@@ -366,8 +359,7 @@ public class HandleTitleEnterWindow : TopBarRoot
 			return;
 		}
 		base.HandleWidgetClick(gb);
-		string text = gb.name;
-		switch (text)
+		switch (gb.name)
 		{
 		case "btn_attr":
 			this.OnDetailClicked();
