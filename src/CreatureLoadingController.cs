@@ -78,9 +78,9 @@ public class CreatureLoadingController
     {
         if (m_skinRenderers != null)
         {
-            // A destroyed entry is skipped this pass; the flag triggers one rescan so the next
+            // A destroyed entry is skipped this pass; hasDestroyed triggers one rescan so the next
             // call covers the current children.
-            bool flag = false;
+            bool hasDestroyed = false;
             for (int i = 0; i < m_skinRenderers.Length; ++i)
             {
                 if (m_skinRenderers[i] != null)
@@ -89,10 +89,10 @@ public class CreatureLoadingController
                 }
                 else
                 {
-                    flag = true;
+                    hasDestroyed = true;
                 }
             }
-            if (flag)
+            if (hasDestroyed)
             {
                 m_skinRenderers = m_instanceObject.m_GameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true);
             }
@@ -103,7 +103,7 @@ public class CreatureLoadingController
     {
         if (m_animators != null)
         {
-            bool flag = false;
+            bool hasDestroyed = false;
             for (int i = 0; i < m_animators.Length; ++i)
             {
                 if (m_animators[i] != null)
@@ -112,10 +112,10 @@ public class CreatureLoadingController
                 }
                 else
                 {
-                    flag = true;
+                    hasDestroyed = true;
                 }
             }
-            if (flag)
+            if (hasDestroyed)
             {
                 m_animators = m_instanceObject.m_GameObject.GetComponentsInChildren<Animator>(true);
             }
@@ -123,7 +123,7 @@ public class CreatureLoadingController
 
         if (m_animMgrs != null)
         {
-            bool flag = false;
+            bool hasDestroyed = false;
             for (int i = 0; i < m_animMgrs.Length; ++i)
             {
                 if (m_animMgrs[i] != null)
@@ -132,11 +132,11 @@ public class CreatureLoadingController
                 }
                 else
                 {
-                    flag = true;
+                    hasDestroyed = true;
                 }
             }
 
-            if (flag)
+            if (hasDestroyed)
             {
                 m_animMgrs = m_instanceObject.m_GameObject.GetComponentsInChildren<AnimMgr>(true);
             }
@@ -144,7 +144,7 @@ public class CreatureLoadingController
 
         if (m_renderers != null)
         {
-            bool flag = false;
+            bool hasDestroyed = false;
             for (int i = 0; i < m_renderers.Length; ++i)
             {
                 // Renderers named with this marker keep their current state, and unlike a null
@@ -155,11 +155,11 @@ public class CreatureLoadingController
                 }
                 else if (m_renderers[i] == null)
                 {
-                    flag = true;
+                    hasDestroyed = true;
                 }
             }
 
-            if (flag)
+            if (hasDestroyed)
             {
                 m_renderers = m_instanceObject.m_GameObject.GetComponentsInChildren<Renderer>(true);
             }
@@ -191,7 +191,7 @@ public class CreatureLoadingController
     {
         if (m_colliders != null)
         {
-            bool flag = false;
+            bool hasDestroyed = false;
             for (int i = 0; i < m_colliders.Length; ++i)
             {
                 if (m_colliders[i] != null)
@@ -200,10 +200,10 @@ public class CreatureLoadingController
                 }
                 else
                 {
-                    flag = true;
+                    hasDestroyed = true;
                 }
             }
-            if (flag)
+            if (hasDestroyed)
             {
                 // This rescan passes true and so picks up inactive children, unlike the original
                 // lookup in CurGB.
