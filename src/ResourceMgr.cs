@@ -463,18 +463,18 @@ public class ResourceMgr
     {
         m_updateResourceLock = true;
         Dictionary<RessKey, ResourceItem> saveRessDic = new Dictionary<RessKey, ResourceItem>();
-        foreach (KeyValuePair<RessKey, ResourceItem> keyValuePair in m_ressDic)
+        foreach (KeyValuePair<RessKey, ResourceItem> pair in m_ressDic)
         {
-            ResourceItem item = keyValuePair.Value;
+            ResourceItem item = pair.Value;
             // Entries that are always stored survive. For non-RST_Always survivors, instances are
             // destroyed unless the entry is a non-fight UI type.
-            if (item.m_storgeType == RessStorgeType.RST_Always || CheckCanAlwaysStore(keyValuePair.Key.m_type, keyValuePair.Key.m_ressName))
+            if (item.m_storgeType == RessStorgeType.RST_Always || CheckCanAlwaysStore(pair.Key.m_type, pair.Key.m_ressName))
             {
-                saveRessDic.Add(keyValuePair.Key, item);
+                saveRessDic.Add(pair.Key, item);
                 if (item.m_storgeType != RessStorgeType.RST_Always)
                 {
-                    if (!CheckIsUI(keyValuePair.Key.m_type, keyValuePair.Key.m_ressName)
-                        || keyValuePair.Key.m_type == RessType.RT_FightWindow)
+                    if (!CheckIsUI(pair.Key.m_type, pair.Key.m_ressName)
+                        || pair.Key.m_type == RessType.RT_FightWindow)
                     {
                         for (int i = 0; i < item.m_instanceList.Count; i++)
                         {
@@ -504,12 +504,12 @@ public class ResourceMgr
                 if (tempSaveInstanceLst.Count > 0)
                 {
                     item.m_instanceList = tempSaveInstanceLst;
-                    saveRessDic.Add(keyValuePair.Key, item);
+                    saveRessDic.Add(pair.Key, item);
                 }
                 else
                 {
                     item.m_instanceList.Clear();
-                    SetContainerObNull(item.m_obContainer.m_object, keyValuePair.Key.m_type, keyValuePair.Key.m_ressName);
+                    SetContainerObNull(item.m_obContainer.m_object, pair.Key.m_type, pair.Key.m_ressName);
                 }
             }
         }
@@ -599,16 +599,16 @@ public class ResourceMgr
     /// </summary>
     private static bool CheckCanAlwaysStore(RessType ressType, string ressName)
     {
-        bool flag = CheckAllCanAlwaysStore();
-        if (!flag && CheckIsUI(ressType, ressName))
+        bool canStore = CheckAllCanAlwaysStore();
+        if (!canStore && CheckIsUI(ressType, ressName))
         {
             if (CheckCanUIAlwaysStore())
             {
-                flag = CheckCanUIAlwaysStore();
+                canStore = CheckCanUIAlwaysStore();
             }
         }
 
-        return flag;
+        return canStore;
     }
 
     /// <summary>
@@ -691,7 +691,7 @@ public class ResourceMgr
         {
             // The count is read once. Only keys are used, so listed GameObjects are not destroyed
             // here.
-            for (int i = 0, num = useResDic.Count; i < num; i++)
+            for (int i = 0, count = useResDic.Count; i < count; i++)
             {
                 RessKey key = useResDic.GetKey(i);
                 RemoveObjectInstance(key.m_type, key.m_ressName);
