@@ -298,18 +298,18 @@ public class HandleGuildYaBiaoSalaryWindow : WindowRoot
 			if (val < 0)
 			{
 				// Removes at most what the member holds and returns it to the pool.
-				int num = Mathf.Min(value.m_salary, -val);
-				m_leftSalary += num;
-				value.m_salary -= num;
+				int taken = Mathf.Min(value.m_salary, -val);
+				m_leftSalary += taken;
+				value.m_salary -= taken;
 				SetLabel(value.m_salaryTrans, value.m_salary);
 				SetLabel(m_transSalaryNum, m_leftSalary);
 			}
 			else if (m_leftSalary > 0)
 			{
 				// Adds at most what is left in the pool, so the pool never goes below 0.
-				int num2 = Mathf.Min(m_leftSalary, val);
-				m_leftSalary -= num2;
-				value.m_salary += num2;
+				int given = Mathf.Min(m_leftSalary, val);
+				m_leftSalary -= given;
+				value.m_salary += given;
 				SetLabel(value.m_salaryTrans, value.m_salary);
 				SetLabel(m_transSalaryNum, m_leftSalary);
 			}
@@ -320,13 +320,13 @@ public class HandleGuildYaBiaoSalaryWindow : WindowRoot
 	{
 		// Even split restarts from the full pool, overwriting manual shares.
 		m_leftSalary = GuildSys.Instance.LeftGuardSalary;
-		int num = 1;
+		int share = 1;
 		// Each member gets pool divided by member count, e.g. 100 among 3 gives 33 each with 1
 		// left; if the pool is not larger than the count, each gets 1 until it runs out and the
 		// rest get 0.
 		if (m_leftSalary > m_itemCnt)
 		{
-			num = m_leftSalary / m_itemCnt;
+			share = m_leftSalary / m_itemCnt;
 		}
 		for (int i = 0; i < m_itemCnt; i++)
 		{
@@ -337,13 +337,13 @@ public class HandleGuildYaBiaoSalaryWindow : WindowRoot
 			{
 				if (m_leftSalary <= 0)
 				{
-					num = 0;
+					share = 0;
 				}
 				else
 				{
-					m_leftSalary -= num;
+					m_leftSalary -= share;
 				}
-				salaryShowData.m_salary = num;
+				salaryShowData.m_salary = share;
 				SetLabel(salaryShowData.m_salaryTrans, salaryShowData.m_salary);
 			}
 		}
