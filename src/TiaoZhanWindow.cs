@@ -429,7 +429,7 @@ public class TiaoZhanWindow : WindowRoot
         }
         LoadIcon(iconTrans, func.SmallIcon);
         SetLabel(nameTrans, func.Function);
-        string text = "";
+        string countText = "";
         if (index == 0)
         {
             int equipfightTime = CMoneyActivitySys.Instance.getActivityFightTimeByType(ActivityType.Activity_Equip);
@@ -442,7 +442,7 @@ public class TiaoZhanWindow : WindowRoot
 
             // Each part reads as used/total for one activity type; getActivityItem must return an
             // item, or reading m_totalTime throws.
-            text = TextData.GetText(180010, equipfightTime + "/" + equipItem.m_totalTime, expfightTime + "/" + expItem.m_totalTime, goldfightTime + "/" + goldItem.m_totalTime);
+            countText = TextData.GetText(180010, equipfightTime + "/" + equipItem.m_totalTime, expfightTime + "/" + expItem.m_totalTime, goldfightTime + "/" + goldItem.m_totalTime);
         }
         else if (index == 2)
         {
@@ -454,25 +454,25 @@ public class TiaoZhanWindow : WindowRoot
             int beauty3FightTime = CMoneyActivitySys.Instance.getActivityFightTimeByType(ActivityType.Activity_ProectGirlThree);
             CMoneyActivitySys.CMoneyActivityItem beauty3Item = CMoneyActivitySys.Instance.getActivityItem((int)ActivityType.Activity_ProectGirlThree, 1);
 
-            text = TextData.GetText(180012, beauty1FightTime + "/" + beauty1Item.m_totalTime, beauty2FightTime + "/" + beauty2Item.m_totalTime, beauty3FightTime + "/" + beauty3Item.m_totalTime);
+            countText = TextData.GetText(180012, beauty1FightTime + "/" + beauty1Item.m_totalTime, beauty2FightTime + "/" + beauty2Item.m_totalTime, beauty3FightTime + "/" + beauty3Item.m_totalTime);
 
         }
         else if (index == 3)
         {
             SCFishDataRsp data = SceneManager.Instance.GetFishData();
             // The total is (1 + the VIP fish bonus) * 10, e.g. a bonus of 2 gives 30.
-            text = TextData.GetText(180013, data.surplus_times + "/" + ((1 + VipSys.Instance.GetCurrentVip().fishtimes) * 10));
+            countText = TextData.GetText(180013, data.surplus_times + "/" + ((1 + VipSys.Instance.GetCurrentVip().fishtimes) * 10));
         }
         else if (index == 4)
         {
             // Shown as remaining/limit: the configured limit minus the runs used today.
-            text = TextData.GetText(180011, (ConstantsData.GetValue(250002) - CTeamFuBenSys.Instance.m_roomList.times) + "/" + ConstantsData.GetValue(250002));
+            countText = TextData.GetText(180011, (ConstantsData.GetValue(250002) - CTeamFuBenSys.Instance.m_roomList.times) + "/" + ConstantsData.GetValue(250002));
         }
         else if (index == 5)
         {
-            text = TextData.GetText(180011, GameRoot.GetGameSystem<PVPSys>().GetPVPLeftTime() + "/5");
+            countText = TextData.GetText(180011, GameRoot.GetGameSystem<PVPSys>().GetPVPLeftTime() + "/5");
         }
-        SetLabel(numTrans, text);
+        SetLabel(numTrans, countText);
         // Greyed out while the account level is below the function's required level.
         SetGray(trans, func.ConditionLevel > CAccMgr.Instance.Level);
     }
@@ -490,8 +490,7 @@ public class TiaoZhanWindow : WindowRoot
         }
         LoadIcon(iconTrans, func.SmallIcon);
         SetLabel(nameTrans, func.Function);
-        string text = "";
-        SetLabel(labelTrans, text);
+        SetLabel(labelTrans, "");
         SetGray(trans, func.ConditionLevel > CAccMgr.Instance.Level);
     }
 }
