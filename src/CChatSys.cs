@@ -1279,23 +1279,23 @@ public partial class CChatSys : ISystem
     /// </summary>
     public static string GetText(int id, List<string> stringArray)
     {
-        string text = "";
+        string result = "";
         SystemInformation info = (SystemInformation)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResSystemInformationList>(id);
         if (info != null)
         {
-            text = info.information.Replace("\\n", "\n");
+            result = info.information.Replace("\\n", "\n");
         }
         else
         {
-            text = "[NO LABEL]" + id;
+            result = "[NO LABEL]" + id;
         }
 
         for (int i = 0; i < stringArray.Count; ++i)
         {
             string replaceSegment = String.Format("#STR{0}#", i.ToString());
-            text = text.Replace(replaceSegment, stringArray[i]);
+            result = result.Replace(replaceSegment, stringArray[i]);
         }
-        return text;
+        return result;
     }
 
     public int getCurSelectRoleId()
@@ -1628,10 +1628,10 @@ public partial class CChatSys : ISystem
             {
                 TortaDorUITools.SetSprite(TortaDorUITools.GetTrans(t2, "bg_vip"), bg);
             }
-            int num1 = VIPLevel / 10;
-            int num2 = VIPLevel % 10;
-            TortaDorUITools.SetSprite(TortaDorUITools.GetTrans(t2, "ico_level1"), "ico_vipfont_" + num1);
-            TortaDorUITools.SetSprite(TortaDorUITools.GetTrans(t2, "ico_level2"), "ico_vipfont_" + num2);
+            int tens = VIPLevel / 10;
+            int ones = VIPLevel % 10;
+            TortaDorUITools.SetSprite(TortaDorUITools.GetTrans(t2, "ico_level1"), "ico_vipfont_" + tens);
+            TortaDorUITools.SetSprite(TortaDorUITools.GetTrans(t2, "ico_level2"), "ico_vipfont_" + ones);
         }
 
         return retTrans;
@@ -2710,12 +2710,12 @@ public partial class CChatSys : ISystem
     /// </summary>
     public string GetPosMsg(string msg_space)
     {
-        string text = msg_space.Replace(m_posLink, "");
-        string[] contents = text.Split('=');//content和poslink字段
+        string plainMsg = msg_space.Replace(m_posLink, "");
+        string[] contents = plainMsg.Split('=');//content和poslink字段
         string[] poss = contents[contents.Length - 1].Split('(');
-        if (poss.Length < 2) return text;
+        if (poss.Length < 2) return plainMsg;
         string[] posXZ = poss[1].Split(',');
-        if (posXZ.Length < 2) return text;
+        if (posXZ.Length < 2) return plainMsg;
         string[] posZ = posXZ[1].Split(')');
         string poslinks = TextData.GetText(EnumText.CHATSYS_POSLINK, poss[0], posXZ[0], posZ[0]);
         return TortaDorString.LinkString(contents[0], poslinks);
