@@ -1772,7 +1772,7 @@ public class EquipSys : ISystem {
 
         for (int i = 0; i < rEquip.equip.Count; ++i)
         {
-            int num = 0;
+            int haveNum = 0;
             int needID = rEquip.equip[i].id;
             int needNum = rEquip.equip[i].num;
             ResItem config = GetEquipConfig(needID);
@@ -1782,13 +1782,13 @@ public class EquipSys : ISystem {
                 continue;
             if (config.type == (int)ITEM_TYPE.TYPE_Equip)
             {
-                num = GetUnEquipedEquipNum(config.ID, ed);
+                haveNum = GetUnEquipedEquipNum(config.ID, ed);
             }
             else
             {
-                num = PackSys.CreateInstance().GetItemByID(config.ID).num;
+                haveNum = PackSys.CreateInstance().GetItemByID(config.ID).num;
             }
-            if (num < needNum)
+            if (haveNum < needNum)
             {
                 return false;
             }
@@ -3409,16 +3409,16 @@ public class EquipSys : ISystem {
             if (!thisCheck)
                 continue;
 
-            bool flag = true;
+            bool enoughCost = true;
             for (int j = 0; j < compose.cost.Count; ++j)
             {
                 if (compose.cost[j].id != wbi.m_item.ID && PackSys.CreateInstance().GetItemByID(compose.cost[j].id).num < compose.cost[j].num)
                 {
-                    flag = false;
+                    enoughCost = false;
                     break;
                 }
             }
-            if (!flag)
+            if (!enoughCost)
                 continue;
             return true;
         }
@@ -3441,14 +3441,14 @@ public class EquipSys : ISystem {
         for (int i = 0; i < ld.Count; ++i)
         {
             int type = ld[i].type;
-            int num = PackSys.CreateInstance().GetItemByID(ld[i].ID).num;
-            if (num > 0 && cb((ITEM_TYPE)type))
+            int count = PackSys.CreateInstance().GetItemByID(ld[i].ID).num;
+            if (count > 0 && cb((ITEM_TYPE)type))
             {
                 WeaponBagItem item = new WeaponBagItem();
                 item.m_item = ld[i];
                 item.m_icon = item.m_item.icon;
                 item.m_quality = item.m_item.quality;
-                item.m_num = num;
+                item.m_num = count;
                 item.m_type = item.m_item.type;
                 wbis.Add(item);
             }
@@ -3490,9 +3490,9 @@ public class EquipSys : ISystem {
         for (int i = 0; i < rEuip.cost.Count; ++i)
         {
             int id = rEuip.cost[i].id;
-            int num = rEuip.cost[i].num;
+            int needNum = rEuip.cost[i].num;
 
-            if (PackSys.CreateInstance().GetItemByID(id).num < num)
+            if (PackSys.CreateInstance().GetItemByID(id).num < needNum)
             {
                 return false;
             }
@@ -4682,9 +4682,9 @@ public class EquipSys : ISystem {
     }
 
     //取出进阶词条
-    private void GetAvatarAttrText(ref string str, int attrTextID, int num)
+    private void GetAvatarAttrText(ref string str, int attrTextID, int value)
     {
-        if (num > 0)
-            str = TortaDorString.LinkString(str, TextData.GetText(attrTextID), "+", num);
+        if (value > 0)
+            str = TortaDorString.LinkString(str, TextData.GetText(attrTextID), "+", value);
     }
 }
