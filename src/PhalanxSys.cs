@@ -497,15 +497,15 @@ public class PhalanxSys : ISystem
     // 获得当前上阵数量
     public int GetCurCardCount()
     {
-        int num = 0;
+        int cardCount = 0;
         for (int i = 0; i < m_data.spaces.Count; i++)
         {
             if (m_data.spaces[i].card != null)
             {
-                num++;
+                cardCount++;
             }
         }
-        return num;
+        return cardCount;
     }
 
     #region 升级阵法相关
@@ -1240,12 +1240,12 @@ public class PhalanxSys : ISystem
 
         // 阵法位置
         zenrelin.ResPhalanxSpace resInfo = GetPhalanxPosConfig(upgradeInfo.level);
-        tortador.BagItem item2 = PackSys.CreateInstance().GetItemByID(resInfo.prop);
-        if (item2 == null)
+        tortador.BagItem propItem = PackSys.CreateInstance().GetItemByID(resInfo.prop);
+        if (propItem == null)
         {
             return 0;
         }
-        return item2.num;
+        return propItem.num;
     }
 
     #endregion
