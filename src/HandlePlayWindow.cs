@@ -3734,9 +3734,7 @@ public class HandlePlayWindow : WindowRoot
             {
                 if(index == 2 || index == 3)
                 {
-                    UnityEngine.Object obj = ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, "fx_jinengtishi1", RessStorgeType.RST_Never);
-
-                    GameObject effectGb = obj as GameObject;
+                    GameObject effectGb = ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, "fx_jinengtishi1", RessStorgeType.RST_Never) as GameObject;
                     effectGb.transform.parent = trans;
                     effectGb.transform.localPosition =  Vector3.zero;
                     effectGb.transform.localEulerAngles = Vector3.zero;
@@ -3867,20 +3865,20 @@ public class HandlePlayWindow : WindowRoot
             string wrapStr = temp;
             if ((int)NGUIText.CalculatePrintedSize(wrapStr).y != 20) //大于1行
             {
-                bool flag = false;
+                bool inColorTag = false;
                 String newWrapStr;
                 for (int i = 0; i < content.Length; i++)
                 {
                     string subStr = TortaDorTools.EZSubString(wrapStr, 0, i);
                     if (subStr.EndsWith("["))
                     {
-                        flag = true;
+                        inColorTag = true;
                     }
                     else if (subStr.EndsWith("]"))
                     {
-                        flag = false;
+                        inColorTag = false;
                     }
-                    else if (!flag)
+                    else if (!inColorTag)
                     {
                         subStr = subStr + "...";
                         NGUIText.WrapText(subStr, out newWrapStr, true);
