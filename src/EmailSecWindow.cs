@@ -421,14 +421,14 @@ public class EmailSecWindow : WindowRoot
 
     int getStringParaNum(string str)
     {
-        int num = 0;
+        int paramCount = 0;
         string newStr = str;
         while (newStr.Contains("STR"))
         {
             newStr = newStr.Replace("STR", "");
-            num++;
+            paramCount++;
         }
-        return num;
+        return paramCount;
     }
 
     void SaveDropItem()
