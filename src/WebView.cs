@@ -129,9 +129,9 @@ public class WebView : MonoBehaviour
         long rid = CAccMgr.Instance.RID;
         int sid = GameRoot.GetGameSystem<CNetSys>().getCurZoneNode().sid;
         int cid = TT3737SDKSys.Get3737uaid();
-        string flag = Constants.SERVICE_KEY;
+        string serviceKey = Constants.SERVICE_KEY;
 
-        string child = name + openid + rid.ToString() + sid.ToString() + curr_time.ToString() + (cid == 1 ? "" : cid.ToString()) + flag;
+        string child = name + openid + rid.ToString() + sid.ToString() + curr_time.ToString() + (cid == 1 ? "" : cid.ToString()) + serviceKey;
         actionUrl += "uname=" + EncodeName(name);
         System.Security.Cryptography.MD5 md = System.Security.Cryptography.MD5.Create();
         byte[] childData = System.Text.Encoding.UTF8.GetBytes(child);
