@@ -444,14 +444,14 @@ public class TeamSys : ISystem
                 TeammateData data = GetTeammateDataByRid(memberInfo.rid);
                 if (data != null)
                 {
-                    uint flag = 0;
-                    // The leader flag is ORed into every member's flag. When the leader changes,
+                    uint changeFlag = 0;
+                    // The leader flag is ORed into every member's changeFlag. When the leader changes,
                     // each member is reported as changed even if its own data is the same.
-                    flag |= data.UpdateData(memberInfo) | teamLeaderFlag;
-                    if (flag > 0)
+                    changeFlag |= data.UpdateData(memberInfo) | teamLeaderFlag;
+                    if (changeFlag > 0)
                     {
-                        infoState |= flag;
-                        changePair.Add(new KeyValuePair<long, uint>(memberInfo.rid, flag));
+                        infoState |= changeFlag;
+                        changePair.Add(new KeyValuePair<long, uint>(memberInfo.rid, changeFlag));
                     }
                 }
                 else
