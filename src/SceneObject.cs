@@ -455,8 +455,8 @@ public class SceneObject : TortaDorMonoBehaviour {
 		}
 		if (m_behaviorWaitForActive.Count > 0)
 		{
-			ExcuteObject obj = m_behaviorWaitForActive[0];
-			m_behaviorSlostsArray[(int)obj.type].Execute();
+			ExcuteObject next = m_behaviorWaitForActive[0];
+			m_behaviorSlostsArray[(int)next.type].Execute();
 			m_curExcuteObj = m_behaviorWaitForActive[0];
 			m_curLastExcuted = false;
 			m_behaviorWaitForActive.RemoveAt(0);
