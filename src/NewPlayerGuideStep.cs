@@ -369,22 +369,22 @@ public class NewPlayerGuideStep
             }
         }
 
-        bool flag = true;
+        bool isOtherWindow = true;
 
         if( ! NullUtil.IsNull(winRoot)
             && winRoot.m_currentWindowEnum == m_window)
         {
-            flag = false;
+            isOtherWindow = false;
         }
         else if(m_window == TortaDorWindowEnum.main_chat_ui_window
                 && !NullUtil.IsNull(winRoot)
                 && winRoot.m_currentWindowEnum == TortaDorWindowEnum.juxianzhuang_ui_window)
         {
-            flag = false;
+            isOtherWindow = false;
             winRoot = TortaDorWindowMgr.Instance.GetWindowRoot(TortaDorWindowEnum.main_chat_ui_window, "");
         }
 
-        if (!flag)
+        if (!isOtherWindow)
         {
             Transform trans = null;
 
