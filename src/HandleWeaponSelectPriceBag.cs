@@ -156,16 +156,16 @@ class HandleWeaponSelectPriceBag : WindowRoot
             }
         }
 
-        UnityEngine.Transform num = GetTrans(trans, "num");
+        UnityEngine.Transform numTrans = GetTrans(trans, "num");
         // A quantity of one is hidden; only larger stacks show a number.
         if (m_giftBag.item[index].num > 1)
         {
-            SetActive(num, true);
-            SetLabel(num, m_giftBag.item[index].num);
+            SetActive(numTrans, true);
+            SetLabel(numTrans, m_giftBag.item[index].num);
         }
         else
         {
-            SetActive(num, false);
+            SetActive(numTrans, false);
         }
 
 
