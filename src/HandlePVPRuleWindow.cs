@@ -267,8 +267,8 @@ public class HandlePVPRuleWindow : WindowRoot
 
 			// The shown amount grows with account level: base 10, efficient 2 and level 30 shows
 			// X70.
-			int num = prizeBag.prizeitem [i].num + prizeBag.prizeitem [i].efficient * CAccMgr.Instance.Level;
-			SetLabel (GetTrans (rewardTrans, string.Concat ("award_value_", index2)), string.Concat ("X", num));
+			int rewardCount = prizeBag.prizeitem [i].num + prizeBag.prizeitem [i].efficient * CAccMgr.Instance.Level;
+			SetLabel (GetTrans (rewardTrans, string.Concat ("award_value_", index2)), string.Concat ("X", rewardCount));
 
 			InitToolShowItem (rewardTrans, resItem, false, m_rtPvpIntroScrollView);
 
