@@ -199,12 +199,12 @@ public class HandleEquipAdvUpWindow : WindowRoot
             // RST_Never is passed when the effect texture is loaded. If the load fails, the method
             // returns without starting the texture swap, so the title shows whatever texture it
             // already has.
-            Texture text = ResourceMgr.InitAsset(RessType.RT_UIItem, "fx_juexingchenggong", RessStorgeType.RST_Never) as Texture;
-            if (null == text)
+            Texture fxTexture = ResourceMgr.InitAsset(RessType.RT_UIItem, "fx_juexingchenggong", RessStorgeType.RST_Never) as Texture;
+            if (null == fxTexture)
             {
                 return;
             }
-            StartCoroutine(YieldSetMaterial(text));
+            StartCoroutine(YieldSetMaterial(fxTexture));
         }
         else if (state == HandleEquipState.HS_WingAdvUp)//战翼突破
         {
@@ -235,7 +235,7 @@ public class HandleEquipAdvUpWindow : WindowRoot
         TortaDorUITools.LoadIcon(GetTrans("title"), spriteName);
     }
 
-    IEnumerator YieldSetMaterial(Texture text)
+    IEnumerator YieldSetMaterial(Texture texture)
     {
         // This waits for the end of the frame so that the texture swap happens after the window's
         // other setup for this open. The swap targets the same first material that SetShengJieText
@@ -247,9 +247,9 @@ public class HandleEquipAdvUpWindow : WindowRoot
             if (floatRenderer != null)
             {
                 var mats = floatRenderer.materials;
-                if (mats != null && text != null)
+                if (mats != null && texture != null)
                 {
-                    mats[0].SetTexture("_MainTex", text);
+                    mats[0].SetTexture("_MainTex", texture);
                 }
             }
         }
@@ -709,12 +709,12 @@ public class HandleEquipAdvUpWindow : WindowRoot
     /// </summary>
     private UISprite CreateSprite(string name,Transform trans, UISprite desSprite)
     {
-        var obj = new GameObject(name);
-        var plusSprite = obj.AddComponent<UISprite>();
+        var spriteGo = new GameObject(name);
+        var plusSprite = spriteGo.AddComponent<UISprite>();
         plusSprite.atlas = desSprite.atlas;
-        obj.transform.parent = trans.parent;
-        obj.transform.localScale = trans.localScale;
-        obj.transform.localPosition = trans.localPosition;
+        spriteGo.transform.parent = trans.parent;
+        spriteGo.transform.localScale = trans.localScale;
+        spriteGo.transform.localPosition = trans.localPosition;
         plusSprite.width = desSprite.width;
         plusSprite.height = desSprite.height;
         plusSprite.depth = desSprite.depth + 10;
