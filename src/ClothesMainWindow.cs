@@ -1150,27 +1150,27 @@ public class ClothesMainWindow : TopBarRoot
 
         List<string> textList = new List<string>();
 
-        string text = "";
-        GetAvatarAttrAddText(ref text, 1014, clothes.hp, beforeLv, afterLv);
-        textList.Add(text);
-        text = "";
-        GetAvatarAttrAddText(ref text, 1016, clothes.attack, beforeLv, afterLv);
-        textList.Add(text);
-        text = "";
-        GetAvatarAttrAddText(ref text, 1018, clothes.defense, beforeLv, afterLv);
-        textList.Add(text);
-        text = "";
-        GetAvatarAttrAddText(ref text, 1019, clothes.magicDefense, beforeLv, afterLv);
-        textList.Add(text);
-        text = "";
-        GetAvatarAttrAddText(ref text, 1021, clothes.crit, beforeLv, afterLv);
-        textList.Add(text);
-        text = "";
-        GetAvatarAttrAddText(ref text, 1020, clothes.hit, beforeLv, afterLv);
-        textList.Add(text);
-        text = "";
-        GetAvatarAttrAddText(ref text, 1015, clothes.dodge, beforeLv, afterLv);
-        textList.Add(text);
+        string attrText = "";
+        GetAvatarAttrAddText(ref attrText, 1014, clothes.hp, beforeLv, afterLv);
+        textList.Add(attrText);
+        attrText = "";
+        GetAvatarAttrAddText(ref attrText, 1016, clothes.attack, beforeLv, afterLv);
+        textList.Add(attrText);
+        attrText = "";
+        GetAvatarAttrAddText(ref attrText, 1018, clothes.defense, beforeLv, afterLv);
+        textList.Add(attrText);
+        attrText = "";
+        GetAvatarAttrAddText(ref attrText, 1019, clothes.magicDefense, beforeLv, afterLv);
+        textList.Add(attrText);
+        attrText = "";
+        GetAvatarAttrAddText(ref attrText, 1021, clothes.crit, beforeLv, afterLv);
+        textList.Add(attrText);
+        attrText = "";
+        GetAvatarAttrAddText(ref attrText, 1020, clothes.hit, beforeLv, afterLv);
+        textList.Add(attrText);
+        attrText = "";
+        GetAvatarAttrAddText(ref attrText, 1015, clothes.dodge, beforeLv, afterLv);
+        textList.Add(attrText);
 
         m_isPlaySJSucAnim = true;
         ShowAttLabelFly(GetTrans("AnimRoot"), textList, () =>
