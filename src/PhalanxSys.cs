@@ -873,76 +873,76 @@ public class PhalanxSys : ISystem
 
     void SetPhalanxStateText2(ref List<PhalanxText> phalanxTexts)
     {
-        string str1 = "";
-        string str2 = "";
-        string str3 = "";
+        string nameLine = "";
+        string needLine = "";
+        string buffLine = "";
         for (int i = 0; i < m_curState.Count; i++)
         {
             PhalanxText phalanxText = new PhalanxText();
             StateInfo tmpInfo = m_curState[i];
             zenrelin.ResPhalanxSuits suitInfo = GetPhalanxSuitConfig(tmpInfo.m_curState);
 			string str = WindowRoot.GetCardColorByQuality(suitInfo.card_level);
-            str1 = TortaDorString.LinkString(str, suitInfo.name);
+            nameLine = TortaDorString.LinkString(str, suitInfo.name);
             if (tmpInfo.m_fitNum >= suitInfo.card_count)
             {
                 
                 // An active row shows the full count in green. An inactive row shows the current
                 // count in red, with grey buff text.
-                str1 = TortaDorString.LinkString(str1 , "[19d42b]" , "(" , suitInfo.card_count);
-                str3 = "[d1ddec]";
+                nameLine = TortaDorString.LinkString(nameLine , "[19d42b]" , "(" , suitInfo.card_count);
+                buffLine = "[d1ddec]";
             }
             else
             {
-                str1 = TortaDorString.LinkString(str1, "[f51414]", "(", tmpInfo.m_fitNum);
-                str3 = "[a1a1a1]";
+                nameLine = TortaDorString.LinkString(nameLine, "[f51414]", "(", tmpInfo.m_fitNum);
+                buffLine = "[a1a1a1]";
             }
-            str1 = TortaDorString.LinkString(str1, "/", suitInfo.card_count, ")");
-            phalanxText.m_text.Add(str1);
+            nameLine = TortaDorString.LinkString(nameLine, "/", suitInfo.card_count, ")");
+            phalanxText.m_text.Add(nameLine);
 
-            str2 = TortaDorString.LinkString(str, TextData.GetText(EnumText.ET_Phalanx21, 
+            needLine = TortaDorString.LinkString(str, TextData.GetText(EnumText.ET_Phalanx21, 
                 suitInfo.card_count.ToString(), WindowRoot.GetCardQualityColorText(suitInfo.card_level)));
 			
-            phalanxText.m_text.Add(str2);
+            phalanxText.m_text.Add(needLine);
 
 
 			for(int j=0;j<suitInfo.buff.Count;j++)
 			{
 				zenrelin.ResBuff buffInfo = ResourceSys.Instance.GetEntry<zenrelin.ResBuffList>(suitInfo.buff[j]) as zenrelin.ResBuff;
-                str3 = TortaDorString.LinkString(str3, buffInfo.remark, "\n");
+                buffLine = TortaDorString.LinkString(buffLine, buffInfo.remark, "\n");
 			}
-			phalanxText.m_text.Add(str3);
+			phalanxText.m_text.Add(buffLine);
             phalanxTexts.Add(phalanxText);
         }
     }
 
     void SetPhalanxStateText3(ref List<PhalanxText> phalanxTexts)
     {
-        string str1 = "";
-        string str2 = "";
-        string str3 = "";
+        string nameLine = "";
+        string needLine = "";
+        string buffLine = "";
         for (int i = 0; i < m_curState.Count; i++)
         {
             PhalanxText phalanxText = new PhalanxText();
             StateInfo tmpInfo = m_curState[i];
             zenrelin.ResPhalanxSuits suitInfo = GetPhalanxSuitConfig(tmpInfo.m_nextState);
 			string str = WindowRoot.GetCardColorByQuality(suitInfo.card_level);
-            str1 = TortaDorString.LinkString(str, suitInfo.name);
+            nameLine = TortaDorString.LinkString(str, suitInfo.name);
             if (tmpInfo.m_nextFitNum >= suitInfo.card_count)
             {
-                str1 = TortaDorString.LinkString(str1, "[19d42b]", "(", suitInfo.card_count, "/",
+                nameLine = TortaDorString.LinkString(nameLine, "[19d42b]", "(", suitInfo.card_count, "/",
                     suitInfo.card_count, ")");
             }
             else
             {
-                str1 = TortaDorString.LinkString(str1, "[f51414]", "(", tmpInfo.m_nextFitNum,
+                nameLine = TortaDorString.LinkString(nameLine, "[f51414]", "(", tmpInfo.m_nextFitNum,
                     "/", suitInfo.card_count, ")");
             }
-            phalanxText.m_text.Add(str1);
+            phalanxText.m_text.Add(nameLine);
 
-            str2 = TortaDorString.LinkString(str, TextData.GetText(EnumText.ET_Phalanx21, suitInfo.card_count.ToString(), 
+            needLine = TortaDorString.LinkString(str, TextData.GetText(EnumText.ET_Phalanx21, suitInfo.card_count.ToString(), 
                 WindowRoot.GetCardQualityColorText(suitInfo.card_level)));
-            phalanxText.m_text.Add(str2);
-            str3 = "[a1a1a1]";
+            phalanxText.m_text.Add(needLine);
+            buffLine = "[a1a1a1]";
 			for(int j=0;j<suitInfo.buff.Count;j++)
 			{
 				zenrelin.ResBuff buffInfo = ResourceSys.Instance.GetEntry<zenrelin.ResBuffList>(suitInfo.buff[j]) as zenrelin.ResBuff;
@@ -950,11 +950,11 @@ public class PhalanxSys : ISystem
                 // remark without that check.
                 if (buffInfo != null)
                 {
-                    str3 = TortaDorString.LinkString(str3, buffInfo.remark, "\n");
+                    buffLine = TortaDorString.LinkString(buffLine, buffInfo.remark, "\n");
                 }
 				
 			}
-            phalanxText.m_text.Add(str3);
+            phalanxText.m_text.Add(buffLine);
             phalanxTexts.Add(phalanxText);
         }
     }
