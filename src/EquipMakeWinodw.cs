@@ -273,8 +273,8 @@ public class EquipMakeWinodw : WindowRoot
         {
             for (int j = 0; j < EquipSys.Instance.MountEquipMenus.Count; j++)
             {
-                Transform trans2 = base.GetTrans(base.GetTrans("pic_window"), TortaDorString.LinkString("equipMenu_", EquipSys.Instance.MountEquipMenus[j]));
-                this.SetRedPoint(trans2, EquipSys.Instance.MountEquipMenus[j]);
+                Transform menuTrans = base.GetTrans(base.GetTrans("pic_window"), TortaDorString.LinkString("equipMenu_", EquipSys.Instance.MountEquipMenus[j]));
+                this.SetRedPoint(menuTrans, EquipSys.Instance.MountEquipMenus[j]);
             }
         }
         base.SetActive(this.tab_2RedPoint, EquipSys.Instance.CheckMountEquipMakeRP());
@@ -771,12 +771,12 @@ public class EquipMakeWinodw : WindowRoot
     /// </summary>
     private void RefreshEequipItem(Transform trans, int transIndex)
     {
-        Transform trans2 = base.GetTrans(trans, "name");
-        if (trans2 == null)
+        Transform nameTrans = base.GetTrans(trans, "name");
+        if (nameTrans == null)
         {
             return;
         }
-        Transform trans3 = base.GetTrans(trans, "lvup");
+        Transform lvupTrans = base.GetTrans(trans, "lvup");
         trans.name = TortaDorString.LinkString("equipItem_", transIndex);
         zenrelin.Compose compose = this.nowEquipComposes[transIndex];
         EquipData equipData = new EquipData(compose.ID);
@@ -785,11 +785,11 @@ public class EquipMakeWinodw : WindowRoot
             return;
         }
         string qulityColor = WindowRoot.GetqulityColor(equipData.m_tableData.quality);
-        base.SetLabel(trans2, TortaDorString.LinkString(qulityColor, equipData.m_tableData.name));
-        Transform trans4 = base.GetTrans(trans, "ico");
-        Transform trans5 = base.GetTrans(trans, "quality");
-        base.LoadIcon(trans4, equipData.m_tableData.icon);
-        base.SetQulity(trans5, equipData.m_tableData.quality);
+        base.SetLabel(nameTrans, TortaDorString.LinkString(qulityColor, equipData.m_tableData.name));
+        Transform iconTrans = base.GetTrans(trans, "ico");
+        Transform qualityTrans = base.GetTrans(trans, "quality");
+        base.LoadIcon(iconTrans, equipData.m_tableData.icon);
+        base.SetQulity(qualityTrans, equipData.m_tableData.quality);
         string str = "";
         // Only the order of the level and the level text changes between regions.
         if (Version.Instance.IsSoutheastAsia())
@@ -826,29 +826,29 @@ public class EquipMakeWinodw : WindowRoot
         // "panel" covers recipes above the player's level.
         base.SetActive(base.GetTrans(trans, "panel"), equipData.m_tableData.equiplevel > CAccMgr.Instance.Level);
         bool showBetter = this.CheckShowBetterdPoint(compose);
-        base.SetActive(trans3, showBetter);
+        base.SetActive(lvupTrans, showBetter);
         if (showBetter)
         {
-            UILabel nameLabel = trans2.GetComponent<UILabel>();
-            TweenPosition lvupTween = trans3.GetComponent<TweenPosition>();
+            UILabel nameLabel = nameTrans.GetComponent<UILabel>();
+            TweenPosition lvupTween = lvupTrans.GetComponent<TweenPosition>();
             if (nameLabel != null && lvupTween != null)
             {
                 // Moves the "lvup" tween so it starts 15 units right of the name label's current
                 // width.
-                lvupTween.from = new Vector3(trans2.localPosition.x + nameLabel.width + 15f, lvupTween.from.y);
-                lvupTween.to = new Vector3(trans2.localPosition.x + nameLabel.width + 15f, lvupTween.to.y);
+                lvupTween.from = new Vector3(nameTrans.localPosition.x + nameLabel.width + 15f, lvupTween.from.y);
+                lvupTween.to = new Vector3(nameTrans.localPosition.x + nameLabel.width + 15f, lvupTween.to.y);
             }
         }
     }
 
     private void RefreshMountEequipItem(Transform trans, int transIndex)
     {
-        Transform trans2 = base.GetTrans(trans, "name");
-        if (trans2 == null)
+        Transform nameTrans = base.GetTrans(trans, "name");
+        if (nameTrans == null)
         {
             return;
         }
-        Transform trans3 = base.GetTrans(trans, "lvup");
+        Transform lvupTrans = base.GetTrans(trans, "lvup");
         trans.name = TortaDorString.LinkString("equipItem_", transIndex);
         zenrelin.Compose compose = this.nowEquipComposes[transIndex];
         EquipData equipData = new EquipData(compose.ID);
@@ -856,11 +856,11 @@ public class EquipMakeWinodw : WindowRoot
         {
             return;
         }
-        base.SetLabel(trans2, equipData.m_tableData.name);
-        Transform trans4 = base.GetTrans(trans, "ico");
-        Transform trans5 = base.GetTrans(trans, "quality");
-        base.LoadIcon(trans4, equipData.m_tableData.icon);
-        base.SetQulity(trans5, equipData.m_tableData.quality);
+        base.SetLabel(nameTrans, equipData.m_tableData.name);
+        Transform iconTrans = base.GetTrans(trans, "ico");
+        Transform qualityTrans = base.GetTrans(trans, "quality");
+        base.LoadIcon(iconTrans, equipData.m_tableData.icon);
+        base.SetQulity(qualityTrans, equipData.m_tableData.quality);
         string str = null;
         if (Version.Instance.IsSoutheastAsia())
         {
@@ -895,15 +895,15 @@ public class EquipMakeWinodw : WindowRoot
         base.SetActive(base.GetTrans(trans, "ico_new"), false);
         base.SetActive(base.GetTrans(trans, "panel"), equipData.m_tableData.equiplevel > CAccMgr.Instance.Level);
         bool showRedPoint = EquipSys.CheckMountEquipRedPoint(compose);
-        base.SetActive(trans3, showRedPoint);
+        base.SetActive(lvupTrans, showRedPoint);
         if (showRedPoint)
         {
-            UILabel nameLabel = trans2.GetComponent<UILabel>();
-            TweenPosition lvupTween = trans3.GetComponent<TweenPosition>();
+            UILabel nameLabel = nameTrans.GetComponent<UILabel>();
+            TweenPosition lvupTween = lvupTrans.GetComponent<TweenPosition>();
             if (nameLabel != null && lvupTween != null)
             {
-                lvupTween.from = new Vector3(trans2.localPosition.x + nameLabel.width + 15f, lvupTween.from.y);
-                lvupTween.to = new Vector3(trans2.localPosition.x + nameLabel.width + 15f, lvupTween.to.y);
+                lvupTween.from = new Vector3(nameTrans.localPosition.x + nameLabel.width + 15f, lvupTween.from.y);
+                lvupTween.to = new Vector3(nameTrans.localPosition.x + nameLabel.width + 15f, lvupTween.to.y);
             }
         }
     }
@@ -918,15 +918,15 @@ public class EquipMakeWinodw : WindowRoot
             return;
         }
         Transform trans = base.GetTrans(this.itemTrans, "ico");
-        Transform trans2 = base.GetTrans(this.itemTrans, "quality");
-        Transform trans3 = base.GetTrans(this.itemTrans, "labelDes");
-        Transform trans4 = base.GetTrans(this.itemTrans, "labelAttr");
-        Transform trans5 = base.GetTrans(this.itemTrans, "name");
+        Transform qualityTrans = base.GetTrans(this.itemTrans, "quality");
+        Transform desTrans = base.GetTrans(this.itemTrans, "labelDes");
+        Transform attrTrans = base.GetTrans(this.itemTrans, "labelAttr");
+        Transform nameTrans = base.GetTrans(this.itemTrans, "name");
         this.nowSelectEquipData = new EquipData(this.nowSelectCompose.ID);
         base.LoadIcon(trans, this.nowSelectEquipData.m_tableData.icon);
-        base.SetQulity(trans2, this.nowSelectEquipData.m_tableData.quality);
-        base.SetLabel(trans5, TortaDorString.LinkString(WindowRoot.GetqulityColor(this.nowSelectEquipData.m_tableData.quality), this.nowSelectEquipData.m_tableData.name));
-        base.SetLabel(trans4, this.GetAttr(this.nowSelectEquipData));
+        base.SetQulity(qualityTrans, this.nowSelectEquipData.m_tableData.quality);
+        base.SetLabel(nameTrans, TortaDorString.LinkString(WindowRoot.GetqulityColor(this.nowSelectEquipData.m_tableData.quality), this.nowSelectEquipData.m_tableData.name));
+        base.SetLabel(attrTrans, this.GetAttr(this.nowSelectEquipData));
         string buffRemark = "";
         if (this.nowSelectEquipData.m_tableData.buff != null && this.nowSelectEquipData.m_tableData.buff.Count > 0)
         {
@@ -936,7 +936,7 @@ public class EquipMakeWinodw : WindowRoot
                 buffRemark = resBuff.remark;
             }
         }
-        base.SetLabel(trans3, buffRemark);
+        base.SetLabel(desTrans, buffRemark);
         if (this.nowSelectEquipData.m_tableData.type == 80)
         {
             base.InitToolClickEquip(this.itemTrans, this.nowSelectEquipData, null, null);
