@@ -143,8 +143,8 @@ public class HandleTitleEnterWindow : TopBarRoot
 	private void SetNameAndVipInfo()
 	{
 		Transform trans = base.GetTrans("name_root");
-		Transform trans2 = base.GetTrans(trans, "name");
-		Transform trans3 = base.GetTrans(base.GetTrans(trans, "vip"), "VIPRoot");
+		Transform nameTrans = base.GetTrans(trans, "name");
+		Transform vipTrans = base.GetTrans(base.GetTrans(trans, "vip"), "VIPRoot");
 		base.SetLabel(base.GetTrans(trans, "name"), string.Concat(new object[]
 		{
 			CAccMgr.Instance.Name,
@@ -152,13 +152,13 @@ public class HandleTitleEnterWindow : TopBarRoot
 			CAccMgr.Instance.Level,
 			base.GetFormatGuildNameStr()
 		}), false);
-		base.SetVipTrans(trans3, VipSys.Instance.GetVipLv(), true);
+		base.SetVipTrans(vipTrans, VipSys.Instance.GetVipLv(), true);
 		base.SetSpriteFromSelfAtlas(base.GetTrans(trans, "country_ico"), base.GetCountryIcon(CAccMgr.Instance.CountryType).ToString());
 		// The name label is shifted left by 20 only once, when the VIP node is hidden;
 		// m_nameCorrect stops the shift from piling up on every refresh.
-		if (!this.m_nameCorrect && null != trans && null != trans3 && null != trans3.gameObject && !trans3.gameObject.activeSelf)
+		if (!this.m_nameCorrect && null != trans && null != vipTrans && null != vipTrans.gameObject && !vipTrans.gameObject.activeSelf)
 		{
-			trans2.localPosition = new Vector3(trans2.localPosition.x - 20f, trans2.localPosition.y, trans2.localPosition.z);
+			nameTrans.localPosition = new Vector3(nameTrans.localPosition.x - 20f, nameTrans.localPosition.y, nameTrans.localPosition.z);
 			this.m_nameCorrect = true;
 		}
 	}
@@ -172,18 +172,18 @@ public class HandleTitleEnterWindow : TopBarRoot
 	private void SetNamePos()
 	{
 		Transform trans = base.GetTrans("name_root");
-		Transform trans2 = base.GetTrans(trans, "r1");
-		Transform trans3 = base.GetTrans(trans, "anchor");
-		Transform trans4 = base.GetTrans(trans2, "name");
-		Transform trans5 = base.GetTrans(trans2, "bg");
-		UIWidget bgWidget = trans5.GetComponent<UIWidget>();
-		UIWidget nameWidget = trans4.GetComponent<UIWidget>();
+		Transform rowTrans = base.GetTrans(trans, "r1");
+		Transform anchorTrans = base.GetTrans(trans, "anchor");
+		Transform nameTrans = base.GetTrans(rowTrans, "name");
+		Transform bgTrans = base.GetTrans(rowTrans, "bg");
+		UIWidget bgWidget = bgTrans.GetComponent<UIWidget>();
+		UIWidget nameWidget = nameTrans.GetComponent<UIWidget>();
 		int totalWidth = bgWidget.width + nameWidget.width;
 		// Centres the background plus name pair on the anchor. Example: bg width 40, name width
 		// 100 gives a total of 140, so bg sits at anchor.x - (70 + 20) = anchor.x - 90.
-		trans5.localPosition = new Vector3(trans3.localPosition.x - (totalWidth / 2 + bgWidget.width / 2), trans5.localPosition.y, trans5.localPosition.z);
+		bgTrans.localPosition = new Vector3(anchorTrans.localPosition.x - (totalWidth / 2 + bgWidget.width / 2), bgTrans.localPosition.y, bgTrans.localPosition.z);
 		// The name starts right where the background ends.
-		trans4.localPosition = new Vector3(trans5.localPosition.x + bgWidget.width, trans4.localPosition.y, trans4.localPosition.z);
+		nameTrans.localPosition = new Vector3(bgTrans.localPosition.x + bgWidget.width, nameTrans.localPosition.y, nameTrans.localPosition.z);
 	}
 
 	private void InitRightWindow()
