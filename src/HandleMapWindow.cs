@@ -1797,20 +1797,20 @@ class HandleMapWindow : WindowRoot
 		mapLocalPos.z = 0;
 		int mapWidth = map.GetComponent<UIWidget>().width;
         int mapHeight = map.GetComponent<UIWidget>().height;
-		// Despite its name, this is the texture's lower-left corner, assuming a centred pivot. The
-		// integer halving drops half a unit on odd sizes.
-		Vector3 mapCenterPos = new Vector3(mapLocalPos.x - mapWidth / 2, mapLocalPos.y - mapHeight / 2, 0);
+		// The texture's lower-left corner, assuming a centred pivot. The integer halving drops half a
+		// unit on odd sizes.
+		Vector3 mapLowerLeftPos = new Vector3(mapLocalPos.x - mapWidth / 2, mapLocalPos.y - mapHeight / 2, 0);
 
         Vector3 itempos;
         if (isBPLDorYMZJ)
         {
             // For rotated textures, world z runs along the horizontal axis from right to left, and
             // world x runs upward.
-            itempos = new Vector3(mapCenterPos.x + mapWidth * (1 - yRatio) * scaleX, mapCenterPos.y + mapHeight * xRatio, 0);
+            itempos = new Vector3(mapLowerLeftPos.x + mapWidth * (1 - yRatio) * scaleX, mapLowerLeftPos.y + mapHeight * xRatio, 0);
         }
         else
         {
-            itempos = new Vector3(mapCenterPos.x + mapWidth * xRatio * scaleX, mapCenterPos.y + mapHeight * yRatio, 0);
+            itempos = new Vector3(mapLowerLeftPos.x + mapWidth * xRatio * scaleX, mapLowerLeftPos.y + mapHeight * yRatio, 0);
         }
 
         ui.localPosition = itempos;

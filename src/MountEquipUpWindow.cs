@@ -1310,10 +1310,8 @@ public class MountEquipUpWindow : TopBarRoot
         Transform nameTrans = GetTrans(costTrans, "name");
         LoadIcon(iconTrans, m_jinjieResItem.icon);
         SetQulity(frameTran, m_jinjieResItem.quality);
-        // Despite its name, needNum holds the quantity the player owns. It is compared against the
-        // configured cost.
-        int needNum = PackSys.CreateInstance().GetItemByID(m_nowLevelupConfig.cost[0].id).num;
-        SetLabel(numTrans, GetNumStr(needNum, m_nowLevelupConfig.cost[0].num));
+        int ownedNum = PackSys.CreateInstance().GetItemByID(m_nowLevelupConfig.cost[0].id).num;
+        SetLabel(numTrans, GetNumStr(ownedNum, m_nowLevelupConfig.cost[0].num));
         string nameText = WindowRoot.GetqulityColor(m_jinjieResItem.quality) + m_jinjieResItem.name;
         SetLabel(nameTrans, nameText);
         ResEquipLevelup equipLevelConfig = EquipSys.GetEquipLevelUpConfig(SelectMountEquip.m_equipID.equip_id);
@@ -1331,9 +1329,9 @@ public class MountEquipUpWindow : TopBarRoot
             SetActive(CanUp, true);
             SetActive(labelWarn, false);
             Transform diamondLabel = GetTrans(icon, "num");
-            needNum = PackSys.CreateInstance().GetItemByID(m_nowLevelupConfig.cost[1].id).num;
+            ownedNum = PackSys.CreateInstance().GetItemByID(m_nowLevelupConfig.cost[1].id).num;
             // The amount turns red unless the player holds strictly more than the cost.
-            string color = needNum > m_nowLevelupConfig.cost[1].num ? "" : "[f51414]";
+            string color = ownedNum > m_nowLevelupConfig.cost[1].num ? "" : "[f51414]";
             SetLabel(diamondLabel, TortaDorString.LinkString(color, m_nowLevelupConfig.cost[1].num));
             if (CheckCanBuyMall() == true)
             {
