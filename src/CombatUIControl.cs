@@ -1415,10 +1415,9 @@ public class CombatUIControl
 	}
 
 	/// <summary>
-	/// Despite its name, this returns the buff kind (0 or 1) of the buff shown in tran, and 0 when
-	/// nothing matches.
+	/// Returns the buff kind (0 or 1) of the buff shown in tran, and 0 when nothing matches.
 	/// </summary>
-	private int GetCurrentBuffId(Transform tran)
+	private int GetCurrentBuffKind(Transform tran)
 	{
 		int buffId = 0;
 		int result = 0;
@@ -1528,9 +1527,9 @@ public class CombatUIControl
 			trans.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 1f);
 			// The buff kind must be read before the source slot is hidden, because the kind lookup
 			// goes through the icon mapping.
-			int currentBuffId = this.GetCurrentBuffId(trans2);
+			int currentBuffKind = this.GetCurrentBuffKind(trans2);
 			this.SetActive(trans2, false);
-			if (currentBuffId == 1)
+			if (currentBuffKind == 1)
 			{
 				this.SetActive(TortaDorUITools.GetTrans(trans, "bg_grn"), false);
 				this.SetActive(TortaDorUITools.GetTrans(trans, "bg_red"), true);

@@ -712,24 +712,24 @@ public partial class SceneManager : ISystem
         return SceneObjectData.SceneType.None;
     }
     /// <summary>
-    /// Despite its name, the argument is a map id. Ids from eCountry1 to eCountry3 are country
+    /// The argument is a map id. Ids from eCountry1 to eCountry3 are country
     /// capitals, split into own and enemy by the player's country. Monster maps are offset by 10:
     /// with country 2, map 12 is the own monster map and any other monster map is an enemy one.
     /// </summary>
-    public SceneObjectData.SceneType GetSceneObjectDataTypeMapID(int countryID)
+    public SceneObjectData.SceneType GetSceneObjectDataTypeMapID(int mapID)
     {
-        if (countryID == (int)CountryLayer.eMonsterCenter)
+        if (mapID == (int)CountryLayer.eMonsterCenter)
             return SceneObjectData.SceneType.CountryBorder;
-        else if ((int)CountryLayer.eCountry1 <= countryID && countryID <= (int)CountryLayer.eCountry3)
+        else if ((int)CountryLayer.eCountry1 <= mapID && mapID <= (int)CountryLayer.eCountry3)
         {
-            if (countryID == CCountrySys.Instance.m_countryInfo.m_country)
+            if (mapID == CCountrySys.Instance.m_countryInfo.m_country)
                 return SceneObjectData.SceneType.CountryWangCheng;
             else
                 return SceneObjectData.SceneType.CountryEnemyWangCheng;
         }
-        else if(CCountryBorderPVPSys.IsMapBelongsToMonsterMap(countryID))
+        else if(CCountryBorderPVPSys.IsMapBelongsToMonsterMap(mapID))
         {
-            if (countryID - 10 == CCountrySys.Instance.m_countryInfo.m_country)
+            if (mapID - 10 == CCountrySys.Instance.m_countryInfo.m_country)
             {
                 return SceneObjectData.SceneType.CountryMonsterMap;
             }
@@ -738,7 +738,7 @@ public partial class SceneManager : ISystem
                 return SceneObjectData.SceneType.CountryEnumyMonsterMap;
             }
         }
-        else if (countryID == (int)CountryLayer.eNanTianMen)
+        else if (mapID == (int)CountryLayer.eNanTianMen)
         {
             return SceneObjectData.SceneType.CountryNanTianMen;
         }
