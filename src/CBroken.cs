@@ -84,10 +84,10 @@ public class CBroken : Creature
             this.PlayDeadSound();
             // Colliders are turned off at once so the broken prop stops taking hits and blocking
             // movement.
-            BoxCollider component = base.transform.GetComponent<BoxCollider>();
-            if (component != null)
+            BoxCollider boxCollider = base.transform.GetComponent<BoxCollider>();
+            if (boxCollider != null)
             {
-                component.enabled = false;
+                boxCollider.enabled = false;
             }
             CharacterController controller = base.transform.GetComponent<CharacterController>();
             if (controller != null)
