@@ -369,11 +369,11 @@ public class EmailMainWindow : WindowRoot
 			TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.Email_ui_window,true, 0);
 			PlayerDelayUISound (EnumUISounds.UI_Annex_Extraction_1); 
 			List<RewardItem> itemList = new List<RewardItem>();
-			string text = TextData.GetText(400066);
+			string rewardTitle = TextData.GetText(400066);
 			foreach (KeyValuePair<int, int> kv in m_itemDic) {
 				itemList.Add(new RewardItem(kv.Key, kv.Value, 0));
 			}
-            UITempDataPool.InsetData(EnumUITempData.ETD_RewardData, new RewardData(text, itemList));
+            UITempDataPool.InsetData(EnumUITempData.ETD_RewardData, new RewardData(rewardTitle, itemList));
 			TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.wancheng_ui_window,true, 0);
 		};
 		WindowRoot.SendNetRequest(CS_CMD.CS_LOGIC_CMD_MAIL_READED, package, msgCallBack,null,true);
@@ -383,13 +383,13 @@ public class EmailMainWindow : WindowRoot
 	/// </summary>
 	private int getStringParaNum(string str)
 	{
-		int num = 0;
+		int paraCount = 0;
 		string curStr = str;
 		while (curStr.Contains("STR")) {
 			curStr = curStr.Replace("STR", "");
-			num ++;
+			paraCount ++;
 		}
-		return num;
+		return paraCount;
 	}
 	
 	private void initScrollBarPara()
