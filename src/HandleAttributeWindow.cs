@@ -173,7 +173,7 @@ public class HandleAttributeWindow : WindowRoot
     private void InitAttributeShow(AttributeSet attrSet)
     {
         int attriNmae = 0;
-        int num = 0;
+        int rowIndex = 0;
         m_attributeDic.Clear();
         m_attriIdList.Clear();
         for (int i = 0; i < MaxAttrNum; i++)
@@ -184,8 +184,8 @@ public class HandleAttributeWindow : WindowRoot
                 {
                     int.TryParse(TextData.GetText(103032 + i), out attriNmae);
                     m_attributeDic.Add(i, 103040 + attriNmae);//属性ID对应插叙Key
-                    m_attriIdList.Add(num, i);
-                    num++;
+                    m_attriIdList.Add(rowIndex, i);
+                    rowIndex++;
                 }
             }
             else
@@ -194,8 +194,8 @@ public class HandleAttributeWindow : WindowRoot
                 {
                     int key = i - 7;
                     m_attributeDic.Add(i, 181000 + key);
-                    m_attriIdList.Add(num, i);
-                    num++;
+                    m_attriIdList.Add(rowIndex, i);
+                    rowIndex++;
                 }
             }
         }
