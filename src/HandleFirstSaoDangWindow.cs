@@ -301,7 +301,7 @@ public class HandleFirstSaoDangWindow : WindowRoot
     void CheckNeedCouponShow(Transform costRootTrans, int coupouId, int diamondNeedNum)
     {
         string iconStr = "";
-        int num = 0;
+        int costNum = 0;
 
         // If the icon entry is missing, the sprite is set to an empty name while the count is
         // still shown.
@@ -310,7 +310,7 @@ public class HandleFirstSaoDangWindow : WindowRoot
         {
             iconStr = item.icon1;
         }
-        num = diamondNeedNum;
+        costNum = diamondNeedNum;
 
         if (PackSys.CreateInstance().GetItemByID(coupouId).num > 0)
         {
@@ -319,10 +319,10 @@ public class HandleFirstSaoDangWindow : WindowRoot
             {
                 iconStr = resItems1.icon1;
             }
-            num = 1;
+            costNum = 1;
         }
         SetSprite(GetTrans(costRootTrans, "ico_diamond"), iconStr);
-        SetLabel(GetTrans(costRootTrans, "saodang_cost"), "x" + num);
+        SetLabel(GetTrans(costRootTrans, "saodang_cost"), "x" + costNum);
     }
 
     void SetFishRodInfo(int rodID)
