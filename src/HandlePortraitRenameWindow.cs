@@ -192,8 +192,8 @@ public class HandlePortraitRenameWindow : WindowRoot
     void RefreshRenameCardNum()
     {
         BagItem cardItem = PackSys.CreateInstance().GetItemByID(100150);
-        string text = TextData.GetText(EnumText.ET_Portrait1152, new string[] { cardItem.num.ToString() });
-        SetLabel(GetTrans("cardNum"), text);
+        string cardNumText = TextData.GetText(EnumText.ET_Portrait1152, new string[] { cardItem.num.ToString() });
+        SetLabel(GetTrans("cardNum"), cardNumText);
     }
 
 
