@@ -148,17 +148,17 @@ public class HandleTeamMapWindow : WindowRoot
         }
         else
         {
-            int num1 = chapter % 10;
+            int unitsDigit = chapter % 10;
             // Multiplying by 0.1f and truncating gives the tens digit, for example 23 gives 2.
-            int num2 = (int)(chapter * 0.1f);
+            int tensDigit = (int)(chapter * 0.1f);
           
-            if (num2 > 1)
+            if (tensDigit > 1)
             {
-                str = TortaDorString.LinkString(TextData.GetText(1124 + num2), TextData.GetText(1134), TextData.GetText(1124 + num1));
+                str = TortaDorString.LinkString(TextData.GetText(1124 + tensDigit), TextData.GetText(1134), TextData.GetText(1124 + unitsDigit));
             }
             else
             {
-                str = TortaDorString.LinkString(TextData.GetText(1134), TextData.GetText(1124 + num1));
+                str = TortaDorString.LinkString(TextData.GetText(1134), TextData.GetText(1124 + unitsDigit));
             }
         }
 
