@@ -175,9 +175,9 @@ public class JsBrigeBackup
 					RankSys.Instance.OpenRankWindow((tortador.RankEnum)(int)argc["argc1"]);
 					break;
 				case "GetItemNumById":
-					int num = PackSys.CreateInstance().GetItemByID((int)argc["argc1"]).num;
+					int itemCount = PackSys.CreateInstance().GetItemByID((int)argc["argc1"]).num;
 					// The count goes back to the page as a plain number string through CallBackJS.
-					CallBackJS(num.ToString());
+					CallBackJS(itemCount.ToString());
 					break;
 				case "ShowRewardWindow":
 					TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.notice_ui_window, false);
