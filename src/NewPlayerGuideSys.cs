@@ -375,12 +375,12 @@ public class NewPlayerGuideSys : ISystem
 			m_updateInterval = 0;
 			if(m_curGuide == null)
 			{
-				var text = "当前没有正在执行的指引,模块";
+				var statusText = "当前没有正在执行的指引,模块";
 				for (int k = 0; k < m_guides.Count; k++) {
-					text += m_guides.GetKey(k).ToString ();
-					text += ",";
+					statusText += m_guides.GetKey(k).ToString ();
+					statusText += ",";
 				}
-				text += "正在等待条件触发执行";
+				statusText += "正在等待条件触发执行";
 				return;
 			}
 			else
