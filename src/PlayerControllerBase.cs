@@ -195,10 +195,10 @@ public class PlayerControllerBase : FightLogic
         float radiusOffset = offset;
         if (targetTrans != null)
         {
-            CharacterController component = targetTrans.GetComponent<CharacterController>();
-            if (component != null)
+            CharacterController controller = targetTrans.GetComponent<CharacterController>();
+            if (controller != null)
             {
-                radiusOffset = component.radius * targetTrans.localScale.x;
+                radiusOffset = controller.radius * targetTrans.localScale.x;
             }
             else
             {
@@ -892,8 +892,8 @@ public class PlayerControllerBase : FightLogic
             }
         }
 
-        CharacterController component = base.m_currentTrans.GetComponent<CharacterController>();
-        float radius = component.radius;
+        CharacterController controller = base.m_currentTrans.GetComponent<CharacterController>();
+        float radius = controller.radius;
         bool hasCollider = TortaDorTools.CheckHasCollider(base.m_currentTrans, radius * 2f, ~(1 << LayerMask.NameToLayer("Ground")), "ColliderBox");
         if (hasCollider)
         {
