@@ -32,10 +32,10 @@ public static class PrefabDataTools
             {
                 continue;
             }
-            string text = TextData.GetText(labelId.id);
-            if (!string.IsNullOrEmpty(text))
+            string labelText = TextData.GetText(labelId.id);
+            if (!string.IsNullOrEmpty(labelText))
             {
-                label.text = text;
+                label.text = labelText;
             }
         }
     }
