@@ -493,15 +493,15 @@ public class TortaDorWindowMgr : MonoBehaviour
 
     public int GetOpenedWindowNum()
     {
-        int num = 0;
+        int openedCount = 0;
         for (int i = 0; i < m_openedWindowList.Count; i++)
         {
             if (m_openedWindowList[i] != null && m_openedWindowList[i].m_open)
             {
-                num++;
+                openedCount++;
             }
         }
-        return num;
+        return openedCount;
     }
 
     /// <summary>
