@@ -568,13 +568,13 @@ public class CClothesSys : ISystem
     /// <returns></returns>
     public int GetOwnAvatarNum()
     {
-        int num = 0;
+        int ownedCount = 0;
         foreach (CClothesItem item in m_clothesDic.Values)
         {
             if (item.m_isOwn == 1)
-                num++;
+                ownedCount++;
         }
-        return num;
+        return ownedCount;
     }
 
     /// <summary>
@@ -729,18 +729,18 @@ public class CClothesSys : ISystem
         // is not symmetric and List.Sort may order equal items unpredictably.
         m_clothesIdList.Sort((x, y) =>
         {
-            ResAvatar item1 = rsys.GetEntry<ResAvatarList>(x) as ResAvatar;
-            ResAvatar item2 = rsys.GetEntry<ResAvatarList>(y) as ResAvatar;
+            ResAvatar avatarX = rsys.GetEntry<ResAvatarList>(x) as ResAvatar;
+            ResAvatar avatarY = rsys.GetEntry<ResAvatarList>(y) as ResAvatar;
 
             // Missing table entries compare as equal and keep no defined position.
-            if (item1 == null || item2 == null)
+            if (avatarX == null || avatarY == null)
                 return 0;
 
-            if (item1.timelimit != 0 && item2.timelimit == 0)
+            if (avatarX.timelimit != 0 && avatarY.timelimit == 0)
             {
                 return -1;
             }
-            else if (item2.timelimit != 0 && item1.timelimit == 0)
+            else if (avatarY.timelimit != 0 && avatarX.timelimit == 0)
             {
                 return 1;
             }
@@ -765,9 +765,9 @@ public class CClothesSys : ISystem
                 }
             }
 
-            if (item1.timelimit == 0 || item2.timelimit == 0)
+            if (avatarX.timelimit == 0 || avatarY.timelimit == 0)
             {
-                if (item1.score < item2.score)
+                if (avatarX.score < avatarY.score)
                 {
                     return -1;
                 }
@@ -775,7 +775,7 @@ public class CClothesSys : ISystem
             }
             else
             {
-                if (item1.score > item2.score)
+                if (avatarX.score > avatarY.score)
                 {
                     return -1;
                 }
