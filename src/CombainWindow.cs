@@ -245,14 +245,14 @@ public class CombainWindow : WindowRoot
         //数量
         LoadIcon(GetTrans(GetTrans("IconIcon"), "EquipOne"), m_item.icon);
         SetItemQulity(GetTrans(GetTrans("IconIcon"), "squre_quality"), m_item);
-        int num = 0;
+        int ownNum = 0;
         if (win_state == (int)CombainEnum.EquipInit)
-            num = EquipSys.Instance.GetUnEquipedEquipNum(m_item.ID);
+            ownNum = EquipSys.Instance.GetUnEquipedEquipNum(m_item.ID);
         else if(win_state==(int)CombainEnum.NormalInit)
         {
-            num = PackSys.CreateInstance().GetItemByID(m_item.ID).num;
+            ownNum = PackSys.CreateInstance().GetItemByID(m_item.ID).num;
         }
-        SetItemOwnLable(GetTrans(GetTrans("new"), "equiplabel_num"), num);
+        SetItemOwnLable(GetTrans(GetTrans("new"), "equiplabel_num"), ownNum);
         
 
         compositem = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResComposeList>(m_item.ID) as Compose;
