@@ -232,11 +232,11 @@ public class CountryWarSys : ISystem
 			this.SelfCountryGroup = ((!this.m_groupRelationDic[CountryWarSys.CountryWarGroup.Attack].Contains(CAccMgr.Instance.CountryType)) ? CountryWarSys.CountryWarGroup.Defend : CountryWarSys.CountryWarGroup.Attack);
 		}
 		this._m_advantageGroup.Clear();
-		using (Dictionary<CountryWarSys.CountryWarGroup, List<int>>.ValueCollection.Enumerator enumerator = this.m_groupRelationDic.Values.GetEnumerator())
+		using (Dictionary<CountryWarSys.CountryWarGroup, List<int>>.ValueCollection.Enumerator groupEnumerator = this.m_groupRelationDic.Values.GetEnumerator())
 		{
-			while (enumerator.MoveNext())
+			while (groupEnumerator.MoveNext())
 			{
-				List<int> countryList = enumerator.Current;
+				List<int> countryList = groupEnumerator.Current;
 				int j = 0;
 				int groupCount = countryList.Count;
 				while (j < groupCount)
@@ -292,11 +292,11 @@ public class CountryWarSys : ISystem
 		{
 			return false;
 		}
-		using (Dictionary<CountryWarSys.CountryWarGroup, List<int>>.ValueCollection.Enumerator enumerator = this.m_groupRelationDic.Values.GetEnumerator())
+		using (Dictionary<CountryWarSys.CountryWarGroup, List<int>>.ValueCollection.Enumerator groupEnumerator = this.m_groupRelationDic.Values.GetEnumerator())
 		{
-			while (enumerator.MoveNext())
+			while (groupEnumerator.MoveNext())
 			{
-				List<int> countryList = enumerator.Current;
+				List<int> countryList = groupEnumerator.Current;
 				if (countryList.Contains(selfCountryID) && countryList.Contains(playerCountryID))
 				{
 					return true;
@@ -804,10 +804,10 @@ public class CountryWarSys : ISystem
 			// qualifies it stays 0 and the table is scanned again on every read.
 			if (this._maxTaskNum <= 0)
 			{
-				foreach (KeyValuePair<object, ProtoBuf.IExtensible> keyValuePair in ResourceSys.Instance.GetTable<zenrelin.ResCWarAwardList>())
+				foreach (KeyValuePair<object, ProtoBuf.IExtensible> awardEntry in ResourceSys.Instance.GetTable<zenrelin.ResCWarAwardList>())
 				{
-					zenrelin.ResCWarAwardID resCWarAwardID = keyValuePair.Key as zenrelin.ResCWarAwardID;
-					zenrelin.ResCWarAward resCWarAward = keyValuePair.Value as zenrelin.ResCWarAward;
+					zenrelin.ResCWarAwardID resCWarAwardID = awardEntry.Key as zenrelin.ResCWarAwardID;
+					zenrelin.ResCWarAward resCWarAward = awardEntry.Value as zenrelin.ResCWarAward;
 					if (resCWarAwardID.type == 3u && resCWarAward.param.Count > 0)
 					{
 						if (this._maxTaskNum < resCWarAward.param[0])
@@ -1164,10 +1164,10 @@ public class CountryWarSys : ISystem
 			// The result is the highest type-3 milestone already reached by kills plus deaths. If
 			// none is reached, it falls back to row (3, 1) and reports the task as not finished.
 			int maxParam = int.MinValue;
-			foreach (KeyValuePair<object, ProtoBuf.IExtensible> keyValuePair in ResourceSys.Instance.GetTable<zenrelin.ResCWarAwardList>())
+			foreach (KeyValuePair<object, ProtoBuf.IExtensible> awardEntry in ResourceSys.Instance.GetTable<zenrelin.ResCWarAwardList>())
 			{
-				zenrelin.ResCWarAwardID resCWarAwardID = keyValuePair.Key as zenrelin.ResCWarAwardID;
-				zenrelin.ResCWarAward award = keyValuePair.Value as zenrelin.ResCWarAward;
+				zenrelin.ResCWarAwardID resCWarAwardID = awardEntry.Key as zenrelin.ResCWarAwardID;
+				zenrelin.ResCWarAward award = awardEntry.Value as zenrelin.ResCWarAward;
 				if (resCWarAwardID.type == 3u && award.param.Count > 0 && this.WarInfo.kill_num + this.WarInfo.dead_num >= award.param[0])
 				{
 					if (maxParam < award.param[0])
@@ -1197,11 +1197,11 @@ public class CountryWarSys : ISystem
 		{
 			// The result is the lowest type-3 milestone not yet reached, or null once every
 			// milestone is passed.
-			int minParam = 2147483647;
-			foreach (KeyValuePair<object, ProtoBuf.IExtensible> keyValuePair in ResourceSys.Instance.GetTable<zenrelin.ResCWarAwardList>())
+			int minParam = int.MaxValue;
+			foreach (KeyValuePair<object, ProtoBuf.IExtensible> awardEntry in ResourceSys.Instance.GetTable<zenrelin.ResCWarAwardList>())
 			{
-				zenrelin.ResCWarAwardID resCWarAwardID = keyValuePair.Key as zenrelin.ResCWarAwardID;
-				zenrelin.ResCWarAward resCWarAward = keyValuePair.Value as zenrelin.ResCWarAward;
+				zenrelin.ResCWarAwardID resCWarAwardID = awardEntry.Key as zenrelin.ResCWarAwardID;
+				zenrelin.ResCWarAward resCWarAward = awardEntry.Value as zenrelin.ResCWarAward;
 				if (resCWarAwardID.type == 3u && resCWarAward.param.Count > 0 && this.WarInfo.kill_num + this.WarInfo.dead_num < resCWarAward.param[0])
 				{
 					if (minParam > resCWarAward.param[0])
