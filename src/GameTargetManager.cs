@@ -536,12 +536,12 @@ public class GameTargetManager
 	}
 
     /// <summary>
-    /// Counts matching monsters. num is incremented before the two filters, so the continue
+    /// Counts matching monsters. monsterNum is incremented before the two filters, so the continue
     /// statements do not exclude anything: partners and quality-5 monsters are counted.
     /// </summary>
     public int getMonsterNum(PointType type, int pass, int batch)
 	{
-		int num = 0;
+		int monsterNum = 0;
 
         for (int i = 0; i < m_playerDataKeys.Count; i++)
         {
@@ -552,7 +552,7 @@ public class GameTargetManager
             {
                 if (data.m_creature.type == PointType.PT_Monster)
                 {
-                    num++;
+                    monsterNum++;
 
                     //玩家伙伴及精英怪不作消灭怪物的判断
                     if (data.m_creature is CPlayerMonster)
@@ -571,7 +571,7 @@ public class GameTargetManager
             }
         }
 		
-		return num;
+		return monsterNum;
 	}
 
 	/// <summary>
@@ -596,7 +596,7 @@ public class GameTargetManager
 
     public int getMonsterNum(PointType type, int pass)
     {
-        int num = 0;
+        int monsterNum = 0;
 
         for (int i = 0; i < m_playerDataKeys.Count; i++)
         {
@@ -606,7 +606,7 @@ public class GameTargetManager
             {
                 if (data.m_creature.type == PointType.PT_Monster)
                 {
-                    num++;
+                    monsterNum++;
 
                     //玩家伙伴及精英怪不作消灭怪物的判断
                     if (data.m_creature is CPlayerMonster)
@@ -625,7 +625,7 @@ public class GameTargetManager
             }
         }
 
-        return num;
+        return monsterNum;
     }
 
 	public IEnumerable<GameTargerData> Find(PointType type, int pass)
@@ -737,7 +737,7 @@ public class GameTargetManager
 	public int getMosnterNumOfOneBatch(int pass , int batch)
     {
         var req = LoadingState.m_reqmap;
-        int num = 0;
+        int monsterNum = 0;
         for (int i = 0; i < req.m_mapItemList.Count; i++)
         {
             var item = req.m_mapItemList[i];
@@ -745,12 +745,12 @@ public class GameTargetManager
             {
                 if (batch == item.m_batch && pass == item.m_pass)
                 {
-                    num++;
+                    monsterNum++;
                 }
             }
         }
 
-		return num;
+		return monsterNum;
     }
 
     /// <summary>
