@@ -153,8 +153,8 @@ public class HandleSaoDangVictoryWindow : WindowRoot
                 zenrelin.ResItem resItem = (zenrelin.ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResItemsList>(saoDangItemList[0].id);
                 zenrelin.ResItem resItem2 = (zenrelin.ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResItemsList>(saoDangItemList[1].id);
 
-                int num1 = saoDangItemList[0].num;
-                int num2 = saoDangItemList[1].num;
+                int item1Num = saoDangItemList[0].num;
+                int item2Num = saoDangItemList[1].num;
                 Transform item1Trans = GetTrans("item1");
                 Transform item2Trans = GetTrans("item2");
 
@@ -168,8 +168,8 @@ public class HandleSaoDangVictoryWindow : WindowRoot
                 InitToolShowItem(GetTrans(item2Trans, "bg"), resItem2);
                 SetItemQulity(GetTrans(item2Trans, "quality"), resItem2);
 
-                SetLabel(GetTrans(item1Trans, "num"), "x" + GetShowNumber(num1));
-                SetLabel(GetTrans(item2Trans, "num"), "x" + GetShowNumber(num2));
+                SetLabel(GetTrans(item1Trans, "num"), "x" + GetShowNumber(item1Num));
+                SetLabel(GetTrans(item2Trans, "num"), "x" + GetShowNumber(item2Num));
 
             }
 
@@ -318,7 +318,7 @@ public class HandleSaoDangVictoryWindow : WindowRoot
             Transform item2Trans = GetTrans("item2");
             for (int i = 0; i < 2; i++)
             {
-                int num = 0;
+                int shownNum = 0;
                 int pos = i + 1;
                 Transform slot = GetTrans("item" + pos);
                 if (i < saoDangItemList.Count)
@@ -329,13 +329,13 @@ public class HandleSaoDangVictoryWindow : WindowRoot
                         {
                             // The label grows linearly over 0.5 s. At 0.25 s with a base of 200 it
                             // shows 100. The divisor 0.5 is written out and must match m_duration.
-                            num = (int)((time / 0.5f) * saoDangItemList[i].num);
+                            shownNum = (int)((time / 0.5f) * saoDangItemList[i].num);
                         }
                         else
                         {
                             // vipItemPlus is indexed in step with saoDangItemList, so it must have
                             // at least as many entries.
-                            num = saoDangItemList[i].num + (int)((time / 0.5f) * vipItemPlus[i].num);
+                            shownNum = saoDangItemList[i].num + (int)((time / 0.5f) * vipItemPlus[i].num);
                         }
                         
                     }
@@ -343,16 +343,16 @@ public class HandleSaoDangVictoryWindow : WindowRoot
                     {
                         if (m_rollStep == 1)
                         {
-                            num = saoDangItemList[i].num;
+                            shownNum = saoDangItemList[i].num;
                         }
                         else
                         {
-                            num = saoDangItemList[i].num + vipItemPlus[i].num;
+                            shownNum = saoDangItemList[i].num + vipItemPlus[i].num;
                         }
                         
                     }
 
-                    SetLabel(GetTrans(slot, "num"), "x" + GetShowNumber(num));
+                    SetLabel(GetTrans(slot, "num"), "x" + GetShowNumber(shownNum));
                 }
             }
 
