@@ -90,37 +90,37 @@ public class TeamFubenMainWindow : TopBarRoot
 
     private void SetTypeBtnTitle()
     {
-        Transform trans = base.GetTrans(base.GetTrans("btn_equip"), "btn_title");
-        Transform transform2 = base.GetTrans(base.GetTrans("btn_equip"), "btn_title2");
-        Transform transform3 = base.GetTrans(base.GetTrans("btn_pet"), "btn_title");
-        Transform transform4 = base.GetTrans(base.GetTrans("btn_pet"), "btn_title2");
-        base.SetLabel(trans, TextData.GetText(0x1429));
-        base.SetLabel(transform2, TextData.GetText(0x1429));
-        base.SetLabel(transform3, TextData.GetText(0x142a));
-        base.SetLabel(transform4, TextData.GetText(0x142a));
+        Transform equipTitle = base.GetTrans(base.GetTrans("btn_equip"), "btn_title");
+        Transform equipTitle2 = base.GetTrans(base.GetTrans("btn_equip"), "btn_title2");
+        Transform petTitle = base.GetTrans(base.GetTrans("btn_pet"), "btn_title");
+        Transform petTitle2 = base.GetTrans(base.GetTrans("btn_pet"), "btn_title2");
+        base.SetLabel(equipTitle, TextData.GetText(0x1429));
+        base.SetLabel(equipTitle2, TextData.GetText(0x1429));
+        base.SetLabel(petTitle, TextData.GetText(0x142a));
+        base.SetLabel(petTitle2, TextData.GetText(0x142a));
         ResourceSys gameSystem = GameRoot.GetGameSystem<ResourceSys>();
         base.SetActive(base.GetTrans("btn_pet"), false);
     }
 
     private void RefreshTypeBtnPressStatus()
     {
-        Transform transform = base.GetTrans(base.GetTrans("btn_equip"), "btn_press");
-        Transform transform2 = base.GetTrans(base.GetTrans("btn_equip"), "btn_normal");
-        Transform transform3 = base.GetTrans(base.GetTrans("btn_pet"), "btn_press");
-        Transform transform4 = base.GetTrans(base.GetTrans("btn_pet"), "btn_normal");
+        Transform equipPress = base.GetTrans(base.GetTrans("btn_equip"), "btn_press");
+        Transform equipNormal = base.GetTrans(base.GetTrans("btn_equip"), "btn_normal");
+        Transform petPress = base.GetTrans(base.GetTrans("btn_pet"), "btn_press");
+        Transform petNormal = base.GetTrans(base.GetTrans("btn_pet"), "btn_normal");
         if (CTeamFuBenSys.Instance.GetFightType() == TeamFubenType.Equip)
         {
-            base.SetActive(transform, true);
-            base.SetActive(transform2, false);
-            base.SetActive(transform3, false);
-            base.SetActive(transform4, true);
+            base.SetActive(equipPress, true);
+            base.SetActive(equipNormal, false);
+            base.SetActive(petPress, false);
+            base.SetActive(petNormal, true);
         }
         else
         {
-            base.SetActive(transform, false);
-            base.SetActive(transform2, true);
-            base.SetActive(transform3, true);
-            base.SetActive(transform4, false);
+            base.SetActive(equipPress, false);
+            base.SetActive(equipNormal, true);
+            base.SetActive(petPress, true);
+            base.SetActive(petNormal, false);
         }
     }
 
@@ -353,7 +353,7 @@ public class TeamFubenMainWindow : TopBarRoot
         {
             string name = gb.name;
             int result = -1;
-            bool flag = false;
+            bool isJoinClick = false;
             switch (name)
             {
                 case "btn_creat":
@@ -496,7 +496,7 @@ public class TeamFubenMainWindow : TopBarRoot
                 }
                 case "joinbtn":
                     name = gb.transform.parent.name;
-                    flag = true;
+                    isJoinClick = true;
                     break;
                 case "ico":
                     name = gb.transform.parent.name;
@@ -555,7 +555,7 @@ public class TeamFubenMainWindow : TopBarRoot
                 {
                     return;
                 }
-                if (flag)
+                if (isJoinClick)
                 {
                     // The index is checked against the current room list because a periodic
                     // refresh can shrink the list while an old row is still on screen. A row past
