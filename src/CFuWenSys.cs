@@ -2274,12 +2274,12 @@ public class CFuWenSys : ISystem
             //只有物品类型是铭文材料时才保存
             if (itemInfoList[i].type == (int)ITEM_TYPE.TYPE_MATERIAL)
             {
-                int num = PackSys.CreateInstance().GetItemByID(itemInfoList[i].ID).num;
-                CBagData bagData = new CBagData(itemInfoList[i].ID, num);
+                int itemNum = PackSys.CreateInstance().GetItemByID(itemInfoList[i].ID).num;
+                CBagData bagData = new CBagData(itemInfoList[i].ID, itemNum);
                 CFuWenBagID bagID = new CFuWenBagID(itemInfoList[i].ID, 0);
                 if (!m_bagDataDic.ContainsKey(bagID))
                 {
-                    if (num > 0)
+                    if (itemNum > 0)
                     {
                         m_fuWenBagIDSortList.Add(bagID);
                         m_bagDataDic.Add(bagID, bagData);
@@ -2287,9 +2287,9 @@ public class CFuWenSys : ISystem
                 }
                 else
                 {
-                    if (num > 0)
+                    if (itemNum > 0)
                     {
-                        m_bagDataDic[bagID].m_num = num;
+                        m_bagDataDic[bagID].m_num = itemNum;
                     }
                     else
                     {
@@ -2592,12 +2592,12 @@ public class CFuWenSys : ISystem
     }
     public static int CalExpProvide(List<CBagData> list)
     {
-        int num = 0;
+        int totalExp = 0;
         for (int i = 0; i < list.Count; i++)
         {
-            num += CalcExpProvide(list[i].m_data, false);
+            totalExp += CalcExpProvide(list[i].m_data, false);
         }
-        return num;
+        return totalExp;
     }
     /// <summary>
     /// This returns the exp left over after adding all material in list. The materials are counted
@@ -3025,10 +3025,10 @@ public class CFuWenSys : ISystem
             Transform fxRoot = TortaDorUITools.GetTrans(fuwenRoot, FxName);
             if (fxRoot == null)
             {
-                GameObject obj = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, FxName, RessStorgeType.RST_Never, false);
-                if (obj != null)
+                GameObject fxObj = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_UIItem, FxName, RessStorgeType.RST_Never, false);
+                if (fxObj != null)
                 {
-                    fxRoot = obj.transform;
+                    fxRoot = fxObj.transform;
                     fxRoot.name = FxName;
                     fxRoot.parent = fuwenRoot;
                     //ad18-7-9 UI 格式
