@@ -455,9 +455,9 @@ public class FishWindow : WindowRoot
         InitFishTaskTipsItem(trans, fishTask, false);
     }
 
-    private void ParticleState(GameObject obj, bool state)
+    private void ParticleState(GameObject starObj, bool state)
     {
-        ParticleSystem[] particleSystems = obj.GetComponentsInChildren<ParticleSystem>();
+        ParticleSystem[] particleSystems = starObj.GetComponentsInChildren<ParticleSystem>();
         for (int i = 0; i < particleSystems.Length; i++)
         {
             if (state)
@@ -1239,8 +1239,8 @@ public class FishWindow : WindowRoot
             fishResultSoundType = EnumUISounds.General_Fish_Great_1;
             beTime++;
             SetActive(floatLabel, true);
-            float num = ConstantsData.GetValue(240015) * 100;
-            SetLabel(floatLabel, TextData.GetText(69047, new string[] { ((int)num).ToString() }));
+            float percent = ConstantsData.GetValue(240015) * 100;
+            SetLabel(floatLabel, TextData.GetText(69047, new string[] { ((int)percent).ToString() }));
             TweenAlpha tp = TortaDorTools.GetOrAddComponent<TweenAlpha>(floatLabel.gameObject);
             tp.ResetToBeginning();
             tp.enabled = true;
