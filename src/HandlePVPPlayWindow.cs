@@ -150,18 +150,17 @@ public class HandlePVPPlayWindow : WindowRoot
 		{
 			return;
 		}
-		string n = gb.name;
 		int cardIndex = 0;
-		string text = n;
+		string btnName = gb.name;
 		// Maps the clicked button name to a 1-based card slot; any other name leaves 0 and the
 		// click is ignored.
-		if (!(text == "hero_1"))
+		if (!(btnName == "hero_1"))
 		{
-			if (text == "hero_2")
+			if (btnName == "hero_2")
 			{
 				cardIndex = 2;
 			}
-			else if (text == "hero_3")
+			else if (btnName == "hero_3")
 			{
 				cardIndex = 3;
 			}
@@ -255,39 +254,39 @@ public class HandlePVPPlayWindow : WindowRoot
 		{
 			// The sides are swapped: a buff on the player's own creature is shown in the panel
 			// named EnemyBuff, and the reverse.
-			Transform trans2 = TortaDorUITools.GetTrans(trans, "EnemyBuff");
-			if (trans2 != null)
+			Transform enemyBuffTrans = TortaDorUITools.GetTrans(trans, "EnemyBuff");
+			if (enemyBuffTrans != null)
 			{
-				ShowBuffText(trans2, buffText2, buffKind);
+				ShowBuffText(enemyBuffTrans, buffText2, buffKind);
 			}
 		}
 		else
 		{
-			Transform trans3 = TortaDorUITools.GetTrans(trans, "PlayerBuff");
-			if (trans3 != null)
+			Transform playerBuffTrans = TortaDorUITools.GetTrans(trans, "PlayerBuff");
+			if (playerBuffTrans != null)
 			{
-				ShowBuffText(trans3, buffText2, buffKind);
+				ShowBuffText(playerBuffTrans, buffText2, buffKind);
 			}
 		}
 	}
 
 	private void ShowBuffText(Transform buffRoot, string buffText, int buffType)
 	{
-		Transform trans = TortaDorUITools.GetTrans(buffRoot, "buff");
-		Transform trans2 = TortaDorUITools.GetTrans(buffRoot, "debuff");
+		Transform buffTrans = TortaDorUITools.GetTrans(buffRoot, "buff");
+		Transform debuffTrans = TortaDorUITools.GetTrans(buffRoot, "debuff");
 		switch (buffType)
 		{
 		// Kind 0 is treated as a buff; every other kind goes to the debuff text.
 		case 0:
-			if (trans != null)
+			if (buffTrans != null)
 			{
-				HandleBuffTextState(trans, buffText);
+				HandleBuffTextState(buffTrans, buffText);
 			}
 			break;
 		default:
-			if (trans2 != null)
+			if (debuffTrans != null)
 			{
-				HandleBuffTextState(trans2, buffText);
+				HandleBuffTextState(debuffTrans, buffText);
 			}
 			break;
 		}
@@ -300,8 +299,8 @@ public class HandlePVPPlayWindow : WindowRoot
 		NGUITools.SetActive(textTrans.gameObject, false);
 		NGUITools.SetActive(textTrans.gameObject, true);
 		Transform trans = GetTrans(textTrans, "label");
-		UILabel component = trans.GetComponent<UILabel>();
-		component.text = text;
+		UILabel label = trans.GetComponent<UILabel>();
+		label.text = text;
 	}
 
 	private void SubSetCardNotes(Transform root2, List<CCardSys.CCard> card_List)
@@ -371,14 +370,14 @@ public class HandlePVPPlayWindow : WindowRoot
 	private void SetSkillList()
 	{
 		Transform trans = GetTrans("left_skill");
-		int num = EquipSys.Instance.GetMainWeapon(WeaponSwapType.PVP, true).m_tableData.set;
+		int weaponSet = EquipSys.Instance.GetMainWeapon(WeaponSwapType.PVP, true).m_tableData.set;
 		for (int i = 1; i < 4; i++)
 		{
-			PSkillSys.PSkill skillByWeaponAndKey = PSkillSys.Instance.GetSkillByWeaponAndKey(PSkillSys.Instance.m_weaponList, num, i.ToString());
-			Transform trans2 = GetTrans(trans, "skill" + i + "Btn");
-			if (trans2 != null && skillByWeaponAndKey != null)
+			PSkillSys.PSkill skillByWeaponAndKey = PSkillSys.Instance.GetSkillByWeaponAndKey(PSkillSys.Instance.m_weaponList, weaponSet, i.ToString());
+			Transform skillBtn = GetTrans(trans, "skill" + i + "Btn");
+			if (skillBtn != null && skillByWeaponAndKey != null)
 			{
-				SetSprite(GetTrans(trans2, "btn_bg"), skillByWeaponAndKey.m_icon);
+				SetSprite(GetTrans(skillBtn, "btn_bg"), skillByWeaponAndKey.m_icon);
 			}
 		}
 		PVPSys gameSystem = GameRoot.GetGameSystem<PVPSys>();
@@ -386,13 +385,13 @@ public class HandlePVPPlayWindow : WindowRoot
 		EquipData equipFromDetailInfo = EquipSys.GetEquipFromDetailInfo(EquipPos.MainWeapon, gameSystem.GetEnemyInfo().data, true, true);
 		if (equipFromDetailInfo != null)
 		{
-			num = equipFromDetailInfo.m_tableData.set;
+			weaponSet = equipFromDetailInfo.m_tableData.set;
 			trans = GetTrans("right_skill");
 			for (int j = 1; j < 4; j++)
 			{
-				PSkillSys.PSkill skillByWeaponAndKey2 = PSkillSys.Instance.GetSkillByWeaponAndKey(m_enemy.m_creatureData.m_skill_tree_list, num, j.ToString());
-				Transform trans3 = GetTrans(trans, "skill" + j + "Btn");
-				SetSprite(GetTrans(trans3, "btn_bg"), skillByWeaponAndKey2.m_icon);
+				PSkillSys.PSkill skillByWeaponAndKey2 = PSkillSys.Instance.GetSkillByWeaponAndKey(m_enemy.m_creatureData.m_skill_tree_list, weaponSet, j.ToString());
+				Transform skillBtn = GetTrans(trans, "skill" + j + "Btn");
+				SetSprite(GetTrans(skillBtn, "btn_bg"), skillByWeaponAndKey2.m_icon);
 			}
 		}
 	}
@@ -417,17 +416,17 @@ public class HandlePVPPlayWindow : WindowRoot
 		// Whole seconds since the fight clock started; the 2-second offset set in SetTimeStart
 		// means this stays negative, and the remaining time above 90, during the first two
 		// seconds.
-		int num = (int)(Time.realtimeSinceStartup - m_gameStartTime);
-		int num2 = 90 - num;
+		int elapsedSeconds = (int)(Time.realtimeSinceStartup - m_gameStartTime);
+		int remainSeconds = 90 - elapsedSeconds;
 		// Compares server-clock elapsed seconds with local elapsed seconds. If they drift apart by
 		// more than 25, the clock stops updating and the time-out never fires.
-		if (TimerSys.Instance.GetCurrentDateTime() - m_realStartTime - num > 25f)
+		if (TimerSys.Instance.GetCurrentDateTime() - m_realStartTime - elapsedSeconds > 25f)
 		{
 			return;
 		}
 		// When time runs out the local player is treated as having lost: the level is marked
 		// failed, and the time-out is flagged before the result is sent.
-		if (num2 <= 0)
+		if (remainSeconds <= 0)
 		{
 			SetTimeEnd();
 			GameState.SetLevelStateType(GameState.ELevelStateType.Level_PlayerDie, true);
@@ -438,10 +437,10 @@ public class HandlePVPPlayWindow : WindowRoot
 		else
 		{
 			// For example, 75 seconds left is shown as 01 and 15.
-			string text = string.Format("{0:D2}", num2 / 60);
-			string text2 = string.Format("{0:D2}", num2 % 60);
-			SetLabel(GetTrans("minute"), text);
-			SetLabel(GetTrans("second"), text2);
+			string minuteStr = string.Format("{0:D2}", remainSeconds / 60);
+			string secondStr = string.Format("{0:D2}", remainSeconds % 60);
+			SetLabel(GetTrans("minute"), minuteStr);
+			SetLabel(GetTrans("second"), secondStr);
 		}
 	}
 
@@ -586,23 +585,23 @@ public class HandlePVPPlayWindow : WindowRoot
 
 	private void SetHP()
 	{
-		float num = 0f;
+		float hpGap = 0f;
 		// Assumes m_maxHP is non-zero; a zero would give infinity or NaN and corrupt both bar
 		// values.
-		float num2 = m_self.m_creatureData.m_currentHP / (float)m_self.m_creatureData.m_maxHP;
-		m_selfTargetHpBg = num2;
-		num = m_selfCurrHpBg - m_selfTargetHpBg;
+		float hpRate = m_self.m_creatureData.m_currentHP / (float)m_self.m_creatureData.m_maxHP;
+		m_selfTargetHpBg = hpRate;
+		hpGap = m_selfCurrHpBg - m_selfTargetHpBg;
 		// The drain speed of the trailing bar grows with the gap between the shown and the target
 		// fraction. With base 0.3 and both coefficients 0.2, a gap of 0.5 gives 0.3*0.7/0.9, about
 		// 0.233 per second, and a gap of 0 gives 0.3*0.2/0.8 = 0.075.
-		m_selfCurrSpeed = m_baseSpeed * (num + m_speedCoef2) / (1f + (num - 1f) * m_speedCoef1);
-		num2 = m_enemy.m_creatureData.m_currentHP / (float)m_enemy.m_creatureData.m_maxHP;
+		m_selfCurrSpeed = m_baseSpeed * (hpGap + m_speedCoef2) / (1f + (hpGap - 1f) * m_speedCoef1);
+		hpRate = m_enemy.m_creatureData.m_currentHP / (float)m_enemy.m_creatureData.m_maxHP;
 		// Runs before the enemy target is updated, so the summon check sees the new HP fraction
 		// while the bars still hold the old one.
-		CheckHPTrigger(num2);
-		m_enemyTargetHpBg = num2;
-		num = m_enemyCurrHpBg - m_enemyTargetHpBg;
-		m_enemyCurrSpeed = m_baseSpeed * (num + m_speedCoef2) / (1f + (num - 1f) * m_speedCoef1);
+		CheckHPTrigger(hpRate);
+		m_enemyTargetHpBg = hpRate;
+		hpGap = m_enemyCurrHpBg - m_enemyTargetHpBg;
+		m_enemyCurrSpeed = m_baseSpeed * (hpGap + m_speedCoef2) / (1f + (hpGap - 1f) * m_speedCoef1);
 		if (m_enemy.CreatureState == Creature.CreatureGameState.CGS_Death || m_self.CreatureState == Creature.CreatureGameState.CGS_Death)
 		{
 			SetTimeEnd();
@@ -611,9 +610,9 @@ public class HandlePVPPlayWindow : WindowRoot
 
 	private void ReSetHp()
 	{
-		float num = m_enemy.m_creatureData.m_currentHP / (float)m_enemy.m_creatureData.m_maxHP;
-		m_enemyCurrHpBg = num;
-		m_enemyTargetHpBg = num;
+		float hpRate = m_enemy.m_creatureData.m_currentHP / (float)m_enemy.m_creatureData.m_maxHP;
+		m_enemyCurrHpBg = hpRate;
+		m_enemyTargetHpBg = hpRate;
 		m_enemyCurrSpeed = 0f;
 	}
 
@@ -639,23 +638,23 @@ public class HandlePVPPlayWindow : WindowRoot
 			return;
 		}
 		PVPState pVPState = (PVPState)GameRoot.Instance.GetState(JalvoLiaStateType.PVPState);
-		PVPAIController component = pVPState.m_enemy.GetComponent<PVPAIController>();
-		if (component == null)
+		PVPAIController aiController = pVPState.m_enemy.GetComponent<PVPAIController>();
+		if (aiController == null)
 		{
 			return;
 		}
 		// Seconds since the fight clock started, measured on the game clock but compared with a
 		// real-time start value.
-		int num = (int)(GameRoot.m_gameTime - m_gameStartTime);
+		int elapsedSeconds = (int)(GameRoot.m_gameTime - m_gameStartTime);
 		// The first threshold is two thirds of HP and applies while fewer than 3 cards have been
 		// summoned. The second is one third of HP with fewer than 4 summoned. Each threshold has
 		// its own time window.
-		if (currentHP <= 0.66f && num < ConstantsData.GetValue(50025) && component.GetSummonedCardIndex() < 3)
+		if (currentHP <= 0.66f && elapsedSeconds < ConstantsData.GetValue(50025) && aiController.GetSummonedCardIndex() < 3)
 		{
 			CheckCardLifeTime();
 			return;
 		}
-		if (currentHP <= 0.33f && num < ConstantsData.GetValue(50026) && component.GetSummonedCardIndex() < 4)
+		if (currentHP <= 0.33f && elapsedSeconds < ConstantsData.GetValue(50026) && aiController.GetSummonedCardIndex() < 4)
 		{
 			CheckCardLifeTime();
 			return;
@@ -685,8 +684,8 @@ public class HandlePVPPlayWindow : WindowRoot
 	private void AddDamagePopup(Creature mCreature, DamagePopup mDamagePop)
 	{
 		// Set only for hits on the player, which picks the player label set below.
-		bool flag = false;
-		string empty = string.Empty;
+		bool isPlayerHit = false;
+		string labelName = string.Empty;
 		if (mDamagePop.m_addBlood)
 		{
 			m_damagePopupPrefabName = "bloodReturn";
@@ -697,20 +696,20 @@ public class HandlePVPPlayWindow : WindowRoot
 		}
 		else if (mCreature.type == PointType.PT_Player)
 		{
-			flag = true;
+			isPlayerHit = true;
 			m_damagePopupPrefabName = "PlayerDamageLabel";
 		}
 		else
 		{
 			m_damagePopupPrefabName = "DamageLabel";
 		}
-		GameObject gameObject = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_FightUIItem, m_damagePopupPrefabName, RessStorgeType.RST_Never, false, this);
-		Transform transform = gameObject.transform;
-		SetActive(transform, true);
+		GameObject popupObj = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_FightUIItem, m_damagePopupPrefabName, RessStorgeType.RST_Never, false, this);
+		Transform popupTrans = popupObj.transform;
+		SetActive(popupTrans, true);
 		Transform trans;
-		if (flag)
+		if (isPlayerHit)
 		{
-			empty = ((!mDamagePop.mIsCardCreature) ? "Parry_label" : "Player_Miss_label");
+			labelName = ((!mDamagePop.mIsCardCreature) ? "Parry_label" : "Player_Miss_label");
 			if (mDamagePop.mIsParry)
 			{
 				if (mDamagePop.mDamage == 0)
@@ -743,55 +742,55 @@ public class HandlePVPPlayWindow : WindowRoot
 			else if (mDamagePop.mDamage > 0)
 			{
 				mDamagePop.mShowText = mDamagePop.mDamage.ToString();
-				empty = "Normal_label";
+				labelName = "Normal_label";
 			}
 			else
 			{
-				empty = "Normal_label";
+				labelName = "Normal_label";
 			}
 		}
 		else if (mDamagePop.m_isResurrectBuff)
 		{
 			mDamagePop.mShowText = TextData.GetText(2000246);
-			empty = "Miss_label";
+			labelName = "Miss_label";
 		}
 		else if (mDamagePop.mDamage <= 0)
 		{
 			mDamagePop.mShowText = "miss";
-			empty = "Miss_label";
+			labelName = "Miss_label";
 		}
 		else if (mDamagePop.mIsCrit)
 		{
 			mDamagePop.mShowText = mDamagePop.mDamage.ToString();
-			empty = "Crit_label";
+			labelName = "Crit_label";
 		}
 		else
 		{
 			mDamagePop.mShowText = mDamagePop.mDamage.ToString();
-			empty = "Normal_label";
+			labelName = "Normal_label";
 		}
-		trans = GetTrans(transform, empty);
+		trans = GetTrans(popupTrans, labelName);
 		// If the prefab lacks the chosen label, the popup stays active but is never tracked, so it
 		// is never hidden.
 		if (trans == null)
 		{
 			return;
 		}
-		ShowChild(transform, empty, true);
+		ShowChild(popupTrans, labelName, true);
 		SetLabel(trans, mDamagePop.mShowText);
-		if (!mDamagePop.mIsCardCreature && !flag && mDamagePop.mDamage > 0)
+		if (!mDamagePop.mIsCardCreature && !isPlayerHit && mDamagePop.mDamage > 0)
 		{
 			SetActive(GetTrans(trans, "double"), false);
 		}
 		PlayTweensInChildren(trans, true);
-		transform.parent = GetTrans("DamagePopupList");
-		transform.localScale = Vector3.one;
-		mDamagePop.mTrans = transform;
+		popupTrans.parent = GetTrans("DamagePopupList");
+		popupTrans.localScale = Vector3.one;
+		mDamagePop.mTrans = popupTrans;
 		mDamagePop.mStartTime = GameRoot.m_gameTime;
 		m_DamagePopupList.Add(mDamagePop, mCreature);
-		SetPosition(transform, mCreature, GameRoot.m_gameTime, 1f);
-		SetActive(GetTrans(GetTrans(transform, "Crit_label"), "BackAttack_label"), false);
-		SetActive(GetTrans(GetTrans(transform, "Normal_label"), "BackAttack_label"), false);
+		SetPosition(popupTrans, mCreature, GameRoot.m_gameTime, 1f);
+		SetActive(GetTrans(GetTrans(popupTrans, "Crit_label"), "BackAttack_label"), false);
+		SetActive(GetTrans(GetTrans(popupTrans, "Normal_label"), "BackAttack_label"), false);
 	}
 
 	private void UpdateAttackElementsPos()
@@ -825,18 +824,18 @@ public class HandlePVPPlayWindow : WindowRoot
 			SetActive(trans, false);
 			return false;
 		}
-		float num = (float)creature.transform.GetComponent<CharacterController>().height * creature.transform.localScale.x + 0.5f;
-		Vector3 position = creature.transform.position + new Vector3(0f, num, 0f);
+		float heightOffset = creature.transform.GetComponent<CharacterController>().height * creature.transform.localScale.x + 0.5f;
+		Vector3 position = creature.transform.position + new Vector3(0f, heightOffset, 0f);
 		Camera camera = null;
 		camera = (MoveCameraEvent.GetCurrentCamera().enabled ? MoveCameraEvent.GetCurrentCamera() : Camera.main);
-		Vector3 vector = camera.WorldToScreenPoint(position);
+		Vector3 screenPos = camera.WorldToScreenPoint(position);
 		// Scales screen pixels to the UI's fixed reference height. The y value is first flipped so
 		// that it is measured down from the top of the screen.
-		vector.x = (vector.x + position_offset.x) * Constants.SCREEN_HEIGHT / Screen.height;
-		vector.y = 0f - (Screen.height - vector.y);
-		vector.y = (vector.y + position_offset.y) * Constants.SCREEN_HEIGHT / Screen.height;
-		vector.z = 0f;
-		trans.localPosition = vector;
+		screenPos.x = (screenPos.x + position_offset.x) * Constants.SCREEN_HEIGHT / Screen.height;
+		screenPos.y = 0f - (Screen.height - screenPos.y);
+		screenPos.y = (screenPos.y + position_offset.y) * Constants.SCREEN_HEIGHT / Screen.height;
+		screenPos.z = 0f;
+		trans.localPosition = screenPos;
 		return true;
 	}
 
