@@ -486,9 +486,9 @@ public class HandleLevelEndWindow : WindowRoot
                     ResItem resItem1 = (ResItem)resSys.GetEntry<ResItemsList>(m_levelDropitemList[j].id);
                     if (resItem2 != null && (resItem1 == null || resItem2.quality > resItem1.quality))
                     {
-                        CSItem item1 = m_levelDropitemList[j];
+                        CSItem swapItem = m_levelDropitemList[j];
                         m_levelDropitemList[j] = m_levelDropitemList[j + 1];
-                        m_levelDropitemList[j + 1] = item1;
+                        m_levelDropitemList[j + 1] = swapItem;
                     }
                 }
             }
@@ -1359,8 +1359,8 @@ public class HandleLevelEndWindow : WindowRoot
                                 // m_levelDropListAdd is filled in the same order as
                                 // m_levelDropitemList by SaveVipAddData, so index i matches the
                                 // same item in both lists.
-                                int num = m_levelDropitemList[i].num + (int)(m_levelDropListAdd[i] * vipAddRatio);
-                                this.SetLabel(GetTrans(itemParent, "Label"), "[d1ddec]" + num);
+                                int dropNum = m_levelDropitemList[i].num + (int)(m_levelDropListAdd[i] * vipAddRatio);
+                                this.SetLabel(GetTrans(itemParent, "Label"), "[d1ddec]" + dropNum);
                             }
                         }
                     }
