@@ -164,12 +164,12 @@ public class TortadorMultiplyLimitScrollView
 		m_hasUsedTransListHashCount = scrollContructList.Count;
 		m_direction = direction;
 		m_windowRootTrans = FindWindowTrans();
-		WindowRoot component = m_windowRootTrans.GetComponent<WindowRoot>();
-		if (component != null)
+		WindowRoot windowRoot = m_windowRootTrans.GetComponent<WindowRoot>();
+		if (windowRoot != null)
 		{
 			// Post-increment gives each scroll view in the window a distinct id.
 			// InitDraggableCamera uses it to push this view to its own z depth.
-			m_scrollViewId = component.m_scrollViewCnt++;
+			m_scrollViewId = windowRoot.m_scrollViewCnt++;
 		}
 		// Must run after m_scaleList and m_direction are filled, because it computes per-template
 		// start positions and picks the shadows from them.
@@ -201,10 +201,10 @@ public class TortadorMultiplyLimitScrollView
 		scrollView.m_hasUsedTransListHashCount = scrollContructList.Count;
 		scrollView.m_direction = direction;
 		scrollView.m_windowRootTrans = scrollView.FindWindowTrans();
-		WindowRoot component = scrollView.m_windowRootTrans.GetComponent<WindowRoot>();
-		if (component != null)
+		WindowRoot windowRoot = scrollView.m_windowRootTrans.GetComponent<WindowRoot>();
+		if (windowRoot != null)
 		{
-			scrollView.m_scrollViewId = component.m_scrollViewCnt++;
+			scrollView.m_scrollViewId = windowRoot.m_scrollViewCnt++;
 		}
 		scrollView.InitDraggableCamera();
 		scrollView.SetDepth();
@@ -254,11 +254,11 @@ public class TortadorMultiplyLimitScrollView
 		}
 		else if (needRepositon)
 		{
-			SpringPosition component = m_draggableGBTrans.GetComponent<SpringPosition>();
+			SpringPosition spring = m_draggableGBTrans.GetComponent<SpringPosition>();
 			m_draggableCamera.CalculateConstrainOffset();
 			// While the spring is still moving, LateUpdate re-checks the distance once the spring
 			// stops (m_isResetCameraPosition).
-			if (component != null && component.enabled)
+			if (spring != null && spring.enabled)
 			{
 				m_isResetCameraPosition = true;
 				RefreshCameraPosition(m_cameraStartPos);
@@ -281,23 +281,23 @@ public class TortadorMultiplyLimitScrollView
 	private void InitItemPosDic(List<CScrollGet> getList)
 	{
 		m_itemStructDic.Clear();
-		int num = 0;
+		int itemKey = 0;
 		int keyIndex = 0;
-		bool flag = false;
+		bool hasPlacedFirst = false;
 		Vector3 pos = Vector3.zero;
-		Dictionary<int, int> dictionary = new Dictionary<int, int>();
+		Dictionary<int, int> sortIndexDic = new Dictionary<int, int>();
 		for (int i = 0; i < getList.Count; i++)
 		{
 			if (getList[i].m_count > 0)
 			{
 				int index = getList[i].m_index;
-				if (!dictionary.ContainsKey(index))
+				if (!sortIndexDic.ContainsKey(index))
 				{
-					dictionary.Add(index, 0);
+					sortIndexDic.Add(index, 0);
 				}
 				else
 				{
-					dictionary[index]++;
+					sortIndexDic[index]++;
 				}
 				if (i != 0)
 				{
@@ -305,10 +305,10 @@ public class TortadorMultiplyLimitScrollView
 					// the average of the two cell sizes.
 					keyIndex = getList[i - 1].m_index;
 				}
-				if (!flag)
+				if (!hasPlacedFirst)
 				{
-					pos = InitLastItemPos(index, keyIndex, !flag);
-					flag = true;
+					pos = InitLastItemPos(index, keyIndex, !hasPlacedFirst);
+					hasPlacedFirst = true;
 				}
 				else
 				{
@@ -329,10 +329,10 @@ public class TortadorMultiplyLimitScrollView
 					m_itemType = index,
 					m_itemPos = pos,
 					m_showFunc = m_itemShowFunList[index],
-					m_itemSort = dictionary[index]
+					m_itemSort = sortIndexDic[index]
 				};
-				m_itemStructDic.Add(num, value);
-				num++;
+				m_itemStructDic.Add(itemKey, value);
+				itemKey++;
 			}
 		}
 		m_listCount = m_itemStructDic.Count;
@@ -395,10 +395,10 @@ public class TortadorMultiplyLimitScrollView
 			return;
 		}
 		Vector3 localPosition = m_draggableGBTrans.localPosition;
-		SpringPosition component = m_draggableGBTrans.GetComponent<SpringPosition>();
+		SpringPosition spring = m_draggableGBTrans.GetComponent<SpringPosition>();
 		// Deferred reposition from InitVisibleView. After the spring settles, the camera jumps
 		// back to the start if it ended at least half of the first item away from it.
-		if (m_isResetCameraPosition && component != null && !component.enabled)
+		if (m_isResetCameraPosition && spring != null && !spring.enabled)
 		{
 			if (m_direction == ScrollViewDirection.SVD_Horizontal)
 			{
@@ -421,16 +421,16 @@ public class TortadorMultiplyLimitScrollView
 				m_isResetCameraPosition = false;
 			}
 		}
-		bool flag = false;
+		bool movedEnough = false;
 		if (m_direction == ScrollViewDirection.SVD_Horizontal)
 		{
 			localPosition = m_draggableGBTrans.localPosition;
-			float num = (localPosition - m_cameraLastPos).magnitude;
+			float moveDistance = (localPosition - m_cameraLastPos).magnitude;
 			for (int i = 0; i < m_scaleList.Count; i++)
 			{
-				if (num >= m_scaleList[i].x / 2f)
+				if (moveDistance >= m_scaleList[i].x / 2f)
 				{
-					flag = true;
+					movedEnough = true;
 					break;
 				}
 			}
@@ -441,17 +441,17 @@ public class TortadorMultiplyLimitScrollView
 			// reflects vertical drag.
 			m_draggableGBTrans.localPosition = new Vector3(0f, m_draggableGBTrans.localPosition.y, m_draggableGBTrans.localPosition.z);
 			localPosition = m_draggableGBTrans.localPosition;
-			float num = (localPosition - m_cameraLastPos).magnitude;
+			float moveDistance = (localPosition - m_cameraLastPos).magnitude;
 			for (int j = 0; j < m_scaleList.Count; j++)
 			{
-				if (num >= m_scaleList[j].y / 2f)
+				if (moveDistance >= m_scaleList[j].y / 2f)
 				{
-					flag = true;
+					movedEnough = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!movedEnough)
 		{
 			return;
 		}
@@ -467,66 +467,66 @@ public class TortadorMultiplyLimitScrollView
 	private void RefreshCameraPosition(Vector2 cameraPos)
 	{
 		m_cameraLastPos = cameraPos;
-		int num = 0;
-		int num2 = 0;
-		float num3 = 0f;
-		float num4 = 0f;
-		bool flag = false;
-		bool flag2 = false;
+		int startIndex = 0;
+		int endIndex = 0;
+		float startEdge = 0f;
+		float endEdge = 0f;
+		bool foundStart = false;
+		bool foundEnd = false;
 		if (m_direction == ScrollViewDirection.SVD_Vertical)
 		{
 			// Vertical layout grows downward (y decreases), so the first edge checked is the top.
-			num3 = cameraPos.y + m_rootBoxSize.y / 2f;
-			num4 = cameraPos.y - m_rootBoxSize.y / 2f;
+			startEdge = cameraPos.y + m_rootBoxSize.y / 2f;
+			endEdge = cameraPos.y - m_rootBoxSize.y / 2f;
 		}
 		else
 		{
-			num3 = cameraPos.x - m_rootBoxSize.x / 2f;
-			num4 = cameraPos.x + m_rootBoxSize.x / 2f;
+			startEdge = cameraPos.x - m_rootBoxSize.x / 2f;
+			endEdge = cameraPos.x + m_rootBoxSize.x / 2f;
 		}
 		// Last valid key; the end index is clamped to it here and again in RefreshVisibleItems.
-		int num5 = m_listCount - 1;
+		int lastKey = m_listCount - 1;
 		foreach (int key in m_itemStructDic.Keys)
 		{
 			ItemStruct itemStruct = m_itemStructDic[key];
-			Vector2 vector = Vector2.zero;
-			vector = ((m_direction != ScrollViewDirection.SVD_Vertical) ? itemStruct.m_xLimit : itemStruct.m_yLimit);
-			if (!flag && num3 <= vector.y && num3 > vector.x)
+			Vector2 limit = Vector2.zero;
+			limit = ((m_direction != ScrollViewDirection.SVD_Vertical) ? itemStruct.m_xLimit : itemStruct.m_yLimit);
+			if (!foundStart && startEdge <= limit.y && startEdge > limit.x)
 			{
-				num = key - m_addedShowItemNum;
-				if (num < 0)
+				startIndex = key - m_addedShowItemNum;
+				if (startIndex < 0)
 				{
-					num = 0;
+					startIndex = 0;
 				}
-				flag = true;
+				foundStart = true;
 			}
-			if (!flag2 && num4 <= vector.y && num4 > vector.x)
+			if (!foundEnd && endEdge <= limit.y && endEdge > limit.x)
 			{
-				num2 = key + m_addedShowItemNum;
-				if (key > num5)
+				endIndex = key + m_addedShowItemNum;
+				if (key > lastKey)
 				{
-					num2 = num5;
+					endIndex = lastKey;
 				}
-				flag2 = true;
+				foundEnd = true;
 			}
-			if (flag && flag2)
+			if (foundStart && foundEnd)
 			{
 				break;
 			}
 		}
-		if (!flag)
+		if (!foundStart)
 		{
-			num = 0;
-			flag = true;
+			startIndex = 0;
+			foundStart = true;
 		}
-		if (!flag2)
+		if (!foundEnd)
 		{
-			num2 = num5;
-			flag2 = true;
+			endIndex = lastKey;
+			foundEnd = true;
 		}
-		if (flag && flag2)
+		if (foundStart && foundEnd)
 		{
-			RefreshVisibleItems(num, num2);
+			RefreshVisibleItems(startIndex, endIndex);
 		}
 	}
 
@@ -713,16 +713,16 @@ public class TortadorMultiplyLimitScrollView
 	/// </summary>
 	private Transform FindWindowTrans()
 	{
-		Transform transform = m_rootTrans;
-		while (!transform.name.Contains("ui_window"))
+		Transform node = m_rootTrans;
+		while (!node.name.Contains("ui_window"))
 		{
-			if (transform.parent == null)
+			if (node.parent == null)
 			{
 				break;
 			}
-			transform = transform.parent;
+			node = node.parent;
 		}
-		return transform;
+		return node;
 	}
 
 	/// <summary>
@@ -771,22 +771,22 @@ public class TortadorMultiplyLimitScrollView
 		GameObject game;
 		game = (GameObject)ResourceMgr.GetInstantiateAsset(ResourceMgr.GetCameraRessType(), "DraggableCamera", RessStorgeType.RST_Never, true, null);
 		game.name = "DraggableCamera";
-		Transform transform = game.transform;
-		transform.parent = m_rootTrans;
-		transform.localPosition = Vector3.zero;
-		GameObject gameObject = new GameObject();
-		gameObject.name = m_rootTrans.name;
-		m_itemParentTrans = gameObject.transform;
+		Transform cameraTrans = game.transform;
+		cameraTrans.parent = m_rootTrans;
+		cameraTrans.localPosition = Vector3.zero;
+		GameObject itemParentObj = new GameObject();
+		itemParentObj.name = m_rootTrans.name;
+		m_itemParentTrans = itemParentObj.transform;
 		m_itemParentTrans.parent = m_rootTrans;
 		m_itemParentTrans.localPosition = Vector3.zero;
 		m_itemParentTrans.localScale = Vector3.one;
 		m_itemParentTrans.localEulerAngles = Vector3.zero;
-		m_draggableGBTrans = transform;
-		m_draggableCamera = transform.GetComponent<UIDraggableCamera>();
+		m_draggableGBTrans = cameraTrans;
+		m_draggableCamera = cameraTrans.GetComponent<UIDraggableCamera>();
 		m_draggableCamera.rootForBounds = m_itemParentTrans;
 		m_draggableCamera.gameObject.transform.localScale = Vector3.one;
-		m_camera = transform.camera;
-		BoxCollider component = m_rootTrans.GetComponent<BoxCollider>();
+		m_camera = cameraTrans.camera;
+		BoxCollider rootBox = m_rootTrans.GetComponent<BoxCollider>();
 		int screenHeight = TortaDorWindowMgr.Instance.GetScreenHeight();
 		// World position scaled to UI units (screenHeight/2 per world unit), then undone by the
 		// window animation root's scale if there is one.
@@ -798,11 +798,11 @@ public class TortadorMultiplyLimitScrollView
 		}
 		// Integer division in int arithmetic; the result is truncated before it is converted to
 		// float.
-		float num = Screen.width * screenHeight / Screen.height;
-		float x = 0.5f + (component.center.x + a.x - component.size.x / 2f) / num;
-		float y = 0.5f + (component.center.y + a.y - component.size.y / 2f) / screenHeight;
-		float width = component.size.x / num;
-		float height = component.size.y / screenHeight;
+		float virtualWidth = Screen.width * screenHeight / Screen.height;
+		float x = 0.5f + (rootBox.center.x + a.x - rootBox.size.x / 2f) / virtualWidth;
+		float y = 0.5f + (rootBox.center.y + a.y - rootBox.size.y / 2f) / screenHeight;
+		float width = rootBox.size.x / virtualWidth;
+		float height = rootBox.size.y / screenHeight;
 		m_cameraRect = new Rect(x, y, width, height);
 		float height2 = m_cameraRect.height;
 		if (m_cameraRect != m_camera.rect)
@@ -813,64 +813,64 @@ public class TortadorMultiplyLimitScrollView
 		{
 			m_camera.orthographicSize = height2;
 		}
-		m_rootBoxSize = new Vector2(component.size.x, component.size.y);
-		m_cameraStartPos = new Vector3(component.center.x, component.center.y, 0f);
+		m_rootBoxSize = new Vector2(rootBox.size.x, rootBox.size.y);
+		m_cameraStartPos = new Vector3(rootBox.center.x, rootBox.center.y, 0f);
 		m_camera.transform.localPosition = m_cameraStartPos;
-		Transform transform2;
-		float num2;
+		Transform startShadow;
+		float viewLength;
 		if (m_direction == ScrollViewDirection.SVD_Vertical)
 		{
 			m_draggableCamera.scale = new Vector2(0f, 1f);
 			for (int i = 0; i < m_scaleList.Count; i++)
 			{
-				Vector3 vector = Vector3.zero;
+				Vector3 startPos = Vector3.zero;
 				// Start centre of each template: first cell flush with the box's top edge and, if
 				// it has a width, its left edge.
-				vector.y = component.size.y / 2f - m_scaleList[i].y / 2f + component.center.y;
+				startPos.y = rootBox.size.y / 2f - m_scaleList[i].y / 2f + rootBox.center.y;
 				if (m_scaleList[i].x != 0f)
 				{
-					vector.x = (0f - component.size.x) / 2f + m_scaleList[i].x / 2f + component.center.x;
+					startPos.x = (0f - rootBox.size.x) / 2f + m_scaleList[i].x / 2f + rootBox.center.x;
 				}
-				m_itemStartPos.Add(vector);
+				m_itemStartPos.Add(startPos);
 			}
 			NGUITools.SetActive(TortaDorUITools.GetTrans(m_draggableGBTrans, "Horizontal").gameObject, state: false);
-			transform2 = TortaDorUITools.GetTrans(m_draggableGBTrans, "shadow_up");
-			Transform trans2 = TortaDorUITools.GetTrans(m_draggableGBTrans, "shadow_down");
-			num2 = m_cameraRect.height * TortaDorWindowMgr.Instance.GetScreenHeight();
-			transform2.localPosition = new Vector3(0f, Mathf.FloorToInt(num2 / 2f) + 2, 0f);
-			trans2.localPosition = new Vector3(0f, -Mathf.FloorToInt(num2 / 2f) - 2, 0f);
-			transform2.GetComponent<UIWidget>().width = Mathf.FloorToInt(m_cameraRect.width * TortaDorWindowMgr.Instance.GetScreenWidth());
-			trans2.GetComponent<UIWidget>().width = Mathf.FloorToInt(m_cameraRect.width * TortaDorWindowMgr.Instance.GetScreenWidth());
+			startShadow = TortaDorUITools.GetTrans(m_draggableGBTrans, "shadow_up");
+			Transform endShadow = TortaDorUITools.GetTrans(m_draggableGBTrans, "shadow_down");
+			viewLength = m_cameraRect.height * TortaDorWindowMgr.Instance.GetScreenHeight();
+			startShadow.localPosition = new Vector3(0f, Mathf.FloorToInt(viewLength / 2f) + 2, 0f);
+			endShadow.localPosition = new Vector3(0f, -Mathf.FloorToInt(viewLength / 2f) - 2, 0f);
+			startShadow.GetComponent<UIWidget>().width = Mathf.FloorToInt(m_cameraRect.width * TortaDorWindowMgr.Instance.GetScreenWidth());
+			endShadow.GetComponent<UIWidget>().width = Mathf.FloorToInt(m_cameraRect.width * TortaDorWindowMgr.Instance.GetScreenWidth());
 		}
 		else
 		{
 			m_draggableCamera.scale = new Vector2(1f, 0f);
 			for (int j = 0; j < m_scaleList.Count; j++)
 			{
-				Vector3 vector2 = Vector3.zero;
-				vector2.x = (0f - component.size.x) / 2f + m_scaleList[j].x / 2f + component.center.x;
+				Vector3 startPos = Vector3.zero;
+				startPos.x = (0f - rootBox.size.x) / 2f + m_scaleList[j].x / 2f + rootBox.center.x;
 				if (m_scaleList[0].y != 0f)
 				{
-					vector2.y = component.size.y / 2f - m_scaleList[j].y / 2f + component.center.y;
+					startPos.y = rootBox.size.y / 2f - m_scaleList[j].y / 2f + rootBox.center.y;
 				}
-				m_itemStartPos.Add(vector2);
+				m_itemStartPos.Add(startPos);
 			}
 			NGUITools.SetActive(TortaDorUITools.GetTrans(m_draggableGBTrans, "Vertical").gameObject, state: false);
-			transform2 = TortaDorUITools.GetTrans(m_draggableGBTrans, "shadow_left");
-			Transform trans3 = TortaDorUITools.GetTrans(m_draggableGBTrans, "shadow_right");
-			num2 = m_cameraRect.width * TortaDorWindowMgr.Instance.GetScreenWidth();
-			transform2.localPosition = new Vector3(-Mathf.FloorToInt(num2 / 2f) - 2, 0f, 0f);
-			trans3.localPosition = new Vector3(Mathf.FloorToInt(num2 / 2f) + 2, 0f, 0f);
-			transform2.GetComponent<UIWidget>().width = Mathf.FloorToInt(m_cameraRect.height * TortaDorWindowMgr.Instance.GetScreenHeight());
-			trans3.GetComponent<UIWidget>().width = Mathf.FloorToInt(m_cameraRect.height * TortaDorWindowMgr.Instance.GetScreenHeight());
+			startShadow = TortaDorUITools.GetTrans(m_draggableGBTrans, "shadow_left");
+			Transform endShadow = TortaDorUITools.GetTrans(m_draggableGBTrans, "shadow_right");
+			viewLength = m_cameraRect.width * TortaDorWindowMgr.Instance.GetScreenWidth();
+			startShadow.localPosition = new Vector3(-Mathf.FloorToInt(viewLength / 2f) - 2, 0f, 0f);
+			endShadow.localPosition = new Vector3(Mathf.FloorToInt(viewLength / 2f) + 2, 0f, 0f);
+			startShadow.GetComponent<UIWidget>().width = Mathf.FloorToInt(m_cameraRect.height * TortaDorWindowMgr.Instance.GetScreenHeight());
+			endShadow.GetComponent<UIWidget>().width = Mathf.FloorToInt(m_cameraRect.height * TortaDorWindowMgr.Instance.GetScreenHeight());
 		}
 		// The drag collider copies the root collider's size before that collider is destroyed. Its
 		// z of 1 places it behind the items.
 		BoxCollider boxCollider = m_draggableGBTrans.gameObject.AddComponent<BoxCollider>();
 		boxCollider.center = new Vector3(0f, 0f, 1f);
-		boxCollider.size = component.size;
+		boxCollider.size = rootBox.size;
 		m_draggableGBTrans.gameObject.AddComponent<UIDragCamera>().draggableCamera = m_draggableCamera;
-		UnityEngine.Object.Destroy(component);
+		UnityEngine.Object.Destroy(rootBox);
 		m_uicamera = m_draggableGBTrans.GetComponent<UICamera>();
 		m_draggableCamera.momentumAmount = 100f;
 		// Moves each view to its own depth band (-3000 minus 500 per id), so cameras of several
@@ -954,22 +954,22 @@ public class TortadorMultiplyLimitScrollView
 	{
 		TortaDorWindowMgr.UICameraStruct cameraStruct = m_windowRootTrans.GetComponent<WindowRoot>().GetCameraStruct();
 		TortaDorTools.SetCameraDepth(m_camera, cameraStruct.m_depth + 1);
-		int num = m_windowRootTrans.gameObject.layer;
-		m_InBatchLayer = num;
-		m_camera.cullingMask = 1 << num;
-		m_uicamera.eventReceiverMask = 1 << num;
-		WindowRoot.SetLayer(m_rootTrans.gameObject, num);
-		m_layer = num;
+		int windowLayer = m_windowRootTrans.gameObject.layer;
+		m_InBatchLayer = windowLayer;
+		m_camera.cullingMask = 1 << windowLayer;
+		m_uicamera.eventReceiverMask = 1 << windowLayer;
+		WindowRoot.SetLayer(m_rootTrans.gameObject, windowLayer);
+		m_layer = windowLayer;
 	}
 
 	public static void SetLayer(GameObject go, int layer)
 	{
 		go.layer = layer;
-		Transform transform = go.transform;
+		Transform goTrans = go.transform;
 		int i = 0;
-		for (int childCount = transform.childCount; i < childCount; i++)
+		for (int childCount = goTrans.childCount; i < childCount; i++)
 		{
-			SetLayer(transform.GetChild(i).gameObject, layer);
+			SetLayer(goTrans.GetChild(i).gameObject, layer);
 		}
 	}
 
@@ -990,8 +990,8 @@ public class TortadorMultiplyLimitScrollView
 	/// </summary>
 	private void SetDragBox(List<CScrollGet> getList)
 	{
-		float num = 0f;
-		float num2 = 0f;
+		float totalWidth = 0f;
+		float totalHeight = 0f;
 		CScrollGet cScrollGet = null;
 		for (int i = 0; i < getList.Count; i++)
 		{
@@ -1000,21 +1000,21 @@ public class TortadorMultiplyLimitScrollView
 			{
 				continue;
 			}
-			float num3 = cScrollGet.m_count / m_sideNumbersList[cScrollGet.m_index];
+			float rowCount = cScrollGet.m_count / m_sideNumbersList[cScrollGet.m_index];
 			if (cScrollGet.m_count % m_sideNumbersList[cScrollGet.m_index] > 0)
 			{
-				num3 += 1f;
+				rowCount += 1f;
 			}
 			if (m_direction == ScrollViewDirection.SVD_Vertical)
 			{
-				num2 += num3 * m_scaleList[cScrollGet.m_index].y;
+				totalHeight += rowCount * m_scaleList[cScrollGet.m_index].y;
 			}
 			else
 			{
-				num += num3 * m_scaleList[cScrollGet.m_index].x;
+				totalWidth += rowCount * m_scaleList[cScrollGet.m_index].x;
 			}
 		}
-		m_dragBox = new Rect(m_cameraStartPos.x, m_cameraStartPos.y, num - m_rootBoxSize.x, num2 - m_rootBoxSize.y);
+		m_dragBox = new Rect(m_cameraStartPos.x, m_cameraStartPos.y, totalWidth - m_rootBoxSize.x, totalHeight - m_rootBoxSize.y);
 	}
 
 	/// <summary>
@@ -1046,10 +1046,10 @@ public class TortadorMultiplyLimitScrollView
 
 	public void SetCanDrag(bool canDrag)
 	{
-		BoxCollider component = m_draggableCamera.transform.GetComponent<BoxCollider>();
-		if (component != null)
+		BoxCollider dragCollider = m_draggableCamera.transform.GetComponent<BoxCollider>();
+		if (dragCollider != null)
 		{
-			component.enabled = canDrag;
+			dragCollider.enabled = canDrag;
 		}
 		foreach (KeyValuePair<int, List<Transform>> item in m_hasUsedTransListHash)
 		{
@@ -1060,12 +1060,12 @@ public class TortadorMultiplyLimitScrollView
 			}
 			for (int i = 0; i < value.Count; i++)
 			{
-				Transform transform = value[i];
-				if (transform == null)
+				Transform itemTrans = value[i];
+				if (itemTrans == null)
 				{
 					continue;
 				}
-				UIDragCamera[] componentsInChildren = transform.GetComponentsInChildren<UIDragCamera>();
+				UIDragCamera[] componentsInChildren = itemTrans.GetComponentsInChildren<UIDragCamera>();
 				foreach (UIDragCamera uIDragCamera in componentsInChildren)
 				{
 					uIDragCamera.enabled = canDrag;
@@ -1089,23 +1089,23 @@ public class TortadorMultiplyLimitScrollView
 			}
 			for (int i = 0; i < value.Count; i++)
 			{
-				Transform transform = value[i];
-				if (!(transform == null))
+				Transform itemTrans = value[i];
+				if (!(itemTrans == null))
 				{
-					BoxCollider component = transform.GetComponent<BoxCollider>();
-					if (!(component == null))
+					BoxCollider itemCollider = itemTrans.GetComponent<BoxCollider>();
+					if (!(itemCollider == null))
 					{
 						if (name == null || name.Equals(""))
 						{
-							component.enabled = canClick;
+							itemCollider.enabled = canClick;
 						}
-						else if (transform.name.Equals(name))
+						else if (itemTrans.name.Equals(name))
 						{
-							component.enabled = canClick;
+							itemCollider.enabled = canClick;
 						}
 						else
 						{
-							component.enabled = !canClick;
+							itemCollider.enabled = !canClick;
 						}
 					}
 				}
@@ -1141,10 +1141,10 @@ public class TortadorMultiplyLimitScrollView
 
 	public void StopScroll()
 	{
-		SpringPosition component = m_draggableCamera.GetComponent<SpringPosition>();
-		if (component != null)
+		SpringPosition spring = m_draggableCamera.GetComponent<SpringPosition>();
+		if (spring != null)
 		{
-			component.enabled = false;
+			spring.enabled = false;
 		}
 	}
 }
