@@ -400,25 +400,25 @@ public class QiangHuaNewUIWindow :  TopBarRoot
     }
 
     /// <summary>
-    /// flag is a bitmask from the quality tips window. Bit 1 selects quality 0, bit 2 quality 1,
-    /// bit 4 quality 3 and bit 8 quality 5. For example, a flag of 5 (1 | 4) accepts quality 0 and
+    /// qualityMask is a bitmask from the quality tips window. Bit 1 selects quality 0, bit 2 quality 1,
+    /// bit 4 quality 3 and bit 8 quality 5. For example, a qualityMask of 5 (1 | 4) accepts quality 0 and
     /// quality 3 materials. Other qualities are never accepted.
     /// </summary>
-    bool CheckQuality(int quality, int flag)
+    bool CheckQuality(int quality, int qualityMask)
     {
-        if ((flag & 1) != 0 && quality == 0)
+        if ((qualityMask & 1) != 0 && quality == 0)
         {
             return true;
         }
-        if ((flag & 2) != 0 && quality == 1)
+        if ((qualityMask & 2) != 0 && quality == 1)
         {
             return true;
         }
-        if ((flag & 4) != 0 && quality == 3)
+        if ((qualityMask & 4) != 0 && quality == 3)
         {
             return true;
         }
-        if ((flag & 8) != 0 && quality == 5)
+        if ((qualityMask & 8) != 0 && quality == 5)
         {
             return true;
         }
@@ -1674,9 +1674,8 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         EquipData ed = m_jxEquips[m_curJXIndex];
         bool hasAtrr = false;
         Transform jiHuoTrans = GetTrans(trans, "jihuo");
-        string text = "[19d42b][" + TextData.GetText(103029) + "]" + "\n";
-        SetLabel(jiHuoTrans, text);
-        string text2 = NumGreen;
+        SetLabel(jiHuoTrans, "[19d42b][" + TextData.GetText(103029) + "]" + "\n");
+        string buffText = NumGreen;
         ResItem ec = ed.m_tableData;
         
         {
@@ -1689,23 +1688,23 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 {
                     if (ec.quality >= 7)
                     {
-                        text2 += (i * 3);
+                        buffText += (i * 3);
                     }
                     else
                     {
-                        text2 += i;
+                        buffText += i;
                     }
-                    text2 += TextData.GetText(103031);
-                    text2 += ": ";
-                    text2 += rb.remark;
-                    text2 += "\n";
+                    buffText += TextData.GetText(103031);
+                    buffText += ": ";
+                    buffText += rb.remark;
+                    buffText += "\n";
                     hasAtrr = true;
                 }
             }
         }
         if (!hasAtrr)
-            text2 = "";
-        SetLabel(trans, text2);
+            buffText = "";
+        SetLabel(trans, buffText);
     }
 
     void RefreshAttrUnActived(Transform trans, int transIndex)
@@ -1717,9 +1716,8 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         EquipData ed = m_jxEquips[m_curJXIndex];
         bool hasAtrr = false;
         Transform jiHuoTrans = GetTrans(trans, "jihuo");
-        string text = "[a1a1a1][" + TextData.GetText(103030) + "]" + "\n";
-        SetLabel(jiHuoTrans, text);
-        string text2 = "[a1a1a1]";
+        SetLabel(jiHuoTrans, "[a1a1a1][" + TextData.GetText(103030) + "]" + "\n");
+        string buffText = "[a1a1a1]";
         ResItem ec = ed.m_tableData;
         // Follows the getequip chain while quality stays the same, to find the highest star of
         // this quality. The unactivated list then runs up to that star.
@@ -1754,11 +1752,11 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 ResBuff rb = ResourceSys.Instance.GetEntry<ResBuffList>(ec.buff[idx + 1]) as ResBuff;
                 if (rb != null)
                 {
-                    text2 += (idx * 3 + 3);
-                    text2 += TextData.GetText(103031);
-                    text2 += ": ";
-                    text2 += rb.remark;
-                    text2 += "\n" + "[a1a1a1]";
+                    buffText += (idx * 3 + 3);
+                    buffText += TextData.GetText(103031);
+                    buffText += ": ";
+                    buffText += rb.remark;
+                    buffText += "\n" + "[a1a1a1]";
                     hasAtrr = true;
                 }
             }
@@ -1772,19 +1770,19 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                     ResBuff rb = ResourceSys.Instance.GetEntry<ResBuffList>(ec.buff[i]) as ResBuff;
                     if (rb != null)
                     {
-                        text2 += i;
-                        text2 += TextData.GetText(103031);
-                        text2 += ": ";
-                        text2 += rb.remark;
-                        text2 += "\n" + "[a1a1a1]";
+                        buffText += i;
+                        buffText += TextData.GetText(103031);
+                        buffText += ": ";
+                        buffText += rb.remark;
+                        buffText += "\n" + "[a1a1a1]";
                         hasAtrr = true;
                     }
                 }
             }
         }
         if (!hasAtrr)
-            text2 = "";
-        SetLabel(trans, text2);
+            buffText = "";
+        SetLabel(trans, buffText);
 
     }
     /// <summary>
@@ -1895,9 +1893,9 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         }
         else
         {
-            string text = "";
-            GetAttr(ref text, ed, true);
-            SetLabel(attrAddTxt, text);
+            string attrText = "";
+            GetAttr(ref attrText, ed, true);
+            SetLabel(attrAddTxt, attrText);
         }
 
         float curExp = m_qhEquip.m_curExp > m_qhEquip.m_fullExp ? m_qhEquip.m_fullExp : m_qhEquip.m_curExp;
@@ -2107,31 +2105,31 @@ public class QiangHuaNewUIWindow :  TopBarRoot
     /// score and the table description. With isDescrip every value becomes "--"; with isNew only
     /// green numbers are shown.
     /// </summary>
-    private void GetAttr(ref string text, EquipData ed, bool isDescrip = false, bool isNew = false)
+    private void GetAttr(ref string attrText, EquipData ed, bool isDescrip = false, bool isNew = false)
     {
         if (ed == null || !EquipSys.CheckEquipAvailable(ed) || ed.m_tableData == null)
         {
-            text = "";
+            attrText = "";
             return;
         }
 
-        text = "[26d4df]";
+        attrText = "[26d4df]";
         if (ed.m_totalAttrNoAdv.hp > 0)
         {
             if (!isDescrip)
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.hp, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.hp, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1014, new string[] { ": ", ed.m_totalAttrNoAdv.hp.ToString() }), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1014, new string[] { ": ", ed.m_totalAttrNoAdv.hp.ToString() }), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.attack > 0)
@@ -2140,16 +2138,16 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.attack, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.attack, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1016, new string[] { ": ", ed.m_totalAttrNoAdv.attack.ToString() }), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1016, new string[] { ": ", ed.m_totalAttrNoAdv.attack.ToString() }), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.defense > 0)
@@ -2158,16 +2156,16 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.defense, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.defense, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1018, new string[] { ": ", ed.m_totalAttrNoAdv.defense.ToString() }), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1018, new string[] { ": ", ed.m_totalAttrNoAdv.defense.ToString() }), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.magicDefense > 0)
@@ -2176,16 +2174,16 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.magicDefense, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.magicDefense, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1019, new string[] { ": ", ed.m_totalAttrNoAdv.magicDefense.ToString() }), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1019, new string[] { ": ", ed.m_totalAttrNoAdv.magicDefense.ToString() }), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.crit > 0)
@@ -2194,16 +2192,16 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.crit, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.crit, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1021, new string[] { ": ", ed.m_totalAttrNoAdv.crit.ToString() }), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1021, new string[] { ": ", ed.m_totalAttrNoAdv.crit.ToString() }), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.hit > 0)
@@ -2212,16 +2210,16 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.hit, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.hit, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1020, new string[] { ": ", ed.m_totalAttrNoAdv.hit.ToString() }), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1020, new string[] { ": ", ed.m_totalAttrNoAdv.hit.ToString() }), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_totalAttrNoAdv.dodge > 0)
@@ -2230,16 +2228,16 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.dodge, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.dodge, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(1015, new string[] { ": ", ed.m_totalAttrNoAdv.dodge.ToString() }), "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(1015, new string[] { ": ", ed.m_totalAttrNoAdv.dodge.ToString() }), "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip, "\n");
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip, "\n");
             }
         }
         if (ed.m_score > 0)
@@ -2248,68 +2246,68 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             {
                 if (isNew)
                 {
-                    text = TortaDorString.LinkString(text, NumGreen, ed.m_score, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_score, "\n");
                 }
                 else
                 {
-                    text = TortaDorString.LinkString(text, NumWhite, TextData.GetText(3182), " :  ", ed.m_score, "\n");
+                    attrText = TortaDorString.LinkString(attrText, NumWhite, TextData.GetText(3182), " :  ", ed.m_score, "\n");
                 }
             }
             else
             {
-                text = TortaDorString.LinkString(text, NumGreen, DefaultDescrip);
+                attrText = TortaDorString.LinkString(attrText, NumGreen, DefaultDescrip);
             }
         }
-        text = text + ed.m_tableData.esdescrib;
+        attrText = attrText + ed.m_tableData.esdescrib;
     }
 
-    void GetAttrNum(ref string text, EquipData ed)
+    void GetAttrNum(ref string attrText, EquipData ed)
     {
         if (ed == null)
         {
-            text = "";
+            attrText = "";
             return;
         }
-        text = NumGreen;
+        attrText = NumGreen;
         if (ed.m_totalAttrNoAdv.hp > 0)
         {
-            text += ed.m_totalAttrNoAdv.hp;
-            text += "\n";
+            attrText += ed.m_totalAttrNoAdv.hp;
+            attrText += "\n";
         }
         if (ed.m_totalAttrNoAdv.attack > 0)
         {
-            text += ed.m_totalAttrNoAdv.attack;
-            text += "\n";
+            attrText += ed.m_totalAttrNoAdv.attack;
+            attrText += "\n";
         }
         if (ed.m_totalAttrNoAdv.defense > 0)
         {
-            text += ed.m_totalAttrNoAdv.defense;
-            text += "\n";
+            attrText += ed.m_totalAttrNoAdv.defense;
+            attrText += "\n";
         }
         if (ed.m_totalAttrNoAdv.magicDefense > 0)
         {
-            text += ed.m_totalAttrNoAdv.magicDefense;
-            text += "\n";
+            attrText += ed.m_totalAttrNoAdv.magicDefense;
+            attrText += "\n";
         }
         if (ed.m_totalAttrNoAdv.crit > 0)
         {
-            text += ed.m_totalAttrNoAdv.crit;
-            text += "\n";
+            attrText += ed.m_totalAttrNoAdv.crit;
+            attrText += "\n";
         }
         if (ed.m_totalAttrNoAdv.hit > 0)
         {
-            text += ed.m_totalAttrNoAdv.hit;
-            text += "\n";
+            attrText += ed.m_totalAttrNoAdv.hit;
+            attrText += "\n";
         }
         if (ed.m_totalAttrNoAdv.dodge > 0)
         {
-            text += ed.m_totalAttrNoAdv.dodge;
-            text += "\n";
+            attrText += ed.m_totalAttrNoAdv.dodge;
+            attrText += "\n";
         }
         if (ed.m_score > 0)
         {
-            text += ed.m_score;
-            text += "\n";
+            attrText += ed.m_score;
+            attrText += "\n";
         }
     }
 
@@ -2317,55 +2315,55 @@ public class QiangHuaNewUIWindow :  TopBarRoot
     /// Works on a copy, with awake+1 and stats recalculated, so previewing never changes the real
     /// equip. It returns true whenever the input is not null.
     /// </summary>
-    bool GetAwakeAttr(ref string text, EquipData nowEquipData)
+    bool GetAwakeAttr(ref string attrText, EquipData nowEquipData)
     {
         if (nowEquipData == null)
         {
-            text = "";
+            attrText = "";
             return false;
         }
         EquipData ed = new EquipData(nowEquipData);
         ed.m_awake += 1;
         ed.CalcAttr();
         ed.CalcScore();
-        text = NumGreen;
+        attrText = NumGreen;
         if (ed.m_totalAttrNoAdv.hp > 0)
         {
-            text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.hp, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.hp, "\n");
         }
         if (ed.m_totalAttrNoAdv.attack > 0)
         {
-            text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.attack, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.attack, "\n");
         }
         if (ed.m_totalAttrNoAdv.defense > 0)
         {
-            text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.defense, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.defense, "\n");
         }
         if (ed.m_totalAttrNoAdv.magicDefense > 0)
         {
-            text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.magicDefense, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.magicDefense, "\n");
         }
         if (ed.m_totalAttrNoAdv.crit > 0)
         {
-            text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.crit, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.crit, "\n");
         }
         if (ed.m_totalAttrNoAdv.hit > 0)
         {
-            text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.hit, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.hit, "\n");
         }
         if (ed.m_totalAttrNoAdv.dodge > 0)
         {
-            text = TortaDorString.LinkString(text, NumGreen, ed.m_totalAttrNoAdv.dodge, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_totalAttrNoAdv.dodge, "\n");
         }
         if (ed.m_score > 0)
         {
-            text = TortaDorString.LinkString(text, NumGreen, ed.m_score, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, ed.m_score, "\n");
         }
         return true;
     }
 
     //计算强化
-    private bool GetAttr2(ref string text, EquipData ed, int lv)
+    private bool GetAttr2(ref string attrText, EquipData ed, int lv)
     {
         if (ed == null)
         {
@@ -2396,7 +2394,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             // The shown value is base * (1 + multiplier - 1 + bonus). For example, base 100,
             // multiplier 1.3 and bonus 0.05 show 135.
             int tempstrengthAdd = (int)((ed.m_baseAttr.hp) * uper);
-            text = TortaDorString.LinkString(text, NumGreen, tempstrengthAdd + ed.m_baseAttr.hp, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, tempstrengthAdd + ed.m_baseAttr.hp, "\n");
             // has is overwritten per stat, so only the last stat present decides the return value.
             has = tempstrengthAdd > 0;
         }
@@ -2410,7 +2408,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             }
 
             int tempstrengthAdd = (int)((ed.m_baseAttr.attack) * uper);
-            text = TortaDorString.LinkString(text, NumGreen, tempstrengthAdd + ed.m_baseAttr.attack, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, tempstrengthAdd + ed.m_baseAttr.attack, "\n");
             has = tempstrengthAdd > 0;
         }
         if (ec2.defense > 0)
@@ -2423,7 +2421,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             }
 
             int tempstrengthAdd = (int)((ed.m_baseAttr.defense) * uper);
-            text = TortaDorString.LinkString(text, NumGreen, tempstrengthAdd + ed.m_baseAttr.defense, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, tempstrengthAdd + ed.m_baseAttr.defense, "\n");
             has = tempstrengthAdd > 0;
         }
         if (ec2.magicDefense > 0)
@@ -2436,7 +2434,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             }
 
             int tempstrengthAdd = (int)((ed.m_baseAttr.magicDefense) * uper);
-            text = TortaDorString.LinkString(text, NumGreen, tempstrengthAdd + ed.m_baseAttr.magicDefense, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, tempstrengthAdd + ed.m_baseAttr.magicDefense, "\n");
             has = tempstrengthAdd > 0;
         }
         if (ec2.crit > 0)
@@ -2449,7 +2447,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             }
 
             int tempstrengthAdd = (int)((ed.m_baseAttr.crit) * uper);
-            text = TortaDorString.LinkString(text, NumGreen, tempstrengthAdd + ed.m_baseAttr.crit, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, tempstrengthAdd + ed.m_baseAttr.crit, "\n");
             has = tempstrengthAdd > 0;
         }
         if (ec2.hit > 0)
@@ -2462,7 +2460,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             }
 
             int tempstrengthAdd = (int)((ed.m_baseAttr.hit) * uper);
-            text = TortaDorString.LinkString(text, NumGreen, tempstrengthAdd + ed.m_baseAttr.hit, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, tempstrengthAdd + ed.m_baseAttr.hit, "\n");
             has = tempstrengthAdd > 0;
         }
         if (ec2.dodge > 0)
@@ -2475,7 +2473,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             }
 
             int tempstrengthAdd = (int)((ed.m_baseAttr.dodge) * uper);
-            text = TortaDorString.LinkString(text, NumGreen, tempstrengthAdd + ed.m_baseAttr.dodge, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, tempstrengthAdd + ed.m_baseAttr.dodge, "\n");
             has = tempstrengthAdd > 0;
         }
         if (ec2.score > 0)
@@ -2493,7 +2491,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
             int tempstrengthAdd = (int)((ec2.score) * uper);
             var tempEd = new EquipData(ed);
             tempEd.SetStrengthLv(lv);
-            text = TortaDorString.LinkString(text, NumGreen, tempEd.m_score, "\n");
+            attrText = TortaDorString.LinkString(attrText, NumGreen, tempEd.m_score, "\n");
             has = tempstrengthAdd > 0;
         }
         return has;
@@ -2802,12 +2800,12 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         {
             if (EquipSys.CheckTypeIsUpgradeMaterial((ITEM_TYPE)bis[i].type))
             {
-                int num = PackSys.CreateInstance().GetItemByID(bis[i].ID).num;
+                int itemNum = PackSys.CreateInstance().GetItemByID(bis[i].ID).num;
                 WeaponBagItemSelect wbi = new WeaponBagItemSelect();
                 wbi.m_item = bis[i];
                 wbi.m_icon = wbi.m_item.icon;
                 wbi.m_quality = wbi.m_item.quality;
-                wbi.m_num = num;
+                wbi.m_num = itemNum;
                 wbi.m_type = wbi.m_item.type;
                 wbi.m_selectNum = 0;
                 m_bagItems.Add(wbi);
@@ -3724,7 +3722,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         LoadIcon(iconTrans, ec.icon);
         SetQulity(equalityTrans, ec.quality);
         SetLabel(lvTrans, WindowRoot.GetEquipStarText(ec.star));
-        string num = "";
+        string numText = "";
         int needNum = ac.num;
         int hasNum = 0;
         if (ec.type == (int)ITEM_TYPE.IT_Equip)
@@ -3738,13 +3736,13 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         }
         if (hasNum >= needNum)
         {
-            num = "[d1ddec]" + hasNum + "/" + needNum;
+            numText = "[d1ddec]" + hasNum + "/" + needNum;
         }
         else
         {
-            num = "[f51414]" + hasNum + "[d1ddec]/" + needNum;
+            numText = "[f51414]" + hasNum + "[d1ddec]/" + needNum;
         }
-        SetLabel(numLabel, num);
+        SetLabel(numLabel, numText);
         string nameText = WindowRoot.GetqulityColor(ec.quality) + ec.name;
         SetLabel(nameTrans, nameText);
 
@@ -4241,12 +4239,12 @@ public class QiangHuaNewUIWindow :  TopBarRoot
     void HandleClickJinJieMat()
     {
         
-        int num = 1;
+        int matNum = 1;
         if(m_nowLevelupConfig != null && m_nowLevelupConfig.cost != null && m_nowLevelupConfig.cost.Count > 1)
         {
-            num = m_nowLevelupConfig.cost[0].num;
+            matNum = m_nowLevelupConfig.cost[0].num;
         }
-        EquipDescribWindow.InitWindowByEquip(EquipType.CanCombain, m_jinjieResItem,null, num);
+        EquipDescribWindow.InitWindowByEquip(EquipType.CanCombain, m_jinjieResItem,null, matNum);
         EquipDescribWindow.SetIsJustShowTargetNum(true);
         TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.EquipDescrib_ui_window, true, 0);
     }
