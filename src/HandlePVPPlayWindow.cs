@@ -228,12 +228,12 @@ public class HandlePVPPlayWindow : WindowRoot
 	private void SetCardNotes()
 	{
 		Transform trans = GetTrans("fujiang");
-		Transform transform = GetTrans(trans, "left");
+		Transform notesTrans = GetTrans(trans, "left");
 		List<CCardSys.CCard> currentFightCardInstance = CCardSys.Instance.GetCurrentFightCardInstance(PVPTeam.self);
-		SubSetCardNotes(transform, currentFightCardInstance);
-		transform = GetTrans(trans, "right");
+		SubSetCardNotes(notesTrans, currentFightCardInstance);
+		notesTrans = GetTrans(trans, "right");
 		currentFightCardInstance = CCardSys.Instance.GetCurrentFightCardInstance(PVPTeam.enemy);
-		SubSetCardNotes(transform, currentFightCardInstance);
+		SubSetCardNotes(notesTrans, currentFightCardInstance);
 	}
 
 	private void HandleBuffTextShow(CBuffSys.BuffText buffText)
@@ -545,23 +545,23 @@ public class HandlePVPPlayWindow : WindowRoot
 		{
 			string key = coolDownSkillDic.GetKey(i);
 			EvalueVector2 currCost = coolDownSkillDic[key];
-			string go = string.Format("skill{0}Cover", key);
-			string go2 = string.Format("skill{0}Btn", key);
-			Transform trans = GetTrans(root, go);
+			string coverName = string.Format("skill{0}Cover", key);
+			string btnName = string.Format("skill{0}Btn", key);
+			Transform trans = GetTrans(root, coverName);
 			SetCD(trans, currCost);
-			SetGray(GetTrans(root, go2), true, false);
+			SetGray(GetTrans(root, btnName), true, false);
 		}
 		for (int j = 1; j <= 3; j++)
 		{
 			if (!coolDownSkillDic.ContainsKey(j.ToString()))
 			{
-				string go3 = string.Format("skill{0}Cover", j.ToString());
-				string go4 = string.Format("skill{0}Btn", j.ToString());
-				SetActive(GetTrans(root, go3), false);
-				SetGray(GetTrans(root, go4), false, false);
+				string coverName = string.Format("skill{0}Cover", j.ToString());
+				string btnName = string.Format("skill{0}Btn", j.ToString());
+				SetActive(GetTrans(root, coverName), false);
+				SetGray(GetTrans(root, btnName), false, false);
 			}
-			string go5 = string.Format("skill{0}Lock", j.ToString());
-			SetActive(GetTrans(root, go5), false);
+			string lockName = string.Format("skill{0}Lock", j.ToString());
+			SetActive(GetTrans(root, lockName), false);
 		}
 	}
 
@@ -846,20 +846,20 @@ public class HandlePVPPlayWindow : WindowRoot
 
 	public void AddFx(string name, float time, Transform parent, Vector3 postion)
 	{
-		GameObject gameObject = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, name, RessStorgeType.RST_Never, false, this);
-		gameObject.SetActive(true);
-		Transform transform = gameObject.transform;
-		transform.parent = parent;
-		transform.localPosition = postion;
-		transform.localEulerAngles = Vector3.zero;
-		transform.localScale = Vector3.one;
-		NGUITools.SetActive(gameObject, true);
-		AttackItemCtrl attackItemCtrl = transform.GetComponentInChildren<AttackItemCtrl>();
+		GameObject fxObj = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, name, RessStorgeType.RST_Never, false, this);
+		fxObj.SetActive(true);
+		Transform fxTrans = fxObj.transform;
+		fxTrans.parent = parent;
+		fxTrans.localPosition = postion;
+		fxTrans.localEulerAngles = Vector3.zero;
+		fxTrans.localScale = Vector3.one;
+		NGUITools.SetActive(fxObj, true);
+		AttackItemCtrl attackItemCtrl = fxTrans.GetComponentInChildren<AttackItemCtrl>();
 		if (attackItemCtrl == null)
 		{
 			// Adds a controller when the effect has none, so that every effect passes through the
 			// controller's Init with the given time.
-			attackItemCtrl = gameObject.AddComponent<AttackItemCtrl>();
+			attackItemCtrl = fxObj.AddComponent<AttackItemCtrl>();
 		}
 		attackItemCtrl.Init(null, time, 0, 0, null, 0, false, null, false, 1f, true);
 	}
