@@ -111,7 +111,7 @@ public class HandleSaoDangVictoryWindow : WindowRoot
             {
                 SetActive(GetTrans("item1"), true);
                 SetActive(GetTrans("item2"), false);
-                Transform trans1 = GetTrans("item1");
+                Transform item1Trans = GetTrans("item1");
                 zenrelin.ResItem resItem1 = null;
 
 
@@ -128,20 +128,20 @@ public class HandleSaoDangVictoryWindow : WindowRoot
                     vipItemPlus[0].num = (int)(vipItemPlus[0].num * hightItemDropRate);
 
 
-                    SetLabel(GetTrans(trans1, "num"), "x" + GetShowNumber(saoDangItemList[0].num));
+                    SetLabel(GetTrans(item1Trans, "num"), "x" + GetShowNumber(saoDangItemList[0].num));
                 }
                 else
                 {
                     resItem1 = (zenrelin.ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<zenrelin.ResItemsList>(saoDangItemList[0].id);
 
 
-                    SetLabel(GetTrans(trans1, "num"), "x" + GetShowNumber(saoDangItemList[0].num));
+                    SetLabel(GetTrans(item1Trans, "num"), "x" + GetShowNumber(saoDangItemList[0].num));
 
                 }
 
-                SetSprite(GetTrans(trans1, "ico"), resItem1.icon);
-                InitToolShowItem(GetTrans(trans1, "bg"), resItem1);
-                SetItemQulity(GetTrans(trans1, "quality"), resItem1);
+                SetSprite(GetTrans(item1Trans, "ico"), resItem1.icon);
+                InitToolShowItem(GetTrans(item1Trans, "bg"), resItem1);
+                SetItemQulity(GetTrans(item1Trans, "quality"), resItem1);
 
             }
             else
