@@ -2393,14 +2393,14 @@ public class CFuWenSys : ISystem
         RemoveFromBagDic(bagID);
     }
     /// <summary>
-    /// This subtracts num, by default one. At zero or below, the key and data go back to the pool
+    /// This subtracts removeNum, by default one. At zero or below, the key and data go back to the pool
     /// and leave both the dictionary and the sort list. A missing key does nothing.
     /// </summary>
-    private void RemoveFromBagDic(CFuWenBagID bagID, int num = 1)
+    private void RemoveFromBagDic(CFuWenBagID bagID, int removeNum = 1)
     {
         if (m_bagDataDic.ContainsKey(bagID))
         {
-            m_bagDataDic[bagID].m_num -= num;
+            m_bagDataDic[bagID].m_num -= removeNum;
             if (m_bagDataDic[bagID].m_num <= 0)
             {
                 ObjectPool.PushObject(bagID);
