@@ -741,15 +741,15 @@ public class TortadorMultiplyLimitScrollView
 		// click.
 		if (m_noClickWhileDrag)
 		{
-			UIButtonMessage uIButtonMessage = TortaDorTools.GetComponent<UIButtonMessage>(trans.gameObject);
-			if (uIButtonMessage == null)
+			UIButtonMessage buttonMessage = TortaDorTools.GetComponent<UIButtonMessage>(trans.gameObject);
+			if (buttonMessage == null)
 			{
-				uIButtonMessage = trans.gameObject.GetComponentInChildren<UIButtonMessage>();
+				buttonMessage = trans.gameObject.GetComponentInChildren<UIButtonMessage>();
 			}
-			if (uIButtonMessage != null)
+			if (buttonMessage != null)
 			{
-				uIButtonMessage.trigger = UIButtonMessage.Trigger.OnMouseOver;
-				uIButtonMessage.mTweenScaleOpen = false;
+				buttonMessage.trigger = UIButtonMessage.Trigger.OnMouseOver;
+				buttonMessage.mTweenScaleOpen = false;
 			}
 		}
 	}
@@ -992,26 +992,26 @@ public class TortadorMultiplyLimitScrollView
 	{
 		float totalWidth = 0f;
 		float totalHeight = 0f;
-		CScrollGet cScrollGet = null;
+		CScrollGet scrollGet = null;
 		for (int i = 0; i < getList.Count; i++)
 		{
-			cScrollGet = getList[i];
-			if (cScrollGet.m_count <= 0)
+			scrollGet = getList[i];
+			if (scrollGet.m_count <= 0)
 			{
 				continue;
 			}
-			float rowCount = cScrollGet.m_count / m_sideNumbersList[cScrollGet.m_index];
-			if (cScrollGet.m_count % m_sideNumbersList[cScrollGet.m_index] > 0)
+			float rowCount = scrollGet.m_count / m_sideNumbersList[scrollGet.m_index];
+			if (scrollGet.m_count % m_sideNumbersList[scrollGet.m_index] > 0)
 			{
 				rowCount += 1f;
 			}
 			if (m_direction == ScrollViewDirection.SVD_Vertical)
 			{
-				totalHeight += rowCount * m_scaleList[cScrollGet.m_index].y;
+				totalHeight += rowCount * m_scaleList[scrollGet.m_index].y;
 			}
 			else
 			{
-				totalWidth += rowCount * m_scaleList[cScrollGet.m_index].x;
+				totalWidth += rowCount * m_scaleList[scrollGet.m_index].x;
 			}
 		}
 		m_dragBox = new Rect(m_cameraStartPos.x, m_cameraStartPos.y, totalWidth - m_rootBoxSize.x, totalHeight - m_rootBoxSize.y);
@@ -1066,9 +1066,9 @@ public class TortadorMultiplyLimitScrollView
 					continue;
 				}
 				UIDragCamera[] componentsInChildren = itemTrans.GetComponentsInChildren<UIDragCamera>();
-				foreach (UIDragCamera uIDragCamera in componentsInChildren)
+				foreach (UIDragCamera dragCamera in componentsInChildren)
 				{
-					uIDragCamera.enabled = canDrag;
+					dragCamera.enabled = canDrag;
 				}
 			}
 		}
