@@ -198,25 +198,25 @@ public class HandlePVPPlayWindow : WindowRoot
 		{
 			return;
 		}
-		PVPState pVPState = (PVPState)GameRoot.Instance.GetState(JalvoLiaStateType.PVPState);
+		PVPState pvpState = (PVPState)GameRoot.Instance.GetState(JalvoLiaStateType.PVPState);
 		// PVPState stores the 1-based slot, while the card list here is indexed from 0.
-		pVPState.SetSummonCardIndex(index + 1);
+		pvpState.SetSummonCardIndex(index + 1);
 		PlayUISound(EnumFightCommonSounds.UI_Summon_Lieutenant_1);
-		EventSys.Instance.AddEventNow(EEventType.UI_Msg_CallCard, CCardSys.Instance.GetCurrentFightCardLs(PVPTeam.self)[index], TortaDorTools.GetComponent<Creature>(pVPState.m_self));
+		EventSys.Instance.AddEventNow(EEventType.UI_Msg_CallCard, CCardSys.Instance.GetCurrentFightCardLs(PVPTeam.self)[index], TortaDorTools.GetComponent<Creature>(pvpState.m_self));
 	}
 
 	private void InitWindowDetail()
 	{
-		PVPState pVPState = (PVPState)GameRoot.Instance.GetState(JalvoLiaStateType.PVPState);
-		PVPSys gameSystem = GameRoot.GetGameSystem<PVPSys>();
-		m_self = TortaDorTools.GetComponent<Creature>(pVPState.m_self);
-		m_enemy = TortaDorTools.GetComponent<Creature>(pVPState.m_enemy);
+		PVPState pvpState = (PVPState)GameRoot.Instance.GetState(JalvoLiaStateType.PVPState);
+		PVPSys pvpSys = GameRoot.GetGameSystem<PVPSys>();
+		m_self = TortaDorTools.GetComponent<Creature>(pvpState.m_self);
+		m_enemy = TortaDorTools.GetComponent<Creature>(pvpState.m_enemy);
 		SetLabel(GetTrans("enemy_name"), m_enemy.m_creatureData.m_name);
 		SetLabel(GetTrans("enemy_level"), m_enemy.m_creatureData.m_level);
 		SetLabel(GetTrans("self_name"), CAccMgr.Instance.Name);
 		SetLabel(GetTrans("self_level"), CAccMgr.Instance.Level);
 		SetSprite(GetTrans("self_ico"), GetHeadByAvatar(-1, false));
-		SetSprite(GetTrans("enemy_ico"), GetHeadByAvatar(gameSystem.GetEnemyInfo().base_data.avtar, false));
+		SetSprite(GetTrans("enemy_ico"), GetHeadByAvatar(pvpSys.GetEnemyInfo().base_data.avtar, false));
 		UpdateHP();
 		SetSkillList();
 		m_isPVPStarted = true;
@@ -380,9 +380,9 @@ public class HandlePVPPlayWindow : WindowRoot
 				SetSprite(GetTrans(skillBtn, "btn_bg"), skillByWeaponAndKey.m_icon);
 			}
 		}
-		PVPSys gameSystem = GameRoot.GetGameSystem<PVPSys>();
-		ResourceSys gameSystem2 = GameRoot.GetGameSystem<ResourceSys>();
-		EquipData equipFromDetailInfo = EquipSys.GetEquipFromDetailInfo(EquipPos.MainWeapon, gameSystem.GetEnemyInfo().data, true, true);
+		PVPSys pvpSys = GameRoot.GetGameSystem<PVPSys>();
+		ResourceSys resSys = GameRoot.GetGameSystem<ResourceSys>();
+		EquipData equipFromDetailInfo = EquipSys.GetEquipFromDetailInfo(EquipPos.MainWeapon, pvpSys.GetEnemyInfo().data, true, true);
 		if (equipFromDetailInfo != null)
 		{
 			weaponSet = equipFromDetailInfo.m_tableData.set;
@@ -618,15 +618,15 @@ public class HandlePVPPlayWindow : WindowRoot
 
 	private void CheckCardLifeTime()
 	{
-		PVPState pVPState = (PVPState)GameRoot.Instance.GetState(JalvoLiaStateType.PVPState);
-		if (pVPState.m_currEnemyCardGB != null)
+		PVPState pvpState = (PVPState)GameRoot.Instance.GetState(JalvoLiaStateType.PVPState);
+		if (pvpState.m_currEnemyCardGB != null)
 		{
-			CardAIController cardAIController = TortaDorTools.GetComponent<CardAIController>(pVPState.m_currEnemyCardGB);
+			CardAIController cardAIController = TortaDorTools.GetComponent<CardAIController>(pvpState.m_currEnemyCardGB);
 			// The summon flag is re-enabled only after the current card has lived past the
 			// configured limit. The card must also have a self team ID.
 			if (cardAIController != null && cardAIController.GetLifeTime() > ConstantsData.GetValue(50027) && cardAIController.m_PVPTeamID == PVPTeam.self)
 			{
-				pVPState.m_isEnemySummonCardAvailable = true;
+				pvpState.m_isEnemySummonCardAvailable = true;
 			}
 		}
 	}
@@ -637,8 +637,8 @@ public class HandlePVPPlayWindow : WindowRoot
 		{
 			return;
 		}
-		PVPState pVPState = (PVPState)GameRoot.Instance.GetState(JalvoLiaStateType.PVPState);
-		PVPAIController aiController = pVPState.m_enemy.GetComponent<PVPAIController>();
+		PVPState pvpState = (PVPState)GameRoot.Instance.GetState(JalvoLiaStateType.PVPState);
+		PVPAIController aiController = pvpState.m_enemy.GetComponent<PVPAIController>();
 		if (aiController == null)
 		{
 			return;
