@@ -2990,10 +2990,10 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         SetLabel(lvNumTrans, TortaDorString.LinkString("[fe6d2d]", "Lv.", ri.equiplevel));
         SetLabel(numLabel, equip.m_strengthLv > 0 ? TortaDorString.LinkString("+", equip.m_strengthLv) : "");
 
-        string val = "";
-        GetAttr(ref val, equip, false, isNew);
+        string attrText = "";
+        GetAttr(ref attrText, equip, false, isNew);
 
-        SetLabel(attriTrans, val);
+        SetLabel(attriTrans, attrText);
         WindowRoot.SetEquipPinJie(pinjieTrans, pinjieLv);
         SetActive(psNodeTrans, false);
 
