@@ -294,13 +294,13 @@ public class GameTargetManager
 	public void RemoveDoor(int pass,int batch)
 	{
 		CDoor door = null;
-		CDoor temp = null;
+		CDoor curDoor = null;
 		for(int i = 0;i < m_DoorMsg.Count;i++)
 		{
-			temp = m_DoorMsg[i];
-			if(temp.m_data.pass == pass && temp.m_data.batch == batch)
+			curDoor = m_DoorMsg[i];
+			if(curDoor.m_data.pass == pass && curDoor.m_data.batch == batch)
 			{
-				door = temp;
+				door = curDoor;
 			}
 		}
 
@@ -311,8 +311,8 @@ public class GameTargetManager
 	{
         for (int i = 0; i < m_DoorMsg.Count; i++)
         {
-            CDoor temp = m_DoorMsg[i];
-            if (temp.m_data.pass == pass && temp.m_data.batch == batch)
+            CDoor curDoor = m_DoorMsg[i];
+            if (curDoor.m_data.pass == pass && curDoor.m_data.batch == batch)
             {
                 return true;
             }
@@ -327,10 +327,10 @@ public class GameTargetManager
         CNPCPassDoor door = null;
         for (int i = 0; i < m_NPCPassDoorList.Count; i++)
         {
-            CNPCPassDoor temp = m_NPCPassDoorList[i];
-            if (temp.m_data.pass == pass && temp.m_data.batch == batch)
+            CNPCPassDoor curDoor = m_NPCPassDoorList[i];
+            if (curDoor.m_data.pass == pass && curDoor.m_data.batch == batch)
             {
-                door = temp;
+                door = curDoor;
             }
         }
 
