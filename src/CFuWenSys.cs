@@ -489,15 +489,15 @@ public class CFuWenSys : ISystem
     //找到地图中状态state对应的格子号
     private int GetHoleIndex(EquipPos pos, int state)
     {
-        foreach (KeyValuePair<EquipPos, Dictionary<int, CHoleData>> tmp1 in m_holeMap)
+        foreach (KeyValuePair<EquipPos, Dictionary<int, CHoleData>> posHoles in m_holeMap)
         {
-            if (tmp1.Key == pos)
+            if (posHoles.Key == pos)
             {
-                foreach (KeyValuePair<int, CHoleData> tmp2 in tmp1.Value)
+                foreach (KeyValuePair<int, CHoleData> holeEntry in posHoles.Value)
                 {
-                    if (tmp2.Value.m_holeIndex == state)
+                    if (holeEntry.Value.m_holeIndex == state)
                     {
-                        return tmp2.Key;
+                        return holeEntry.Key;
                     }
                 }
             }
@@ -578,11 +578,11 @@ public class CFuWenSys : ISystem
     {
         if (m_holeMap.ContainsKey(pos))
         {
-            foreach (KeyValuePair<int, CHoleData> tmp in m_holeMap[pos])
+            foreach (KeyValuePair<int, CHoleData> holeEntry in m_holeMap[pos])
             {
-                if (tmp.Value.m_holeIndex == index)
+                if (holeEntry.Value.m_holeIndex == index)
                 {
-                    return m_holeMap[pos][tmp.Key].m_data;
+                    return m_holeMap[pos][holeEntry.Key].m_data;
                 }
             }
         }
@@ -1430,11 +1430,11 @@ public class CFuWenSys : ISystem
     {
         if (m_holeMap.ContainsKey(pos))
         {
-            foreach (KeyValuePair<int, CHoleData> tmp in m_holeMap[pos])
+            foreach (KeyValuePair<int, CHoleData> holeEntry in m_holeMap[pos])
             {
-                if (tmp.Value.m_holeIndex == type)
+                if (holeEntry.Value.m_holeIndex == type)
                 {
-                    return m_holeMap[pos][tmp.Key].m_open && m_holeMap[pos][tmp.Key].m_data == null;
+                    return m_holeMap[pos][holeEntry.Key].m_open && m_holeMap[pos][holeEntry.Key].m_data == null;
                 }
             }
         }
@@ -1444,11 +1444,11 @@ public class CFuWenSys : ISystem
     {
         if (m_holeMap.ContainsKey(pos))
         {
-            foreach (KeyValuePair<int, CHoleData> tmp in m_holeMap[pos])
+            foreach (KeyValuePair<int, CHoleData> holeEntry in m_holeMap[pos])
             {
-                if (tmp.Value.m_holeIndex == type)
+                if (holeEntry.Value.m_holeIndex == type)
                 {
-                    return m_holeMap[pos][tmp.Key].m_open;
+                    return m_holeMap[pos][holeEntry.Key].m_open;
                 }
             }
         }
@@ -1486,9 +1486,9 @@ public class CFuWenSys : ISystem
                 if (item.m_bagData.m_data.m_baseData.m_ID == fuwenData.m_baseData.m_ID && item.m_bagData.m_data.m_baseData.m_caseID == fuwenData.m_baseData.m_caseID)
                 {
                     int type = item.m_bagData.m_data.m_baseData.m_attrType;
-                    foreach (KeyValuePair<int, CHoleData> tmp in GetHoleDataByPos(pos))
+                    foreach (KeyValuePair<int, CHoleData> holeEntry in GetHoleDataByPos(pos))
                     {
-                        if (tmp.Value.m_holeIndex == type && tmp.Value.m_data.m_baseData.m_ID == fuwenData.m_baseData.m_ID && tmp.Value.m_data.m_baseData.m_level == fuwenData.m_baseData.m_level)
+                        if (holeEntry.Value.m_holeIndex == type && holeEntry.Value.m_data.m_baseData.m_ID == fuwenData.m_baseData.m_ID && holeEntry.Value.m_data.m_baseData.m_level == fuwenData.m_baseData.m_level)
                         {
                             return false;
                         }
@@ -1499,11 +1499,11 @@ public class CFuWenSys : ISystem
             //ad18-10-25 for can wear score is better
             int itemHoldScore = GetFuWenTotalScore(pos, fuwenData, m_holeMap);
             int tableHoldScore = 0;
-            foreach (KeyValuePair<int, CHoleData> tmp in m_holeMap[pos])
+            foreach (KeyValuePair<int, CHoleData> holeEntry in m_holeMap[pos])
             {
-                if (tmp.Value.m_holeIndex == fuwenData.m_baseData.m_attrType)
+                if (holeEntry.Value.m_holeIndex == fuwenData.m_baseData.m_attrType)
                 {
-                    tableHoldScore = GetFuWenTotalScore(pos, tmp.Value.m_data, m_holeMap);
+                    tableHoldScore = GetFuWenTotalScore(pos, holeEntry.Value.m_data, m_holeMap);
                     break;
                 }
             }
@@ -1731,15 +1731,15 @@ public class CFuWenSys : ISystem
             Dictionary<int, CHoleData> holeDataDic = m_holeMap[pos];
             foreach (int holeIndex in holeDataDic.Keys)
             {
-                CHoleData tmp = holeDataDic[holeIndex];
-                if (tmp.m_open && tmp.m_data != null && tmp.m_data.m_baseData != null)
+                CHoleData holeData = holeDataDic[holeIndex];
+                if (holeData.m_open && holeData.m_data != null && holeData.m_data.m_baseData != null)
                 {
                     CFuWenBagID oldEquipedID = ObjectPool.PopObject<CFuWenBagID>();
                     // Runes already socketed at this position are put back into the bag under a
                     // key whose caseID is minus their attribute type. Real bag keys use caseID 0
                     // or above, so these temporary keys can never collide with them. The selection
                     // below can then weigh socketed and unsocketed runes against each other.
-                    oldEquipedID.Init(tmp.m_data.m_baseData.m_ID, -tmp.m_data.m_baseData.m_attrType);
+                    oldEquipedID.Init(holeData.m_data.m_baseData.m_ID, -holeData.m_data.m_baseData.m_attrType);
                     m_oldEquipedList.Add(oldEquipedID);
                     if (m_bagDataDic.ContainsKey(oldEquipedID))
                     {
@@ -1825,16 +1825,16 @@ public class CFuWenSys : ISystem
         CFuWenData ed = bagData.m_data;
         if (m_holeMap.ContainsKey(pos))
         {
-            foreach (KeyValuePair<int, CHoleData> tmp in m_holeMap[pos])
+            foreach (KeyValuePair<int, CHoleData> holeEntry in m_holeMap[pos])
             {
-                if (tmp.Value.m_holeIndex == attrType)
+                if (holeEntry.Value.m_holeIndex == attrType)
                 {
-                    ObjectPool.PushObject(m_holeMap[pos][tmp.Key].m_data);
+                    ObjectPool.PushObject(m_holeMap[pos][holeEntry.Key].m_data);
 
                     CFuWenData data = ObjectPool.PopObject<CFuWenData>();
                     data.Init(ed.m_baseData.m_ID, ed.m_baseData.m_level, ed.m_baseData.m_exp, 0, pos);
-                    m_holeMap[pos][tmp.Key].m_data = data;
-                    return m_holeMap[pos][tmp.Key].m_data;
+                    m_holeMap[pos][holeEntry.Key].m_data = data;
+                    return m_holeMap[pos][holeEntry.Key].m_data;
                 }
             }
         }
@@ -1844,11 +1844,11 @@ public class CFuWenSys : ISystem
     {
         if (m_holeMap.ContainsKey(pos))
         {
-            foreach (KeyValuePair<int, CHoleData> tmp in m_holeMap[pos])
+            foreach (KeyValuePair<int, CHoleData> holeEntry in m_holeMap[pos])
             {
-                if (tmp.Value.m_holeIndex == attrType)
+                if (holeEntry.Value.m_holeIndex == attrType)
                 {
-                    m_holeMap[pos][tmp.Key].m_data = null;
+                    m_holeMap[pos][holeEntry.Key].m_data = null;
                     return;
                 }
             }
@@ -2114,8 +2114,8 @@ public class CFuWenSys : ISystem
             }
             for (int i = 0; i < body.fuwens.Count; i++)
             {
-                tortador.FuwenItem tmp = body.fuwens[i];
-                AddItemToBagDic(tmp.fuwen_id, tmp.level, tmp.exp, tmp.case_id);
+                tortador.FuwenItem fuwenItem = body.fuwens[i];
+                AddItemToBagDic(fuwenItem.fuwen_id, fuwenItem.level, fuwenItem.exp, fuwenItem.case_id);
             }
 
             EventSys.Instance.AddEvent(EEventType.UI_Msg_RefreshFuWenMainWindowBag);
@@ -2219,15 +2219,15 @@ public class CFuWenSys : ISystem
                 // place, and null is returned if no such hole exists.
                 if (m_holeMap.ContainsKey(pos))
                 {
-                    foreach (KeyValuePair<int, CHoleData> tmp in m_holeMap[pos])
+                    foreach (KeyValuePair<int, CHoleData> holeEntry in m_holeMap[pos])
                     {
-                        if (tmp.Value.m_holeIndex == index)
+                        if (holeEntry.Value.m_holeIndex == index)
                         {
-                            m_holeMap[pos][tmp.Key].m_data.m_baseData.m_level = body.level;
-                            m_holeMap[pos][tmp.Key].m_data.m_baseData.m_exp = body.exp;
+                            m_holeMap[pos][holeEntry.Key].m_data.m_baseData.m_level = body.level;
+                            m_holeMap[pos][holeEntry.Key].m_data.m_baseData.m_exp = body.exp;
                             EventSys.Instance.AddEvent(EEventType.UI_Msg_RefreshFuWenMainWindow);
                             EventSys.Instance.AddEvent(EEventType.UI_Msg_AttackCombatValueChange, CombatValue.CombatValueType.AttackCombat, CombatValue.CombatSysType.GemSys);
-                            return m_holeMap[pos][tmp.Key].m_data;
+                            return m_holeMap[pos][holeEntry.Key].m_data;
                         }
                     }
                 }
@@ -2424,9 +2424,9 @@ public class CFuWenSys : ISystem
         {
             return false;
         }
-        foreach (CBagData tmp in m_bagDataDic.Values)
+        foreach (CBagData bagData in m_bagDataDic.Values)
         {
-            if (CheckFragCanCompound(tmp.m_data, tmp.m_num))
+            if (CheckFragCanCompound(bagData.m_data, bagData.m_num))
             {
                 return true;
             }
@@ -2948,10 +2948,10 @@ public class CFuWenSys : ISystem
     {
         if (trans != null)
         {
-            zenrelin.ResFuWenNumBuff tmp = GetResFuWenNumBuff(CheckDragBuffID(m_holeMap));
-            if (tmp != null)
+            zenrelin.ResFuWenNumBuff numBuff = GetResFuWenNumBuff(CheckDragBuffID(m_holeMap));
+            if (numBuff != null)
             {
-                AddFuWenDragFX(trans, tmp.fxName, scale);
+                AddFuWenDragFX(trans, numBuff.fxName, scale);
             }
             else
             {
@@ -3063,8 +3063,8 @@ public class CFuWenSys : ISystem
         {
             for (int i = 0; i < detailInfo.fuwenInfo.Count; i++)
             {
-                tortador.fuwenPosInfo tmp = detailInfo.fuwenInfo[i];
-                AddItemToHoleMap(holeMap, tmp.pos, tmp.index, tmp.fuwen_id, tmp.level, tmp.exp, tmp.case_id);
+                tortador.fuwenPosInfo posInfo = detailInfo.fuwenInfo[i];
+                AddItemToHoleMap(holeMap, posInfo.pos, posInfo.index, posInfo.fuwen_id, posInfo.level, posInfo.exp, posInfo.case_id);
             }
         }
         zenrelin.ResFuWenNumBuff shuxing = GetResFuWenNumBuff(CheckDragBuffID(holeMap));
