@@ -804,14 +804,14 @@ public class TortadorMultiplyLimitScrollView
 		float width = rootBox.size.x / virtualWidth;
 		float height = rootBox.size.y / screenHeight;
 		m_cameraRect = new Rect(x, y, width, height);
-		float height2 = m_cameraRect.height;
+		float orthoSize = m_cameraRect.height;
 		if (m_cameraRect != m_camera.rect)
 		{
 			m_camera.rect = m_cameraRect;
 		}
-		if (m_camera.orthographicSize != height2)
+		if (m_camera.orthographicSize != orthoSize)
 		{
-			m_camera.orthographicSize = height2;
+			m_camera.orthographicSize = orthoSize;
 		}
 		m_rootBoxSize = new Vector2(rootBox.size.x, rootBox.size.y);
 		m_cameraStartPos = new Vector3(rootBox.center.x, rootBox.center.y, 0f);
