@@ -823,8 +823,8 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 uper += (upgradeConfig.hp - 1);
             }
 
-            int temp = (int)(ec.maxHP * uper) - ed.m_strengthAttr.hp;
-            str = TextData.GetText(1014, new string[] { "+", "" + temp });
+            int addValue = (int)(ec.maxHP * uper) - ed.m_strengthAttr.hp;
+            str = TextData.GetText(1014, new string[] { "+", "" + addValue });
             PlaySingelEquipAnim(str);
             yield return new WaitForSeconds(delayTime);
         }
@@ -837,8 +837,8 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 uper += (upgradeConfig.attack - 1);
             }
 
-            int temp = (int)(ec.attack * uper) - ed.m_strengthAttr.attack;
-            str = TextData.GetText(1016, new string[] { "+", "" + temp });
+            int addValue = (int)(ec.attack * uper) - ed.m_strengthAttr.attack;
+            str = TextData.GetText(1016, new string[] { "+", "" + addValue });
             PlaySingelEquipAnim(str);
             yield return new WaitForSeconds(delayTime);
         }
@@ -851,8 +851,8 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 uper += (upgradeConfig.defense - 1);
             }
 
-            int temp = (int)(ec.defense * uper) - ed.m_strengthAttr.defense;
-            str = TextData.GetText(1018, new string[] { "+", "" + temp });
+            int addValue = (int)(ec.defense * uper) - ed.m_strengthAttr.defense;
+            str = TextData.GetText(1018, new string[] { "+", "" + addValue });
             PlaySingelEquipAnim(str);
             yield return new WaitForSeconds(delayTime);
         }
@@ -865,8 +865,8 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 uper += (upgradeConfig.magicDefense - 1);
             }
 
-            int temp = (int)(ec.magicDefense * uper) - ed.m_strengthAttr.magicDefense;
-            str = TextData.GetText(1019, new string[] { "+", "" + temp });
+            int addValue = (int)(ec.magicDefense * uper) - ed.m_strengthAttr.magicDefense;
+            str = TextData.GetText(1019, new string[] { "+", "" + addValue });
             PlaySingelEquipAnim(str);
             yield return new WaitForSeconds(delayTime);
         }
@@ -879,8 +879,8 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 uper += (upgradeConfig.crit - 1);
             }
 
-            int temp = (int)(ec.crit * uper) - ed.m_strengthAttr.crit;
-            str = TextData.GetText(1021, new string[] { "+", "" + temp });
+            int addValue = (int)(ec.crit * uper) - ed.m_strengthAttr.crit;
+            str = TextData.GetText(1021, new string[] { "+", "" + addValue });
             PlaySingelEquipAnim(str);
             yield return new WaitForSeconds(delayTime);
         }
@@ -893,8 +893,8 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 uper += (upgradeConfig.hit - 1);
             }
 
-            int temp = (int)(ec.hit * uper) - ed.m_strengthAttr.hit;
-            str = TextData.GetText(1020, new string[] { "+", "" + temp });
+            int addValue = (int)(ec.hit * uper) - ed.m_strengthAttr.hit;
+            str = TextData.GetText(1020, new string[] { "+", "" + addValue });
 
             PlaySingelEquipAnim(str);
             yield return new WaitForSeconds(delayTime);
@@ -908,8 +908,8 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 uper += (upgradeConfig.dodge - 1);
             }
 
-            int temp = (int)(ec.dodge * uper) - ed.m_strengthAttr.dodge;
-            str = TextData.GetText(1015, new string[] { "+", "" + temp });
+            int addValue = (int)(ec.dodge * uper) - ed.m_strengthAttr.dodge;
+            str = TextData.GetText(1015, new string[] { "+", "" + addValue });
 
             PlaySingelEquipAnim(str);
             yield return new WaitForSeconds(delayTime);
@@ -1639,9 +1639,9 @@ public class QiangHuaNewUIWindow :  TopBarRoot
         m_jxAttrscrollView.ResetScrollView();
 
         // Moves the list camera to y -0.5 after reset, so the first row lines up at the top.
-        var temp = m_jxAttrscrollView.getDraggableCamera().transform.localPosition;
-        temp.y = -0.5f;
-        m_jxAttrscrollView.getDraggableCamera().transform.localPosition = temp;
+        var cameraPos = m_jxAttrscrollView.getDraggableCamera().transform.localPosition;
+        cameraPos.y = -0.5f;
+        m_jxAttrscrollView.getDraggableCamera().transform.localPosition = cameraPos;
     }
 
     /// <summary>
@@ -2651,52 +2651,52 @@ public class QiangHuaNewUIWindow :  TopBarRoot
     /// </summary>
     void SortQHBagItem()
     {
-        int a = -1;
-        int b = 1;
+        int sortBefore = -1;
+        int sortAfter = 1;
         m_bagItems.Sort(
             delegate (WeaponBagItemSelect wbis1, WeaponBagItemSelect wbis2)
             {
-                if (wbis1.m_type != 7)
+                if (wbis1.m_type != (int)ITEM_TYPE.TYPE_StrongMaterial)
                 {
-                    if (wbis2.m_type != 7)
+                    if (wbis2.m_type != (int)ITEM_TYPE.TYPE_StrongMaterial)
                     {
                         if (wbis1.m_equip.m_tableData.quality > wbis2.m_equip.m_tableData.quality)
                         {
-                            return a;
+                            return sortBefore;
                         }
                         else if (wbis1.m_equip.m_tableData.quality < wbis2.m_equip.m_tableData.quality)
                         {
-                            return b;
+                            return sortAfter;
                         }
                         else
                         {
                             if (wbis1.m_equip.m_tableData.set > wbis2.m_equip.m_tableData.set)
                             {
-                                return a;
+                                return sortBefore;
                             }
                             else if (wbis1.m_equip.m_tableData.set < wbis2.m_equip.m_tableData.set)
                             {
-                                return b;
+                                return sortAfter;
                             }
                             else
                             {
                                 if (wbis1.m_equip.m_tableData.star > wbis2.m_equip.m_tableData.star)
                                 {
-                                    return a;
+                                    return sortBefore;
                                 }
                                 else if (wbis1.m_equip.m_tableData.star < wbis2.m_equip.m_tableData.star)
                                 {
-                                    return b;
+                                    return sortAfter;
                                 }
                                 else
                                 {
                                     if (wbis1.m_equip.m_tableData.ID > wbis2.m_equip.m_tableData.ID)
                                     {
-                                        return a;
+                                        return sortBefore;
                                     }
                                     else if (wbis1.m_equip.m_tableData.ID < wbis2.m_equip.m_tableData.ID)
                                     {
-                                        return b;
+                                        return sortAfter;
                                     }
                                     else
                                     {
@@ -2709,24 +2709,24 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                     }
                     else
                     {
-                        return b;
+                        return sortAfter;
                     }
                 }
                 else
                 {
-                    if (wbis2.m_type != 7)
+                    if (wbis2.m_type != (int)ITEM_TYPE.TYPE_StrongMaterial)
                     {
-                        return a;
+                        return sortBefore;
                     }
                     else
                     {
                         if (wbis2.m_item.quality < wbis1.m_item.quality)
                         {
-                            return a;
+                            return sortBefore;
                         }
                         else if (wbis2.m_item.quality > wbis1.m_item.quality)
                         {
-                            return b;
+                            return sortAfter;
                         }
                         else
                         {
@@ -3246,7 +3246,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 {
                     m_item = new WeaponBagItem();
                     m_item.m_equip = ed;
-                    m_item.m_type = 80;
+                    m_item.m_type = WeaponBagItem.EQUIP;
 
                     RefreshEquipJinjie();
                     ReSetTab(false);
@@ -3343,7 +3343,7 @@ public class QiangHuaNewUIWindow :  TopBarRoot
                 {
                     m_item = new WeaponBagItem();
                     m_item.m_equip = ed;
-                    m_item.m_type = 80;
+                    m_item.m_type = WeaponBagItem.EQUIP;
 
                     RefreshEquipShengPin();
                     ReSetTab(false);
