@@ -228,22 +228,22 @@ public class HandleGuildYaBiaoGuardWindow : WindowRoot
 		// The item is renamed "item_" plus the config ID so a button click can recover the ID from
 		// its grandparent name.
 		trans.name = "item_" + data.m_res.ID;
-		Transform trans2 = GetTrans(trans, "start_time");
-		Transform trans3 = GetTrans(trans, "guild");
-		Transform trans4 = GetTrans(trans, "num_money");
-		Transform trans5 = GetTrans(trans, "car_num");
-		Transform trans6 = GetTrans(trans, "num_gold");
-		Transform trans7 = GetTrans(trans, "btn_activate");
-		SetLabel(trans2, TortaDorTools.GetTimeStrHourMin(data.m_res.time));
-		SetLabel(trans4, data.m_res.bail);
-		SetLabel(trans5, data.m_data.num);
+		Transform startTimeTrans = GetTrans(trans, "start_time");
+		Transform guildTrans = GetTrans(trans, "guild");
+		Transform moneyTrans = GetTrans(trans, "num_money");
+		Transform carNumTrans = GetTrans(trans, "car_num");
+		Transform goldTrans = GetTrans(trans, "num_gold");
+		Transform activateBtnTrans = GetTrans(trans, "btn_activate");
+		SetLabel(startTimeTrans, TortaDorTools.GetTimeStrHourMin(data.m_res.time));
+		SetLabel(moneyTrans, data.m_res.bail);
+		SetLabel(carNumTrans, data.m_data.num);
 		// Reward shows only once the escort has finished; otherwise 0.
-		SetLabel(trans6, data.m_data.finished ? data.m_data.money : 0);
-		SetLabel(trans3, data.m_data.name);
+		SetLabel(goldTrans, data.m_data.finished ? data.m_data.money : 0);
+		SetLabel(guildTrans, data.m_data.name);
 		// Guardable only on the own country, when no guild has taken it yet and its departure time
 		// has not passed today.
 		showBtn = (showBtn && data.m_data.name == "" && curSec < data.m_res.time);
-		SetGray(trans7, !showBtn);
+		SetGray(activateBtnTrans, !showBtn);
 	}
 
 	private void HandleItemClick(GameObject gb)
