@@ -530,7 +530,7 @@ public class HandleStoreWindow : TopBarRoot
 			// 0.85 = 106.25, shown as 106.
 			this.SetPrice(this.GetTrans(trans, "price"), Mathf.FloorToInt(item.m_price * m_currShopDiscount), itemByID.num);
 		}
-		Transform transform = this.GetTrans(trans, "cut");
+		Transform cutTrans = this.GetTrans(trans, "cut");
 		// A per-item custom discount takes priority over the exported one; when neither is
 		// positive, the tag is hidden.
 		if (item.m_discount > 0)//使用自定义折扣
@@ -538,13 +538,13 @@ public class HandleStoreWindow : TopBarRoot
 			//整数
 			if (item.m_discount - Mathf.Floor(item.m_discount) == 0)
 			{
-				this.ShowChild(transform, "cut1", true);
-				this.SetLabel(this.GetTrans(transform, "discount1"), item.m_discount.ToString());
+				this.ShowChild(cutTrans, "cut1", true);
+				this.SetLabel(this.GetTrans(cutTrans, "discount1"), item.m_discount.ToString());
 			}
 			else
 			{
-				this.ShowChild(transform, "cut2", true);
-				this.SetLabel(this.GetTrans(transform, "discount2"), item.m_discount.ToString());
+				this.ShowChild(cutTrans, "cut2", true);
+				this.SetLabel(this.GetTrans(cutTrans, "discount2"), item.m_discount.ToString());
 			}
 		}
 		else if (item.m_item.discount > 0)//后台导出的折扣
@@ -557,13 +557,13 @@ public class HandleStoreWindow : TopBarRoot
 			//整数
 			if (discount - Mathf.Floor(discount) == 0)
 			{
-				this.ShowChild(transform, "cut1", true);
-				this.SetLabel(this.GetTrans(transform, "discount1"), discount.ToString());
+				this.ShowChild(cutTrans, "cut1", true);
+				this.SetLabel(this.GetTrans(cutTrans, "discount1"), discount.ToString());
 			}
 			else
 			{
-				this.ShowChild(transform, "cut2", true);
-				this.SetLabel(this.GetTrans(transform, "discount2"), discount.ToString());
+				this.ShowChild(cutTrans, "cut2", true);
+				this.SetLabel(this.GetTrans(cutTrans, "discount2"), discount.ToString());
 			}
 		}
 		else
