@@ -152,17 +152,17 @@ public class NewWeaponGetUIWindow : WindowRoot
         // on reaching 0.
         this.m_leftTime = 2;
         UnityEngine.Transform trans = this.GetTrans("ico");
-        UnityEngine.Transform trans2 = this.GetTrans("quality");
-        UnityEngine.Transform trans4 = this.GetTrans("pinjie");
-        base.SetActive(trans4, false);
+        UnityEngine.Transform qualityTrans = this.GetTrans("quality");
+        UnityEngine.Transform pinJieTrans = this.GetTrans("pinjie");
+        base.SetActive(pinJieTrans, false);
         if (null != m_ed)
         {
             LoadIcon(trans, m_ed.m_tableData.icon);
-            SetQulity(trans2, m_ed.m_tableData.quality);
+            SetQulity(qualityTrans, m_ed.m_tableData.quality);
             SetActive(this.m_zdlTrans, true);
             SetLabel(this.m_titleTrans, TextData.GetText(103054));
             SetLabel(this.m_btnLabelTrans, m_btnLabelText.ToString());
-            SetEquipPinJie(trans4, m_ed.m_promotionLv);
+            SetEquipPinJie(pinJieTrans, m_ed.m_promotionLv);
             TortaDorString.LinkString(new System.Object[]{"[f6b202]",TextData.GetText(182133)});
             if (m_newCombatValue >= m_oldCombatValue)
             {
@@ -193,7 +193,7 @@ public class NewWeaponGetUIWindow : WindowRoot
             }
             SetActive(m_zdlTrans, false);
             LoadIcon(trans, item.icon);
-            SetQulity(trans2, item.quality);
+            SetQulity(qualityTrans, item.quality);
             SetLabel(this.m_titleTrans, TextData.GetText(103055));
             SetLabel(this.m_btnLabelTrans, TextData.GetText(2925));
             SetLabel(this.m_nameTrans, TortaDorString.LinkString(new System.Object[]{"[26d4df]",item.name}));
