@@ -53,12 +53,12 @@ public class PortraitSys : ISystem
     {
         pushData = new Dictionary<PushMenuType, PushItemData>();
 
-        PushItemData item1 = new PushItemData(TextData.GetText(103008), false);
-        pushData.Add(PushMenuType.Luxury, item1);
-		PushItemData item2 = new PushItemData(TextData.GetText(103009), false);
-		pushData.Add(PushMenuType.Yexiao, item2);
-        PushItemData item3 = new PushItemData(TextData.GetText(103010), false);
-        pushData.Add(PushMenuType.WorldBoss, item3);
+        PushItemData luxuryItem = new PushItemData(TextData.GetText(103008), false);
+        pushData.Add(PushMenuType.Luxury, luxuryItem);
+		PushItemData yexiaoItem = new PushItemData(TextData.GetText(103009), false);
+		pushData.Add(PushMenuType.Yexiao, yexiaoItem);
+        PushItemData worldBossItem = new PushItemData(TextData.GetText(103010), false);
+        pushData.Add(PushMenuType.WorldBoss, worldBossItem);
 
         string LuxuryOn = PlayerPrefs.GetString("Luxury");
         string YexiaoOn = PlayerPrefs.GetString("Yexiao");
