@@ -1712,11 +1712,11 @@ public class WrapSys : ISystem{
 
     public string CountrySys_GetKingThroneLeftTimeStr()
     {
-        var val = CountrySys_IsShowKingThroneIcon();
-        if(val==1||val==2)
+        var iconCode = CountrySys_IsShowKingThroneIcon();
+        if(iconCode==1||iconCode==2)
         {
             // The icon code is passed on, so the time string matches whichever icon is shown.
-            return CCountrySys.Instance.GetKingThroneLeftTimeStr(val);
+            return CCountrySys.Instance.GetKingThroneLeftTimeStr(iconCode);
         }
         return "";
 
