@@ -446,37 +446,37 @@ public class HandleVipWindow :TopBarRoot
 
 	}
 
-    private bool SetItem(ref Transform trans1, int id ,int num)
+    private bool SetItem(ref Transform item_trans, int id ,int count)
     {
 		//道具设置icon
-		Transform trans2 = GetTrans (trans1,"icon");
-		Transform fx_trans = GetTrans (trans1,"fx_root");
-		Transform light_trans = GetTrans (trans1,"light");
+		Transform icon_trans = GetTrans (item_trans,"icon");
+		Transform fx_trans = GetTrans (item_trans,"fx_root");
+		Transform light_trans = GetTrans (item_trans,"light");
         // SetItem tries the ID as an item, then a card, then equipment, then an avatar, and
         // returns false only when none matches, which lets callers hide the slot.
         ResItem itemInfo = (ResItem)(m_resourceSys.GetEntry<ResItemsList>(id));
 
 		if (itemInfo != null)
         {
-            SetActive(trans1, true);
-            InitToolShowItem(GetTrans(trans1, "frame"), itemInfo, (itemInfo == null), null, null);//这个只是说明介绍，使用加接口在win里面已经实现调用
-            SetSprite(trans2, itemInfo.icon);
-            SetItemQulity(GetTrans(trans1, "quality"), itemInfo);
-            SetLabel(GetTrans(trans1, "num"), GetShowNumber(num, 1000000));
+            SetActive(item_trans, true);
+            InitToolShowItem(GetTrans(item_trans, "frame"), itemInfo, (itemInfo == null), null, null);//这个只是说明介绍，使用加接口在win里面已经实现调用
+            SetSprite(icon_trans, itemInfo.icon);
+            SetItemQulity(GetTrans(item_trans, "quality"), itemInfo);
+            SetLabel(GetTrans(item_trans, "num"), GetShowNumber(count, 1000000));
 		    if(itemInfo.type == 20)
 			{
 				SetActive(fx_trans,true);
 				SetActive(light_trans,false);
-				TortaDorUITools.CheckGemIsCanShow(trans1, itemInfo);
+				TortaDorUITools.CheckGemIsCanShow(item_trans, itemInfo);
 			    if (fx_trans == null)
 			    {
-			        fx_trans = GetTrans(trans1, "fx_root");
+			        fx_trans = GetTrans(item_trans, "fx_root");
 			    }
 			    ShowGemFxByLevel(fx_trans, itemInfo.quality, 88.00f, itemInfo);
 			}
 			else
 			{
-				trans2.GetComponent<UISprite>().color = Color.white;
+				icon_trans.GetComponent<UISprite>().color = Color.white;
 				SetActive(fx_trans,false);
 				SetActive(light_trans,false);
 			}
@@ -485,7 +485,7 @@ public class HandleVipWindow :TopBarRoot
 
 		// Icon colour and effects are reset here so a slot reused from a gem does not keep its
 		// look for the other kinds.
-		trans2.GetComponent<UISprite>().color = Color.white;
+		icon_trans.GetComponent<UISprite>().color = Color.white;
 		SetActive(fx_trans,false);
 		SetActive(light_trans,false);
 
@@ -493,24 +493,24 @@ public class HandleVipWindow :TopBarRoot
         CardState cardStateInfo = (CardState)(m_resourceSys.GetEntry<ResCardStateList>(id));
         if (cardStateInfo != null)
         {
-            SetActive(trans1, true);
+            SetActive(item_trans, true);
             ResItem cardInfo = (ResItem)GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResItemsList>(cardStateInfo.itermid);
-            LoadIcon(GetTrans(trans1, "icon"), cardInfo.icon);
-            SetLabel(GetTrans(trans1, "num"), GetShowNumber(num, 1000000));
-            SetQulity(GetTrans(trans1, "quality"), cardStateInfo.quality);
-            InitToolShowCardItem(GetTrans(trans1, "frame"), cardStateInfo, false, null, null);
+            LoadIcon(GetTrans(item_trans, "icon"), cardInfo.icon);
+            SetLabel(GetTrans(item_trans, "num"), GetShowNumber(count, 1000000));
+            SetQulity(GetTrans(item_trans, "quality"), cardStateInfo.quality);
+            InitToolShowCardItem(GetTrans(item_trans, "frame"), cardStateInfo, false, null, null);
             return true;
         }
 
         ResItem equipInfo = EquipSys.GetEquipConfig(id);
         if (equipInfo != null)
         {
-            SetActive(trans1, true);
-            SetSprite(GetTrans(trans1, "icon"), equipInfo.icon);
-            SetQulity(GetTrans(trans1, "quality"), equipInfo.quality);
-            SetLabel(GetTrans(trans1, "name"), equipInfo.name);
-            SetLabel(GetTrans(trans1, "num"), GetShowNumber(num, 1000000));
-            InitToolShowItem(GetTrans(trans1, "frame"), equipInfo, (equipInfo == null), null, null);//这个只是说明介绍，使用加接口在win里面已经实现调用
+            SetActive(item_trans, true);
+            SetSprite(GetTrans(item_trans, "icon"), equipInfo.icon);
+            SetQulity(GetTrans(item_trans, "quality"), equipInfo.quality);
+            SetLabel(GetTrans(item_trans, "name"), equipInfo.name);
+            SetLabel(GetTrans(item_trans, "num"), GetShowNumber(count, 1000000));
+            InitToolShowItem(GetTrans(item_trans, "frame"), equipInfo, (equipInfo == null), null, null);//这个只是说明介绍，使用加接口在win里面已经实现调用
             return true;
         }
 
@@ -529,15 +529,15 @@ public class HandleVipWindow :TopBarRoot
         ResAvatar photoItem = m_resourceSys.GetEntry<ResAvatarList>(tempId) as ResAvatar;
         if (photoItem != null)
         {
-            SetActive(trans1, true);
-            SetSprite(GetTrans(trans1, "icon"), photoItem.icon);
-            SetQulity(GetTrans(trans1, "quality"), photoItem.quality);
-            SetLabel(GetTrans(trans1, "name"), photoItem.name);
-            SetLabel(GetTrans(trans1, "num"), GetShowNumber(num, 1000000));
+            SetActive(item_trans, true);
+            SetSprite(GetTrans(item_trans, "icon"), photoItem.icon);
+            SetQulity(GetTrans(item_trans, "quality"), photoItem.quality);
+            SetLabel(GetTrans(item_trans, "name"), photoItem.name);
+            SetLabel(GetTrans(item_trans, "num"), GetShowNumber(count, 1000000));
             tortador.Avatar ava = new tortador.Avatar();
             ava.id = photoItem.ID;
             ava.pos_lev = 0;
-            InitAvatarTipsItem(GetTrans(trans1, "frame"), ava, false, null, null);
+            InitAvatarTipsItem(GetTrans(item_trans, "frame"), ava, false, null, null);
             return true;
         }
         //一个都不是，没有数据
