@@ -61,11 +61,11 @@ public class HandleGuildCollectWindow : WindowRoot
 		m_guildItem = GetTrans("guildItem").gameObject;
         SetActive(m_mineItem, false);
         SetActive(m_guildItem, false);
-		Transform item1 = GetTrans(m_mineItem.transform, "bg1");
+		Transform bgTrans = GetTrans(m_mineItem.transform, "bg1");
 		UIWidget widget = null;
-		if(item1 != null)
+		if(bgTrans != null)
 		{
-			 widget = item1.GetComponent<UIWidget>();
+			 widget = bgTrans.GetComponent<UIWidget>();
 			if(widget != null)
 			{
 				// Two pixels are added to the width as a gap between items.
@@ -73,10 +73,10 @@ public class HandleGuildCollectWindow : WindowRoot
 				this.m_minItemScale.y = widget.height;
 			}
 		}
-		item1 = GetTrans(m_guildItem.transform, "bg1");
-		if(item1 != null)
+		bgTrans = GetTrans(m_guildItem.transform, "bg1");
+		if(bgTrans != null)
 		{
-			 widget = item1.GetComponent<UIWidget>();
+			 widget = bgTrans.GetComponent<UIWidget>();
 			if(widget != null)
 			{
 				this.m_guildItemScale.x = widget.width + 2;		//2间隔
