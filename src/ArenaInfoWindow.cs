@@ -94,15 +94,15 @@ public class ArenaInfoWindow : WindowRoot
 		// Card slots 1 to 3 map to cards[0..2]; slots with no card are shown locked.
 		for(int i = 1; i < 4; i++)
         {
-            Transform item1 = GetTrans("carditem" + i);
+            Transform cardTrans = GetTrans("carditem" + i);
             
 			if(i<= m_data.data.cards.Count)
 			{
-				InitCard(item1, m_data.data.cards[i - 1]);
+				InitCard(cardTrans, m_data.data.cards[i - 1]);
 			}
 			else
 			{
-				InitCard(item1, null);
+				InitCard(cardTrans, null);
 			}
         }
     }
