@@ -558,12 +558,12 @@ public class FuBenLevelWindow : WindowRoot
                 index++;
             }
 
-            Transform trans1 = GetTrans(GetTrans("btn_diffcult1"), "btn_press");
+            Transform pressTrans = GetTrans(GetTrans("btn_diffcult1"), "btn_press");
             SetActive(GetTrans(GetTrans("btn_diffcult1"), "btn_title"), true);
             SetActive(GetTrans(GetTrans(m_curDiffTrans, "btn_press"), "btn_title"), false);
 
-            SetLabel(GetTrans(trans1, "btn_title"), TextData.GetText(400093));
-            SetActive(trans1, false);
+            SetLabel(GetTrans(pressTrans, "btn_title"), TextData.GetText(400093));
+            SetActive(pressTrans, false);
             SetActive(GetTrans(GetTrans("btn_diffcult2"), "btn_press"), false);
             SetActive(GetTrans(GetTrans("btn_diffcult3"), "btn_press"), false);
 
