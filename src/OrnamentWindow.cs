@@ -170,92 +170,92 @@ public class OrnamentWindow : TopBarRoot
         {
             Weapon weapon = WeaponSys.CreateInstance().GetWeaponByID(roleEquips[i].ID.equip);
 
-            Transform transform = GetTrans("equip" + (weapon.ID.equip - 1000));
+            Transform slotTrans = GetTrans("equip" + (weapon.ID.equip - 1000));
             if (weapon != null && m_weapon != null && m_weapon.ID.equip == weapon.ID.equip)
             {
-				SetActive(GetTrans(transform, "chose"), true);
-                SetActive(GetTrans(GetTrans(transform, "chose"), "select"), true);
+				SetActive(GetTrans(slotTrans, "chose"), true);
+                SetActive(GetTrans(GetTrans(slotTrans, "chose"), "select"), true);
             }
             else
             {
-				SetActive(GetTrans(transform, "chose"), false);
-                SetActive(GetTrans(GetTrans(transform, "chose"), "select"), false);
+				SetActive(GetTrans(slotTrans, "chose"), false);
+                SetActive(GetTrans(GetTrans(slotTrans, "chose"), "select"), false);
             }
             if (weapon != null)
             {
-                SetActive(GetTrans(transform, "icon"), true);
-                SetColor(GetTrans(transform, "icon"), new Color(1f, 1f, 1f, 1f));               
-                SetSprite(GetTrans(transform, "icon"), weapon.icon);
+                SetActive(GetTrans(slotTrans, "icon"), true);
+                SetColor(GetTrans(slotTrans, "icon"), new Color(1f, 1f, 1f, 1f));               
+                SetSprite(GetTrans(slotTrans, "icon"), weapon.icon);
             }
             else
             {
-                SetActive(GetTrans(transform, "lock"), true);
+                SetActive(GetTrans(slotTrans, "lock"), true);
             }
 
             if (weapon != null && roleEquips[i].openLevel <= CPlayer.GetSelf().m_level)
             {
-                SetActive(GetTrans(transform, "quality"), true);
-                SetActive(GetTrans(transform, "lock"), false);
-                SetQulity(GetTrans(transform, "quality"), weapon.qualityid);
+                SetActive(GetTrans(slotTrans, "quality"), true);
+                SetActive(GetTrans(slotTrans, "lock"), false);
+                SetQulity(GetTrans(slotTrans, "quality"), weapon.qualityid);
                 // The quest check takes the zero-based slot index, which is the equip ID minus
                 // 1001. Both states 1 and 2 show the level-up hint.
                 int state = WeaponSys.CreateInstance().CheckEquipHasQuest(weapon.ID.equip - 1001);
                 if (state == 2)
                 {
-                    SetActive(GetTrans(transform, "lvup"), true);
-                    SetActive(GetTrans(transform, "redPoint"), false);
+                    SetActive(GetTrans(slotTrans, "lvup"), true);
+                    SetActive(GetTrans(slotTrans, "redPoint"), false);
                 }
                 else if (state == 1)
                 {
-                    SetActive(GetTrans(transform, "lvup"), true);
-                    SetActive(GetTrans(transform, "redPoint"), false);
+                    SetActive(GetTrans(slotTrans, "lvup"), true);
+                    SetActive(GetTrans(slotTrans, "redPoint"), false);
                 }
                 else
                 {
-                    SetActive(GetTrans(transform, "lvup"), false);
-                    SetActive(GetTrans(transform, "redPoint"), false);
+                    SetActive(GetTrans(slotTrans, "lvup"), false);
+                    SetActive(GetTrans(slotTrans, "redPoint"), false);
                 }
-                SetActive(GetTrans(transform, "label"), true);
+                SetActive(GetTrans(slotTrans, "label"), true);
                 if (weapon.equiplevel > 0)
                 {
-                    SetActive(GetTrans(transform, "num"), true);
-                    SetLabel(GetTrans(transform, "num"), "[4be432]+" + weapon.equiplevel);
+                    SetActive(GetTrans(slotTrans, "num"), true);
+                    SetLabel(GetTrans(slotTrans, "num"), "[4be432]+" + weapon.equiplevel);
                 }
                 else
                 {
-                    SetActive(GetTrans(transform, "num"), false);
+                    SetActive(GetTrans(slotTrans, "num"), false);
                 }
                 // Reads the same weapon again by ID, so this is the same equiplevel test as the
                 // one above.
                 if (WeaponSys.CreateInstance().GetWeaponByID(roleEquips[i].ID.equip).equiplevel != 0)
 				{
-					SetActive(GetTrans(transform, "bg"), true);
-                    SetActive(GetTrans(transform, "label"), true);
-                    SetLabel(GetTrans(transform, "label"), "+" + weapon.equiplevel);
+					SetActive(GetTrans(slotTrans, "bg"), true);
+                    SetActive(GetTrans(slotTrans, "label"), true);
+                    SetLabel(GetTrans(slotTrans, "label"), "+" + weapon.equiplevel);
                 }
                 else
                 {
-					SetActive(GetTrans(transform, "frame"), false);
-                    SetActive(GetTrans(transform, "label"), false);
+					SetActive(GetTrans(slotTrans, "frame"), false);
+                    SetActive(GetTrans(slotTrans, "label"), false);
                 }
-                SetActive(GetTrans(transform, "Label"), false);
+                SetActive(GetTrans(slotTrans, "Label"), false);
                 openNum++;
             }
             else
             {
-                SetLabel(GetTrans(transform, "lock_level"), "Lv"+roleEquips[i].openLevel);
-                SetActive(GetTrans(transform, "lock"), true);                
-                SetActive(GetTrans(transform, "quality"), false);
-                SetActive(GetTrans(transform, "canStrongAnim"), false);
-				SetActive(GetTrans(transform, "frame"), false);
-                SetActive(GetTrans(transform, "Label"), true);
-                SetLabel(GetTrans(transform, "Label"), TextData.GetText(1787, new string[] { roleEquips[i].openLevel.ToString() }));
-                SetActive(GetTrans(transform, "num"), false);
-                SetActive(GetTrans(transform, "lvup"), false);
-                SetActive(GetTrans(transform, "icon"), true);
-                SetActive(GetTrans(transform, "redPoint"), false);
-                SetColor(GetTrans(transform, "icon"), new Color(0f, 0f, 0f, 0.5f));
-                SetSprite(GetTrans(transform, "icon"), weapon.icon);
+                SetLabel(GetTrans(slotTrans, "lock_level"), "Lv"+roleEquips[i].openLevel);
+                SetActive(GetTrans(slotTrans, "lock"), true);                
+                SetActive(GetTrans(slotTrans, "quality"), false);
+                SetActive(GetTrans(slotTrans, "canStrongAnim"), false);
+				SetActive(GetTrans(slotTrans, "frame"), false);
+                SetActive(GetTrans(slotTrans, "Label"), true);
+                SetLabel(GetTrans(slotTrans, "Label"), TextData.GetText(1787, new string[] { roleEquips[i].openLevel.ToString() }));
+                SetActive(GetTrans(slotTrans, "num"), false);
+                SetActive(GetTrans(slotTrans, "lvup"), false);
+                SetActive(GetTrans(slotTrans, "icon"), true);
+                SetActive(GetTrans(slotTrans, "redPoint"), false);
+                SetColor(GetTrans(slotTrans, "icon"), new Color(0f, 0f, 0f, 0.5f));
+                SetSprite(GetTrans(slotTrans, "icon"), weapon.icon);
             }
         }
         // Fixed text for the zdl_value label; the real combat value goes to zdl_root/value in
