@@ -207,8 +207,8 @@ public class SceneCountrySelf : SceneSelf
 
     void LookAtNPC(EEventType eventID, object param1, object param2)
     {
-        Transform transform = param1 as Transform;
-        this.transform.LookAt(transform);
+        Transform npcTrans = param1 as Transform;
+        this.transform.LookAt(npcTrans);
     }
 
     protected void Update()
