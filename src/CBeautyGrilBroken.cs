@@ -49,10 +49,10 @@ public class CBeautyGrilBroken : Creature
         // delayDestroy can find it again by that name.
         this.m_brokenFxName = "fx_juma_baozha";
         GameObject targetResource = (GameObject) ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, this.m_brokenFxName, RessStorgeType.RST_Never, false, null);
-        Transform transform = targetResource.transform;
-        transform.parent = base.transform;
-        transform.localEulerAngles = Vector3.zero;
-        transform.localPosition = Vector3.zero;
+        Transform fxTrans = targetResource.transform;
+        fxTrans.parent = base.transform;
+        fxTrans.localEulerAngles = Vector3.zero;
+        fxTrans.localPosition = Vector3.zero;
         NGUITools.SetActive(targetResource, false);
     }
 
