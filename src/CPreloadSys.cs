@@ -706,9 +706,9 @@ public class CPreloadSys : ISystem
         var tb = ResourceSys.Instance.GetTable<NewResPassiveSkillDescList>();
 
         Dictionary<int, List<SkillInfo>> test = new Dictionary<int, List<SkillInfo>>();
-        foreach(var val in tb.Values)
+        foreach(var entry in tb.Values)
         {
-            NewPassiveSkillDesc tb_val = val as NewPassiveSkillDesc;
+            NewPassiveSkillDesc tb_val = entry as NewPassiveSkillDesc;
             if (tb_val.ID.id == 0)
                 continue;
             if (!test.ContainsKey(tb_val.ID.id))
