@@ -389,21 +389,21 @@ public class CombatUIControl
 			return;
 		}
 		this.ShowChild(damagePopup, descText, true);
-		Transform trans2 = null;
+		Transform backAttackTrans = null;
 		// The back-attack badge lives under the chosen label, so it is looked up only after
 		// descText is settled.
-		trans2 = this.GetTrans(trans, "BackAttack_label");
-		if (trans2 != null)
+		backAttackTrans = this.GetTrans(trans, "BackAttack_label");
+		if (backAttackTrans != null)
 		{
 			if (mDamagePop.m_isBackAttack)
 			{
-				this.SetLabel(trans2, this.backAttackStr);
-				this.SetActive(trans2, true);
-				this.PlayTweensInChildren(trans2, true);
+				this.SetLabel(backAttackTrans, this.backAttackStr);
+				this.SetActive(backAttackTrans, true);
+				this.PlayTweensInChildren(backAttackTrans, true);
 			}
 			else
 			{
-				this.SetActive(trans2, false);
+				this.SetActive(backAttackTrans, false);
 			}
 		}
 		// A null text leaves the popup shown but untracked, the same as the missing-child case
@@ -413,19 +413,19 @@ public class CombatUIControl
 			return;
 		}
 		this.SetLabel(trans, mDamagePop.mShowText);
-		Transform trans3 = this.GetTrans(trans, "double");
+		Transform doubleTrans = this.GetTrans(trans, "double");
 		// The double-damage marker applies only to enemy-side labels with positive damage.
-		if (trans3 != null && !isPlayerSideStyle && mDamagePop.mDamage > 0)
+		if (doubleTrans != null && !isPlayerSideStyle && mDamagePop.mDamage > 0)
 		{
 			if (mDamagePop.mIsCollapse)
 			{
 				trans.GetComponent<UIWidget>();
-				this.SetActive(trans3, true);
-				this.SetLabel(trans3, this.doubleDmgStr);
+				this.SetActive(doubleTrans, true);
+				this.SetLabel(doubleTrans, this.doubleDmgStr);
 			}
 			else
 			{
-				this.SetActive(trans3, false);
+				this.SetActive(doubleTrans, false);
 			}
 		}
 		this.PlayTweensInChildren(trans, true);
@@ -687,8 +687,8 @@ public class CombatUIControl
 				float offsetY = componentInChildren3.size.y * creature.transform.localScale.y + 1f;
 				Vector3 pos4 = creature.transform.position + new Vector3(0f, offsetY, 0f);
 				trans.localPosition = this.WorldToScreenPos(pos4);
-				Transform trans2 = this.GetTrans(trans, "progressbg");
-				trans2.localEulerAngles = new Vector3(0f, 0f, 0f);
+				Transform progressBgTrans = this.GetTrans(trans, "progressbg");
+				progressBgTrans.localEulerAngles = new Vector3(0f, 0f, 0f);
 				// UI width in virtual units, equal to aspect ratio times virtual screen height.
 				// For example, 1920x1080 with height 720 gives 1280.
 				float uiWidth = Screen.width * 1f / Screen.height * TortaDorWindowMgr.Instance.GetScreenHeight();
@@ -697,7 +697,7 @@ public class CombatUIControl
 				if (trans.localPosition.x < uiWidth / 2f)
 				{
 					trans.localPosition = new Vector3(trans.localPosition.x + 160f, trans.localPosition.y, trans.localPosition.z);
-					trans2.localEulerAngles = new Vector3(0f, 180f, 0f);
+					progressBgTrans.localEulerAngles = new Vector3(0f, 180f, 0f);
 				}
 				// Clamped between 160 and the full UI width, applied in that order.
 				if (trans.localPosition.x < 160f)
@@ -780,23 +780,23 @@ public class CombatUIControl
 			this.m_dropTipList.Add(new DropTipInfo(item.m_showText, item.m_item));
 			return;
 		}
-		GameObject gameObject = ResourceMgr.GetInstantiateAsset(RessType.RT_FightUIItem, "pick_label", RessStorgeType.RST_Never, false, this.m_windowRoot) as GameObject;
-		if (gameObject == null)
+		GameObject popupGo = ResourceMgr.GetInstantiateAsset(RessType.RT_FightUIItem, "pick_label", RessStorgeType.RST_Never, false, this.m_windowRoot) as GameObject;
+		if (popupGo == null)
 		{
 			return;
 		}
-		Transform transform = gameObject.transform;
-		this.SetActive(transform, true);
+		Transform popupTrans = popupGo.transform;
+		this.SetActive(popupTrans, true);
 		Transform labelTrans;
 		// ID 100040 is shown as green "EXP" text on the item child, at 0.75 scale. Any other ID
 		// uses the gold child.
 		if (item.m_item.ID == 100040)
 		{
-			labelTrans = this.GetTrans(transform, "item");
+			labelTrans = this.GetTrans(popupTrans, "item");
 			if (labelTrans != null)
 			{
 				this.SetActive(labelTrans, true);
-				this.SetActive(this.GetTrans(transform, "gold"), false);
+				this.SetActive(this.GetTrans(popupTrans, "gold"), false);
 				TweenAlpha alphaTween = labelTrans.GetComponent<TweenAlpha>();
 				this.m_windowRoot.SetTextMesh(labelTrans, TortaDorString.LinkString(new object[]
 				{
@@ -815,12 +815,12 @@ public class CombatUIControl
 		}
 		else
 		{
-			labelTrans = this.GetTrans(transform, "gold");
+			labelTrans = this.GetTrans(popupTrans, "gold");
 			if (labelTrans != null)
 			{
 				this.SetActive(labelTrans, true);
 				TweenAlpha alphaTween = labelTrans.GetComponent<TweenAlpha>();
-				this.SetActive(this.GetTrans(transform, "item"), false);
+				this.SetActive(this.GetTrans(popupTrans, "item"), false);
 				this.m_windowRoot.SetTextMesh(labelTrans, item.m_showText, false, true, alphaTween, null, false);
 			}
 		}
@@ -830,16 +830,16 @@ public class CombatUIControl
 		Transform trans = this.GetTrans("PickupPopupList");
 		if (trans != null)
 		{
-			transform.parent = trans;
-			NGUITools.SetLayer(gameObject, trans.gameObject.layer);
+			popupTrans.parent = trans;
+			NGUITools.SetLayer(popupGo, trans.gameObject.layer);
 		}
 		if (item.m_item.ID == 100040)
 		{
-			transform.localScale = Vector3.one * 0.75f;
+			popupTrans.localScale = Vector3.one * 0.75f;
 		}
 		else
 		{
-			transform.localScale = Vector3.one;
+			popupTrans.localScale = Vector3.one;
 		}
 		Vector3 worldPos = Vector3.zero;
 		if (isGuildPeachParty)
@@ -876,8 +876,8 @@ public class CombatUIControl
 		}
 		Vector3 b = new Vector3(offsetX, offsetY, offsetZ);
 		worldPos += b;
-		transform.localPosition = this.WorldToScreenPos(worldPos);
-		this.m_pickupPopupList.Add(new PickupPopup(transform, worldPos, GameRoot.m_gameTime));
+		popupTrans.localPosition = this.WorldToScreenPos(worldPos);
+		this.m_pickupPopupList.Add(new PickupPopup(popupTrans, worldPos, GameRoot.m_gameTime));
 	}
 
 	private void HideComoPopup()
@@ -1034,21 +1034,21 @@ public class CombatUIControl
 	private void SetStandaloneComboState()
 	{
 		Transform trans = this.GetTrans("ComboPopupRoot");
-		Transform trans2 = null;
-		Transform trans3 = null;
+		Transform showTrans = null;
+		Transform chineseTrans = null;
 		this.SetActive(trans, true);
 		this.SetActive(this.GetTrans(trans, "leave_node"), true);
 		this.GetTrans(trans, "leave_node").localPosition = Vector3.zero;
 		this.m_isComboLeave = false;
-		trans3 = this.GetTrans(trans, "Sprite_chinese");
+		chineseTrans = this.GetTrans(trans, "Sprite_chinese");
 		if (this.m_comboSum == 0)
 		{
-			trans2 = this.GetTrans(trans, "First_show");
+			showTrans = this.GetTrans(trans, "First_show");
 			this.SetActive(this.GetTrans(trans, "Continue_show"), false);
 		}
 		else
 		{
-			trans2 = this.GetTrans(trans, "Continue_show");
+			showTrans = this.GetTrans(trans, "Continue_show");
 			this.SetActive(this.GetTrans(trans, "First_show"), false);
 		}
 		this.m_comboSum++;
@@ -1063,11 +1063,11 @@ public class CombatUIControl
 		{
 			offsetX = 15;
 		}
-		this.SetActive(trans3, true);
+		this.SetActive(chineseTrans, true);
 		this.GetTrans(trans, "adapt_node").localPosition = new Vector3(offsetX, 0f, 0f);
-		this.SetActive(trans2, true);
-		this.SetComboLabel(trans2, this.m_comboSum);
-		this.PlayTweensInChildren(trans2, true);
+		this.SetActive(showTrans, true);
+		this.SetComboLabel(showTrans, this.m_comboSum);
+		this.PlayTweensInChildren(showTrans, true);
 		// Restarts the timeout window used by CheckComboPopup.
 		this.m_comboLastTime = GameRoot.m_gameTime;
 		this.m_isAssister = false;
@@ -1263,24 +1263,24 @@ public class CombatUIControl
 		this.m_buffList.Add(buff);
 		int buffkind = buff.m_buffkind;
 		Transform trans = this.GetTrans("smallBuffRoot");
-		Transform transform = null;
+		Transform iconTrans = null;
 		if (trans != null)
 		{
 			for (int i = 0; i < trans.childCount; i++)
 			{
-				Transform trans2 = this.GetTrans(this.GetTrans("smallBuffRoot"), "smallBuffIcon" + i);
-				if (trans2 != null && !NGUITools.GetActive(trans2.gameObject))
+				Transform slotTrans = this.GetTrans(this.GetTrans("smallBuffRoot"), "smallBuffIcon" + i);
+				if (slotTrans != null && !NGUITools.GetActive(slotTrans.gameObject))
 				{
-					transform = trans2;
+					iconTrans = slotTrans;
 					break;
 				}
 			}
-			if (transform == null)
+			if (iconTrans == null)
 			{
 				return;
 			}
-			this.SetActive(transform, true);
-			UIWidget widget = transform.GetComponent<UIWidget>();
+			this.SetActive(iconTrans, true);
+			UIWidget widget = iconTrans.GetComponent<UIWidget>();
 			if (widget != null)
 			{
 				widget.alpha = 1f;
@@ -1288,34 +1288,34 @@ public class CombatUIControl
 				// may have left a slot at a different size.
 				widget.SetDimensions(34, 34);
 			}
-			this.LoadIcon(transform, buff.m_buffico);
+			this.LoadIcon(iconTrans, buff.m_buffico);
 			if (buffkind == 0)
 			{
-				this.SetActive(TortaDorUITools.GetTrans(transform, "bg_grn"), true);
-				this.SetActive(TortaDorUITools.GetTrans(transform, "bg_red"), false);
+				this.SetActive(TortaDorUITools.GetTrans(iconTrans, "bg_grn"), true);
+				this.SetActive(TortaDorUITools.GetTrans(iconTrans, "bg_red"), false);
 			}
 			else
 			{
-				this.SetActive(TortaDorUITools.GetTrans(transform, "bg_red"), true);
-				this.SetActive(TortaDorUITools.GetTrans(transform, "bg_grn"), false);
+				this.SetActive(TortaDorUITools.GetTrans(iconTrans, "bg_red"), true);
+				this.SetActive(TortaDorUITools.GetTrans(iconTrans, "bg_grn"), false);
 			}
 			// Any older icon mapping for the same buff id is replaced.
 			if (this.m_buffIconDic.ContainsKey(buff.m_id))
 			{
 				this.m_buffIconDic.Remove(buff.m_id);
 			}
-			this.m_buffIconDic.Add(buff.m_id, transform);
+			this.m_buffIconDic.Add(buff.m_id, iconTrans);
 			// When any debuff (kind 1) is present, the new icon is shifted toward the front of the
 			// debuffs with slot swaps. Otherwise it only plays its pop-in scale tween.
 			if (this.IsNeedMoveBuffIcon())
 			{
-				int currentBuffIndex = this.GetCurrentBuffIndex(transform);
+				int currentBuffIndex = this.GetCurrentBuffIndex(iconTrans);
 				int targetBuffIndex = this.GetTargetBuffIndex(currentBuffIndex);
 				this.HandleChangeBuffIcon(targetBuffIndex, currentBuffIndex);
 			}
 			else
 			{
-				TweenScale scaleTween = transform.GetComponent<TweenScale>();
+				TweenScale scaleTween = iconTrans.GetComponent<TweenScale>();
 				scaleTween.ResetToBeginning();
 				scaleTween.enabled = true;
 			}
@@ -1383,8 +1383,8 @@ public class CombatUIControl
 		int result = 0;
 		for (int i = 0; i < this.m_smallBuff.childCount; i++)
 		{
-			Transform trans2 = this.GetTrans(this.m_smallBuff, "smallBuffIcon" + i);
-			if (trans.name == trans2.name)
+			Transform slotTrans = this.GetTrans(this.m_smallBuff, "smallBuffIcon" + i);
+			if (trans.name == slotTrans.name)
 			{
 				result = i;
 			}
@@ -1439,22 +1439,22 @@ public class CombatUIControl
 	}
 
 	/// <summary>
-	/// Points the buff that was mapped to trans2 at trans1. It is used after the slot contents
+	/// Points the buff that was mapped to oldSlotTrans at newSlotTrans. It is used after the slot contents
 	/// shift down by one.
 	/// </summary>
-	private void ChangeCurrentBuffTransform(Transform trans1, Transform trans2)
+	private void ChangeCurrentBuffTransform(Transform newSlotTrans, Transform oldSlotTrans)
 	{
 		int key = 0;
 		foreach (KeyValuePair<int, Transform> iconEntry in this.m_buffIconDic)
 		{
-			if (iconEntry.Value == trans2)
+			if (iconEntry.Value == oldSlotTrans)
 			{
 				key = iconEntry.Key;
 			}
 		}
 		if (this.m_buffIconDic.ContainsKey(key))
 		{
-			this.m_buffIconDic[key] = trans1;
+			this.m_buffIconDic[key] = newSlotTrans;
 		}
 	}
 
@@ -1468,31 +1468,31 @@ public class CombatUIControl
 		for (int i = endIndex; i > startIndex; i--)
 		{
 			Transform trans = this.GetTrans(this.GetTrans("smallBuffRoot"), "smallBuffIcon" + i);
-			Transform trans2 = this.GetTrans(this.GetTrans("smallBuffRoot"), "smallBuffIcon" + (i - 1));
-			if (!(trans == null) && !(trans2 == null))
+			Transform prevTrans = this.GetTrans(this.GetTrans("smallBuffRoot"), "smallBuffIcon" + (i - 1));
+			if (!(trans == null) && !(prevTrans == null))
 			{
 				UISprite sprite = trans.GetComponent<UISprite>();
-				UISprite prevSprite = trans2.GetComponent<UISprite>();
+				UISprite prevSprite = prevTrans.GetComponent<UISprite>();
 				string spriteName = sprite.spriteName;
 				bool activeSelf = TortaDorUITools.GetTrans(trans, "bg_grn").gameObject.activeSelf;
 				bool enabled = trans.GetComponent<UITweener>().enabled;
 				this.LoadIcon(trans, prevSprite.spriteName);
 				trans.GetComponent<UITweener>().ResetToBeginning();
-				trans.GetComponent<UITweener>().enabled = trans2.GetComponent<UITweener>().enabled;
+				trans.GetComponent<UITweener>().enabled = prevTrans.GetComponent<UITweener>().enabled;
 				trans.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 1f);
-				bool activeSelf2 = TortaDorUITools.GetTrans(trans2, "bg_grn").gameObject.activeSelf;
+				bool activeSelf2 = TortaDorUITools.GetTrans(prevTrans, "bg_grn").gameObject.activeSelf;
 				this.SetActive(TortaDorUITools.GetTrans(trans, "bg_grn"), activeSelf2);
 				this.SetActive(TortaDorUITools.GetTrans(trans, "bg_red"), !activeSelf2);
-				this.LoadIcon(trans2, spriteName);
-				trans2.GetComponent<UITweener>().ResetToBeginning();
-				trans2.GetComponent<UITweener>().enabled = enabled;
-				trans2.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 1f);
-				this.SetActive(TortaDorUITools.GetTrans(trans2, "bg_grn"), activeSelf);
-				this.SetActive(TortaDorUITools.GetTrans(trans2, "bg_red"), !activeSelf);
-				this.ChangeBuffTransform(trans, trans2);
+				this.LoadIcon(prevTrans, spriteName);
+				prevTrans.GetComponent<UITweener>().ResetToBeginning();
+				prevTrans.GetComponent<UITweener>().enabled = enabled;
+				prevTrans.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 1f);
+				this.SetActive(TortaDorUITools.GetTrans(prevTrans, "bg_grn"), activeSelf);
+				this.SetActive(TortaDorUITools.GetTrans(prevTrans, "bg_red"), !activeSelf);
+				this.ChangeBuffTransform(trans, prevTrans);
 				if (i - 1 == startIndex)
 				{
-					TweenScale scaleTween = trans2.GetComponent<TweenScale>();
+					TweenScale scaleTween = prevTrans.GetComponent<TweenScale>();
 					scaleTween.ResetToBeginning();
 					scaleTween.enabled = true;
 					trans.GetComponent<TweenScale>().enabled = false;
@@ -1510,15 +1510,15 @@ public class CombatUIControl
 		for (int i = index; i < this.GetTrans("smallBuffRoot").childCount - 1; i++)
 		{
 			Transform trans = this.GetTrans(this.GetTrans("smallBuffRoot"), "smallBuffIcon" + i);
-			Transform trans2 = this.GetTrans(this.GetTrans("smallBuffRoot"), "smallBuffIcon" + (i + 1));
-			if (!NGUITools.GetActive(trans2.gameObject))
+			Transform nextTrans = this.GetTrans(this.GetTrans("smallBuffRoot"), "smallBuffIcon" + (i + 1));
+			if (!NGUITools.GetActive(nextTrans.gameObject))
 			{
 				break;
 			}
-			UISprite uisprite = trans2.GetComponent<UISprite>();
+			UISprite uisprite = nextTrans.GetComponent<UISprite>();
 			if (uisprite == null)
 			{
-				uisprite = trans2.GetComponentInChildren<UISprite>();
+				uisprite = nextTrans.GetComponentInChildren<UISprite>();
 			}
 			this.SetActive(trans, true);
 			this.LoadIcon(trans, uisprite.spriteName);
@@ -1527,8 +1527,8 @@ public class CombatUIControl
 			trans.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 1f);
 			// The buff kind must be read before the source slot is hidden, because the kind lookup
 			// goes through the icon mapping.
-			int currentBuffKind = this.GetCurrentBuffKind(trans2);
-			this.SetActive(trans2, false);
+			int currentBuffKind = this.GetCurrentBuffKind(nextTrans);
+			this.SetActive(nextTrans, false);
 			if (currentBuffKind == 1)
 			{
 				this.SetActive(TortaDorUITools.GetTrans(trans, "bg_grn"), false);
@@ -1539,7 +1539,7 @@ public class CombatUIControl
 				this.SetActive(TortaDorUITools.GetTrans(trans, "bg_grn"), true);
 				this.SetActive(TortaDorUITools.GetTrans(trans, "bg_red"), false);
 			}
-			this.ChangeCurrentBuffTransform(trans, trans2);
+			this.ChangeCurrentBuffTransform(trans, nextTrans);
 		}
 	}
 
@@ -1550,23 +1550,23 @@ public class CombatUIControl
 			return;
 		}
 		int buffKind = buffText.buffKind;
-		string buffText2 = buffText.buffText;
+		string buffTextStr = buffText.buffText;
 		Creature creature = buffText.creature;
 		Transform trans = this.GetTrans("bufftextRoot");
 		if (trans != null)
 		{
-			Transform trans2 = TortaDorUITools.GetTrans(trans, "buff");
-			Transform trans3 = TortaDorUITools.GetTrans(trans, "debuff");
+			Transform buffTrans = TortaDorUITools.GetTrans(trans, "buff");
+			Transform debuffTrans = TortaDorUITools.GetTrans(trans, "debuff");
 			if (buffKind == 0)
 			{
-				if (trans2 != null)
+				if (buffTrans != null)
 				{
-					this.HandleBuffTextState(trans2, buffText2);
+					this.HandleBuffTextState(buffTrans, buffTextStr);
 				}
 			}
-			else if (trans3 != null)
+			else if (debuffTrans != null)
 			{
-				this.HandleBuffTextState(trans3, buffText2);
+				this.HandleBuffTextState(debuffTrans, buffTextStr);
 			}
 		}
 	}
@@ -1609,10 +1609,10 @@ public class CombatUIControl
 			{
 				if (this.m_buffIconDic.ContainsKey(this.m_buffList[i].m_id))
 				{
-					Transform transform = this.m_buffIconDic[this.m_buffList[i].m_id];
-					transform.GetComponent<TweenAlpha>().enabled = false;
-					int currentBuffIndex = this.GetCurrentBuffIndex(transform);
-					this.SetActive(transform, false);
+					Transform iconTrans = this.m_buffIconDic[this.m_buffList[i].m_id];
+					iconTrans.GetComponent<TweenAlpha>().enabled = false;
+					int currentBuffIndex = this.GetCurrentBuffIndex(iconTrans);
+					this.SetActive(iconTrans, false);
 					this.m_buffIconDic.Remove(this.m_buffList[i].m_id);
 					this.m_buffList.RemoveAt(i);
 					i--;
@@ -1641,14 +1641,14 @@ public class CombatUIControl
 		{
 			if (CombatUIControl.covers[i] != string.Empty)
 			{
-				Transform trans = this.GetTrans(CombatUIControl.covers[i]);
-				this.m_cdCoversTrans.Add(trans);
+				Transform coverTrans = this.GetTrans(CombatUIControl.covers[i]);
+				this.m_cdCoversTrans.Add(coverTrans);
 				// Throws if a cover named in covers is missing from the window.
-				this.m_cdCoversTransName.Add(trans.name);
-				this.InitCoversChild(trans);
-				Transform trans2 = this.GetTrans(CombatUIControl.btns[i]);
-				this.m_cdBtnTrans.Add(trans2);
-				this.m_cdBtnTransName.Add(trans2.name);
+				this.m_cdCoversTransName.Add(coverTrans.name);
+				this.InitCoversChild(coverTrans);
+				Transform btnTrans = this.GetTrans(CombatUIControl.btns[i]);
+				this.m_cdBtnTrans.Add(btnTrans);
+				this.m_cdBtnTransName.Add(btnTrans.name);
 			}
 			else
 			{
