@@ -1853,8 +1853,8 @@ public class CombatUIControl
 			if (coverIndex > 0)
 			{
 				Transform trans = this.m_cdBtnTrans[btnIndex];
-				Transform trans2 = this.m_cdCoversTrans[coverIndex];
-				this.SetCD(trans2, value, false, true);
+				Transform coverTrans = this.m_cdCoversTrans[coverIndex];
+				this.SetCD(coverTrans, value, false, true);
 				// Gray is applied once per button and tracked in m_cdGrayActiveList, so SetGray is
 				// not called every frame.
 				if (!this.m_cdGrayActiveList.Contains(trans))
@@ -2202,10 +2202,10 @@ public class CombatUIControl
 			Transform trans = this.GetTrans(skillData.m_uiButtonRoot);
 			if (trans != null)
 			{
-				Transform trans2 = this.GetTrans(trans, "defenseBtn");
-				if (trans2 != null)
+				Transform defenseBtnTrans = this.GetTrans(trans, "defenseBtn");
+				if (defenseBtnTrans != null)
 				{
-					BoxCollider collider = trans2.GetComponent<BoxCollider>();
+					BoxCollider collider = defenseBtnTrans.GetComponent<BoxCollider>();
 					if (isEnable && collider.enabled)
 					{
 						return;
@@ -2320,8 +2320,8 @@ public class CombatUIControl
 		if (this.m_dropTipGb == null)
 		{
 			this.m_dropTipGb = (ResourceMgr.GetInstantiateAsset(RessType.RT_FightUIItem, "drop_tip", RessStorgeType.RST_Never, false, this.m_windowRoot) as GameObject);
-			Transform transform = this.m_dropTipGb.transform;
-			transform.parent = ((this.m_drop_tip_root != null) ? this.m_drop_tip_root : this.m_windowRoot.transform);
+			Transform newTipTrans = this.m_dropTipGb.transform;
+			newTipTrans.parent = ((this.m_drop_tip_root != null) ? this.m_drop_tip_root : this.m_windowRoot.transform);
 		}
 		Transform tipTrans = this.m_dropTipGb.transform;
 		tipTrans.localPosition = Vector3.zero;
@@ -2360,14 +2360,14 @@ public class CombatUIControl
 	/// </summary>
 	private void OnSetConsumeTime(ConsumeSkillData SkillBuffData)
 	{
-		Transform transform = null;
-		transform = this.GetTrans(this.GetTrans(SkillBuffData.m_uiButtonRoot), SkillBuffData.m_energyBtn);
-		if (transform != null)
+		Transform energyTrans = null;
+		energyTrans = this.GetTrans(this.GetTrans(SkillBuffData.m_uiButtonRoot), SkillBuffData.m_energyBtn);
+		if (energyTrans != null)
 		{
-			this.SetActive(transform, true);
+			this.SetActive(energyTrans, true);
 			for (int i = SkillBuffData.m_totalConsumeTime - 1; i >= 0; i--)
 			{
-				Transform trans = TortaDorUITools.GetTrans(transform, i.ToString());
+				Transform trans = TortaDorUITools.GetTrans(energyTrans, i.ToString());
 				if (trans != null)
 				{
 					if (i > SkillBuffData.m_currentConsumeTime - 1)
@@ -2413,11 +2413,11 @@ public class CombatUIControl
 		this.OnSetConsumeTime(consumeSkillData);
 		if (isChangeWeapon && AutoAttackSys.instance.m_currentAAT != AutoAttackSys.AutoAttackType.AAT_None && consumeSkillData.m_weaponSet != EquipSys.Instance.GetCurSecondaryWeaponSet())
 		{
-			Transform trans2 = null;
-			trans2 = this.GetTrans(this.GetTrans(consumeSkillData.m_uiButtonRoot), consumeSkillData.m_energyBtn);
-			if (trans2 != null)
+			Transform energyTrans = null;
+			energyTrans = this.GetTrans(this.GetTrans(consumeSkillData.m_uiButtonRoot), consumeSkillData.m_energyBtn);
+			if (energyTrans != null)
 			{
-				this.SetActive(trans2, false);
+				this.SetActive(energyTrans, false);
 			}
 		}
 	}
@@ -2445,31 +2445,31 @@ public class CombatUIControl
 					// Reads the single digit after "skill" in the root name, for example
 					// "skill7Root" gives "7". Digits below 5 add 5 and digits above subtract 5,
 					// moving the skill between main and secondary slots.
-					string str = this.m_consumeSkillList[i].m_uiButtonRoot.Substring(5, 1);
-					int slotDigit = int.Parse(str);
+					string slotStr = this.m_consumeSkillList[i].m_uiButtonRoot.Substring(5, 1);
+					int slotDigit = int.Parse(slotStr);
 					if (slotDigit < 5)
 					{
-						str = (int.Parse(str) + 5).ToString();
+						slotStr = (int.Parse(slotStr) + 5).ToString();
 					}
 					else if (slotDigit > 5)
 					{
-						str = (int.Parse(str) - 5).ToString();
+						slotStr = (int.Parse(slotStr) - 5).ToString();
 					}
-					Transform trans2 = this.GetTrans(this.m_consumeSkillList[i].m_uiButtonRoot);
-					this.SetGrayConsumeSkill(trans2, false, false, true);
-					Transform trans3 = this.GetTrans(this.m_consumeSkillList[i].m_energyBtn);
-					this.SetActive(trans3, false);
-					Transform trans4 = this.GetTrans(this.m_consumeSkillList[i].m_uiButtonConver);
-					if (trans4 != null)
+					Transform rootTrans = this.GetTrans(this.m_consumeSkillList[i].m_uiButtonRoot);
+					this.SetGrayConsumeSkill(rootTrans, false, false, true);
+					Transform energyTrans = this.GetTrans(this.m_consumeSkillList[i].m_energyBtn);
+					this.SetActive(energyTrans, false);
+					Transform coverTrans = this.GetTrans(this.m_consumeSkillList[i].m_uiButtonConver);
+					if (coverTrans != null)
 					{
-						this.SetActive(TortaDorUITools.GetTrans(trans4, "label"), true);
+						this.SetActive(TortaDorUITools.GetTrans(coverTrans, "label"), true);
 					}
-					this.m_consumeSkillList[i].m_uiButtonRoot = "skill" + str + "Root";
-					this.m_consumeSkillList[i].m_uiButtonConver = "skill" + str + "Cover";
+					this.m_consumeSkillList[i].m_uiButtonRoot = "skill" + slotStr + "Root";
+					this.m_consumeSkillList[i].m_uiButtonConver = "skill" + slotStr + "Cover";
 					this.m_consumeSkillList[i].m_energyBtn = string.Concat(new object[]
 					{
 						"skill",
-						str,
+						slotStr,
 						"energy",
 						this.m_consumeSkillList[i].m_totalConsumeTime
 					});
@@ -2613,11 +2613,11 @@ public class CombatUIControl
 			string spriteName = trans.GetComponent<UISprite>().spriteName;
 			int secondarySlot = i + 5;
 			string path2 = string.Format("skill{0}Btn", secondarySlot.ToString());
-			Transform trans2 = TortaDorUITools.GetTrans(this.GetTrans(path2), "btn_bg");
-			string spriteName2 = trans2.GetComponent<UISprite>().spriteName;
+			Transform secondaryBgTrans = TortaDorUITools.GetTrans(this.GetTrans(path2), "btn_bg");
+			string spriteName2 = secondaryBgTrans.GetComponent<UISprite>().spriteName;
 			this.LoadIcon(trans, spriteName2);
-			this.LoadIcon(trans2, spriteName);
-			Transform transform = null;
+			this.LoadIcon(secondaryBgTrans, spriteName);
+			Transform energyTrans = null;
 			if (this.IsHasConsumeSkill(i))
 			{
 				int consumeTime = 0;
@@ -2629,19 +2629,19 @@ public class CombatUIControl
 					}
 				}
 				string path3 = string.Format("skill{0}energy{1}", i.ToString(), consumeTime.ToString());
-				Transform trans3 = this.GetTrans(string.Format("skill{0}Root", i.ToString()));
-				if (trans3 != null)
+				Transform rootTrans = this.GetTrans(string.Format("skill{0}Root", i.ToString()));
+				if (rootTrans != null)
 				{
-					transform = TortaDorUITools.GetTrans(trans3, path3);
+					energyTrans = TortaDorUITools.GetTrans(rootTrans, path3);
 				}
-				if (transform != null)
+				if (energyTrans != null)
 				{
-					this.SetActive(transform, true);
+					this.SetActive(energyTrans, true);
 				}
 			}
-			else if (transform != null)
+			else if (energyTrans != null)
 			{
-				this.SetActive(transform, false);
+				this.SetActive(energyTrans, false);
 			}
 		}
 	}
@@ -3477,12 +3477,12 @@ public class CombatUIControl
 		if (comboByWeaponAndKey != null)
 		{
 			string iconName = comboByWeaponAndKey.m_skill.m_iconName;
-			Transform transform = this.GetTrans("changeWeaponBtn").FindChild("btn_bg");
+			Transform btnBgTrans = this.GetTrans("changeWeaponBtn").FindChild("btn_bg");
 			this.SetActive(this.GetTrans("changeWeaponRoot"), true);
 			this.SetActive(this.GetTrans("wbchangeWeaponBtn"), true);
 			this.SetActive(this.GetTrans("changeWeaponCover"), false);
 			this.SetGray(this.GetTrans("changeWeaponBtn"), false, false, false, string.Empty);
-			UISprite sprite = transform.GetComponent<UISprite>();
+			UISprite sprite = btnBgTrans.GetComponent<UISprite>();
 			if (sprite != null)
 			{
 				sprite.spriteName = iconName;
@@ -3665,17 +3665,17 @@ public class CombatUIControl
 			{
 				pskill = PSkillSys.Instance.GetSkillByWeaponAndKey(PSkillSys.Instance.m_weaponList, weapon_id, (i - start_index + 1).ToString());
 			}
-			Transform trans2 = this.GetTrans(trans, "skill" + i + "Root");
-			this.SetActive(this.GetTrans(trans2, "skill" + i + "Cover"), false);
+			Transform rootTrans = this.GetTrans(trans, "skill" + i + "Root");
+			this.SetActive(this.GetTrans(rootTrans, "skill" + i + "Cover"), false);
 			if (pskill != null)
 			{
 				if (pskill.m_level == 0)
 				{
-					this.SetActive(this.GetTrans(trans2, "btn_bg"), false);
-					this.SetActive(this.GetTrans(trans2, "skill" + i + "Lock"), true);
-					this.SetActive(this.GetTrans(trans2, "label"), true);
-					this.SetLabel(this.GetTrans(trans2, "label"), "Lv." + PSkillSys.Instance.skill_unlock_level[i - start_index + 1]);
-					CapsuleCollider collider = this.GetTrans(trans2, "skill" + i + "Btn").GetComponent<CapsuleCollider>();
+					this.SetActive(this.GetTrans(rootTrans, "btn_bg"), false);
+					this.SetActive(this.GetTrans(rootTrans, "skill" + i + "Lock"), true);
+					this.SetActive(this.GetTrans(rootTrans, "label"), true);
+					this.SetLabel(this.GetTrans(rootTrans, "label"), "Lv." + PSkillSys.Instance.skill_unlock_level[i - start_index + 1]);
+					CapsuleCollider collider = this.GetTrans(rootTrans, "skill" + i + "Btn").GetComponent<CapsuleCollider>();
 					if (collider != null)
 					{
 						collider.enabled = false;
@@ -3683,11 +3683,11 @@ public class CombatUIControl
 				}
 				else
 				{
-					this.SetActive(this.GetTrans(trans2, "btn_bg"), true);
-					this.LoadIcon(this.GetTrans(trans2, "btn_bg"), pskill.m_icon);
-					this.SetActive(this.GetTrans(trans2, "label"), false);
-					this.SetActive(this.GetTrans(trans2, "skill" + i + "Lock"), false);
-					CapsuleCollider collider = this.GetTrans(trans2, "skill" + i + "Btn").GetComponent<CapsuleCollider>();
+					this.SetActive(this.GetTrans(rootTrans, "btn_bg"), true);
+					this.LoadIcon(this.GetTrans(rootTrans, "btn_bg"), pskill.m_icon);
+					this.SetActive(this.GetTrans(rootTrans, "label"), false);
+					this.SetActive(this.GetTrans(rootTrans, "skill" + i + "Lock"), false);
+					CapsuleCollider collider = this.GetTrans(rootTrans, "skill" + i + "Btn").GetComponent<CapsuleCollider>();
 					if (collider != null)
 					{
 						collider.enabled = true;
@@ -3730,14 +3730,14 @@ public class CombatUIControl
 				}
 				string iconName = comboByWeaponAndKey.m_skill.m_iconName;
 				string path = string.Format("skill{0}Btn", slot);
-				Transform transform = this.GetTrans(path).FindChild("btn_bg");
-				Transform trans2 = this.GetTrans(trans, string.Format("skill{0}Root", slot));
+				Transform btnBgTrans = this.GetTrans(path).FindChild("btn_bg");
+				Transform rootTrans = this.GetTrans(trans, string.Format("skill{0}Root", slot));
 				if (CAccMgr.Instance.Level >= ConstantsData.GetValue(EnumConstants.EC_CardOpenTeamCount1Lv) || CutSceneSys.Instance.CheckIsInCutScene())
 				{
-					this.SetActive(this.GetTrans(trans2, "label"), false);
+					this.SetActive(this.GetTrans(rootTrans, "label"), false);
 					this.SetActive(this.GetTrans("skill" + slot + "Lock"), false);
-					this.SetActive(transform, true);
-					UISprite sprite = transform.GetComponent<UISprite>();
+					this.SetActive(btnBgTrans, true);
+					UISprite sprite = btnBgTrans.GetComponent<UISprite>();
 					if (sprite != null)
 					{
 						sprite.spriteName = iconName;
@@ -3745,11 +3745,11 @@ public class CombatUIControl
 				}
 				else
 				{
-					this.SetActive(transform, false);
+					this.SetActive(btnBgTrans, false);
 					this.SetActive(this.GetTrans("skill" + slot + "Lock"), true);
-					this.SetActive(this.GetTrans(trans2, "label"), true);
-					this.SetLabel(this.GetTrans(trans2, "label"), "Lv." + ConstantsData.GetValue(EnumConstants.EC_CardOpenTeamCount1Lv).ToString());
-					UISprite sprite = transform.GetComponent<UISprite>();
+					this.SetActive(this.GetTrans(rootTrans, "label"), true);
+					this.SetLabel(this.GetTrans(rootTrans, "label"), "Lv." + ConstantsData.GetValue(EnumConstants.EC_CardOpenTeamCount1Lv).ToString());
+					UISprite sprite = btnBgTrans.GetComponent<UISprite>();
 					if (sprite != null)
 					{
 						sprite.spriteName = iconName;
