@@ -3698,36 +3698,36 @@ public class HandlePlayWindow : WindowRoot
         if (CutSceneSys.Instance.CheckIsInCutScene())
         {
             
-            string str = "";
+            string btnName = "";
             if (index == 1)
             {
-                str = "skill1Btn";
+                btnName = "skill1Btn";
             }
             else if (index == 2)
             {
-                str = "skill2Btn";
+                btnName = "skill2Btn";
             }
             else if (index == 3)
             {
-                str = "skill3Btn";
+                btnName = "skill3Btn";
             }
             else if (index == 4)
             {
-                str = "skill4Btn";
+                btnName = "skill4Btn";
             }
             else if (index == 5)
             {
-                str = "defenseBtn";
+                btnName = "defenseBtn";
             }
             else if (index == 0)
             {
-                str = "attackBtn";
+                btnName = "attackBtn";
             }
             else if (index == 6)
             {
-                str = "peerlessRoot";
+                btnName = "peerlessRoot";
             }
-            Transform trans = GetTrans(str);
+            Transform trans = GetTrans(btnName);
 
             SetActive(trans, state);
             if(state)
