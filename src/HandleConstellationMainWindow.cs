@@ -563,29 +563,29 @@ public class HandleConstellationMainWindow : WindowRoot
     private string GenAttrStr(string name_color = "", string value_color = "",
                                int attack = -1, int maxHP = -1, int defense = -1, int magic_defense = -1)
     {
-        string str = "";
+        string attrStr = "";
         // Negative values mean "not shown"; 0 is still shown, which is why GetStarAttrStr maps 0
         // and below to -1.
         if (attack >= 0)
         {
-            str += name_color + TextData.GetText(400054) + value_color + "+" + attack;
+            attrStr += name_color + TextData.GetText(400054) + value_color + "+" + attack;
 
         }
         if (maxHP >= 0)
         {
-            str += name_color + TextData.GetText(400055) + value_color + "+" + maxHP;
+            attrStr += name_color + TextData.GetText(400055) + value_color + "+" + maxHP;
 
         }
         if (defense >= 0)
         {
-            str += name_color + TextData.GetText(400056) + value_color + "+" + defense;
+            attrStr += name_color + TextData.GetText(400056) + value_color + "+" + defense;
 
         }
         if (magic_defense >= 0)
         {
-            str += name_color + TextData.GetText(400057) + value_color + "+" + magic_defense;
+            attrStr += name_color + TextData.GetText(400057) + value_color + "+" + magic_defense;
         }
-        return str;
+        return attrStr;
     }
 
     private void SetAttrBelowStars()
