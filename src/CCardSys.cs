@@ -309,7 +309,7 @@ public partial class CCardSys : ISystem
     /// </summary>
     public string GetSelectCardsInfoForLua(int teamType)
     {
-        string str = "{\n";
+        string luaTable = "{\n";
         List<int> cardIDList = new List<int>();
         if (m_cardTeamList.ContainsKey(teamType))
         {
@@ -317,34 +317,34 @@ public partial class CCardSys : ISystem
         }
         for (int i = 0; i < cardIDList.Count; i++)
         {
-            str += "{\n";
+            luaTable += "{\n";
             CCardSys.CCard card = GetEnableCardByID(cardIDList[i]);
-            str += " id = " + card.m_id + ",\n";
-            str += " adv = " + card.m_advLevel + ",\n";
-            str += " starLevel  = " + card.m_starLevel + ",\n";
-            str += "},\n";
+            luaTable += " id = " + card.m_id + ",\n";
+            luaTable += " adv = " + card.m_advLevel + ",\n";
+            luaTable += " starLevel  = " + card.m_starLevel + ",\n";
+            luaTable += "},\n";
         }
-        str += "}";
-        return str;
+        luaTable += "}";
+        return luaTable;
     }
 
     public string GetSelectCardsInfoByDetailInfoForLua(tortador.DetailInfo info)
     {
         List<CardInfo_one> cardList = info.cards;
-        string str = "{\n";
+        string luaTable = "{\n";
         if (cardList != null)
         {
             for (int i = 0; i < cardList.Count; i++)
             {
-                str += "{\n";
-                str += " id = " + cardList[i].id + ",\n";
-                str += " adv = " + cardList[i].adv_level + ",\n";
-                str += " starLevel  = " + cardList[i].star_level + ",\n";
-                str += "},\n";
+                luaTable += "{\n";
+                luaTable += " id = " + cardList[i].id + ",\n";
+                luaTable += " adv = " + cardList[i].adv_level + ",\n";
+                luaTable += " starLevel  = " + cardList[i].star_level + ",\n";
+                luaTable += "},\n";
             }
         }
-        str += "}";
-        return str;
+        luaTable += "}";
+        return luaTable;
     }
 
     /// <summary>
@@ -1503,7 +1503,7 @@ public partial class CCardSys : ISystem
 
     public string getRelationAddInfoByLevel(int relationId,int starLevel)
     {
-        string str = "";
+        string addInfo = "";
         CardRelationProperty propertyId = getRelationProperty(relationId);
         // Ratio in thousandths shown as a percent: 150 becomes 15%.
         float temp = getRelationLevelAddRatio(relationId, starLevel) / 10.0f;
@@ -1511,30 +1511,30 @@ public partial class CCardSys : ISystem
         switch (propertyId)
         {
             case CardRelationProperty.HP:
-                str = TextData.GetText(4104) + "+" + temp + "%";
+                addInfo = TextData.GetText(4104) + "+" + temp + "%";
                 break;
             case CardRelationProperty.Attack:
-                str = TextData.GetText(4105) + "+" + temp + "%";
+                addInfo = TextData.GetText(4105) + "+" + temp + "%";
                 break;
             case CardRelationProperty.PhysicDefend:
-                str = TextData.GetText(4106) + "+" + temp + "%";
+                addInfo = TextData.GetText(4106) + "+" + temp + "%";
                 break;
             case CardRelationProperty.MagicDefend:
-                str = TextData.GetText(4107) + "+" + temp + "%";
+                addInfo = TextData.GetText(4107) + "+" + temp + "%";
                 break;
             case CardRelationProperty.Hit:
-                str = TextData.GetText(4108) + "+" + temp + "%";
+                addInfo = TextData.GetText(4108) + "+" + temp + "%";
                 break;
             case CardRelationProperty.Dodge:
-                str = TextData.GetText(4109) + "+" + temp + "%";
+                addInfo = TextData.GetText(4109) + "+" + temp + "%";
                 break;
             case CardRelationProperty.Crit:
-                str = TextData.GetText(4110) + "+" + temp + "%";
+                addInfo = TextData.GetText(4110) + "+" + temp + "%";
                 break;
             default:
                 break;
         }
-        return str;
+        return addInfo;
     }
 
     public void PlayCardSound(AudioSource audio)
