@@ -2108,7 +2108,7 @@ public class WrapSys : ISystem{
         }
         teammates = TortaDorString.LinkString(teammates, '}');
         // Builds a script chunk starting with "return {", which the script side loads as a table.
-        string str = TortaDorString.LinkString("return {exp = ", exp,
+        return TortaDorString.LinkString("return {exp = ", exp,
             ",gold = ", gold,
             ",rewards = ", rewards,
             ",addReward = ",besideReards,
@@ -2118,7 +2118,6 @@ public class WrapSys : ISystem{
             ",oldExp = ", (float)oldExp / CAccMgr.Instance.GetNeedEXPByLv(oldLevel),
             ",curExp = ", (float)CAccMgr.Instance.Exp / CAccMgr.Instance.GetNeedEXPByLv(CAccMgr.Instance.Level),
             '}');
-        return str;
     }
 
     public void TeamSys_ExitTeamMap()
