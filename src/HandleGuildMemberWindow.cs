@@ -139,13 +139,13 @@ public class HandleGuildMemberWindow : WindowRoot
 		m_approvalNote = GetTrans(m_member2, "note");
 		m_memberScrollViewItem = ResourceMgr.InitAsset(RessType.RT_UIItem, m_memberScrollViewItemName, RessStorgeType.RST_Never) as UnityEngine.GameObject;
 		m_memberScrollViewCSCList = new System.Collections.Generic.List<CScrollConstruct>();
-		CScrollConstruct item = new CScrollConstruct(m_memberScrollViewItem, m_memberScrollViewScale, 1);
-		m_memberScrollViewCSCList.Add(item);
+		CScrollConstruct memberConstruct = new CScrollConstruct(m_memberScrollViewItem, m_memberScrollViewScale, 1);
+		m_memberScrollViewCSCList.Add(memberConstruct);
 		m_memberScrollViewRootNode = GetTrans("member_scroll_view_root");
 		m_approvalScrollViewItem = ResourceMgr.InitAsset(RessType.RT_UIItem, m_approvalScrollViewItemName, RessStorgeType.RST_Never) as UnityEngine.GameObject;
 		m_approvalScrollViewCSCList = new System.Collections.Generic.List<CScrollConstruct>();
-		CScrollConstruct item2 = new CScrollConstruct(m_approvalScrollViewItem, m_approvalScrollViewScale, 1);
-		m_approvalScrollViewCSCList.Add(item2);
+		CScrollConstruct approvalConstruct = new CScrollConstruct(m_approvalScrollViewItem, m_approvalScrollViewScale, 1);
+		m_approvalScrollViewCSCList.Add(approvalConstruct);
 		m_approvalScrollViewRootNode = GetTrans("approval_scroll_view_root");
 	}
 
@@ -221,38 +221,38 @@ public class HandleGuildMemberWindow : WindowRoot
 	private void RefreshMemberItem(UnityEngine.Transform trans, int transIndex, tortador.GuildMember data, tortador.GuildMineInfo myData)
 	{
 		trans.name = "member_" + data.rid;
-		UnityEngine.Transform trans2 = GetTrans(trans, "name");
-		UnityEngine.Transform trans3 = GetTrans(trans, "lv");
-		UnityEngine.Transform trans4 = GetTrans(trans, "title");
-		UnityEngine.Transform trans5 = GetTrans(trans, "zdl");
-		UnityEngine.Transform trans6 = GetTrans(trans, "timer");
-		UnityEngine.Transform trans7 = GetTrans(trans, "btn_pass");
-		UnityEngine.Transform trans8 = GetTrans(trans, "value");
-		UnityEngine.Transform trans9 = GetTrans(trans, "bg1");
-		UnityEngine.Transform trans10 = GetTrans(trans, "select_bg");
-		UnityEngine.Transform trans11 = GetTrans(trans, "vip");
-		UnityEngine.Transform trans12 = GetTrans(trans11, "bg");
-		UnityEngine.Transform trans13 = GetTrans(trans11, "num");
-		SetLabel(trans2, data.name);
-		SetLabel(trans3, data.level);
+		UnityEngine.Transform nameTrans = GetTrans(trans, "name");
+		UnityEngine.Transform levelTrans = GetTrans(trans, "lv");
+		UnityEngine.Transform titleTrans = GetTrans(trans, "title");
+		UnityEngine.Transform fightTrans = GetTrans(trans, "zdl");
+		UnityEngine.Transform timerTrans = GetTrans(trans, "timer");
+		UnityEngine.Transform passBtnTrans = GetTrans(trans, "btn_pass");
+		UnityEngine.Transform contributeTrans = GetTrans(trans, "value");
+		UnityEngine.Transform rowBgTrans = GetTrans(trans, "bg1");
+		UnityEngine.Transform selectBgTrans = GetTrans(trans, "select_bg");
+		UnityEngine.Transform vipTrans = GetTrans(trans, "vip");
+		UnityEngine.Transform vipBgTrans = GetTrans(vipTrans, "bg");
+		UnityEngine.Transform vipNumTrans = GetTrans(vipTrans, "num");
+		SetLabel(nameTrans, data.name);
+		SetLabel(levelTrans, data.level);
 		// Indexes the title map by job cast to GuildTitleType; a job value missing from the map
 		// throws here.
-		SetLabel(trans4, TextData.GetText(GuildSys.m_titleTextMap[(GuildTitleType)data.job]));
-		SetLabel(trans5, data.fight);
-		SetLabel(trans6, TortaDorTools.GetTimeStr(data.logout_time));
-		SetLabel(trans8, data.contribute);
+		SetLabel(titleTrans, TextData.GetText(GuildSys.m_titleTextMap[(GuildTitleType)data.job]));
+		SetLabel(fightTrans, data.fight);
+		SetLabel(timerTrans, TortaDorTools.GetTimeStr(data.logout_time));
+		SetLabel(contributeTrans, data.contribute);
 		// The action button shows only for members whose job value is greater than the viewer's;
 		// only this comparison is made, so an equal job hides it.
-		SetActive(trans7, data.job > myData.job);
+		SetActive(passBtnTrans, data.job > myData.job);
 		// Alternating row background: even indices (0, 2, 4...) show bg1.
-		SetActive(trans9, transIndex % 2 == 0);
+		SetActive(rowBgTrans, transIndex % 2 == 0);
 		if (CAccMgr.Instance.RID == data.rid)
 		{
-			SetActive(trans10, true);
+			SetActive(selectBgTrans, true);
 		}
 		else
 		{
-			SetActive(trans10, false);
+			SetActive(selectBgTrans, false);
 		}
 		int vip = data.vip;
 		// A vip of 0 or below hides the whole badge; otherwise the badge reads "V" + vip, e.g.
@@ -260,13 +260,13 @@ public class HandleGuildMemberWindow : WindowRoot
 		if (vip > 0)
 		{
 			zenrelin.VIP item = ResourceSys.Instance.GetEntry<zenrelin.ResVIPList>(vip) as zenrelin.VIP;
-			SetSprite(trans12, item.vipBGicon);
-			SetLabel(trans13, "V" + vip);
-			SetActive(trans11, true);
+			SetSprite(vipBgTrans, item.vipBGicon);
+			SetLabel(vipNumTrans, "V" + vip);
+			SetActive(vipTrans, true);
 		}
 		else
 		{
-			SetActive(trans11, false);
+			SetActive(vipTrans, false);
 		}
 	}
 
@@ -288,18 +288,18 @@ public class HandleGuildMemberWindow : WindowRoot
 	private void RefreshApprovalItem(UnityEngine.Transform trans, int transIndex, tortador.GuildApplicant data, tortador.GuildMineInfo myData)
 	{
 		trans.name = "approval_" + data.rid;
-		UnityEngine.Transform trans2 = GetTrans(GetTrans(trans, "ico"), "head");
-		UnityEngine.Transform trans3 = GetTrans(trans, "name");
-		UnityEngine.Transform trans4 = GetTrans(trans, "lv");
-		UnityEngine.Transform trans5 = GetTrans(trans, "zdl");
-		UnityEngine.Transform trans6 = GetTrans(trans, "timer");
-		UnityEngine.Transform trans7 = GetTrans(trans, "bg1");
-		LoadIcon(trans2, GetHeadByAvatar(data.avatar));
-		SetLabel(trans3, data.name);
-		SetLabel(trans4, data.level);
-		SetLabel(trans5, data.fight);
-		SetLabel(trans6, TortaDorTools.GetTimeStr(data.atime));
-		SetActive(trans7, transIndex % 2 == 0);
+		UnityEngine.Transform headTrans = GetTrans(GetTrans(trans, "ico"), "head");
+		UnityEngine.Transform nameTrans = GetTrans(trans, "name");
+		UnityEngine.Transform levelTrans = GetTrans(trans, "lv");
+		UnityEngine.Transform fightTrans = GetTrans(trans, "zdl");
+		UnityEngine.Transform timerTrans = GetTrans(trans, "timer");
+		UnityEngine.Transform rowBgTrans = GetTrans(trans, "bg1");
+		LoadIcon(headTrans, GetHeadByAvatar(data.avatar));
+		SetLabel(nameTrans, data.name);
+		SetLabel(levelTrans, data.level);
+		SetLabel(fightTrans, data.fight);
+		SetLabel(timerTrans, TortaDorTools.GetTimeStr(data.atime));
+		SetActive(rowBgTrans, transIndex % 2 == 0);
 	}
 
 	protected override void HandleWidgetClick(UnityEngine.GameObject gb)
@@ -459,14 +459,14 @@ public class HandleGuildMemberWindow : WindowRoot
 	/// </summary>
 	private void SetBtns(bool member)
 	{
-		UnityEngine.Transform trans = GetTrans(m_memberBtn, "btn_select");
-		UnityEngine.Transform trans2 = GetTrans(m_memberBtn, "btn");
-		SetActive(trans, member);
-		SetActive(trans2, !member);
-		trans = GetTrans(m_checkBtn, "btn_select");
-		trans2 = GetTrans(m_checkBtn, "btn");
-		SetActive(trans, !member);
-		SetActive(trans2, member);
+		UnityEngine.Transform selectTrans = GetTrans(m_memberBtn, "btn_select");
+		UnityEngine.Transform normalTrans = GetTrans(m_memberBtn, "btn");
+		SetActive(selectTrans, member);
+		SetActive(normalTrans, !member);
+		selectTrans = GetTrans(m_checkBtn, "btn_select");
+		normalTrans = GetTrans(m_checkBtn, "btn");
+		SetActive(selectTrans, !member);
+		SetActive(normalTrans, member);
 		SetActive(m_member1, member);
 		SetActive(m_member2, !member);
 	}
