@@ -218,8 +218,8 @@ public class HandleGuildMenuWindow : WindowRoot
 		Transform trans = GetTrans("catSprite");
 		int unusedLayer = TortaDorWindowMgr.Instance.getUnusedLayer(3, m_currentTrans);
 		WindowRoot.SetLayer(trans.gameObject, unusedLayer);
-		Transform trans2 = GetTrans("catCamera");
-		m_catCam = trans2.GetComponent<Camera>();
+		Transform catCamTrans = GetTrans("catCamera");
+		m_catCam = catCamTrans.GetComponent<Camera>();
 		// cullingMask is a bitmask. For example, layer 9 gives 1 << 9 = 512, so this camera sees
 		// nothing else.
 		m_catCam.cullingMask = 1 << unusedLayer;
@@ -328,11 +328,11 @@ public class HandleGuildMenuWindow : WindowRoot
 		// Maps each tab name to a pair: the tab button (Key) and its content panel (Value).
 		// SetBtns and the click handlers rely on these exact keys.
 		m_menuBtns = new Dictionary<string, KeyValuePair<Transform, Transform>>();
-		Transform trans2 = GetTrans(GetTrans("right"), "menu");
-		m_menuBtns.Add("member", new KeyValuePair<Transform, Transform>(GetTrans(trans2, "member"), GetTrans("member_window")));
-		m_menuBtns.Add("check", new KeyValuePair<Transform, Transform>(GetTrans(trans2, "check"), GetTrans("check_window")));
-		m_menuBtns.Add("activity", new KeyValuePair<Transform, Transform>(GetTrans(trans2, "activity"), GetTrans("menu_window")));
-		m_menuBtns.Add("log", new KeyValuePair<Transform, Transform>(GetTrans(trans2, "log"), GetTrans("log_window")));
+		Transform menuTrans = GetTrans(GetTrans("right"), "menu");
+		m_menuBtns.Add("member", new KeyValuePair<Transform, Transform>(GetTrans(menuTrans, "member"), GetTrans("member_window")));
+		m_menuBtns.Add("check", new KeyValuePair<Transform, Transform>(GetTrans(menuTrans, "check"), GetTrans("check_window")));
+		m_menuBtns.Add("activity", new KeyValuePair<Transform, Transform>(GetTrans(menuTrans, "activity"), GetTrans("menu_window")));
+		m_menuBtns.Add("log", new KeyValuePair<Transform, Transform>(GetTrans(menuTrans, "log"), GetTrans("log_window")));
 		m_resourceSys = GameRoot.GetGameSystem<ResourceSys>();
 	}
 
@@ -488,33 +488,33 @@ public class HandleGuildMenuWindow : WindowRoot
 			m_menuScrollView.m_noClickWhileDrag = false;
 			m_menuScrollView.GetScrollView(list, false);
 		}
-		Transform trans2 = GetTrans(m_menuBtns["activity"].Key, "hint");
-		SetActive(trans2, GuildSys.Instance.CheckGuildActivityRedPoint());
+		Transform hintTrans = GetTrans(m_menuBtns["activity"].Key, "hint");
+		SetActive(hintTrans, GuildSys.Instance.CheckGuildActivityRedPoint());
 	}
 
 	private void RefreshMenuItem(Transform trans, int transIndex)
 	{
-		Transform trans2 = GetTrans(trans, "huizhangkaiqi_NOGRAY");
-		Transform trans3 = GetTrans(trans, "goahead");
-		Transform trans4 = GetTrans(trans, "degree");
-		Transform trans5 = GetTrans(trans, "content");
-		Transform trans6 = GetTrans(GetTrans(trans, "icon"), "label");
-		Transform trans7 = GetTrans(trans, "icon1");
+		Transform openCondTrans = GetTrans(trans, "huizhangkaiqi_NOGRAY");
+		Transform goaheadTrans = GetTrans(trans, "goahead");
+		Transform timeTrans = GetTrans(trans, "degree");
+		Transform contentTrans = GetTrans(trans, "content");
+		Transform nameLabelTrans = GetTrans(GetTrans(trans, "icon"), "label");
+		Transform iconTrans = GetTrans(trans, "icon1");
 		MenuData menuData = m_datas[transIndex];
 		// The "menu_" prefix plus the numeric menu type is what OnItemClicked parses to tell which
 		// activity was tapped.
 		trans.name = "menu_" + (int)menuData.m_type;
-		SetLabel(trans6, menuData.m_name);
-		SetSprite(trans7, menuData.m_ico);
+		SetLabel(nameLabelTrans, menuData.m_name);
+		SetSprite(iconTrans, menuData.m_ico);
 		GuildSys.GuildActivityCheckData activityCheck = GuildSys.Instance.CheckGuildActivity(menuData.m_type);
-		SetLabel(trans4, activityCheck.m_timeStr);
+		SetLabel(timeTrans, activityCheck.m_timeStr);
 		SetActive(GetTrans(trans, "hint"), activityCheck.m_isRedPoint);
-		SetActive(trans3, activityCheck.m_isGohead);
-		SetLabel(trans3, activityCheck.m_btnText);
-		SetActive(trans2, !activityCheck.m_isOpen);
-		SetLabel(trans2, activityCheck.m_openCondStr);
+		SetActive(goaheadTrans, activityCheck.m_isGohead);
+		SetLabel(goaheadTrans, activityCheck.m_btnText);
+		SetActive(openCondTrans, !activityCheck.m_isOpen);
+		SetLabel(openCondTrans, activityCheck.m_openCondStr);
 		SetGray(trans, !activityCheck.m_isOpen);
-		SetLabel(trans5, activityCheck.m_content);
+		SetLabel(contentTrans, activityCheck.m_content);
 		SetActive(GetTrans(trans, "otherText"), activityCheck.m_otherActive);
 		SetLabel(GetTrans(trans, "otherText"), activityCheck.m_otherText);
 		SetActive(GetTrans(trans, "look"), activityCheck.m_isLook);
@@ -910,26 +910,26 @@ public class HandleGuildMenuWindow : WindowRoot
 		}
 		if (parent.name.Contains("approval_"))
 		{
-			if (int.TryParse(parent.name.Substring(9), out int result))
+			if (int.TryParse(parent.name.Substring(9), out int applicantRid))
 			{
 				if (trans.name.Equals("ico"))
 				{
 					if (!NullUtil.IsNull(m_onHeadClicked))
 					{
-						Transform trans2 = GetTrans(parent, "name_label");
-						m_onHeadClicked(result, trans2, m_approvalScrollView.getDraggableCamera().transform);
+						Transform nameLabel = GetTrans(parent, "name_label");
+						m_onHeadClicked(applicantRid, nameLabel, m_approvalScrollView.getDraggableCamera().transform);
 					}
 				}
 				else
 				{
-					OnApprovalItemClicked(result);
+					OnApprovalItemClicked(applicantRid);
 				}
 			}
 		}
-		else if (parent.name.Contains("member_") && int.TryParse(parent.name.Substring(7), out int result2))
+		else if (parent.name.Contains("member_") && int.TryParse(parent.name.Substring(7), out int memberRid))
 		{
 			// Taps on the player's own member row are ignored.
-			if (result2 == CAccMgr.Instance.RID)
+			if (memberRid == CAccMgr.Instance.RID)
 			{
 				return;
 			}
@@ -937,13 +937,13 @@ public class HandleGuildMenuWindow : WindowRoot
 			{
 				if (!NullUtil.IsNull(m_onHeadClicked))
 				{
-					Transform trans3 = GetTrans(parent, "name_label");
-					m_onHeadClicked(result2, trans3, m_memberScrollView.getDraggableCamera().transform);
+					Transform nameLabel = GetTrans(parent, "name_label");
+					m_onHeadClicked(memberRid, nameLabel, m_memberScrollView.getDraggableCamera().transform);
 				}
 			}
 			else
 			{
-				OnMemberItemClicked(result2, trans);
+				OnMemberItemClicked(memberRid, trans);
 			}
 		}
 	}
