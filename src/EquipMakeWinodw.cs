@@ -113,15 +113,15 @@ public class EquipMakeWinodw : WindowRoot
     {
         base.CreateWindow();
         this.uiBgTrans = base.GetTrans("drop_tip_root");
-        Transform transform = base.GetTrans("creation_window");
-        this.itemTrans = base.GetTrans(transform, "item");
-        this.material1 = base.GetTrans(transform, "material1");
-        this.material2 = base.GetTrans(transform, "material2");
-        this.cost_gold = base.GetTrans(transform, "cost_gold");
+        Transform creationTrans = base.GetTrans("creation_window");
+        this.itemTrans = base.GetTrans(creationTrans, "item");
+        this.material1 = base.GetTrans(creationTrans, "material1");
+        this.material2 = base.GetTrans(creationTrans, "material2");
+        this.cost_gold = base.GetTrans(creationTrans, "cost_gold");
         this.tab_1 = base.GetTrans(base.transform, "tab_1");
         this.tab_2 = base.GetTrans(base.transform, "tab_2");
         this.tab_2RedPoint = base.GetTrans(this.tab_2, "redPoint");
-        this.label_zuoqi = base.GetTrans(transform, "label_zuoqi");
+        this.label_zuoqi = base.GetTrans(creationTrans, "label_zuoqi");
         this.fx_hechengchenggong = base.GetTrans("fx_hechengchenggong");
         this.useDiamondLabel = base.GetTrans("useDiamondLabel");
         this.diamondNumLabel = base.GetTrans(this.useDiamondLabel, "num");
@@ -200,16 +200,16 @@ public class EquipMakeWinodw : WindowRoot
         // label and the others are just shown.
         for (int i = 1; i <= 4; i++)
         {
-            GameObject gameObject = base.GetTrans(trans, "content").GetChild(i - 1).gameObject;
-            TortaDorTools.GetOrAddComponent<UIDragCamera>(gameObject).draggableCamera = this.m_MenuScrollView.getDraggableCamera();
-            gameObject.name = TortaDorString.LinkString("subMenu_", EquipSys.Instance.EquipMenus[transIndex] + i);
+            GameObject subMenuObj = base.GetTrans(trans, "content").GetChild(i - 1).gameObject;
+            TortaDorTools.GetOrAddComponent<UIDragCamera>(subMenuObj).draggableCamera = this.m_MenuScrollView.getDraggableCamera();
+            subMenuObj.name = TortaDorString.LinkString("subMenu_", EquipSys.Instance.EquipMenus[transIndex] + i);
             if (i == 1)
             {
-                base.SetLabel(gameObject.transform, TextData.GetText(2000517), true);
+                base.SetLabel(subMenuObj.transform, TextData.GetText(2000517), true);
             }
             else
             {
-                base.SetActive(gameObject, true);
+                base.SetActive(subMenuObj, true);
             }
         }
     }
@@ -235,16 +235,16 @@ public class EquipMakeWinodw : WindowRoot
             // so that SetRedPoint can find them.
             for (int i = 1; i <= 4; i++)
             {
-                GameObject gameObject = base.GetTrans(trans, "content").GetChild(i - 1).gameObject;
-                TortaDorTools.GetOrAddComponent<UIDragCamera>(gameObject).draggableCamera = this.m_MenuScrollView.getDraggableCamera();
-                gameObject.name = TortaDorString.LinkString("subMenu_", EquipSys.Instance.MountEquipMenus[transIndex] + i);
+                GameObject subMenuObj = base.GetTrans(trans, "content").GetChild(i - 1).gameObject;
+                TortaDorTools.GetOrAddComponent<UIDragCamera>(subMenuObj).draggableCamera = this.m_MenuScrollView.getDraggableCamera();
+                subMenuObj.name = TortaDorString.LinkString("subMenu_", EquipSys.Instance.MountEquipMenus[transIndex] + i);
                 if (i == 1)
                 {
-                    base.SetLabel(gameObject.transform, TextData.GetText(2000500), true);
+                    base.SetLabel(subMenuObj.transform, TextData.GetText(2000500), true);
                 }
                 else
                 {
-                    base.SetActive(gameObject, false);
+                    base.SetActive(subMenuObj, false);
                 }
             }
         }
@@ -1156,56 +1156,56 @@ public class EquipMakeWinodw : WindowRoot
     /// </summary>
     private void SetTipData(EquipData info)
     {
-        Transform transform = null;
+        Transform tipTrans = null;
         if (this.m_dropTipTrans.Count >= 3)
         {
-            transform = (Transform)this.m_dropTipTrans.Dequeue();
-            if (transform == null)
+            tipTrans = (Transform)this.m_dropTipTrans.Dequeue();
+            if (tipTrans == null)
             {
                 this.m_dropTipTrans.Clear();
             }
         }
-        if (transform == null)
+        if (tipTrans == null)
         {
-            GameObject gameObject = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_FightUIItem, "drop_tip", RessStorgeType.RST_Never, false, this);
-            gameObject.name = "drop_tip";
-            transform = gameObject.transform;
-            transform.parent = this.uiBgTrans;
-            transform.localPosition = Vector3.zero;
-            transform.localScale = Vector3.one;
+            GameObject tipObj = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_FightUIItem, "drop_tip", RessStorgeType.RST_Never, false, this);
+            tipObj.name = "drop_tip";
+            tipTrans = tipObj.transform;
+            tipTrans.parent = this.uiBgTrans;
+            tipTrans.localPosition = Vector3.zero;
+            tipTrans.localScale = Vector3.one;
         }
-        if (info != null && info.m_tableData != null && transform != null)
+        if (info != null && info.m_tableData != null && tipTrans != null)
         {
-            base.SetActive(transform, true);
+            base.SetActive(tipTrans, true);
             if (info.m_tableData.type == 80)
             {
-                base.SetSprite(base.GetTrans(transform, "icon"), info.m_tableData.icon);
-                base.SetLabel(base.GetTrans(transform, "name"), TortaDorString.LinkString(new object[]
+                base.SetSprite(base.GetTrans(tipTrans, "icon"), info.m_tableData.icon);
+                base.SetLabel(base.GetTrans(tipTrans, "name"), TortaDorString.LinkString(new object[]
                 {
                     WindowRoot.GetqulityColor(info.m_tableData.quality),
                     info.m_tableData.name,
                     " X1"
                 }));
-                base.SetItemQulity(base.GetTrans(transform, "quality"), info.m_tableData);
-                this.CheckGemIsCanShow(transform, info.m_tableData, true, null);
+                base.SetItemQulity(base.GetTrans(tipTrans, "quality"), info.m_tableData);
+                this.CheckGemIsCanShow(tipTrans, info.m_tableData, true, null);
             }
             else if (info.m_tableData.type == 70)
             {
-                base.SetSprite(base.GetTrans(transform, "icon"), info.m_tableData.icon);
-                base.SetLabel(base.GetTrans(transform, "name"), TortaDorString.LinkString(new object[]
+                base.SetSprite(base.GetTrans(tipTrans, "icon"), info.m_tableData.icon);
+                base.SetLabel(base.GetTrans(tipTrans, "name"), TortaDorString.LinkString(new object[]
                 {
                     WindowRoot.GetqulityColor(info.m_mountEquipQuality),
                     info.m_tableData.name,
                     " X1"
                 }));
-                base.SetQulity(base.GetTrans(transform, "quality"), info.m_mountEquipQuality);
-                this.CheckGemIsCanShow(transform, info.m_tableData, true, null);
+                base.SetQulity(base.GetTrans(tipTrans, "quality"), info.m_mountEquipQuality);
+                this.CheckGemIsCanShow(tipTrans, info.m_tableData, true, null);
             }
-            base.PlayTweensInChildren(transform, true);
+            base.PlayTweensInChildren(tipTrans, true);
         }
         // The popup hides itself when its first tween ends and is queued again for reuse.
-        this.SetTweenEndFunc(transform);
-        this.m_dropTipTrans.Enqueue(transform);
+        this.SetTweenEndFunc(tipTrans);
+        this.m_dropTipTrans.Enqueue(tipTrans);
     }
 
     private void SetTweenEndFunc(Transform trans)
@@ -1233,18 +1233,18 @@ public class EquipMakeWinodw : WindowRoot
         {
             TortaDorTools.GetOrAddComponent<UIPanel>(this.uiBgTrans.gameObject);
             int layer = TortaDorWindowMgr.Instance.getUnusedLayer(2, this.m_currentTrans, null);
-            Transform transform = base.GetTrans(this.uiBgTrans, "fxCamera");
-            if (transform == null)
+            Transform cameraTrans = base.GetTrans(this.uiBgTrans, "fxCamera");
+            if (cameraTrans == null)
             {
-                transform = ((GameObject)ResourceMgr.GetInstantiateAsset(ResourceMgr.GetCameraRessType(), "UICamera", RessStorgeType.RST_Never, true, this)).transform;
-                transform.parent = this.uiBgTrans;
-                transform.name = "fxCamera";
-                transform.localPosition = new Vector3(0f, -40f);
-                transform.localScale = Vector3.one;
+                cameraTrans = ((GameObject)ResourceMgr.GetInstantiateAsset(ResourceMgr.GetCameraRessType(), "UICamera", RessStorgeType.RST_Never, true, this)).transform;
+                cameraTrans.parent = this.uiBgTrans;
+                cameraTrans.name = "fxCamera";
+                cameraTrans.localPosition = new Vector3(0f, -40f);
+                cameraTrans.localScale = Vector3.one;
             }
-            base.SetActive(transform, true);
-            Camera fxCamera = TortaDorTools.GetOrAddComponent<Camera>(transform.gameObject);
-            UICamera fxUICamera = TortaDorTools.GetOrAddComponent<UICamera>(transform.gameObject);
+            base.SetActive(cameraTrans, true);
+            Camera fxCamera = TortaDorTools.GetOrAddComponent<Camera>(cameraTrans.gameObject);
+            UICamera fxUICamera = TortaDorTools.GetOrAddComponent<UICamera>(cameraTrans.gameObject);
             WindowRoot.SetLayer(this.uiBgTrans.gameObject, layer);
             if (fxCamera != null)
             {
