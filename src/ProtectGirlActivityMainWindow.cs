@@ -189,19 +189,19 @@ public class ProtectGirlActivityMainWindow : TopBarRoot
         girlTexts[2] = (_resSys.GetEntry<ResTextList>(3310) as ResText).text;
         for (int i = 0; i < list.Count; i++)
         {
-            Transform transform = list[i];
+            Transform cardTrans = list[i];
             CMoneyActivitySys.CMoneyActivityItem _moneyItem = _moneySys.getActivityItem(i + (int)ActivityType.Activity_ProectGirlOne, 1);
-            Transform btn_girl = GetTrans(transform, "btn_protect_girl" + (i + 1));
-            Transform tipRootGirl = GetTrans(transform, "tip_root_girl");
+            Transform btn_girl = GetTrans(cardTrans, "btn_protect_girl" + (i + 1));
+            Transform tipRootGirl = GetTrans(cardTrans, "tip_root_girl");
             // An activity day counts from 05:00 up to 05:00 of the next day. For example, if
             // m_dayStart contains "3", the card is open on Wednesday from 05:00 through Thursday
             // 04:59.
             if ((_moneyItem.m_dayStart.Contains(day.ToString()) && hour >= 5)||checkLastDayFiveIsArrive(_moneyItem.m_dayStart,day,hour))
             {
                 SetActive(tipRootGirl, false);
-                SetActive(GetTrans(transform, "txt_introduce_title"), true);
-                showIntroduceTitle(GetTrans(transform, "txt_introduce_title"), i);
-                Transform labelName = GetTrans(GetTrans(transform, "bg_name"), "label_name");
+                SetActive(GetTrans(cardTrans, "txt_introduce_title"), true);
+                showIntroduceTitle(GetTrans(cardTrans, "txt_introduce_title"), i);
+                Transform labelName = GetTrans(GetTrans(cardTrans, "bg_name"), "label_name");
                 // The name gets a color tag prepended: light for an open card, grey for a closed
                 // one. showIntroduceTitle has just reset this label, so the tag is added to fresh
                 // text.
@@ -214,7 +214,7 @@ public class ProtectGirlActivityMainWindow : TopBarRoot
                 }
                 else
                 {
-                    SetActive(GetTrans(transform, "ico_shadow"), false);
+                    SetActive(GetTrans(cardTrans, "ico_shadow"), false);
                     SetGray(GetTrans(GetTrans(btn_girl, "below"), "img"), false);
                     SetActive(GetTrans("txt_cd_time" + (i + 1)), false);
                 }
@@ -222,14 +222,14 @@ public class ProtectGirlActivityMainWindow : TopBarRoot
             else
             {
                 SetActive(tipRootGirl, true);
-                SetActive(GetTrans(transform, "ico_shadow"), true);
-                SetActive(GetTrans(transform, "txt_introduce_title"), false);
+                SetActive(GetTrans(cardTrans, "ico_shadow"), true);
+                SetActive(GetTrans(cardTrans, "txt_introduce_title"), false);
                 SetActive(GetTrans("txt_cd_time" + (i + 1)), false);
                 Transform txt_info = GetTrans(tipRootGirl, "txt_info");
                 string content = TextData.GetText(400237) + timeNumberToChinese(_moneyItem.m_dayStart) + TextData.GetText(400238);
                 SetLabel(txt_info, content);
                 SetGray(GetTrans(GetTrans(btn_girl, "below"), "img"), true);
-                Transform labelName = GetTrans(GetTrans(transform, "bg_name"), "label_name");
+                Transform labelName = GetTrans(GetTrans(cardTrans, "bg_name"), "label_name");
                 string _name = labelName.GetComponent<UILabel>().text;
                 SetLabel(labelName, "[a1a1a1]" + _name);
             }
@@ -340,39 +340,39 @@ public class ProtectGirlActivityMainWindow : TopBarRoot
 
     private void SetOpenLevel()
     {
-        Transform trans1 = GetTrans(girlCard_1, "lock");
-        Transform trans2 = GetTrans(girlCard_2, "lock");
-        Transform trans3 = GetTrans(girlCard_3, "lock");
+        Transform lockTrans1 = GetTrans(girlCard_1, "lock");
+        Transform lockTrans2 = GetTrans(girlCard_2, "lock");
+        Transform lockTrans3 = GetTrans(girlCard_3, "lock");
 
         Activity _a1 = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResActivityList>(10301) as Activity;
         Activity _a2 = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResActivityList>(10401) as Activity;
         Activity _a3 = GameRoot.GetGameSystem<ResourceSys>().GetEntry<ResActivityList>(10501) as Activity;
         if (CAccMgr.Instance.Level < _a1.levellimit)
         {
-            SetActive(trans1, true);
-            SetLabel(GetTrans(trans1, "txt_unlockinfo"), TextData.GetText(103013), new string[] { _a1.levellimit.ToString() });
+            SetActive(lockTrans1, true);
+            SetLabel(GetTrans(lockTrans1, "txt_unlockinfo"), TextData.GetText(103013), new string[] { _a1.levellimit.ToString() });
         }
         else
         {
-            SetActive(trans1, false);
+            SetActive(lockTrans1, false);
         }
         if (CAccMgr.Instance.Level < _a2.levellimit)
         {
-            SetActive(trans2, true);
-            SetLabel(GetTrans(trans2, "txt_unlockinfo"), TextData.GetText(103013), new string[] { _a2.levellimit.ToString() });
+            SetActive(lockTrans2, true);
+            SetLabel(GetTrans(lockTrans2, "txt_unlockinfo"), TextData.GetText(103013), new string[] { _a2.levellimit.ToString() });
         }
         else
         {
-            SetActive(trans2, false);
+            SetActive(lockTrans2, false);
         }
         if (CAccMgr.Instance.Level < _a3.levellimit)
         {
-            SetActive(trans3, true);
-            SetLabel(GetTrans(trans3, "txt_unlockinfo"), TextData.GetText(103013), new string[] { _a3.levellimit.ToString() });
+            SetActive(lockTrans3, true);
+            SetLabel(GetTrans(lockTrans3, "txt_unlockinfo"), TextData.GetText(103013), new string[] { _a3.levellimit.ToString() });
         }
         else
         {
-            SetActive(trans3,false);
+            SetActive(lockTrans3,false);
         }
     }
 
