@@ -772,10 +772,10 @@ public class HandleGuildWarMainWindow : TopBarRoot
 		//重建connect对象，用于快速找到属于帮会按钮的那些点击结果
 		m_cityWarFinalListDic.Clear();
 		// Sorts by the rank looked up for each gid, not by the order the list arrived in.
-		m_cityWarRes.Sort(delegate (tortador.GWarDuelFinalistItem item1,  tortador.GWarDuelFinalistItem item2)
+		m_cityWarRes.Sort(delegate (tortador.GWarDuelFinalistItem finalistA,  tortador.GWarDuelFinalistItem finalistB)
 		                  {
-			int a = CGuildWarSys.Instance.GetCityRankByGid(item1.gid);
-			int b = CGuildWarSys.Instance.GetCityRankByGid(item2.gid);
+			int a = CGuildWarSys.Instance.GetCityRankByGid(finalistA.gid);
+			int b = CGuildWarSys.Instance.GetCityRankByGid(finalistB.gid);
 			return a.CompareTo(b);
 		});
 		if (CGuildWarSys.Instance.GetIfInPKWar1())
@@ -898,8 +898,8 @@ public class HandleGuildWarMainWindow : TopBarRoot
 				}
 				for(int k=1; k<=4; k++)
 				{
-					Transform item4 = GetTrans(leftTrans,"pair_item"+k);
-					SetActive(item4,false);
+					Transform pairItem = GetTrans(leftTrans,"pair_item"+k);
+					SetActive(pairItem,false);
 				}
 			}
 			return;
@@ -1203,17 +1203,17 @@ public class HandleGuildWarMainWindow : TopBarRoot
 		{
 			m_PK1ResScrL = TortaDorTools.GetOrAddComponent<TortaDorLimitScrollView>(GetTrans(m_guildPKWar1EndTrans,"leftScrRoot").gameObject);
 			
-			GameObject item1 = (GameObject)ResourceMgr.InitAsset( RessType.RT_UIItem, m_PK1ResItemName, RessStorgeType.RST_Never, null);
-			m_PK1ResScrL.Init(GetTrans("leftScrRoot"), item1, null, null, null, m_PK1ResItemBox, new Vector2(1f, 4f), LimitScrollViewDirection.SVD_Vertical);
-			m_PK1ResScrL.SetInitItemCall(delegate(Transform item3, int index) {
+			GameObject itemPrefab = (GameObject)ResourceMgr.InitAsset( RessType.RT_UIItem, m_PK1ResItemName, RessStorgeType.RST_Never, null);
+			m_PK1ResScrL.Init(GetTrans("leftScrRoot"), itemPrefab, null, null, null, m_PK1ResItemBox, new Vector2(1f, 4f), LimitScrollViewDirection.SVD_Vertical);
+			m_PK1ResScrL.SetInitItemCall(delegate(Transform rowTrans, int index) {
 				if( index < m_resLeftStatusList.Count )
 				{
 					tortador.GWarDuelGropTurnPairStatus vs = m_resLeftStatusList[index];
-					SetPKWarResItem(item3,vs);
+					SetPKWarResItem(rowTrans,vs);
 				}
 				else 
 				{
-					SetActive(item3,false);
+					SetActive(rowTrans,false);
 				}
 			});
 		}
@@ -1226,17 +1226,17 @@ public class HandleGuildWarMainWindow : TopBarRoot
 		{
 			m_PK1ResScrR = TortaDorTools.GetOrAddComponent<TortaDorLimitScrollView>(GetTrans(m_guildPKWar1EndTrans,"rightScrRoot").gameObject);
 			
-			GameObject item1 = (GameObject)ResourceMgr.InitAsset( RessType.RT_UIItem, m_PK1ResItemName, RessStorgeType.RST_Never, null);
-			m_PK1ResScrR.Init(GetTrans("rightScrRoot"), item1, null, null, null, m_PK1ResItemBox, new Vector2(1f, 4f), LimitScrollViewDirection.SVD_Vertical);
-			m_PK1ResScrR.SetInitItemCall(delegate(Transform item3, int index) {
+			GameObject itemPrefab = (GameObject)ResourceMgr.InitAsset( RessType.RT_UIItem, m_PK1ResItemName, RessStorgeType.RST_Never, null);
+			m_PK1ResScrR.Init(GetTrans("rightScrRoot"), itemPrefab, null, null, null, m_PK1ResItemBox, new Vector2(1f, 4f), LimitScrollViewDirection.SVD_Vertical);
+			m_PK1ResScrR.SetInitItemCall(delegate(Transform rowTrans, int index) {
 				if( index < m_resRightStatusList.Count )
 				{
 					tortador.GWarDuelGropTurnPairStatus vs = m_resRightStatusList[index];
-					SetPKWarResItem(item3,vs);
+					SetPKWarResItem(rowTrans,vs);
 				}
 				else 
 				{
-					SetActive(item3,false);
+					SetActive(rowTrans,false);
 				}
 			});
 		}
@@ -1484,27 +1484,27 @@ public class HandleGuildWarMainWindow : TopBarRoot
 			if(null == m_GuildAllResScrElse)
 			{
 				m_GuildAllResScrElse = TortaDorTools.GetOrAddComponent<TortaDorLimitScrollView>(GetTrans("otherScrRoot").gameObject);
-				GameObject item1 = (GameObject)ResourceMgr.InitAsset( RessType.RT_UIItem, m_prefabNameElse, RessStorgeType.RST_Never, null );
-			m_GuildAllResScrElse.Init(GetTrans("otherScrRoot"), item1, null, null, null, m_vecElseBox, new Vector2(1f, 3f), LimitScrollViewDirection.SVD_Vertical);
+				GameObject itemPrefab = (GameObject)ResourceMgr.InitAsset( RessType.RT_UIItem, m_prefabNameElse, RessStorgeType.RST_Never, null );
+			m_GuildAllResScrElse.Init(GetTrans("otherScrRoot"), itemPrefab, null, null, null, m_vecElseBox, new Vector2(1f, 3f), LimitScrollViewDirection.SVD_Vertical);
 			m_GuildAllResScrElse.SetInitItemCall(
-				delegate(Transform item3, int index) 
+				delegate(Transform rowTrans, int index) 
 				{
 					// Each row from the fifth place down covers two places: row 0 shows places 5
 					// and 6 from result indices 4 and 5.
 					int beginCount = 5 + index * 2;
 					string preCode = TextData.GetText(400032)+ beginCount + "-" + (beginCount + 1) + TextData.GetText(400033);
-					SetLabel(GetTrans(item3,"label"),preCode);
+					SetLabel(GetTrans(rowTrans,"label"),preCode);
 					int item1Index = index * 2 + 4;
 					int item2Index = item1Index + 1;
-					SetPKWarAllResItemNull(GetTrans(item3,"item1"));
-					SetPKWarAllResItemNull(GetTrans(item3,"item2"));
+					SetPKWarAllResItemNull(GetTrans(rowTrans,"item1"));
+					SetPKWarAllResItemNull(GetTrans(rowTrans,"item2"));
 					if( item1Index < m_PKWarAllRes.result.Count )
 					{
-						SetPKWarAllResItem(GetTrans(item3,"item1"),m_PKWarAllRes.result[item1Index],beginCount);
+						SetPKWarAllResItem(GetTrans(rowTrans,"item1"),m_PKWarAllRes.result[item1Index],beginCount);
 					}
 					if( item2Index < m_PKWarAllRes.result.Count )
 					{
-						SetPKWarAllResItem(GetTrans(item3,"item2"),m_PKWarAllRes.result[item2Index],beginCount+1);
+						SetPKWarAllResItem(GetTrans(rowTrans,"item2"),m_PKWarAllRes.result[item2Index],beginCount+1);
 					}
 				}
 				);
