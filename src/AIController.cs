@@ -868,18 +868,18 @@ public class AIController : FightLogic
 
 	public void AddFx(string name, float time, Transform parent, Vector3 postion)
 	{
-		GameObject gameObject = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, name, RessStorgeType.RST_Never);
-		gameObject.SetActive(value: true);
-		Transform transform = gameObject.transform;
-		transform.parent = parent;
-		transform.localPosition = postion;
-		transform.localEulerAngles = Vector3.zero;
-		transform.localScale = Vector3.one;
-		TortaDorTools.SetActive(gameObject);
-		AttackItemCtrl attackItemCtrl = transform.GetComponent<AttackItemCtrl>();
+		GameObject fxObj = (GameObject)ResourceMgr.GetInstantiateAsset(RessType.RT_SkillItem, name, RessStorgeType.RST_Never);
+		fxObj.SetActive(value: true);
+		Transform fxTrans = fxObj.transform;
+		fxTrans.parent = parent;
+		fxTrans.localPosition = postion;
+		fxTrans.localEulerAngles = Vector3.zero;
+		fxTrans.localScale = Vector3.one;
+		TortaDorTools.SetActive(fxObj);
+		AttackItemCtrl attackItemCtrl = fxTrans.GetComponent<AttackItemCtrl>();
 		if (null == attackItemCtrl)
 		{
-			attackItemCtrl = gameObject.AddComponent<AttackItemCtrl>();
+			attackItemCtrl = fxObj.AddComponent<AttackItemCtrl>();
 		}
 		attackItemCtrl.Init(null, time);
 	}
@@ -899,10 +899,10 @@ public class AIController : FightLogic
 		List<GameObject> targetList = CAutoFocusTarget.m_playerTarget.GetTargetList();
 		for (int i = 0; i < targetList.Count; i++)
 		{
-			GameObject gameObject = targetList[i];
-			if (gameObject.GetComponent<CPlayer>() == null)
+			GameObject targetObj = targetList[i];
+			if (targetObj.GetComponent<CPlayer>() == null)
 			{
-				AddPreferTarget(gameObject);
+				AddPreferTarget(targetObj);
 			}
 		}
 	}
