@@ -1016,11 +1016,11 @@ public class CBuffSys :  ISystem
             if (target == null)
                 return;
             
-            var temp = target.m_creatureData;
-            if (temp != null)
+            var creatureData = target.m_creatureData;
+            if (creatureData != null)
             {
                 if (buff.m_shapeType != (int)CBuff.CreatureTemp.CreatureMonster &&
-                  buff.m_shapeType != temp.m_shape ||
+                  buff.m_shapeType != creatureData.m_shape ||
                   buff.m_shapeType == (int)CBuff.CreatureTemp.CreatureMonster &&
                   !(target is CPlayerMonster) && !(target is CRTPVPPlayer) && !(target is CPlayer))
                 {
@@ -2615,11 +2615,11 @@ public class CBuffSys :  ISystem
 			{
 				// Against non-players: 1 + k × (attacker - target) / attacker, clamped between the
 				// 806029 and 806028 constants, then scaled by 806092.
-				var temp = ConstantNumValue.Float1.m_value + ConstantsData_806027 * (obj.m_fromCreature.m_fight - obj.m_carrierCreature.m_fight) / obj.m_fromCreature.m_fight;
-				temp = Mathf.Min(temp, ConstantsData_806028);
-				temp = Mathf.Max(temp, ConstantsData_806029);
-				temp *= ConstantsData_806092;
-				damageValue *= temp;
+				var fightCoef = ConstantNumValue.Float1.m_value + ConstantsData_806027 * (obj.m_fromCreature.m_fight - obj.m_carrierCreature.m_fight) / obj.m_fromCreature.m_fight;
+				fightCoef = Mathf.Min(fightCoef, ConstantsData_806028);
+				fightCoef = Mathf.Max(fightCoef, ConstantsData_806029);
+				fightCoef *= ConstantsData_806092;
+				damageValue *= fightCoef;
 			}
 		}
 
@@ -2734,9 +2734,9 @@ public class CBuffSys :  ISystem
 	private float GetCrit(float attackerCrit, float attackerLv, float levelCorrect)
 	{
 		float cri = attackerCrit / (attackerCrit + ConstantsData.GetValue(EnumConstants.EC_RoleAttackCoef1) * attackerLv + ConstantsData.GetValue(EnumConstants.EC_RoleAttackCoef2)) + levelCorrect; 
-		int temp = UnityEngine.Random.Range(ConstantNumValue.Int1.m_value, ConstantNumValue.Int101.m_value);
+		int roll = UnityEngine.Random.Range(ConstantNumValue.Int1.m_value, ConstantNumValue.Int101.m_value);
 
-		if (cri * ConstantNumValue.Int100.m_value > temp)
+		if (cri * ConstantNumValue.Int100.m_value > roll)
 		{
 			return ConstantNumValue.Int2.m_value;
 		}
@@ -4750,16 +4750,16 @@ public class CBuffSys :  ISystem
     // 获取指定类型条件的值，没有该条件时返回1
     public float GetConditionValue(CBuff buff, int type)
     {
-        float val = 1;
+        float conditionValue = 1;
 
         for (int i = 0; i < buff.mConditions.Count; i++)
         {
             if (buff.mConditions[i].type == type)
             {
-                val = buff.mConditions[i].value;
+                conditionValue = buff.mConditions[i].value;
             }
         }
-        return val;
+        return conditionValue;
     }
 
     // 添加creature 捆绑的buff
