@@ -370,10 +370,10 @@ public class TaskNPCWindow : WindowRoot
             // The popup queue is unlocked before the completion window is pushed, so the window
             // can show at once.
             PopupWindowManager.getinstance().Unlock();
-            PopupItem item1 = new PopupItem();
-            item1.m_WindowEnum = TortaDorWindowEnum.wancheng_ui_window;
-            item1.p2 = _taskId;
-            PopupWindowManager.getinstance().PushWindow(item1);
+            PopupItem popupItem = new PopupItem();
+            popupItem.m_WindowEnum = TortaDorWindowEnum.wancheng_ui_window;
+            popupItem.p2 = _taskId;
+            PopupWindowManager.getinstance().PushWindow(popupItem);
         });
     }
     private void OnMainLineTaskClicked(GameObject btnGO)
