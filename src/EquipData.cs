@@ -697,16 +697,16 @@ public class EquipData
 		// Awakening moves stats toward the item named by getequip. Example: attack 100 → 200,
 		// ratio 0.1, awake 3 gives +30, so the base becomes 130. The int casts truncate toward
 		// zero.
-		ResItem item2 = EquipSys.GetEquipConfig(item.getequip);
-		if (item2 != null)
+		ResItem awakeItem = EquipSys.GetEquipConfig(item.getequip);
+		if (awakeItem != null)
 		{
-			_m_baseAttr.hp += (int)((item2.maxHP - item.maxHP) * item.ratio * m_awake);
-			_m_baseAttr.attack += (int)((item2.attack - item.attack) * item.ratio * m_awake);
-			_m_baseAttr.defense += (int)((item2.defense - item.defense) * item.ratio * m_awake);
-			_m_baseAttr.magicDefense += (int)((item2.magicDefense - item.magicDefense) * item.ratio * m_awake);
-			_m_baseAttr.crit += (int)((item2.crit - item.crit) * item.ratio * m_awake);
-			_m_baseAttr.hit += (int)((item2.hit - item.hit) * item.ratio * m_awake);
-			_m_baseAttr.dodge += (int)((item2.dodge - item.dodge) * item.ratio * m_awake);
+			_m_baseAttr.hp += (int)((awakeItem.maxHP - item.maxHP) * item.ratio * m_awake);
+			_m_baseAttr.attack += (int)((awakeItem.attack - item.attack) * item.ratio * m_awake);
+			_m_baseAttr.defense += (int)((awakeItem.defense - item.defense) * item.ratio * m_awake);
+			_m_baseAttr.magicDefense += (int)((awakeItem.magicDefense - item.magicDefense) * item.ratio * m_awake);
+			_m_baseAttr.crit += (int)((awakeItem.crit - item.crit) * item.ratio * m_awake);
+			_m_baseAttr.hit += (int)((awakeItem.hit - item.hit) * item.ratio * m_awake);
+			_m_baseAttr.dodge += (int)((awakeItem.dodge - item.dodge) * item.ratio * m_awake);
 		}
 		//强化属性
 		EquipUpgrade eu = EquipSys.GetEquipUpgradeConfig(m_strengthLv);//strengthlevel表
