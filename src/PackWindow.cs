@@ -323,15 +323,15 @@ public class PackWindow : TopBarRoot
         // With isShow false the call returns at once, so a null item is allowed only in that case.
         // The empty-list path uses it.
         if (!isShow) return;
-        Transform trans1 = GetTrans("frame");
-        SetSprite(GetTrans(trans1, "icon"), item.icon);
+        Transform frameTrans = GetTrans("frame");
+        SetSprite(GetTrans(frameTrans, "icon"), item.icon);
 
-        SetItemQulity(trans1.Find("level"), item);
-        SetLabel(trans1.Find("name"), item.name );
-        SetItemOwnLable(trans1.Find("num"), PackSys.CreateInstance().GetItemByID(item.ID).num);
+        SetItemQulity(frameTrans.Find("level"), item);
+        SetLabel(frameTrans.Find("name"), item.name );
+        SetItemOwnLable(frameTrans.Find("num"), PackSys.CreateInstance().GetItemByID(item.ID).num);
         SetLabel(GetTrans(m_itemNum, "num"), item.price );
 
-        CheckGemIsCanShow(trans1, item);
+        CheckGemIsCanShow(frameTrans, item);
         if (item.type == 1)
         {
             SetActive(GetTrans("lv"), (true));
