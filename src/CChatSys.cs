@@ -193,11 +193,11 @@ public partial class CChatSys : ISystem
     /// </summary>
     public void productXingStrLisg()
     { 
-        string temp = "";
+        string starStr = "";
         for (int i = 0; i < 500; i++)
         {
-            temp = temp + "*";
-            xingStr.Add(temp);
+            starStr = starStr + "*";
+            xingStr.Add(starStr);
         }
 
         CreateBanStringList();
@@ -1776,9 +1776,9 @@ public partial class CChatSys : ISystem
                 }
                 else
                 {
-                    List<Vector2> tmp = new List<Vector2>();
-                    tmp.Add(basePos);
-                    emotionIdStrPosDic.Add(hasAppearEmotionIDs[j], tmp);
+                    List<Vector2> emotionPosList = new List<Vector2>();
+                    emotionPosList.Add(basePos);
+                    emotionIdStrPosDic.Add(hasAppearEmotionIDs[j], emotionPosList);
                 }
 
                 msgContent = afterReplaceContent;
@@ -1857,9 +1857,9 @@ public partial class CChatSys : ISystem
     //添加表情
     private void AddNewEmotion(Transform emotionTrans, Vector2 pos, string emotionIdStr, GameObject gb)
     {
-        Transform tmp = gb.transform;
-        tmp.parent = emotionTrans;
-        RefreshUsedEmotion(tmp, pos, emotionIdStr);
+        Transform emotionObjTrans = gb.transform;
+        emotionObjTrans.parent = emotionTrans;
+        RefreshUsedEmotion(emotionObjTrans, pos, emotionIdStr);
     }
 
     //替换表情
@@ -1923,8 +1923,8 @@ public partial class CChatSys : ISystem
     //主要用来计算有几个表情
     private int ComputeEmotionAppearTime(string sourceStr, string emotionStr)
     {
-        string tmp = sourceStr.Replace(emotionStr, "");
-        return ((sourceStr.Length - tmp.Length) / emotionStr.Length);
+        string withoutEmotion = sourceStr.Replace(emotionStr, "");
+        return ((sourceStr.Length - withoutEmotion.Length) / emotionStr.Length);
     }
 
     private string getTwoSplitStringOfLast(string msg, string emotionIdStr)
@@ -1956,7 +1956,7 @@ public partial class CChatSys : ISystem
     {
         if (msg.Length < 5) return msg;
         bool isSpace = false;
-        string temp1 = msg.Substring(msg.Length - 5);
+        string msgTail = msg.Substring(msg.Length - 5);
         string msgTemp = msg;
         for (int i = 0; i < m_emotionIDList.Count; i++)
         {
@@ -1966,7 +1966,7 @@ public partial class CChatSys : ISystem
                 if (FontSizeHeight <= 20)
                 {
 
-                    if (!isSpace && temp1.Equals(emotionIDStr))
+                    if (!isSpace && msgTail.Equals(emotionIDStr))
                     {
                         isSpace = true;
                     }
@@ -2248,11 +2248,11 @@ public partial class CChatSys : ISystem
     {
         short[] shortBuff = ToShortArray(input, inputLen);
         //窄带需要把原来的数据再补长补短<--->窄带一帧包含160个数据单位
-        int tmp = (inputLen % speexEnc.FrameSize);
-        int outPutLen = inputLen + (speexEnc.FrameSize - tmp);
+        int frameRemainder = (inputLen % speexEnc.FrameSize);
+        int outPutLen = inputLen + (speexEnc.FrameSize - frameRemainder);
         if (outPutLen > shortBuff.Length)
         {
-            outPutLen = inputLen - tmp;
+            outPutLen = inputLen - frameRemainder;
         }
         else
         {
