@@ -39,10 +39,10 @@ public class CCardCreture : Creature
         // gets fx_direnquan.
         GameObject targetResource = (GameObject) ResourceMgr.GetInstantiateAsset(RessType.RT_MapElement, (team != PVPTeam.self) ? "fx_direnquan" : "fx_youjunquan", RessStorgeType.RST_Never, false, null);
         NGUITools.SetActive(targetResource, true);
-        Transform transform = targetResource.transform;
-        transform.parent = base.transform;
-        transform.localPosition = Vector3.zero;
-        transform.localScale = Vector3.one;
+        Transform ringTrans = targetResource.transform;
+        ringTrans.parent = base.transform;
+        ringTrans.localPosition = Vector3.zero;
+        ringTrans.localScale = Vector3.one;
         // The layer is set after the ring is parented, so the ring moves to CardCreature together
         // with the body.
         WindowRoot.SetLayer(base.gameObject, LayerMask.NameToLayer("CardCreature"));
