@@ -480,18 +480,18 @@ public class AttackItemCtrl : MonoBehaviour
 		this.isPauseFrame = false;
 		this.m_hurtList.Clear();
 		this.m_delayShowList = base.gameObject.GetComponentsInChildren<DelayShowParticle>(true);
-		Transform trans2 = TortaDorUITools.GetTrans(this.m_curTrans, "sound");
-		if (trans2 == null)
+		Transform soundTrans = TortaDorUITools.GetTrans(this.m_curTrans, "sound");
+		if (soundTrans == null)
 		{
 			return;
 		}
 		if (SoundManager.isPlaySound)
 		{
-			TortaDorTools.SetActive(trans2.gameObject, true);
+			TortaDorTools.SetActive(soundTrans.gameObject, true);
 		}
 		else
 		{
-			TortaDorTools.SetActive(trans2.gameObject, false);
+			TortaDorTools.SetActive(soundTrans.gameObject, false);
 		}
 	}
 
