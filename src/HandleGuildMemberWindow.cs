@@ -400,8 +400,8 @@ public class HandleGuildMemberWindow : WindowRoot
 					{
 						// For member rows the "name" child is handed over as the anchor, whereas
 						// applicant rows pass their "head" sprite.
-						UnityEngine.Transform arg2 = GetTrans(trans, "name");
-						m_onHeadClicked(memberId, arg2, m_memberScrollView.getDraggableCamera().transform);
+						UnityEngine.Transform nameTrans = GetTrans(trans, "name");
+						m_onHeadClicked(memberId, nameTrans, m_memberScrollView.getDraggableCamera().transform);
 					}
 				}
 				else
@@ -426,8 +426,8 @@ public class HandleGuildMemberWindow : WindowRoot
 		{
 			// Converts the row's world position through the member list's own draggable camera, so
 			// the screen point follows the row's current scroll offset.
-			UnityEngine.Vector3 obj = m_memberScrollView.getDraggableCamera().camera.WorldToScreenPoint(trans.position);
-			m_onMemberItemClicked(id, obj);
+			UnityEngine.Vector3 screenPos = m_memberScrollView.getDraggableCamera().camera.WorldToScreenPoint(trans.position);
+			m_onMemberItemClicked(id, screenPos);
 		}
 	}
 
