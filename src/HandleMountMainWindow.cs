@@ -133,12 +133,12 @@ public class HandleMountMainWindow : TopBarRoot
 		trans.transform.localPosition += hideOffset;
 		btn_sheweipianhao = GetTrans(base.transform, "btn_sheweipianhao");
 		btn_equip = GetTrans(base.transform, "btn_equip");
-		UnityEngine.Transform trans2 = GetTrans(base.transform, "enableRoot");
+		UnityEngine.Transform enableRootTrans = GetTrans(base.transform, "enableRoot");
 		m_equipTrans = new List<UnityEngine.Transform>();
 		for (int i = 1; i < 7; i++)
 		{
-			UnityEngine.Transform trans3 = GetTrans(trans2, "equip" + i);
-			m_equipTrans.Add(trans3);
+			UnityEngine.Transform equipTrans = GetTrans(enableRootTrans, "equip" + i);
+			m_equipTrans.Add(equipTrans);
 		}
 		btn_mountList_index = GetTrans(base.transform, "btn_mountList_index");
 		btn_pack_index = GetTrans(base.transform, "btn_pack_index");
@@ -249,7 +249,7 @@ public class HandleMountMainWindow : TopBarRoot
 
 	public void ItemShow(UnityEngine.Transform trans, int key_index, int index)
 	{
-		UnityEngine.Transform trans2 = GetTrans(trans, "txt_present");
+		UnityEngine.Transform presentTrans = GetTrans(trans, "txt_present");
 		int mountId = MountSys.Instance.MountIds[index];
 		MountItem value = null;
 		MountSys.Instance.MountItems.TryGetValue(mountId, out value);
@@ -272,11 +272,11 @@ public class HandleMountMainWindow : TopBarRoot
 		SetLabel(GetTrans(trans, "name"), mCfg.name);
 		SetQulity(GetTrans(trans, "quality"), mCfg.quality);
 		SetItemGray(trans, value.limitTime == 0L && value.activeTime == 0);
-		SetActive(trans2, value.limitTime == 0L && value.activeTime == 0);
+		SetActive(presentTrans, value.limitTime == 0L && value.activeTime == 0);
 		SetActive(GetTrans(trans, "txt_avaliable"), value.limitTime == 0L && value.activeTime != 0);
 		if (value.limitTime == 0L && value.activeTime == 0)
 		{
-			SetLabel(trans2, "[f51414]" + TextData.GetText(400019));
+			SetLabel(presentTrans, "[f51414]" + TextData.GetText(400019));
 		}
 		if (value.limitTime <= TimerSys.Instance.GetCurrentDateTimeLong())
 		{
@@ -286,16 +286,16 @@ public class HandleMountMainWindow : TopBarRoot
 		{
 			SetMountItemLimitTime(mountId);
 		}
-		UnityEngine.Transform trans3 = GetTrans(trans, "txt_notice");
-		SetActive(trans3, value.limitTime != 0L || value.activeTime != 0);
+		UnityEngine.Transform noticeTrans = GetTrans(trans, "txt_notice");
+		SetActive(noticeTrans, value.limitTime != 0L || value.activeTime != 0);
 		if (value.limitTime < 0 || value.activeTime < 0)
 		{
-			SetLabel(trans3, TextData.GetText(400783));
+			SetLabel(noticeTrans, TextData.GetText(400783));
 		}
 		else
 		{
 			// totalTime is in seconds, so 172800 shows as 2 days.
-			SetLabel(trans3, TextData.GetText(2000220, value.totalTime / 86400 + TextData.GetText(400189)));
+			SetLabel(noticeTrans, TextData.GetText(2000220, value.totalTime / 86400 + TextData.GetText(400189)));
 		}
 		SetActive(GetTrans(trans, "xianshi_clothes"), value.islove);
 		InitToolShowMount(GetTrans(trans, "frame"), value);
@@ -311,8 +311,8 @@ public class HandleMountMainWindow : TopBarRoot
 			return;
 		}
 		long currentDateTimeLong = TimerSys.Instance.GetCurrentDateTimeLong();
-		UnityEngine.Transform trans2 = GetTrans(trans, "time_countdown");
-		if (trans2 == null)
+		UnityEngine.Transform countdownTrans = GetTrans(trans, "time_countdown");
+		if (countdownTrans == null)
 		{
 			return;
 		}
@@ -320,11 +320,11 @@ public class HandleMountMainWindow : TopBarRoot
 		// entry, and the power figure is refreshed.
 		if (value.limitTime > currentDateTimeLong)
 		{
-			if (!trans2.gameObject.activeSelf)
+			if (!countdownTrans.gameObject.activeSelf)
 			{
-				SetActive(trans2, true);
+				SetActive(countdownTrans, true);
 			}
-			SetLabel(trans2, TortaDorString.LinkString("[f6b202]", TortaDorString.LinkString(TextData.GetText(100953), ":"), "[f82b2b]", TortaDorTools.GetTimeStrDayHourMin(value.limitTime - currentDateTimeLong)));
+			SetLabel(countdownTrans, TortaDorString.LinkString("[f6b202]", TortaDorString.LinkString(TextData.GetText(100953), ":"), "[f82b2b]", TortaDorTools.GetTimeStrDayHourMin(value.limitTime - currentDateTimeLong)));
 		}
 		else
 		{
@@ -524,49 +524,49 @@ public class HandleMountMainWindow : TopBarRoot
 
 	private void SetEquipItem(UnityEngine.Transform trans, EquipData equip, int pos)
 	{
-		UnityEngine.Transform trans2 = GetTrans(trans, "quality");
-		UnityEngine.Transform trans3 = GetTrans(trans, "ico");
-		UnityEngine.Transform trans4 = GetTrans(trans, "num");
-		UnityEngine.Transform trans5 = GetTrans(trans, "lvup");
-		UnityEngine.Transform trans6 = GetTrans(trans, "label_star");
-		UnityEngine.Transform trans7 = GetTrans(trans, "fx_root");
-		UnityEngine.Transform trans8 = GetTrans(trans, "awakeRedPoint");
-		UnityEngine.Transform trans9 = GetTrans(trans, "pinjie");
-		UnityEngine.Transform trans10 = GetTrans(trans, "bgico");
-		UnityEngine.Transform trans11 = GetTrans(trans, "label_level");
+		UnityEngine.Transform qualityTrans = GetTrans(trans, "quality");
+		UnityEngine.Transform iconTrans = GetTrans(trans, "ico");
+		UnityEngine.Transform numTrans = GetTrans(trans, "num");
+		UnityEngine.Transform lvupTrans = GetTrans(trans, "lvup");
+		UnityEngine.Transform starTrans = GetTrans(trans, "label_star");
+		UnityEngine.Transform fxRootTrans = GetTrans(trans, "fx_root");
+		UnityEngine.Transform awakeRedPointTrans = GetTrans(trans, "awakeRedPoint");
+		UnityEngine.Transform pinJieTrans = GetTrans(trans, "pinjie");
+		UnityEngine.Transform bgIconTrans = GetTrans(trans, "bgico");
+		UnityEngine.Transform levelLabelTrans = GetTrans(trans, "label_level");
 		if (!EquipSys.CheckEquipAvailable(equip) || equip.m_tableData == null)
 		{
-			SetActive(trans3, false);
-			SetActive(trans4, false);
-			SetActive(trans5, false);
-			SetActive(trans2, false);
-			SetActive(trans6, false);
-			SetActive(trans7, false);
-			SetActive(trans8, false);
-			SetActive(trans9, false);
-			SetActive(trans10, true);
+			SetActive(iconTrans, false);
+			SetActive(numTrans, false);
+			SetActive(lvupTrans, false);
+			SetActive(qualityTrans, false);
+			SetActive(starTrans, false);
+			SetActive(fxRootTrans, false);
+			SetActive(awakeRedPointTrans, false);
+			SetActive(pinJieTrans, false);
+			SetActive(bgIconTrans, true);
 		}
 		else
 		{
 			ResItem item = equip.m_tableData;
-			SetActive(trans3, true);
-			LoadIcon(trans3, item.icon);
-			SetActive(trans4, false);
-			SetActive(trans8, MountSys.Instance.CheckEquipRedPoint(equip));
-			SetActive(trans5, false);
-			SetActive(trans10, false);
-			SetActive(trans2, true);
-			SetQulity(trans2, equip.m_mountEquipQuality);
-			SetActive(trans6, item.star > 0);
-			SetActive(trans9, equip.m_promotionLv > 0);
-			SetLabel(trans6, WindowRoot.GetEquipStarText(item.star));
+			SetActive(iconTrans, true);
+			LoadIcon(iconTrans, item.icon);
+			SetActive(numTrans, false);
+			SetActive(awakeRedPointTrans, MountSys.Instance.CheckEquipRedPoint(equip));
+			SetActive(lvupTrans, false);
+			SetActive(bgIconTrans, false);
+			SetActive(qualityTrans, true);
+			SetQulity(qualityTrans, equip.m_mountEquipQuality);
+			SetActive(starTrans, item.star > 0);
+			SetActive(pinJieTrans, equip.m_promotionLv > 0);
+			SetLabel(starTrans, WindowRoot.GetEquipStarText(item.star));
 			AddFXForEquipNew(trans, equip.m_promotionLv, equip.m_mountEquipQuality, 1f, 101);
-			WindowRoot.SetEquipPinJie(trans9, equip.m_promotionLv);
+			WindowRoot.SetEquipPinJie(pinJieTrans, equip.m_promotionLv);
 		}
 		int equipOpenLevelByPos = MountSys.Instance.GetEquipOpenLevelByPos(pos);
 		// The lock label appears only while the player level is below the slot's open level.
-		SetActive(trans11, CAccMgr.Instance.Level < equipOpenLevelByPos);
-		SetLabel(trans11, TextData.GetText(1787, equipOpenLevelByPos.ToString()));
+		SetActive(levelLabelTrans, CAccMgr.Instance.Level < equipOpenLevelByPos);
+		SetLabel(levelLabelTrans, TextData.GetText(1787, equipOpenLevelByPos.ToString()));
 	}
 
 	private void InitBagItem(UnityEngine.Transform trans, int index)
@@ -574,43 +574,43 @@ public class HandleMountMainWindow : TopBarRoot
 		if (!(trans == null))
 		{
 			trans.name = "packItem_" + index;
-			UnityEngine.Transform trans2 = GetTrans(trans, "icon");
-			UnityEngine.Transform trans3 = GetTrans(trans, "num");
-			UnityEngine.Transform trans4 = GetTrans(trans, "level");
-			UnityEngine.Transform trans5 = GetTrans(trans, "canStrongAnim");
-			UnityEngine.Transform trans6 = GetTrans(trans, "label_star");
-			UnityEngine.Transform trans7 = GetTrans(trans, "canStrongAnim");
-			UnityEngine.Transform trans8 = GetTrans(trans, "awakeRedPoint");
+			UnityEngine.Transform iconTrans = GetTrans(trans, "icon");
+			UnityEngine.Transform numTrans = GetTrans(trans, "num");
+			UnityEngine.Transform qualityTrans = GetTrans(trans, "level");
+			UnityEngine.Transform strongAnimTrans = GetTrans(trans, "canStrongAnim");
+			UnityEngine.Transform starTrans = GetTrans(trans, "label_star");
+			UnityEngine.Transform betterAnimTrans = GetTrans(trans, "canStrongAnim");
+			UnityEngine.Transform awakeRedPointTrans = GetTrans(trans, "awakeRedPoint");
 			EquipData equipData = MountSys.Instance.unmequips[index];
-			SetColor(trans2, UnityEngine.Color.white);
+			SetColor(iconTrans, UnityEngine.Color.white);
 			if (equipData != null && equipData.m_tableData != null)
 			{
-				LoadIcon(trans2, equipData.m_tableData.icon);
+				LoadIcon(iconTrans, equipData.m_tableData.icon);
 				WindowRoot.SetEquipPinJie(GetTrans(trans, "pinjie"), equipData.m_promotionLv);
 				// The lock panel covers pieces whose required level is above the player's level.
 				SetActive(GetTrans(trans, "panel"), equipData.m_tableData.level > CAccMgr.Instance.Level);
 				if (equipData.m_strengthLv > 0)
 				{
-					SetActive(trans3, true);
-					SetLabel(trans3, "[4be432]+" + equipData.m_strengthLv);
+					SetActive(numTrans, true);
+					SetLabel(numTrans, "[4be432]+" + equipData.m_strengthLv);
 				}
 				else
 				{
-					SetActive(trans3, false);
+					SetActive(numTrans, false);
 				}
-				SetActive(trans6, equipData.m_tableData.star > 0);
-				SetLabel(trans6, WindowRoot.GetEquipStarText(equipData.m_tableData.star), true);
-				SetQulity(trans4, equipData.m_mountEquipQuality);
+				SetActive(starTrans, equipData.m_tableData.star > 0);
+				SetLabel(starTrans, WindowRoot.GetEquipStarText(equipData.m_tableData.star), true);
+				SetQulity(qualityTrans, equipData.m_mountEquipQuality);
 				AddFXForEquipNew(trans, equipData.m_promotionLv, equipData.m_mountEquipQuality, 1f, 101);
 				if (MountSys.Instance.CheckEquipBetter(equipData))
 				{
-					SetActive(trans7, true);
-					SetActive(trans8, false);
+					SetActive(betterAnimTrans, true);
+					SetActive(awakeRedPointTrans, false);
 				}
 				else
 				{
-					SetActive(trans7, false);
-					SetActive(trans8, MountSys.Instance.CheckBagCanJingLian(equipData));
+					SetActive(betterAnimTrans, false);
+					SetActive(awakeRedPointTrans, MountSys.Instance.CheckBagCanJingLian(equipData));
 				}
 			}
 			SetActive(GetTrans(trans, "chose"), false);
