@@ -247,18 +247,18 @@ public class SendFlowersMainWindow : WindowRoot
 				moneyLabel.effectStyle = UILabel.Effect.None;
 			}
 		}
-		Transform trans2 = GetTrans("item3");
+		Transform item3Trans = GetTrans("item3");
 		// Key 103 is the top tier. Its free first send replaces the price icon with a "free"
 		// label, but only if the VIP level allows that tier.
 		if (CSendFlowersSys.Instance.IsSendNineNineFlowerFirst() && VipSys.Instance.GetVipLv() >= datalist[103].m_VipLevel)
 		{
-			SetActive(GetTrans(trans2, "ico_money"), false);
+			SetActive(GetTrans(item3Trans, "ico_money"), false);
 			SetActive(GetTrans("label_free"), true);
 			SetLabel(GetTrans("label_free"), TextData.GetText(400266));
 		}
 		else
 		{
-			SetActive(GetTrans(trans2, "ico_money"), true);
+			SetActive(GetTrans(item3Trans, "ico_money"), true);
 			SetActive(GetTrans("label_free"), false);
 		}
 		initWindowPara();
@@ -312,7 +312,7 @@ public class SendFlowersMainWindow : WindowRoot
 		m_scrollView.GetScrollView(list);
 		m_draggableCamera = m_scrollView.getDraggableCamera();
 		m_dragCameraStartPos = m_draggableCamera.transform.localPosition;
-		Vector3 val = m_draggableCamera.transform.localPosition;
+		Vector3 cameraPos = m_draggableCamera.transform.localPosition;
 		TimerSys.Instance.AddFrameEvtByLeftFrame(delegate
 		{
 			if (m_scrollView != null)
@@ -329,19 +329,19 @@ public class SendFlowersMainWindow : WindowRoot
 		m_itemStartPosList[1] = new Vector2(0f, 71f);
 		m_lastItemPos = m_itemStartPosList[0];
 		float listHeight = 0f;
-		// The val accumulated in this loop is never applied; scrolling to the end is done by
+		// The cameraPos accumulated in this loop is never applied; scrolling to the end is done by
 		// ToBottom.
 		for (int i = 0; i < m_showDataList.Count; i++)
 		{
 			m_curShowItemNum++;
 			addMsgItem(i, false, m_showDataList.Count);
-			Vector3 val2 = Vector3.zero;
+			Vector3 scrollStep = Vector3.zero;
 			if (m_curItemRowNum == 2)
 			{
 				if (listHeight > m_scrollViewMoveHeight)
 				{
-					val2.y += m_infoScrollViewScale2.y;
-					val -= val2;
+					scrollStep.y += m_infoScrollViewScale2.y;
+					cameraPos -= scrollStep;
 				}
 				listHeight += m_infoScrollViewScale2.y;
 			}
@@ -349,8 +349,8 @@ public class SendFlowersMainWindow : WindowRoot
 			{
 				if (listHeight > m_scrollViewMoveHeight)
 				{
-					val2.y += m_infoScrollViewScale1.y;
-					val -= val2;
+					scrollStep.y += m_infoScrollViewScale1.y;
+					cameraPos -= scrollStep;
 				}
 				listHeight += m_infoScrollViewScale1.y;
 			}
@@ -416,7 +416,7 @@ public class SendFlowersMainWindow : WindowRoot
 				m_scrollView.setDragCameraTouched(false);
 			}
 		}
-		Transform val = null;
+		Transform itemTrans = null;
 		long currentDateTimeLong = GameRoot.GetGameSystem<TimerSys>().GetCurrentDateTimeLong();
 		// Seconds in 28 days, 7 days, 1 day, 1 hour and 1 minute. The largest unit that fits is
 		// shown, e.g. 90000 s becomes "1" plus the day text.
@@ -466,58 +466,58 @@ public class SendFlowersMainWindow : WindowRoot
 		string txt = m_showDataList[idx].name + TextData.GetText(400277) + "[0eef48]" + recieverName + "[f6f5ff]" + TextData.GetText(400278) + WindowRoot.GetColorStrByFlowerIndex(m_showDataList[idx].flower_id) + TextData.GetText(3705 + m_showDataList[idx].flower_id) + "[f6f5ff] ( " + timeText + " )";
 		if (m_canUseTransListHash_row1.Count > 0)
 		{
-			val = m_canUseTransListHash_row1[0];
-			val.name = "flower_content_item_x" + idx;
+			itemTrans = m_canUseTransListHash_row1[0];
+			itemTrans.name = "flower_content_item_x" + idx;
 			m_canUseTransListHash_row1.RemoveAt(0);
 		}
 		else
 		{
-			GameObject val2 = Object.Instantiate(m_flowerContent_item1);
-			val2.name = "flower_content_item_x" + idx;
-			val = val2.transform;
+			GameObject newItem = Object.Instantiate(m_flowerContent_item1);
+			newItem.name = "flower_content_item_x" + idx;
+			itemTrans = newItem.transform;
 		}
 		// A throwaway copy is used to measure how many lines the text wraps to, so the pooled
 		// item's label is not disturbed while measuring.
-		GameObject val3 = Object.Instantiate(m_flowerContent_item1);
-		int rowNum = computeMsgLabelNum(val3.transform, txt);
-		Object.Destroy(val3);
+		GameObject measureItem = Object.Instantiate(m_flowerContent_item1);
+		int rowNum = computeMsgLabelNum(measureItem.transform, txt);
+		Object.Destroy(measureItem);
 		m_curItemRowNum = rowNum;
 		if (rowNum == 2)
 		{
 			// The one-row item taken earlier goes back to its pool when the text needs the two-row
 			// prefab.
-			m_canUseTransListHash_row1.Add(val);
+			m_canUseTransListHash_row1.Add(itemTrans);
 			if (m_canUseTransListHash_row2.Count > 0)
 			{
-				val = m_canUseTransListHash_row2[0];
+				itemTrans = m_canUseTransListHash_row2[0];
 				m_canUseTransListHash_row2.RemoveAt(0);
 			}
 			else
 			{
-				GameObject val4 = Object.Instantiate(m_flowerContent_item2);
-				val4.name = "flower_content_item_x" + idx;
-				val = val4.transform;
+				GameObject newTwoRowItem = Object.Instantiate(m_flowerContent_item2);
+				newTwoRowItem.name = "flower_content_item_x" + idx;
+				itemTrans = newTwoRowItem.transform;
 			}
-			m_hasUsedTransListHash_row2.Add(val);
+			m_hasUsedTransListHash_row2.Add(itemTrans);
 		}
 		else
 		{
-			m_hasUsedTransListHash_row1.Add(val);
+			m_hasUsedTransListHash_row1.Add(itemTrans);
 		}
-		SetTrans(val, true, isAdd, idx);
-		ShowItemContent(val, txt);
+		SetTrans(itemTrans, true, isAdd, idx);
+		ShowItemContent(itemTrans, txt);
 		m_lastItemRowNum = rowNum;
 		updateScrollBarPara(idx, rowNum);
 	}
 
 	private void SetTrans(Transform trans, bool nextLine, bool isAdd, int idx)
 	{
-		Transform trans2 = GetTrans(m_rootTrans, "scroll_view_root");
-		if (trans2 == null)
+		Transform parentTrans = GetTrans(m_rootTrans, "scroll_view_root");
+		if (parentTrans == null)
 		{
-			trans2 = m_currentTrans;
+			parentTrans = m_currentTrans;
 		}
-		trans.parent = trans2;
+		trans.parent = parentTrans;
 		WindowRoot.SetLayer(trans, trans.parent.gameObject.layer);
 		trans.localScale = Vector3.one;
 		Vector3 zero = Vector3.zero;
