@@ -151,38 +151,38 @@ public class HandleGuildLogWindow : WindowRoot
                     index -= 1;
                 }
                 string title = TextData.GetText(GuildSys.m_titleTextMap[(GuildTitleType)index]);
-                string str1 = "#STR0#";
-                str = str.Replace(str1, title);
+                string placeholder0 = "#STR0#";
+                str = str.Replace(placeholder0, title);
             }
         }
         else if (op == GuildLogType.transferLeader || op == GuildLogType.dice_3 || op == GuildLogType.dice_4 || op == GuildLogType.log15)
         {
-            string str2 = "#STR0#";
-            str = str.Replace(str2, "[48b4f2]" + data.name_2);
+            string placeholder0 = "#STR0#";
+            str = str.Replace(placeholder0, "[48b4f2]" + data.name_2);
         }
         else if (op == GuildLogType.pworld_pass_map || op == GuildLogType.pworld_pass_city || op == GuildLogType.log14)
         {
-            string str3 = "#STR0#";
+            string placeholder0 = "#STR0#";
             // These types drop the prefix built above and use only the template with name_1 filled
             // in.
-            str = opStr.Replace(str3, data.name_1);
+            str = opStr.Replace(placeholder0, data.name_1);
         }
         else if (op == GuildLogType.log16)
         {
-            string str4 = "#STR0#";
-            string str5 = "#STR1#";
-            str = opStr.Replace(str4, data.name_1).Replace(str5, data.name_2);
+            string placeholder0 = "#STR0#";
+            string placeholder1 = "#STR1#";
+            str = opStr.Replace(placeholder0, data.name_1).Replace(placeholder1, data.name_2);
         }
         else if (op == GuildLogType.transfer_auto)
         {
-            string str6 = "#STR0#";
-            str = opStr.Replace(str6, data.name_1);
+            string placeholder0 = "#STR0#";
+            str = opStr.Replace(placeholder0, data.name_1);
         }
         else if (op == GuildLogType.digGoldMine)//挖矿消息
         {
-            string str7 = "#STR0#";
-            string str8 = "#STR1#";
-            str = opStr.Replace(str7, data.name_1).Replace(str8, data.name_2);
+            string placeholder0 = "#STR0#";
+            string placeholder1 = "#STR1#";
+            str = opStr.Replace(placeholder0, data.name_1).Replace(placeholder1, data.name_2);
         }
         else if (op == GuildLogType.digMineColorFull)
         {
