@@ -439,15 +439,15 @@ public class CutSceneSys: ISystem
 
         for (int i = 1; i <= 3; i++)
         {
-            GameObject go2 = null;
-            GetGameObject("enemy" + i, out go2);
+            GameObject enemyGo = null;
+            GetGameObject("enemy" + i, out enemyGo);
 
-            if (go2 != null)
+            if (enemyGo != null)
             {
-                for (int j = 0; j < go2.transform.childCount; j++)
+                for (int j = 0; j < enemyGo.transform.childCount; j++)
                 {
-                    Transform trans2 = go2.transform.GetChild(j);
-                    AddPosition("tianbing_" + i + "_" + (j + 1), trans2);
+                    Transform tianbingTrans = enemyGo.transform.GetChild(j);
+                    AddPosition("tianbing_" + i + "_" + (j + 1), tianbingTrans);
                 }
             }
         }
@@ -521,16 +521,16 @@ public class CutSceneSys: ISystem
                 continue;
             }
 
-            Transform trans2 = trans.GetChild(0);
+            Transform timeTrans = trans.GetChild(0);
             // GetChild(0) throws rather than returning null when there are no children, so this
             // check never stops an empty entry.
-            if(trans2 == null)
+            if(timeTrans == null)
             {
                 continue;
             }
 
             int time;
-            if(int.TryParse(trans2.name, out time))
+            if(int.TryParse(timeTrans.name, out time))
             {
                 m_timeDatas.Add(i + 1, time / 30f);
             }
@@ -809,10 +809,10 @@ public class CutSceneSys: ISystem
         sbe_3_1.m_tdd.m_cb = () =>
         {
             RenderSettings.fogEndDistance = 140;
-            Transform transform = TortaDorUITools.GetTrans(m_fxTrans, "fx_pian_mo_02");
-            if (transform != null)
+            Transform pianMoFx = TortaDorUITools.GetTrans(m_fxTrans, "fx_pian_mo_02");
+            if (pianMoFx != null)
             {
-                TortaDorUITools.SetActive(transform, true);
+                TortaDorUITools.SetActive(pianMoFx, true);
             }
 
             EnablePlayerMove(m_playerName, true);
@@ -1323,11 +1323,11 @@ public class CutSceneSys: ISystem
 
             for (int i = 1; i <= 4; i++)
             {
-                GameObject go2 = null;
+                GameObject tianbingGo = null;
                 string name = "tianbing_3_" + i;
-                if (GetGameObject(name, out go2))
+                if (GetGameObject(name, out tianbingGo))
                 {
-                    TortaDorUITools.SetActive(go2.transform, false);
+                    TortaDorUITools.SetActive(tianbingGo.transform, false);
                 }
             }
 
@@ -1498,11 +1498,11 @@ public class CutSceneSys: ISystem
         sbe_6_6.m_tdd = new CutSceneTriggeredData();
         sbe_6_6.m_tdd.m_cb = () =>
         {
-            Transform transform = TortaDorUITools.GetTrans(m_fxTrans, "zhuzibao");
-            if(transform != null)
+            Transform zhuzibao = TortaDorUITools.GetTrans(m_fxTrans, "zhuzibao");
+            if(zhuzibao != null)
             {
-                TortaDorUITools.SetActive(transform, true);
-                GameObject.Destroy(transform.gameObject, 5f);
+                TortaDorUITools.SetActive(zhuzibao, true);
+                GameObject.Destroy(zhuzibao.gameObject, 5f);
             }
 
             Transform longluodi = TortaDorUITools.GetTrans(m_fxTrans, "fx_xinshou_longluodi");
