@@ -239,31 +239,31 @@ public class SceneBaseWindow : TopBarRoot
             // The name label camera is a copy of the main camera with input, audio and overlay
             // parts disabled so it does not duplicate them. It clears depth only and draws one
             // depth above, so labels render over the scene.
-            GameObject gameObject = UnityEngine.Object.Instantiate(Camera.main.gameObject, Camera.main.transform.position, Camera.main.transform.rotation);
-            if (gameObject == null)
+            GameObject labelCamGo = UnityEngine.Object.Instantiate(Camera.main.gameObject, Camera.main.transform.position, Camera.main.transform.rotation);
+            if (labelCamGo == null)
                 return;
-            UICamera uiCamera = gameObject.GetComponent<UICamera>();
+            UICamera uiCamera = labelCamGo.GetComponent<UICamera>();
             if (uiCamera != null)
                 UnityEngine.Object.Destroy(uiCamera);
-            gameObject.transform.parent = Camera.main.transform.parent;
-            gameObject.tag = "Untagged";
-            AudioListener audioListener = gameObject.GetComponent<AudioListener>();
+            labelCamGo.transform.parent = Camera.main.transform.parent;
+            labelCamGo.tag = "Untagged";
+            AudioListener audioListener = labelCamGo.GetComponent<AudioListener>();
             if (audioListener != null)
                 audioListener.enabled = false;
-            GUILayer guiLayer = gameObject.GetComponent<GUILayer>();
+            GUILayer guiLayer = labelCamGo.GetComponent<GUILayer>();
             if (guiLayer != null)
                 guiLayer.enabled = false;
-            Behaviour behaviour = (Behaviour)gameObject.GetComponent("FlareLayer");
+            Behaviour behaviour = (Behaviour)labelCamGo.GetComponent("FlareLayer");
             if (behaviour != null)
                 behaviour.enabled = false;
-            Camera labelCamera = gameObject.GetComponent<Camera>();
+            Camera labelCamera = labelCamGo.GetComponent<Camera>();
             labelCamera.clearFlags = CameraClearFlags.Depth;
             labelCamera.cullingMask = 1 << this.m_nameRoot.gameObject.layer;
             labelCamera.depth = Camera.main.depth + 1.0f;
 			labelCamera.name = "NameLabelCam";
             // The main camera stops drawing this window's layer so labels are not drawn twice.
             Camera.main.cullingMask &= ~(1 << this.gameObject.layer);
-            this.m_nameLabelCam = gameObject.transform;
+            this.m_nameLabelCam = labelCamGo.transform;
             this.m_nameLabelCam.localPosition = Camera.main.transform.localPosition;
         }
     }
