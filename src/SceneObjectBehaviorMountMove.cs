@@ -286,8 +286,7 @@ public class SceneObjectBehaviorMountMove : SceneObjectBehavior
         this.is_Nav = false;
         if ((this.m_mount.IsNavLook != 0) && (this.m_mount.NavAgent != null))
         {
-            var transform = m_mount.transform;
-            var pos = transform.position;
+            var pos = m_mount.transform.position;
             // Navigation counts as successful if the mount has stopped within m_navStopDistance
             // plus 1.3 of the destination, or if it is still moving and IsNavSuccessful reports
             // success.
