@@ -75,10 +75,10 @@ public class RealTimePvpSysKillUIInfo
             {
                 // The combo count is the killer's entry in the new scores. If the killer is
                 // missing, it stays 0.
-                ChanllengeObjectScore val = data.new_scores.Find((ChanllengeObjectScore findValue) => { return findValue.rid == m_killer; });
-                if (val != null)
+                ChanllengeObjectScore killerScore = data.new_scores.Find((ChanllengeObjectScore findValue) => { return findValue.rid == m_killer; });
+                if (killerScore != null)
                 {
-                    m_combo_kill = val.combo_kill;
+                    m_combo_kill = killerScore.combo_kill;
                 }
             }
 
