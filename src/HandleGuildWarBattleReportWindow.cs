@@ -399,14 +399,14 @@ public class HandleGuildWarBattleReportWindow : WindowRoot
 
         if (tempReport.m_report != null)
         {
-            Transform tempTrans1 = GetTrans(trans, "item1");
+            Transform redTeamTrans = GetTrans(trans, "item1");
 
-            Transform tempTrans2 = GetTrans(trans, "item2");
+            Transform blackTeamTrans = GetTrans(trans, "item2");
 
-            SetOneTeamPara(tempTrans1, tempReport.m_report.red_name, tempReport.m_report.red_rid, tempReport.m_report.winner,
+            SetOneTeamPara(redTeamTrans, tempReport.m_report.red_name, tempReport.m_report.red_rid, tempReport.m_report.winner,
                 tempReport.m_report.fight_score, tempReport.m_report.red_job);
 
-            SetOneTeamPara(tempTrans2, tempReport.m_report.black_name, tempReport.m_report.black_rid, tempReport.m_report.winner,
+            SetOneTeamPara(blackTeamTrans, tempReport.m_report.black_name, tempReport.m_report.black_rid, tempReport.m_report.winner,
                 tempReport.m_report.fight_score, tempReport.m_report.black_job);
 
             DateTime GSTime = TimerSys.Instance.GetaServerUtcStart();
