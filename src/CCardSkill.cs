@@ -168,11 +168,11 @@ public partial class CCardSys
             for (int j = 0; j < advLevel; j++)
             {
                 CardEquipID cardEquipID = new CardEquipID(m_id, j);
-                CardEquip cardEquip2 = (CardEquip)resourceSys.GetEntry<ResCardEquipList>(cardEquipID);
-                for (int i = 0; i < cardEquip2.equipments.Count; i++)
+                CardEquip levelCardEquip = (CardEquip)resourceSys.GetEntry<ResCardEquipList>(cardEquipID);
+                for (int i = 0; i < levelCardEquip.equipments.Count; i++)
                 {
-                    int id2 = cardEquip2.equipments[i];
-                    ResItem item = (ResItem)resourceSys.GetEntry<ResItemsList>(id2);
+                    int equipId = levelCardEquip.equipments[i];
+                    ResItem item = (ResItem)resourceSys.GetEntry<ResItemsList>(equipId);
                     m_allEquipmentsList.Add(item);
 
                     m_maxHP.m_equipedValue += item.maxHP;
@@ -184,14 +184,14 @@ public partial class CCardSys
                     m_crit.m_equipedValue += item.crit;
 
                 }
-                m_maxHP.m_advanceValue += cardEquip2.hp;
-                m_attack.m_advanceValue += cardEquip2.attack;
+                m_maxHP.m_advanceValue += levelCardEquip.hp;
+                m_attack.m_advanceValue += levelCardEquip.attack;
             }
 
             // Equipment now worn at the current advance level.
-            foreach (KeyValuePair<int, int> item2 in m_equiped)
+            foreach (KeyValuePair<int, int> equipedEntry in m_equiped)
             {
-                ResItem item = (ResItem)ResourceSys.Instance.GetEntry<ResItemsList>(item2.Value);
+                ResItem item = (ResItem)ResourceSys.Instance.GetEntry<ResItemsList>(equipedEntry.Value);
 
                 m_maxHP.m_equipValue += item.maxHP;
                 m_attack.m_equipValue += item.attack;
