@@ -23,17 +23,17 @@ public partial class GuildSys : ISystem
         }
         for (int i = 0; i < msg.body.guildAddexpvalidRsp.valids.Count; i++)
         {
-            var val = msg.body.guildAddexpvalidRsp.valids[i];
+            var valid = msg.body.guildAddexpvalidRsp.valids[i];
             AddExpValid data = null;
             // The lookup only decides between overwrite and Add. Add would throw on a key that
             // already exists.
-            if (m_data.m_addExpValid.TryGetValue(val.source, out data))
+            if (m_data.m_addExpValid.TryGetValue(valid.source, out data))
             {
-                m_data.m_addExpValid[val.source] = val;
+                m_data.m_addExpValid[valid.source] = valid;
             }
             else
             {
-                m_data.m_addExpValid.Add(val.source, val);
+                m_data.m_addExpValid.Add(valid.source, valid);
             }
         }
     }
