@@ -3162,9 +3162,9 @@ public class CNetSys : ISystem
                         // Logs each attack value the server sent, with their sum, for diagnosis.
                         for (int j = 0; j < msg.body.roleAtkFight.atks.Count; j++)
                         {
-                            var str1 = msg.body.roleAtkFight.atks[j];
-                            str += " " + str1.key + " " + str1.ivalue;
-                            sumvalue += str1.ivalue;
+                            var atk = msg.body.roleAtkFight.atks[j];
+                            str += " " + atk.key + " " + atk.ivalue;
+                            sumvalue += atk.ivalue;
                         }
                         str += " total " + sumvalue;
                         UnityEngine.Debug.LogError(str);
