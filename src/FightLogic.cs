@@ -2112,7 +2112,7 @@ public class FightLogic : TortaDorMonoBehaviour
     /// True shows the creature (highlight meshes, HUD and weapons) and false hides it. The type
     /// picks which parts the highlight and HUD steps act on.
     /// </summary>
-    public void HandleMeshDisappear(bool isDisappear, int type)
+    public void HandleMeshDisappear(bool isVisible, int type)
     {
 
 
@@ -2120,7 +2120,7 @@ public class FightLogic : TortaDorMonoBehaviour
         {
             if (m_creature.m_highLightList[i] != null)
             {
-                m_creature.m_highLightList[i].HandleSkinnedMeshRenderer(isDisappear, type);
+                m_creature.m_highLightList[i].HandleSkinnedMeshRenderer(isVisible, type);
             }
         }
         if (type == (int)EnumMeshDisappearType.EMDT_HudUI)
@@ -2129,13 +2129,13 @@ public class FightLogic : TortaDorMonoBehaviour
             Transform banners = TortaDorUITools.GetTrans(m_currentTrans, "BannerPos");
             if (banners != null)
             {
-                NGUITools.SetActive(banners.gameObject, isDisappear);
+                NGUITools.SetActive(banners.gameObject, isVisible);
             }
 
             Transform rootNode = TortaDorUITools.GetTrans(m_currentTrans, "Root_node");
             if (rootNode != null)
             {
-                NGUITools.SetActive(rootNode.gameObject, isDisappear);
+                NGUITools.SetActive(rootNode.gameObject, isVisible);
             }
         }
         // Weapon nodes are left alone while the creature is in the Strop states or fight jump, and
@@ -2144,7 +2144,7 @@ public class FightLogic : TortaDorMonoBehaviour
         m_creature.CreatureState != Creature.CreatureGameState.CGS_Strop_Start 
         && !CutSceneSys.Instance.CheckIsInCutScene() && m_creature.CreatureState != Creature.CreatureGameState.CGS_Fight_Jump)
         {
-            ShowWeaponNode(isDisappear);
+            ShowWeaponNode(isVisible);
         }
     }
 

@@ -264,17 +264,17 @@ public class ShaderController : TortaDorMonoBehaviour
     /// type is compared against the MeshDisappearType values. None, or any other value, does
     /// nothing. Weapon acts only when this object itself is tagged Weapon.
     /// </summary>
-    public void HandleSkinnedMeshRenderer(bool isHidden, int type)
+    public void HandleSkinnedMeshRenderer(bool isVisible, int type)
     {
         switch (type)
         {
             case (int)MeshDisappearType.ModelWeapon:
-                HandleMeshDispear(isHidden);
+                HandleMeshDispear(isVisible);
                 break;
             case (int)MeshDisappearType.Weapon:
                 if (gameObject != null && gameObject.CompareTag("Weapon"))
                 {
-                    HandleMeshDispear(isHidden);
+                    HandleMeshDispear(isVisible);
                 }
                 break;
         }
@@ -282,15 +282,15 @@ public class ShaderController : TortaDorMonoBehaviour
 
     /// <summary>
     /// The argument becomes each renderer's enabled state directly, so true shows the mesh and
-    /// false hides it, whatever the parameter name suggests.
+    /// false hides it.
     /// </summary>
-    void HandleMeshDispear(bool isDisappear)
+    void HandleMeshDispear(bool isVisible)
     {
         if (m_skinnedMeshRenderers != null)
         {
             for (int i = 0; i < m_skinnedMeshRenderers.Length; i++)
             {
-                m_skinnedMeshRenderers[i].enabled = isDisappear;
+                m_skinnedMeshRenderers[i].enabled = isVisible;
             }
         }
 
@@ -298,25 +298,25 @@ public class ShaderController : TortaDorMonoBehaviour
         {
             for (int i = 0; i < m_meshRenderers.Length; i++)
             {
-                m_meshRenderers[i].enabled = isDisappear;
+                m_meshRenderers[i].enabled = isVisible;
             }
         }
 
         if (m_skinnedMeshRenderer != null)
         {
-            m_skinnedMeshRenderer.enabled = isDisappear;
+            m_skinnedMeshRenderer.enabled = isVisible;
         }
 
         if (m_meshRenderer != null)
         {
-            m_meshRenderer.enabled = isDisappear;
+            m_meshRenderer.enabled = isVisible;
         }
 
         if (particleSys != null)
         {
             for (int i = 0; i < particleSys.Length; i++)
             {
-                NGUITools.SetActive(particleSys[i].gameObject, isDisappear);
+                NGUITools.SetActive(particleSys[i].gameObject, isVisible);
             }
         }
     }
