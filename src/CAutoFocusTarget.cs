@@ -316,10 +316,10 @@ public class CAutoFocusTarget
 				{
 					continue;
 				}
-				float circleMonsterNum = GetCircleMonsterNum(m_gbList[i], m_gbList);
-				if (circleMonsterNum < minDistanceSum)
+				float distanceSum = GetDistanceSumToOthers(m_gbList[i], m_gbList);
+				if (distanceSum < minDistanceSum)
 				{
-					minDistanceSum = circleMonsterNum;
+					minDistanceSum = distanceSum;
 					result = m_gbList[i];
 				}
 			}
@@ -327,7 +327,7 @@ public class CAutoFocusTarget
 		return result;
 	}
 
-	private float GetCircleMonsterNum(GameObject center, List<GameObject> targetObject)
+	private float GetDistanceSumToOthers(GameObject center, List<GameObject> targetObject)
 	{
 		float distanceSum = 0f;
 		for (int i = 0; i < targetObject.Count; i++)
