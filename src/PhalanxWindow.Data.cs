@@ -11,7 +11,7 @@ public partial class PhalanxWindow : TopBarRoot
 	private Transform m_upgradeBtn;
 	private Transform m_upgradeBtn1;
 	private Transform m_upgradeLabel;
-	private Transform m_constNum;
+	private Transform m_costNum;
 	private Transform m_phalanxName;
 	private Transform m_levelNum;
 	private Transform m_level;

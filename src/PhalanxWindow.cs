@@ -116,7 +116,7 @@ public partial class PhalanxWindow : TopBarRoot
 		this.m_upgradeBtn = this.GetTrans("upgradeBtn");
 		this.m_upgradeBtn1 = this.GetTrans("upgradeBtn1");
 		this.m_upgradeLabel = this.GetTrans(this.m_upgradeBtn1, "label");
-		this.m_constNum = this.GetTrans(this.m_upgradeBtn, "cost");
+		this.m_costNum = this.GetTrans(this.m_upgradeBtn, "cost");
 		Transform trans = this.GetTrans("title");
 		this.m_phalanxName = this.GetTrans(trans, "label1");
 		this.m_levelNum = this.GetTrans(trans, "num");
@@ -552,7 +552,7 @@ public partial class PhalanxWindow : TopBarRoot
 					needItemCount
 				});
 			}
-			this.SetLabel(this.m_constNum, costText);
+			this.SetLabel(this.m_costNum, costText);
 		}
 		else if (allPosMaxLevel)
 		{

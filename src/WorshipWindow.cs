@@ -544,7 +544,7 @@ public class WorshipWindow : TopBarRoot
 		{
 			string tep = TextData.GetText(400666);
 			SetLabel(GetTrans(btnTrans, "btn_title1"), tep);
-			SetLabel(GetTrans(btnTrans, "btn_title_10"), data.m_constNum);
+			SetLabel(GetTrans(btnTrans, "btn_title_10"), data.m_costNum);
 			SetGray(btnTrans , isGray , isGray);
 			SetGray(GetTrans(btnTrans, "btn_title_10"),isGray, isGray);
 			if(!isGray)
@@ -563,7 +563,7 @@ public class WorshipWindow : TopBarRoot
 			}
 			string tep = TextData.GetText(400667);
 			SetLabel(GetTrans(btnTrans, "btn_title2"), tep);
-			SetLabel(GetTrans(btnTrans, "btn_title"), data.m_constNum);
+			SetLabel(GetTrans(btnTrans, "btn_title"), data.m_costNum);
 			SetGray(btnTrans , isGray , isGray);
 			SetGray(GetTrans(btnTrans, "btn_title"),isGray, isGray);
 			if(!isGray)

@@ -20,7 +20,7 @@ namespace WorshipDatas
         public ID m_id;
         public List<Item> m_itemList = new List<Item>();
         public int m_costId;
-        public int m_constNum;
+        public int m_costNum;
         public int m_vipNeed;
         public int m_value;
 
@@ -38,7 +38,7 @@ namespace WorshipDatas
                 {
                     m_id = new ID(resWorship.ID.times, resWorship.ID.type);
                     m_costId = resWorship.costid;
-                    m_constNum = resWorship.costnum;
+                    m_costNum = resWorship.costnum;
                     // Clearing stops items from an earlier matching row from piling up.
                     m_itemList.Clear();
                     for (int i = 0; i < resWorship.item.Count; i++)
