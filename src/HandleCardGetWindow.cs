@@ -392,6 +392,7 @@ public class HandleCardGetWindow : WindowRoot
             // only the first child is removed.
             ResourceAdaptImp.Instance.DestroyQuick(RessType.RT_Pet, m_modelPoint.GetChild(0).gameObject, null);
         }
+        StartCoroutine(InitPetModel(petSys.GetLuaStringData("GetModelName", petID), petTable.modelUIsize, petID, petTable.type));
     }
 
     /// <summary>
