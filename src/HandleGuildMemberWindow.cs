@@ -433,9 +433,9 @@ public class HandleGuildMemberWindow : WindowRoot
 
 	private void OnMemberClicked()
 	{
-		// Clicking the "member" tab passes false and so shows the approval page; the "check" tab
-		// passes true and shows the member page.
-		SetBtns(member: false);
+		// Clicking the "member" tab passes true and so shows the member page; the "check" tab
+		// passes false and shows the approval page.
+		SetBtns(member: true);
 		if (!NullUtil.IsNull(m_onMemberClicked))
 		{
 			m_onMemberClicked();
@@ -444,7 +444,7 @@ public class HandleGuildMemberWindow : WindowRoot
 
 	private void OnCheckClicked()
 	{
-		SetBtns(member: true);
+		SetBtns(member: false);
 		if (!NullUtil.IsNull(m_onCheckClicked))
 		{
 			// The callback is always invoked with false from this tab.
