@@ -923,8 +923,8 @@ public class HandleSaoDangShowWindow : WindowRoot
                     if (m_CallBack != null)
                     {
                         m_CallBack();
-                        InitWindow(false, 0);
                         m_CallBack = null;
+                        InitWindow(false, 0);
                     }
                 }, 4f);
             }
