@@ -196,12 +196,14 @@ public class AnimatorControllerMgr : TortaDorMonoBehaviour {
 
     /// <summary>
     /// Resets the state so the next ForceInit runs Init again and reselects the weapon mode even if
-    /// it was active before.
+    /// it was active before. Init adds its event handlers again, so this object's handlers are
+    /// removed here; that drops the base class's pause handler too, which does nothing here.
     /// </summary>
     public void ReInitPara()
     {
         m_ccType = CCType.None;
         m_isForceInit = false;
+        EventSys.Instance.RemoveHander(this);
     }
 
     public void InitAnimMgr()
