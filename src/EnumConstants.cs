@@ -307,7 +307,7 @@ public enum EnumConstants
     GuildPeachPartyPerEatTime       = 501021,         // 个人吃桃子的时间
     GuildPeachPartyLastTime         = 501028,     // 桃园活动持续时间
     PrimaryPeachPartyExpCount       = 501022,     // 初级桃园获得经验数量
-    MediumPeachPartyExpCount        = 501022,     // 中级桃园获得经验数量
+    MediumPeachPartyExpCount        = 501023,     // 中级桃园获得经验数量
     AdvancePeachPartyExpCount       = 201023,     // 高级桃园获得经验数量
     PrimaryPeachPartyDiamond        = 501025,     // 初级桃园获得钻石数量
     MediumPeachPartyDiamond         = 501026,     // 中级桃园获得钻石数量
