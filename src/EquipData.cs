@@ -574,8 +574,8 @@ public class EquipData
 	}
 
 	/// <summary>
-	/// Resets an instance to an empty equip id 0 and recomputes it. _m_tableData and _m_attrAdv are
-	/// left as they were.
+	/// Resets an instance to an empty equip id 0, drops its table row and recomputes it. _m_attrAdv
+	/// is left as it was.
 	/// </summary>
 	public void Init()
 	{
@@ -598,6 +598,7 @@ public class EquipData
 		_m_awakeAttr = new EquipAttribute();
 		_m_advAttr = new EquipAttribute();//成长属性
 		_m_totalAttrNoAdv = new EquipAttribute();//不带成长总属性
+		_m_tableData = null;
 		m_mountEquipQuality = 0;
 		CalcAttr();
 		CalcScore();
