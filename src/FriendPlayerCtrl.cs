@@ -94,8 +94,9 @@ public class FriendPlayerCtrl : PlayerController
         }
         else
         {
-            // When no combo matches the key, the key is cleared so the same lookup does not repeat
-            // every frame.
+            // When no combo matches the key, or its skill is missing, the attack is dropped and the
+            // key is cleared so the same lookup does not repeat every frame.
+            m_currAttack = null;
             m_pressAttackKey = "";
         }
     }
