@@ -536,8 +536,8 @@ public class GameTargetManager
 	}
 
     /// <summary>
-    /// Counts matching monsters. monsterNum is incremented before the two filters, so the continue
-    /// statements do not exclude anything: partners and quality-5 monsters are counted.
+    /// Counts matching monsters, leaving out player partners, and monsters of quality 5 or more in
+    /// normal and escort levels, as Find does.
     /// </summary>
     public int getMonsterNum(PointType type, int pass, int batch)
 	{
@@ -552,8 +552,6 @@ public class GameTargetManager
             {
                 if (data.m_creature.type == PointType.PT_Monster)
                 {
-                    monsterNum++;
-
                     //玩家伙伴及精英怪不作消灭怪物的判断
                     if (data.m_creature is CPlayerMonster)
                     {
@@ -566,6 +564,8 @@ public class GameTargetManager
                     {
                         continue;
                     }
+
+                    monsterNum++;
                 }
 
             }
