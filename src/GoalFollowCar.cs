@@ -141,8 +141,8 @@ public class GoalFollowCar : GoalBase
             if (!m_useNav)
             {
                 isNeedToSearchPath = true;
+                m_searchCnt = 0;
             }
-            m_searchCnt = 0;
             m_useNav = true;
         }
         if (m_useNav)
