@@ -325,15 +325,14 @@ public class HandlePVPPlayWindow : WindowRoot
 	{
 		Transform trans = GetTrans("fujiang");
 		Transform root;
-		// The self team maps to the right-hand panel here, while SetCardNotes fills the self cards
-		// into the left panel.
+		// The self team's cards are in the left panel, as SetCardNotes fills them.
 		if (team_id == PVPTeam.self)
 		{
-			root = GetTrans(trans, "right");
+			root = GetTrans(trans, "left");
 		}
 		else
 		{
-			root = GetTrans(trans, "left");
+			root = GetTrans(trans, "right");
 		}
 		root = GetTrans(root, "fujiang" + index);
 		SetGray(GetTrans(root, "ico"), true, false);
