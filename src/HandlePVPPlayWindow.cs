@@ -390,7 +390,10 @@ public class HandlePVPPlayWindow : WindowRoot
 			{
 				PSkillSys.PSkill skillByWeaponAndKey2 = PSkillSys.Instance.GetSkillByWeaponAndKey(m_enemy.m_creatureData.m_skill_tree_list, weaponSet, j.ToString());
 				Transform skillBtn = GetTrans(trans, "skill" + j + "Btn");
-				SetSprite(GetTrans(skillBtn, "btn_bg"), skillByWeaponAndKey2.m_icon);
+				if (skillByWeaponAndKey2 != null)
+				{
+					SetSprite(GetTrans(skillBtn, "btn_bg"), skillByWeaponAndKey2.m_icon);
+				}
 			}
 		}
 	}
