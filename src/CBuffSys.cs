@@ -3420,10 +3420,7 @@ public class CBuffSys :  ISystem
 			}
 			else
 			{
-				if (buffObject.CheckisHPModified(buffObject))
-				{
-					data.AddAttrValue(type, CreatureAttributeValueType.BuffEffect, buffObject.m_buff.m_buffEffectMiscValue[0] * buffObject.m_buff.m_skillLevel + (data.GetDoubleAttributeValue(type, CreatureAttributeValueType.Total) - data.GetDoubleAttributeValue(type, CreatureAttributeValueType.BuffEffect)) * buffObject.m_buff.m_buffEffectMiscValue[1], changeType, buffObject.m_buff.m_id, buffObject.m_fromCreature.m_rid, buffObject.m_carrierCreature.m_rid);
-				}
+				data.AddAttrValue(type, CreatureAttributeValueType.BuffEffect, buffObject.m_buff.m_buffEffectMiscValue[0] * buffObject.m_buff.m_skillLevel + (data.GetDoubleAttributeValue(type, CreatureAttributeValueType.Total) - data.GetDoubleAttributeValue(type, CreatureAttributeValueType.BuffEffect)) * buffObject.m_buff.m_buffEffectMiscValue[1], changeType, buffObject.m_buff.m_id, buffObject.m_fromCreature.m_rid, buffObject.m_carrierCreature.m_rid);
 			}
 
 			buffObject.m_buffState = true;
@@ -3470,10 +3467,7 @@ public class CBuffSys :  ISystem
 				}
 				else
 				{
-					if (buffObject.CheckisHPModified(buffObject))
-					{
-						data.MinusAttrValue(type, CreatureAttributeValueType.BuffEffect, buffObject.m_buff.m_buffEffectMiscValue[0] * buffObject.m_buff.m_skillLevel + (data.GetDoubleAttributeValue(type, CreatureAttributeValueType.Total) - data.GetDoubleAttributeValue(type, CreatureAttributeValueType.BuffEffect)) * buffObject.m_buff.m_buffEffectMiscValue[1], changeType, buffObject.m_buff.m_id, buffObject.m_fromCreature.m_rid, buffObject.m_carrierCreature.m_rid);
-					}
+					data.MinusAttrValue(type, CreatureAttributeValueType.BuffEffect, buffObject.m_buff.m_buffEffectMiscValue[0] * buffObject.m_buff.m_skillLevel + (data.GetDoubleAttributeValue(type, CreatureAttributeValueType.Total) - data.GetDoubleAttributeValue(type, CreatureAttributeValueType.BuffEffect)) * buffObject.m_buff.m_buffEffectMiscValue[1], changeType, buffObject.m_buff.m_id, buffObject.m_fromCreature.m_rid, buffObject.m_carrierCreature.m_rid);
 				}
 				buffObject.m_buffState = false;
 			}
