@@ -1394,8 +1394,8 @@ public class NewPlayerGuideSys : ISystem
 								int m = CantExecuteStep (triggerCheck, module, step);
 								needType = true;
 								// A Retry result (0) stops the scan, so later modules do not start
-								// over this one.
-								if (m == 0) {
+								// over this one; so does a skipped step whose next step now runs.
+								if (m == 0 || !NullUtil.IsNull(m_curGuide)) {
 									break;
 								}
 							}
@@ -1449,6 +1449,12 @@ public class NewPlayerGuideSys : ISystem
 	{
 		int cantExecuteResult = -1;
 		HideGuideUI();
+		// With no guide running, a skip acts on the queued module whose first step could not start.
+		if((type == (int)NewPlayerGuideCantExecType.SkipStep || type == (int)NewPlayerGuideCantExecType.SkipModule) && NullUtil.IsNull(m_curGuide))
+		{
+			m_curGuide = module;
+			SetCurStepID(0);
+		}
         if (type == (int)NewPlayerGuideCantExecType.Retry)
 		{
 			cantExecuteResult = 0;
