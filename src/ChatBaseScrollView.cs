@@ -433,11 +433,13 @@ public class ChatBaseScrollView
     }
 
     /// <summary>
-    /// Set the flag before closing so the new-message handler stops rebuilding.
+    /// Set the flag before closing so the new-message handler stops rebuilding, and remove that
+    /// handler so the destroyed view is not kept alive by it.
     /// </summary>
     public void OnWindowDestroy()
     {
         m_isDestroy = true;
+        GameRoot.GetGameSystem<EventSys>().RemoveHander(this);
         OnWindowClose();
     }
 
