@@ -28,9 +28,16 @@ internal class TortaDorDelayProcess :ISystem
 
         m_data.Add(pd) ;
         if(pd.m_eventType != EEventType.EventTypeNull)
-            EventSys.Instance.AddHander(pd.m_eventType , delegate(EEventType eventId, object param1, object param2) {
+        {
+            EventSysCallBack handler = null ;
+            handler = delegate(EEventType eventId, object param1, object param2) {
                 Process(pd) ;
-            }) ;
+                // The entry's last run also drops its handler.
+                if(pd.m_processTimes <= 0)
+                    EventSys.Instance.RemoveHander(handler.Target) ;
+            } ;
+            EventSys.Instance.AddHander(pd.m_eventType , handler) ;
+        }
 
         return pd.m_index ;
     }   
@@ -54,8 +61,8 @@ internal class TortaDorDelayProcess :ISystem
     }
     private void Process(TortaDorDelayProcessData pd)
     {
-       pd.m_process() ;
-        // The entry is dropped only once m_processTimes is zero or below.
+        // Uses up one of the entry's runs; it is dropped once m_processTimes is zero or below.
+        pd.Process() ;
         if(pd.m_processTimes <= 0)
             m_data.Remove(pd) ;
     }
