@@ -49,6 +49,11 @@ public class TrapFxCollider : FXColliderBase
         base.OnEnable();
     }
 
+    void OnDestroy()
+    {
+        EventSys.Instance.RemoveHander(this);
+    }
+
     /// <summary>
     /// No damage is applied without a trap controller with fight logic, or when that logic is an
     /// RTPVPPlayerController.
