@@ -335,16 +335,16 @@ public class MapEditPoint : MonoBehaviour
         switch (_m_pointType)
         {
             case tools.MapData.PointType.PT_Portal:
-                // Only on the first repaint after load or duplication, a portal whose id is
-                // already registered to another transform gets the lowest free id. For example,
-                // with ids 0, 1 and 3 taken it gets 2.
-                if ((!m_hasInitPortal) && m_portalDic.ContainsKey(_m_id))
+                // Only on the first repaint after load or duplication, a portal registers its id,
+                // or, when the id is already registered to another transform, gets the lowest free
+                // id. For example, with ids 0, 1 and 3 taken it gets 2.
+                if (!m_hasInitPortal)
                 {
-                    if (m_portalDic[_m_id] == null)
+                    if (!m_portalDic.ContainsKey(_m_id) || m_portalDic[_m_id] == null)
                     {
-                        // The registered object was destroyed, so its id is free and this portal
+                        // The id is free (or its registered object was destroyed), so this portal
                         // keeps its own id.
-                        m_portalDic.Remove(_m_id);
+                        m_portalDic[_m_id] = transform;
                     }
                     else if (m_portalDic[_m_id] != transform)
                     {
