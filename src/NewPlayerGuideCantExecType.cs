@@ -1,7 +1,7 @@
 /// <summary> What to do when a guide step cannot run. </summary>
 public enum NewPlayerGuideCantExecType
 {
-    SkipStep = 0,
-    Retry = 1,
+    Retry = 0,
+    SkipStep = 1,
     SkipModule = 2
 }
