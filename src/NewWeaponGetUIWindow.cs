@@ -446,8 +446,7 @@ public class NewWeaponGetUIWindow : WindowRoot
 
     void SendWearEquip(EquipData m_equip, int posBak, int justeQuipUp = 0)
     {
-        // The request uses the current m_pos, while the inherit window uses the captured posBak.
-        EquipSys.Instance.ReqWearEquip(m_equip, m_pos, delegate(SCPackage msg)
+        EquipSys.Instance.ReqWearEquip(m_equip, (EquipPos)posBak, delegate(SCPackage msg)
         {
             EventSys.Instance.AddEvent(EEventType.WeaponChange, null, null);
             EventSys.Instance.AddEvent(EEventType.SwapWeapon, null, null);
