@@ -409,8 +409,9 @@ public class NewWeaponGetUIWindow : WindowRoot
     void WearEquip()
     {
         EquipData equiped = EquipSys.Instance.GetEquipedEquip((int)m_pos);
-        // Captured so the dialog callbacks use this slot even if m_pos changes before the choice
-        // is made.
+        // Captured so the dialog callbacks use this weapon and slot even if m_ed or m_pos change
+        // before the choice is made.
+        EquipData ed = m_ed;
         EquipPos posBak = m_pos;
         // With nothing in the slot there is nothing to inherit from: the piece is worn as it is.
         if (null != equiped)
@@ -425,11 +426,11 @@ public class NewWeaponGetUIWindow : WindowRoot
                 HandleErrorWindow.m_noTextID = 2000102;
                 HandleErrorWindow.m_okCallBack = delegate(System.Object p1, System.Object p2)
                 {
-                    SendWearEquip(m_ed, (int)posBak, 1);
+                    SendWearEquip(ed, (int)posBak, 1);
                 };
                 HandleErrorWindow.m_noCallBack = delegate(System.Object p1, System.Object p2)
                 {
-                    SendWearEquip(m_ed, (int)posBak, 0);
+                    SendWearEquip(ed, (int)posBak, 0);
                 };
                 TortaDorWindowMgr.Instance.SetWindowStatus(TortaDorWindowEnum.error_ui_window, RessType.RT_CommonWindow, true, 1, "", null);
             }
